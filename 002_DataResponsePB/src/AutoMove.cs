@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+public struct AutoMove
+{
+	public bool Auto;
+
+	public float RangeCast;
+
+	public bool IsMeele;
+
+	/// <summary>
+	/// Two-dimensional, unlike Target, which keeps all three axes.
+	/// </summary>
+	public Vector2 VectorToTarget;
+
+	public Vector3 Target;
+
+	public UnityAction Action;
+}

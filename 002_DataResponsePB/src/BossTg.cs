@@ -1,0 +1,173 @@
+using System.Collections.Generic;
+using Code.BC.DBController;
+using Code.BC.FirebaseController;
+using Code.BC.InventoryService;
+using Code.Platform.Shared.EventBusSystem;
+using Coffee.UIExtensions;
+using Cysharp.Threading.Tasks;
+using DataResponsePB;
+using DG.Tweening;
+using Torvorio.App.Ui.Tooltips;
+using LitJson;
+using Newtonsoft.Json;
+using Spine.Unity;
+using Spine;
+using SELSARIA.BC;
+using SELSARIA.PlayerController;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using SELSARIAClient;
+using SELSARIA.Event;
+using UnityEngine.PlayerLoop;
+using UnityEngine.Rendering;
+using UnityEngine.UIElements;
+using Button = UnityEngine.UI.Button;
+using Common = SELSARIA.Common;
+using Image = UnityEngine.UI.Image;
+
+
+/// <summary>
+/// Popup that hosts the boss event tabs; each header button shows one tab child and hides the
+/// others.
+/// </summary>
+public class BossTg : PopupBase
+{
+    private Button lastbtnHeader;
+    [SerializeField] private List<Button> listBtnHeader = new List<Button>();
+    [SerializeField] private BossTgThongTin bossTgThongTin;
+    [SerializeField] private GameObject BossTgHuogDan;
+    [SerializeField] private BossTgXh BossTgXh;
+    public TypeBattle curentPbState;
+    public override void Close()
+    {
+        StopAllCoroutines();
+        this.gameObject.SetActive(false);
+    }
+
+    public override void Dispose()
+    {
+    }
+
+    public override void Init(UiManager _uiManager)
+    {
+        // The parent object, not this one, is registered with the forefront canvas, so the whole
+        // popup root is what the canvas tracks.
+        _uiManager.CanvasWorldForefront.AddToListBb(transform.parent.gameObject);
+        
+        // Rebuilt on every Init so buttons from an earlier Init are not kept beside the new ones.
+        listBtnHeader = new List<Button>();
+        base.Init(_uiManager);
+
+        var btnMoTaPhoBan = Common.CreateBtn("Info_tab_btn");
+        var btnXepHang = Common.CreateBtn("Rank_tab_btn");
+        var btnHuongDan = Common.CreateBtn("Guide_tab_btn");
+    
+    
+   
+          
+       
+        // Each lambda captures its own local, so a click always passes the button it was wired to.
+        Common.InitButton(ref btnMoTaPhoBan, () =>
+        { 
+            OnClick_Header_Btn(btnMoTaPhoBan);
+        });
+        Common.InitButton(ref btnXepHang, () =>
+        {
+            OnClick_Header_Btn(btnXepHang);
+        });
+        Common.InitButton(ref btnHuongDan, () =>
+        {
+            OnClick_Header_Btn(btnHuongDan); 
+        });
+        listBtnHeader.Add(btnMoTaPhoBan);
+        listBtnHeader.Add(btnXepHang);
+        listBtnHeader.Add(btnHuongDan);
+        // Runs after all three buttons are in the list, so the highlight reset in
+        // OnClick_Header_Btn covers every tab and the Info tab opens first.
+        Common.ClickButton(btnMoTaPhoBan);
+     
+    }
+  
+    public override void Show()
+    {
+        Common.Log("MaxPs1 <- Start");
+        
+        // Turning the object off and on again makes Unity call OnDisable and OnEnable, so child
+        // state restarts when Show is called while already open.
+        if(gameObject.activeInHierarchy)
+        {
+            Close();
+        }
+        else
+        {
+            gameObject.SetActive(false);
+            
+        }
+        
+       
+        
+        this.gameObject.SetActive(true);
+    }
+    public void Show(TypeBattle phoBanActionState)
+    {
+        curentPbState =phoBanActionState ;
+        this.gameObject.SetActive(true);
+    }
+
+    public void OnClick_Header_Btn(Button btn)
+    {
+        SoundManager.instance.PlayEffSound(EffSoundType.Button);
+        var lastTranform =  this.transform.Find("Get_item_popup");
+        if (lastTranform != null)
+        {
+            var lastPopup = lastTranform.gameObject.GetComponent<IconItemInfo>();
+            lastPopup.Close();
+        }
+        // The clicked highlight is set to one before the loop sets every highlight to zero,
+        // including this one, so the visible result depends on this order.
+        var transChild = btn.transform.Find("Highlight");
+        transChild.localScale =Vector3.one;
+        foreach (var tranbtn in listBtnHeader)
+        {
+            var transss = tranbtn.transform.Find("Highlight");
+            transss.localScale =Vector3.zero;
+        }
+
+        CloseAllTab();
+      
+        
+        // Tab choice comes from the object name, so the buttons must keep the "Info_tab_btn",
+        // "Rank_tab_btn" and "Guide_tab_btn" names; any other name shows no tab after all are
+        // closed.
+        var nameBtn =btn.transform.name.Replace("_tab_btn","");
+        if (nameBtn == "Info")
+        {
+            bossTgThongTin.Show();
+        }  
+        else if (nameBtn == "Rank")
+        {
+            BossTgXh.Show();
+        }
+        else if (nameBtn == "Guide")
+        {
+            BossTgHuogDan.SetActive(true);
+        }
+        lastbtnHeader = btn;
+    }
+    
+
+    public void CloseAllTab()
+    {
+        bossTgThongTin.Close(); 
+        BossTgXh.Close(); 
+        BossTgHuogDan.SetActive(false);
+    }
+
+
+
+    public void SetupThongTin(params object[] args)
+    {
+        Show(mainController.BgsController.data);
+    }
+}

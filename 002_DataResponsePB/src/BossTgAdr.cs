@@ -1,0 +1,167 @@
+using System.Collections.Generic;
+using Code.BC.DBController;
+using Code.BC.FirebaseController;
+using Code.BC.InventoryService;
+using Code.Platform.Shared.EventBusSystem;
+using Coffee.UIExtensions;
+using Cysharp.Threading.Tasks;
+using DataResponsePB;
+using DG.Tweening;
+using Torvorio.App.Ui.Tooltips;
+using LitJson;
+using Newtonsoft.Json;
+using Spine.Unity;
+using Spine;
+using SELSARIA.BC;
+using SELSARIA.PlayerController;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using SELSARIAClient;
+using SELSARIA.Event;
+using UnityEngine.Rendering;
+using UnityEngine.UIElements;
+using Button = UnityEngine.UI.Button;
+using Common = SELSARIA.Common;
+using Image = UnityEngine.UI.Image;
+
+
+/// <summary>
+/// Tab host for the AdVentDungeon event; same layout and tab switching as BossTg.
+/// </summary>
+public class BossTgAdr : PopupBase
+{
+    private Button lastbtnHeader;
+    [SerializeField] private List<Button> listBtnHeader = new List<Button>();
+    [SerializeField] private BossTgAdrThongTin bossTgThongTin;
+    [SerializeField] private GameObject BossTgHuogDan;
+    [SerializeField] private BossTgAdrXh BossTgXh;
+   
+    
+    public override void Close()
+    {
+        StopAllCoroutines();
+        this.gameObject.SetActive(false);
+    }
+
+    public override void Dispose()
+    {
+    }
+
+    public override void Init(UiManager _uiManager)
+    {
+        // Registers the parent root with the forefront canvas before base setup runs.
+        _uiManager.CanvasWorldForefront.AddToListBb(transform.parent.gameObject);
+        
+        listBtnHeader = new List<Button>();
+        base.Init(_uiManager);
+
+        var btnMoTaPhoBan = Common.CreateBtn("Info_tab_btn");
+        var btnXepHang = Common.CreateBtn("Rank_tab_btn");
+        var btnHuongDan = Common.CreateBtn("Guide_tab_btn");
+
+
+          
+       
+        Common.InitButton(ref btnMoTaPhoBan, () =>
+        { 
+            OnClick_Header_Btn(btnMoTaPhoBan);
+        });
+        Common.InitButton(ref btnXepHang, () =>
+        {
+            OnClick_Header_Btn(btnXepHang);
+        });
+        Common.InitButton(ref btnHuongDan, () =>
+        {
+            OnClick_Header_Btn(btnHuongDan); 
+        });
+        listBtnHeader.Add(btnMoTaPhoBan);
+        listBtnHeader.Add(btnXepHang);
+        listBtnHeader.Add(btnHuongDan);
+        // Selects the Info tab once all header buttons are listed.
+        Common.ClickButton(btnMoTaPhoBan);
+     
+    }
+  
+    public override void Show()
+    {
+        Common.Log("MaxPs1 <- Start");
+        
+        // Closing first when already active forces a fresh disable and enable cycle.
+        if(gameObject.activeInHierarchy)
+        {
+            Close();
+        }
+        else
+        {
+            gameObject.SetActive(false);
+        }
+        
+        this.gameObject.SetActive(true);
+    }
+    
+    /// <summary>
+    /// The state argument is not stored here; this overload only activates the popup.
+    /// </summary>
+    public void Show(TypeBattle phoBanActionState)
+    {
+          this.gameObject.SetActive(true);
+    }
+
+    public void OnClick_Header_Btn(Button btn)
+    {
+        SoundManager.instance.PlayEffSound(EffSoundType.Button);
+        var lastTranform =  this.transform.Find("Get_item_popup");
+        if (lastTranform != null)
+        {
+            var lastPopup = lastTranform.gameObject.GetComponent<IconItemInfo>();
+            lastPopup.Close();
+        }
+        // Highlight scales are set before the reset loop; the loop visits every listed button, the
+        // clicked one too.
+        var transChild = btn.transform.Find("Highlight");
+        transChild.localScale =Vector3.one;
+        foreach (var tranbtn in listBtnHeader)
+        {
+            var transss = tranbtn.transform.Find("Highlight");
+            transss.localScale =Vector3.zero;
+        }
+
+        CloseAllTab();
+      
+        
+        // Tab routing relies on the button name suffix; names outside the three cases leave every
+        // tab closed.
+        var nameBtn =btn.transform.name.Replace("_tab_btn","");
+        if (nameBtn == "Info")
+        {
+            bossTgThongTin.Show();
+       }  
+        else if (nameBtn == "Rank")
+        {
+            BossTgXh.Show();
+        }
+        else if (nameBtn == "Guide")
+        {
+            BossTgHuogDan.SetActive(true);
+        }
+        lastbtnHeader = btn;
+    }
+    
+
+    public void CloseAllTab()
+    {
+        bossTgThongTin.Close(); 
+        BossTgXh.Close(); 
+        BossTgHuogDan.SetActive(false);
+    }
+
+
+
+    public void SetupThongTin(params object[] args)
+    {
+        // This popup always opens in the AdVentDungeon state, whatever args hold.
+        var phoBanActionType = TypeBattle.AdVentDungeon;
+        Show(phoBanActionType);
+    }
+}

@@ -1,0 +1,167 @@
+using System.Collections.Generic;
+using Code.BC.DBController;
+using Code.BC.FirebaseController;
+using Code.BC.InventoryService;
+using Code.Platform.Shared.EventBusSystem;
+using Coffee.UIExtensions;
+using Cysharp.Threading.Tasks;
+using DataResponsePB;
+using DG.Tweening;
+using Torvorio.App.Ui.Tooltips;
+using LitJson;
+using Newtonsoft.Json;
+using Spine.Unity;
+using Spine;
+using SELSARIA.BC;
+using SELSARIA.PlayerController;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using SELSARIAClient;
+using SELSARIA.Event;
+using UnityEngine.PlayerLoop;
+using UnityEngine.Rendering;
+using UnityEngine.UIElements;
+using Button = UnityEngine.UI.Button;
+using Common = SELSARIA.Common;
+using Image = UnityEngine.UI.Image;
+
+
+/// <summary>
+/// Event popup with only Rank and Guide tabs; Info has no button here.
+/// </summary>
+public class BossTgFide : PopupBase
+{
+    private Button lastbtnHeader;
+    [SerializeField] private List<Button> listBtnHeader = new List<Button>();
+    [SerializeField] private BossTgFideThongTin bossTgThongTin;
+    [SerializeField] private GameObject BossTgHuogDan;
+    [SerializeField] private BossTgFideXh BossTgXh;
+    
+    
+    
+    
+    public override void Close()
+    {
+        StopAllCoroutines();
+        this.gameObject.SetActive(false);
+    }
+
+    public override void Dispose()
+    {
+    }
+
+    public override void Init(UiManager _uiManager)
+    {
+        
+        _uiManager.CanvasWorldForefront.AddToListBb(transform.parent.gameObject);
+        listBtnHeader = new List<Button>();
+        base.Init(_uiManager);
+        
+       
+        var btnXepHang = Common.CreateBtn("Rank_tab_btn");
+     
+        var btnHuongDan = Common.CreateBtn("Guide_tab_btn");
+    
+       
+        Common.InitButton(ref btnXepHang, () =>
+        {
+            // Every tab click drops cached ranks, times and lines, so the Rank tab always sees no
+            // cached data and requests again.
+            mainController.FriendController.RankADData.Clear();
+            mainController.FriendController.RankDataTime.Clear();
+            mainController.FriendController.RankLineCurent.Clear();
+            OnClick_Header_Btn(btnXepHang);
+        });
+        Common.InitButton(ref btnHuongDan, () =>
+        {
+            mainController.FriendController.RankADData.Clear();
+            mainController.FriendController.RankDataTime.Clear();
+            mainController.FriendController.RankLineCurent.Clear();
+            OnClick_Header_Btn(btnHuongDan); 
+        });
+        listBtnHeader.Add(btnXepHang);
+        listBtnHeader.Add(btnHuongDan);
+        // Opens the Rank tab by default.
+        Common.ClickButton(btnXepHang);
+     
+    }
+  
+    public override void Show()
+    {
+        Common.Log("MaxPs1 <- Start");
+        
+        if(gameObject.activeInHierarchy)
+        {
+            Close();
+        }
+        else
+        {
+            gameObject.SetActive(false);
+        }
+        
+        this.gameObject.SetActive(true);
+    }
+    
+    public void Show(TypeBattle phoBanActionState)
+    {
+
+        this.gameObject.SetActive(true);
+    }
+
+    public void OnClick_Header_Btn(Button btn)
+    {
+        SoundManager.instance.PlayEffSound(EffSoundType.Button);
+        var lastTranform =  this.transform.Find("Get_item_popup");
+        if (lastTranform != null)
+        {
+            var lastPopup = lastTranform.gameObject.GetComponent<IconItemInfo>();
+            lastPopup.Close();
+        }
+        var transChild = btn.transform.Find("Highlight");
+        transChild.localScale =Vector3.one;
+        foreach (var tranbtn in listBtnHeader)
+        {
+            var transss = tranbtn.transform.Find("Highlight");
+            transss.localScale =Vector3.zero;
+        }
+
+        // Closes bossTgThongTin too, so that reference has to be assigned even without an Info
+        // tab.
+        CloseAllTab();
+      
+        
+        var nameBtn =btn.transform.name.Replace("_tab_btn","");
+        // No "Info" button exists here, so this branch is never reached from these header buttons.
+        if (nameBtn == "Info")
+        {
+            bossTgThongTin.Show();
+        }  
+        else if (nameBtn == "Rank")
+        {
+            BossTgXh.Show();
+        }
+        else if (nameBtn == "Guide")
+        {
+            BossTgHuogDan.SetActive(true);
+        }
+        lastbtnHeader = btn;
+    }
+    
+
+    public void CloseAllTab()
+    {
+        bossTgThongTin.Close(); 
+        BossTgXh.Close(); 
+        BossTgHuogDan.SetActive(false);
+    }
+
+
+
+    public void SetupThongTin(params object[] args)
+    {
+
+        // Opens the ranking directly without changing the header highlight.
+        BossTgXh.Show();
+    }
+}

@@ -1,0 +1,223 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using DataResponsePB;
+using DG.Tweening;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using JalnoVia.DesignPattern;
+using Object = System.Object;
+
+
+/// <summary>
+/// Shared notice layer reached through Singleton&lt;CanvasNotice&gt;; toasts, announcements,
+/// confirmation and input dialogs, server notices and loading screens all live on this one
+/// instance.
+/// </summary>
+public class CanvasNotice : Singleton<CanvasNotice>
+{
+    [SerializeField] private Transform DefaultAnchor;
+    [SerializeField] private Image BgBlock;
+    
+    [Header("TEXT NOTICE")]
+    [SerializeField] private Transform textNoticeAnchor;
+    public GameObject textNoticeObj;
+    public TextMeshProUGUI textNoticeTxt;
+    /// <summary>
+    /// The running toast coroutine and its tween are kept so a new toast can stop the previous one
+    /// rather than run alongside it.
+    /// </summary>
+    private IEnumerator enumeratorNotice;
+    private Tween tweenNotice;
+    
+    [Header("TEXT THONG BAO")]
+    [SerializeField] private Transform thongBaoNoticeAnchor;
+    public GameObject thongBaoNoticeObj;
+    public TextMeshProUGUI ThongBaoNoticeTxt;
+    private IEnumerator enumeratorThongBao;
+    private Tween tweenThongBao;
+    public Button btnCloseThongBao;
+
+    [Header("THONG BAO YES NO")]
+    public GameObject yesNoObj;
+
+    private IEnumerator EnumeratorYN;
+    public TextMeshProUGUI textYesNo;
+    public Button yesBtn;
+    public TextMeshProUGUI yesBtnTxt;
+    public Button noBtn;
+    public TextMeshProUGUI noBtnTxt;
+    
+    [Header("YES NO INPUT FIELD")]
+    private IEnumerator EnumeratorINputField;
+
+    public GameObject yesNoInputFieldObj;
+    public TMP_InputField inputFieldYesNo;
+    public TextMeshProUGUI titleInputFieldYesNo;
+    public TextMeshProUGUI textInputFieldYesNo;
+    public Button InputFieldyesBtn;
+    public TextMeshProUGUI InputFieldyesBtnTxt;
+    public Button InputFieldnoBtn;
+    public TextMeshProUGUI InputFieldnoBtnTxt;
+    [SerializeField] private GameObject txtnnhap;
+    public Button btnTang;
+    public Button btnGiam;
+    public Button btnTangMax;
+    public Button btnGiamMin;
+    public Image titleYN;
+    /// <summary>
+    /// Title sprites the number dialog can swap into titleYN.
+    /// </summary>
+    [SerializeField] private Sprite[] imgTitleYn;
+    /// <summary>
+    /// Current numeric value of the number dialog; kept as long so large amounts fit, and
+    /// valueMaxInput is the ceiling the step buttons work against.
+    /// </summary>
+    private long value;
+    private long valueMaxInput;
+    /// <summary>
+    /// When false, the increase, decrease, max and min buttons are not needed for the current
+    /// number dialog.
+    /// </summary>
+    private bool _needBtnTangGiam = false;
+
+    
+    private IEnumerator EnumeratorINputFieldString;
+
+    [Header("YES NO INPUT FIELD STRING")]
+    public GameObject yesNoInputFieldObjString;
+    public TMP_InputField inputFieldYesNoString;
+    public TextMeshProUGUI titleInputFieldYesNoString;
+    public TextMeshProUGUI textInputFieldYesNoString;
+    public Button InputFieldyesBtnString;
+    public TextMeshProUGUI InputFieldyesBtnTxtString;
+    public Button InputFieldnoBtnString;
+    public TextMeshProUGUI InputFieldnoBtnTxtString;
+    [SerializeField] private GameObject txtnnhapString;
+
+    [SerializeField] private List<string> ListServerNote;
+    [SerializeField] private RectTransform servernoteMarsk;
+    [SerializeField] private RectTransform serverNoteTextRect;
+    [SerializeField] private ContentSizeFitter serverNoteTextContenSize;
+    [SerializeField] private TextMeshProUGUI serverNoteText;
+
+		
+    [Header("LoaddingImage")] [SerializeField]
+    private Image LoaddingImage;
+    [SerializeField] private TMP_Text _txtLoadScene;
+
+    [SerializeField] private Image LoaddingImage2;
+
+    [Header("Xoa du lieu")]
+  	[SerializeField] private Button btnClearData;
+
+    private List<Data_MessageInfo> _dataMessageInfos;
+
+    private void Start()
+    {
+      
+    }
+
+    public void Init()
+    {
+        // Init must run before any message info is stored; until then the list is null, and
+        // calling Init again replaces the list and drops what was collected.
+        this._dataMessageInfos = new List<Data_MessageInfo>();
+    }
+
+    public void Dispose()
+    {
+    }
+
+    public void CheckBlock()
+    {
+        // The blocking background mirrors UIController's state instead of keeping its own, so call
+        // this after anything that changes UIController's blocker or the two can disagree.
+        this.BgBlock.enabled = UIController.I.IsActiveBgBlock();
+    }
+
+    /// <summary>
+    /// WatingTime defaults to 15 seconds; NoAction may be null when declining needs no callback.
+    /// </summary>
+    public void ShowNoticeYesNo(string Tile, UnityAction YesAction, UnityAction NoAction = null, float WatingTime = 15f, string YesTxt = "Đồng ý", string NoTxt = "Từ chối")
+    {
+    }
+
+    public void ShowNoticeYesNoQuit(string Tile, UnityAction YesAction, float WatingTime = 15f, string YesTxt = "Đồng ý")
+    {
+    }
+    
+    public Data_MessageInfo GetMessageInfo(int messId)
+    {
+        return null;
+    }
+    
+    
+    public void HandleServerNotice(MessagePB pb)
+    {
+    }
+    
+
+    public void ShowTextNotice(string note, float duration = 1.5f)
+    {
+    }
+
+    public void ShowTextThongBao(string note)
+    {
+    }
+    
+
+    /// <summary>
+    /// A maxCharacterCount of 0 is TMP_InputField's setting for no length limit.
+    /// </summary>
+    public void ShowNoticeInputFieldYesNo(string Tile, UnityAction<string> YesAction, UnityAction<string> NoAction = null, int maxCharacterCount = 0, TMP_InputField.ContentType type = TMP_InputField.ContentType.Standard, float WatingTime = 15f, string YesTxt = "Đồng ý", string NoTxt = "Từ chối")
+    {
+    }
+    
+
+    public void ShowNoticeInputFieldYesNo(Struct_ShowNoticeInputFieldYesNo data)
+    {
+    }
+
+    public void ShowNoticeInputFieldStringYesNo(Struct_ShowNoticeInputFieldYesNo data)
+    {
+    }
+    
+
+    public void OpenLoadScene()
+    {
+    }
+
+    public void SetTextLoadScene(string txt)
+    {
+    }
+
+    public void CloseLoadScene()
+    {
+    }
+
+    public void OpenLoad()
+    {
+    }
+
+    public void CloseLoad()
+    {
+    }
+
+    public void Onclick_ClearData()
+    {
+    }
+
+    public void ShowButtonClearData()
+    {
+    }
+
+    public void CloseBtnClearData()
+    {
+    }
+
+    
+}

@@ -1,0 +1,31 @@
+using System;
+
+[Serializable]
+public class ChildMissionInfo
+{
+    public int id;
+
+    public string des;
+
+    public int numberRequire;
+
+    public int numberCompleted;
+
+    public int npcId;
+
+    public int mapId;
+
+    public string talkNpc;
+
+    /// <summary>
+    /// type is stored as an int.
+    /// </summary>
+    public int type;
+
+    public int idEnemy;
+
+    /// <summary>
+    /// autoArriveMap is a flag stored with each step.
+    /// </summary>
+    public bool autoArriveMap;
+}

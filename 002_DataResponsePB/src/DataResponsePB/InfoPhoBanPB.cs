@@ -1,0 +1,53 @@
+using ProtoBuf;
+using System.ComponentModel;
+
+namespace DataResponsePB
+{
+	[ProtoContract]
+	public class InfoPhoBanPB : IExtensible
+	{
+		/// <summary>
+		/// GetExtensionObject returns null, so protobuf-net keeps no unknown fields; anything the
+		/// server sends beyond these tags is dropped on read.
+		/// </summary>
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Tag numbers, not property names, define the wire format; changing or reusing a number
+		/// breaks decoding of existing server messages.
+		/// </summary>
+		[ProtoMember(1)]
+		public int battleType { get; set; }
+
+		[ProtoMember(2, Name = "point")]
+		public int Point { get; set; }
+
+		[ProtoMember(3, Name = "state")]
+		public int State { get; set; }
+
+		[ProtoMember(4)]
+		public long timeRemain { get; set; }
+
+		[ProtoMember(5, Name = "level")]
+		public int Level { get; set; }
+
+		[ProtoMember(6)]
+		public int numberPlayed { get; set; }
+
+		[ProtoMember(7)]
+		public int numberPlayer { get; set; }
+
+		[ProtoMember(8)]
+		[DefaultValue(null)]
+		public string killerPre { get; set; }
+
+		[ProtoMember(9)]
+		[DefaultValue(null)]
+		public string top1Damge { get; set; }
+
+		private IExtension __pbn__extensionData;
+	}
+}

@@ -1,0 +1,52 @@
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace DataResponsePB
+{
+	/// <summary>
+	/// One listing in a player shop; field numbers are the wire contract with the server, so
+	/// renumbering breaks decoding of existing messages.
+	/// </summary>
+	[ProtoContract]
+	public class ItemKiGuiPB : IExtensible
+	{
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return null;
+		}
+
+		[ProtoMember(1, Name = "id")]
+		public long Id { get; set; }
+
+		[ProtoMember(2, Name = "equip")]
+		public EquipPB Equip { get; set; }
+
+		[ProtoMember(3)]
+		public int itemType { get; set; }
+
+		[ProtoMember(4, Name = "number")]
+		public int Number { get; set; }
+
+		[ProtoMember(5, Name = "price")]
+		public long Price { get; set; }
+
+		[ProtoMember(6)]
+		public int priceType { get; set; }
+
+		[ProtoMember(7)]
+		public long timeRemain { get; set; }
+
+		/// <summary>
+		/// Null default means an absent name stays null rather than becoming an empty string.
+		/// </summary>
+		[DefaultValue(null)]
+		[ProtoMember(8, Name = "name")]
+		public string Name { get; set; }
+
+		public ItemKiGuiPB()
+		{
+		}
+
+		private IExtension __pbn__extensionData;
+	}
+}

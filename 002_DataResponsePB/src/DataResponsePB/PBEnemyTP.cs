@@ -1,0 +1,87 @@
+using ProtoBuf;
+
+namespace DataResponsePB
+{
+	/// <summary>
+	/// Wire contract for an enemy's new position: field numbers 1 to 4 must match the server's
+	/// schema, since protobuf-net matches by number, not by property name.
+	/// </summary>
+	[ProtoContract]
+	public class PBEnemyTP : IExtensible
+	{
+		/// <summary>
+		/// Always returns null, so unknown fields from a newer server schema are dropped rather
+		/// than kept.
+		/// </summary>
+		IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return null;
+		}
+
+		[ProtoMember(1)]
+		public int enemyId
+		{
+			get
+			{
+				return this.id;
+			}
+			set
+			{
+				this.id = value;
+			}
+		}
+
+		[ProtoMember(2, Name = "cx")]
+		public int Cx
+		{
+			get
+			{
+				return this.cx;
+			}
+			set
+			{
+				this.cx = value;
+			}
+		}
+
+		[ProtoMember(3, Name = "cy")]
+		public int Cy
+		{
+			get
+			{
+				return this.cy;
+			}
+			set
+			{
+				this.cy = value;
+			}
+		}
+
+		[ProtoMember(4)]
+		public bool dirRight
+		{
+			get
+			{
+				return this.facingRight;
+			}
+			set
+			{
+				this.facingRight = value;
+			}
+		}
+
+		public PBEnemyTP()
+		{
+		}
+
+		private IExtension __pbn__extensionData;
+
+		private int id;
+
+		private int cx;
+
+		private int cy;
+
+		private bool facingRight;
+	}
+}

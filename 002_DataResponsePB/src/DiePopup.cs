@@ -1,0 +1,131 @@
+using BansheeGz.BGDatabase;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using EnhancedUI.EnhancedScroller;
+using DataResponsePB;
+using Game.GameActions;
+using GarvalixCore.Utils.Logging;
+
+/// <summary>
+/// Death screen offering go home, wait, paid revival or free revival.
+/// </summary>
+public class DiePopup : PopupBase
+{
+    [SerializeField] private Button btnDie, btnWait, btnRev, btnFreeRev;
+    [SerializeField] private TextMeshProUGUI txtTime;
+    public override void Close()
+    {
+        uiManager.HideAllPopup();
+    }
+
+
+    public override void Dispose()
+    {
+    }
+
+    /// <summary>
+    /// Listeners are cleared first so repeated Init calls never stack duplicate handlers.
+    /// </summary>
+    public override void Init(UiManager _uiManager)
+    {
+        base.Init(_uiManager);
+        btnDie.onClick.RemoveAllListeners();
+        btnDie.onClick.AddListener(delegate
+        {
+            uiManager.showBlur();
+
+            Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_GO_HOME, Global.UserId, 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
+        });
+        btnWait.onClick.RemoveAllListeners();
+        btnWait.onClick.AddListener(() => { StartCoroutine(DelayGoHome()); });
+        btnRev.onClick.RemoveAllListeners();
+        btnRev.onClick.AddListener(delegate
+        {
+            // Revival is refused when HP is above zero, as the player is already alive.
+            if (Global.userMe.Player.Hp > 0) uiManager.ShowPanelMessage("Người chơi đã được hồi sinh");
+            else
+            {
+                // The item template to spend depends on Global.X2; the same flag is sent as the
+                // action's value.
+                int resourceTypeCount = Global.X2 ? 3002 : 3001;
+                int count = UIInventory.GetCountItemByTemplate(resourceTypeCount);
+                // With none of that item the request is never sent and only free revival remains.
+                if (count == 0)
+                {
+                    uiManager.ShowPanelMessage("Bạn không có " + DataResource.ResourceDataTable.GetName(resourceTypeCount) + ". Bạn chỉ có thể hồi sinh miễn phí.");
+                }
+                else
+                {
+
+                    uiManager.showBlur();
+                    Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_VIP_REVIVE, Global.UserId, Global.X2 ? 1 : 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
+                }
+            }
+        });
+        btnFreeRev.onClick.RemoveAllListeners();
+        btnFreeRev.onClick.AddListener(delegate
+        {
+            if (Global.userMe.Player.Hp > 0) uiManager.ShowPanelMessage("Người chơi đã được hồi sinh");
+            else
+            {
+                uiManager.showBlur();
+                Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_FREE_REVIVE, Global.UserId, 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
+
+            }
+        });
+    }
+
+    /// <summary>
+    /// Stays hidden unless the local player exists and has HP at or below zero.
+    /// </summary>
+    public override void Show()
+    {
+        if (Global.userMe == null) return;
+        if (Global.userMe.Player.Hp > 0) return;
+        uiManager.HideAllPopupNontPopup(PopupType.Die);
+        Client.Instance.DataGame.Send("FW");
+        panelBG.SetActive(true);
+
+        SoundManager.Instance.PlayBackgroundSound(ClientConfig.SOUND_NAME_DIE, true);
+    }
+    /// <summary>
+    /// Counts 30 down to 0, 31 one-second steps, then acts as if the home button was pressed.
+    /// </summary>
+    public IEnumerator DelayGoHome()
+    {
+        for (int i = 30; i >= 0; i--)
+        {
+            txtTime.text = "(" + i + "s)";
+            yield return new WaitForSeconds(1);
+        }
+        btnDie.onClick.Invoke();
+    }
+    /// <summary>
+    /// Stopping coroutines cancels any pending wait-to-go-home countdown before all four options
+    /// return.
+    /// </summary>
+    public void ShowMore()
+    {
+        StopAllCoroutines();
+        btnFreeRev.gameObject.SetActive(true);
+        btnWait.gameObject.SetActive(true);
+        btnDie.gameObject.SetActive(true);
+        btnRev.gameObject.SetActive(true);
+    }
+    /// <summary>
+    /// Deactivates every child, so later use needs ShowMore to turn the buttons back on.
+    /// </summary>
+    public void Hide()
+    {
+        StopAllCoroutines();
+        panelBG.SetActive(false);
+        for (int i = 0; i < gameObject.transform.childCount; i++)
+        {
+            gameObject.transform.GetChild(i).gameObject.SetActive(false);
+
+        }
+    }
+}

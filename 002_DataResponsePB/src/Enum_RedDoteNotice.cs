@@ -1,0 +1,24 @@
+public enum Enum_RedDoteNotice
+{
+	/// <summary>
+	/// Zero is unnamed; SON_THUY_PK set to 17 leaves 16 unused, and the next two become 18 and 19.
+	/// </summary>
+	SYVAZA_TUU = 1,
+	PHUC_LOI_ONLINE,
+	DIEM_DANH,
+	CUA_HANG_SU_KIEN,
+	YEU_CAU_THAM_GIA_BANG_HOI,
+	LOI_MOI_KET_BAN,
+	LOI_MOI_TO_DOI,
+	TIN_NHAN_TO_DOI,
+	TIN_NHAN_GIA_TOC,
+	OPEN_NRO_DEN,
+	OPEN_DAI_CHIEN_GIA_TOC,
+	OPEN_DHVT,
+	OPEN_TIEU_DOI_CHIEN,
+	OPEN_SUPER_OMEGA,
+	OPEN_RONG_7s,
+	SON_THUY_PK = 17,
+	OPEN_DHVT_NHI_DONG,
+	OPEN_DHVT_NGOAI_HANG
+}

@@ -1,0 +1,149 @@
+using System.Linq;
+using DataResponsePB;
+using EnhancedUI;
+using EnhancedUI.EnhancedScroller;
+using str;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using UsefulThings;
+using ZaloCSHARPSDK;
+using ZaloMiniGameCSharpSDK;
+using ZaloMiniGameCSharpSDK.DataProvider;
+
+/// <summary>
+/// Friend or guild member row. Only slot 0 of each array is filled.
+/// </summary>
+public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
+{
+    [SerializeField] private GameObject[] friendObj;
+    [SerializeField] private Image[] friendAvatar;
+    [SerializeField] private TextMeshProUGUI[] txtName;
+    [SerializeField] private TextMeshProUGUI[] txtGiaToc;
+    [SerializeField] private TextMeshProUGUI[] txtLevel;
+    [SerializeField] private GameObject[] onlineStatus;
+    [SerializeField] private Button[] btnClick;
+
+
+    private UiManager uiManager;
+    private SmallList<InfoCharacterPB> data;
+    private long[] idChar;
+
+    #region BindingData
+
+    public void LoadData(ref SmallList<InfoCharacterPB> _data, int startingIndex, UiManager _uiManager)
+    {
+        this.uiManager = _uiManager;
+        this.data = _data;
+        var infoData = _data[startingIndex];
+        
+        friendObj[0].SetActive(true);
+        txtName[0].text = _data[startingIndex].Nickname;
+        txtGiaToc[0].text = _data[startingIndex].GuildName;
+        txtLevel[0].text = "" + _data[startingIndex].Level;
+        int capacity = GlobalValue.ListAvatarInfoCfg.Count;
+        for (int i = 0; i < capacity; ++i)
+        {
+            var item = GlobalValue.ListAvatarInfoCfg[i];
+            if (item.Key == _data[startingIndex].Avatar)
+            {
+                friendAvatar[0].sprite = GetSpriteFromCfg(item.Value.icon);
+            }
+
+            // The Zalo check runs inside the avatar-config loop, so the friend list is scanned
+            // once per config entry. A matching Zalo friend's avatar loads asynchronously and can
+            // overwrite the config sprite later.
+            if (ZaloManager.instance.isReady())
+            {
+                ZaloManager.instance.GetFriendData._friendData.ToList().ForEach(friend =>
+                {
+                    if (friend.id == infoData.UserId.ToString())
+                    {
+                        ZaloManager.instance.GetFriendData.LoadImageFromUrl(friend.avatarUrl, (sprites) =>
+                        {
+                            friendAvatar[0].sprite = sprites;
+                        });
+                    }
+                    else if (item.Key == infoData.Avatar)
+                    {
+                        friendAvatar[0].sprite = GetSpriteFromCfg(item.Value.icon);
+                    }
+                });
+            }
+        }
+        UnityEngine.Events.UnityAction action = () =>
+        {
+            Debug.LogError("C Open Choi Cung  Send ");
+
+            uiManager.OpenChoiCung(infoData);
+        };
+        UnityEngine.Events.UnityAction action1 = () =>
+        {
+            uiManager.ChatWithFriend(infoData.Nickname, "" + infoData.Avatar,
+                infoData.Nickname, (int) infoData.UserId);
+
+        };
+        UnityEngine.Events.UnityAction action2 = () =>
+        {
+            uiManager.OpenPopupInfoUser(_uiManager.getFriendData(infoData.UserId), PopupInfoUser.ModeUserInfo.Friend);
+        };
+
+        // AddListener is used without clearing, so a recycled cell view accumulates handlers from
+        // every earlier LoadData.
+        btnClick[0].onClick.AddListener(action);
+        btnClick[1].onClick.AddListener(action1);
+        btnClick[2].onClick.AddListener(action2);
+
+    }
+
+    public void LoadDataGiaToc(ref SmallList<InfoCharacterPB> _data, int startingIndex, UiManager _uiManager, ChucVuGiaToc my)
+    {
+        this.uiManager = _uiManager;
+        this.data = _data;
+        var infoData = _data[startingIndex];
+
+        friendObj[0].SetActive(true);
+        txtName[0].text = _data[startingIndex].Nickname;
+        txtGiaToc[0].text = GlobalValue.ListChucVuGiaToc[(ChucVuGiaToc)_data[startingIndex].GuildPosition];
+        txtLevel[0].text = "" + _data[startingIndex].Level;
+
+        int capacity = GlobalValue.ListAvatarInfoCfg.Count;
+        for (int i = 0; i < capacity; ++i)
+        {
+            var item = GlobalValue.ListAvatarInfoCfg[i];
+            if (item.Key == _data[startingIndex].Avatar)
+            {
+                friendAvatar[0].sprite = GetSpriteFromCfg(item.Value.icon);
+            }
+        }
+
+        UnityEngine.Events.UnityAction action = () =>
+        {
+            uiManager.onClickChooseActionUserGiaToc(my, infoData);
+        };
+        UnityEngine.Events.UnityAction action1 = () =>
+        {
+            // The guild variant uses infoData.Id where the friend variant uses UserId.
+            uiManager.ChatWithFriend(infoData.Nickname, "" + infoData.Avatar, infoData.Nickname, (int)infoData.Id);
+        };
+        UnityEngine.Events.UnityAction action2 = () =>
+        {
+            UIPopup_Group_In_Frie group_in_frie = uiManager.OpenPopupInfoUser_GiaToc(infoData);
+
+            UnityEngine.Events.UnityAction actionThangChuc = () =>
+            {
+                uiManager.onClickChooseAction(infoData, my, group_in_frie);
+            };
+
+            // A listener is added to the popup's button each time it opens, so reopening stacks
+            // promote handlers.
+            group_in_frie.btnThangChuc.onClick.AddListener(actionThangChuc);
+        };
+
+        btnClick[0].onClick.AddListener(action);
+
+        btnClick[1].onClick.AddListener(action1);
+        btnClick[2].onClick.AddListener(action2);
+    }
+    #endregion
+}

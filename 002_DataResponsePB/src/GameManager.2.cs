@@ -1,0 +1,416 @@
+using System.Collections;
+using System.Collections.Generic;
+using DataResponsePB;
+using Nornelio;
+using Newtonsoft.Json;
+using UnityEngine;
+using UF2;
+using UnityEngine.Events;
+using JalnoVia.Helper;
+
+public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager> {
+	//--------------------------------Other---------------------------------------
+	private void ChangeColorPlayerNameParty() {
+	}
+	
+	public void OtherJoinMap(OtherCharacterPB data) {
+	}
+	
+	private IEnumerator OtherJoinMapWaitToMapReady(OtherCharacterPB data) {
+		yield break;
+	}
+	
+	public void SendJoinMap(int idMap, Vector2 posBack) {
+	}
+
+	public void SendJoinMapById(int idMap, int typeMap = 1) {
+	}
+	//-------------------------------Target--------------------------------------
+	public bool IsOnClickFocus(OnClickTarget target) {
+		// Focus state is owned by UIManager; this only forwards the question, so the answer
+		// matches whatever UIManager currently reports for that target.
+		return UIManager.Instance.IsOnClickTarget(target);
+	}
+
+	public PlayerProperties GetInfoTargetCurrent() {
+		return null;
+	}
+
+	public long IdTargetCurrent() {
+		return 0;
+	}
+
+	public Transform ReturnPositionTarget() {
+		return null;
+	}
+
+	public Transform ReturnTransTargetDeTu() {
+		return null;
+	}
+
+	public bool IsPlayer() {
+		return false;
+	}
+	
+	public bool IsEnemy() {
+		return false;
+	}
+
+	public bool IsDetu() {
+		return false;
+	}
+
+	private bool CheckTargetRunOut() {
+		return false;
+	}
+
+	public void OnClickSwitchTargetNear() {
+	}
+
+	private void SwitchTargetNear() {
+	}
+	
+	/// Chỉ check quái
+	public void OnClickSwitchTargetEnemyNear() {
+	}
+
+	public void OnClickSwitchTargetPlayerNear() {
+	}
+	
+	public void OnClickSwitchTargetPlayerPkNear() {
+	}
+	
+	private void AutoCheckTargetNear() {
+	}
+	
+	private void AutoCheckTargetPkNear() {
+	}
+	
+	public bool IsCantAtk() {
+		return false;
+	}
+
+	public bool IsMyPK() {
+		return false;
+	}
+
+	public bool CanHitPlayer(int flagId) {
+		return false;
+	}
+
+	public bool TargetIsPlayer() {
+		return false;
+	}
+
+	public bool TargetIsEnemy() {
+		return false;
+	}
+
+	public bool IsSkillHoiSinh(int idSkill) {
+		return false;
+	}
+
+	public bool IsSkillVienLoi(int idSkill) {
+		return false;
+	}
+	
+	public bool IsSkillTuBuff(int idSkill, bool isBiThuat = false) {
+		return false;
+	}
+
+	public bool CheckOnRangeCast(int idSkill, UnityAction callback, bool isBiThuat = false) {
+		return false;
+	}
+
+	public bool CheckOnRangeCastAtRange(
+		int idSkill, float stopRange, UnityAction callback, bool isBiThuat = false) {
+		return false;
+	}
+
+	public bool TryNormalAttackApproach(int idSkill, bool auto, UnityAction callback) {
+		return false;
+	}
+
+	public bool CheckToTeleport(int idSkill) {
+		return false;
+	}
+	
+	public bool TryTeleportToTarget(float rangeCast) {
+		return false;
+	}
+
+	public void PlayerHandleTepeport(UpdatePosPB pb) {
+	}
+
+	public void AddSubSelectTarget(UnityAction<TargetUIInfo> callback) {
+	}
+
+	public void RemoveSubSelectTarget(UnityAction<TargetUIInfo> callback) {
+	}
+
+	public void AddSubOffTarget(UnityAction callback) {
+	}
+
+	public void RemoveSubOffTarget(UnityAction callback) {
+	}
+	
+	public void OnClickSelectTarget(TargetUIInfo data, long id) {
+	}
+
+	public EquipInfo GetEquipInfo(int id) {
+		return null;
+	}
+
+	public void AddSubShowInfoItem(UnityAction<EquipData, ItemState, long, long> callback) {
+	}
+
+	public void RemoveSubShowInfoItem(UnityAction<EquipData, ItemState, long, long> callback) {
+	}
+
+	public void CallSubShowInfoItem(long id, ItemState state = ItemState.None) {
+	}
+	
+	/// <summary>
+	/// A call passing only an id, or an id and a state, fits both overloads because each fills the
+	/// rest from defaults; pass a number to reach this one without ambiguity.
+	/// </summary>
+	public void CallSubShowInfoItem(long id, ItemState state = ItemState.None, long number = -1) {
+	}
+	
+	public void HandleDropItem(List<BattleDropItemPB> pb) {
+	}
+
+	public void RemoveItemInMap(long idItem) {
+	}
+	
+	public bool InvIsFull() {
+		return false;
+	}
+
+	public bool IsFullSlotLeft(int need) {
+		return false;
+	}
+
+	public void PickUpItem(long idItem, int infoId, long belongPlayer) {
+	}
+
+	public void HandleItemFreePick(long idItem) {
+	}
+
+	public SettingManager GetSetting() {
+		return null;
+	}
+
+	public void AutoPickUpItem(BattleDropItemPB data) {
+	}
+
+	private void LoadSkillAuto(bool autoOn) {
+	}
+	
+	private IEnumerator WaitToSendAutoChangeMap(int channel, int mapVip) {
+		yield break;
+	}
+	
+	private void AutoFarm() {
+	}
+	
+	private bool RunAutoChangeMap() {
+		return false;
+	}
+	
+	public void SetAutoFarm(bool open) {
+		
+	}
+	
+	public void SetAutoPickQuality(int quality) {
+		
+	}
+	
+	public void SetAutoUsePotionQuality(int quality) {
+		
+	}
+	
+	public void SetAutoChangeMap(int idMap) {
+		
+	}
+
+	public void SetAutoChangeChannelMap(int channel) {
+	}
+	public void SetAutoChangeAtkEnemyLevel(int idEnemy) {
+		
+	}
+	
+	public void SetThreshUeThoAutoUseHp(int value) {
+		
+	}
+
+	public int GetAutoPick() {
+		return 0;
+	}
+
+	public int GetAutoUsePotion() {
+		return 0;
+	}
+
+	public int GetAutoUsePotionde() {
+		return 0;
+	}
+
+	public void AddSub_StopAuto(UnityAction<bool> callback) {
+	}
+
+	public void RemoveSub_StopAuto(UnityAction<bool> callback) {
+	}
+
+	public void CallSub_StopAuto(bool set) {
+	}
+
+	public void AddSub_ShowPetGlobal(UnityAction<bool> callback) {
+	}
+
+	public void RemoveSub_ShowPetGlobal(UnityAction<bool> callback) {
+	}
+
+	public void CallSub_ShowPetGlobal(bool set) {
+	}
+
+	public void SetGlobalVolume(float volume) {
+	}
+
+	public void SetGlobalMusic(float volume) {
+	}
+
+	public void SetThreshAutoUseHp(int value) {
+	}
+	//-----------------Tướng----------------------
+	/// true là bật
+	public void BatTatAutoHoiSinh(bool set) {
+	}
+	/// true là bật
+	public void BatTatAutoDanhTra (bool set) {
+	}
+
+	public void SetAutoUsePotionUeThoQuality(int quality) {
+	}
+	/// true là bật
+	public void BatTatAutoHoiSinhUeTho(bool set) {
+	}
+	//------------Giao dịch-------------------
+	public void UpdateActionTrade(int Step) {
+	}
+    //------------------LUYỆN THẠCH NGỌC RỒNG -------------
+	public void UpdateBattleState(BattleStatePB pb) {
+	}
+
+	public void UpdateCountRegis(int count) {
+	}
+	public void SendDoiKhuVuc(int currentIdMap, int index, int currentTypeMap) {
+	}
+	//---------Expired EFfect----------
+	public void SetEffectExpired(
+		long idUnit, EffectType effectType) {
+	}
+	
+	//---------------------------------Missions------------------------------------
+	public MissionData MissionData => MissionManager.Instance.MissionDataRef;
+
+	public MissionInfo GetMissionInfoCurrent() {
+		return null;
+	}
+
+	public MissionInfo GetMissionInfoById(int missionId) {
+		return null;
+	}
+
+	public MissionData GetMissionData() {
+		return null;
+	}
+	
+	public ChildMissionInfo GetChildMissionInfo() {
+		return null;
+	}
+
+	public string GetDescMissionCurrent() {
+		return null;
+	}
+
+	public bool CoTheNhanThuongQuest() {
+		return false;
+	}
+
+	/// <summary>
+	/// These four members read AutoManager on every access rather than keeping a copy, so they
+	/// always reflect its current auto-mission state.
+	/// </summary>
+	public Auto_NVHN AutoNvhn => AutoManager.Instance.autoNvhn;
+	public Auto_NVC AutoNvc => AutoManager.Instance.autoNvc;
+	public bool IsAutoMissionDaily => AutoManager.Instance.isAutoMissionDaily;
+	public bool IsAutoMissionMain => AutoManager.Instance.isAutoMissionMain;
+
+	public void StartAutoMissionDaily() {
+	}
+
+	public void StopAutoMissionDaily() {
+	}
+
+	public void StartAutoMissionMain() {
+	}
+
+	public void StopAutoMissionMain() {
+	}
+
+	public void TryAgainAutoMissionMain() {
+	}
+
+	public void ButtonSendCompleteMission(Enum_Step_Mission_1 idMission) { }
+	public void UpdateMissionData(MissionDataPB pb) {
+	}
+
+	/// Cập nhật hiển thị NPC dựa trên trạng thái nhiệm vụ trước và sau khi cập nhật
+	private void UpdateNpcVisibilityForMission(int oldMissionId, int newMissionId) {
+	}
+
+	/// <summary>
+	/// Cập nhật dữ liệu nhiệm vụ có ẩn
+	/// </summary>
+	public void UpdateMissionHiddenData(MissionDataPB pb) {
+	}
+
+	public void UpdateChildMissionData(PBIntInt pb) {
+	}
+
+	public void UpdateChildMissionHiddenData(PBIntInt pb) {
+	}
+
+	/// <summary>
+	/// Only GameManager itself can change ReadyToPlay; other classes can read it but never set it.
+	/// </summary>
+	public bool ReadyToPlay { get; private set; }
+	public int SlNVAnDaXong() {
+		return 0;
+	}
+
+	public void UpdateSLNvAn(PBInt pb) {
+	}
+
+	public void UpdateMissionDataDaily(MissionDailyDataPB pb) {
+	}
+
+	/// <summary>
+	/// Resolved through Pet_Tabs_Manager on every read, so the reference follows whichever player
+	/// object that manager holds at the time.
+	/// </summary>
+	public MyPlayer MyPlayerRef => Pet_Tabs_Manager.Instance.myPlayer;
+	/// <summary>
+	/// Like the members below, this forwards to another singleton's Instance and keeps no reference
+	/// of its own.
+	/// </summary>
+	public CheckVar CheckVar => CheckVar.Instance;
+
+	public OnClickManager OnClick => OnClickManager.Instance;
+	public MapManager MapManager => MapManager.Instance;
+
+	public MissionDailyData GetMissionDailyData() {
+		return null;
+	}
+}

@@ -1,0 +1,576 @@
+using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
+using JalnoVia.DesignPattern;
+using com.tvd12.ezyfoxserver.client.entity;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
+using Newtonsoft.Json;
+using DataResponsePB;
+using System.IO.Compression;
+
+public partial class GameManager : Singleton<GameManager>
+{
+    //Update hàng ngày
+    public void UpdateChildMissionDailyData(PBInt pb)
+    {
+    }
+    #region Shop
+
+    public void CallSub_HandleListItemBuy(BuyItemShopReponsePB pb)
+    {
+    }
+    #endregion
+    #region Thả bay
+    public void UpdateThamBay(PBIntLong pb)
+    {
+    }
+    #endregion
+    #region Update Pet
+    public void UpdatePet(PBIntLong pb)
+    {
+    }
+    #endregion
+    public void HandleServerNotice(int pbErrorCode)
+    {
+    }
+    #region btn hp
+    public void AddSub_BtnUseHp(UnityAction<PBIntLong> callback)
+    {
+    }
+    public void RemoveSub_BtnUseHp(UnityAction<PBIntLong> callback)
+    {
+    }
+    public void CallSub_BtnUseHp()
+    {
+    }
+    #endregion
+    #region hp cd
+    public void AddSub_CooldownBtnUseHp(UnityAction<float> callback)
+    {
+    }
+    public void RemoveSub_CooldownBtnUseHp(UnityAction<float> callback)
+    {
+    }
+    /// <summary>
+    /// The parameterless overload is separate from the float overload below and does not call it.
+    /// </summary>
+    public void CallSub_CooldownBtnUseHp()
+    {
+
+    }
+    public void CallSub_CooldownBtnUseHp(float cdSeconds)
+    {
+    }
+    #endregion
+    #region Update danhhieu
+    public void AddSub_UpdateDanhHieu(UnityAction<int> callback)
+    {
+    }
+    public void RemoveSub_UpdateDanhHieu(UnityAction<int> callback)
+    {
+    }
+    public void UpdateDanhHieu(PBIntLong pb)
+    {
+    }
+    #endregion
+
+    #region Receive DanhHieu List (sau löôïc ñoà)
+    public void AddSub_ReceiveDanhHieuList(UnityAction<List<int>> cb)
+    {
+    }
+
+    public void RemoveSub_ReceiveDanhHieuList(UnityAction<List<int>> cb)
+    {
+    }
+
+    public void OnReceiveDanhHieuList(IList<int> list)
+    {
+    }
+    #endregion
+
+    public void UpdateAura(PBIntLong pb)
+    {
+    }
+
+    public void UpdateBangTen(PBIntLong pb)
+    {
+    }
+
+    public void UpdateGuildId(UpdateGuildIdPB pb)
+    {
+    }
+    #region Update Distance village
+    public float CheckDistanceWithCamera(Vector3 transformPosition)
+    {
+        // Returns the squared distance, so no square root is taken. Compare it against a squared
+        // threshold: a 10-unit range means testing against 100.
+        return (GameLogicMain.Instance._mCamera.transform.position - transformPosition).sqrMagnitude;
+    }
+    #endregion
+
+    #region Update server current
+    public void SetNameServerCurrent(string nameServerCurrent)
+    {
+    }
+
+    /// <summary>
+    /// Returns the stored name as is. It is null until a value has been assigned.
+    /// </summary>
+    public string GetNameServerCurrent() => _nameServerCurrent;
+    #endregion
+
+    public long LaySoLuongVatPham(long idItem)
+    {
+        // Always reports zero for every item id.
+        return 0;
+    }
+
+    #region Bat bieu tuong gia toc
+    public void AddSub_ShowBieuTuongGiaToc(UnityAction<bool> callback)
+    {
+    }
+    public void RemoveSub_ShowBieuTuongGiaToc(UnityAction<bool> callback)
+    {
+    }
+    public void CallSub_ShowBieuTuongGiaToc(bool set)
+    {
+    }
+    #endregion
+
+    #region Bat bang ten
+
+    public void AddSub_ShowBangTen(UnityAction<bool> callback)
+    {
+    }
+    public void RemoveSub_ShowBangTen(UnityAction<bool> callback)
+    {
+    }
+
+    public void CallSub_ShowBangTen(bool set)
+    {
+    }
+    #endregion
+
+    #region Bat hao quang
+    public void AddSub_ShowAura(UnityAction<bool> callback)
+    {
+    }
+    public void RemoveSub_ShowAura(UnityAction<bool> callback)
+    {
+    }
+
+    public void CallSub_ShowAura(bool set)
+    {
+    }
+    #endregion
+
+    #region Bat di chuyen analog
+    public void AddSub_ShowDiChuyenAnalog(UnityAction<bool> callback)
+    {
+    }
+    public void RemoveSub_ShowDiChuyenAnalog(UnityAction<bool> callback)
+    {
+    }
+    public void CallSub_ShowDiChuyenAnalog(bool set)
+    {
+    }
+    #endregion
+
+    #region An danh hieu
+    public void AddSub_ShowDanhHieu(UnityAction<bool> callback)
+    {
+    }
+    public void RemoveSub_ShowDanhHieu(UnityAction<bool> callback)
+    {
+    }
+
+    public void CallSub_ShowDanhHieu(bool set)
+    {
+    }
+
+    /// <summary>
+    /// These four getters always return true whatever the stored settings are.
+    /// </summary>
+    public bool GetEffectiveShowPet() => true;
+    public bool GetEffectiveShowBangTen() => true;
+    public bool GetEffectiveShowAura() => true;
+    public bool GetEffectiveShowDanhHieu() => true;
+
+
+    #endregion
+
+    #region Callback setting
+    public void CallSub_DoHoaMode(Enum_DoHoaMode mode)
+    {
+        // Always applies the resolution hint, because the optional parameter keeps its default of
+        // true.
+        ApplyDoHoaMode(mode);
+    }
+
+    public void ApplyDoHoaMode(Enum_DoHoaMode mode, bool applyResolutionHint = true)
+    {
+    }
+
+    /// <summary>
+    /// Bat tat tinh nang bat bang ten
+    /// </summary>
+    public void SetToggleOpenMyStats(bool set)
+    {
+        // Despite the method name, this sets the name-plate flag ShowBangTen.
+        ShowBangTen = set;
+    }
+
+    public void SetToggleOpenAuto(bool set)
+    {
+        OpenAuto = set;
+    }
+
+    public void SetToggleOpenCuongHoa(bool set)
+    {
+        OpenCuongHoa = set;
+    }
+
+    public void SetToggleOpenCuaHang(bool set)
+    {
+        OpenCuaHang = set;
+    }
+
+    public void SetToggleOpenSuKien(bool set)
+    {
+        OpenSuKien = set;
+    }
+
+    public void SetToggleOpenPhoBan(bool set)
+    {
+        OpenPhoBan = set;
+    }
+
+    #endregion
+    public void UpdateDiemTanAc(int pbValue)
+    {
+    }
+    public void UpdateCooldownDanhThuong(PBIntLong pb)
+    {
+    }
+
+    public void UpdateFlagGuild(PBIntLong pb)
+    {
+    }
+
+    #region ist tp
+    public void EnemyTpToTarget(PBEnemyTP pb)
+    {
+    }
+
+    public void EnemyChaseMove(PBEnemyTP pb)
+    {
+    }
+    #endregion
+    #region changepassword
+    public void DoiMatKhau(string oldMk, string newMk)
+    {
+    }
+
+    public void DataServerResult(string response)
+    {
+    }
+    #endregion
+    #region LienKetTaiKhoan
+    public void OpenMenuLienKetTaiKhoan()
+    {
+    }
+
+
+    public void SenLienKetTaiKhoan(string userName, string pass)
+    {
+    }
+
+    /// <summary>
+    /// Always reports false.
+    /// </summary>
+    public bool ChecLienKetTaiKhoan() => false;
+
+    public void LienKetTaiKhoanResult(string response)
+    {
+    }
+    #endregion
+
+    public RectTransform GetRectCanvasFreeze()
+    {
+        // Hands out the shared canvas reference, not a copy, so changes made by the caller affect
+        // the canvas itself.
+        return _rectTransformCanvasFreeze;
+    }
+
+    public void HandleTaySkill(SkillDataPB listSkillInfo)
+    {
+    }
+    /// <summary>
+    /// Reports the stored flip flag without changing it.
+    /// </summary>
+    public bool CheckIsFlipVisual() => _isFlipVisual;
+    #region Bo hieu ung
+    public void UpdateBoHieuUng(ListHieuUngPB pb)
+    {
+    }
+    #endregion
+    #region Quan ninh
+
+   
+    public void SpawnRongVisual(PBIntLong pb)
+    {
+    }
+
+
+    public void RemoveRongVisual(PBIntLong pb)
+    {
+    }
+
+    public void ShowPopupDieuUoc(int type, long idPLayer)
+    {
+    }
+
+    /// <summary>
+    /// May be null when no visual is held.
+    /// </summary>
+    public RongThanVisual GetRong()
+    {
+        return _rongThanVisual;
+    }
+
+    #endregion
+    #region Ueltho
+    public UeTho GetUeTho(long id)
+    {
+        // Returns null for an unknown id instead of throwing, so callers must null-check the
+        // result.
+        return _listUeTho.TryGetValue(id, out UeTho ueTho)
+            ? ueTho
+            : null;
+    }
+
+    public void UpdateUeThoTanSat(long _id, bool on)
+    {
+    }
+    public void UpdateUeThoFollow(long id, bool on)
+    {
+    }
+
+    public void SetStateDeTuJoinMap(Enum_StateDeTu state)
+    {
+    }
+
+
+    public void HandleUeThoMove(long deTuId, int targetX, int targetY)
+    {
+    }
+
+    public void UpdateOrAddDataUeTho(DeTuPB deTuData)
+    {
+    }
+
+    public void AddUeTho(DeTuData deTuData)
+    {
+    }
+
+    #region List Skill Ueltho
+    public SkillProperties GetSkillUeThoProperties(int idSkill)
+    {
+        // Returns null when the skill id has no properties entry.
+        return _dicSkillUeThoProperties.TryGetValue(idSkill, out SkillProperties p) ? p : null;
+    }
+    #endregion
+    #region CallSub Update skill
+
+    public void AddSubUpdateSkillEquipUeTho(UnityAction<Dictionary<int, long>> callback)
+    {
+    }
+
+    public void RemoveSubUpdateSkillEquipUeTho(UnityAction<Dictionary<int, long>> callback)
+    {
+    }
+
+    public void CallSubSkillEquipUeTho(Dictionary<int, long> listSkill)
+    {
+    }
+    #endregion
+    #endregion
+
+    /// <summary>Vị trí player mình (<c>posPlayer</c>.x, z = y); Vector2.zero nếu chưa có player chủ.</summary>
+    public Vector2 GetMyPosPlayer()
+    {
+        // A missing entry and an entry stored as null both give Vector2.zero. Callers cannot tell
+        // "no own player yet" apart from a player standing at the origin.
+        if (!_dicPlayer.TryGetValue(PlayerId, out PlayerProperties player) || player == null)
+            return Vector2.zero;
+        // Maps world x and z to Vector2 x and y, so height is dropped. A player at (3, 7, 12)
+        // gives (3, 12).
+        return new Vector2(player.posPlayer.x, player.posPlayer.z);
+    }
+
+    /// <summary>ID nhân vật mình đang điều khiển (player chủ routing).</summary>
+    public long GetMyPlayerId() => PlayerId;
+
+    /// <summary>True nếu <paramref name="t"/> là root GameObject của player mình.</summary>
+    public bool IsMyPlayerTransform(Transform t)
+    {
+        // A null transform returns false before the lookup, so a null argument never matches
+        // anything.
+        if (t == null)
+            return false;
+        // Fails closed: with no own player registered, no transform counts as the player's root.
+        if (!_dicPlayer.TryGetValue(PlayerId, out PlayerProperties player) || player == null)
+            return false;
+        // Compares by reference against the root object's transform only. A child transform of the
+        // same player returns false.
+        return player.objGamePlayer.transform == t;
+    }
+
+    #region Đánh thường DT
+    public string GetSkillHitTargetName(long id)
+    {
+        return null;
+    }
+
+    public string FormatSkillHitTargetForLog(long id)
+    {
+        return null;
+    }
+
+    public string BuildSkillHitTargetNameSummary(long mainTarget,
+        List<int> listEnemy, List<long> listCharacter, List<long> listUeTho)
+    {
+        return null;
+    }
+
+    /// <summary>
+    /// Always returns 0, whatever lists are passed.
+    /// </summary>
+    public int CountSkillHitTargets(long mainTarget, List<int> listEnemy, List<long> listCharacter, List<long> listUeTho)
+    {
+        return 0;
+    }
+
+    /// <summary>
+    /// Both hit checks always return false, so no target passes them.
+    /// </summary>
+    public bool ueThoCanHitPlayer(long playerId)
+    {
+        return false;
+    }
+
+    public bool ueThoCanHitUeTho(long id)
+    {
+        return false;
+    }
+    public float CheckDistanceWithPlayer(long playerId, Vector3 currentPos)
+    {
+        // Always returns 0 regardless of player id or position.
+        return 0;
+    }
+
+    /// <summary>
+    /// Every target is rejected, since this always returns false.
+    /// </summary>
+    public bool CheckTargetCanAttack(UeTho_Target_Model target)
+    {
+        return false;
+    }
+
+    public Vector3 GetPosPlayerById(long playerId)
+    {
+        // Always returns Vector3.zero, the same value a real player at the origin would give.
+        return Vector3.zero;
+    }
+
+    public UeTho_Target_Model GetMyPlayerTarget()
+    {
+        return null;
+    }
+
+    public long IdTargetDeTuAtk() => _idTargetDeTuAtk;
+    /// <summary>
+    /// Overwrites the stored target id with no check. Reads through IdTargetDeTuAtk return whatever
+    /// was set last.
+    /// </summary>
+    public void SetIdTargetDetuAtk(long id) => _idTargetDeTuAtk = id;
+
+    /// <summary>
+    /// Always returns null, so callers must handle having no nearby target.
+    /// </summary>
+    public UeTho_Target_Model GetAttackNearDetu(Vector2 posFind, long distance, bool _isTanSat)
+    {
+        return null;
+    }
+
+    public void CreateProjectileNotCheck(Vector2 start, Transform target, int idSkill, long idMainTarget, TypeTarget typeTarget, long idSkinMaster)
+    {
+    }
+    #endregion
+
+    #region UpdateUi
+    //Cap nhat chỉ số
+    public void UpdateChiSo(long id, Dictionary<int, long> props)
+    {
+    }
+    public void EffectLevelUpUeTho(long id, int level)
+    {
+            
+    }
+    public void PlayerActiveDetu(DeTuData pb)
+    {
+
+    }
+
+    public void DeTuAcitveThamBay(long id, int idTham)
+    {
+      
+    }
+
+    public void DeTuDie(long id)
+    {
+    }
+
+    public void UpdateHpDeTu(long currentValue, long addValue, long idDetu)
+    {
+    }
+
+    public void UpdateManaDeTu(long currentValue, long addValue, long idDetu)
+    {
+    }
+
+    public void CoolDownDeTu(long id, int skillId, int timeCooldown)
+    {
+    }
+
+    public void CoolDownSkillBiThuatDeTu(long id, int biThuatId, int timeCooldown)
+    {
+
+    }
+
+    public void CoolDownSkillDeTu(long id, int SkillId, int timeCooldown)
+    {
+
+    }
+
+    public void StartAllCoolDownSkillBiThuatDeTu(long id, Dictionary<int, long> Props)
+    {
+
+    }
+    #endregion
+
+    #region CallSub UI Tree Skill
+    public void AddSubUpdateUeThoTreeSkill(UnityAction<TreeSkilData, SkillProperties> callback)
+    {
+    }
+
+    public void RemoveSubUpdateUeThoTreeSkill(UnityAction<TreeSkilData, SkillProperties> callback)
+    {
+    }
+
+    private void CallUpdateInfoSkillUeTho(long id)
+    {
+    }
+    #endregion
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using Core;
+using Cysharp.Threading.Tasks;
+using DataResponsePB;
+using DG.Tweening;
+using FIMSpace.FProceduralAnimation;
+using Form;
+using Game.Camera;
+using Game_Data;
+using LoginParamPB;
+using Manager;
+using Macro;
+using MapPB;
+using MonsterPB;
+using NetWork;
+using Newtonsoft.Json;
+using Player;
+using PlayerInfomationPB;
+using Rendering.FX;
+using Skill_Combat;
+using SkillOutBoundPB;
+using Spine.Unity;
+using UI.UI_Game;
+using UI.UI_Notice;
+using UI.UI_Popup;
+using UI.UI_Popup.UI_Event;
+using UI.UI_Popup.UI_Notice;
+using UI.UI_Quest;
+using UnityEngine;
+using UnityEngine.Experimental.Rendering.Universal;
+using UnityEngine.Rendering.Universal;
+using Random = UnityEngine.Random;
+
+public partial class
+    GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
+{
+    /// <summary>
+    /// Hint for one outbound skill record; RecordId ties it back to that record and RegisteredAt
+    /// holds the time it was registered.
+    /// </summary>
+    private struct OutboundSkillRecordHint {
+        public int RecordId;
+        public bool IsBiThuat;
+        public float RegisteredAt;
+    }
+}
+
+public class HandleJoinMap
+{
+}
+
+public class ItemManager
+{
+	/// <summary>
+	/// Equipment info keyed by an int id; a lookup for an absent key throws, so callers should use
+	/// TryGetValue.
+	/// </summary>
+	public global::System.Collections.Generic.Dictionary<int, global::EquipInfo> ListEquipInfo;
+	
+	public global::System.Collections.Generic.Dictionary<int, global::EquipKichHe> ListEquipKichHeByClass;
+	
+	/// <summary>
+	/// Item icon sprites keyed by an int id; the dictionary holds references to sprites and does
+	/// not own them.
+	/// </summary>
+	private global::System.Collections.Generic.Dictionary<int, global::UnityEngine.Sprite> _iconItems;
+}
+
+public class LightController : global::UnityEngine.MonoBehaviour
+{
+	/// <summary>
+	/// The _hour, _minute and _second fields below are serialized so the clock can be viewed or set
+	/// in the Inspector.
+	/// </summary>
+	private global::System.DateTime _currentTime;
+	
+	[global::UnityEngine.SerializeField]
+	private int _hour;
+	
+	[global::UnityEngine.SerializeField]
+	private int _lastHour;
+	
+	[global::UnityEngine.SerializeField]
+	private int _minute;
+	
+	[global::UnityEngine.SerializeField]
+	private float _second;
+	
+	[global::UnityEngine.SerializeField]
+	private global::UnityEngine.Rendering.Universal.Light2D _lightDay;
+	
+	[global::UnityEngine.SerializeField]
+	private global::UnityEngine.Rendering.Universal.Light2D _lightNight;
+	
+	/// <summary>
+	/// Scene lights on the current map, assigned in the Inspector; the array may be empty.
+	/// </summary>
+	[global::UnityEngine.SerializeField]
+	private global::UnityEngine.Rendering.Universal.Light2D[] _lightsOnMap;
+	
+	private bool _settedLight;
+}

@@ -1,0 +1,667 @@
+using System.Collections.Generic;
+using DG.Tweening;
+using DG.Tweening.Core;
+using DG.Tweening.Plugins.Options;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using JalnoVia.DesignPattern;
+using Vector3 = UnityEngine.Vector3;
+
+public partial class GameManager : Singleton<GameManager>
+{
+    /// <summary>
+    /// Unity serializes this field, so the inspector value saved on the scene or prefab replaces
+    /// the true default here.
+    /// </summary>
+    [SerializeField] private bool _debugFacingLogs = true;
+    [SerializeField] CameraFollow _cameraMain;
+    [SerializeField] HpBar _hpBar;
+    bool _readyToPlay;
+    DataResponsePB.BattleStatePB _pendingBattleStatePB;
+    [SerializeField] PlayerInput _playerInput;
+    [SerializeField] MyInventory _myInventory;
+    /// <summary>
+    /// Public and serialized, so both other scripts and the inspector can set it; the inspector
+    /// value is loaded when the object is created.
+    /// </summary>
+    [SerializeField] public UiManager uiManager;
+    /// <summary>
+    /// Public and not serialized by attribute, but Unity serializes public bool fields, so its
+    /// value can also be saved with the scene.
+    /// </summary>
+    public bool SocketDisconnect;
+    TypeBattle _typeMapCurrent;
+    TypeBattle _prevTypeMapCurrent;
+    [SerializeField] Transform _petHolder;
+    bool _helloWorld;
+    bool lienKetTaiKhoan;
+    CheckVar _checkVar;
+    Auto_NVHN _autoNvhn;
+    Auto_NVC _autoNvc;
+    long currentIdDeTu;
+
+    [SerializeField]
+    public Sprite _iconsDmg;
+
+    [SerializeField]
+    public Sprite _iconsCrit;
+
+    [SerializeField]
+    public Sprite _iconsExp;
+
+    [SerializeField]
+    public Sprite _iconsMiss;
+
+    [SerializeField]
+    public Sprite _iconsCounter;
+
+    [SerializeField]
+    public Sprite _iconsRecovery;
+
+    [SerializeField]
+    public Sprite _iconsChakra;
+
+    [Header("Gradient font")]
+    [SerializeField]
+    public TMP_ColorGradient _gradientDmg;
+
+    [SerializeField]
+    public TMP_ColorGradient _gradientCritDmg;
+
+    [SerializeField]
+    public TMP_ColorGradient _gradientHoiMana;
+
+    [SerializeField]
+    public TMP_ColorGradient _gradientHoiMau;
+
+    [SerializeField]
+    public TMP_ColorGradient _gradientExp;
+
+    [SerializeField]
+    public TMP_ColorGradient _gradientPhanDmg;
+
+    [Header("Material font")]
+    [SerializeField]
+    public Material _materialTextDefault;
+
+    [SerializeField]
+    public Material _materialTextDefaultOutline;
+
+    [SerializeField]
+    public Material _materialDmg;
+
+    [SerializeField]
+    public Material _materialDmgOutline;
+
+    [SerializeField]
+    public Material _materialCritDmg;
+
+    [SerializeField]
+    public Material _materialCritDmgOutline;
+
+    [SerializeField]
+    public Material _materialHoiMana;
+
+    [SerializeField]
+    public Material _materialHoiManaOutline;
+
+    [SerializeField]
+    public Material _materialHoiMau;
+
+    [SerializeField]
+    public Material _materialHoiMauOutline;
+
+    [SerializeField]
+    public Material _materialExp;
+
+    [SerializeField]
+    public Material _materialExpOutline;
+
+    float TimeClearGc;
+
+    long _cachedLongA;
+
+    long _cachedLongB;
+
+    long _cachedLongC;
+
+    /// <summary>
+    /// UnityAction delegates here are multicast. Handlers join with += and leave with -=, and
+    /// invoking one that has no handlers is a null call, so callers must use ?.Invoke.
+    /// </summary>
+    UnityAction _eventFixUpdate;
+    UnityAction _eventPlayerApplyMovement;
+    UnityAction _eventPlayerHandleLogic;
+
+    #region Player
+
+    /// <summary>
+    /// Like the other _sub callbacks, this stays null until something subscribes.
+    /// </summary>
+    UnityAction<Vector2Int> _subUpdateMyPos;
+    int _cachedIntA;
+
+    UnityAction<string> _warningTextCallback;
+
+    #endregion
+
+    UnityAction<PlayerAttributes> _subUpdateAttributes;
+
+    UnityAction<MyPlayerProperties> _subUpdateMyProperties;
+
+    UnityAction<long, long> _subUpdateMyHp;
+
+    UnityAction<long, long> _subUpdateMyMana;
+
+    UnityAction<Struct_UpdateExp> _subUpdateMyEXP;
+
+    #region Skill
+
+    UnityAction<TreeSkilData, SkillProperties> _subUpdateMyTreeSkill;
+
+
+    UnityAction<Dictionary<int, SkillProperties>> _subChangeEquipBiThuat;
+    UnityAction<SkillProperties, SkillProperties, SkillProperties, TypeCharacter> _subUpdateMyBiThuat;
+
+
+    UnityAction _subNewBiThuatUnlocked;
+
+
+    UnityAction<int, SkillProperties, Dictionary<int, SkillProperties>> _subEquipBiThuat;
+
+
+    UnityAction<List<long>, SkillProperties, SkillProperties, SkillProperties> _subUpdateUeThoSkill;
+
+    List<long> _listSkillDe;
+    UnityAction<SkillProperties, SkillProperties> _subUpdateUeThoBiThuat;
+
+    /// <summary>
+    /// Unity serializes public List&lt;long&gt; fields, so an inspector-saved list may be present
+    /// before any code fills it.
+    /// </summary>
+    public List<long> listSkill;
+
+    #endregion
+
+    #region Home
+
+    UnityAction<List<long>, SkillProperties, SkillProperties, SkillProperties> _subUpdateMySkill;
+
+    UnityAction<Dictionary<int, SkillProperties>> _subChangeEquipSkill;
+
+    UnityAction<SkillProperties, Dictionary<int, SkillProperties>> _subEquipSkill;
+
+    #endregion
+
+    UnityAction _subMyPlayerDie;
+    Coroutine _coroutineAutoHoiSinh;
+
+    /// <summary>
+    /// A const bool is fixed when compiling, so any branch that tests it is always taken and cannot
+    /// be switched off at runtime.
+    /// </summary>
+    private const bool DebugServerSkillCooldown = true;
+    /// <summary>
+    /// Declared without an initializer, so this dictionary is null until it is assigned; reading it
+    /// before that throws.
+    /// </summary>
+    Dictionary<int, int> _currentCooldown;
+
+    Dictionary<int, int> _maxCooldown;
+
+    Dictionary<int, int> _indexToIdSkill;
+
+    UnityAction<float, float, int> _subUpdateCooldownSkill;
+
+
+    /// <summary>
+    /// Also null until assigned, just like the skill cooldown dictionaries above.
+    /// </summary>
+    Dictionary<int, int> _currentCooldownBiThuat;
+
+    Dictionary<int, int> _maxCooldownBiThuat;
+
+    UnityAction<float, float, int> _subUpdateCooldownBiThuat;
+
+    UnityAction _subMyPlayerRevival;
+
+    #region Friend
+
+    UnityAction<DataResponsePB.MyFriendPB> _subUpdateListFriends;
+    /// <summary>
+    /// Null until assigned; a lookup such as Contains on it before then throws.
+    /// </summary>
+    List<long> _listIdFriends;
+
+    UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListFriendsRequest;
+
+    UnityAction<DataResponsePB.InfoCharacterPB> _subUpdateAddFriend;
+
+    UnityAction<long> _subUpdateRemoveFriend;
+
+
+    UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListPker;
+    List<long> _listIdPKer;
+
+    #endregion
+
+    #region Party
+
+    PartyInfo _partyInfo;
+
+    UnityAction<PartyInfo, bool> _subInfoParty;
+
+    UnityAction<long, string> _subInviteToParty;
+
+    #endregion
+
+    #region Map
+
+    UnityAction<string, int> _subUpdateInfoMiniMap;
+
+    UnityAction<MapInfo, PlayerProperties> _subUpdateWorldMap;
+
+    #endregion
+
+    #region Guild
+
+    UnityAction<DataResponsePB.ListGuildInfoPB> _subShowListGuildSearch;
+
+    UnityAction<GuildProperties> _subShowGuildInfo;
+
+    GuildProperties _guildProperties;
+
+    UnityAction<DataResponsePB.ListCharacterPB> _subShowMemberGuild;
+
+    UnityAction<DataResponsePB.ListCharacterPB> _subShowMemberGuildWait;
+
+    UnityAction<DataResponsePB.ListGuildLogInfoPB> _subShowLogGuild;
+
+    #endregion
+
+    #region Chat
+
+    ChatSystem _chatSystem;
+
+    #endregion
+
+    #region Npc
+
+    UnityAction<int, int, MissionInfo> _subNpcChat;
+
+    #endregion
+
+    UnityAction<Dictionary<int, long>> _subTimeItems;
+
+    UnityAction<PlayerProperties[]> _subPlayerAcceptTrade;
+
+    UnityAction<List<Struct_InfoItemSlot>, List<Struct_InfoItemSlot>, long[], bool[]> _subPlayerLockItemTrade;
+
+    /// <summary>
+    /// Both trade collections for the other side start null, so code that runs before a trade fills
+    /// them must check for null.
+    /// </summary>
+    List<DataResponsePB.EquipPB> _listItemsTradeOther;
+    Dictionary<int, long> _listResourcesTradeOther;
+
+    public UnityAction<string, int> _subUpdateDescMission;
+
+    #region Nvhn
+
+    UnityAction<Struct_MissionInfo> _subUpdateInfoMission;
+
+    #endregion
+
+    #region HD
+
+    Dictionary<int, NpcChatDataJson> _npcChats;
+
+    #endregion
+
+    #region Tái vip
+
+    DataResponsePB.VipDataPB _vipMain;
+
+    UnityAction<DataResponsePB.VipDataPB> _subVIP;
+
+    #endregion
+
+    #region Change Skin
+
+    UnityAction<TypeCharacter, int> _subUpdateSkinPlayer;
+
+    UnityAction<long, int> _subUpdateSkinDe;
+
+    bool _isChangeSkin;
+
+    #endregion
+
+    #region Flag
+
+    UnityAction<int> _subSetFlag;
+
+    int _myFlagPk;
+
+    #endregion
+
+    #region Quan hệ Manager
+
+    #region Player
+
+    [SerializeField] PlayerManager _playerManager;
+
+    MyPlayer _myPlayer;
+
+    Dictionary<int, long> timeItemUsedsTemp;
+
+    [SerializeField] Transform _playersHolder;
+
+    #endregion
+
+    #region Enemy
+
+    EnemyManager _enemyManager;
+
+    List<DataResponsePB.EnemyInfoPB> _listeneEnemyInfoPb;
+
+    [SerializeField] Transform _enemiesHolder;
+
+    UnityAction<float> _subUpdateHpThanThu;
+
+    #endregion
+
+    #region Skill Bút pháp
+
+    SkillsManager _skillsManager;
+
+    EffectsManager _effectsManager;
+
+    [SerializeField]
+    Transform _skillHolder;
+    int _lastCastBiThuatRecordId;
+    int _lastCastNhanThuatRecordId;
+
+    /// <summary>
+    /// Declared readonly and built here, so the list itself is never null and never replaced; only
+    /// its contents change.
+    /// </summary>
+    readonly List<OutboundSkillRecordHint> _outboundSkillRecords = new List<OutboundSkillRecordHint>();
+
+    /// <summary>
+    /// Kept as a float constant so it can be compared directly with Unity's float time values; the
+    /// value is ten.
+    /// </summary>
+    private const float OutboundSkillRecordTtlSec = 10f;
+
+    #endregion
+
+    #region  Cục tẩy trắng unity
+
+    /// <summary>
+    /// Holds the running coroutine so it can be passed to StopCoroutine; it is null until one is
+    /// started.
+    /// </summary>
+    Coroutine _efxBlind;
+
+    /// <summary>
+    /// White with alpha zero draws fully transparent. Fading a sprite's colour to or from this
+    /// keeps the hue white while only the opacity changes.
+    /// </summary>
+    Color _colorWhite = new Color(1, 1, 1, 0f);
+
+    /// <summary>
+    /// Alpha is zero, so this colour never shows, whatever its RGB part.
+    /// </summary>
+    Color _colorHide = new Color(0, 1, 0, 0f);
+
+    /// <summary>
+    /// Starts at zero, so no special background effect time is pending until one is set.
+    /// </summary>
+    int _durationTimeLeftEfxSpecialBg = 0;
+
+    bool _runningEfxSpecialBg;
+
+    /// <summary>
+    /// This is the tweener type DOTween returns for a colour tween. Holding it lets a running fade
+    /// be killed or checked before another one starts on the same renderer.
+    /// </summary>
+    TweenerCore<Color, Color, ColorOptions> _runColor;
+    [SerializeField] Color _colorDark;
+    [SerializeField] Color _colorNor;
+    [SerializeField] SpriteRenderer _efxDarkSky;
+    [SerializeField] SpriteRenderer _efxFlashBlind;
+    [SerializeField] SpriteRenderer _efxDarkSky2;
+    [SerializeField] SpriteRenderer _efxSpecialBG;
+
+    #endregion
+
+    #endregion
+
+    #region Ue tho update
+
+    Vector2 posUeThoStart;
+
+    long idUeThoTarget;
+
+    Transform posUeThoTarget;
+
+    TypeTarget typeUeThoTarget;
+
+    Vector2 posStart;
+
+    Dictionary<long, DataResponsePB.InfoTypePB> pbListTargetCharacters;
+    Dictionary<int, DataResponsePB.InfoTypePB> pbListTargetEnemies;
+    Dictionary<long, DataResponsePB.InfoTypePB> pbListTargetDeTU;
+
+    long idSkinMaster;
+
+    Transform mainTrans;
+
+    bool ueThoImpact;
+
+    /// <summary>
+    /// Null until a list is created. Stopping the coroutines stored here needs the same
+    /// MonoBehaviour that started them.
+    /// </summary>
+    List<Coroutine> runningBulletEnemyCoroutines;
+
+    #endregion
+
+    #region Item
+
+    bool _pendingHoLoReward;
+
+    UnityAction<int, int> _subUpdateNumberSlotBag;
+
+    #endregion
+
+    #region Map
+
+    MapManager _mapManager;
+
+    Dictionary<int, MapInfo> _mapInfo;
+
+    int _idMapCurrent;
+
+    int _channelMapCurrent;
+
+    bool _openAuto;
+
+    [SerializeField]
+    Transform _mapHolder;
+
+    NpcVisual _npcEvent;
+
+    HandleJoinMap _handleJoinMap;
+
+    int _countEnemyInChienDich;
+
+    bool _showBoss;
+
+    #endregion
+
+    #region Target
+
+    Dictionary<EffectType, int> _idSkillEfx;
+
+    OnClickManager _onClickManager;
+
+    float _radiusCheckTarget;
+
+    long _lastFrameCheckTarget;
+
+    long _lastFrameCheckTargetPk;
+
+    bool _isPlayer;
+
+    bool _isEnemy;
+
+    bool _isDetu;
+
+    #endregion
+
+    long _lastTickTeleport;
+
+    #region Inventory
+
+    ItemManager _itemManager;
+
+    UnityAction<EquipData, ItemState, long, long> _subUpdateShowInfoItem;
+
+    [SerializeField]
+    Transform _holderItemDrop;
+
+    ItemDropManager _itemDropManager;
+
+    #endregion
+
+    #region Cài đặt
+
+    [SerializeField]
+    SettingManager _setting;
+
+    UnityAction<bool> _subStopAuto;
+    UnityAction<bool> _subShowPetGlobal;
+
+    #endregion
+
+    #region Mission
+
+    MissionData _missionMain;
+
+    MissionHiddenData _missionHiddenData;
+
+    MissionDailyData _missionDaily;
+
+    int _slNVDaXong;
+
+    #endregion
+
+    #region Pet
+
+    PetManager _petManager;
+
+    #endregion
+
+    #region Setting
+
+    UnityAction<float> _subCdBtnUseHp;
+
+    UnityAction<int> _subUpdateDanhHieu;
+
+    UnityAction<List<int>> _subReceiveDanhHieuList;
+
+    string _nameServerCurrent;
+    UnityAction<bool> _subShowBieuTuongGiaToc;
+    UnityAction<bool> _subShowBangten;
+    UnityAction<bool> _subShowAura;
+    UnityAction<bool> _subShowDiChuyenAnalog;
+    UnityAction<bool> _subShowDanhHieu;
+
+    #endregion
+
+    #region Kim Lân Cảnh
+
+    /// <summary>
+    /// Keyed by long, so each key maps to at most one visual; adding a key a second time with Add
+    /// throws.
+    /// </summary>
+    Dictionary<long, RongThanVisual> _mapRong;
+
+    List<RongThanVisual> _listRong;
+
+    #endregion
+
+    #region Ue Tho
+
+    UeThoManager _ueThoManager;
+
+    UnityAction<Dictionary<int, long>> _subUpdateSkillEquipUeTho;
+
+    long _idTargetDe;
+
+    UnityAction<TreeSkilData, SkillProperties> _subUpdateUeThoTreeSkill;
+
+    UnityAction<Dictionary<int, long>> _subUpdateSkillEquipMain;
+
+    #endregion
+
+    #region Vật thể diệt hồn trong map
+
+    List<VeTinhObj> _veTinhObjInMap;
+
+    #endregion
+
+    #region Sưu Tầm
+
+    UnityAction<int[]> _subSuuTam;
+
+    /// <summary>
+    /// Array is null until assigned; its length is not fixed by this declaration.
+    /// </summary>
+    int[] _suuTam;
+
+    #endregion
+
+    #region Đấu thần
+
+    DataResponsePB.DauThanPB _dauThan;
+
+    UnityAction<DataResponsePB.DauThanPB> _subDauThan;
+
+    int _matDiCuoi;
+
+    UnityAction<int> _subLvDauThan;
+
+    #endregion
+
+    UnityAction<string> subNamePlayer;
+    UnityAction<DataResponsePB.HoaHongDataPB> _hoaHongData;
+
+    UnityAction<long> _valueCurHoaHong;
+
+    #region Warning
+
+    List<GameObject> _listWarning;
+
+    #endregion
+
+    #region Bộ sưu tập
+
+    UnityAction<DataResponsePB.GalleryPB> _subInfoBSTSuphu;
+
+    DataResponsePB.GalleryPB _galleryPbSP;
+
+    UnityAction<DataResponsePB.GalleryPB> _subInfoBSTDeTu;
+    DataResponsePB.GalleryPB _galleryPbDT;
+    #endregion
+
+    #region Mở hòm đá vỡ lên
+
+    List<FxDatDaBayLen> _listFxDatDa;
+
+    #endregion
+
+    int _khoBauBiThuatRollCount;
+}

@@ -1,0 +1,153 @@
+using System;
+using DataResponsePB;
+using DG.Tweening;
+using DungeonData;
+using EnumData;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+/// <summary>
+/// Clan-battle info panel; it works like the event info popup but listens to a different timer
+/// event.
+/// </summary>
+public class GiaTocChienThongTin : PopupBase
+{
+	public override void Close()
+	{
+		this.uiManager.HideDialog();
+	}
+
+	public override void Dispose()
+	{
+		GameEvent.DungeonDellOpenFromDungeon.Post();
+		// Unsubscribes the handler that Init added, so count updates stop once disposed.
+		GameEvent.TimeNamDungeonUpdated.Remove(new UnityAction<PBInt>(this.UpdateNumberDk));
+	}
+
+	private void FixedUpdate()
+	{
+		this.timeCount += Time.fixedDeltaTime;
+		if (this.timeCount < 1f)
+		{
+			return;
+		}
+		this.timeCount = 0f;
+		// The countdown is measured from the wall clock; it checks once a second and stops at
+		// 00:00.
+		TimeSpan timeSpan = this.EndTime - DateTime.Now;
+		if (timeSpan.TotalSeconds <= 0.0)
+		{
+			this.txtTime.text = "00:00";
+			return;
+		}
+		// Minutes are not wrapped; 3725 seconds left shows as "62:05".
+		this.txtTime.text = string.Format("{0:00}:{1:00}", (int)timeSpan.TotalMinutes, timeSpan.Seconds);
+	}
+
+	public override void Init(UiManager _uiManager)
+	{
+		this.itemSlotUI = base.transform.Find("PhoBanRewardList").GetComponentsInChildren<ItemSlotUI>();
+		this.uiManager = _uiManager;
+		this.btnJoin.onClick.AddListener(new UnityAction(this.EnableDungeonUi));
+		GameEvent.TimeNamDungeonUpdated.Add(new UnityAction<PBInt>(this.UpdateNumberDk));
+	}
+
+	public override void Show()
+	{
+		base.Show();
+		this.btnJoin.enabled = false;
+		this.txtbtn.text = "Chờ bắt đầu...";
+		this.uiManager.DrawDialog(this);
+		base.gameObject.SetActive(true);
+	}
+
+	private void Update()
+	{
+	}
+
+	public void UpdateNumberDk(PBInt pBInt)
+	{
+		this.txtBaoDanh.text = "Số người tham gia: <#FFEB00>" + pBInt.value.ToString() + "</color>";
+	}
+
+	public void Setup(params object[] args)
+	{
+		int phut = 0;
+		int time = 0;
+		if (args[0] is DungeonInfoProto dungeonInfoProto)
+		{
+			// Expects at least five reward slots; only the first holds the reward, and the rest
+			// are set to item 0.
+			for (int i = 0; i < 5; i++)
+			{
+				if (i == 0)
+				{
+					this.itemSlotUI[i].Set(dungeonInfoProto.reward, dungeonInfoProto.quantity, ConstantsLuaScript.LSType.NONE);
+				}
+				else
+				{
+					this.itemSlotUI[i].Set(ParseText.ParseInt("0"), 1, ConstantsLuaScript.LSType.NONE);
+				}
+			}
+			this.btnJoin.enabled = true;
+			this.txtbtn.text = "Vào Dungeon";
+			this.UpdateNumberDk(dungeonInfoProto.uidPlayerList);
+			// Zero means ended and under 30 seconds means ready; both return before the countdown
+			// is reset.
+			if (dungeonInfoProto.remainTimeToEnd == 0L)
+			{
+				this.btnJoin.enabled = false;
+				this.txtbtn.text = "Kết thúc";
+				return;
+			}
+			if (dungeonInfoProto.remainTimeToEnd < 30L)
+			{
+				this.btnJoin.enabled = false;
+				this.txtbtn.text = "Sẵn sàng";
+				return;
+			}
+			// 125 seconds gives 2 minutes and 5 seconds.
+			phut = (int)(dungeonInfoProto.remainTimeToEnd / 60L);
+			time = (int)(dungeonInfoProto.remainTimeToEnd % 60L);
+		}
+		// If args[0] is not dungeon info, the end time becomes now and the countdown shows 00:00.
+		this.timeCount = 0f;
+		this.SetBaoDanhTime(phut, time);
+	}
+
+	private void SetBaoDanhTime(int phut, int time)
+	{
+		this.EndTime = DateTime.Now.AddMinutes((double)phut).AddSeconds((double)time);
+	}
+
+	private void EnableDungeonUi()
+	{
+		GameEvent.DungeonUIEnableFromDungeon.Post();
+	}
+
+	[SerializeField]
+	private ItemSlotUI[] itemSlotUI;
+
+	[SerializeField]
+	private TextMeshProUGUI txtBaoDanh;
+
+	[SerializeField]
+	private TextMeshProUGUI txtDiem;
+
+	[SerializeField]
+	private TextMeshProUGUI txtTime;
+
+	[SerializeField]
+	private Button btnJoin;
+
+	[SerializeField]
+	private TextMeshProUGUI txtbtn;
+
+	private float timeCount;
+
+	private bool isBaoDanh;
+
+	private DateTime EndTime;
+}

@@ -1,0 +1,167 @@
+using System.Collections.Generic;
+using UnityEngine;
+using EnhancedUI.EnhancedScroller;
+using EnhancedUI;
+
+/// <summary>
+/// Recycling grid of stored items; each scroller cell is a row of numberOfCellsPerRow slots drawn
+/// from one flat slot list.
+/// </summary>
+public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
+{
+    private SmallList<UiManager.Struct_InfoItemSlot> _dataPlayer;
+    public EnhancedScroller _scroller;
+
+    private HanhTrangKyGuiItem cellViewPrefab;
+    private int typeShow;
+    public int numberOfCellsPerRow;
+
+    void Start()
+    {
+        _scroller.Delegate = this;
+    }
+
+    public void LoadDataHomDo(int _typeshow)
+    {
+        typeShow = _typeshow;
+        var Data =  PlayerDataManager.PLAYER_VALUEABLES.itemSlotsDict;
+        if(Data == null || Data.Count == 0){
+            this.LoadDataHomDo(null);
+        }
+        else
+            this.LoadDataHomDo(Data);
+    }
+
+    public void LoadDataHomDo(Dictionary<ItemState, Dictionary<long, UiManager.Struct_InfoItemSlot>> Data1)
+    {
+        if (Data1 == null) Data1 = new Dictionary<ItemState, Dictionary<long, UiManager.Struct_InfoItemSlot>>();
+        long longnull=0;
+        SmallList<UiManager.Struct_InfoItemSlot> _data = new SmallList<UiManager.Struct_InfoItemSlot>();
+        // Starts with 33 blank slots so items land at their own SlotNumber index; slots left blank
+        // are stripped below.
+        for(int i = 0; i < 33; i++){
+            UiManager.Struct_InfoItemSlot itemSlot = new UiManager.Struct_InfoItemSlot();
+            itemSlot.InfoSlot = new DataResponsePB.ItemPB();
+            _data.Add(itemSlot);
+        }
+        // typeShow 3 takes the EQUIP_TAB group, 2 takes KHAM, and any other value takes GUILD.
+        if(typeShow == 3){
+            foreach (System.Collections.Generic.KeyValuePair<ItemState,System.Collections.Generic.Dictionary<long,UiManager.Struct_InfoItemSlot>> parent in Data1)
+            {
+                // The loop stops at the first group whose key is not EQUIP_TAB, so items are found
+                // only when that group comes first in dictionary order.
+                if(parent.Key == ItemState.EQUIP_TAB)
+                foreach (System.Collections.Generic.KeyValuePair<long,UiManager.Struct_InfoItemSlot> keyValuePair in parent.Value)
+                {
+                    int slotnumber=(int)keyValuePair.Value.InfoSlot.SlotNumber;
+                    // A SlotNumber of 33 or more cannot index a placeholder and is appended
+                    // instead, so such items follow slot order only by chance.
+                    if(slotnumber < _data.Count)
+                        _data[slotnumber] = keyValuePair.Value;
+                    else
+                        _data.Add(keyValuePair.Value);
+                }
+                else
+                    break;
+            }
+        }
+        else if(typeShow == 2){
+            foreach (System.Collections.Generic.KeyValuePair<ItemState,System.Collections.Generic.Dictionary<long,UiManager.Struct_InfoItemSlot>> parent in Data1)
+            {
+                if(parent.Key == ItemState.KHAM){
+                    foreach (System.Collections.Generic.KeyValuePair<long,UiManager.Struct_InfoItemSlot> keyValuePair in parent.Value)
+                    {
+                        int slotnumber=(int)keyValuePair.Value.InfoSlot.SlotNumber;
+                        if(slotnumber < _data.Count)
+                            _data[slotnumber] = keyValuePair.Value;
+                        else
+                            _data.Add(keyValuePair.Value);
+                    }
+                    // Only one KHAM group can exist per dictionary, so the loop ends once it has
+                    // been copied.
+                    break;
+                }
+            }
+        }
+        else{
+            foreach (System.Collections.Generic.KeyValuePair<ItemState,System.Collections.Generic.Dictionary<long,UiManager.Struct_InfoItemSlot>> parent in Data1)
+            {
+                if(parent.Key == ItemState.GUILD)
+                    foreach (System.Collections.Generic.KeyValuePair<long,UiManager.Struct_InfoItemSlot> keyValuePair in parent.Value)
+                    {
+                        int slotnumber=(int)keyValuePair.Value.InfoSlot.SlotNumber;
+                        if(slotnumber < _data.Count)
+                            _data[slotnumber] = keyValuePair.Value;
+                        else
+                            _data.Add(keyValuePair.Value);
+                    }
+            }
+        }
+        // Walks backwards so RemoveAt does not shift entries not yet checked; entries whose Id is
+        // 0, including every unfilled placeholder, are dropped.
+        for(int i = _data.Count - 1; i >= 0; i--){
+            if(((_data[i].InfoSlot != null  && _data[i].InfoSlot.Id == longnull)) )
+                _data.RemoveAt(i);
+        }
+        // The list is swapped in before ReloadData because the scroller immediately queries
+        // GetNumberOfCells and GetCellView.
+        _dataPlayer=_data;
+        _scroller.ReloadData();
+    }
+
+    // Encapsulate the row logic. Returns a cell for the specified data index containing the correct number of entries per row.
+    public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
+    {
+        //We're later going to grab the CellView from the scroller if it already exists
+        var cellView = scroller.GetCellView(cellViewPrefab) as HanhTrangKyGuiItem;
+
+        if (cellView == null)
+        {
+            //Create a new CellView, this isn't an object pool, we neither return/save this object anywhere after this method, so this would allocate more memory over time
+            cellView = GameObject.Instantiate(cellViewPrefab);
+        }
+
+        //Save the data on the CellView for when it's time to recycle it and I guess use it otherwise
+        cellView.dataIndex = cellIndex;
+
+        //This loop sets up each of the cells in the row. Even if some won't be used (i.e. PlayerData = null if we wanted to have 5 containers in the row but only 3 players exist)
+        for (var i = 0; i < numberOfCellsPerRow; i++)
+        {
+            if (typeShow == 3)
+            {
+                cellView.typeShow = ItemState.EQUIP_TAB; //itemState khi la hom do tong quan posotion col
+                cellView.listSlot = _dataPlayer;
+                // Equip view passes the row index to SetupData, while the other two views pass a
+                // fixed 0 or 1.
+                cellView.SetupData(cellIndex);
+            }
+            else if (typeShow == 2)
+            {
+                cellView.typeShow = ItemState.KHAM;
+                cellView.listSlot = _dataPlayer;
+                cellView.SetupData(0);
+            }
+            else
+            {
+                cellView.typeShow = ItemState.GUILD;
+                cellView.listSlot = _dataPlayer;
+                cellView.SetupData(1);
+            }
+        }
+        
+
+        return cellView;
+    }
+
+    public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)
+    {
+        return 120f;
+    }
+
+    public int GetNumberOfCells(EnhancedScroller scroller)
+    {
+        // Integer division drops a trailing partial row: 7 items with 3 per row give 2 rows, so
+        // the seventh item never gets a cell. numberOfCellsPerRow must be non-zero.
+        return _dataPlayer != null ? _dataPlayer.Count / numberOfCellsPerRow : 0;
+    }
+}

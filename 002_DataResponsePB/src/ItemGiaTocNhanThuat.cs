@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using Cysharp.Threading.Tasks;
+using DataResponsePB;
+using str;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using UsefulThings;
+
+/// <summary>
+/// One guild skill row. index identifies the skill to the server, and levelRequire is the guild
+/// level that unlocks it.
+/// </summary>
+public class ItemGiaTocNhanThuat : MonoBehaviour
+{
+    [SerializeField] private int index;
+    [SerializeField] private int levelRequire;
+
+    [SerializeField] private Image iconBuff;
+    [SerializeField] private TextMeshProUGUI textBuff;
+    [SerializeField] private List<GameObject> listStar;
+
+    [SerializeField] private GameObject ObjHide;
+    [SerializeField] private Button btnHide;
+    [SerializeField] private Button btnUpgrade;
+    [SerializeField] private Button btnOpen;
+
+    private int priceup;
+
+    [SerializeField] private Sprite[] buffOn;
+    [SerializeField] private Sprite[] buffOff;
+
+    [SerializeField] private Image imgOn;
+    [SerializeField] private Image imgOff;
+
+    private void Start()
+    {
+        btnUpgrade.onClick.RemoveAllListeners();
+        btnUpgrade.onClick.AddListener(async () =>
+        {
+            // The PlayerPrefs flag is stored as a string holding "1". Any other number means the
+            // tip is shown instead of sending; a non-numeric value throws.
+            bool isOpenTipForGuildTechEnoughLevel = PlayerPrefs.HasKey(ManagerScene.ConstantOpenTip.IsOpenTipForGuildTechEnoughLevel) ? int.Parse(PlayerPrefs.GetString(ManagerScene.ConstantOpenTip.IsOpenTipForGuildTechEnoughLevel)) == 1 : false;
+            if (!isOpenTipForGuildTechEnoughLevel)
+            {
+                await UiManager.Instance.ShowTips(new Tips("TIP_GIA_TOC_NHAN_THUAT", "NÚT/tro_ve", "Yêu cầu cấp GT " + levelRequire + ".\nDùng Cống hiến để thăng cấp.", () =>
+                {
+
+                }), 2);
+            }
+            else
+            {
+                WSNetwork.Instance.Send(
+                    UiManager.Instance.socialHttpClient
+                        .contributeAddLevelGuildTech(
+                        (int) ConstantGuildSkill.CONTRIBUTE, index
+                    ),
+                    (CResponse resp) =>
+                    {
+                        // Guild data is refetched after success so that rows are rebuilt with the
+                        // new skill level.
+                        UiManager.Instance.DungChung.getGiaToc();
+                        UiManager.Instance.pushErorCode("Thăng cấp nhẫn thuật thành công");
+                    },
+                    CResponse.ParseFrom
+                );
+            }
+            
+        });
+
+        btnOpen.onClick.RemoveAllListeners();
+        btnOpen.onClick.AddListener(async () =>
+        {
+            bool isOpenTipForFutureNewGuildTech = PlayerPrefs.HasKey(ManagerScene.ConstantOpenTip.IsOpenTipForFutureNewGuildTech) ? int.Parse(PlayerPrefs.GetString(ManagerScene.ConstantOpenTip.IsOpenTipForFutureNewGuildTech)) == 1 : false;
+            if (!isOpenTipForFutureNewGuildTech)
+            {
+                await UiManager.Instance.ShowTips(new Tips("TIP_GIA_TOC_NHAN_THUAT", "NÚT/tro_ve", "Nhẫn thuật đang được nghiên cứu và sẽ sớm được hoàn thiện trong các phiên bản tương lai.", () =>
+                {
+                }), 2);
+            }
+            else
+            {
+                WSNetwork.Instance.Send(
+                    UiManager.Instance.socialHttpClient
+                        .contributeAddLevelGuildTech(
+                        (int) ConstantGuildSkill.CONTRIBUTE, index
+                    ),
+                    (CResponse resp) =>
+                    {
+                        UiManager.Instance.DungChung.getGiaToc();
+                        UiManager.Instance.pushErorCode("Mở nhẫn thuật thành công");
+                    },
+                    CResponse.ParseFrom
+                );
+            }
+        });
+    }
+
+    /// <summary>
+    /// Listeners are removed on disable but added only in Start, so a row that is disabled and then
+    /// re-enabled has no button handlers.
+    /// </summary>
+    private void OnDisable()
+    {
+        btnUpgrade.onClick.RemoveAllListeners();
+        btnOpen.onClick.RemoveAllListeners();
+    }
+
+    public void Setup(int level, ChucVuGiaToc chucVuGiaToc, GuildTechInfo guildTechInfo)
+    {
+        // The row matching the globally selected tech index shows ObjHide.
+        if (this.index == GlobalValue.currentIndexItemTechGiaToc)
+        {
+            ObjHide.SetActive(true);
+        }
+        else
+        {
+            ObjHide.SetActive(false);
+        }
+
+        SetupIcon((ItemTypeBuff) guildTechInfo.itemTypeBuff, guildTechInfo.value);
+
+        if (level < levelRequire)
+        {
+            imgOn.gameObject.SetActive(false);
+            imgOff.gameObject.SetActive(true);
+        }
+        else
+        {
+            imgOff.gameObject.SetActive(false);
+            imgOn.gameObject.SetActive(true);
+        }
+
+        // Upgrading is offered only while the next skill level does not exceed the guild level.
+        if (level < (guildTechInfo.currentLevel + 1))
+        {
+            btnUpgrade.gameObject.SetActive(false);
+        }
+        else
+        {
+            btnUpgrade.gameObject.SetActive(true);
+
+            UiManager.Instance.getMarkerConntribute(guildTechInfo.actionTypeContribute, out Common.MarkerContribute m1);
+            // The next level's contribute cost is scaled down by Config.DayScale and then
+            // multiplied by two factors. The result is truncated to int.
+            double priceContribute = ((double) GlobalValue.ListGuildTechCompsCfg[(ItemTypeBuff) guildTechInfo.itemTypeBuff][guildTechInfo.currentLevel + 1].contribute) / Config.DayScale;
+         
+            priceup = (int) (img.mulValue
+                             * priceContribute
+                             * m1.multiValue);
+            btnUpgrade.GetComponentInChildren<TextMeshProUGUI>().text = "Dùng " + priceup + " cống hiến";
+        }
+    }
+
+    public void SetupIcon(ItemTypeBuff itemTypeBuff, int value)
+    {
+        textBuff.text = GlobalValue.getTextGiaTocBuff(itemTypeBuff, value);
+        if (imgOn.gameObject.active)
+        {
+            iconBuff.sprite = buffOn[0];
+        }
+        else
+        {
+            iconBuff.sprite = buffOff[0];
+        }
+
+        // This overrides the on/off choice above: the icon always comes from buffOn, indexed by
+        // buff type minus 1, so buff types must start at 1.
+        iconBuff.sprite = buffOn[(int) itemTypeBuff - 1];
+
+        foreach (var item in listStar)
+        {
+            item.SetActive(false);
+        }
+
+        int capacity = GlobalValue.ListGuildTechCompsCfg[itemTypeBuff].LevelMax();
+        var dictionary = GlobalValue.ListGuildTechCompsCfg[itemTypeBuff].gettInstance().Dictionary;
+
+        // One star is lit per config level entry. listStar must have at least that many items or
+        // indexing throws.
+        for (int i = 0; i < dictionary.Count; ++i)
+        {
+            listStar[i].SetActive(true);
+        }
+    }
+}

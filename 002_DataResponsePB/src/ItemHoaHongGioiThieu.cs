@@ -1,0 +1,23 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using EnhancedUI.EnhancedScroller;
+
+public class ItemHoaHongGioiThieu : EnhancedScrollerCellView
+{
+    public TMP_Text txtSTT;
+    public TMP_Text txtName;
+    public TMP_Text txtValueKC;
+    public Image bg;
+    /// <summary>
+    /// Background sprites, one chosen per row, which gives alternating or ranked styling.
+    /// </summary>
+    public Sprite[] img;
+
+    /// <summary>
+    /// stt is the row number shown in txtSTT.
+    /// </summary>
+    public void Init(int stt,DataResponsePB.HoaHongChildPB pb)
+    {
+    }
+}

@@ -1,0 +1,50 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+/// <summary>
+/// One map entry in the world-map popup, with a locked view, an in-map view and quest marks.
+/// </summary>
+public class ItemSelectInWorldMap : MonoBehaviour
+{
+	/// <summary>
+	/// Receives both the entry's map and the player's current map, plus the player's properties.
+	/// </summary>
+	public void Setup(MapInfo _mapInfo, MapInfo myMapInfo, PlayerProperties playerProperties)
+	{
+	}
+
+	public ItemSelectInWorldMap()
+	{
+	}
+
+	[SerializeField]
+	private int idMap;
+
+	[SerializeField]
+	private GameObject LockObj;
+
+	[SerializeField]
+	private GameObject InMapObj;
+
+	[SerializeField]
+	public Image avatar;
+
+	[SerializeField]
+	private TextMeshProUGUI txtNameMap;
+
+	[SerializeField]
+	private TextMeshProUGUI txtNameMapLock;
+
+	[SerializeField]
+	public Button btnTeleMap;
+
+	[SerializeField]
+	private GameObject _questMarkYet;
+
+	[SerializeField]
+	private GameObject _questMarkDone;
+
+	public MapInfo MymapInfo;
+}

@@ -1,0 +1,36 @@
+public enum ItemState
+{
+    /// <summary>
+    /// None is -1 so that 0 can stay a real state, DROP.
+    /// </summary>
+    None = -1,
+    DROP = 0,
+    TRANG_BI = 1,
+    TUI_DO = 2,
+    KHO_DO = 3,
+    SU_DUNG = 4,
+
+    TRANG_BI_DE_TU = 5,
+    NGOC_KHAM_DA_SU_DUNG = 6,
+
+    SUU_TAP_SU_PHU = 7,
+    SUU_TAP_DE_TU = 8,
+    SUU_TAP = 9,
+
+    /// <summary>
+    /// Values from 6000 up mark UI views and slots, spaced well clear of the real storage states
+    /// below 10.
+    /// </summary>
+    TRADE_BAG = 6000,
+    TRADE_SLOT = 7000,
+
+    JUST_Watch = 8000,
+    SMALL_WATCH = 9000,
+    BAG_CUONGHOA = 10000,
+    Slot_CUONGHOA = 11000,
+    JUST_Watch_Equip_Upgrade = 12000,
+    JUST_Watch_Equip_Star = 13000,
+    SALE_KY_GUI = 14000,
+    SLOT_SUU_TAP_SP = 16000,
+    SLOT_SUU_TAP_DT = 17000,
+}

@@ -1,0 +1,43 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Party list row with member count and a join request button.
+/// </summary>
+public class ItemToDoi : MonoBehaviour
+{
+	[SerializeField]
+	private TextMeshProUGUI txtName;
+
+	[SerializeField]
+	private TextMeshProUGUI MemberValue;
+
+	[SerializeField]
+	private TextMeshProUGUI txtXinVao;
+
+	[SerializeField]
+	private Button btnReqJoin;
+
+	/// <summary>
+	/// Upper bound shown in the member count.
+	/// </summary>
+	private int _maxMember;
+
+	/// <summary>
+	/// Party id sent with the join request.
+	/// </summary>
+	private long idToDoi;
+
+	private void Start()
+	{
+	}
+
+	private void OnclickReqJoin()
+	{
+	}
+
+	public void Setup(DataResponsePB.ToDoiShortPB toDoiShortPB)
+	{
+	}
+}

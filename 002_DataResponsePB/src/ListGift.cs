@@ -1,0 +1,7 @@
+/// <summary>
+/// An item id with the quantity granted.
+/// </summary>
+public class ListGift{
+	public int infoId;
+	public int number;
+}

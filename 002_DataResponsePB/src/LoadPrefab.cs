@@ -1,0 +1,43 @@
+using System;
+using UnityEngine;
+
+
+/// <summary>
+/// Singleton holding thin wrappers over Resources loading, so asset paths are relative to a
+/// Resources folder.
+/// </summary>
+public class LoadPrefab
+{
+	private static LoadPrefab _instance;
+	/// <summary>
+	/// Created lazily on first access; not thread-safe, so only touch it from the main thread.
+	/// </summary>
+	public static LoadPrefab Instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				_instance = new LoadPrefab();
+			}
+			return _instance;
+		}
+	}
+	public T Load<T>(string url) where T : UnityEngine.Object
+	{
+		return Resources.Load<T>(url);
+	}
+
+	public T[] LoadAllObjectsAtPath<T>(string path) where T : UnityEngine.Object
+	{
+		return Resources.LoadAll<T>(path);
+	}
+	public UnityEngine.Object[] LoadAll(string url)
+	{
+		return null;
+	}
+	public AudioClip[] LoadAllAssetsAtPath(string path)
+	{
+		return null;
+	}
+}

@@ -1,0 +1,231 @@
+using System.Collections;
+using TMPro;
+using JalnoVia.DesignPattern;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Username and password sign-in panel. Inputs stay locked while the login request is pending.
+/// </summary>
+public class Login : MonoBehaviour
+{
+    [Header("Login")] [SerializeField] private TMP_InputField userLogin;
+    [SerializeField] private TMP_InputField passLogin;
+    [SerializeField] private Button btnLogin;
+
+    [SerializeField] private Button btnForgotPass;
+    [SerializeField] private Button btnActivePanelRigister;
+    [SerializeField] private Button btnHome;
+
+    [SerializeField] private int characterLimitUser;
+    [SerializeField] private int characterLimitPass;
+
+    [SerializeField] private Button _hidePass;
+    [SerializeField] private GameObject _imgShowPass;
+    [SerializeField] private bool _showPass;
+    
+    [SerializeField] private Toggle _toggleSaveAccount;
+    private bool _isSaveAccount;
+
+    private void OnEnable()
+    {
+    }
+
+    private void OnDisable()
+    {
+        // Listeners are removed on disable but only added in Start, which runs once, so these
+        // buttons have no handlers after the panel is disabled and enabled again.
+        btnHome.onClick.RemoveAllListeners();
+        btnActivePanelRigister.onClick.RemoveAllListeners();
+        btnLogin.onClick.RemoveAllListeners();
+        btnForgotPass.onClick.RemoveAllListeners();
+    }
+
+    private void Start()
+    {
+        btnLogin.onClick.AddListener(OnClickLogin);
+        
+        btnHome.onClick.AddListener(OnClickHomepage);
+        
+        btnActivePanelRigister.onClick.AddListener(delegate { PanelLoginManager.Instance.ActiveRegister(); });
+        btnForgotPass.onClick.AddListener(delegate { PanelLoginManager.Instance.ActiveForgotPassword();; });
+        
+        
+        _hidePass.onClick.AddListener(() =>
+        {
+            // Each press flips between plain and masked display of the password.
+            _showPass = !_showPass;
+            ShowPass();
+        });
+        
+        
+        userLogin.characterLimit = characterLimitUser;
+        passLogin.characterLimit = characterLimitPass;
+    }
+
+    private void ShowPass()
+    {
+        passLogin.contentType = _showPass ? TMP_InputField.ContentType.Standard : TMP_InputField.ContentType.Password;
+        _imgShowPass.SetActive(_showPass);
+        // The text font is set from the placeholder's font every time the content type changes.
+        passLogin.textComponent.font = passLogin.placeholder.GetComponent<TextMeshProUGUI>().font;
+    }
+
+    #region Send request
+
+    private void OnClickLogin()
+    {
+        // Emptiness is checked before format so the player gets the more specific message.
+        if (string.IsNullOrEmpty(userLogin.text))
+        {
+            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_LOG_EMPTY);
+            return;
+        }
+
+        if (string.IsNullOrEmpty(passLogin.text))
+        {
+            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_PASS_EMPTY);
+            return;
+        }
+
+        if (!MessageManager.Instance.UsernameChecking(userLogin.text))
+        {
+            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_USER_INVALID);
+            return;
+        }
+
+        if (!MessageManager.Instance.PasswordChecking(passLogin.text))
+        {
+            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_PASS_INVALID);
+            return;
+        }
+
+        // Inputs are locked before the request so the player cannot edit them or send it twice
+        // while it is pending.
+        DeactiveInput();
+
+        // Only this callback unlocks the inputs, so a result that never reaches it leaves them
+        // locked.
+        AccountHandle.Instance.CallbackLoginAPiV6 = LoginFail;
+        AccountHandle.Instance.CallLoginAPiV6_3(userLogin.text, passLogin.text);
+    }
+
+    public void LoginFail(string msg)
+    {
+        // ActiveInput re-enables only the fields. The buttons turned off in DeactiveInput are
+        // turned back on only by TurnOnBtn.
+        ActiveInput();
+        switch (msg)
+        {
+            //AC_WRONG_PASSWORD
+            case "PLAY_AC_012":
+                PopupManager.Instance.ShowErrorPanel(MessageConstant.MESS_PASS_INVALID1);
+                break;
+            //AC_NOT_FOUND
+            case "PLAY_AC_011":
+                PopupManager.Instance.ShowErrorPanel(MessageConstant.MESS_ACC_NOTFOUND);
+                break;
+            //AC_LOCK
+            case "PLAY_AC_024":
+            // Both codes show the same locked-account message.
+            case "PLAY_AC_008":
+                PopupManager.Instance.ShowErrorPanel(MessageConstant.MESS_LOCK);
+                break;
+            default:
+                // Codes not listed above are translated through SetCodeError.
+                PopupManager.Instance.ShowErrorPanel(MessageManager.Instance.SetCodeError(msg));
+                break;
+        }
+    }
+
+    #endregion
+
+    #region Local Process UI
+
+    private void DeactiveInput()
+    {
+        btnHome.interactable = false;
+        btnActivePanelRigister.interactable = false;
+        btnForgotPass.interactable = false;
+        btnLogin.interactable = false;
+
+        userLogin.interactable = false;
+        userLogin.DeactivateInputField();
+        userLogin.readOnly = true;
+        passLogin.interactable = false;
+        passLogin.DeactivateInputField();
+        passLogin.readOnly = true;
+    }
+
+    private IEnumerator TurnOnBtn(float time)
+    {
+        yield return new WaitForSeconds(time);
+        btnHome.interactable = true;
+        btnActivePanelRigister.interactable = true;
+        btnForgotPass.interactable = true;
+        btnLogin.interactable = true;
+    }
+
+    private void ActiveInput()
+    {
+        userLogin.interactable = true;
+        userLogin.readOnly = false;
+        passLogin.interactable = true;
+        passLogin.readOnly = false;
+    }
+
+    private void OnClickHomepage()
+    {
+    }
+
+    #endregion
+
+
+    #region Update on Input changed
+
+    private void CleanInput()
+    {
+        userLogin.text = "";
+        passLogin.text = "";
+
+        // Each call adds another onEndEdit listener, so calling this more than once repeats the
+        // warnings.
+        userLogin.onEndEdit.AddListener((text) =>
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_LOG_EMPTY);
+                return;
+            }
+
+            if (!MessageManager.Instance.UsernameChecking(text))
+            {
+                PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_USER_INVALID);
+                return;
+            }
+        });
+
+        passLogin.onEndEdit.AddListener((text) =>
+        {
+            // An empty password gives no warning on end edit; OnClickLogin reports it instead.
+            if (string.IsNullOrEmpty(text)) return;
+            if (!MessageManager.Instance.PasswordChecking(text))
+            {
+                PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_PASS_INVALID);
+                return;
+            }
+        });
+    }
+    #endregion
+
+
+    #region Checkbox
+
+    public void ToggleValueChanged()
+    {
+        _isSaveAccount = _toggleSaveAccount.isOn;
+    }
+    #endregion
+
+}

@@ -1,0 +1,870 @@
+using System.Collections.Generic;
+using System.Linq;
+using DataResponsePB;
+using Newtonsoft.Json;
+using UnityEngine;
+
+/// <summary>
+/// Companion state as sent by the server. Several list fields arrive as JSON strings and are
+/// decoded here.
+/// </summary>
+public class DeTuData
+{
+    public long id;
+    public long playerId;
+    public string playerName;
+    public int infoId;
+    public int characterId;
+    public int skinId;
+    public int infoSkillNormal;
+    public int quality;
+    public int star;
+    public int classId;
+    public int level;
+    public long exp;
+    public int thamBayId;
+    public int timeCooldownDanhThuong;
+    public int levelThucTinh;
+    public int flagId;
+    public Dictionary<int, long> listChiSo;
+    public Dictionary<int, int> ListEffect;
+    public Dictionary<int, int> listBuffLevel50;
+    public Dictionary<int, int> listChiSoThucTinh;
+    public List<int> listNoiTai;
+    public List<string> listDesBuffMain;
+    public int pointDamage;
+    public int pointHp;
+    public int pointThanPhap;
+    public int pointChakra;
+    public List<int> listSkillActive;
+    public List<int> listBiThuatActive;
+    public List<long> listEquipsActive;
+    public List<int> listSkillByEquip;
+    public Dictionary<int, int> listSkillAndvalues;
+    public int cx;
+    public int cy;
+    public int state;
+    public long idSkinDTUse;
+    public long numberTheTay;
+
+    /// <summary>
+    /// These four always read 0 and drop writes, so a Data_UeThoProperties built from this object
+    /// gets 0 for HP and mana.
+    /// </summary>
+    public long currentHp {get {return 0;} set{}}
+    public long maxHp {get {return 0;} set{}}
+    public long currentMana {get {return 0;} set{}}
+    public long maxMana {get {return 0;} set{}}
+
+    /// <summary>
+    /// Full build from a server message. Lists start empty so a missing JSON field leaves an empty
+    /// collection instead of null.
+    /// </summary>
+    public DeTuData(DeTuPB pb)
+    {
+        listChiSo = new Dictionary<int, long>();
+        ListEffect = new Dictionary<int, int>();
+        listNoiTai = new List<int>();
+        listDesBuffMain = new List<string>();
+        listSkillActive = new List<int>();
+        listBiThuatActive = new List<int>();
+        listEquipsActive = new List<long>();
+
+        listSkillByEquip = new List<int>();
+        listSkillAndvalues = new Dictionary<int, int>();
+
+
+        id = pb.id;
+        playerId = pb.playerId;
+        playerName = pb.playerName;
+        infoId = pb.infoId;
+        characterId = pb.characterId;
+        skinId = pb.skinId;
+        infoSkillNormal = pb.infoSkillNormal;
+        quality = pb.quality;
+        star = pb.star;
+        classId = pb.classId;
+        level = pb.level;
+        exp = pb.exp;
+        thamBayId = pb.thamBayId;
+        timeCooldownDanhThuong = pb.timeCooldownDanhThuong;
+        levelThucTinh = pb.levelThucTinh;
+        flagId = pb.flagId;
+        pointDamage = pb.pointDamage;
+        pointHp = pb.pointHp;
+        pointThanPhap = pb.pointThanPhap;
+        pointChakra = pb.pointChakra;
+        state = pb.state;
+        numberTheTay = pb.numberTheTay;
+        // A missing stat string becomes a two-entry list. That is below the 24 entries the mapping
+        // needs, so listChiSo stays empty. This also writes back into pb.
+        if (pb.listChiSo == null)
+        {
+            ListString str = new ListString { list = { "0", "0" } };
+            pb.listChiSo = JsonConvert.SerializeObject(str);
+        }
+
+        if (pb.listDesBuffMain != null)
+        {
+            ListString des = JsonConvert.DeserializeObject<ListString>(pb.listDesBuffMain);
+            listDesBuffMain = des.list;
+        }
+
+        if (pb.ListEffect != null)
+        {
+            ListEffect = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.ListEffect);
+        }
+
+        if (pb.listBuffLevel50 != null)
+        {
+            listBuffLevel50 = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listBuffLevel50);
+        }
+
+        if (pb.listChiSoThucTinh != null)
+        {
+            listChiSoThucTinh = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listChiSoThucTinh);
+        }
+
+        if (pb.listNoiTai != null)
+        {
+            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listNoiTai);
+            listNoiTai = str.list;
+        }
+
+        if (pb.listChiSo != null)
+        {
+            ListString str = JsonConvert.DeserializeObject<ListString>(pb.listChiSo);
+            // Entry 0 is never read. Entries 1..23 map to fixed stat keys in a set order, so the
+            // server list must keep that order. Add throws on a duplicate key, but listChiSo is
+            // new here, so none can exist. long.Parse throws on any non-numeric entry.
+            if (str != null && str.list != null && str.list.Count > 23)
+            {
+                listChiSo.Add(3, long.Parse(str.list[1]));
+                listChiSo.Add(4, long.Parse(str.list[2]));
+                listChiSo.Add(1, long.Parse(str.list[3]));
+                listChiSo.Add(8, long.Parse(str.list[4]));
+                listChiSo.Add(2, long.Parse(str.list[5]));
+                listChiSo.Add(10, long.Parse(str.list[6]));
+                listChiSo.Add(21, long.Parse(str.list[7]));
+                listChiSo.Add(22, long.Parse(str.list[8]));
+                listChiSo.Add(23, long.Parse(str.list[9]));
+                listChiSo.Add(9, long.Parse(str.list[10]));
+                listChiSo.Add(32, long.Parse(str.list[11]));
+                listChiSo.Add(33, long.Parse(str.list[12]));
+                listChiSo.Add(38, long.Parse(str.list[13]));
+                listChiSo.Add(41, long.Parse(str.list[14]));
+                listChiSo.Add(50, long.Parse(str.list[15]));
+                listChiSo.Add(47, long.Parse(str.list[16]));
+                listChiSo.Add(52, long.Parse(str.list[17]));
+                listChiSo.Add(60, long.Parse(str.list[18]));
+                listChiSo.Add(39, long.Parse(str.list[19]));
+                listChiSo.Add(40, long.Parse(str.list[20]));
+                listChiSo.Add(34, long.Parse(str.list[21]));
+                listChiSo.Add(42, long.Parse(str.list[22]));
+                listChiSo.Add(75, long.Parse(str.list[23]));
+            }
+        }
+
+
+        if (pb.listSkillActive != null)
+        {
+            ListInt skills = JsonConvert.DeserializeObject<ListInt>(pb.listSkillActive);
+            listSkillActive = skills.list;
+        }
+        else
+        {
+            // With no skill list, six empty slots (-1) are used here. UpdateData uses five in the
+            // same case.
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+        }
+    }
+
+    /// <summary>
+    /// Merges a newer message into this object in place. Fields not in pb are kept or reset case by
+    /// case below.
+    /// </summary>
+    public void UpdateData(DeTuPB pb)
+    {
+        id = pb.id;
+        playerId = pb.playerId;
+        playerName = pb.playerName;
+        infoId = pb.infoId;
+        characterId = pb.characterId;
+        skinId = pb.skinId;
+        infoSkillNormal = pb.infoSkillNormal;
+        quality = pb.quality;
+        star = pb.star;
+        classId = pb.classId;
+        level = pb.level;
+        exp = pb.exp;
+        thamBayId = pb.thamBayId;
+        timeCooldownDanhThuong = pb.timeCooldownDanhThuong;
+        levelThucTinh = pb.levelThucTinh;
+        flagId = pb.flagId;
+
+        pointDamage = pb.pointDamage;
+        pointHp = pb.pointHp;
+        pointThanPhap = pb.pointThanPhap;
+        pointChakra = pb.pointChakra;
+        state = pb.state;
+        numberTheTay = pb.numberTheTay;
+        if (pb.listChiSo != null)
+        {
+            ListString str = JsonConvert.DeserializeObject<ListString>(pb.listChiSo);
+
+            // Unlike the constructors, stats are keyed by raw list index (0,1,2,...) rather than
+            // by stat id. Keys from earlier builds stay unless the same index comes again. For
+            // example, entry 3 goes to key 3, while the constructor puts it under key 1.
+            if (listChiSo == null)
+            {
+                listChiSo = new Dictionary<int, long>();
+            }
+            if (str != null && str.list != null)
+            {
+                for (int i = 0; i < str.list.Count; i++)
+                {
+                    listChiSo[i] = long.Parse(str.list[i]);
+                }
+            }
+        }
+
+        if (pb.listDesBuffMain != null)
+        {
+            ListString des = JsonConvert.DeserializeObject<ListString>(pb.listDesBuffMain);
+            listDesBuffMain = des.list;
+        }
+
+        if (pb.ListEffect != null)
+        {
+            ListEffect = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.ListEffect);
+        }
+
+        if (pb.listBuffLevel50 != null)
+        {
+            listBuffLevel50 = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listBuffLevel50);
+        }
+
+        if (pb.listChiSoThucTinh != null)
+        {
+            listChiSoThucTinh = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listChiSoThucTinh);
+        }
+
+        if (pb.listNoiTai != null)
+        {
+            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listNoiTai);
+            listNoiTai = str.list;
+        }
+
+        if (pb.listSkillActive != null)
+        {
+            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listSkillActive);
+            listSkillActive = str.list;
+        }
+        else
+        {
+            // Clear then refill keeps the same list instance, so anyone holding it sees the reset.
+            // Only five slots are used here.
+            listSkillActive.Clear();
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+        }
+
+        if (pb.listBiThuatActive != null)
+        {
+            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listBiThuatActive);
+            listBiThuatActive = str.list;
+            if (listBiThuatActive != null)
+            {
+                for (int i = 0; i < listBiThuatActive.Count; i++)
+                {
+                    // Zero or negative ids are normalized to -1, the empty-slot marker used
+                    // elsewhere.
+                    if (listBiThuatActive[i] <= 0)
+                    {
+                        listBiThuatActive[i] = -1;
+                    }
+                }
+            }
+        }
+        else
+        {
+            listBiThuatActive.Clear();
+            listBiThuatActive.Add(-1);
+            listBiThuatActive.Add(-1);
+            listBiThuatActive.Add(-1);
+        }
+
+        if (pb.listSkillByEquip != null)
+        {
+            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listSkillByEquip);
+            // An empty decoded list keeps the old equip skills. Only a missing field clears them.
+            if (str.list != null && str.list.Count > 0)
+            {
+                listSkillByEquip = str.list; // Only update when valid
+            }
+        }
+        else { listSkillByEquip.Clear();  }
+
+        if (pb.listEquipsActive != null)
+        {
+            // Decoded through ListDouble but assigned to List<long>, so ListDouble.list must be a
+            // List<long>.
+            ListDouble str = JsonConvert.DeserializeObject<ListDouble>(pb.listEquipsActive);
+            listEquipsActive = str.list;
+        }
+        else
+        {
+            // Reset to six -1 slots, making sure the list exists before Clear.
+            if (listEquipsActive == null)
+            {
+                listEquipsActive = new List<long>();
+            }
+
+            listEquipsActive.Clear();
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+        }
+    }
+
+    /// <summary>
+    /// Builds from a new message and fills the gaps from an earlier object. pb.cx, pb.cy and the
+    /// fallbacks are applied last, so pb wins wherever it has a value. data must not be null.
+    /// listBiThuatActive is left null in this path.
+    /// </summary>
+    public DeTuData(DeTuPB pb, DeTuData data)
+    {
+        listChiSo = new Dictionary<int, long>();
+        ListEffect = new Dictionary<int, int>();
+        listNoiTai = new List<int>();
+        listDesBuffMain = new List<string>();
+        listSkillActive = new List<int>();
+        listEquipsActive = new List<long>();
+
+
+        listSkillAndvalues = new Dictionary<int, int>();
+
+        id = pb.id;
+        playerId = pb.playerId;
+        playerName = pb.playerName;
+        infoId = pb.infoId;
+        characterId = pb.characterId;
+        skinId = pb.skinId;
+        infoSkillNormal = pb.infoSkillNormal;
+        quality = pb.quality;
+        star = pb.star;
+        classId = pb.classId;
+        level = pb.level;
+        exp = pb.exp;
+        thamBayId = pb.thamBayId;
+        timeCooldownDanhThuong = pb.timeCooldownDanhThuong;
+        levelThucTinh = pb.levelThucTinh;
+        flagId = pb.flagId;
+
+        pointDamage = pb.pointDamage;
+        pointHp = pb.pointHp;
+        pointThanPhap = pb.pointThanPhap;
+        pointChakra = pb.pointChakra;
+        state = pb.state;
+
+        // As in the first constructor, this writes default JSON back into pb. pb.listChiSo is then
+        // non-null, so the fallback to data.listChiSo further down never runs.
+        if (pb.listChiSo == null)
+        {
+            ListString str = new ListString { list = { "0", "0" } };
+            pb.listChiSo = JsonConvert.SerializeObject(str);
+        }
+
+        if (pb.listDesBuffMain != null)
+        {
+            ListString des = JsonConvert.DeserializeObject<ListString>(pb.listDesBuffMain);
+            listDesBuffMain = des.list;
+        }
+
+        if (pb.ListEffect != null)
+        {
+            ListEffect = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.ListEffect);
+        }
+
+        if (pb.listBuffLevel50 != null)
+        {
+            listBuffLevel50 = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listBuffLevel50);
+        }
+
+        if (pb.listChiSoThucTinh != null)
+        {
+            listChiSoThucTinh = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listChiSoThucTinh);
+        }
+
+        if (pb.listNoiTai != null)
+        {
+            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listNoiTai);
+            listNoiTai = str.list;
+        }
+
+        if (pb.listChiSo != null)
+        {
+            ListString str = JsonConvert.DeserializeObject<ListString>(pb.listChiSo);
+            if (str != null && str.list != null && str.list.Count > 23)
+            {
+                listChiSo.Add(3, long.Parse(str.list[1]));
+                listChiSo.Add(4, long.Parse(str.list[2]));
+                listChiSo.Add(1, long.Parse(str.list[3]));
+                listChiSo.Add(8, long.Parse(str.list[4]));
+                listChiSo.Add(2, long.Parse(str.list[5]));
+                listChiSo.Add(10, long.Parse(str.list[6]));
+                listChiSo.Add(21, long.Parse(str.list[7]));
+                listChiSo.Add(22, long.Parse(str.list[8]));
+                listChiSo.Add(23, long.Parse(str.list[9]));
+                listChiSo.Add(9, long.Parse(str.list[10]));
+                listChiSo.Add(32, long.Parse(str.list[11]));
+                listChiSo.Add(33, long.Parse(str.list[12]));
+                listChiSo.Add(38, long.Parse(str.list[13]));
+                listChiSo.Add(41, long.Parse(str.list[14]));
+                listChiSo.Add(50, long.Parse(str.list[15]));
+                listChiSo.Add(47, long.Parse(str.list[16]));
+                listChiSo.Add(52, long.Parse(str.list[17]));
+                listChiSo.Add(60, long.Parse(str.list[18]));
+                listChiSo.Add(39, long.Parse(str.list[19]));
+                listChiSo.Add(40, long.Parse(str.list[20]));
+                listChiSo.Add(34, long.Parse(str.list[21]));
+                listChiSo.Add(42, long.Parse(str.list[22]));
+                listChiSo.Add(75, long.Parse(str.list[23]));
+            }
+        }
+
+        if (pb.listSkillActive != null)
+        {
+            ListInt skills = JsonConvert.DeserializeObject<ListInt>(pb.listSkillActive);
+            listSkillActive = skills.list;
+        }
+        else
+        {
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+        }
+
+        if (pb.listSkillByEquip != null)
+        {
+            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listSkillByEquip);
+            if (str.list != null && str.list.Count > 0)
+            {
+                listSkillByEquip = str.list; // Only update when valid
+            }
+        }
+
+        if (pb.listEquipsActive != null)
+        {
+            ListDouble str = JsonConvert.DeserializeObject<ListDouble>(pb.listEquipsActive);
+            listEquipsActive = str.list;
+        }
+        else
+        {
+            if (listEquipsActive == null)
+            {
+                listEquipsActive = new List<long>();
+            }
+
+            listEquipsActive.Clear();
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+        }
+
+        // Position is only copied in this constructor and in the spawn constructor.
+        cx = pb.cx;
+        cy = pb.cy;
+        state = pb.state;
+
+        // Zero or negative counts as missing here, so the previous classId is kept.
+        if (pb.classId <= 0)
+        {
+            classId = data.classId;
+        }
+
+        if (pb.ListEffect == null)
+        {
+            // These fallbacks share collection references with data rather than copying them.
+            ListEffect = data.ListEffect;
+        }
+
+        if (pb.listBuffLevel50 == null)
+        {
+            listBuffLevel50 = data.listBuffLevel50;
+        }
+
+        if (pb.listChiSoThucTinh == null)
+        {
+            listChiSoThucTinh = data.listChiSoThucTinh;
+        }
+
+        if (pb.listNoiTai == null)
+        {
+            listNoiTai = data.listNoiTai;
+        }
+
+        if (pb.listChiSo == null)
+        {
+            listChiSo = data.listChiSo;
+        }
+
+        if (pb.listSkillActive == null)
+        {
+            listSkillActive = data.listSkillActive;
+        }
+
+        if (pb.listSkillByEquip == null)
+        {
+            listSkillByEquip = data.listSkillByEquip;
+        }
+
+        if (pb.listEquipsActive == null)
+        {
+            listEquipsActive = data.listEquipsActive;
+        }
+
+        if (pb.thamBayId <= 0)
+        {
+            thamBayId = data.thamBayId;
+        }
+    }
+
+    /// <summary>
+    /// Sets listSkillAndvalues (slot -> skillId) and rebuilds listSkillActive in slot order.
+    /// slotToSkillId keys 1..5 map to slots; values are skill ids (0 = empty).
+    /// </summary>
+    public void ApplyListSkillAndValue(Dictionary<int, int> slotToSkillId, int[] listSkillActivesLegacy = null)
+    {
+        listSkillAndvalues.Clear();
+
+        if (slotToSkillId != null && slotToSkillId.Count > 0)
+        {
+            foreach (var kv in slotToSkillId.OrderBy(kv => kv.Key))
+            {
+                int sid = kv.Value;
+                // 0 from the server means an empty slot and is stored as -1.
+                if (sid == 0)
+                {
+                    sid = -1;
+                }
+
+                listSkillAndvalues[kv.Key] = sid;
+            }
+
+            // Keys outside 1..5 stay in the map but are ignored when the loop rebuilds
+            // listSkillActive.
+            RebuildListSkillActiveFromMap();
+            return;
+        }
+
+        if (listSkillActivesLegacy != null && listSkillActivesLegacy.Length > 0)
+        {
+            ApplyListSkillAndValueFromArray(listSkillActivesLegacy);
+            return;
+        }
+
+        // Do not touch listSkillActive — preserve existing combat loadout
+    }
+
+    /// <summary>
+    /// Array index i becomes slot key i+1. listSkillActive is rebuilt to exactly five entries. For
+    /// example, {7,0,9} gives [7,-1,9,-1,-1].
+    /// </summary>
+    public void ApplyListSkillAndValueFromArray(int[] skillIdsBySlot)
+    {
+        listSkillAndvalues.Clear();
+        // -----------------------------
+        // GUARD:
+        // Client chỉ có tối đa 5 skill active, nhưng server có thể gửi mảng 6 phần tử
+        // nếu dữ liệu từng được save dưới dạng listSkillActive 6 slot.
+        // Tuyệt đối KHÔNG dùng index [5] nếu length < 6.
+        // -----------------------------
+        int safeLength = Mathf.Min(5, skillIdsBySlot != null ? skillIdsBySlot.Length : 0);
+        for (int i = 0; i < safeLength; i++)
+        {
+            int sid = skillIdsBySlot[i];
+            if (sid == 0)
+            {
+                sid = -1;
+            }
+
+            listSkillAndvalues[i + 1] = sid;
+        }
+
+        List<int> listSkillAction = new List<int>();
+        for (int i = 1; i <= 5; i++)
+        {
+            if (listSkillAndvalues.TryGetValue(i, out var fv))
+            {
+                listSkillAction.Add(fv);
+            }
+            else
+            {
+                listSkillAction.Add(-1);
+            }
+        }
+
+        listSkillActive = listSkillAction.ToList();
+    }
+
+    /// <summary>
+    /// Always produces five entries from map keys 1..5, with -1 where a key is missing.
+    /// </summary>
+    public void RebuildListSkillActiveFromMap()
+    {
+        List<int> listSkillAction = new List<int>();
+
+        // This allocation is overwritten below, so it only matters if the loop throws.
+        if (listSkillActive == null)
+        {
+            listSkillActive = new List<int>();
+        }
+
+        for (int i = 1; i <= 5; i++)
+        {
+            if (listSkillAndvalues.TryGetValue(i, out var fv))
+            {
+                listSkillAction.Add(fv);
+            }
+            else
+            {
+                listSkillAction.Add(-1);
+            }
+        }
+
+        listSkillActive = listSkillAction.ToList();
+    }
+
+    /// <summary>
+    /// Returns a zero-based slot: map key 1 gives slot 0. The lowest matching key wins if a skill
+    /// appears twice. Ids of 0 or below never match, so empty slots (-1) are never reported.
+    /// </summary>
+    public bool TryGetSkillSlot(int skillId, out int slot)
+    {
+        slot = -1;
+        if (skillId <= 0)
+        {
+            return false;
+        }
+
+        if (listSkillAndvalues.TryGetValue(1, out var f1) && f1 == skillId)
+        {
+            slot = 0;
+            return true;
+        }
+
+        if (listSkillAndvalues.TryGetValue(2, out var f2) && f2 == skillId)
+        {
+            slot = 1;
+            return true;
+        }
+
+        if (listSkillAndvalues.TryGetValue(3, out var f3) && f3 == skillId)
+        {
+            slot = 2;
+            return true;
+        }
+
+        if (listSkillAndvalues.TryGetValue(4, out var f4) && f4 == skillId)
+        {
+            slot = 3;
+            return true;
+        }
+
+        if (listSkillAndvalues.TryGetValue(5, out var f5) && f5 == skillId)
+        {
+            slot = 4;
+            return true;
+        }
+
+        return false;
+    }
+
+    public bool HasSkillId(int skillId)
+    {
+        return TryGetSkillSlot(skillId, out _);
+    }
+
+    /// <summary>
+    /// Spawn message constructor. Unlike the others, the stat list is not length-checked, so a null
+    /// list or fewer than 24 entries throws here.
+    /// </summary>
+    public DeTuData(DeTuDataSpawnPB pb)
+    {
+        listChiSo = new Dictionary<int, long>();
+        ListEffect = new Dictionary<int, int>();
+        listNoiTai = new List<int>();
+        listDesBuffMain = new List<string>();
+        listSkillActive = new List<int>();
+        listEquipsActive = new List<long>();
+
+        listBiThuatActive = new List<int>();
+        listSkillAndvalues = new Dictionary<int, int>();
+
+        id = pb.id;
+        playerId = pb.playerId;
+        playerName = pb.playerName;
+        infoId = pb.infoId;
+        characterId = pb.characterId;
+        skinId = pb.skinId;
+        infoSkillNormal = pb.infoSkillNormal;
+        quality = pb.quality;
+        star = pb.star;
+        classId = pb.classId;
+        level = pb.level;
+        exp = pb.exp;
+        thamBayId = pb.thamBayId;
+        levelThucTinh = pb.levelThucTinh;
+        timeCooldownDanhThuong = pb.timeCooldownDanhThuong;
+        flagId = pb.flagId;
+        cx = pb.cx;
+        cy = pb.cy;
+        state = pb.state;
+        numberTheTay = pb.numberTheTay;
+        pointDamage = pb.pointDamage;
+        pointHp = pb.pointHp;
+        pointThanPhap = pb.pointThanPhap;
+        pointChakra = pb.pointChakra;
+
+        if (pb.listDesBuffMain != null)
+        {
+            ListString des = JsonConvert.DeserializeObject<ListString>(pb.listDesBuffMain);
+            listDesBuffMain = des.list;
+        }
+
+        if (pb.ListEffect != null)
+        {
+            ListEffect = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.ListEffect);
+        }
+
+        if (pb.listBuffLevel50 != null)
+        {
+            listBuffLevel50 = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listBuffLevel50);
+        }
+
+        if (pb.listChiSoThucTinh != null)
+        {
+            listChiSoThucTinh = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listChiSoThucTinh);
+        }
+
+        if (pb.listNoiTai != null)
+        {
+            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listNoiTai);
+            listNoiTai = str.list;
+        }
+
+        if (pb.listChiSo != null)
+        {
+            ListString str = JsonConvert.DeserializeObject<ListString>(pb.listChiSo);
+            listChiSo.Add(3, long.Parse(str.list[1]));
+            listChiSo.Add(4, long.Parse(str.list[2]));
+            listChiSo.Add(1, long.Parse(str.list[3]));
+            listChiSo.Add(8, long.Parse(str.list[4]));
+            listChiSo.Add(2, long.Parse(str.list[5]));
+            listChiSo.Add(10, long.Parse(str.list[6]));
+            listChiSo.Add(21, long.Parse(str.list[7]));
+            listChiSo.Add(22, long.Parse(str.list[8]));
+            listChiSo.Add(23, long.Parse(str.list[9]));
+            listChiSo.Add(9, long.Parse(str.list[10]));
+            listChiSo.Add(32, long.Parse(str.list[11]));
+            listChiSo.Add(33, long.Parse(str.list[12]));
+            listChiSo.Add(38, long.Parse(str.list[13]));
+            listChiSo.Add(41, long.Parse(str.list[14]));
+            listChiSo.Add(50, long.Parse(str.list[15]));
+            listChiSo.Add(47, long.Parse(str.list[16]));
+            listChiSo.Add(52, long.Parse(str.list[17]));
+            listChiSo.Add(60, long.Parse(str.list[18]));
+            listChiSo.Add(39, long.Parse(str.list[19]));
+            listChiSo.Add(40, long.Parse(str.list[20]));
+            listChiSo.Add(34, long.Parse(str.list[21]));
+            listChiSo.Add(42, long.Parse(str.list[22]));
+            listChiSo.Add(75, long.Parse(str.list[23]));
+        }
+
+        if (pb.listSkillActive != null)
+        {
+            ListInt skills = JsonConvert.DeserializeObject<ListInt>(pb.listSkillActive);
+            listSkillActive = skills.list;
+        }
+        else
+        {
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+            listSkillActive.Add(-1);
+        }
+
+        if (pb.listSkillByEquip != null)
+        {
+            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listSkillByEquip);
+            // Taken as given, even if empty, unlike the merge paths.
+            listSkillByEquip = str.list;
+        }
+
+        if (pb.listEquipsActive != null)
+        {
+            ListDouble str = JsonConvert.DeserializeObject<ListDouble>(pb.listEquipsActive);
+            listEquipsActive = str.list;
+        }
+        else
+        {
+            if (listEquipsActive == null)
+            {
+                listEquipsActive = new List<long>();
+            }
+
+            listEquipsActive.Clear();
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+            listEquipsActive.Add(-1);
+        }
+    }
+
+    /// <summary>
+    /// An absent stat reads as 0. Keys depend on which path filled listChiSo: stat ids from the
+    /// constructors, raw indexes from UpdateData.
+    /// </summary>
+    public long GetChiSo(PlayerStats type)
+    {
+        if (listChiSo.ContainsKey((int)type))
+        {
+            return listChiSo[(int)type];
+        }
+        return 0;
+    }
+}
+
+/// <summary>
+/// Cooldown record for one skill slot. timeCanUse is when the skill becomes usable again. Its time
+/// unit is set by the code that fills it.
+/// </summary>
+public class CooldownSkillModel
+{
+    public int slot;
+    public int idSkill;
+    public long timeCanUse;
+    public int manaCost;
+}

@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Player progress on main missions, built from a server MissionDataPB message.
+/// </summary>
+public class MissionData
+{
+    public int CurrentMissionId;
+
+    /// <summary>
+    /// Progress for each child step, keyed by an int id.
+    /// </summary>
+    public Dictionary<int, ChildMissionData> ChildMissionDatas;
+
+    /// <summary>
+    /// Success, Rewarded and Completed are separate flags, so each can be checked on its own.
+    /// </summary>
+    public bool Success;
+
+    public bool Rewarded;
+
+    public bool Completed;
+
+    private Dictionary<int, MissionInfo> _missionInfos;
+
+    public Dictionary<int, MissionInfo> MissionInfos => null;
+
+    public int CanShowAcceptMission()
+    {
+        return 0;
+    }
+
+    /// <summary>
+    /// The overload with npcId restricts the check to the given NPC.
+    /// </summary>
+    public int CanShowAcceptMission(int npcId)
+    {
+        return 0;
+    }
+
+    public DataResponsePB.PBIntInt GetIdNpcMissionCurrent()
+    {
+        return null;
+    }
+
+    public int GetIdMapMissionCurrent()
+    {
+        return 0;
+    }
+
+    public string DescriptMission()
+    {
+        return null;
+    }
+
+    public ChildMissionInfo GetCurrentChildMission()
+    {
+        return null;
+    }
+
+    public string DescriptMainMission()
+    {
+        return null;
+    }
+
+    /// <summary>
+    /// defaultDes is passed in as the description to use for this step.
+    /// </summary>
+    private string GetDynamicDes(int missionId, int childId, string defaultDes)
+    {
+        return null;
+    }
+
+    public void CheckSendMission_1(Enum_Step_Mission_1 idMission)
+    {
+    }
+
+    public MissionData()
+    {
+    }
+
+    public MissionData(DataResponsePB.MissionDataPB pb)
+    {
+    }
+
+    /// <summary>
+    /// A PBIntInt carries an int pair for a single child mission's progress.
+    /// </summary>
+    public void UpdateChildMissionData(DataResponsePB.PBIntInt pb)
+    {
+    }
+
+    public MissionInfo GetMissionInfo()
+    {
+        return null;
+    }
+
+    public MissionInfo GetMissionInfo(int missionId)
+    {
+        return null;
+    }
+
+    public MissionInfo GetMissionInfoCurrent()
+    {
+        return null;
+    }
+
+    public bool CheckMissionCompleted(int id)
+    {
+        return false;
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Quest definition read from game data through MissionInfoLoad.
+/// </summary>
+[Serializable]
+public class MissionInfo
+{
+    public int id;
+
+    public int levelRequire;
+
+    public int mapLimit;
+
+    public string name;
+
+    public string des;
+
+    public string talkStart;
+
+    public string talkEnd;
+
+    /// <summary>
+    /// The child missions are kept in list order.
+    /// </summary>
+    public List<ChildMissionInfo> listChildMission;
+
+    public List<GeneralItem> rewards;
+
+    public MissionInfo()
+    {
+    }
+}

@@ -1,0 +1,238 @@
+/// <summary>
+/// Adds the local player's combat stats to the shared profile. MoveSpeed here hides the base field
+/// of the same name.
+/// </summary>
+public class MyPlayerProperties : PlayerProperties
+{
+	/// <summary>
+	/// The base constructor runs first and fills the shared fields, including the base MoveSpeed;
+	/// this body then fills only this class's fields.
+	/// </summary>
+	public MyPlayerProperties(DataResponsePB.MainCharacterPB pb) : base(pb)
+	{
+		this.TotalCombatPower = pb.TotalCombatPower;
+		this.CooldownReduction = pb.CooldownReduction;
+		this.CooldownNormalAttack = pb.CooldownNormalAttack;
+		this.ManaPointMax = pb.MpMax;
+		this.ManaPointCur = pb.MpCurrent;
+		this.ExpCurrent = pb.ExpCurrent;
+		this.DamageCurrent = pb.DamageCurrent;
+		this.AttackSpeed = pb.AttackSpeed;
+		this.JumpForce = pb.JumpForce;
+		// Writes this class's MoveSpeed. Code reading through a PlayerProperties reference still
+		// sees the base value set by the base constructor.
+		this.MoveSpeed = pb.MoveSpeed;
+		this.DamageReduction = pb.DamageReduction;
+		this.AccurateCurrent = pb.AccurateCurrent;
+		this.EvasionCurrent = pb.EvasionCurrent;
+		this.CritRate = pb.CritRate;
+		this.CritDamage = pb.CritDamage;
+		this.WindResistance = pb.WindResistance;
+		this.LightningResistance = pb.LightningResistance;
+		this.WaterResistance = pb.WaterResistance;
+		this.FireResistance = pb.FireResistance;
+		this.EarthResistance = pb.EarthResistance;
+		this.ArmorCurrent = pb.ArmorCurrent;
+		this.XuyenGiap = pb.XuyenGiap;
+		this.PhanDon = pb.PhanDon;
+		this.NeHieuUng = pb.NeHieuUng;
+		this.HutMau = pb.HutMau;
+		this.BaoKich = pb.BaoKich;
+		this.BuffDamageAttackEnemy = pb.BuffDamageAttackEnemy;
+		this.BuffExp = pb.BuffExp;
+		this.TotalCombatPower = pb.TotalCombatPower;
+	}
+
+	/// <summary>
+	/// Sets one stat by its enum id, for example a single stat change from the server. A value with
+	/// no matching case is ignored and nothing changes.
+	/// </summary>
+	public void InitMyStats(MyPlayerProperties.PlayerStats stat, long value)
+	{
+		switch (stat)
+		{
+		case MyPlayerProperties.PlayerStats.DamageCurrent:
+			this.DamageCurrent = value;
+			break;
+		// Health has no field in this class, so both health cases write the base fields.
+		case MyPlayerProperties.PlayerStats.HealthPointMax:
+			base.HeathPointMax = value;
+			break;
+		case MyPlayerProperties.PlayerStats.HealthPointCurrent:
+			base.HeathPointCur = value;
+			break;
+		case MyPlayerProperties.PlayerStats.AttackSpeed:
+			this.AttackSpeed = value;
+			break;
+		// Updates only this class's MoveSpeed, not the hidden base field.
+		case MyPlayerProperties.PlayerStats.Speed:
+			this.MoveSpeed = value;
+			break;
+		case MyPlayerProperties.PlayerStats.JumpForce:
+			this.JumpForce = value;
+			break;
+		case MyPlayerProperties.PlayerStats.ManaPointMax:
+			this.ManaPointMax = value;
+			break;
+		case MyPlayerProperties.PlayerStats.ManaPointCurrent:
+			this.ManaPointCur = value;
+			break;
+		case MyPlayerProperties.PlayerStats.AccurateCurrent:
+			this.AccurateCurrent = value;
+			break;
+		case MyPlayerProperties.PlayerStats.Evasion:
+			this.EvasionCurrent = value;
+			break;
+		case MyPlayerProperties.PlayerStats.CritRate:
+			this.CritRate = value;
+			break;
+		case MyPlayerProperties.PlayerStats.CritDamage:
+			this.CritDamage = value;
+			break;
+		case MyPlayerProperties.PlayerStats.Armor:
+			this.ArmorCurrent = value;
+			break;
+		case MyPlayerProperties.PlayerStats.ArmorPenetration:
+			this.XuyenGiap = value;
+			break;
+		case MyPlayerProperties.PlayerStats.PhanDon:
+			this.PhanDon = value;
+			break;
+		case MyPlayerProperties.PlayerStats.NeHieuUng:
+			this.NeHieuUng = value;
+			break;
+		case MyPlayerProperties.PlayerStats.HutMau:
+			this.HutMau = value;
+			break;
+		case MyPlayerProperties.PlayerStats.PowerCriticCurrent:
+			this.BaoKich = value;
+			break;
+		case MyPlayerProperties.PlayerStats.BuffDamageEnemy:
+			this.BuffDamageAttackEnemy = value;
+			break;
+		case MyPlayerProperties.PlayerStats.BuffExp:
+			this.BuffExp = value;
+			break;
+		case MyPlayerProperties.PlayerStats.WindResistance:
+			this.WindResistance = value;
+			break;
+		case MyPlayerProperties.PlayerStats.LightningResistance:
+			this.LightningResistance = value;
+			break;
+		case MyPlayerProperties.PlayerStats.WaterResistance:
+			this.WaterResistance = value;
+			break;
+		case MyPlayerProperties.PlayerStats.FireResistance:
+			this.FireResistance = value;
+			break;
+		case MyPlayerProperties.PlayerStats.EarthResistance:
+			this.EarthResistance = value;
+			break;
+		case MyPlayerProperties.PlayerStats.CooldownReduction:
+			this.CooldownReduction = value;
+			break;
+		case MyPlayerProperties.PlayerStats.CooldownNormalAttack:
+			this.CooldownNormalAttack = value;
+			break;
+		case MyPlayerProperties.PlayerStats.DamageReduction:
+			this.DamageReduction = value;
+			break;
+		}
+	}
+
+	public long TotalCombatPower;
+
+	public long CooldownReduction;
+
+	public long CooldownNormalAttack;
+
+	public long ManaPointMax;
+
+	public long ManaPointCur;
+
+	public long ExpCurrent;
+
+	public long DamageCurrent;
+
+	public long AttackSpeed;
+
+	public long JumpForce;
+
+	public long MoveSpeed;
+
+	public long DamageReduction;
+
+	public long AccurateCurrent;
+
+	public long EvasionCurrent;
+
+	public long CritRate;
+
+	public long CritDamage;
+
+	public long WindResistance;
+
+	public long LightningResistance;
+
+	public long WaterResistance;
+
+	public long FireResistance;
+
+	public long EarthResistance;
+
+	public long ArmorCurrent;
+
+	public long XuyenGiap;
+
+	public long PhanDon;
+
+	public long NeHieuUng;
+
+	public long HutMau;
+
+	public long BaoKich;
+
+	public long BuffDamageAttackEnemy;
+
+	public long BuffExp;
+
+	/// <summary>
+	/// The explicit numbers fix each stat's numeric id. Values 20 to 51 are unused. Renumbering or
+	/// reordering entries changes which stat an incoming number selects.
+	/// </summary>
+	public enum PlayerStats
+	{
+		DamageCurrent = 1,
+		HealthPointMax,
+		HealthPointCurrent,
+		AttackSpeed = 4,
+		Speed,
+		JumpForce,
+		ManaPointMax,
+		ManaPointCurrent,
+		AccurateCurrent = 9,
+		Evasion,
+		CritRate,
+		CritDamage,
+		Armor,
+		ArmorPenetration,
+		PhanDon,
+		NeHieuUng,
+		HutMau,
+		PowerCriticCurrent,
+		BuffDamageEnemy,
+		BuffExp,
+		/// <summary>
+		/// The numbering jumps to 52 here. The entries after it count up from 52, so inserting one
+		/// would shift all of them.
+		/// </summary>
+		WindResistance = 52,
+		LightningResistance,
+		WaterResistance,
+		FireResistance,
+		EarthResistance,
+		CooldownReduction,
+		CooldownNormalAttack,
+		DamageReduction
+	}
+}

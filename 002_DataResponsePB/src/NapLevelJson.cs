@@ -1,0 +1,14 @@
+using System;
+using Newtonsoft.Json;
+
+/// <summary>
+/// Static pack entry; id is matched against server pack ids to find its gifts.
+/// </summary>
+[Serializable]
+public class NapLevelJson
+{
+    public int id;
+    public int level;
+    public int gem;
+    public NapLevelGiftJson[] listGift;
+}

@@ -1,0 +1,3 @@
+public partial class Naruto_Skill_1 : SkillBase
+{
+}

@@ -1,0 +1,90 @@
+using System;
+using UnityEngine;
+using JalnoVia.DesignPattern;
+
+public class NetworkManager : SingletonPersisten<NetworkManager>
+{
+    private void Start()
+    {
+    }
+
+    /// <summary>
+    /// Sends a ping only on every fourth call while connected; when disconnected, every call tries
+    /// to reconnect.
+    /// </summary>
+    private void SendKeepingAlivePackage()
+    {
+        if (SocketManager.Instance.IsConnected())
+        {
+            // The counter cycles 1, 2, 3, 0, and the ping goes out on 0, so the first ping is on
+            // the fourth call.
+            this._AliveCounter = ((this._AliveCounter + 1 == 4) ? 0 : (this._AliveCounter + 1));
+            if (this._AliveCounter == 0)
+            {
+                Debug.Log("send Keeping alive...");
+                this.SendOut<StatusResponse>(new StatusResponse
+                {
+                    status = 2
+                }, 5, 0);
+            }
+        }
+        else
+        {
+            GameNetwork.Instance.ConnectServer();
+        }
+    }
+
+    /// <summary>
+    /// Frame layout: a 2-byte length prefix, then the serialized GameServerRequest that wraps the
+    /// serialized payload.
+    /// </summary>
+    public void SendOut<T>(T t, int target, int type)
+    {
+        GameServerRequest gameServerRequest = default(GameServerRequest);
+        gameServerRequest.type = type;
+        gameServerRequest.target = target;
+        gameServerRequest.data = PackageRequest.Serialize<T>(t);
+        byte[] sendPackageData = PackageRequest.Serialize<GameServerRequest>(gameServerRequest);
+        byte[] array = new byte[sendPackageData.Length + 2];
+        // The length is cast to short, so payloads over 32767 bytes wrap. BitConverter uses
+        // machine byte order, little-endian on common platforms.
+        byte[] bytes = BitConverter.GetBytes((short)sendPackageData.Length);
+        Array.Copy(bytes, array, bytes.Length);
+        Array.Copy(sendPackageData, 0, array, bytes.Length, sendPackageData.Length);
+        SocketManager.Instance.SendData(array);
+    }
+
+    /// <summary>
+    /// The target and type are sent both in the TargetRequest body and in the envelope.
+    /// </summary>
+    public void SendOut(int target, int type)
+    {
+        this.SendOut(new TargetRequest
+        {
+            target = target,
+            type = type
+        }, target, type);
+    }
+
+    /// <summary>
+    /// Unlike SendKeepingAlivePackage, this sends a ping on every call.
+    /// </summary>
+    public void SendKeepingAlive()
+    {
+        if (SocketManager.Instance.IsConnected())
+        {
+            this.SendOut<StatusResponse>(new StatusResponse
+            {
+                status = 2
+            }, 5, 0);
+        }
+        else
+        {
+            GameNetwork.Instance.ConnectServer();
+        }
+    }
+
+    private int _AliveCounter;
+
+    private const int _SendTimes = 4;
+}

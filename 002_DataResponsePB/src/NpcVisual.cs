@@ -1,0 +1,300 @@
+using System;
+using Spine.Unity;
+using Spine.Unity.AttachmentTools;
+using TMPro;
+using UnityEngine;
+
+public class NpcVisual : UnitRenderer
+{
+    [SerializeField] private TMP_Text _typeNPC;
+    [SerializeField] private SpriteRenderer _visualSprite;
+    [SerializeField] private bool isDependOnMission;
+    
+    [Header("Mark Minimap")] 
+    [SerializeField] private SpriteRenderer _markMinimap;
+    [SerializeField] private GameObject _markQuest;
+    
+    [Header("ID CHAT NPC")]
+    [SerializeField] private int _idChatNpc;
+    
+    [Header("Chat")]
+    [SerializeField] private GameObject _chatObject;
+    private int npcId;
+    
+    #region INIT
+
+    private void Start()
+    {
+        CheckShowNpcDependOnMission();
+    }
+
+    /// <summary>
+    /// NPCs flagged as mission-dependent appear on map 50 only with an active quest, and on map 10
+    /// only without one.
+    /// </summary>
+    public void CheckShowNpcDependOnMission()
+    {
+        if (!isDependOnMission) return;
+        
+        var mapInfo = DataManager.Map.MapPropertiesPlayerCharacter;
+
+        // Having a mission means the local current quest exists and has a QuestID.
+        var haveMission = DataManager.PlayerQuest.CurrentQuestInDataLocal?.QuestID != null;
+        _markMinimap.gameObject.SetActive(false);
+        
+        // HomeQuestProperties is a member not defined in this file.
+        if (mapInfo.MapID == 50 && haveMission && HomeQuestProperties)
+        {
+            gameObject.SetActive(true);
+            MiniMapManager.Instance?.SetPositionIcon(transform, MiniMapIconType.MissionActor);
+            _markMinimap.gameObject.SetActive(true);
+            var icons = DataManager.Map.ListMarkQuestInMap;
+
+            // Each icon overwrites the quest mark, so only the last icon in the list decides
+            // whether it shows.
+            foreach (var icon in icons)
+            {
+                if (icon.NpcId == NpcID)
+                {
+                    _markQuest.SetActive(true);
+                }
+                else
+                {
+                    _markQuest.SetActive(false);
+                }
+
+                if(icon.NpcId == 22001006)
+                    Debug.Log("Quennel "+icon.NpcId +" "+  NpcID +" "+haveMission);
+            }
+            
+            
+            // The Animator is turned off in mission mode.
+            var animator = GetComponentInChildren<Animator>();
+
+            if (animator != null)
+                animator.enabled = false;
+        }
+        else
+        {
+            // The object is hidden and returns early, with no minimap icon and no mark update.
+            if ((mapInfo.MapID != 50 && haveMission) || (mapInfo.MapID != 10 && !haveMission))
+            {
+                gameObject.SetActive(false);
+                return;
+            }
+            
+            MiniMapManager.Instance?.SetPositionIcon(transform, MiniMapIconType.NPC);
+            var icons = DataManager.Map.ListMarkQuestInMap;
+
+            // Only icons at quest step 12 affect the mark, and again the last matching icon
+            // decides.
+            foreach (var icon in icons)
+            {
+                if (icon.QuestStepId == 12)
+                {
+                    if (icon.NpcId == NpcID)
+                    {
+                        _markQuest.SetActive(true);
+                    }
+                    else
+                    {
+                        _markQuest.SetActive(false);
+                    }
+                }
+            }
+            
+            gameObject.SetActive(true);
+        }
+    }
+    
+    public override void Init(params object[] data)
+    {
+        // data[0] must be the NPC info record, or the cast throws.
+        var pb = (DataResponsePB.MapCharacterNpcInfoPB)data[0];
+        
+        _name = "NPCVisual_" + CurrentID;
+        _typeNPC.text = pb.Name;
+        _isLocalPlayer = false;
+
+        _bgDialogueObj?.SetActive(false);
+        _bgDialogueIndieObj?.SetActive(false);
+
+        npcId = pb.Id;
+        // The meta flag is handed to the base class's type-change logic.
+        _changeTypeAnother = pb.IsMeta;
+    }
+
+    public override void Dispose()
+    {
+        base.Dispose();
+        
+        _typeNPC.text = "";
+
+        // IsPlayerController and the name scale are reset only when a visual was spawned.
+        if (_visual != null)
+        {
+            ObjectPooler.Recycle(_visual.gameObject);
+            _visual = null;
+            IsPlayerController = false;
+            _typeNPC.transform.localScale = new Vector3(1f, 1f, 1f);
+        }
+
+        if (_petEquipments != null)
+        {
+            ObjectPooler.Recycle(_petEquipments.gameObject);
+            _petEquipments = null;
+        }
+    }
+    
+    /// <summary>
+    /// Replaces the pooled skeleton with a fresh spawn from _resource; any old wing equipment is
+    /// recycled first.
+    /// </summary>
+    protected override void ChangeType(object type, long skinID)
+    {
+        if (_visual != null)
+        {
+            ObjectPooler.Recycle(_visual.gameObject);
+            _visual = null;
+        }
+
+        _visual = ObjectPooler.Spawn(_resource, _visualHolder.transform).GetComponent<SkeletonAnimation>();
+
+        _visual.transform.localPosition = Vector3.zero;
+        
+        if (_petEquipments != null)
+        {
+            ObjectPooler.Recycle(_petEquipments.gameObject);
+            _petEquipments = null;
+        }
+        
+        if (!string.IsNullOrEmpty(_wings))
+        {
+            // Wings always use type WING at level 0 and are parented to the visual so they move
+            // with it.
+            HomeMapPropertiesCharacter.Equipment equipData = new HomeMapPropertiesCharacter.Equipment();
+            equipData.Type = EquipItemType.WING;
+            equipData.Level = 0;
+
+            _petEquipments = ObjectPooler.Spawn(equipData.WingResource, _visual.transform).GetComponent<PetEquipments>();
+            _petEquipments.GetSkeletonAnimationReference().skeletonDataAsset =
+                equipData.WingResource.GetComponent<SkeletonAnimation>().skeletonDataAsset;
+
+            _petEquipments.GetSkeletonAnimationReference().Initialize(true);
+            // Init runs after the skeleton is built and before the skin is set, in both branches.
+            Init();
+            if (_petEquipments.GetSkeletonAnimationReference().skeleton != null)
+            {
+                var skeleton = _petEquipments.GetSkeletonAnimationReference().skeleton;
+                skeleton.SetSkin(_skinSelect);
+                skeleton.SetSlotsToSetupPose();
+            }
+        }
+        else
+        {
+            Init();
+            if (_visual.skeleton != null)
+            {
+                var skeleton = _visual.skeleton;
+                skeleton.SetSkin(_skinSelect);
+                skeleton.SetSlotsToSetupPose();
+            }
+        }
+        
+        // Sets the final offset after skinning, replacing the zero set at spawn.
+        _visual.transform.localPosition = new Vector3(0, -1.0f, 0);
+
+        StartAnim();
+    }
+    
+    #endregion
+    
+    #region CONTROLLER
+    
+    public int GetIdChatNpc() => _idChatNpc;
+
+    public void SetIdChatNpc(int id) => _idChatNpc = id;
+
+    public void UpdateMark(int idNpc)
+    {
+        // Only normal maps whose type name does not contain "Home".
+        if (GameManager.Instance.MapProperties is NormalMap && !GameManager.Instance.MapProperties.GetType().ToString().Contains("Home"))
+        {
+            var quests = DataManager.PlayerQuest.HaveQuests;
+
+            int questIdCanDo = -1;
+            int questIdInMap = -1;
+
+            int idMap = (DataManager.Map.MapProperties as NormalMap).MapProperties.MapID;
+            
+            foreach (var quest in quests)
+            {
+                QuestProperties questProperties = Database.GetQuestConfiguration(quest.QuestID);
+                
+                // Both FrontNPC slots are read, so each quest's list needs at least two entries or
+                // this throws.
+                bool haveNpc1 = idNpc == questProperties.FrontNPC[0];
+                bool haveNpc2 =  idNpc == questProperties.FrontNPC[1];
+                
+                bool haveNpc = haveNpc1 || haveNpc2;
+
+                bool check = !quest.IsFinished;
+
+                if (!haveNpc || !check) continue;
+                
+                if (!quest.IsStartPlot)
+                {
+                    questIdInMap = quest.QuestID;
+                    // A LimitShow value of zero or less, including never set, means the quest hook
+                    // may still be shown.
+                    int haveLimitShown = PlayerPrefs.GetInt("LimitShow_"+quest.QuestID);
+                    if (haveLimitShown <= 0)
+                    {
+                        questIdCanDo = quest.QuestID;
+                        break;
+                    }
+                }
+                else
+                {
+                    var curStep = Database.GetQuestStepConfiguration(quest.CurrentQuestStepID);
+
+                    if (curStep.PlotStepMaps != null)
+                    {
+                        foreach (var plotStepMap in curStep.PlotStepMaps)
+                        {
+                            if (plotStepMap.MapId == idMap)
+                            {
+                                questIdInMap = quest.QuestID;
+                                int haveLimitShown = PlayerPrefs.GetInt("LimitShow_" + quest.QuestID);
+                                if (haveLimitShown <= 0)
+                                {
+                                    questIdCanDo = quest.QuestID;
+                                    break;
+                                }
+                            }
+                        }
+
+                        // Stops scanning quests once a plot quest in this map can still be shown.
+                        if (questIdInMap != -1)
+                        {
+                            int haveLimitShown = PlayerPrefs.GetInt("LimitShow_" + quest.QuestID);
+                            if (haveLimitShown <= 0)
+                                break;
+                        }
+                    }
+                }
+            }
+            
+            if (questIdCanDo != -1)
+            {
+                // The pointing image appears only if the QuestShowHook key is zero or unset for
+                // that quest.
+                int haveShow = PlayerPrefs.GetInt("QuestShowHook"+questIdCanDo);
+                if (haveShow <= 0)
+                    DialogueManager.Instance?.ShowPointingPullingImage(questIdCanDo);
+                return;
+            }
+        }
+    }
+    #endregion
+}

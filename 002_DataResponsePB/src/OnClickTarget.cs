@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// Hover, click and exit handler for selectable units, with a selection visual.
+/// </summary>
+public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHandler, IPointerClickHandler, IPointerExitHandler, IClickSelect
+{
+	/// <summary>
+	/// Only this class can change the target type, which comes from the serialized field.
+	/// </summary>
+	public TypeTarget TypeClickTarget
+	{
+		get
+		{
+			return _typeClickTarget;
+		}
+		private set
+		{
+			_typeClickTarget = value;
+		}
+	}
+
+	/// <summary>
+	/// Only this class can change CanTarget, so outside code can read it but never set it.
+	/// </summary>
+	public bool CanTarget
+	{
+		get
+		{
+			return _canTarget;
+		}
+		private set
+		{
+			_canTarget = value;
+		}
+	}
+
+	public void OnPointerEnter(PointerEventData eventData)
+	{
+	}
+
+	public void OnPointerClick(PointerEventData eventData)
+	{
+	}
+
+	public void OnClick()
+	{
+	}
+
+	private void ActiveSelectVisual(bool set)
+	{
+	}
+
+	public void OnPointerExit(PointerEventData eventData)
+	{
+	}
+
+	/// <summary>
+	/// Stores the callback and id passed in by the caller.
+	/// </summary>
+	public void Init(UnityEngine.Events.UnityAction call, long id)
+	{
+	}
+
+	public void Dispose()
+	{
+	}
+
+	public void SetMyUeTho(bool isMe)
+	{
+	}
+
+	public void Unselect()
+	{
+	}
+
+	public void OnClickSelect()
+	{
+	}
+
+	public long GetLevelTarget()
+	{
+		return 0L;
+	}
+
+	public long GetEnemyId()
+	{
+		return 0L;
+	}
+
+	public bool EnemyIsDie()
+	{
+		return false;
+	}
+
+	public OnClickTarget()
+	{
+	}
+
+	static OnClickTarget()
+	{
+	}
+
+	[SerializeField]
+	private TypeTarget _typeClickTarget;
+
+	private bool _canTarget;
+
+	[SerializeField]
+	private GameObject[] _imgSelect;
+
+	private bool _isSelected;
+
+	private UnityEngine.Events.UnityAction _callback;
+
+	private bool _isMe;
+
+	public bool IsMyUeTho;
+
+	public long TargetId;
+
+	/// <summary>
+	/// One list shared by every instance; the static constructor runs once before first use.
+	/// </summary>
+	public static List<OnClickTarget> ListClickTarget;
+}

@@ -1,0 +1,90 @@
+using System.Collections;
+using System.Collections.Generic;
+using DataResponsePB;
+using DG.Tweening;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public class PanelActionBtn : Panelbase
+{
+    /// <summary>
+    /// Slots filled from a skill map by ReloadBtnNhanThuat; the cooldown setters pick a slot by
+    /// indexBtn.
+    /// </summary>
+    public List<BtnAttackSkill> ListBtnNhanThuat;
+    public List<BtnAttackSkill> ListBtnBiThuat;
+    public Button BtnChangeTarget;
+    public Button BtnTargetPlayer;
+    public ButtonExten btnjUmp;
+    public Toggle AutoAttackSwich;
+    [SerializeField] private Button btnHeal;
+    [SerializeField] private Image btnHealIcon;
+    [SerializeField] private Image btnHealCooldown;
+    [SerializeField] private TextMeshProUGUI btnHealValue;
+
+    /// <summary>
+    /// Holds the running heal cooldown routine so it can be stopped before another starts.
+    /// </summary>
+    private IEnumerator IEM_Heal;
+    private int typeCharacter;
+    protected override void Start()
+    {
+       
+    }
+
+    private void OnDestroy()
+    {
+       
+    }
+
+    public override void Dispose()
+    {
+      
+    }
+    public override void Init()
+    {
+     
+    }
+    public void ControlAuto(bool ison)
+    {
+    }
+    public void OffAutoAttack(bool set)
+    {
+       
+    }
+    public void SwitchToggleAutoAtk_WithoutNotify(bool set)
+    {
+       
+    }
+    public void ReloadBtnNhanThuat(Dictionary<int, SkillProperties> mapsSkill)
+    {
+    }
+    public void ReloadBtnBiThuat(Dictionary<int, SkillProperties> mapsSkill)
+    {
+    }
+    public void SetupCoolDownBtn(int indexBtn, float _CurentCoolDown, float _maxCooldown, int _idex)
+    {
+    }
+    public void SetupCoolDownBtnBiThuat(int indexBtn, float _CurentCoolDown,float _maxCooldown, int _idex)
+    {
+    }
+    public void SyncBiThuatCooldownUi(Dictionary<int, SkillProperties> mapsSkill)
+    {
+    }
+    public void setupHpBtn(PBIntLong data)
+    {
+    }
+    /// <summary>
+    /// Defaults to 11 seconds when no cooldown is passed.
+    /// </summary>
+    public void RunCooldownHpBottle( float cooldown = 11)
+    {
+    }
+
+    IEnumerator checkcooldownheal(float _time)
+    {
+        yield return null;
+    }
+}

@@ -1,0 +1,128 @@
+using UnityEngine;
+
+/// <summary>
+/// One party member row; PlayerIsMaster and IsLocalPlayer are set by whichever constructor builds
+/// it.
+/// </summary>
+public class PartyInfoCharacter
+{
+    public long PlayerId;
+
+    public long idShow;
+
+    public int PlayerCharacter;
+
+    public TypeClassCharacter PlayerClass;
+
+    public string PlayerName;
+
+    public int PlayerLevel;
+
+    public int PlayerSkinId;
+
+    public bool PlayerIsOnline;
+
+    public string GuildName;
+
+    public bool PlayerIsMaster;
+
+    public bool IsLocalPlayer;
+
+    public long CurrentHp;
+
+    public long MaxHp;
+    
+    public PartyInfoCharacter()
+    {
+        
+    }
+
+    public PartyInfoCharacter(DataResponsePB.InfoCharacterPB pb)
+    {
+        PlayerId = pb.Id;
+
+        PlayerCharacter = pb.Character;
+
+        PlayerClass = (TypeClassCharacter)pb.Class;
+
+        PlayerName = pb.Name;
+
+        PlayerLevel = pb.Level;
+
+        PlayerSkinId = pb.SkinId;
+
+        PlayerIsOnline = !pb.Offline;
+
+        GuildName = pb.GuildName;
+        
+        // Master is decided by the idMater field of the record.
+        PlayerIsMaster = pb.idMater == PlayerId;
+        
+        IsLocalPlayer = pb.IsLocalPlayer;
+
+        CurrentHp = pb.CurrentHp;
+
+        MaxHp = pb.MaxHp;
+    }
+
+    /// <summary>
+    /// Master and local flags come from the ids given, not from the record; GuildName is left
+    /// unset.
+    /// </summary>
+    public PartyInfoCharacter(DataResponsePB.InfoCharacterPB pb, long masterId, long myId)
+    {
+        PlayerId = pb.Id;
+
+        PlayerCharacter = pb.Character;
+
+        PlayerClass = (TypeClassCharacter)pb.Class;
+
+        PlayerName = pb.Name;
+
+        PlayerLevel = pb.Level;
+
+        PlayerSkinId = pb.SkinId;
+
+        PlayerIsOnline = !pb.Offline;
+
+        PlayerIsMaster = masterId == PlayerId;
+
+        idShow = pb.IdShow;
+        
+        IsLocalPlayer = myId == PlayerId;
+
+        CurrentHp = pb.CurrentHp;
+
+        MaxHp = pb.MaxHp;
+    }
+
+    /// <summary>
+    /// The player alone is always the online master and the local player.
+    /// </summary>
+    public PartyInfoCharacter(MyPlayerProperties myProperties)
+    {
+        PlayerId = myProperties.Id;
+
+        PlayerCharacter = myProperties.Character;
+
+        PlayerClass = myProperties.Class;
+
+        PlayerName = myProperties.Name;
+        
+        PlayerLevel = myProperties.Level;
+
+        PlayerSkinId = myProperties.CharacterSkinID;
+        
+        PlayerIsOnline = true;
+        
+        GuildName = myProperties.GuildName;
+        
+        PlayerIsMaster = true;
+        
+        IsLocalPlayer = true;
+        
+        CurrentHp = myProperties.Character.CurrentHp;
+
+        MaxHp = myProperties.Character.MaxHp;
+    }
+}

@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Pets are keyed by player id; AddPet keeps at most one per player.
+/// </summary>
+public class PetManager : List<Pet>
+{
+    private GameManager _parent;
+    
+    private Transform _petHolder;
+
+    private bool _isActive;
+    
+    public PetManager(GameManager parent, Transform petHolder)
+    {
+        _parent = parent;
+        _petHolder = petHolder;
+        
+        // The global toggle shows or hides pets only for the local account's characters.
+        MessageDispatcher.AddListener("SetPetGlobalState", (val) => 
+        {
+            SetShowVisualPetGlobal((bool)val);
+        }, true);
+    }
+
+    private void SetShowVisualPetGlobal(bool set)
+    {
+        _isActive = set;
+
+        var owner = DataManager.Player.Characters.GetLocalAccountData();
+        var characters = owner.Characters;
+
+        foreach (var character in characters)
+        {
+            var exist = CheckPetExist(character.Key);
+            if (!exist)
+                continue;
+            
+            var pet = GetPet(character.Key);
+            
+            // Pets of other accounts are left as they are.
+            if (!set)
+            {
+                pet.DisposeVisual();
+            }
+            else
+            {
+                pet.InitVisual();
+            }
+        }
+    }
+
+    private bool CheckPetExist(long idPet)
+    {
+        bool result = false;
+        foreach (var pet in this)
+        {
+            if (pet.GetId() == idPet)
+            {
+                result = true;
+                break;
+            }
+        }
+
+        return result;
+    }
+
+    private Pet GetPet(long idPet)
+    {
+        Pet result = null;
+        foreach (var pet in this)
+        {
+            if (pet.GetId() == idPet)
+            {
+                result = pet;
+                break;
+            }
+        }
+
+        return result;
+    }
+
+    public Transform GetPetHolder()
+    {
+        return _petHolder;
+    }
+
+    public void AddPet(Data_PetProperties data, Transform master)
+    {
+        bool isEcho = false;
+        
+        foreach (var pet in this)
+        {
+            if (pet.GetId() == data.IdPlayer)
+            {
+                pet.UpdateData(data, master);
+                
+                isEcho = true;
+                
+                break;
+            }
+        }
+
+        if (isEcho == false)
+        {
+            // Throws if the player is not in CharactersMap; only the local player's new pet shows
+            // its visual at once.
+            bool idLocalPlayer =
+                DataManager.Player.Characters.CharactersMap[data.IdPlayer].IsLocalPlayer;
+            var pet = new Pet(this, data, master, idLocalPlayer);
+            
+            Add(pet);
+        }
+    }
+
+    public void RemovePet(long idPlayer)
+    {
+        foreach (var pet in this)
+        {
+            if (pet.GetId() == idPlayer)
+            {
+                pet.Dispose();
+                // Leaving the loop right after Remove avoids changing the list while iterating
+                // over it.
+                Remove(pet);
+                break;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Recycles every visual before clearing, so no pooled object stays unreturned.
+    /// </summary>
+    public void RemoveAllPet()
+    {
+        foreach (var pet in this)
+        {
+            pet.Dispose();
+        }
+
+        Clear();
+    }
+
+    public bool GetActiveGlobal()
+    {
+        return _isActive;
+    }
+}

@@ -1,0 +1,466 @@
+using System;
+using System.Collections.Generic;
+using Cysharp.Threading.Tasks;
+using DG.Tweening;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using TMPro;
+using Unity.Mathematics;
+using UnityEngine;
+using UnityEngine.Serialization;
+using UnityEngine.UI;
+using BackboneScripts.Managers;
+using UnityEngine.Events;
+
+public class Player
+{
+    /// <summary>
+    /// Says which path asked for a facing change, so flips from different sources can be told
+    /// apart. The values are explicit so they stay the same if the enum is stored or compared as an
+    /// int.
+    /// </summary>
+    public enum FacingUpdateSource
+    {
+        Unknown = 0,
+        NetworkState = 1,
+        LocalInput = 2,
+        AttackEvent = 3,
+        DashOrLunge = 4,
+    }
+
+    /// <summary>
+    /// Static, so one switch covers every Player instance at once.
+    /// </summary>
+    public static bool DebugFacingLogs;
+
+    protected PlayerProperties _PlayerProperties;
+    protected PlayerHandler _PlayerHandler;
+    protected PlayerVisual _PlayerVisual;
+
+    /// <summary>
+    /// Protected, so outside code adds and removes handlers only through AddSubPlayerAttack and
+    /// RemoveSubPlayerAttack.
+    /// </summary>
+    protected event Action<Struct_OnPlayerAttacked> _PlayerAttacked;
+    protected Dictionary<int, int> cooldownFrame;
+    protected PlayerManager _Parent;
+    public bool TrangTraiKhongTheTanCong = false;
+
+    public PlayerProperties GetProperties()
+    {
+        return null;
+    }
+
+    public long MaxHp
+    {
+        get
+        {
+            return 0;
+        }
+    }
+
+    public long CurHp
+    {
+        get
+        {
+            return 0;
+        }
+    }
+
+    private int _numberIndex = 0;
+
+    /// <summary>
+    /// Only this class and its subclasses can set this, for example from HandleDie or HandleReborn.
+    /// </summary>
+    public bool IsDie { get; protected set; }
+
+    public Player(PlayerManager parent, PlayerProperties pp, Transform holder, int numberIndex)
+    { 
+    }
+
+    public long GetPlayerID()
+    {
+        return 0;
+    }
+
+    public int HeType
+    {
+        get { return 0; }
+    }
+
+    public virtual void InitVisual(Transform holder, Vector3 edge)
+    {
+    }
+
+    protected virtual void InitPlayerVisual()
+    {
+    }
+
+    protected virtual void DisposePlayerVisual()
+    {
+    }
+
+
+    #region Init PlayerHandler
+    protected virtual void InitPlayerHandler(GameObject obj)
+    {
+    }
+    #endregion
+
+    public void ChangeHpCurrent(long newValue)
+    {
+    }
+
+    public void ChangeHpMax(long newValue)
+    {
+    }
+
+    public void ChangeColorDisplayName(TypeDisplayName type)
+    {
+    }
+
+    #region Handle Point
+    public void AddSubPlayerAttack(Action<Struct_OnPlayerAttacked> callback)
+    {
+    }
+
+    public void RemoveSubPlayerAttack(Action<Struct_OnPlayerAttacked> callback)
+    {
+    }
+
+    public void CallSubPlayerAttack(Struct_OnPlayerAttacked data)
+    {
+    }
+    #endregion
+
+    #region Init
+    public virtual void Init(params object[] data)
+    {
+    }
+
+    public virtual void Dispose()
+    {
+    }
+
+    #endregion
+    public void HandlePoints(List<ToTarget> listToTargets)
+    {
+    }
+    public void HandleIdle(Vector2 pos, int state)
+    {
+    }
+
+    #region InPut
+    public void HandleInput(int state)
+    {
+    }
+
+    public void TakeawayPlayerControl()
+    {
+    }
+
+    public void ReturnPlayerControl()
+    {
+    }
+
+    public void CancelAutoMoveChase()
+    {
+    }
+    #endregion
+
+    #region hitstop hoac chuyen client
+
+    /// <summary>
+    /// Because this is async void, callers cannot await the freeze or catch exceptions thrown
+    /// inside it. The call returns before the duration has passed.
+    /// </summary>
+    public async void FreezeControl(float duration)
+    {
+    }
+    #endregion
+
+    #region Buff
+    public void OnPlayerSelected()
+    {
+    }
+
+    public void OffSelected()
+    {
+    }
+    #endregion
+
+    public Transform GetTransform()
+    {
+        return null;
+    }
+
+    #region Skill FX
+    public void PrepareSkillFxCast(Transform target, int idSkill, int heType, int indexSkill)
+    {
+    }
+
+    public void PrepareSkillLv15Impacts(Transform target, int idSkill)
+    {
+    }
+
+    public void PrepareSkillLv20Impacts(Transform target, int idSkill)
+    {
+    }
+
+    public Transform GetVisualTransform()
+    {
+        return null;
+    }
+
+    public Transform GetTransformTitle()
+    {
+        return null;
+    }
+
+    /// <summary>
+    /// Shorter overload that takes only the direction, without the source and context arguments
+    /// below.
+    /// </summary>
+    public void FlipVisual(bool left)
+    {
+    }
+    /// <summary>
+    /// targetPos and netFacingLeft are nullable, so callers can leave out a target position or a
+    /// network facing value by passing null.
+    /// </summary>
+    public void FlipVisual(bool left, FacingUpdateSource source, Vector2? targetPos, string attackState, bool? netFacingLeft)
+    {
+    }
+
+    public bool IsVisualFacingLeft()
+    {
+        return false;
+    }
+
+    public bool IsComboResetWindowActive
+    {
+        get
+        {
+            return false;
+        }
+    }
+    #endregion
+
+    #region Handle Die
+    public virtual void HandleDie()
+    {
+    }
+
+    public void HandlePlayerHitAnim()
+    {
+    }
+    #endregion
+
+    #region Handle reborn
+    public virtual void HandleReborn()
+    {
+    }
+    #endregion
+
+
+
+
+    #region DashSkill
+    /// <summary>
+    /// Private, so subclasses reach the jump only through the virtual JumpToTargetCurrent. Duration
+    /// is an int here, while FreezeControl takes a float.
+    /// </summary>
+    private void JumpToTarget(Vector2 target, int duration, UnityAction callbackStart, UnityAction callbackEnd)
+    {
+    }
+
+    public virtual void JumpToTargetCurrent(int duration, UnityAction callbackStart, UnityAction callbackEnd)
+    {
+    }
+
+    public void JumpTeleport(Vector2 posTarget)
+    {
+    }
+
+    public void JumpTeleport_Instance()
+    {
+    }
+
+    public void JumpTeleport_Instance_Broly()
+    {
+    }
+    #endregion
+
+    public void SetSkin(int skinId)
+    {
+    }
+
+    /// <summary>
+    /// idCaiTrang defaults to 0, so callers that only change idKiem and idAo can leave it out.
+    /// </summary>
+    public void UpdateEquipVisual(int idKiem, int idAo, int idCaiTrang = 0)
+    {
+    }
+
+    public void UpdateHeFx(int heType, long level)
+    {
+    }
+
+    public virtual void ResetUsingSkill()
+    {
+    }
+
+    public void SetSkinFly(int skinId)
+    {
+    }
+
+    /// <summary>
+    /// activeFlag defaults to true, so SetFlag(key) on its own turns the flag on. Pass false to
+    /// turn it off.
+    /// </summary>
+    public void SetFlag(int pbKey, bool activeFlag = true)
+    {
+    }
+    #region Chức năng phần Client, không phải Logic chính của nhân vật
+
+    public void HandleChatKhuVuc(string pbContent)
+    {
+    }
+
+    #endregion
+
+    #region Player Self only
+    public void UpdatePlayerHandleLogic()
+    {
+    }
+    #endregion
+
+    #region Check Action
+    public bool CheckMove()
+    {
+        return false;
+    }
+
+    public bool IsAutoChasing
+    {
+        get
+        {
+            return false;
+        }
+    }
+
+    public bool IsNormalAttackLerpActive
+    {
+        get
+        {
+            return false;
+        }
+    }
+
+    public bool IsNormalAttackAnimPlaying
+    {
+        get
+        {
+            return false;
+        }
+    }
+    #endregion
+
+
+    public void HandleShowNameGuild(string pbNameGuild)
+    {
+    }
+
+    /// <summary>
+    /// HandleShowDanhHieu, HandleShowAura and HandleShowBangTen pick an item by int id. The
+    /// ShowDanhHieu, ShowAura and ShowBangten methods below take a bool instead.
+    /// </summary>
+    public void HandleShowDanhHieu(int i)
+    {
+    }
+
+    public void HandleShowAura(int i)
+    {
+    }
+
+    public void HandleShowBangTen(int i)
+    {
+    }
+
+    public int GetIdFlag()
+    {
+        return 0;
+    }
+    public void ShowBieuTuongGiaToc(bool arg0)
+    {
+    }
+
+    public void ShowBangten(bool arg0)
+    {
+    }
+
+    public void ShowAura(bool arg0)
+    {
+    }
+
+    public void ShowDanhHieu(bool arg0)
+    {
+    }
+
+    /// <summary>
+    /// ratio is a multiplier, not an absolute speed.
+    /// </summary>
+    public void ChangeSpeed(float ratio)
+    {
+    }
+
+    public void UpdateFlagGuild(int pbKey)
+    {
+    }
+
+    public void UpdateSaoDenUi(int pbKey)
+    {
+    }
+
+    public void UpdateCooldownDanhThuong(int cooldown)
+    {
+    }
+
+    public void UpdateColorDisplayName()
+    {
+    }
+
+    public void HandleTeleport(Vector2 pos)
+    {
+    }
+
+    public OnClickTarget GetOnClickTarget()
+    {
+        return null;
+    }
+
+    public Vector2 GetPosBullet()
+    {
+        return default(Vector2);
+    }
+
+    public void PlayerDoiTen(string pbValue)
+    {
+    }
+
+    public void SetTrangThaiKhongTheTanCong(bool b)
+    {
+    }
+
+    public void IEffect_Troi_UnActiveEffect()
+    {
+    }
+
+    public void IEffect_Fusion_ActiveEffect(int typeCharacter)
+    {
+    }
+
+    private void RefreshPlayerState()
+    {
+    }
+}

@@ -1,0 +1,229 @@
+using System.Collections.Generic;
+using DrabeLia;
+using UnityEngine;
+
+public partial class PlayerProperties
+{
+	/// <summary>
+	/// Can only be set from a server message or by Clone.
+	/// </summary>
+	public Vector2 PosSpawn { get; private set; }
+
+	public PlayerProperties()
+	{
+	}
+
+	/// <summary>
+	/// The collections are created before SetDefault and SetProperties run, so those calls can use
+	/// them. If pb is null, Init returns false and the object keeps its defaults.
+	/// </summary>
+	public PlayerProperties(DataResponsePB.OtherCharacterPB pb)
+	{
+		this.ListEffect = new Dictionary<int, int>();
+		this.listSkillByEquip = new List<int>();
+		this.SetDefault();
+		this.SetProperties(pb);
+	}
+
+	/// <summary>
+	/// A null source is a no-op. ListEffect and listSkillByEquip are copied as references, so both
+	/// objects share the same dictionary and list afterwards. Fields not listed here, such as
+	/// idKiem, idAo, IdCaiTrang and idSaoDen, keep their current values.
+	/// </summary>
+	public void Clone(PlayerProperties pb)
+	{
+		if (pb == null)
+		{
+			return;
+		}
+		this.PlayerID = pb.PlayerID;
+		this.PlayerName = pb.PlayerName;
+		this.HeathPointMax = pb.HeathPointMax;
+		this.HeathPointCur = pb.HeathPointCur;
+		this.MoveSpeed = pb.MoveSpeed;
+		this.PlayerLevel = pb.PlayerLevel;
+		this.TypeCharacter = pb.TypeCharacter;
+		this.TypeClassCharacter = pb.TypeClassCharacter;
+		this.SkinID = pb.SkinID;
+		this.FlyID = pb.FlyID;
+		this.FlagID = pb.FlagID;
+		this.PetId = pb.PetId;
+		this.GuildName = pb.GuildName;
+		this.CooldownAtkBasic = pb.CooldownAtkBasic;
+		this.TypeHopThe = pb.TypeHopThe;
+		this.State = pb.State;
+		this.DanhHieu = pb.DanhHieu;
+		this.DiemTanAc = pb.DiemTanAc;
+		this.FlagIdGuild = pb.FlagIdGuild;
+		this.PosSpawn = pb.PosSpawn;
+		this.ListEffect = pb.ListEffect;
+		this.listSkillByEquip = pb.listSkillByEquip;
+		this.fakeIdPlayer = pb.fakeIdPlayer;
+		this.idSkinBST = pb.idSkinBST;
+		this.idAura = pb.idAura;
+		this.idBangTen = pb.idBangTen;
+		this.HeType = pb.HeType;
+	}
+
+	/// <summary>
+	/// Returns false on null and leaves every field untouched. Otherwise it overwrites all the
+	/// listed fields, so it can refresh a profile that already exists.
+	/// </summary>
+	private bool Init(DataResponsePB.OtherCharacterPB pb)
+	{
+		if (pb == null)
+		{
+			return false;
+		}
+		this.PlayerID = pb.PlayerId;
+		this.PlayerName = pb.PlayerName;
+		this.HeathPointMax = pb.HpMax;
+		this.HeathPointCur = pb.HpCurrent;
+		this.MoveSpeed = pb.MoveSpeed;
+		this.PlayerLevel = pb.PlayerLevel;
+		// These are plain casts with no range check, so an unknown number from the server becomes
+		// an enum value with no name.
+		this.TypeCharacter = (TypeCharacter)pb.TypeCharacter;
+		this.TypeClassCharacter = (TypeClassCharacter)pb.TypeClassCharacter;
+		this.SkinID = pb.SkinId;
+		this.FlyID = pb.FlyId;
+		// A negative FlagId is stored as 0, so FlagID is never negative after this.
+		this.FlagID = 0;
+		if (pb.FlagId >= 0)
+		{
+			this.FlagID = pb.FlagId;
+		}
+		this.PetId = pb.PetId;
+		this.GuildName = pb.GuildName;
+		this.CooldownAtkBasic = pb.CooldownAtkBasic;
+		this.TypeHopThe = (TypeCharacter)pb.TypeHopThe;
+		this.State = pb.State;
+		this.DanhHieu = pb.DanhHieu;
+		this.DiemTanAc = pb.DiemTanAc;
+		this.FlagIdGuild = pb.FlagIdGuild;
+		this.PosSpawn = new Vector2(pb.xPos, pb.yPos);
+		this.fakeIdPlayer = pb.FakeId;
+		this.idSkinBST = pb.IdSkinBST;
+		this.idAura = pb.idAura;
+		this.idBangTen = pb.idBangTen;
+		this.idKiem = pb.idKiem;
+		this.idAo = pb.idAo;
+		this.HeType = pb.HeType;
+		this.IdCaiTrang = pb.IdCaiTrang;
+		this.RefreshListSkillByEquip(pb.SkillsEquipedId);
+		return true;
+	}
+
+	/// <summary>
+	/// Used by MyPlayerProperties. There is no null check, so a null pb throws a
+	/// NullReferenceException. Unlike Init, it leaves listSkillByEquip empty and does not set
+	/// idKiem, idAo or IdCaiTrang.
+	/// </summary>
+	protected PlayerProperties(DataResponsePB.MainCharacterPB pb)
+	{
+		this.ListEffect = new Dictionary<int, int>();
+		this.listSkillByEquip = new List<int>();
+		this.PlayerID = pb.PlayerId;
+		this.PlayerName = pb.PlayerName;
+		this.HeathPointMax = pb.HpMax;
+		this.HeathPointCur = pb.HpCurrent;
+		this.MoveSpeed = pb.MoveSpeed;
+		this.PlayerLevel = pb.PlayerLevel;
+		this.TypeCharacter = (TypeCharacter)pb.TypeCharacter;
+		this.TypeClassCharacter = (TypeClassCharacter)pb.TypeClassCharacter;
+		this.SkinID = pb.SkinId;
+		this.FlyID = pb.FlyId;
+		this.FlagID = 0;
+		if (pb.FlagId >= 0)
+		{
+			this.FlagID = pb.FlagId;
+		}
+		this.PetId = pb.PetId;
+		this.GuildName = pb.GuildName;
+		this.CooldownAtkBasic = pb.CooldownAtkBasic;
+		this.TypeHopThe = (TypeCharacter)pb.TypeHopThe;
+		this.State = pb.State;
+		this.DanhHieu = pb.DanhHieu;
+		this.DiemTanAc = pb.DiemTanAc;
+		this.FlagIdGuild = pb.FlagIdGuild;
+		this.PosSpawn = new Vector2(pb.xPos, pb.yPos);
+		this.fakeIdPlayer = pb.FakeId;
+		this.idSkinBST = pb.IdSkinBST;
+		this.idAura = pb.idAura;
+		this.idBangTen = pb.idBangTen;
+		this.HeType = pb.HeType;
+	}
+
+	public long GetPlayerID()
+	{
+		return this.PlayerID;
+	}
+
+	/// <summary>
+	/// Returns false and changes nothing when pb is null.
+	/// </summary>
+	public bool SetProperties(DataResponsePB.OtherCharacterPB pb)
+	{
+		return this.Init(pb);
+	}
+
+	public long PlayerID;
+
+	public string PlayerName;
+
+	public long HeathPointMax;
+
+	public long HeathPointCur;
+
+	public long MoveSpeed;
+
+	public long PlayerLevel;
+
+	public TypeCharacter TypeCharacter;
+
+	public TypeClassCharacter TypeClassCharacter;
+
+	public long SkinID;
+
+	public long FlyID;
+
+	public int FlagID;
+
+	public int PetId;
+
+	public string GuildName;
+
+	public int CooldownAtkBasic;
+
+	public TypeCharacter TypeHopThe;
+
+	public Dictionary<int, int> ListEffect;
+
+	public int State;
+
+	public int DanhHieu;
+
+	public int DiemTanAc;
+
+	public int FlagIdGuild;
+
+	public int idSaoDen;
+
+	public List<int> listSkillByEquip;
+
+	public long fakeIdPlayer;
+
+	public long idSkinBST;
+
+	public int idAura;
+
+	public int idBangTen;
+
+	public int idKiem;
+
+	public int idAo;
+
+	public int HeType;
+
+	public int IdCaiTrang;
+}

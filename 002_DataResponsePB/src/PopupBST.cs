@@ -1,0 +1,348 @@
+using System.Collections.Generic;
+using DG.Tweening;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Collection popup. It holds the paged item slots, the Spine character preview, the disciple
+/// picker and the info, enhancement and gem tabs.
+/// </summary>
+public class PopupBST : PopupBase
+{
+    [SerializeField]
+    private Button btnClose;
+
+    [SerializeField]
+    private Button btnHanhtrang;
+
+    /// <summary>
+    /// The header buttons share one selected state, and lastbtnHeader tracks the button currently
+    /// marked active.
+    /// </summary>
+    [SerializeField]
+    private List<Button> listBtnHeader;
+
+    private Button lastbtnHeader;
+
+    private Button lastbtnSw;
+
+
+    [SerializeField]
+    private Spine.Unity.SkeletonGraphic characterSpine;
+
+    [SerializeField]
+    private Button btnSuPhu;
+
+    [SerializeField]
+    private Button btnDeTu;
+
+    [SerializeField]
+    private Button btnThuCuoi;
+
+    [SerializeField]
+    private Button btnCaiTrang;
+
+    [SerializeField]
+    private Button btnPet;
+
+    [SerializeField]
+    private Button btnDanhHieu;
+
+    /// <summary>
+    /// Paged view whose pages hold the ItemSlotUI entries gathered in ListItemSlot.
+    /// </summary>
+    public SwipeScollView scollView;
+
+    public List<ItemSlotUI> ListItemSlot;
+
+    private GameObject objectPage;
+
+    private int bag;
+
+    private TypeBST stateBST;
+
+    [SerializeField]
+    private ItemSlotUI slotSkinUse;
+
+    /// <summary>
+    /// Reads always yield 0L and assignments are discarded, so nothing stored through this property
+    /// survives.
+    /// </summary>
+    private long lastUsed
+    {
+        get
+        {
+            return 0L;
+        }
+        set
+        {
+        }
+    }
+
+    private TabThongTinBST tabThongTinBST;
+
+    private TabCuongHoaBST tabCuongHoaBST;
+
+    private TabKhamNgocBST tabKhamNgocBST;
+
+    public Transform tabHolder;
+
+    [SerializeField]
+    private GameObject objSelectDT;
+
+    [SerializeField]
+    private Transform ContentListDetu;
+
+    [SerializeField]
+    private ItemSelectUeTho ItemSelectUeThoPrefabs;
+
+    [SerializeField]
+    private List<ItemSelectUeTho> ListItemSelectUeTho;
+
+    private DeTuData currentDetuData;
+
+    private long LastUsed1;
+
+    [SerializeField]
+    private Button btnNextPage;
+
+    [SerializeField]
+    private Button btnPrepPage;
+
+    /// <summary>
+    /// Nullable, so null stays distinct from an id of zero when checking whether a costume id is
+    /// set.
+    /// </summary>
+    private long? idSkinCaiTrang;
+
+    private int idHead;
+
+    private int idSword;
+
+    private int idCloth;
+
+    private int? currentCaiTrangId;
+
+    private string pathChar;
+
+    private string basePath;
+
+    public override void Close()
+    {
+    }
+
+    public override void Dispose()
+    {
+    }
+
+    public void ClearHandleBag()
+    {
+    }
+
+    public override void Init(UiManager _uiManager)
+    {
+    }
+
+    public override void Show()
+    {
+    }
+
+    public void ShowSpine()
+    {
+    }
+
+    public void ShowThongTin()
+    {
+    }
+
+    public void ShowCuongHoa()
+    {
+    }
+
+    public void ShowKhamNgoc()
+    {
+    }
+
+    private void SetupThuCuoi(long id)
+    {
+    }
+
+    private void SetupPet(long id)
+    {
+    }
+
+    private void SetupCaiTrang(int? id)
+    {
+    }
+
+    private void SetupDanhHieu(long id)
+    {
+    }
+
+    /// <summary>
+    /// Bag data is grouped first by ItemState, then keyed by a long id within each state.
+    /// </summary>
+    private void SetUpBagThongTin(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
+    {
+    }
+
+    private void LogTabDataSource(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
+    {
+    }
+
+    private void SetUpBagSuPhu(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
+    {
+    }
+
+    private void SetUpBagDeTu(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
+    {
+    }
+
+    private void ApplyDeTuEquipSkinsFromBag(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
+    {
+    }
+
+    public void SetupInfoUeTho(DeTuData deTuPB)
+    {
+    }
+
+    /// <summary>
+    /// targetType selects which collection category (mount, pet, title and so on) is filled from
+    /// the shared bag data.
+    /// </summary>
+    private void SetUpBagSuuTapByType(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data, ItemType targetType)
+    {
+    }
+
+    private void CollectSubBuff(Dictionary<long, EquipData> bestByInfoId, Struct_InfoItemSlot item)
+    {
+    }
+
+    private long GetWornEquipIdByType(ItemType targetType)
+    {
+        return 0L;
+    }
+
+    private void SetUpBagCaiTrang(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
+    {
+    }
+
+    private void SetupSpineForSuuTapType(ItemType targetType, long idInfo)
+    {
+    }
+
+    public void SetUpBagCuongHoa(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
+    {
+    }
+
+    public void SetUpBagKhamNgoc(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
+    {
+    }
+
+    public ItemSlotUI FinEmptySlot()
+    {
+        return default;
+    }
+
+    public void UpdateListAllBtnSelectDeTu(List<DeTuData> deTuPBs)
+    {
+    }
+
+    /// <summary>
+    /// _lastUsed is passed in alongside the disciple list rather than read from the lastUsed
+    /// property.
+    /// </summary>
+    public void SetupDataDeTuPb(List<DeTuData> deTuPBs, long _lastUsed)
+    {
+    }
+
+    public void SetlectIconUeTho(ItemSelectUeTho itemSelectUeTho, int a)
+    {
+    }
+
+    public void UpdateInfoPlayerProperty(PlayerProperties playerProperties)
+    {
+    }
+
+    private void ChangeType(TypeCharacter typeCharacter, int idSkin)
+    {
+    }
+
+    private void ReloadSkin(int? caiTrangId)
+    {
+    }
+
+    private void UpdateNumberSlotBag(int sizeBag, int sizeKhoDo)
+    {
+    }
+
+    public void NextPage()
+    {
+    }
+
+    public void PrepPage()
+    {
+    }
+
+    public void SetAvtiveBtnSw(Button btn)
+    {
+    }
+
+    public void SetAvtiveBtnHead(Button btn)
+    {
+    }
+
+    public List<ItemSlotUI> SetAllItemSlot()
+    {
+        return default;
+    }
+
+    private GameObject GetPageObj()
+    {
+        return default;
+    }
+
+    public TabKhamNgocBST GetTabKhamNgocBST()
+    {
+        return default;
+    }
+
+    public TabCuongHoaBST GetTabCuongHoaBST()
+    {
+        return default;
+    }
+
+    public TabThongTinBST GetTabThongTinBST()
+    {
+        return default;
+    }
+
+    public void CloseAlltab()
+    {
+    }
+
+    public void ShowTabThongTin()
+    {
+    }
+
+    public void CloseTabThongTin()
+    {
+    }
+
+    public void ShowTabCuongHoa()
+    {
+    }
+
+    public void CloseTabCuongHoa()
+    {
+    }
+
+    public void ShowTabKhamNgoc()
+    {
+    }
+
+    public void CloseTabKhamNgoc()
+    {
+    }
+}

@@ -1,0 +1,246 @@
+using System.Collections.Generic;
+using DG.Tweening;
+using Newtonsoft.Json;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PopupCuongHoa : PopupBase
+{
+	[SerializeField]
+	public List<ItemSlotUI> myBag;
+
+	[SerializeField]
+	public List<GameObject> myFakeBag;
+
+	[SerializeField]
+	private Transform _popup;
+
+	[SerializeField]
+	private Button btnClose;
+
+	[SerializeField]
+	private List<Button> btnTab;
+
+	[SerializeField]
+	private GameObject itemslotPrefabs;
+
+	[SerializeField]
+	private Transform contentBag;
+
+	[SerializeField]
+	private Transform contenTab;
+
+	private bool _runningScale;
+
+	private Tween scalePopupTween;
+
+	/// <summary>
+	/// Recycling entries keyed by a long id, read from JSON through Newtonsoft.Json.
+	/// </summary>
+	private Dictionary<long, TaiCheInfoJson> taiCheInfoJsons;
+
+	private TypeCuongHoa typeCuongHoa;
+
+	private TabCuongHoa tabCuongHoa;
+
+	private TabDucLo tabDucLo;
+
+	private TabKhamNgoc tabKhamNgoc;
+
+	private TabNangCap tabNangCap;
+
+	private TabTaiChe tabTaiChe;
+
+	private TabGhepNgoc tabGhepNgoc;
+
+	private TabNangCapNgocKham tabNangCapNgocKham;
+
+	private TabChuyenHoa tabChuyenHoa;
+
+	private TabDotPha tabDotPha;
+
+	private bool _isInited;
+
+	public override void Dispose()
+	{
+	}
+
+	public override void Init(UiManager _uiManager)
+	{
+	}
+
+	private void Onclick_ShowTab(Button button, TypeCuongHoa type)
+	{
+	}
+
+	public override void Show()
+	{
+	}
+
+	public override void Close()
+	{
+	}
+
+	public void UnActiveAllTab()
+	{
+	}
+
+	public void ActiveAllBtnTab()
+	{
+	}
+
+	public void OnClickSelectBtn(Button button1)
+	{
+	}
+
+	public void Onclick_ShowTab(TypeCuongHoa type)
+	{
+	}
+
+	/// <summary>
+	/// Data1 groups bag slots first by item state and then by a long id, so a single id can occur
+	/// under more than one state.
+	/// </summary>
+	public void UpdateListInBag(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data1)
+	{
+	}
+
+	private void InjectKimCuongSlot()
+	{
+	}
+
+	private void UnactiveBgNewItem()
+	{
+	}
+
+	public void ReloadItemBagByType(TypeCuongHoa _typeCuongHoa)
+	{
+	}
+
+	/// <summary>
+	/// Every tab getter returns null as written, so callers must not dereference the result without
+	/// checking.
+	/// </summary>
+	public TabCuongHoa GetTabCuongHoa()
+	{
+		return null;
+	}
+
+	public TabDucLo GetTabDucLo()
+	{
+		return null;
+	}
+
+	public TabNangCap GetTabNangCap()
+	{
+		return null;
+	}
+
+	public TabKhamNgoc GetTabKhamNgoc()
+	{
+		return null;
+	}
+
+	public TabTaiChe GetTabTaiChe()
+	{
+		return null;
+	}
+
+	public TabGhepNgoc GetTabGhepNgoc()
+	{
+		return null;
+	}
+
+	public TabNangCapNgocKham GetTabNangCapNgocKham()
+	{
+		return null;
+	}
+
+	public TabChuyenHoa GetTabChuyenHoa()
+	{
+		return null;
+	}
+
+	public TabDotPha GetTabDotPha()
+	{
+		return null;
+	}
+
+	/// <summary>
+	/// Returns null in the shown code, so callers need to handle the case where no empty slot is
+	/// found.
+	/// </summary>
+	public ItemSlotUI FinEmptySlot()
+	{
+		return null;
+	}
+
+	/// <summary>
+	/// Returns null as shown, including for any id, so a null check is needed before using the
+	/// slot.
+	/// </summary>
+	public ItemSlotUI FinSlot(long id)
+	{
+		return null;
+	}
+
+	public void DisposeSlotInBag(long id)
+	{
+	}
+
+	private void SetupBag()
+	{
+	}
+
+	public void SetupBagCuongHoa()
+	{
+	}
+
+	public void SetupBagNangNgocVatPham()
+	{
+	}
+
+	public void SetupBagDotPha()
+	{
+	}
+
+	public void SetupBagDucLo()
+	{
+	}
+
+	public void SetupBagKhamNgoc()
+	{
+	}
+
+	public void SetupBagTaiChe()
+	{
+	}
+
+	public void SetupBagGhepNgoc()
+	{
+	}
+
+	private void SetupBagNangCapNgocKham()
+	{
+	}
+
+	public void SetupBagChuyenHoa()
+	{
+	}
+
+	public void SetupBagNangCap()
+	{
+	}
+
+	public void SetupFakeBag()
+	{
+	}
+
+	public void SetFakeBag()
+	{
+	}
+
+	public PopupCuongHoa()
+	{
+	}
+}

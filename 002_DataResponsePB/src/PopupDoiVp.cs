@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+using MyUnitaskCustom;
+using Cysharp.Threading.Tasks;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Lists item exchange options for one fragment type from the DoiHaoQuangQuaVP_ config.
+/// </summary>
+public class PopupDoiVp : PopupBase
+{
+    [SerializeField] private UnityEngine.UI.Button btnClose;
+    [SerializeField] private ItemPopupDoiVp itemPopupDoiVpPrefabs;
+    [SerializeField] private List<ItemPopupDoiVp> itemPopupDoiVps;
+    [SerializeField] private Transform contentScroll;
+
+    private int idSubItem;
+    private string nameSubItem;
+
+    [SerializeField] private TextMeshProUGUI txtCurentValue;
+    public override void Close()
+    {
+        Debug.Log("x ✒️ close popup_DoiVp");
+        this.Hide();
+    }
+    public override void Dispose()
+    {
+
+    }
+    public override void Init(UiManager _uiManager)
+    {
+        _canvasPopup = GameManager.Instance.Canvas;
+        uiManager = _uiManager;
+        this.gameObject.SetActive(false);
+        this.btnClose.onClick.AddListener(() =>
+        {
+            this.Close();
+        });
+        this.UpdateSlConLai();
+    }
+
+    public override void Show()
+    {
+        this.gameObject.SetActive(true);
+        Debug.Log("X ✒️ Show popup_DoiVp !!!!!");
+    }
+
+    public async void ShowTrade(int id)
+    {
+        idSubItem = id;
+        var itemName = ItemRes.getItemName(id);
+        nameSubItem = itemName;
+        var configDoiHq = await NetworkManager.RequestLocalJsonData($"DoiHaoQuangQuaVP_{id}");
+        if (configDoiHq != null)
+        {
+            var listJsonConfig = JsonMapper.ToArray<jsonDoiVp>(configDoiHq);
+
+            // Previous rows are destroyed and the list cleared before building new ones.
+            for (int i = 0; i < this.itemPopupDoiVps.Count; i++)
+            {
+                var item = itemPopupDoiVps[i];
+                Destroy(item.gameObject);
+            }
+            this.itemPopupDoiVps.Clear();
+            for (int i = 0; i < listJsonConfig.Length; i++)
+            {
+                var itemData = listJsonConfig[i];
+                var itemConFig = Object.Instantiate(itemPopupDoiVpPrefabs);
+                itemConFig.transform.parent = contentScroll;
+                itemConFig.transform.localScale = Vector3.one;
+                // Owned count defaults to 1 if the fragment is absent from the inventory.
+                int valueManh = 1;
+                // Unlike the halo popup there is no Player.my null check here, so this throws if
+                // no player exists.
+                var player = Player.my.playerInventory.iconInventorys.Find(t => t.ItemID == idSubItem);
+                if (player != null)
+                {
+                    valueManh = player.GetCount();
+                }
+                itemConFig.InitData(itemData.itemSub, valueManh, itemData.itemType);
+                this.itemPopupDoiVps.Add(itemConFig);
+            }
+        }
+    }
+    private void UpdateSlConLai()
+    {
+    }
+}

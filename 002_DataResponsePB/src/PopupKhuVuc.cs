@@ -1,0 +1,134 @@
+using DataResponsePB;
+using EnhancedUI.EnhancedScroller;
+using GarvalixCore.Singleton;
+using GarvalixCore.Utils.Helpers;
+using GarvalixCore.Utils.Logging;
+using System;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Area list for one map; each row shows one area from the server list.
+/// </summary>
+public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
+{
+    public Button BtnClose;
+
+    [SerializeField] private TextMeshProUGUI txtMapName, txtRoomIndex;
+    private EnhancedUI.SmallList<DataResponsePB.AreaInfoPB> _dataRoom = new EnhancedUI.SmallList<DataResponsePB.AreaInfoPB>();
+    private DataResponsePB.ListAreaInfoPB listAreaInfoPB;
+
+    public EnhancedScroller _scroller;
+
+    private PopupKhuVucItem cellViewPrefab;
+
+    public int numberOfCellsPerRow = 2;
+    [SerializeField] private Button btnRoomVip;
+    [SerializeField] private Button btnRoomNormal;
+    // Start is called before the first frame update
+    private void Start()
+    {
+        _scroller.Delegate = this;
+        _scroller.ReloadData();
+        btnRoomNormal.onClick.RemoveAllListeners();
+        btnRoomNormal.onClick.AddListener(delegate
+        {
+            Onclick_ChangeTypeRoom((int)DataResponsePB.AreaInfoPB.AreaType.AREA);
+        });
+
+        btnRoomVip.onClick.RemoveAllListeners();
+        btnRoomVip.onClick.AddListener(delegate
+        {
+            Onclick_ChangeTypeRoom((int)DataResponsePB.AreaInfoPB.AreaType.VIP_AREA);
+        });
+    }
+
+
+
+    public override void Close()
+    {
+        uiManager.HideAllPopup();
+    }
+
+    public override void Dispose()
+    {
+    }
+
+    public override void Init(UiManager _uiManager)
+    {
+        base.Init(_uiManager);
+        BtnClose.onClick.RemoveAllListeners();
+    }
+
+    public override void Show()
+    {
+        gameObject.SetActive(true);
+
+        panelBG.SetActive(true);
+
+    }
+
+    /// <summary>
+    /// Builds the comma-joined channel list with no trailing comma, e.g. areas 1000,1001 give
+    /// "1000,1001".
+    /// </summary>
+    public void InitData(DataResponsePB.ListAreaInfoPB _listAreaInfoPB)
+    {
+        listAreaInfoPB = _listAreaInfoPB;
+        txtMapName.text = DataResource.LanguageDataTable.GetText(DataResource.GetRoomNameById(listAreaInfoPB.MapId)) + " - " + DataResource.LanguageDataTable.GetText(Global.TypeRoom == AreaInfoPB.AreaType.AREA ? "Khu Vực" : "Khu Vực VIP");
+        string newTxt = "";
+        int i = 1;
+        foreach (AreaInfoPB area in listAreaInfoPB.Areainfo)
+        {
+            if (i == listAreaInfoPB.Areainfo.Count)
+            {
+                newTxt += area.Areaid.ToString();
+            }
+            else newTxt += area.Areaid.ToString() + ",";
+
+            i++;
+        }
+        txtRoomIndex.text = "Danh sách kênh : " + newTxt;
+        // A fresh list replaces old rows so a previous map's areas never linger.
+        _dataRoom = new EnhancedUI.SmallList<AreaInfoPB>();
+
+        foreach (AreaInfoPB area in listAreaInfoPB.Areainfo)
+        {
+            _dataRoom.Add(area);
+        }
+
+        _scroller.Delegate = this;
+        _scroller.ReloadData();
+    }
+
+
+    public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
+    {
+        PopupKhuVucItem cellView = scroller.GetCellView(cellViewPrefab) as PopupKhuVucItem;
+        EnhancedUI.SmallList<DataResponsePB.AreaInfoPB> tmpData = new EnhancedUI.SmallList<DataResponsePB.AreaInfoPB>();
+        tmpData.Add(_dataRoom[dataIndex]);
+        // Each cell gets a one-item list; type is 0 for normal areas and 1 for VIP.
+        cellView.LoadData(ref tmpData, dataIndex * numberOfCellsPerRow, listAreaInfoPB.MapId, Global.TypeRoom == AreaInfoPB.AreaType.AREA ? 0 : 1, uiManager);
+        return cellView;
+    }
+
+    public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)
+    {
+        return cellViewPrefab.GetComponent<RectTransform>().rect.height;
+    }
+
+    public int GetNumberOfCells(EnhancedScroller scroller)
+    {
+        return _dataRoom.Count;
+    }
+    /// <summary>
+    /// Changes the global room type and reopens the Dragon panel to reload areas.
+    /// </summary>
+    public void Onclick_ChangeTypeRoom(int id)
+    {
+        Global.TypeRoom = (DataResponsePB.AreaInfoPB.AreaType)id;
+        if (uiManager.GetPanel(PanelType.Dragon) != null) uiManager.GetPanel(PanelType.Dragon).Show(null, null);
+    }
+}

@@ -1,0 +1,149 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Text;
+using _mgRoot._mgScript._mgController._37Data;
+using _mgRoot._mgScript._mgController._system;
+using _mgRoot._mgScript._mgController._system._mgSceneLoading;
+using _mgRoot._mgScript._mgController._system._mgServiceCalling._mgAssetBundle;
+using _mgRoot._mgScript._mgController._system._mgService;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+using Cysharp.Threading.Tasks;
+
+public class PopupTaiKhoan : PopupBase
+{
+	public Button btnClose;
+
+	public Button btnClose2;
+
+	public Image avatar;
+
+	public TextMeshProUGUI TaiKhoan;
+
+	public TextMeshProUGUI TaiKhoan2;
+
+	public TextMeshProUGUI MayChu;
+
+	public TextMeshProUGUI fakeId;
+
+	public Button btnDangXuat;
+
+	public Button btnDoiMK;
+
+	public Button btnXacThuc;
+
+	public Button btnDoiMKLv2;
+
+	public Button btnSetPassLv2;
+
+	public override void Close()
+	{
+		base.Close();
+	}
+
+	public override void Dispose()
+	{
+		base.Dispose();
+	}
+
+	public override void Init(UiManager _uiManager)
+	{
+		base.Init(_uiManager);
+	}
+
+	public override void Show()
+	{
+		base.Show();
+		this.TaiKhoan.text = string.Format("Tài khoản: <color=#FFFFFF>{0}</color>", AccountManager.PlayerLogin.name + "("+AccountManager.LoginPlayerPB().platform.ToString()+")");
+		this.TaiKhoan2.text = string.Format("Tên nhân vật: <color=#FFFFFF>{0}</color>", GameManager.PlayerDataPB.Name);
+		this.fakeId.text = string.Format("ID: <color=#FFFFFF>{0}</color>", GameManager.PlayerDataPB.Id);
+		bool flag = false;
+		bool flag2 = !AccountManager.LoginPlayerPB().isFakeAccount;
+		if (flag2)
+		{
+			bool flag3 = PlayerPrefs.HasKey("saveAccountTextCoHoaV2");
+			if (flag3)
+			{
+				flag = (PlayerPrefs.GetString("saveAccountTextCoHoaV2") != "");
+			}
+			else
+			{
+				flag = false;
+			}
+		}
+		else
+		{
+			flag = false;
+		}
+		bool flag4 = !flag && GameManager.Platform == Platform_online.OFFLINE;
+		if (flag4)
+		{
+			this.btnDoiMK.gameObject.SetActive(false);
+			this.btnXacThuc.transform.localPosition = new Vector2(Screen.width - this.btnXacThuc.GetComponent<RectTransform>().sizeDelta.x / 1.5f, this.btnXacThuc.transform.localPosition.y);
+		}
+		else
+		{
+			this.btnDoiMK.gameObject.SetActive(true);
+			this.btnXacThuc.transform.localPosition = new Vector2(Screen.width - this.btnXacThuc.GetComponent<RectTransform>().sizeDelta.x * 1.5f, this.btnXacThuc.transform.localPosition.y);
+		}
+		this.MayChu.text = "ID: " + GameManager.PlayerDataPB.Id;
+		this.SetAvatar(GameManager.PlayerDataPB);
+	}
+
+	public void SetAvatar(PlayerProperties playerProperties)
+	{
+        this.avatar.GetComponent<Image>().sprite = null;
+        string text = "Main/Sprites/head/" + DataResponsePB.PlayerPBDefine.GetAssetName(playerProperties.gender, playerProperties.race);
+        UIManager.Instance.assetManager.LoadAssetAsync<Sprite>(text, delegate(Sprite sprite)
+        {
+            try
+            {
+                this.avatar.sprite = sprite;
+            }
+            catch (Exception ex)
+            {
+            }
+        }, ESAssetType.ReturnSprite, null);
+    }
+
+	public void SetPassLv2()
+	{
+        Action callback = delegate ()
+        {
+            this.ChangePass(string.Empty);
+        };
+        MonoBehaviourCustom<PopupHopThoai>.Instance.Show("Thay đổi mật khẩu cấp 2?", callback, null);
+    }
+
+	public void ChangePass(string txt)
+	{
+		PopupRightSide.chatHint = true;
+		UIManager.Instance.popupUI.Show_InputField(
+		new InputFieldPopup_Parameter(txt, 6, InputField.ContentType.Password, "Mật khẩu cấp 2", "Nhập nội dung", "Xác nhận", "Đóng", delegate(string v)
+		{
+			PopupRightSide.chatHint = false;
+		}, delegate(string v)
+		{
+			Action onSuccess = delegate ()
+			{
+				PlayerPrefs.SetString("changePassLv2" + AccountManager.PlayerLogin.name, new StringBuilder().Append(GameManager.PlayerDataPB.userId).Append("_").Append(MathCalc.GetMd5Hash(v)).Append("#carot#first#pass").ToString());
+				InfomationManager.PlayerLoginSuccess();
+				PopupRightSide.chatHint = false;
+				this.btnDoiMKLv2.image.color = Color.white;
+				this.btnDoiMKLv2.transform.GetChild(0).GetComponent<TextMeshProUGUI>().text = "Đổi mật khẩu level 2";
+				this.btnDoiMKLv2.onClick.RemoveAllListeners();
+				this.btnDoiMKLv2.onClick.AddListener(delegate ()
+				{
+					this.ChangePass(txt);
+				});
+			};
+			Action onError = delegate ()
+			{
+				PopupRightSide.chatHint = false;
+			};
+			ServiceSendPB.ChangePassLevel2(MathCalc.GetMd5Hash(v), onSuccess, onError);
+		}, null), false);
+	}
+}

@@ -1,0 +1,77 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Teleport popup with seven buttons sending rooms 701 to 707 on the home map.
+/// </summary>
+public class PopupTeleNRNamek : PopupBase
+{
+    [SerializeField] private Button[] btnNR;
+    [SerializeField] private Button btnClose;
+    public override void Close()
+    {
+        uiManager.HideAllPopup();
+    }
+
+    public override void Dispose()
+    {
+    }
+
+    /// <summary>
+    /// Needs at least seven btnNR entries; each click changes room and closes all popups.
+    /// </summary>
+    public override void Init(UiManager _uiManager)
+    {
+        base.Init(_uiManager);
+        btnNR[0].onClick.RemoveAllListeners();
+        btnNR[0].onClick.AddListener(delegate
+        {
+            Client.Instance.SetRoom(701, ClientConfig.HOME_MAP);
+            uiManager.HideAllPopup();
+        });
+        btnNR[1].onClick.RemoveAllListeners();
+        btnNR[1].onClick.AddListener(delegate
+        {
+            Client.Instance.SetRoom(702, ClientConfig.HOME_MAP);
+            uiManager.HideAllPopup();
+        });
+        btnNR[2].onClick.RemoveAllListeners();
+        btnNR[2].onClick.AddListener(delegate
+        {
+            Client.Instance.SetRoom(703, ClientConfig.HOME_MAP);
+            uiManager.HideAllPopup();
+        });
+        btnNR[3].onClick.RemoveAllListeners();
+        btnNR[3].onClick.AddListener(delegate
+        {
+            Client.Instance.SetRoom(704, ClientConfig.HOME_MAP);
+            uiManager.HideAllPopup();
+        });
+        btnNR[4].onClick.RemoveAllListeners();
+        btnNR[4].onClick.AddListener(delegate
+        {
+            Client.Instance.SetRoom(705, ClientConfig.HOME_MAP);
+            uiManager.HideAllPopup();
+        });
+        btnNR[5].onClick.RemoveAllListeners();
+        btnNR[5].onClick.AddListener(delegate
+        {
+            Client.Instance.SetRoom(706, ClientConfig.HOME_MAP);
+            uiManager.HideAllPopup();
+        });
+        btnNR[6].onClick.RemoveAllListeners();
+        btnNR[6].onClick.AddListener(delegate
+        {
+            Client.Instance.SetRoom(707, ClientConfig.HOME_MAP);
+            uiManager.HideAllPopup();
+        });
+    }
+
+    public override void Show()
+    {
+        gameObject.SetActive(true);
+
+        panelBG.SetActive(true);
+
+    }
+}

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows a red dot on a button when the saved notice ids match any entry in ListActionCheck.
+/// </summary>
+public class RedDotNotice : MonoBehaviour
+{
+    [SerializeField]
+    bool isFinal;
+    [SerializeField]
+    GameObject redot;
+    [SerializeField]
+    Button buttonCheck;
+    [SerializeField]
+    private List<Enum_RedDoteNotice> ListActionCheck;
+    UiManager uiManager;
+    // Start is called once before the first execution of Update after the MonoBehaviour is created
+    void Start()
+    {
+
+    }
+
+    private void OnEnable()
+    {
+        // Without a button there is nothing to badge.
+        if (buttonCheck == null) return;
+        int count = DataManager.Instance.configResource.GetRedDoteDataCount();
+        var noticeDataNews = DataManager.Instance.configResource.GetDataListResource();
+        if (redot != null)
+        {
+            // With no saved notices the button stays visible and the dot is hidden.
+            if (count == 0)
+            {
+                buttonCheck.gameObject.SetActive(true);
+                redot.gameObject.SetActive(false);
+            }
+            else
+            {
+                if (ActionCheck(noticeDataNews) == true)
+                {
+                    redot.gameObject.SetActive(true);
+                }
+                else
+                {
+                    redot.gameObject.SetActive(false);
+                }
+
+                // Only final badges clear notices on click. Removing listeners first keeps
+                // repeated enables from stacking handlers.
+                if (isFinal == true)
+                {
+                    buttonCheck.onClick.RemoveAllListeners();
+                    buttonCheck.onClick.AddListener(Onclick_CheckNotice);
+                }
+            }
+        }
+
+
+      
+    }
+
+    public void UpdateData(List<int> data)
+    {
+        if (redot != null)
+        {
+            if (DataManager.Instance.configResource.GetRedDoteDataCount() == 0)
+            {
+                buttonCheck.gameObject.SetActive(true);
+                redot.gameObject.SetActive(false);
+            }
+            else
+            {
+                if (ActionCheck(data) == true)
+                {
+                    redot.gameObject.SetActive(true);
+                }
+                else
+                {
+                    redot.gameObject.SetActive(false);
+                }
+            }
+
+        }
+    }
+
+
+    /// <summary>
+    /// Returns true if any id in data matches an entry in ListActionCheck. Final badges check the
+    /// shared notice data instead. A null list or null data gives false.
+    /// </summary>
+    bool ActionCheck(List<int> data)
+    {
+        if (ListActionCheck == null)
+            return false;
+        bool check = false;
+        if (isFinal == true)
+        {
+            return UIManager.Instance.noticeData.CheckRedDote(ListActionCheck);
+        }
+        else if (data != null)
+        {
+            for (int i = 0; i < data.Count; i++)
+            {
+                for (int j = 0; j < ListActionCheck.Count; j++)
+                {
+                    if (data[i] == (int)ListActionCheck[j])
+                    {
+                        check = true;
+                    }
+                }
+            }
+        }
+        return check;
+    }
+
+    public void Onclick_CheckNotice()
+    {
+        if (uiManager == null)
+        {
+            // Requires a TownUIPopupInteractionManager among the parents.
+            uiManager = this.GetComponentInParent<TownUIPopupInteractionManager>()._uiManager;
+        }
+
+        for (int i = 0; i < UIManager.Instance.noticeData.data.Count; i++)
+        {
+            bool check = false;
+            for (int j = 0; j < ListActionCheck.Count; j++)
+            {
+                // Nothing is cleared while OLDEVENTS is among the saved notices.
+                if (UIManager.Instance.noticeData.data[i] == (int)ListActionCheck[j] && UIManager.Instance.noticeData.data.Contains((int)Enum_RedDoteNotice.OLDEVENTS) == false)
+                {
+                    check = true;
+                    break;
+                }
+            }
+            if (check == true)
+            {
+                UIManager.Instance.noticeData.RemoveDataRedDote(UIManager.Instance.noticeData.data[i]);
+                UIManager.Instance.noticeData.SetDataSave();
+                // Removal shifts later entries down one, so the index is stepped back to re-check
+                // the same position.
+                i--;
+            }
+        }
+        // The badge hides itself once its notices are cleared.
+        this.gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,104 @@
+using Cysharp.Threading.Tasks;
+using DG.Tweening;
+using EnhancedUI;
+using EnhancedUI.EnhancedScroller;
+using Z.Pridanor;
+
+/// <summary>
+/// Grid of collected items; the scroller delegate reads _data, which SetUp replaces whole.
+/// </summary>
+public class SoSuuTam : PopupBase, IEnhancedScrollerDelegate
+{
+    SmallList<ItemInfo> _data = new SmallList<ItemInfo>();
+
+    public EnhancedScroller scroller;
+    public CellViewSoSuuTam cellViewPrefab;
+
+    public int numberOfCellsPerRow;
+
+    private void Start()
+    {
+    }
+
+    public override void Close()
+    {
+        base.Close();
+    }
+
+    public override void Dispose()
+    {
+        base.Dispose();
+
+        for (int i = 0; i < scroller.GetCellViewCount(); i++)
+        {
+            CellViewSoSuuTam view = scroller.GetCellViewAtDataIndex(i) as CellViewSoSuuTam;
+            if (view != null)
+            {
+                view.RemoveAll();
+            }
+        }
+    }
+
+
+    public override void Init(UiManager _uiManager)
+    {
+        base.Init(_uiManager);
+    }
+
+    public override async void Show()
+    {
+        base.Show();
+
+        // Waiting one frame lets the base Show finish before data is requested.
+        await UniTask.DelayFrame(1);
+        IUnityMessageManager.getServices().getSoSuuTamData(0);
+    }
+
+    /// <summary>
+    /// Each id in pb must be a key in ItemBagInfos, or the lookup throws.
+    /// </summary>
+    public void SetUp(int[] pb)
+    {
+        _data = new SmallList<ItemInfo>();
+
+        // _data was just recreated, so this check always passes.
+        if (_data.Count == 0)
+        {
+            for (int i = 0; i < pb.Length; i++)
+            {
+                _data.Add(new ItemInfo()
+                {
+                    type = (TalvarenSheetManager.SheetType.ItemBag, pb[i]),
+                    num = MainInfo.ItemBagInfos[pb[i]].Quantity,
+                    enchangeLv = MainInfo.ItemBagInfos[pb[i]].Enchant,
+                    isSpecial = false
+                });
+            }
+        }
+
+        // Reversed so the last id in pb appears first.
+        _data.Reverse();
+        scroller.Delegate = this;
+        scroller.ReloadData();
+    }
+
+    public int GetNumberOfCells(EnhancedScroller scroller)
+    {
+        return _data?.Count ?? 0;
+    }
+
+    public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)
+    {
+        // Every row uses a fixed size of 120.
+        return 120;
+    }
+
+    public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
+    {
+        CellViewSoSuuTam cellView = scroller.GetCellView(cellViewPrefab) as CellViewSoSuuTam;
+        cellView.name = "Cell " + (dataIndex);
+        cellView.SetData(_data[dataIndex]);
+
+        return cellView;
+    }
+}

@@ -1,0 +1,146 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Events;
+using Random = UnityEngine.Random;
+/// <summary>
+/// Moves a highlight across reward slots two at a time, then rests on a target slot and runs a
+/// callback.
+/// </summary>
+public class SpineSelectSlot : MonoBehaviour
+{
+    public RectTransform selectEfx;
+    public List<RectTransform> ListSlot;
+
+    [SerializeField]
+    private int rangeSlotRun;
+    [SerializeField]
+    private float Speed;
+    [SerializeField]
+    private float timeStep;
+
+    private int targetSelectCount;
+    private int currentSelectCount;
+    private int selectCount;
+
+    private Coroutine coroutine;
+    private UnityAction ActionWhenDone;
+
+    private void OnEnable()
+    {
+        // Requires a TreasureController among the parents and starts its targeted spin each time
+        // this is enabled.
+        this.GetComponentInParent<TreasureController>().StartListSlot_Target();
+    }
+    private void OnDisable()
+    {
+        if (coroutine != null)
+            StopCoroutine(coroutine);
+        coroutine = null;
+
+
+    }
+
+
+    public void RollRandomTest()
+    {
+        selectCount = Random.Range(55, 95);
+        if (selectCount > 90)
+        {
+            timeStep = 0.1f;
+            Debug.Log("<color=Yellow>Tổng bước</color> " + selectCount);
+            Debug.Log("<color=Yellow>Tốc độ lăn</color> " + timeStep);
+            Debug.Log("");
+        }
+        StartCoroutine(StartSpine_IEM(selectCount));
+    }
+
+    public void StartSpine(int targetSlotCount)
+    {
+        StartCoroutine(StartSpine_IEM(targetSlotCount));
+    }
+
+    /// <summary>
+    /// Wraps only once, so step must not exceed the slot count. With 10 slots, current 9 and step 2
+    /// give 1.
+    /// </summary>
+    public int GetNextCount(int step)
+    {
+        var next = currentSelectCount + step;
+        if (next >= ListSlot.Count) next -= ListSlot.Count;
+        return next;
+    }
+    public void SetActionWhenSpineDone(UnityAction action)
+    {
+        ActionWhenDone = action;
+    }
+    public IEnumerator StartSpine_IEM(int _targetSlotCount)
+    {
+        targetSelectCount = _targetSlotCount;
+
+        var moveDelay = new WaitForSeconds(.15f);
+
+        var count = 0;
+        while (true)
+        {
+            yield return moveDelay;
+            // The highlight jumps two slots per tick, at a fixed 0.15 s interval.
+            currentSelectCount = GetNextCount(2);
+            var slot = ListSlot[currentSelectCount];
+            selectEfx.transform.SetParent(slot);
+            selectEfx.localPosition = new Vector2(0, 0);
+            count += 2;
+            // Runs until the steps reach selectCount, which only RollRandomTest sets, then snaps
+            // to the target slot.
+            if (count >= selectCount)
+            {
+                slot = ListSlot[targetSelectCount];
+                selectEfx.transform.SetParent(slot);
+                selectEfx.localPosition = new Vector2(0, 0);
+                break;
+            }
+            // Grows timeStep 6% per step with a 0.1 floor. It only lengthens the final wait.
+            timeStep = Mathf.Max(0.1f, timeStep * 1.06f);
+        }
+
+        // With timeStep at 0.1 the pause before the callback is 2.3 s.
+        yield return new WaitForSeconds(timeStep * 3 + 2f);
+        if (ActionWhenDone != null)
+            ActionWhenDone();
+        // Requires a RollPanel registered with UiController.
+        UiController.Instance.GetPanel<RollPanel>().Toggle.isOn = false;
+        gameObject.SetActive(false);
+    }
+
+    public void StartTarget(int targetSlotCount)
+    {
+        StartCoroutine(StartSpine_Target(targetSlotCount));
+    }
+    public IEnumerator StartSpine_Target(int _targetSlotCount)
+    {
+        targetSelectCount = _targetSlotCount;
+
+        var moveDelay = new WaitForSeconds(.15f);
+
+        while (true)
+        {
+            yield return moveDelay;
+            currentSelectCount = GetNextCount(2);
+            var slot = ListSlot[currentSelectCount];
+            selectEfx.transform.SetParent(slot);
+            selectEfx.localPosition = new Vector2(0, 0);
+            // Stops only when a two-slot jump lands exactly on the target index.
+            if (currentSelectCount == targetSelectCount)
+            {
+                break;
+            }
+            timeStep = Mathf.Max(0.1f, timeStep * 1.06f);
+        }
+
+        yield return new WaitForSeconds(timeStep * 3 + 2f);
+        if (ActionWhenDone != null)
+            ActionWhenDone();
+        UiController.Instance.GetPanel<RollPanel>().Toggle.isOn = false;
+        gameObject.SetActive(false);
+    }
+}

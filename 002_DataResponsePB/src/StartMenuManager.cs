@@ -1,0 +1,615 @@
+using System;
+using System.Collections;
+using System.Text;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+using JalnoVia.DesignPattern;
+
+public partial class StartMenuManager : Singleton<StartMenuManager>
+{
+	private void Start()
+	{
+		if (PlayerPrefs.HasKey("account_id"))
+		{
+			Debug.LogError("AutoLogin");
+			if (this.dataRequire == "changeAccount")
+			{
+				int @int = PlayerPrefs.GetInt("account_id");
+				InGameController.Instance.SetAccountId(@int);
+				ConnectionManager.Instance.SendAccessGameNew(@int, 0UL);
+			}
+			else
+			{
+				this.AutoLogin();
+			}
+			PlayerPrefs.DeleteKey("account_id");
+			this.dataUserName = "changeAccount";
+		}
+		else
+		{
+			this.panelLogin.gameObject.SetActive(true);
+			this.panelLogin.ResetField();
+		}
+		this.StopAutoLogin();
+		if (PlayerPrefs.HasKey(this.GetMd5Hash("IdUserName")) && PlayerPrefs.HasKey(this.GetMd5Hash("pass")) && PlayerPrefs.HasKey(this.GetMd5Hash("lastServer")))
+		{
+			this.checkSellectSever = true;
+			string key = this.GetMd5Hash("lastServer");
+			this._serverInfo = global::Newtonsoft.Json.JsonConvert.DeserializeObject<ServerInfo>(PlayerPrefs.GetString(key));
+			this.SetServerName(this._serverInfo);
+			return;
+		}
+		this.checkSellectSever = false;
+		this.SetServerName(null);
+	}
+
+	public void SetDataUserNameLogin(string userName)
+	{
+		this.dataUserName = userName;
+	}
+
+	public string GetMD5UserName()
+	{
+		return this.GetMd5Hash("IdUserName");
+	}
+
+	public string GetPasswordMD5()
+	{
+		return this.GetMd5Hash("pass");
+	}
+
+	private string GetMd5Hash(string input)
+	{
+		string text;
+		using (global::System.Security.Cryptography.MD5 md = global::System.Security.Cryptography.MD5.Create())
+		{
+			byte[] bytes = Encoding.UTF8.GetBytes(input);
+			byte[] array = md.ComputeHash(bytes);
+			StringBuilder stringBuilder = new StringBuilder();
+			for (int i = 0; i < array.Length; i++)
+			{
+				stringBuilder.Append(array[i].ToString("X2"));
+			}
+			text = stringBuilder.ToString();
+		}
+		return text;
+	}
+
+	private void AutoLogin()
+	{
+		string @string = PlayerPrefs.GetString(this.GetMd5Hash("IdUserName"));
+		string string2 = PlayerPrefs.GetString(this.GetMd5Hash("pass"));
+		if (!string.IsNullOrEmpty(@string) && !string.IsNullOrEmpty(string2))
+		{
+			this.panelLogin.AutoLogin(@string, string2);
+			return;
+		}
+		this.panelLogin.gameObject.SetActive(true);
+	}
+
+	private void OnEnable()
+	{
+		if (PlayerPrefs.HasKey("lastJoinServer"))
+		{
+			this.btnJoinGame.gameObject.SetActive(true);
+			this.btnJoinGame.gameObject.GetComponent<Button>().onClick.AddListener(delegate
+			{
+				this.JoinLogin();
+			});
+			this.SetButtons();
+		}
+	}
+
+	private void OnDestroy()
+	{
+		if (this.btnJoinGame != null)
+		{
+			Button component = this.btnJoinGame.gameObject.GetComponent<Button>();
+			if (component != null)
+			{
+				component.onClick.RemoveAllListeners();
+			}
+		}
+	}
+
+	private IEnumerator Init_Iem()
+	{
+		if (this.txtLogin)
+		{
+			this.txtLogin.gameObject.SetActive(false);
+		}
+		this.panelLogin.gameObject.SetActive(false);
+		this.panelRigister.gameObject.SetActive(false);
+		this.panelSelectServer.gameObject.SetActive(false);
+		this.panelCreateCharacter.gameObject.SetActive(false);
+		yield return null;
+		if (!PlayerPrefs.HasKey("hasAutoLogin"))
+		{
+			if (!string.IsNullOrEmpty(ConnectionManager.SessionLogin))
+			{
+				if (this.txtLogin)
+				{
+					this.txtLogin.gameObject.SetActive(true);
+				}
+				if (Extensions.SkyWhile(this, 20, 20, () => PlayerPrefs.GetString("UidLast") != "-1") == WhileBreak.None)
+				{
+					ConnectionManager.Instance.JoinGameResquest();
+					if (PlayerPrefs.HasKey("hasAutoLogin"))
+					{
+						PlayerPrefs.DeleteKey("hasAutoLogin");
+					}
+					this.panelLogin.gameObject.SetActive(false);
+					this.panelSelectServer.gameObject.SetActive(false);
+				}
+				else
+				{
+					this.ActiveLoginPanel();
+				}
+				if (this.txtLogin)
+				{
+					this.txtLogin.gameObject.SetActive(false);
+				}
+			}
+			else
+			{
+				this.ActiveLoginPanel();
+			}
+		}
+		else
+		{
+			this.ActiveLoginPanel();
+		}
+		if (!PlayerPrefs.HasKey("upgradeVersion"))
+		{
+			LoadAsynchronously.ChanelDownload();
+			if (Extensions.SkyWhile(this, 3, 3, () => ChannelInfo.Data != null) == WhileBreak.TimeOut)
+			{
+				this.panelForgotPass.gameObject.SetActive(false);
+				DialogManager.Instance.ShowNotice(-1, "Không thể tải kênh chơi?\nVui lòng kiểm\ntra kết nối internet và thử lại sau!", 1f, 0f, null);
+				yield break;
+			}
+			if (Application.internetReachability != NetworkReachability.NotReachable && ChannelInfo.Data != null)
+			{
+				LoadAsynchronously.CheckVersion(PlayerPrefs.GetInt("dataUrl", -1) == 0);
+				if (Extensions.SkyWhile(this, 5, 5, () => LoadAsynchronously.ListPacketDownload.Count == 0) == WhileBreak.TimeOut)
+				{
+					Debug.LogError("::≥ WhileBreak.TimeOut by CheckVersion");
+					this.panelLogin.gameObject.SetActive(false);
+					DialogManager.Instance.ShowNotice(-1, "Lỗi kiểm tra phiên\nbản hiện tại!", 1f, 0f, null);
+					yield break;
+				}
+				if (LoadAsynchronously.ListPacketDownload.Count > 0)
+				{
+					this.panelLogin.gameObject.SetActive(false);
+					DownloadConfigManager.Ins.StartDownload();
+				}
+				else
+				{
+					PlayerPrefs.DeleteKey("upgradeVersion");
+				}
+			}
+			else
+			{
+				this.panelLogin.gameObject.SetActive(false);
+			}
+		}
+		else
+		{
+			PlayerPrefs.DeleteKey("upgradeVersion");
+		}
+	}
+
+	public void SetButtonJoinGame(string name)
+	{
+		this.btnJoinGame.GetComponent<Button>().onClick.AddListener(delegate
+		{
+			this.ConnectServerSuccess();
+		});
+		Transform transform = this.btnJoinGame.transform.Find("Text (Legacy)");
+		if (name == "-1")
+		{
+			this.btnJoinGame.enabled = false;
+			transform.GetComponent<Text>().text = "Ngưng cung cấp dịch vụ";
+			transform.position = new Vector3(this.btnJoinGame.transform.position.x - 30f, this.btnJoinGame.transform.position.y, this.btnJoinGame.transform.position.z);
+		}
+		else
+		{
+			this.btnJoinGame.enabled = true;
+			transform.GetComponent<Text>().text = this.GetPanelLogin().textInfo.infoServer[int.Parse(name) - 1].textServer;
+			transform.position = new Vector3(this.btnJoinGame.transform.position.x, this.btnJoinGame.transform.position.y, this.btnJoinGame.transform.position.z);
+		}
+		this.btnJoinGame.gameObject.SetActive(true);
+	}
+
+	public void SetServerName(ServerInfo info)
+	{
+		string text = string.Empty;
+		bool interactable = true;
+		if (info == null)
+		{
+			text = "Chọn\nmáy chủ";
+		}
+		else
+		{
+			if (info.server.Length > 2)
+			{
+				text = "\n" + info.GetName() + "\n\n" + info.GetNameServer();
+			}
+			else
+			{
+				text = "\n" + info.GetName() + "\n\nmáy chủ " + info.GetNameServer();
+			}
+			if (info.status == 2)
+			{
+				interactable = false;
+				text = "Ngưng\ncung cấp\ndịch vụ";
+			}
+		}
+		this.txtServer.text = text;
+		this.btnServer.interactable = interactable;
+	}
+
+	private void StopAutoLogin()
+	{
+		if (PlayerPrefs.HasKey("TimeActionPlayGame"))
+		{
+			int key = this.GetMd5Hash("TimeActionPlayGame").GetHashCode();
+			float @float = PlayerPrefs.GetFloat(key.ToString());
+			if (Mathf.Abs((float)DateTime.Now.Day - @float) >= 30f)
+			{
+				PlayerPrefs.DeleteKey("account_id");
+				PlayerPrefs.DeleteKey(this.GetMd5Hash("IdUserName"));
+				PlayerPrefs.DeleteKey(this.GetMd5Hash("pass"));
+				PlayerPrefs.DeleteKey("lastJoinServer");
+			}
+		}
+	}
+
+	public void JoinLogin()
+	{
+		this.panelLogin.btnJoinGameClick();
+		this.btnJoinGame.gameObject.SetActive(false);
+	}
+
+	public void ConnectLogin()
+	{
+		string userName = this.panelLogin.userName;
+		string text = this.panelLogin.password;
+		bool isRemmember = this.panelLogin.isRemmember;
+		string lastServer = PlayerPrefs.GetString("lastServer");
+		if (userName.Length <= 0 || text.Length <= 0)
+		{
+			this.panelLogin.txtError.text = "Tài khoản hoặc Mật khẩu trống!";
+			return;
+		}
+		if (text.Length < 6)
+		{
+			this.panelLogin.txtError.text = "Mật khẩu+phải có ít nhất 6 kí tự!";
+			return;
+		}
+		global::Newtonsoft.Json.Linq.JObject jobject = new global::Newtonsoft.Json.Linq.JObject();
+		jobject["cm"] = "login";
+		jobject["platform"] = "android";
+		jobject["clientVersion"] = 801;
+		jobject["subDevice"] = SystemInfo.deviceType.ToString();
+		jobject["userName"] = userName;
+		jobject["password"] = text;
+		jobject["rememPass"] = isRemmember;
+		jobject["server"] = lastServer;
+		jobject["macAddr"] = SystemInfo.deviceUniqueIdentifier;
+		ConnectionManager.Instance.ChooseServerAndLogin(jobject);
+	}
+
+	public void SellectServer(ServerInfo serverInfo)
+	{
+		this._serverInfo = serverInfo;
+		string userName = this.panelLogin.userName;
+		string text = this.panelLogin.password;
+		bool isRemmember = this.panelLogin.isRemmember;
+		this.checkSellectSever = true;
+		global::Newtonsoft.Json.Linq.JObject jobject = new global::Newtonsoft.Json.Linq.JObject();
+		jobject["cm"] = "login";
+		jobject["platform"] = "android";
+		jobject["clientVersion"] = 801;
+		jobject["subDevice"] = SystemInfo.deviceType.ToString();
+		jobject["userName"] = userName;
+		jobject["password"] = text;
+		jobject["rememPass"] = isRemmember;
+		jobject["server"] = serverInfo.server;
+		jobject["macAddr"] = SystemInfo.deviceUniqueIdentifier;
+		ConnectionManager.Instance.ChooseServerAndLogin(jobject);
+	}
+
+	public void ConnectServerSuccess()
+	{
+		ConnectionManager.Instance.ChooseServerAndLogin(new global::Newtonsoft.Json.Linq.JObject
+		{
+			{
+				"cm",
+				"login"
+			},
+			{
+				"platform",
+				"android"
+			},
+			{
+				"clientVersion",
+				801
+			},
+			{
+				"subDevice",
+				SystemInfo.deviceType.ToString()
+			},
+			{
+				"userName",
+				this.panelLogin.userName
+			},
+			{
+				"password",
+				this.panelLogin.password
+			},
+			{
+				"rememPass",
+				this.panelLogin.isRemmember
+			},
+			{
+				"server",
+				PlayerPrefs.GetString("lastServer")
+			},
+			{
+				"macAddr",
+				SystemInfo.deviceUniqueIdentifier
+			}
+		});
+	}
+
+	public void ActiceButtonJoinGame()
+	{
+		base.StartCoroutine(this.DelayButton());
+	}
+
+	public void ActiveButtonObj()
+	{
+		DOTweenModuleUI.DOShakeAnchorPos(this.Buttons.GetComponent<RectTransform>(), 0.5f, new Vector3(0f, 50f));
+	}
+
+	public void JoinGame()
+	{
+		if (!this.checkSellectSever)
+		{
+			this.panelSelectServer.ShowListSever();
+		}
+		else
+		{
+			string userName = this.panelLogin.userName;
+			string text = this.panelLogin.password;
+			bool isRemmember = this.panelLogin.isRemmember;
+			this.checkSellectSever = true;
+			if (userName.Length <= 0 || text.Length <= 0)
+			{
+				this.panelLogin.txtError.text = "Tài khoản hoặc Mật khẩu trống!";
+				return;
+			}
+			if (text.Length < 6)
+			{
+				this.panelLogin.txtError.text = "Mật khẩu+phải có ít nhất 6 kí tự!";
+			}
+		}
+	}
+
+	private IEnumerator DelayButton()
+	{
+		this.btnJoinGame.enabled = false;
+		this.btnJoinGame.transform.localScale = new Vector2(this.btnJoinGame.transform.localScale.x, 0f);
+		yield return new WaitForSeconds(1f);
+		this.btnJoinGame.enabled = true;
+		this.btnJoinGame.transform.localScale = new Vector2(this.btnJoinGame.transform.localScale.x, 1f);
+		yield break;
+	}
+
+	public void DisableAllPanel()
+	{
+		this.panelLogin.gameObject.SetActive(false);
+		this.panelForgotPass.gameObject.SetActive(false);
+		this.panelRigister.gameObject.SetActive(false);
+		this.panelSelectServer.gameObject.SetActive(false);
+	}
+
+	public void ChoiNhanh()
+	{
+		if (Debug.isDebugBuild)
+		{
+			string text = "http://203.0.113.10:6969/cp";
+			string text2 = "http://203.0.113.10:6969/api/";
+			if (this.dataRequire == "dataUrl")
+			{
+				PlayerPrefs.SetInt("dataUrl", 1);
+				base.StartCoroutine(LoadAsynchronously.LoadDataMain1(text + text2));
+			}
+			else
+			{
+				PlayerPrefs.SetInt("dataUrl", 0);
+				base.StartCoroutine(LoadAsynchronously.LoadDataMain1(text2));
+			}
+		}
+	}
+
+	public void BackToMain()
+	{
+		DOTweenModuleUI.DOShakeAnchorPos(this.Buttons.GetComponent<RectTransform>(), 0.5f, new Vector3(0f, 50f));
+	}
+
+	public void LoginServerSuccess()
+	{
+		if (PlayerPrefs.GetInt("UidLast") != 0)
+		{
+			ConnectionManager.Instance.JoinGameResquest();
+			return;
+		}
+		this.panelLogin.gameObject.SetActive(false);
+		this.panelSelectServer.gameObject.SetActive(false);
+		this.panelCreateCharacter.gameObject.SetActive(true);
+	}
+
+	private IEnumerator WaitData()
+	{
+		yield return new WaitForSeconds(2f);
+		Cache.cache.Clean();
+	}
+
+	public void LoginSuccessNotChar()
+	{
+		this.panelLogin.gameObject.SetActive(false);
+		this.panelSelectServer.gameObject.SetActive(false);
+		this.panelCreateCharacter.gameObject.SetActive(true);
+	}
+
+	public void ClearCache()
+	{
+		base.StartCoroutine(this.WaitClearCache());
+	}
+
+	private IEnumerator WaitClearCache()
+	{
+		if (this.txtLogin.gameObject.activeInHierarchy)
+		{
+			this.txtLogin.gameObject.SetActive(false);
+		}
+		if (this.panelLogin.gameObject.activeInHierarchy == this.panelSelectServer.gameObject.activeInHierarchy)
+		{
+			this.panelLogin.gameObject.SetActive(true);
+			this.panelSelectServer.gameObject.SetActive(false);
+		}
+		this.StopAutoLogin();
+		PlayerPrefs.DeleteKey("account_id");
+		PlayerPrefs.DeleteKey(this.GetMd5Hash("pass"));
+		PlayerPrefs.DeleteKey(this.GetMd5Hash("IdUserName"));
+		PlayerPrefs.DeleteKey("lastJoinServer");
+		PlayerPrefs.DeleteKey(this.GetMd5Hash("lastServer"));
+		this.btnJoinGame.gameObject.SetActive(false);
+		this.checkSellectSever = false;
+		this.SetServerName(null);
+		yield return null;
+		this.dataRequire = "changeAccount";
+	}
+
+	public void AutoLoginFail()
+	{
+	}
+
+	public void ActiveCreateCharacterPanel()
+	{
+		this.DisableAllPanel();
+		this.panelCreateCharacter.gameObject.SetActive(true);
+	}
+
+	public void ActiveLoginPanel()
+	{
+		this.DisableAllPanel();
+		this.panelLogin.gameObject.SetActive(true);
+	}
+
+	public void ActiveForgotPassPanel()
+	{
+		this.DisableAllPanel();
+		this.panelForgotPass.gameObject.SetActive(true);
+	}
+
+	public void ActiveRegisterPanel()
+	{
+		this.DisableAllPanel();
+		this.panelRigister.gameObject.SetActive(true);
+	}
+
+	public void ActiveServerPanel()
+	{
+		Debug.LogError("ActiveServerPanel");
+		this.DisableAllPanel();
+		this.panelSelectServer.gameObject.SetActive(true);
+		this.panelSelectServer.ActiveGroup();
+	}
+
+	public void ActiveChangeAccount()
+	{
+		if (this.panelChangeAccount.gameObject.activeInHierarchy)
+		{
+			this.panelChangeAccount.SetActive(false);
+			this.panelForgotPass.EnableLayoutGroup();
+			return;
+		}
+		this.panelChangeAccount.SetActive(true);
+		this.panelForgotPass.DisableLayoutGroup();
+	}
+
+	public void ActiveSelectLogin()
+	{
+		this.selectLogin.gameObject.SetActive(true);
+	}
+
+	[Header("Panels")]
+	[SerializeField]
+	private Login panelLogin;
+
+	[SerializeField]
+	private Rigister panelRigister;
+
+	[SerializeField]
+	private PanelSelectServer panelSelectServer;
+
+	[SerializeField]
+	private CreateCharacterController panelCreateCharacter;
+
+	[SerializeField]
+	private ForgotPass panelForgotPass;
+
+	[SerializeField]
+	private SelectLogin selectLogin;
+
+	[SerializeField]
+	private GameObject panelChangeAccount;
+
+	[Header("Buttons")]
+	[SerializeField]
+	private Button btnJoinGame;
+
+	[SerializeField]
+	private Button btnLogin;
+
+	[SerializeField]
+	private Button btnServer;
+
+	[SerializeField]
+	private Button btnClearCache;
+
+	[SerializeField]
+	private Button btnForgotPass;
+
+	[SerializeField]
+	private Button btnRegister;
+
+	[SerializeField]
+	private Button btnChangeAccount;
+
+	public Button btnHoTro;
+
+	public string linkHoTro;
+
+	public GameObject Buttons;
+
+	[SerializeField]
+	private Text txtServer;
+
+	[SerializeField]
+	private GameObject txtAutoLogin;
+
+	public Text txtLogin;
+
+	private ServerInfo _serverInfo;
+
+	private bool checkSellectSever;
+
+	private string dataRequire;
+
+	private string dataUserName;
+}

@@ -1,0 +1,23 @@
+using DG.Tweening;
+using Spine;
+using UnityEngine;
+
+/// <summary>
+/// Parameters for spawning an explosion. OverrideImpact is a reference type, so it stays null
+/// unless the caller sets it.
+/// </summary>
+public struct Struct_InitExplode
+{
+    public SkillsManager SkillsManagerParent;
+    public Transform TransformTarget;
+    public Vector2 StartPos;
+    public Vector2 EndPos;
+    public SkillProperties SkillProp;
+    public int NumberClone;
+    public long IdExplode;
+    public long IdSkinMaster;
+    public long BossSkinId;
+    public bool IsHuyDiet;
+    public bool AttackerFacingRight;
+    public ImpactVisualConfig OverrideImpact;
+}

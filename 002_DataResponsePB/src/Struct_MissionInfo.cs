@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using Cysharp.Threading.Tasks;
+using GameUI;
+using Newtonsoft.Json;
+using Service;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Text and rewards for one mission. Rewards is a reference type and is null in a default instance,
+/// so check it before iterating.
+/// </summary>
+public struct Struct_MissionInfo
+{
+    public string ProcessLevel;
+    public string ProcessTitle;
+    public string ProcessContent;
+    public string ProcessDescripts;
+    public string ProcessGiveBack;
+    public List<Struct_InfoItemSlot> Rewards;
+}

@@ -1,0 +1,600 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using DG.Tweening;
+using Newtonsoft.Json;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using v4.Ability;
+
+
+/// <summary>
+/// Breakthrough tab: the player picks an equipment item and breakthrough stones, chooses silver or
+/// gold, sees cost and chance, then sends the request.
+/// </summary>
+public class TabDotPha : PopupBase
+{
+    private PopupCuongHoa popupCuongHoa;
+    [SerializeField] ItemSlotUI equipSlot;
+    [SerializeField] public ItemSlotUI DaThanSyvazaSlot;
+    private DotPhaJson dotPhaJson;
+
+    private List<DotPhaJson> listDotPhaJson;
+
+    
+    [SerializeField] private TextMeshProUGUI DaThanSyvazaReq;
+    [SerializeField] private TextMeshProUGUI ryoReq;
+    [SerializeField] private TextMeshProUGUI rate;
+    [SerializeField] private TextMeshProUGUI down;
+    [SerializeField] private Button btnUpgrade;
+    [SerializeField] private TextMeshProUGUI textTitleXuRyo;
+    [SerializeField] Button ToggleXu;
+    [SerializeField] Button ToggleRyo;
+    [SerializeField] private TMP_Text _txtUseSilver;
+    [SerializeField] private TMP_Text _txtUseGold;
+    private bool _isUseSilver;
+
+    #region [FUNCTION]
+    /// <summary>
+    /// Switches payment to gold and refreshes costs for the selected item's level, or for level 0
+    /// when nothing is selected.
+    /// </summary>
+    private void ChangeTypeRyo()
+    {
+        _isUseSilver = false;
+        if ( equipSlot.itemInfo != null)
+        {
+            int daThan = equipSlot.itemInfo.itemSlotUI.level;
+            dotPhaJson = listDotPhaJson.Find(e => e.level == daThan);
+
+            if (dotPhaJson != null)
+            {
+                SetupText( equipSlot.itemInfo.itemSlotUI.enhance,daThan);
+            }
+            // The null-conditional shows 0 when the table has no row for this level.
+            _txtUseGold.text = $"{dotPhaJson?.numberRyo ?? 0}";
+            _txtUseSilver.text = "0";
+
+        }
+        else
+        {
+            dotPhaJson = listDotPhaJson.Find(e => e.level == 0);
+
+            if (dotPhaJson != null)
+            {
+                SetupText(0,0);
+            }
+            _txtUseGold.text = $"{dotPhaJson?.numberRyo ?? 0}";
+            _txtUseSilver.text = "0";
+        }
+
+        // The gold toggle is disabled while gold is active so it cannot be pressed again;
+        // ChangeTypeXu reverses this.
+        ToggleRyo.image.enabled = true;
+        ToggleRyo.enabled = false;
+    }
+       
+    /// <summary>
+    /// Switches payment to silver; mirrors ChangeTypeRyo.
+    /// </summary>
+    private void ChangeTypeXu()
+    {
+        _isUseSilver = true;
+        if (equipSlot.itemInfo != null)
+        {
+            int daThan = equipSlot.itemInfo.itemSlotUI.level;
+            dotPhaJson = listDotPhaJson.Find(e => e.level == daThan);
+
+            if (dotPhaJson != null)
+            {
+                SetupText( equipSlot.itemInfo.itemSlotUI.enhance, daThan);
+            }
+            _txtUseSilver.text = $"{dotPhaJson?.numberXu ?? 0}";
+            _txtUseGold.text = "0";
+
+        }
+        else
+        {
+            dotPhaJson = listDotPhaJson.Find(e => e.level == 0);
+
+            if (dotPhaJson != null)
+            {
+                SetupText(0,0);
+            }
+            _txtUseSilver.text = $"{dotPhaJson?.numberXu ?? 0}";
+            _txtUseGold.text = "0";
+        }
+
+        ToggleRyo.image.enabled = false;
+        ToggleRyo.enabled = true;
+    }
+
+    #endregion
+    
+    /// <summary>
+    /// Does nothing unless a PopupCuongHoa is attached, so slots and input registrations are only
+    /// cleared after Init or Show(PopupCuongHoa, ...) set one.
+    /// </summary>
+    public override void Close()
+    {
+        if (popupCuongHoa == null)
+            return;
+        equipSlot.ClearItemInBag();
+        DaThanSyvazaSlot.ClearItemInBag();
+        popupCuongHoa.RemoveInputEquip(this);
+        popupCuongHoa.RemoveInputDaThanSyvaza(this);
+        uiManager.audioManager.Play(uiManager.audioManager.listSFX[9]);
+        gameObject.SetActive(false);
+    }
+    /// <summary>
+    /// Unsubscribes from the result event and listeners so a pooled or reopened tab does not react
+    /// twice to one upgrade result.
+    /// </summary>
+    public override void Dispose() 
+    {
+        lastItemIdUpgrade = -1; 
+        if (popupCuongHoa != null)
+        {
+            popupCuongHoa.OnUpgradeResult -= UpgradeResporn;
+            popupCuongHoa = null;
+        }
+
+        if (btnUpgrade != null)
+        {
+            btnUpgrade.onClick.RemoveAllListeners();
+        }
+        if(ToggleRyo != null)
+        {
+            ToggleRyo.onClick.RemoveListener(ChangeTypeRyo);
+        }
+        if(ToggleXu != null)
+        {
+            ToggleXu.onClick.RemoveListener(ChangeTypeXu);
+        }
+
+        dotPhaJson = null;
+        listDotPhaJson = null;
+
+        equipSlot?.Dispose();
+        DaThanSyvazaSlot?.Dispose();
+
+    }
+
+    public void ClearItemSlotDotPha()
+    {
+        equipSlot?.ClearItemInBag();
+        DaThanSyvazaSlot?.ClearItemInBag();
+    }
+
+    /// <summary>
+    /// Rebuilds both slots and first removes earlier subscriptions so calling Init again does not
+    /// stack handlers.
+    /// </summary>
+    public override void Init(UiManager _uiManager)
+    {
+        base.Init(_uiManager);
+
+        ClearItemSlotDotPha();
+        equipSlot = new ItemSlotUI();
+        equipSlot.Init(this);
+        DaThanSyvazaSlot = new ItemSlotUI();
+        DaThanSyvazaSlot.Init(this);
+
+        if (popupCuongHoa != null)
+        {
+            popupCuongHoa.OnUpgradeResult -= UpgradeResporn;
+            popupCuongHoa = null;
+        }
+
+        if (btnUpgrade != null)
+        {
+            btnUpgrade.onClick.RemoveAllListeners();
+        }
+        if(ToggleRyo != null)
+        {
+            ToggleRyo.onClick.RemoveListener(ChangeTypeRyo);
+        }
+        if(ToggleXu != null)
+        {
+            ToggleXu.onClick.RemoveListener(ChangeTypeXu);
+        }
+
+        dotPhaJson = null;
+        listDotPhaJson = null;
+
+        var popup = uiManager.GetPopup(ConstName.DOT_PHA);
+        if (popup != null)
+        {
+            popupCuongHoa = popup.GetComponent<PopupCuongHoa>();
+            popupCuongHoa.OnUpgradeResult += UpgradeResporn;
+            var dotPhaInfoJson = popupCuongHoa.itemEnhanceJson.dotPhaInfoJson;
+            // The breakthrough table is parsed from the JSON string carried by PopupCuongHoa;
+            // later lookups assume it is non-null.
+            listDotPhaJson = JsonConvert.DeserializeObject<List<DotPhaJson>>(dotPhaInfoJson);
+        }
+        
+        btnUpgrade.onClick.AddListener(()=>
+        {
+            SenUpgrade();
+        });
+        ToggleXu.onClick.AddListener(ChangeTypeXu);
+        ToggleRyo.onClick.AddListener(ChangeTypeRyo);
+    }
+
+    public override void Show()
+    {
+        base.Show();
+        ClearItemSlotDotPha();
+
+        ClearReq();
+        btnUpgrade.interactable = false;
+
+        // Refreshes the gold and silver balances from the server; a Status other than 1 only shows
+        // the message.
+        uiManager.RequestGetDataInfo((res) =>
+        {
+            if (res.Status != 1)
+            {
+                ShowWarring(res.Message);
+                return;
+            }
+
+            var data = res.Data;
+            var silver = data.silver;
+            var gold = data.gold;
+
+            uiManager.popupMessage.UpdateGold(gold);
+            uiManager.popupMessage.UpdateSilver(silver);
+        });
+    }
+
+    /// <summary>
+    /// Opens the tab with the given inventory. It subscribes to OnUpgradeResult again on every
+    /// call, so repeated calls without Dispose add the handler more than once.
+    /// </summary>
+    public void Show(PopupCuongHoa _popupDotPha, List<ItemSlotUI> itemSlotUIs)
+    {
+        popupCuongHoa = _popupDotPha;
+        popupCuongHoa.OnUpgradeResult += UpgradeResporn;
+        var dotPhaInfoJson = popupCuongHoa.itemEnhanceJson.dotPhaInfoJson;
+        listDotPhaJson = JsonConvert.DeserializeObject<List<DotPhaJson>>(dotPhaInfoJson);
+       
+        base.Show();
+        ClearItemSlotDotPha();
+
+            var itemSlots = new List<ItemSlotUI>(itemSlotUIs);
+
+            // Only items of level 20 or above are offered for breakthrough.
+            var itemValid = itemSlots.ToList().FindAll(i => i.level >= 20);
+            equipSlot.CreatItemSlot(Constant.ITEM_TYPE_EQ, itemValid);
+            equipSlot.OnClickEvent += InputEquip;
+        
+            // Breakthrough stones are the items with protoId 1018.
+            var itemDaThanThanhs = itemSlots.ToList().FindAll(x => x.protoId == 1018);
+            DaThanSyvazaSlot.CreatItemSlot(Constant.ITEM_TYPE_ITEM, itemDaThanThanhs);
+            DaThanSyvazaSlot.OnClickEvent += InputDaThanSyvaza;
+        
+        ClearReq();
+        btnUpgrade.interactable = false;
+        ReloadText();
+    }
+
+    /// <summary>
+    /// Resets the cost labels to placeholders and disables the upgrade button until a valid
+    /// selection is made.
+    /// </summary>
+    public void ClearReq()
+    {
+        DaThanSyvazaReq.text = "-";
+        ryoReq.text = "-";
+        rate.text = "0";
+        btnUpgrade.interactable = false;
+    }
+    
+    public void PushItemInBag(long id,long value)
+    {
+        var data = DaThanSyvazaSlot.itemSlotUIs;
+        if(data.Count>0 && id == data[0].id)
+        {
+            ReloadText();
+        }
+        // Id 12 selects the stone slot's count and level, any other id the equipment slot's.
+        SetupText(id == 12 ? DaThanSyvazaSlot.count : equipSlot.count,id == 12 ? DaThanSyvazaSlot.level : equipSlot.level);
+    }
+
+    /// <summary>
+    /// Handles equipment input; id -1 means the equipment was removed.
+    /// </summary>
+    public void InputEquipPb (long id,long value)
+    {
+        var itemsdotpha =   popupCuongHoa.itemEnhanceJson.dotPha;
+
+        if(id ==-1 )
+        {
+            equipSlot.ClearItemInBag();
+        }
+        else
+        {
+            // The stone slot is emptied when its level differs from the stones this equipment
+            // level needs, and stones above that amount are filtered out.
+            int maxDaThan = itemsdotpha[equipSlot.level].numberDaThanSyvaza;
+            if(DaThanSyvazaSlot.level != maxDaThan)
+            {
+                DaThanSyvazaSlot.ClearItemInBag();
+            }
+
+            var data = DaThanSyvazaSlot.itemSlotUIs;
+            data = data.Where(x => x.level <= maxDaThan).ToList();
+            DaThanSyvazaSlot.itemSlotUIs = data;
+            DaThanSyvazaSlot.PushInBagItems();
+        }
+
+        // Uses the higher of the two slot levels for the table lookup.
+        int daThan = equipSlot.level < DaThanSyvazaSlot.level ? DaThanSyvazaSlot.level :  equipSlot.level;
+        dotPhaJson = listDotPhaJson.Find(e => e.level == daThan);
+
+        if(dotPhaJson != null)
+        {
+            SetupText(equipSlot.count,equipSlot.level);
+        }
+    }
+
+    public void ClearItemInBag(long id)
+    {
+          if(equipSlot.itemInfo!=null)    
+             equipSlot.ClearItemInBag(id, true);
+
+          if(DaThanSyvazaSlot.itemInfo!=null)  
+              DaThanSyvazaSlot.ClearItemInBag(id, true);
+    }
+
+    /// <summary>
+    /// Opens the stone picker for the chosen item, listing only stones whose level does not exceed
+    /// the row's numberDaThanSyvaza. Throws when the table has no row for the item's level.
+    /// </summary>
+    public void InputEquip(ItemSlotUI itemSlotUI)
+    {
+        var m_pack = Service.bagData();
+
+        var dotPhaJson = listDotPhaJson.Find(e => e.level == itemSlotUI.level);
+        var maxDaThan = dotPhaJson.numberDaThanSyvaza;
+
+        {
+            var item = DaThanSyvazaSlot.GetPopupItemSlot();
+            item.GetComponent<PopupItemSlot>().Init(uiManager, this);
+            uiManager.ShowPopupNoButton(item);
+
+            DaThanSyvazaSlot.ClearItemInBag();
+            DaThanSyvazaSlot.itemSlotUIs.Clear();
+            var items = m_pack.GetItems();
+            items = items.FindAll(x => x.itemSlotUI.protoId == 1018);
+            items = items.FindAll(i => i.itemSlotUI.level <= maxDaThan);
+            DaThanSyvazaSlot.isEnterItemSlot = false;
+
+            // The picker is filled only when PopupCuongHoa accepts this item; otherwise all popups
+            // are closed.
+            if (popupCuongHoa.CheckInputPhaLeItem(itemSlotUI))
+            {
+                DaThanSyvazaSlot.CreatItemSlot(Constant.ITEM_TYPE_ITEM, items);
+                DaThanSyvazaSlot.OnClickEvent += InputDaThanSyvaza;
+                // The layout element is switched off and on around the deselect so the layout is
+                // rebuilt.
+                DaThanSyvazaSlot.LayoutElement.enabled = (false);
+                DaThanSyvazaSlot.CancelSeclectItem();
+                DaThanSyvazaSlot.LayoutElement.enabled = (true);
+            }
+            else
+            {
+                uiManager.HideAllPopup();
+            }
+        }
+
+        
+        
+        int daThan = equipSlot.level;
+        dotPhaJson = listDotPhaJson.Find(e => e.level == daThan);
+
+        if(dotPhaJson != null)
+        {
+            SetupText( equipSlot.itemInfo.itemSlotUI.enhance,daThan);
+        }
+    }
+
+    /// <summary>
+    /// Fills rate and cost labels for a level. DaDotPhaValue is cast to int before use.
+    /// </summary>
+    public void SetupText( long DaDotPhaValue, int level)
+    {
+        SetupDownText();
+        int dpValue = (int)DaDotPhaValue;
+        dotPhaJson = listDotPhaJson.Find(e => e.level == level);
+        
+        if(dotPhaJson == null)
+        {            
+            ClearReq();
+            return;
+        }
+
+        int currrentRate = dotPhaJson.rate;
+
+        // Each decimal digit of loseLevel is a right shift applied to dpValue and subtracted from
+        // the rate. Example: rate 50, loseLevel 12, dpValue 8 gives 50 - 4 - 2 = 44.
+        foreach(var y in dotPhaJson.loseLevel.ToString())
+        {
+            currrentRate -= (int)(dpValue >> (y - '0'));
+        }
+        // The rate is floored at 0, and a 0 rate keeps the upgrade button disabled.
+        if(currrentRate < 0)
+        {
+            currrentRate = 0;
+        }
+        rate.text = $"{currrentRate}%";
+
+        if (currrentRate > 0)
+        {
+            btnUpgrade.interactable = true;
+        }
+        else
+        {
+            btnUpgrade.interactable = false;
+        }
+        Color c = new Color();
+        ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_CONDITION, out c);
+        TextUtils.InvokeSetCdnLimitColor(DaThanSyvazaReq, c);
+        TextUtils.InvokeSetCdnLimitColor(ryoReq, c);
+
+
+        // Without an equipped item the costs are cleared even though the rate was already written.
+        if (equipSlot.itemInfo == null)
+        {
+            ClearReq();
+            return;
+        }
+
+        {
+            int matchValue = dotPhaJson.numberDaThanSyvaza;
+            DaThanSyvazaReq.text = "" + matchValue;
+            ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_FALSE, out c);
+            TextUtils.InvokeSetCdnLimitColor(DaThanSyvazaReq, c);
+            // The stone count turns the true color when the slot holds at least the required
+            // number.
+            if(matchValue <= DaThanSyvazaSlot.count)
+            {
+                ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_TRUE, out c);
+                TextUtils.InvokeSetCdnLimitColor(DaThanSyvazaReq, c);
+            }
+        }
+
+        {
+            var silverValue = Service.bagData().GetItemCount(Constant.ITEM_COIN);
+            var goldValue = Service.bagData().GetItemCount(Constant.ITEM_GOLD);
+            ryoReq.text = _isUseSilver ? $"{dotPhaJson.numberXu}" : $"{dotPhaJson.numberRyo}";
+            ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_FALSE, out c);
+            TextUtils.InvokeSetCdnLimitColor(ryoReq, c);
+            // Balances are cast to int, so counts above int.MaxValue wrap around.
+            int _ryoSilverValue = _isUseSilver ? (int)silverValue : (int)goldValue;
+            int matchValue = _isUseSilver? dotPhaJson.numberXu : dotPhaJson.numberRyo;
+            if (matchValue <= _ryoSilverValue)
+            {
+                ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_TRUE, out c);
+                TextUtils.InvokeSetCdnLimitColor(ryoReq, c);
+            }
+        }
+    }
+    private long lastItemIdUpgrade = -1; 
+
+    public void SenUpgrade()
+    {
+        if (equipSlot.itemInfo == null)
+        {
+          ShowWarring("Chưa chọn trang bị");
+          return;
+        }
+
+        var silverValue = Service.bagData().GetItemCount(Constant.ITEM_COIN);
+        var goldValue = Service.bagData().GetItemCount(Constant.ITEM_GOLD);
+
+        int daThan = equipSlot.level ;
+
+        var dotPhaJson = listDotPhaJson.Find(e => e.level == daThan);
+
+            UiManager.Instance.itemShort = equipSlot.itemInfo.itemSlotUI;
+            ItemSlotUI itemDotPha = DaThanSyvazaSlot.itemInfo != null? DaThanSyvazaSlot.itemInfo.itemSlotUI : null;
+            // The stone count must match exactly; more stones than required is rejected too.
+            if(dotPhaJson.numberDaThanSyvaza != DaThanSyvazaSlot.count)
+            {
+                ShowWarring("Chưa đủ số lượng đá đột phá!");
+                return;
+            }
+
+            int _ryoSilverValue = _isUseSilver ? (int)silverValue : (int)goldValue;
+            int matchValue = _isUseSilver? dotPhaJson.numberXu : dotPhaJson.numberRyo;
+            if(matchValue> _ryoSilverValue)
+            {
+                ShowWarring("Không đủ số đồng!");
+                return;
+            }
+
+            // The selected stone fills equipDefId and equipId, and the equipment fills stuffId.
+            var data = new messages.BreakthroughRequest{
+                equipDefId = (int)itemDotPha.protoId,
+                equipId = (int)itemDotPha.id,
+                stuffId = (int)equipSlot.id,
+                useSilver = _isUseSilver,
+            };
+             // Stored so UpgradeResporn can ignore results for other items.
+             lastItemIdUpgrade = data.stuffId;
+                DSRequestC2SPB dSRequest = new DSRequestC2SPB();
+                dSRequest.SetProtocol(Protocol.C2S_BREAKTHROUGH_EQUIP);
+                dSRequest.AddData(System.Text.Encoding.UTF8.GetBytes(data.ToJson()));
+                uiManager.NetworkRequest(dSRequest, Protocol.C2S_BREAKTHROUGH_EQUIP, DSResponseC2SPB => {
+                messages.BreakthroughResponse resp =
+                (messages.BreakthroughResponse)Res.GetMsg(DSResponseC2SPB.GetData(),
+                        typeof(messages.BreakthroughResponse));
+
+                // Only failures are handled here; success is handled in UpgradeResporn through
+                // OnUpgradeResult.
+                if (resp.status != 1)
+                {
+                    ShowWarring(resp.message);
+                    return;
+                }
+            });
+    }
+    /// <summary>
+    /// Locks the upgrade button for one second after a result to stop rapid resubmits.
+    /// </summary>
+    IEnumerator RealoadBtn()
+    {
+        btnUpgrade.interactable = false;
+        yield return new WaitForSeconds(1f);
+        btnUpgrade.interactable = true;
+    }
+
+    /// <summary>
+    /// Applies only to the item last sent; -1 or any other id is ignored.
+    /// </summary>
+    public void UpgradeResporn(long id)
+    {
+        if(equipSlot.itemInfo == null ||  id == -1  || id != lastItemIdUpgrade)
+            return;
+
+        StartCoroutine(RealoadBtn());
+        if (popupCuongHoa != null)
+                popupCuongHoa.ItemEnhanceRoleChanged();
+
+        PopupItemSlot popup = equipSlot.itemInfo.popup;
+        
+        equipSlot.ClearItemInBag();
+        // The equipment slot is rebuilt from its own item so the upgraded stats are shown, and the
+        // used stones are cleared.
+        equipSlot.CreatItemSlot(equipSlot.itemInfo.itemSlotUI);
+        equipSlot.ShowItemSlotDetailBase(popup);
+        equipSlot.EquipAttackInfo(popup);
+
+        DaThanSyvazaSlot.ClearItemInBag();
+        DaThanSyvazaSlot.itemSlotUIs.Clear();
+        DaThanSyvazaSlot.LayoutElement.enabled = (false);
+        DaThanSyvazaSlot.CancelSeclectItem();
+        DaThanSyvazaSlot.LayoutElement.enabled = (true);
+
+        ClearReq();
+    }
+
+    public long GetEquipSlotId()
+    {
+        return equipSlot.id;
+    }
+
+    public void UpdateRespurce(long daThanSyvaza)
+    {
+        if(equipSlot.itemInfo == null)
+            return;
+        // Uses daThanSyvaza as the level unless it equals the equipment level, which gives the same
+        // value.
+        int daThan = equipSlot.level == daThanSyvaza? equipSlot.level : (int)daThanSyvaza;
+        SetupText(equipSlot.itemInfo.itemSlotUI.enhance,daThan);
+        SetupDownText();
+    }
+}

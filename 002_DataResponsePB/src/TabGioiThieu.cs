@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Numerics;
+using DataResponsePB;
+using Proyecto26;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Networking;
+using UnityEngine.UI;
+using Button = UnityEngine.UI.Button;
+using Debug = UnityEngine.Debug;
+using EnhancedUI.EnhancedScroller;
+
+
+public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
+    [SerializeField]
+    private TMP_InputField codeInput;
+    [SerializeField]
+    private Button btnCopy;
+    [SerializeField]
+    private Button btnGift;
+    [SerializeField]
+    private TMP_Text fakeIDPlayer;
+    [SerializeField]
+    private TMP_Text soduHienTai;
+    [SerializeField]
+    private TMP_Text tongHoaHong;
+    [SerializeField]
+    private Button rutKC;
+
+    [SerializeField]
+    private GameObject chuaNhapMa;
+    [SerializeField]
+    private GameObject daNhapMa;
+
+    [SerializeField]
+    private TMP_Text maDaNhap;
+
+    private long fakeId = 0;
+
+
+    [SerializeField] private RectTransform content;
+    [SerializeField] private ItemHoaHongGioiThieu objClone;
+    private List<ItemHoaHongGioiThieu> listClone;
+    
+    public EnhancedScroller _scroller;
+    private EnhancedUI.SmallList<HoaHongChildPB> _data;
+    
+    
+    private void Start(){
+    }
+
+    public override void Close(){
+        animator.SetTrigger("OUT");
+        StartCoroutine(WaitOut());
+    }
+
+    public override void Dispose(){
+        btnCopy.onClick.RemoveAllListeners();
+        btnGift.onClick.RemoveAllListeners();
+        
+        rutKC.onClick.RemoveAllListeners();
+    }
+
+    public override void Init(UiManager _uiManager){
+        base.Init(_uiManager);
+
+        chuaNhapMa.gameObject.SetActive(true);
+        daNhapMa.gameObject.SetActive(false);
+           
+        btnCopy.onClick.RemoveAllListeners();
+        btnGift.onClick.RemoveAllListeners();
+        
+        rutKC.onClick.RemoveAllListeners();
+        _scroller.Delegate = this;
+        
+        
+        btnCopy.onClick.AddListener(CopyfakeId);
+        btnGift.onClick.AddListener(OnCLick_NhanKCNhapMa);
+        rutKC.onClick.AddListener(OnClick_RutKCHoaHong);
+    }
+
+    public override void Show(){
+        CallApiData.instance.ShowWaithingPanel(true);
+            
+        codeInput.text = CacheDataJALRITRO.DataPlayer.referralCode;
+        
+        fakeIDPlayer.text = "ID: " + CacheDataJALRITRO.DataPlayer.idGame;
+        fakeId = CacheDataJALRITRO.DataPlayer.idGame;
+        
+        gameObject.SetActive(true);
+        animator.SetTrigger("IN");
+
+        daNhapMa.SetActive(false);
+        //kiem tra da nhap ref hay chua
+        if (!string.IsNullOrEmpty(CacheDataJALRITRO.DataPlayer.inviter)){
+            chuaNhapMa.SetActive(false);
+            daNhapMa.SetActive(true);
+            maDaNhap.text = "Mã " + CacheDataJALRITRO.DataPlayer.inviter + "\ncủa bạn sẽ được hoa hồng\nchi tiêu trong game của bạn!";
+        }
+
+        HoaHongDataPB pb = new HoaHongDataPB();
+        pb.valueCurrently = 0;
+        pb.listHoaHong = new List<HoaHongChildPB>();
+
+        SetUpListHoaHong(pb);
+    }
+
+    
+    public void OnClick_CheckIdPlayer(){
+        
+    }
+
+    public void ShowPlayerName(string name){
+        fakeIDPlayer.text = "ID: " + CacheDataJALRITRO.DataPlayer.idGame + "\nTên: " + name;
+        
+    }
+
+    private void CopyfakeId(){
+        GUIUtility.systemCopyBuffer = codeInput.text;
+        uiManager.notifyPopup.Setup("Đã sao chép code!");
+        
+    }
+    
+
+    private void OnClick_RutKCHoaHong(){
+       
+    }
+
+    private void OnCLick_NhanKCNhapMa(){
+        if (string.IsNullOrEmpty(codeInput.text)){
+            return;
+        }
+        
+        if (!CacheDataJALRITRO.DataPlayer.listReferral.Contains(codeInput.text)){
+            uiManager.notifyPopup.Setup("Mã không đúng, \nvui lòng thử lại!");
+            return;
+        }
+        if (codeInput.text==CacheDataJALRITRO.DataPlayer.referralCode){
+            uiManager.notifyPopup.Setup("Bạn không thể nhập\n mã của chính mình!");
+            return;
+        }
+        uiManager.CheckShowWaitPanel(true, "Đang gửi yêu cầu...");
+        StartCoroutine(uiManager.ieWaitTime((float) 0.5,
+            () => {
+          ApiManager.Instance.RequestApi(ApiType.MAKE_REF_CODE, () => {
+                uiManager.CheckShowWaitPanel(false);
+                if (CacheDataJALRITRO.ResponseLogPB.retcode == -1){
+                    uiManager.notifyPopup.Setup(CacheDataJALRITRO.ResponseLogPB.retMsg);
+                }
+                else{
+                    uiManager.notifyPopup.Setup("Nhận code thành công");      
+                }
+                CallApiData.instance.GetIDHoaHongAPI();
+          });
+            }));
+
+    }
+    
+    //data hoa hồng gioi thieu 
+    public void SetUpListHoaHong(HoaHongDataPB pb){
+        tongHoaHong.text = Functions.CheckCoin(pb.valueCurrently);
+
+        List<HoaHongChildPB> listData = pb.listHoaHong;
+        
+        listData = listData.OrderBy(x => x.expireTime2).ToList();
+      
+        // tien hanh sort ngay  nhan hoa
+        _data = new EnhancedUI.SmallList<HoaHongChildPB>();
+        for (int i = 0; i < listData.Count; i++){
+            _data.Add(listData[i]);
+        }
+
+        int length = pb.listHoaHong.Count;
+        
+        _scroller.ClearAll();
+        if (length > 0)
+        {
+            _scroller.ReloadData();
+   
+        }
+    }
+    
+
+    public void SetUpCurHoaHong(long value)
+    {
+        tongHoaHong.text = Functions.CheckCoin(value); 
+    }
+
+    #region EnhancedScroll API
+
+    public int GetNumberOfCells(EnhancedUI.EnhancedScroller.EnhancedScroller scroller)
+    {
+        return _data.Count;
+    }
+
+    public float GetCellViewSize(EnhancedUI.EnhancedScroller.EnhancedScroller scroller, int dataIndex)
+    {
+        return 450;
+    }
+
+    public EnhancedScrollerCellView GetCellView(EnhancedUI.EnhancedScroller.EnhancedScroller scroller, int dataIndex, int cellIndex)
+    {
+        var item = scroller.GetCellView(objClone);
+        ItemHoaHongGioiThieu cellView = (ItemHoaHongGioiThieu)item;
+        cellView.uiManager = uiManager;
+        cellView.SetUp(_data[dataIndex]);
+        return item;
+    }
+
+    #endregion
+}

@@ -1,0 +1,27 @@
+using System;
+using Cysharp.Threading.Tasks;
+using DarkTonic.MasterAudio;
+using DarkTonic.MasterAudio.Examples;
+using Framework;
+using GameUI;
+using Newtonsoft.Json;
+using ProtoBuf;
+using Service;
+using UI;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Data shown in the target panel. Both names are strings and are null in a default instance.
+/// </summary>
+public struct TargetUIInfo
+{
+    public long Id;
+    public TypeTarget TypeTarget;
+    public string TargetName;
+    public long TargetIdAvatar;
+    public long CurrentHp;
+    public long MaxHp;
+    public long Level;
+    public string TypeNameEnemy;
+}

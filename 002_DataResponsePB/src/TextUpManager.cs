@@ -1,0 +1,72 @@
+using DG.Tweening;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Pool;
+
+/// <summary>
+/// Lazily loads the floating-text prefab on first use and hands out pooled TextUp instances under
+/// the top battle effect root.
+/// </summary>
+public class TextUpManager
+{
+    private GameObject _prefab;
+    private TextUp _textUp;
+    private int _sortGroupIndex;
+
+    public TextUp AddTextUp(Vector2 pos, string content, EffectType type, int stackIndex = 0, TypeTarget typeTarget = TypeTarget.None)
+    {
+        // The prefab is loaded only once. If loading fails, _prefab stays null and every call
+        // returns null without touching the pool.
+        if (_prefab == null)
+        {
+
+            _prefab = Client.Asset.LoadAsset<GameObject>("Prefabs/VFX/VFX_UpText");
+            _textUp = _prefab?.GetComponent<TextUp>();
+        }
+
+        if (_prefab != null)
+        {
+            TextUp textUp;
+            ObjectPool<TextUp> objectPool = Client.Pool.GetPool<TextUp>(_textUp, GameManager.Instance.TopBattleEffectRoot, "TextUp");
+            // Pooled instances are reparented with worldPositionStays false, so they take the
+            // effect root's space before the position is set below.
+            if (objectPool.CountInactive > 0)
+            {
+                textUp = objectPool.Get();
+                textUp.transform.SetParent(GameManager.Instance.TopBattleEffectRoot, false);
+            }
+            else
+            {
+                textUp = GameObject.Instantiate(_textUp, GameManager.Instance.TopBattleEffectRoot);
+            }
+
+            textUp.transform.position = pos;
+            // When the view is mirrored, the text is flipped on X so it still reads left to right.
+            // DisposeText resets the scale to one before release, so a reused instance never keeps
+            // the flip.
+            if(GameManager.Instance.InputHandler.IsRight)
+            {
+                textUp.transform.localScale = new Vector2(-1, 1);
+            }
+
+            textUp.Init(pos, content, type, stackIndex, typeTarget);
+            return textUp;
+        }
+
+        return null;
+    }
+    /// <summary>
+    /// Returns a text to the same named "TextUp" pool that AddTextUp draws from. Nothing happens if
+    /// the prefab was never loaded or textUp is null.
+    /// </summary>
+    public void DisposeText(TextUp textUp)
+    {
+        if (_prefab != null && textUp != null)
+        {
+            _textUp = _prefab.GetComponent<TextUp>();
+            ObjectPool<TextUp> objectPool = Client.Pool.GetPool<TextUp>(_textUp, GameManager.Instance.TopBattleEffectRoot, "TextUp");
+            textUp.transform.localScale = Vector3.one;
+            objectPool.Release(textUp);
+        }
+    }
+}

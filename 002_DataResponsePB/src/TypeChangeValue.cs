@@ -1,0 +1,11 @@
+/// <summary>
+/// Zero is None, so a default value of this enum means None.
+/// </summary>
+internal enum TypeChangeValue
+{
+    None = 0,
+    Second = 1,
+    Percent = 2,
+    Dame = 3,
+    point = 4,
+}

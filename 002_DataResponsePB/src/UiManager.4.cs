@@ -1,0 +1,416 @@
+using System.Collections.Generic;
+using Cysharp.Threading.Tasks;
+using DataResponsePB;
+using MapConfig;
+using Newtonsoft.Json;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public partial class UiManager : MonoBehaviour
+{
+    /// <summary>
+    /// Add, Remove and Call methods come in sets per server message type, and a panel should remove
+    /// the same delegate instance it added. A new lambda on removal does not match the one
+    /// registered.
+    /// </summary>
+    public void RemoveHandleServerNotive(UnityAction<string> unityAction) {
+        
+    }
+    public void CallUpDataServerNotive(string note) {
+        
+    }
+    public void AddHandleArea(UnityAction<ListAreaInfoPB> unityAction) {
+        
+    }
+    public void RemoveHandleArea(UnityAction<ListAreaInfoPB> unityAction) {
+        
+    }
+    public void CallUpDataArea(ListAreaInfoPB note) {
+        
+    }
+    public void AddHandleListCode(UnityAction<ListPBLongString> unityAction) {
+        
+    }
+    public void RemoveHandleListCode(UnityAction<ListPBLongString> unityAction) {
+        
+    }
+    public void CallDataListCode(ListPBLongString note) {
+        
+    }
+    public void AddHandlePhucLoiOnl(UnityAction<PhucLoiDataPB> unityAction) {
+        
+    }
+    public void RemoveHandlePhucLoiOnl(UnityAction<PhucLoiDataPB> unityAction) {
+        
+    }
+    public void CallDataPhucLoiOnl(PhucLoiDataPB note) {
+        
+    }
+    public void AddHandleSyvazaTuuData(UnityAction<SyvazaTuuPB> unityAction) {
+        
+    }
+    public void RemoveHandleSyvazaTuuData(UnityAction<SyvazaTuuPB> unityAction) {
+        
+    }
+    public void CallDataSyvazaTuuData(SyvazaTuuPB note) {
+        
+    }
+    public void AddHandleInfoBossData(UnityAction<BossWordlInfoPB> unityAction) {
+        
+    }
+    public void RemoveHandleInfoBossData(UnityAction<BossWordlInfoPB> unityAction) {
+        
+    }
+    public void CallDataInfoBossData(BossWordlInfoPB note) {
+        
+    }
+    public void AddHandleInfodiemdanh(UnityAction<PBIntBool> unityAction) {
+        
+    }
+    public void RemoveHandleInfodiemdanh(UnityAction<PBIntBool> unityAction) {
+        
+    }
+    public void CallDataInfodiemdanh(PBIntBool note) {
+        
+    }
+    public void AddHandleSoLuongPLayerVoDai(UnityAction<PBInt> unityAction) {
+        
+    }
+    public void RemoveHandleSoLuongPLayerVoDai(UnityAction<PBInt> unityAction) {
+        
+    }
+    public void CallDataInfoSoLuongPLayerVoDai(PBInt note) {
+        
+    }
+    public void AddHandleSoLuongPLayerGiaTocChien(UnityAction<PBInt> unityAction) {
+        
+    }
+    public void RemoveHandleSoLuongPLayerGiaTocChien(UnityAction<PBInt> unityAction) {
+        
+    }
+    public void CallDataInfoSoLuongPLayerGiaTocChien(PBInt note) {
+        
+    }
+    public void AddHandleUpdateUiSoLuongVp(UnityAction unityAction) {
+        
+    }
+    public void RemoveHandleUpdateUiSoLuongVp(UnityAction unityAction) {
+        
+    }
+    public void CallUpdateUiSoLuongVp() {
+        
+    }
+    public void AddHandleUpdateUiNapTuan(UnityAction<PBListIntInt> unityAction) {
+        
+    }
+    public void RemoveHandleUpdateUiNapTuan(UnityAction<PBListIntInt> unityAction) {
+        
+    }
+    public void CallUpdateUiNapTuan(PBListIntInt pBListIntInt) {
+        
+    }
+    public void AddHandleUpdateGoiHoTro(UnityAction<PhucLoiDataPB> unityAction) {
+        
+    }
+    public void RemoveHandleUpdateGoiHoTro(UnityAction<PhucLoiDataPB> unityAction) {
+        
+    }
+    /// <summary>
+    /// The parameter is named pBListIntInt but its type is PhucLoiDataPB; go by the type.
+    /// </summary>
+    public void CallUpdateGoiHoTro(PhucLoiDataPB pBListIntInt) {
+        
+    }
+    public void AddHandleUpdateKmTuan(UnityAction<PhucLoiDataPB> unityAction) {
+        
+    }
+    public void RemoveHandleUpdateKmTuan(UnityAction<PhucLoiDataPB> unityAction) {
+        
+    }
+    public void CallUpdateKmTuan(PhucLoiDataPB pBListIntInt) {
+        
+    }
+    public void AddHandleUpdateGoiNangDong(UnityAction<PhucLoiDataPB> unityAction) {
+        
+    }
+    public void RemoveHandleUpdateGoiNangDong(UnityAction<PhucLoiDataPB> unityAction) {
+        
+    }
+    public void CallUpdateGoiNangDong(PhucLoiDataPB pBListIntInt) {
+        
+    }
+    /// <summary>
+    /// The Add method says GoiGoiNapTet but the Call method says GoiNapTet, so a name search for
+    /// one will miss the other.
+    /// </summary>
+    public void AddHandleUpdateGoiGoiNapTet(UnityAction<BattlePassPB> unityAction) {
+        
+    }
+    public void RemoveHandleUpdateGoiGoiNapTet(UnityAction<BattlePassPB> unityAction) {
+        
+    }
+    public void CallUpdateGoiNapTet(BattlePassPB pBListIntInt) {
+        
+    }
+    public void AddHandleUpdateGoiHoanTra(UnityAction<PBIntInt> unityAction) {
+        
+    }
+    public void RemoveHandleUpdateGoiHoanTra(UnityAction<PBIntInt> unityAction) {
+        
+    }
+    /// <summary>
+    /// The parameter name says list, but the type is a single PBIntInt.
+    /// </summary>
+    public void CallUpdateGoiHoanTra(PBIntInt pBListIntInt) {
+        
+    }
+    public void AddHandleUpdateInfoNapLevel(UnityAction<PhucLoiDataPB> unityAction) {
+        
+    }
+    public void RemoveHandleUpdateInfoNapLevel(UnityAction<PhucLoiDataPB> unityAction) {
+        
+    }
+    public void CallUpdateInfoNapLevel(PhucLoiDataPB pb) {
+        
+    }
+    public void AddHandleUpdateChucvugiatoc(UnityAction<PBIntLong> unityAction) {
+        
+    }
+    public void RemoveHandleUpdateChucvugiatoc(UnityAction<PBIntLong> unityAction) {
+        
+    }
+    public void CallUpdateChucvugiatoc(PBIntLong pBListIntInt) {
+        
+    }
+    /// <summary>
+    /// The Add method of this set is named topBossTg while its Remove and Call methods use
+    /// topDameBossTg; search for both names when tracing subscribers.
+    /// </summary>
+    public void AddHandleUpdatetopBossTg(UnityAction<ListPBLongString> unityAction) {
+        
+    }
+    public void RemoveHandleUpdatetopDameBossTg(UnityAction<ListPBLongString> unityAction) {
+        
+    }
+    public void CallUpdatetopDameBossTg(ListPBLongString listPBLongString) {
+        
+    }
+    public  void AddHandlePhoBanPanel(UnityAction<BattleStatePB> unityAction) {
+        
+    }
+    public  void RemoveHandlePhoBanPanel(UnityAction<BattleStatePB> unityAction) {
+        
+    }
+    public  void CallPhoBanPanel(BattleStatePB pb) {
+        
+    }
+    public  void AddHandleDataGiaTocChienPanel(UnityAction<PBListIntInt> unityAction) {
+        
+    }
+    public  void RemoveHandleDataGiaTocChienPanel(UnityAction<PBListIntInt> unityAction) {
+        
+    }
+    public  void CallDataGiaTocChienPanel(PBListIntInt pb) {
+        
+    }
+    public  void AddHandleDataThapPanel(UnityAction<PBInt> unityAction) {
+        
+    }
+    public  void RemoveHandleDataThapPanel(UnityAction<PBInt> unityAction) {
+        
+    }
+    public  void CallDataThapPanel(PBInt pb) {
+        
+    }
+    public  void AddHandleDataPartyReq(UnityAction<ListCharacterPB> unityAction) {
+        
+    }
+    public  void RemoveHandleDataPartyReq(UnityAction<ListCharacterPB> unityAction) {
+        
+    }
+    public  void CallPartyReq(ListCharacterPB pb) {
+        
+    }
+    public  void AddHandleLockParty(UnityAction<PBBool> unityAction) {
+        
+    }
+    public  void RemoveHandleLockParty(UnityAction<PBBool> unityAction) {
+        
+    }
+    /// <summary>
+    /// The extra "e" in CalleLockParty is part of the method name; callers must spell it the same
+    /// way.
+    /// </summary>
+    public  void CalleLockParty(PBBool pb) {
+        
+    }
+    /// <summary>
+    /// Always returns null here, so every caller must check the result before using the
+    /// RectTransform.
+    /// </summary>
+    public  RectTransform GetRectCanvasFreeze( ) {
+        return null;
+    }
+    /// <summary>
+    /// Always returns null, so callers need a null check before reading the freeze info.
+    /// </summary>
+    public  PanelCanvasInfoFreze GetCanvasInfoFreze() {
+        return null;
+    }
+    public void EnsureJoinMapUiPanels() {
+        
+    }
+    /// <summary>
+    /// The type argument defaults to 1 when omitted; callers that need another mode must pass it
+    /// explicitly.
+    /// </summary>
+    public void ShowPopupRongThan(int type = 1)
+    {
+        
+    }
+    // Phương thức để đóng popup
+    public void ClosePopupRongThan()
+    {
+        
+    }
+    public void ShowPopupInfoDetu(DeTuData data)
+    {
+      
+    }
+    public void ShowPopupNangCapDauThan()
+    {
+        
+    }
+    public  void ShowPopupDauThan()
+    {
+        
+    }
+    public void ShowPopupChonPhuPhep()
+    {
+         
+    }
+
+    public void ShowPopupBST()
+    {
+        
+    }
+
+    public void ShowPopupGioiThieu()
+    {
+        
+    }
+    
+    public void ClosePopupBST()
+    {
+        
+    }
+    
+    public void ShowPopupTeleRadarNamek()
+    {
+      
+    }
+    public  void AddHandleReddotNotice(UnityAction<List<int>> unityAction) {
+       
+    }
+    public  void RemoveHandleReddotNotice(UnityAction<List<int>> unityAction) {
+      
+    }
+    /// <summary>
+    /// This overload taking the list is private; outside code goes through the parameterless public
+    /// CallReddotNotice or through AddDataToRedotList.
+    /// </summary>
+    void CallReddotNotice(List<int>  pb) {
+        
+    }
+    public void CallReddotNotice() {
+      
+    }
+    public void AddDataToRedotList(List<int> pb)
+    {
+        
+    }
+    public void AddDotActionToList(int actionId) 
+    {
+      
+    }
+    public void RemoveDotActionFormList(int actionId)
+    {
+        
+    }
+    public void RemoveRedDotPhoBan()
+    {
+       
+    }
+    public void Call_CallUpdateSkillTrangPhuc(object p0, bool p1)
+    {
+       
+    }
+    
+    public void SetStateBST(TypeBST type)
+    {
+        
+    }
+    
+    /// <summary>
+    /// Returns the enum's default value, the member whose underlying value is zero, whatever was
+    /// last passed to SetStateBST.
+    /// </summary>
+    public TypeBST GetStateBST()
+    {
+        return default(TypeBST);
+    }
+
+    public void ShowPopupOtherDeTu(DeTuOtherInfoPB otherCharacterPB)
+    {
+        
+    }
+    public void UpdateTiemNangDeTu(DiemTiemNangDeTuPB pb)
+    {
+       
+    }
+        
+    /// <summary>
+    /// The id and the star value are separate arguments, so updating several pets means one call
+    /// each.
+    /// </summary>
+    public void UpdateStarDeTu(long id,int _star)
+    {
+        
+    }
+    public void removeDeTu(long _id)
+    {
+       
+    }
+    public void SetupDatetuPb(DeTuPB deTuPB)
+    {
+        
+    }
+    /// <summary>
+    /// Props is keyed by an int property id with long values, the same shape UpdatequipDetu takes.
+    /// </summary>
+    public void UpdateInfoDetu(long _id, Dictionary<int, long> Props)
+    {
+      
+    }
+    public void UpdateLevelDeTu(long _id, int currValue)
+    {
+        
+    }
+    public void UpdateExpDeTu(long _id, long currValue)
+    {
+        
+    }
+    public void UpdateSkinDeTu(long _id, long currValue)
+    {
+       
+    }
+    public void UpdatequipDetu(long id,Dictionary<int,long> Props)
+    {
+       
+    }
+    public  void UpdateUeThoTanSat(bool on)
+    {
+    }
+}

@@ -1,0 +1,260 @@
+using System.Collections.Generic;
+using UnityEngine;
+using TMPro;
+using UnityEngine.SceneManagement;
+using Spine.Unity;
+using DarkTonic.MasterAudio;
+using UnityEngine.UI;
+using Client_Bl2;
+using Cysharp.Threading.Tasks;
+using DG.Tweening;
+using System;
+using System.Numerics;
+using Assets.Script.ClassGame;
+using Client_Bl2.Game.Utils;
+
+
+public partial class UiManager : MonoBehaviour
+{
+    /// <summary>
+    /// This class is partial, so these fields are shared with every other file of UiManager.
+    /// Anything declared here can be read or assigned from any of them.
+    /// </summary>
+    [SerializeField] CaptchaManager captchaManager;
+    public ActionButtonManager actionButtonManager;
+    [SerializeField] PanelCanvasInfoFreze panelCanvasInfoFreze;
+    [SerializeField] PanelCanvasInfo canvasInfo;
+    [SerializeField] PanelUiInGame panelUiInGame;
+    /// <summary>
+    /// Popup references below have no initializer and stay null until assigned, so check for null
+    /// before touching one.
+    /// </summary>
+    PopupCharacter popupCharacter;
+    /// <summary>
+    /// These two flags start false. Each is raised only on the path that hides the character popup,
+    /// so it can be reopened afterwards.
+    /// </summary>
+    bool _restoreCharacterAfterThucTinhEquip;
+    bool _restoreCharacterAfterUeTho;
+    UeThoPopup popupUeTho;
+    TabTinhNang tabTinhNang;
+    TabTinNhan tabTinNhan;
+    UiCaiDat uiCaiDat;
+    PopupNapLevel popupNapLevel;
+    PopupVongQuay popupVongQuay;
+    PopupUpgradeSkill popupUpgradeSkill;
+    PopupGanNhanThuat popupGanSkill;
+    PopupGanBiThuat popupGanBiThuat;
+    PopupUpgradeTiemNang popupUpgradeTiemNang;
+    PopupShowInfoEquip popupShowInfoEquip;
+    PopupShowInfoItem popupShowInfoItem;
+    PopupCommunicate popupCommunicate;
+    PopupBanbeReq uiBanbeReq;
+    DiePopup diePopup;
+    PopupNpcChat popupNpcChat;
+    PopupNpcChat1 popupNpcChat1;
+    PopupPk popupPk;
+    PopupSearching popupSearching;
+    PopupHuongDan popupHuongDan;
+    PopupKyGui popupKyGui;
+    popupChangeAtm popupChangeAtm;
+    popupSendKc sendKc;
+    Register popupRegister;
+    PopupQuaTanThu popupQuaTanThu;
+    DoiChucVuGiaToc doiChucVuGiaToc;
+    PopupPhoBan popupPhoBan;
+    PopupSuKien popupSuKien;
+    PopupSuKien_DoiNguyenLieu popupDoiNguyenLieu;
+    PopupNapTien popupNapTien;
+    PopupGiftCode popupGiftCode;
+    PhucLoi phucLoi;
+    SieuKhuyenMai sieuKhuyenMai;
+    PopupMoney popupMoney;
+    PopupDoiMk popupDoiMk;
+    PopupDoiMKLv2 popupDoiMkLv2;
+    SetPassLv2 setPassLv2;
+    PopupWorldMap popupWorldMap;
+    PopupShop popupShop;
+    PopupCuongHoa popupCuongHoa;
+    PopupThucTinhEquip popupThucTinhEquip;
+    TabNhiemVu tabNhiemVu;
+    PopupTaiKhoan popupTaiKhoan;
+    TabGiaToc popupGiaToc;
+    PopupMenu popupMenu;
+    CreateGiaToc createGiaToc;
+    PopupKhuVuc popupKhuVuc;
+    PopupKhuVucDaiChien popupKhuVucDaiChien;
+    PopupOtherCharacter popupOtherCharacter;
+    PopupReward popupReward;
+    PopupTrade popupTrade;
+    PopupUocRongThan popupUocRongThan;
+    PopupOtherDeTu popupOtherDetu;
+    PopupRanking popupRanking;
+    TabAuto tabAuto;
+    PopupInfoDeTu popupInfoDeTu;
+    PopupNangCapDauThan popupNangCapDauThan;
+    PopupPhuPhepSaoDen popupPhuPhepSaoDen;
+    PopupBST popuspBST;
+    PopupTeleNRNamek popupTeleNRNamek;
+    PopupDauThan popupDauThan;
+    PopupDoiVp popupDoiVp;
+    PopupTaoCode popupTaoCode;
+    PopupDoiHaoQuang popupDoiHQ;
+    UiToDoi uiToDoi;
+    BattleUiPopup popupBattleUI;
+    public UiHanhTrang uiHanhTrang;
+    public PanelInfoCharacter panelInfoCharacter;
+    public PanelBtnFunction panelBtnFunction;
+    public PanelNhiemVuVaToDoi nhiemVuVaToDoi;
+    public PanelPbBoss panelPbBoss;
+    public PanelActionBtn panelActionBtn;
+    /// <summary>
+    /// Starts empty rather than null, so it can be enumerated or cleared before the server sends
+    /// any data.
+    /// </summary>
+    public List<int> listRedDoteNotice = new List<int>();
+    /// <summary>
+    /// Null until loaded. A null check tells whether loading has happened yet, and an empty list is
+    /// a different state.
+    /// </summary>
+    private List<MotaSkillJson> listMotaSkill = null;
+    public List<BiThuatInfoJson> biThuatInfoJson = null;
+    public List<UnlockBiThuatJson> unlockBiThuatJson = null;
+    /// <summary>
+    /// The ranking reward lists are created empty, so ranking windows can iterate them before any
+    /// data arrives.
+    /// </summary>
+    public List<ListPhoBanGif> RankThapVoTanGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RankThapSuKienGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RanKGiaTocChienTuanGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RanKGiaTocChienThangGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RanKDauTruongTuanGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RanKDauTruongThangGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RanKNhiDongTuanGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RanKNhiDongThangGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RanKNgoaiHangTuanGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RanKNgoaiHangThangGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RanKBossOmegaGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RanKBossFideGifs = new List<ListPhoBanGif>();
+    public List<ListPhoBanGif> RanKBossAdrGifs = new List<ListPhoBanGif>();
+    List<HuongDanJson> huongDanJsonsALL = new List<HuongDanJson>();
+    /// <summary>
+    /// Unlike the lists above, these three start as null. Check them before enumerating.
+    /// </summary>
+    public List<DeTuData> deTuPBs;
+    public List<jsonDoiVp> jsonDoiVps;
+    public List<jsonDoiHaoQuang> jsonDoiHQs;
+    /// <summary>
+    /// The level-2 password check starts as not passed for each session of this component.
+    /// </summary>
+    bool _checkPassLv2 = false;
+    /// <summary>
+    /// Starts at -1 until a selection is assigned. Keep that initial value distinct from any real
+    /// id stored here.
+    /// </summary>
+    public long lastDeTuSelected = -1;
+    bool UeThoBaoVe;
+    bool UeThoTanSat;
+    bool UeThoFollow;
+    /// <summary>
+    /// Starts in Home, and the quest UI below starts in CloseAll. Code that compares against the
+    /// current state relies on these starting values.
+    /// </summary>
+    Enum_StateDeTu _stateDeTu = Enum_StateDeTu.Home;
+    long _LastDetuUsed;
+    Enum_StateUINhiemVu _stateUINhiemVuNow = Enum_StateUINhiemVu.CloseAll;
+    List<MotaSkillJson> listMotaSkillDeTu = null;
+    public List<DataResponsePB.ChatPB> dataAll;
+    PanelMoney _panelMoney;
+    private List<TypeSpecialEquip> typeSpecialEquip;
+    /// <summary>
+    /// Null until loaded. Each colour has its own field, and UiItemBgSpine, keyed by int, is null
+    /// until it is built, so lookups need it to exist and to contain the key.
+    /// </summary>
+    SkeletonDataAsset _White;
+    SkeletonDataAsset _Green;
+    SkeletonDataAsset _Blue;
+    SkeletonDataAsset _Purple;
+    SkeletonDataAsset _Red;
+    SkeletonDataAsset _Yellow;
+    Dictionary<int, SkeletonDataAsset> UiItemBgSpine;
+    long myplayerId;
+    #region actionClient;
+
+    /// <summary>
+    /// Callback fields are null until something subscribes. Use ?.Invoke, or check for null, before
+    /// raising one. A single assignment replaces the previous handler, while += keeps every handler
+    /// and each must later be removed with -=.
+    /// </summary>
+    System.Action<DataResponsePB.ListToDoiShortPB> _subUpdateInfoOtherToDoi;
+    UnityEngine.Events.UnityAction<int> _subActionTrade;
+    UnityEngine.Events.UnityAction<bool, long, long> _subActionItemInTrade;
+    UnityEngine.Events.UnityAction<DataResponsePB.VongQuayDataPB> unityActionsDataVongQuay;
+    UnityEngine.Events.UnityAction<long> unityActionsDiamondVongQuay;
+    UnityEngine.Events.UnityAction<long, long> unityActionsPushBagToSlot;
+    UnityEngine.Events.UnityAction<long, long> unityActionsPushSlotToBag;
+    UnityEngine.Events.UnityAction<bool> unityActionsUpgradeResporn;
+    UnityEngine.Events.UnityAction<DataResponsePB.LeaderBoardPB> unityActionsUpgradeRanking;
+    UnityEngine.Events.UnityAction<object[]> unityActionsPhoBan;
+
+    #endregion
+    #region CallServerNotive
+    /// <summary>
+    /// These handlers receive server pushes. A window that sets one should clear it when it closes,
+    /// so no update reaches a destroyed window.
+    /// </summary>
+    UnityEngine.Events.UnityAction<string> serverNotiveAction;
+    UnityEngine.Events.UnityAction<DataResponsePB.ListAreaInfoPB> AreaInfoPBAction;
+    UnityEngine.Events.UnityAction<DataResponsePB.ListPBLongString> listCode;
+    UnityEngine.Events.UnityAction<DataResponsePB.PhucLoiDataPB> PhucLoiOnlData;
+    UnityEngine.Events.UnityAction<DataResponsePB.SyvazaTuuPB> SyvazaTuuData;
+    UnityEngine.Events.UnityAction<DataResponsePB.BossWordlInfoPB> InfoBossData;
+    UnityEngine.Events.UnityAction<DataResponsePB.PBIntBool> diemdanhdata;
+    UnityEngine.Events.UnityAction<DataResponsePB.PBInt> SoLuongPLayerVoDai;
+    UnityEngine.Events.UnityAction<DataResponsePB.PBInt> SoLuongGiaTocChien;
+    UnityEngine.Events.UnityAction callUpdateUiSoLuongVp;
+    UnityEngine.Events.UnityAction<DataResponsePB.PBListIntInt> callUpdateNapTuan;
+    UnityEngine.Events.UnityAction<DataResponsePB.PhucLoiDataPB> callUpdateGoiHoTro;
+    UnityEngine.Events.UnityAction<DataResponsePB.PhucLoiDataPB> callUpdatekmTuan;
+    UnityEngine.Events.UnityAction<DataResponsePB.PhucLoiDataPB> callUpdateGoiNangDong;
+    UnityEngine.Events.UnityAction<DataResponsePB.BattlePassPB> callUpdateGoiNapTet;
+    UnityEngine.Events.UnityAction<DataResponsePB.PBIntInt> callUpdateGoiHoanTra;
+    UnityEngine.Events.UnityAction<DataResponsePB.PhucLoiDataPB> callUpdateInfoNapLevel;
+    UnityEngine.Events.UnityAction<DataResponsePB.PBIntLong> callUpdateChucvugiatoc;
+    UnityEngine.Events.UnityAction<DataResponsePB.ListPBLongString> topDameOmega;
+    UnityEngine.Events.UnityAction<DataResponsePB.BattleStatePB> BattleStatePBAction;
+    UnityEngine.Events.UnityAction<DataResponsePB.PBListIntInt> BattleStatePBDataGiaTocChien;
+    UnityEngine.Events.UnityAction<DataResponsePB.PBInt> BattleStatePBDataThap;
+    UnityEngine.Events.UnityAction<DataResponsePB.ListCharacterPB> PartyReqAction;
+    UnityEngine.Events.UnityAction<DataResponsePB.PBBool> LockPartyAction;
+    UnityEngine.Events.UnityAction<List<int>> ReddotNoticeAction;
+    #endregion
+    TypeBST _stateBST;
+    #region ActionClientLocal;
+    /// <summary>
+    /// These are local callbacks for updates raised on the client, as opposed to server notices.
+    /// </summary>
+    UnityEngine.Events.UnityAction<long> CallUpdateIdDetuUsed;
+    UnityEngine.Events.UnityAction<long, long> DetuActionSUPdateHpMP;
+    UnityEngine.Events.UnityAction<long, long> DetuUsedActionSUPdateHpMP;
+    UnityEngine.Events.UnityAction<Dictionary<int, long>> CallUpdateTimeItemDeTu;
+    UnityEngine.Events.UnityAction<DeTuData> DetuActionS;
+    UnityEngine.Events.UnityAction<DeTuData> DetuActionU;
+    UnityEngine.Events.UnityAction<List<DeTuData>, long> UeThoDetuActionS;
+    UnityEngine.Events.UnityAction _checkKich;
+    #endregion
+
+    #region actionKyGui
+    /// <summary>
+    /// Buy, sale and setup callbacks for the KyGui window. The two setup callbacks share the
+    /// signature long, int, string, so each must be assigned to the matching item or equipment
+    /// handler.
+    /// </summary>
+    UnityEngine.Events.UnityAction<DataResponsePB.InfoShopKiGuiPB> KyGuiListBuy;
+    UnityEngine.Events.UnityAction<DataResponsePB.InfoShopKiGuiPB> KyGuiListSale;
+    UnityEngine.Events.UnityAction<KyGuiState, long> IDKyGuiBuyssuccess;
+    UnityEngine.Events.UnityAction<long, int, string> KyGuiItemSetup;
+    UnityEngine.Events.UnityAction<long, int, string> KyGuiEquipSetup;
+    #endregion
+
+}
