@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Game;
 
 /// <summary>
 /// One treasure-shop tab from the config: its id, which roll currency it uses, and parallel lists

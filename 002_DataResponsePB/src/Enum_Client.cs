@@ -1,4 +1,3 @@
-using Client;
 using UnityEngine;
 using UnityEngine.UI;
 

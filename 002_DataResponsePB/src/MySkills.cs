@@ -1,4 +1,3 @@
-using DrabeLia;
 using UnityEngine;
 
 /// <summary>

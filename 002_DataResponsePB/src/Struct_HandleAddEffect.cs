@@ -1,15 +1,11 @@
 using System;
 using Cysharp.Threading.Tasks;
 using DG.Tweening;
-using EPOOutline;
 using Newtonsoft.Json;
 using ProtoBuf;
-using Service;
 using Spine;
 using Spine.Unity;
 using TMPro;
-using UI;
-using UI.Skill;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;

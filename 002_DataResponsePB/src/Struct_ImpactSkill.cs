@@ -1,7 +1,5 @@
 using System;
 using DG.Tweening;
-using EPOOutline;
-using Service;
 using TMPro;
 using UnityEngine;
 using Object = UnityEngine.Object;

@@ -1,8 +1,6 @@
 using Cysharp.Threading.Tasks;
 using DG.Tweening;
-using EPOOutline;
 using Newtonsoft.Json;
-using Service;
 using UnityEngine;
 
 /// <summary>

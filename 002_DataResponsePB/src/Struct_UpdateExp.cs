@@ -1,5 +1,3 @@
-using GameUI;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,3 @@
-using GameUI;
-using Service;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,13 +1,7 @@
 using System;
 using Cysharp.Threading.Tasks;
-using DarkTonic.MasterAudio;
-using DarkTonic.MasterAudio.Examples;
-using Framework;
-using GameUI;
 using Newtonsoft.Json;
 using ProtoBuf;
-using Service;
-using UI;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

@@ -1,11 +1,7 @@
 using Cysharp.Threading.Tasks;
 using DG.Tweening;
-using EPOOutline;
-using GameUI;
 using Newtonsoft.Json;
-using Service;
 using TMPro;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

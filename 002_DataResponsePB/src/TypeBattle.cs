@@ -1,9 +1,5 @@
 using System;
-using DarkTonic.MasterAudio;
-using DarkTonic.MasterAudio.Examples;
-using GameUI;
 using Newtonsoft.Json;
-using Service;
 using Spine;
 using TMPro;
 using UnityEngine;

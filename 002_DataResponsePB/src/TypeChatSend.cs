@@ -1,7 +1,5 @@
 using Cysharp.Threading.Tasks;
 using Newtonsoft.Json;
-using Service;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
 using Cysharp.Threading.Tasks;
 using DG.Tweening;
 using Newtonsoft.Json;
-using Service;
 using UnityEngine;
 using UnityEngine.UI;
 

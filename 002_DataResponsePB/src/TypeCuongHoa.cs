@@ -1,10 +1,8 @@
 using Cysharp.Threading.Tasks;
 using Newtonsoft.Json;
-using Service;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using VirtueSky.Misc;
 
 /// <summary>
 /// Numbering runs from 1 to 10 with no gaps. default(TypeCuongHoa) is 0, which matches no member.

@@ -1,8 +1,5 @@
 using Cysharp.Threading.Tasks;
-using GameUI;
 using Newtonsoft.Json;
-using Service;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -3,10 +3,6 @@ using DG.Tweening;
 using Newtonsoft.Json;
 using Spine;
 using Spine.Unity;
-using Unity.Burst;
-using Unity.Collections;
-using Unity.Collections.LowLevel.Unsafe;
-using Unity.Mathematics;
 using UnityEngine;
 
 /// <summary>

@@ -3,8 +3,6 @@ using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
-using MyUnitaskCustom;
-using Talnetix;
 
 /// <summary>
 /// Row shape of the DoiSubItemHalo_ config; numberRequire is not read by the shown code.

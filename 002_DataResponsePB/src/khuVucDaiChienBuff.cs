@@ -1,4 +1,3 @@
-using BansheeGz.BGDatabase;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,15 +3,14 @@ using System.Runtime.CompilerServices;
 using Il2CppInterop.Common;
 using Il2CppInterop.Common.Attributes;
 using Il2CppInterop.Runtime;
-using Il2CppInterop.Runtime.InteropTypes.Fields;
 using Il2CppInterop.Runtime.Runtime;
-using Il2CppInterop.Runtime.Startup;
-using Il2CppSystem.Reflection;
 
 namespace Il2Cpp;
 
 public partial class MySkills : Il2CppSystem.Object
 {
+	private static readonly IntPtr NativeMethodInfoPtr__ctor_Public_Void_0;
+
 	[CallerCount(2087)]
 	[CachedScanResults(RefRangeStart = 14, RefRangeEnd = 2101, XrefRangeStart = 14, XrefRangeEnd = 2101, MetadataInitTokenRva = 0L, MetadataInitFlagRva = 0L)]
 	public unsafe MySkills()

@@ -29,6 +29,7 @@ namespace JalnoVia.DesignPattern
 
         protected virtual void Awake()
         {
+            Instance = this as T;
         }
 
         protected virtual void OnApplicationQuit()
@@ -46,6 +47,13 @@ namespace JalnoVia.DesignPattern
 
         protected override void Awake()
         {
+            // The first instance stays; a later copy removes its own object.
+            if (Instance != null && Instance != this)
+            {
+                Destroy(gameObject);
+                return;
+            }
+            base.Awake();
         }
     }
     /// <summary>
@@ -59,6 +67,9 @@ namespace JalnoVia.DesignPattern
 
         protected override void Awake()
         {
+            base.Awake();
+            if (Instance == this)
+                DontDestroyOnLoad(gameObject);
         }
     }
 }

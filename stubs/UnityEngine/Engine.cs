@@ -1,0 +1,413 @@
+// Stand-in for the rest of UnityEngine that the game calls: inspector attributes, Debug,
+// Application, PlayerPrefs (kept in memory), Resources (objects the host registers by path),
+// Screen, Input (keys the host presses),
+// assets (Sprite, Texture2D, Material, AudioClip) and plain components (Renderer, Camera,
+// AudioSource, Animator, Canvas, CanvasGroup, 2D physics bodies). Nothing is drawn or played.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
+    public abstract class PropertyAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tooltip) { } }
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class SpaceAttribute : PropertyAttribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
+    [AttributeUsage(AttributeTargets.Field)]
+    public class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
+    [AttributeUsage(AttributeTargets.Field)]
+    public class TextAreaAttribute : PropertyAttribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
+    [AttributeUsage(AttributeTargets.Field)]
+    public class MultilineAttribute : PropertyAttribute { public MultilineAttribute() { } public MultilineAttribute(int lines) { } }
+    [AttributeUsage(AttributeTargets.Class)]
+    public class CreateAssetMenuAttribute : Attribute { public string fileName; public string menuName; public int order; }
+    [AttributeUsage(AttributeTargets.Method)]
+    public class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+    [AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public class ExecuteAlways : Attribute { }
+
+    public enum LogType { Error, Assert, Warning, Log, Exception }
+
+    public static class Debug
+    {
+        public static bool isDebugBuild => true;
+        public static void Log(object message) => Console.WriteLine(message);
+        public static void Log(object message, Object context) => Console.WriteLine(message);
+        public static void LogFormat(string format, params object[] args) => Console.WriteLine(format, args);
+        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
+        public static void LogWarning(object message, Object context) => LogWarning(message);
+        public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
+        public static void LogError(object message, Object context) => LogError(message);
+        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
+        public static void LogException(Exception exception) => Console.Error.WriteLine(exception);
+        public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
+        public static void Assert(bool condition, object message) { if (!condition) LogError("Assertion failed: " + message); }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f) { }
+    }
+
+    public enum RuntimePlatform { WindowsPlayer = 2, Android = 11, IPhonePlayer = 8, WindowsEditor = 7, LinuxPlayer = 13, WebGLPlayer = 17 }
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum DeviceType { Unknown, Handheld, Console, Desktop }
+
+    public static class Application
+    {
+        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        public static bool isEditor => false;
+        public static bool isMobilePlatform => false;
+        public static bool isPlaying => true;
+        public static string version { get; set; } = "1.0";
+        public static int targetFrameRate { get; set; } = -1;
+        public static bool runInBackground { get; set; }
+        public static string persistentDataPath => System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-persistent");
+        public static string temporaryCachePath => System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-cache");
+        public static string dataPath => AppContext.BaseDirectory;
+        public static string streamingAssetsPath => System.IO.Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+        public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static event Action quitting;
+
+        /// <summary>Ends the host's frame loop after the current frame.</summary>
+        public static void Quit()
+        {
+            EngineLoop.NotifyQuit();
+            quitting?.Invoke();
+            EngineLoop.quitRequested = true;
+        }
+
+        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+    }
+
+    public static class SystemInfo
+    {
+        public static string deviceUniqueIdentifier => Environment.MachineName;
+        public static DeviceType deviceType => DeviceType.Desktop;
+        public static string deviceModel => "stand-in";
+        public static string operatingSystem => Environment.OSVersion.ToString();
+    }
+
+    public static class GUIUtility
+    {
+        public static string systemCopyBuffer { get; set; } = "";
+    }
+
+    /// <summary>Kept in memory for the life of the process.</summary>
+    public static class PlayerPrefs
+    {
+        private static readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+
+        public static void SetInt(string key, int value) => Values[key] = value;
+        public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+        public static void SetFloat(string key, float value) => Values[key] = value;
+        public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
+        public static void SetString(string key, string value) => Values[key] = value;
+        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+        public static bool HasKey(string key) => Values.ContainsKey(key);
+        public static void DeleteKey(string key) => Values.Remove(key);
+        public static void DeleteAll() => Values.Clear();
+        public static void Save() { }
+    }
+
+    /// <summary>Assets by path, as the host registers them; Load of an unknown path gives null.</summary>
+    public static class Resources
+    {
+        private static readonly Dictionary<string, Object> Assets = new Dictionary<string, Object>();
+
+        public static void Register(string path, Object asset) => Assets[path] = asset;
+
+        public static Object Load(string path) => Assets.TryGetValue(path, out var a) ? a : null;
+
+        public static T Load<T>(string path) where T : Object
+        {
+            var a = Load(path);
+            if (a is T t) return t;
+            if (a is GameObject go && typeof(Component).IsAssignableFrom(typeof(T))) return go.GetComponent<T>();
+            return null;
+        }
+
+        public static T[] LoadAll<T>(string path) where T : Object
+            => Assets.Where(p => p.Key == path || p.Key.StartsWith(path.TrimEnd('/') + "/")).Select(p => p.Value).OfType<T>().ToArray();
+
+        public static void UnloadUnusedAssets() { }
+    }
+
+    public static class Screen
+    {
+        public static int width { get; set; } = 1920;
+        public static int height { get; set; } = 1080;
+        public static Rect safeArea => new Rect(0, 0, width, height);
+        public static int sleepTimeout { get; set; }
+        public static bool fullScreen { get; set; }
+        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+    }
+
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        UpArrow = 273, DownArrow, RightArrow, LeftArrow, KeypadEnter = 271, F1 = 282,
+        RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
+        Mouse0 = 323, Mouse1, Mouse2
+    }
+
+    /// <summary>Input as the host sets it: keys pressed this frame, held keys and axes.</summary>
+    public static class Input
+    {
+        public static readonly HashSet<KeyCode> Held = new HashSet<KeyCode>();
+        public static readonly HashSet<KeyCode> PressedThisFrame = new HashSet<KeyCode>();
+        public static readonly Dictionary<string, float> Axes = new Dictionary<string, float>();
+        public static Vector3 mousePosition { get; set; }
+        public static int touchCount => 0;
+        public static bool GetKeyDown(KeyCode key) => PressedThisFrame.Contains(key);
+        public static bool GetKey(KeyCode key) => Held.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => false;
+        public static bool GetMouseButtonDown(int button) => PressedThisFrame.Contains(KeyCode.Mouse0 + button);
+        public static bool GetMouseButton(int button) => Held.Contains(KeyCode.Mouse0 + button);
+        public static bool GetMouseButtonUp(int button) => false;
+        public static float GetAxis(string axis) => Axes.TryGetValue(axis, out var v) ? v : 0f;
+        public static float GetAxisRaw(string axis) => Math.Sign(GetAxis(axis));
+    }
+
+    public enum CursorMode { Auto, ForceSoftware }
+
+    public static class Cursor
+    {
+        public static bool visible { get; set; } = true;
+        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode mode) { }
+    }
+
+    public struct LayerMask
+    {
+        public int value;
+        public static implicit operator int(LayerMask m) => m.value;
+        public static implicit operator LayerMask(int v) => new LayerMask { value = v };
+        public static int GetMask(params string[] names) => 0;
+        public static int NameToLayer(string name) => 0;
+    }
+
+    public class Texture : Object
+    {
+        public int width { get; protected set; }
+        public int height { get; protected set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public bool LoadImage(byte[] data) => data != null && data.Length > 0;
+        public void Apply() { }
+    }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture { get; private set; }
+        public Rect rect { get; private set; }
+        public Vector2 pivot { get; private set; }
+        public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / 100f, rect.height / 100f, 0));
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+            => new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
+    }
+
+    public struct Bounds
+    {
+        public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; }
+        public Vector3 extents => size * 0.5f;
+        public Vector3 min => center - extents;
+        public Vector3 max => center + extents;
+        public bool Contains(Vector3 p) => p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
+    }
+
+    /// <summary>A transform matrix kept as its translation, rotation and scale.</summary>
+    public struct Matrix4x4
+    {
+        public Vector3 translation;
+        public Quaternion rotation;
+        public Vector3 scale;
+
+        public void SetTRS(Vector3 pos, Quaternion q, Vector3 s)
+        {
+            translation = pos;
+            rotation = q;
+            scale = s;
+        }
+
+        public Vector3 MultiplyPoint3x4(Vector3 p) => translation + rotation * Vector3.Scale(scale, p);
+    }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) => new Shader { name = name };
+        public static int PropertyToID(string name) => name.GetHashCode();
+    }
+
+    public class Material : Object
+    {
+        private readonly Dictionary<string, object> _props = new Dictionary<string, object>();
+        public Material(Shader shader) { this.shader = shader; }
+        public Material(Material source) { shader = source.shader; color = source.color; foreach (var p in source._props) _props[p.Key] = p.Value; }
+        public Shader shader { get; set; }
+        public Color color { get; set; } = Color.white;
+        public void SetFloat(string name, float value) => _props[name] = value;
+        public float GetFloat(string name) => _props.TryGetValue(name, out var v) && v is float f ? f : 0f;
+        public void SetColor(string name, Color value) => _props[name] = value;
+        public Color GetColor(string name) => _props.TryGetValue(name, out var v) && v is Color c ? c : Color.white;
+        public void SetInt(string name, int value) => _props[name] = value;
+        public void SetTexture(string name, Texture value) => _props[name] = value;
+        public void SetMatrix(string name, Matrix4x4 value) => _props[name] = value;
+        public void SetTextureOffset(string name, Vector2 value) => _props[name + "_ST"] = value;
+        public Vector2 GetTextureOffset(string name) => _props.TryGetValue(name + "_ST", out var v) && v is Vector2 o ? o : Vector2.zero;
+        public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
+    }
+
+    public class AudioClip : Object
+    {
+        public float length { get; set; }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled { get; set; } = true;
+        public Material material { get; set; }
+        public Material sharedMaterial { get => material; set => material = value; }
+        public int sortingOrder { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
+        public Bounds bounds => new Bounds(transform.position, Vector3.zero);
+    }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite { get; set; }
+        public Color color { get; set; } = Color.white;
+        public bool flipX { get; set; }
+        public bool flipY { get; set; }
+    }
+
+    public class Camera : Behaviour
+    {
+        public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera"))
+                                     ?? Object.FindObjectOfType<Camera>();
+        public float orthographicSize { get; set; } = 5f;
+        public Color backgroundColor { get; set; }
+        public Vector3 WorldToScreenPoint(Vector3 p) => p;
+        public Vector3 ScreenToWorldPoint(Vector3 p) => p;
+        public Vector3 WorldToViewportPoint(Vector3 p) => p;
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public bool loop { get; set; }
+        public bool mute { get; set; }
+        public bool isPlaying { get; private set; }
+        public void Play() => isPlaying = clip != null;
+        public void Stop() => isPlaying = false;
+        public void Pause() => isPlaying = false;
+        public void PlayOneShot(AudioClip c) { }
+        public void PlayOneShot(AudioClip c, float volumeScale) { }
+    }
+
+    public class Animator : Behaviour
+    {
+        private readonly Dictionary<string, object> _params = new Dictionary<string, object>();
+        public float speed { get; set; } = 1f;
+        public void Play(string stateName) => _params["__state"] = stateName;
+        public void Play(string stateName, int layer, float normalizedTime) => Play(stateName);
+        public void SetTrigger(string name) => _params[name] = true;
+        public void ResetTrigger(string name) => _params.Remove(name);
+        public void SetBool(string name, bool value) => _params[name] = value;
+        public bool GetBool(string name) => _params.TryGetValue(name, out var v) && v is bool b && b;
+        public void SetFloat(string name, float value) => _params[name] = value;
+        public void SetInteger(string name, int value) => _params[name] = value;
+    }
+
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+
+    public class Canvas : Behaviour
+    {
+        public int sortingOrder { get; set; }
+        public bool overrideSorting { get; set; }
+        public RenderMode renderMode { get; set; }
+        public Camera worldCamera { get; set; }
+        public static void ForceUpdateCanvases() { }
+    }
+
+    public class CanvasGroup : Behaviour
+    {
+        public float alpha { get; set; } = 1f;
+        public bool interactable { get; set; } = true;
+        public bool blocksRaycasts { get; set; } = true;
+    }
+
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger { get; set; }
+        public Vector2 offset { get; set; }
+        public Bounds bounds => new Bounds(transform.position, Vector3.zero);
+    }
+
+    public class BoxCollider2D : Collider2D
+    {
+        public Vector2 size { get; set; } = Vector2.one;
+    }
+
+    public class CircleCollider2D : Collider2D
+    {
+        public float radius { get; set; } = 0.5f;
+    }
+
+    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
+
+    public class Rigidbody2D : Component
+    {
+        public Vector2 velocity { get; set; }
+        public Vector2 position { get => transform.position; set => transform.position = value; }
+        public float gravityScale { get; set; } = 1f;
+        public RigidbodyType2D bodyType { get; set; }
+        public bool isKinematic { get; set; }
+        public void MovePosition(Vector2 p) => transform.position = p;
+        public void AddForce(Vector2 force) => velocity += force;
+    }
+
+    public struct RaycastHit2D
+    {
+        public Collider2D collider { get; set; }
+        public Vector2 point { get; set; }
+        public float distance { get; set; }
+        public Transform transform => collider != null ? collider.transform : null;
+        public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
+    }
+
+    public struct ContactFilter2D
+    {
+        public bool useTriggers;
+        public LayerMask layerMask;
+        public bool useLayerMask;
+    }
+
+    /// <summary>2D queries over the colliders in the scene, by distance from their object's position.</summary>
+    public static class Physics2D
+    {
+        private static IEnumerable<Collider2D> Colliders()
+            => Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled);
+
+        public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask = -1)
+            => OverlapCircleAll(point, radius, layerMask).FirstOrDefault();
+
+        public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask = -1)
+            => Colliders().Where(c => ((1 << c.gameObject.layer) & layerMask) != 0 && Vector2.Distance(c.transform.position, point) <= radius).ToArray();
+
+        public static void IgnoreCollision(Collider2D a, Collider2D b, bool ignore = true) { }
+    }
+}
