@@ -1,7 +1,7 @@
 // Stand-in for the rest of UnityEngine that the game calls: inspector attributes, Debug,
 // Application, PlayerPrefs (kept in memory), Resources (objects the host registers by path),
 // Screen, Input (keys the host presses),
-// assets (Sprite, Texture2D, Material, AudioClip) and plain components (Renderer, Camera,
+// assets (Sprite, Texture2D, Material, AudioClip, TextAsset) and plain components (Renderer, Camera,
 // AudioSource, Animator, Canvas, CanvasGroup, 2D physics bodies). Nothing is drawn or played.
 using System;
 using System.Collections.Generic;
@@ -275,6 +275,13 @@ namespace UnityEngine
         public float length { get; set; }
     }
 
+    /// <summary>A text asset (JSON tables and the like): the text it was made with.</summary>
+    public class TextAsset : Object
+    {
+        public TextAsset(string text) { this.text = text; }
+        public string text { get; }
+    }
+
     public class Renderer : Component
     {
         public bool enabled { get; set; } = true;
@@ -410,4 +417,11 @@ namespace UnityEngine
 
         public static void IgnoreCollision(Collider2D a, Collider2D b, bool ignore = true) { }
     }
+}
+
+namespace UnityEngine.Serialization
+{
+    /// <summary>Names a field's former serialized name; it only marks the field.</summary>
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string oldName) { } }
 }
