@@ -65,6 +65,19 @@ public class ItemManager
 	/// not own them.
 	/// </summary>
 	private global::System.Collections.Generic.Dictionary<int, global::UnityEngine.Sprite> _iconItems;
+
+	/// <summary>
+	/// Item definitions (item config) keyed by item id, as loaded from the item table.
+	/// </summary>
+	public static global::System.Collections.Generic.Dictionary<int, global::ItemInfo> itemInfos = new global::System.Collections.Generic.Dictionary<int, global::ItemInfo>();
+
+	/// <summary>
+	/// The item definition with this id, or null when the item table has none.
+	/// </summary>
+	public static global::ItemInfo GetItemInfo(int id)
+	{
+		return itemInfos.TryGetValue(id, out global::ItemInfo info) ? info : null;
+	}
 }
 
 public class LightController : global::UnityEngine.MonoBehaviour

@@ -42,6 +42,16 @@ public class UnlockBiThuatJson
     public int biThuatRequire;
 }
 
+/// <summary>
+/// One item-mix recipe: the source and target items, as (item id, count) pairs.
+/// </summary>
+[Serializable]
+public class ItemMixConfigJson
+{
+    public List<Tuple<long, long>> KeySource;
+    public List<Tuple<long, long>> KeyTarget;
+}
+
 [Serializable]
 public class SkillDacBiet_Json
 {
@@ -138,7 +148,7 @@ public class SkillDacBiet_Json
             }
             catch (Exception e)
             {
-                Debug_CS.LogError($"ID: {id} Has Error {e.Message} {e.StackTrace}");
+                Debug.LogError($"ID: {id} Has Error {e.Message} {e.StackTrace}");
             }
         }
     }
@@ -151,6 +161,7 @@ public class PopupUpgradeSkill : PopupBase
     [SerializeField] private int curentBiThuatId;
     [SerializeField] private int currentIdSKill;
     [SerializeField] private TextAsset SkillMoTa_json;
+    [SerializeField] private TextAsset ItemMixConfig_json;
 
     private List<SkillDacBiet_Json> skillDacBiet_json;
     [SerializeField] private Image IconSkill;
@@ -176,6 +187,8 @@ public class PopupUpgradeSkill : PopupBase
     private int index;
     [SerializeField] private List<RectTransform> contentSizeFitters;
     private TypeCharacter currenttTypeCharacter;
+    private bool isActive;
+    private bool isShow;
 
     private List<SkillDacBiet_Json> GetListSkillDacBietJson()
     {
@@ -191,7 +204,7 @@ public class PopupUpgradeSkill : PopupBase
     public override void Close()
     {
         isActive = false;
-        base.uiManager.CheckClosePopup(PopupType.UPGRADE_SKILL);
+        base.uiManager.ClosePopUpUpgradeSkill();
         gameObject.SetActive(false);
         isShow = false;
     }
@@ -313,20 +326,18 @@ public class PopupUpgradeSkill : PopupBase
         {
             int capturedLineCount = safeLineCount;
             List<MotaSkillJson> lineRows = null;
-            // The JSON rows are only loaded outside turn state -10. In that state lineRows stays
-            // null and every line gets type 0.
-            if ((int)TurnSystem.instance.currentTurnDefines != -10)
+            // The JSON rows are loaded on every call.
             {
                 List<MotaSkillJson> moTaJson = JsonConvert.DeserializeObject<List<MotaSkillJson>>(SkillMoTa_json.text);
                 lineRows = new List<MotaSkillJson>();
                 int matchedRows = 0;
                 for (int i = 0; i < moTaJson.Count; i++)
                 {
-                    if (moTaJson[i].id != skillProperties.id)
+                    if (moTaJson[i].id != skillProperties.IdSkill)
                     {
                         continue;
                     }
-                    if (moTaJson[i].index != skillProperties.level)
+                    if (moTaJson[i].index != skillProperties.LevelSkill)
                     {
                         continue;
                     }
@@ -467,7 +478,7 @@ public class PopupUpgradeSkill : PopupBase
 
         for (int i = 0; i < learnedBiThuats.Count; i++)
         {
-            if (learnedBiThuats[i].Id == (int)skill.id)
+            if (learnedBiThuats[i].Id == (int)skill.IdSkill)
             {
                 return true;
             }
@@ -475,7 +486,7 @@ public class PopupUpgradeSkill : PopupBase
 
         for (int i = 0; i < playerBiThuats.Count; i++)
         {
-            if (playerBiThuats[i].Id == (int)skill.id)
+            if (playerBiThuats[i].Id == (int)skill.IdSkill)
             {
                 return true;
             }
@@ -496,7 +507,7 @@ public class PopupUpgradeSkill : PopupBase
             return curBiThuatName;
         }
 
-        List<ItemMixConfigJson> itemMixConfigJsons = JsonConvert.DeserializeObject<List<ItemMixConfigJson>>(ItemGlobal_Data.Instance.list_ItemMixConfig_json.text);
+        List<ItemMixConfigJson> itemMixConfigJsons = JsonConvert.DeserializeObject<List<ItemMixConfigJson>>(ItemMixConfig_json.text);
         for (int i = 0; i < itemMixConfigJsons.Count; i++)
         {
             int sourceItemId = (int)itemMixConfigJsons[i].KeySource[0].Item1;
@@ -504,10 +515,10 @@ public class PopupUpgradeSkill : PopupBase
 
             if (sourceItemId == unlockBiThuatJson.idSachNangCap || targetItemId == unlockBiThuatJson.idSachNangCap)
             {
-                Item item = ItemManager.GetItemInfo(unlockBiThuatJson.idSachNangCap);
+                ItemInfo item = ItemManager.GetItemInfo(unlockBiThuatJson.idSachNangCap);
                 if (item != null)
                 {
-                    return item.Name;
+                    return item.name;
                 }
             }
         }
@@ -537,7 +548,7 @@ public class PopupUpgradeSkill : PopupBase
         const int requiredScroll = 1;
         // The scroll is looked up in the inventory by the skill's own id, and exactly one is
         // required.
-        int ownedScroll = InventoryController.instance.GetQuantity((int)skill.id);
+        int ownedScroll = (int)GameManager.Instance.LaySoLuongVatPham(skill.IdSkill);
         if (ownedScroll < requiredScroll)
         {
             hasEnoughResources = false;
@@ -548,13 +559,13 @@ public class PopupUpgradeSkill : PopupBase
         // The quantity comes from priceMerge, but which book item is required depends on the
         // quality tier (see GetNoiTaiUpgradeBookId).
         int requiredBookId = GetNoiTaiUpgradeBookId(unlockBiThuatJson.quality);
-        int ownedNoiTai = InventoryController.instance.GetQuantity(requiredBookId);
+        int ownedNoiTai = (int)GameManager.Instance.LaySoLuongVatPham(requiredBookId);
         if (ownedNoiTai < requiredNoiTai)
         {
             hasEnoughResources = false;
-            Item requiredItem = ItemManager.GetItemInfo(requiredBookId);
+            ItemInfo requiredItem = ItemManager.GetItemInfo(requiredBookId);
             // If the item lookup fails, the raw item id is shown in place of its name.
-            string itemName = requiredItem != null ? ItemNameEvent(requiredItem.Name) : requiredBookId.ToString();
+            string itemName = requiredItem != null ? requiredItem.name : requiredBookId.ToString();
             missingLines.Add(string.Format("{0} {1}/{2}", itemName, ownedNoiTai, requiredNoiTai));
         }
 
@@ -656,7 +667,7 @@ public class PopupUpgradeSkill : PopupBase
         List<string> values = skill.GetListValue();
         int valueIndex = -1;
 
-        if (skill.id == (int)Define.kiem_TranThienQuyet || skill.id == (int)Define.kiem_ThanKiem || skill.id == (int)Define.kiem_KiemTamMenhLoi)
+        if (skill.IdSkill == (int)Define.kiem_TranThienQuyet || skill.IdSkill == (int)Define.kiem_ThanKiem || skill.IdSkill == (int)Define.kiem_KiemTamMenhLoi)
         {
             switch (typeChangeValue)
             {
@@ -680,7 +691,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.kiem_KiemTanNguyetDuoc)
+        else if (skill.IdSkill == (int)Define.kiem_KiemTanNguyetDuoc)
         {
             switch (typeChangeValue)
             {
@@ -701,7 +712,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.kiem_TuongTuLucKiem)
+        else if (skill.IdSkill == (int)Define.kiem_TuongTuLucKiem)
         {
             switch (typeChangeValue)
             {
@@ -731,7 +742,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.kiem_TieuPhongKiem)
+        else if (skill.IdSkill == (int)Define.kiem_TieuPhongKiem)
         {
             switch (typeChangeValue)
             {
@@ -758,7 +769,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.kiem_NhatKiem)
+        else if (skill.IdSkill == (int)Define.kiem_NhatKiem)
         {
             switch (typeChangeValue)
             {
@@ -785,7 +796,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.kiem_Trac)
+        else if (skill.IdSkill == (int)Define.kiem_Trac)
         {
             switch (typeChangeValue)
             {
@@ -803,7 +814,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.kiem_BatTuoc)
+        else if (skill.IdSkill == (int)Define.kiem_BatTuoc)
         {
             switch (typeChangeValue)
             {
@@ -827,7 +838,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.kiem_LiuTinh)
+        else if (skill.IdSkill == (int)Define.kiem_LiuTinh)
         {
             switch (typeChangeValue)
             {
@@ -848,7 +859,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.kiem_BichAnhPhongBao)
+        else if (skill.IdSkill == (int)Define.kiem_BichAnhPhongBao)
         {
             switch (typeChangeValue)
             {
@@ -878,7 +889,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.lincude_HungBao)
+        else if (skill.IdSkill == (int)Define.lincude_HungBao)
         {
             switch (typeChangeValue)
             {
@@ -902,7 +913,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.lincude_DeTu)
+        else if (skill.IdSkill == (int)Define.lincude_DeTu)
         {
             switch (typeChangeValue)
             {
@@ -920,7 +931,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.lincude_Xung)
+        else if (skill.IdSkill == (int)Define.lincude_Xung)
         {
             switch (typeChangeValue)
             {
@@ -938,7 +949,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.lincude_Trong)
+        else if (skill.IdSkill == (int)Define.lincude_Trong)
         {
             switch (typeChangeValue)
             {
@@ -965,7 +976,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.lincude_Dam)
+        else if (skill.IdSkill == (int)Define.lincude_Dam)
         {
             switch (typeChangeValue)
             {
@@ -986,7 +997,7 @@ public class PopupUpgradeSkill : PopupBase
                     break;
             }
         }
-        else if (skill.id == (int)Define.lincude_ThienLoiDieuPhong)
+        else if (skill.IdSkill == (int)Define.lincude_ThienLoiDieuPhong)
         {
             switch (typeChangeValue)
             {
@@ -1102,7 +1113,7 @@ public class PopupUpgradeSkill : PopupBase
             return values;
         }
 
-        if (skillProperties.id == (int)Define.kiem_TranThienQuyet || skillProperties.id == (int)Define.kiem_ThanKiem || skillProperties.id == (int)Define.kiem_KiemTamMenhLoi)
+        if (skillProperties.IdSkill == (int)Define.kiem_TranThienQuyet || skillProperties.IdSkill == (int)Define.kiem_ThanKiem || skillProperties.IdSkill == (int)Define.kiem_KiemTamMenhLoi)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             // Slot 0 is the raw value 0. Later slots run through CalculatorCooldown with values
@@ -1113,7 +1124,7 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(4), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(4)) + "%"));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(5), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(5)) + "%"));
         }
-        else if (skillProperties.id == (int)Define.kiem_KiemTanNguyetDuoc)
+        else if (skillProperties.IdSkill == (int)Define.kiem_KiemTanNguyetDuoc)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1121,7 +1132,7 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(3), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(3)) + "%"));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(4), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(4)) + "%"));
         }
-        else if (skillProperties.id == (int)Define.kiem_TuongTuLucKiem)
+        else if (skillProperties.IdSkill == (int)Define.kiem_TuongTuLucKiem)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1132,7 +1143,7 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(6), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(6))));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(7), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(7))));
         }
-        else if (skillProperties.id == (int)Define.kiem_TieuPhongKiem)
+        else if (skillProperties.IdSkill == (int)Define.kiem_TieuPhongKiem)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1142,7 +1153,7 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(5), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(5)) + "%"));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(6), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(6))));
         }
-        else if (skillProperties.id == (int)Define.kiem_NhatKiem)
+        else if (skillProperties.IdSkill == (int)Define.kiem_NhatKiem)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1155,7 +1166,7 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(6), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(7))));
             values.Add(Utilities.GetString(Mathf.RoundToInt(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(7), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(6)))));
         }
-        else if (skillProperties.id == (int)Define.kiem_Trac)
+        else if (skillProperties.IdSkill == (int)Define.kiem_Trac)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1163,7 +1174,7 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(3), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(3)) + "%"));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(4), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(4)) + "%"));
         }
-        else if (skillProperties.id == (int)Define.kiem_BatTuoc)
+        else if (skillProperties.IdSkill == (int)Define.kiem_BatTuoc)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1173,7 +1184,7 @@ public class PopupUpgradeSkill : PopupBase
             // The literal "0" is appended after the formatted slot 5 value.
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(5), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(5))) + "0");
         }
-        else if (skillProperties.id == (int)Define.kiem_LiuTinh)
+        else if (skillProperties.IdSkill == (int)Define.kiem_LiuTinh)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1183,7 +1194,7 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(3), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(4)) + "%"));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(4), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(5))) + "%");
         }
-        else if (skillProperties.id == (int)Define.kiem_BichAnhPhongBao)
+        else if (skillProperties.IdSkill == (int)Define.kiem_BichAnhPhongBao)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1195,7 +1206,7 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Mathf.RoundToInt(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(6), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(6)))));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(7), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(7)) + "%"));
         }
-        else if (skillProperties.id == (int)Define.lincude_HungBao)
+        else if (skillProperties.IdSkill == (int)Define.lincude_HungBao)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1204,14 +1215,14 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(4), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(4)) + "%"));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(5), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(5)) + "%"));
         }
-        else if (skillProperties.id == (int)Define.lincude_DeTu)
+        else if (skillProperties.IdSkill == (int)Define.lincude_DeTu)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(2), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(2))) + "%");
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(3), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(3)) + "%"));
         }
-        else if (skillProperties.id == (int)Define.lincude_Xung)
+        else if (skillProperties.IdSkill == (int)Define.lincude_Xung)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1219,7 +1230,7 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(3), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(3)) + "%"));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(4), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(4))));
         }
-        else if (skillProperties.id == (int)Define.lincude_Trong)
+        else if (skillProperties.IdSkill == (int)Define.lincude_Trong)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1230,7 +1241,7 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(7), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(6)) + "%"));
             values.Add(Utilities.GetString(Mathf.RoundToInt(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(8), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(7)))));
         }
-        else if (skillProperties.id == (int)Define.lincude_Dam)
+        else if (skillProperties.IdSkill == (int)Define.lincude_Dam)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));
@@ -1238,7 +1249,7 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(3), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(4)) + "%"));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(4), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(5)) + "%"));
         }
-        else if (skillProperties.id == (int)Define.lincude_ThienLoiDieuPhong)
+        else if (skillProperties.IdSkill == (int)Define.lincude_ThienLoiDieuPhong)
         {
             values.Add(Utilities.GetString(skillProperties.GetLongValue(0)));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(1))));

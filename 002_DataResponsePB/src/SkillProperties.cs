@@ -77,4 +77,56 @@ public class SkillProperties
 	public int itemUpgrade2;
 
 	public int numberUpgrade2;
+
+	// What the upgrade-skill popup reads. A description's @..n@ placeholders number the skill's
+	// values in slots: 0 damage, 1 cooldown, 2..4 Value1..Value3, 5 duration, 6 max targets,
+	// 7 radius. A passive bi thuat shows passiveRate, or baseValue when there is no rate.
+	public bool isPassiveDisplayInfo;
+
+	public long passiveRate;
+
+	public long baseValue;
+
+	public System.Collections.Generic.List<string> GetListValue()
+	{
+		return new System.Collections.Generic.List<string>
+		{
+			DamageSkill.ToString(), Cooldown.ToString(), Value1.ToString(), Value2.ToString(),
+			Value3.ToString(), DurationTime.ToString(), MaxNumberTarget.ToString(), RadiusSkill.ToString()
+		};
+	}
+
+	/// <summary>
+	/// The value in the given slot; 0 for a slot the skill does not have.
+	/// </summary>
+	public long GetLongValue(int index)
+	{
+		System.Collections.Generic.List<string> values = GetListValue();
+		return index >= 0 && index < values.Count ? Utilities.GetLong(values[index]) : 0;
+	}
+
+	/// <summary>
+	/// The kind of the value in the given slot: times in milliseconds (cooldown, duration),
+	/// damage, percentages (Value1..Value3) and counts (targets, radius); None past the last slot.
+	/// </summary>
+	internal TypeChangeValue GetSkillStats(int index)
+	{
+		switch (index)
+		{
+			case 0:
+				return TypeChangeValue.Dame;
+			case 1:
+			case 5:
+				return TypeChangeValue.Second;
+			case 2:
+			case 3:
+			case 4:
+				return TypeChangeValue.Percent;
+			case 6:
+			case 7:
+				return TypeChangeValue.point;
+			default:
+				return TypeChangeValue.None;
+		}
+	}
 }
