@@ -13,25 +13,25 @@ public class SkillProperties
 	/// </summary>
 	public SkillProperties(DataResponsePB.SkillInfoPB skillInfoPb)
 	{
-		this.IdSkill = skillInfoPb.IdSkill;
-		this.IdCharacter = skillInfoPb.IdCharacter;
+		this.IdSkill = skillInfoPb.idSkill;
+		this.IdCharacter = skillInfoPb.idCharacter;
 		this.IndexSkill = 0;
-		this.TypeSkill = skillInfoPb.TypeSkill;
-		this.LevelSkill = skillInfoPb.LevelSkill;
+		this.TypeSkill = skillInfoPb.Type;
+		this.LevelSkill = skillInfoPb.Level;
 		this.Cooldown = skillInfoPb.Cooldown;
-		this.RangeCast = skillInfoPb.RangeCast;
-		this.ManaCost = skillInfoPb.ManaCost;
-		this.LevelRequire = skillInfoPb.LevelRequire;
-		this.NameSkill = skillInfoPb.NameSkill;
-		this.MaxNumberTarget = skillInfoPb.MaxNumberTarget;
-		this.RadiusSkill = skillInfoPb.RadiusSkill;
-		this.TypeAttack = skillInfoPb.TypeAttack;
-		this.DamageSkill = skillInfoPb.DamageSkill;
+		this.RangeCast = skillInfoPb.Range;
+		this.ManaCost = skillInfoPb.Mana;
+		this.LevelRequire = skillInfoPb.levelRequire;
+		this.NameSkill = skillInfoPb.Name;
+		this.MaxNumberTarget = skillInfoPb.numberInfluence;
+		this.RadiusSkill = skillInfoPb.rangeInfluence;
+		this.TypeAttack = skillInfoPb.typeRange;
+		this.DamageSkill = skillInfoPb.Damage;
 		this.Value1 = skillInfoPb.Value1;
 		this.Value2 = skillInfoPb.Value2;
 		this.Value3 = skillInfoPb.Value3;
-		this.DurationTime = skillInfoPb.DurationTime;
-		this.numberItemUpgrade = skillInfoPb.numberItemUpgrade;
+		this.DurationTime = skillInfoPb.duringTime;
+		this.numberItemUpgrade = skillInfoPb.itemUpgrade;
 		this.itemUpgrade2 = skillInfoPb.itemUpgrade2;
 		this.numberUpgrade2 = skillInfoPb.numberUpgrade2;
 	}

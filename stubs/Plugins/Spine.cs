@@ -108,6 +108,19 @@ namespace Spine
         public float MixDuration { get; set; }
         public float Alpha { get; set; } = 1f;
         public float AnimationEnd => Animation?.Duration ?? 0f;
+        public float AnimationStart { get; set; }
+        public float AnimationTime
+        {
+            get
+            {
+                if (Loop)
+                {
+                    float duration = AnimationEnd - AnimationStart;
+                    return duration == 0f ? AnimationStart : TrackTime % duration + AnimationStart;
+                }
+                return System.Math.Min(TrackTime + AnimationStart, AnimationEnd);
+            }
+        }
         public bool IsComplete => TrackTime >= AnimationEnd;
         public TrackEntry Next { get; internal set; }
 
