@@ -155,6 +155,7 @@ public enum StateAnimPlayer
 }
 public static class StringConfig
 {
+  public const string Character = "Player";
   public const string Money_Bac = "Yên";
   public const string Money_Vang = "Xu";
   public const string Money_KimCuong = "Kim Cương";

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Common;
 using UnityEngine;
 
 public interface IEffect_Aura

@@ -11,7 +11,7 @@ public class MapPortal : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D other)
     {
         //Sử dụng trong task Hồ lô
-        if (other.CompareTag(TagManager.Character))
+        if (other.CompareTag(StringConfig.Character))
         {
         }
     }

@@ -9,8 +9,8 @@ public class NpcData
 	{
 		// Server values are narrowed to int.
 		this.npcId = (int)pb.npcId;
-		this.cx = (int)pb.cx;
-		this.cy = (int)pb.cy;
+		this.cx = (int)pb.Cx;
+		this.cy = (int)pb.Cy;
 	}
 
 	public int npcId;

@@ -23,7 +23,7 @@ public class ObjFaded : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.CompareTag(TagManager.Character))
+        if (other.CompareTag(StringConfig.Character))
         {
             if (_spriteRenderer != null)
             {
@@ -37,7 +37,7 @@ public class ObjFaded : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D other)
     {
-         if (other.CompareTag(TagManager.Character))
+         if (other.CompareTag(StringConfig.Character))
         {
             if (_spriteRenderer != null)
             {

@@ -20,11 +20,11 @@ public static class PlayerSkillVisualSpineHelper
         if (sdata == null && !string.IsNullOrEmpty(bundlePath)
             && bundlePath.EndsWith("_SkeletonData.asset", System.StringComparison.OrdinalIgnoreCase))
         {
-            sdata = ResourcesLoadHelper.LoadFromAssetBundle<SkeletonDataAsset>(bundlePath);
+            sdata = BundleManager.Instance.LoadAsset<SkeletonDataAsset>(bundlePath);
             // Falls back to loading from Resources by name when the asset bundle lookup returns
             // null.
             if (sdata == null)
-                sdata = ResourcesLoadHelper.LoadFromResourcesByName<SkeletonDataAsset>(bundlePath);
+                sdata = LoadPrefab.Instance.Load<SkeletonDataAsset>(bundlePath);
         }
 
         // If nothing resolves, the current skeleton and its state are left untouched.

@@ -24,7 +24,7 @@ public class SkillAttackComboEntrySO
     public float FollowUpCooldownSec = 1f;
     public bool UnlockAfterBullet = true;
     [Tooltip("Lv1(0)=FxDefault dưới Lv10, Lv10(1)=Front, Lv30(2), Lv50(3)")]
-    public SkillAttackComboFxSlot FxSlot = SkillAttackComboFxSlot.FxDefault;
+    public SkillAttackComboFxSlot FxSlot = SkillAttackComboFxSlot.Lv1;
 
     /// <summary>
     /// The arrays are handed over by reference rather than copied, so editing the entry changes the

@@ -13,7 +13,7 @@ public sealed class SkillAttackComboEntry
     public AnimationReferenceAsset[] FlyBodyReferences;
     public float FollowUpCooldownSec = 1f;
     public bool UnlockAfterBullet = true;
-    public SkillAttackComboFxSlot FxSlot = SkillAttackComboFxSlot.FxDefault;
+    public SkillAttackComboFxSlot FxSlot = SkillAttackComboFxSlot.Lv1;
 
     public bool UsesFxReferences => FxReferences != null && FxReferences.Length > 0;
 
@@ -86,7 +86,7 @@ public sealed class SkillAttackComboEntry
             return null;
 
         // The asset is loaded again on every call, and a failed load is logged and returns null.
-        var reference = ResourcesLoadHelper.LoadFromAssetBundle<AnimationReferenceAsset>(path);
+        var reference = BundleManager.Instance.LoadAsset<AnimationReferenceAsset>(path);
         if (reference == null)
             Debug.LogWarning($"[SkillAttackComboEntry] HeType={HeType} IndexSkill={IndexSkill} cannot load FX path {path}");
 

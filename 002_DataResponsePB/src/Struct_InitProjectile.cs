@@ -1,5 +1,4 @@
 using DG.Tweening;
-using LPCFramework;
 using Spine;
 using Spine.Unity;
 using UnityEngine;

@@ -321,7 +321,8 @@ namespace DG.Tweening
 
         public static Tweener DOFade(this CanvasGroup g, float end, float duration) => Make(g, () => g.alpha, v => g.alpha = v, end, duration);
         public static Tweener DOFade(this Graphic g, float end, float duration) => Make(g, () => g.color.a, v => g.color = new Color(g.color.r, g.color.g, g.color.b, v), end, duration);
-        public static Tweener DOFade(this SpriteRenderer g, float end, float duration) => Make(g, () => g.color.a, v => g.color = new Color(g.color.r, g.color.g, g.color.b, v), end, duration);
+        public static TweenerCore<Color, Color, ColorOptions> DOFade(this SpriteRenderer g, float end, float duration)
+            => (TweenerCore<Color, Color, ColorOptions>)new TweenerCore<Color, Color, ColorOptions>(() => g.color, v => g.color = new Color(g.color.r, g.color.g, g.color.b, v.a), new Color(g.color.r, g.color.g, g.color.b, end), duration).SetTarget(g);
         public static TweenerCore<Color, Color, ColorOptions> DOColor(this Graphic g, Color end, float duration)
             => (TweenerCore<Color, Color, ColorOptions>)new TweenerCore<Color, Color, ColorOptions>(() => g.color, v => g.color = v, end, duration).SetTarget(g);
         public static TweenerCore<Color, Color, ColorOptions> DOColor(this SpriteRenderer g, Color end, float duration)
