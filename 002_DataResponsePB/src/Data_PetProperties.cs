@@ -11,6 +11,8 @@ public class Data_PetProperties
 
     public Vector2 Speed;
 
+    public Spine.Unity.SkeletonDataAsset skeletonDataAsset;
+
     public Data_PetProperties(long idPlayer, int idPet)
     {
         IdPlayer = idPlayer;

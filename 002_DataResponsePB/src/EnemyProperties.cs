@@ -25,21 +25,20 @@ public class EnemyProperties
 
     public EnemyProperties(EnemyDataPB pb, EnemyInfoPB info,List<Vector2> posMove, float ratioStep)
     {
-        IdType = pb.TypeId;
-        IdInMap = pb.Id;
-        EnemyName = pb.Name;
-        // Type and skin are read from the enemy data record.
-        TypeEnemy = (TypeEnemy)pb.TypeEnemy;
-        // The skin is derived from the equipment part ids, not read directly.
-        SkinID = FunctionUtils.FindSkinId(pb.Head, pb.Body, pb.Legs, pb.Accessory, pb.BottomBelt);
+        IdType = pb.enemyId;
+        IdInMap = pb.idInMap;
+        EnemyName = info.Name;
+        // Type and skin are read from the enemy's config record.
+        TypeEnemy = (TypeEnemy)info.Type;
+        SkinID = info.spinId;
         
-        PosSpawn     = new Vector2(pb.PosX, pb.PosY);
+        PosSpawn     = new Vector2(pb.Cx, pb.Cy);
         // The waypoint list is copied, so the caller's list can change afterwards without
         // affecting this one.
         PosMove      = new List<Vector2>(posMove);
 
         RatioStep    = ratioStep;
-        TypeMove     = pb.OffsetType;
-        Element      = pb.Element;
+        TypeMove     = pb.typeMove;
+        Element      = pb.typeClass;
     }
 }

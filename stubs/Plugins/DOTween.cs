@@ -123,6 +123,7 @@ namespace DG.Tweening
     {
         internal bool isFrom, relative;
         public abstract Tweener From();
+        internal virtual void ToSpeedBased() { }
     }
 
     public sealed class Sequence : Tween
@@ -262,6 +263,8 @@ namespace DG.Tweening
         public static T SetLink<T>(this T t, GameObject gameObject) where T : Tween => t;
         public static T SetRelative<T>(this T t, bool isRelative = true) where T : Tweener { t.relative = isRelative; return t; }
         public static T From<T>(this T t, bool isRelative) where T : Tweener { t.From(); return t; }
+        /// <summary>The duration given is a speed in units per second: the tween lasts distance / speed.</summary>
+        public static T SetSpeedBased<T>(this T t, bool isSpeedBased = true) where T : Tween { if (isSpeedBased && t is Tweener tw) tw.ToSpeedBased(); return t; }
 
         public static Sequence Append(this Sequence s, Tween t) => s.AppendTween(t);
         public static Sequence Join(this Sequence s, Tween t) => s.JoinTween(t);
@@ -394,6 +397,19 @@ namespace DG.Tweening.Core
             }
             if (backwards) p = 1 - p;
             _setter(p >= 1 ? (T1)(object)_end : p <= 0 ? _start : (T1)Lerp(_start, (T1)(object)_end, p));
+        }
+
+        internal override void ToSpeedBased()
+        {
+            object a = _getter(), b = _end;
+            float distance = a switch
+            {
+                float f => Math.Abs((float)b - f),
+                Vector2 v => Vector2.Distance(v, (Vector2)b),
+                Vector3 v => Vector3.Distance(v, (Vector3)b),
+                _ => duration
+            };
+            duration = duration > 0 ? distance / duration : 0;
         }
 
         private static object Lerp(T1 a, T1 b, float t)

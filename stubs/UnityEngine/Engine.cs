@@ -293,6 +293,11 @@ namespace UnityEngine
         public bool flipY { get; set; }
     }
 
+    /// <summary>A particle effect: only a placeholder component, nothing is emitted.</summary>
+    public class ParticleSystem : Component
+    {
+    }
+
     public class Camera : Behaviour
     {
         public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera"))
