@@ -25,6 +25,6 @@ public static class AgentDebugLog
 			timestamp = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()
 		};
 		string json = JsonConvert.SerializeObject(logData);
-		GameDebugLog.LogType("[AGENT_DEBUG] " + json, category);
+		GameDebug.LogType("[AGENT_DEBUG] " + json, category);
 	}
 }

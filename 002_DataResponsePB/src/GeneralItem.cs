@@ -22,18 +22,15 @@ public class GeneralItem
 
     public GeneralItem() { }
     /// <summary>
-    /// Copies fields from the server message. Only the first Other entry is kept, and indexing it
-    /// throws if Other is present but empty.
+    /// Copies fields from the server message. This game's GeneralItemPB carries no tinhluyen or
+    /// other field, so those stay 0.
     /// </summary>
     public GeneralItem(GeneralItemPB pb)
     {
-        infoId = pb.ItemInfoId;
+        infoId = pb.infoId;
         number = pb.Number;
         level = pb.Level;
-        tinhluyen = pb.Tinhluyen;
-        if (pb.Other != null)
-            other = (int)pb.Other[0];
         quality = pb.Quality;
-        time = pb.ExpiredAt;
+        time = pb.Time;
     }
 }

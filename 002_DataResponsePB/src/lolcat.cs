@@ -24,6 +24,91 @@ public static class GameDebug
 	private static readonly string FileLogPath;
 
 	private static GameDebugSettings _settings;
+
+	/// <summary>
+	/// The settings asset, loaded from Resources on first use unless SetSettings gave one.
+	/// </summary>
+	public static GameDebugSettings Settings
+	{
+		get
+		{
+			if (_settings == null)
+			{
+				_settings = Resources.Load<GameDebugSettings>(GameDebugSettings.ResourcesPath);
+			}
+			return _settings;
+		}
+	}
+
+	public static void SetSettings(GameDebugSettings settings)
+	{
+		_settings = settings;
+	}
+
+	/// <summary>
+	/// A category logs only while masterEnabled and its own group switch are both on.
+	/// </summary>
+	public static bool IsEnabled(GameDebugCategory category)
+	{
+		GameDebugSettings s = Settings;
+		if (s == null || !s.masterEnabled)
+		{
+			return false;
+		}
+		switch (category)
+		{
+			case GameDebugCategory.BagUiUpdateList: return s.bagUiUpdateList;
+			case GameDebugCategory.BagUiRemoveSlot: return s.bagUiRemoveSlot;
+			case GameDebugCategory.BagUiSlotLayout: return s.bagUiSlotLayout;
+			case GameDebugCategory.BagUiSortNhanVat: return s.bagUiSortNhanVat;
+			case GameDebugCategory.BagUiSortDeTu: return s.bagUiSortDeTu;
+			case GameDebugCategory.BagUiIndexOutOfRange: return s.bagUiIndexOutOfRange;
+			case GameDebugCategory.BagUiEquipDataNull: return s.bagUiEquipDataNull;
+			case GameDebugCategory.BagDataDesync: return s.bagDataDesync;
+			case GameDebugCategory.BagInit: return s.bagInit;
+			case GameDebugCategory.BagResourceLookup: return s.bagResourceLookup;
+			case GameDebugCategory.BagFull: return s.bagFull;
+			case GameDebugCategory.BagItemSlot: return s.bagItemSlot;
+			case GameDebugCategory.SkinFlow: return s.skinFlow;
+			case GameDebugCategory.SkillBiThuat: return s.skillBiThuat;
+			case GameDebugCategory.SkillNhanThuat: return s.skillNhanThuat;
+			case GameDebugCategory.SkillSystem: return s.skillSystem;
+			case GameDebugCategory.SkillCast: return s.skillCast;
+			case GameDebugCategory.AutoFarm: return s.autoFarm;
+			case GameDebugCategory.NetworkSendFail: return s.networkSendFail;
+			case GameDebugCategory.NetworkHandler: return s.networkHandler;
+			case GameDebugCategory.CombatFacing: return s.combatFacing;
+			case GameDebugCategory.AgentFileLog: return s.agentFileLog;
+			default: return false;
+		}
+	}
+
+	public static void Log(string message)
+	{
+		if (Settings != null && Settings.masterEnabled)
+		{
+			Debug.Log(Tag + " " + message);
+		}
+	}
+
+	public static void Log(GameDebugCategory category, string caseId, string message)
+	{
+		if (IsEnabled(category))
+		{
+			Debug.Log(Tag + "[" + category + "][" + caseId + "] " + message);
+		}
+	}
+
+	/// <summary>
+	/// Logs a ready-made line (AgentDebugLog's JSON) under a category.
+	/// </summary>
+	public static void LogType(string message, GameDebugCategory category)
+	{
+		if (IsEnabled(category))
+		{
+			Debug.Log(Tag + "[" + category + "] " + message);
+		}
+	}
 }
 
 /// <summary>
@@ -119,4 +204,14 @@ public class MementoMovement : MonoBehaviour
 internal class ConcreteMemento : IMemento
 {
 	private GOMoveState _state;
+
+	public GOMoveState GetState()
+	{
+		return _state;
+	}
+
+	public string GetName()
+	{
+		return _state.ToString();
+	}
 }

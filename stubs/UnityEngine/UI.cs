@@ -23,6 +23,14 @@ namespace UnityEngine.EventSystems
         protected virtual void OnEnable() => current = this;
     }
 
+    // The input module and the 2D raycaster: components that hold their settings.
+    public class StandaloneInputModule : UIBehaviour { }
+
+    public class Physics2DRaycaster : UIBehaviour
+    {
+        public LayerMask eventMask { get; set; } = -1;
+    }
+
     public class BaseEventData
     {
         public BaseEventData(EventSystem eventSystem) { }
@@ -191,6 +199,8 @@ namespace UnityEngine.UI
         public Vector2 normalizedPosition { get; set; }
         public Vector2 velocity { get; set; }
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
+        public enum MovementType { Unrestricted, Elastic, Clamped }
+        public MovementType movementType { get; set; } = MovementType.Elastic;
         public void StopMovement() => velocity = Vector2.zero;
     }
 

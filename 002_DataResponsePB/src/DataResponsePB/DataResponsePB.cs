@@ -31,7 +31,7 @@ namespace DataResponsePB
 		/// Stores fields read under unknown tag numbers so a newer server's data is kept and
 		/// written back out; the same pattern repeats in every message here.
 		/// </summary>
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(__pbn__extensionData, createIfMissing);
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 
 	[Serializable, ProtoContract(Name = @"PBListIntLong")]
@@ -48,7 +48,7 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(__pbn__extensionData, createIfMissing);
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 
 	[Serializable, ProtoContract(Name = @"PBIntString")]
@@ -63,7 +63,7 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(__pbn__extensionData, createIfMissing);
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 
 	[Serializable, ProtoContract(Name = @"PBListIntString")]
@@ -76,7 +76,7 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(__pbn__extensionData, createIfMissing);
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 
 	[Serializable, ProtoContract(Name = @"PBListIntById")]
@@ -95,7 +95,7 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(__pbn__extensionData, createIfMissing);
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 
 	[Serializable, ProtoContract(Name = @"PBLongString")]
@@ -110,7 +110,7 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(__pbn__extensionData, createIfMissing);
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 
 	/// <summary>
@@ -127,7 +127,7 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(__pbn__extensionData, createIfMissing);
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 
 	[Serializable, ProtoContract(Name = @"PBListLong")]
@@ -142,7 +142,7 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(__pbn__extensionData, createIfMissing);
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 
 	[Serializable, ProtoContract(Name = @"PBBool")]
@@ -157,7 +157,7 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(__pbn__extensionData, createIfMissing);
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 
 	[Serializable, ProtoContract(Name = @"PBBoolBool")]
@@ -171,7 +171,7 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(__pbn__extensionData, createIfMissing);
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 
 	[Serializable, ProtoContract(Name = @"PBStringString")]
@@ -190,6 +190,6 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(__pbn__extensionData, createIfMissing);
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) => __pbn__extensionData = Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 	}
 }
