@@ -39,8 +39,28 @@ public class EnemyOffline : MonoBehaviour
 		HandlePoints();
 	}
 
+	/// <summary>
+	/// Walks the scene's route from the point RandomIndex picks, at one world unit per second,
+	/// facing the way it goes, and starts over at the end. Without a route it stands still.
+	/// </summary>
 	public void HandlePoints()
 	{
+		_sequence = DOTween.Sequence();
+		if (_posMove == null)
+		{
+			return;
+		}
+		_indexPos = RandomIndex();
+		Vector2 from = transform.position;
+		for (int i = 0; i < _posMove.Count; i++)
+		{
+			Vector2 to = _posMove[(_indexPos + i) % _posMove.Count];
+			bool faceLeft = to.x < from.x;
+			_sequence.AppendCallback(() => HandleFlip(faceLeft));
+			_sequence.Append(transform.DOMove(to, Vector2.Distance(from, to)).SetEase(Ease.Linear));
+			from = to;
+		}
+		_sequence.SetLoops(-1, LoopType.Restart);
 	}
 
 	/// <summary>

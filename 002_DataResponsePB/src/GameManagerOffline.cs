@@ -46,6 +46,7 @@ public class GameManagerOffline : MonoBehaviour
     {
         _playerOffline = GameObject.FindObjectOfType<PlayerOffline>();
         _poolText = new List<TextUp>();
+        _btnAtk.onClick.AddListener(OnClickAtk);
         Reset();
     }
 
@@ -53,7 +54,7 @@ public class GameManagerOffline : MonoBehaviour
     {
         if (_cdAtk > 0f)
         {
-            PopupManagerPro.Instance.ShowToastUp("Skill is cooldown");
+            CanvasNotice.Instance.ShowTextNotice("Skill is cooldown");
         }
         else
         {
@@ -171,7 +172,15 @@ public class GameManagerOffline : MonoBehaviour
         _time = -0.1f;
     }
 
+    /// <summary>
+    /// Moves on to the next level's enemy count (the last level repeats) and spawns it.
+    /// </summary>
     private void NextLevel()
-    {    
+    {
+        if (_level < 16)
+        {
+            _level++;
+        }
+        Reset();
     }
 }
