@@ -26,4 +26,24 @@ public class TabMuaNangDong : PopupBase
 	/// scene.
 	/// </summary>
 	private float timecount;
+
+	// A top-up tab: it only opens and closes; no purchase is made here.
+	public override void Init(UiManager _uiManager)
+	{
+		uiManager = _uiManager;
+	}
+
+	public override void Show()
+	{
+		gameObject.SetActive(true);
+	}
+
+	public override void Close()
+	{
+		gameObject.SetActive(false);
+	}
+
+	public override void Dispose()
+	{
+	}
 }
