@@ -18,7 +18,7 @@ public class BattleUiPopup : MonoBehaviour
     {
         if (State == 1)
         {
-            txtState.text = DataResource.LanguageDataTable.GetText("Boss đã xuất hiện ");
+            txtState.text = "Boss đã xuất hiện ";
             _isCountTime = true;
             _timeCountDown = Time;
             // All three Type branches format the map name the same way.
@@ -47,23 +47,23 @@ public class BattleUiPopup : MonoBehaviour
     {
         if(countPlayer < 10)
         {
-            txtInfo.text = DataResource.LanguageDataTable.GetText("Số người đăng ký") + " : " + countPlayer;
+            txtInfo.text = "Số người đăng ký" + " : " + countPlayer;
         }
         else if (countPlayer < 20)
         {
-            txtInfo.text = DataResource.LanguageDataTable.GetText("Số người đăng ký") + " : " + "10+";
+            txtInfo.text = "Số người đăng ký" + " : " + "10+";
         }
         else if (countPlayer < 50)
         {
-            txtInfo.text = DataResource.LanguageDataTable.GetText("Số người đăng ký") + " : " + "20+";
+            txtInfo.text = "Số người đăng ký" + " : " + "20+";
         }
         else if (countPlayer < 100)
         {
-            txtInfo.text = DataResource.LanguageDataTable.GetText("Số người đăng ký") + " : " + "50+";
+            txtInfo.text = "Số người đăng ký" + " : " + "50+";
         }
         else
         {
-            txtInfo.text = DataResource.LanguageDataTable.GetText("Số người đăng ký") + " : " + "100+";
+            txtInfo.text = "Số người đăng ký" + " : " + "100+";
         }
     }
     private void FixedUpdate()
@@ -100,7 +100,7 @@ public class BattleUiPopup : MonoBehaviour
     private void Hide()
     {
         _isCountTime = false;
-        txtState.text = DataResource.LanguageDataTable.GetText("Boss sẽ xuất hiện sau ");
+        txtState.text = "Boss sẽ xuất hiện sau ";
         txtTime.text = "00:00";
         txtInfo.ToString();
     }
