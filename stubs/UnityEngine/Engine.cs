@@ -115,6 +115,14 @@ namespace UnityEngine
         public static void Save() { }
     }
 
+    /// <summary>JsonUtility: public fields to and from JSON (System.Text.Json).</summary>
+    public static class JsonUtility
+    {
+        private static readonly System.Text.Json.JsonSerializerOptions Options = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
+        public static string ToJson(object obj) => obj == null ? "" : System.Text.Json.JsonSerializer.Serialize(obj, obj.GetType(), Options);
+        public static T FromJson<T>(string json) => System.Text.Json.JsonSerializer.Deserialize<T>(json, Options);
+    }
+
     /// <summary>Assets by path, as the host registers them; Load of an unknown path gives null.</summary>
     public static class Resources
     {
