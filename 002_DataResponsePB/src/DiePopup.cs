@@ -1,4 +1,3 @@
-using BansheeGz.BGDatabase;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -6,8 +5,6 @@ using UnityEngine.UI;
 using TMPro;
 using EnhancedUI.EnhancedScroller;
 using DataResponsePB;
-using Game.GameActions;
-using GarvalixCore.Utils.Logging;
 
 /// <summary>
 /// Death screen offering go home, wait, paid revival or free revival.

@@ -45,8 +45,12 @@ public class EnemyManager : List<Enemy>
     private Vector2 end;
     public float duration;// Tổng thời gian
     #endregion
+    /// <summary>The manager GameManager made last.</summary>
+    public static EnemyManager Instance { get; private set; }
+
     public EnemyManager(GameManager parent, Transform enemyHolder)
     {
+        Instance = this;
         _parent = parent;
         _enemyHolder = enemyHolder;
         _tick = 0;

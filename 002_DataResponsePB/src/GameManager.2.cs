@@ -1,12 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using DataResponsePB;
-using Nornelio;
 using Newtonsoft.Json;
 using UnityEngine;
-using UF2;
 using UnityEngine.Events;
-using JalnoVia.Helper;
 
 public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager> {
 	//--------------------------------Other---------------------------------------
@@ -27,9 +24,9 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 	//-------------------------------Target--------------------------------------
 	public bool IsOnClickFocus(OnClickTarget target) {
-		// Focus state is owned by UIManager; this only forwards the question, so the answer
-		// matches whatever UIManager currently reports for that target.
-		return UIManager.Instance.IsOnClickTarget(target);
+		// Focus state is owned by OnClickManager; this only forwards the question, so the answer
+		// matches whatever OnClickManager currently reports for that target.
+		return _onClickManager.IsFocus(target);
 	}
 
 	public PlayerProperties GetInfoTargetCurrent() {
@@ -312,7 +309,7 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 	
 	//---------------------------------Missions------------------------------------
-	public MissionData MissionData => MissionManager.Instance.MissionDataRef;
+	public MissionData MissionData => _missionMain;
 
 	public MissionInfo GetMissionInfoCurrent() {
 		return null;
@@ -339,13 +336,13 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	/// <summary>
-	/// These four members read AutoManager on every access rather than keeping a copy, so they
-	/// always reflect its current auto-mission state.
+	/// These four members read the auto-mission fields on every access rather than keeping a copy,
+	/// so they always reflect the current auto-mission state.
 	/// </summary>
-	public Auto_NVHN AutoNvhn => AutoManager.Instance.autoNvhn;
-	public Auto_NVC AutoNvc => AutoManager.Instance.autoNvc;
-	public bool IsAutoMissionDaily => AutoManager.Instance.isAutoMissionDaily;
-	public bool IsAutoMissionMain => AutoManager.Instance.isAutoMissionMain;
+	public Auto_NVHN AutoNvhn => _autoNvhn;
+	public Auto_NVC AutoNvc => _autoNvc;
+	public bool IsAutoMissionDaily => _isAutoMissionDaily;
+	public bool IsAutoMissionMain => _isAutoMissionMain;
 
 	public void StartAutoMissionDaily() {
 	}
@@ -397,15 +394,15 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	/// <summary>
-	/// Resolved through Pet_Tabs_Manager on every read, so the reference follows whichever player
-	/// object that manager holds at the time.
+	/// Read from the _myPlayer field on every access, so the reference follows whichever player
+	/// object GameManager holds at the time.
 	/// </summary>
-	public MyPlayer MyPlayerRef => Pet_Tabs_Manager.Instance.myPlayer;
+	public MyPlayer MyPlayerRef => _myPlayer;
 	/// <summary>
-	/// Like the members below, this forwards to another singleton's Instance and keeps no reference
-	/// of its own.
+	/// Returns the held CheckVar; the members below forward to another singleton's Instance and
+	/// keep no reference of their own.
 	/// </summary>
-	public CheckVar CheckVar => CheckVar.Instance;
+	public CheckVar CheckVar => _checkVar;
 
 	public OnClickManager OnClick => OnClickManager.Instance;
 	public MapManager MapManager => MapManager.Instance;

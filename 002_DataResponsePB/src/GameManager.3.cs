@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 using JalnoVia.DesignPattern;
-using com.tvd12.ezyfoxserver.client.entity;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
@@ -105,7 +104,7 @@ public partial class GameManager : Singleton<GameManager>
     {
         // Returns the squared distance, so no square root is taken. Compare it against a squared
         // threshold: a 10-unit range means testing against 100.
-        return (GameLogicMain.Instance._mCamera.transform.position - transformPosition).sqrMagnitude;
+        return (_cameraMain.transform.position - transformPosition).sqrMagnitude;
     }
     #endregion
 

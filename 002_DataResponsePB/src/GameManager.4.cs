@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MMO_RPG.Scripts;
 using UnityEngine;
 using JalnoVia.DesignPattern;
 using JalnoVia;
@@ -7,23 +6,24 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using DG.Tweening;
-using MMO_RPG.Scripts.UI.Speech_Bubble.NewBubbleNpc;
 using UnityEngine.Events;
-using JalnoVia.GalviVoTool;
-using JalnoVia.GalviVoTool.Core;
 
 public partial class GameManager : Singleton<GameManager>
 {
     public int[] ListSuuTam { get; private set; }
 
+    // Subscribe/unsubscribe helpers for the UnityAction event fields.
+    static void Add<T>(ref T evt, T callback) where T : Delegate => evt = (T)Delegate.Combine(evt, callback);
+    static void Remove<T>(ref T evt, T callback) where T : Delegate => evt = (T)Delegate.Remove(evt, callback);
+
     public void AddSub_SuuTam(UnityAction<int[]> callback)
     {
-        Add(ref EventName.On_Update_SuuTam_Player, callback);
+        Add(ref _subSuuTam, callback);
     }
 
     public void RemoveSub_SuuTam(UnityAction<int[]> callback)
     {
-        Remove(ref EventName.On_Update_SuuTam_Player, callback);
+        Remove(ref _subSuuTam, callback);
     }
 
     /// <summary>
@@ -52,7 +52,7 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void CallSub_SuuTam()
     {
-        EventName.On_Update_SuuTam_Player?.Invoke(ListSuuTam);
+        _subSuuTam?.Invoke(ListSuuTam);
     }
 
 
@@ -60,12 +60,12 @@ public partial class GameManager : Singleton<GameManager>
 
     public void AddSub_DauThan(UnityAction<DataResponsePB.DauThanPB> callback)
     {
-        Add(ref EventName.On_Update_DauThan_Text, callback);
+        Add(ref _subDauThan, callback);
     }
 
     public void RemoveSub_DauThan(UnityAction<DataResponsePB.DauThanPB> callback)
     {
-        Remove(ref EventName.On_Update_DauThan_Text, callback);
+        Remove(ref _subDauThan, callback);
     }
 
     /// <summary>
@@ -73,7 +73,7 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void CallSub_DauThan()
     {
-        EventName.On_Update_DauThan_Text?.Invoke(dataDauThan);
+        _subDauThan?.Invoke(dataDauThan);
     }
 
     /// <summary>
@@ -82,7 +82,7 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void CallSub_DauThan(DataResponsePB.DauThanPB data)
     {
-        EventName.On_Update_DauThan_Text?.Invoke(data);
+        _subDauThan?.Invoke(data);
     }
 
     /// <summary>
@@ -99,12 +99,12 @@ public partial class GameManager : Singleton<GameManager>
 
     public void AddSub_InfoDauThan(UnityAction<int> callback)
     {
-        Add(ref EventName.On_Update_DauThan, callback);
+        Add(ref _subLvDauThan, callback);
     }
 
     public void RemoveSub_InfoDauThan(UnityAction<int> callback)
     {
-        Remove(ref EventName.On_Update_DauThan, callback);
+        Remove(ref _subLvDauThan, callback);
     }
 
     /// <summary>
@@ -112,7 +112,7 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void CallSub_LvDauThan(int lv)
     {
-        EventName.On_Update_DauThan?.Invoke(lv);
+        _subLvDauThan?.Invoke(lv);
     }
 
     /// <summary>
@@ -121,7 +121,7 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void CallSub_LvDauThan()
     {
-        EventName.On_Update_DauThan?.Invoke(dauThanLvPB);
+        _subLvDauThan?.Invoke(dauThanLvPB);
     }
 
 
@@ -147,12 +147,12 @@ public partial class GameManager : Singleton<GameManager>
 
     public void AddSubUpdateSkillEquipMain(UnityAction<Dictionary<int, long>> callback)
     {
-        Add(ref EventName.On_Update_SkillMain_Slot, callback);
+        Add(ref _subUpdateSkillEquipMain, callback);
     }
 
     public void RemoveSubUpdateSkillEquipMain(UnityAction<Dictionary<int, long>> callback)
     {
-        Remove(ref EventName.On_Update_SkillMain_Slot, callback);
+        Remove(ref _subUpdateSkillEquipMain, callback);
     }
 
 
@@ -173,25 +173,25 @@ public partial class GameManager : Singleton<GameManager>
 
     
     /// <summary>
-    /// Returns Vector3.zero when GetVeTinhById finds nothing for this id, so callers cannot tell a
+    /// Returns Vector3.zero when GetUeTho finds nothing for this id, so callers cannot tell a
     /// missing unit from one standing at the origin.
     /// </summary>
     public UnityEngine.Vector3 GetPosUeTho(long idInMap)
     {
-        if (GetVeTinhById(idInMap) == null)
+        if (GetUeTho(idInMap) == null)
         {
             return Vector3.zero;
         }
-        else if (GetMap()[idInMap].MotherId == GetMyId())
+        else if (_listUeTho[idInMap].MotherId == GetMyId())
         {
-            var hopTheObj = GetMap()[idInMap];
-            return GetMap()[hopTheObj.MotherId].Character.transform.position;
+            var hopTheObj = _listUeTho[idInMap];
+            return GetPosPlayerById(hopTheObj.MotherId);
         }
         else
         {
             // Any other found unit reports its own character position; this assumes the id is
-            // present in GetMap() whenever GetVeTinhById returned non-null.
-            return GetMap()[idInMap].Character.transform.position;
+            // present in _listUeTho whenever GetUeTho returned non-null.
+            return _listUeTho[idInMap].Character.transform.position;
         }
     }
 
@@ -259,12 +259,12 @@ public partial class GameManager : Singleton<GameManager>
 
     public void AddSub_CheckNamePlayerByFakeId(UnityAction<string> callback)
     {
-        Add(ref EventName.CheckFakeIdName, callback);
+        Add(ref subNamePlayer, callback);
     }
 
     public void RemoveSub_CheckNamePlayerByFakeId(UnityAction<string> callback)
     {
-        Remove(ref EventName.CheckFakeIdName, callback);
+        Remove(ref subNamePlayer, callback);
     }
 
     /// <summary>
@@ -272,7 +272,7 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void Call_CheckNamePlayerByFakeId(string name)
     {
-        EventName.CheckFakeIdName?.Invoke(name);
+        subNamePlayer?.Invoke(name);
     }
 
     #endregion
@@ -310,12 +310,12 @@ public partial class GameManager : Singleton<GameManager>
 
     public void AddSub_UpdateDataHoaHong(UnityAction<DataResponsePB.HoaHongDataPB> unityAction)
     {
-        Add(ref EventName.UpdateCuocHoaHongData, unityAction);
+        Add(ref _hoaHongData, unityAction);
     }
 
     public void RemoveSub_UpdateDataHoaHong(UnityAction<DataResponsePB.HoaHongDataPB> unityAction)
     {
-        Remove(ref EventName.UpdateCuocHoaHongData, unityAction);
+        Remove(ref _hoaHongData, unityAction);
     }
 
     /// <summary>
@@ -323,17 +323,17 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void Call_UpdateHoaHongData(DataResponsePB.HoaHongDataPB pb)
     {
-        EventName.UpdateCuocHoaHongData?.Invoke(pb);
+        _hoaHongData?.Invoke(pb);
     }
 
     public void AddSub_UpdateCurHoaHong(UnityAction<long> unityAction)
     {
-        Add(ref UpdateHoaHongCurrency, unityAction);
+        Add(ref _valueCurHoaHong, unityAction);
     }
 
     public void RemoveSub_UpdateCurHoaHong(UnityAction<long> unityAction)
     {
-        Remove(ref UpdateHoaHongCurrency, unityAction);
+        Remove(ref _valueCurHoaHong, unityAction);
     }
 
     /// <summary>
@@ -341,7 +341,7 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void Call_UpdateCurHoaHong(DataResponsePB.PBLong pb)
     {
-        UpdateHoaHongCurrency?.Invoke(pb.Value);
+        _valueCurHoaHong?.Invoke(pb.Value);
     }
 
 
@@ -351,12 +351,12 @@ public partial class GameManager : Singleton<GameManager>
     public DataResponsePB.GalleryPB _BSTSP { get; private set; }
     public void AddSub_UpdateInfoBSTSuPhu(UnityAction<DataResponsePB.GalleryPB> unityAction)
     {
-        Add(ref UpdateBSTSuphu, unityAction);
+        Add(ref _subInfoBSTSuphu, unityAction);
     }
 
     public void RemoveSub_UpdateInfoBSTSuPhu(UnityAction<DataResponsePB.GalleryPB> unityAction)
     {
-        Remove(ref UpdateBSTSuphu, unityAction);
+        Remove(ref _subInfoBSTSuphu, unityAction);
     }
 
     public void UpdateInfoBSTSuphu(DataResponsePB.GalleryPB pb, bool syncInventory = true)
@@ -369,7 +369,7 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void Call_UpdateBSTSP()
     {
-        UpdateBSTSuphu?.Invoke(_BSTSP);
+        _subInfoBSTSuphu?.Invoke(_BSTSP);
     }
 
     public long GetStateEquipBSTSP(long id)
@@ -379,12 +379,12 @@ public partial class GameManager : Singleton<GameManager>
     public DataResponsePB.GalleryPB _BSTDT { get; private set; }
     public void AddSub_UpdateInfoBSTDeTu(UnityAction<DataResponsePB.GalleryPB> unityAction)
     {
-        Add(ref UpdateBSTDetu, unityAction);
+        Add(ref _subInfoBSTDeTu, unityAction);
     }
 
     public void RemoveSub_UpdateInfoBSTDeTu(UnityAction<DataResponsePB.GalleryPB> unityAction)
     {
-        Remove(ref UpdateBSTDetu, unityAction);
+        Remove(ref _subInfoBSTDeTu, unityAction);
     }
 
     public void UpdateInfoBSTDT(DataResponsePB.GalleryPB pb, bool syncInventory = true)
@@ -397,7 +397,7 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void Call_UpdateBSTDT()
     {
-        UpdateBSTDetu?.Invoke(_BSTDT);
+        _subInfoBSTDeTu?.Invoke(_BSTDT);
     }
 
     public long GetStateEquipBSTDT(long id)

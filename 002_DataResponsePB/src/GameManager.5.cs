@@ -1,34 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Core;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
 using DG.Tweening;
-using FIMSpace.FProceduralAnimation;
-using Form;
-using Game.Camera;
-using Game_Data;
-using LoginParamPB;
-using Manager;
-using Macro;
-using MapPB;
-using MonsterPB;
-using NetWork;
 using Newtonsoft.Json;
-using Player;
-using PlayerInfomationPB;
-using Rendering.FX;
-using Skill_Combat;
-using SkillOutBoundPB;
 using Spine.Unity;
-using UI.UI_Game;
-using UI.UI_Notice;
-using UI.UI_Popup;
-using UI.UI_Popup.UI_Event;
-using UI.UI_Popup.UI_Notice;
-using UI.UI_Quest;
 using UnityEngine;
-using UnityEngine.Experimental.Rendering.Universal;
 using UnityEngine.Rendering.Universal;
 using Random = UnityEngine.Random;
 
@@ -47,6 +24,16 @@ public partial class
 }
 
 public class HandleJoinMap
+{
+}
+
+/// <summary>Attack data handed by reference to GameManager.HandlePlayerSkill.</summary>
+public struct DataAttack
+{
+}
+
+/// <summary>Absorb (hấp thụ) data handed by reference to GameManager.HandleHapThu.</summary>
+public struct DataHapThu
 {
 }
 

@@ -39,6 +39,9 @@ public partial class GameManager : Singleton<GameManager>
     CheckVar _checkVar;
     Auto_NVHN _autoNvhn;
     Auto_NVC _autoNvc;
+    bool _isAutoMissionDaily;
+    bool _isAutoMissionMain;
+    public bool ShowBangTen, OpenAuto, OpenCuongHoa, OpenCuaHang, OpenSuKien, OpenPhoBan;
     long currentIdDeTu;
 
     [SerializeField]
@@ -268,9 +271,9 @@ public partial class GameManager : Singleton<GameManager>
 
     UnityAction<DataResponsePB.ListGuildInfoPB> _subShowListGuildSearch;
 
-    UnityAction<GuildProperties> _subShowGuildInfo;
+    UnityAction<DataResponsePB.GuildInfoPBResponse> _subShowGuildInfo;
 
-    GuildProperties _guildProperties;
+    DataResponsePB.GuildInfoPBResponse _guildProperties;
 
     UnityAction<DataResponsePB.ListCharacterPB> _subShowMemberGuild;
 
@@ -352,6 +355,12 @@ public partial class GameManager : Singleton<GameManager>
     [SerializeField] PlayerManager _playerManager;
 
     MyPlayer _myPlayer;
+
+    Dictionary<long, PlayerProperties> _dicPlayer;
+
+    long PlayerId => GetMyId();
+
+    bool _isFlipVisual;
 
     Dictionary<int, long> timeItemUsedsTemp;
 
@@ -457,6 +466,16 @@ public partial class GameManager : Singleton<GameManager>
     long idSkinMaster;
 
     Transform mainTrans;
+
+    RectTransform _rectTransformCanvasFreeze;
+
+    RongThanVisual _rongThanVisual;
+
+    Dictionary<long, UeTho> _listUeTho;
+
+    Dictionary<int, SkillProperties> _dicSkillUeThoProperties;
+
+    long _idTargetDeTuAtk;
 
     bool ueThoImpact;
 

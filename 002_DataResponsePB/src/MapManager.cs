@@ -9,7 +9,7 @@ using Unity.Mathematics;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
 
-public class MapManager : MonoBehaviour
+public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
 {
     private GameManager _parent;
     private int _mapId = -1;

@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Com.Dark.ConfigManagement;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
-using Network.Services;
-using Network.Services.TaskTests;
 using UnityEngine;
 using UnityEngine.Events;
 

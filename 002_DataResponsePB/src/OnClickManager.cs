@@ -1,6 +1,5 @@
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
-using Gameplay;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
@@ -48,12 +47,16 @@ public class OnClickManager
 	/// </summary>
 	private List<OnClickTarget> _listCheckAround;
 
+	/// <summary>The manager GameManager made last.</summary>
+	public static OnClickManager Instance { get; private set; }
+
 	public OnClickManager(GameManager parent,
 		PlayerManager playerManager,
 		EnemyManager enemyManager,
 		UeThoManager ueThoManager,
 		float radiusCheck)
 	{
+		Instance = this;
 		_parent				= parent;
 		_playerManager		= playerManager;
 		_enemyManager		= enemyManager;

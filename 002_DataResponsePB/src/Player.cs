@@ -9,7 +9,6 @@ using Unity.Mathematics;
 using UnityEngine;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
-using BackboneScripts.Managers;
 using UnityEngine.Events;
 
 public class Player

@@ -1,15 +1,12 @@
 using System.Collections.Generic;
 
-using Data;
 
 using UnityEngine;
 using UnityEngine.UI;
 
 using DataResponsePB;
 
-using Game;
 
-using Server;
 
 
 /// <summary>
@@ -32,8 +29,12 @@ public class PlayerManager : List<Player>
 	/// </summary>
 	public PlayerAttributes MyAttributes => _myAttributes;
 
+	/// <summary>The manager GameManager made last.</summary>
+	public static PlayerManager Instance { get; private set; }
+
 	public PlayerManager(GameManager parent)
 	{
+		Instance = this;
 	}
 
 	public void UpdateFlagPlayer(long playerId, int flagId, bool activeFlag, PartyInfo partyInfo)

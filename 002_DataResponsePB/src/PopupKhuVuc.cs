@@ -1,8 +1,5 @@
 using DataResponsePB;
 using EnhancedUI.EnhancedScroller;
-using GarvalixCore.Singleton;
-using GarvalixCore.Utils.Helpers;
-using GarvalixCore.Utils.Logging;
 using System;
 using System.Linq;
 using TMPro;

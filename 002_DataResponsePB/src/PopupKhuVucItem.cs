@@ -3,7 +3,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using DataResponsePB;
-using Game.GameActions;
 
 /// <summary>
 /// One row of the area list, filling two slots from its data.

@@ -1,12 +1,5 @@
 using System.Collections.Generic;
-using ZendelorNRG;
-using ZendelorNRG.Game.Commons;
-using ZendelorNRG.Game.Controller;
-using ZendelorNRG.Game.Entities;
-using ZendelorNRG.Game.Interfaces;
-using ZendelorNRG.Game.Scripts.Networking.Receiver;
 using DG.Tweening;
-using SRF;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

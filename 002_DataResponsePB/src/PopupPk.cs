@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using Bravivio;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,11 +1,9 @@
 using TMPro;
 using Newtonsoft.Json;
-using protocol.cmd;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Spine.Unity;
-using Bravivio;
 using UnityEngine.EventSystems;
 public class PopupSearching : PopupBase
 {

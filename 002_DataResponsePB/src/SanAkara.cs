@@ -1,4 +1,3 @@
-using Mod;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
-using GameUI;
 using Newtonsoft.Json;
-using Service;
 using UnityEngine;
 using UnityEngine.UI;
 
