@@ -7,7 +7,6 @@ using Newtonsoft.Json.Linq;
 using TMPro;
 using Unity.Mathematics;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 using UnityEngine.Events;
 

@@ -275,6 +275,12 @@ namespace UnityEngine
         public float length { get; set; }
     }
 
+    /// <summary>A text asset (Resources.Load&lt;TextAsset&gt;); the host registers its text.</summary>
+    public class TextAsset : Object
+    {
+        public string text { get; set; } = "";
+    }
+
     public class Renderer : Component
     {
         public bool enabled { get; set; } = true;
@@ -291,6 +297,18 @@ namespace UnityEngine
         public Color color { get; set; } = Color.white;
         public bool flipX { get; set; }
         public bool flipY { get; set; }
+    }
+
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    /// <summary>A particle effect; Play/Stop only switch whether it is playing.</summary>
+    public class ParticleSystem : Component
+    {
+        public bool isPlaying { get; private set; }
+        public void Play() => isPlaying = true;
+        public void Stop() => isPlaying = false;
     }
 
     public class Camera : Behaviour
@@ -365,6 +383,12 @@ namespace UnityEngine
     public class CircleCollider2D : Collider2D
     {
         public float radius { get; set; } = 0.5f;
+    }
+
+    public enum CapsuleDirection2D { Vertical, Horizontal }
+
+    public class CapsuleCollider2D : Collider2D
+    {
     }
 
     public enum RigidbodyType2D { Dynamic, Kinematic, Static }
