@@ -27,7 +27,7 @@ public class Pet
     {
         // The pool key is "SparrowPet_" plus the enum name, so the prefab names must match the
         // enum names.
-        var petVisual = ObjectPooler.Spawn("SparrowPet_" + _data.IdSkin).GetComponent<PetVisual>();
+        var petVisual = JalnoVia.DesignPattern.PoolingObject.Instance.GetObject("SparrowPet_" + _data.IdSkin).GetComponent<PetVisual>();
 
         var petHolder = _parent.GetPetHolder();
         petVisual.transform.SetParent(petHolder);
@@ -36,18 +36,18 @@ public class Pet
         // pet shown.
         if (_visual != null)
         {
-            ObjectPooler.Recycle(_visual.gameObject);
+            JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(_visual);
         }
         
         _visual = petVisual;
-        _visual.Init(this);
+        _visual.Init(_data, _master);
     }
 
     public void DisposeVisual()
     {
         if (_visual != null)
         {
-            ObjectPooler.Recycle(_visual.gameObject);
+            JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(_visual);
         }
 
         _visual = null;

@@ -169,6 +169,12 @@ public partial class PlayerProperties
 
 	public long PlayerID;
 
+	/// <summary>Position of the player in the world (x, y, z), read by GameManager.GetMyPosPlayer.</summary>
+	public Vector3 posPlayer;
+
+	/// <summary>The player's root object in the map.</summary>
+	public GameObject objGamePlayer;
+
 	public string PlayerName;
 
 	public long HeathPointMax;

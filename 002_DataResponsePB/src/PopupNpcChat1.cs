@@ -96,6 +96,9 @@ public class PopupNpcChat1 : PopupBase
 
 	private int idNpcCurrent;
 
+	public override void Init(UiManager _uiManager) { uiManager = _uiManager; }
+	public override void Show() { gameObject.SetActive(true); }
+	public override void Close() { gameObject.SetActive(false); }
 	public override void Dispose() { }
 }
 

@@ -144,7 +144,7 @@ public class PopupReward : PopupBase
         }
         else
         {
-            _uiManager.HideDim();
+            uiManager.HideDim();
             return;
         }
     }
@@ -234,7 +234,7 @@ public class PopupReward : PopupBase
         }
         else
         {
-            _uiManager.HideDim();
+            uiManager.HideDim();
             return;
         }
     }

@@ -76,7 +76,7 @@ public partial class TabNhiemVu : PopupBase
         // Without a root there is nothing to animate, so the popup is closed at once.
         if (root == null)
         {
-            _uiManager?.CloseCurrentPopup("TabNhiemVu.Close() - no popup root");
+            uiManager?.CloseCurrentPopup("TabNhiemVu.Close() - no popup root");
             return;
         }
 
@@ -88,7 +88,7 @@ public partial class TabNhiemVu : PopupBase
 
         if (canvasGroup == null)
         {
-            _uiManager?.CloseCurrentPopup("TabNhiemVu.Close() - no CanvasGroup");
+            uiManager?.CloseCurrentPopup("TabNhiemVu.Close() - no CanvasGroup");
             return;
         }
 
@@ -111,7 +111,7 @@ public partial class TabNhiemVu : PopupBase
                 canvasGroup.interactable = false;
                 canvasGroup.blocksRaycasts = false;
 
-                _uiManager?.CloseCurrentPopup("TabNhiemVu.Close() - animated close complete");
+                uiManager?.CloseCurrentPopup("TabNhiemVu.Close() - animated close complete");
             });
     }
 
@@ -307,7 +307,7 @@ public partial class TabNhiemVu : PopupBase
                 }
 
                 // The button bar is updated with the current map's id, not the neighbour's id.
-                _uiManager.GetSubMenu<Sub_Menu_ButtonBar>()?.UpdateWorldMapButtonActive(currentMapInfo.MapId);
+                uiManager.GetSubMenu<Sub_Menu_ButtonBar>()?.UpdateWorldMapButtonActive(currentMapInfo.MapId);
 
                 ActivateMapItem(currentMapInfo, currentDepth, null);
                 VisitNeighbours(neighbor, currentDepth + 1);
@@ -323,7 +323,7 @@ public partial class TabNhiemVu : PopupBase
                 if (itemSelect._mapInfoId != mapInfo.MapId)
                     continue;
 
-                _uiManager.GetSubMenu<Sub_Menu_ButtonBar>()?.UpdateWorldMapButtonActive(itemSelect._mapInfoId);
+                uiManager.GetSubMenu<Sub_Menu_ButtonBar>()?.UpdateWorldMapButtonActive(itemSelect._mapInfoId);
                 break;
             }
         }
@@ -457,7 +457,7 @@ public partial class TabNhiemVu : PopupBase
                     }
                     else
                     {
-                        var mapInfoRepo = _uiManager.dataManager.Get_RepoMap;
+                        var mapInfoRepo = uiManager.dataManager.Get_RepoMap;
                         var mapMission = mapInfoRepo?.Get(info.MapId);
                         var mapName = mapMission?.mapName ?? "";
 
@@ -514,7 +514,7 @@ public partial class TabNhiemVu : PopupBase
         EventSystem.current.SetSelectedGameObject(null);
         if (myMapinfo == null)
         {
-            _uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>()?.Onclick_DiChuyen();
+            uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>()?.Onclick_DiChuyen();
             return;
         }
 
@@ -531,19 +531,19 @@ public partial class TabNhiemVu : PopupBase
             Close();
         }
 
-        _uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>()?.Onclick_DiChuyen();
+        uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>()?.Onclick_DiChuyen();
     }
 
     private void OnClick_TuDongNhiemVuHangNgay()
     {
         // Daily auto-questing is locked below level 20. From level 20 it opens the boss picker.
-        if (_uiManager.dataManager.player.Level < 20)
+        if (uiManager.dataManager.player.Level < 20)
         {
-            _uiManager.GetPopup<PopupSprollTextMini>()?.ShowMess("Chức Năng Mở Từ Cấp 20");
+            uiManager.GetPopup<PopupSprollTextMini>()?.ShowMess("Chức Năng Mở Từ Cấp 20");
         }
         else
         {
-            _uiManager.GetPopup<ClickBossView>()?.ShowPopup();
+            uiManager.GetPopup<ClickBossView>()?.ShowPopup();
             return;
         }
     }
@@ -553,18 +553,18 @@ public partial class TabNhiemVu : PopupBase
         var autoMission = AutoMissionLocal.Ins;
         if (autoMission == null)
         {
-            _uiManager.GetPopup<PopupSprollTextMini>()?.ShowMess("Không tìm thấy hệ thống làm nhiệm vụ!");
+            uiManager.GetPopup<PopupSprollTextMini>()?.ShowMess("Không tìm thấy hệ thống làm nhiệm vụ!");
             return;
         }
 
-        if (_uiManager.dataManager.player.Level < 20)
+        if (uiManager.dataManager.player.Level < 20)
         {
-            _uiManager.GetPopup<PopupSprollTextMini>()?.ShowMess("Chức Năng Mở Từ Cấp 20");
+            uiManager.GetPopup<PopupSprollTextMini>()?.ShowMess("Chức Năng Mở Từ Cấp 20");
             return;
         }
 
         // Falls back to mission id 0 when the repository has no start mission.
-        int mainMissionId = _uiManager.dataManager.Get_RepoMission.GetStartMission()?.IdMission ?? 0;
+        int mainMissionId = uiManager.dataManager.Get_RepoMission.GetStartMission()?.IdMission ?? 0;
 
         // Auto is running if any of these four flags is set. Only when it is not running does the
         // main quest start straight away without asking.
@@ -576,7 +576,7 @@ public partial class TabNhiemVu : PopupBase
 
         if (!wasRunning)
         {
-            _uiManager.dataManager.clientSettings.autoMainMission = true;
+            uiManager.dataManager.clientSettings.autoMainMission = true;
 
             // Any other automation is cancelled before the main quest is started, so two runs are
             // never active together.
@@ -587,7 +587,7 @@ public partial class TabNhiemVu : PopupBase
                 showMessage: false
             );
 
-            _uiManager.GetPopup<UI_Announcement_System>()?.Show("Nhiệm Vụ Chính");
+            uiManager.GetPopup<UI_Announcement_System>()?.Show("Nhiệm Vụ Chính");
 
             autoMission.ForcestartMission(
                 mainMissionId,
@@ -622,12 +622,12 @@ public partial class TabNhiemVu : PopupBase
             message = "Bạn đang làm nhiệm vụ khác, bạn có muốn đổi sang làm Nhiệm vụ chính không?";
         }
 
-        _uiManager.GetPopup<PopupYesNo>()?.ShowCustom(
+        uiManager.GetPopup<PopupYesNo>()?.ShowCustom(
             title,
             message,
             () =>
             {
-                _uiManager.dataManager.clientSettings.autoMainMission = true;
+                uiManager.dataManager.clientSettings.autoMainMission = true;
 
                 autoMission.CancelAutomationByUIEx(
                     keepManualCombat: false,
@@ -636,7 +636,7 @@ public partial class TabNhiemVu : PopupBase
                     showMessage: false
                 );
 
-                _uiManager.GetPopup<UI_Announcement_System>()?.Show("Nhiệm Vụ Chính");
+                uiManager.GetPopup<UI_Announcement_System>()?.Show("Nhiệm Vụ Chính");
 
                 autoMission.ForcestartMission(
                     mainMissionId,
@@ -672,7 +672,7 @@ public partial class TabNhiemVu : PopupBase
         if (!this.endMission)
         {
             this.endMission = true;
-            _uiManager.dataManager.player.ResetNvHangngay = 3;
+            uiManager.dataManager.player.ResetNvHangngay = 3;
 
             BtnAutoMission.AutoMissionLocal.EndAuto();
             var textMission = default(string);
@@ -681,11 +681,11 @@ public partial class TabNhiemVu : PopupBase
             // missionType 1 is the main quest, 2 basic and 3 hidden. Types 1 and 2 are prefixed
             // with the current main quest's name when IdMission is above 0. Type 0 clears
             // IdMission.
-            var type = _uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>().missionType;
+            var type = uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>().missionType;
 
-            if (type <= 2 && _uiManager.dataManager.player.IdMission > 0)
+            if (type <= 2 && uiManager.dataManager.player.IdMission > 0)
             {
-                var _myListmission = _uiManager.dataManager.GetListMission();
+                var _myListmission = uiManager.dataManager.GetListMission();
 
                 textMission = _myListmission.CurrentMainQuest.Name;
                 textMission = "(" + textMission + ")";
@@ -707,17 +707,17 @@ public partial class TabNhiemVu : PopupBase
             else if (type == 0)
             {
                 textMission = "Bỏ Qua Nhiệm Vụ";
-                _uiManager.dataManager.player.IdMission = 0;
+                uiManager.dataManager.player.IdMission = 0;
             }
 
-            _uiManager.GetPopup<UI_Announcement_System>()?.Show("<color=red>&" + textMission);
+            uiManager.GetPopup<UI_Announcement_System>()?.Show("<color=red>&" + textMission);
             EventSystem.current.SetSelectedGameObject(null);
-            _uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>()?.Dungtung_DichChuyenBot();
+            uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>()?.Dungtung_DichChuyenBot();
 
 
             // When no mission is left, the nhiệm vụ window is closed and its counter is reset. The
             // early return then skips the room check below.
-            if (_uiManager.dataManager.player.IdMission == 0)
+            if (uiManager.dataManager.player.IdMission == 0)
             {
                 if (_myNhiemVu != null)
                 {
@@ -768,7 +768,7 @@ public partial class TabNhiemVu : PopupBase
         mapSize.x = MapOfsetSize.x;
         mapSize.y = MapOfsetSize.y;
 
-        var mapWorldAsset = _uiManager.dataManager.Get_MapWorldAsset(z_key: mapInfo.Z_Key);
+        var mapWorldAsset = uiManager.dataManager.Get_MapWorldAsset(z_key: mapInfo.Z_Key);
 
         var mapSize2 = new Vector2(mapWorldAsset.width, mapWorldAsset.height);
         var localScale = new Vector2(

@@ -275,6 +275,11 @@ namespace UnityEngine
         public float length { get; set; }
     }
 
+    /// <summary>An IMGUI event (the one OnGUI handles).</summary>
+    public class Event
+    {
+    }
+
     /// <summary>A text asset (Resources.Load&lt;TextAsset&gt;); the host registers its text.</summary>
     public class TextAsset : Object
     {
