@@ -18,26 +18,23 @@ public class PetManager : List<Pet>
         _petHolder = petHolder;
         
         // The global toggle shows or hides pets only for the local account's characters.
-        MessageDispatcher.AddListener("SetPetGlobalState", (val) => 
-        {
-            SetShowVisualPetGlobal((bool)val);
-        }, true);
+        _parent.AddSub_ShowPetGlobal(SetShowVisualPetGlobal);
     }
 
     private void SetShowVisualPetGlobal(bool set)
     {
         _isActive = set;
 
-        var owner = DataManager.Player.Characters.GetLocalAccountData();
-        var characters = owner.Characters;
+        // One character per account: the local account's character is the own player.
+        var characters = new List<long> { _parent.GetMyId() };
 
         foreach (var character in characters)
         {
-            var exist = CheckPetExist(character.Key);
+            var exist = CheckPetExist(character);
             if (!exist)
                 continue;
             
-            var pet = GetPet(character.Key);
+            var pet = GetPet(character);
             
             // Pets of other accounts are left as they are.
             if (!set)
@@ -104,10 +101,8 @@ public class PetManager : List<Pet>
 
         if (isEcho == false)
         {
-            // Throws if the player is not in CharactersMap; only the local player's new pet shows
-            // its visual at once.
-            bool idLocalPlayer =
-                DataManager.Player.Characters.CharactersMap[data.IdPlayer].IsLocalPlayer;
+            // Only the local player's new pet shows its visual at once.
+            bool idLocalPlayer = data.IdPlayer == _parent.GetMyId();
             var pet = new Pet(this, data, master, idLocalPlayer);
             
             Add(pet);
