@@ -7,9 +7,7 @@ using Newtonsoft.Json.Linq;
 using TMPro;
 using Unity.Mathematics;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
-using BackboneScripts.Managers;
 using UnityEngine.Events;
 
 public class Player

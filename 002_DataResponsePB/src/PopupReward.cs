@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using DesignPattern;
 using DG.Tweening;
 using Spine;
 using Spine.Unity;
@@ -145,7 +144,7 @@ public class PopupReward : PopupBase
         }
         else
         {
-            _uiManager.HideDim();
+            uiManager.HideDim();
             return;
         }
     }
@@ -235,7 +234,7 @@ public class PopupReward : PopupBase
         }
         else
         {
-            _uiManager.HideDim();
+            uiManager.HideDim();
             return;
         }
     }

@@ -283,9 +283,15 @@ namespace UnityEngine
         public float length { get; set; }
     }
 
+    /// <summary>An IMGUI event (the one OnGUI handles).</summary>
+    public class Event
+    {
+    }
+
     /// <summary>A text asset (JSON tables and the like): the text it was made with.</summary>
     public class TextAsset : Object
     {
+        public TextAsset() : this("") { }
         public TextAsset(string text) { this.text = text; }
         public string text { get; }
     }
@@ -308,9 +314,16 @@ namespace UnityEngine
         public bool flipY { get; set; }
     }
 
-    /// <summary>A particle effect: only a placeholder component, nothing is emitted.</summary>
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    /// <summary>A particle effect; Play/Stop only switch whether it is playing.</summary>
     public class ParticleSystem : Component
     {
+        public bool isPlaying { get; private set; }
+        public void Play() => isPlaying = true;
+        public void Stop() => isPlaying = false;
     }
 
     public class Camera : Behaviour
@@ -385,6 +398,12 @@ namespace UnityEngine
     public class CircleCollider2D : Collider2D
     {
         public float radius { get; set; } = 0.5f;
+    }
+
+    public enum CapsuleDirection2D { Vertical, Horizontal }
+
+    public class CapsuleCollider2D : Collider2D
+    {
     }
 
     public enum RigidbodyType2D { Dynamic, Kinematic, Static }
