@@ -40,7 +40,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
     private long DataTimes;
     private SmallList<RankPB> _dataPlayer;
     public EnhancedScroller _scroller;
-    private ThapVoTanRankingItem cellViewPrefab;
+    private RankingItem cellViewPrefab;
     private RankingState currentRankingState;
     
     
@@ -179,15 +179,15 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
                 
         Common.Log("BossTgAdrXh Show4");
         _scroller.Delegate = this;
-        // Takes any ThapVoTanRankingItem in the scene first and only falls back to the named child
+        // Takes any RankingItem in the scene first and only falls back to the named child
         // under the scroller.
-        cellViewPrefab =  FindAnyObjectByType<ThapVoTanRankingItem>();
+        cellViewPrefab =  FindAnyObjectByType<RankingItem>();
         if ( cellViewPrefab ==null)
         {
-            var childS =_scroller.transform.SearchChildDepthFirst("CellView (ThapVoTanRankingItem)");
+            var childS =_scroller.transform.SearchChildDepthFirst("CellView (RankingItem)");
             if (childS != null)
             {
-                cellViewPrefab= childS.GetComponent<ThapVoTanRankingItem>();
+                cellViewPrefab= childS.GetComponent<RankingItem>();
             }
         }
         
@@ -202,10 +202,10 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
 
     public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
     {
-        ThapVoTanRankingItem cellView = scroller.GetCellView(cellViewPrefab) as ThapVoTanRankingItem;
+        RankingItem cellView = scroller.GetCellView(cellViewPrefab) as RankingItem;
         RankPB data = _dataPlayer[dataIndex];
         // A second attempt when the first cast gives null; a non-matching type stays null.
-        if (cellView == null) cellView = scroller.GetCellView(cellViewPrefab) as ThapVoTanRankingItem;
+        if (cellView == null) cellView = scroller.GetCellView(cellViewPrefab) as RankingItem;
         cellView.name = dataIndex.ToString();
         cellView.gif = GetGiff(dataIndex + 1);
         bool isMy=data.userId == mainController.UserData.userId;

@@ -18,7 +18,7 @@ public class BossTgFideXh : PopupBase, IEnhancedScrollerDelegate
     private long DataTimes;
     private SmallList<RankPB> _dataPlayer;
     public EnhancedScroller _scroller;
-    private ThapVoTanRankingItem cellViewPrefab;
+    private RankingItem cellViewPrefab;
     private RankingState currentRankingState = RankingState.X;
 
     private List<RankPB> rankPBFide1, rankPBFide2, rankPBFide3;
@@ -41,9 +41,9 @@ public class BossTgFideXh : PopupBase, IEnhancedScrollerDelegate
     {
         foreach (var view in _scroller.ActiveCellViews)
         {
-            if (view is ThapVoTanRankingItem)
+            if (view is RankingItem)
             {
-                var ct = view as ThapVoTanRankingItem;
+                var ct = view as RankingItem;
                 ct.Dispose();
             }
         }
@@ -179,7 +179,7 @@ public class BossTgFideXh : PopupBase, IEnhancedScrollerDelegate
 
     public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
     {
-        var cellView = scroller.GetCellView(cellViewPrefab) as ThapVoTanRankingItem;
+        var cellView = scroller.GetCellView(cellViewPrefab) as RankingItem;
         int rank = dataIndex + 1;
         cellView.name = "Cell " + rank;
         // Guards against the scroller asking for a row beyond the list; that cell is returned

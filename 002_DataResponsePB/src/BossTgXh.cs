@@ -16,7 +16,7 @@ public class BossTgXh : PopupBase, IEnhancedScrollerDelegate
     private long DataTimes;
     private SmallList<RankPB> _dataPlayer;
     public EnhancedScroller _scroller;
-    private ThapVoTanRankingItem cellViewPrefab;
+    private RankingItem cellViewPrefab;
 
 
     private void Start()
@@ -34,9 +34,9 @@ public class BossTgXh : PopupBase, IEnhancedScrollerDelegate
     {
         foreach (var view in _scroller.ActiveCellViews)
         {
-            if (view is ThapVoTanRankingItem)
+            if (view is RankingItem)
             {
-                var ct = view as ThapVoTanRankingItem;
+                var ct = view as RankingItem;
                 ct.Dispose();
             }
         }
@@ -106,7 +106,7 @@ public class BossTgXh : PopupBase, IEnhancedScrollerDelegate
     public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
     {
 
-        var cellView = scroller.GetCellView(cellViewPrefab) as ThapVoTanRankingItem;
+        var cellView = scroller.GetCellView(cellViewPrefab) as RankingItem;
         int rank = dataIndex + 1;
         cellView.name = "Cell " + rank;
 

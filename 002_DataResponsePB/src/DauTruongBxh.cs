@@ -28,7 +28,7 @@ public class DauTruongBxh : PopupBase, IEnhancedScrollerDelegate
     /// <summary>
     /// Never assigned here, so LoadScrollView needs it set elsewhere.
     /// </summary>
-    ThapVoTanRankingItem cellViewPrefab; // the cell view prefab
+    RankingItem cellViewPrefab; // the cell view prefab
 
     void Start()
     {
@@ -156,11 +156,4 @@ public class DauTruongBxh : PopupBase, IEnhancedScrollerDelegate
         // One cell per entry, placeholders included.
         return _dataPlayer.Count;
     }
-}
-
-//Enums
-public enum RankingState
-{
-    ALL,
-    TYPEID,
 }

@@ -28,7 +28,7 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
     private EnhancedUI.SmallList<RankPB> _dataPlayer;
 
     public EnhancedScroller _scroller;
-    private ThapVoTanRankingItem cellViewPrefab;
+    private RankingItem cellViewPrefab;
 
     // Unity Methods
     void Start()

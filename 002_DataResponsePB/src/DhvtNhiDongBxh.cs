@@ -124,17 +124,17 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 	{
 		// Each cell is reused from the scroller pool, so every field is set each time to clear
 		// stale values from a recycled cell.
-		ThapVoTanRankingItem thapVoTanRankingItem = scroller.GetCellView(this.cellViewPrefab) as ThapVoTanRankingItem;
+		RankingItem thapVoTanRankingItem = scroller.GetCellView(this.cellViewPrefab) as RankingItem;
 		int rank = (int)this._dataPlayer[dataIndex].rank;
-		thapVoTanRankingItem.TextRank.text = rank.ToString();
-		thapVoTanRankingItem.TextName.text = this._dataPlayer[dataIndex].username;
-		thapVoTanRankingItem.TextPoint.gameObject.SetActive(false);
-		thapVoTanRankingItem.TextLevel.text = "Lv." + ((int)this._dataPlayer[dataIndex].level).ToString();
-		thapVoTanRankingItem.TextServ.text = this._dataPlayer[dataIndex].nickname;
-		master.Instance.soundManager.PlaySoundPhoBanAvatar(ParseText.ParseInt(this._dataPlayer[dataIndex].avatar), thapVoTanRankingItem.Ava);
+		thapVoTanRankingItem.txtIconRank.text = rank.ToString();
+		thapVoTanRankingItem.txtName.text = this._dataPlayer[dataIndex].username;
+		thapVoTanRankingItem.txtSucManh.gameObject.SetActive(false);
+		thapVoTanRankingItem.txtLevel.text = "Lv." + ((int)this._dataPlayer[dataIndex].level).ToString();
+		thapVoTanRankingItem.txtGiaToc.text = this._dataPlayer[dataIndex].nickname;
+		master.Instance.soundManager.PlaySoundPhoBanAvatar(Utilities.ParseInt(this._dataPlayer[dataIndex].avatar), thapVoTanRankingItem.avatar);
 		// A missing score shows as 0 instead of throwing.
-		thapVoTanRankingItem.textScore.text = "Điểm tích Lũy " + ((this._dataPlayer[dataIndex].score == null) ? "0" : this._dataPlayer[dataIndex].score.value.ToString());
-		thapVoTanRankingItem.ID = this._dataPlayer[dataIndex].uid;
+		thapVoTanRankingItem.txtSucManh.text = "Điểm tích Lũy " + ((this._dataPlayer[dataIndex].score == null) ? "0" : this._dataPlayer[dataIndex].score.value.ToString());
+		thapVoTanRankingItem.id = this._dataPlayer[dataIndex].uid;
 		// Badge sources are read from the prefab, not the cell instance.
 		thapVoTanRankingItem.gemStarGif = this.GetGiff(rank);
 		// Each line shows for a band of ranks: line 1 for ranks 1-3, line 2 for ranks 2-4, line 3
@@ -152,7 +152,7 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 	/// </summary>
 	public ListPhoBanGif GetGiff(int rank)
 	{
-		ThapVoTanRankingItem thapVoTanRankingItem = this.cellViewPrefab;
+		RankingItem thapVoTanRankingItem = this.cellViewPrefab;
 		switch (rank)
 		{
 		case 1:
@@ -204,5 +204,5 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 
 	public EnhancedScroller _scroller;
 
-	private ThapVoTanRankingItem cellViewPrefab;
+	private RankingItem cellViewPrefab;
 }

@@ -94,7 +94,7 @@ public class DhvtNhiDongThongTin : PopupBase
 				}
 				else
 				{
-					this.itemSlotUI[i].Set(ParseText.ParseInt("0"), 1, ConstantsLuaScript.LSType.NONE);
+					this.itemSlotUI[i].Set(Utilities.ParseInt("0"), 1, ConstantsLuaScript.LSType.NONE);
 				}
 			}
 			this.btnJoin.enabled = true;

@@ -77,7 +77,7 @@ public class DtAcMongInfo : PopupBase
 				// many entries as reward.
 				for (int i = 0; i < count2 && i < count; i++)
 				{
-					this.itemSlotUI[i].Set(ParseText.ParseInt(chienDichDungeonProto.reward[i]), ParseText.ParseInt(chienDichDungeonProto.rewardCount[i]), ConstantsLuaScript.LSType.NONE);
+					this.itemSlotUI[i].Set(Utilities.ParseInt(chienDichDungeonProto.reward[i]), Utilities.ParseInt(chienDichDungeonProto.rewardCount[i]), ConstantsLuaScript.LSType.NONE);
 				}
 			}
 			// The first active-time entry, in minutes, is the start of the window in which joining

@@ -22,7 +22,7 @@ public class GiaTocChienXh : PopupBase, IEnhancedScrollerDelegate
         
         private SmallList<RankPB> _dataPlayer;
         public EnhancedScroller _scroller;
-        private ThapVoTanRankingItem cellViewPrefab;
+        private RankingItem cellViewPrefab;
         
         void Start()
         {

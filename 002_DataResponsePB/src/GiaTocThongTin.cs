@@ -43,6 +43,23 @@ public class GiaTocThongTin : PopupBase
     public Button btnThoat;
     public Button btnReqJoinAmount;
 
+    // Texts, inputs and buttons TabGiaToc fills from the guild info.
+    public TextMeshProUGUI txtGiaTocNhanThuat;
+    public TextMeshProUGUI txtNameGiaToc;
+    public TextMeshProUGUI txtNumberMember;
+    public TextMeshProUGUI txtTaiSanHienTai;
+    public TextMeshProUGUI txtPhucLoiHoatDong;
+    public TextMeshProUGUI txtMessage;
+    public TMP_InputField dropInputFieldNamePro;
+    public TMP_InputField dropInputFieldMessage;
+    public Button btnGiao;
+    public Button btnOut;
+    public Button btnDelete;
+    public GameObject btn0;
+    public GameObject btn1;
+    public ScrollRect pane;
+    public ScrollSnap scrollSnap;
+
     /// <summary>
     /// Removes itself from the UiManager queue before destroying, so the queue never holds a
     /// destroyed GameObject.

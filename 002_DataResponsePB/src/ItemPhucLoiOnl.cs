@@ -32,7 +32,7 @@ private void Start(){
 
 public void Setup(int itemid, long value, int _time) {
     itemSlotUI.Setup(itemid,value);
-    txtTime.text = Functions.ConvertIntToTimeStringTimeOnl(_time);
+    txtTime.text = Utilities.ConvertIntToTimeStringTimeOnl(_time);
 }
 
 public void SetCollect(int[] colected){
@@ -50,7 +50,7 @@ public void SetCollect(int[] colected){
 }
 
 public void SetTime(int _time) {
-    txtTime.text = Functions.ConvertIntToTimeStringTimeOnl(_time);
+    txtTime.text = Utilities.ConvertIntToTimeStringTimeOnl(_time);
 }
 
 }

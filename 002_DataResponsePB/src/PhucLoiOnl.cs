@@ -50,12 +50,12 @@ public class PhucLoiOnl : PopupBase {
     }
     
     public void SetCooldownTimeResert(){
-        CacheDataJALRITRO.SetPhucLoi.TimeExpire = CacheDataJALRITRO.SetPhucLoi.Cooldown + Functions.getTimeNow(2);
+        CacheDataJALRITRO.SetPhucLoi.TimeExpire = CacheDataJALRITRO.SetPhucLoi.Cooldown + Utilities.getTimeNow(2);
     }
 
     private void FixedUpdate() {
        
-        var timeNow = Functions.getTimeNow(2);
+        var timeNow = Utilities.getTimeNow(2);
         if (timeNow > CacheDataJALRITRO.SetPhucLoi.TimeExpire){
             updateTime((int)0);
             CacheDataJALRITRO.SetPhucLoi.Reset();

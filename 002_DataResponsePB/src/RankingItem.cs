@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using ConfigPB;
 using DataResponsePB;
 using EnhancedUI.EnhancedScroller;
-using Multiplayer;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,7 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public class RankingItem : EnhancedScrollerCellView
 {
-	private long id;
+	public long id;
 
 	public Image avatar;
 
@@ -21,13 +19,13 @@ public class RankingItem : EnhancedScrollerCellView
 
 	public TextMeshProUGUI txtIconRank;
 
-	[SerializeField] private TextMeshProUGUI txtName;
+	[SerializeField] public TextMeshProUGUI txtName;
 
-	[SerializeField] private TextMeshProUGUI txtGiaToc;
+	[SerializeField] public TextMeshProUGUI txtGiaToc;
 
-	[SerializeField] private TextMeshProUGUI txtLevel;
+	[SerializeField] public TextMeshProUGUI txtLevel;
 
-	[SerializeField] private TextMeshProUGUI txtSucManh;
+	[SerializeField] public TextMeshProUGUI txtSucManh;
 
 	[SerializeField] private List<Sprite> sprites;
 
@@ -41,6 +39,11 @@ public class RankingItem : EnhancedScrollerCellView
 
 	[SerializeField] private Button btnCopyID;
 
+	// Rank bands and reward badges the ranking popups set on the cell.
+	public TextMeshProUGUI TextLine1, TextLine2, TextLine3, TextLine4;
+
+	public ListPhoBanGif gemStar1, gemStar2, gemStar3, gemStar4, gemStarGif, gif;
+
 	private void Start()
 	{
 	}
@@ -50,6 +53,30 @@ public class RankingItem : EnhancedScrollerCellView
 	/// </summary>
 	public void LoadData(RankPB rankPB, RankingState state, UiManager uiManager)
 	{
+	}
+
+	/// <summary>
+	/// Binds a row together with the reward tier of its rank.
+	/// </summary>
+	public void SetData(RankPB rankPB, ListPhoBanGif gift)
+	{
+		gif = gift;
+		LoadData(rankPB, _curState, _uiManager);
+	}
+
+	/// <summary>
+	/// Binds a row of the given board; line is the 1-based row, onClick runs with the row's name.
+	/// </summary>
+	public void SetDataRank(RankPB rankPB, bool seaServer, int line, System.Action<string> onClick, RankingState state)
+	{
+		LoadData(rankPB, state, _uiManager);
+		btnShow.onClick.RemoveAllListeners();
+		btnShow.onClick.AddListener(() => onClick(rankPB.Name));
+	}
+
+	public void Dispose()
+	{
+		btnShow.onClick.RemoveAllListeners();
 	}
 
 	private void Awake()

@@ -76,6 +76,22 @@ public enum RankingState
     TAN_BINH_THUY_1 = 75,
     TAN_BINH_THUY_2 = 76,
     HE_ALL = 77,
+    // Boards named by the ranking screens (PopupRanking tabs, DHVT day/week/month, Boss Fide X/C/B/A, sea-server).
+    MacDinh = 100,
+    RankLevel = 101,
+    RankSuc_Manh = 102,
+    RankBest_Of_Week = 103,
+    Rank_Nam_Hung = 104,
+    DieuKienReset = 105,
+    SeaServerRank = 106,
+    Day = 107,
+    Ngay = 108,
+    Tuan = 109,
+    Month = 110,
+    X = 111,
+    C = 112,
+    B = 113,
+    A = 114,
     /// <summary>
     /// None is 99, not zero, so a default zero means AllCapDo rather than no board.
     /// </summary>

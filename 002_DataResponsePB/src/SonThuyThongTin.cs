@@ -63,13 +63,13 @@ public class SonThuyThongTin : PopupBase
                     if (SonThuyInfo.SonThuy.Players.Count > Index)
                     {
                         txtStatus.text = "\nGoi Non Buon, Phong Thu";
-                        txtTime.text = StaticValue.FormatTimeToMMSS(
+                        txtTime.text = Utilities.FormatTimeToMMSS(
                           0);
                     }
                     else
                     {
                         txtStatus.text = "\nGoi Non Buon, Phong Thu";
-                        txtTime.text = StaticValue.FormatTimeToMMSS(
+                        txtTime.text = Utilities.FormatTimeToMMSS(
                       time - timeCount);
                     }
                     if (!btnJoin.gameObject.activeSelf)
@@ -80,7 +80,7 @@ public class SonThuyThongTin : PopupBase
                 else
                 {
                     txtStatus.text = "\nGoi Non Buon, Phong Thu";
-                    txtTime.text = StaticValue.FormatTimeToMMSS(
+                    txtTime.text = Utilities.FormatTimeToMMSS(
                   SonThuyInfo.SonThuy.Time - timeCount);
 
                     if (btnJoin.gameObject.activeSelf)

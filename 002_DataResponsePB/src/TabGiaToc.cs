@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using Game.Candidate;
-using Game.Data;
-using Game.Enums;
-using Service.UI;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -37,11 +33,54 @@ public class TabGiaToc : PopupBase
 
 	private GiaTocLichSu giaTocLichSu;
 
-	private GuildProperties _guildInfoPBResponse;
+	private DataResponsePB.GuildInfoPBResponse _guildInfoPBResponse;
+
+	/// <summary>
+	/// What the popup is opened for: another guild, the player's own guild, no guild yet, or creating one.
+	/// </summary>
+	public enum ShowType
+	{
+		XEM_GIA_TOC,
+		GIA_TOC_CUA_TOI,
+		GIA_TOC_CHUA_CO,
+		TAO_GIA_TOC
+	}
+
+	/// <summary>
+	/// The tab currently shown.
+	/// </summary>
+	public enum GuildTab
+	{
+		None,
+		ChuaCoGiaToc,
+		GiaTocThongTin,
+		GiaTocSyvazaVien,
+		GiaTocNhanThuat,
+		GiaTocLichSu
+	}
+
+	private ShowType IsType;
+
+	private GuildTab CurrentState;
+
+	public void Show(ShowType type)
+	{
+		IsType = type;
+		Show();
+	}
+
+	/// <summary>
+	/// The join-request list of the guild is open.
+	/// </summary>
+	private bool IsReqListOpen()
+	{
+		PopupBanbeReq req = uiManager.GetUiBanBeReq();
+		return req != null && req.gameObject.activeSelf;
+	}
 
 	public override void Close()
 	{
-		SoundManager.PlaySfx(SoundId.SFX_CLOSE);
+		AudioManager.Instance.PlayClickUI();
 		if (transform != null)
 		{
 			transform.gameObject.SetActive(value: false);
@@ -54,32 +93,30 @@ public class TabGiaToc : PopupBase
 	/// </summary>
 	public override void Dispose()
 	{
-		SoundManager.PlaySfx(SoundId.SFX_CLOSE);
-		BaseView.BackStackIgnored.Remove(ScreenId);
+		AudioManager.Instance.PlayClickUI();
 		Close();
 		foreach (Button listBtn in listBtnHeader)
 		{
 			listBtn.onClick.RemoveAllListeners();
 		}
 		closeBtn.onClick.RemoveAllListeners();
-		UIManager.UiManagerGuild.TuDoiCuokDoi.TuDoiView.canvasRect.gameObject.UpdateCurrencyMenuEvent();
-		if (UIManager.UiManagerGuild.GiaToc.CurrentState == CandidateState.Showing)
+		if (gameObject.activeSelf)
 		{
-			if (UIManager.UiManagerGuild.GiaToc.GiaTocThongTin != null)
+			if (giaTocThongTin != null)
 			{
-				UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.gameObject.SetActive(false);
+				giaTocThongTin.gameObject.SetActive(false);
 			}
-			if (UIManager.UiManagerGuild.GiaToc.GiaTocSyvazaVien != null)
+			if (giaTocSyvazaVien != null)
 			{
-				UIManager.UiManagerGuild.GiaToc.GiaTocSyvazaVien.gameObject.SetActive(false);
+				giaTocSyvazaVien.gameObject.SetActive(false);
 			}
-			if (UIManager.UiManagerGuild.GiaToc.GiaTocLichSu != null)
+			if (giaTocLichSu != null)
 			{
-				UIManager.UiManagerGuild.GiaToc.GiaTocLichSu.gameObject.SetActive(false);
+				giaTocLichSu.gameObject.SetActive(false);
 			}
-			if (UIManager.UiManagerGuild.GiaToc.GiaTocNhanThuat != null)
+			if (giaTocNhanThuat != null)
 			{
-				UIManager.UiManagerGuild.GiaToc.GiaTocNhanThuat.gameObject.SetActive(false);
+				giaTocNhanThuat.gameObject.SetActive(false);
 			}
 		}
 		base.Dispose();
@@ -92,19 +129,18 @@ public class TabGiaToc : PopupBase
 	/// </summary>
 	public override void Init(UiManager _uiManager)
 	{
-		UIManager = _uiManager;
+		uiManager = _uiManager;
 		gameObject.SetActive(false);
-		_uiManager.UiManagerGuild.GiaToc.gameObject.SetActive(false);
 		for (int i = 0; i < listBtnHeader.Count; i++)
 		{
-			if (UIManager.UiManagerGuild.GiaToc.IsType == ShowType.XEM_GIA_TOC)
+			if (IsType == ShowType.XEM_GIA_TOC)
 			{
 				if (i == 3)
 				{
 					listBtnHeader[i].gameObject.SetActive(false);
 				}
 			}
-			else if (UIManager.UiManagerGuild.GiaToc.IsType == ShowType.GIA_TOC_CUA_TOI && i == 1)
+			else if (IsType == ShowType.GIA_TOC_CUA_TOI && i == 1)
 			{
 				listBtnHeader[i].gameObject.SetActive(false);
 			}
@@ -114,27 +150,24 @@ public class TabGiaToc : PopupBase
 				OnClick_Header_Btn(btn);
 			});
 		}
-		_uiManager.UiManagerGuild.GiaToc.TuDungIcon.gameObject.SetActive(false);
 	}
 
 	public override void Show()
 	{
-		UIManager.UiManagerGuild.GiaToc.UpdateView();
-		UIManager.UiManagerGuild.TuDoiCuokDoi.TuDoiView.canvasRect.gameObject.UpdateCurrencyMenuEvent();
 		CloseAllTab();
 		gameObject.SetActive(true);
 		// When viewing another guild, the scale-in tween runs first and tab 1 is selected only
 		// after it finishes. Own guild opens on tab 3, and every other type opens on tab 0.
-		if (UIManager.UiManagerGuild.GiaToc.IsType == ShowType.XEM_GIA_TOC)
+		if (IsType == ShowType.XEM_GIA_TOC)
 		{
-			UIManager.UiManagerGuild.GiaToc.gameObject.SetActive(true);
-			UIManager.UiManagerGuild.GiaToc.transform.localScale = Vector3.zero;
-			UIManager.UiManagerGuild.GiaToc.transform.DOScale(Vector3.one, 0.2f).SetEase(Ease.InBack).OnComplete(delegate
+			gameObject.SetActive(true);
+			transform.localScale = Vector3.zero;
+			transform.DOScale(Vector3.one, 0.2f).SetEase(Ease.InBack).OnComplete(delegate
 			{
 				OnClick_Header_Btn(listBtnHeader[1]);
 			});
 		}
-		else if (UIManager.UiManagerGuild.GiaToc.IsType == ShowType.GIA_TOC_CUA_TOI)
+		else if (IsType == ShowType.GIA_TOC_CUA_TOI)
 		{
 			OnClick_Header_Btn(listBtnHeader[3]);
 		}
@@ -192,7 +225,7 @@ public class TabGiaToc : PopupBase
 	/// </summary>
 	public void AciveHeaderBtn(bool Active)
 	{
-		if (((GameContext.IsMobile && UIManager.UiManagerGuild.GiaToc.ScreenManager.GetCurrentSceen() is AskForListGuild) || (!GameContext.IsMobile && UIManager.UiManagerGuild.GiaToc.ScreenManager.GetLastSceen() is AskForListGuild)) && UIManager.UiManagerGuild.GiaToc.IsType != ShowType.XEM_GIA_TOC)
+		if (((Application.isMobilePlatform && IsReqListOpen()) || (!Application.isMobilePlatform && IsReqListOpen())) && IsType != ShowType.XEM_GIA_TOC)
 		{
 			foreach (Button listBtn in listBtnHeader)
 			{
@@ -206,7 +239,7 @@ public class TabGiaToc : PopupBase
 				listBtn2.gameObject.SetActive(Active);
 			}
 		}
-		if (UIManager.UiManagerGuild.GiaToc.IsType == ShowType.XEM_GIA_TOC && (GameContext.IsMobile || UIManager.UiManagerGuild.GiaToc.ScreenManager.GetLastSceen() is AskForListGuild))
+		if (IsType == ShowType.XEM_GIA_TOC && (Application.isMobilePlatform || IsReqListOpen()))
 		{
 			listBtnHeader[3].gameObject.SetActive(false);
 		}
@@ -223,7 +256,7 @@ public class TabGiaToc : PopupBase
 
 	public void GetListGiaToc(DataResponsePB.ListGuildInfoPB listGuildInfoPB)
 	{
-		UIManager.UiManagerGuild.GiaToc.Show(ShowType.GIA_TOC_CHUA_CO);
+		Show(ShowType.GIA_TOC_CHUA_CO);
 	}
 
 	/// <summary>
@@ -231,108 +264,79 @@ public class TabGiaToc : PopupBase
 	/// other rank selects GIA_TOC_0. Rank 2 keeps the Giao button. Ranks 0, 1 and 3 lose the delete
 	/// button and the higher sidebar entries.
 	/// </summary>
-	public void GetGiaTocInfo(GuildProperties guildInfoPBResponse)
+	public void GetGiaTocInfo(DataResponsePB.GuildInfoPBResponse guildInfoPBResponse)
 	{
 		_guildInfoPBResponse = guildInfoPBResponse;
 		// For the guild-creation type, the view is reshown and no details are filled in.
-		if (UIManager.UiManagerGuild.GiaToc.IsType == ShowType.TAO_GIA_TOC)
+		if (IsType == ShowType.TAO_GIA_TOC)
 		{
-			UIManager.UiManagerGuild.GiaToc.Show(ShowType.TAO_GIA_TOC);
+			Show(ShowType.TAO_GIA_TOC);
 			return;
 		}
-		UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.txtGiaTocNhanThuat.text = guildInfoPBResponse.GuildMartialOfChar.ToString();
-		if (guildInfoPBResponse.GuildMartialOfChar == 4)
+		giaTocThongTin.txtGiaTocNhanThuat.text = guildInfoPBResponse.typeMember.ToString();
+		if (guildInfoPBResponse.typeMember == 4)
 		{
-			if (!GameContext.IsMobile)
-			{
-				// giaTocThongTin is never assigned in this class, so this desktop branch throws
-				// when it is null.
-				giaTocThongTin._sideBarDesktop.SetActiveButton(Sidebar.Type.GIA_TOC_1);
-				giaTocThongTin._menuButtonList[0].image.sprite = giaTocThongTin._menuButtonList[0].pressedSprite;
-				TextMeshProUGUI txtButton = giaTocThongTin._menuButtonList[0].txtButton;
-				txtButton.color = giaTocThongTin.selectedColor;
-				txtButton.fontStyle = FontStyles.Bold;
-			}
 		}
 		else
 		{
-			UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.txtTitle.text = (GameContext.IsMobile ? "Thành viên" : "Thành viên - Thời gian gia nhập");
-			if (!GameContext.IsMobile)
-			{
-				giaTocThongTin._sideBarDesktop.SetActiveButton(Sidebar.Type.GIA_TOC_0);
-				giaTocThongTin._menuButtonList[0].image.sprite = giaTocThongTin._menuButtonList[0].pressedSprite;
-				TextMeshProUGUI txtButton2 = giaTocThongTin._menuButtonList[0].txtButton;
-				txtButton2.color = giaTocThongTin.selectedColor;
-				txtButton2.fontStyle = FontStyles.Bold;
-			}
+			giaTocThongTin.txtTitle.text = (Application.isMobilePlatform ? "Thành viên" : "Thành viên - Thời gian gia nhập");
 		}
 		// Stops after the sidebar setup if the popup was disposed, so a late server reply does not
 		// fill a closed view.
-		if (_isDisposed)
+		if (!gameObject.activeSelf)
 		{
 			return;
 		}
-		UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.txtGiaTocNhanThuat.text = guildInfoPBResponse.GuildMartialOfChar.ToString();
-		UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.Show();
-		if (UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.scrollSnap != null)
+		giaTocThongTin.txtGiaTocNhanThuat.text = guildInfoPBResponse.typeMember.ToString();
+		giaTocThongTin.Show();
+		if (giaTocThongTin.scrollSnap != null)
 		{
-			UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.scrollSnap.manualOffSet.x = 0f;
-			UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.scrollSnap.manualOffSet.y = 0f;
-			UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.scrollSnap.GetComponent<_ScrollRect>().content.localPosition = new Vector3(0f, 0f, 0f);
+			giaTocThongTin.scrollSnap.manualOffSet.x = 0f;
+			giaTocThongTin.scrollSnap.manualOffSet.y = 0f;
+			giaTocThongTin.scrollSnap.GetComponent<ScrollRect>().content.localPosition = new Vector3(0f, 0f, 0f);
 		}
-		UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.txtNameGiaToc.text = guildInfoPBResponse.Name;
-		UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.txtNumberMember.text = $"{guildInfoPBResponse.CurrentMembers}/{guildInfoPBResponse.MaxMembers}";
-		UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.txtTaiSanHienTai.text = GameContext.ConvertNumber((ulong)guildInfoPBResponse.Wealth);
-		UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.txtPhucLoiHoatDong.text = GameContext.ConvertNumber((ulong)guildInfoPBResponse.Activity);
-		TextMeshProUGUI txtMessage = UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.txtMessage;
+		giaTocThongTin.txtNameGiaToc.text = guildInfoPBResponse.Name;
+		giaTocThongTin.txtNumberMember.text = $"{guildInfoPBResponse.currentMember}/{guildInfoPBResponse.maxMember}";
+		giaTocThongTin.txtTaiSanHienTai.text = Utilities.FormatNumber((ulong)guildInfoPBResponse.guildGold);
+		giaTocThongTin.txtPhucLoiHoatDong.text = Utilities.FormatNumber((ulong)guildInfoPBResponse.numberThamGiaPhoBan);
+		TextMeshProUGUI txtMessage = giaTocThongTin.txtMessage;
 		string text;
 		// An empty or null introduction shows a placeholder. Otherwise the text is shortened
 		// through SubstringName with 23 and 4.
-		if (string.IsNullOrEmpty(guildInfoPBResponse.Introduction))
+		if (string.IsNullOrEmpty(guildInfoPBResponse.Slogan))
 		{
 			text = "Chưa nhập giới thiệu";
 		}
 		else
 		{
-			text = (UIManager as UiManager).SubstringName(guildInfoPBResponse.Introduction, 23, 4);
+			text = uiManager.SubstringName(guildInfoPBResponse.Slogan, 23, 4);
 		}
 		txtMessage.text = text;
-		UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.dropInputFieldNamePro.text = guildInfoPBResponse.Name;
-		UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.dropInputFieldMessage.text = guildInfoPBResponse.Introduction;
+		giaTocThongTin.dropInputFieldNamePro.text = guildInfoPBResponse.Name;
+		giaTocThongTin.dropInputFieldMessage.text = guildInfoPBResponse.Slogan;
 		// The rank is compared as text, so "2" means GuildMartialOfChar equals 2.
-		if (guildInfoPBResponse.GuildMartialOfChar.ToString() != "2")
+		if (guildInfoPBResponse.typeMember.ToString() != "2")
 		{
-			UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.btnGiao.gameObject.SetActive(false);
-			if (!GameContext.IsMobile)
-			{
-				UIManager.UiManagerGuild.GiaToc.GiaTocThongTin._sideBarDesktop.uiButtons[UIManager.UiManagerGuild.GiaToc.GiaTocThongTin._sideBarDesktop.uiButtons.Count - 1].transform.gameObject.SetActive(false);
-			}
-			UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.btnOut.gameObject.SetActive(true);
+			giaTocThongTin.btnGiao.gameObject.SetActive(false);
+			giaTocThongTin.btnOut.gameObject.SetActive(true);
 		}
-		int guildMartialOfChar = guildInfoPBResponse.GuildMartialOfChar;
+		int guildMartialOfChar = guildInfoPBResponse.typeMember;
 		if ((0 <= guildMartialOfChar && guildMartialOfChar <= 1) || guildMartialOfChar == 3)
 		{
-			UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.btnDelete.gameObject.SetActive(false);
-			if (!GameContext.IsMobile)
+			giaTocThongTin.btnDelete.gameObject.SetActive(false);
+			if (!Application.isMobilePlatform)
 			{
-				for (int i = 2; i < UIManager.UiManagerGuild.GiaToc.GiaTocThongTin._sideBarDesktop.uiButtons.Count; i++)
-				{
-					UIManager.UiManagerGuild.GiaToc.GiaTocThongTin._sideBarDesktop.uiButtons[i].transform.gameObject.SetActive(false);
-				}
-			}
-			if (!GameContext.IsMobile)
-			{
-				UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.pane.content.Find("Content/Button").transform.GetChild(1).gameObject.SetActive(false);
+				giaTocThongTin.pane.content.Find("Content/Button").transform.GetChild(1).gameObject.SetActive(false);
 			}
 			else
 			{
-				UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.btn0.SetActive(false);
-				UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.btn1.SetActive(false);
+				giaTocThongTin.btn0.SetActive(false);
+				giaTocThongTin.btn1.SetActive(false);
 			}
 		}
 		else
 		{
-			UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.btn0.SetActive(true);
+			giaTocThongTin.btn0.SetActive(true);
 		}
 	}
 
@@ -363,20 +367,22 @@ public class TabGiaToc : PopupBase
 
 	public void ShowTabChuaCoGiaToc(DataResponsePB.ListGuildInfoPB listGuildInfoPB)
 	{
-		UIManager.UiManagerGuild.GiaToc.GiaTocChuaCoGiaToc.gameObject.SetActive(true);
+		CurrentState = GuildTab.ChuaCoGiaToc;
+		chuaCoGiaToc.gameObject.SetActive(true);
 	}
 
 	public void CloseTabChuaCoGiaToc()
 	{
-		if (UIManager.UiManagerGuild.GiaToc.CurrentState == CandidateState.ChuaCoGiaToc)
+		if (CurrentState == GuildTab.ChuaCoGiaToc)
 		{
-			UIManager.UiManagerGuild.GiaToc.GiaTocChuaCoGiaToc.gameObject.SetActive(false);
+			chuaCoGiaToc.gameObject.SetActive(false);
 		}
 	}
 
-	public void ShowTabGiaTocThongTin(GuildProperties guildInfoPBResponse)
+	public void ShowTabGiaTocThongTin(DataResponsePB.GuildInfoPBResponse guildInfoPBResponse)
 	{
-		UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.gameObject.SetActive(true);
+		CurrentState = GuildTab.GiaTocThongTin;
+		giaTocThongTin.gameObject.SetActive(true);
 	}
 
 	/// <summary>
@@ -385,48 +391,51 @@ public class TabGiaToc : PopupBase
 	/// </summary>
 	public void CloseTabGiaTocThongTin()
 	{
-		if (UIManager.UiManagerGuild.GiaToc.CurrentState != CandidateState.GiaTocThongTin)
+		if (CurrentState != GuildTab.GiaTocThongTin)
 		{
-			UIManager.UiManagerGuild.GiaToc.GiaTocThongTin.gameObject.SetActive(false);
+			giaTocThongTin.gameObject.SetActive(false);
 		}
 	}
 
-	public void ShowTabGiaTocSyvazaVien(GuildProperties guildInfoPBResponse)
+	public void ShowTabGiaTocSyvazaVien(DataResponsePB.GuildInfoPBResponse guildInfoPBResponse)
 	{
-		UIManager.UiManagerGuild.GiaToc.GiaTocSyvazaVien.gameObject.SetActive(true);
+		CurrentState = GuildTab.GiaTocSyvazaVien;
+		giaTocSyvazaVien.gameObject.SetActive(true);
 	}
 
 	public void CloseTabGiaTocSyvazaVien()
 	{
-		if (UIManager.UiManagerGuild.GiaToc.CurrentState != CandidateState.GiaTocSyvazaVien)
+		if (CurrentState != GuildTab.GiaTocSyvazaVien)
 		{
-			UIManager.UiManagerGuild.GiaToc.GiaTocSyvazaVien.gameObject.SetActive(false);
+			giaTocSyvazaVien.gameObject.SetActive(false);
 		}
 	}
 
-	public void ShowTabGiaTocNhanThuat(GuildProperties guildInfoPBResponse)
+	public void ShowTabGiaTocNhanThuat(DataResponsePB.GuildInfoPBResponse guildInfoPBResponse)
 	{
-		UIManager.UiManagerGuild.GiaToc.GiaTocNhanThuat.gameObject.SetActive(true);
+		CurrentState = GuildTab.GiaTocNhanThuat;
+		giaTocNhanThuat.gameObject.SetActive(true);
 	}
 
 	public void CloseTabGiaTocNhanThuat()
 	{
-		if (UIManager.UiManagerGuild.GiaToc.CurrentState != CandidateState.GiaTocNhanThuat)
+		if (CurrentState != GuildTab.GiaTocNhanThuat)
 		{
-			UIManager.UiManagerGuild.GiaToc.GiaTocNhanThuat.gameObject.SetActive(false);
+			giaTocNhanThuat.gameObject.SetActive(false);
 		}
 	}
 
 	public void ShowTabGiaTocLichSu()
 	{
-		UIManager.UiManagerGuild.GiaToc.GiaTocLichSu.gameObject.SetActive(true);
+		CurrentState = GuildTab.GiaTocLichSu;
+		giaTocLichSu.gameObject.SetActive(true);
 	}
 
 	public void CloseTabGiaTocLichSu()
 	{
-		if (UIManager.UiManagerGuild.GiaToc.CurrentState != CandidateState.GiaTocLichSu)
+		if (CurrentState != GuildTab.GiaTocLichSu)
 		{
-			UIManager.UiManagerGuild.GiaToc.GiaTocLichSu.gameObject.SetActive(false);
+			giaTocLichSu.gameObject.SetActive(false);
 		}
 	}
 }

@@ -257,4 +257,19 @@ public partial class UiManager : MonoBehaviour
     UnityEngine.Events.UnityAction<long, int, string> KyGuiEquipSetup;
     #endregion
 
+
+    /// <summary>
+    /// Breaks text into lines of at most lineLength characters and keeps at most maxLines of them,
+    /// ending with "..." when something was cut (guild slogans in TabGiaToc).
+    /// </summary>
+    public string SubstringName(string text, int lineLength, int maxLines)
+    {
+        var lines = new System.Collections.Generic.List<string>();
+        for (int i = 0; i < text.Length && lines.Count < maxLines; i += lineLength)
+        {
+            lines.Add(text.Substring(i, System.Math.Min(lineLength, text.Length - i)));
+        }
+        string result = string.Join("\n", lines);
+        return lineLength * maxLines < text.Length ? result + "..." : result;
+    }
 }
