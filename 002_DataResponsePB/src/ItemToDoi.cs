@@ -40,4 +40,28 @@ public class ItemToDoi : MonoBehaviour
 	public void Setup(DataResponsePB.ToDoiShortPB toDoiShortPB)
 	{
 	}
+
+	// Member-slot use in UiToDoi: frameInfo is the empty-slot frame, txtBlockInfo the blocked label.
+	public TextMeshProUGUI txtBlockInfo;
+
+	public GameObject frameInfo;
+
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
+
+	/// <summary>
+	/// Shows a party member in this slot.
+	/// </summary>
+	public void SetData(PartyInfoCharacter member, UiToDoi owner)
+	{
+		frameInfo.SetActive(false);
+		txtName.text = member.PlayerName;
+	}
+
+	public void Dispose()
+	{
+		btnReqJoin.onClick.RemoveAllListeners();
+	}
 }

@@ -233,6 +233,24 @@ public partial class UiManager : MonoBehaviour
     public  void CallPartyReq(ListCharacterPB pb) {
         
     }
+    public  void AddHandleOtherParty(UnityAction<ListToDoiShortPB> unityAction) {
+        OtherPartyAction += unityAction;
+    }
+    public  void RemoveHandleOtherParty(UnityAction<ListToDoiShortPB> unityAction) {
+        OtherPartyAction -= unityAction;
+    }
+    public  void CallOtherParty(ListToDoiShortPB pb) {
+        OtherPartyAction?.Invoke(pb);
+    }
+    public  void AddHandleDisbanParty(UnityAction<PBLong> unityAction) {
+        DisbanPartyAction += unityAction;
+    }
+    public  void RemoveHandleDisbanParty(UnityAction<PBLong> unityAction) {
+        DisbanPartyAction -= unityAction;
+    }
+    public  void CallDisbanParty(PBLong pb) {
+        DisbanPartyAction?.Invoke(pb);
+    }
     public  void AddHandleLockParty(UnityAction<PBBool> unityAction) {
         
     }

@@ -227,6 +227,8 @@ public partial class UiManager : MonoBehaviour
     UnityEngine.Events.UnityAction<DataResponsePB.PBInt> BattleStatePBDataThap;
     UnityEngine.Events.UnityAction<DataResponsePB.ListCharacterPB> PartyReqAction;
     UnityEngine.Events.UnityAction<DataResponsePB.PBBool> LockPartyAction;
+    UnityEngine.Events.UnityAction<DataResponsePB.ListToDoiShortPB> OtherPartyAction;
+    UnityEngine.Events.UnityAction<DataResponsePB.PBLong> DisbanPartyAction;
     UnityEngine.Events.UnityAction<List<int>> ReddotNoticeAction;
     #endregion
     TypeBST _stateBST;
@@ -262,6 +264,16 @@ public partial class UiManager : MonoBehaviour
     /// Breaks text into lines of at most lineLength characters and keeps at most maxLines of them,
     /// ending with "..." when something was cut (guild slogans in TabGiaToc).
     /// </summary>
+    /// <summary>
+    /// The UI root of the scene, set when it wakes.
+    /// </summary>
+    public static UiManager Instance { get; private set; }
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+
     public string SubstringName(string text, int lineLength, int maxLines)
     {
         var lines = new System.Collections.Generic.List<string>();

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Game.Candidate;
-using Game.Data;
-using Service.UI;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -78,12 +75,31 @@ public class UiToDoi : PopupBase
 	[SerializeField]
 	private Button btnlockOn;
 
+	[SerializeField]
+	private Button btnCheDoCongThem_Off;
+
+	[SerializeField]
+	private RectTransform rt_ChuyenSinh;
+
+	[SerializeField]
+	private Slider com_ChuyenSinh;
+
+	/// <summary>
+	/// Elements (ElementSmall 1..5) the party members cover, refreshed by UpdateToDoiInfo.
+	/// </summary>
+	private List<int> arrElementForce = new List<int>();
+
+	/// <summary>
+	/// Target of the party requests, as for the keep-alive send.
+	/// </summary>
+	private const int PartyTarget = 5;
+
 	/// <summary>
 	/// Only hides the panel. Listeners and socket events stay attached until Dispose runs.
 	/// </summary>
 	public override void Close()
 	{
-		SoundManager.PlaySfx(SoundId.SFX_CLOSE);
+		AudioManager.Instance.PlayClickUI();
 		if (transform != null)
 		{
 			transform.gameObject.SetActive(value: false);
@@ -104,16 +120,14 @@ public class UiToDoi : PopupBase
 		btnListReq.onClick.RemoveAllListeners();
 		btnTuDuyetOff.onClick.RemoveAllListeners();
 		btnTuDuyetOn.onClick.RemoveAllListeners();
-		((SocketManager)UIManager.SocketManager).OnReciveLookUpToDoiShortResponse -= UpdateInfoOtherToDoi;
-		((SocketManager)UIManager.SocketManager).OnReciveGetGuildSuccess -= Disband;
-		((SocketManager)UIManager.SocketManager).OnReciveResponseLockToDoi -= SetLockToDoi;
-		_isDisposed = true;
+		uiManager.RemoveHandleOtherParty(UpdateInfoOtherToDoi);
+		uiManager.RemoveHandleDisbanParty(Disband);
+		uiManager.RemoveHandleLockParty(SetLockToDoi);
 		foreach (ItemToDoi itemToDoi in itemToDois)
 		{
 			itemToDoi.Dispose();
 		}
 		itemToDois.Clear();
-		BaseView.BackStackIgnored.Remove(ScreenId);
 		GC.Collect();
 	}
 
@@ -137,44 +151,42 @@ public class UiToDoi : PopupBase
 	/// </summary>
 	public override void Init(UiManager _uiManager)
 	{
-		UIManager = _uiManager;
-		_uiManager.UiManagerGuild.TuDoiCuokDoi.TuDoiView.canvasRect.gameObject.UpdateCurrencyMenuEvent();
+		uiManager = _uiManager;
 		btnGiaiTan.onClick.AddListener(delegate
 		{
-			SystemMessageManager.SetMessageBoxYesNo("Bạn có chắc muốn giải tán đội.", null, delegate
+			CanvasNotice.Instance.ShowNoticeYesNo("Bạn có chắc muốn giải tán đội.", delegate
 			{
-				((SocketManager)UIManager.SocketManager).RequestRemoveToDoi();
-			}, null, null, null);
+				NetworkManager.Instance.SendOut(PartyTarget, CMDClient.DISBAN_TO_DOI);
+			});
 		});
 		btnRoiToDoi.onClick.AddListener(delegate
 		{
-			((SocketManager)UIManager.SocketManager).RequestLeaveToDoi();
+			NetworkManager.Instance.SendOut(new DataResponsePB.PBLong { Value = GameManager.Instance.GetMyId() }, PartyTarget, CMDClient.REMOVE_PLAYER_TO_DOI);
 		});
 		btnTimToDoi.onClick.AddListener(OnClickTimToDoi);
 		btnXemToDoi.onClick.AddListener(OnClickXemToDoi);
 		btnTaoToDoi.onClick.AddListener(delegate
 		{
-			SystemMessageManager.SetMessageBoxYesNo("Bạn đang có tổ đội, bạn có muốn tạo 1 tổ đội mới.", null, delegate
+			CanvasNotice.Instance.ShowNoticeYesNo("Bạn đang có tổ đội, bạn có muốn tạo 1 tổ đội mới.", delegate
 			{
-				((SocketManager)UIManager.SocketManager).RequestTaoToDoi(3);
+				NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = 3 }, PartyTarget, CMDClient.INFO_TO_DOI);
 				Close();
-				UIManager.SocketManager.RequestGetToDoiFight(onOffWatch: false);
-			}, null, null, null);
+			});
 		});
 		btnListReq.onClick.AddListener(delegate
 		{
-			((SocketManager)UIManager.SocketManager).RequestGetListRequestToJoinGuild(1);
+			NetworkManager.Instance.SendOut(PartyTarget, CMDClient.PLAYER_GET_DON_XIN_TO_DOI);
 		});
 		btnTuDuyetOff.onClick.AddListener(() => OnClick_TuDuyet(Lock: false));
 		btnTuDuyetOn.onClick.AddListener(() => OnClick_TuDuyet(Lock: true));
-		((SocketManager)UIManager.SocketManager).OnReciveLookUpToDoiShortResponse += UpdateInfoOtherToDoi;
-		((SocketManager)UIManager.SocketManager).OnReciveGetGuildSuccess += Disband;
-		((SocketManager)UIManager.SocketManager).OnReciveResponseLockToDoi += SetLockToDoi;
+		uiManager.AddHandleOtherParty(UpdateInfoOtherToDoi);
+		uiManager.AddHandleDisbanParty(Disband);
+		uiManager.AddHandleLockParty(SetLockToDoi);
 	}
 
 	private void OnClickTimToDoi()
 	{
-		UIManager.ShowPopup(UIManager.UiManagerGuild.TimToDoi.PopupType, null);
+		_timToDoiScoll.SetActive(true);
 	}
 
 	private void UpdateInfoOtherToDoi(DataResponsePB.ListToDoiShortPB obj)
@@ -192,7 +204,7 @@ public class UiToDoi : PopupBase
 
 	private void OnClickXemToDoi()
 	{
-		((SocketManager)UIManager.SocketManager).RequestLookUpToDoiShort(ObjInfo.LORD_ID, isMyToDoi: true);
+		NetworkManager.Instance.SendOut(new DataResponsePB.PBLong { Value = GameManager.Instance.GetMyId() }, PartyTarget, CMDClient.INFO_OTHER_TO_DOI);
 	}
 
 	/// <summary>
@@ -201,10 +213,6 @@ public class UiToDoi : PopupBase
 	/// </summary>
 	public override void Show()
 	{
-		if (UIManager != null)
-		{
-			UIManager.UiManagerGuild.TuDoiCuokDoi.gameObject.SetActive(true);
-		}
 		if (transform != null)
 		{
 			transform.gameObject.SetActive(true);
@@ -214,7 +222,7 @@ public class UiToDoi : PopupBase
 		Disband(null);
 		// Snap scrolling runs only on mobile. On desktop it is turned off so the list scrolls
 		// freely.
-		if (GameContext.IsMobile)
+		if (Application.isMobilePlatform)
 		{
 			if (!toDoiPlayerScoll.GetComponent<ScrollSnap>().isActiveAndEnabled)
 			{
@@ -233,7 +241,7 @@ public class UiToDoi : PopupBase
 		{
 			LayoutRebuilder.ForceRebuildLayoutImmediate((RectTransform)_holderItemToDoi.transform);
 		}
-		if (!GameContext.IsMobile)
+		if (!Application.isMobilePlatform)
 		{
 			_holderItemToDoi.GetComponent<RectTransform>().GetComponent<ContentSizeFitter>().enabled = true;
 		}
@@ -242,7 +250,7 @@ public class UiToDoi : PopupBase
 
 	private void SetLockToDoi(DataResponsePB.PBBool isLock)
 	{
-		isTuDuyet = isLock.lock_;
+		isTuDuyet = isLock.Value;
 		btnTuDuyetOff.gameObject.SetActive(!isTuDuyet);
 		btnTuDuyetOn.gameObject.SetActive(isTuDuyet);
 	}
@@ -268,10 +276,11 @@ public class UiToDoi : PopupBase
 		// Members with CharacterMode 2 go first, then everyone else. For modes [1,2,1] the slot
 		// order is [2,1,1]. Any member whose mode is not 2 sets flag.
 		List<PartyInfoCharacter> list = new List<PartyInfoCharacter>();
+		arrElementForce = partyInfo.Friends.ConvertAll((PartyInfoCharacter x) => (int)x.PlayerClass);
 		bool flag = false;
-		foreach (PartyInfoCharacter memberListByID in partyInfo.MemberListByIDs)
+		foreach (PartyInfoCharacter memberListByID in partyInfo.Friends)
 		{
-			if (memberListByID.CharacterMode == 2)
+			if (memberListByID.IsLocalPlayer)
 			{
 				list.Add(memberListByID);
 			}
@@ -280,9 +289,9 @@ public class UiToDoi : PopupBase
 				flag = true;
 			}
 		}
-		foreach (PartyInfoCharacter memberListByID2 in partyInfo.MemberListByIDs)
+		foreach (PartyInfoCharacter memberListByID2 in partyInfo.Friends)
 		{
-			if (memberListByID2.CharacterMode != 2)
+			if (memberListByID2.IsLocalPlayer == false)
 			{
 				list.Add(memberListByID2);
 			}
@@ -305,34 +314,34 @@ public class UiToDoi : PopupBase
 				// dropped silently. A failure partway through a slot leaves that slot half set.
 				try
 				{
-					itemUIInfoSmalls[i].Init(list[i].info);
+					itemUIInfoSmalls[i].Setup(null, list[i]);
 					// ElementSmall values map to line indices as 1→3, 2→2, 3→4, 4→1, 5→0.
 					// CheckElement uses the same mapping.
-					if (list[i].info.ElementSmall == 1)
+					if ((int)list[i].PlayerClass == 1)
 					{
 						txtElementLine[3].color = lineON;
 					}
-					if (list[i].info.ElementSmall == 2)
+					if ((int)list[i].PlayerClass == 2)
 					{
 						txtElementLine[2].color = lineON;
 					}
-					if (list[i].info.ElementSmall == 3)
+					if ((int)list[i].PlayerClass == 3)
 					{
 						txtElementLine[4].color = lineON;
 					}
-					if (list[i].info.ElementSmall == 4)
+					if ((int)list[i].PlayerClass == 4)
 					{
 						txtElementLine[1].color = lineON;
 					}
-					if (list[i].info.ElementSmall == 5)
+					if ((int)list[i].PlayerClass == 5)
 					{
 						txtElementLine[0].color = lineON;
 					}
 					// This sets visibility for the leave button for the local player, but line 330
 					// then overrides it for every player.
-					if (UIManager.CharacterInfomaPBLocalData.CharacterInfo.Id == list[i].info.Id)
+					if (GameManager.Instance.GetMyId() == list[i].PlayerId)
 					{
-						btnRoiToDoi.gameObject.SetActive(list[i].info.Id != partyInfo.captainID);
+						btnRoiToDoi.gameObject.SetActive(list[i].PlayerId != partyInfo.MasterId);
 					}
 					itemToDois[i].Show();
 					itemToDois[i].SetData(list[i], this);
@@ -349,7 +358,7 @@ public class UiToDoi : PopupBase
 		{
 			try
 			{
-				itemUIInfoSmalls[j].Init(new CharacterInfo(-1L));
+				itemUIInfoSmalls[j].Setup(-1L, "", "", 0, false);
 				itemToDois[j].Show();
 				itemToDois[j].txtBlockInfo.gameObject.SetActive(value: false);
 				itemToDois[j].frameInfo.SetActive(value: true);
@@ -388,13 +397,13 @@ public class UiToDoi : PopupBase
 		// Every other case shows a fixed limit of 5.
 		if (flag && _isMaster)
 		{
-			txtToDoiCount.text = $"Thành viên Tổ đội ({partyInfo.MemberListByIDs.Count}/{partyInfo.MaxMemer})";
+			txtToDoiCount.text = $"Thành viên Tổ đội ({partyInfo.Friends.Count}/{5})";
 		}
 		else
 		{
-			txtToDoiCount.text = $"Thành viên Tổ đội ({partyInfo.MemberListByIDs.Count}/5)";
+			txtToDoiCount.text = $"Thành viên Tổ đội ({partyInfo.Friends.Count}/5)";
 		}
-		UIManager.UiManagerGuild.TuDoiCuokDoi.TuDoiView.CheckElement();
+		CheckElement();
 	}
 
 	/// <summary>
@@ -407,7 +416,7 @@ public class UiToDoi : PopupBase
 		{
 			try
 			{
-				itemUIInfoSmalls[i].Init(_data[i].info);
+				itemUIInfoSmalls[i].Setup(null, _data[i]);
 			}
 			catch
 			{
@@ -423,7 +432,7 @@ public class UiToDoi : PopupBase
 
 	public void RemoveSyvazaVien(long id)
 	{
-		data.RemoveAll((PartyInfoCharacter x) => x.info.Id == id);
+		data.RemoveAll((PartyInfoCharacter x) => x.PlayerId == id);
 		ReloadData(data);
 	}
 
@@ -431,14 +440,14 @@ public class UiToDoi : PopupBase
 	/// The parameter is ignored, which is why the method can also be called with null to clear the
 	/// slots.
 	/// </summary>
-	public void Disband(ToDoiGiaiTanInfo obj)
+	public void Disband(DataResponsePB.PBLong obj)
 	{
 		data = new List<PartyInfoCharacter>();
 		for (int i = 0; i < 5; i++)
 		{
 			try
 			{
-				itemUIInfoSmalls[i].Init(new CharacterInfo(-1L));
+				itemUIInfoSmalls[i].Setup(-1L, "", "", 0, false);
 				itemToDois[i].frameInfo.SetActive(value: true);
 				itemToDois[i].Show();
 				itemToDois[i].txtBlockInfo.gameObject.SetActive(value: false);
@@ -452,54 +461,54 @@ public class UiToDoi : PopupBase
 	}
 
 	/// <summary>
-	/// Lights lines from GameContext.ArrElementForce, then turns off any line whose element is
+	/// Lights lines from arrElementForce, then turns off any line whose element is
 	/// absent. Reincarnation controls appear only when the list has exactly 5 entries.
 	/// </summary>
 	public void CheckElement()
 	{
-		UIManager.UiManagerGuild.TuDoiCuokDoi.btnCheDoCongThem_Off.gameObject.SetActive(GameContext.ArrElementForce.Count != 5);
-		UIManager.UiManagerGuild.TuDoiCuokDoi.rt_ChuyenSinh.gameObject.SetActive(GameContext.ArrElementForce.Count == 5);
-		UIManager.UiManagerGuild.TuDoiCuokDoi.com_ChuyenSinh.val = 0.5f;
-		for (int i = 0; i < GameContext.ArrElementForce.Count; i++)
+		btnCheDoCongThem_Off.gameObject.SetActive(arrElementForce.Count != 5);
+		rt_ChuyenSinh.gameObject.SetActive(arrElementForce.Count == 5);
+		com_ChuyenSinh.value = 0.5f;
+		for (int i = 0; i < arrElementForce.Count; i++)
 		{
-			if (GameContext.ArrElementForce[i].Element == 1)
+			if (arrElementForce[i] == 1)
 			{
 				txtElementLine[3].color = lineON;
 			}
-			if (GameContext.ArrElementForce[i].Element == 2)
+			if (arrElementForce[i] == 2)
 			{
 				txtElementLine[2].color = lineON;
 			}
-			if (GameContext.ArrElementForce[i].Element == 3)
+			if (arrElementForce[i] == 3)
 			{
 				txtElementLine[4].color = lineON;
 			}
-			if (GameContext.ArrElementForce[i].Element == 4)
+			if (arrElementForce[i] == 4)
 			{
 				txtElementLine[1].color = lineON;
 			}
-			if (GameContext.ArrElementForce[i].Element == 5)
+			if (arrElementForce[i] == 5)
 			{
 				txtElementLine[0].color = lineON;
 			}
 		}
-		if (GameContext.ArrElementForce.Find((ElementForceData.ElementForce x) => x.Element == 5) == null)
+		if (!arrElementForce.Contains(5))
 		{
 			txtElementLine[0].color = lineOff;
 		}
-		if (GameContext.ArrElementForce.Find((ElementForceData.ElementForce x) => x.Element == 4) == null)
+		if (!arrElementForce.Contains(4))
 		{
 			txtElementLine[1].color = lineOff;
 		}
-		if (GameContext.ArrElementForce.Find((ElementForceData.ElementForce x) => x.Element == 2) == null)
+		if (!arrElementForce.Contains(2))
 		{
 			txtElementLine[2].color = lineOff;
 		}
-		if (GameContext.ArrElementForce.Find((ElementForceData.ElementForce x) => x.Element == 1) == null)
+		if (!arrElementForce.Contains(1))
 		{
 			txtElementLine[3].color = lineOff;
 		}
-		if (GameContext.ArrElementForce.Find((ElementForceData.ElementForce x) => x.Element == 3) == null)
+		if (!arrElementForce.Contains(3))
 		{
 			txtElementLine[4].color = lineOff;
 		}
@@ -513,22 +522,22 @@ public class UiToDoi : PopupBase
 	{
 		if (!Lock)
 		{
-			SystemMessageManager.SetMessageBoxYesNo("Kích hoạt chế độ tự duyệt sẽ tự phê duyệt các yêu cầu vào tổ đội", null, delegate
+			CanvasNotice.Instance.ShowNoticeYesNo("Kích hoạt chế độ tự duyệt sẽ tự phê duyệt các yêu cầu vào tổ đội", delegate
 			{
 				OnChangevalue_ToggleLock(true);
-			}, null, null, null);
+			});
 		}
 		else
 		{
-			SystemMessageManager.SetMessageBoxYesNo("Hủy chế độ tự duyệt sẽ yêu cầu bạn phê duyệt các yêu cầu vào tổ đội", null, delegate
+			CanvasNotice.Instance.ShowNoticeYesNo("Hủy chế độ tự duyệt sẽ yêu cầu bạn phê duyệt các yêu cầu vào tổ đội", delegate
 			{
 				OnChangevalue_ToggleLock(false);
-			}, null, null, null);
+			});
 		}
 	}
 
 	private void OnChangevalue_ToggleLock(bool Lock)
 	{
-		((SocketManager)UIManager.SocketManager).RequestChangeLockToDoi(Lock);
+		NetworkManager.Instance.SendOut(new DataResponsePB.PBBool { Value = Lock }, PartyTarget, CMDClient.LOCK_TO_DOI);
 	}
 }
