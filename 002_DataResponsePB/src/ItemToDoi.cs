@@ -52,12 +52,12 @@ public class ItemToDoi : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows a party member in this slot.
+	/// Shows a party member (by name) in this slot.
 	/// </summary>
-	public void SetData(PartyInfoCharacter member, UiToDoi owner)
+	public void SetData(string playerName)
 	{
 		frameInfo.SetActive(false);
-		txtName.text = member.PlayerName;
+		txtName.text = playerName;
 	}
 
 	public void Dispose()

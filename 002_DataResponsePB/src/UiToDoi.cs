@@ -344,7 +344,7 @@ public class UiToDoi : PopupBase
 						btnRoiToDoi.gameObject.SetActive(list[i].PlayerId != partyInfo.MasterId);
 					}
 					itemToDois[i].Show();
-					itemToDois[i].SetData(list[i], this);
+					itemToDois[i].SetData(list[i].PlayerName);
 					num = i;
 				}
 				catch
