@@ -4,22 +4,15 @@ using Code.BC.DBController;
 using Code.BC.FirebaseController;
 using Code.BC.InventoryService;
 using Code.Platform.Shared.EventBusSystem;
-using Coffee.UIExtensions;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
 using DG.Tweening;
-using Torvorio.App.Ui.Tooltips;
-using LitJson;
 using Newtonsoft.Json;
 using Spine.Unity;
 using Spine;
-using SELSARIA.BC;
-using SELSARIA.PlayerController;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using SELSARIAClient;
-using SELSARIA.Event;
 using UnityEngine.Rendering;
 using UnityEngine.UIElements;
 using Button = UnityEngine.UI.Button;
@@ -123,7 +116,7 @@ public class BossTgAdrThongTin : PopupBase
 
     private void Onclick_JoinSanBoss()
     {
-        SoundManager.instance.PlayEffSound(EffSoundType.Button);
+        AudioManager.Instance.PlayClickUI();
         mainController.GameStateController.ChangeState(GameStateList.HOME);
     }
 

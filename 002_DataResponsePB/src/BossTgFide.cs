@@ -3,22 +3,15 @@ using Code.BC.DBController;
 using Code.BC.FirebaseController;
 using Code.BC.InventoryService;
 using Code.Platform.Shared.EventBusSystem;
-using Coffee.UIExtensions;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
 using DG.Tweening;
-using Torvorio.App.Ui.Tooltips;
-using LitJson;
 using Newtonsoft.Json;
 using Spine.Unity;
 using Spine;
-using SELSARIA.BC;
-using SELSARIA.PlayerController;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using SELSARIAClient;
-using SELSARIA.Event;
 using UnityEngine.PlayerLoop;
 using UnityEngine.Rendering;
 using UnityEngine.UIElements;
@@ -111,7 +104,7 @@ public class BossTgFide : PopupBase
 
     public void OnClick_Header_Btn(Button btn)
     {
-        SoundManager.instance.PlayEffSound(EffSoundType.Button);
+        AudioManager.Instance.PlayClickUI();
         var lastTranform =  this.transform.Find("Get_item_popup");
         if (lastTranform != null)
         {

@@ -7,7 +7,6 @@ using DataResponsePB;
 using DG.Tweening;
 using TMPro;
 using UnityEngine.UI;
-using Config;
 
 /// <summary>
 /// Leaderboard popup for the "rankGodwar" board, split into three lists by Star and chosen by the

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Config;
-using DataPlayFabPb;
 using DataResponsePB;
 using UnityEngine;
 using UnityEngine.UI;

@@ -6,7 +6,6 @@ using DataResponsePB;
 using DG.Tweening;
 using TMPro;
 using UnityEngine.UI;
-using Config;
 
 /// <summary>
 /// Leaderboard popup for the "starGuardianBossFood" board, ordered by FoodID.

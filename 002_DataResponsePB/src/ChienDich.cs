@@ -5,8 +5,6 @@ using UnityEngine.UI;
 using TMPro;
 using DG;
 using DG.Tweening;
-using DataPlayFabPb;
-using Config;
 
 /// <summary>
 /// Campaign menu: header tabs each pick one map from the player's map list and pass it to the

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Config_Json;
 using DataResponsePB;
 using DG.Tweening;
-using DragonU3DSDK.Network.API.ILProtocol;
-using GameConfigs;
-using I2.Loc;
 using Newtonsoft.Json;
 using TMPro;
 using UnityEngine;
@@ -88,7 +84,7 @@ public class CreateGiaToc : PopupBase
 
 	public void SelectIconBuff(int id)
 	{
-		SFXManager.Ins?.Play(SfxName.Click);
+		AudioManager.Instance.PlayClickUI();
 		buffid = id;
 		for (int i = 0; i < BtnIconBuffs.Length; i++)
 		{
@@ -131,7 +127,7 @@ public class CreateGiaToc : PopupBase
 
 	public void Onclick_SendCreate()
 	{
-		SFXManager.Ins?.Play(SfxName.Click);
+		AudioManager.Instance.PlayClickUI();
 		// Reads the length of the displayed text, not of nameInput.text, so length checks follow
 		// what the text component holds.
 		switch (txtNameInput.text.Length)

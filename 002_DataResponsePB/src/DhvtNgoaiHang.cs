@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using Service;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using Coffee.UIExtensions;
 
 /// <summary>
 /// Tournament popup with info, guide and ranking tabs; only one tab is visible at a time.

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Coffee.UIExtensions;
 using DataResponsePB;
-using Client.Controller;
-using Client.Gui.States;
-using Service;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

@@ -1,21 +1,9 @@
 using System;
 using DataResponsePB;
-using Client.Controller;
-using Client.Gui.Popup;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using Client.Gui.States;
-using Game.Data;
-using Game.Gui.Models;
-using Game.Gui.Popup;
-using Game.Network;
-using Game.Network.Command;
-using Proto;
-using Service;
-using Coffee.UIExtensions;
 using TMPro;
-using VelneRen;
 
 /// <summary>
 /// Countdown popup for this tournament, mirroring DauTruongThongTin. The difference is that

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using DataResponsePB;
 using DG.Tweening;
-using DungeonData;
-using EnumData;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;

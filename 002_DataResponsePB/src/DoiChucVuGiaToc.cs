@@ -1,7 +1,5 @@
 using DataResponsePB;
 using DG.Tweening;
-using DragonU3DSDK.Network.API.ILProtocol;
-using GameConfigs;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -42,27 +40,27 @@ public class DoiChucVuGiaToc : PopupBase
 		base.Init(_uiManager);
 		this.btnClose.onClick.AddListener(delegate
 		{
-			SFXManager.Ins?.Play(SfxName.Click);
+			AudioManager.Instance.PlayClickUI();
 			Close();
 		});
 		this.TocTruong.onClick.AddListener(delegate
 		{
-			SFXManager.Ins?.Play(SfxName.Click);
+			AudioManager.Instance.PlayClickUI();
 			this.SendChucVu(1);
 		});
 		this.TocPho.onClick.AddListener(delegate
 		{
-			SFXManager.Ins?.Play(SfxName.Click);
+			AudioManager.Instance.PlayClickUI();
 			this.SendChucVu(2);
 		});
 		this.TruongLao.onClick.AddListener(delegate
 		{
-			SFXManager.Ins?.Play(SfxName.Click);
+			AudioManager.Instance.PlayClickUI();
 			this.SendChucVu(3);
 		});
 		this.SyvazaVien.onClick.AddListener(delegate
 		{
-			SFXManager.Ins?.Play(SfxName.Click);
+			AudioManager.Instance.PlayClickUI();
 			this.SendChucVu(4);
 		});
 	}

@@ -2,14 +2,9 @@ using System.Linq;
 using DataResponsePB;
 using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
-using str;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using UsefulThings;
-using ZaloCSHARPSDK;
-using ZaloMiniGameCSharpSDK;
-using ZaloMiniGameCSharpSDK.DataProvider;
 
 /// <summary>
 /// Friend or guild member row. Only slot 0 of each array is filled.

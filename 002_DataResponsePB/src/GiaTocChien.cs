@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Data;
 using DG.Tweening;
-using DungeonData;
-using EnumData;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,6 @@
 using System;
 using DataResponsePB;
 using DG.Tweening;
-using DungeonData;
-using EnumData;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using DataResponsePB;
 using DG.Tweening;
-using DragonU3DSDK.Asset;
-using DragonU3DSDK.Config;
-using DragonU3DSDK.Network.API.ILProtocol;
 using EnhancedUI.EnhancedScroller;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,10 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DataResponsePB;
 using DG.Tweening;
-using DragonU3DSDK.Config;
-using DragonU3DSDK.Network.API.ILProtocol;
-using DragonU3DSDK.Network.API.Protocol;
-using GameConfigs;
 using Newtonsoft.Json;
 using UnityEngine;
 

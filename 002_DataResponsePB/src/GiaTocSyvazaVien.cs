@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DataResponsePB;
 using DG.Tweening;
-using DragonU3DSDK.Network.API.ILProtocol;
 using EnhancedUI.EnhancedScroller;
-using GameConfigs;
 using UnityEngine;
 using UnityEngine.UI;
 

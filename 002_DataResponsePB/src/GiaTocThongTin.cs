@@ -5,7 +5,6 @@ using DataResponsePB;
 using UnityEngine.SceneManagement;
 using UnityEngine;
 using UnityEngine.UI;
-using UsefulThings;
 using System;
 using System.Linq;
 using Newtonsoft.Json;

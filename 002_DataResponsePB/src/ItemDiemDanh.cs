@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DataResponsePB;
 using DG.Tweening;
 using EnhancedUI.EnhancedScroller;
-using ServerPB;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
-using str;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using UsefulThings;
 
 /// <summary>
 /// One guild skill row. index identifies the skill to the server, and levelRequire is the guild

@@ -63,7 +63,7 @@ public class ItemLichSuGiaToc : EnhancedUI.EnhancedScroller.EnhancedScrollerCell
                     var bytes = guildLogInfoPB.Data.ToByteArray();
                     var guildMemeberActionInput = GuildMemeberActionInput.Parser.ParseFrom(bytes);
                     // NewLevel must be a key of ListChucVuGiaToc, otherwise the lookup throws.
-                    txtNote.text = $"{guildMemeberActionInput.UserNameTaget} thăng cấp lên {GlobalValue.ListChucVuGiaToc[guildMemeberActionInput.NewLevel]}.";
+                    txtNote.text = $"{guildMemeberActionInput.UserNameTaget} thăng cấp lên {GlobalValue.ListChucVuGiaToc[(ChucVuGiaToc)guildMemeberActionInput.NewLevel]}.";
                     isReady = 1;
                     break;
                 }
@@ -71,7 +71,7 @@ public class ItemLichSuGiaToc : EnhancedUI.EnhancedScroller.EnhancedScrollerCell
                 {
                     var bytes = guildLogInfoPB.Data.ToByteArray();
                     var guildMemeberActionInput = GuildMemeberActionInput.Parser.ParseFrom(bytes);
-                    txtNote.text = $"{guildMemeberActionInput.UserNameTaget} hạ cấp xuống {GlobalValue.ListChucVuGiaToc[guildMemeberActionInput.NewLevel]}.";
+                    txtNote.text = $"{guildMemeberActionInput.UserNameTaget} hạ cấp xuống {GlobalValue.ListChucVuGiaToc[(ChucVuGiaToc)guildMemeberActionInput.NewLevel]}.";
                     isReady = 1;
                     break;
                 }
@@ -79,7 +79,7 @@ public class ItemLichSuGiaToc : EnhancedUI.EnhancedScroller.EnhancedScrollerCell
                 {
                     var bytes = guildLogInfoPB.Data.ToByteArray();
                     var guildMemeberActionInput = GuildMemeberActionInput.Parser.ParseFrom(bytes);
-                    txtNote.text = $"{guildMemeberActionInput.UserNameTaget} kế thừa chức {GlobalValue.ListChucVuGiaToc[guildMemeberActionInput.NewLevel]}.";
+                    txtNote.text = $"{guildMemeberActionInput.UserNameTaget} kế thừa chức {GlobalValue.ListChucVuGiaToc[(ChucVuGiaToc)guildMemeberActionInput.NewLevel]}.";
                     isReady = 1;
                     break;
                 }

@@ -1,5 +1,4 @@
 using System;
-using Sirenix.OdinInspector;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UIElements;

@@ -5,9 +5,7 @@ using EnhancedUI.EnhancedScroller;
 using EnhancedUI;
 using TMPro;
 using UnityEngine.UI;
-using UnityLib;
 using DG.Tweening;
-using Server;
 using DataResponsePB;
 
 public class PopupRanking : PopupBase, IEnhancedScrollerDelegate

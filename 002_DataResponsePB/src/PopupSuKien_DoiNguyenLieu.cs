@@ -1,6 +1,3 @@
-using GoogleSheet.Type.Item_Config;
-using Assetbundle;
-using Game;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

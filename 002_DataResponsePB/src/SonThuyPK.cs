@@ -65,7 +65,7 @@ public class SonThuyPK : PopupBase
     /// </summary>
     public void OnClick_Header_Btn(Button btn)
     {
-        SFXManager.instance.PlayClick();
+        AudioManager.Instance.PlayClickUI();
         if (lastbtnHeader != null)
         {
             var lastscale = lastbtnHeader.gameObject.transform.GetChild(1);

@@ -4,7 +4,6 @@ using System;
 using DataResponsePB;
 using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
-using ServerPB;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -5,12 +5,10 @@ using System.Linq;
 using Code.Scripts.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Service;
 using Spine.Unity;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using RalterenManager;
 
 public class VongQuay: PopupBase
 {

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Guild and avatar config shared by the guild and friend screens: the names of the guild ranks,
+/// the avatar and guild-flag icon tables (key = avatar / flag id), and the guild tech item selected.
+/// </summary>
+public static class GlobalValue
+{
+    public static Dictionary<ChucVuGiaToc, string> ListChucVuGiaToc = new Dictionary<ChucVuGiaToc, string>
+    {
+        { ChucVuGiaToc.BANG_CHU, "Tộc trưởng" },
+        { ChucVuGiaToc.PHO_BANG, "Phó tộc" },
+        { ChucVuGiaToc.MEMBER, "Thành viên" },
+        { ChucVuGiaToc.TRUONG_LAO, "Trưởng lão" },
+    };
+
+    /// <summary>
+    /// One icon entry of a config table.
+    /// </summary>
+    public class IconCfg
+    {
+        public string icon;
+    }
+
+    public static List<KeyValuePair<int, IconCfg>> ListAvatarInfoCfg = new List<KeyValuePair<int, IconCfg>>();
+
+    public static List<KeyValuePair<int, IconCfg>> ListGuildTypeFlagInfoCfg = new List<KeyValuePair<int, IconCfg>>();
+
+    /// <summary>
+    /// Index of the guild tech item being shown, -1 for none.
+    /// </summary>
+    public static int currentIndexItemTechGiaToc = -1;
+}
