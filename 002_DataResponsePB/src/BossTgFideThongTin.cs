@@ -11,6 +11,8 @@ using System;
 /// </summary>
 public class BossTgFideThongTin : PopupBase
 {
+    [SerializeField]
+    private Button btnClose;
 
     [SerializeField] private List<int> gifId;
     [SerializeField] private ItemSlotUI[] itemSlotUI;

@@ -14,6 +14,8 @@ using UnityEngine.UI;
 /// </summary>
 public class BossTgFideXh : PopupBase, IEnhancedScrollerDelegate
 {
+    [SerializeField]
+    private TextMeshProUGUI txtNoData;
     private long DataTimes;
     private SmallList<RankPB> _dataPlayer;
     public EnhancedScroller _scroller;

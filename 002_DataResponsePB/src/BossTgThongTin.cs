@@ -11,6 +11,8 @@ using System;
 /// </summary>
 public class BossTgThongTin : PopupBase
 {
+    [SerializeField]
+    private Button btnClose;
     [SerializeField] private List<int> gifId;
     [SerializeField] private ItemSlotUI[] itemSlotUI;
     [SerializeField] private TextMeshProUGUI txtStatus;

@@ -12,6 +12,8 @@ using UnityEngine.UI;
 /// </summary>
 public class BossTgXh : PopupBase, IEnhancedScrollerDelegate
 {
+    [SerializeField]
+    private TextMeshProUGUI txtNoData;
     private long DataTimes;
     private SmallList<RankPB> _dataPlayer;
     public EnhancedScroller _scroller;

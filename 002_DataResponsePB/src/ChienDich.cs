@@ -12,6 +12,8 @@ using DG.Tweening;
 /// </summary>
 public class ChienDich : PopupBase
 {
+    [SerializeField]
+    private Button btnClose;
     [SerializeField] private List<Button> listBtnHeader;
     [SerializeField] private ChienDichInfo chienDichInfo;
     Button lastbtnHeader;

@@ -11,6 +11,8 @@ using DG.Tweening;
 /// </summary>
 public class ChienDichInfo : PopupBase
 {
+    [SerializeField]
+    private Button btnClose;
     [SerializeField] private List<ItemSlotUI> itemSlotUI;
     [SerializeField] private TextMeshProUGUI txtSolanThamGia;
     [SerializeField] private TextMeshProUGUI txtTime;

@@ -10,6 +10,17 @@ using UnityEngine.UI;
 /// </summary>
 public class DaiChien : PopupBase
 {
+    /// <summary>
+    /// The popup's panel (scaled on open and close) and the canvas it lives on.
+    /// </summary>
+    [SerializeField]
+    private GameObject panel;
+
+    private Canvas Canvas;
+
+    [SerializeField]
+    private Image BackgroundColor;
+
     private Button lastbtnHeader;
     [SerializeField]
     private List<Button> listBtnHeader;
@@ -27,7 +38,7 @@ public class DaiChien : PopupBase
         // completes, so it stays visible briefly after Close.
         panel.GetComponent<RectTransform>().DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(() =>
         {
-            Manager.ObjectPoolManager.Gi().ClosePopup(this.gameObject);
+            gameObject.SetActive(false);
 
         });
     }
@@ -61,7 +72,7 @@ public class DaiChien : PopupBase
 
     public override void Show()
     {
-        Canvas = UiManagerCanvas.transform.parent.parent.GetComponent<Canvas>();
+        Canvas = uiManager.transform.parent.parent.GetComponent<Canvas>();
         base.Show();
 
 
@@ -73,11 +84,11 @@ public class DaiChien : PopupBase
         BackgroundColor.DOColor(BackgroundColor.color + new Color32(0, 0, 0, 178), timeTransition);
         // The panel starts at its current world position expressed in canvas space with zero size,
         // then grows to fill the canvas within 0.2 seconds.
-        Vector3 targetPositionInParentSpace = UiManagerCanvas.transform.InverseTransformPoint(panel.transform.position);
+        Vector3 targetPositionInParentSpace = uiManager.transform.InverseTransformPoint(panel.transform.position);
         panel.GetComponent<RectTransform>().anchoredPosition = targetPositionInParentSpace;
         panel.GetComponent<RectTransform>().sizeDelta = Vector2.zero;
         panel.GetComponent<RectTransform>().DOAnchorPos(new Vector2(0, 0), timeTransition, true);
-        panel.GetComponent<RectTransform>().DOSizeDelta(new Vector2(UiManagerCanvas.GetComponent<RectTransform>().rect.width, UiManagerCanvas.GetComponent<RectTransform>().rect.height), timeTransition, true);
+        panel.GetComponent<RectTransform>().DOSizeDelta(new Vector2(uiManager.GetComponent<RectTransform>().rect.width, uiManager.GetComponent<RectTransform>().rect.height), timeTransition, true);
 
     }
 

@@ -7,13 +7,21 @@ using UnityEngine.UI;
 /// </summary>
 public class DaiChienBxh : PopupBase
 {
+    /// <summary>
+    /// The popup's panel (scaled on open and close) and the canvas it lives on.
+    /// </summary>
+    [SerializeField]
+    private GameObject panel;
+
+    private Canvas Canvas;
+
     public override void Close()
     {
         base.Close();
         // Pooling waits for the 0.7 scale tween to finish.
         panel.GetComponent<RectTransform>().DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(() =>
         {
-            Manager.ObjectPoolManager.Gi().ClosePopup(this.gameObject);
+            gameObject.SetActive(false);
 
         });
     }
@@ -31,10 +39,9 @@ public class DaiChienBxh : PopupBase
 
     public override void Show()
     {
-        Canvas = UiManagerCanvas.transform.parent.parent.GetComponent<Canvas>();
+        Canvas = uiManager.transform.parent.parent.GetComponent<Canvas>();
         base.Show();
-        SocketSend.KvkGetMyRank();
-        SocketSend.LeaderBoard();
+        GameManager.Instance.SendGetLeaderBoard(RankingState.TOP_DAI_CHIEN_GIA_TOC_WEEK);
 
     }
 }

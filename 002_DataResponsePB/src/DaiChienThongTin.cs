@@ -2,7 +2,6 @@ using System;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Profiling;
 using UnityEngine.UI;
 
 /// <summary>
@@ -11,6 +10,14 @@ using UnityEngine.UI;
 /// </summary>
 public class DaiChienThongTin : PopupBase
 {
+    /// <summary>
+    /// The popup's panel (scaled on open and close) and the canvas it lives on.
+    /// </summary>
+    [SerializeField]
+    private GameObject panel;
+
+    private Canvas Canvas;
+
     [SerializeField]
     TextMeshProUGUI txtStatus;
     [SerializeField]
@@ -26,7 +33,7 @@ public class DaiChienThongTin : PopupBase
         base.Close();
         panel.GetComponent<RectTransform>().DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(() =>
         {
-            Manager.ObjectPoolManager.Gi().ClosePopup(this.gameObject);
+            gameObject.SetActive(false);
         });
     }
 
@@ -90,7 +97,7 @@ public class DaiChienThongTin : PopupBase
 
     public override void Show()
     {
-        Canvas = UiManagerCanvas.transform.parent.parent.GetComponent<Canvas>();
+        Canvas = uiManager.transform.parent.parent.GetComponent<Canvas>();
         base.Show();
         DateTime date1 = new DateTime(1970, 1, 1);
         DateTime date2 = DateTime.Now;

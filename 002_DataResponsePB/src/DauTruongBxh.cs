@@ -12,6 +12,14 @@ using UnityEngine.UI;
 /// </summary>
 public class DauTruongBxh : PopupBase, IEnhancedScrollerDelegate
 {
+    /// <summary>
+    /// The popup's panel (scaled on open and close) and the canvas it lives on.
+    /// </summary>
+    [SerializeField]
+    private GameObject panel;
+
+    private Canvas Canvas;
+
     [SerializeField]
     TextMeshProUGUI TextTitle;
     /// <summary>
@@ -40,7 +48,7 @@ public class DauTruongBxh : PopupBase, IEnhancedScrollerDelegate
         base.Close();
         panel.GetComponent<RectTransform>().DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(() =>
         {
-            Manager.ObjectPoolManager.Gi().ClosePopup(this.gameObject);
+            gameObject.SetActive(false);
 
         });
     }
@@ -62,12 +70,11 @@ public class DauTruongBxh : PopupBase, IEnhancedScrollerDelegate
 
     public override void Show()
     {
-        Canvas = UiManagerCanvas.transform.parent.parent.GetComponent<Canvas>();
+        Canvas = uiManager.transform.parent.parent.GetComponent<Canvas>();
         base.Show();
 
         TextTitle.SetText("Bảng xếp hạng đại chiến");
-        SocketSend.KvkGetMyRank();
-        SocketSend.LeaderBoard();
+        GameManager.Instance.SendGetLeaderBoard(currentRankingState);
     }
 
     /// <summary>
@@ -76,12 +83,11 @@ public class DauTruongBxh : PopupBase, IEnhancedScrollerDelegate
     /// </summary>
     public void Show(RankingState rankingState)
     {
-        Canvas = UiManagerCanvas.transform.parent.parent.GetComponent<Canvas>();
+        Canvas = uiManager.transform.parent.parent.GetComponent<Canvas>();
         base.Show();
         currentRankingState = rankingState;
 
-        SocketSend.KvkGetMyRank();
-        SocketSend.LeaderBoard();
+        GameManager.Instance.SendGetLeaderBoard(currentRankingState);
         TextTitle.SetText("Bảng xếp hạng đại chiến");
     }
 
@@ -105,7 +111,7 @@ public class DauTruongBxh : PopupBase, IEnhancedScrollerDelegate
             {
                 //there is no concept of null data, as null is not a valid type for SmallList or LargeList
                 DataResponsePB.RankPB _empty = new DataResponsePB.RankPB();
-                _empty.uid = -1;
+                _empty.playerId = -1;
                 _dataPlayer.Add(_empty);
             }
         }

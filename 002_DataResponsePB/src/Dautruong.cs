@@ -8,6 +8,17 @@ using UnityEngine.UI;
 /// </summary>
 public class Dautruong : PopupBase
 {
+    /// <summary>
+    /// The popup's panel (scaled on open and close) and the canvas it lives on.
+    /// </summary>
+    [SerializeField]
+    private GameObject panel;
+
+    private Canvas Canvas;
+
+    [SerializeField]
+    private Image BackgroundColor;
+
     private Button lastbtnHeader;
     [SerializeField]
     private List<Button> listBtnHeader;
@@ -24,7 +35,7 @@ public class Dautruong : PopupBase
         // Returns to the pool only after the 0.1-second shrink tween completes.
         panel.GetComponent<RectTransform>().DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(() =>
         {
-            Manager.ObjectPoolManager.Gi().ClosePopup(this.gameObject);
+            gameObject.SetActive(false);
 
         });
     }
@@ -56,7 +67,7 @@ public class Dautruong : PopupBase
 
     public override void Show()
     {
-        Canvas = UiManagerCanvas.transform.parent.parent.GetComponent<Canvas>();
+        Canvas = uiManager.transform.parent.parent.GetComponent<Canvas>();
         base.Show();
 
 
@@ -66,11 +77,11 @@ public class Dautruong : PopupBase
         // The alpha of 178 is added to the current colour, so it builds up if the colour isn't
         // reset between shows.
         BackgroundColor.DOColor(BackgroundColor.color + new Color32(0, 0, 0, 178), timeTransition);
-        Vector3 targetPositionInParentSpace = UiManagerCanvas.transform.InverseTransformPoint(panel.transform.position);
+        Vector3 targetPositionInParentSpace = uiManager.transform.InverseTransformPoint(panel.transform.position);
         panel.GetComponent<RectTransform>().anchoredPosition = targetPositionInParentSpace;
         panel.GetComponent<RectTransform>().sizeDelta = Vector2.zero;
         panel.GetComponent<RectTransform>().DOAnchorPos(new Vector2(0, 0), timeTransition, true);
-        panel.GetComponent<RectTransform>().DOSizeDelta(new Vector2(UiManagerCanvas.GetComponent<RectTransform>().rect.width, UiManagerCanvas.GetComponent<RectTransform>().rect.height), timeTransition, true);
+        panel.GetComponent<RectTransform>().DOSizeDelta(new Vector2(uiManager.GetComponent<RectTransform>().rect.width, uiManager.GetComponent<RectTransform>().rect.height), timeTransition, true);
 
     }
 

@@ -18,7 +18,7 @@ public class DhvtNgoaiHang : PopupBase
 
     public override void Close()
     {
-        uiManager.ClosePopup();
+        base.Close();
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
 
     public override void Close()
     {
-        uiManager.ClosePopup();
+        base.Close();
     }
 
     /// <summary>

@@ -24,7 +24,7 @@ public class DhvtNgoaiHangThongTin : PopupBase
     /// Unity Methods  
     public override void Close()
     {
-        uiManager.ClosePopup();
+        base.Close();
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ public class DhvtNhiDong : PopupBase
 
     public override void Close()
     {
-        uiManager.ClosePopup();
+        base.Close();
     }
 
 

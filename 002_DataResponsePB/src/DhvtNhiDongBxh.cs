@@ -33,7 +33,7 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 
 	public override void Close()
 	{
-		this.uiManager.HideDialog();
+		base.Close();
 	}
 
 	public override void Dispose()
@@ -60,7 +60,6 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 	public override void Show()
 	{
 		base.Show();
-		this.uiManager.DrawDialog(this);
 		base.gameObject.SetActive(true);
 		// Must run after DrawDialog, which is expected to push this popup so that Peek returns it.
 		master.Instance.BackgroundHeaderModule.popupCurrent = this.uiManager.popupStack.Peek();

@@ -15,7 +15,7 @@ public class DhvtNhiDongThongTin : PopupBase
 {
 	public override void Close()
 	{
-		this.uiManager.HideDialog();
+		base.Close();
 	}
 
 	public override void Dispose()
@@ -63,7 +63,6 @@ public class DhvtNhiDongThongTin : PopupBase
 		// The join button stays off until Setup gets dungeon info.
 		this.btnJoin.enabled = false;
 		this.txtbtn.text = "Chờ bắt đầu...";
-		this.uiManager.DrawDialog(this);
 		base.gameObject.SetActive(true);
 	}
 

@@ -11,7 +11,7 @@ public class DtAcMong : PopupBase
 {
 	public override void Close()
 	{
-		this.uiManager.HideDialog();
+		base.Close();
 	}
 
 	public override void Dispose()
@@ -26,13 +26,12 @@ public class DtAcMong : PopupBase
 	public override void Show()
 	{
 		base.Show();
-		this.uiManager.DrawDialog(this);
 		base.gameObject.SetActive(true);
 	}
 
 	public void OnClick_Header_Btn(UnityEngine.UI.Button btn)
 	{
-		this.chienDichInfo.Show(new object[]
+		this.chienDichInfo.Setup(new object[]
 		{
 			btn
 		});
@@ -58,7 +57,7 @@ public class DtAcMong : PopupBase
 			this.lastbtnHeader = this.listBtnHeader[level - 1];
 			this.lastbtnHeader.GetComponentInChildren<TextMeshProUGUI>().color = UnityEngine.Color.white;
 			this.lastbtnHeader.image.color = UnityEngine.Color.red;
-			this.chienDichInfo.Show(new object[]
+			this.chienDichInfo.Setup(new object[]
 			{
 				this.lastbtnHeader
 			});

@@ -13,7 +13,7 @@ public class DtAcMongInfo : PopupBase
 {
 	public override void Close()
 	{
-		this.uiManager.HideDialog();
+		base.Close();
 	}
 
 	public override void Dispose()
@@ -43,7 +43,6 @@ public class DtAcMongInfo : PopupBase
 	{
 		base.Show();
 		this.btnJoin.enabled = false;
-		this.uiManager.DrawDialog(this);
 		base.gameObject.SetActive(true);
 	}
 

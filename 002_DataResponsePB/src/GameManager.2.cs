@@ -306,6 +306,12 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 	public void SendDoiKhuVuc(int currentIdMap, int index, int currentTypeMap) {
 	}
+	/// <summary>
+	/// Asks for a leaderboard and the player's place on it; the reply is a LeaderBoardPB for the
+	/// ranking screens. Like the other send wrappers here it has no command code yet.
+	/// </summary>
+	public void SendGetLeaderBoard(RankingState state) {
+	}
 	//---------Expired EFfect----------
 	public void SetEffectExpired(
 		long idUnit, EffectType effectType) {

@@ -13,7 +13,7 @@ public class GiaTocChien : PopupBase
 {
 	public override void Close()
 	{
-		this.uiManager.HideDialog();
+		base.Close();
 	}
 
 	public override void Dispose()
@@ -54,7 +54,6 @@ public class GiaTocChien : PopupBase
 		this.lastbtnHeader.GetComponentInChildren<TextMeshProUGUI>().color = Color.white;
 		this.lastbtnHeader.image.color = Color.red;
 		base.Show();
-		this.uiManager.DrawDialog(this);
 		base.gameObject.SetActive(true);
 	}
 

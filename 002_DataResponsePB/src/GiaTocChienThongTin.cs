@@ -14,7 +14,7 @@ public class GiaTocChienThongTin : PopupBase
 {
 	public override void Close()
 	{
-		this.uiManager.HideDialog();
+		base.Close();
 	}
 
 	public override void Dispose()
@@ -57,7 +57,6 @@ public class GiaTocChienThongTin : PopupBase
 		base.Show();
 		this.btnJoin.enabled = false;
 		this.txtbtn.text = "Chờ bắt đầu...";
-		this.uiManager.DrawDialog(this);
 		base.gameObject.SetActive(true);
 	}
 

@@ -66,7 +66,7 @@ public class ItemDiemDanh : EnhancedScrollerCellView
 				{
 					if(_DiemDanhJson.gift.Length > i)
 					{
-						this.slots[i].Set(_DiemDanhJson.gift[i]);
+						this.slots[i].InitShowSmallInfo(_DiemDanhJson.gift[i].infoId, _DiemDanhJson.gift[i].number);
 					}
 				}
 			}

@@ -1,7 +1,6 @@
 using System;
 using TMPro;
 using UnityEngine;
-using UnityEngine.UIElements;
 
 public class ItemPhucLoiOnl : MonoBehaviour {
     [SerializeField]
@@ -30,7 +29,7 @@ private void Start(){
 }
 
 public void Setup(int itemid, long value, int _time) {
-    itemSlotUI.Setup(itemid,value);
+    itemSlotUI.InitShowSmallInfo(itemid,value);
     txtTime.text = Utilities.ConvertIntToTimeStringTimeOnl(_time);
 }
 

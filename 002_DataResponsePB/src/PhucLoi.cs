@@ -6,6 +6,8 @@ using UnityEngine.UI;
 public class PhucLoi : PopupBase
 {
     [SerializeField]
+    private Animator animator;
+    [SerializeField]
     private List<Button> btnTab;
     [SerializeField]
     private PhucLoiOnl phucLoiOnl;

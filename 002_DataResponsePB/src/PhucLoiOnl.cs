@@ -6,6 +6,9 @@ using UnityEngine;
 
 public class PhucLoiOnl : PopupBase {
     [SerializeField]
+    private Animator animator;
+
+    [SerializeField]
     private ItemPhucLoiOnl[] itemPhucLoiOnls;
 
     private List<PhucLoiOnl_Json> phucLoiOnl_Jsons;

@@ -1,7 +1,6 @@
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using static DataResponsePB.GiftCodeMessage;
 
 /// <summary>
 /// Gift-code popup; entering the code is handled by the TabGifcode reference.

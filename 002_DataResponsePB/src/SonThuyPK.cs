@@ -16,7 +16,7 @@ public class SonThuyPK : PopupBase
 
     public override void Close()
     {
-        PopupManager.Close("SonThuyPK");
+        base.Close();
     }
 
     public override void Dispose()
