@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using DataResponsePB;
 using DG.Tweening;
+using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
 using TMPro;
 using UnityEngine;
@@ -78,7 +79,6 @@ public class ChuaCoGiaToc : PopupBase, IEnhancedScrollerDelegate
 		_dataPlayer = new SmallList<GuildInfoPBResponse>();
 		_scroller.ReloadData();
 		base.Show();
-		PopupBase.flagAvatarPopup.Init();
 		Vector2 vector = new Vector2(0f, 300f);
 		RectTransform component = base.transform.GetComponent<RectTransform>();
 		component.anchoredPosition = vector;
@@ -86,7 +86,7 @@ public class ChuaCoGiaToc : PopupBase, IEnhancedScrollerDelegate
 			.SetDelay(0f);
         // The guild list arrives later through the network response; this call only clears the
         // list and asks for it.
-        SendData<GuildQuickSearchRequest>.Create().Send();
+        NetworkManager.Instance.SendOut(5, CMDClient.SEARCH_GUILD);
 	}
 
 	/// <summary>
@@ -100,7 +100,6 @@ public class ChuaCoGiaToc : PopupBase, IEnhancedScrollerDelegate
 		_dataPlayer.AddRange(listGuildInfoPB.GuildInfo);
 		_scroller.ReloadData();
 		base.Show();
-		PopupBase.flagAvatarPopup.Init();
 		Vector2 vector = new Vector2(0f, 300f);
 		RectTransform component = base.transform.GetComponent<RectTransform>();
 		component.anchoredPosition = vector;
@@ -108,7 +107,7 @@ public class ChuaCoGiaToc : PopupBase, IEnhancedScrollerDelegate
 			.SetDelay(0f);
 		if (Singleton<MapManager>.Instance.IsInHomeMap())
 		{
-            SendData<ExploreGuildQuickSearchRequest>.Create().Send();
+            NetworkManager.Instance.SendOut(5, CMDClient.SEARCH_GUILD);
 		}
 	}
 

@@ -73,7 +73,6 @@ public class CreateGiaToc : PopupBase
 	public override void Show()
 	{
 		base.Show();
-		PopupBase.flagAvatarPopup.Init();
 		Vector2 vector = new Vector2(0f, 300f);
 		RectTransform component = base.transform.GetComponent<RectTransform>();
 		component.anchoredPosition = vector;

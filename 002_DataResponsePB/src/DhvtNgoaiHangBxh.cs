@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 
+using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
 
 /// <summary>

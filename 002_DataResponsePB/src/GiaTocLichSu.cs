@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using DataResponsePB;
 using DG.Tweening;
+using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
 using UnityEngine;
 using UnityEngine.UI;
@@ -31,14 +32,13 @@ public class GiaTocLichSu : PopupBase, IEnhancedScrollerDelegate
 	public override void Show()
 	{
 		base.Show();
-		PopupBase.flagAvatarPopup.Init();
 		Vector2 vector = new Vector2(0f, 300f);
 		RectTransform component = base.transform.GetComponent<RectTransform>();
 		component.anchoredPosition = vector;
 		component.DOAnchorPos(new Vector2(0f, 0f), 0.3f).SetEase(Ease.Linear).SetEase(Ease.Linear)
 			.SetDelay(0f);
         // Asks for the first 100 log entries; LoadDataNote fills the list when the reply arrives.
-        SendData<GuildLogListRequest>.Create().SetLimit(100).SetSkip(0).Send();
+        NetworkManager.Instance.SendOut(5, CMDClient.GUILD_LOG_INFO);
 	}
 
 	public override void Dispose()

@@ -39,22 +39,21 @@ public class GiaTocNhanThuat : PopupBase
 	public override void Show()
 	{
 		base.Show();
-		PopupBase.flagAvatarPopup.Init();
 		Vector2 vector = new Vector2(0f, 300f);
 		RectTransform component = base.transform.GetComponent<RectTransform>();
 		component.anchoredPosition = vector;
 		component.DOAnchorPos(new Vector2(0f, 0f), 0.3f).SetEase(Ease.Linear).SetEase(Ease.Linear)
 			.SetDelay(0f);
-        SendData<GuildPropertyListRequest>.Create().Send();
+        NetworkManager.Instance.SendOut(5, CMDClient.GUILD_INFO);
     }
 
-	public void Show(GuildProperties guildInfoPBResponse)
+	public void Show(DataResponsePB.GuildInfoPBResponse guildInfoPBResponse)
 	{
 		Show();
 		SetupData(guildInfoPBResponse);
 	}
 
-	public void SetupData(GuildProperties info)
+	public void SetupData(DataResponsePB.GuildInfoPBResponse info)
 	{
 		// TechPoint equal to the number of configured guild levels counts as max level and shows a
 		// full bar.

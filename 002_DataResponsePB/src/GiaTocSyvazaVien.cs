@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DataResponsePB;
 using DG.Tweening;
+using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,7 +14,7 @@ using UnityEngine.UI;
 /// </summary>
 public class GiaTocSyvazaVien : PopupBase, IEnhancedScrollerDelegate
 {
-	private GuildProperties guildProperties;
+	private DataResponsePB.GuildInfoPBResponse guildProperties;
 
 	private List<InfoCharacterPB> _ListDataPlayer;
 
@@ -53,13 +54,12 @@ public class GiaTocSyvazaVien : PopupBase, IEnhancedScrollerDelegate
 	public override void Show()
 	{
 		base.Show();
-		PopupBase.flagAvatarPopup.Init();
 		Vector2 vector = new Vector2(0f, 300f);
 		RectTransform component = base.transform.GetComponent<RectTransform>();
 		component.anchoredPosition = vector;
 		component.DOAnchorPos(new Vector2(0f, 0f), 0.3f).SetEase(Ease.Linear).SetEase(Ease.Linear)
 			.SetDelay(0f);
-        SendData<GuildMemberListRequest>.Create().Send();
+        NetworkManager.Instance.SendOut(5, CMDClient.GUILD_MEMBER);
     }
 
 	protected override void OnEnable()
@@ -67,7 +67,7 @@ public class GiaTocSyvazaVien : PopupBase, IEnhancedScrollerDelegate
 		base.OnEnable();
 	}
 
-	public void Show(GuildProperties info)
+	public void Show(DataResponsePB.GuildInfoPBResponse info)
 	{
 		guildProperties = info;
 		Show();

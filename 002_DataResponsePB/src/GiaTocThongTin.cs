@@ -17,7 +17,7 @@ using UnityEngine.Events;
 /// </summary>
 public class GiaTocThongTin : PopupBase
 {
-    private GuildProperties guildinfo;
+    private DataResponsePB.GuildInfoPBResponse guildinfo;
     
     public TextMeshProUGUI txtRank;
     public TextMeshProUGUI txtName;
@@ -145,7 +145,7 @@ public class GiaTocThongTin : PopupBase
     /// Loads the data first and then activates the popup, so the texts are already filled when it
     /// first shows.
     /// </summary>
-    public void Show(GuildProperties guildInfoPBResponse)
+    public void Show(DataResponsePB.GuildInfoPBResponse guildInfoPBResponse)
     {
         LoadData(guildInfoPBResponse);
         this.gameObject.SetActive(true);
@@ -157,7 +157,7 @@ public class GiaTocThongTin : PopupBase
         }
     }
     
-    public void LoadData(DataResponsePB.GuildProperties info)
+    public void LoadData(DataResponsePB.GuildInfoPBResponse info)
     {
         this.guildinfo = info;
         txtRank.text = info.GuildRank.ToString();

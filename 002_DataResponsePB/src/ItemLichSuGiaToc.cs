@@ -187,3 +187,20 @@ public class ItemLichSuGiaToc : EnhancedUI.EnhancedScroller.EnhancedScrollerCell
     }
     #endregion
 }
+
+/// <summary>
+/// Kind of a guild log entry (GuildLogInfoPB.Type).
+/// </summary>
+public enum GuildNoteType
+{
+    USER_JOIN = 1,
+    INVITE_MEMBER,
+    KICK,
+    GRANT,
+    REMOVE_POSITION,
+    GRANT_MASTER,
+    PROVIDE,
+    UPGRADE,
+    UPGRADE_TECH,
+    EXIT
+}
