@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using Code.BC.DBController;
-using Code.BC.FirebaseController;
-using Code.BC.InventoryService;
-using Code.Platform.Shared.EventBusSystem;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
 using DG.Tweening;
@@ -12,11 +8,7 @@ using Spine;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using UnityEngine.PlayerLoop;
-using UnityEngine.Rendering;
-using UnityEngine.UIElements;
 using Button = UnityEngine.UI.Button;
-using Common = SELSARIA.Common;
 using Image = UnityEngine.UI.Image;
 
 
@@ -52,24 +44,24 @@ public class BossTg : PopupBase
         listBtnHeader = new List<Button>();
         base.Init(_uiManager);
 
-        var btnMoTaPhoBan = Common.CreateBtn("Info_tab_btn");
-        var btnXepHang = Common.CreateBtn("Rank_tab_btn");
-        var btnHuongDan = Common.CreateBtn("Guide_tab_btn");
+        var btnMoTaPhoBan = transform.Find("Info_tab_btn").GetComponent<Button>();
+        var btnXepHang = transform.Find("Rank_tab_btn").GetComponent<Button>();
+        var btnHuongDan = transform.Find("Guide_tab_btn").GetComponent<Button>();
     
     
    
           
        
         // Each lambda captures its own local, so a click always passes the button it was wired to.
-        Common.InitButton(ref btnMoTaPhoBan, () =>
+        btnMoTaPhoBan.onClick.AddListener(() =>
         { 
             OnClick_Header_Btn(btnMoTaPhoBan);
         });
-        Common.InitButton(ref btnXepHang, () =>
+        btnXepHang.onClick.AddListener(() =>
         {
             OnClick_Header_Btn(btnXepHang);
         });
-        Common.InitButton(ref btnHuongDan, () =>
+        btnHuongDan.onClick.AddListener(() =>
         {
             OnClick_Header_Btn(btnHuongDan); 
         });
@@ -78,13 +70,13 @@ public class BossTg : PopupBase
         listBtnHeader.Add(btnHuongDan);
         // Runs after all three buttons are in the list, so the highlight reset in
         // OnClick_Header_Btn covers every tab and the Info tab opens first.
-        Common.ClickButton(btnMoTaPhoBan);
+        btnMoTaPhoBan.onClick.Invoke();
      
     }
   
     public override void Show()
     {
-        Common.Log("MaxPs1 <- Start");
+        Debug.Log("MaxPs1 <- Start");
         
         // Turning the object off and on again makes Unity call OnDisable and OnEnable, so child
         // state restarts when Show is called while already open.
@@ -114,7 +106,7 @@ public class BossTg : PopupBase
         var lastTranform =  this.transform.Find("Get_item_popup");
         if (lastTranform != null)
         {
-            var lastPopup = lastTranform.gameObject.GetComponent<IconItemInfo>();
+            var lastPopup = lastTranform.gameObject.GetComponent<PopupShowInfoItem>();
             lastPopup.Close();
         }
         // The clicked highlight is set to one before the loop sets every highlight to zero,

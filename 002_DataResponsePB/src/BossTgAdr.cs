@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using Code.BC.DBController;
-using Code.BC.FirebaseController;
-using Code.BC.InventoryService;
-using Code.Platform.Shared.EventBusSystem;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
 using DG.Tweening;
@@ -12,10 +8,7 @@ using Spine;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using UnityEngine.Rendering;
-using UnityEngine.UIElements;
 using Button = UnityEngine.UI.Button;
-using Common = SELSARIA.Common;
 using Image = UnityEngine.UI.Image;
 
 
@@ -49,22 +42,22 @@ public class BossTgAdr : PopupBase
         listBtnHeader = new List<Button>();
         base.Init(_uiManager);
 
-        var btnMoTaPhoBan = Common.CreateBtn("Info_tab_btn");
-        var btnXepHang = Common.CreateBtn("Rank_tab_btn");
-        var btnHuongDan = Common.CreateBtn("Guide_tab_btn");
+        var btnMoTaPhoBan = transform.Find("Info_tab_btn").GetComponent<Button>();
+        var btnXepHang = transform.Find("Rank_tab_btn").GetComponent<Button>();
+        var btnHuongDan = transform.Find("Guide_tab_btn").GetComponent<Button>();
 
 
           
        
-        Common.InitButton(ref btnMoTaPhoBan, () =>
+        btnMoTaPhoBan.onClick.AddListener(() =>
         { 
             OnClick_Header_Btn(btnMoTaPhoBan);
         });
-        Common.InitButton(ref btnXepHang, () =>
+        btnXepHang.onClick.AddListener(() =>
         {
             OnClick_Header_Btn(btnXepHang);
         });
-        Common.InitButton(ref btnHuongDan, () =>
+        btnHuongDan.onClick.AddListener(() =>
         {
             OnClick_Header_Btn(btnHuongDan); 
         });
@@ -72,13 +65,13 @@ public class BossTgAdr : PopupBase
         listBtnHeader.Add(btnXepHang);
         listBtnHeader.Add(btnHuongDan);
         // Selects the Info tab once all header buttons are listed.
-        Common.ClickButton(btnMoTaPhoBan);
+        btnMoTaPhoBan.onClick.Invoke();
      
     }
   
     public override void Show()
     {
-        Common.Log("MaxPs1 <- Start");
+        Debug.Log("MaxPs1 <- Start");
         
         // Closing first when already active forces a fresh disable and enable cycle.
         if(gameObject.activeInHierarchy)
@@ -107,7 +100,7 @@ public class BossTgAdr : PopupBase
         var lastTranform =  this.transform.Find("Get_item_popup");
         if (lastTranform != null)
         {
-            var lastPopup = lastTranform.gameObject.GetComponent<IconItemInfo>();
+            var lastPopup = lastTranform.gameObject.GetComponent<PopupShowInfoItem>();
             lastPopup.Close();
         }
         // Highlight scales are set before the reset loop; the loop visits every listed button, the

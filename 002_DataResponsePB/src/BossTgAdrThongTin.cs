@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Code.BC.DBController;
-using Code.BC.FirebaseController;
-using Code.BC.InventoryService;
-using Code.Platform.Shared.EventBusSystem;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
 using DG.Tweening;
@@ -13,10 +9,7 @@ using Spine;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using UnityEngine.Rendering;
-using UnityEngine.UIElements;
 using Button = UnityEngine.UI.Button;
-using Common = SELSARIA.Common;
 using Image = UnityEngine.UI.Image;
 
 /// <summary>

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Code.BC.DBController;
-using Code.BC.FirebaseController;
-using Code.BC.InventoryService;
-using Code.Platform.Shared.EventBusSystem;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
 using DG.Tweening;
@@ -14,15 +10,10 @@ using Spine;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using UnityEngine.PlayerLoop;
-using UnityEngine.Rendering;
-using UnityEngine.UIElements;
-using ArenaResultItem = DataResponsePB.ArenaResultItem;
 using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
 using RankPB = DataResponsePB.RankPB;
 using Button = UnityEngine.UI.Button;
-using Common = SELSARIA.Common;
 using Image = UnityEngine.UI.Image;
 
 /// <summary>
@@ -64,7 +55,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
     
     public override void Show()
     {
-        Common.Log("BossTgAdrXh Show1");
+        Debug.Log("BossTgAdrXh Show1");
         EventDispatcher.Instance.Dispatch(new BigBossDisable());
         
         // DataTimes holds ticks; data older than 3 whole minutes, or none at all, triggers a new
@@ -115,7 +106,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
     
     public void LoadScrollView()
     {
-        Common.Log("BossTgAdrXh LoadScrollView");
+        Debug.Log("BossTgAdrXh LoadScrollView");
         // Copied so filtering and insertion do not change the cached ranking.
         List<RankPB> source =new List<RankPB>( mainController.FriendController.RankADData[mainController.BgsController.data]);
         List<RankPB> validPlayers = source
@@ -170,7 +161,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
         list = AnalyticsServices.FormatHelp.InseartPlayerRankPB(list, myRank);
         _dataPlayer = list;
                 
-        Common.Log("BossTgAdrXh Show4");
+        Debug.Log("BossTgAdrXh Show4");
         _scroller.Delegate = this;
         // Takes any RankingItem in the scene first and only falls back to the named child
         // under the scroller.

@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using Code.BC.DBController;
-using Code.BC.FirebaseController;
-using Code.BC.InventoryService;
-using Code.Platform.Shared.EventBusSystem;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
 using DG.Tweening;
@@ -12,11 +8,7 @@ using Spine;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using UnityEngine.PlayerLoop;
-using UnityEngine.Rendering;
-using UnityEngine.UIElements;
 using Button = UnityEngine.UI.Button;
-using Common = SELSARIA.Common;
 using Image = UnityEngine.UI.Image;
 
 
@@ -52,12 +44,12 @@ public class BossTgFide : PopupBase
         base.Init(_uiManager);
         
        
-        var btnXepHang = Common.CreateBtn("Rank_tab_btn");
+        var btnXepHang = transform.Find("Rank_tab_btn").GetComponent<Button>();
      
-        var btnHuongDan = Common.CreateBtn("Guide_tab_btn");
+        var btnHuongDan = transform.Find("Guide_tab_btn").GetComponent<Button>();
     
        
-        Common.InitButton(ref btnXepHang, () =>
+        btnXepHang.onClick.AddListener(() =>
         {
             // Every tab click drops cached ranks, times and lines, so the Rank tab always sees no
             // cached data and requests again.
@@ -66,7 +58,7 @@ public class BossTgFide : PopupBase
             mainController.FriendController.RankLineCurent.Clear();
             OnClick_Header_Btn(btnXepHang);
         });
-        Common.InitButton(ref btnHuongDan, () =>
+        btnHuongDan.onClick.AddListener(() =>
         {
             mainController.FriendController.RankADData.Clear();
             mainController.FriendController.RankDataTime.Clear();
@@ -76,13 +68,13 @@ public class BossTgFide : PopupBase
         listBtnHeader.Add(btnXepHang);
         listBtnHeader.Add(btnHuongDan);
         // Opens the Rank tab by default.
-        Common.ClickButton(btnXepHang);
+        btnXepHang.onClick.Invoke();
      
     }
   
     public override void Show()
     {
-        Common.Log("MaxPs1 <- Start");
+        Debug.Log("MaxPs1 <- Start");
         
         if(gameObject.activeInHierarchy)
         {
@@ -108,7 +100,7 @@ public class BossTgFide : PopupBase
         var lastTranform =  this.transform.Find("Get_item_popup");
         if (lastTranform != null)
         {
-            var lastPopup = lastTranform.gameObject.GetComponent<IconItemInfo>();
+            var lastPopup = lastTranform.gameObject.GetComponent<PopupShowInfoItem>();
             lastPopup.Close();
         }
         var transChild = btn.transform.Find("Highlight");

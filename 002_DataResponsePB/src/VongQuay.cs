@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Code.Scripts.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Spine.Unity;
