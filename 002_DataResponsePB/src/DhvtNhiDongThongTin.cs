@@ -23,7 +23,7 @@ public class DhvtNhiDongThongTin : PopupBase
 		GameEvent.DungeonDellOpenFromDungeon.Post();
 		// Unsubscribes the handler that Init subscribed, so a disposed popup no longer takes count
 		// updates.
-		GameEvent.TimeNhiDongDungeonUpdated.Remove(new UnityAction<PBInt>(this.UpdateNumberDk));
+		this.uiManager.RemoveHandleSoLuongPLayerVoDai(new UnityAction<PBInt>(this.UpdateNumberDk));
 	}
 
 	/// <summary>
@@ -54,7 +54,7 @@ public class DhvtNhiDongThongTin : PopupBase
 		this.itemSlotUI = base.transform.Find("PhoBanRewardList").GetComponentsInChildren<ItemSlotUI>();
 		this.uiManager = _uiManager;
 		this.btnJoin.onClick.AddListener(new UnityAction(this.EnableDungeonUi));
-		GameEvent.TimeNhiDongDungeonUpdated.Add(new UnityAction<PBInt>(this.UpdateNumberDk));
+		this.uiManager.AddHandleSoLuongPLayerVoDai(new UnityAction<PBInt>(this.UpdateNumberDk));
 	}
 
 	public override void Show()
@@ -87,11 +87,11 @@ public class DhvtNhiDongThongTin : PopupBase
 			{
 				if (i == 0)
 				{
-					this.itemSlotUI[i].Set(dungeonInfoProto.reward, dungeonInfoProto.quantity, ConstantsLuaScript.LSType.NONE);
+					this.itemSlotUI[i].InitShowSmallInfo(dungeonInfoProto.reward, dungeonInfoProto.quantity);
 				}
 				else
 				{
-					this.itemSlotUI[i].Set(Utilities.ParseInt("0"), 1, ConstantsLuaScript.LSType.NONE);
+					this.itemSlotUI[i].InitShowSmallInfo(Utilities.ParseInt("0"), 1);
 				}
 			}
 			this.btnJoin.enabled = true;

@@ -36,7 +36,7 @@ public class DiemDanh : PopupBase, IEnhancedScrollerDelegate
 	public override void Dispose()
 	{
 		base.Dispose();
-		EventMainController.Instance.UnRegisterEvent(GameEvent.SEND_DIEM_DANH_EVENT, Setupdate);
+		uiManager.RemoveHandleInfodiemdanh(Setupdate);
 	}
 
 	public override void Init(UiManager _uiManager)
@@ -49,11 +49,11 @@ public class DiemDanh : PopupBase, IEnhancedScrollerDelegate
 		base.Show();
 		// Registered on every Show but removed only in Dispose, so each reopen adds another
 		// handler.
-		EventMainController.Instance.RegisterEvent<PBIntBool>(GameEvent.SEND_DIEM_DANH_EVENT, Setupdate);
+		uiManager.AddHandleInfodiemdanh(Setupdate);
 	}
 	public void LoadDataJson()
 	{
-		string jsonData = Shortcut.LoadJson("DiemDanh");
+		string jsonData = Resources.Load<TextAsset>("DiemDanh").text;
 		// The JSON array is copied into a SmallList because EnhancedScroller reads cells by index
 		// from it.
 		List<DiemDanhJson> dataConverts = JsonConvert.DeserializeObject<List<DiemDanhJson>>(jsonData.ToString());
@@ -91,11 +91,11 @@ public class DiemDanh : PopupBase, IEnhancedScrollerDelegate
 	}
 	public void Setupdate(DataResponsePB.PBIntBool pBIntBool)
 	{
-		collected = pBIntBool.boolean;
+		collected = pBIntBool.Value2;
 		this.collected = collected;
-		daylogin = pBIntBool.value;
+		daylogin = pBIntBool.Value1;
 		// The check-in result popup receives the day value from the server.
-		_uiManager.OpenPopUpGetIp(daylogin, 1, null);
+		uiManager.OpenPopUpGetIp(daylogin, 1, null);
 	}
 	#endregion
 

@@ -75,7 +75,7 @@ public class DtAcMongInfo : PopupBase
 				// many entries as reward.
 				for (int i = 0; i < count2 && i < count; i++)
 				{
-					this.itemSlotUI[i].Set(Utilities.ParseInt(chienDichDungeonProto.reward[i]), Utilities.ParseInt(chienDichDungeonProto.rewardCount[i]), ConstantsLuaScript.LSType.NONE);
+					this.itemSlotUI[i].InitShowSmallInfo(Utilities.ParseInt(chienDichDungeonProto.reward[i]), Utilities.ParseInt(chienDichDungeonProto.rewardCount[i]));
 				}
 			}
 			// The first active-time entry, in minutes, is the start of the window in which joining

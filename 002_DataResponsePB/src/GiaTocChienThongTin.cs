@@ -21,7 +21,7 @@ public class GiaTocChienThongTin : PopupBase
 	{
 		GameEvent.DungeonDellOpenFromDungeon.Post();
 		// Unsubscribes the handler that Init added, so count updates stop once disposed.
-		GameEvent.TimeNamDungeonUpdated.Remove(new UnityAction<PBInt>(this.UpdateNumberDk));
+		this.uiManager.RemoveHandleSoLuongPLayerGiaTocChien(new UnityAction<PBInt>(this.UpdateNumberDk));
 	}
 
 	private void FixedUpdate()
@@ -49,7 +49,7 @@ public class GiaTocChienThongTin : PopupBase
 		this.itemSlotUI = base.transform.Find("PhoBanRewardList").GetComponentsInChildren<ItemSlotUI>();
 		this.uiManager = _uiManager;
 		this.btnJoin.onClick.AddListener(new UnityAction(this.EnableDungeonUi));
-		GameEvent.TimeNamDungeonUpdated.Add(new UnityAction<PBInt>(this.UpdateNumberDk));
+		this.uiManager.AddHandleSoLuongPLayerGiaTocChien(new UnityAction<PBInt>(this.UpdateNumberDk));
 	}
 
 	public override void Show()
@@ -81,11 +81,11 @@ public class GiaTocChienThongTin : PopupBase
 			{
 				if (i == 0)
 				{
-					this.itemSlotUI[i].Set(dungeonInfoProto.reward, dungeonInfoProto.quantity, ConstantsLuaScript.LSType.NONE);
+					this.itemSlotUI[i].InitShowSmallInfo(dungeonInfoProto.reward, dungeonInfoProto.quantity);
 				}
 				else
 				{
-					this.itemSlotUI[i].Set(Utilities.ParseInt("0"), 1, ConstantsLuaScript.LSType.NONE);
+					this.itemSlotUI[i].InitShowSmallInfo(Utilities.ParseInt("0"), 1);
 				}
 			}
 			this.btnJoin.enabled = true;

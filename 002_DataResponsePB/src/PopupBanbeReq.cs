@@ -32,7 +32,7 @@ using Spine.Unity;
 	    public override void Close()
 	    {
 		    // Closing always goes back to the friend popup instead of just hiding this one.
-		    _uiManager.OpenPopupFriend(null,-1);
+		    uiManager.OpenPopupFriend(null,-1);
 	    }
 		public override void Dispose()
 		{

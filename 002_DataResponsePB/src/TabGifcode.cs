@@ -35,7 +35,7 @@ public class TabGifcode : PopupBase, IEnhancedScrollerDelegate
 		base.Close();
 		// Removed in Close but added in Show, so each open and close pair leaves exactly one
 		// handler.
-		EventMainController.Instance.UnRegisterEvent(GameEvent.SEND_GIFTCODE_EVENT, SetUpData);
+		uiManager.RemoveHandleListCode(SetUpData);
 	}
 
 	public override void Dispose()
@@ -46,7 +46,7 @@ public class TabGifcode : PopupBase, IEnhancedScrollerDelegate
 	// Use this for initialization
 	void Start()
 	{
-		btnShowGiftCode.onClick.AddListener(() => Shortcut.OpenURL("https://www.facebook.com/examplefanpage/"));
+		btnShowGiftCode.onClick.AddListener(() => Application.OpenURL("https://www.facebook.com/examplefanpage/"));
 	}
 
 	public override void Init(UiManager _uiManager)
@@ -59,7 +59,7 @@ public class TabGifcode : PopupBase, IEnhancedScrollerDelegate
 	public override void Show()
 	{
 		base.Show();
-		EventMainController.Instance.RegisterEvent<DataResponsePB.ListPBLongString>(GameEvent.SEND_GIFTCODE_EVENT, SetUpData);
+		uiManager.AddHandleListCode(SetUpData);
 	}
 
 	public void SetUpData(DataResponsePB.ListPBLongString pb)
@@ -69,9 +69,9 @@ public class TabGifcode : PopupBase, IEnhancedScrollerDelegate
 		popupCodeNow.SetActive(false);
 		popupCodeNow.SetActive(true);
 		this._data.Clear();
-		for(int i = 0; i < pb.longStr.Count; i++)
+		for(int i = 0; i < pb.Lists.Count; i++)
 		{
-			string mess = pb.longStr[i].mess;
+			string mess = pb.Lists[i].Value;
 
 			// The timestamp is the local time when the reply arrives, not when the code was
 			// redeemed, and every line shares it.

@@ -65,7 +65,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
     public void ShowKeThu()
     {
         IsFriend = false;
-        _uiManager.dataManager.isFriend = false;
+        uiManager.dataManager.isFriend = false;
         _dataPlayer = new();
         cellViewPrefab.SetData(false);
         _scroller.ReloadData();
@@ -87,7 +87,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
         if (IsFriend)
         {
             BtnFriendReq.transform.gameObject.SetActive(true);
-            _uiManager.GetPopup<TooltipMonster>()?.Close();
+            uiManager.GetPopup<TooltipMonster>()?.Close();
         }
         else
         {
@@ -106,9 +106,9 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
             txtFriendReq.text = "Lời mời kết bạn\n (" + myFriendPB.listFriendReqs.Count + ")";
         }
 
-        if (_uiManager.dataManager.indexfriend == 0)
+        if (uiManager.dataManager.indexfriend == 0)
         {
-            _uiManager.GetPopup<TooltipMonster>()?.Close();
+            uiManager.GetPopup<TooltipMonster>()?.Close();
         }
 
         // A null list from the server is replaced with an empty one so the scroller delegate never
@@ -128,7 +128,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
             // sprite from cell 0.
             for (int i = 0; i < _scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.childCount - 1 && i < _dataPlayer.Count; i++)
             {
-                if (_dataPlayer[i].IdPlayer == _uiManager.dataManager.indexfriend)
+                if (_dataPlayer[i].IdPlayer == uiManager.dataManager.indexfriend)
                 {
                     _scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.GetChild(i + 1).transform.GetChild(0).transform.GetChild(0).GetChild(9).gameObject.SetActive(true);
                 }
@@ -146,12 +146,12 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
     {
         IsFriend = false;
 
-        if (_uiManager.dataManager.indexfriend == 0)
+        if (uiManager.dataManager.indexfriend == 0)
         {
-            _uiManager.GetPopup<TooltipMonster>()?.Close();
+            uiManager.GetPopup<TooltipMonster>()?.Close();
         }
 
-        _uiManager.dataManager.isFriend = false;
+        uiManager.dataManager.isFriend = false;
 
         _dataPlayer = myEnemyPBs.listCharacters;
         if (_dataPlayer == null)
