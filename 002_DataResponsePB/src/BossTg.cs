@@ -1,29 +1,14 @@
 using System.Collections.Generic;
-using Code.BC.DBController;
-using Code.BC.FirebaseController;
-using Code.BC.InventoryService;
-using Code.Platform.Shared.EventBusSystem;
-using Coffee.UIExtensions;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
 using DG.Tweening;
-using Torvorio.App.Ui.Tooltips;
-using LitJson;
 using Newtonsoft.Json;
 using Spine.Unity;
 using Spine;
-using SELSARIA.BC;
-using SELSARIA.PlayerController;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using SELSARIAClient;
-using SELSARIA.Event;
-using UnityEngine.PlayerLoop;
-using UnityEngine.Rendering;
-using UnityEngine.UIElements;
 using Button = UnityEngine.UI.Button;
-using Common = SELSARIA.Common;
 using Image = UnityEngine.UI.Image;
 
 
@@ -59,24 +44,24 @@ public class BossTg : PopupBase
         listBtnHeader = new List<Button>();
         base.Init(_uiManager);
 
-        var btnMoTaPhoBan = Common.CreateBtn("Info_tab_btn");
-        var btnXepHang = Common.CreateBtn("Rank_tab_btn");
-        var btnHuongDan = Common.CreateBtn("Guide_tab_btn");
+        var btnMoTaPhoBan = transform.Find("Info_tab_btn").GetComponent<Button>();
+        var btnXepHang = transform.Find("Rank_tab_btn").GetComponent<Button>();
+        var btnHuongDan = transform.Find("Guide_tab_btn").GetComponent<Button>();
     
     
    
           
        
         // Each lambda captures its own local, so a click always passes the button it was wired to.
-        Common.InitButton(ref btnMoTaPhoBan, () =>
+        btnMoTaPhoBan.onClick.AddListener(() =>
         { 
             OnClick_Header_Btn(btnMoTaPhoBan);
         });
-        Common.InitButton(ref btnXepHang, () =>
+        btnXepHang.onClick.AddListener(() =>
         {
             OnClick_Header_Btn(btnXepHang);
         });
-        Common.InitButton(ref btnHuongDan, () =>
+        btnHuongDan.onClick.AddListener(() =>
         {
             OnClick_Header_Btn(btnHuongDan); 
         });
@@ -85,13 +70,13 @@ public class BossTg : PopupBase
         listBtnHeader.Add(btnHuongDan);
         // Runs after all three buttons are in the list, so the highlight reset in
         // OnClick_Header_Btn covers every tab and the Info tab opens first.
-        Common.ClickButton(btnMoTaPhoBan);
+        btnMoTaPhoBan.onClick.Invoke();
      
     }
   
     public override void Show()
     {
-        Common.Log("MaxPs1 <- Start");
+        Debug.Log("MaxPs1 <- Start");
         
         // Turning the object off and on again makes Unity call OnDisable and OnEnable, so child
         // state restarts when Show is called while already open.
@@ -117,11 +102,11 @@ public class BossTg : PopupBase
 
     public void OnClick_Header_Btn(Button btn)
     {
-        SoundManager.instance.PlayEffSound(EffSoundType.Button);
+        AudioManager.Instance.PlayClickUI();
         var lastTranform =  this.transform.Find("Get_item_popup");
         if (lastTranform != null)
         {
-            var lastPopup = lastTranform.gameObject.GetComponent<IconItemInfo>();
+            var lastPopup = lastTranform.gameObject.GetComponent<PopupShowInfoItem>();
             lastPopup.Close();
         }
         // The clicked highlight is set to one before the loop sets every highlight to zero,

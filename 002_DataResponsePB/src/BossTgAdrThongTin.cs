@@ -1,29 +1,15 @@
 using System;
 using System.Collections.Generic;
-using Code.BC.DBController;
-using Code.BC.FirebaseController;
-using Code.BC.InventoryService;
-using Code.Platform.Shared.EventBusSystem;
-using Coffee.UIExtensions;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
 using DG.Tweening;
-using Torvorio.App.Ui.Tooltips;
-using LitJson;
 using Newtonsoft.Json;
 using Spine.Unity;
 using Spine;
-using SELSARIA.BC;
-using SELSARIA.PlayerController;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using SELSARIAClient;
-using SELSARIA.Event;
-using UnityEngine.Rendering;
-using UnityEngine.UIElements;
 using Button = UnityEngine.UI.Button;
-using Common = SELSARIA.Common;
 using Image = UnityEngine.UI.Image;
 
 /// <summary>
@@ -123,7 +109,7 @@ public class BossTgAdrThongTin : PopupBase
 
     private void Onclick_JoinSanBoss()
     {
-        SoundManager.instance.PlayEffSound(EffSoundType.Button);
+        AudioManager.Instance.PlayClickUI();
         mainController.GameStateController.ChangeState(GameStateList.HOME);
     }
 

@@ -1,35 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Code.BC.DBController;
-using Code.BC.FirebaseController;
-using Code.BC.InventoryService;
-using Code.Platform.Shared.EventBusSystem;
-using Coffee.UIExtensions;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
 using DG.Tweening;
-using Torvorio.App.Ui.Tooltips;
-using LitJson;
 using Newtonsoft.Json;
 using Spine.Unity;
 using Spine;
-using SELSARIA.BC;
-using SELSARIA.PlayerController;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using SELSARIAClient;
-using SELSARIA.Event;
-using UnityEngine.PlayerLoop;
-using UnityEngine.Rendering;
-using UnityEngine.UIElements;
-using ArenaResultItem = DataResponsePB.ArenaResultItem;
 using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
 using RankPB = DataResponsePB.RankPB;
 using Button = UnityEngine.UI.Button;
-using Common = SELSARIA.Common;
 using Image = UnityEngine.UI.Image;
 
 /// <summary>
@@ -40,7 +24,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
     private long DataTimes;
     private SmallList<RankPB> _dataPlayer;
     public EnhancedScroller _scroller;
-    private ThapVoTanRankingItem cellViewPrefab;
+    private RankingItem cellViewPrefab;
     private RankingState currentRankingState;
     
     
@@ -71,7 +55,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
     
     public override void Show()
     {
-        Common.Log("BossTgAdrXh Show1");
+        Debug.Log("BossTgAdrXh Show1");
         EventDispatcher.Instance.Dispatch(new BigBossDisable());
         
         // DataTimes holds ticks; data older than 3 whole minutes, or none at all, triggers a new
@@ -122,7 +106,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
     
     public void LoadScrollView()
     {
-        Common.Log("BossTgAdrXh LoadScrollView");
+        Debug.Log("BossTgAdrXh LoadScrollView");
         // Copied so filtering and insertion do not change the cached ranking.
         List<RankPB> source =new List<RankPB>( mainController.FriendController.RankADData[mainController.BgsController.data]);
         List<RankPB> validPlayers = source
@@ -177,17 +161,17 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
         list = AnalyticsServices.FormatHelp.InseartPlayerRankPB(list, myRank);
         _dataPlayer = list;
                 
-        Common.Log("BossTgAdrXh Show4");
+        Debug.Log("BossTgAdrXh Show4");
         _scroller.Delegate = this;
-        // Takes any ThapVoTanRankingItem in the scene first and only falls back to the named child
+        // Takes any RankingItem in the scene first and only falls back to the named child
         // under the scroller.
-        cellViewPrefab =  FindAnyObjectByType<ThapVoTanRankingItem>();
+        cellViewPrefab =  FindAnyObjectByType<RankingItem>();
         if ( cellViewPrefab ==null)
         {
-            var childS =_scroller.transform.SearchChildDepthFirst("CellView (ThapVoTanRankingItem)");
+            var childS =_scroller.transform.SearchChildDepthFirst("CellView (RankingItem)");
             if (childS != null)
             {
-                cellViewPrefab= childS.GetComponent<ThapVoTanRankingItem>();
+                cellViewPrefab= childS.GetComponent<RankingItem>();
             }
         }
         
@@ -202,10 +186,10 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
 
     public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
     {
-        ThapVoTanRankingItem cellView = scroller.GetCellView(cellViewPrefab) as ThapVoTanRankingItem;
+        RankingItem cellView = scroller.GetCellView(cellViewPrefab) as RankingItem;
         RankPB data = _dataPlayer[dataIndex];
         // A second attempt when the first cast gives null; a non-matching type stays null.
-        if (cellView == null) cellView = scroller.GetCellView(cellViewPrefab) as ThapVoTanRankingItem;
+        if (cellView == null) cellView = scroller.GetCellView(cellViewPrefab) as RankingItem;
         cellView.name = dataIndex.ToString();
         cellView.gif = GetGiff(dataIndex + 1);
         bool isMy=data.userId == mainController.UserData.userId;

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Config;
-using DataPlayFabPb;
 using DataResponsePB;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,6 +11,8 @@ using System;
 /// </summary>
 public class BossTgFideThongTin : PopupBase
 {
+    [SerializeField]
+    private Button btnClose;
 
     [SerializeField] private List<int> gifId;
     [SerializeField] private ItemSlotUI[] itemSlotUI;

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Config;
-using DataPlayFabPb;
 using DataResponsePB;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,6 +11,8 @@ using DG.Tweening;
 /// </summary>
 public class ChienDichInfo : PopupBase
 {
+    [SerializeField]
+    private Button btnClose;
     [SerializeField] private List<ItemSlotUI> itemSlotUI;
     [SerializeField] private TextMeshProUGUI txtSolanThamGia;
     [SerializeField] private TextMeshProUGUI txtTime;

@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Coffee.UIExtensions;
 using DataResponsePB;
-using Client.Controller;
-using Client.Gui.States;
-using Service;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 
+using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
 
 /// <summary>
@@ -28,7 +25,7 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
     private EnhancedUI.SmallList<RankPB> _dataPlayer;
 
     public EnhancedScroller _scroller;
-    private ThapVoTanRankingItem cellViewPrefab;
+    private RankingItem cellViewPrefab;
 
     // Unity Methods
     void Start()
@@ -37,7 +34,7 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
 
     public override void Close()
     {
-        uiManager.ClosePopup();
+        base.Close();
     }
 
     /// <summary>

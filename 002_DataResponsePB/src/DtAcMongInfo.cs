@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DungeonData;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
@@ -14,7 +13,7 @@ public class DtAcMongInfo : PopupBase
 {
 	public override void Close()
 	{
-		this.uiManager.HideDialog();
+		base.Close();
 	}
 
 	public override void Dispose()
@@ -44,7 +43,6 @@ public class DtAcMongInfo : PopupBase
 	{
 		base.Show();
 		this.btnJoin.enabled = false;
-		this.uiManager.DrawDialog(this);
 		base.gameObject.SetActive(true);
 	}
 
@@ -77,7 +75,7 @@ public class DtAcMongInfo : PopupBase
 				// many entries as reward.
 				for (int i = 0; i < count2 && i < count; i++)
 				{
-					this.itemSlotUI[i].Set(ParseText.ParseInt(chienDichDungeonProto.reward[i]), ParseText.ParseInt(chienDichDungeonProto.rewardCount[i]), ConstantsLuaScript.LSType.NONE);
+					this.itemSlotUI[i].InitShowSmallInfo(Utilities.ParseInt(chienDichDungeonProto.reward[i]), Utilities.ParseInt(chienDichDungeonProto.rewardCount[i]));
 				}
 			}
 			// The first active-time entry, in minutes, is the start of the window in which joining

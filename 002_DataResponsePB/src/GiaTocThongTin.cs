@@ -5,7 +5,6 @@ using DataResponsePB;
 using UnityEngine.SceneManagement;
 using UnityEngine;
 using UnityEngine.UI;
-using UsefulThings;
 using System;
 using System.Linq;
 using Newtonsoft.Json;
@@ -18,7 +17,7 @@ using UnityEngine.Events;
 /// </summary>
 public class GiaTocThongTin : PopupBase
 {
-    private GuildProperties guildinfo;
+    private DataResponsePB.GuildInfoPBResponse guildinfo;
     
     public TextMeshProUGUI txtRank;
     public TextMeshProUGUI txtName;
@@ -42,6 +41,23 @@ public class GiaTocThongTin : PopupBase
     public Button btnGiaiTan;
     public Button btnThoat;
     public Button btnReqJoinAmount;
+
+    // Texts, inputs and buttons TabGiaToc fills from the guild info.
+    public TextMeshProUGUI txtGiaTocNhanThuat;
+    public TextMeshProUGUI txtNameGiaToc;
+    public TextMeshProUGUI txtNumberMember;
+    public TextMeshProUGUI txtTaiSanHienTai;
+    public TextMeshProUGUI txtPhucLoiHoatDong;
+    public TextMeshProUGUI txtMessage;
+    public TMP_InputField dropInputFieldNamePro;
+    public TMP_InputField dropInputFieldMessage;
+    public Button btnGiao;
+    public Button btnOut;
+    public Button btnDelete;
+    public GameObject btn0;
+    public GameObject btn1;
+    public ScrollRect pane;
+    public ScrollSnap scrollSnap;
 
     /// <summary>
     /// Removes itself from the UiManager queue before destroying, so the queue never holds a
@@ -129,7 +145,7 @@ public class GiaTocThongTin : PopupBase
     /// Loads the data first and then activates the popup, so the texts are already filled when it
     /// first shows.
     /// </summary>
-    public void Show(GuildProperties guildInfoPBResponse)
+    public void Show(DataResponsePB.GuildInfoPBResponse guildInfoPBResponse)
     {
         LoadData(guildInfoPBResponse);
         this.gameObject.SetActive(true);
@@ -141,7 +157,7 @@ public class GiaTocThongTin : PopupBase
         }
     }
     
-    public void LoadData(DataResponsePB.GuildProperties info)
+    public void LoadData(DataResponsePB.GuildInfoPBResponse info)
     {
         this.guildinfo = info;
         txtRank.text = info.GuildRank.ToString();

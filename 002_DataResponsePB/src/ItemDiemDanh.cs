@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DataResponsePB;
 using DG.Tweening;
 using EnhancedUI.EnhancedScroller;
-using ServerPB;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -67,7 +66,7 @@ public class ItemDiemDanh : EnhancedScrollerCellView
 				{
 					if(_DiemDanhJson.gift.Length > i)
 					{
-						this.slots[i].Set(_DiemDanhJson.gift[i]);
+						this.slots[i].InitShowSmallInfo(_DiemDanhJson.gift[i].infoId, _DiemDanhJson.gift[i].number);
 					}
 				}
 			}

@@ -1,8 +1,6 @@
 using System;
-using Sirenix.OdinInspector;
 using TMPro;
 using UnityEngine;
-using UnityEngine.UIElements;
 
 public class ItemPhucLoiOnl : MonoBehaviour {
     [SerializeField]
@@ -31,8 +29,8 @@ private void Start(){
 }
 
 public void Setup(int itemid, long value, int _time) {
-    itemSlotUI.Setup(itemid,value);
-    txtTime.text = Functions.ConvertIntToTimeStringTimeOnl(_time);
+    itemSlotUI.InitShowSmallInfo(itemid,value);
+    txtTime.text = Utilities.ConvertIntToTimeStringTimeOnl(_time);
 }
 
 public void SetCollect(int[] colected){
@@ -50,7 +48,7 @@ public void SetCollect(int[] colected){
 }
 
 public void SetTime(int _time) {
-    txtTime.text = Functions.ConvertIntToTimeStringTimeOnl(_time);
+    txtTime.text = Utilities.ConvertIntToTimeStringTimeOnl(_time);
 }
 
 }

@@ -40,4 +40,28 @@ public class ItemToDoi : MonoBehaviour
 	public void Setup(DataResponsePB.ToDoiShortPB toDoiShortPB)
 	{
 	}
+
+	// Member-slot use in UiToDoi: frameInfo is the empty-slot frame, txtBlockInfo the blocked label.
+	public TextMeshProUGUI txtBlockInfo;
+
+	public GameObject frameInfo;
+
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
+
+	/// <summary>
+	/// Shows a party member (by name) in this slot.
+	/// </summary>
+	public void SetData(string playerName)
+	{
+		frameInfo.SetActive(false);
+		txtName.text = playerName;
+	}
+
+	public void Dispose()
+	{
+		btnReqJoin.onClick.RemoveAllListeners();
+	}
 }

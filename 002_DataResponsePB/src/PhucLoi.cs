@@ -1,11 +1,12 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using Sirenix.OdinInspector;
 using UnityEngine;
 using UnityEngine.UI;
 
 public class PhucLoi : PopupBase
 {
+    [SerializeField]
+    private Animator animator;
     [SerializeField]
     private List<Button> btnTab;
     [SerializeField]

@@ -6,6 +6,9 @@ using UnityEngine;
 
 public class PhucLoiOnl : PopupBase {
     [SerializeField]
+    private Animator animator;
+
+    [SerializeField]
     private ItemPhucLoiOnl[] itemPhucLoiOnls;
 
     private List<PhucLoiOnl_Json> phucLoiOnl_Jsons;
@@ -50,12 +53,12 @@ public class PhucLoiOnl : PopupBase {
     }
     
     public void SetCooldownTimeResert(){
-        CacheDataJALRITRO.SetPhucLoi.TimeExpire = CacheDataJALRITRO.SetPhucLoi.Cooldown + Functions.getTimeNow(2);
+        CacheDataJALRITRO.SetPhucLoi.TimeExpire = CacheDataJALRITRO.SetPhucLoi.Cooldown + Utilities.getTimeNow(2);
     }
 
     private void FixedUpdate() {
        
-        var timeNow = Functions.getTimeNow(2);
+        var timeNow = Utilities.getTimeNow(2);
         if (timeNow > CacheDataJALRITRO.SetPhucLoi.TimeExpire){
             updateTime((int)0);
             CacheDataJALRITRO.SetPhucLoi.Reset();

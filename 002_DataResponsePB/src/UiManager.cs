@@ -227,6 +227,8 @@ public partial class UiManager : MonoBehaviour
     UnityEngine.Events.UnityAction<DataResponsePB.PBInt> BattleStatePBDataThap;
     UnityEngine.Events.UnityAction<DataResponsePB.ListCharacterPB> PartyReqAction;
     UnityEngine.Events.UnityAction<DataResponsePB.PBBool> LockPartyAction;
+    UnityEngine.Events.UnityAction<DataResponsePB.ListToDoiShortPB> OtherPartyAction;
+    UnityEngine.Events.UnityAction<DataResponsePB.PBLong> DisbanPartyAction;
     UnityEngine.Events.UnityAction<List<int>> ReddotNoticeAction;
     #endregion
     TypeBST _stateBST;
@@ -257,4 +259,29 @@ public partial class UiManager : MonoBehaviour
     UnityEngine.Events.UnityAction<long, int, string> KyGuiEquipSetup;
     #endregion
 
+
+    /// <summary>
+    /// Breaks text into lines of at most lineLength characters and keeps at most maxLines of them,
+    /// ending with "..." when something was cut (guild slogans in TabGiaToc).
+    /// </summary>
+    /// <summary>
+    /// The UI root of the scene, set when it wakes.
+    /// </summary>
+    public static UiManager Instance { get; private set; }
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+
+    public string SubstringName(string text, int lineLength, int maxLines)
+    {
+        var lines = new System.Collections.Generic.List<string>();
+        for (int i = 0; i < text.Length && lines.Count < maxLines; i += lineLength)
+        {
+            lines.Add(text.Substring(i, System.Math.Min(lineLength, text.Length - i)));
+        }
+        string result = string.Join("\n", lines);
+        return lineLength * maxLines < text.Length ? result + "..." : result;
+    }
 }

@@ -1,10 +1,12 @@
+using System;
 using System.Globalization;
 
 /// <summary>
-/// Text helpers of the skill screens: numbers read from the skill-value strings and written back
-/// for the descriptions. Text that is not a number reads as 0.
+/// The game's small text helpers: numbers read from text (text that is not a number reads as 0)
+/// and written back for the skill descriptions, and the number and time formatting shared by the
+/// guild, event and welfare screens.
 /// </summary>
-internal static class Utilities
+public static class Utilities
 {
 	public static int GetInt(string text)
 	{
@@ -45,7 +47,7 @@ internal static class Utilities
 	/// percentages and points are shown as they are. The skill's damage, first values and level are
 	/// passed along by the callers; the shown number depends on the value and its kind only.
 	/// </summary>
-	public static float CalculatorCooldown(TypeChangeValue kind, long damage, long value1, long baseDamage, long value2, int level, long value)
+	internal static float CalculatorCooldown(TypeChangeValue kind, long damage, long value1, long baseDamage, long value2, int level, long value)
 	{
 		if (kind == TypeChangeValue.Second)
 		{
@@ -66,5 +68,49 @@ internal static class Utilities
 	public static int GetBiThuatType(int baseValue)
 	{
 		return baseValue > 0 ? Const.TYPE_BI_THUAT_BI_DONG : Const.TYPE_BI_THUAT_CHU_DONG;
+	}
+
+	/// <summary>
+	/// Thousands grouped with dots, as the game shows money ("1.250.000").
+	/// </summary>
+	public static string FormatNumber(double value)
+	{
+		return Math.Round(value).ToString("#,##0", CultureInfo.InvariantCulture).Replace(',', '.');
+	}
+
+	public static int ParseInt(string text)
+	{
+		return GetInt(text);
+	}
+
+	/// <summary>
+	/// Current time since the Unix epoch: unit 0 milliseconds, 1 tenths of a second... any other
+	/// unit, whole seconds (the welfare screens ask with 2).
+	/// </summary>
+	public static long getTimeNow(int unit)
+	{
+		long ms = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		return unit == 0 ? ms : unit == 1 ? ms / 100 : ms / 1000;
+	}
+
+	/// <summary>
+	/// Seconds of online time as "hh:mm:ss"; a negative value shows as zero.
+	/// </summary>
+	public static string ConvertIntToTimeStringTimeOnl(int seconds)
+	{
+		TimeSpan span = TimeSpan.FromSeconds(Math.Max(0, seconds));
+		return string.Format("{0:00}:{1:00}:{2:00}", (int)span.TotalHours, span.Minutes, span.Seconds);
+	}
+
+	/// <summary>
+	/// Seconds as "mm:ss"; a negative value shows as 00:00.
+	/// </summary>
+	public static string FormatTimeToMMSS(long seconds)
+	{
+		if (seconds < 0)
+		{
+			seconds = 0;
+		}
+		return string.Format("{0:00}:{1:00}", seconds / 60, seconds % 60);
 	}
 }
