@@ -130,7 +130,7 @@ public class TabCuongHoaBST : PopupBase
         {
             // The popup is used further down without a check on the TryGetPopup result, so
             // BagDauSi must already be registered with the UI manager.
-            _uiManager.TryGetPopup<BagDauSi>(out var popup);
+            uiManager.TryGetPopup<BagDauSi>(out var popup);
 
             // Move the item back only to the bag it belongs to
             if (item0.cateId == 50)
@@ -151,7 +151,7 @@ public class TabCuongHoaBST : PopupBase
         var item1 = PhaLeSlot.GetItemData();
         if (item1 != null)
         {
-            _uiManager.TryGetPopup<BagPhaLe>(out var popup);
+            uiManager.TryGetPopup<BagPhaLe>(out var popup);
 
             // Move the item back only to the bag it belongs to
             if (item1.cateId == 98)
@@ -207,7 +207,7 @@ public class TabCuongHoaBST : PopupBase
     /// </summary>
     public override void Show()
     {
-        _uiManager.HideLoading();
+        uiManager.HideLoading();
 
         ClearHandle();
 
@@ -318,8 +318,8 @@ public class TabCuongHoaBST : PopupBase
     /// </summary>
     public void InputItem(long id, long value)
     {
-        _uiManager.TryGetPopup<BagDauSi>(out var temp);
-        _uiManager.TryGetPopup<BagPhaLe>(out var temBankBst);
+        uiManager.TryGetPopup<BagDauSi>(out var temp);
+        uiManager.TryGetPopup<BagPhaLe>(out var temBankBst);
         // FirstOrDefault returns null when the id is unknown, so the id must exist in
         // AllItemInGame.
         switch (DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().cateId)
@@ -749,7 +749,7 @@ public class TabCuongHoaBST : PopupBase
                         // refused either way.
                         if (gameObject.activeInHierarchy)
                         {
-                            _uiManager.OpenPopup<PanelNoticeItemPopup>(popup =>
+                            uiManager.OpenPopup<PanelNoticeItemPopup>(popup =>
                             {
                                 popup.SetText("___Kh??ng th??? gh???p danh thi???p n??y v??o. N?? c?? lo???i kh??c v???i danh thi???p ??ang gh???p.");
                             });
@@ -873,7 +873,7 @@ public class TabCuongHoaBST : PopupBase
     public void PushItemInBag(long id, long value)
     {
         var temp = DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault();
-        _uiManager.bagInventoryPopup.AddItemInBag(temp.itemId, value);
+        uiManager.bagInventoryPopup.AddItemInBag(temp.itemId, value);
     }
 
     public void UpgradeResporn(long id)

@@ -132,10 +132,10 @@ public class TabUeTho : PopupBase
     public override void Init(UiManager _uiManager)
     {
         base.Init(_uiManager);
-        this.ueThoBoiDuong.Init(this._uiManager, this);
-        this.uiHanhTrang.Init(this._uiManager, this);
-        this.ueThoThongTin.Init(this._uiManager, this);
-        this.ueThoNhanThuat.Init(this._uiManager, this);
+        this.ueThoBoiDuong.Init(this.uiManager, this);
+        this.uiHanhTrang.Init(this.uiManager, this);
+        this.ueThoThongTin.Init(this.uiManager, this);
+        this.ueThoNhanThuat.Init(this.uiManager, this);
         // Seeding this with the first button means the initial click finds the same name. It
         // therefore skips the "deselect previous" branch and only applies the selected style.
         this.lastbtnHeader = this.listBtnHeader[0];
@@ -307,7 +307,7 @@ public class TabUeTho : PopupBase
             GameContext.Ins.SceneService.CurrentScene.Leave();
             UiManager.GoTo(global::UiType.PopupSelectDeTu);
         }
-        this._uiManager.ShowMainUi();
+        this.uiManager.ShowMainUi();
     }
 
     private void OnclickThuHoi()
@@ -343,7 +343,7 @@ public class TabUeTho : PopupBase
         {
             this.ueThoBoiDuong.Dispose();
         }
-        this.ueThoBoiDuong.Init(this._uiManager, this);
+        this.ueThoBoiDuong.Init(this.uiManager, this);
         this.ueThoBoiDuong.Show();
         this.ueThoBoiDuong.spaceBtnUeTho.UpdateList(deTuPBs, _lastUsed);
     }
@@ -459,7 +459,7 @@ public class TabUeTho : PopupBase
         {
             this.uiHanhTrang.Dispose();
         }
-        this.uiHanhTrang.Init(this._uiManager, this);
+        this.uiHanhTrang.Init(this.uiManager, this);
         this.uiHanhTrang.Show();
         this.uiHanhTrang.InitOneSlotTwo(GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.UeTho, ItemType.KhoiGiap)));
         this.uiHanhTrang.InitOneSlotOne(GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.UeTho, ItemType.Vu_Khi)));

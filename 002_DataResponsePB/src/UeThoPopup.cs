@@ -201,14 +201,14 @@ public class UeThoPopup : PopupBase
     {
         if (_tabUeTho != null) return _tabUeTho;
 
-        var popup = _uiManager.PopupController.GetPopup(TypeShowPopup.Tab_Nhan_Vat);
+        var popup = uiManager.PopupController.GetPopup(TypeShowPopup.Tab_Nhan_Vat);
         if (popup == null)
         {
-            popup = _uiManager.PopupController.InitPopup(TypeShowPopup.Tab_Nhan_Vat);
+            popup = uiManager.PopupController.InitPopup(TypeShowPopup.Tab_Nhan_Vat);
             if (popup != null)
             {
                 popup.gameObject.SetActive(false);
-                popup.Init(_uiManager);
+                popup.Init(uiManager);
             }
         }
 
@@ -245,14 +245,14 @@ public class UeThoPopup : PopupBase
     /// </summary>
     private void HideEmbeddedTabNhanVat()
     {
-        var popup = _uiManager.PopupController.GetPopup(TypeShowPopup.Tab_Nhan_Vat);
+        var popup = uiManager.PopupController.GetPopup(TypeShowPopup.Tab_Nhan_Vat);
         if (popup == null)
         {
-            popup = _uiManager.PopupController.InitPopup(TypeShowPopup.Tab_Nhan_Vat);
+            popup = uiManager.PopupController.InitPopup(TypeShowPopup.Tab_Nhan_Vat);
             if (popup != null)
             {
                 popup.gameObject.SetActive(false);
-                popup.Init(_uiManager);
+                popup.Init(uiManager);
             }
         }
 
