@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using Game;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

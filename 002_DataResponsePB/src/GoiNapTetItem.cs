@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PelravioServices;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

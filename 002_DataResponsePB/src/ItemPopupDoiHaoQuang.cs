@@ -5,8 +5,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
-using MyUnitaskCustom;
-using Talnetix;
 
 /// <summary>
 /// One row of the halo exchange list: slot 1 shows the target item with the owned fragment count,

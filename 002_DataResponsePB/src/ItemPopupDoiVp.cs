@@ -5,8 +5,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
-using MyUnitaskCustom;
-using Talnetix;
 
 /// <summary>
 /// One row of the item exchange list: slot 1 shows the fragment with the owned count, slot 2 the

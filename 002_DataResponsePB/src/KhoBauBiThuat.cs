@@ -2,11 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DataResponsePB;
-using NRSerializer.Simple;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using static NrTownNetwork;
 
 
 /// <summary>

@@ -1,12 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using ZendelorNRG;
-using ZendelorNRG.Game.Controller;
-using ZendelorNRG.Game.Entities;
-using ZendelorNRG.Game.Scripts.Utils;
 using DataResponsePB;
 using DG.Tweening;
-using SRF;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

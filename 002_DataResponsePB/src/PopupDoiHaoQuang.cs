@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System;
 using TMPro;
 using UnityEngine;
-using Talnetix;
-using MyUnitaskCustom;
 using Cysharp.Threading.Tasks;
 using Object = UnityEngine.Object;
 

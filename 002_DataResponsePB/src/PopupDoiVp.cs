@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
-using MyUnitaskCustom;
 using Cysharp.Threading.Tasks;
 using Object = UnityEngine.Object;
 

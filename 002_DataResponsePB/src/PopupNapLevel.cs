@@ -4,11 +4,8 @@ using Cysharp.Threading.Tasks;
 using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
 using Newtonsoft.Json;
-using Rennetro.Data.Static;
 using TMPro;
 using UnityEngine;
-using Z.Pridanor;
-using Service = Z.Pridanor.Service;
 using UnityEngine.UI;
 
 /// <summary>

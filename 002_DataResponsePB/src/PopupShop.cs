@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DataResponsePB;
-using Multiplayer;
 using UnityEngine;
 using UnityEngine.UI;
 

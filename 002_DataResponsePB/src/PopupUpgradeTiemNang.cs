@@ -1,7 +1,6 @@
 using UnityEngine;
 using TMPro;
 using System;
-using Z.Pridanor.ProtoBuf.Core;
 using UnityEngine.UI;
 
 /// <summary>

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using TMPro;
 using System.Collections.Generic;
 using DataResponsePB;				
-using ServerPB;
 using Newtonsoft.Json;
 
 public class QuaVip : PopupBase

@@ -2,7 +2,6 @@ using Cysharp.Threading.Tasks;
 using DG.Tweening;
 using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
-using Z.Pridanor;
 
 /// <summary>
 /// Grid of collected items; the scroller delegate reads _data, which SetUp replaces whole.

@@ -1,5 +1,4 @@
 using DataResponsePB;
-using DataResponsePB1;
 using Newtonsoft.Json;
 using UnityEngine;
 using EnhancedUI.EnhancedScroller;

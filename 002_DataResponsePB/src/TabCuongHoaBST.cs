@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
-using I2.Loc;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

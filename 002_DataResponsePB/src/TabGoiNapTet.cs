@@ -1,7 +1,5 @@
-using PRINETOR.Managers;
 using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
-using EventLib;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

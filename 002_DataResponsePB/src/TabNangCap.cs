@@ -7,7 +7,6 @@ using DG.Tweening;
 using Newtonsoft.Json;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 
 public class TabNangCap : PopupBase {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Code.PopupScripts;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;

@@ -11,11 +11,9 @@ using Newtonsoft.Json;
 
 using TMPro;
 
-using Unity.Mathematics;
 
 using UnityEngine;
 
-using UnityEngine.Serialization;
 
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using Fenberix.Event;
 using UnityEngine;
 using UnityEngine.UI;
 

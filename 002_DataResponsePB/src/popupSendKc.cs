@@ -1,7 +1,5 @@
 using DataResponsePB;
-using Multiplayer;
 using TMPro;
-using Unity.Mathematics;
 using UnityEngine;
 using UnityEngine.UI;
 

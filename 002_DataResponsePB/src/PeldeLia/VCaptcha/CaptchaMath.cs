@@ -1,5 +1,4 @@
 using UnityEngine;
-using Core.Services;
 using UnityEngine.UI;
 
 namespace PeldeLia.VCaptcha{

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Core.Services;
 
 namespace PeldeLia.VCaptcha{
 	public class CaptchaReverse : MonoBehaviour {
