@@ -9,7 +9,7 @@ using EnhancedUI;
 /// </summary>
 public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
 {
-    private SmallList<UiManager.Struct_InfoItemSlot> _dataPlayer;
+    private SmallList<Struct_InfoItemSlot> _dataPlayer;
     public EnhancedScroller _scroller;
 
     private HanhTrangKyGuiItem cellViewPrefab;
@@ -32,26 +32,26 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
             this.LoadDataHomDo(Data);
     }
 
-    public void LoadDataHomDo(Dictionary<ItemState, Dictionary<long, UiManager.Struct_InfoItemSlot>> Data1)
+    public void LoadDataHomDo(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data1)
     {
-        if (Data1 == null) Data1 = new Dictionary<ItemState, Dictionary<long, UiManager.Struct_InfoItemSlot>>();
+        if (Data1 == null) Data1 = new Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>>();
         long longnull=0;
-        SmallList<UiManager.Struct_InfoItemSlot> _data = new SmallList<UiManager.Struct_InfoItemSlot>();
+        SmallList<Struct_InfoItemSlot> _data = new SmallList<Struct_InfoItemSlot>();
         // Starts with 33 blank slots so items land at their own SlotNumber index; slots left blank
         // are stripped below.
         for(int i = 0; i < 33; i++){
-            UiManager.Struct_InfoItemSlot itemSlot = new UiManager.Struct_InfoItemSlot();
+            Struct_InfoItemSlot itemSlot = new Struct_InfoItemSlot();
             itemSlot.InfoSlot = new DataResponsePB.ItemPB();
             _data.Add(itemSlot);
         }
         // typeShow 3 takes the EQUIP_TAB group, 2 takes KHAM, and any other value takes GUILD.
         if(typeShow == 3){
-            foreach (System.Collections.Generic.KeyValuePair<ItemState,System.Collections.Generic.Dictionary<long,UiManager.Struct_InfoItemSlot>> parent in Data1)
+            foreach (System.Collections.Generic.KeyValuePair<ItemState,System.Collections.Generic.Dictionary<long,Struct_InfoItemSlot>> parent in Data1)
             {
                 // The loop stops at the first group whose key is not EQUIP_TAB, so items are found
                 // only when that group comes first in dictionary order.
                 if(parent.Key == ItemState.EQUIP_TAB)
-                foreach (System.Collections.Generic.KeyValuePair<long,UiManager.Struct_InfoItemSlot> keyValuePair in parent.Value)
+                foreach (System.Collections.Generic.KeyValuePair<long,Struct_InfoItemSlot> keyValuePair in parent.Value)
                 {
                     int slotnumber=(int)keyValuePair.Value.InfoSlot.SlotNumber;
                     // A SlotNumber of 33 or more cannot index a placeholder and is appended
@@ -66,10 +66,10 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
             }
         }
         else if(typeShow == 2){
-            foreach (System.Collections.Generic.KeyValuePair<ItemState,System.Collections.Generic.Dictionary<long,UiManager.Struct_InfoItemSlot>> parent in Data1)
+            foreach (System.Collections.Generic.KeyValuePair<ItemState,System.Collections.Generic.Dictionary<long,Struct_InfoItemSlot>> parent in Data1)
             {
                 if(parent.Key == ItemState.KHAM){
-                    foreach (System.Collections.Generic.KeyValuePair<long,UiManager.Struct_InfoItemSlot> keyValuePair in parent.Value)
+                    foreach (System.Collections.Generic.KeyValuePair<long,Struct_InfoItemSlot> keyValuePair in parent.Value)
                     {
                         int slotnumber=(int)keyValuePair.Value.InfoSlot.SlotNumber;
                         if(slotnumber < _data.Count)
@@ -84,10 +84,10 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
             }
         }
         else{
-            foreach (System.Collections.Generic.KeyValuePair<ItemState,System.Collections.Generic.Dictionary<long,UiManager.Struct_InfoItemSlot>> parent in Data1)
+            foreach (System.Collections.Generic.KeyValuePair<ItemState,System.Collections.Generic.Dictionary<long,Struct_InfoItemSlot>> parent in Data1)
             {
                 if(parent.Key == ItemState.GUILD)
-                    foreach (System.Collections.Generic.KeyValuePair<long,UiManager.Struct_InfoItemSlot> keyValuePair in parent.Value)
+                    foreach (System.Collections.Generic.KeyValuePair<long,Struct_InfoItemSlot> keyValuePair in parent.Value)
                     {
                         int slotnumber=(int)keyValuePair.Value.InfoSlot.SlotNumber;
                         if(slotnumber < _data.Count)

@@ -90,7 +90,7 @@ public class ItemKyGuiBuy : MonoBehaviour
             itemKiGuiPB = data;
             id = data.Id;
             var _PlayerValueable = PlayerValueable.Create((ValueableItem)data.playerValueablePB);
-            var itemSlot = new UiManager.Struct_InfoItemSlot();
+            var itemSlot = new Struct_InfoItemSlot();
             itemSlot.InfoSlot = (data.playerValueablePB);
             itemSlot.itemState = ItemState.KY_GUI;
             itemSlot.price = data.price;

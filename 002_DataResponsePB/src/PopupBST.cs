@@ -1,3 +1,4 @@
+using ProtoBuf;
 using System.Collections.Generic;
 using DG.Tweening;
 using TMPro;

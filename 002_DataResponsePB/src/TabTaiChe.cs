@@ -1,3 +1,4 @@
+using ProtoBuf;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;

@@ -101,9 +101,22 @@ namespace UnityEngine.UI
         public int fontSize { get; set; } = 14;
     }
 
+    /// <summary>The colours a Selectable shows per state.</summary>
+    public struct ColorBlock
+    {
+        public Color normalColor { get; set; }
+        public Color highlightedColor { get; set; }
+        public Color pressedColor { get; set; }
+        public Color selectedColor { get; set; }
+        public Color disabledColor { get; set; }
+        public float colorMultiplier { get; set; }
+        public float fadeDuration { get; set; }
+    }
+
     public class Selectable : UIBehaviour
     {
         public bool interactable { get; set; } = true;
+        public ColorBlock colors { get; set; }
         public Graphic targetGraphic { get; set; }
         public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
         public virtual void Select() => EventSystem.current?.SetSelectedGameObject(gameObject);
@@ -201,6 +214,7 @@ namespace UnityEngine.UI
         public class OnChangeEvent : UnityEvent<string> { }
         private string _text = "";
         public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+        public SubmitEvent onSubmit { get; set; } = new SubmitEvent();
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
         public ContentType contentType { get; set; }
         public int characterLimit { get; set; }
