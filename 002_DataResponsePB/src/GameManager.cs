@@ -20,7 +20,7 @@ public partial class GameManager : Singleton<GameManager>
     bool _readyToPlay;
     DataResponsePB.BattleStatePB _pendingBattleStatePB;
     [SerializeField] PlayerInput _playerInput;
-    [SerializeField] MyInventory _myInventory;
+    [SerializeField] public MyInventory _myInventory;
     /// <summary>
     /// Public and serialized, so both other scripts and the inspector can set it; the inspector
     /// value is loaded when the object is created.

@@ -117,8 +117,8 @@ public class TabCuongHoaBST : PopupBase
 
         _isUseSilver = true;
 
-        _txtUseSilver.text = GameContext.Instance._playerInfo.online.ToString();
-        _txtUseGold.text = GameContext.Instance._playerInfo.coin.ToString();
+        _txtUseSilver.text = GameManager.Instance._myInventory.MoneySilver.ToString();
+        _txtUseGold.text = GameManager.Instance._myInventory.MoneyGold.ToString();
         _txtLvCur.text = GameContext.Instance._equipInfo.lv.ToString();
         _txtLvNext.text = (GameContext.Instance._equipInfo.lv + 1).ToString();
 
@@ -279,12 +279,12 @@ public class TabCuongHoaBST : PopupBase
                 PhaLeReq.text = $"{valuePhaLe}/{cUONG_HOA_INFO_JSON.numberPhaLe}";
                 break;
             case 4:
-                _txtUseSilver.text = GameContext.Instance._playerInfo.online.ToString();
-                ryoReq.text = $"{GameContext.Instance._playerInfo.online}/{cUONG_HOA_INFO_JSON.numberXu}";
+                _txtUseSilver.text = GameManager.Instance._myInventory.MoneySilver.ToString();
+                ryoReq.text = $"{GameManager.Instance._myInventory.MoneySilver}/{cUONG_HOA_INFO_JSON.numberXu}";
                 break;
             case 5:
-                _txtUseGold.text = GameContext.Instance._playerInfo.coin.ToString();
-                ryoReq.text = $"{GameContext.Instance._playerInfo.coin}/{cUONG_HOA_INFO_JSON.numberRyo}";
+                _txtUseGold.text = GameManager.Instance._myInventory.MoneyGold.ToString();
+                ryoReq.text = $"{GameManager.Instance._myInventory.MoneyGold}/{cUONG_HOA_INFO_JSON.numberRyo}";
                 break;
             default:
                 return;
@@ -382,7 +382,7 @@ public class TabCuongHoaBST : PopupBase
                             {
                                 ryoReq.text = $"{0}/{cUONG_HOA_INFO_JSON.numberXu}";
 
-                                if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+                                if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
                                 {
                                     ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
                                 }
@@ -391,7 +391,7 @@ public class TabCuongHoaBST : PopupBase
                             {
                                 ryoReq.text = $"{0}/{cUONG_HOA_INFO_JSON.numberRyo}";
 
-                                if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+                                if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
                                 {
                                     ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
                                 }
@@ -524,7 +524,7 @@ public class TabCuongHoaBST : PopupBase
 
                 if (_isUseSilver)
                 {
-                    if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+                    if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
                     {
                         ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
                     }
@@ -535,7 +535,7 @@ public class TabCuongHoaBST : PopupBase
                 }
                 else
                 {
-                    if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+                    if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
                     {
                         ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
                     }
@@ -687,7 +687,7 @@ public class TabCuongHoaBST : PopupBase
 
                     if (_isUseSilver)
                     {
-                        if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+                        if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
                         {
                             ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
                         }
@@ -698,7 +698,7 @@ public class TabCuongHoaBST : PopupBase
                     }
                     else
                     {
-                        if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+                        if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
                         {
                             ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
                         }
@@ -824,7 +824,7 @@ public class TabCuongHoaBST : PopupBase
 
         if (_isUseSilver)
         {
-            if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+            if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
             {
                 ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
             }
@@ -835,7 +835,7 @@ public class TabCuongHoaBST : PopupBase
         }
         else
         {
-            if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+            if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
             {
                 ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
             }
@@ -899,7 +899,7 @@ public class TabCuongHoaBST : PopupBase
         // LevelReq > 0 means a row has been chosen, so cUONG_HOA_INFO_JSON is safe to read.
         if (LevelReq > 0)
         {
-            if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+            if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
             {
                 ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
             }
@@ -919,7 +919,7 @@ public class TabCuongHoaBST : PopupBase
 
         if (LevelReq > 0)
         {
-            if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+            if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
             {
                 ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
             }
@@ -1027,7 +1027,7 @@ public class TabCuongHoaBST : PopupBase
                 // covers it, the green text shows the base cost without the addition.
                 if (_isUseSilver)
                 {
-                    if (GameContext.Instance._playerInfo.online <
+                    if (GameManager.Instance._myInventory.MoneySilver <
                         this.cUONG_HOA_INFO_JSON.numberXu + item.Value.additionSilver)
                     {
                         ryoReq.text =
@@ -1046,7 +1046,7 @@ public class TabCuongHoaBST : PopupBase
                 }
                 else
                 {
-                    if (GameContext.Instance._playerInfo.coin <
+                    if (GameManager.Instance._myInventory.MoneyGold <
                         this.cUONG_HOA_INFO_JSON.numberRyo + item.Value.additionGold)
                     {
                         ryoReq.text = $"[d30f42]{0}/{this.cUONG_HOA_INFO_JSON.numberRyo + item.Value.additionGold}[-]";
@@ -1134,7 +1134,7 @@ public class TabCuongHoaBST : PopupBase
                 }
                 else
                 {
-                    if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+                    if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
                     {
                         ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
                     }
@@ -1152,7 +1152,7 @@ public class TabCuongHoaBST : PopupBase
                 }
                 else
                 {
-                    if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+                    if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
                     {
                         ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
                     }
@@ -1288,7 +1288,7 @@ public class TabCuongHoaBST : PopupBase
 
                     if (_isUseSilver)
                     {
-                        if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+                        if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
                         {
                             ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
                         }
@@ -1299,7 +1299,7 @@ public class TabCuongHoaBST : PopupBase
                     }
                     else
                     {
-                        if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+                        if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
                         {
                             ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
                         }
