@@ -23,7 +23,7 @@ public class DoiXu : PopupBase
 			buttonDoiThoiVang.onClick.AddListener(delegate ()
 			{
 				// Opens the top-up window on tab 3.
-				uiManager.OpenNapTien(3);
+				uiManager.ShowPopupNapTien(3);
 			});
 		}
 	}

@@ -306,6 +306,9 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 	public void SendDoiKhuVuc(int currentIdMap, int index, int currentTypeMap) {
 	}
+	// Buy a top-up pack (popupChangeAtm). Payments are not part of this build: nothing is sent.
+	public void SendBuyItemAtmRequest(PAY_MENT_TYPE type, int id) {
+	}
 	//---------Expired EFfect----------
 	public void SetEffectExpired(
 		long idUnit, EffectType effectType) {

@@ -75,10 +75,7 @@ public class GoiNapTetItem : EnhancedScrollerCellView
         if (free != null)
         {
             gifFree.gameObject.SetActive(true);
-            Item item = GlobalConfig.Instance.itemCfg.GetItem(free.nameImage);
-            // value must be a whole-number string, or int.Parse throws.
-            item.amount = int.Parse(free.value);
-            gifFree.setItem(item);
+            gifFree.InitShowSmallInfo(free.infoId, free.number, free.level, free.descript);
         }
 
         for (int i = 0; i < gifPremiums.Count; i++)
@@ -92,10 +89,7 @@ public class GoiNapTetItem : EnhancedScrollerCellView
             for (int i = 0; i < premium.Length; i++)
             {
                 gifPremiums[i].gameObject.SetActive(true);
-                Item item = GlobalConfig.Instance.itemCfg.GetItem(premium[i].nameImage);
-                item.amount = int.Parse(premium[i].value);
-                Debug.LogError(item.amount + "XXXXXXXXXXXXXXXXXX");
-                gifPremiums[i].setItem(item);
+                gifPremiums[i].InitShowSmallInfo(premium[i].infoId, premium[i].number, premium[i].level, premium[i].descript);
             }
         }
     }

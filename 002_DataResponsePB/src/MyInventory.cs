@@ -29,9 +29,9 @@ public class MyInventory
     /// run.
     /// </summary>
     private Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> _listSlot; 
-    public long MoneyGold { get; private set; }
+    public long MoneyGold { get; set; }
     public long MoneySilver { get; private set; }
-    public long MoneyDiamond { get; private set; }
+    public long MoneyDiamond { get; set; }
     public long DiemNangDong { get; private set; }
     public long KimCuongDo { get; private set; }
     public int ItemSlotMaxBag { get; private set; }

@@ -22,11 +22,11 @@ public class PackNapThe : MonoBehaviour
         btnNgocDo.onClick.AddListener(() =>
         {
             // Assumes the owning PopupBase is exactly three parents above this card.
-            UiService.closePopup(this.transform.parent.parent.parent.GetComponent<PopupBase>());
-            UiService.showPopup<PopupBuyGem, PackNapJson>(ConfigData.PopupBuyGem, packNapJson);
+            this.transform.parent.parent.parent.GetComponent<PopupBase>().Close();
+            GameManager.Instance.uiManager.ShowPopupNapTien();
         });
         // The money button is hidden only when the channel is "pay1".
-        btnTien.gameObject.SetActive(TempData.GetCHANNEL() != "pay1");
+        btnTien.gameObject.SetActive(PlayerPrefs.GetString("CHANNEL") != "pay1");
         btnTien.onClick.AddListener(() =>
         {
             OnClickBuys(packNapJson.id, 1);
@@ -36,14 +36,14 @@ public class PackNapThe : MonoBehaviour
             OnClickBuys(packNapJson.id, 1);
         });
         // All three price labels show the same price. Two of them add a " VND" suffix.
-        txtPrice.text = $"{AppService.Number(packNapJson.price)}";
-        txtPriceNgocDo.text = $"{AppService.Number(packNapJson.price)} " + "VND";
-        txtPriceTien.text = $"{AppService.Number(packNapJson.price)} " + "VND";
-        txtValue.text = $"{AppService.Number(packNapJson.value)}";
+        txtPrice.text = $"{packNapJson.money.ToString("N0")}";
+        txtPriceNgocDo.text = $"{packNapJson.money.ToString("N0")} " + "VND";
+        txtPriceTien.text = $"{packNapJson.money.ToString("N0")} " + "VND";
+        txtValue.text = $"{packNapJson.diamond.ToString("N0")}";
     }
 
     public void OnClickBuys(int id, int typeTien)
     {
-        UiService.showPopup<PopupBuyPackThe, PackNapJson>(ConfigData.PopupBuyPackThe, new PackNapJson() { id = id }, (_popup) => _popup.GetPack(0));
+        GameManager.Instance.uiManager.ShowPopupNapTien();
     }
 }

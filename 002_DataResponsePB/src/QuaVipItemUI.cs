@@ -44,7 +44,7 @@ public class QuaVipItemUI : MonoBehaviour
 			// the slot count are not shown.
 			if(data.gifts.Length > i)
 			{
-				itemSlotUis[i].Set(data.gifts[i]);
+				itemSlotUis[i].InitShowSmallInfo(data.gifts[i].infoId, data.gifts[i].number, data.gifts[i].level, data.gifts[i].descript);
 				itemSlotUis[i].gameObject.SetActive(true);
 			}
 			else

@@ -27,9 +27,9 @@ public class TabGoiNapTet : PopupBase, IEnhancedScrollerDelegate
     {
         BtnBuyGem.onClick.AddListener(delegate
         {
-            // The popup closes right after the buy call, with false passed as the second argument.
-            OnclickNap(goiNapTetJson.money, goiNapTetJson.gem, PAY_MENT_TYPE.GUARANTEED, goiNapTetJson.id);
-            UiService.closePopup(this, false);
+            // The popup closes right after the buy call.
+            OnclickNap(goiNapTetJson.money, goiNapTetJson.gem, PAY_MENT_TYPE.GOI_NAP_QUA_TET, goiNapTetJson.id);
+            Close();
             return;
         });
     }
@@ -53,22 +53,21 @@ public class TabGoiNapTet : PopupBase, IEnhancedScrollerDelegate
     }
 
     /// <summary>
-    /// Clears the cells and saves an empty pass record when this tab is disposed.
+    /// Clears the cells when this tab is disposed.
     /// </summary>
     public override void Dispose()
     {
         _scroller?.ClearAll();
-        TempData.SaveBattlePassPB("");
     }
 
     public void SetupData(DataResponsePB.BattlePassPB battlePassPB)
     {
-        dayCollect = battlePassPB.numberCollect;
-        isColected = battlePassPB.isColected;
-        unlockPremium = battlePassPB.unlockPremium;
+        dayCollect = battlePassPB.dayReceived;
+        isColected = battlePassPB.Received;
+        unlockPremium = battlePassPB.unlockVip;
 
-        // Shows days collected over days bought, for example "3/7".
-        txtSoNgayDaNhan.text = $"{dayCollect}/{battlePassPB.numberBuyed}";
+        // Shows days collected over the days of the pack, for example "3/7".
+        txtSoNgayDaNhan.text = $"{dayCollect}/{goiNapTetJson.listGiftByDay.Length}";
 
         LoadDataScroll(goiNapTetJson);
     }

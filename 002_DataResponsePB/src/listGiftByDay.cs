@@ -5,4 +5,7 @@ public class listGiftByDay
 {
     public int day;
     public giftJson[] gifts;
+    public giftJson giftFree;
+    public giftJson[] giftPremium;
+    public bool isColected;
 }

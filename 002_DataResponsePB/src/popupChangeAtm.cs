@@ -44,11 +44,7 @@ public class popupChangeAtm : PopupBase
             // confirmation.
             btnNap.onClick.AddListener(() =>
             {
-                shopXu pX = uiManager.getPopupShow(UiManager.UiName.shopXu).GetComponent<shopXu>();
-                if (pX != null)
-                {
-                    pX.ShowByOpenPopup("Scroll View_nap");
-                }
+                uiManager.ShowPopupNapTien();
                 Close();
             });
         }
@@ -73,16 +69,16 @@ public class popupChangeAtm : PopupBase
     {
         // The balance must be strictly greater than the price, so a balance exactly equal to the
         // price goes to the top-up view instead of buying.
-        if (GameController.Instance.DataLogin.Money > long.Parse(txtMoney.text, System.Globalization.NumberStyles.Number))
+        if (GameManager.Instance._myInventory.MoneyGold > long.Parse(txtMoney.text, System.Globalization.NumberStyles.Number))
         {
-            General.SendBuyItemAtmRequest(pAY_MENT_TYPE, id);
+            GameManager.Instance.SendBuyItemAtmRequest(pAY_MENT_TYPE, id);
             // The local balance is lowered right after the request is sent, without waiting for a
             // server reply.
-            GameController.Instance.DataLogin.Money -= long.Parse(txtMoney.text, System.Globalization.NumberStyles.Number);
+            GameManager.Instance._myInventory.MoneyGold -= long.Parse(txtMoney.text, System.Globalization.NumberStyles.Number);
         }
         else
         {
-            uiManager.getPopupShow(UiManager.UiName.shopXu).GetComponent<shopXu>().ShowByOpenPopup("Scroll View_nap");
+            uiManager.ShowPopupNapTien();
         }
     }
     /// <summary>
@@ -90,14 +86,14 @@ public class popupChangeAtm : PopupBase
     /// </summary>
     public void Onclick_BuyNgoc()
     {
-        if (GameController.Instance.DataLogin.Ngoc > long.Parse(txtNgoc.text, System.Globalization.NumberStyles.Number))
+        if (GameManager.Instance._myInventory.MoneyDiamond > long.Parse(txtNgoc.text, System.Globalization.NumberStyles.Number))
         {
-            General.SendBuyItemAtmRequest(pAY_MENT_TYPE, id);
-            GameController.Instance.DataLogin.Ngoc -= long.Parse(txtNgoc.text, System.Globalization.NumberStyles.Number);
+            GameManager.Instance.SendBuyItemAtmRequest(pAY_MENT_TYPE, id);
+            GameManager.Instance._myInventory.MoneyDiamond -= long.Parse(txtNgoc.text, System.Globalization.NumberStyles.Number);
         }
         else
         {
-            uiManager.getPopupShow(UiManager.UiName.shopXu).GetComponent<shopXu>().ShowByOpenPopup("Scroll View_nap");
+            uiManager.ShowPopupNapTien();
         }
     }
 }

@@ -194,6 +194,8 @@ namespace UnityEngine.UI
 
     public class ScrollRect : UIBehaviour
     {
+        public enum MovementType { Unrestricted, Elastic, Clamped }
+        public MovementType movementType { get; set; } = MovementType.Elastic;
         public class ScrollRectEvent : UnityEvent<Vector2> { }
         public RectTransform content { get; set; }
         public RectTransform viewport { get; set; }
