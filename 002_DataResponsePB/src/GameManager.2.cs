@@ -309,6 +309,9 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	// Buy a top-up pack (popupChangeAtm). Payments are not part of this build: nothing is sent.
 	public void SendBuyItemAtmRequest(PAY_MENT_TYPE type, int id) {
 	}
+	// Buy a level pack (PopupNapLevel). Payments are not part of this build: nothing is sent.
+	public void SendNapLevelBuy(int packId) {
+	}
 	//---------Expired EFfect----------
 	public void SetEffectExpired(
 		long idUnit, EffectType effectType) {

@@ -77,32 +77,28 @@ public class PopupNapLevel : PopupBase
         int[] pack = GetSelectedPack();
         if (pack == null)
         {
-            Service.showAlert("Không có dữ liệu pack!");
+            CanvasNotice.Instance.ShowTextNotice("Không có dữ liệu pack!");
             return;
         }
 
         // Kiểm tra level người chơi
-        var entity = GlobalBase.MainPlayer;
+        var entity = GameManager.Instance.MyPlayerRef;
         int playerLevel = GetPlayerLevel();
         if (playerLevel < pack[1])
         {
-            Service.showAlert($"Cấp độ chưa đạt {pack[1]}!");
+            CanvasNotice.Instance.ShowTextNotice($"Cấp độ chưa đạt {pack[1]}!");
             return;
         }
 
         // Kiểm tra đá
-        if ((long)entity.digItems[9] < pack[2])
+        if (GameManager.Instance._myInventory.MoneyDiamond < pack[2])
         {
-            Service.showAlert($"Không đủ đá! Cần {pack[2]} nhưng chỉ có {(long)entity.digItems[9]}");
+            CanvasNotice.Instance.ShowTextNotice($"Không đủ đá! Cần {pack[2]} nhưng chỉ có {GameManager.Instance._myInventory.MoneyDiamond}");
             return;
         }
 
         selectedPackId = packId;
-        DataSendPB.NapLevelBuyPB pb = new DataSendPB.NapLevelBuyPB
-        {
-            id = pack[0]
-        };
-        Service.SendData((ushort)CommandID.DataSend, (ushort)SubCommandSend.NapLevelBuy, pb);
+        GameManager.Instance.SendNapLevelBuy(pack[0]);
     }
 
     /// <summary>
@@ -125,7 +121,7 @@ public class PopupNapLevel : PopupBase
         int[] pack = GetSelectedPack();
         if (pack == null)
         {
-            Service.showAlert("Không có dữ liệu pack!");
+            CanvasNotice.Instance.ShowTextNotice("Không có dữ liệu pack!");
             return;
         }
 
@@ -133,23 +129,19 @@ public class PopupNapLevel : PopupBase
         int playerLevel = GetPlayerLevel();
         if (playerLevel < pack[1])
         {
-            Service.showAlert($"Cấp độ chưa đạt {pack[1]}!");
+            CanvasNotice.Instance.ShowTextNotice($"Cấp độ chưa đạt {pack[1]}!");
             return;
         }
 
         // Kiểm tra đá
-        if ((long)GlobalBase.MainPlayer.digItems[9] < pack[2])
+        if (GameManager.Instance._myInventory.MoneyDiamond < pack[2])
         {
-            Service.showAlert($"Không đủ đá! Cần {pack[2]} nhưng chỉ có {(long)GlobalBase.MainPlayer.digItems[9]}");
+            CanvasNotice.Instance.ShowTextNotice($"Không đủ đá! Cần {pack[2]} nhưng chỉ có {GameManager.Instance._myInventory.MoneyDiamond}");
             return;
         }
 
         selectedPackId = pack[0];
-        DataSendPB.NapLevelBuyPB pb = new DataSendPB.NapLevelBuyPB
-        {
-            id = pack[0]
-        };
-        Service.SendData((ushort)CommandID.DataSend, (ushort)SubCommandSend.NapLevelBuy, pb);
+        GameManager.Instance.SendNapLevelBuy(pack[0]);
     }
     #endregion
 
@@ -204,7 +196,7 @@ public class PopupNapLevel : PopupBase
 
         if (state == 1)
         {
-            priceText.text = CellViewSoSuuTam.FormatNumber(gemCost);
+            priceText.text = gemCost.ToString("N0");
             UpdateTimeText();
             mocLevelText.text = $"Mốc Cấp Độ {levelRequired}";
         }
@@ -248,10 +240,10 @@ public class PopupNapLevel : PopupBase
 
         int levelRequired = (int)pack[1];
         int gemCost = (int)pack[2];
-        var entity = GlobalBase.MainPlayer;
+        var entity = GameManager.Instance.MyPlayerRef;
         int playerLevel = GetPlayerLevel();
         // A null player counts as too few gems, so the button stays shown but disabled.
-        bool hasEnoughGem = entity != null && (long)entity.digItems[9] >= gemCost;
+        bool hasEnoughGem = entity != null && GameManager.Instance._myInventory.MoneyDiamond >= gemCost;
         btnBuy.interactable = playerLevel >= levelRequired && hasEnoughGem;
         btnBuy.gameObject.SetActive(true);
     }
@@ -422,8 +414,8 @@ public class PopupNapLevel : PopupBase
     /// </summary>
     public static int GetPlayerLevel()
     {
-        if (GlobalBase.MainPlayer == null)
+        if (GameManager.Instance.MyPlayerRef == null)
             return 0;
-        return GlobalBase.MainPlayer.level;
+        return (int)GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel;
     }
 }
