@@ -10,6 +10,9 @@ public class CaptchaManager : MonoBehaviour
 {
     public Transform parent;
     public Button btnClose;
+    // The question files of the math and reverse captchas ({"items":[{question, answer}]}).
+    public TextAsset TextFileMath;
+    public TextAsset TextFileReverse;
 
     private CaptchaCorrectImage _cacheCaptchaCorrectImage;
     private CaptchaSimpleCode _captchaSimpleCode;

@@ -115,6 +115,14 @@ namespace UnityEngine
         public static void Save() { }
     }
 
+    /// <summary>Unity's JsonUtility: public fields (and [SerializeField] ones) to and from JSON.</summary>
+    public static class JsonUtility
+    {
+        private static readonly System.Text.Json.JsonSerializerOptions Options = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
+        public static T FromJson<T>(string json) => System.Text.Json.JsonSerializer.Deserialize<T>(json, Options);
+        public static string ToJson(object obj) => System.Text.Json.JsonSerializer.Serialize(obj, obj.GetType(), Options);
+    }
+
     /// <summary>Assets by path, as the host registers them; Load of an unknown path gives null.</summary>
     public static class Resources
     {
@@ -204,6 +212,15 @@ namespace UnityEngine
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public bool LoadImage(byte[] data) => data != null && data.Length > 0;
         public void Apply() { }
+    }
+
+    /// <summary>A text asset (config files): its text and bytes.</summary>
+    public class TextAsset : Object
+    {
+        public TextAsset() { }
+        public TextAsset(string text) { this.text = text; }
+        public string text { get; private set; } = "";
+        public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
     }
 
     public class Sprite : Object

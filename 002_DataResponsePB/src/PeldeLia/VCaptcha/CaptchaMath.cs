@@ -4,6 +4,8 @@ using UnityEngine.UI;
 namespace PeldeLia.VCaptcha{
 	public class CaptchaMath : MonoBehaviour {
 		private CaptchaManager _captchaManager;
+		/// <summary>Raised on a right answer; CaptchaManager listens to it.</summary>
+		public event System.Action<string> OnCaptchaSuccess;
 
 		public Text questionLabel;
 		public InputField inputAnswer;
@@ -29,7 +31,7 @@ namespace PeldeLia.VCaptcha{
 		public void Init(CaptchaManager parent, string data){
 			_captchaManager = parent;
 			CaptchaMathDataList jsonData = JsonUtility.FromJson<CaptchaMathDataList>(data);
-			int index = GameManager.instance.GetRandomNumber ( 0, jsonData.items.Count, "LocalGameplay");
+			int index = Random.Range(0, jsonData.items.Count);
 			CaptchaMathData question = jsonData.items[index];
 			questionLabel.text = question.question;
 		}
@@ -50,7 +52,7 @@ namespace PeldeLia.VCaptcha{
 			if(check){
 				Debug.Log("OK");
 				inputAnswer.text = "";
-				_captchaManager.Success();
+				OnCaptchaSuccess?.Invoke(questionLabel.text);
 				Close();
 			}else{
 				Debug.Log("NO");
@@ -66,5 +68,17 @@ namespace PeldeLia.VCaptcha{
 			this.StopCoroutine("RemoveError");
 			this.StartCoroutine("RemoveError");
 		}
+	}
+
+	/// <summary>The question list of a captcha file: {"items":[{"question":..,"answer":..}]}.</summary>
+	[System.Serializable]
+	public class CaptchaMathDataList {
+		public System.Collections.Generic.List<CaptchaMathData> items;
+	}
+
+	[System.Serializable]
+	public class CaptchaMathData {
+		public string question;
+		public string answer;
 	}
 }

@@ -4,6 +4,8 @@ using UnityEngine.UI;
 namespace PeldeLia.VCaptcha{
 	public class CaptchaReverse : MonoBehaviour {
 		private CaptchaManager _captchaManager;
+		/// <summary>Raised on a right answer; CaptchaManager listens to it.</summary>
+		public event System.Action<string> OnCaptchaSuccess;
 		public Text questionLabel;
 		public InputField inputAnswer;
 		public Button btnConfirm;
@@ -30,7 +32,7 @@ namespace PeldeLia.VCaptcha{
 		public void Init(CaptchaManager parent, string data){
 			_captchaManager = parent;
 			CaptchaReverseDataList jsonData = JsonUtility.FromJson<CaptchaReverseDataList>(data);
-			int index = GameManager.instance.GetRandomNumber ( 0, jsonData.items.Count, "LocalGameplay");
+			int index = Random.Range(0, jsonData.items.Count);
 			CaptchaReverseData question = jsonData.items[index];
 			questionLabel.text = question.question;
 		}
@@ -51,7 +53,7 @@ namespace PeldeLia.VCaptcha{
 			if(check){
 				Debug.Log("OK");
 				inputAnswer.text = "";
-				_captchaManager.Success();
+				OnCaptchaSuccess?.Invoke(questionLabel.text);
 				Close();
 			}else{
 				Debug.Log("NO");
@@ -67,5 +69,17 @@ namespace PeldeLia.VCaptcha{
 			this.StopCoroutine("RemoveError");
 			this.StartCoroutine("RemoveError");
 		}
+	}
+
+	/// <summary>The question list of a captcha file: {"items":[{"question":..,"answer":..}]}.</summary>
+	[System.Serializable]
+	public class CaptchaReverseDataList {
+		public System.Collections.Generic.List<CaptchaReverseData> items;
+	}
+
+	[System.Serializable]
+	public class CaptchaReverseData {
+		public string question;
+		public string answer;
 	}
 }
