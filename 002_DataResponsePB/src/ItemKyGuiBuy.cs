@@ -114,7 +114,7 @@ public class ItemKyGuiBuy : MonoBehaviour
             {
                 quality.text = ItemHelper.GetQualityText((int)_PlayerValueable.quality);
             }
-            LLogger.Log("_PlayerValueable.postId:" + _PlayerValueable.postId);
+            Debug.Log("_PlayerValueable.postId:" + _PlayerValueable.postId);
             // Listings not for sale read "no buyer looking"; for-sale listings with no seller name
             // show the shop name.
             salerName.text = data.isSell ? (data.Saler == null || string.IsNullOrEmpty(data.Saler.Name) ? "Kỳ giới shop": data.Saler.Name ): "Không có người tìm mua";
@@ -124,7 +124,7 @@ public class ItemKyGuiBuy : MonoBehaviour
             if (data.playerValueablePB.IsEquip == null)
             {
                 string coverbuff = CoverChiSoChinh(_PlayerValueable);
-                LLogger.Log("chiso chinh" + coverbuff);
+                Debug.Log("chiso chinh" + coverbuff);
                 buff.text = "Chỉ số chính\n" + coverbuff;
                 debuf.text = "";
             }
@@ -139,7 +139,7 @@ public class ItemKyGuiBuy : MonoBehaviour
             
             if (itemKiGuiPB.isSell)
             {
-                LLogger.Log("itemKiGuiPB.playerValueableId:" + itemKiGuiPB.playerValueablePB.Id);
+                Debug.Log("itemKiGuiPB.playerValueableId:" + itemKiGuiPB.playerValueablePB.Id);
                 btnBuy.gameObject.SetActive(true);
             }
             else
@@ -149,7 +149,7 @@ public class ItemKyGuiBuy : MonoBehaviour
         }
         catch (Exception e)
         {
-            LLogger.LogError(e.Message + e.StackTrace);
+            Debug.LogError(e.Message + e.StackTrace);
         }
         
     }
@@ -160,7 +160,7 @@ public class ItemKyGuiBuy : MonoBehaviour
     /// </summary>
     public string CoverChiSoPhu(DataResponsePB.EquipPB equipData) //chi so phu
     {
-        LLogger.Log("Process CoverChiSoPhu.");
+        Debug.Log("Process CoverChiSoPhu.");
         string csp = "";
         int total = equipData.MinorStats.Count + equipData.ExtraMinorStat.Count;
         try
@@ -184,7 +184,7 @@ public class ItemKyGuiBuy : MonoBehaviour
         catch (Exception)
         {
         }
-        LLogger.Log("=CoverChiSoPhu=" + csp + "=" + csp.Length);
+        Debug.Log("=CoverChiSoPhu=" + csp + "=" + csp.Length);
         if (csp.Length <= 0) csp = "Không có";
         return csp;
     }
@@ -218,7 +218,7 @@ public class ItemKyGuiBuy : MonoBehaviour
         {
         }
 
-        LLogger.Log("=CoverChiSoChinh=" + csp + "=" + csp.Length);
+        Debug.Log("=CoverChiSoChinh=" + csp + "=" + csp.Length);
         if (csp.Length <= 0) csp = "Không có";
         return csp;
     }

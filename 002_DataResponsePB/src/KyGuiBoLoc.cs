@@ -270,9 +270,9 @@ public class KyGuiBoLoc : MonoBehaviour
         Debug.LogError(idSort);
         // Clears the listing rows and goes back to page 1 before the new search so old results do
         // not remain.
-        popupKyGui.kyGuiTabBuy.ClearTab();
-        popupKyGui.kyGuiTabBuy.selectPage.CurrentPage = 1;
-        popupKyGui.kyGuiTabBuy.typeShow = typeShow;
+        popupKyGui.tabBuy.ClearTab();
+        popupKyGui.tabBuy.selectPage.CurrentPage = 1;
+        popupKyGui.tabBuy.typeShow = typeShow;
         typeSort = _typeSort;
         Debug.LogError("idSort" + idSort + "qualitysort" + qualitysort + "typeSort" + typeSort);
         JsonUtility.CallOutServerProcess(NetworkDefine.MSGID.KY_GUI_TAB_BUY_REQUEST);

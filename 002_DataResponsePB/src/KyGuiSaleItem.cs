@@ -73,7 +73,7 @@ public class KyGuiSaleItem : MonoBehaviour
             {
                 time.text =CountDown.BeautifyTimeAuto((float)_span.TotalSeconds);
                 var obj = this.time.transform.parent.Find("CheckBox");
-                LLogger.Log("StatusUpdate:" + this.itemKiGuiPB.StatusUpdate);
+                Debug.Log("StatusUpdate:" + this.itemKiGuiPB.StatusUpdate);
                 if (this.itemKiGuiPB.StatusUpdate == Status_Update.UPDATE)
                 {
                     btnSale.gameObject.SetActive(true);
@@ -162,7 +162,7 @@ public class KyGuiSaleItem : MonoBehaviour
         CountDown.Instance.Remove(this.time);
         if (this.itemKiGuiPB.timetoUpdate > 0)
             CountDown.Instance.Add(this.time, this.itemKiGuiPB.timetoUpdate, CountDown.CountDownType.Hour24);
-        LLogger.Log("type="+data.typeShop);
+        Debug.Log("type="+data.typeShop);
         //Type=1 do van phong kigui
         if (data.typeShop != (int)TypeItemKiGuiType.Subtitutive)
         {

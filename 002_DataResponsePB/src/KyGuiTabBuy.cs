@@ -46,9 +46,9 @@ public class KyGuiTabBuy : PopupBase
 
     void calldataPage(int page)
     {
-        this.popupKyGui.kyGuiTabBuy.ClearTab();
+        this.popupKyGui.tabBuy.ClearTab();
         JsonUtility.CallOutServerProcess(NetworkDefine.MSGID.KY_GUI_TAB_BUY_REQUEST,
-        Newtonsoft.Json.JsonConvert.SerializeObject(this.popupKyGui.kyGuiBoLoc.idSort));
+        Newtonsoft.Json.JsonConvert.SerializeObject(this.popupKyGui.popupBoLoc.idSort));
     }
 
     /// <summary>
@@ -73,18 +73,18 @@ public class KyGuiTabBuy : PopupBase
         ClearTab();
         
         //Set page
-        selectPage.CurrentPage = infoShopKiGuiPB.Page;
+        selectPage.CurrentPage = infoShopKiGuiPB.pageNumber;
         // Page values are set before the null check, so an empty result still updates paging.
         selectPage.TotalPage = infoShopKiGuiPB.TotalPage;
         
         Transform trans;
 
-        if (infoShopKiGuiPB.ListItemKiGuiPB == null)
+        if (infoShopKiGuiPB.itemKiGues == null)
         {
             return;
         }
 
-        foreach (var data in infoShopKiGuiPB.ListItemKiGuiPB)
+        foreach (var data in infoShopKiGuiPB.itemKiGues)
         {
             //Thiết lập các itemKyGui
             var itemKyGui = itemKyGuiBuys.Find(x => x.id == data.Id);
@@ -122,7 +122,7 @@ public class KyGuiTabBuy : PopupBase
         }
         catch (Exception e)
         {
-            LLogger.LogError(e.Message + e.StackTrace);
+            Debug.LogError(e.Message + e.StackTrace);
         }
        
     }

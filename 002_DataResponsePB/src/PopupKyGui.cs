@@ -29,13 +29,13 @@ public class PopupKyGui : PopupBase
 	private List<Button> listBtnHeaderLeft;
 
 	[SerializeField]
-	private KyGuiTabBuy tabBuy;
+	public KyGuiTabBuy tabBuy;
 
 	[SerializeField]
 	private KyGuiTabSell tabSell;
 
 	[SerializeField]
-	private KyGuiBoLoc popupBoLoc;
+	public KyGuiBoLoc popupBoLoc;
 
 	[SerializeField]
 	private SaleEquipSetup saleEquipSetup;
