@@ -31,7 +31,7 @@ public class ItemSelectUeTho : MonoBehaviour
     {
         if (this.iconChar != null)
         {
-            if (ItemModelData.GetAllSO().ContainsKey(deTuData.InfoId))
+            if (ItemModelData.GetAllSO().ContainsKey(deTuData.infoId))
             {
                 this.iconChar.sprite = Resources.Load<Sprite>(deTuData.IconUeTho(""));
                 this.iconChar.gameObject.SetActive(true);
@@ -44,7 +44,7 @@ public class ItemSelectUeTho : MonoBehaviour
                 this.iconChar.gameObject.SetActive(false);
             }
         }
-        this.id = deTuData.Id;
+        this.id = deTuData.id;
         this.SetupSelect(false);
         if (this.iconChar2 != null)
         {

@@ -24,7 +24,7 @@ public class PopupDoiHaoQuang : PopupBase
     public override void Close()
     {
         Debug.Log("x ✒️ close popup PopupDoiHaoQuang");
-        this.Hide();
+        this.gameObject.SetActive(false);
     }
     public override void Dispose()
     {

@@ -21,7 +21,7 @@ public class PopupDoiVp : PopupBase
     public override void Close()
     {
         Debug.Log("x ✒️ close popup_DoiVp");
-        this.Hide();
+        this.gameObject.SetActive(false);
     }
     public override void Dispose()
     {

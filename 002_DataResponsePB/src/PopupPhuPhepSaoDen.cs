@@ -36,7 +36,7 @@ public class PopupPhuPhepSaoDen : PopupBase
             btnClose.onClick.RemoveAllListeners();
             btnClose.onClick.AddListener(delegate
             {
-                OnClickBtnClose();
+                Close();
             });
         }
 
@@ -48,9 +48,9 @@ public class PopupPhuPhepSaoDen : PopupBase
                 // Hp sends 1, Ki sends 2 and Atk sends 0; the server reads these codes, so they
                 // must not be swapped.
                 SocketSend.SendCommon(HaveOne.CLIENT_DAI_CHIEN_USE_SKILL, new List<int> { 1 });
-                // The popup is closed through GUIManager right after sending, without waiting for
+                // The popup is closed right after sending, without waiting for
                 // a reply.
-                GUIManager.Instance.ClosePopup();
+                Close();
             });
         }
         if (btnPPKi != null)
@@ -59,7 +59,7 @@ public class PopupPhuPhepSaoDen : PopupBase
             btnPPKi.onClick.AddListener(delegate
             {
                 SocketSend.SendCommon(HaveOne.CLIENT_DAI_CHIEN_USE_SKILL, new List<int> { 2 });
-                GUIManager.Instance.ClosePopup();
+                Close();
             });
         }
         if (btnPPAtk != null)
@@ -68,7 +68,7 @@ public class PopupPhuPhepSaoDen : PopupBase
             btnPPAtk.onClick.AddListener(delegate
             {
                 SocketSend.SendCommon(HaveOne.CLIENT_DAI_CHIEN_USE_SKILL, new List<int> { 0 });
-                GUIManager.Instance.ClosePopup();
+                Close();
             });
         }
 

@@ -548,19 +548,19 @@ public class TabCuongHoaBST : PopupBase
 
                 // The diamond line has three states: red when short, green when some are needed
                 // and enough are held, and uncoloured when none are needed.
-                if (KimCuong.Instance.GetKimCuong() < cUONG_HOA_INFO_JSON.numberKimCuong)
+                if (GameManager.Instance._myInventory.MoneyDiamond < cUONG_HOA_INFO_JSON.numberKimCuong)
                 {
                     CoMayManReq.text =
-                        $"[d30f42]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                        $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                 }
                 else if (cUONG_HOA_INFO_JSON.numberKimCuong > 0)
                 {
                     CoMayManReq.text =
-                        $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                        $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                 }
                 else
                 {
-                    CoMayManReq.text = $"{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
+                    CoMayManReq.text = $"{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
                 }
 
 
@@ -569,7 +569,7 @@ public class TabCuongHoaBST : PopupBase
                 if (_popupBST.isDaberQuai == true)
                 {
                     cUONG_HOA_INFO_JSON.rate = 100;
-                    CoMayManReq.text = $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                    CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                 }
                 else
                 {
@@ -577,7 +577,7 @@ public class TabCuongHoaBST : PopupBase
                         DataCenter.Instance.DalenhID)
                     {
                         cUONG_HOA_INFO_JSON.rate = 100;
-                        CoMayManReq.text = $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                        CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                     }
                 }
 
@@ -709,19 +709,19 @@ public class TabCuongHoaBST : PopupBase
                     }
 
 
-                    if (KimCuong.Instance.GetKimCuong() < cUONG_HOA_INFO_JSON.numberKimCuong)
+                    if (GameManager.Instance._myInventory.MoneyDiamond < cUONG_HOA_INFO_JSON.numberKimCuong)
                     {
                         CoMayManReq.text =
-                            $"[d30f42]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                            $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                     }
                     else if (cUONG_HOA_INFO_JSON.numberKimCuong > 0)
                     {
                         CoMayManReq.text =
-                            $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                            $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                     }
                     else
                     {
-                        CoMayManReq.text = $"{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
+                        CoMayManReq.text = $"{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
                     }
 
 
@@ -846,19 +846,17 @@ public class TabCuongHoaBST : PopupBase
         }
 
 
-        // This path reads KimCuong.Instance.Kimcuong directly, while the other paths call
-        // GetKimCuong().
-        if (KimCuong.Instance.Kimcuong < cUONG_HOA_INFO_JSON.numberKimCuong)
+        if (GameManager.Instance._myInventory.MoneyDiamond < cUONG_HOA_INFO_JSON.numberKimCuong)
         {
-            CoMayManReq.text = $"[d30f42]{KimCuong.Instance.Kimcuong}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+            CoMayManReq.text = $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
         }
         else if (cUONG_HOA_INFO_JSON.numberKimCuong > 0)
         {
-            CoMayManReq.text = $"[80FF80]{KimCuong.Instance.Kimcuong}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+            CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
         }
         else
         {
-            CoMayManReq.text = $"{KimCuong.Instance.Kimcuong}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
+            CoMayManReq.text = $"{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
         }
 
         gameObject.transform.GetChild(0).GetChild(0).GetChild(1).GetChild(0).GetComponent<ScrollRect>()
@@ -1064,13 +1062,13 @@ public class TabCuongHoaBST : PopupBase
 
                 // priceStarBao adds to the diamond requirement. For example, 10 plus 5 means 15
                 // diamonds are needed.
-                if (KimCuong.Instance.GetKimCuong() < cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao)
+                if (GameManager.Instance._myInventory.MoneyDiamond < cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao)
                 {
-                    CoMayManReq.text = $"[d30f42]{KimCuong.Instance.GetKimCuong()}/{this.cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
+                    CoMayManReq.text = $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{this.cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
                 }
                 else
                 {
-                    CoMayManReq.text = $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{this.cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
+                    CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{this.cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
                 }
 
                 if (item.Value != null && item.Value.TypeBST == TypeBST.Bankagamahachi)
@@ -1163,24 +1161,24 @@ public class TabCuongHoaBST : PopupBase
                 }
             }
 
-            if (KimCuong.Instance.GetKimCuong() < cUONG_HOA_INFO_JSON.numberKimCuong)
+            if (GameManager.Instance._myInventory.MoneyDiamond < cUONG_HOA_INFO_JSON.numberKimCuong)
             {
-                CoMayManReq.text = $"[d30f42]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                CoMayManReq.text = $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
             }
             else if (cUONG_HOA_INFO_JSON.numberKimCuong > 0)
             {
-                CoMayManReq.text = $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
             }
             else
             {
-                CoMayManReq.text = $"{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
+                CoMayManReq.text = $"{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
             }
 
             // The DalenhID stone forces a 100% rate on the shared row, the same as in InputItem.
             if (index1 == DataCenter.Instance.DalenhID)
             {
                 cUONG_HOA_INFO_JSON.rate = 100;
-                CoMayManReq.text = $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
             }
 
             if (_typeBST == TypeBST.Bankawaki)
@@ -1309,16 +1307,16 @@ public class TabCuongHoaBST : PopupBase
                         }
                     }
 
-                    if (KimCuong.Instance.GetKimCuong() <
+                    if (GameManager.Instance._myInventory.MoneyDiamond <
                         cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao)
                     {
                         CoMayManReq.text =
-                            $"[d30f42]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
+                            $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
                     }
                     else
                     {
                         CoMayManReq.text =
-                            $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
+                            $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
                     }
                 }
             }

@@ -108,7 +108,7 @@ public class TabNangCap : PopupBase {
         // the bag. Nothing is offered if the bag holds none.
         equipSlot.OnClickSlot = (ui) =>
         {
-            ClearItemInBag(UiManager.instance.openingEquipId);
+            ClearItemInBag(UiManager.Instance.openingEquipId);
             var equip = ItemDataManager.instance.Items.Find(_t =>
                 _t.ItemType == ItemType.WeaponRyo || _t.ItemType == ItemType.WeaponXu ||
                 _t.ItemType == ItemType.HatRyo || _t.ItemType == ItemType.HatXu ||
@@ -124,7 +124,7 @@ public class TabNangCap : PopupBase {
             equipSlot.info = null;
             idTinhThachSlot = 0;
             TinhThachSlot.info = null;
-            ClearItemInBag(UiManager.instance.openingEquipId);
+            ClearItemInBag(UiManager.Instance.openingEquipId);
             cUONG_HOA_INFO_JSON = null;
             ShowPopup();
         };
@@ -137,7 +137,7 @@ public class TabNangCap : PopupBase {
         // equipment slot.
         TinhThachSlot.OnClickSlot = (ui) =>
         {
-            ClearItemInBag(UiManager.instance.openingTinhThachSlot);
+            ClearItemInBag(UiManager.Instance.openingTinhThachSlot);
             var equip = ItemDataManager.instance.Items.Find(_t =>
                 _t.ItemType == ItemType.HonThietRyo || _t.ItemType == ItemType.HonThietXu ||
                 _t.ItemType == ItemType.HonThietKimCuong || _t.ItemType == ItemType.HonThietKimKhai ||
@@ -149,7 +149,7 @@ public class TabNangCap : PopupBase {
         {
             TinhThachSlot.info = null;
             idTinhThachSlot = 0;
-            ClearItemInBag(UiManager.instance.openingTinhThachSlot);
+            ClearItemInBag(UiManager.Instance.openingTinhThachSlot);
         };
 
         nextEquipSlot.OnClickSlot = (ui) =>
@@ -167,20 +167,20 @@ public class TabNangCap : PopupBase {
         TinhThachSlot.info = null;
         nextEquipSlot.info = null;
         idTinhThachSlot = 0;
-        UiManager.instance.ClosePopupUi(UiManager.instance.grid_box_item_strengthen_nangcap);
+        UiManager.Instance.ClosePopupUi(UiManager.Instance.grid_box_item_strengthen_nangcap);
         ClearReq();
         cUONG_HOA_INFO_JSON = null;
 
-        PushItemInBag(UiManager.instance.openingEquipId, 0);
-        PushItemInBag(UiManager.instance.openingTinhThachSlot, 0);
-        PushItemInBag(UiManager.instance.thuaGem1Id, 0);
-        PushItemInBag(UiManager.instance.thuaGem2Id, 0);
-        PushItemInBag(UiManager.instance.thuaGem3Id, 0);
-        PushItemInBag(UiManager.instance.thuaGem4Id, 0);
-        PushItemInBag(UiManager.instance.thuaGem5Id, 0);
-        PushItemInBag(UiManager.instance.thuaGem6Id, 0);
+        PushItemInBag(UiManager.Instance.openingEquipId, 0);
+        PushItemInBag(UiManager.Instance.openingTinhThachSlot, 0);
+        PushItemInBag(UiManager.Instance.thuaGem1Id, 0);
+        PushItemInBag(UiManager.Instance.thuaGem2Id, 0);
+        PushItemInBag(UiManager.Instance.thuaGem3Id, 0);
+        PushItemInBag(UiManager.Instance.thuaGem4Id, 0);
+        PushItemInBag(UiManager.Instance.thuaGem5Id, 0);
+        PushItemInBag(UiManager.Instance.thuaGem6Id, 0);
 
-        UiManager.instance.RemoveAllPopup();
+        UiManager.Instance.RemoveAllPopup();
 
         StartCoroutine(CallPopup());
 
@@ -207,16 +207,16 @@ public class TabNangCap : PopupBase {
             lastItemType = itemSlotUIs[0].info.ItemType;
         }
 
-        PushItemInBag(UiManager.instance.openingEquipId, 0);
-        PushItemInBag(UiManager.instance.openingTinhThachSlot, 0);
+        PushItemInBag(UiManager.Instance.openingEquipId, 0);
+        PushItemInBag(UiManager.Instance.openingTinhThachSlot, 0);
 
         popupCuongHoa = _popupCuongHoa;
         popupCuongHoa.Content.SetActive(false);
         equipSlot.UpdateData(itemSlotUIs[0].info);
         TinhThachSlot.UpdateData(itemSlotUIs[1].info);
         idTinhThachSlot = itemSlotUIs[1].info.Id;
-        PushItemInBag(UiManager.instance.openingEquipId, itemSlotUIs[0].info.Id);
-        PushItemInBag(UiManager.instance.openingTinhThachSlot, itemSlotUIs[1].info.Id);
+        PushItemInBag(UiManager.Instance.openingEquipId, itemSlotUIs[0].info.Id);
+        PushItemInBag(UiManager.Instance.openingTinhThachSlot, itemSlotUIs[1].info.Id);
         Show();
     }
 
@@ -303,9 +303,9 @@ public class TabNangCap : PopupBase {
     /// id is passed on to the shared bag handler with its value.
     /// </summary>
     public void PushItemInBag(long id, long value) {
-        if (id == UiManager.instance.openingEquipId) {
+        if (id == UiManager.Instance.openingEquipId) {
             equipSlot.info = null;
-        } else if (id == UiManager.instance.openingTinhThachSlot) {
+        } else if (id == UiManager.Instance.openingTinhThachSlot) {
             TinhThachSlot.info = null;
         } else {
             CommonFunction.PushItemInBag(id, value);
@@ -313,7 +313,7 @@ public class TabNangCap : PopupBase {
     }
 
     public void InputEquipPb(long id, long value) {
-        if (id == UiManager.instance.openingEquipId) {
+        if (id == UiManager.Instance.openingEquipId) {
             if (equipSlot.info == null) {
                 cUONG_HOA_INFO_JSON = null;
                 return;
@@ -420,7 +420,7 @@ public class TabNangCap : PopupBase {
                 cUONG_HOA_INFO_JSON = null;
             }
         }
-        else if (id == UiManager.instance.openingTinhThachSlot) {
+        else if (id == UiManager.Instance.openingTinhThachSlot) {
             // Material input has no effect until an equipment cost row has been loaded.
             if (cUONG_HOA_INFO_JSON == null) return;
             if (value != 0) {
@@ -439,10 +439,10 @@ public class TabNangCap : PopupBase {
     }
 
     public void ClearItemInBag(long id) {
-        if (id == UiManager.instance.openingEquipId) {
+        if (id == UiManager.Instance.openingEquipId) {
             equipSlot.info = null;
             cUONG_HOA_INFO_JSON = null;
-        } else if (id == UiManager.instance.openingTinhThachSlot) {
+        } else if (id == UiManager.Instance.openingTinhThachSlot) {
             if (TinhThachSlot.info != null) TinhThachSlot.info = null;
         }
     }
@@ -453,9 +453,9 @@ public class TabNangCap : PopupBase {
         if (TinhThachSlot.info != null) TinhThachSlot.info = null;
         idTinhThachSlot = 0;
 
-        UiManager.instance.OpenPopupUi(UiManager.instance.grid_box_item_strengthen_cuongHoa, false);
-        PushItemInBag(UiManager.instance.openingEquipId, 0);
-        PushItemInBag(UiManager.instance.openingTinhThachSlot, 0);
+        UiManager.Instance.OpenPopupUi(UiManager.Instance.grid_box_item_strengthen_cuongHoa, false);
+        PushItemInBag(UiManager.Instance.openingEquipId, 0);
+        PushItemInBag(UiManager.Instance.openingTinhThachSlot, 0);
     }
 
     public void InputEquip(ItemSlotUI itemSlotUI) {
@@ -493,7 +493,7 @@ public class TabNangCap : PopupBase {
                 break;
         }
 
-        UpdateRespurce(UiManager.instance.openingTinhThachSlot);
+        UpdateRespurce(UiManager.Instance.openingTinhThachSlot);
     }
 
     public void SetupText(int LevelEquip, long _LevelReq, long TinhThachValue) {
@@ -577,7 +577,7 @@ public class TabNangCap : PopupBase {
         // listComamGemRegister is a ComaGem attached, and then only the first one found.
         int lastLevel = equipSlot.info.Level + 1;
 
-        if (UiManager.instance.listComamGemRegister.Contains(lastLevel)) {
+        if (UiManager.Instance.listComamGemRegister.Contains(lastLevel)) {
             var comaGem = ItemDataManager.instance.Items.Where(item => item.ItemType == ItemType.ComaGem).FirstOrDefault();
             if (comaGem != null && comaGem.Id > 1000000000) {
                 ids.Add(comaGem.Id);
@@ -603,20 +603,20 @@ public class TabNangCap : PopupBase {
         TinhThachSlot.info = null;
         nextEquipSlot.info = null;
         idTinhThachSlot = 0;
-        UiManager.instance.ClosePopupUi(UiManager.instance.grid_box_item_strengthen_nangcap);
+        UiManager.Instance.ClosePopupUi(UiManager.Instance.grid_box_item_strengthen_nangcap);
         ClearReq();
         cUONG_HOA_INFO_JSON = null;
 
-        PushItemInBag(UiManager.instance.openingEquipId, 0);
-        PushItemInBag(UiManager.instance.openingTinhThachSlot, 0);
-        PushItemInBag(UiManager.instance.thuaGem1Id, 0);
-        PushItemInBag(UiManager.instance.thuaGem2Id, 0);
-        PushItemInBag(UiManager.instance.thuaGem3Id, 0);
-        PushItemInBag(UiManager.instance.thuaGem4Id, 0);
-        PushItemInBag(UiManager.instance.thuaGem5Id, 0);
-        PushItemInBag(UiManager.instance.thuaGem6Id, 0);
+        PushItemInBag(UiManager.Instance.openingEquipId, 0);
+        PushItemInBag(UiManager.Instance.openingTinhThachSlot, 0);
+        PushItemInBag(UiManager.Instance.thuaGem1Id, 0);
+        PushItemInBag(UiManager.Instance.thuaGem2Id, 0);
+        PushItemInBag(UiManager.Instance.thuaGem3Id, 0);
+        PushItemInBag(UiManager.Instance.thuaGem4Id, 0);
+        PushItemInBag(UiManager.Instance.thuaGem5Id, 0);
+        PushItemInBag(UiManager.Instance.thuaGem6Id, 0);
 
-        UiManager.instance.RemoveAllPopup();
+        UiManager.Instance.RemoveAllPopup();
 
         yield return null;
     }

@@ -157,7 +157,7 @@ public class TabUeTho : PopupBase
         this.currentDetuData = GameContext.Ins.PlayerService.GetMaxHighestScoreDetu();
         Log.LogDeTu("CurrentDeTUId: {0}", DataHelper.ToJson<DeTuItemData>(GameContext.Ins.PlayerService.PlayerData.DeTus));
         Log.LogDeTu("InitTabUeTho: {0}", DataHelper.ToJson<DeTuData>(this.currentDetuData));
-        this.lastUsed = this.currentDetuData.Id;
+        this.lastUsed = this.currentDetuData.id;
         this.SetupInfoUeTho(this.currentDetuData);
         this.CallDataForTab(this.currentDetuData);
     }
@@ -356,8 +356,8 @@ public class TabUeTho : PopupBase
     public void SetupInfoUeTho(DeTuData deTuPB)
     {
         this.characterSpine.DestroySkeleton();
-        ItemModelData itemModelData = GameContext.Ins.PlayerService.MyItems(deTuPB.InfoId);
-        this.characterSpine.skeletonDataAsset = Resources.Load<SkeletonDataAsset>(itemModelData.SkinFromLevel(deTuPB.StarLV));
+        ItemModelData itemModelData = GameContext.Ins.PlayerService.MyItems(deTuPB.infoId);
+        this.characterSpine.skeletonDataAsset = Resources.Load<SkeletonDataAsset>(itemModelData.SkinFromLevel(deTuPB.star));
         this.characterSpine.Initialize(true);
         this.characterSpine.AnimationState.SetAnimation(0, "idle", true);
         this.txtName.text = GameContext.Ins.DeTuService.DeTuData.Name;
