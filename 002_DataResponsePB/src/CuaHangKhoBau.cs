@@ -210,13 +210,13 @@ public class CuaHangKhoBau : PopupBase
         // that.
         if (Managers.I.pLayer.KhoBauDiem < ValueVequay)
         {
-            uiManager.Show_ToastMessage_Have_Animation($"Bạn cần <color=#ff0000>{ValueVequay}</color> điểm tích lũy.");
+            CanvasNotice.Instance.ShowTextNotice($"Bạn cần <color=#ff0000>{ValueVequay}</color> điểm tích lũy.");
             return;
         }
 
         if (type == 2 && Managers.I.pLayer.KhoBauDiem < (ValueVequay * 10))
         {
-            uiManager.Show_ToastMessage_Have_Animation(
+            CanvasNotice.Instance.ShowTextNotice(
                 $"Bạn cần <color=#ff0000>{ValueVequay * 10}</color> điểm tích lũy.");
             return;
         }

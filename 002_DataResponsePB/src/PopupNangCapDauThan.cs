@@ -209,7 +209,7 @@ public class PopupNangCapDauThan : PopupBase
 		}
 		else
 		{
-			UiManager.ShowPopupMessage("Bạn Đã Sử Dụng Thuốc Này Rồi");
+			CanvasNotice.Instance.ShowTextThongBao("Bạn Đã Sử Dụng Thuốc Này Rồi");
 		}
 	}
 
@@ -227,7 +227,7 @@ public class PopupNangCapDauThan : PopupBase
 		}
 		else
 		{
-			UiManager.ShowPopupMessage("Bạn Đã Sử Dụng Thuốc Này Rồi");
+			CanvasNotice.Instance.ShowTextThongBao("Bạn Đã Sử Dụng Thuốc Này Rồi");
 		}
 	}
 
@@ -241,7 +241,7 @@ public class PopupNangCapDauThan : PopupBase
 		}
 		else
 		{
-			UiManager.ShowPopupMessage("Bạn Đã Sử Dụng Thuốc Này Rồi");
+			CanvasNotice.Instance.ShowTextThongBao("Bạn Đã Sử Dụng Thuốc Này Rồi");
 		}
 	}
 
@@ -255,7 +255,7 @@ public class PopupNangCapDauThan : PopupBase
 		}
 		else
 		{
-			UiManager.ShowPopupMessage("Bạn Đã Sử Dụng Thuốc Này Rồi");
+			CanvasNotice.Instance.ShowTextThongBao("Bạn Đã Sử Dụng Thuốc Này Rồi");
 		}
 	}
 

@@ -47,9 +47,9 @@ public class PopupUpgradeTiemNang : PopupBase
         BtnSend.onClick.AddListener(() => {
             // The confirmation and the request both use pointCanInput, the cap, not the amount
             // typed or stepped in the field.
-            _uiManager.ShowUniversalMessage($"Xác nhận сử dụng {pointCanInput} tiềm năng?", () => {
+            CanvasNotice.Instance.ShowNoticeYesNo($"Xác nhận сử dụng {pointCanInput} tiềm năng?", () => {
                 onClick_SendUpgrade(type, pointCanInput);
-            }, null, "Cancel");
+            }, null, NoTxt: "Cancel");
         });
         BtnClose.onClick.AddListener(Close);
         BtnClose1.onClick.AddListener(Close);

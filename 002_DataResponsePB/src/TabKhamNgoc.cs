@@ -602,7 +602,7 @@ public class TabKhamNgoc : PopupBase
         // At most six gems can be set.
         if (curentStar >= 6)
         {
-            uiManager.ShowToatMessenger("dat up max sao");
+            CanvasNotice.Instance.ShowTextNotice("dat up max sao");
             return;
         }
 
@@ -614,13 +614,13 @@ public class TabKhamNgoc : PopupBase
         // shown costs.
         if (int.Parse(PlayerPrefs.GetString("x")) < XuReq)
         {
-            uiManager.ShowToatMessenger("Không đủ điều kiện");
+            CanvasNotice.Instance.ShowTextNotice("Không đủ điều kiện");
             return;
         }
 
         if (int.Parse(PlayerPrefs.GetString("r1")) < NgocReq)
         {
-            uiManager.ShowToatMessenger("Không đủ điều kiện");
+            CanvasNotice.Instance.ShowTextNotice("Không đủ điều kiện");
             return;
         }
 
@@ -629,7 +629,7 @@ public class TabKhamNgoc : PopupBase
         // An IdSlot of 0 means no gem is placed in the gem slot.
         if (idNgocKham == 0)
         {
-            uiManager.ShowToatMessenger("Cho ngọc khảm vào");
+            CanvasNotice.Instance.ShowTextNotice("Cho ngọc khảm vào");
             return;
         }
 
@@ -749,7 +749,7 @@ public class TabKhamNgoc : PopupBase
             long idNgocKham = ngocKhamSlot.GetComponent<ItemSlotUI>().IdSlot;
             if (idNgocKham <= 0)
             {
-                uiManager.ShowToatMessenger("Không có ngọc khảm");
+                CanvasNotice.Instance.ShowTextNotice("Không có ngọc khảm");
                 return;
             }
 
