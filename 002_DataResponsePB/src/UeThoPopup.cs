@@ -23,6 +23,7 @@ public class UeThoPopup : PopupBase
     private Tween _scalePopupTween;
     private bool _runningScale;
     private Action _onCloseComplete;
+    private StatusShowPopup _status = StatusShowPopup.Closed;
 
     public override void Init(UiManager _uiManager)
     {
@@ -33,7 +34,7 @@ public class UeThoPopup : PopupBase
             btnClose.onClick.RemoveAllListeners();
             btnClose.onClick.AddListener((() =>
             {
-                UiManager.Instance.PopupController.ClosePopup(TypeShowPopup.UeTho);
+                UiManager.Instance.ClosePopupUeTho();
                 SoundDataScriptable.PlaySound(AudioClipName.Click);
             }));
         }
@@ -43,7 +44,7 @@ public class UeThoPopup : PopupBase
             btnCloseBig.onClick.RemoveAllListeners();
             btnCloseBig.onClick.AddListener((() =>
             {
-                UiManager.Instance.PopupController.ClosePopup(TypeShowPopup.UeTho);
+                UiManager.Instance.ClosePopupUeTho();
                 SoundDataScriptable.PlaySound(AudioClipName.Click);
             }));
         }
@@ -82,8 +83,8 @@ public class UeThoPopup : PopupBase
     private void OnClickNhanVat()
     {
         SoundDataScriptable.PlaySound(AudioClipName.Click);
-        UiManager.Instance.PopupController.ClosePopup(TypeShowPopup.UeTho);
-        UiManager.Instance.PopupController.ShowPopup(TypeShowPopup.Tab_Nhan_Vat);
+        UiManager.Instance.ClosePopupUeTho();
+        UiManager.Instance.ShowPopUpCharacter();
     }
 
     private void OnClickBST()
@@ -91,9 +92,7 @@ public class UeThoPopup : PopupBase
         SoundDataScriptable.PlaySound(AudioClipName.Click);
         CloseThen(() =>
         {
-            var popup = UiManager.Instance.PopupController.ShowPopup(TypeShowPopup.EquipDisintegrate);
-            if (popup != null)
-                (popup as EquipDisintegratePopup)?.OpenAsPage();
+            UiManager.Instance.ShowPopupBST();
         });
     }
 
@@ -102,9 +101,7 @@ public class UeThoPopup : PopupBase
         SoundDataScriptable.PlaySound(AudioClipName.Click);
         CloseThen(() =>
         {
-            var popup = UiManager.Instance.PopupController.ShowPopup(TypeShowPopup.ShopThucTinh);
-            if (popup != null)
-                (popup as ShopThucTinhPopup)?.OpenAsPage();
+            UiManager.Instance.ShowPopupShop();
         });
     }
 
@@ -113,9 +110,7 @@ public class UeThoPopup : PopupBase
         SoundDataScriptable.PlaySound(AudioClipName.Click);
         CloseThen(() =>
         {
-            var popup = UiManager.Instance.PopupController.ShowPopup(TypeShowPopup.EquipEnhance);
-            if (popup != null)
-                (popup as EquipEnhancePopup)?.OpenAsPage();
+            UiManager.Instance.ShowPopupCuongHoa();
         });
     }
 
