@@ -178,7 +178,7 @@ public class PopupDauThan : PopupBase
 		btnTH_Thuong.interactable = true;
 		btnTH_Nhanh.interactable = true;
 		typeTH = 0;
-		dauThanPB = GetDauThan.Instance.dauThanPB;
+		dauThanPB = GameManager.Instance.dataDauThan;
 		objTHNhanh.SetActive(value: false);
 		DauThanReqData[] source = ReadDataJsonGame.Instance.DAU_THAN.ToArray<DauThanReqData>();
 		nangCapDauData = source.ToList();

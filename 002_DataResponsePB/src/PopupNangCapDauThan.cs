@@ -81,7 +81,7 @@ public class PopupNangCapDauThan : PopupBase
 
 	public override void Show()
 	{
-		dauThanPB = GetDauThan.Instance.dauThanPB;
+		dauThanPB = GameManager.Instance.dataDauThan;
 		bool flag = false;
 		// The lucky-seed boost button is shown only for a clan member with Role 1 whose tree is at
 		// level 8 or above. If the player is not found in the clan, it is hidden.
@@ -90,7 +90,7 @@ public class PopupNangCapDauThan : PopupBase
 			if (member.UserGuid == AplicationSetting.GuiD_User)
 			{
 				flag = true;
-				if (member.Role == 1 && GetDauThan.Instance.dauThanPB.level >= 8)
+				if (member.Role == 1 && GameManager.Instance.dataDauThan.Lv >= 8)
 				{
 					btnCoMayManNangBac.gameObject.SetActive(value: true);
 				}
@@ -180,7 +180,7 @@ public class PopupNangCapDauThan : PopupBase
 		{
 			foreach (DauThanReqData nangCapDauDatum in nangCapDauData)
 			{
-				if (nangCapDauDatum.level == dauThanPB.level)
+				if (nangCapDauDatum.level == dauThanPB.Lv)
 				{
 					curentNangDauReqData = nangCapDauDatum;
 				}
@@ -267,7 +267,7 @@ public class PopupNangCapDauThan : PopupBase
 	{
 		foreach (DauThanReqData nangCapDauDatum in nangCapDauData)
 		{
-			if (nangCapDauDatum.level == dauThanPB.level)
+			if (nangCapDauDatum.level == dauThanPB.Lv)
 			{
 				curentNangDauReqData = nangCapDauDatum;
 			}
