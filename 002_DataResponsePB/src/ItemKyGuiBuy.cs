@@ -93,7 +93,7 @@ public class ItemKyGuiBuy : MonoBehaviour
             var itemSlot = new Struct_InfoItemSlot();
             itemSlot.InfoSlot = (data.playerValueablePB);
             itemSlot.itemState = ItemState.KY_GUI;
-            itemSlot.price = data.price;
+            itemSlot.price = data.Price;
             this.itemSlotUI.SetupData(itemSlot);
             this.itemSlotUI.gameObject.SetActive(true);
             // The display name is the quality label followed by the item's base name, coloured by
@@ -119,7 +119,7 @@ public class ItemKyGuiBuy : MonoBehaviour
             // show the shop name.
             salerName.text = data.isSell ? (data.Saler == null || string.IsNullOrEmpty(data.Saler.Name) ? "Kỳ giới shop": data.Saler.Name ): "Không có người tìm mua";
             number.text = "x" + data.nCount;
-            price.text = data.price.ToString();
+            price.text = data.Price.ToString();
             //item nap
             if (data.playerValueablePB.IsEquip == null)
             {

@@ -44,7 +44,7 @@ public class KyGuiSaleItem : MonoBehaviour
     {
 
         var isbreak = true;
-        var datetimeEnd = this.itemKiGuiPB.timetoUpdate;
+        var datetimeEnd = this.itemKiGuiPB.timeRemain;
         // The end time gets a 7-hour offset but the current time does not, so the remaining span
         // includes those 7 hours.
         DateTime _Enddate = new DateTime(1970, 1, 1).AddHours(7).AddMilliseconds(datetimeEnd);
@@ -105,7 +105,7 @@ public class KyGuiSaleItem : MonoBehaviour
                         this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_xanh_luc||
                         playerpb.VipLevel == 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip10)||
                         playerpb.VipLevel != 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip11)||
-                                (PlayerController.instance.Diamond >= this.itemKiGuiPB.price/200)
+                                (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.price/200)
                         )
                         {
                             JsonUtility.CallOutServerProcess(NetworkDefine.MSGID.KY_GUI_GIA_HAN_REQUEST, this.itemKiGuiPB.Id + "");
@@ -134,7 +134,7 @@ public class KyGuiSaleItem : MonoBehaviour
                         this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_xanh_luc||
                         playerpb.VipLevel == 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip10)||
                         playerpb.VipLevel != 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip11)||
-                                (PlayerController.instance.Diamond >= this.itemKiGuiPB.price/200)
+                                (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.price/200)
                         )
                         {
                             // Withdrawal runs the response handler on the client with the listing
@@ -156,12 +156,12 @@ public class KyGuiSaleItem : MonoBehaviour
 
         itemName.text = data.playerStaticPB.Name;
         number.text = "x" + data.nCount;
-        price.text = data.price.ToString();
+        price.text = data.Price.ToString();
         // The old countdown binding is removed before a new one is added, since pooled rows are
         // reused for other listings.
         CountDown.Instance.Remove(this.time);
-        if (this.itemKiGuiPB.timetoUpdate > 0)
-            CountDown.Instance.Add(this.time, this.itemKiGuiPB.timetoUpdate, CountDown.CountDownType.Hour24);
+        if (this.itemKiGuiPB.timeRemain > 0)
+            CountDown.Instance.Add(this.time, this.itemKiGuiPB.timeRemain, CountDown.CountDownType.Hour24);
         Debug.Log("type="+data.typeShop);
         //Type=1 do van phong kigui
         if (data.typeShop != (int)TypeItemKiGuiType.Subtitutive)
@@ -204,7 +204,7 @@ public class KyGuiSaleItem : MonoBehaviour
                     (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip10) ||
                     playerpb.VipLevel != 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >=
                         GameConfigs.Instance.diamondLessVip11) ||
-                    (PlayerController.instance.Diamond >= this.itemKiGuiPB.price / 200)
+                    (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.price / 200)
                 )
                 {
                     JsonUtility.CallOutServerProcess(NetworkDefine.MSGID.KY_GUI_GIA_HAN_REQUEST,

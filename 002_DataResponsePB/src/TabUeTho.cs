@@ -133,10 +133,10 @@ public class TabUeTho : PopupBase
     public override void Init(UiManager _uiManager)
     {
         base.Init(_uiManager);
-        this.ueThoBoiDuong.Init(this.uiManager, this);
-        this.uiHanhTrang.Init(this.uiManager, this);
-        this.ueThoThongTin.Init(this.uiManager, this);
-        this.ueThoNhanThuat.Init(this.uiManager, this);
+        this.ueThoBoiDuong.Init(this.uiManager);
+        this.uiHanhTrang.Init(this.uiManager);
+        this.ueThoThongTin.Init(this.uiManager);
+        this.ueThoNhanThuat.Init(this.uiManager);
         // Seeding this with the first button means the initial click finds the same name. It
         // therefore skips the "deselect previous" branch and only applies the selected style.
         this.lastbtnHeader = this.listBtnHeader[0];
@@ -344,7 +344,7 @@ public class TabUeTho : PopupBase
         {
             this.ueThoBoiDuong.Dispose();
         }
-        this.ueThoBoiDuong.Init(this.uiManager, this);
+        this.ueThoBoiDuong.Init(this.uiManager);
         this.ueThoBoiDuong.Show();
         this.ueThoBoiDuong.spaceBtnUeTho.UpdateList(deTuPBs, _lastUsed);
     }
@@ -460,7 +460,7 @@ public class TabUeTho : PopupBase
         {
             this.uiHanhTrang.Dispose();
         }
-        this.uiHanhTrang.Init(this.uiManager, this);
+        this.uiHanhTrang.Init(this.uiManager);
         this.uiHanhTrang.Show();
         this.uiHanhTrang.InitOneSlotTwo(GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.UeTho, ItemType.KhoiGiap)));
         this.uiHanhTrang.InitOneSlotOne(GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.UeTho, ItemType.Vu_Khi)));
