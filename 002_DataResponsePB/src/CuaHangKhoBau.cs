@@ -68,7 +68,7 @@ public class CuaHangKhoBau : PopupBase
         // Loaded after the slot setup and before the first tab is shown, because Onclick_ShowTab
         // reads this list to find the tab's info.
         CuaHangKhoBauJson =
-            JsonHelper.DeserializeConfig<List<CuaHangKhoBauInfoJson>>("Json/CuaHangKhoBau/UICuaHangKhoBau");
+            Newtonsoft.Json.JsonConvert.DeserializeObject<List<CuaHangKhoBauInfoJson>>(LoadPrefab.Instance.Load<TextAsset>("Json/CuaHangKhoBau/UICuaHangKhoBau").text);
 
         // tabId starts at 0, so this first call with id 1 always takes the full setup path rather
         // than the early return.

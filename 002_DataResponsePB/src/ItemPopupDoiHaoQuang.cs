@@ -65,12 +65,12 @@ public class ItemPopupDoiHaoQuang : MonoBehaviour
                 // jsonMsg.value must be a numeric string on success, otherwise long.Parse throws
                 // and the refresh below is skipped.
                 PlayerInfo.MyAccountInfo.Xu = long.Parse(jsonMsg.value);
-                CommonUI.ShowMsg("", "" + jsonMsg.message);
+                CanvasNotice.Instance.ShowTextThongBao("" + jsonMsg.message);
                 PopupInfo_BuyItem.instance.UpdateData();
             }
             else
             {
-                CommonUI.ShowMsg(jsonMsg.DebugMessage(), jsonMsg.message);
+                CanvasNotice.Instance.ShowTextThongBao(jsonMsg.message);
             }
         }
     }

@@ -60,12 +60,12 @@ public class ItemPopupDoiVp : MonoBehaviour
                 // Success replaces the local Xu balance with the server value, then refreshes the
                 // buy-item popup.
                 PlayerInfo.MyAccountInfo.Xu = long.Parse(jsonMsg.value);
-                CommonUI.ShowMsg("", "" + jsonMsg.message);
+                CanvasNotice.Instance.ShowTextThongBao("" + jsonMsg.message);
                 PopupInfo_BuyItem.instance.UpdateData();
             }
             else
             {
-                CommonUI.ShowMsg(jsonMsg.DebugMessage(), jsonMsg.message);
+                CanvasNotice.Instance.ShowTextThongBao(jsonMsg.message);
             }
         }
     }

@@ -152,17 +152,15 @@ public class PopupDauThan : PopupBase
 			if (typeTH == 0)
 			{
 				GetDauThan.Instance.SendHarvestRequest(typeTH, Close);
-				SetupTouchLimiter.Set();
 				// Disabled so a second click can't send the harvest again; Close runs once the
 				// request completes.
 				btnDongY.interactable = false;
 			}
 			else
 			{
-				UiManager.ShowConfirmation("Thu hoạch Nhanh", "Bạn sẽ thu hoạch nhanh bằng Lucky Seeds, bạn có muốn tiếp tục không ?", delegate
+				CanvasNotice.Instance.ShowNoticeYesNo("Bạn sẽ thu hoạch nhanh bằng Lucky Seeds, bạn có muốn tiếp tục không ?", delegate
 				{
 					GetDauThan.Instance.SendHarvestRequest(typeTH, Close);
-					SetupTouchLimiter.Set();
 					btnDongY.interactable = false;
 				});
 			}

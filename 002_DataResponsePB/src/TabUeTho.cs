@@ -155,8 +155,8 @@ public class TabUeTho : PopupBase
         this.btnThuHoi.onClick.AddListener(new UnityAction(this.OnclickThuHoi));
         this.btnTrieuHoi.onClick.AddListener(new UnityAction(this.OnclickTrieuHoi));
         this.currentDetuData = GameContext.Ins.PlayerService.GetMaxHighestScoreDetu();
-        Log.LogDeTu("CurrentDeTUId: {0}", DataHelper.ToJson<DeTuItemData>(GameContext.Ins.PlayerService.PlayerData.DeTus));
-        Log.LogDeTu("InitTabUeTho: {0}", DataHelper.ToJson<DeTuData>(this.currentDetuData));
+        Debug.LogFormat("CurrentDeTUId: {0}", JsonConvert.SerializeObject(GameContext.Ins.PlayerService.PlayerData.DeTus));
+        Debug.LogFormat("InitTabUeTho: {0}", JsonConvert.SerializeObject(this.currentDetuData));
         this.lastUsed = this.currentDetuData.id;
         this.SetupInfoUeTho(this.currentDetuData);
         this.CallDataForTab(this.currentDetuData);
@@ -203,7 +203,7 @@ public class TabUeTho : PopupBase
 
     public void ShowUiThongTin()
     {
-        Log.LogDeTu("TabUeTho ShowUiThongTin [Id: {0}, infoDeTId: {1}, evoStage: {2}]", new object[]
+        Debug.LogFormat("TabUeTho ShowUiThongTin [Id: {0}, infoDeTId: {1}, evoStage: {2}]", new object[]
         {
             GameContext.Ins.DeTuService.DeTuData.Id,
             GameContext.Ins.DeTuService.DeTuData.SelectedInfo,
@@ -368,7 +368,7 @@ public class TabUeTho : PopupBase
         this.txtMasterName.text = ((GameContext.Ins.PlayerService.PlayerData.NickName.Length > 8) ? (GameContext.Ins.PlayerService.PlayerData.NickName.Substring(0, 8) + "...") : GameContext.Ins.PlayerService.PlayerData.NickName);
         this.UpdateListrangBi(deTuPB.Items);
         this.SetupStar(GameContext.Ins.DeTuService.DeTuData.StarLV);
-        string text = JsonConvert.SerializeObject(DataHelper.ToJson<DeTuData>(deTuPB));
+        string text = JsonConvert.SerializeObject(JsonConvert.SerializeObject(deTuPB));
         GameContext.Ins.Log.Log("LOG ____ KEKEKEKEKEKEKE:" + text);
         // Every skin whose LV equals EvoStage sets the emblem, so the last match in the list wins.
         // Class 3, 4 and 5 map to emblems 02, 03 and 04, and any other class maps to 01. If no
@@ -445,7 +445,7 @@ public class TabUeTho : PopupBase
         // The hash of the skinClassIds string is added to each item id to form the skin key. The
         // int addition wraps on overflow. For example, a hash of 1000 plus item id 25 gives key
         // 1025.
-        int hash = DataHelper.ToJson<DeTuData>(deTuPB).GetStringValue("skinClassIds", "[]").GetHashCode();
+        int hash = JsonConvert.SerializeObject(deTuPB).GetStringValue("skinClassIds", "[]").GetHashCode();
         GameContext.Ins.PlayerView.ChangeSkinSword(hash + itemModelData3.Id, itemModelData3.Class, itemModelData3.NexLv(), GameContext.Ins.PlayerView.GetAniView(0));
         GameContext.Ins.PlayerView.ChangeSkinBody(hash + itemModelData2.Id, itemModelData2.Class, itemModelData2.NexLv(), GameContext.Ins.PlayerView.GetAniView(0));
     }
@@ -494,7 +494,7 @@ public class TabUeTho : PopupBase
     /// </summary>
     private void ApplyPreviewEquipSkins(int swordId, int clothId)
     {
-        int hash = DataHelper.ToJson<DeTuData>(this.currentDetuData).GetStringValue("skinClassIds", "[]").GetHashCode();
+        int hash = JsonConvert.SerializeObject(this.currentDetuData).GetStringValue("skinClassIds", "[]").GetHashCode();
         ItemModelData itemModelData = GameContext.Ins.PlayerService.MyItems(swordId);
         ItemModelData itemModelData2 = GameContext.Ins.PlayerService.MyItems(clothId);
         if (itemModelData != null)

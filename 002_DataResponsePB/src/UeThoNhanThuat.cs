@@ -78,7 +78,6 @@ public class UeThoNhanThuat : PopupBase
 
 	public override void Show()
 	{
-		DirtyUIMgr.SaveDataStatus(DataDirtyId.Detu, DataDirtyId.Detu);
 	}
 
 	public void UpdateData(DeTuData deTuData)

@@ -207,7 +207,6 @@ public class UeThoThongTin : PopupBase
     {
         base.Show();
         SetupDataUeTho(currentDetu);
-        DirtyUIMgr.SaveDataStatus(DataDirtyId.Detu, DataDirtyId.Detu);
     }
 
     /// <summary>
