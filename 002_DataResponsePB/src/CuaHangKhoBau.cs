@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using Game;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -69,7 +68,7 @@ public class CuaHangKhoBau : PopupBase
         // Loaded after the slot setup and before the first tab is shown, because Onclick_ShowTab
         // reads this list to find the tab's info.
         CuaHangKhoBauJson =
-            JsonHelper.DeserializeConfig<List<CuaHangKhoBauInfoJson>>("Json/CuaHangKhoBau/UICuaHangKhoBau");
+            Newtonsoft.Json.JsonConvert.DeserializeObject<List<CuaHangKhoBauInfoJson>>(LoadPrefab.Instance.Load<TextAsset>("Json/CuaHangKhoBau/UICuaHangKhoBau").text);
 
         // tabId starts at 0, so this first call with id 1 always takes the full setup path rather
         // than the early return.
@@ -211,13 +210,13 @@ public class CuaHangKhoBau : PopupBase
         // that.
         if (Managers.I.pLayer.KhoBauDiem < ValueVequay)
         {
-            uiManager.Show_ToastMessage_Have_Animation($"Bạn cần <color=#ff0000>{ValueVequay}</color> điểm tích lũy.");
+            CanvasNotice.Instance.ShowTextNotice($"Bạn cần <color=#ff0000>{ValueVequay}</color> điểm tích lũy.");
             return;
         }
 
         if (type == 2 && Managers.I.pLayer.KhoBauDiem < (ValueVequay * 10))
         {
-            uiManager.Show_ToastMessage_Have_Animation(
+            CanvasNotice.Instance.ShowTextNotice(
                 $"Bạn cần <color=#ff0000>{ValueVequay * 10}</color> điểm tích lũy.");
             return;
         }

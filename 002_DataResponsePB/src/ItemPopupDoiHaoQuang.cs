@@ -5,8 +5,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
-using MyUnitaskCustom;
-using Talnetix;
 
 /// <summary>
 /// One row of the halo exchange list: slot 1 shows the target item with the owned fragment count,
@@ -67,12 +65,12 @@ public class ItemPopupDoiHaoQuang : MonoBehaviour
                 // jsonMsg.value must be a numeric string on success, otherwise long.Parse throws
                 // and the refresh below is skipped.
                 PlayerInfo.MyAccountInfo.Xu = long.Parse(jsonMsg.value);
-                CommonUI.ShowMsg("", "" + jsonMsg.message);
+                CanvasNotice.Instance.ShowTextThongBao("" + jsonMsg.message);
                 PopupInfo_BuyItem.instance.UpdateData();
             }
             else
             {
-                CommonUI.ShowMsg(jsonMsg.DebugMessage(), jsonMsg.message);
+                CanvasNotice.Instance.ShowTextThongBao(jsonMsg.message);
             }
         }
     }

@@ -5,8 +5,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
-using MyUnitaskCustom;
-using Talnetix;
 
 /// <summary>
 /// One row of the item exchange list: slot 1 shows the fragment with the owned count, slot 2 the
@@ -62,12 +60,12 @@ public class ItemPopupDoiVp : MonoBehaviour
                 // Success replaces the local Xu balance with the server value, then refreshes the
                 // buy-item popup.
                 PlayerInfo.MyAccountInfo.Xu = long.Parse(jsonMsg.value);
-                CommonUI.ShowMsg("", "" + jsonMsg.message);
+                CanvasNotice.Instance.ShowTextThongBao("" + jsonMsg.message);
                 PopupInfo_BuyItem.instance.UpdateData();
             }
             else
             {
-                CommonUI.ShowMsg(jsonMsg.DebugMessage(), jsonMsg.message);
+                CanvasNotice.Instance.ShowTextThongBao(jsonMsg.message);
             }
         }
     }

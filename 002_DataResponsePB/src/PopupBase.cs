@@ -14,8 +14,19 @@ public abstract class PopupBase : MonoBehaviour
     protected virtual void OnDisable()
     {
     }
-    public virtual void Init(UiManager _uiManager) { uiManager = _uiManager; }
-    public virtual void Dispose() { }
-    public virtual void Show() { gameObject.SetActive(true); }
-    public virtual void Close() { gameObject.SetActive(false); }
+    public virtual void Init(UiManager _uiManager)
+    {
+        uiManager = _uiManager;
+    }
+    public virtual void Dispose()
+    {
+    }
+    public virtual void Show()
+    {
+        gameObject.SetActive(true);
+    }
+    public virtual void Close()
+    {
+        gameObject.SetActive(false);
+    }
 }

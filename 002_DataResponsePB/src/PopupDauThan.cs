@@ -1,12 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using ZendelorNRG;
-using ZendelorNRG.Game.Controller;
-using ZendelorNRG.Game.Entities;
-using ZendelorNRG.Game.Scripts.Utils;
 using DataResponsePB;
 using DG.Tweening;
-using SRF;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -157,17 +152,15 @@ public class PopupDauThan : PopupBase
 			if (typeTH == 0)
 			{
 				GetDauThan.Instance.SendHarvestRequest(typeTH, Close);
-				SetupTouchLimiter.Set();
 				// Disabled so a second click can't send the harvest again; Close runs once the
 				// request completes.
 				btnDongY.interactable = false;
 			}
 			else
 			{
-				UiManager.ShowConfirmation("Thu hoạch Nhanh", "Bạn sẽ thu hoạch nhanh bằng Lucky Seeds, bạn có muốn tiếp tục không ?", delegate
+				CanvasNotice.Instance.ShowNoticeYesNo("Bạn sẽ thu hoạch nhanh bằng Lucky Seeds, bạn có muốn tiếp tục không ?", delegate
 				{
 					GetDauThan.Instance.SendHarvestRequest(typeTH, Close);
-					SetupTouchLimiter.Set();
 					btnDongY.interactable = false;
 				});
 			}
@@ -183,7 +176,7 @@ public class PopupDauThan : PopupBase
 		btnTH_Thuong.interactable = true;
 		btnTH_Nhanh.interactable = true;
 		typeTH = 0;
-		dauThanPB = GetDauThan.Instance.dauThanPB;
+		dauThanPB = GameManager.Instance.dataDauThan;
 		objTHNhanh.SetActive(value: false);
 		DauThanReqData[] source = ReadDataJsonGame.Instance.DAU_THAN.ToArray<DauThanReqData>();
 		nangCapDauData = source.ToList();

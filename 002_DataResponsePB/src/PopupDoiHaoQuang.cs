@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System;
 using TMPro;
 using UnityEngine;
-using Talnetix;
-using MyUnitaskCustom;
 using Cysharp.Threading.Tasks;
 using Object = UnityEngine.Object;
 
@@ -26,7 +24,7 @@ public class PopupDoiHaoQuang : PopupBase
     public override void Close()
     {
         Debug.Log("x ✒️ close popup PopupDoiHaoQuang");
-        this.Hide();
+        this.gameObject.SetActive(false);
     }
     public override void Dispose()
     {

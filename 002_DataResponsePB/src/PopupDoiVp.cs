@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
-using MyUnitaskCustom;
 using Cysharp.Threading.Tasks;
 using Object = UnityEngine.Object;
 
@@ -22,7 +21,7 @@ public class PopupDoiVp : PopupBase
     public override void Close()
     {
         Debug.Log("x ✒️ close popup_DoiVp");
-        this.Hide();
+        this.gameObject.SetActive(false);
     }
     public override void Dispose()
     {

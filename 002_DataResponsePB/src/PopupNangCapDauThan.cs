@@ -1,12 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using ZendelorNRG;
-using ZendelorNRG.Game.Controller;
-using ZendelorNRG.Game.Scripts.DB;
-using ZendelorNRG.Game.Scripts.Networking.Receiver;
 using DataResponsePB;
 using DG.Tweening;
-using SRF;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -86,7 +81,7 @@ public class PopupNangCapDauThan : PopupBase
 
 	public override void Show()
 	{
-		dauThanPB = GetDauThan.Instance.dauThanPB;
+		dauThanPB = GameManager.Instance.dataDauThan;
 		bool flag = false;
 		// The lucky-seed boost button is shown only for a clan member with Role 1 whose tree is at
 		// level 8 or above. If the player is not found in the clan, it is hidden.
@@ -95,7 +90,7 @@ public class PopupNangCapDauThan : PopupBase
 			if (member.UserGuid == AplicationSetting.GuiD_User)
 			{
 				flag = true;
-				if (member.Role == 1 && GetDauThan.Instance.dauThanPB.level >= 8)
+				if (member.Role == 1 && GameManager.Instance.dataDauThan.Lv >= 8)
 				{
 					btnCoMayManNangBac.gameObject.SetActive(value: true);
 				}
@@ -185,7 +180,7 @@ public class PopupNangCapDauThan : PopupBase
 		{
 			foreach (DauThanReqData nangCapDauDatum in nangCapDauData)
 			{
-				if (nangCapDauDatum.level == dauThanPB.level)
+				if (nangCapDauDatum.level == dauThanPB.Lv)
 				{
 					curentNangDauReqData = nangCapDauDatum;
 				}
@@ -214,7 +209,7 @@ public class PopupNangCapDauThan : PopupBase
 		}
 		else
 		{
-			UiManager.ShowPopupMessage("Bạn Đã Sử Dụng Thuốc Này Rồi");
+			CanvasNotice.Instance.ShowTextThongBao("Bạn Đã Sử Dụng Thuốc Này Rồi");
 		}
 	}
 
@@ -232,7 +227,7 @@ public class PopupNangCapDauThan : PopupBase
 		}
 		else
 		{
-			UiManager.ShowPopupMessage("Bạn Đã Sử Dụng Thuốc Này Rồi");
+			CanvasNotice.Instance.ShowTextThongBao("Bạn Đã Sử Dụng Thuốc Này Rồi");
 		}
 	}
 
@@ -246,7 +241,7 @@ public class PopupNangCapDauThan : PopupBase
 		}
 		else
 		{
-			UiManager.ShowPopupMessage("Bạn Đã Sử Dụng Thuốc Này Rồi");
+			CanvasNotice.Instance.ShowTextThongBao("Bạn Đã Sử Dụng Thuốc Này Rồi");
 		}
 	}
 
@@ -260,7 +255,7 @@ public class PopupNangCapDauThan : PopupBase
 		}
 		else
 		{
-			UiManager.ShowPopupMessage("Bạn Đã Sử Dụng Thuốc Này Rồi");
+			CanvasNotice.Instance.ShowTextThongBao("Bạn Đã Sử Dụng Thuốc Này Rồi");
 		}
 	}
 
@@ -272,7 +267,7 @@ public class PopupNangCapDauThan : PopupBase
 	{
 		foreach (DauThanReqData nangCapDauDatum in nangCapDauData)
 		{
-			if (nangCapDauDatum.level == dauThanPB.level)
+			if (nangCapDauDatum.level == dauThanPB.Lv)
 			{
 				curentNangDauReqData = nangCapDauDatum;
 			}

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
-using I2.Loc;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -118,8 +117,8 @@ public class TabCuongHoaBST : PopupBase
 
         _isUseSilver = true;
 
-        _txtUseSilver.text = GameContext.Instance._playerInfo.online.ToString();
-        _txtUseGold.text = GameContext.Instance._playerInfo.coin.ToString();
+        _txtUseSilver.text = GameManager.Instance._myInventory.MoneySilver.ToString();
+        _txtUseGold.text = GameManager.Instance._myInventory.MoneyGold.ToString();
         _txtLvCur.text = GameContext.Instance._equipInfo.lv.ToString();
         _txtLvNext.text = (GameContext.Instance._equipInfo.lv + 1).ToString();
 
@@ -130,7 +129,7 @@ public class TabCuongHoaBST : PopupBase
         {
             // The popup is used further down without a check on the TryGetPopup result, so
             // BagDauSi must already be registered with the UI manager.
-            _uiManager.TryGetPopup<BagDauSi>(out var popup);
+            uiManager.TryGetPopup<BagDauSi>(out var popup);
 
             // Move the item back only to the bag it belongs to
             if (item0.cateId == 50)
@@ -151,7 +150,7 @@ public class TabCuongHoaBST : PopupBase
         var item1 = PhaLeSlot.GetItemData();
         if (item1 != null)
         {
-            _uiManager.TryGetPopup<BagPhaLe>(out var popup);
+            uiManager.TryGetPopup<BagPhaLe>(out var popup);
 
             // Move the item back only to the bag it belongs to
             if (item1.cateId == 98)
@@ -207,7 +206,7 @@ public class TabCuongHoaBST : PopupBase
     /// </summary>
     public override void Show()
     {
-        _uiManager.HideLoading();
+        uiManager.HideLoading();
 
         ClearHandle();
 
@@ -280,12 +279,12 @@ public class TabCuongHoaBST : PopupBase
                 PhaLeReq.text = $"{valuePhaLe}/{cUONG_HOA_INFO_JSON.numberPhaLe}";
                 break;
             case 4:
-                _txtUseSilver.text = GameContext.Instance._playerInfo.online.ToString();
-                ryoReq.text = $"{GameContext.Instance._playerInfo.online}/{cUONG_HOA_INFO_JSON.numberXu}";
+                _txtUseSilver.text = GameManager.Instance._myInventory.MoneySilver.ToString();
+                ryoReq.text = $"{GameManager.Instance._myInventory.MoneySilver}/{cUONG_HOA_INFO_JSON.numberXu}";
                 break;
             case 5:
-                _txtUseGold.text = GameContext.Instance._playerInfo.coin.ToString();
-                ryoReq.text = $"{GameContext.Instance._playerInfo.coin}/{cUONG_HOA_INFO_JSON.numberRyo}";
+                _txtUseGold.text = GameManager.Instance._myInventory.MoneyGold.ToString();
+                ryoReq.text = $"{GameManager.Instance._myInventory.MoneyGold}/{cUONG_HOA_INFO_JSON.numberRyo}";
                 break;
             default:
                 return;
@@ -318,8 +317,8 @@ public class TabCuongHoaBST : PopupBase
     /// </summary>
     public void InputItem(long id, long value)
     {
-        _uiManager.TryGetPopup<BagDauSi>(out var temp);
-        _uiManager.TryGetPopup<BagPhaLe>(out var temBankBst);
+        uiManager.TryGetPopup<BagDauSi>(out var temp);
+        uiManager.TryGetPopup<BagPhaLe>(out var temBankBst);
         // FirstOrDefault returns null when the id is unknown, so the id must exist in
         // AllItemInGame.
         switch (DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().cateId)
@@ -383,7 +382,7 @@ public class TabCuongHoaBST : PopupBase
                             {
                                 ryoReq.text = $"{0}/{cUONG_HOA_INFO_JSON.numberXu}";
 
-                                if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+                                if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
                                 {
                                     ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
                                 }
@@ -392,7 +391,7 @@ public class TabCuongHoaBST : PopupBase
                             {
                                 ryoReq.text = $"{0}/{cUONG_HOA_INFO_JSON.numberRyo}";
 
-                                if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+                                if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
                                 {
                                     ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
                                 }
@@ -525,7 +524,7 @@ public class TabCuongHoaBST : PopupBase
 
                 if (_isUseSilver)
                 {
-                    if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+                    if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
                     {
                         ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
                     }
@@ -536,7 +535,7 @@ public class TabCuongHoaBST : PopupBase
                 }
                 else
                 {
-                    if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+                    if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
                     {
                         ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
                     }
@@ -549,19 +548,19 @@ public class TabCuongHoaBST : PopupBase
 
                 // The diamond line has three states: red when short, green when some are needed
                 // and enough are held, and uncoloured when none are needed.
-                if (KimCuong.Instance.GetKimCuong() < cUONG_HOA_INFO_JSON.numberKimCuong)
+                if (GameManager.Instance._myInventory.MoneyDiamond < cUONG_HOA_INFO_JSON.numberKimCuong)
                 {
                     CoMayManReq.text =
-                        $"[d30f42]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                        $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                 }
                 else if (cUONG_HOA_INFO_JSON.numberKimCuong > 0)
                 {
                     CoMayManReq.text =
-                        $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                        $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                 }
                 else
                 {
-                    CoMayManReq.text = $"{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
+                    CoMayManReq.text = $"{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
                 }
 
 
@@ -570,7 +569,7 @@ public class TabCuongHoaBST : PopupBase
                 if (_popupBST.isDaberQuai == true)
                 {
                     cUONG_HOA_INFO_JSON.rate = 100;
-                    CoMayManReq.text = $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                    CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                 }
                 else
                 {
@@ -578,7 +577,7 @@ public class TabCuongHoaBST : PopupBase
                         DataCenter.Instance.DalenhID)
                     {
                         cUONG_HOA_INFO_JSON.rate = 100;
-                        CoMayManReq.text = $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                        CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                     }
                 }
 
@@ -688,7 +687,7 @@ public class TabCuongHoaBST : PopupBase
 
                     if (_isUseSilver)
                     {
-                        if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+                        if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
                         {
                             ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
                         }
@@ -699,7 +698,7 @@ public class TabCuongHoaBST : PopupBase
                     }
                     else
                     {
-                        if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+                        if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
                         {
                             ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
                         }
@@ -710,19 +709,19 @@ public class TabCuongHoaBST : PopupBase
                     }
 
 
-                    if (KimCuong.Instance.GetKimCuong() < cUONG_HOA_INFO_JSON.numberKimCuong)
+                    if (GameManager.Instance._myInventory.MoneyDiamond < cUONG_HOA_INFO_JSON.numberKimCuong)
                     {
                         CoMayManReq.text =
-                            $"[d30f42]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                            $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                     }
                     else if (cUONG_HOA_INFO_JSON.numberKimCuong > 0)
                     {
                         CoMayManReq.text =
-                            $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                            $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
                     }
                     else
                     {
-                        CoMayManReq.text = $"{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
+                        CoMayManReq.text = $"{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
                     }
 
 
@@ -749,7 +748,7 @@ public class TabCuongHoaBST : PopupBase
                         // refused either way.
                         if (gameObject.activeInHierarchy)
                         {
-                            _uiManager.OpenPopup<PanelNoticeItemPopup>(popup =>
+                            uiManager.OpenPopup<PanelNoticeItemPopup>(popup =>
                             {
                                 popup.SetText("___Kh??ng th??? gh???p danh thi???p n??y v??o. N?? c?? lo???i kh??c v???i danh thi???p ??ang gh???p.");
                             });
@@ -825,7 +824,7 @@ public class TabCuongHoaBST : PopupBase
 
         if (_isUseSilver)
         {
-            if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+            if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
             {
                 ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
             }
@@ -836,7 +835,7 @@ public class TabCuongHoaBST : PopupBase
         }
         else
         {
-            if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+            if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
             {
                 ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
             }
@@ -847,19 +846,17 @@ public class TabCuongHoaBST : PopupBase
         }
 
 
-        // This path reads KimCuong.Instance.Kimcuong directly, while the other paths call
-        // GetKimCuong().
-        if (KimCuong.Instance.Kimcuong < cUONG_HOA_INFO_JSON.numberKimCuong)
+        if (GameManager.Instance._myInventory.MoneyDiamond < cUONG_HOA_INFO_JSON.numberKimCuong)
         {
-            CoMayManReq.text = $"[d30f42]{KimCuong.Instance.Kimcuong}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+            CoMayManReq.text = $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
         }
         else if (cUONG_HOA_INFO_JSON.numberKimCuong > 0)
         {
-            CoMayManReq.text = $"[80FF80]{KimCuong.Instance.Kimcuong}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+            CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
         }
         else
         {
-            CoMayManReq.text = $"{KimCuong.Instance.Kimcuong}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
+            CoMayManReq.text = $"{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
         }
 
         gameObject.transform.GetChild(0).GetChild(0).GetChild(1).GetChild(0).GetComponent<ScrollRect>()
@@ -873,7 +870,7 @@ public class TabCuongHoaBST : PopupBase
     public void PushItemInBag(long id, long value)
     {
         var temp = DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault();
-        _uiManager.bagInventoryPopup.AddItemInBag(temp.itemId, value);
+        uiManager.bagInventoryPopup.AddItemInBag(temp.itemId, value);
     }
 
     public void UpgradeResporn(long id)
@@ -900,7 +897,7 @@ public class TabCuongHoaBST : PopupBase
         // LevelReq > 0 means a row has been chosen, so cUONG_HOA_INFO_JSON is safe to read.
         if (LevelReq > 0)
         {
-            if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+            if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
             {
                 ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
             }
@@ -920,7 +917,7 @@ public class TabCuongHoaBST : PopupBase
 
         if (LevelReq > 0)
         {
-            if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+            if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
             {
                 ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
             }
@@ -1028,7 +1025,7 @@ public class TabCuongHoaBST : PopupBase
                 // covers it, the green text shows the base cost without the addition.
                 if (_isUseSilver)
                 {
-                    if (GameContext.Instance._playerInfo.online <
+                    if (GameManager.Instance._myInventory.MoneySilver <
                         this.cUONG_HOA_INFO_JSON.numberXu + item.Value.additionSilver)
                     {
                         ryoReq.text =
@@ -1047,7 +1044,7 @@ public class TabCuongHoaBST : PopupBase
                 }
                 else
                 {
-                    if (GameContext.Instance._playerInfo.coin <
+                    if (GameManager.Instance._myInventory.MoneyGold <
                         this.cUONG_HOA_INFO_JSON.numberRyo + item.Value.additionGold)
                     {
                         ryoReq.text = $"[d30f42]{0}/{this.cUONG_HOA_INFO_JSON.numberRyo + item.Value.additionGold}[-]";
@@ -1065,13 +1062,13 @@ public class TabCuongHoaBST : PopupBase
 
                 // priceStarBao adds to the diamond requirement. For example, 10 plus 5 means 15
                 // diamonds are needed.
-                if (KimCuong.Instance.GetKimCuong() < cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao)
+                if (GameManager.Instance._myInventory.MoneyDiamond < cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao)
                 {
-                    CoMayManReq.text = $"[d30f42]{KimCuong.Instance.GetKimCuong()}/{this.cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
+                    CoMayManReq.text = $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{this.cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
                 }
                 else
                 {
-                    CoMayManReq.text = $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{this.cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
+                    CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{this.cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
                 }
 
                 if (item.Value != null && item.Value.TypeBST == TypeBST.Bankagamahachi)
@@ -1135,7 +1132,7 @@ public class TabCuongHoaBST : PopupBase
                 }
                 else
                 {
-                    if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+                    if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
                     {
                         ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
                     }
@@ -1153,7 +1150,7 @@ public class TabCuongHoaBST : PopupBase
                 }
                 else
                 {
-                    if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+                    if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
                     {
                         ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
                     }
@@ -1164,24 +1161,24 @@ public class TabCuongHoaBST : PopupBase
                 }
             }
 
-            if (KimCuong.Instance.GetKimCuong() < cUONG_HOA_INFO_JSON.numberKimCuong)
+            if (GameManager.Instance._myInventory.MoneyDiamond < cUONG_HOA_INFO_JSON.numberKimCuong)
             {
-                CoMayManReq.text = $"[d30f42]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                CoMayManReq.text = $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
             }
             else if (cUONG_HOA_INFO_JSON.numberKimCuong > 0)
             {
-                CoMayManReq.text = $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
             }
             else
             {
-                CoMayManReq.text = $"{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
+                CoMayManReq.text = $"{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}";
             }
 
             // The DalenhID stone forces a 100% rate on the shared row, the same as in InputItem.
             if (index1 == DataCenter.Instance.DalenhID)
             {
                 cUONG_HOA_INFO_JSON.rate = 100;
-                CoMayManReq.text = $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
+                CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
             }
 
             if (_typeBST == TypeBST.Bankawaki)
@@ -1289,7 +1286,7 @@ public class TabCuongHoaBST : PopupBase
 
                     if (_isUseSilver)
                     {
-                        if (GameContext.Instance._playerInfo.online < cUONG_HOA_INFO_JSON.numberXu)
+                        if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu)
                         {
                             ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberXu}[-]";
                         }
@@ -1300,7 +1297,7 @@ public class TabCuongHoaBST : PopupBase
                     }
                     else
                     {
-                        if (GameContext.Instance._playerInfo.coin < cUONG_HOA_INFO_JSON.numberRyo)
+                        if (GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo)
                         {
                             ryoReq.text = $"[d30f42]{0}/{cUONG_HOA_INFO_JSON.numberRyo}[-]";
                         }
@@ -1310,16 +1307,16 @@ public class TabCuongHoaBST : PopupBase
                         }
                     }
 
-                    if (KimCuong.Instance.GetKimCuong() <
+                    if (GameManager.Instance._myInventory.MoneyDiamond <
                         cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao)
                     {
                         CoMayManReq.text =
-                            $"[d30f42]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
+                            $"[d30f42]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
                     }
                     else
                     {
                         CoMayManReq.text =
-                            $"[80FF80]{KimCuong.Instance.GetKimCuong()}/{cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
+                            $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong + item.Value.priceStarBao}[-]";
                     }
                 }
             }

@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using Fenberix.Event;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -24,6 +23,7 @@ public class UeThoPopup : PopupBase
     private Tween _scalePopupTween;
     private bool _runningScale;
     private Action _onCloseComplete;
+    private StatusShowPopup _status = StatusShowPopup.Closed;
 
     public override void Init(UiManager _uiManager)
     {
@@ -34,7 +34,7 @@ public class UeThoPopup : PopupBase
             btnClose.onClick.RemoveAllListeners();
             btnClose.onClick.AddListener((() =>
             {
-                UiManager.Instance.PopupController.ClosePopup(TypeShowPopup.UeTho);
+                UiManager.Instance.ClosePopupUeTho();
                 SoundDataScriptable.PlaySound(AudioClipName.Click);
             }));
         }
@@ -44,7 +44,7 @@ public class UeThoPopup : PopupBase
             btnCloseBig.onClick.RemoveAllListeners();
             btnCloseBig.onClick.AddListener((() =>
             {
-                UiManager.Instance.PopupController.ClosePopup(TypeShowPopup.UeTho);
+                UiManager.Instance.ClosePopupUeTho();
                 SoundDataScriptable.PlaySound(AudioClipName.Click);
             }));
         }
@@ -83,8 +83,8 @@ public class UeThoPopup : PopupBase
     private void OnClickNhanVat()
     {
         SoundDataScriptable.PlaySound(AudioClipName.Click);
-        UiManager.Instance.PopupController.ClosePopup(TypeShowPopup.UeTho);
-        UiManager.Instance.PopupController.ShowPopup(TypeShowPopup.Tab_Nhan_Vat);
+        UiManager.Instance.ClosePopupUeTho();
+        UiManager.Instance.ShowPopUpCharacter();
     }
 
     private void OnClickBST()
@@ -92,9 +92,7 @@ public class UeThoPopup : PopupBase
         SoundDataScriptable.PlaySound(AudioClipName.Click);
         CloseThen(() =>
         {
-            var popup = UiManager.Instance.PopupController.ShowPopup(TypeShowPopup.EquipDisintegrate);
-            if (popup != null)
-                (popup as EquipDisintegratePopup)?.OpenAsPage();
+            UiManager.Instance.ShowPopupBST();
         });
     }
 
@@ -103,9 +101,7 @@ public class UeThoPopup : PopupBase
         SoundDataScriptable.PlaySound(AudioClipName.Click);
         CloseThen(() =>
         {
-            var popup = UiManager.Instance.PopupController.ShowPopup(TypeShowPopup.ShopThucTinh);
-            if (popup != null)
-                (popup as ShopThucTinhPopup)?.OpenAsPage();
+            UiManager.Instance.ShowPopupShop();
         });
     }
 
@@ -114,9 +110,7 @@ public class UeThoPopup : PopupBase
         SoundDataScriptable.PlaySound(AudioClipName.Click);
         CloseThen(() =>
         {
-            var popup = UiManager.Instance.PopupController.ShowPopup(TypeShowPopup.EquipEnhance);
-            if (popup != null)
-                (popup as EquipEnhancePopup)?.OpenAsPage();
+            UiManager.Instance.ShowPopupCuongHoa();
         });
     }
 
@@ -201,14 +195,14 @@ public class UeThoPopup : PopupBase
     {
         if (_tabUeTho != null) return _tabUeTho;
 
-        var popup = _uiManager.PopupController.GetPopup(TypeShowPopup.Tab_Nhan_Vat);
+        var popup = uiManager.PopupController.GetPopup(TypeShowPopup.Tab_Nhan_Vat);
         if (popup == null)
         {
-            popup = _uiManager.PopupController.InitPopup(TypeShowPopup.Tab_Nhan_Vat);
+            popup = uiManager.PopupController.InitPopup(TypeShowPopup.Tab_Nhan_Vat);
             if (popup != null)
             {
                 popup.gameObject.SetActive(false);
-                popup.Init(_uiManager);
+                popup.Init(uiManager);
             }
         }
 
@@ -245,14 +239,14 @@ public class UeThoPopup : PopupBase
     /// </summary>
     private void HideEmbeddedTabNhanVat()
     {
-        var popup = _uiManager.PopupController.GetPopup(TypeShowPopup.Tab_Nhan_Vat);
+        var popup = uiManager.PopupController.GetPopup(TypeShowPopup.Tab_Nhan_Vat);
         if (popup == null)
         {
-            popup = _uiManager.PopupController.InitPopup(TypeShowPopup.Tab_Nhan_Vat);
+            popup = uiManager.PopupController.InitPopup(TypeShowPopup.Tab_Nhan_Vat);
             if (popup != null)
             {
                 popup.gameObject.SetActive(false);
-                popup.Init(_uiManager);
+                popup.Init(uiManager);
             }
         }
 

@@ -214,6 +214,15 @@ namespace UnityEngine
         public void Apply() { }
     }
 
+    /// <summary>A text asset (config files): its text and bytes.</summary>
+    public class TextAsset : Object
+    {
+        public TextAsset() { }
+        public TextAsset(string text) { this.text = text; }
+        public string text { get; private set; } = "";
+        public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
+    }
+
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
@@ -286,14 +295,6 @@ namespace UnityEngine
     /// <summary>An IMGUI event (the one OnGUI handles).</summary>
     public class Event
     {
-    }
-
-    /// <summary>A text asset (JSON tables and the like): the text it was made with.</summary>
-    public class TextAsset : Object
-    {
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { this.text = text; }
-        public string text { get; }
     }
 
     public class Renderer : Component
