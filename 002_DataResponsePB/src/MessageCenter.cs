@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Common;
-using Google.Protobuf;
 using UnityEngine;
 using JalnoVia.DesignPattern;
 
@@ -12,6 +10,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		base.Awake();
 		this._netMessage_EventList = new Dictionary<int, Action<object>>();
 		this._netMessageDataQueue = new Queue<NetResponse>();
+		this.Init();
 	}
 
 	public void Init()
@@ -55,50 +54,22 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		Debug.LogWarning(string.Format("{0} {1}", cmdId, arg));
 	}
 
-	private static string GetSpecialMapDebugTag(int mapId, int typeMap)
-	{
-			if (G.item == null || G.item.itemList == null || G.item.itemList.pro == null || G.item.itemList.pro.maps == null)
-			{
-				return string.Empty;
-			}
-			int num = -1;
-			int num2 = -1;
-			if (mapId == 1)
-			{
-				num = 1003;
-				num2 = 1004;
-			}
-			else
-			{
-				int idx = mapId - 1;
-				if (mapId >= 49)
-				{
-					idx = mapId - 2;
-				}
-				num = G.item.itemList.pro.maps[idx].specificBallTrade.reward;
-				num2 = G.item.itemList.pro.maps[idx].specificBallTrade.Decomposition;
-			}
-			return string.Format(" [map={0}, typeMap={1}, giftCode={2}, dm={3}]", new object[]
-			{
-				mapId,
-				typeMap,
-				num,
-				num2
-			});
-	}
-
 	private void Update()
 	{
 		if (this._netMessageDataQueue.Count > 0)
 		{
-			NetResponse netResponse = this._netMessageDataQueue.Dequeue();
-			if (netResponse != null && netResponse.message != null)
+			NetResponse netResponse;
+			lock (this._netMessageDataQueue)
 			{
-				int cmdId = (int)netResponse.cmdId;
+				netResponse = this._netMessageDataQueue.Dequeue();
+			}
+			if (netResponse != null && netResponse.response != null)
+			{
+				int cmdId = (int)netResponse.id;
 				if (this._netMessage_EventList.ContainsKey(cmdId) && this._netMessage_EventList[cmdId] != null)
 				{
-					MessageCenter.LogIncomingPacket(cmdId, netResponse.message);
-					this._netMessage_EventList[cmdId](netResponse.message);
+					MessageCenter.LogIncomingPacket(cmdId, netResponse.response);
+					this._netMessage_EventList[cmdId](netResponse.response);
 				}
 			}
 		}
@@ -106,16 +77,150 @@ public partial class MessageCenter : Singleton<MessageCenter>
 
 	protected override void OnApplicationQuit()
 	{
-		if (NetSocket.Instance != null && NetSocket.Instance.IsConnection)
+		if (SocketManager.Instance.IsConnceted)
 		{
-			Debug.LogWarning("[MessageCenter] OnApplicationQuit send LogoutReq");
-			NetSocket.Instance.Send((int)global::CommandId.LogoutReq, null);
+			Debug.LogWarning("[MessageCenter] OnApplicationQuit close the game socket");
+			SocketManager.Instance.Close();
 		}
 		this._netMessage_EventList.Clear();
 		if (this._netMessageDataQueue != null)
 		{
 			this._netMessageDataQueue.Clear();
 		}
+	}
+
+	/// <summary>
+	/// Points each CMDClient code at its GameSocketHandler handler; MessageCenter.Update calls it
+	/// on the main thread with the message NetorkMessage.ProcessResponse parsed for that code.
+	/// </summary>
+	private void RegisterHandler()
+	{
+		this.AddHandler(CMDClient.LOGIN_SUCCESS, GameSocketHandler.Instance.InfoMainPlayer);
+		this.AddHandler(CMDClient.NEED_CREATE_CHARACTER, GameSocketHandler.Instance.OpenCreateCharacter);
+		this.AddHandler(CMDClient.CREATE_CHAR_FAIL, GameSocketHandler.Instance.CreateCharacterFail);
+		this.AddHandler(CMDClient.OTHER_LOGIN, GameSocketHandler.Instance.LogOutPlayer);
+		this.AddHandler(CMDClient.LOGIN_FAIL, GameSocketHandler.Instance.LoginFail);
+		this.AddHandler(CMDClient.REGISTER_FAIL, GameSocketHandler.Instance.RegisterFail);
+		this.AddHandler(CMDClient.TELE_POS, GameSocketHandler.Instance.TelePos);
+		this.AddHandler(CMDClient.OTHER_PLAYER_INFO, GameSocketHandler.Instance.OtherPlayerInfo);
+		this.AddHandler(CMDClient.REMOVE_EQUIP, GameSocketHandler.Instance.RemoveEquip);
+		this.AddHandler(CMDClient.INFO_CHARACTER_DATA, GameSocketHandler.Instance.InfoCharacterData);
+		this.AddHandler(CMDClient.INFO_MAIN_CHARACTER, GameSocketHandler.Instance.InfoMainCharacter);
+		this.AddHandler(CMDClient.SET_FLAG_ID, GameSocketHandler.Instance.SetFlagId);
+		this.AddHandler(CMDClient.USE_PET, GameSocketHandler.Instance.UsePet);
+		this.AddHandler(CMDClient.UPDATE_FLAG_GUILD, GameSocketHandler.Instance.UpdateFlagGuild);
+		this.AddHandler(CMDClient.PLAYER_GO_HOME, GameSocketHandler.Instance.PlayerGoHome);
+		this.AddHandler(CMDClient.PLAYER_JOIN_ROOM, GameSocketHandler.Instance.PlayerJoinRoom);
+		this.AddHandler(CMDClient.ENEMY_DIE, GameSocketHandler.Instance.EnemyDie);
+		this.AddHandler(CMDClient.RENEW_ENEMY, GameSocketHandler.Instance.RenewEnemy);
+		this.AddHandler(CMDClient.ENEMY_MOVE, GameSocketHandler.Instance.enemyMove);
+		this.AddHandler(CMDClient.ACTIVE_ENEMY, GameSocketHandler.Instance.ActiveEnemy);
+		this.AddHandler(CMDClient.PLAYER_FIND_ENEMY, GameSocketHandler.Instance.PlayerFindEnemy);
+		this.AddHandler(CMDClient.PLAYER_ASK_PK, GameSocketHandler.Instance.PlayerAskPK);
+		this.AddHandler(CMDClient.PLAYER_ACCEPT_PK, GameSocketHandler.Instance.PlayerAcceptPK);
+		this.AddHandler(CMDClient.NOT_FIND_PLAYER, GameSocketHandler.Instance.NotFindPlayer);
+		this.AddHandler(CMDClient.UPDATE_DIEM_TAN_AC, GameSocketHandler.Instance.UpdateDiemTanAc);
+		this.AddHandler(CMDClient.COOL_DOWN_SKILL, GameSocketHandler.Instance.CooldownSkill);
+		this.AddHandler(CMDClient.INVALID_ATTACK, GameSocketHandler.Instance.InvalidAttack);
+		this.AddHandler(CMDClient.ENEMY_BURNING, GameSocketHandler.Instance.EnemyBurning);
+		this.AddHandler(CMDClient.CHARACTER_BURNING, GameSocketHandler.Instance.CharacterBurning);
+		this.AddHandler(CMDClient.NPC_CHAT_INFO, GameSocketHandler.Instance.NPCChatInfo);
+		this.AddHandler(CMDClient.ADD_NEW_NPC, GameSocketHandler.Instance.AddNewNpc);
+		this.AddHandler(CMDClient.REMOVE_NPC, GameSocketHandler.Instance.RemoveNpc);
+		this.AddHandler(CMDClient.QUESTION_NPC, GameSocketHandler.Instance.QuestionNpc);
+		this.AddHandler(CMDClient.UPDATE_HP, GameSocketHandler.Instance.UpdateHP);
+		this.AddHandler(CMDClient.UPDATE_MANA, GameSocketHandler.Instance.UpdateMana);
+		this.AddHandler(CMDClient.UPDATE_EXP, GameSocketHandler.Instance.UpdateExp);
+		this.AddHandler(CMDClient.EXP_FLY, GameSocketHandler.Instance.ExpFly);
+		this.AddHandler(CMDClient.MISSION_DATA, GameSocketHandler.Instance.MissionData);
+		this.AddHandler(CMDClient.MISSION_HIDDEN_DATA, GameSocketHandler.Instance.MissionHiddenData);
+		this.AddHandler(CMDClient.ENEMY_TP_TO_TARGET, GameSocketHandler.Instance.EnemyTpToTarget);
+		this.AddHandler(CMDClient.ENEMY_CHASE_MOVE, GameSocketHandler.Instance.EnemyChaseMove);
+		this.AddHandler(CMDClient.DROP_ITEM, GameSocketHandler.Instance.DropItem);
+		this.AddHandler(CMDClient.PLAYER_DIE, GameSocketHandler.Instance.PlayerDie);
+		this.AddHandler(CMDClient.SERVER_NOTICE, GameSocketHandler.Instance.ServerNotice);
+		this.AddHandler(CMDClient.SERVER_NOTICE_RUNTEXT, GameSocketHandler.Instance.ServerNoticeRunText);
+		this.AddHandler(CMDClient.SERVER_NOTICE_BOSS_AREA, GameSocketHandler.Instance.ServerNoticeBossArea);
+		this.AddHandler(CMDClient.SERVER_NOTICE_NPC, GameSocketHandler.Instance.ServerNoticeNpc);
+		this.AddHandler(CMDClient.BOSS_DIALOG, GameSocketHandler.Instance.BossDialog);
+		this.AddHandler(CMDClient.LINK_PAYMENT, GameSocketHandler.Instance.LinkPayment);
+		this.AddHandler(CMDClient.EQUIP_UPGRADE, GameSocketHandler.Instance.EquipUpgrade);
+		this.AddHandler(CMDClient.RESOURCE_PLAYER, GameSocketHandler.Instance.ResourcePlayer);
+		this.AddHandler(CMDClient.UPDATE_RESOURCE, GameSocketHandler.Instance.UpdateResource);
+		this.AddHandler(CMDClient.EQUIP_SEPARATION, GameSocketHandler.Instance.EquipSeparation);
+		this.AddHandler(CMDClient.EQUIP_UPSTAR, GameSocketHandler.Instance.EquipUpStar);
+		this.AddHandler(CMDClient.ATTACH_DA_QUY_TO_EQUIP, GameSocketHandler.Instance.AttachDaQuyToEquip);
+		this.AddHandler(CMDClient.OTHER_UPGRADE, GameSocketHandler.Instance.OtherUpgrade);
+		this.AddHandler(CMDClient.UPDATE_EQUIP, GameSocketHandler.Instance.UpdateEquip);
+		this.AddHandler(CMDClient.UPDATE_COOLDOWN_DANH_THUONG, GameSocketHandler.Instance.UpdateCooldownDanhThuong);
+		this.AddHandler(CMDClient.CHAT_HE_THONG, GameSocketHandler.Instance.ChatHeThong);
+		this.AddHandler(CMDClient.GUILD_INFO, GameSocketHandler.Instance.GuildInfo);
+		this.AddHandler(CMDClient.GUILD_UP_LEVEL, GameSocketHandler.Instance.GuildUpLevel);
+		this.AddHandler(CMDClient.UPDATE_GUILD_ID, GameSocketHandler.Instance.UpdateGuildId);
+		this.AddHandler(CMDClient.CHANGE_PERMISSION_GUILD, GameSocketHandler.Instance.ChangePermissionGuild);
+		this.AddHandler(CMDClient.GUILD_DISBAND, GameSocketHandler.Instance.GuildDisband);
+		this.AddHandler(CMDClient.EDIT_GUILD_NAME, GameSocketHandler.Instance.EditGuildName);
+		this.AddHandler(CMDClient.EDIT_GUILD_SLOGAN, GameSocketHandler.Instance.EditGuildSlogan);
+		this.AddHandler(CMDClient.LIST_GIFT_ITEM, GameSocketHandler.Instance.ListGiftItem);
+		this.AddHandler(CMDClient.LIST_INVITE_FRIEND, GameSocketHandler.Instance.ListInviteFriend);
+		this.AddHandler(CMDClient.ADD_FRIEND, GameSocketHandler.Instance.AddFriend);
+		this.AddHandler(CMDClient.REMOVE_FRIEND, GameSocketHandler.Instance.RemoveFriend);
+		this.AddHandler(CMDClient.LIST_KE_THU, GameSocketHandler.Instance.ListKeThu);
+		this.AddHandler(CMDClient.ADD_KE_THU, GameSocketHandler.Instance.AddKeThu);
+		this.AddHandler(CMDClient.REMOVE_KE_THU, GameSocketHandler.Instance.RemoveKeThu);
+		this.AddHandler(CMDClient.NEW_DANH_HIEU, GameSocketHandler.Instance.NewDanhHieu);
+		this.AddHandler(CMDClient.USE_DANH_HIEU, GameSocketHandler.Instance.UseDanhHieu);
+		this.AddHandler(CMDClient.UPDATE_DANH_HIEU, GameSocketHandler.Instance.UpdateDanhHieu);
+		this.AddHandler(CMDClient.MERGE_WAPONE, GameSocketHandler.Instance.MergeWapone);
+		this.AddHandler(CMDClient.THACH_DAU_RESULT, GameSocketHandler.Instance.ThachDauResult);
+		this.AddHandler(CMDClient.INFO_WORLDBOSS, GameSocketHandler.Instance.InfoWorldBoss);
+		this.AddHandler(CMDClient.TIME_SHOP_ITEM, GameSocketHandler.Instance.TimeShopItem);
+		this.AddHandler(CMDClient.TRADE_SUCCESS, GameSocketHandler.Instance.TradeSuccess);
+		this.AddHandler(CMDClient.DANG_KI_SYVAZA_CONG_VO_DAI, GameSocketHandler.Instance.DangKiSyvazaCongVoDai);
+		this.AddHandler(CMDClient.TIME_ITEMS, GameSocketHandler.Instance.TimeItems);
+		this.AddHandler(CMDClient.UPDATE_MAX_SLOT_RESOURCE, GameSocketHandler.Instance.UpdateMaxSlotResource);
+		this.AddHandler(CMDClient.PHUC_LOI_DATA, GameSocketHandler.Instance.PhucLoiData);
+		this.AddHandler(CMDClient.RECEIVE_GIFT_PHUC_LOI, GameSocketHandler.Instance.ReceiveGiftPhucLoi);
+		this.AddHandler(CMDClient.VONG_QUAY_DATA, GameSocketHandler.Instance.VongQuayData);
+		this.AddHandler(CMDClient.UPDATE_DIAMOND_VONGQUAY, GameSocketHandler.Instance.UpdateDiamondVongQuay);
+		this.AddHandler(CMDClient.RESULT_VONG_QUAY, GameSocketHandler.Instance.ResultVongQuay);
+		this.AddHandler(CMDClient.LIST_GIFT_RECEIVED, GameSocketHandler.Instance.ListGiftReceived);
+		this.AddHandler(CMDClient.NAP_DAU, GameSocketHandler.Instance.NapDau);
+		this.AddHandler(CMDClient.VIP_DATA, GameSocketHandler.Instance.VipData);
+		this.AddHandler(CMDClient.GIFT_VONG_QUAY_BY_NUMBER, GameSocketHandler.Instance.GiftVongQuayByNumber);
+		this.AddHandler(CMDClient.DAO_KHO_BAU_GUILDID, GameSocketHandler.Instance.DaoKhoBauGuildId);
+		this.AddHandler(CMDClient.PLAYER_JOIN_DAU_TRUONG_HAI_TAC, GameSocketHandler.Instance.PlayerJoinDauTruongHaiTac);
+		this.AddHandler(CMDClient.PLAYER_OUT_DAU_TRUONG_HAI_TAC, GameSocketHandler.Instance.PlayerOutDauTruongHaiTac);
+		this.AddHandler(CMDClient.DAU_TRUONG_HAI_TAC_READY, GameSocketHandler.Instance.DauTruongHaiTacReady);
+		this.AddHandler(CMDClient.DAU_TRUONG_HAI_TAC_LIST_ROOM, GameSocketHandler.Instance.DauTruongHaiTacListRoom);
+		this.AddHandler(CMDClient.UPDATE_HP_ENEMY, GameSocketHandler.Instance.UpdateHpEnemy);
+		this.AddHandler(CMDClient.NEW_NOTICE_PLAYER, GameSocketHandler.Instance.NewNoticePlayer);
+		this.AddHandler(CMDClient.CLOSE_PHO_BAN, GameSocketHandler.Instance.ClosePhoBan);
+		this.AddHandler(CMDClient.UPDATE_HIEU_UNG, GameSocketHandler.Instance.UpdateHieuUng);
+		this.AddHandler(CMDClient.INFO_OTHER_TO_DOI, GameSocketHandler.Instance.InfoOtherToDoi);
+		this.AddHandler(CMDClient.DETU_MOVE_TO_TARGET, GameSocketHandler.Instance.DeTuMoveToTarget);
+		this.AddHandler(CMDClient.UPDATE_CHI_SO_DE_TU, GameSocketHandler.Instance.UpdateChiSoDetu);
+		this.AddHandler(CMDClient.DE_TU_LEVEL_UP, GameSocketHandler.Instance.DeTuLevelUp);
+		this.AddHandler(CMDClient.UPDATE_EXP_DE_TU, GameSocketHandler.Instance.UpdateExpDeTu);
+		this.AddHandler(CMDClient.UPDATE_LIST_EQUIP_DETU, GameSocketHandler.Instance.UpdateListEquipDeTu);
+		this.AddHandler(CMDClient.DE_TU_DIE, GameSocketHandler.Instance.DeTuDie);
+		this.AddHandler(CMDClient.UPDATE_HP_DE_TU, GameSocketHandler.Instance.UpdateHpDeTu);
+		this.AddHandler(CMDClient.UPDATE_MANA_DE_TU, GameSocketHandler.Instance.UpdateManaDeTu);
+		this.AddHandler(CMDClient.COOL_DOWN_SKILL_DE_TU, GameSocketHandler.Instance.CoolDownSkillDeTu);
+		this.AddHandler(CMDClient.UPDATE_LIST_SKILL_DE_TU, GameSocketHandler.Instance.UpdateListSkillDeTu);
+		this.AddHandler(CMDClient.UPDATE_LIST_BI_THUAT_DE_TU, GameSocketHandler.Instance.UpdateListBiThuatDeTu);
+		this.AddHandler(CMDClient.UPDATE_DIEM_TIEM_NANG_DE_TU, GameSocketHandler.Instance.UpdateDiemTiemNangDeTu);
+		this.AddHandler(CMDClient.UPDATE_STAR_DE_TU, GameSocketHandler.Instance.UpdateStarDeTu);
+		this.AddHandler(CMDClient.REMOVE_DE_TU, GameSocketHandler.Instance.RemoveDeTu);
+		this.AddHandler(CMDClient.USE_BANG_TEN, GameSocketHandler.Instance.UseBangTen);
+		this.AddHandler(CMDClient.INFO_VE_TINH, GameSocketHandler.Instance.InfoVeTinh);
+		this.AddHandler(CMDClient.UPDATE_KICK_BO, GameSocketHandler.Instance.UpdateKickBo);
+		this.AddHandler(CMDClient.SHOP_KI_GUI_SEVER, GameSocketHandler.Instance.SHOP_KI_GUI_SEVER);
+		this.AddHandler(CMDClient.SHOP_KI_GUI_PLAYER, GameSocketHandler.Instance.SHOP_KI_GUI_PLAYER);
+		this.AddHandler(CMDClient.BUY_ITEM_KI_GUI_SUCCESS, GameSocketHandler.Instance.BUY_ITEM_KI_GUI_SUCCESS);
+		this.AddHandler(CMDClient.BOSS_WARNING, GameSocketHandler.Instance.BOSS_WARNING);
+		this.AddHandler(CMDClient.PLAYER_DOI_TEN, GameSocketHandler.Instance.PlayerDoiTen);
+		this.AddHandler(CMDClient.INFO_NAP_LEVEL, GameSocketHandler.Instance.InfoNapLevel);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -1,4 +1,7 @@
 using System.Collections;
+using DataResponsePB;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 
 public class NetworkController : MonoBehaviour
@@ -30,16 +33,14 @@ public class NetworkController : MonoBehaviour
     {
         if (this._runServerOnline)
         {
-            // The watchdog starts before the connect calls, so the 7-second window covers both the
-            // TCP and the UDP setup.
+            // The watchdog starts before the connect call, so the 7-second window covers the TCP
+            // setup. The game server speaks TCP only (the UDP cluster is left out, see README).
             base.StartCoroutine(this.CheckConnect());
             NetworkController.currentServer = new ServerInfo();
-            NetworkController.currentServer._tcpIpAddress = ServerConfigs.IP_TCP;
-            NetworkController.currentServer._tcpPort = ServerConfigs.PORT_TCP;
-            NetworkController.currentServer._udpIpAddress = ServerConfigs.IP_UDP;
-            NetworkController.currentServer._udpPort = ServerConfigs.UDP_PORT;
-            SocketManager.Instance.ConnectServer(NetworkController.currentServer._tcpIpAddress, NetworkController.currentServer._tcpPort, NetorkMessage.ProcessResponse);
-            SocketManager.Instance.InitServerUDP(NetworkController.currentServer._udpIpAddress, NetworkController.currentServer._udpPort);
+            NetworkController.currentServer.ip = ServerConfigs.IP_TCP;
+            NetworkController.currentServer.port = ServerConfigs.PORT_TCP;
+            SocketManager.Instance._ResponseParseDel = NetorkMessage.ProcessResponse;
+            SocketManager.Instance.Connect(NetworkController.currentServer.ip, NetworkController.currentServer.port);
         }
     }
 
@@ -49,12 +50,56 @@ public class NetworkController : MonoBehaviour
     private IEnumerator CheckConnect()
     {
         yield return new WaitForSeconds(7f);
-        if (!SocketManager.Instance.IsConnected())
+        if (!SocketManager.Instance.IsConnceted)
         {
-            GameNetwork.Instance.ReConnectSocket();
+            this.Connect();
         }
         yield break;
     }
+
+    /// <summary>
+    /// Login with the JSON StartMenuManager builds (userName, password, server, ...): connects to the
+    /// game server when not connected, then sends it. The server answers NEED_CREATE_CHARACTER,
+    /// LOGIN_SUCCESS or LOGIN_FAIL.
+    /// </summary>
+    public void ChooseServerAndLogin(JObject data)
+    {
+        if (!SocketManager.Instance.IsConnceted)
+        {
+            this.Connect();
+        }
+        NetworkManager.Instance.SendOut<PBString>(new PBString
+        {
+            Value = data.ToString(Formatting.None)
+        }, CMDServer.LOGIN, 0);
+    }
+
+    /// <summary>
+    /// Enters the game with the logged-in account's character; the server answers LOGIN_SUCCESS.
+    /// </summary>
+    public void JoinGameResquest()
+    {
+        NetworkManager.Instance.SendOut(CMDServer.JOIN_GAME, 0);
+    }
+
+    /// <summary>
+    /// Creates the account's character: its name, class and skin; the server answers
+    /// LOGIN_SUCCESS with the new character or CREATE_CHAR_FAIL.
+    /// </summary>
+    public void SendCreateCharacter(string name, int type, int skin)
+    {
+        NetworkManager.Instance.SendOut<PBStringStringString>(new PBStringStringString
+        {
+            Value1 = name,
+            Value2 = type.ToString(),
+            Value3 = skin.ToString()
+        }, CMDServer.CREATE_CHARACTER, 0);
+    }
+
+    /// <summary>
+    /// The session of the last login, kept across the return to the login scene.
+    /// </summary>
+    public static string SessionLogin;
 
     [SerializeField]
     private bool _runServerOnline;

@@ -14,7 +14,7 @@ public class NetworkManager : SingletonPersisten<NetworkManager>
     /// </summary>
     private void SendKeepingAlivePackage()
     {
-        if (SocketManager.Instance.IsConnected())
+        if (SocketManager.Instance.IsConnceted)
         {
             // The counter cycles 1, 2, 3, 0, and the ping goes out on 0, so the first ping is on
             // the fourth call.
@@ -30,7 +30,7 @@ public class NetworkManager : SingletonPersisten<NetworkManager>
         }
         else
         {
-            GameNetwork.Instance.ConnectServer();
+            NetworkController.Instance.Connect();
         }
     }
 
@@ -51,7 +51,7 @@ public class NetworkManager : SingletonPersisten<NetworkManager>
         byte[] bytes = BitConverter.GetBytes((short)sendPackageData.Length);
         Array.Copy(bytes, array, bytes.Length);
         Array.Copy(sendPackageData, 0, array, bytes.Length, sendPackageData.Length);
-        SocketManager.Instance.SendData(array);
+        SocketManager.Instance.SendMsgBase(array);
     }
 
     /// <summary>
@@ -71,7 +71,7 @@ public class NetworkManager : SingletonPersisten<NetworkManager>
     /// </summary>
     public void SendKeepingAlive()
     {
-        if (SocketManager.Instance.IsConnected())
+        if (SocketManager.Instance.IsConnceted)
         {
             this.SendOut<StatusResponse>(new StatusResponse
             {
@@ -80,7 +80,23 @@ public class NetworkManager : SingletonPersisten<NetworkManager>
         }
         else
         {
-            GameNetwork.Instance.ConnectServer();
+            NetworkController.Instance.Connect();
+        }
+    }
+
+    /// <summary>
+    /// Called on SocketManager's receive thread with one frame (the serialized GameServerResponse):
+    /// the payload is parsed into the message its cmdId carries and queued for MessageCenter, which
+    /// dispatches it on the main thread.
+    /// </summary>
+    public void Receive(byte[] data)
+    {
+        GameServerResponse response = PackageRequest.Deserialize<GameServerResponse>(data);
+        byte[] payload = response.data ?? new byte[0];
+        object message = (SocketManager.Instance._ResponseParseDel != null) ? SocketManager.Instance._ResponseParseDel(response.cmdId, payload) : payload;
+        lock (MessageCenter.Instance._netMessageDataQueue)
+        {
+            MessageCenter.Instance._netMessageDataQueue.Enqueue(NetResponse.Spawn(response.cmdId, message));
         }
     }
 

@@ -6,8 +6,6 @@ using System.Net.Sockets;
 using System.Threading;
 using ProtoBuf;
 using UnityEngine;
-using XGame;
-using XLib.XFSM;
 
 /// <summary>
 /// Owns one TCP link and three background threads (receive, send, keep-alive); all shared state
@@ -26,7 +24,7 @@ public class SocketManager
     private Thread receiveThread;
     private Thread sendThread;
     private Thread keepAliveThread;
-    private DataBuffer _databuffer;
+    private List<byte> _databuffer;
     private Queue<byte[]> _sendQuene;
     private byte[] _tmpReceiveBuff;
     private sSocketData _socketData;
@@ -69,12 +67,10 @@ public class SocketManager
     /// </summary>
     public void Init()
     {
-        _databuffer = new DataBuffer();
+        _databuffer = new List<byte>();
         _sendQuene = new Queue<byte[]>();
         _tmpReceiveBuff = new byte[1024 * 10];
         _socketData = new sSocketData();
-        _socketData.DataFormat = 1;
-        _socketData.DataVersion = 1;
         _tmpId = new byte[4];
     }
 
@@ -103,7 +99,7 @@ public class SocketManager
         }
         catch (Exception e)
         {
-            GameDebugLog.LogWarning(e.Message);
+            Debug.LogWarning(e.Message);
         }
     }
 
@@ -118,7 +114,7 @@ public class SocketManager
 
         var detalTime = 1000;
         timeoutObj = new GameObject("SocketTimeOutObj").AddComponent<SocketTimeOutObj>();
-        timeoutObj.transform.SetParent(UIManager.Instance._viewRootTransform, false);
+        timeoutObj.transform.SetParent(CanvasNotice.Instance.transform, false);
         timeoutObj.TimeoutSec = detalTime;
         timeoutObj.OnTimeoutDel -= _onConnect_Outtime;
         timeoutObj.OnTimeoutDel += _onConnect_Outtime;
@@ -141,7 +137,7 @@ public class SocketManager
 
         if (_NetState == NetConnectionState.Null)
         {
-            UIManager.Hide<UIAlertMsg>();
+            CanvasNotice.Instance.yesNoObj.SetActive(false);
             return;
         }
 
@@ -153,14 +149,14 @@ public class SocketManager
         #endregion
 
         _NetState = NetConnectionState.Connect;
-        NetworkSocket.Instance.EventDispatcher.Dispatch(EventName.SocketState, _NetState);
+        _isConnected = true;
 
-        UIManager.Hide<UIAlertMsg>();
+        CanvasNotice.Instance.yesNoObj.SetActive(false);
 
         ClientSocketAdmin.Instance.State = NetConnectionState.StartPinging;
-        // Non-blocking is set before the receive thread starts, so Receive can throw when no data
-        // is waiting; the receive loop treats any exception as the end of the thread.
-        clientSocket.Blocking = false;
+        // The receive thread waits in Receive for data; the loop treats any exception as the end of
+        // the thread.
+        clientSocket.Blocking = true;
 
         if (_onConnectedSuccess != null)
             _onConnectedSuccess();
@@ -187,20 +183,18 @@ public class SocketManager
     void _onConnect_Outtime()
     {
         _NetState = NetConnectionState.ConnectOutTime;
-        NetworkSocket.Instance.EventDispatcher.Dispatch(EventName.SocketState, _NetState);
 
         clientSocket.Disconnect(true);
 
-        UIManager.Instance.ShowPanel<UIAlertMsg>();
+        CanvasNotice.Instance.ShowNoticeYesNo("Không thể kết nối tới máy chủ!", _ReConnect);
         _ReConnect();
     }
 
     void _onConnect_Fail()
     {
         _NetState = NetConnectionState.Null;
-        NetworkSocket.Instance.EventDispatcher.Dispatch(EventName.SocketState, _NetState);
 
-        UIManager.Instance.ShowPanel<UIAlertMsg>();
+        CanvasNotice.Instance.ShowNoticeYesNo("Không thể kết nối tới máy chủ!", _ReConnect);
         _ReConnect();
     }
 
@@ -213,7 +207,7 @@ public class SocketManager
         }
         catch (System.Exception e)
         {
-            GameDebugLog.LogWarning("发送线程结束" + e.Message);
+            Debug.LogWarning("发送线程结束" + e.Message);
         }
     }
 
@@ -231,7 +225,7 @@ public class SocketManager
             if (errorCount > 50)
             {
                 run = false;
-                NetworkSocket.Instance.Close();
+                Close();
                 return;
             }
             try
@@ -246,82 +240,38 @@ public class SocketManager
                         if (tmpnew > 0)
                         {
                             errorCount = 0;
-                            for (int i = 0; i < tmpnew; i++)
-                            {
-                                _databuffer.AddBytesToDataBuffer(_tmpReceiveBuff[i]);
-                            }
+                            _databuffer.AddRange(new ArraySegment<byte>(_tmpReceiveBuff, 0, tmpnew));
 
-                            // Each pass either yields a whole frame, waits for more bytes, or
-                            // drops bytes it cannot parse, so the loop always shrinks the buffer
-                            // or breaks.
-                            while (_databuffer.Length.value > 0)
+                            // Each pass takes one whole frame (the 2-byte little-endian length, then
+                            // the serialized GameServerResponse) off the front of the buffer, or
+                            // waits for the rest of it.
+                            while (_databuffer.Count >= NetConstants.HEAD_DATA_LEN)
                             {
-                                if (_databuffer.SerializeData(ref _socketData))
+                                int length = _databuffer[0] | (_databuffer[1] << 8);
+                                if (_databuffer.Count < NetConstants.HEAD_DATA_LEN + length)
+                                    break;
+                                _socketData._dataLength = length;
+                                _socketData._data = _databuffer.GetRange(NetConstants.HEAD_DATA_LEN, length).ToArray();
+                                _databuffer.RemoveRange(0, NetConstants.HEAD_DATA_LEN + length);
+                                if (ClientSocketAdmin.Instance.State != NetConnectionState.Null)
                                 {
-                                    // Copies the payload before the buffer is cleared, because
-                                    // _socketData.Data may refer to buffer storage that the
-                                    // removal below reuses.
-                                    byte[] data = new byte[_socketData.Data.Length];
-                                    Array.Copy(_socketData.Data, data, _socketData.Data.Length);
-                                    if (ClientSocketAdmin.Instance.State != NetConnectionState.Null)
-                                    {
-                                        _databuffer.RemoveDataBlockFromBuffer(_databuffer.Length.value);
-                                        NetworkSocket.Instance.Receive(data);
-                                    }
-                                    else
-                                    {
-                                        // A Null admin state means the session ended while data
-                                        // was in flight; the frame is discarded and the thread
-                                        // stops.
-                                        _socketData = null;
-                                        _databuffer.RemoveDataBlockFromBuffer(_databuffer.Length.value);
-                                        run = false;
-                                        break;
-                                    }
-
-                                    while (_databuffer.Length.value > 0)
-                                    {
-                                        _databuffer.RemoveDataBlockFromBuffer(_databuffer.Length.value, false);
-                                    }
-                                }
-                                else if (_databuffer._dataLength.DeSerialize())
-                                {
-                                    // The header matches the expected format and version, but the
-                                    // frame is not complete yet.
-                                    if (_socketData.DataFormat == _databuffer._dataType.dataType &&
-                                        _socketData.DataVersion == _databuffer._dataVersion.version)
-                                    {
-                                        if (_databuffer.DataLength > _databuffer.Length &&
-                                            _databuffer.DataLength < _databuffer.DataBufferSize &&
-                                            _socketData.DataFormat == 0)
-                                        {
-                                            // Only a frame that is partial and within the buffer
-                                            // limit is kept to wait for the rest; anything else is
-                                            // dropped.
-                                            Thread.Sleep(1);
-                                            break;
-                                        }
-                                        else
-                                        {
-                                            _databuffer.RemoveDataBlockFromBuffer(_databuffer.Length.value);
-                                            break;
-                                        }
-                                    }
-                                    else
-                                    {
-                                        _databuffer.RemoveDataBlockFromBuffer(_databuffer.Length.value, false);
-                                    }
+                                    NetworkManager.Instance.Receive(_socketData._data);
                                 }
                                 else
                                 {
-                                    _databuffer.RemoveDataBlockFromBuffer(_databuffer.Length.value, false);
+                                    // A Null admin state means the session ended while data
+                                    // was in flight; the frame is discarded and the thread
+                                    // stops.
+                                    _databuffer.Clear();
+                                    run = false;
+                                    break;
                                 }
                             }
                         }
                         else
                         {
                             errorCount++;
-                            GameDebugLog.LogWarning("收到0字节");
+                            Debug.LogWarning("收到0字节");
                         }
                     }
                     else
@@ -338,7 +288,7 @@ public class SocketManager
             }
             catch (Exception e)
             {
-                GameDebugLog.LogWarning("接收线程结束" + e.Message);
+                Debug.LogWarning("接收线程结束" + e.Message);
                 run = false;
             }
         }
@@ -357,7 +307,7 @@ public class SocketManager
             if (errorCount > 50)
             {
                 run = false;
-                NetworkSocket.Instance.Close();
+                Close();
                 return;
             }
 
@@ -374,7 +324,7 @@ public class SocketManager
                 {
                     byte[] bytes = _sendQuene.Dequeue();
                     clientSocket.Send(bytes, bytes.Length, SocketFlags.None);
-                    ClientSocketAdmin.Instance.BeatTime = (int)TimeUtil.GetTimeStap();
+                    ClientSocketAdmin.Instance.BeatTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 }
             }
             else
@@ -438,8 +388,6 @@ public class SocketManager
 
         ClearData();
 
-        NetworkSocket.Instance.EventDispatcher.Dispatch(EventName.SocketState, NetConnectionState.Connecting);
-
         clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         clientSocket.Blocking = false;
         IAsyncResult result = clientSocket.BeginConnect(_currIP, _currPort, _onConnect_Sucess, null);
@@ -447,12 +395,12 @@ public class SocketManager
         var detalTime = 1000;
         // If the link is not in the Connect state after 1000 ms, it is closed; a success callback
         // that arrives later sees SocketClosing and bails out.
-        Timer.SetTimeout(TimeOutRealized, detalTime);
+        System.Threading.Tasks.Task.Delay(detalTime).ContinueWith(_ => TimeOutRealized());
     }
 
     private void TimeOutRealized()
     {
-        GameDebugLog.Log("验证超时");
+        Debug.Log("验证超时");
         if (_NetState != NetConnectionState.Connect)
         {
             Close();
@@ -466,24 +414,22 @@ public class SocketManager
     /// <returns></returns>
     public void SendMsgBase(byte[] _data)
     {
-        // Reuses the single shared header object, so calls from two threads at once could swap
-        // each other's payload before it is serialised.
-        _socketData.Data = _data;
+        // The frame goes out as it is: NetworkManager.SendOut has put the 2-byte length before it.
+        // Reuses the single shared frame holder, so calls from two threads at once could swap
+        // each other's payload.
+        _socketData._data = _data;
+        _socketData._dataLength = _data.Length;
 
-        byte[] data = _socketData.SerializeToByteArray();
+        byte[] data = _socketData._data;
 
         _sendQuene.Enqueue(data);
-    }
-
-    public byte[] GeneratePackage(int target, int type, byte[] data)
-    {
-        return SocketPackageManager.Instance.GeneratePackage(target, type, data);
     }
 
     //----------关闭资源
     public void Close()
     {
         _close();
+        _isConnected = false;
         ClientSocketAdmin.Instance.State = NetConnectionState.SocketClosing;
         _NetState = NetConnectionState.Null;
     }
@@ -502,7 +448,7 @@ public class SocketManager
         }
         catch (Exception e)
         {
-            GameDebugLog.LogError(e.Message);
+            Debug.LogError(e.Message);
         }
     }
 

@@ -1,0 +1,25 @@
+using DataResponsePB;
+
+/// <summary>
+/// Parses the payload of a game-server message into the DataResponsePB message its CMDClient code
+/// carries (SocketManager._ResponseParseDel, set by NetworkController.Connect). A code not listed
+/// here keeps its raw bytes, for its handler to parse.
+/// </summary>
+public static class NetorkMessage
+{
+    public static object ProcessResponse(int cmdId, object data)
+    {
+        byte[] bytes = (byte[])data;
+        switch (cmdId)
+        {
+            case CMDClient.LOGIN_SUCCESS:
+                return PackageRequest.Deserialize<LoginInfoPB>(bytes);
+            case CMDClient.LOGIN_FAIL:
+            case CMDClient.CREATE_CHAR_FAIL:
+            case CMDClient.REGISTER_FAIL:
+                return PackageRequest.Deserialize<PBString>(bytes);
+            default:
+                return bytes;
+        }
+    }
+}
