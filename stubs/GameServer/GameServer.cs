@@ -1,0 +1,194 @@
+// Stand-in for the game server the client talks to (the real one is not part of this program).
+// A plain TCP server on ServerConfigs.IP_TCP:PORT_TCP (settings GAME_SERVER_IP / GAME_SERVER_PORT,
+// 127.0.0.1:7777 by default) that speaks the client's framing: every frame is a 2-byte
+// little-endian length, then a GameServerRequest {type, target, data} from the client or a
+// GameServerResponse {cmdId, data} to it. It answers the login chain from what the client sends:
+// LOGIN (unknown user names are registered with the password given), CREATE_CHARACTER, JOIN_GAME
+// and the keep-alive. Accounts live in memory for the life of the process.
+using System.Net;
+using System.Net.Sockets;
+using DataResponsePB;
+using Newtonsoft.Json.Linq;
+
+namespace GameServerStandIn;
+
+public sealed class GameServer : IDisposable
+{
+    private sealed class Account
+    {
+        public string Password;
+        public MainCharacterPB Character;
+    }
+
+    private readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
+    private readonly TcpListener _listener;
+    private long _nextCharacterId = 1;
+
+    public GameServer(string ip, int port)
+    {
+        _listener = new TcpListener(IPAddress.Parse(ip), port);
+    }
+
+    /// <summary>The port bound (useful when started on port 0).</summary>
+    public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
+
+    public void Start()
+    {
+        _listener.Start();
+        new Thread(AcceptLoop) { IsBackground = true, Name = "GameServer.Accept" }.Start();
+    }
+
+    public void Dispose() => _listener.Stop();
+
+    public static void Main(string[] args)
+    {
+        int port = args.Length > 0 ? int.Parse(args[0]) : ServerConfigs.PORT_TCP;
+        var server = new GameServer(ServerConfigs.IP_TCP, port);
+        server.Start();
+        Console.WriteLine($"game server stand-in listening on {ServerConfigs.IP_TCP}:{server.Port}");
+        Thread.Sleep(Timeout.Infinite);
+    }
+
+    private void AcceptLoop()
+    {
+        try
+        {
+            while (true)
+            {
+                TcpClient client = _listener.AcceptTcpClient();
+                new Thread(() => Serve(client)) { IsBackground = true, Name = "GameServer.Client" }.Start();
+            }
+        }
+        catch (SocketException) { }
+        catch (ObjectDisposedException) { }
+    }
+
+    private void Serve(TcpClient client)
+    {
+        Account session = null;
+        using (client)
+        using (NetworkStream stream = client.GetStream())
+        {
+            try
+            {
+                while (true)
+                {
+                    byte[] frame = ReadFrame(stream);
+                    if (frame == null) return;
+                    GameServerRequest request = PackageRequest.Deserialize<GameServerRequest>(frame);
+                    byte[] data = request.data ?? new byte[0];
+                    Console.WriteLine($"request target={request.target} type={request.type} ({data.Length} bytes)");
+                    switch (request.target)
+                    {
+                        case CMDServer.LOGIN:
+                            session = Login(stream, PackageRequest.Deserialize<PBString>(data).Value);
+                            break;
+                        case CMDServer.CREATE_CHARACTER:
+                            CreateCharacter(stream, session, PackageRequest.Deserialize<PBStringStringString>(data));
+                            break;
+                        case CMDServer.JOIN_GAME:
+                            EnterGame(stream, session);
+                            break;
+                        case CMDServer.KEEP_ALIVE:
+                            Send(stream, CMDClient.PING, PackageRequest.Deserialize<StatusResponse>(data));
+                            break;
+                    }
+                }
+            }
+            catch (IOException) { }
+        }
+    }
+
+    private Account Login(NetworkStream stream, string json)
+    {
+        JObject login = JObject.Parse(json ?? "{}");
+        string userName = (string)login["userName"] ?? "";
+        string password = (string)login["password"] ?? "";
+        if (userName.Length == 0 || password.Length == 0)
+        {
+            Send(stream, CMDClient.LOGIN_FAIL, new PBString { Value = "PLAY_AC_011" });
+            return null;
+        }
+        Account account;
+        lock (_accounts)
+        {
+            if (!_accounts.TryGetValue(userName, out account))
+            {
+                account = new Account { Password = password };
+                _accounts.Add(userName, account);
+            }
+        }
+        if (account.Password != password)
+        {
+            Send(stream, CMDClient.LOGIN_FAIL, new PBString { Value = "PLAY_AC_012" });
+            return null;
+        }
+        EnterGame(stream, account);
+        return account;
+    }
+
+    private void CreateCharacter(NetworkStream stream, Account session, PBStringStringString pb)
+    {
+        string name = pb.Value1 ?? "";
+        bool taken;
+        lock (_accounts)
+        {
+            taken = _accounts.Values.Any(a => a.Character != null && a.Character.Name == name);
+        }
+        if (session == null || session.Character != null || name.Length == 0 || taken)
+        {
+            Send(stream, CMDClient.CREATE_CHAR_FAIL, new PBString { Value = session == null ? "PLAY_AC_011" : "PLAY_CH_001" });
+            return;
+        }
+        session.Character = new MainCharacterPB
+        {
+            Id = Interlocked.Increment(ref _nextCharacterId) - 1,
+            Name = name,
+            Type = int.TryParse(pb.Value2, out int type) ? type : 0,
+            idSkin = int.TryParse(pb.Value3, out int skin) ? skin : 0,
+            Level = 1
+        };
+        EnterGame(stream, session);
+    }
+
+    private static void EnterGame(NetworkStream stream, Account session)
+    {
+        if (session == null)
+            Send(stream, CMDClient.LOGIN_FAIL, new PBString { Value = "PLAY_AC_011" });
+        else if (session.Character == null)
+            Send(stream, CMDClient.NEED_CREATE_CHARACTER, new PBString { Value = "" });
+        else
+            Send(stream, CMDClient.LOGIN_SUCCESS, new LoginInfoPB { dataMain = session.Character });
+    }
+
+    private static byte[] ReadFrame(NetworkStream stream)
+    {
+        byte[] head = ReadExactly(stream, 2);
+        if (head == null) return null;
+        return ReadExactly(stream, head[0] | (head[1] << 8));
+    }
+
+    private static byte[] ReadExactly(NetworkStream stream, int count)
+    {
+        byte[] buffer = new byte[count];
+        int read = 0;
+        while (read < count)
+        {
+            int n = stream.Read(buffer, read, count - read);
+            if (n <= 0) return null;
+            read += n;
+        }
+        return buffer;
+    }
+
+    private static void Send<T>(NetworkStream stream, int cmdId, T message)
+    {
+        byte[] body = PackageRequest.Serialize(new GameServerResponse { cmdId = cmdId, data = PackageRequest.Serialize(message) });
+        byte[] frame = new byte[body.Length + 2];
+        frame[0] = (byte)body.Length;
+        frame[1] = (byte)(body.Length >> 8);
+        Array.Copy(body, 0, frame, 2, body.Length);
+        lock (stream) stream.Write(frame, 0, frame.Length);
+        Console.WriteLine($"reply cmdId={cmdId} ({body.Length} bytes)");
+    }
+}
