@@ -19,13 +19,15 @@ public class BtnSellectServer : MonoBehaviour, IPointerEnterHandler, IPointerExi
         _btnState = BtnState.idle;
         _thisButton.onClick.AddListener(() =>
         {
+            ChooseServer();
         });
     }
 
     public void Init(ServerInfo info)
     {
         _serverInfo = info;
-        ChangeState(info.isNew);
+        _txtNameServer.text = info.serverName;
+        ChangeState(info.serverNew == 1);
     }
 
     void ChangeState(bool isNew)
@@ -36,6 +38,7 @@ public class BtnSellectServer : MonoBehaviour, IPointerEnterHandler, IPointerExi
 
     public void ChooseServer()
     {
+        StartMenuManager.Instance.SellectServer(_serverInfo);
     }
 
     public void OnPointerEnter(PointerEventData eventData)

@@ -134,9 +134,9 @@ public class CanvasNotice : Singleton<CanvasNotice>
 
     public void CheckBlock()
     {
-        // The blocking background mirrors UIController's state instead of keeping its own, so call
-        // this after anything that changes UIController's blocker or the two can disagree.
-        this.BgBlock.enabled = UIController.I.IsActiveBgBlock();
+        // The blocking background mirrors UiManager's state instead of keeping its own, so call
+        // this after anything that changes UiManager's blocker or the two can disagree.
+        this.BgBlock.enabled = UiManager.Instance.IsActiveBgBlock();
     }
 
     /// <summary>
@@ -144,6 +144,33 @@ public class CanvasNotice : Singleton<CanvasNotice>
     /// </summary>
     public void ShowNoticeYesNo(string Tile, UnityAction YesAction, UnityAction NoAction = null, float WatingTime = 15f, string YesTxt = "Đồng ý", string NoTxt = "Từ chối")
     {
+        if (this.EnumeratorYN != null)
+            base.StopCoroutine(this.EnumeratorYN);
+        this.textYesNo.text = Tile;
+        this.yesBtnTxt.text = YesTxt;
+        this.noBtnTxt.text = NoTxt;
+        this.yesBtn.onClick.RemoveAllListeners();
+        this.yesBtn.onClick.AddListener(delegate
+        {
+            this.yesNoObj.SetActive(false);
+            YesAction?.Invoke();
+        });
+        this.noBtn.onClick.RemoveAllListeners();
+        this.noBtn.onClick.AddListener(delegate
+        {
+            this.yesNoObj.SetActive(false);
+            NoAction?.Invoke();
+        });
+        this.yesNoObj.SetActive(true);
+        // Unanswered, the question closes by itself after WatingTime seconds.
+        this.EnumeratorYN = this.HideAfter(this.yesNoObj, WatingTime);
+        base.StartCoroutine(this.EnumeratorYN);
+    }
+
+    private IEnumerator HideAfter(GameObject obj, float seconds)
+    {
+        yield return new WaitForSeconds(seconds);
+        obj.SetActive(false);
     }
 
     public void ShowNoticeYesNoQuit(string Tile, UnityAction YesAction, float WatingTime = 15f, string YesTxt = "Đồng ý")
@@ -163,10 +190,26 @@ public class CanvasNotice : Singleton<CanvasNotice>
 
     public void ShowTextNotice(string note, float duration = 1.5f)
     {
+        if (this.enumeratorNotice != null)
+            base.StopCoroutine(this.enumeratorNotice);
+        this.textNoticeTxt.text = note;
+        this.textNoticeObj.SetActive(true);
+        this.enumeratorNotice = this.HideAfter(this.textNoticeObj, duration);
+        base.StartCoroutine(this.enumeratorNotice);
     }
 
+    /// <summary>
+    /// A message that stays until the player closes it with btnCloseThongBao.
+    /// </summary>
     public void ShowTextThongBao(string note)
     {
+        this.ThongBaoNoticeTxt.text = note;
+        this.btnCloseThongBao.onClick.RemoveAllListeners();
+        this.btnCloseThongBao.onClick.AddListener(delegate
+        {
+            this.thongBaoNoticeObj.SetActive(false);
+        });
+        this.thongBaoNoticeObj.SetActive(true);
     }
     
 

@@ -305,6 +305,22 @@ public static class StringConfig
   public const string UpdateMiniMap = "Cập nhật thông tin bản đồ";
   public const string UpdateQuestInfo = "Cập nhật nhiệm vụ";
   public const string UpdateKeyEvents = "Cập nhật các sự kiện";
+  // Login and forgot-password messages (Login, ForgotPass).
+  public const string MESS_LOG_EMPTY = "Tài khoản không được để trống!";
+  public const string MESS_PASS_EMPTY = "Mật khẩu không được để trống!";
+  public const string MESS_PASSRE_EMPTY = "Vui lòng nhập lại mật khẩu!";
+  public const string MESS_USER_INVALID = "Tài khoản chỉ gồm chữ, số, dấu gạch dưới, từ 4 đến 20 kí tự!";
+  public const string MESS_PASS_INVALID = "Mật khẩu phải có từ 6 đến 32 kí tự!";
+  public const string MESS_PASS_INVALID1 = "Mật khẩu không đúng!";
+  public const string MESS_PASS_NOTMATCH = "Mật khẩu nhập lại không khớp!";
+  public const string MESS_ACC_NOTFOUND = "Tài khoản không tồn tại!";
+  public const string MESS_LOCK = "Tài khoản đã bị khóa!";
+  public const string MESS_EMAIL_EMPTY = "Email không được để trống!";
+  public const string MESS_EMAIL_INVALID = "Email không hợp lệ!";
+  public const string MESS_OTP_EMPTY = "Mã OTP không được để trống!";
+  public const string MESS_OTP_INVALID = "Mã OTP gồm 6 chữ số!";
+  public const string MESS_OTP_FORGOT_SENDED = "Mã OTP đã được gửi tới email của bạn!";
+  public const string MESS_PASS_FORGOT_SUCCESS = "Đổi mật khẩu thành công!";
 }
 [Serializable]
 public struct SkillFarm

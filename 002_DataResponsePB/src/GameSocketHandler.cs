@@ -63,6 +63,8 @@ public class GameSocketHandler : BaseClassLog
 	/// </summary>
 	public void LoginFail(object response)
     {
+		StartMenuManager.Instance.ActiveLoginPanel();
+		StartMenuManager.Instance.GetPanelLogin().LoginFail(((PBString)response).Value);
     }
 
 	/// <summary>
@@ -70,27 +72,28 @@ public class GameSocketHandler : BaseClassLog
 	/// </summary>
 	public void LogOutPlayer(object response)
 	{
-        
+		SocketManager.Instance.Close();
+		SceneManager.LoadScene(0);
     }
 
 	public void RegisterFail(object response)
 	{
-       
+		CanvasNotice.Instance.ShowTextThongBao(MessageManager.Instance.SetCodeError(((PBString)response).Value));
     }
 
 	public void CreateCharacterFail(object response)
 	{
-        
+		CanvasNotice.Instance.ShowTextThongBao(MessageManager.Instance.SetCodeError(((PBString)response).Value));
     }
 
 	public void OpenCreateCharacter(object response)
 	{
-        
+		StartMenuManager.Instance.LoginSuccessNotChar();
     }
 
 	public void InfoMainPlayer(object response)
 	{
-        
+		SceneLoader.Instance.LoadSceneGameplay((LoginInfoPB)response);
     }
 
 	public void PlayerMove(object response)

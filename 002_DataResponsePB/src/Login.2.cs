@@ -1,5 +1,4 @@
 using System;
-using UnityEngine.Serialization;
 
 public class LoginResponse
 {
@@ -28,8 +27,8 @@ public class ServerInfo
     {
         // Release builds pass GamePref.serverMinVersion as the client bound. Other builds pass
         // GamePref.GameVersionCode.
-        return GamePref.Release?Version.CheckVersion(minVersion, GamePref.serverMinVersion, GamePref.serverMaxVersion)
-        : Version.CheckVersion(minVersion, GamePref.GameVersionCode, GamePref.serverMaxVersion);
+        return GamePref.Release?GamePref.CheckVersion(minVersion, GamePref.serverMinVersion, GamePref.serverMaxVersion)
+        : GamePref.CheckVersion(minVersion, GamePref.GameVersionCode, GamePref.serverMaxVersion);
     }
 
     public bool IsOpen()

@@ -30,12 +30,18 @@ public class Login : MonoBehaviour
 
     private void OnEnable()
     {
+        btnLogin.onClick.AddListener(OnClickLogin);
+        
+        btnHome.onClick.AddListener(OnClickHomepage);
+        
+        btnActivePanelRigister.onClick.AddListener(delegate { StartMenuManager.Instance.ActiveRegisterPanel(); });
+        btnForgotPass.onClick.AddListener(delegate { StartMenuManager.Instance.ActiveForgotPassPanel();; });
     }
 
     private void OnDisable()
     {
-        // Listeners are removed on disable but only added in Start, which runs once, so these
-        // buttons have no handlers after the panel is disabled and enabled again.
+        // Listeners are added on each enable and removed on disable, so the buttons keep one
+        // handler each however often the panel is shown.
         btnHome.onClick.RemoveAllListeners();
         btnActivePanelRigister.onClick.RemoveAllListeners();
         btnLogin.onClick.RemoveAllListeners();
@@ -44,14 +50,6 @@ public class Login : MonoBehaviour
 
     private void Start()
     {
-        btnLogin.onClick.AddListener(OnClickLogin);
-        
-        btnHome.onClick.AddListener(OnClickHomepage);
-        
-        btnActivePanelRigister.onClick.AddListener(delegate { PanelLoginManager.Instance.ActiveRegister(); });
-        btnForgotPass.onClick.AddListener(delegate { PanelLoginManager.Instance.ActiveForgotPassword();; });
-        
-        
         _hidePass.onClick.AddListener(() =>
         {
             // Each press flips between plain and masked display of the password.
@@ -74,30 +72,30 @@ public class Login : MonoBehaviour
 
     #region Send request
 
-    private void OnClickLogin()
+    public void OnClickLogin()
     {
         // Emptiness is checked before format so the player gets the more specific message.
         if (string.IsNullOrEmpty(userLogin.text))
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_LOG_EMPTY);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_LOG_EMPTY);
             return;
         }
 
         if (string.IsNullOrEmpty(passLogin.text))
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_PASS_EMPTY);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASS_EMPTY);
             return;
         }
 
         if (!MessageManager.Instance.UsernameChecking(userLogin.text))
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_USER_INVALID);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_USER_INVALID);
             return;
         }
 
         if (!MessageManager.Instance.PasswordChecking(passLogin.text))
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_PASS_INVALID);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASS_INVALID);
             return;
         }
 
@@ -105,10 +103,10 @@ public class Login : MonoBehaviour
         // while it is pending.
         DeactiveInput();
 
-        // Only this callback unlocks the inputs, so a result that never reaches it leaves them
-        // locked.
-        AccountHandle.Instance.CallbackLoginAPiV6 = LoginFail;
-        AccountHandle.Instance.CallLoginAPiV6_3(userLogin.text, passLogin.text);
+        // Only LoginFail (from GameSocketHandler.LoginFail) unlocks the inputs, so a result that
+        // never reaches it leaves them locked. The login goes to the game server once a server is
+        // chosen from the list.
+        StartMenuManager.Instance.JoinGame();
     }
 
     public void LoginFail(string msg)
@@ -120,21 +118,21 @@ public class Login : MonoBehaviour
         {
             //AC_WRONG_PASSWORD
             case "PLAY_AC_012":
-                PopupManager.Instance.ShowErrorPanel(MessageConstant.MESS_PASS_INVALID1);
+                CanvasNotice.Instance.ShowTextThongBao(StringConfig.MESS_PASS_INVALID1);
                 break;
             //AC_NOT_FOUND
             case "PLAY_AC_011":
-                PopupManager.Instance.ShowErrorPanel(MessageConstant.MESS_ACC_NOTFOUND);
+                CanvasNotice.Instance.ShowTextThongBao(StringConfig.MESS_ACC_NOTFOUND);
                 break;
             //AC_LOCK
             case "PLAY_AC_024":
             // Both codes show the same locked-account message.
             case "PLAY_AC_008":
-                PopupManager.Instance.ShowErrorPanel(MessageConstant.MESS_LOCK);
+                CanvasNotice.Instance.ShowTextThongBao(StringConfig.MESS_LOCK);
                 break;
             default:
                 // Codes not listed above are translated through SetCodeError.
-                PopupManager.Instance.ShowErrorPanel(MessageManager.Instance.SetCodeError(msg));
+                CanvasNotice.Instance.ShowTextThongBao(MessageManager.Instance.SetCodeError(msg));
                 break;
         }
     }
@@ -184,7 +182,7 @@ public class Login : MonoBehaviour
 
     #region Update on Input changed
 
-    private void CleanInput()
+    public void CleanInput()
     {
         userLogin.text = "";
         passLogin.text = "";
@@ -195,13 +193,13 @@ public class Login : MonoBehaviour
         {
             if (string.IsNullOrEmpty(text))
             {
-                PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_LOG_EMPTY);
+                CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_LOG_EMPTY);
                 return;
             }
 
             if (!MessageManager.Instance.UsernameChecking(text))
             {
-                PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_USER_INVALID);
+                CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_USER_INVALID);
                 return;
             }
         });
@@ -212,7 +210,7 @@ public class Login : MonoBehaviour
             if (string.IsNullOrEmpty(text)) return;
             if (!MessageManager.Instance.PasswordChecking(text))
             {
-                PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_PASS_INVALID);
+                CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASS_INVALID);
                 return;
             }
         });
@@ -221,6 +219,22 @@ public class Login : MonoBehaviour
 
 
     #region Checkbox
+
+    public string userName => userLogin.text;
+
+    public string password => passLogin.text;
+
+    public bool isRemmember => _isSaveAccount;
+
+    /// <summary>
+    /// Logs in with the saved account, as if typed in and sent.
+    /// </summary>
+    public void AutoLogin(string user, string pass)
+    {
+        userLogin.text = user;
+        passLogin.text = pass;
+        OnClickLogin();
+    }
 
     public void ToggleValueChanged()
     {

@@ -97,9 +97,26 @@ public class NetworkController : MonoBehaviour
     }
 
     /// <summary>
+    /// Enters the game again with the given account (the change-account return to the login
+    /// scene); the connection's session already holds that account.
+    /// </summary>
+    public void SendAccessGameNew(int accountId, ulong characterId)
+    {
+        this.SetAccountId(accountId);
+        this.JoinGameResquest();
+    }
+
+    public void SetAccountId(int accountId)
+    {
+        NetworkController.AccountId = accountId;
+    }
+
+    /// <summary>
     /// The session of the last login, kept across the return to the login scene.
     /// </summary>
     public static string SessionLogin;
+
+    public static int AccountId;
 
     [SerializeField]
     private bool _runServerOnline;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -14,6 +15,11 @@ public class PanelSelectServer : Singleton<PanelSelectServer>
     [SerializeField] private Button btnHome;
     
     private bool firstInit = false;
+
+    /// <summary>
+    /// The game servers to choose from: the one the server address setting (ServerConfigs) names.
+    /// </summary>
+    public List<ServerInfo> listServer = new List<ServerInfo>();
     
     private void Start()
     {
@@ -26,5 +32,37 @@ public class PanelSelectServer : Singleton<PanelSelectServer>
     {
         // Activates this object, so a disabled panel runs its Start the first time it is enabled.
         gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Shows the server list in place of the other login-scene panels.
+    /// </summary>
+    public void ShowListSever()
+    {
+        StartMenuManager.Instance.ActiveServerPanel();
+    }
+
+    /// <summary>
+    /// Builds one BtnSellectServer per server, the first time the list is shown.
+    /// </summary>
+    public void ActiveGroup()
+    {
+        if (firstInit)
+        {
+            return;
+        }
+        firstInit = true;
+        listServer.Add(new ServerInfo
+        {
+            id = 1,
+            serverName = "Máy chủ 1",
+            ip = ServerConfigs.IP_TCP,
+            port = ServerConfigs.PORT_TCP,
+            open = 1
+        });
+        foreach (ServerInfo info in listServer)
+        {
+            Instantiate(btnServerPrefab, contentServer).GetComponent<BtnSellectServer>().Init(info);
+        }
     }
 }

@@ -37,8 +37,7 @@ public class SceneLoader : Singleton<SceneLoader>
     private void OnSceneGameplayLoaded(UnityEngine.SceneManagement.Scene scene, LoadSceneMode mode)
     {
         // Does nothing until LoadSceneGameplay has stored the login data, which happens only after
-        // load and the IsUseGame wait. For the scene's own sceneLoaded event, that data is
-        // therefore not set yet.
+        // load and the IsUseGame wait; LoadSceneGameplay then calls this itself.
         if (_dataLoginTemp != null)
         {
             switch (PB.FIX_GAMEPLAY)
@@ -50,9 +49,7 @@ public class SceneLoader : Singleton<SceneLoader>
                     GameManager.Instance.FirstLoadData(_dataLoginTemp);
                     break;
                 default:
-                    // For values other than 2 or 3, the data is not loaded. It is only flagged as
-                    // a first login.
-                    _dataLoginTemp.ClientLoginInfo.IsAccountFistLogin = true;
+                    // For values other than 2 or 3, the data is not loaded.
                     break;
 
             }
@@ -88,5 +85,6 @@ public class SceneLoader : Singleton<SceneLoader>
 
         // register data gameplay
         _dataLoginTemp = pb;
+        this.OnSceneGameplayLoaded(SceneManager.GetActiveScene(), LoadSceneMode.Single);
     }
 }

@@ -16,8 +16,8 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 			if (this.dataRequire == "changeAccount")
 			{
 				int @int = PlayerPrefs.GetInt("account_id");
-				InGameController.Instance.SetAccountId(@int);
-				ConnectionManager.Instance.SendAccessGameNew(@int, 0UL);
+				NetworkController.Instance.SetAccountId(@int);
+				NetworkController.Instance.SendAccessGameNew(@int, 0UL);
 			}
 			else
 			{
@@ -29,7 +29,7 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 		else
 		{
 			this.panelLogin.gameObject.SetActive(true);
-			this.panelLogin.ResetField();
+			this.panelLogin.CleanInput();
 		}
 		this.StopAutoLogin();
 		if (PlayerPrefs.HasKey(this.GetMd5Hash("IdUserName")) && PlayerPrefs.HasKey(this.GetMd5Hash("pass")) && PlayerPrefs.HasKey(this.GetMd5Hash("lastServer")))
@@ -113,93 +113,6 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 		}
 	}
 
-	private IEnumerator Init_Iem()
-	{
-		if (this.txtLogin)
-		{
-			this.txtLogin.gameObject.SetActive(false);
-		}
-		this.panelLogin.gameObject.SetActive(false);
-		this.panelRigister.gameObject.SetActive(false);
-		this.panelSelectServer.gameObject.SetActive(false);
-		this.panelCreateCharacter.gameObject.SetActive(false);
-		yield return null;
-		if (!PlayerPrefs.HasKey("hasAutoLogin"))
-		{
-			if (!string.IsNullOrEmpty(ConnectionManager.SessionLogin))
-			{
-				if (this.txtLogin)
-				{
-					this.txtLogin.gameObject.SetActive(true);
-				}
-				if (Extensions.SkyWhile(this, 20, 20, () => PlayerPrefs.GetString("UidLast") != "-1") == WhileBreak.None)
-				{
-					ConnectionManager.Instance.JoinGameResquest();
-					if (PlayerPrefs.HasKey("hasAutoLogin"))
-					{
-						PlayerPrefs.DeleteKey("hasAutoLogin");
-					}
-					this.panelLogin.gameObject.SetActive(false);
-					this.panelSelectServer.gameObject.SetActive(false);
-				}
-				else
-				{
-					this.ActiveLoginPanel();
-				}
-				if (this.txtLogin)
-				{
-					this.txtLogin.gameObject.SetActive(false);
-				}
-			}
-			else
-			{
-				this.ActiveLoginPanel();
-			}
-		}
-		else
-		{
-			this.ActiveLoginPanel();
-		}
-		if (!PlayerPrefs.HasKey("upgradeVersion"))
-		{
-			LoadAsynchronously.ChanelDownload();
-			if (Extensions.SkyWhile(this, 3, 3, () => ChannelInfo.Data != null) == WhileBreak.TimeOut)
-			{
-				this.panelForgotPass.gameObject.SetActive(false);
-				DialogManager.Instance.ShowNotice(-1, "Không thể tải kênh chơi?\nVui lòng kiểm\ntra kết nối internet và thử lại sau!", 1f, 0f, null);
-				yield break;
-			}
-			if (Application.internetReachability != NetworkReachability.NotReachable && ChannelInfo.Data != null)
-			{
-				LoadAsynchronously.CheckVersion(PlayerPrefs.GetInt("dataUrl", -1) == 0);
-				if (Extensions.SkyWhile(this, 5, 5, () => LoadAsynchronously.ListPacketDownload.Count == 0) == WhileBreak.TimeOut)
-				{
-					Debug.LogError("::≥ WhileBreak.TimeOut by CheckVersion");
-					this.panelLogin.gameObject.SetActive(false);
-					DialogManager.Instance.ShowNotice(-1, "Lỗi kiểm tra phiên\nbản hiện tại!", 1f, 0f, null);
-					yield break;
-				}
-				if (LoadAsynchronously.ListPacketDownload.Count > 0)
-				{
-					this.panelLogin.gameObject.SetActive(false);
-					DownloadConfigManager.Ins.StartDownload();
-				}
-				else
-				{
-					PlayerPrefs.DeleteKey("upgradeVersion");
-				}
-			}
-			else
-			{
-				this.panelLogin.gameObject.SetActive(false);
-			}
-		}
-		else
-		{
-			PlayerPrefs.DeleteKey("upgradeVersion");
-		}
-	}
-
 	public void SetButtonJoinGame(string name)
 	{
 		this.btnJoinGame.GetComponent<Button>().onClick.AddListener(delegate
@@ -216,7 +129,7 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 		else
 		{
 			this.btnJoinGame.enabled = true;
-			transform.GetComponent<Text>().text = this.GetPanelLogin().textInfo.infoServer[int.Parse(name) - 1].textServer;
+			transform.GetComponent<Text>().text = this.panelSelectServer.listServer[int.Parse(name) - 1].serverName;
 			transform.position = new Vector3(this.btnJoinGame.transform.position.x, this.btnJoinGame.transform.position.y, this.btnJoinGame.transform.position.z);
 		}
 		this.btnJoinGame.gameObject.SetActive(true);
@@ -232,15 +145,15 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 		}
 		else
 		{
-			if (info.server.Length > 2)
+			if (info.id.ToString().Length > 2)
 			{
-				text = "\n" + info.GetName() + "\n\n" + info.GetNameServer();
+				text = "\n" + info.serverName + "\n\n" + info.id;
 			}
 			else
 			{
-				text = "\n" + info.GetName() + "\n\nmáy chủ " + info.GetNameServer();
+				text = "\n" + info.serverName + "\n\nmáy chủ " + info.id;
 			}
-			if (info.status == 2)
+			if (!info.IsOpen())
 			{
 				interactable = false;
 				text = "Ngưng\ncung cấp\ndịch vụ";
@@ -280,12 +193,12 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 		string lastServer = PlayerPrefs.GetString("lastServer");
 		if (userName.Length <= 0 || text.Length <= 0)
 		{
-			this.panelLogin.txtError.text = "Tài khoản hoặc Mật khẩu trống!";
+			CanvasNotice.Instance.ShowTextNotice("Tài khoản hoặc Mật khẩu trống!");
 			return;
 		}
 		if (text.Length < 6)
 		{
-			this.panelLogin.txtError.text = "Mật khẩu+phải có ít nhất 6 kí tự!";
+			CanvasNotice.Instance.ShowTextNotice("Mật khẩu+phải có ít nhất 6 kí tự!");
 			return;
 		}
 		global::Newtonsoft.Json.Linq.JObject jobject = new global::Newtonsoft.Json.Linq.JObject();
@@ -298,7 +211,7 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 		jobject["rememPass"] = isRemmember;
 		jobject["server"] = lastServer;
 		jobject["macAddr"] = SystemInfo.deviceUniqueIdentifier;
-		ConnectionManager.Instance.ChooseServerAndLogin(jobject);
+		NetworkController.Instance.ChooseServerAndLogin(jobject);
 	}
 
 	public void SellectServer(ServerInfo serverInfo)
@@ -316,14 +229,14 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 		jobject["userName"] = userName;
 		jobject["password"] = text;
 		jobject["rememPass"] = isRemmember;
-		jobject["server"] = serverInfo.server;
+		jobject["server"] = serverInfo.id;
 		jobject["macAddr"] = SystemInfo.deviceUniqueIdentifier;
-		ConnectionManager.Instance.ChooseServerAndLogin(jobject);
+		NetworkController.Instance.ChooseServerAndLogin(jobject);
 	}
 
 	public void ConnectServerSuccess()
 	{
-		ConnectionManager.Instance.ChooseServerAndLogin(new global::Newtonsoft.Json.Linq.JObject
+		NetworkController.Instance.ChooseServerAndLogin(new global::Newtonsoft.Json.Linq.JObject
 		{
 			{
 				"cm",
@@ -388,12 +301,12 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 			this.checkSellectSever = true;
 			if (userName.Length <= 0 || text.Length <= 0)
 			{
-				this.panelLogin.txtError.text = "Tài khoản hoặc Mật khẩu trống!";
+				CanvasNotice.Instance.ShowTextNotice("Tài khoản hoặc Mật khẩu trống!");
 				return;
 			}
 			if (text.Length < 6)
 			{
-				this.panelLogin.txtError.text = "Mật khẩu+phải có ít nhất 6 kí tự!";
+				CanvasNotice.Instance.ShowTextNotice("Mật khẩu+phải có ít nhất 6 kí tự!");
 			}
 		}
 	}
@@ -416,25 +329,6 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 		this.panelSelectServer.gameObject.SetActive(false);
 	}
 
-	public void ChoiNhanh()
-	{
-		if (Debug.isDebugBuild)
-		{
-			string text = "http://203.0.113.10:6969/cp";
-			string text2 = "http://203.0.113.10:6969/api/";
-			if (this.dataRequire == "dataUrl")
-			{
-				PlayerPrefs.SetInt("dataUrl", 1);
-				base.StartCoroutine(LoadAsynchronously.LoadDataMain1(text + text2));
-			}
-			else
-			{
-				PlayerPrefs.SetInt("dataUrl", 0);
-				base.StartCoroutine(LoadAsynchronously.LoadDataMain1(text2));
-			}
-		}
-	}
-
 	public void BackToMain()
 	{
 		DOTweenModuleUI.DOShakeAnchorPos(this.Buttons.GetComponent<RectTransform>(), 0.5f, new Vector3(0f, 50f));
@@ -444,18 +338,12 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 	{
 		if (PlayerPrefs.GetInt("UidLast") != 0)
 		{
-			ConnectionManager.Instance.JoinGameResquest();
+			NetworkController.Instance.JoinGameResquest();
 			return;
 		}
 		this.panelLogin.gameObject.SetActive(false);
 		this.panelSelectServer.gameObject.SetActive(false);
 		this.panelCreateCharacter.gameObject.SetActive(true);
-	}
-
-	private IEnumerator WaitData()
-	{
-		yield return new WaitForSeconds(2f);
-		Cache.cache.Clean();
 	}
 
 	public void LoginSuccessNotChar()
@@ -540,6 +428,28 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 		}
 		this.panelChangeAccount.SetActive(true);
 		this.panelForgotPass.DisableLayoutGroup();
+	}
+
+	public Login GetPanelLogin()
+	{
+		return this.panelLogin;
+	}
+
+	/// <summary>
+	/// Points the login scene's buttons at their panels.
+	/// </summary>
+	private void SetButtons()
+	{
+		this.btnLogin.onClick.AddListener(new UnityEngine.Events.UnityAction(this.ActiveLoginPanel));
+		this.btnServer.onClick.AddListener(new UnityEngine.Events.UnityAction(this.ActiveServerPanel));
+		this.btnClearCache.onClick.AddListener(new UnityEngine.Events.UnityAction(this.ClearCache));
+		this.btnForgotPass.onClick.AddListener(new UnityEngine.Events.UnityAction(this.ActiveForgotPassPanel));
+		this.btnRegister.onClick.AddListener(new UnityEngine.Events.UnityAction(this.ActiveRegisterPanel));
+		this.btnChangeAccount.onClick.AddListener(new UnityEngine.Events.UnityAction(this.ActiveChangeAccount));
+		this.btnHoTro.onClick.AddListener(delegate
+		{
+			Application.OpenURL(this.linkHoTro);
+		});
 	}
 
 	public void ActiveSelectLogin()

@@ -340,6 +340,13 @@ namespace DG.Tweening
     }
 
     public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+
+    /// <summary>DOTween's UI module, called by its class name: a shake ends where it started.</summary>
+    public static class DOTweenModuleUI
+    {
+        public static Tweener DOShakeAnchorPos(this RectTransform target, float duration, Vector2 strength, int vibrato = 10, float randomness = 90f, bool snapping = false, bool fadeOut = true)
+            => target.DOShakeAnchorPos(duration, strength.magnitude, vibrato, randomness, snapping, fadeOut);
+    }
 }
 
 namespace DG.Tweening.Plugins.Options

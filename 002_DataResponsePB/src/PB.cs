@@ -1,0 +1,17 @@
+/// <summary>
+/// Start-up and gameplay flags (partial: other parts of the game add their own).
+/// </summary>
+public static partial class PB
+{
+    /// <summary>
+    /// Set once the Gameplay scene is ready for the login data; SceneLoader.LoadSceneGameplay
+    /// waits for it.
+    /// </summary>
+    public static bool IsUseGame;
+
+    /// <summary>
+    /// How SceneLoader hands the login data to the Gameplay scene: 2 or 3 through
+    /// GameManager.FirstLoadData.
+    /// </summary>
+    public static int FIX_GAMEPLAY = 2;
+}
