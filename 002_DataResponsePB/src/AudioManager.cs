@@ -51,7 +51,7 @@ public class AudioManager : MonoBehaviour
         _soundFxSkill["Lack"] = Resources.Load<AudioClip>("SoundFx/SkillSound/Lack");
         _soundFxSkill["Boom"] = Resources.Load<AudioClip>("SoundFx/SkillSound/Boom");
 
-        // Needs SettingManager.Instance to be set already, because LoadSetting reads its fields
+        // Needs the _setting asset to be assigned already, because LoadSetting reads its fields
         // directly.
         LoadSetting();
     }
@@ -79,9 +79,8 @@ public class AudioManager : MonoBehaviour
    
     public void LoadSetting()
     {
-        _setting = SettingManager.Instance;
-        MusicIsOn = _setting.musicOn;
-        SoundIsOn = _setting.soundOn;
+        MusicIsOn = _setting.MusicVolume > 0f;
+        SoundIsOn = _setting.GlobalSoundVolume > 0f;
     }
 
 

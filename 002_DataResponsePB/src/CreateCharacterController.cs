@@ -205,7 +205,7 @@ public partial class CreateCharacterController : MonoBehaviour
         //ham lay ten class
         var classname = id == 0 ? "AttackerTitle" : id == 1 ? "DefenderTitle" : id == 2 ? "SpeedsterTitle" : id == 3 ? "HealerTitle" : "SupporterTitle";
         // The title is loaded first and then replaced for female classes 3 and 4.
-        CharacterTitle.sprite = (Sprite)SpriteManager.instance.LoadImageFromAtlas("SpriteIcon", classname);
+        CharacterTitle.sprite = LoadPrefab.Instance.Load<UnityEngine.U2D.SpriteAtlas>("SpriteIcon").GetSprite(classname);
 
         if (nam > 2 && id > 2)
         {
@@ -218,7 +218,7 @@ public partial class CreateCharacterController : MonoBehaviour
                     classname = "PriestessTitle";
                     break;
             }
-            CharacterTitle.sprite = (Sprite)SpriteManager.instance.LoadImageFromAtlas("SpriteIcon", classname);
+            CharacterTitle.sprite = LoadPrefab.Instance.Load<UnityEngine.U2D.SpriteAtlas>("SpriteIcon").GetSprite(classname);
         }
 
         //load text txt
@@ -276,7 +276,7 @@ public partial class CreateCharacterController : MonoBehaviour
 
         }
 
-        if (((int)SelectCharacter.Nam2 == select || (int)SelectCharacter.Nu5 == select) && !MotaSytazoUtils.CheckResourceExist(pathSpine))
+        if (((int)SelectCharacter.Nam2 == select || (int)SelectCharacter.Nu5 == select) && Resources.Load("TD/SkeletonGraphics/" + pathSpine) == null)
         {
             textPopUpDesc.text = "Character in updating. Please wait.";
             Debug.LogError("Can not find path " + pathSpine);
@@ -288,27 +288,26 @@ public partial class CreateCharacterController : MonoBehaviour
             return;
         }
 
-        PoolinManager.Instance.isCreVanh = true;
-
         // StartCoroutine needs this GameObject to be active.
         StartCoroutine(DelayCreate());
     }
 
     private IEnumerator DelayCreate()
     {
-        if (select == 0 || select == 1 || select == 2 || select == 3 || select == 4)
-        {
-            LoadingCreateCharacterEvent.instance.onClick_PlayAnimCreate(0);
-        }
-        else if (select == 5 || select == 6 || select == 7 || select == 8 || select == 9)
-        {
-            LoadingCreateCharacterEvent.instance.onClick_PlayAnimCreate(1);
-        }
-
-        // The create call runs 0.1 s after the animation is triggered.
+        // The create call runs 0.1 s after the button press.
         yield return new WaitForSeconds(0.1f);
 
-        CreateAndAddCharacterEvent.instance.onClick_AddAndCreateCharacter(InputName.text, GetTypeCharacterFromSelect(select), GetSkinType());
+        NetworkController.Instance.SendCreateCharacter(InputName.text, GetTypeCharacterFromSelect(select), GetSkinType());
+    }
+
+    /// <summary>
+    /// The chosen class as skin type 0 to 4 (Zan, Nizaka, Haidaru, Zielo, Merca): stored JobID 1 to
+    /// 5, as SetClass reads it; any other value gives 0.
+    /// </summary>
+    private int GetSkinType()
+    {
+        int jobId = GamePref.Get<int>(PlayerPrefIndex.JobID);
+        return (jobId >= 1 && jobId <= 5) ? jobId - 1 : 0;
     }
 
     private int GetTypeCharacterFromSelect(int selectIndex)

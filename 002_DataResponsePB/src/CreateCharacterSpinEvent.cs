@@ -59,7 +59,7 @@ public class CreateCharacterSpinEvent : MonoBehaviour
 
         // The animator flags and the icon swap run together after 0.5 seconds, so the stack2
         // sprite and select only change once the delay ends.
-        new BaseFun2(() =>
+        StartCoroutine(DelayCall(0.5f, () =>
         {
             // All four flags are cleared first so only one transition flag is set at a time. Any
             // id other than 1, 2 or 3 falls through to "Close".
@@ -85,7 +85,13 @@ public class CreateCharacterSpinEvent : MonoBehaviour
             }
 
             SetupClassSpinIcon(id);
-        }, 0.5f, this);
+        }));
+    }
+
+    private System.Collections.IEnumerator DelayCall(float delay, System.Action action)
+    {
+        yield return new WaitForSeconds(delay);
+        action();
     }
 
     /// <summary>

@@ -55,12 +55,26 @@ public class ForgotPass : MonoBehaviour
 
         btnHome.onClick.AddListener(() =>
         {
-            LauncherManager.Instance.LoadSceneLoggin();
+            StartMenuManager.Instance.ActiveLoginPanel();
         });
 
-        btnActivePanelLogin.onClick.AddListener(() => { PanelLoginManager.Instance.ActiveLogIn(); });
+        btnActivePanelLogin.onClick.AddListener(() => { StartMenuManager.Instance.ActiveLoginPanel(); });
 
-        btnActivePanelRegister.onClick.AddListener(() => { PanelLoginManager.Instance.ActiveRegister(); });
+        btnActivePanelRegister.onClick.AddListener(() => { StartMenuManager.Instance.ActiveRegisterPanel(); });
+    }
+
+    /// <summary>
+    /// The panel's layout group lays out its steps only while enabled (StartMenuManager turns it
+    /// off while the change-account panel is shown).
+    /// </summary>
+    public void EnableLayoutGroup()
+    {
+        GetComponent<LayoutGroup>().enabled = true;
+    }
+
+    public void DisableLayoutGroup()
+    {
+        GetComponent<LayoutGroup>().enabled = false;
     }
 
     private void ShowStep1()
@@ -77,13 +91,13 @@ public class ForgotPass : MonoBehaviour
     {
         if (string.IsNullOrEmpty(if_Email.text))
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_EMAIL_EMPTY);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_EMAIL_EMPTY);
             return;
         }
 
         if (!MessageManager.Instance.EmailChecking(if_Email.text))
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_EMAIL_INVALID);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_EMAIL_INVALID);
             return;
         }
 
@@ -102,7 +116,7 @@ public class ForgotPass : MonoBehaviour
         btnSendOtp.interactable = true;
         if (ApiMessage.CheckAPIResponse(response))
         {
-            PopupManager.Instance.ShowConfirmPanel(MessageConstant.MESS_OTP_FORGOT_SENDED);
+            CanvasNotice.Instance.ShowTextThongBao(StringConfig.MESS_OTP_FORGOT_SENDED);
 
             ShowStep2();
         }
@@ -111,7 +125,7 @@ public class ForgotPass : MonoBehaviour
             // Any response that fails the check is parsed as JsonError; json.error.code is read
             // without a null check.
             var json = JsonConvert.DeserializeObject<JsonError>(response);
-            PopupManager.Instance.ShowErrorPanel(MessageManager.Instance.SetCodeError(json.error.code));
+            CanvasNotice.Instance.ShowTextThongBao(MessageManager.Instance.SetCodeError(json.error.code));
         }
     }
 
@@ -129,19 +143,19 @@ public class ForgotPass : MonoBehaviour
     {
         if (string.IsNullOrEmpty(if_Otp.text))
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_OTP_EMPTY);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_OTP_EMPTY);
             return;
         }
 
         if (string.IsNullOrEmpty(if_NewPass.text))
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_PASS_EMPTY);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASS_EMPTY);
             return;
         }
 
         if (string.IsNullOrEmpty(if_ConfirmPass.text))
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_PASSRE_EMPTY);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASSRE_EMPTY);
             return;
         }
 
@@ -149,19 +163,19 @@ public class ForgotPass : MonoBehaviour
         // would be invalid.
         if (if_NewPass.text != if_ConfirmPass.text)
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_PASS_NOTMATCH);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASS_NOTMATCH);
             return;
         }
 
         if (!MessageManager.Instance.PasswordChecking(if_NewPass.text))
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_PASS_INVALID);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASS_INVALID);
             return;
         }
 
         if (!MessageManager.Instance.OtpChecking(if_Otp.text))
         {
-            PopupManager.Instance.ShowWarningPanel(MessageConstant.MESS_OTP_INVALID);
+            CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_OTP_INVALID);
             return;
         }
 
@@ -176,7 +190,7 @@ public class ForgotPass : MonoBehaviour
         btnConfirm.interactable = true;
         if (ApiMessage.CheckAPIResponse(response))
         {
-            PopupManager.Instance.ShowConfirmPanel(MessageConstant.MESS_PASS_FORGOT_SUCCESS);
+            CanvasNotice.Instance.ShowTextThongBao(StringConfig.MESS_PASS_FORGOT_SUCCESS);
             // Calling OnEnable directly resets the panel to step 1 before the delayed return to
             // login.
             OnEnable();
@@ -185,14 +199,14 @@ public class ForgotPass : MonoBehaviour
         else
         {
             var json = JsonConvert.DeserializeObject<JsonError>(response);
-            PopupManager.Instance.ShowErrorPanel(MessageManager.Instance.SetCodeError(json.error.code));
+            CanvasNotice.Instance.ShowTextThongBao(MessageManager.Instance.SetCodeError(json.error.code));
         }
     }
 
     private System.Collections.IEnumerator BackToLoginDelay()
     {
         yield return new WaitForSeconds(2f);
-        PanelLoginManager.Instance.ActiveLogIn();
+        StartMenuManager.Instance.ActiveLoginPanel();
     }
 
     #endregion

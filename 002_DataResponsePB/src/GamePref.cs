@@ -5,7 +5,8 @@ using UnityEngine;
 /// </summary>
 public enum PlayerPrefIndex
 {
-    JobID
+    JobID,
+    IdCharacterSelect
 }
 
 /// <summary>

@@ -181,7 +181,7 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 
 	public void JoinLogin()
 	{
-		this.panelLogin.btnJoinGameClick();
+		this.panelLogin.OnClickLogin();
 		this.btnJoinGame.gameObject.SetActive(false);
 	}
 

@@ -1,7 +1,7 @@
 // Stand-in for the rest of UnityEngine that the game calls: inspector attributes, Debug,
 // Application, PlayerPrefs (kept in memory), Resources (objects the host registers by path),
 // Screen, Input (keys the host presses),
-// assets (Sprite, Texture2D, Material, AudioClip) and plain components (Renderer, Camera,
+// assets (Sprite, Texture2D, Material, AudioClip; UnityEngine.U2D.SpriteAtlas) and plain components (Renderer, Camera,
 // AudioSource, Animator, Canvas, CanvasGroup, 2D physics bodies). Nothing is drawn or played.
 using System;
 using System.Collections.Generic;
@@ -124,6 +124,8 @@ namespace UnityEngine
 
         public static Object Load(string path) => Assets.TryGetValue(path, out var a) ? a : null;
 
+        public static Object Load(string path, Type systemTypeInstance) => Load(path) is Object a && systemTypeInstance.IsInstanceOfType(a) ? a : null;
+
         public static T Load<T>(string path) where T : Object
         {
             var a = Load(path);
@@ -216,6 +218,21 @@ namespace UnityEngine
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
             => new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
     }
+}
+
+namespace UnityEngine.U2D
+{
+    /// <summary>A sprite atlas: the sprites packed in it, found by name (null when absent).</summary>
+    public class SpriteAtlas : Object
+    {
+        public readonly System.Collections.Generic.List<Sprite> sprites = new System.Collections.Generic.List<Sprite>();
+
+        public Sprite GetSprite(string name) => sprites.Find(s => s.name == name);
+    }
+}
+
+namespace UnityEngine
+{
 
     public struct Bounds
     {
