@@ -9,6 +9,15 @@ public partial class GameManager
     public LoginInfoPB DataLoginFirst;
 
     /// <summary>
+    /// The Gameplay scene is ready for the login data once its GameManager has started
+    /// (SceneLoader.LoadSceneGameplay waits for PB.IsUseGame).
+    /// </summary>
+    private void Start()
+    {
+        PB.IsUseGame = true;
+    }
+
+    /// <summary>
     /// Keeps the login data and spawns the player on the map.
     /// </summary>
     public void FirstLoadData(LoginInfoPB data)
