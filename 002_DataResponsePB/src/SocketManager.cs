@@ -436,15 +436,17 @@ public class SocketManager
 
     private void ClearData()
     {
-        receiveThread?.Abort();
-        sendThread?.Abort();
-        keepAliveThread?.Abort();
         try
         {
             while (_sendQuene.Count > 0)
             {
                 _sendQuene.Dequeue();
             }
+            // Thread.Abort throws on .NET (PlatformNotSupportedException); it is caught here as in
+            // _close, and the old threads end with their socket.
+            receiveThread?.Abort();
+            sendThread?.Abort();
+            keepAliveThread?.Abort();
         }
         catch (Exception e)
         {
