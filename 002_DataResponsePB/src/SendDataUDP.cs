@@ -49,7 +49,7 @@ public class SendDataUDP
     /// </summary>
     public static void SendMessage(MessageUDP messageUDP)
     {
-        if (!SocketManager.Instance.IsConnected())
+        if (!SocketManager.Instance.IsConnceted)
         {
             return;
         }
