@@ -9,5 +9,6 @@ public enum Enum_StateUINhiemVu
 	NV_CHINH,
 	NV_PHU,
 	NV_AN,
-	NV_NGAY
+	NV_NGAY,
+	CloseAll
 }

@@ -229,6 +229,19 @@ public static class StringConfig
   public const string Bundle_RongThan = "Assets/AssetBundles/Resource/RongThan/RongThan.prefab";
   public const string Prefab_DeTu = "Assets/Resources/Ingame/UeTho/UeTho.prefab";
   public const string Prefab_VeTinh = "Assets/Resources/Ingame/Effect/VeTinh.prefab";
+  /// <summary>
+  /// Resources paths of the in-game HUD panels that PanelCanvasInfo/PanelCanvasInfoFreze load with GetPanel.
+  /// </summary>
+  public const string PANEL_NHIEMVU_VA_TODOI = "Prefabs/UI/Panel/PanelNhiemVuVaToDoi";
+  public const string PANEL_JOY_STICK = "Prefabs/UI/Panel/PanelJoystick";
+  public const string ACTION_FUSION_EFX = "Prefabs/UI/Panel/PanelFusionEfx";
+  public const string BTN_FUNCTION = "Prefabs/UI/Panel/PanelBtnFunction";
+  public const string MINI_MAP = "Prefabs/UI/Panel/PanelMiniMap";
+  public const string SERVER_NOTE = "Prefabs/UI/Panel/PanelServerNote";
+  public const string MINI_CHAT = "Prefabs/UI/Panel/PanelMiniChat";
+  public const string PANEL_PBBOS = "Prefabs/UI/Panel/PanelPbBoss";
+  public const string BTN_ACTION = "Prefabs/UI/Panel/PanelActionBtn";
+  public const string INFO_CHARACTER = "Prefabs/UI/Panel/PanelInfoCharacter";
   public const string InsufficientCastingSkillRange = "Mục tiêu quá tầm tấn công";
   public const string NoTarget = "Không có mục tiêu trong tầm";
   /// <summary>

@@ -149,6 +149,7 @@ public partial class GameManager : Singleton<GameManager>
     UnityAction<PlayerAttributes> _subUpdateAttributes;
 
     UnityAction<MyPlayerProperties> _subUpdateMyProperties;
+    public UnityAction UpdateInfoMe;
 
     UnityAction<long, long> _subUpdateMyHp;
 

@@ -1,4 +1,3 @@
-using _welveNex;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -35,20 +34,20 @@ public class PanelCanvasInfo : Panelbase
     {
         // The field is passed by ref so GetPanel can store the loaded panel and later calls can
         // reuse it.
-        return GetPanel(ref panelInfoCharacter, GETPANEL_PREFAB_ADDRESSABLE.INFO_CHARACTER, transform);
+        return GetPanel(ref panelInfoCharacter, StringConfig.INFO_CHARACTER, transform);
     }
 
     public PanelBtnFunction GetPanelBtnFunction()
     {
-        return GetPanel(ref panelBtnFunction, GETPANEL_PREFAB_ADDRESSABLE.BTN_FUNCTION, transform);
+        return GetPanel(ref panelBtnFunction, StringConfig.BTN_FUNCTION, transform);
     }
 
     public PanelServerNote GetPanelServerNote()
     {
-        return GetPanel(ref panelServerNote, GETPANEL_PREFAB_ADDRESSABLE.SERVER_NOTE, transform);
+        return GetPanel(ref panelServerNote, StringConfig.SERVER_NOTE, transform);
     }
     public PanelMiniChat GetPanelMiniChat()
     {
-        return GetPanel(ref panelMiniChat, GETPANEL_PREFAB_ADDRESSABLE.MINI_CHAT, transform);
+        return GetPanel(ref panelMiniChat, StringConfig.MINI_CHAT, transform);
     }
 }

@@ -1,4 +1,3 @@
-using _welveNex;
 using UnityEngine;
 
 /// <summary>
@@ -35,34 +34,34 @@ public class PanelCanvasInfoFreze : Panelbase
 
     public PanelActionBtn GetPanelActionBtn()
     {
-        return GetPanel(ref panelActionBtn, GETPANEL_PREFAB_ADDRESSABLE.BTN_ACTION, transform);
+        return GetPanel(ref panelActionBtn, StringConfig.BTN_ACTION, transform);
     }
 
     public PanelMiniMap GetPanelMiniMap()
     {
-        return GetPanel(ref panelMiniMap, GETPANEL_PREFAB_ADDRESSABLE.MINI_MAP, transform);
+        return GetPanel(ref panelMiniMap, StringConfig.MINI_MAP, transform);
     }
 
     public PanelFusionEfx GetPanelFusionEfx()
     {
         // Same lazy loading as the other getters; the fusion effect panel is created under this
         // container on first use.
-        return GetPanel(ref _panelFusionEfx, GETPANEL_PREFAB_ADDRESSABLE.ACTION_FUSION_EFX, transform);
+        return GetPanel(ref _panelFusionEfx, StringConfig.ACTION_FUSION_EFX, transform);
     }
     
     public PanelNhiemVuVaToDoi GetPanelNhiemVuVaToDoi()
     {
-        return GetPanel(ref panelNhiemVuVaToDoi, GETPANEL_PREFAB_ADDRESSABLE.PANEL_NHIEMVU_VA_TODOI, transform);
+        return GetPanel(ref panelNhiemVuVaToDoi, StringConfig.PANEL_NHIEMVU_VA_TODOI, transform);
     }
 
     public PanelPbBoss GetPanelPbBoss()
     {
-        return GetPanel(ref panelPbBoss, GETPANEL_PREFAB_ADDRESSABLE.PANEL_PBBOS, transform);
+        return GetPanel(ref panelPbBoss, StringConfig.PANEL_PBBOS, transform);
     }
 
     public PanelJoystick GetPanelJoystick()
     {
-        return GetPanel(ref panelJoystick, GETPANEL_PREFAB_ADDRESSABLE.PANEL_JOY_STICK, transform);
+        return GetPanel(ref panelJoystick, StringConfig.PANEL_JOY_STICK, transform);
     }
 
     public RectTransform GetRect()

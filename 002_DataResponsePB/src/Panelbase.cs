@@ -12,8 +12,35 @@ public abstract class Panelbase : MonoBehaviour
 
     }
 
-    public abstract void Init();
+    public virtual void Init()
+    {
+    }
 
-    public abstract void Dispose();
+    public virtual void Dispose()
+    {
+    }
+
+    /// <summary>
+    /// Returns the cached sub-panel; on first request it takes the one already under parent, else
+    /// builds it from the prefab at path (Resources) under parent and initialises it.
+    /// </summary>
+    protected T GetPanel<T>(ref T panel, string path, Transform parent) where T : MonoBehaviour
+    {
+        if (panel != null)
+            return panel;
+        panel = parent.GetComponentInChildren<T>(true);
+        if (panel != null)
+            return panel;
+        T prefab = LoadPrefab.Instance.Load<T>(path);
+        if (prefab == null)
+            return null;
+        panel = Instantiate(prefab, parent);
+        if (panel is Panelbase sub)
+        {
+            sub.uiManager = uiManager;
+            sub.Init();
+        }
+        return panel;
+    }
 
 }

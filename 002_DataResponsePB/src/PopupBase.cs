@@ -14,8 +14,19 @@ public abstract class PopupBase : MonoBehaviour
     protected virtual void OnDisable()
     {
     }
-    public abstract void Init(UiManager _uiManager);
-    public abstract void Dispose();
-    public abstract void Show();
-    public abstract void Close();
+    public virtual void Init(UiManager _uiManager)
+    {
+        uiManager = _uiManager;
+    }
+    public virtual void Dispose()
+    {
+    }
+    public virtual void Show()
+    {
+        gameObject.SetActive(true);
+    }
+    public virtual void Close()
+    {
+        gameObject.SetActive(false);
+    }
 }

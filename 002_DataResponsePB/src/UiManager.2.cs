@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using DataResponsePB;
 using DG.Tweening;
-using Helper;
-using ServerConnect;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
@@ -92,7 +90,7 @@ public partial class UiManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns the equipment background skeleton for an item level. Both the Level.basic case and
+    /// Returns the equipment background skeleton for an item level. Both the basic level (0) case and
     /// the default return null, so callers get null whatever level they pass.
     /// </summary>
     public SkeletonDataAsset GetBgEquipSpineName(int level)
@@ -101,7 +99,7 @@ public partial class UiManager : MonoBehaviour
         var des = "UI_bacgroud_nentrangbi1_Skeleton_SkeletonData";
         switch (level)
         {
-            case (int)Level.basic:
+            case 0:
                 return null;
             default:
                 return null;
@@ -128,13 +126,13 @@ public partial class UiManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Subscribes an empty handler to DataManager.UpdateInfoMe. Each call adds one more
+    /// Subscribes an empty handler to GameManager.UpdateInfoMe. Each call adds one more
     /// subscription and nothing here removes it, so call Init once per instance.
     /// </summary>
     public void Init()
     {
         // The lambda captures nothing, so it holds no reference back to this component.
-        DataManager.UpdateInfoMe += () =>
+        GameManager.Instance.UpdateInfoMe += () =>
         {
         };
     }
@@ -228,7 +226,7 @@ public partial class UiManager : MonoBehaviour
         return null;
     }
 
-    public PopupVongQuay GetPopupVongQuay()
+    public VongQuay GetPopupVongQuay()
     {
         return null;
     }
@@ -317,7 +315,7 @@ public partial class UiManager : MonoBehaviour
         return null;
     }
 
-    Register GetPopupRegister()
+    Rigister GetPopupRegister()
     {
         return null;
     }
@@ -379,7 +377,7 @@ public partial class UiManager : MonoBehaviour
         return null;
     }
 
-    SetPassLv2 GetPopupSetMkLv2()
+    PopupDoiMKLv2 GetPopupSetMkLv2()
     {
         return null;
     }
@@ -446,7 +444,7 @@ public partial class UiManager : MonoBehaviour
         return null;
     }
 
-    public PopupOtherDeTu GetPopupotherDeTu()
+    public PopupInfoDeTu GetPopupotherDeTu()
     {
         return null;
     }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
-using MapConfig;
 using Newtonsoft.Json;
 using TMPro;
 using UnityEngine;

@@ -3,15 +3,11 @@ using UnityEngine;
 using TMPro;
 using UnityEngine.SceneManagement;
 using Spine.Unity;
-using DarkTonic.MasterAudio;
 using UnityEngine.UI;
-using Client_Bl2;
 using Cysharp.Threading.Tasks;
 using DG.Tweening;
 using System;
 using System.Numerics;
-using Assets.Script.ClassGame;
-using Client_Bl2.Game.Utils;
 
 
 public partial class UiManager : MonoBehaviour
@@ -41,7 +37,7 @@ public partial class UiManager : MonoBehaviour
     TabTinNhan tabTinNhan;
     UiCaiDat uiCaiDat;
     PopupNapLevel popupNapLevel;
-    PopupVongQuay popupVongQuay;
+    VongQuay popupVongQuay;
     PopupUpgradeSkill popupUpgradeSkill;
     PopupGanNhanThuat popupGanSkill;
     PopupGanBiThuat popupGanBiThuat;
@@ -59,7 +55,7 @@ public partial class UiManager : MonoBehaviour
     PopupKyGui popupKyGui;
     popupChangeAtm popupChangeAtm;
     popupSendKc sendKc;
-    Register popupRegister;
+    Rigister popupRegister;
     PopupQuaTanThu popupQuaTanThu;
     DoiChucVuGiaToc doiChucVuGiaToc;
     PopupPhoBan popupPhoBan;
@@ -72,7 +68,7 @@ public partial class UiManager : MonoBehaviour
     PopupMoney popupMoney;
     PopupDoiMk popupDoiMk;
     PopupDoiMKLv2 popupDoiMkLv2;
-    SetPassLv2 setPassLv2;
+    PopupDoiMKLv2 setPassLv2;
     PopupWorldMap popupWorldMap;
     PopupShop popupShop;
     PopupCuongHoa popupCuongHoa;
@@ -88,7 +84,7 @@ public partial class UiManager : MonoBehaviour
     PopupReward popupReward;
     PopupTrade popupTrade;
     PopupUocRongThan popupUocRongThan;
-    PopupOtherDeTu popupOtherDetu;
+    PopupInfoDeTu popupOtherDetu;
     PopupRanking popupRanking;
     TabAuto tabAuto;
     PopupInfoDeTu popupInfoDeTu;
@@ -157,10 +153,10 @@ public partial class UiManager : MonoBehaviour
     bool UeThoTanSat;
     bool UeThoFollow;
     /// <summary>
-    /// Starts in Home, and the quest UI below starts in CloseAll. Code that compares against the
+    /// Starts in VE_NHA (home), and the quest UI below starts in CloseAll. Code that compares against the
     /// current state relies on these starting values.
     /// </summary>
-    Enum_StateDeTu _stateDeTu = Enum_StateDeTu.Home;
+    Enum_StateDeTu _stateDeTu = Enum_StateDeTu.VE_NHA;
     long _LastDetuUsed;
     Enum_StateUINhiemVu _stateUINhiemVuNow = Enum_StateUINhiemVu.CloseAll;
     List<MotaSkillJson> listMotaSkillDeTu = null;
