@@ -242,6 +242,30 @@ public static class StringConfig
   public const string PANEL_PBBOS = "Prefabs/UI/Panel/PanelPbBoss";
   public const string BTN_ACTION = "Prefabs/UI/Panel/PanelActionBtn";
   public const string INFO_CHARACTER = "Prefabs/UI/Panel/PanelInfoCharacter";
+  /// <summary>
+  /// Resources paths of the popups that UiManager loads under itself on first use.
+  /// </summary>
+  public const string Popup_Menu = "Prefabs/UI/Popup/PopupMenu";
+  public const string Popup_Money = "Prefabs/UI/Popup/PopupMoney";
+  public const string Popup_Shop = "Prefabs/UI/Popup/PopupShop";
+  public const string Popup_TabNhiemVu = "Prefabs/UI/Popup/TabNhiemVu";
+  public const string Popup_TabGiaToc = "Prefabs/UI/Popup/TabGiaToc";
+  public const string Popup_BanBeReq = "Prefabs/UI/Popup/PopupBanbeReq";
+  public const string Popup_Character = "Prefabs/UI/Popup/PopupCharacter";
+  public const string Popup_Communicate = "Prefabs/UI/Popup/PopupCommunicate";
+  public const string Popup_NpcChat = "Prefabs/UI/Popup/PopupNpcChat";
+  public const string Popup_Die = "Prefabs/UI/Popup/DiePopup";
+  public const string Popup_DoiVp = "Prefabs/UI/Popup/PopupDoiVp";
+  public const string Popup_DoiHaoQuang = "Prefabs/UI/Popup/PopupDoiHaoQuang";
+  public const string Popup_TaoCode = "Prefabs/UI/Popup/PopupTaoCode";
+  public const string Popup_ThucTinhEquip = "Prefabs/UI/Popup/PopupThucTinhEquip";
+  public const string Popup_DoiNguyenLieu = "Prefabs/UI/Popup/PopupSuKien_DoiNguyenLieu";
+  public const string Popup_SuKien = "Prefabs/UI/Popup/PopupSuKien";
+  public const string Popup_PhucLoi = "Prefabs/UI/Popup/PhucLoi";
+  public const string Popup_SieuKhuyenMai = "Prefabs/UI/Popup/SieuKhuyenMai";
+  public const string Popup_NapTien = "Prefabs/UI/Popup/PopupNapTien";
+  public const string Popup_NapTienObject = "Prefabs/UI/Popup/PopupNapTienObject";
+  public const string Popup_GiftCode = "Prefabs/UI/Popup/PopupGiftCode";
   public const string InsufficientCastingSkillRange = "Mục tiêu quá tầm tấn công";
   public const string NoTarget = "Không có mục tiêu trong tầm";
   /// <summary>

@@ -146,9 +146,9 @@ public partial class GameManager : Singleton<GameManager>
 
     #endregion
 
-    UnityAction<PlayerAttributes> _subUpdateAttributes;
+    internal UnityAction<PlayerAttributes> _subUpdateAttributes;
 
-    UnityAction<MyPlayerProperties> _subUpdateMyProperties;
+    internal UnityAction<MyPlayerProperties> _subUpdateMyProperties;
     public UnityAction UpdateInfoMe;
 
     UnityAction<long, long> _subUpdateMyHp;
@@ -162,8 +162,8 @@ public partial class GameManager : Singleton<GameManager>
     UnityAction<TreeSkilData, SkillProperties> _subUpdateMyTreeSkill;
 
 
-    UnityAction<Dictionary<int, SkillProperties>> _subChangeEquipBiThuat;
-    UnityAction<SkillProperties, SkillProperties, SkillProperties, TypeCharacter> _subUpdateMyBiThuat;
+    internal UnityAction<Dictionary<int, SkillProperties>> _subChangeEquipBiThuat;
+    internal UnityAction<SkillProperties, SkillProperties, SkillProperties, TypeCharacter> _subUpdateMyBiThuat;
 
 
     UnityAction _subNewBiThuatUnlocked;
@@ -187,7 +187,7 @@ public partial class GameManager : Singleton<GameManager>
 
     #region Home
 
-    UnityAction<List<long>, SkillProperties, SkillProperties, SkillProperties> _subUpdateMySkill;
+    internal UnityAction<List<long>, SkillProperties, SkillProperties, SkillProperties> _subUpdateMySkill;
 
     UnityAction<Dictionary<int, SkillProperties>> _subChangeEquipSkill;
 
@@ -229,20 +229,20 @@ public partial class GameManager : Singleton<GameManager>
 
     #region Friend
 
-    UnityAction<DataResponsePB.MyFriendPB> _subUpdateListFriends;
+    internal UnityAction<DataResponsePB.MyFriendPB> _subUpdateListFriends;
     /// <summary>
     /// Null until assigned; a lookup such as Contains on it before then throws.
     /// </summary>
     List<long> _listIdFriends;
 
-    UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListFriendsRequest;
+    internal UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListFriendsRequest;
 
-    UnityAction<DataResponsePB.InfoCharacterPB> _subUpdateAddFriend;
+    internal UnityAction<DataResponsePB.InfoCharacterPB> _subUpdateAddFriend;
 
-    UnityAction<long> _subUpdateRemoveFriend;
+    internal UnityAction<long> _subUpdateRemoveFriend;
 
 
-    UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListPker;
+    internal UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListPker;
     List<long> _listIdPKer;
 
     #endregion
@@ -259,7 +259,7 @@ public partial class GameManager : Singleton<GameManager>
 
     #region Map
 
-    UnityAction<string, int> _subUpdateInfoMiniMap;
+    internal UnityAction<string, int> _subUpdateInfoMiniMap;
 
     UnityAction<MapInfo, PlayerProperties> _subUpdateWorldMap;
 
@@ -323,6 +323,7 @@ public partial class GameManager : Singleton<GameManager>
     #region Tái vip
 
     DataResponsePB.VipDataPB _vipMain;
+    public DataResponsePB.VipDataPB VipMain => _vipMain;
 
     UnityAction<DataResponsePB.VipDataPB> _subVIP;
 

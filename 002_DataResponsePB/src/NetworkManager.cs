@@ -35,6 +35,12 @@ public class NetworkManager : SingletonPersisten<NetworkManager>
     }
 
     /// <summary>
+    /// Target of the game server, the one the keep-alive is sent to; requests go there with the
+    /// command code of the data they ask for as the type.
+    /// </summary>
+    public const int GameServerTarget = 5;
+
+    /// <summary>
     /// Frame layout: a 2-byte length prefix, then the serialized GameServerRequest that wraps the
     /// serialized payload.
     /// </summary>

@@ -19,69 +19,50 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupDoiNguyenLieu()
     {
-        AGame.Instance.server.ReqGetSourceInfo();
-        AGame.Instance.server.ReqGetMaterialConvert();
-        AGame.Instance.server.ReqGetNguyenLieu();
-        ReqUrlData request = AGame.Instance.GetRequestAccessData();
-        AGame.Instance.server.reqGetUrlByServer(ServerConstManager.TYPE_SHOP.DOI_NGUYEN_LIEU, request, InitPopupDoiNguyenLieu);
+        InitPopupDoiNguyenLieu(StringConfig.Popup_DoiNguyenLieu);
     }
     [HideMono]
     private void InitPopupDoiNguyenLieu(string url)
     {
-        PopupDoiNguyenLieu npCClearn = GetPopupDoiNguyenLieu();
+        PopupSuKien_DoiNguyenLieu npCClearn = GetPopupDoiNguyenLieu();
         if (npCClearn)
         {
             npCClearn.Close();
         }
 
-        if (url.IsNullOrEmpty())
+        if (string.IsNullOrEmpty(url))
         {
             return;
         }
-        AssetManager.Instance.LoadOnlineObject<PopupDoiNguyenLieu>(url, (npC) =>
+        LoadPopup<PopupSuKien_DoiNguyenLieu>(url, (npC) =>
         {
-            npC.transform.SetParent(transform, false);
-            npC.Show(transform);
+            npC.Show();
         });
     }
     [HideMono]
     public void ShowPhucLoi()
     {
-        AGame.Instance.server.ReqGetListLobby();
-        AGame.Instance.server.reqGetPhucLoi();
-        AGame.Instance.server.ReqGetBangXepHang();
-        AGame.Instance.server.ReqGetMiniPlayerInfor();
-        AGame.Instance.server.ReqGetCaptchaCode();
-        AGame.Instance.server.ReqGetListServer();
-        AGame.Instance.server.reqGetListSpecialOffer();
-        ReqUrlData request = AGame.Instance.GetRequestAccessData();
-        AGame.Instance.server.reqGetUrlByServer(ServerConstManager.TYPE_SHOP.PHUC_LOI, request, InitPopupPhucLoi);
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.PHUC_LOI_DATA);
+        InitPopupPhucLoi(StringConfig.Popup_PhucLoi);
     }
     [HideMono]
     public void ShowSieuKhuyenMai()
     {
-        AGame.Instance.server.ReqGetMoreFunctionInfo((int)ServerConstManager.KEY_MORE_FUNCTION.SPECIAL_OFFER_INFO);
-        ReqUrlData request = AGame.Instance.GetRequestAccessData();
-        AGame.Instance.server.reqGetUrlByServer(ServerConstManager.TYPE_SHOP.SIEU_KHUYEN_MAI, request, InitPopupSieuKhuyenMai);
+        InitPopupSieuKhuyenMai(StringConfig.Popup_SieuKhuyenMai);
     }
     [HideMono]
     public void ShowPopupNapTien(int tabId = 0)
     {
-        string path = ServerConstManager.TYPE_SHOP.DOI_NGOC;
+        string path = StringConfig.Popup_NapTien;
 #if IS_IOS || IS_ANDROID || UNITY_IPHONE
-        path = ServerConstManager.TYPE_SHOP.DOI_NGOC_OBJECT;
+        path = StringConfig.Popup_NapTienObject;
 #endif
-        AGame.Instance.server.ReqGetMoreFunctionInfo((int)ServerConstManager.KEY_MORE_FUNCTION.PACK_DOI_NGOC);
-
-        ReqUrlData request = AGame.Instance.GetRequestAccessData();
-        AGame.Instance.server.reqGetUrlByServer(path, request, (url) => InitPopupNapTien(url, tabId));
+        InitPopupNapTien(path, tabId);
     }
     [HideMono]
     public void ShowPopupGiftCode()
     {
-        AGame.Instance.server.ReqGetMoreFunctionInfo((int)ServerConstManager.KEY_MORE_FUNCTION.GIFT_CODE);
-        ReqUrlData request = AGame.Instance.GetRequestAccessData();
-        AGame.Instance.server.reqGetUrlByServer(ServerConstManager.TYPE_SHOP.GIFT_CODE, request, InitPopupGiftCode);
+        InitPopupGiftCode(StringConfig.Popup_GiftCode);
     }
     [HideMono]
     public PopupSuKien GetPopupSuKien()
@@ -101,11 +82,44 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ClosePopupNapTien()
     {
-        PopupHomeShop homeShop = gameObject.GetComponentInChildren<PopupHomeShop>();
+        PopupNapTien homeShop = gameObject.GetComponentInChildren<PopupNapTien>();
         if (homeShop)
         {
             homeShop.Close();
         }
+    }
+    [HideMono]
+    PopupSuKien_DoiNguyenLieu GetPopupDoiNguyenLieu()
+    {
+        return gameObject.GetComponentInChildren<PopupSuKien_DoiNguyenLieu>(true);
+    }
+
+    /// <summary>
+    /// Closes a welfare popup that is open and shows the one at path.
+    /// </summary>
+    [HideMono]
+    private void InitPopupPhucLoi(string url)
+    {
+        PhucLoi npCClearn = gameObject.GetComponentInChildren<PhucLoi>();
+        if (npCClearn)
+        {
+            npCClearn.Close();
+        }
+        LoadPopup<PhucLoi>(url, (npC) => npC.Show());
+    }
+
+    /// <summary>
+    /// Closes a special-offer popup that is open and shows the one at path.
+    /// </summary>
+    [HideMono]
+    private void InitPopupSieuKhuyenMai(string url)
+    {
+        SieuKhuyenMai npCClearn = gameObject.GetComponentInChildren<SieuKhuyenMai>();
+        if (npCClearn)
+        {
+            npCClearn.Close();
+        }
+        LoadPopup<SieuKhuyenMai>(url, (npC) => npC.Show());
     }
     [HideMono]
     private void InitPopupSuKien(string url)
@@ -116,32 +130,30 @@ public partial class UiManager : MonoBehaviour
             npCClearn.Close();
         }
 
-        if (url.IsNullOrEmpty())
+        if (string.IsNullOrEmpty(url))
         {
             return;
         }
-        AssetManager.Instance.LoadOnlineObject<PopupSuKien>(url, (npC) =>
+        LoadPopup<PopupSuKien>(url, (npC) =>
         {
-            npC.transform.SetParent(transform, false);
-            npC.Show(transform);
+            npC.Show();
         });
     }
     [HideMono]
     private void InitPopupNapTien(string url, int tabId = 0)
     {
-        PopupHomeShop npCClearn = gameObject.GetComponentInChildren<PopupHomeShop>();
+        PopupNapTien npCClearn = gameObject.GetComponentInChildren<PopupNapTien>();
         if (npCClearn)
         {
             npCClearn.Close();
         }
 
-        if (url.IsNullOrEmpty())
+        if (string.IsNullOrEmpty(url))
         {
             return;
         }
-        AssetManager.Instance.LoadOnlineObject<PopupHomeShop>(url, (npC) =>
+        LoadPopup<PopupNapTien>(url, (npC) =>
         {
-            npC.transform.SetParent(transform, false);
             npC.Show(tabId);
         });
     }
@@ -154,13 +166,12 @@ public partial class UiManager : MonoBehaviour
             giftCode.Close();
         }
 
-        if (url.IsNullOrEmpty())
+        if (string.IsNullOrEmpty(url))
         {
             return;
         }
-        AssetManager.Instance.LoadOnlineObject<PopupGiftCode>(url, (npC) =>
+        LoadPopup<PopupGiftCode>(url, (npC) =>
         {
-            npC.transform.SetParent(transform, false);
             npC.Show();
         });
     }
@@ -172,27 +183,27 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupMoney()
     {
-        AGame.Instance.LoadPopupMenu((npc) => npc.ShowMoney());
+        LoadPopup<PopupMoney>(StringConfig.Popup_Money, (npc) => npc.Show());
     }
     [HideMono]
     public void ShowPopupShop()
     {
-        AGame.Instance.LoadPopupMenu((npc) => npc.ShowShop());
-        AGame.Instance.server.ReqGetNewShop();
+        LoadPopup<PopupShop>(StringConfig.Popup_Shop, (npc) => npc.Show());
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFO_SHOP_PLAYER);
     }
 
     [HideMono]
     public void ShowTabNhiemVu()
     {
-        AGame.Instance.LoadPopupMenu((npc) => npc.ShowTabNhiemVu());
-        AGame.Instance.server.ReqGetMission();
+        LoadPopup<TabNhiemVu>(StringConfig.Popup_TabNhiemVu, (npc) => npc.Show());
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.MISSION_DATA);
     }
 
     [HideMono]
     public void ShowCapCha(int index, string value)
     {
         CaptchaManager captcha = GetCaptChaManager();
-        captcha?.ShowLockPanel(index, value);
+        captcha?.ShowRandomCaptcha(index, value);
     }
     [HideMono]
     private void fakeCapchaAction()
@@ -201,7 +212,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ClosePopupShop()
     {
-        PopUpShop popupShop = gameObject.GetComponentInChildren<PopUpShop>();
+        PopupShop popupShop = gameObject.GetComponentInChildren<PopupShop>();
         if (popupShop)
         {
             popupShop.Close();
@@ -210,7 +221,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupShop(TypeShop typeShop)
     {
-        AGame.Instance.LoadPopupMenu((npc) => npc.ShowShop(typeShop));
+        LoadPopup<PopupShop>(StringConfig.Popup_Shop, (npc) => npc.Show(typeShop));
     }
 
     [HideMono]
@@ -219,7 +230,7 @@ public partial class UiManager : MonoBehaviour
         PopupNpcChat npC = gameObject.GetComponentInChildren<PopupNpcChat>();
         if (npC)
         {
-            npC.Exit();
+            npC.Close();
         }
     }
     [HideMono]
@@ -227,17 +238,14 @@ public partial class UiManager : MonoBehaviour
     {
         ClosePopupNpcChat();
 
-        if (talkText.IsNullOrEmpty())
+        if (string.IsNullOrEmpty(talkText))
         {
             return;
         }
 
-        UrlNPCAssets nPCAssets = AGame.Instance.GetCacheNPCAssetsLinkByNpcId(chatId);
-        AGame.Instance.server.ReqGetNPCAssetsLinkWithTextTalk(chatId, talkText);
-        AssetManager.Instance.LoadAssetAbles<PopupNpcChat>(nPCAssets.linkWithTextTalk, (npc) =>
+        LoadPopup<PopupNpcChat>(StringConfig.Popup_NpcChat, (npc) =>
          {
-             npc.transform.SetParent(transform, false);
-             npc.Show(nPCAssets.nPCAllDataPB, talkText);
+             npc.Show();
          });
     }
     [HideMono]
@@ -245,68 +253,51 @@ public partial class UiManager : MonoBehaviour
     {
         ClosePopupNpcChat();
 
-        AGame.Instance.server.ReqGetNPCAssetsLink(a, false, 0, 0);
-        DataResponsePB.NPCAllDataPB nPCAllDataPB = AGame.Instance.GetCacheNPCByNpcId(a);
-        UrlNPCAssets nPCAssets = AGame.Instance.GetCacheNPCAssetsLinkByNpcId(a);
-
-        if (nPCAllDataPB?.nPCChatPB != null)
+        LoadPopup<PopupNpcChat>(StringConfig.Popup_NpcChat, (npc) =>
         {
-            AssetManager.Instance.LoadAssetAbles<PopupNpcChat>(nPCAssets.nPCChat, (npc) =>
+            npc.Show();
+            if (missionInfo != null)
             {
-                npc.transform.SetParent(transform, false);
-                npc.Show(nPCAllDataPB);
-            });
-        }
-        else if (nPCAllDataPB?.dialogPB != null)
-        {
-            AssetManager.Instance.LoadAssetAbles<PopupNpcChat>(nPCAssets.linkDialog, (npc) =>
-            {
-                npc.transform.SetParent(transform, false);
-                npc.Show(nPCAllDataPB, acceptedMission, missionInfo);
-            });
-        }
+                npc.SetShowMisson(acceptedMission, false);
+            }
+        });
     }
     [HideMono]
     public void ShowChatNpcEvent(QuestionNpcPb pb)
     {
         ClosePopupNpcChat();
 
-        AGame.Instance.server.ReqGetNPCAssetsLink(pb.npcId, false, 0, 0);
-        DataResponsePB.NPCAllDataPB nPCAllDataPB = AGame.Instance.GetCacheNPCByNpcId(pb.npcId);
-        UrlNPCAssets nPCAssets = AGame.Instance.GetCacheNPCAssetsLinkByNpcId(pb.npcId);
-        AssetManager.Instance.LoadAssetAbles<PopupNpcChat>(nPCAssets.linkQuestion, (npc) =>
+        LoadPopup<PopupNpcChat>(StringConfig.Popup_NpcChat, (npc) =>
         {
-            npc.transform.SetParent(transform, false);
-            npc.Show(nPCAllDataPB, pb);
+            npc.Show();
         });
     }
     [HideMono]
     public void SenChatRieng(PlayerProperties id)
     {
-        AGame.Instance.clientController.ReqOpenChat((int)id.PlayerId, 1);
+        LoadPopup<PopupCharacter>(StringConfig.Popup_Character, (npc) => npc.ShowChatRieng(id));
     }
     [HideMono]
     public void SenChatRieng(RankPB id)
     {
-        AGame.Instance.clientController.ReqOpenChat((int)id.playerId, 1);
+        LoadPopup<PopupCharacter>(StringConfig.Popup_Character, (npc) => npc.ShowChatRiengRank(id));
     }
     [HideMono]
     public void ShowPopupDie()
     {
-        AssetManager.Instance.LoadAssetAbles<PopupDieController>(AssetManager.path_resource_nho_nhen + AssetManager.PoppupRevive, (npc) =>
+        LoadPopup<DiePopup>(StringConfig.Popup_Die, (npc) =>
          {
-             npc.transform.SetParent(transform, false);
              npc.Show();
          });
     }
     [HideMono]
     public void ClosePopupDie()
     {
-        PopupDieController die = gameObject.GetComponentInChildren<PopupDieController>();
+        DiePopup die = gameObject.GetComponentInChildren<DiePopup>();
 
         if (die)
         {
-            die.Exit();
+            die.Close();
         }
     }
     [HideMono]
@@ -315,12 +306,11 @@ public partial class UiManager : MonoBehaviour
         PopupCommunicate communicate = gameObject.GetComponentInChildren<PopupCommunicate>();
         if (communicate)
         {
-            communicate.Exit();
+            communicate.Close();
         }
 
-        AssetManager.Instance.LoadAssetAbles<PopupCommunicate>(AssetManager.path_resource_nho_nhen + AssetManager.Communicate, (npc) =>
+        LoadPopup<PopupCommunicate>(StringConfig.Popup_Communicate, (npc) =>
          {
-             npc.transform.SetParent(transform, false);
              npc.Show();
          });
     }
@@ -329,14 +319,14 @@ public partial class UiManager : MonoBehaviour
     {
         ShowPopupCommunicate();
 
-        AGame.Instance.LoadPopupCommunicate((npc) => npc.Show(pb));
+        LoadPopup<PopupCommunicate>(StringConfig.Popup_Communicate, (npc) => npc.ShowInfoRank(pb));
     }
     [HideMono]
     public void ShowPopupCommunicateChat(ChatPB pb)
     {
         ShowPopupCommunicate();
 
-        AGame.Instance.LoadPopupCommunicate((npc) => npc.Show(pb.info, pb.message));
+        LoadPopup<PopupCommunicate>(StringConfig.Popup_Communicate, (npc) => npc.ShowFromChat(pb));
     }
     [HideMono]
     public void ShowPopupPk()
@@ -387,7 +377,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupQuaTanThu()
     {
-        ShowPopupQuaTanThu(AGame.Instance.dataController.VipDataPB);
+        ShowPopupQuaTanThu(GameManager.Instance.VipMain);
     }
     [HideMono]
     public void ShowPopupQuaTanThu(VipDataPB vipDataPB)
@@ -461,7 +451,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupMenu()
     {
-        AGame.Instance.LoadPopupMenu();
+        LoadPopup<PopupMenu>(StringConfig.Popup_Menu, (npc) => npc.Show());
     }
     [HideMono]
     public void ShowPopupWorldMap()
@@ -516,15 +506,11 @@ public partial class UiManager : MonoBehaviour
         }
         else
         {
-            AGame.Instance.LoadPopupMenu((npc) =>
-             {
-                 AssetManager.Instance.LoadAssetAbles<PopupThucTinhEquip>(AssetManager.path_resource_nho_nhen + AssetManager.NameThucTinhEquipController, (npc) =>
+                 LoadPopup<PopupThucTinhEquip>(StringConfig.Popup_ThucTinhEquip, (npc) =>
                  {
-                     npc.transform.SetParent(transform, false);
                      npc.Show(equipData);
 
                  });
-             });
 
             if (gameObject.GetComponentsInChildren<PopupThucTinhEquip>(true).Length > 0)
             {
@@ -552,8 +538,8 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowUiBanBeReq()
     {
-        AGame.Instance.LoadPopupMenu((npc) => npc.ShowTabGiaToc(3));
-        AGame.Instance.server.reqListFriend();
+        LoadPopup<PopupBanbeReq>(StringConfig.Popup_BanBeReq, (npc) => npc.Show());
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.FRIEND_LIST);
     }
 
     [HideMono]
@@ -577,8 +563,8 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowTabGiaToc()
     {
-        AGame.Instance.LoadPopupMenu((npc) => npc.ShowTabGiaToc(2));
-        AGame.Instance.server.reqGiaTocInfo();
+        LoadPopup<TabGiaToc>(StringConfig.Popup_TabGiaToc, (npc) => npc.Show());
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.GUILD_INFO);
     }
 
     [HideMono]
@@ -617,20 +603,18 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupDoiVp(int itemsubId)
     {
-        int n = (int)(AGame.Instance.mainCharacter.Vp / 10);
-        long diff = AGame.Instance.characterManager.GetTimeSeverValue(ServerConstManager.SERVER_VALUE.DoiVpTime);
-
         PopupDoiVp popup = GetPopupDoiVP();
         if (popup)
         {
-            popup.Show(itemsubId, diff, n, false);
+            popup.Show();
+            popup.ShowTrade(itemsubId);
             return;
         }
 
-        AssetManager.Instance.LoadAssetAbles<PopupDoiVp>(AssetManager.path_resource_nho_nhen + AssetManager.DOI_VP, (npc) =>
+        LoadPopup<PopupDoiVp>(StringConfig.Popup_DoiVp, (npc) =>
         {
-            npc.transform.SetParent(transform, false);
-            npc.Show(itemsubId, diff, n, false);
+            npc.Show();
+            npc.ShowTrade(itemsubId);
         });
     }
     [HideMono]
@@ -639,14 +623,13 @@ public partial class UiManager : MonoBehaviour
         PopupTaoCode popup = GetPopupTaoCode();
         if (popup)
         {
-            popup.OnShow(4);
+            popup.Show();
             return;
         }
 
-        AssetManager.Instance.LoadAssetAbles<PopupTaoCode>(AssetManager.path_resource_nho_nhen + AssetManager.TAO_CODE, (npc) =>
+        LoadPopup<PopupTaoCode>(StringConfig.Popup_TaoCode, (npc) =>
         {
-            npc.transform.SetParent(transform, false);
-            npc.OnShow(4);
+            npc.Show();
         });
     }
     [HideMono]
@@ -655,7 +638,7 @@ public partial class UiManager : MonoBehaviour
         PopupTaoCode popup = GetPopupTaoCode();
         if (popup)
         {
-            popup.HidePopup(0);
+            popup.Close();
         }
     }
 
@@ -672,19 +655,18 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupDoiHQ(int itemsubId)
     {
-        int n = (int)(AGame.Instance.mainCharacter.HaoQuang);
-        long diff = AGame.Instance.characterManager.GetTimeSeverValue(ServerConstManager.SERVER_VALUE.DOI_HAO_QUANG);
         PopupDoiHaoQuang popup = GetPopupDoiHQ();
         if (popup)
         {
-            popup.Show(itemsubId, diff, n, false);
+            popup.Show();
+            popup.ShowTrade(itemsubId);
             return;
         }
 
-        AssetManager.Instance.LoadAssetAbles<PopupDoiHaoQuang>(AssetManager.path_resource_nho_nhen + AssetManager.DOI_HAO_QUANG, (npc) =>
+        LoadPopup<PopupDoiHaoQuang>(StringConfig.Popup_DoiHaoQuang, (npc) =>
         {
-            npc.transform.SetParent(transform, false);
-            npc.Show(itemsubId, diff, n, false);
+            npc.Show();
+            npc.ShowTrade(itemsubId);
         });
     }
 
@@ -728,132 +710,132 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void AddHandleUpdateListFriend(UnityAction<MyFriendPB> action)
     {
-        AGame.Instance.uiManager.AddHandleUpdateListFriend(action);
+        GameManager.Instance._subUpdateListFriends += action;
     }
 
     [HideMono]
     public void RemoveHandleUpdateListFriend(UnityAction<MyFriendPB> action)
     {
-        AGame.Instance.uiManager.RemoveHandleUpdateListFriend(action);
+        GameManager.Instance._subUpdateListFriends -= action;
     }
 
     [HideMono]
     public void AddHandleUpdateListFriendReq(UnityAction<ListCharacterPB> action)
     {
-        AGame.Instance.uiManager.AddHandleUpdateListFriendReq(action);
+        GameManager.Instance._subUpdateListFriendsRequest += action;
     }
 
     [HideMono]
     public void RemoveHandleUpdateListFriendReq(UnityAction<ListCharacterPB> action)
     {
-        AGame.Instance.uiManager.RemoveHandleUpdateListFriendReq(action);
+        GameManager.Instance._subUpdateListFriendsRequest -= action;
     }
 
     [HideMono]
     public void AddHandleUpdateListKethu(UnityAction<ListCharacterPB> action)
     {
-        AGame.Instance.uiManager.AddHandleUpdateListKethu(action);
+        GameManager.Instance._subUpdateListPker += action;
     }
 
     [HideMono]
     public void RemoveHandleUpdateListKethu(UnityAction<ListCharacterPB> action)
     {
-        AGame.Instance.uiManager.RemoveHandleUpdateListKethu(action);
+        GameManager.Instance._subUpdateListPker -= action;
     }
 
     [HideMono]
     public void AddHandleAddFriendToList(UnityAction<InfoCharacterPB> action)
     {
-        AGame.Instance.uiManager.AddHandleAddFriendToList(action);
+        GameManager.Instance._subUpdateAddFriend += action;
     }
 
     [HideMono]
     public void RemoveHandleAddFriendToList(UnityAction<InfoCharacterPB> action)
     {
-        AGame.Instance.uiManager.RemoveHandleAddFriendToList(action);
+        GameManager.Instance._subUpdateAddFriend -= action;
     }
 
     [HideMono]
     public void AddHandleRemoveFriendFromList(UnityAction<long> action)
     {
-        AGame.Instance.uiManager.AddHandleRemoveFriendFromList(action);
+        GameManager.Instance._subUpdateRemoveFriend += action;
     }
 
     [HideMono]
     public void RemoveHandleRemoveFriendFromList(UnityAction<long> action)
     {
-        AGame.Instance.uiManager.RemoveHandleRemoveFriendFromList(action);
+        GameManager.Instance._subUpdateRemoveFriend -= action;
     }
 
     [HideMono]
     public void AddHandleItemBiThuat(UnityAction<Dictionary<int, SkillProperties>> action)
     {
-        AGame.Instance.uiManager.AddHandleItemBiThuat(action);
+        GameManager.Instance._subChangeEquipBiThuat += action;
     }
 
     [HideMono]
     public void RemoveHandleItemBiThuat(UnityAction<Dictionary<int, SkillProperties>> action)
     {
-        AGame.Instance.uiManager.RemoveHandleItemBiThuat(action);
+        GameManager.Instance._subChangeEquipBiThuat -= action;
     }
 
     [HideMono]
     public void AddHandleUpgradeBiThuat(UnityAction<SkillProperties, SkillProperties, SkillProperties, TypeCharacter> action)
     {
-        AGame.Instance.uiManager.AddHandleUpgradeBiThuat(action);
+        GameManager.Instance._subUpdateMyBiThuat += action;
     }
 
     [HideMono]
     public void RemoveHandleUpgradeBiThuat(UnityAction<SkillProperties, SkillProperties, SkillProperties, TypeCharacter> action)
     {
-        AGame.Instance.uiManager.RemoveHandleUpgradeBiThuat(action);
+        GameManager.Instance._subUpdateMyBiThuat -= action;
     }
 
     [HideMono]
     public void AddHandleUpgradeSkill(UnityAction<List<long>, SkillProperties, SkillProperties, SkillProperties> action)
     {
-        AGame.Instance.uiManager.AddHandleUpgradeSkill(action);
+        GameManager.Instance._subUpdateMySkill += action;
     }
 
     [HideMono]
     public void RemoveHandleUpgradeSkill(UnityAction<List<long>, SkillProperties, SkillProperties, SkillProperties> action)
     {
-        AGame.Instance.uiManager.RemoveHandleUpgradeSkill(action);
+        GameManager.Instance._subUpdateMySkill -= action;
     }
 
     [HideMono]
     public void AddHandleLoadMiniMapInfo(UnityAction<string, int> action)
     {
-        AGame.Instance.uiManager.AddHandleLoadMiniMapInfo(action);
+        GameManager.Instance._subUpdateInfoMiniMap += action;
     }
 
     [HideMono]
     public void RemoveHandleLoadMiniMapInfo(UnityAction<string, int> action)
     {
-        AGame.Instance.uiManager.RemoveHandleLoadMiniMapInfo(action);
+        GameManager.Instance._subUpdateInfoMiniMap -= action;
     }
 
     [HideMono]
     public void AddHandleUpdatePlayerPropertyPoint(UnityAction<PlayerAttributes> action)
     {
-        AGame.Instance.uiManager.AddHandleUpdatePlayerPropertyPoint(action);
+        GameManager.Instance._subUpdateAttributes += action;
     }
 
     [HideMono]
     public void RemoveHandleUpdatePlayerPropertyPoint(UnityAction<PlayerAttributes> action)
     {
-        AGame.Instance.uiManager.RemoveHandleUpdatePlayerPropertyPoint(action);
+        GameManager.Instance._subUpdateAttributes -= action;
     }
 
     [HideMono]
     public void AddHandleUpdateMyPlayerProperties(UnityAction<MyPlayerProperties> action)
     {
-        AGame.Instance.uiManager.AddHandleUpdateMyPlayerProperties(action);
+        GameManager.Instance._subUpdateMyProperties += action;
     }
 
     [HideMono]
     public void RemoveHandleUpdateMyPlayerProperties(UnityAction<MyPlayerProperties> action)
     {
-        AGame.Instance.uiManager.RemoveHandleUpdateMyPlayerProperties(action);
+        GameManager.Instance._subUpdateMyProperties -= action;
     }
 }

@@ -11,4 +11,25 @@ public partial class UiManager : MonoBehaviour
     {
         Instance = this;
     }
+
+    /// <summary>
+    /// Finds the popup of type T under this manager, or builds it from the prefab at path
+    /// (Resources) and hands it this manager; then passes it to onLoaded.
+    /// </summary>
+    T LoadPopup<T>(string path, UnityEngine.Events.UnityAction<T> onLoaded) where T : PopupBase
+    {
+        T popup = gameObject.GetComponentInChildren<T>(true);
+        if (popup == null)
+        {
+            T prefab = LoadPrefab.Instance.Load<T>(path);
+            if (prefab == null)
+            {
+                return null;
+            }
+            popup = Instantiate(prefab, transform);
+            popup.Init(this);
+        }
+        onLoaded?.Invoke(popup);
+        return popup;
+    }
 }
