@@ -3,8 +3,6 @@ using Newtonsoft.Json;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using MyUnitaskCustom;
-using Talnetix;
 
 /// <summary>
 /// Quantity entry row for one item when creating a gift code; numberSelect is reset to 0 on each

@@ -5,8 +5,6 @@ using DataResponsePB;
 using DG.Tweening;
 using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
-using Lean.Pool;
-using ProMini.System;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

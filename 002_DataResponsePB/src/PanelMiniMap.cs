@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using DataAccount;
 using DataResponsePB;
 using DG.Tweening;
 using TMPro;

@@ -1,5 +1,4 @@
 using System;
-using PhamNhanPhatToan;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,3 @@
-using Fenberix;
-using Fenberix.Event;
-using Fenberix.Guild;
 using Newtonsoft.Json;
 using TMPro;
 using UnityEngine;

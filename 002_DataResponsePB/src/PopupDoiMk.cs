@@ -5,7 +5,6 @@ using TMPro;
 using UnityEngine.Networking;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using MyUnitaskCustom;
 using Cysharp.Threading.Tasks;
 
 /// <summary>

@@ -1,6 +1,4 @@
-using Pelravio;
 using DG.Tweening;
-using EventLib;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Config;
 using DG.Tweening;
-using Manager;
-using Model;
-using Service;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;

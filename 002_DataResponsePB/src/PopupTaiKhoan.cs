@@ -1,11 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Text;
-using _mgRoot._mgScript._mgController._37Data;
-using _mgRoot._mgScript._mgController._system;
-using _mgRoot._mgScript._mgController._system._mgSceneLoading;
-using _mgRoot._mgScript._mgController._system._mgServiceCalling._mgAssetBundle;
-using _mgRoot._mgScript._mgController._system._mgService;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
 using DataResponsePB;
-using Proyecto26;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;

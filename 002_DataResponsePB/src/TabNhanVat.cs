@@ -1,10 +1,6 @@
 using System.Collections.Generic;
-using DigitalRuby.LightningBolt;
 using DG.Tweening;
-using Dorlavel;
 using Newtonsoft.Json;
-using SharebasicProto;
-using SkyUI;
 using Spine.Unity;
 using TMPro;
 using UnityEngine;

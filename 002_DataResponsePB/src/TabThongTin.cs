@@ -1,5 +1,4 @@
 using System;
-using _mgRoot._mgScript._mgController._system;
 using DataResponsePB;
 using UnityEngine;
 using TMPro;

@@ -1,5 +1,3 @@
-using Dorlavel;
-using SkyUI;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

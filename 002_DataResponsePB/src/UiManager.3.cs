@@ -353,7 +353,7 @@ public partial class UiManager : MonoBehaviour
     }
 
     [HideMono]
-    public void ShowPopupChangeAtm(long valueMoney, long valueNgoc, DataResponsePB.PAY_MENT_TYPE _pAY_MENT_TYPE, int _id)
+    public void ShowPopupChangeAtm(long valueMoney, long valueNgoc, PAY_MENT_TYPE _pAY_MENT_TYPE, int _id)
     {
     }
     [HideMono]

@@ -411,3 +411,10 @@ namespace UnityEngine
         public static void IgnoreCollision(Collider2D a, Collider2D b, bool ignore = true) { }
     }
 }
+
+namespace UnityEngine.Serialization
+{
+    // FormerlySerializedAs: keeps a field's old serialized name; no effect here.
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string oldName) { } }
+}
