@@ -36,6 +36,7 @@ public class PopupMenu : PopupBase
     public Button btnDangXuat;
     public RectTransform currentRoot;
     public string linkNapTien;
+    public string linkChat;
     public override void Close()
     {
         base.Close();
@@ -51,9 +52,10 @@ public class PopupMenu : PopupBase
     /// </summary>
     public override void Init(UiManager _uiManager)
     {
+        base.Init(_uiManager);
         btnNapTien.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupMoney);
+            uiManager.ShowPopupMoney();
         }));
         btnNapTienLink.onClick.AddListener((() =>
         {
@@ -63,33 +65,33 @@ public class PopupMenu : PopupBase
         {
             // The target popup is shown before this one closes, so closing this menu never leaves
             // the screen with no popup at all.
-            UiService.showPopup(ConfigData.PopupGacha);
-            UiService.closePopup(this);
+            uiManager.ShowPopupVongQuay();
+            Close();
         }));
         btnToDoi.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupFriend);
-            UiService.closePopup(this);
+            uiManager.ShowTabTinhNang();
+            Close();
         }));
         btnSuKien.onClick.AddListener((() =>
     {
-        UiService.showPopup(ConfigData.PopupSuKien);
-        UiService.closePopup(this);
+        uiManager.ShowPopupSuKien();
+        Close();
     }));
         btnPhucLoi.onClick.AddListener((() =>
     {
-        UiService.showPopup(ConfigData.PopupPhucLoi);
-        UiService.closePopup(this);
+        uiManager.ShowPhucLoi();
+        Close();
     }));
         // Ranking, PK, map, shop, upgrade and quest open on top and leave the menu open behind
         // them.
         btnBxh.onClick.AddListener((() =>
     {
-        UiService.showPopup(ConfigData.PopupBXH);
+        uiManager.ShowPopupRanking();
     }));
         btnPk.onClick.AddListener((() =>
     {
-        UiService.showPopup(ConfigData.PopupPK);
+        uiManager.ShowPopupPk();
     }));
         btnTinNhan.onClick.AddListener((() =>
     {
@@ -99,81 +101,78 @@ public class PopupMenu : PopupBase
         {
             case UnityEngine.RuntimePlatform.WindowsEditor:
             case UnityEngine.RuntimePlatform.WindowsPlayer:
-                UnityEngine.Application.OpenURL(AppService.GetLanguageManager().getText(CommonString.ZALO_CHAT));
+                UnityEngine.Application.OpenURL(linkChat);
                 break;
             case UnityEngine.RuntimePlatform.IPhonePlayer:
             case UnityEngine.RuntimePlatform.Android:
-                UiService.showPopup(ConfigData.Popup_Chat_Zalo);
+                uiManager.ShowTabTinNhan();
                 break;
         }
     }));
         btnBoSuuTap.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupGallery);
-            UiService.closePopup(this);
+            uiManager.ShowPopupBST();
+            Close();
         }));
         btnClose.onClick.AddListener((() =>
         {
-            UiService.closePopup(this);
+            Close();
         }));
         btnBigClose.onClick.AddListener((() =>
         {
-            UiService.closePopup(this);
+            Close();
         }));
         btnNhanVat.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupPlayerInfo);
-            UiService.closePopup(this);
+            uiManager.ShowPopUpCharacter();
+            Close();
         }));
         btnDeTu.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupPet);
-            UiService.closePopup(this);
+            uiManager.ShowPopUpDeTu();
+            Close();
         }));
         btnBanBe.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupFriend);
-            UiService.closePopup(this);
+            uiManager.ShowTabTinhNang();
+            Close();
         }));
         btnCaiDat.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupSetting);
-            UiService.closePopup(this);
+            uiManager.ShowUiCaiDat();
+            Close();
         }));
         btnTaiKhoan.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupAccount);
-            UiService.closePopup(this);
-            // The account screen also clears any tooltip that is still showing.
-            Tooltip.Dispose();
+            uiManager.ShowPopupTaiKhoan();
+            Close();
         }));
         btnGiaToc.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupClan);
-            UiService.closePopup(this);
+            uiManager.ShowTabGiaToc();
+            Close();
         }));
         btnBanDo.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupBigMap);
+            uiManager.ShowPopupWorldMap();
         }));
         btnCuaHang.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupStore);
+            uiManager.ShowPopupShop();
         }));
         btnCuongHoa.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupUpgrade);
+            uiManager.ShowPopupCuongHoa();
         }));
         btnNhiemVu.onClick.AddListener((() =>
         {
-            UiService.showPopup(ConfigData.PopupQuest);
+            uiManager.ShowTabNhiemVu();
         }));
         btnDangXuat.onClick.AddListener((() =>
         {
             // The session is logged out before the login screen is shown, and the menu itself is
             // not closed here.
-            AppService.Logout();
-            UiService.showPopup(ConfigData.PopupLogin);
+            uiManager.Logout();
         }));
         // Puts the account button into the selected state each time Init runs.
         SelectAccountButton();

@@ -70,6 +70,11 @@ public partial class UiManager : MonoBehaviour
         return gameObject.GetComponentInChildren<PopupSuKien>();
     }
     [HideMono]
+    public void ShowPopupSuKien()
+    {
+        InitPopupSuKien(StringConfig.Popup_SuKien);
+    }
+    [HideMono]
     public void ClosePopupSuKien()
     {
         PopupSuKien popup = GetPopupSuKien();
@@ -447,6 +452,16 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ActivePopupGiaToc()
     {
+    }
+    /// <summary>
+    /// Ends the session: closes the connection to the game server and goes back to the first
+    /// scene of the build, the login scene.
+    /// </summary>
+    [HideMono]
+    public void Logout()
+    {
+        SocketManager.Instance.Close();
+        UnityEngine.SceneManagement.SceneManager.LoadScene(0);
     }
     [HideMono]
     public void ShowPopupMenu()
