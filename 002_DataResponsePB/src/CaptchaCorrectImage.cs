@@ -19,6 +19,11 @@ public class CaptchaCorrectImage : MonoBehaviour
 
 	public Button btnClose;
 
+	/// <summary>
+	/// Raised with the answer when the right picture is confirmed.
+	/// </summary>
+	public event UnityEngine.Events.UnityAction<string> OnCaptchaSuccess;
+
 	private void Awake()
 	{
 	}

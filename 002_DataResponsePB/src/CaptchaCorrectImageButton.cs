@@ -8,6 +8,11 @@ public class CaptchaCorrectImageButton : MonoBehaviour
 
 	public CaptchaCorrectImage captchaCorrectImage;
 
+	/// <summary>
+	/// The picture of this choice, on the same object.
+	/// </summary>
+	public Image image => GetComponent<Image>();
+
 	private void Start()
 	{
 		// Index -1 marks the close button. Every other index selects that choice.

@@ -129,6 +129,22 @@ public class CaptchaManager : MonoBehaviour
         CloseCaptcha();
     }
 
+    /// <summary>
+    /// Shows or hides the whole captcha parent.
+    /// </summary>
+    public void Show(bool show)
+    {
+        parent.gameObject.SetActive(show);
+    }
+
+    /// <summary>
+    /// Sends the code the player entered to the game server for checking.
+    /// </summary>
+    public void onConfim(string code)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBString { Value = code }, NetworkManager.GameServerTarget, CMDClient.CHECK_CAPTCHA);
+    }
+
     public void CloseCaptcha()
     {
         parent.gameObject.SetActive(false);
@@ -140,14 +156,14 @@ public class CaptchaManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The screen shakes each time this component is enabled before a success. Since success is
+    /// The captcha panel shakes each time this component is enabled before a success. Since success is
     /// never reset, there is no shake once any captcha has passed.
     /// </summary>
     void OnEnable()
     {
         if(!success)
         {
-            NGUIMain.instance.shakeScreen(0.25f);
+            DG.Tweening.ShortcutExtensions.DOShakeAnchorPos(parent.GetComponent<RectTransform>(), 0.25f);
         }
     }
 

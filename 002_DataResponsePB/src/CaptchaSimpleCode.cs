@@ -15,6 +15,11 @@ public class CaptchaSimpleCode : MonoBehaviour
     [SerializeField] public Text txtError;
     [SerializeField] public Button btnClose;
 
+    /// <summary>
+    /// Raised with the code when it is accepted.
+    /// </summary>
+    public event UnityEngine.Events.UnityAction<string> OnCaptchaSuccess;
+
     void Awake()
     {
         btnConfirm.onClick.AddListener(() => { Check(); });

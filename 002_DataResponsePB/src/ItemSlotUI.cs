@@ -29,8 +29,8 @@ public class ItemSlotUI : MonoBehaviour
     /// </summary>
     private string fakeDesScipt = "";
 
-    public bool IsEquip => itemState == ItemState.Equip;
-    public bool IsNgocKham => itemState == ItemState.NgocKham;
+    public bool IsEquip => itemState == ItemState.TRANG_BI;
+    public bool IsNgocKham => itemState == ItemState.NGOC_KHAM_DA_SU_DUNG;
     /// <summary>
     /// Both ItemDacBiet and PhalTrang count as this category.
     /// </summary>

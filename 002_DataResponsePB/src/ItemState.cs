@@ -33,4 +33,9 @@ public enum ItemState
     SALE_KY_GUI = 14000,
     SLOT_SUU_TAP_SP = 16000,
     SLOT_SUU_TAP_DT = 17000,
+    /// <summary>
+    /// Slots of the special items and of the phap trang (Than Syvaza category of ItemSlotUI).
+    /// </summary>
+    ItemDacBiet = 18000,
+    PhalTrang = 19000,
 }
