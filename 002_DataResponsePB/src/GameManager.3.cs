@@ -272,6 +272,10 @@ public partial class GameManager : Singleton<GameManager>
     {
     }
 
+    public void DoiMatKhauLv2(string oldMkLv2, string newMkLv2)
+    {
+    }
+
     public void DataServerResult(string response)
     {
     }

@@ -8,6 +8,10 @@ public abstract class PopupBase : MonoBehaviour
 {
 
     protected UiManager uiManager;
+    /// <summary>
+    /// Where an animated popup is in its open/close cycle.
+    /// </summary>
+    protected StatusShowPopup _status;
     protected virtual void OnEnable()
     {
     }
@@ -26,6 +30,13 @@ public abstract class PopupBase : MonoBehaviour
         gameObject.SetActive(true);
     }
     public virtual void Close()
+    {
+        gameObject.SetActive(false);
+    }
+    /// <summary>
+    /// Hides the popup's object without closing it, as a parent does when it switches sub-tabs.
+    /// </summary>
+    public virtual void Hide()
     {
         gameObject.SetActive(false);
     }

@@ -27,8 +27,8 @@ public class PopupDoiMk : PopupBase
     public override void Close()
     {
         Debug.Log("x ✒️ close popup login 2");
-        GameManager.Instance.ShowPopupAuth();
-        this.Hide();
+        uiManager.ShowPopupTaiKhoan();
+        base.Close();
     }
 
     public override void Dispose()
@@ -37,7 +37,6 @@ public class PopupDoiMk : PopupBase
     }
     public override void Init(UiManager _uiManager)
     {
-        _canvasPopup = GameManager.Instance.Canvas;
         uiManager = _uiManager;
         this.gameObject.SetActive(false);
         this.btnClose.onClick.AddListener(() =>
@@ -69,16 +68,12 @@ public class PopupDoiMk : PopupBase
         string inputMk = inputField_MK.text;
         if (string.IsNullOrEmpty(inputMkLv2) || inputMkLv2.Length < 6)
         {
-            var msg =  MsgBox.Create();
-            msg.SetMessage("Mật khẩu cấp 2 phải tối thiểu 6 kí tự");
-            msg.isShow = true;
+            CanvasNotice.Instance.ShowTextThongBao("Mật khẩu cấp 2 phải tối thiểu 6 kí tự");
             return;
         }
         if (string.IsNullOrEmpty(inputMk) || inputMk.Length < 6)
         {
-            var msg =  MsgBox.Create();
-            msg.SetMessage("Mật khẩu cũ phải tối thiểu 6 kí tự");
-            msg.isShow = true;
+            CanvasNotice.Instance.ShowTextThongBao("Mật khẩu cũ phải tối thiểu 6 kí tự");
             return;
         }
         string inputNewMk = inputField_NewMk.text;
@@ -87,50 +82,23 @@ public class PopupDoiMk : PopupBase
         // never reach it: the old one was already rejected above.
         if (inputNewMk == inputMk)
         {
-            var msg =  MsgBox.Create();
-            msg.SetMessage("Mật khẩu mới phải khác mật khẩu cũ");
-            msg.isShow = true;
+            CanvasNotice.Instance.ShowTextThongBao("Mật khẩu mới phải khác mật khẩu cũ");
             return;
         }
         if (string.IsNullOrEmpty(inputNewMk) || inputNewMk.Length < 6)
         {
-            var msg =  MsgBox.Create();
-            msg.SetMessage("Mật khẩu mới phải tối thiểu 6 kí tự");
-            msg.isShow = true;
+            CanvasNotice.Instance.ShowTextThongBao("Mật khẩu mới phải tối thiểu 6 kí tự");
             return;
         }
-        // Matching the confirmation here is a client-side check; the confirmation is still sent so
-        // the server can repeat it.
+        // Matching the confirmation is a client-side check only.
         if (inputNewMk != inputAcceptNewMk)
         {
             string msgStr = "Xác nhận mật khẩu sai";
-            var msgShow = MsgBox.Create();
-            msgShow.SetMessage(msgStr);
-            msgShow.isShow = true;
+            CanvasNotice.Instance.ShowTextThongBao(msgStr);
             return;
         }
-        var obj = new
-        {
-            Token = PlayerInfo.MyAccountInfo.Token,
-            AccountId = PlayerInfo.MyAccountInfo.UserId,
-            PasswordLv2 = inputMkLv2,
-            OldPassword = inputMk,
-            NewPassword = inputNewMk,
-            ConfirmNewPassword = inputAcceptNewMk
-        };
-        // The endpoint depends on RestCheat.IsPlatformBase(): the "small" base with the MG path
-        // when false, the api base with the Admin path when true.
-        MessageSend messageSend = new MessageSend(!RestCheat.IsPlatformBase() ? NetWorkProtocol.WEB.small + "MG/EditPassword" : NetWorkProtocol.WEB.api + "Admin/EditPassword", true, obj, true);
-        Talnetix.MessageClient resMessCodes = await NetworkManager.RequestAPI(messageSend);
-        // On error the popup stays open with the inputs intact so the user can retry.
-        if (resMessCodes.HasError())
-        {
-            CommonUI.ShowMsg(resMessCodes.DebugMessage(), resMessCodes.mess, "OK");
-        }
-        else
-        {
-            Debug.Log("jsonMsg.data chinh mk: ");
-            this.Close();
-        }
+        GameManager.Instance.DoiMatKhau(inputMk, inputNewMk);
+        Debug.Log("jsonMsg.data chinh mk: ");
+        this.Close();
     }
 }

@@ -22,8 +22,8 @@ public class PopupDoiMKLv2 : PopupBase
     public override void Close()
     {
         Debug.Log("x ✒️ close popup login 2");
-        GameManager.Instance.ShowPopupAuth();
-        this.Hide();
+        uiManager.ShowPopupTaiKhoan();
+        base.Close();
     }
 
     public override void Dispose()
@@ -32,7 +32,6 @@ public class PopupDoiMKLv2 : PopupBase
     }
     public override void Init(UiManager _uiManager)
     {
-        _canvasPopup = GameManager.Instance.Canvas;
         uiManager = _uiManager;
         this.gameObject.SetActive(false);
         this.btnClose.onClick.AddListener(() =>
@@ -61,9 +60,7 @@ public class PopupDoiMKLv2 : PopupBase
         // cannot be bypassed by an empty current value.
         if (string.IsNullOrEmpty(inputMk) || inputMk.Length < 6)
         {
-            var msg =  MsgBox.Create();
-            msg.SetMessage("Mật khẩu mới phải tối thiểu 6 kí tự");
-            msg.isShow = true;
+            CanvasNotice.Instance.ShowTextThongBao("Mật khẩu mới phải tối thiểu 6 kí tự");
             return;
         }
         string inputNewMk = inputField_NewMk.text;
@@ -72,48 +69,22 @@ public class PopupDoiMKLv2 : PopupBase
         // old one gets the "must differ" message first.
         if (inputNewMk == inputMk)
         {
-            var msg =  MsgBox.Create();
-            msg.SetMessage("Mật khẩu mới phải khác mật khẩu cũ");
-            msg.isShow = true;
+            CanvasNotice.Instance.ShowTextThongBao("Mật khẩu mới phải khác mật khẩu cũ");
             return;
         }
         if (string.IsNullOrEmpty(inputNewMk) || inputNewMk.Length < 6)
         {
-            var msg =  MsgBox.Create();
-            msg.SetMessage("Mật khẩu mới phải tối thiểu 6 kí tự");
-            msg.isShow = true;
+            CanvasNotice.Instance.ShowTextThongBao("Mật khẩu mới phải tối thiểu 6 kí tự");
             return;
         }
         if (inputNewMk != inputAcceptNewMk)
         {
             string msgStr = "Xác nhận mật khẩu sai";
-            var msgShow = MsgBox.Create();
-            msgShow.SetMessage(msgStr);
-            msgShow.isShow = true;
+            CanvasNotice.Instance.ShowTextThongBao(msgStr);
             return;
         }
-        // The confirmation field is filled with inputNewMk; by this point the two are proven equal
-        // by the check above.
-        var obj = new
-        {
-            Token = PlayerInfo.MyAccountInfo.Token,
-            AccountId = PlayerInfo.MyAccountInfo.UserId,
-            PasswordLv2 = inputMk,
-            NewPasswordLv2 = inputNewMk,
-            ConfirmNewPasswordLv2 = inputNewMk
-        };
-        // Endpoint choice follows the same RestCheat.IsPlatformBase() switch as the account
-        // password change.
-        MessageSend messageSend = new MessageSend(!RestCheat.IsPlatformBase() ? NetWorkProtocol.WEB.small + "MG/EditPasswordLv2" : NetWorkProtocol.WEB.api + "Admin/EditPasswordLv2", true, obj, true);
-        Talnetix.MessageClient resMessCodes = await NetworkManager.RequestAPI(messageSend);
-        if (resMessCodes.HasError())
-        {
-            CommonUI.ShowMsg(resMessCodes.DebugMessage(), resMessCodes.mess, "OK");
-        }
-        else
-        {
-            Debug.Log("jsonMsg.data chinh mk lv2: ");
-            this.Close();
-        }
+        GameManager.Instance.DoiMatKhauLv2(inputMk, inputNewMk);
+        Debug.Log("jsonMsg.data chinh mk lv2: ");
+        this.Close();
     }
 }

@@ -143,12 +143,12 @@ public class TabNhanVat : PopupBase
 
         // These calls run after the lookup loop so that every field is filled before a sub-tab can
         // reach back through its getters.
-        uiHanhTrang.Init(this);
-        uiTiemNang.Init(this);
-        uiBiThuat.Init(this);
-        uiNhanThuat.Init(this);
-        uiSoSuuTam.Init(this);
-        uiXemThongTin.Init(this);
+        uiHanhTrang.Init(uiManager);
+        uiTiemNang.Init(uiManager);
+        uiBiThuat.Init(uiManager);
+        uiNhanThuat.Init(uiManager);
+        uiSoSuuTam.Init(uiManager);
+        uiXemThongTin.Init(uiManager);
     }
     
     public override void Show()

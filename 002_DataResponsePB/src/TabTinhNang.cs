@@ -57,9 +57,9 @@ public class TabTinhNang : PopupBase
                 uiCaiDat = arrChild[i].GetComponent<UiCaiDat>();
         }
 
-        uiBanBe.Init(this);
-        uiToDoi.Init(this);
-        uiCaiDat.Init(this);
+        uiBanBe.Init(uiManager);
+        uiToDoi.Init(uiManager);
+        uiCaiDat.Init(uiManager);
     }
 
     public override void Show()

@@ -5,6 +5,10 @@ using UnityEngine.UI;
 namespace PeldeLia.VCaptcha{
 	public class CaptchaMath : MonoBehaviour {
 		private CaptchaManager _captchaManager;
+		/// <summary>
+		/// Raised with the answer when it is right; CaptchaManager listens to it.
+		/// </summary>
+		public event UnityEngine.Events.UnityAction<string> OnCaptchaSuccess;
 
 		public Text questionLabel;
 		public InputField inputAnswer;

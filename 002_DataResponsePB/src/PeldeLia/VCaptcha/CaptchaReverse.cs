@@ -5,6 +5,10 @@ using Core.Services;
 namespace PeldeLia.VCaptcha{
 	public class CaptchaReverse : MonoBehaviour {
 		private CaptchaManager _captchaManager;
+		/// <summary>
+		/// Raised with the answer when it is right; CaptchaManager listens to it.
+		/// </summary>
+		public event UnityEngine.Events.UnityAction<string> OnCaptchaSuccess;
 		public Text questionLabel;
 		public InputField inputAnswer;
 		public Button btnConfirm;

@@ -1,0 +1,10 @@
+/// <summary>
+/// Open/close state of a popup that animates in and out (PopupBase._status).
+/// </summary>
+public enum StatusShowPopup
+{
+    Opening,
+    Opened,
+    Closing,
+    Closed
+}
