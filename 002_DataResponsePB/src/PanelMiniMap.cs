@@ -47,11 +47,8 @@ public class PanelMiniMap : Panelbase
 	public override void Init()
 	{
 		base.Init();
-		var myChar = DataHelper.player.myMainChar;
-		// The map id and room index are shown on two lines, with "Kênh: " before the room.
-		txtMapName.text = myChar.Map + "\nKênh: "+ myChar.RoomIndex;
-		Panel_ThongBaoToDoiHeThong.Instance.GetRoomName(myChar.Map,myChar.RoomIndex);
-		txtVeTinh.text = myChar.GroupWin.ToString();
+		// The map name and room index arrive through the mini-map info handle.
+		UiManager.Instance.AddHandleLoadMiniMapInfo(LoadInfoMap);
 		// The listeners here are added without being cleared first. Dispose removes them, so Init
 		// and Dispose have to run in pairs or clicks will fire more than once.
 		btnChonBangDuaTop.onClick.AddListener(()=>
@@ -60,26 +57,21 @@ public class PanelMiniMap : Panelbase
 		});
 		btnBang1.onClick.AddListener(()=>
 		{
-			// Table 1 sends index 0 and table 2 sends index 1 to the ChatManager found in the
-			// scene.
-			FindObjectOfType<ChatManager>().SetListBangDuaTop(0);
+			// Both tables open the ranking popup.
+			UiManager.Instance.ShowPopupRanking();
 			panelChonBang.SetActive(false);
 		});
 		btnBang2.onClick.AddListener(()=>
 		{
-			FindObjectOfType<ChatManager>().SetListBangDuaTop(1);
+			UiManager.Instance.ShowPopupRanking();
 			panelChonBang.SetActive(false);
 		});
 		btnClosePanelBang.onClick.AddListener(()=>panelChonBang.SetActive(false));
 	}
 	private void MyPOs(Vector2Int vector2Int)
 	{
-		screen.charMainObj.position = new Vector3(vector2Int.x, vector2Int.y,
-			screen.charMainObj.position.z);
-		screen.charMainObj.GetComponent<Char>().moveBlock.trans.position = new Vector3(vector2Int.x,
-			vector2Int.y, screen.charMainObj.GetComponent<Char>().moveBlock.trans.position.z);
-		screen.charMainObj.GetComponent<Char>().moveBlock.virRigid2D.isBlocking = false;
-		ClientSend.SendCharaterUseBuff();
+		Transform myChar = GameManager.Instance.MyPlayerRef.GetTransform();
+		myChar.position = new Vector3(vector2Int.x, vector2Int.y, myChar.position.z);
 	}
 
 	public override void Dispose()
@@ -88,6 +80,7 @@ public class PanelMiniMap : Panelbase
 		btnBang1.onClick.RemoveAllListeners();
 		btnBang2.onClick.RemoveAllListeners();
 		btnClosePanelBang.onClick.RemoveAllListeners();
+		UiManager.Instance.RemoveHandleLoadMiniMapInfo(LoadInfoMap);
 
 		base.Dispose();
 	}
@@ -96,17 +89,13 @@ public class PanelMiniMap : Panelbase
 
 	public void Onclick_ChangeMap()
 	{
-		ClientSend.SendGoToNewMap(new MapChar()
-		{
-			MapId = screen.charMainObj.GetComponent<Char>().CurrentMap,
-			X = (int)screen.charMainObj.GetComponent<Char>().CharacterPos.x,
-			Y = (int)screen.charMainObj.GetComponent<Char>().CharacterPos.y,
-			RoomIndex = screen.charMainObj.GetComponent<Char>().RoomIndex
-		});
+		UiManager.Instance.ShowPopUpKhuVuc();
 	}
 	
 	public void LoadInfoMap(string MapName, int khuv)
 	{
+		// The map name and room index are shown on two lines, with "Kênh: " before the room.
+		txtMapName.text = MapName + "\nKênh: "+ khuv;
 	}
 
 	#endregion
@@ -115,7 +104,7 @@ public class PanelMiniMap : Panelbase
 
 	private void RemoveRedDotAction(int id)
 	{
-		(screen.myMenuSelect as PanelMenu).RemoveRedDot(id); 
+		UiManager.Instance.RemoveDotActionFormList(id);
 	}
 
 	private void SetupButtonReotAction(List<int> data)

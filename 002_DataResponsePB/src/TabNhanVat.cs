@@ -20,6 +20,7 @@ public class TabNhanVat : PopupBase
     [SerializeField] private TextMeshProUGUI expText;
     [SerializeField] private List<Button> listBtnHeader;
     private Button lastbtnHeader;
+    private bool isInitialized;
 
     private UiHanhTrang uiHanhTrang;
     private UiTiemNang _uiTiemNang;
@@ -94,6 +95,7 @@ public class TabNhanVat : PopupBase
     /// </summary>
     public override void Init(UiManager _uiManager)
     {
+        base.Init(_uiManager);
         // Static events: every subscription added here stays attached to UiManager until it is
         // removed.
         UiManager.OnUpdateInventory += UpdateListrangBi;
@@ -106,8 +108,8 @@ public class TabNhanVat : PopupBase
 
         _currentStats = new();
 
-        onSpriteBtn = AssetsLoader.Instance.onAtlasBtn.GetSprite("tab_btn_on");
-        offSpriteBtn = AssetsLoader.Instance.onAtlasBtn.GetSprite("tab_btn_off");
+        onSpriteBtn = uiManager.onSpriteBtn;
+        offSpriteBtn = uiManager.offSpriteBtn;
 
         btnCopyFakeId.onClick.RemoveAllListeners();
         btnCopyFakeId.onClick.AddListener(CopyfakeId);
@@ -153,8 +155,6 @@ public class TabNhanVat : PopupBase
     
     public override void Show()
     {
-        uiManager.ChangeTabForge(true);
-
         // Start with the ID cleared and the copy button disabled, so a missing or zero PlayerId
         // never leaves the previous value copyable.
         btnCopyFakeId.interactable = default;

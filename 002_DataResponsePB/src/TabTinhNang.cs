@@ -13,6 +13,7 @@ public class TabTinhNang : PopupBase
     [SerializeField] private UnityEngine.UI.Button closeBtn;
     [SerializeField] private UnityEngine.UI.Button closeBigBtn;
     private UnityEngine.UI.Button lastbtnHeader;
+    private bool isInitialized;
 
     private UiBanBe uiBanBe;
     private UiToDoi uiToDoi;
@@ -64,7 +65,6 @@ public class TabTinhNang : PopupBase
 
     public override void Show()
     {
-        uiManager.ChangeTabForge(true);
         // The listeners are reset on every Show, so each close button calls Close exactly once.
         closeBtn.onClick.RemoveAllListeners();
         closeBtn.onClick.AddListener(Close);

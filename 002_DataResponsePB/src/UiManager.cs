@@ -105,6 +105,11 @@ public partial class UiManager : MonoBehaviour
     public PanelPbBoss panelPbBoss;
     public PanelActionBtn panelActionBtn;
     /// <summary>
+    /// Sprites of a selected and an unselected header tab, shared by the tabbed screens.
+    /// </summary>
+    public Sprite onSpriteBtn;
+    public Sprite offSpriteBtn;
+    /// <summary>
     /// Starts empty rather than null, so it can be enumerated or cleared before the server sends
     /// any data.
     /// </summary>
