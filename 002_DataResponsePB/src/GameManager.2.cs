@@ -401,6 +401,7 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	/// object that manager holds at the time.
 	/// </summary>
 	public MyPlayer MyPlayerRef => Pet_Tabs_Manager.Instance.myPlayer;
+	public MyInventory MyInventoryRef => _myInventory;
 	/// <summary>
 	/// Like the members below, this forwards to another singleton's Instance and keeps no reference
 	/// of its own.

@@ -4,8 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Money bar. While it is shown, it is the single receiver of ClientManager's money-change
-/// callback.
+/// Money bar. While it is shown, it listens to the inventory's money changes.
 /// </summary>
 public class PanelMoney : MonoBehaviour
 {
@@ -27,20 +26,17 @@ public class PanelMoney : MonoBehaviour
 
     public void Show(Transform master)
     {
-        // This assignment replaces any other receiver. Close clears it on disable, so another
-        // panel's handler is lost too.
-        ClientManager.instance.act_ReceiveChangeMoney = UpdateMoney;
-        var myChar = DataHelper.GetMainCharacter();
-        txtGold.text = Ultility.ConvertMoneyUnitMoney(myChar.GoldBag);
-        txtSilver.text = Ultility.ConvertMoneyUnitMoney(myChar.SilverBag);
-        txtDiamond.text = Ultility.FormatNumber(myChar.DiamondBag) + "";
-        txtHoatDong.text = myChar.Activepoint + "";
-        txtNgoc.text = Ultility.ConvertMoneyUnitMoney(myChar.VipPoint);
+        // Subscribes to the inventory's money changes; Close removes the subscription on disable.
+        GameManager.Instance.MyInventoryRef.AddSub_UpdateMoney(UpdateMoney);
+        var myChar = GameManager.Instance.MyInventoryRef;
+        txtGold.text = Utils.ConvertMoneyUnitMoney(myChar.MoneyGold);
+        txtSilver.text = Utils.ConvertMoneyUnitMoney(myChar.MoneySilver);
+        txtDiamond.text = Utils.FormatNumber(myChar.MoneyDiamond) + "";
+        txtHoatDong.text = myChar.DiemNangDong + "";
+        txtNgoc.text = Utils.ConvertMoneyUnitMoney(myChar.KimCuongDo);
         
-        // The activity-point slot is shown only at level 40 and above. The jade slot follows the
-        // roulette's act_active flag.
-        txtHoatDong.transform.parent.gameObject.SetActive(DataHelper.GetMainCharacter().Level >= 40);
-        txtNgoc.transform.parent.gameObject.SetActive(Usecase_Roulette.instance.act_active);
+        // The activity-point slot is shown only at level 40 and above.
+        txtHoatDong.transform.parent.gameObject.SetActive(GameManager.Instance.MyPlayerRef.GetProperties().PlayerLevel >= 40);
         
         SetupPanel(master);
     }
@@ -62,7 +58,7 @@ public class PanelMoney : MonoBehaviour
 
     private void Close()
     {
-        ClientManager.instance.act_ReceiveChangeMoney = null;
+        GameManager.Instance.MyInventoryRef.RemoveSub_UpdateMoney(UpdateMoney);
     }
 
 
@@ -70,31 +66,18 @@ public class PanelMoney : MonoBehaviour
 
     private void UpdateMoney(Struct_UpdateMoney data)
     {
-        // Money types not listed here are ignored. Diamonds use FormatNumber and activity points
-        // use plain ToString, while the other types use the money-unit format.
-        switch ((MoneyType)data.type)
-        {
-            case MoneyType.Bac:
-                txtSilver.text = Ultility.ConvertMoneyUnitMoney(data.value);
-                break;
-            case MoneyType.Vang:
-                txtGold.text = Ultility.ConvertMoneyUnitMoney(data.value);
-                break;
-            case MoneyType.NgocKhoa:
-                txtDiamond.text = Ultility.FormatNumber(data.value) + "";
-                break;
-            case MoneyType.HoatDong:
-                txtHoatDong.text = data.value.ToString();
-                break;
-            case MoneyType.ChanhKhi:
-                txtNgoc.text = Ultility.ConvertMoneyUnitMoney(data.value);
-                break;
-        }
+        // Diamonds use FormatNumber and activity points use plain ToString, while the other
+        // amounts use the money-unit format.
+        txtSilver.text = Utils.ConvertMoneyUnitMoney(data.Silver);
+        txtGold.text = Utils.ConvertMoneyUnitMoney(data.Gold);
+        txtDiamond.text = Utils.FormatNumber(data.Diamond) + "";
+        txtHoatDong.text = data.Operation.ToString();
+        txtNgoc.text = Utils.ConvertMoneyUnitMoney(data.Ruby);
     }
     
     private void Onclick_BtnPlus()
     {
-        screen.ChooseBottomPanel((int)PanelBannerList.ShopNgoc);
+        _parent.ShowPopupNapTien();
     }
 
     #endregion
