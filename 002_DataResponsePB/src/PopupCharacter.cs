@@ -52,12 +52,12 @@ public class PopupCharacter : PopupBase
         btnClose.onClick.RemoveAllListeners();
         btnClose.onClick.AddListener(() =>
         {
-            animationUiEffect.CloseUi(CloseLogic);
+            Close();
         });
         btnCloseBig.onClick.RemoveAllListeners();
         btnCloseBig.onClick.AddListener(() =>
         {
-            animationUiEffect.CloseUi(CloseLogic);
+            Close();
         });
     }
     
@@ -121,13 +121,19 @@ public class PopupCharacter : PopupBase
 
         OffAllTab();
 
-        _txtSucManh.text = $"{General.GetSucManh()}";
-        tabNhanVat.InitTab();
+        _txtSucManh.text = $"{(GameManager.Instance.MyPlayerRef.GetProperties() as MyPlayerProperties)?.TotalCombatPower}";
+        tabNhanVat.Show();
         Onclick_BtnTab(0, ListTabBtn[0]);
         // Registered on every Show and removed in Close, so each Show must be matched by a Close
         // or the handler is registered twice.
-        EventDispatcher.Instance.RegisterListener(EventID.PopupChacracterShowSuccess, (param) =>
-        {
+        uiManager.AddHandlePopupCharacterShowSuccess(OnPopupCharacterShowSuccess);
+    }
+
+    /// <summary>
+    /// Opens the tab whose index UiManager passes once the character popup is shown.
+    /// </summary>
+    private void OnPopupCharacterShowSuccess(int param)
+    {
             if (uiManager.PopupActive.Count > 0)
             {
                 for (int i = 0; i < uiManager.PopupActive.Count; i++)
@@ -142,10 +148,9 @@ public class PopupCharacter : PopupBase
             }
 
           
-            // The event parameter must be a boxed int that is a valid index into ListTabBtn.
+            // The event parameter must be a valid index into ListTabBtn.
             int currId = (int)param;
             Onclick_BtnTab(currId, ListTabBtn[currId]);
-        });
     }
 
     public override void Close()
@@ -168,7 +173,7 @@ public class PopupCharacter : PopupBase
         }
 
         UiManager.Instance.HideUiByName(UiManager.UiName.popupCharacter);
-        EventDispatcher.Instance.RemoveListener(EventID.PopupChacracterShowSuccess);
+        uiManager.RemoveHandlePopupCharacterShowSuccess(OnPopupCharacterShowSuccess);
     }
 
     /// <summary>
@@ -307,25 +312,10 @@ public class PopupCharacter : PopupBase
 
     public void ShowTabTinNhan()
     {
-        // Fetches the chat partner first unless the login type is not Logout and a private-chat id
-        // is stored; the stored id is read even when the key is missing.
-        if (!(PlayerPrefs.GetInt(UserGuid.LoginType) != (int)LoginType.Logout && PlayerPrefs.HasKey(UserGuid.IdChatRieng)))
-        {
-            LoadingCircleController.Instance.ShowLoadingCircle(0.2f);
-            GameController.Instance.SendRequestFriendPlayerById((infoData) =>
-            {
-                LoadingCircleController.Instance.HideLoadingCircle();
-                PlayerProperties playerProperties = PlayerProperties.ReadInforPB(infoData);
-                ShowChatRieng(playerProperties);
-            }, WaitUplaoad.nuul, 5f, PlayerPrefs.GetString(UserGuid.IdChatRieng));
-        }
-        else
-        {
-            _popup.gameObject.SetActive(false);
-            _popup.localScale = Vector3.zero;
-            OffAllTab();
-            BtnTabIcon(3, ListTabBtn[3]);
-        }
+        _popup.gameObject.SetActive(false);
+        _popup.localScale = Vector3.zero;
+        OffAllTab();
+        BtnTabIcon(3, ListTabBtn[3]);
     }
 
     public void ShowChatRieng(PlayerProperties playerProperties)

@@ -853,4 +853,66 @@ public partial class UiManager : MonoBehaviour
     {
         GameManager.Instance._subUpdateMyProperties -= action;
     }
+
+    /// <summary>
+    /// Names of the UI objects that screens look up by name.
+    /// </summary>
+    public enum UiName
+    {
+        popupCharacter,
+        popupNoticeFight
+    }
+
+    UnityAction<int> _subPopupCharacterShowSuccess;
+
+    /// <summary>
+    /// The popups open under this manager now.
+    /// </summary>
+    public List<PopupBase> PopupActive => new List<PopupBase>(GetComponentsInChildren<PopupBase>(false));
+
+    [HideMono]
+    public void AddHandlePopupCharacterShowSuccess(UnityAction<int> action)
+    {
+        _subPopupCharacterShowSuccess += action;
+    }
+
+    [HideMono]
+    public void RemoveHandlePopupCharacterShowSuccess(UnityAction<int> action)
+    {
+        _subPopupCharacterShowSuccess -= action;
+    }
+
+    /// <summary>
+    /// Tells the character popup which tab to open once it is shown.
+    /// </summary>
+    [HideMono]
+    public void CallPopupCharacterShowSuccess(int tabId)
+    {
+        _subPopupCharacterShowSuccess?.Invoke(tabId);
+    }
+
+    /// <summary>
+    /// Brings back the in-game HUD once no popup is left open.
+    /// </summary>
+    [HideMono]
+    public void OpenMainGame()
+    {
+        canvasInfo?.gameObject.SetActive(true);
+        panelCanvasInfoFreze?.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Hides the popups under this manager whose object carries the given name.
+    /// </summary>
+    [HideMono]
+    public void HideUiByName(UiName uiName)
+    {
+        foreach (PopupBase popup in GetComponentsInChildren<PopupBase>(true))
+        {
+            if (popup.name == uiName.ToString())
+            {
+                popup.gameObject.SetActive(false);
+            }
+        }
+    }
 }

@@ -101,11 +101,34 @@ namespace UnityEngine.UI
         public int fontSize { get; set; } = 14;
     }
 
+    // ColorBlock: the tint colours of a Selectable's states.
+    public struct ColorBlock
+    {
+        public Color normalColor;
+        public Color highlightedColor;
+        public Color pressedColor;
+        public Color selectedColor;
+        public Color disabledColor;
+        public float colorMultiplier;
+        public float fadeDuration;
+        public static ColorBlock defaultColorBlock => new ColorBlock
+        {
+            normalColor = Color.white,
+            highlightedColor = new Color(0.9607843f, 0.9607843f, 0.9607843f, 1f),
+            pressedColor = new Color(0.7843137f, 0.7843137f, 0.7843137f, 1f),
+            selectedColor = new Color(0.9607843f, 0.9607843f, 0.9607843f, 1f),
+            disabledColor = new Color(0.7843137f, 0.7843137f, 0.7843137f, 0.5019608f),
+            colorMultiplier = 1f,
+            fadeDuration = 0.1f
+        };
+    }
+
     public class Selectable : UIBehaviour
     {
         public bool interactable { get; set; } = true;
         public Graphic targetGraphic { get; set; }
         public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
+        public ColorBlock colors { get; set; } = ColorBlock.defaultColorBlock;
         public virtual void Select() => EventSystem.current?.SetSelectedGameObject(gameObject);
         public bool IsInteractable() => interactable && isActiveAndEnabled;
     }
