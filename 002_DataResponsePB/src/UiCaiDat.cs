@@ -38,7 +38,7 @@ public class UiCaiDat : PopupBase
 
     public override void Close()
     {
-        _uiManager.CloseSubPopup();
+        base.Close();
     }
 
     public override void Dispose()
@@ -176,14 +176,14 @@ public class UiCaiDat : PopupBase
         // unchanged.
         switch ((Enum_ScreenRatio)arg0)
         {
-            case Enum_ScreenRatio.canhchuan:
-                OptionsManager.Instance.ScreenRatio = Enum_ScreenRatio.canhchuan;
+            case Enum_ScreenRatio.w800_h338:
+                OptionsManager.Instance.ScreenRatio = Enum_ScreenRatio.w800_h338;
                 break;
-            case Enum_ScreenRatio.canhto:
-                OptionsManager.Instance.ScreenRatio = Enum_ScreenRatio.canhto;
+            case Enum_ScreenRatio.w1200_h506:
+                OptionsManager.Instance.ScreenRatio = Enum_ScreenRatio.w1200_h506;
                 break;
-            case Enum_ScreenRatio.canhdai:
-                OptionsManager.Instance.ScreenRatio = Enum_ScreenRatio.canhdai;
+            case Enum_ScreenRatio.w1600_h675:
+                OptionsManager.Instance.ScreenRatio = Enum_ScreenRatio.w1600_h675;
                 break;
         }
     }
@@ -213,6 +213,16 @@ public class UiCaiDat : PopupBase
         _hienThiDiChuyenAnalog.isOn = arg0;
     }
 
+    private void OnChangeScreenRatio(Enum_ScreenRatio arg0)
+    {
+        _screenRatio.value = (int)arg0;
+    }
+
+    private void OnChangeToggleFullscreen(bool arg0)
+    {
+        _toggleFullscreen.isOn = arg0;
+    }
+
     public override void Show()
     {
         gameObject.SetActive(true);
@@ -233,7 +243,6 @@ public class UiCaiDat : PopupBase
         // The ratio choice is locked while the mode is MaximizedWindow; fullscreen shows as on for
         // every mode except Windowed.
         _screenRatio.interactable = OptionsManager.Instance.CheDoToanManHinh != FullScreenMode.MaximizedWindow;
-        _screenRatio.SetEnabledColor();
 
         _toggleFullscreen.isOn = OptionsManager.Instance.CheDoToanManHinh != FullScreenMode.Windowed;
         // The fullscreen toggle is disabled inside the Windows editor, and the window-only panel

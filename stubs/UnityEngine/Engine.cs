@@ -138,6 +138,8 @@ namespace UnityEngine
         public static void UnloadUnusedAssets() { }
     }
 
+    public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
+
     public static class Screen
     {
         public static int width { get; set; } = 1920;
@@ -145,6 +147,7 @@ namespace UnityEngine
         public static Rect safeArea => new Rect(0, 0, width, height);
         public static int sleepTimeout { get; set; }
         public static bool fullScreen { get; set; }
+        public static FullScreenMode fullScreenMode { get; set; } = FullScreenMode.FullScreenWindow;
         public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
