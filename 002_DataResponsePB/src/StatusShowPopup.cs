@@ -1,5 +1,6 @@
 /// <summary>
-/// Open/close state of a popup that animates in and out (UeThoPopup, PopupCommunicate).
+/// Open/close state of a popup that animates in and out (PopupBase._status, UeThoPopup,
+/// PopupCommunicate).
 /// </summary>
 public enum StatusShowPopup
 {

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
-using DigitalRuby.LightningBolt;
 using DG.Tweening;
-using Dorlavel;
 using Newtonsoft.Json;
-using SharebasicProto;
-using SkyUI;
 using Spine.Unity;
 using TMPro;
 using UnityEngine;
@@ -24,6 +20,7 @@ public class TabNhanVat : PopupBase
     [SerializeField] private TextMeshProUGUI expText;
     [SerializeField] private List<Button> listBtnHeader;
     private Button lastbtnHeader;
+    private bool isInitialized;
 
     private UiHanhTrang uiHanhTrang;
     private UiTiemNang _uiTiemNang;
@@ -98,6 +95,7 @@ public class TabNhanVat : PopupBase
     /// </summary>
     public override void Init(UiManager _uiManager)
     {
+        base.Init(_uiManager);
         // Static events: every subscription added here stays attached to UiManager until it is
         // removed.
         UiManager.OnUpdateInventory += UpdateListrangBi;
@@ -110,8 +108,8 @@ public class TabNhanVat : PopupBase
 
         _currentStats = new();
 
-        onSpriteBtn = AssetsLoader.Instance.onAtlasBtn.GetSprite("tab_btn_on");
-        offSpriteBtn = AssetsLoader.Instance.onAtlasBtn.GetSprite("tab_btn_off");
+        onSpriteBtn = uiManager.onSpriteBtn;
+        offSpriteBtn = uiManager.offSpriteBtn;
 
         btnCopyFakeId.onClick.RemoveAllListeners();
         btnCopyFakeId.onClick.AddListener(CopyfakeId);
@@ -147,18 +145,16 @@ public class TabNhanVat : PopupBase
 
         // These calls run after the lookup loop so that every field is filled before a sub-tab can
         // reach back through its getters.
-        uiHanhTrang.Init(this);
-        uiTiemNang.Init(this);
-        uiBiThuat.Init(this);
-        uiNhanThuat.Init(this);
-        uiSoSuuTam.Init(this);
-        uiXemThongTin.Init(this);
+        uiHanhTrang.Init(uiManager);
+        uiTiemNang.Init(uiManager);
+        uiBiThuat.Init(uiManager);
+        uiNhanThuat.Init(uiManager);
+        uiSoSuuTam.Init(uiManager);
+        uiXemThongTin.Init(uiManager);
     }
     
     public override void Show()
     {
-        uiManager.ChangeTabForge(true);
-
         // Start with the ID cleared and the copy button disabled, so a missing or zero PlayerId
         // never leaves the previous value copyable.
         btnCopyFakeId.interactable = default;

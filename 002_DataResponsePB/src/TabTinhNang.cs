@@ -1,5 +1,3 @@
-using Dorlavel;
-using SkyUI;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -15,6 +13,7 @@ public class TabTinhNang : PopupBase
     [SerializeField] private UnityEngine.UI.Button closeBtn;
     [SerializeField] private UnityEngine.UI.Button closeBigBtn;
     private UnityEngine.UI.Button lastbtnHeader;
+    private bool isInitialized;
 
     private UiBanBe uiBanBe;
     private UiToDoi uiToDoi;
@@ -59,14 +58,13 @@ public class TabTinhNang : PopupBase
                 uiCaiDat = arrChild[i].GetComponent<UiCaiDat>();
         }
 
-        uiBanBe.Init(this);
-        uiToDoi.Init(this);
-        uiCaiDat.Init(this);
+        uiBanBe.Init(uiManager);
+        uiToDoi.Init(uiManager);
+        uiCaiDat.Init(uiManager);
     }
 
     public override void Show()
     {
-        uiManager.ChangeTabForge(true);
         // The listeners are reset on every Show, so each close button calls Close exactly once.
         closeBtn.onClick.RemoveAllListeners();
         closeBtn.onClick.AddListener(Close);

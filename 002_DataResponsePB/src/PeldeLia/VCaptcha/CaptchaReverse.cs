@@ -4,8 +4,10 @@ using UnityEngine.UI;
 namespace PeldeLia.VCaptcha{
 	public class CaptchaReverse : MonoBehaviour {
 		private CaptchaManager _captchaManager;
-		/// <summary>Raised on a right answer; CaptchaManager listens to it.</summary>
-		public event System.Action<string> OnCaptchaSuccess;
+		/// <summary>
+		/// Raised with the answer when it is right; CaptchaManager listens to it.
+		/// </summary>
+		public event UnityEngine.Events.UnityAction<string> OnCaptchaSuccess;
 		public Text questionLabel;
 		public InputField inputAnswer;
 		public Button btnConfirm;
