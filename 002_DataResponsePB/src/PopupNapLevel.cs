@@ -53,7 +53,7 @@ public class PopupNapLevel : PopupBase
     public override void Init(UiManager _uiManager)
     {
         base.Init(_uiManager);
-        napLevelInfos = DataResourceJson.Instance.Get<NapLevelJson>("NapLevelList");
+        napLevelInfos = JsonConvert.DeserializeObject<List<NapLevelJson>>(LoadPrefab.Instance.Load<TextAsset>("NapLevelList").text);
         btnClose.onClick.AddListener(Close);
         btnBuy.onClick.AddListener(OnClickBuy);
     }
@@ -338,14 +338,13 @@ public class PopupNapLevel : PopupBase
             // count are not shown.
             if (i < gifts.Length)
             {
-                itemSlot[i].Init();
                 Debug.Log($"Init ItemSlotUI {gifts.Length}");
                 InitGiftSlot(itemSlot[i], gifts[i]);
             }
             else
             {
                 // Ẩn slot không có dữ liệu
-                itemSlot[i].RemoveItem();
+                itemSlot[i].Dispose();
                 itemSlot[i].gameObject.SetActive(false);
             }
         }
@@ -371,17 +370,8 @@ public class PopupNapLevel : PopupBase
         int itemId = int.Parse(array[2]);
         int enchantIndex = int.Parse(array[3].Replace(';', ' ').Replace(' ', ' ').Trim()); // Lấy enchant từ note
 
-        ItemBagModel itemBag = new()
-        {
-            InfoId = itemId,
-            Enchant = enchantIndex,
-            Quantity = (int)gift.number,
-            Level = gift.level
-        };
-
         // Init item icon
-        slot.Init();
-        slot.SetData(null, itemBag, null, true);
+        slot.InitShowSmallInfo(itemId, gift.number, enchantIndex, gift.descript);
     }
 
     /// <summary>
@@ -404,7 +394,7 @@ public class PopupNapLevel : PopupBase
         if (itemSlot == null) return;
         for (int i = 0; i < itemSlot.Count; i++)
         {
-            itemSlot[i].RemoveItem();
+            itemSlot[i].Dispose();
             itemSlot[i].gameObject.SetActive(false);
         }
     }

@@ -76,7 +76,6 @@ public class PopupPhuPhepSaoDen : PopupBase
 
     public override void Show()
     {
-        Canvas = UiManagerCanvasPopup.transform.parent.parent.GetComponent<Canvas>();
         base.Show();
     }
 }

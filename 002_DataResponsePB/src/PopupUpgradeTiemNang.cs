@@ -108,7 +108,7 @@ public class PopupUpgradeTiemNang : PopupBase
     public void LogInfo(int type, string _point)
     {
         long outvalue;
-        long pIn = Z.Pridanor.GlobalBase.MainPlayer.point;
+        long pIn = PlayerManager.Instance.MyAttributes.AttributesRemain;
         if (pIn == 0L || type > 4 || type < 0) { Close(); return; }
         pointCanInput = 0L;
         txtSatThuong.text = "0%";
@@ -127,7 +127,7 @@ public class PopupUpgradeTiemNang : PopupBase
                 titlePopup.text = "Nhân Hóa Sát Thương";
                 // The (int) cast truncates a point total beyond int range before it is widened
                 // back to long.
-                pointCanInput = (int)Z.Pridanor.GlobalBase.MainPlayer.point;
+                pointCanInput = (int)PlayerManager.Instance.MyAttributes.AttributesRemain;
                 BtnSend.gameObject.SetActive(pointCanInput > 0);
                 if (!long.TryParse(_point, out outvalue)) outvalue = 0;
                 // Stored values are in tenths of a percent, e.g. 125 shows as 12.5%.
@@ -137,7 +137,7 @@ public class PopupUpgradeTiemNang : PopupBase
                 titlePopup.text = "Nhân Hóa Kỹ Năng";
                 if (!long.TryParse(_point, out outvalue)) outvalue = 0;
                 long maxPointSkill = 75;
-                long point = Z.Pridanor.GlobalBase.MainPlayer.point;
+                long point = PlayerManager.Instance.MyAttributes.AttributesRemain;
                 // Skill points cap at 75 in total; the cap is what remains below 75, bounded by
                 // the player's points, e.g. 60 stored and 100 owned gives 15.
                 pointCanInput = Math.Min(_point.CompareTo("0") == 0 ? maxPointSkill : maxPointSkill - outvalue, point);
@@ -158,14 +158,14 @@ public class PopupUpgradeTiemNang : PopupBase
             case 2:
                 titlePopup.text = "Khai Mở HP";
                 if (!long.TryParse(_point, out outvalue)) outvalue = 0;
-                pointCanInput = Z.Pridanor.GlobalBase.MainPlayer.point;
+                pointCanInput = PlayerManager.Instance.MyAttributes.AttributesRemain;
                 BtnSend.gameObject.SetActive(pointCanInput > 0);
                 txtHp.text = outvalue.ToString();
                 break;
             case 3:
                 titlePopup.text = "Khai Mở MP";
                 if (!long.TryParse(_point, out outvalue)) outvalue = 0;
-                pointCanInput = Z.Pridanor.GlobalBase.MainPlayer.point;
+                pointCanInput = PlayerManager.Instance.MyAttributes.AttributesRemain;
                 BtnSend.gameObject.SetActive(pointCanInput > 0);
                 txtMp.text = outvalue.ToString();
                 break;
@@ -185,21 +185,21 @@ public class PopupUpgradeTiemNang : PopupBase
                         case 1:
                             titlePopup.text = "Nhân Hóa Chí Mạng";
                             if (!long.TryParse(item2[0], out outvalue)) outvalue = 0;
-                            pointCanInput = Z.Pridanor.GlobalBase.MainPlayer.point;
+                            pointCanInput = PlayerManager.Instance.MyAttributes.AttributesRemain;
                             txtStChiMang.text = $"{outvalue / 10f}%";
                             BtnSend.gameObject.SetActive(pointCanInput > 0);
                             break;
                         case 2:
                             titlePopup.text = "Nhân Hóa Sát Thương";
                             if (!long.TryParse(item2[0], out outvalue)) outvalue = 0;
-                            pointCanInput = Z.Pridanor.GlobalBase.MainPlayer.point;
+                            pointCanInput = PlayerManager.Instance.MyAttributes.AttributesRemain;
                             txtSatThuong.text = outvalue / 10f + "%";
                             BtnSend.gameObject.SetActive(pointCanInput > 0);
                             break;
                         case 3:
                             titlePopup.text = "Nhân Hóa Xuyên Thấu";
                             if (!long.TryParse(item2[0], out outvalue)) outvalue = 0;
-                            pointCanInput = Z.Pridanor.GlobalBase.MainPlayer.point;
+                            pointCanInput = PlayerManager.Instance.MyAttributes.AttributesRemain;
                             txtGiamSatThuong.text = $"{outvalue / 10f}%";
                             BtnSend.gameObject.SetActive(pointCanInput > 0);
                             break;
@@ -210,7 +210,7 @@ public class PopupUpgradeTiemNang : PopupBase
                             // 4 leaves at most 20 to spend.
                             long maxPoint = n1 == 9 ? 300 : 500;
                             long outvalue1 = n2;
-                            pointCanInput = Math.Min(Z.Pridanor.GlobalBase.MainPlayer.point, maxPoint - outvalue1);
+                            pointCanInput = Math.Min(PlayerManager.Instance.MyAttributes.AttributesRemain, maxPoint - outvalue1);
                             BtnSend.gameObject.SetActive(pointCanInput > 0);
                             outvalue1 = Math.Min(outvalue1, maxPoint);
                             string numText = (outvalue1 / 10f).ToString();
@@ -233,14 +233,14 @@ public class PopupUpgradeTiemNang : PopupBase
                         case 80:
                             titlePopup.text = "Khai Mở HP";
                             if (!long.TryParse(item2[0], out outvalue)) outvalue = 0;
-                            pointCanInput = Z.Pridanor.GlobalBase.MainPlayer.point;
+                            pointCanInput = PlayerManager.Instance.MyAttributes.AttributesRemain;
                             BtnSend.gameObject.SetActive(pointCanInput > 0);
                             txtHp.text = outvalue.ToString();
                             break;
                         case 81:
                             titlePopup.text = "Khai Mở MP";
                             if (!long.TryParse(item2[0], out outvalue)) outvalue = 0;
-                            pointCanInput = Z.Pridanor.GlobalBase.MainPlayer.point;
+                            pointCanInput = PlayerManager.Instance.MyAttributes.AttributesRemain;
                             BtnSend.gameObject.SetActive(pointCanInput > 0);
                             txtMp.text = outvalue.ToString();
                             break;

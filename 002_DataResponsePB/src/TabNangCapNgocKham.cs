@@ -131,9 +131,9 @@ public class TabNangCapNgocKham : PopupBase
 				_txtNguyenLieuReq.text = $"x{req.Nguyen_Lieu_Nang_Cap}";
 
 				_nguyenLieuSlotUi.LoadItemData((int)ItemType.NguyenLieu);
-				_nguyenLieuSlotUi.Id = 1;
+				_nguyenLieuSlotUi.IdItem = 1;
 				_coMayManSlotUi.LoadItemData((int)ItemType.CoMayMan);
-				_coMayManSlotUi.Id = 2;
+				_coMayManSlotUi.IdItem = 2;
 			}
 			// Stops after the first matching row even when it has no entry for lvlNext, so a later
 			// row with the same count is never read.
@@ -170,20 +170,20 @@ public class TabNangCapNgocKham : PopupBase
 		
 		foreach (var itemSlotUi in _ngocKhamSlot)
 		{
-			itemSlotUi.OnDispose();
+			itemSlotUi.Dispose();
 		}
 	
-		if (nextNgocKhamSlot) nextNgocKhamSlot.OnDispose();
+		if (nextNgocKhamSlot) nextNgocKhamSlot.Dispose();
 		
 		// Each passed slot's Id is recorded in order, so _listNgocNangCap lines up with
 		// _ngocKhamSlot by index.
 		foreach (var itemSlotUI in itemSlotUIs)
 		{
-			_listNgocNangCap.Add(itemSlotUI.Id);
+			_listNgocNangCap.Add(itemSlotUI.IdItem);
 			
 			if (nextNgocKhamSlot)
 			{
-				nextNgocKhamSlot.InitData(0);
+				nextNgocKhamSlot.InitShowSmallInfo(0, 0);
 			}
 		}
 		
@@ -192,13 +192,13 @@ public class TabNangCapNgocKham : PopupBase
 		{
 			if (i >= itemSlotUIs.Count)
 			{
-				_ngocKhamSlot[i].OnDispose();
+				_ngocKhamSlot[i].Dispose();
 				continue;
 			}
 			
-			_ngocKhamSlot[i].ClearData();
+			_ngocKhamSlot[i].Dispose();
 			_ngocKhamSlot[i].nangCap = false;
-			_ngocKhamSlot[i].InitData(itemSlotUIs[i].Id, itemSlotUIs[i].Value);
+			_ngocKhamSlot[i].InitShowSmallInfo((int)itemSlotUIs[i].IdItem, itemSlotUIs[i].valueCount);
 		}
 
 		// Must run after _listNgocNangCap is rebuilt, since the filled-gem count selects the cost
@@ -264,7 +264,7 @@ public class TabNangCapNgocKham : PopupBase
 	{
 		var List = new List<long>();
 		foreach (var ngoc in _ngocKhamSlot)
-			List.Add(ngoc.Id);
+			List.Add(ngoc.IdItem);
 
 		return List;
 	}

@@ -62,13 +62,13 @@ public class TabTaiChe : PopupBase
 		dUC_LO_INFO_JSONs.Add(dUC_LO_INFO_JSON);
 
 
-		equipSlot.Init();
-		nextEquipSlot.Init();
+		equipSlot.Dispose();
+		nextEquipSlot.Dispose();
 
 		// Only resets a popup kept from an earlier Show; on first Init it is null.
 		if (popupCuongHoa != null)
 		{
-			popupCuongHoa.OnReset();
+			popupCuongHoa.SetupBagTaiChe();
 		}
 
 		SetupText();
