@@ -119,8 +119,8 @@ public class TabDotPha : PopupBase
     {
         if (popupCuongHoa == null)
             return;
-        equipSlot.ClearItemInBag();
-        DaThanSyvazaSlot.ClearItemInBag();
+        equipSlot.Dispose();
+        DaThanSyvazaSlot.Dispose();
         popupCuongHoa.RemoveInputEquip(this);
         popupCuongHoa.RemoveInputDaThanSyvaza(this);
         uiManager.audioManager.Play(uiManager.audioManager.listSFX[9]);
@@ -162,8 +162,8 @@ public class TabDotPha : PopupBase
 
     public void ClearItemSlotDotPha()
     {
-        equipSlot?.ClearItemInBag();
-        DaThanSyvazaSlot?.ClearItemInBag();
+        equipSlot?.Dispose();
+        DaThanSyvazaSlot?.Dispose();
     }
 
     /// <summary>
@@ -299,7 +299,7 @@ public class TabDotPha : PopupBase
             ReloadText();
         }
         // Id 12 selects the stone slot's count and level, any other id the equipment slot's.
-        SetupText(id == 12 ? DaThanSyvazaSlot.count : equipSlot.count,id == 12 ? DaThanSyvazaSlot.level : equipSlot.level);
+        SetupText(id == 12 ? DaThanSyvazaSlot.valueCount : equipSlot.valueCount,id == 12 ? DaThanSyvazaSlot.level : equipSlot.level);
     }
 
     /// <summary>
@@ -311,7 +311,7 @@ public class TabDotPha : PopupBase
 
         if(id ==-1 )
         {
-            equipSlot.ClearItemInBag();
+            equipSlot.Dispose();
         }
         else
         {
@@ -320,7 +320,7 @@ public class TabDotPha : PopupBase
             int maxDaThan = itemsdotpha[equipSlot.level].numberDaThanSyvaza;
             if(DaThanSyvazaSlot.level != maxDaThan)
             {
-                DaThanSyvazaSlot.ClearItemInBag();
+                DaThanSyvazaSlot.Dispose();
             }
 
             var data = DaThanSyvazaSlot.itemSlotUIs;
@@ -335,7 +335,7 @@ public class TabDotPha : PopupBase
 
         if(dotPhaJson != null)
         {
-            SetupText(equipSlot.count,equipSlot.level);
+            SetupText(equipSlot.valueCount,equipSlot.level);
         }
     }
 
@@ -364,7 +364,7 @@ public class TabDotPha : PopupBase
             item.GetComponent<PopupItemSlot>().Init(uiManager, this);
             uiManager.ShowPopupNoButton(item);
 
-            DaThanSyvazaSlot.ClearItemInBag();
+            DaThanSyvazaSlot.Dispose();
             DaThanSyvazaSlot.itemSlotUIs.Clear();
             var items = m_pack.GetItems();
             items = items.FindAll(x => x.itemSlotUI.protoId == 1018);
@@ -458,7 +458,7 @@ public class TabDotPha : PopupBase
             TextUtils.InvokeSetCdnLimitColor(DaThanSyvazaReq, c);
             // The stone count turns the true color when the slot holds at least the required
             // number.
-            if(matchValue <= DaThanSyvazaSlot.count)
+            if(matchValue <= DaThanSyvazaSlot.valueCount)
             {
                 ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_TRUE, out c);
                 TextUtils.InvokeSetCdnLimitColor(DaThanSyvazaReq, c);
@@ -501,7 +501,7 @@ public class TabDotPha : PopupBase
             UiManager.Instance.itemShort = equipSlot.itemInfo.itemSlotUI;
             ItemSlotUI itemDotPha = DaThanSyvazaSlot.itemInfo != null? DaThanSyvazaSlot.itemInfo.itemSlotUI : null;
             // The stone count must match exactly; more stones than required is rejected too.
-            if(dotPhaJson.numberDaThanSyvaza != DaThanSyvazaSlot.count)
+            if(dotPhaJson.numberDaThanSyvaza != DaThanSyvazaSlot.valueCount)
             {
                 ShowWarring("Chưa đủ số lượng đá đột phá!");
                 return;
@@ -518,8 +518,8 @@ public class TabDotPha : PopupBase
             // The selected stone fills equipDefId and equipId, and the equipment fills stuffId.
             var data = new messages.BreakthroughRequest{
                 equipDefId = (int)itemDotPha.protoId,
-                equipId = (int)itemDotPha.id,
-                stuffId = (int)equipSlot.id,
+                equipId = (int)itemDotPha.IdItem,
+                stuffId = (int)equipSlot.IdItem,
                 useSilver = _isUseSilver,
             };
              // Stored so UpgradeResporn can ignore results for other items.
@@ -565,14 +565,14 @@ public class TabDotPha : PopupBase
 
         PopupItemSlot popup = equipSlot.itemInfo.popup;
         
-        equipSlot.ClearItemInBag();
+        equipSlot.Dispose();
         // The equipment slot is rebuilt from its own item so the upgraded stats are shown, and the
         // used stones are cleared.
         equipSlot.CreatItemSlot(equipSlot.itemInfo.itemSlotUI);
         equipSlot.ShowItemSlotDetailBase(popup);
         equipSlot.EquipAttackInfo(popup);
 
-        DaThanSyvazaSlot.ClearItemInBag();
+        DaThanSyvazaSlot.Dispose();
         DaThanSyvazaSlot.itemSlotUIs.Clear();
         DaThanSyvazaSlot.LayoutElement.enabled = (false);
         DaThanSyvazaSlot.CancelSeclectItem();
@@ -583,7 +583,7 @@ public class TabDotPha : PopupBase
 
     public long GetEquipSlotId()
     {
-        return equipSlot.id;
+        return equipSlot.IdItem;
     }
 
     public void UpdateRespurce(long daThanSyvaza)

@@ -126,7 +126,7 @@ public class TabGhepNgoc : PopupBase
     
     public long GetEquipSlotId()
     {
-        return equipSlot.id;
+        return equipSlot.IdItem;
     }
     public ItemSlotUI GetEquipSlot()
     {
@@ -135,7 +135,7 @@ public class TabGhepNgoc : PopupBase
     
     int SoNgocCan()
     {
-       return PlayerInfoManager.Ins.GetMeltdownRequiredCount(equipSlot.infoId);
+       return PlayerInfoManager.Ins.GetMeltdownRequiredCount(equipSlot.idInfoItem);
     }
     
     /// <summary>
@@ -145,13 +145,13 @@ public class TabGhepNgoc : PopupBase
     void ResetCountText()
     {
         int soNgocCan = SoNgocCan();
-        if (equipSlot.countNgoc < soNgocCan)
+        if (equipSlot.valueCount < soNgocCan)
         {
-            inputCount.text = ZString.Format("<color=red>{0}<size=40>/{1}</size></color>", equipSlot.countNgoc, soNgocCan);
+            inputCount.text = ZString.Format("<color=red>{0}<size=40>/{1}</size></color>", equipSlot.valueCount, soNgocCan);
         }
         else
         {
-            inputCount.text = ZString.Format("{0}<size=40>/{1}</size>", equipSlot.countNgoc, soNgocCan);
+            inputCount.text = ZString.Format("{0}<size=40>/{1}</size>", equipSlot.valueCount, soNgocCan);
         }
     }
 
@@ -161,11 +161,11 @@ public class TabGhepNgoc : PopupBase
     /// </summary>
     public void ClearReq()
     {
-        equipSlot.id = -1;
-        equipSlot.infoId = -1;
-        equipSlot.countNgoc = -1;
+        equipSlot.IdItem = -1;
+        equipSlot.idInfoItem = -1;
+        equipSlot.valueCount = -1;
         nextEquipSlot.infoIdInput = -1;
-        nextEquipSlot.countNgoc = -1;
+        nextEquipSlot.valueCount = -1;
         ResetCountText();
 
 
@@ -199,7 +199,7 @@ public class TabGhepNgoc : PopupBase
     {
         if (SoVien >= SoNgocCan())
         {
-                CardsManager.Ins.MeltdownEquipment(new List<long>() { equipSlot.id });
+                CardsManager.Ins.MeltdownEquipment(new List<long>() { equipSlot.IdItem });
            
         }
         else
@@ -247,9 +247,9 @@ public class TabGhepNgoc : PopupBase
         List<long> list = new();
         if (value > 0)
         {
-            if (CardsManager.Ins.GetEquipment(equipSlot.id) != null)
+            if (CardsManager.Ins.GetEquipment(equipSlot.IdItem) != null)
             {
-                list.Add(CardsManager.Ins.GetEquipment(equipSlot.id).Id);
+                list.Add(CardsManager.Ins.GetEquipment(equipSlot.IdItem).Id);
             }
         }
         if (CardsManager.Ins.GetEquipment(id) != null)
@@ -270,7 +270,7 @@ public class TabGhepNgoc : PopupBase
         {
             if (SoVien >= SoNgocCan())
             {
-                CardsManager.Ins.MeltdownEquipment(new List<long>() { equipSlot.id });
+                CardsManager.Ins.MeltdownEquipment(new List<long>() { equipSlot.IdItem });
             }
             else
             {
@@ -371,8 +371,8 @@ public class TabGhepNgoc : PopupBase
         equipSlot.icon.color = itemSlotUI.icon.color;
         equipSlot.frontShadow.color = itemSlotUI.frontShadow.color;
         equipSlot.icon.sprite = itemSlotUI.icon.sprite;
-        equipSlot.id = itemSlotUI.id;
-        equipSlot.value = 0;
+        equipSlot.IdItem = itemSlotUI.IdItem;
+        equipSlot.valueCount = 0;
         // The slot's click handler re-selects the same bag item and ignores the id it is given.
         // Onclick_Upgrade relies on this handler.
         equipSlot.onClick = (idEquip) => { InputEquip(itemSlotUI); };
@@ -387,8 +387,8 @@ public class TabGhepNgoc : PopupBase
         equipSlot.txtLevelNgoc.transform.parent.gameObject.SetActive(true);
 
 
-        equipSlot.infoId = itemSlotUI.infoId;
-        equipSlot.txtLevelNgoc.text = "Lv." + EquipInfoManager.GetNgocLevel(equipSlot.infoId);
+        equipSlot.idInfoItem = itemSlotUI.idInfoItem;
+        equipSlot.txtLevelNgoc.text = "Lv." + EquipInfoManager.GetNgocLevel(equipSlot.idInfoItem);
         inputCount.transform.parent.gameObject.SetActive(true);
 
         ResetCountText();
@@ -430,8 +430,8 @@ public class TabGhepNgoc : PopupBase
         equipSlot.icon.color = itemSlotUI.icon.color;
         equipSlot.frontShadow.color = itemSlotUI.frontShadow.color;
         equipSlot.icon.sprite = itemSlotUI.icon.sprite;
-        equipSlot.id = itemSlotUI.id;
-        nextEquipSlot.countNgoc = 1;
+        equipSlot.IdItem = itemSlotUI.IdItem;
+        nextEquipSlot.valueCount = 1;
         equipSlot.onClick = (idEquip) => { InputEquip(itemSlotUI); };
 
         itemSlotUI.IsEquip = true;
@@ -446,8 +446,8 @@ public class TabGhepNgoc : PopupBase
         equipSlot.txtLevelNgoc.transform.parent.gameObject.SetActive(true);
 
 
-        equipSlot.infoId = itemSlotUI.info.Id;
-        equipSlot.txtLevelNgoc.text = "Lv." + EquipInfoManager.GetNgocLevel(equipSlot.infoId);
+        equipSlot.idInfoItem = itemSlotUI.info.Id;
+        equipSlot.txtLevelNgoc.text = "Lv." + EquipInfoManager.GetNgocLevel(equipSlot.idInfoItem);
         inputCount.transform.parent.gameObject.SetActive(true);
 
         ResetCountText();
@@ -509,14 +509,14 @@ public class TabGhepNgoc : PopupBase
     void OnClick_GhepNgocRong()
     {
         var itemSelectSlot =
-            (equipSlot.countNgoc + SoVien >= SoNgocCan()) ? equipSlot : nextEquipSlot;
+            (equipSlot.valueCount + SoVien >= SoNgocCan()) ? equipSlot : nextEquipSlot;
 
         equipSlot.onClick.Invoke(itemSelectSlot.id);
     }
 
     void OnClick_NangNgocVatPham()
     {
-        equipSlot.onClick.Invoke(equipSlot.id);
+        equipSlot.onClick.Invoke(equipSlot.IdItem);
     }
 
     IEnumerator RealoadBtn()

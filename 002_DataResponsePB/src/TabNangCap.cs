@@ -47,10 +47,10 @@ public class TabNangCap : PopupBase {
     private void ChangeTypeRyo() {
         if (IsUseXu) {
             IsUseXu = false;
-            CommonFunction.EnableButton(ToggleRyo, false);
+            ToggleRyo.interactable = false;
             ToggleRyo.transform.SetAsLastSibling();
 
-            CommonFunction.EnableButton(ToggleXu, true);
+            ToggleXu.interactable = true;
             ryoReq.gameObject.SetActive(true);
             ryoReq.transform.SetAsLastSibling();
             kcReq.gameObject.SetActive(false);
@@ -64,10 +64,10 @@ public class TabNangCap : PopupBase {
     private void ChangeTypeXu() {
         if (!IsUseXu) {
             IsUseXu = true;
-            CommonFunction.EnableButton(ToggleRyo, true);
+            ToggleRyo.interactable = true;
             ToggleXu.transform.SetAsLastSibling();
 
-            CommonFunction.EnableButton(ToggleXu, false);
+            ToggleXu.interactable = false;
             ryoReq.gameObject.SetActive(false);
             kcReq.transform.SetAsLastSibling();
             kcReq.gameObject.SetActive(true);
@@ -121,9 +121,9 @@ public class TabNangCap : PopupBase {
         // costs depend on the equipment.
         equipSlot.OnClearItem = (ui) =>
         {
-            equipSlot.info = null;
+            equipSlot._struct_InfoItemSlot = default;
             idTinhThachSlot = 0;
-            TinhThachSlot.info = null;
+            TinhThachSlot._struct_InfoItemSlot = default;
             ClearItemInBag(UiManager.Instance.openingEquipId);
             cUONG_HOA_INFO_JSON = null;
             ShowPopup();
@@ -147,14 +147,14 @@ public class TabNangCap : PopupBase {
         };
         TinhThachSlot.OnClearItem = (ui) =>
         {
-            TinhThachSlot.info = null;
+            TinhThachSlot._struct_InfoItemSlot = default;
             idTinhThachSlot = 0;
             ClearItemInBag(UiManager.Instance.openingTinhThachSlot);
         };
 
         nextEquipSlot.OnClickSlot = (ui) =>
         {
-            nextEquipSlot.info = null;
+            nextEquipSlot._struct_InfoItemSlot = default;
             ShowPopup();
         };
 
@@ -163,9 +163,9 @@ public class TabNangCap : PopupBase {
 
     public override void Show() {
         if (popupCuongHoa.Content.activeSelf == false) popupCuongHoa.Content.SetActive(true);
-        equipSlot.info = null;
-        TinhThachSlot.info = null;
-        nextEquipSlot.info = null;
+        equipSlot._struct_InfoItemSlot = default;
+        TinhThachSlot._struct_InfoItemSlot = default;
+        nextEquipSlot._struct_InfoItemSlot = default;
         idTinhThachSlot = 0;
         UiManager.Instance.ClosePopupUi(UiManager.Instance.grid_box_item_strengthen_nangcap);
         ClearReq();
@@ -202,9 +202,9 @@ public class TabNangCap : PopupBase {
     /// call.
     /// </summary>
     public void Show(PopupCuongHoa _popupCuongHoa, List<ItemSlotUI> itemSlotUIs) {
-        if (lastItemType != itemSlotUIs[0].info.ItemType) {
-            UpdateToggleVisibility(itemSlotUIs[0].info.ItemType);
-            lastItemType = itemSlotUIs[0].info.ItemType;
+        if (lastItemType != itemSlotUIs[0]._struct_InfoItemSlot.Type) {
+            UpdateToggleVisibility(itemSlotUIs[0]._struct_InfoItemSlot.Type);
+            lastItemType = itemSlotUIs[0]._struct_InfoItemSlot.Type;
         }
 
         PushItemInBag(UiManager.Instance.openingEquipId, 0);
@@ -212,11 +212,11 @@ public class TabNangCap : PopupBase {
 
         popupCuongHoa = _popupCuongHoa;
         popupCuongHoa.Content.SetActive(false);
-        equipSlot.UpdateData(itemSlotUIs[0].info);
-        TinhThachSlot.UpdateData(itemSlotUIs[1].info);
-        idTinhThachSlot = itemSlotUIs[1].info.Id;
-        PushItemInBag(UiManager.Instance.openingEquipId, itemSlotUIs[0].info.Id);
-        PushItemInBag(UiManager.Instance.openingTinhThachSlot, itemSlotUIs[1].info.Id);
+        equipSlot.Init(itemSlotUIs[0]._struct_InfoItemSlot);
+        TinhThachSlot.Init(itemSlotUIs[1]._struct_InfoItemSlot);
+        idTinhThachSlot = itemSlotUIs[1]._struct_InfoItemSlot.Id;
+        PushItemInBag(UiManager.Instance.openingEquipId, itemSlotUIs[0]._struct_InfoItemSlot.Id);
+        PushItemInBag(UiManager.Instance.openingTinhThachSlot, itemSlotUIs[1]._struct_InfoItemSlot.Id);
         Show();
     }
 
@@ -304,9 +304,9 @@ public class TabNangCap : PopupBase {
     /// </summary>
     public void PushItemInBag(long id, long value) {
         if (id == UiManager.Instance.openingEquipId) {
-            equipSlot.info = null;
+            equipSlot._struct_InfoItemSlot = default;
         } else if (id == UiManager.Instance.openingTinhThachSlot) {
-            TinhThachSlot.info = null;
+            TinhThachSlot._struct_InfoItemSlot = default;
         } else {
             CommonFunction.PushItemInBag(id, value);
         }
@@ -314,7 +314,7 @@ public class TabNangCap : PopupBase {
 
     public void InputEquipPb(long id, long value) {
         if (id == UiManager.Instance.openingEquipId) {
-            if (equipSlot.info == null) {
+            if (equipSlot._struct_InfoItemSlot.EquipData == null) {
                 cUONG_HOA_INFO_JSON = null;
                 return;
             }
@@ -329,65 +329,65 @@ public class TabNangCap : PopupBase {
                     // Any other type disables both toggles.
                     switch (itemInfos.Type) {
                         case 1:
-                            CommonFunction.EnableButton(ToggleRyo, false);
+                            ToggleRyo.interactable = false;
                             ToggleXu.transform.SetAsLastSibling();
-                            CommonFunction.EnableButton(ToggleXu, true);
+                            ToggleXu.interactable = true;
                             ryoReq.gameObject.SetActive(true);
                             kcReq.gameObject.SetActive(false);
                             break;
                         //dùng đồng
                         case 6:
                             ToggleRyo.transform.SetAsLastSibling();
-                            CommonFunction.EnableButton(ToggleRyo, true);
-                            CommonFunction.EnableButton(ToggleXu, false);
+                            ToggleRyo.interactable = true;
+                            ToggleXu.interactable = false;
                             ryoReq.gameObject.SetActive(false);
                             kcReq.gameObject.SetActive(true);
                             break;
                         case 2:
-                            CommonFunction.EnableButton(ToggleRyo, false);
+                            ToggleRyo.interactable = false;
                             ToggleXu.transform.SetAsLastSibling();
-                            CommonFunction.EnableButton(ToggleXu, true);
+                            ToggleXu.interactable = true;
                             ryoReq.gameObject.SetActive(true);
                             kcReq.gameObject.SetActive(false);
                             break;
                         case 7:
                             ToggleRyo.transform.SetAsLastSibling();
-                            CommonFunction.EnableButton(ToggleRyo, true);
-                            CommonFunction.EnableButton(ToggleXu, false);
+                            ToggleRyo.interactable = true;
+                            ToggleXu.interactable = false;
                             ryoReq.gameObject.SetActive(false);
                             kcReq.gameObject.SetActive(true);
                             break;
                         case 3:
-                            CommonFunction.EnableButton(ToggleRyo, false);
+                            ToggleRyo.interactable = false;
                             ToggleXu.transform.SetAsLastSibling();
-                            CommonFunction.EnableButton(ToggleXu, true);
+                            ToggleXu.interactable = true;
                             ryoReq.gameObject.SetActive(true);
                             kcReq.gameObject.SetActive(false);
                             break;
                         case 8:
                             ToggleRyo.transform.SetAsLastSibling();
-                            CommonFunction.EnableButton(ToggleRyo, true);
-                            CommonFunction.EnableButton(ToggleXu, false);
+                            ToggleRyo.interactable = true;
+                            ToggleXu.interactable = false;
                             ryoReq.gameObject.SetActive(false);
                             kcReq.gameObject.SetActive(true);
                             break;
                         case 4:
-                            CommonFunction.EnableButton(ToggleRyo, false);
+                            ToggleRyo.interactable = false;
                             ToggleXu.transform.SetAsLastSibling();
-                            CommonFunction.EnableButton(ToggleXu, true);
+                            ToggleXu.interactable = true;
                             ryoReq.gameObject.SetActive(true);
                             kcReq.gameObject.SetActive(false);
                             break;
                         case 9:
                             ToggleRyo.transform.SetAsLastSibling();
-                            CommonFunction.EnableButton(ToggleRyo, true);
-                            CommonFunction.EnableButton(ToggleXu, false);
+                            ToggleRyo.interactable = true;
+                            ToggleXu.interactable = false;
                             ryoReq.gameObject.SetActive(false);
                             kcReq.gameObject.SetActive(true);
                             break;
                         default:
-                            CommonFunction.EnableButton(ToggleXu, false);
-                            CommonFunction.EnableButton(ToggleRyo, false);
+                            ToggleXu.interactable = false;
+                            ToggleRyo.interactable = false;
                             ryoReq.gameObject.SetActive(false);
                             break;
                     }
@@ -406,9 +406,9 @@ public class TabNangCap : PopupBase {
                     // The cost row is picked by the item's current level. If no row matches, the
                     // costs are cleared and cUONG_HOA_INFO_JSON stays null, which also blocks
                     // later material input.
-                    cUONG_HOA_INFO_JSON = cUONG_HOA_INFO_JSONs.Find(c => c.level == equipSlot.info.Level);
+                    cUONG_HOA_INFO_JSON = cUONG_HOA_INFO_JSONs.Find(c => c.level == equipSlot._struct_InfoItemSlot.Enchant);
                     if (cUONG_HOA_INFO_JSON != null) {
-                        SetupText(equipSlot.info.Level, LevelReq, cUONG_HOA_INFO_JSON.numberTinhThach);
+                        SetupText(equipSlot._struct_InfoItemSlot.Enchant, LevelReq, cUONG_HOA_INFO_JSON.numberTinhThach);
                     } else {
                         ClearReq();
                     }
@@ -428,29 +428,29 @@ public class TabNangCap : PopupBase {
                 if (item != null) {
                     TinhThachSlot.UpdateData(item);
                     idTinhThachSlot = item.Id;
-                    SetupText(equipSlot.info.Level, LevelReq, cUONG_HOA_INFO_JSON.numberTinhThach);
+                    SetupText(equipSlot._struct_InfoItemSlot.Enchant, LevelReq, cUONG_HOA_INFO_JSON.numberTinhThach);
                 }
             } else {
                 idTinhThachSlot = 0;
                 TinhThachReq.text = "0";
-                SetupText(equipSlot.info.Level, LevelReq, cUONG_HOA_INFO_JSON.numberTinhThach);
+                SetupText(equipSlot._struct_InfoItemSlot.Enchant, LevelReq, cUONG_HOA_INFO_JSON.numberTinhThach);
             }
         }
     }
 
     public void ClearItemInBag(long id) {
         if (id == UiManager.Instance.openingEquipId) {
-            equipSlot.info = null;
+            equipSlot._struct_InfoItemSlot = default;
             cUONG_HOA_INFO_JSON = null;
         } else if (id == UiManager.Instance.openingTinhThachSlot) {
-            if (TinhThachSlot.info != null) TinhThachSlot.info = null;
+            if (TinhThachSlot._struct_InfoItemSlot.EquipData != null) TinhThachSlot._struct_InfoItemSlot = default;
         }
     }
 
     public void ClearItemSlotCuongHoa() {
-        if (equipSlot.info != null) equipSlot.info = null;
-        if (nextEquipSlot.info != null) nextEquipSlot.info = null;
-        if (TinhThachSlot.info != null) TinhThachSlot.info = null;
+        if (equipSlot._struct_InfoItemSlot.EquipData != null) equipSlot._struct_InfoItemSlot = default;
+        if (nextEquipSlot._struct_InfoItemSlot.EquipData != null) nextEquipSlot._struct_InfoItemSlot = default;
+        if (TinhThachSlot._struct_InfoItemSlot.EquipData != null) TinhThachSlot._struct_InfoItemSlot = default;
         idTinhThachSlot = 0;
 
         UiManager.Instance.OpenPopupUi(UiManager.Instance.grid_box_item_strengthen_cuongHoa, false);
@@ -459,9 +459,9 @@ public class TabNangCap : PopupBase {
     }
 
     public void InputEquip(ItemSlotUI itemSlotUI) {
-        equipSlot.UpdateData(itemSlotUI.info);
+        equipSlot.Init(itemSlotUI._struct_InfoItemSlot);
 
-        switch (itemSlotUI.info.ItemType) {
+        switch (itemSlotUI._struct_InfoItemSlot.Type) {
             case ItemType.WeaponRyo:
                 ChangeTypeRyo();
                 break;
@@ -487,8 +487,8 @@ public class TabNangCap : PopupBase {
                 ChangeTypeXu();
                 break;
             default:
-                CommonFunction.EnableButton(ToggleXu, false);
-                CommonFunction.EnableButton(ToggleRyo, false);
+                ToggleXu.interactable = false;
+                ToggleRyo.interactable = false;
                 ryoReq.gameObject.SetActive(false);
                 break;
         }
@@ -515,7 +515,7 @@ public class TabNangCap : PopupBase {
         // first. Each later check runs only while the button is still white, so after the first
         // shortage the remaining cost texts keep whatever they showed before.
         if (btnUpgrade.image.color != Color.gray) {
-            if (CommonFunction.IsNotEnough(players._info.playerBases.Xu, cUONG_HOA_INFO_JSON.numberXu)) {
+            if (players._info.playerBases.Xu < cUONG_HOA_INFO_JSON.numberXu) {
                 numberString = "<color=#FF0000>" + cUONG_HOA_INFO_JSON.numberXu + "</color>";
                 textTitleXuRyo.text = $"{numberString}";
                 btnUpgrade.image.color = Color.gray;
@@ -527,7 +527,7 @@ public class TabNangCap : PopupBase {
 
         // Kiểm tra Ryo cho cường hóa từ bình dân
         if (btnUpgrade.image.color != Color.gray) {
-            if (CommonFunction.IsNotEnough((long) players._info.playerBases.Ryo, cUONG_HOA_INFO_JSON.numberRyo)) {
+            if ((long) players._info.playerBases.Ryo < cUONG_HOA_INFO_JSON.numberRyo) {
                 numberString = "<color=#FF0000>" + cUONG_HOA_INFO_JSON.numberRyo + "</color>";
                 textTitleXuRyo.text = $"{numberString}";
                 btnUpgrade.image.color = Color.gray;
@@ -539,7 +539,7 @@ public class TabNangCap : PopupBase {
 
         // Kim cương
         if (btnUpgrade.image.color != Color.gray) {
-            IsNotEnough = CommonFunction.IsNotEnough(players._info.playerBases.Kim_Cuong, cUONG_HOA_INFO_JSON.numberKimCuong);
+            IsNotEnough = GameManager.Instance._myInventory.MoneyDiamond < cUONG_HOA_INFO_JSON.numberKimCuong;
             if (IsNotEnough) {
                 kcReq.text = $"<color=#FF0000>{cUONG_HOA_INFO_JSON.numberKimCuong}</color>";
                 btnUpgrade.image.color = Color.gray;
@@ -549,7 +549,7 @@ public class TabNangCap : PopupBase {
         }
         // Tỷ lệ
 
-        if (nextEquipSlot == null && equipSlot.info == null) return;
+        if (nextEquipSlot == null && equipSlot._struct_InfoItemSlot.EquipData == null) return;
         EquipLevelTitle = null;
 
         // rate is a fraction and each point of increase adds 0.1 to it; "P1" multiplies by 100.
@@ -558,7 +558,7 @@ public class TabNangCap : PopupBase {
     }
 
     public void Onclick_Upgrade() {
-        if (equipSlot.info == null) UiNotificationController.instance.ShowSlotEnough("*Chưa chọn vật phẩm");
+        if (equipSlot._struct_InfoItemSlot.EquipData == null) UiNotificationController.instance.ShowSlotEnough("*Chưa chọn vật phẩm");
         else _Upgrade();
     }
 
@@ -575,7 +575,7 @@ public class TabNangCap : PopupBase {
 
         // The level the item will reach if the upgrade succeeds. Only at target levels listed in
         // listComamGemRegister is a ComaGem attached, and then only the first one found.
-        int lastLevel = equipSlot.info.Level + 1;
+        int lastLevel = equipSlot._struct_InfoItemSlot.Enchant + 1;
 
         if (UiManager.Instance.listComamGemRegister.Contains(lastLevel)) {
             var comaGem = ItemDataManager.instance.Items.Where(item => item.ItemType == ItemType.ComaGem).FirstOrDefault();
@@ -585,11 +585,11 @@ public class TabNangCap : PopupBase {
             }
         }
         
-        net.itemID = equipSlot.info.Id;
+        net.itemID = equipSlot._struct_InfoItemSlot.Id;
         // Only reached when the button is not gray. A material shortage would have made it gray,
         // so this text holds plain digits here rather than the red color markup.
         net.price = long.Parse(TinhThachReq.text);
-        net.currenLevel = equipSlot.info.Level;
+        net.currenLevel = equipSlot._struct_InfoItemSlot.Enchant;
 
         NetworkHandleManager.instance.schedule.SendRequest(net.messageId,net.ToByteArray());
     }
@@ -598,10 +598,10 @@ public class TabNangCap : PopupBase {
     /// Resets the tab to the same empty state as Show, but it does not reopen the popup.
     /// </summary>
     private IEnumerator RealoadBtn() {
-        CommonFunction.EnableButton(btnUpgrade, true);
-        equipSlot.info = null;
-        TinhThachSlot.info = null;
-        nextEquipSlot.info = null;
+        btnUpgrade.interactable = true;
+        equipSlot._struct_InfoItemSlot = default;
+        TinhThachSlot._struct_InfoItemSlot = default;
+        nextEquipSlot._struct_InfoItemSlot = default;
         idTinhThachSlot = 0;
         UiManager.Instance.ClosePopupUi(UiManager.Instance.grid_box_item_strengthen_nangcap);
         ClearReq();
