@@ -20,6 +20,7 @@ public class PopupGanBiThuat : PopupBase
     private SkillProperties newSkillProperties;
 
     private bool isEmbeddedMode;
+    private bool isOpen;
     private TypeCharacter assignTypeCharacter;
 
     [SerializeField] private List<UnityEngine.UI.Button> lisButtonSkill = new List<UnityEngine.UI.Button>();
@@ -228,7 +229,7 @@ public class PopupGanBiThuat : PopupBase
         {
             if (_skill.Status == CHARACTER_SKILL_STATUS.SKILL_STATUS_EQUIPPED && _skill.Reserve == 0)
             {
-                this.level = _skill.Level;
+                this.level = _skill.LevelSkill;
                 newSkillProperties = _skill;
             }
         }
@@ -269,7 +270,7 @@ public class PopupGanBiThuat : PopupBase
                 int slot = kvp.Key;
                 SkillProperties sp = kvp.Value;
 
-                if (sp != null && sp.SkillType != 0 && sp.SkillType != (SKILL_TYPE)999)
+                if (sp != null && sp.TypeSkill != 0 && sp.TypeSkill != 999)
                 {
                     // LAST_CLICKED stores level*10 + slot, so the slot is the value modulo 10; a
                     // stored 32 means slot 2 at level 3.
@@ -344,7 +345,7 @@ public class PopupGanBiThuat : PopupBase
 
             // A slot counts as equipped when it holds a real skill, not type 0 or 999, and is
             // either equipped or has Reserve 0.
-            bool equipped = sp != null && sp.SkillType != 0 && sp.SkillType != (SKILL_TYPE)999 &&
+            bool equipped = sp != null && sp.TypeSkill != 0 && sp.TypeSkill != 999 &&
                             (sp.Status == CHARACTER_SKILL_STATUS.SKILL_STATUS_EQUIPPED || sp.Reserve == 0);
             // Equip sẵn: khoá nút, icon, hiện lock.
             if (btn != null) btn.interactable = !equipped;
@@ -505,7 +506,7 @@ public class PopupGanBiThuat : PopupBase
         {
             // Stores level*10 + slot; a level 2 skill in slot 3 gives 23. The value -1 means the
             // clicked slot was empty.
-            FigureNhanPhoiButton.LAST_CLICKED = sp.Level * 10 + id;
+            FigureNhanPhoiButton.LAST_CLICKED = sp.LevelSkill * 10 + id;
 
         }
         else
@@ -523,8 +524,8 @@ public class PopupGanBiThuat : PopupBase
         transform.GetChild(0).localScale = new Vector3(1, 1, 1);
 
         // Missing LYBAD or DPAD entries are passed on as -1.
-        int lyBadValue = mapsSkill.ContainsKey(-1) ? (int)mapsSkill[-1].SkillType : -1;
-        int byDpadValue = mapsSkill.ContainsKey(-2) ? (int)mapsSkill[-2].SkillType : -1;
+        int lyBadValue = mapsSkill.ContainsKey(-1) ? (int)mapsSkill[-1].TypeSkill : -1;
+        int byDpadValue = mapsSkill.ContainsKey(-2) ? (int)mapsSkill[-2].TypeSkill : -1;
         
         FigureNhanPhoiButton.SetCurrInforSkillCharacter(lyBadValue, byDpadValue);
 
@@ -548,7 +549,7 @@ public class PopupGanBiThuat : PopupBase
         {
             foreach (var pair in mapsSkill)
             {
-                if (pair.Value != null && newSkillProperties.SkillId == pair.Value.SkillId)
+                if (pair.Value != null && newSkillProperties.IdSkill == pair.Value.IdSkill)
                 {
                     // đặt currentSkill tạm để confirm biết
                     newSkillProperties = pair.Value;
@@ -556,14 +557,14 @@ public class PopupGanBiThuat : PopupBase
                 }
             }
 
-            Core.Data.skillManager.ReSetLevelSkill(newSkillProperties.SkillId);
+            Core.Data.skillManager.ReSetLevelSkill(newSkillProperties.IdSkill);
             Time.timeScale = 1;
             return;
         }
 
         SkillProperties newSkill = new SkillProperties();
         // With no selected skill, the level value itself is sent as the skill type.
-        newSkill.SkillType = (SKILL_TYPE)(level );
+        newSkill.TypeSkill = (level );
 
 
         Core.Data.skillManager.SetSkill(newSkill);
@@ -596,13 +597,13 @@ public class PopupGanBiThuat : PopupBase
             foreach (SkillProperties _skill in mapsSkill.Values)
             {
                 // Bí kíp Lục Bắc
-                if (_skill.SkillType == 0)
+                if (_skill.TypeSkill == 0)
                 {
                     lyBadExist = true;
                 }
 
                 // Bí kíp Án
-                if (_skill.SkillType == (SKILL_TYPE)999)
+                if (_skill.TypeSkill == 999)
                 {
                     dPadExist = true;
                 }
@@ -625,7 +626,7 @@ public class PopupGanBiThuat : PopupBase
             // move the start index higher.
             for (int i = mapsSkill.Count - 1; i >= 0; i--)
             {
-                if (mapsSkill.TryGetValue(i, out SkillProperties skill) && skill != null && skill.SkillType != (SKILL_TYPE)999 && skill.SkillType != 0)
+                if (mapsSkill.TryGetValue(i, out SkillProperties skill) && skill != null && skill.TypeSkill != 999 && skill.TypeSkill != 0)
                 {
                     Debug.LogError("Status: " + skill.Status);
                     Debug.LogError("Reserve: " + skill.Reserve);

@@ -46,13 +46,13 @@ public class TabGhepNgoc : PopupBase
                 var equipSlot = obj.GetComponent<EquipSlot>();
                 if (equipSlot != null)
                 {
-                    Pool.Instance.Release(equipSlot);
+                    JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(equipSlot);
                 }
 
                 var itemSlotUI = obj.GetComponent<ItemSlotUI>();
                 if (itemSlotUI != null)
                 {
-                    Pool.Instance.Release(itemSlotUI);
+                    JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(itemSlotUI);
                 }
             }
 
@@ -176,13 +176,13 @@ public class TabGhepNgoc : PopupBase
                 var equipSlot = item.GetComponent<EquipSlot>();
                 if (equipSlot != null)
                 {
-                    Pool.Instance.Release(equipSlot);
+                    JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(equipSlot);
                 }
 
                 var itemSlotUI = item.GetComponent<ItemSlotUI>();
                 if (itemSlotUI != null)
                 {
-                    Pool.Instance.Release(itemSlotUI);
+                    JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(itemSlotUI);
                 }
             }
         }
