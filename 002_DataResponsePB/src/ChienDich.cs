@@ -86,7 +86,7 @@ public class ChienDich : PopupBase
                 // The map is passed twice because the info panel reads position 1 for attempts and
                 // the join button and position 2 for the level check.
                 SetupThongTin("VOXUONG", dataPhoBanMap[0], dataPhoBanMap[0]);
-                CommonSound.Instance.ChangeMusic(CommonSound.Theme.Main, 0.5f);
+                AudioManager.Instance.PlayBgMusic();
                 break;
             case 1:
                 SetupThongTin("MINIGAME", dataPhoBanMap[1], dataPhoBanMap[1]);

@@ -68,7 +68,7 @@ public class DhvtNhiDongThongTin : PopupBase
 
 	public void UpdateNumberDk(PBInt pBInt)
 	{
-		this.txtBaoDanh.text = "Số người tham gia: <#FFEB00>" + pBInt.value.ToString() + "</color>";
+		this.txtBaoDanh.text = "Số người tham gia: <#FFEB00>" + pBInt.Value.ToString() + "</color>";
 	}
 
 	private void Update()

@@ -42,7 +42,7 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
             var item = GlobalValue.ListAvatarInfoCfg[i];
             if (item.Key == _data[startingIndex].Avatar)
             {
-                friendAvatar[0].sprite = GetSpriteFromCfg(item.Value.icon);
+                friendAvatar[0].sprite = GlobalValue.GetSpriteFromCfg(item.Value.icon);
             }
 
             // The Zalo check runs inside the avatar-config loop, so the friend list is scanned
@@ -61,7 +61,7 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
                     }
                     else if (item.Key == infoData.Avatar)
                     {
-                        friendAvatar[0].sprite = GetSpriteFromCfg(item.Value.icon);
+                        friendAvatar[0].sprite = GlobalValue.GetSpriteFromCfg(item.Value.icon);
                     }
                 });
             }
@@ -108,7 +108,7 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
             var item = GlobalValue.ListAvatarInfoCfg[i];
             if (item.Key == _data[startingIndex].Avatar)
             {
-                friendAvatar[0].sprite = GetSpriteFromCfg(item.Value.icon);
+                friendAvatar[0].sprite = GlobalValue.GetSpriteFromCfg(item.Value.icon);
             }
         }
 

@@ -70,12 +70,7 @@ public class GiaTocChien : PopupBase
 		this.lastbtnHeader.image.color = Color.red;
 		// The info panel is closed before it is shown again with the chosen tab's name.
 		this.CloseAllTab();
-		// The info panel gets the button's name, so renaming a tab object changes what it
-		// receives.
-		this.GiaTocChienThongTin.Show(new object[]
-		{
-			this.lastbtnHeader.name
-		});
+		this.GiaTocChienThongTin.Show();
 	}
 
 	public void CloseAllTab()
@@ -93,10 +88,7 @@ public class GiaTocChien : PopupBase
 
 	private void ShowThongTinTab()
 	{
-		this.GiaTocChienThongTin.Show(new object[]
-		{
-			this.lastbtnHeader.name
-		});
+		this.GiaTocChienThongTin.Show();
 	}
 
 	private void ShowChienDichPopup()

@@ -66,7 +66,7 @@ public class GiaTocChienThongTin : PopupBase
 
 	public void UpdateNumberDk(PBInt pBInt)
 	{
-		this.txtBaoDanh.text = "Số người tham gia: <#FFEB00>" + pBInt.value.ToString() + "</color>";
+		this.txtBaoDanh.text = "Số người tham gia: <#FFEB00>" + pBInt.Value.ToString() + "</color>";
 	}
 
 	public void Setup(params object[] args)

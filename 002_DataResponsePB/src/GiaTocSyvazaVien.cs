@@ -77,7 +77,7 @@ public class GiaTocSyvazaVien : PopupBase, IEnhancedScrollerDelegate
 	{
 		_ListDataPlayer = new List<InfoCharacterPB>();
 		// The list from the reply replaces the empty one created just above.
-		_ListDataPlayer = listCharacterPB.Character;
+		_ListDataPlayer = listCharacterPB.Friends;
 		// The reload happens before _dataPlayer is rebuilt, so it sees the old contents.
 		_scroller.ReloadData(0f);
 		_dataPlayer = new SmallList<InfoCharacterPB>();
@@ -95,10 +95,10 @@ public class GiaTocSyvazaVien : PopupBase, IEnhancedScrollerDelegate
 	{
 		// Before the first member list arrives _ListDataPlayer is null; the null check skips the
 		// rank update and the view still reloads.
-		InfoCharacterPB infoCharacterPB = _ListDataPlayer?.FirstOrDefault((InfoCharacterPB t) => t.Id == pB.Id);
+		InfoCharacterPB infoCharacterPB = _ListDataPlayer?.FirstOrDefault((InfoCharacterPB t) => t.playerId == pB.Value);
 		if (infoCharacterPB != null)
 		{
-			infoCharacterPB.Type = pB.Action;
+			infoCharacterPB.Type = pB.Key;
 		}
 		_scroller.ReloadData();
 	}

@@ -160,15 +160,15 @@ public class GiaTocThongTin : PopupBase
     public void LoadData(DataResponsePB.GuildInfoPBResponse info)
     {
         this.guildinfo = info;
-        txtRank.text = info.GuildRank.ToString();
-        txtName.text = info.GuildName.ToString();
-        txtName1.text = info.GuildName.ToString();
-        txtMember.text = info.GuildMemberCounts.ToString() + "/" + info.GuildMemberMax.ToString();
-        txtLevel.text = info.GuildLevel.ToString();
-        txtLevel1.text = info.GuildLevel.ToString();
-        // CreateDatetime is a yyyyMMdd number string. For example, 20240315 gives 2024, 03 and 15.
+        txtRank.text = info.Rank.ToString();
+        txtName.text = info.Name.ToString();
+        txtName1.text = info.Name.ToString();
+        txtMember.text = info.currentMember.ToString() + "/" + info.maxMember.ToString();
+        txtLevel.text = info.Level.ToString();
+        txtLevel1.text = info.Level.ToString();
+        // timeCreate is a yyyyMMdd number string. For example, 20240315 gives 2024, 03 and 15.
         // A non-numeric string throws here.
-        txtDayCreate.text = Common.sFormatDateTime("{0}-{1}-{2}", int.Parse(info.CreateDatetime) / 10000, int.Parse(info.CreateDatetime) / 100 % 100, int.Parse(info.CreateDatetime) % 100);
+        txtDayCreate.text = string.Format("{0}-{1}-{2}", int.Parse(info.timeCreate) / 10000, int.Parse(info.timeCreate) / 100 % 100, int.Parse(info.timeCreate) % 100);
 
         int capacity = GlobalValue.ListGuildTypeFlagInfoCfg.Count;
         for (int i = 0; i < capacity; ++i)
@@ -176,17 +176,17 @@ public class GiaTocThongTin : PopupBase
             var item = GlobalValue.ListGuildTypeFlagInfoCfg[i];
             // There is no break here, so if keys repeat the last matching flag wins. If no key
             // matches, the previous sprite stays.
-            if (item.Key == info.FlagImage)
+            if (item.Key == info.flagId)
             {
-                this.iconBang.sprite = GetSpriteFromCfg(item.Value.icon);
+                this.iconBang.sprite = GlobalValue.GetSpriteFromCfg(item.Value.icon);
             }
         }
         // Listeners are reset on every load, so calling LoadData repeatedly never stacks click
         // handlers.
-        setupBtn((ChucVuGiaToc)info.GuildSelfPosition);
+        setupBtn((ChucVuGiaToc)info.typeMember);
 
-        // The join-request row shows only when IsRequestJoin and GuildSelfPosition are both 0.
-        if (info.IsRequestJoin == 0 && info.GuildSelfPosition == 0)
+        // The join-request row shows only when IsRequestJoin and typeMember are both 0.
+        if (info.IsRequestJoin == 0 && info.typeMember == 0)
         {
             reqJoindObj.SetActive(true);
         }
@@ -207,14 +207,14 @@ public class GiaTocThongTin : PopupBase
         SetupButtonListeners();
         switch (chucVuGiaToc)
         {
-            case ChucVuGiaToc.TruongTong:
+            case ChucVuGiaToc.BANG_CHU:
                 btnThongBao.gameObject.SetActive(true);
                 btnGiaiTan.gameObject.SetActive(true);    
                 btnNangCap.gameObject.SetActive(true);
                 btnDongGop.gameObject.SetActive(true);
                 btnReqJoinAmount.gameObject.SetActive(true);    
                 break;
-            case ChucVuGiaToc.PhoToc:
+            case ChucVuGiaToc.PHO_BANG:
                 btnThongBao.gameObject.SetActive(true);
                 btnGiaiTan.gameObject.SetActive(true);    
                 btnNangCap.gameObject.SetActive(true);
@@ -229,7 +229,7 @@ public class GiaTocThongTin : PopupBase
                 btnDongGop.gameObject.SetActive(true);
                 btnReqJoinAmount.gameObject.SetActive(true);    
                 break;
-            case ChucVuGiaToc.TruongLao:
+            case ChucVuGiaToc.TRUONG_LAO:
                 btnThongBao.gameObject.SetActive(true);
                 btnThoat.gameObject.SetActive(true);
                 btnGiaiTan.gameObject.SetActive(false);    
@@ -237,7 +237,7 @@ public class GiaTocThongTin : PopupBase
                 btnDongGop.gameObject.SetActive(true);
                 btnReqJoinAmount.gameObject.SetActive(true);    
                 break;
-            case ChucVuGiaToc.SyvazaVien:
+            case ChucVuGiaToc.MEMBER:
                 btnThongBao.gameObject.SetActive(false);
                 btnThoat.gameObject.SetActive(true);
                 btnGiaiTan.gameObject.SetActive(false);    

@@ -27,6 +27,14 @@ public static class GlobalValue
     public static List<KeyValuePair<int, IconCfg>> ListGuildTypeFlagInfoCfg = new List<KeyValuePair<int, IconCfg>>();
 
     /// <summary>
+    /// The sprite an icon entry names, loaded from Resources (null when there is none).
+    /// </summary>
+    public static UnityEngine.Sprite GetSpriteFromCfg(string icon)
+    {
+        return UnityEngine.Resources.Load<UnityEngine.Sprite>(icon);
+    }
+
+    /// <summary>
     /// Index of the guild tech item being shown, -1 for none.
     /// </summary>
     public static int currentIndexItemTechGiaToc = -1;

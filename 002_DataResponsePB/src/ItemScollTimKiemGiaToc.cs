@@ -37,7 +37,7 @@ public class ItemScollTimKiemGiaToc : EnhancedUI.EnhancedScroller.EnhancedScroll
             var item = GlobalValue.ListGuildTypeFlagInfoCfg[i];
             if (item.Key == guildInfoPBResponse.GuildImage)
             {
-                icon.sprite = GetSpriteFromCfg(item.Value.icon);
+                icon.sprite = GlobalValue.GetSpriteFromCfg(item.Value.icon);
             }
         }
     }

@@ -194,11 +194,16 @@ public class UiToDoi : PopupBase
 		// Clears the slots first, so a slot left over from an earlier party cannot stay visible
 		// next to another party's view.
 		Disband(null);
-		if (UIManager.UiManagerGuild.XemToDoi.Visibility != Visibility.Visible)
+		// The other parties are shown in this panel's own party list (_timToDoiScoll, one ItemToDoi row each).
+		if (!_timToDoiScoll.activeSelf)
 		{
-			UIManager.UiManagerGuild.XemToDoi.RectTransform.localPosition = new Vector3(0f, 0f, 0f);
-			UIManager.UiManagerGuild.XemToDoi.InitLookDoiToDoi(obj);
-			UIManager.UiManagerGuild.XemToDoi.Show();
+			_timToDoiScoll.transform.localPosition = new Vector3(0f, 0f, 0f);
+			ItemToDoi[] rows = _timToDoiScoll.GetComponentsInChildren<ItemToDoi>(true);
+			for (int i = 0; i < rows.Length && i < obj.listDatas.Count; i++)
+			{
+				rows[i].Setup(obj.listDatas[i]);
+			}
+			_timToDoiScoll.SetActive(true);
 		}
 	}
 
