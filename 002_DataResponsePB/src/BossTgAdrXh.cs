@@ -122,7 +122,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
         for (int i = 0; i < totalPlayers; i++)
         {
             RankPB rank = list[i];
-            if (rank != null && rank.userId == mainController.UserData.userId)
+            if (rank != null && rank.playerId == GameManager.Instance.GetMyId())
             {
                 myRank = rank;
                 idMyRank = i;
@@ -136,7 +136,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
         {
             myRank = new RankPB
             {
-                userId = mainController.UserData.userId,
+                playerId = GameManager.Instance.GetMyId(),
                 bet = 9999,
                 myExtraInfoPB = new FriendExtraInfoPB
                 {
@@ -192,7 +192,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
         if (cellView == null) cellView = scroller.GetCellView(cellViewPrefab) as RankingItem;
         cellView.name = dataIndex.ToString();
         cellView.gif = GetGiff(dataIndex + 1);
-        bool isMy=data.userId == mainController.UserData.userId;
+        bool isMy=data.playerId == GameManager.Instance.GetMyId();
         // Saves the player's 1-based line for the current ranking state.
         if (isMy)
             mainController.FriendController.RankLineCurent[currentRankingState] = dataIndex + 1;

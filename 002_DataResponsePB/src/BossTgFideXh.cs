@@ -52,7 +52,7 @@ public class BossTgFideXh : PopupBase, IEnhancedScrollerDelegate
 
     public override void Init(UiManager _uiManager)
     {
-        this.UiManager = _uiManager;
+        this.uiManager = _uiManager;
     }
 
     public override void Show()
@@ -97,12 +97,12 @@ public class BossTgFideXh : PopupBase, IEnhancedScrollerDelegate
         {
             case "rankGodwar":
                 // Entries whose Star is not 1, 2 or 3 appear in none of the three lists.
-                rankPBFide1 = leaderBoardPB.RankPBs.Where(p => p.Star == 1).ToList();
-                rankPBFide2 = leaderBoardPB.RankPBs.Where(p => p.Star == 2).ToList();
-                rankPBFide3 = leaderBoardPB.RankPBs.Where(p => p.Star == 3).ToList();
-                DataTimesRankFide1 = leaderBoardPB.CreatedAt;
-                DataTimesRankFide2 = leaderBoardPB.CreatedAt;
-                DataTimesRankFide3 = leaderBoardPB.CreatedAt;
+                rankPBFide1 = leaderBoardPB.listRanks.Where(p => p.Star == 1).ToList();
+                rankPBFide2 = leaderBoardPB.listRanks.Where(p => p.Star == 2).ToList();
+                rankPBFide3 = leaderBoardPB.listRanks.Where(p => p.Star == 3).ToList();
+                DataTimesRankFide1 = leaderBoardPB.timeCalRank;
+                DataTimesRankFide2 = leaderBoardPB.timeCalRank;
+                DataTimesRankFide3 = leaderBoardPB.timeCalRank;
                 var leaderBoardPBDATA = rankPBFide1;
                 // The no-data label is first set from the Star 1 list; the C, B and A cases set it
                 // again for their own list.

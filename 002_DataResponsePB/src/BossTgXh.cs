@@ -45,7 +45,7 @@ public class BossTgXh : PopupBase, IEnhancedScrollerDelegate
 
     public override void Init(UiManager _uiManager)
     {
-        this.UiManager = _uiManager;
+        this.uiManager = _uiManager;
     }
 
     public override void Show()
@@ -77,14 +77,14 @@ public class BossTgXh : PopupBase, IEnhancedScrollerDelegate
                 _dataPlayer = new SmallList<RankPB>();
                 // Every FoodID must parse as an int or ordering throws; the order is ascending, so
                 // the smallest FoodID is shown as rank 1.
-                foreach (var item in leaderBoardPB.RankPBs.OrderBy(p => int.Parse(p.FoodID)))
+                foreach (var item in leaderBoardPB.listRanks.OrderBy(p => int.Parse(p.FoodID)))
                 {
                     _dataPlayer.Add(item);
                 }
-                DataTimes = leaderBoardPB.CreatedAt;
+                DataTimes = leaderBoardPB.timeCalRank;
                 // The no-data check uses the unsorted source list, which holds the same entries as
                 // the sorted one.
-                var leaderBoardPBDATA = leaderBoardPB.RankPBs;
+                var leaderBoardPBDATA = leaderBoardPB.listRanks;
                 if (leaderBoardPBDATA == null || leaderBoardPBDATA.Count == 0)
                 {
                     txtNoData.gameObject.SetActive(true);

@@ -68,10 +68,8 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 		// Reloads before the request returns so the old rows, or an empty list, are shown until
 		// the new data arrives.
 		this._scroller.ReloadData(0f);
-		DataRequest.RequestDataRank_Dungeon((int)this.currentRankingState, delegate(PBRankResponse res)
-		{
-			this.SetupDataRank(res.leaderBoardPB);
-		});
+		// The reply (a LeaderBoardPB) comes back to SetupDataRank.
+		GameManager.Instance.SendGetLeaderBoard(this.currentRankingState);
 	}
 
 	/// <summary>
@@ -81,10 +79,8 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 	{
 		this.currentRankingState = rankingState;
 		this._scroller.ReloadData(0f);
-		DataRequest.RequestDataRank_Dungeon((int)this.currentRankingState, delegate(PBRankResponse res)
-		{
-			this.SetupDataRank(res.leaderBoardPB);
-		});
+		// The reply (a LeaderBoardPB) comes back to SetupDataRank.
+		GameManager.Instance.SendGetLeaderBoard(this.currentRankingState);
 	}
 
 	public void SetupDataRank(LeaderBoardPB leaderBoardPB)
@@ -96,18 +92,18 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 			this.rankPBMonth.Clear();
 			// The weekly state fills the field named for months; the cached list is replaced by
 			// the response's list, not copied.
-			this.rankPBMonth = leaderBoardPB.lsRank;
+			this.rankPBMonth = leaderBoardPB.listRanks;
 		}
 		else
 		{
 			this.rankPBDay.Clear();
-			this.rankPBDay = leaderBoardPB.lsRank;
+			this.rankPBDay = leaderBoardPB.listRanks;
 		}
 		// Rows keep server order; the badge and line flags come from each row's rank value, not
 		// its position.
-		for (int i = 0; i < leaderBoardPB.lsRank.Count; i++)
+		for (int i = 0; i < leaderBoardPB.listRanks.Count; i++)
 		{
-			this._dataPlayer.Add(leaderBoardPB.lsRank[i]);
+			this._dataPlayer.Add(leaderBoardPB.listRanks[i]);
 		}
 		this.LoadScrollView();
 	}
@@ -122,16 +118,15 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 		// Each cell is reused from the scroller pool, so every field is set each time to clear
 		// stale values from a recycled cell.
 		RankingItem thapVoTanRankingItem = scroller.GetCellView(this.cellViewPrefab) as RankingItem;
-		int rank = (int)this._dataPlayer[dataIndex].rank;
+		int rank = (int)this._dataPlayer[dataIndex].Rank;
 		thapVoTanRankingItem.txtIconRank.text = rank.ToString();
-		thapVoTanRankingItem.txtName.text = this._dataPlayer[dataIndex].username;
+		thapVoTanRankingItem.txtName.text = this._dataPlayer[dataIndex].Name;
 		thapVoTanRankingItem.txtSucManh.gameObject.SetActive(false);
 		thapVoTanRankingItem.txtLevel.text = "Lv." + ((int)this._dataPlayer[dataIndex].level).ToString();
 		thapVoTanRankingItem.txtGiaToc.text = this._dataPlayer[dataIndex].nickname;
 		master.Instance.soundManager.PlaySoundPhoBanAvatar(Utilities.ParseInt(this._dataPlayer[dataIndex].avatar), thapVoTanRankingItem.avatar);
-		// A missing score shows as 0 instead of throwing.
-		thapVoTanRankingItem.txtSucManh.text = "Điểm tích Lũy " + ((this._dataPlayer[dataIndex].score == null) ? "0" : this._dataPlayer[dataIndex].score.value.ToString());
-		thapVoTanRankingItem.id = this._dataPlayer[dataIndex].uid;
+		thapVoTanRankingItem.txtSucManh.text = "Điểm tích Lũy " + this._dataPlayer[dataIndex].Value.ToString();
+		thapVoTanRankingItem.id = this._dataPlayer[dataIndex].playerId;
 		// Badge sources are read from the prefab, not the cell instance.
 		thapVoTanRankingItem.gemStarGif = this.GetGiff(rank);
 		// Each line shows for a band of ranks: line 1 for ranks 1-3, line 2 for ranks 2-4, line 3

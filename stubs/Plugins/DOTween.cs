@@ -243,6 +243,13 @@ namespace DG.Tweening
         internal static Tween[] Of(object target) => Running.Where(t => Equals(t.target, target)).ToArray();
     }
 
+    /// <summary>DOVirtual: a call after a delay, as a sequence holding only that interval and callback.</summary>
+    public static class DOVirtual
+    {
+        public static Tween DelayedCall(float delay, TweenCallback callback, bool ignoreTimeScale = true)
+            => DOTween.Sequence().AppendInterval(delay).AppendCallback(callback).SetUpdate(ignoreTimeScale);
+    }
+
     public static class TweenSettingsExtensions
     {
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
