@@ -33,8 +33,8 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
         var infoData = _data[startingIndex];
         
         friendObj[0].SetActive(true);
-        txtName[0].text = _data[startingIndex].Nickname;
-        txtGiaToc[0].text = _data[startingIndex].GuildName;
+        txtName[0].text = _data[startingIndex].Name;
+        txtGiaToc[0].text = _data[startingIndex].guildName;
         txtLevel[0].text = "" + _data[startingIndex].Level;
         int capacity = GlobalValue.ListAvatarInfoCfg.Count;
         for (int i = 0; i < capacity; ++i)
@@ -52,7 +52,7 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
             {
                 ZaloManager.instance.GetFriendData._friendData.ToList().ForEach(friend =>
                 {
-                    if (friend.id == infoData.UserId.ToString())
+                    if (friend.id == infoData.playerId.ToString())
                     {
                         ZaloManager.instance.GetFriendData.LoadImageFromUrl(friend.avatarUrl, (sprites) =>
                         {
@@ -74,13 +74,13 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
         };
         UnityEngine.Events.UnityAction action1 = () =>
         {
-            uiManager.ChatWithFriend(infoData.Nickname, "" + infoData.Avatar,
-                infoData.Nickname, (int) infoData.UserId);
+            uiManager.ChatWithFriend(infoData.Name, "" + infoData.Avatar,
+                infoData.Name, (int) infoData.playerId);
 
         };
         UnityEngine.Events.UnityAction action2 = () =>
         {
-            uiManager.OpenPopupInfoUser(_uiManager.getFriendData(infoData.UserId), PopupInfoUser.ModeUserInfo.Friend);
+            uiManager.OpenPopupInfoUser(_uiManager.getFriendData(infoData.playerId), PopupInfoUser.ModeUserInfo.Friend);
         };
 
         // AddListener is used without clearing, so a recycled cell view accumulates handlers from
@@ -98,7 +98,7 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
         var infoData = _data[startingIndex];
 
         friendObj[0].SetActive(true);
-        txtName[0].text = _data[startingIndex].Nickname;
+        txtName[0].text = _data[startingIndex].Name;
         txtGiaToc[0].text = GlobalValue.ListChucVuGiaToc[(ChucVuGiaToc)_data[startingIndex].GuildPosition];
         txtLevel[0].text = "" + _data[startingIndex].Level;
 
@@ -118,8 +118,7 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
         };
         UnityEngine.Events.UnityAction action1 = () =>
         {
-            // The guild variant uses infoData.Id where the friend variant uses UserId.
-            uiManager.ChatWithFriend(infoData.Nickname, "" + infoData.Avatar, infoData.Nickname, (int)infoData.Id);
+                        uiManager.ChatWithFriend(infoData.Name, "" + infoData.Avatar, infoData.Name, (int)infoData.playerId);
         };
         UnityEngine.Events.UnityAction action2 = () =>
         {

@@ -37,13 +37,13 @@ public class FriendUiReqItem : EnhancedScrollerCellView
 	{
 		uiBanbeReq = UiManager.Instance.getPopupShow(UiManager.UiName.popupBanbeReq).GetComponent<PopupBanbeReq>();
 		this.ActionRemove = actionRemove;
-		this.id = infoData.Id;
+		this.id = infoData.playerId;
 		actionAccecp = _actionAccecp;
 		actionCanel = _actionCanel;
 		this.index = _index;
-		txtName.text = infoData.NamePlayer;
-		txtLevel.text = "" + infoData.LevelCharacter;
-		string giaToc = General.GetTextGiaToc(infoData.GiaToc);
+		txtName.text = infoData.Name;
+		txtLevel.text = "" + infoData.Level;
+		string giaToc = General.GetTextGiaToc(infoData.guildName);
 		// Family names longer than 8 characters are cut to 6 plus a dot, so "ABCDEFGHI" shows as
 		// "ABCDEF." and the result never exceeds 7 characters.
 		if (giaToc.Length > 8)

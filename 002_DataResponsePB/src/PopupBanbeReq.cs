@@ -84,9 +84,9 @@ using Spine.Unity;
 			// The list is rebuilt from scratch each time, so a source with zero players just shows
 			// an empty scroller.
 			_dataPlayer.Clear();
-			for (int i = 0; i < myFriendPB.Players.Count; i++)
+			for (int i = 0; i < myFriendPB.Friends.Count; i++)
 			{
-				_dataPlayer.Add(myFriendPB.Players[i]);
+				_dataPlayer.Add(myFriendPB.Friends[i]);
 			}
 			_scroller.ReloadData();
 		}

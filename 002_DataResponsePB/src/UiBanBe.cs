@@ -113,7 +113,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
 
         // A null list from the server is replaced with an empty one so the scroller delegate never
         // gets null.
-        _dataPlayer = myFriendPB.listCharacters;
+        _dataPlayer = new SmallList<InfoCharacterPB>(myFriendPB.Friends);
         if (_dataPlayer == null)
         {
             _dataPlayer = new();
@@ -124,11 +124,11 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
         if (_scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.childCount > 2)
         {
             // Bounded both by the number of cells and by the data count. In cell i+1, child 9 is
-            // shown for the friend whose IdPlayer equals indexfriend. Every other cell copies the
+            // shown for the friend whose playerId equals indexfriend. Every other cell copies the
             // sprite from cell 0.
             for (int i = 0; i < _scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.childCount - 1 && i < _dataPlayer.Count; i++)
             {
-                if (_dataPlayer[i].IdPlayer == uiManager.dataManager.indexfriend)
+                if (_dataPlayer[i].playerId == uiManager.dataManager.indexfriend)
                 {
                     _scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.GetChild(i + 1).transform.GetChild(0).transform.GetChild(0).GetChild(9).gameObject.SetActive(true);
                 }
@@ -153,7 +153,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
 
         uiManager.dataManager.isFriend = false;
 
-        _dataPlayer = myEnemyPBs.listCharacters;
+        _dataPlayer = new SmallList<InfoCharacterPB>(myEnemyPBs.Friends);
         if (_dataPlayer == null)
         {
             _dataPlayer = new();
@@ -202,7 +202,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
         }
         for (int i = 0; i < _dataPlayer.Count; i++)
         {
-            if (_dataPlayer[i].IdPlayer == id)
+            if (_dataPlayer[i].playerId == id)
             {
                 _dataPlayer.Remove(_dataPlayer[i]);
                 _scroller.ReloadData();
