@@ -97,7 +97,7 @@ public class ChuaCoGiaToc : PopupBase, IEnhancedScrollerDelegate
 	{
 		this._dataAllPlayer = new SmallList<GuildInfoPBResponse>();
 		_dataPlayer = new SmallList<GuildInfoPBResponse>();
-		_dataPlayer.AddRange(listGuildInfoPB.GuildInfo);
+		_dataPlayer.AddRange(listGuildInfoPB.listGuilds);
 		_scroller.ReloadData();
 		base.Show();
 		Vector2 vector = new Vector2(0f, 300f);

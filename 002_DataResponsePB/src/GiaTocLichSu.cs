@@ -61,7 +61,7 @@ public class GiaTocLichSu : PopupBase, IEnhancedScrollerDelegate
 	public void LoadDataNote(ListGuildLogInfoPB listGuildLogInfoPB)
 	{
 		this._dataPlayer.Clear();
-		this._dataPlayer.AddRange(listGuildLogInfoPB.Log);
+		this._dataPlayer.AddRange(listGuildLogInfoPB.listGuildLogs);
 		// Reversed so the newest entry ends at the last index, where the view is then scrolled.
 		this._dataPlayer.Reverse();
 		if (this._dataPlayer.Count > 0)

@@ -28,14 +28,14 @@ public class ItemScollTimKiemGiaToc : EnhancedUI.EnhancedScroller.EnhancedScroll
         // The guild Id is narrowed to int here, and SendRequestGuildJoin receives that int.
         this.id = (int)guildInfoPBResponse.Id;
 
-        txtGiaTocName.text = guildInfoPBResponse.GuildName;
-        txtGiaTocMasterName.text = guildInfoPBResponse.ChucVuName;
-        txtMemberCount.text = guildInfoPBResponse.GuildCurrentMember.ToString() + '/' + guildInfoPBResponse.GuildMaxMember.ToString();
-        txtLevel.text = guildInfoPBResponse.GuildLevel.ToString();
+        txtGiaTocName.text = guildInfoPBResponse.Name;
+        txtGiaTocMasterName.text = guildInfoPBResponse.masterName;
+        txtMemberCount.text = guildInfoPBResponse.currentMember.ToString() + '/' + guildInfoPBResponse.maxMember.ToString();
+        txtLevel.text = guildInfoPBResponse.Level.ToString();
         for (int i = 0; i < GlobalValue.ListGuildTypeFlagInfoCfg.Count; ++i)
         {
             var item = GlobalValue.ListGuildTypeFlagInfoCfg[i];
-            if (item.Key == guildInfoPBResponse.GuildImage)
+            if (item.Key == guildInfoPBResponse.flagId)
             {
                 icon.sprite = GlobalValue.GetSpriteFromCfg(item.Value.icon);
             }

@@ -34,6 +34,8 @@ namespace EnhancedUI
             data[Count++] = item;
         }
 
+        public void AddRange(IEnumerable<T> items) { foreach (var i in items) Add(i); }
+
         public void AddStart(T item) => Insert(item, 0);
 
         public void Insert(T item, int index)
@@ -56,6 +58,8 @@ namespace EnhancedUI
         }
 
         public bool Contains(T item) => data != null && Array.IndexOf(data, item, 0, Count) >= 0;
+
+        public void Reverse() { if (data != null) Array.Reverse(data, 0, Count); }
 
         public void Clear() => Count = 0;
 
