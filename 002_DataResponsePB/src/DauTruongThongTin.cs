@@ -1,3 +1,4 @@
+using DG.Tweening;
 using System;
 using DataResponsePB;
 using TMPro;
@@ -53,15 +54,10 @@ public class DauTruongThongTin : PopupBase
             }
             else
             {
-                uiManager.AddNotice(new Notice()
-                {
-                    id = NoticeManager.CONFIRM_DOANH_TRAI_PARTY,
-                    message = "Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!",
-                    onCompleteAction = () =>
+                CanvasNotice.Instance.ShowNoticeYesNo("Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!", () =>
                     {
                         DauTruongManager.Instance.JoinDauTruongThuong();
-                    }
-                });
+                    });
             }
         }else if ( DateTime.Now >= EndTime && !isBaoDanh)
         {
@@ -71,15 +67,10 @@ public class DauTruongThongTin : PopupBase
             }
             else
             {
-                uiManager.AddNotice(new Notice()
-                {
-                    id = NoticeManager.CONFIRM_DOANH_TRAI_PARTY,
-                    message = "Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!",
-                    onCompleteAction = () =>
+                CanvasNotice.Instance.ShowNoticeYesNo("Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!", () =>
                     {
                         DauTruongManager.Instance.JoinDauTruongThuong();
-                    }
-                });
+                    });
             }
         }
     }
@@ -103,12 +94,12 @@ public class DauTruongThongTin : PopupBase
     {
         base.Show();
         // Each Show adds another listener. Only Setup's RemoveAllListeners clears them.
-        btnJoin.onClick.AddListener(() => uiManager.ClosePopup());
+        btnJoin.onClick.AddListener(() => Close());
     }
     public void UpdateNumberDk(PBInt pBInt)
     {
         string txtThoiGian = DateTime.Now.ToString("HH:mm:ss") + "  " + DateTime.Now.ToString("dd/MM/yyyy");
-        string result = txtThoiGian + " (" + pBInt.valueInt32 + "/100) lượt đăng ký dự thi";
+        string result = txtThoiGian + " (" + pBInt.Value + "/100) lượt đăng ký dự thi";
     }
     private void Update()
     {
@@ -138,7 +129,7 @@ public class DauTruongThongTin : PopupBase
 
         if (!removeTime)
         {
-            TimerHelper.Defer(() =>
+            DOVirtual.DelayedCall(0f, () =>
             {
                 if (gameObject != null)
                 {

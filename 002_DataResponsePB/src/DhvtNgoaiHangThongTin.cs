@@ -1,3 +1,4 @@
+using DG.Tweening;
 using System;
 using DataResponsePB;
 using TMPro;
@@ -51,15 +52,10 @@ public class DhvtNgoaiHangThongTin : PopupBase
             }
             else
             {
-                uiManager.AddNotice(new Notice()
-                {
-                    id = NoticeManager.CONFIRM_DOANH_TRAI_PARTY,
-                    message = "Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!",
-                    onCompleteAction = () =>
+                CanvasNotice.Instance.ShowNoticeYesNo("Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!", () =>
                     {
                         DauTruongManager.Instance.JoinDauTruongThuong();
-                    }
-                });
+                    });
             }
         }else if ( DateTime.Now >= EndTime && !isBaoDanh)
         {
@@ -69,15 +65,10 @@ public class DhvtNgoaiHangThongTin : PopupBase
             }
             else
             {
-                uiManager.AddNotice(new Notice()
-                {
-                    id = NoticeManager.CONFIRM_DOANH_TRAI_PARTY,
-                    message = "Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!",
-                    onCompleteAction = () =>
+                CanvasNotice.Instance.ShowNoticeYesNo("Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!", () =>
                     {
                         DauTruongManager.Instance.JoinDauTruongThuong();
-                    }
-                });
+                    });
             }
         }
     }
@@ -99,13 +90,13 @@ public class DhvtNgoaiHangThongTin : PopupBase
     {
         base.Show();
         // Each Show adds one more listener. Only Setup clears them.
-        btnJoin.onClick.AddListener(() => uiManager.ClosePopup());
+        btnJoin.onClick.AddListener(() => Close());
         
     }
     public void UpdateNumberDk(PBInt pBInt)
     {
         string txtThoiGian = DateTime.Now.ToString("HH:mm:ss") + "  " + DateTime.Now.ToString("dd/MM/yyyy");
-        string result = txtThoiGian + " (" + pBInt.valueInt32 + "/100) lượt đăng ký dự thi";
+        string result = txtThoiGian + " (" + pBInt.Value + "/100) lượt đăng ký dự thi";
     }
     private void Update()
     {
@@ -134,7 +125,7 @@ public class DhvtNgoaiHangThongTin : PopupBase
 
         if (!removeTime)
         {
-            TimerHelper.Defer(() =>
+            DOVirtual.DelayedCall(0f, () =>
             {
                 if (gameObject != null)
                 {
