@@ -180,6 +180,19 @@ public class AudioManager : MonoBehaviour
         return;
     }
 
+    /// <summary>
+    /// Plays a named clip (resolved like the effects by GetSoundFx) as the background track.
+    /// </summary>
+    public void PlayBgMusic(string clipName, bool loop)
+    {
+        BgMusic.clip = GetSoundFx(clipName);
+        BgMusic.loop = loop;
+        if (MusicIsOn)
+        {
+            BgMusic.Play();
+        }
+    }
+
     public AudioSource Play1Time(AudioClip audioClip, int spatialBlend = 1)
     {
         // Returns null when effects are off or the clip is missing, so callers must check the

@@ -505,6 +505,12 @@ public partial class GameManager : Singleton<GameManager>
 
     int _channelMapCurrent;
 
+    public int IdMapCurrent => _idMapCurrent;
+
+    public TypeBattle TypeMapCurrent => _typeMapCurrent;
+
+    public MapInfo GetMapInfo(int idMap) => _mapInfo.TryGetValue(idMap, out MapInfo mapInfo) ? mapInfo : null;
+
     bool _openAuto;
 
     [SerializeField]

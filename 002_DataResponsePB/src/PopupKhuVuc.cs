@@ -22,8 +22,14 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
     private PopupKhuVucItem cellViewPrefab;
 
     public int numberOfCellsPerRow = 2;
+
+    /// <summary>
+    /// The area type listed: NORMAL or NORMAL_VIP.
+    /// </summary>
+    public static TypeBattle TypeRoom = TypeBattle.NORMAL;
     [SerializeField] private Button btnRoomVip;
     [SerializeField] private Button btnRoomNormal;
+    [SerializeField] private GameObject panelBG;
     // Start is called before the first frame update
     private void Start()
     {
@@ -32,13 +38,13 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
         btnRoomNormal.onClick.RemoveAllListeners();
         btnRoomNormal.onClick.AddListener(delegate
         {
-            Onclick_ChangeTypeRoom((int)DataResponsePB.AreaInfoPB.AreaType.AREA);
+            Onclick_ChangeTypeRoom((int)TypeBattle.NORMAL);
         });
 
         btnRoomVip.onClick.RemoveAllListeners();
         btnRoomVip.onClick.AddListener(delegate
         {
-            Onclick_ChangeTypeRoom((int)DataResponsePB.AreaInfoPB.AreaType.VIP_AREA);
+            Onclick_ChangeTypeRoom((int)TypeBattle.NORMAL_VIP);
         });
     }
 
@@ -46,7 +52,7 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
 
     public override void Close()
     {
-        uiManager.HideAllPopup();
+        uiManager.CloseAllPopup();
     }
 
     public override void Dispose()
@@ -74,16 +80,16 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
     public void InitData(DataResponsePB.ListAreaInfoPB _listAreaInfoPB)
     {
         listAreaInfoPB = _listAreaInfoPB;
-        txtMapName.text = DataResource.LanguageDataTable.GetText(DataResource.GetRoomNameById(listAreaInfoPB.MapId)) + " - " + DataResource.LanguageDataTable.GetText(Global.TypeRoom == AreaInfoPB.AreaType.AREA ? "Khu Vực" : "Khu Vực VIP");
+        txtMapName.text = GameManager.Instance.GetMapInfo(listAreaInfoPB.mapId).NameMap + " - " + (TypeRoom == TypeBattle.NORMAL ? "Khu Vực" : "Khu Vực VIP");
         string newTxt = "";
         int i = 1;
-        foreach (AreaInfoPB area in listAreaInfoPB.Areainfo)
+        foreach (AreaInfoPB area in listAreaInfoPB.listInfoes)
         {
-            if (i == listAreaInfoPB.Areainfo.Count)
+            if (i == listAreaInfoPB.listInfoes.Count)
             {
-                newTxt += area.Areaid.ToString();
+                newTxt += area.idArea.ToString();
             }
-            else newTxt += area.Areaid.ToString() + ",";
+            else newTxt += area.idArea.ToString() + ",";
 
             i++;
         }
@@ -91,7 +97,7 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
         // A fresh list replaces old rows so a previous map's areas never linger.
         _dataRoom = new EnhancedUI.SmallList<AreaInfoPB>();
 
-        foreach (AreaInfoPB area in listAreaInfoPB.Areainfo)
+        foreach (AreaInfoPB area in listAreaInfoPB.listInfoes)
         {
             _dataRoom.Add(area);
         }
@@ -107,7 +113,7 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
         EnhancedUI.SmallList<DataResponsePB.AreaInfoPB> tmpData = new EnhancedUI.SmallList<DataResponsePB.AreaInfoPB>();
         tmpData.Add(_dataRoom[dataIndex]);
         // Each cell gets a one-item list; type is 0 for normal areas and 1 for VIP.
-        cellView.LoadData(ref tmpData, dataIndex * numberOfCellsPerRow, listAreaInfoPB.MapId, Global.TypeRoom == AreaInfoPB.AreaType.AREA ? 0 : 1, uiManager);
+        cellView.LoadData(ref tmpData, dataIndex * numberOfCellsPerRow, listAreaInfoPB.mapId, TypeRoom == TypeBattle.NORMAL ? 0 : 1, uiManager);
         return cellView;
     }
 
@@ -125,7 +131,7 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
     /// </summary>
     public void Onclick_ChangeTypeRoom(int id)
     {
-        Global.TypeRoom = (DataResponsePB.AreaInfoPB.AreaType)id;
+        TypeRoom = (TypeBattle)id;
         if (uiManager.GetPanel(PanelType.Dragon) != null) uiManager.GetPanel(PanelType.Dragon).Show(null, null);
     }
 }

@@ -23,6 +23,8 @@ public class PopupKhuVucDaiChien : PopupBase, IEnhancedScrollerDelegate
     /// </summary>
     PopupKhuVucItem cellViewPrefab; // the cell view prefab
     public int numberOfCellsPerRow = 5; // the number of cells per row to display
+    [SerializeField] private GameObject panel;
+    Canvas canvas;
     void Start()
     {
         _scroller.Delegate = this;
@@ -33,7 +35,7 @@ public class PopupKhuVucDaiChien : PopupBase, IEnhancedScrollerDelegate
             BtnClose2.onClick.AddListener(delegate { Close(); });
 
         // The loading bar stays up until Dispose hides it.
-        this.ShowLoadingBar(true);
+        CanvasNotice.Instance.OpenLoad();
     }
 
     public override void Close()
@@ -41,7 +43,7 @@ public class PopupKhuVucDaiChien : PopupBase, IEnhancedScrollerDelegate
         // Unlike the other popups, the tween starts before base.Close runs.
         panel.GetComponent<RectTransform>().DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(() =>
         {
-            Manager.ObjectPoolManager.Gi().ClosePopup(this.gameObject);
+            this.gameObject.SetActive(false);
 
         });
 
@@ -51,7 +53,7 @@ public class PopupKhuVucDaiChien : PopupBase, IEnhancedScrollerDelegate
     public override void Dispose()
     {
 
-        this.ShowLoadingBar(false);
+        CanvasNotice.Instance.CloseLoad();
         base.Dispose();
     }
 
@@ -63,18 +65,18 @@ public class PopupKhuVucDaiChien : PopupBase, IEnhancedScrollerDelegate
 
     public override void Show()
     {
-        Canvas = MyStaticObject.PopupCannvaCanvas.GetComponent<Canvas>();
+        canvas = uiManager.GetComponent<Canvas>();
 
         float timeTransition = 0.2f;
 
 
-        Vector3 targetPositionInParentSpace = UiManagerPaganCanvasPopup.transform.InverseTransformPoint(panel.transform.position);
+        Vector3 targetPositionInParentSpace = uiManager.transform.InverseTransformPoint(panel.transform.position);
         panel.GetComponent<RectTransform>().anchoredPosition = targetPositionInParentSpace;
         panel.GetComponent<RectTransform>().sizeDelta = Vector2.zero;
         panel.GetComponent<RectTransform>().DOAnchorPos(new Vector2(0, 0), timeTransition, true);
         // The panel grows to 300x170 scaled by canvas width over 887; on an 887-wide canvas it
         // ends at 300x170, and on a 1774-wide canvas at 600x340.
-        panel.GetComponent<RectTransform>().DOSizeDelta(new Vector2(300, 170) * UiManagerPaganCanvasPopup.GetComponent<RectTransform>().sizeDelta.x / 887, timeTransition, true);
+        panel.GetComponent<RectTransform>().DOSizeDelta(new Vector2(300, 170) * uiManager.GetComponent<RectTransform>().sizeDelta.x / 887, timeTransition, true);
     }
 
     public void InitData(DataResponsePB.ListAreaInfoPB _listAreaInfoPB)
@@ -85,7 +87,7 @@ public class PopupKhuVucDaiChien : PopupBase, IEnhancedScrollerDelegate
             _scroller.Container.DOAnchorPos(new Vector2(0, _scroller.Container.anchoredPosition.y), 0.4f);
         listAreaInfoPB = _listAreaInfoPB;
         // Throws when listArea is empty, because index 0 is read.
-        txtRoomIndex.text = listAreaInfoPB.listArea[0].areaId.ToString();
+        txtRoomIndex.text = listAreaInfoPB.listInfoes[0].idArea.ToString();
         _dataRoom = new SmallList<DataResponsePB.AreaInfoPB>();
         // _dataRoom was just created and is empty, so the product is 0 and placeholders are always
         // added whenever the scroller has a positive width.
@@ -98,14 +100,14 @@ public class PopupKhuVucDaiChien : PopupBase, IEnhancedScrollerDelegate
                 //there is no concept of null data, as null is not a valid type for SmallList or LargeList
                 DataResponsePB.AreaInfoPB _empty = new DataResponsePB.AreaInfoPB();
                 // An id of -1 marks a placeholder for the cell view to treat as empty.
-                _empty.id = -1;
+                _empty.idArea = -1;
                 _dataRoom.Add(_empty);
             }
         }
 
-        for (int i = 0; i < listAreaInfoPB.listArea.Count; i++)
+        for (int i = 0; i < listAreaInfoPB.listInfoes.Count; i++)
         {
-            _dataRoom.Add(listAreaInfoPB.listArea[i]);
+            _dataRoom.Add(listAreaInfoPB.listInfoes[i]);
         }
 
         _scroller.ReloadData();
@@ -143,7 +145,7 @@ public class PopupKhuVucDaiChien : PopupBase, IEnhancedScrollerDelegate
         cellView.name = "Row " + (cellIndex * numberOfCellsPerRow).ToString() + " to " + ((cellIndex * numberOfCellsPerRow) + (numberOfCellsPerRow - 1)).ToString();
         // The cell receives the whole list plus a start index and a count, and picks out its own
         // slice.
-        cellView.SetData(_dataRoom, cellIndex * numberOfCellsPerRow, numberOfCellsPerRow);
+        cellView.LoadData(ref _dataRoom, cellIndex * numberOfCellsPerRow, listAreaInfoPB.mapId, listAreaInfoPB.typeMap, uiManager);
         return cellView;
     }
 }

@@ -35,57 +35,57 @@ public class PopupKhuVucItem : EnhancedScrollerCellView
         Btns[0].onClick.RemoveAllListeners();
         Btns[0].onClick.AddListener(delegate
         {
-            OnclickMove(data[0].Areaid);
+            OnclickMove(data[0].idArea);
         });
         Btns[1].onClick.RemoveAllListeners();
         Btns[1].onClick.AddListener(delegate
         {
-            OnclickMove(data[1].Areaid);
+            OnclickMove(data[1].idArea);
         });
-        StatusImg[0].sprite = GetStatusImage(data[0].Player, data[0].Max);
-        StatusImg[1].sprite = GetStatusImage(data[1].Player, data[1].Max);
+        StatusImg[0].sprite = GetStatusImage(data[0].numberPlayer, data[0].maxPlayer);
+        StatusImg[1].sprite = GetStatusImage(data[1].numberPlayer, data[1].maxPlayer);
 
-        TxtIndexs[0].text = data[0].Areaid.ToString();
-        TxtIndexs[1].text = data[1].Areaid.ToString();
+        TxtIndexs[0].text = data[0].idArea.ToString();
+        TxtIndexs[1].text = data[1].idArea.ToString();
         // Group label: an id divisible by 1000 gives "<id/1000>A", else "<id/1000 - 1>B"; 3000
         // shows "3A", 3005 shows "2B".
-        TxtNhom[0].text = (data[0].Areaid % 1000) == 0 ? (data[0].Areaid / 1000).ToString() + "A" : (data[0].Areaid / 1000 - 1).ToString() + "B";
-        TxtNhom[1].text = (data[1].Areaid % 1000) == 0 ? (data[1].Areaid / 1000).ToString() + "A" : (data[1].Areaid / 1000 - 1).ToString() + "B";
+        TxtNhom[0].text = (data[0].idArea % 1000) == 0 ? (data[0].idArea / 1000).ToString() + "A" : (data[0].idArea / 1000 - 1).ToString() + "B";
+        TxtNhom[1].text = (data[1].idArea % 1000) == 0 ? (data[1].idArea / 1000).ToString() + "A" : (data[1].idArea / 1000 - 1).ToString() + "B";
 
         TxtBuff[0].text = "Tiềm năng : " + data[0].AdditionalCharacteristicvalue.ToString() + "%";
         TxtBuff[1].text = "Tiềm năng : " + data[1].AdditionalCharacteristicvalue.ToString() + "%";
 
-        TxtDanSo[0].text = data[0].Player.ToString() + "/" + data[0].Max.ToString();
-        TxtDanSo[1].text = data[1].Player.ToString() + "/" + data[1].Max.ToString();
+        TxtDanSo[0].text = data[0].numberPlayer.ToString() + "/" + data[0].maxPlayer.ToString();
+        TxtDanSo[1].text = data[1].numberPlayer.ToString() + "/" + data[1].maxPlayer.ToString();
     }
 
 
 
     public void OnclickMove(int id)
     {
-        DataManager dataMgr = DataManager.Instance;
+        GameManager dataMgr = GameManager.Instance;
         // Clicks are ignored while the blur overlay is up.
         if (!uiManager.isBlur)
         {
             // Rejects moving to the map and type the player is already on.
-            if (currentIdMap == dataMgr.mapID && currentTypeMap == dataMgr.areaType && state != 1)
+            if (currentIdMap == dataMgr.IdMapCurrent && currentTypeMap == (int)dataMgr.TypeMapCurrent && state != 1)
             {
-                uiManager.ShowPanelMessage("Bạn đang trong map này");
+                CanvasNotice.Instance.ShowTextNotice("Bạn đang trong map này");
                 return;
             }
 
 
             if (state == 1)
             {
-                uiManager.ShowPanelMessage("Khu vực đã đạt giới hạn tối đa");
+                CanvasNotice.Instance.ShowTextNotice("Khu vực đã đạt giới hạn tối đa");
                 return;
             }
             else
             {
                 this.uiManager.showBlur();
-                UiManager.Instance.pop_khuvuc.Close();
-                Client.Instance.SetRoom(id, currentIdMap);
-                SoundManager.Instance.PlayBackgroundSound("SoundMap" + currentIdMap, true);
+                UiManager.Instance.GetPopupKhuVuc().Close();
+                GameManager.Instance.SendDoiKhuVuc(currentIdMap, id, currentTypeMap);
+                AudioManager.Instance.PlayBgMusic("SoundMap" + currentIdMap, true);
             }
         }
         else Debug.LogError("Uimanager " + (uiManager == null));

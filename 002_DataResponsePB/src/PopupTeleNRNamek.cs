@@ -8,9 +8,10 @@ public class PopupTeleNRNamek : PopupBase
 {
     [SerializeField] private Button[] btnNR;
     [SerializeField] private Button btnClose;
+    [SerializeField] private GameObject panelBG;
     public override void Close()
     {
-        uiManager.HideAllPopup();
+        uiManager.CloseAllPopup();
     }
 
     public override void Dispose()
@@ -27,43 +28,43 @@ public class PopupTeleNRNamek : PopupBase
         btnNR[0].onClick.AddListener(delegate
         {
             Client.Instance.SetRoom(701, ClientConfig.HOME_MAP);
-            uiManager.HideAllPopup();
+            uiManager.CloseAllPopup();
         });
         btnNR[1].onClick.RemoveAllListeners();
         btnNR[1].onClick.AddListener(delegate
         {
             Client.Instance.SetRoom(702, ClientConfig.HOME_MAP);
-            uiManager.HideAllPopup();
+            uiManager.CloseAllPopup();
         });
         btnNR[2].onClick.RemoveAllListeners();
         btnNR[2].onClick.AddListener(delegate
         {
             Client.Instance.SetRoom(703, ClientConfig.HOME_MAP);
-            uiManager.HideAllPopup();
+            uiManager.CloseAllPopup();
         });
         btnNR[3].onClick.RemoveAllListeners();
         btnNR[3].onClick.AddListener(delegate
         {
             Client.Instance.SetRoom(704, ClientConfig.HOME_MAP);
-            uiManager.HideAllPopup();
+            uiManager.CloseAllPopup();
         });
         btnNR[4].onClick.RemoveAllListeners();
         btnNR[4].onClick.AddListener(delegate
         {
             Client.Instance.SetRoom(705, ClientConfig.HOME_MAP);
-            uiManager.HideAllPopup();
+            uiManager.CloseAllPopup();
         });
         btnNR[5].onClick.RemoveAllListeners();
         btnNR[5].onClick.AddListener(delegate
         {
             Client.Instance.SetRoom(706, ClientConfig.HOME_MAP);
-            uiManager.HideAllPopup();
+            uiManager.CloseAllPopup();
         });
         btnNR[6].onClick.RemoveAllListeners();
         btnNR[6].onClick.AddListener(delegate
         {
             Client.Instance.SetRoom(707, ClientConfig.HOME_MAP);
-            uiManager.HideAllPopup();
+            uiManager.CloseAllPopup();
         });
     }
 
