@@ -13,9 +13,10 @@ public class DiePopup : PopupBase
 {
     [SerializeField] private Button btnDie, btnWait, btnRev, btnFreeRev;
     [SerializeField] private TextMeshProUGUI txtTime;
+    [SerializeField] private GameObject panelBG;
     public override void Close()
     {
-        uiManager.HideAllPopup();
+        uiManager.CloseAllPopup();
     }
 
 
@@ -34,7 +35,7 @@ public class DiePopup : PopupBase
         {
             uiManager.showBlur();
 
-            Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_GO_HOME, Global.UserId, 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
+            NetworkManager.Instance.SendOut(5, CMDClient.PLAYER_GO_HOME);
         });
         btnWait.onClick.RemoveAllListeners();
         btnWait.onClick.AddListener(() => { StartCoroutine(DelayGoHome()); });
@@ -42,34 +43,34 @@ public class DiePopup : PopupBase
         btnRev.onClick.AddListener(delegate
         {
             // Revival is refused when HP is above zero, as the player is already alive.
-            if (Global.userMe.Player.Hp > 0) uiManager.ShowPanelMessage("Người chơi đã được hồi sinh");
+            if (GameManager.Instance.MyPlayerRef.CurHp > 0) CanvasNotice.Instance.ShowTextNotice("Người chơi đã được hồi sinh");
             else
             {
                 // The item template to spend depends on Global.X2; the same flag is sent as the
                 // action's value.
                 int resourceTypeCount = Global.X2 ? 3002 : 3001;
-                int count = UIInventory.GetCountItemByTemplate(resourceTypeCount);
+                int count = (int)GameManager.Instance.LaySoLuongVatPham(resourceTypeCount);
                 // With none of that item the request is never sent and only free revival remains.
                 if (count == 0)
                 {
-                    uiManager.ShowPanelMessage("Bạn không có " + DataResource.ResourceDataTable.GetName(resourceTypeCount) + ". Bạn chỉ có thể hồi sinh miễn phí.");
+                    CanvasNotice.Instance.ShowTextNotice("Bạn không có " + ItemManager.GetItemInfo(resourceTypeCount).name + ". Bạn chỉ có thể hồi sinh miễn phí.");
                 }
                 else
                 {
 
                     uiManager.showBlur();
-                    Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_VIP_REVIVE, Global.UserId, Global.X2 ? 1 : 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
+                    Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_VIP_REVIVE, GameManager.Instance.GetMyId(), Global.X2 ? 1 : 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
                 }
             }
         });
         btnFreeRev.onClick.RemoveAllListeners();
         btnFreeRev.onClick.AddListener(delegate
         {
-            if (Global.userMe.Player.Hp > 0) uiManager.ShowPanelMessage("Người chơi đã được hồi sinh");
+            if (GameManager.Instance.MyPlayerRef.CurHp > 0) CanvasNotice.Instance.ShowTextNotice("Người chơi đã được hồi sinh");
             else
             {
                 uiManager.showBlur();
-                Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_FREE_REVIVE, Global.UserId, 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
+                Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_FREE_REVIVE, GameManager.Instance.GetMyId(), 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
 
             }
         });
@@ -80,13 +81,13 @@ public class DiePopup : PopupBase
     /// </summary>
     public override void Show()
     {
-        if (Global.userMe == null) return;
-        if (Global.userMe.Player.Hp > 0) return;
+        if (GameManager.Instance.MyPlayerRef == null) return;
+        if (GameManager.Instance.MyPlayerRef.CurHp > 0) return;
         uiManager.HideAllPopupNontPopup(PopupType.Die);
         Client.Instance.DataGame.Send("FW");
         panelBG.SetActive(true);
 
-        SoundManager.Instance.PlayBackgroundSound(ClientConfig.SOUND_NAME_DIE, true);
+        AudioManager.Instance.PlayDead();
     }
     /// <summary>
     /// Counts 30 down to 0, 31 one-second steps, then acts as if the home button was pressed.

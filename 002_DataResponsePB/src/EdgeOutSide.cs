@@ -86,7 +86,7 @@ public class EdgeOutSide : MonoBehaviour
 		}
 		// Only the currently selected local character counts as "my player". Other players are
 		// treated as enemies only when they carry the enemy tag.
-		bool isMyPlayer = player != null && player._myPlayer && player._myPlayer.CharacterId == DataSelectedPlayer.CurrentIndexSelectedPlayer;
+		bool isMyPlayer = player != null && player._myPlayer && player._myPlayer.CharacterId == GameManager.Instance.GetMyId();
 		bool isEnemy = other.CompareTag("PresentEnemysPlay") && !isMyPlayer;
 		if (!isMyPlayer && !isEnemy)
 		{
@@ -98,7 +98,7 @@ public class EdgeOutSide : MonoBehaviour
 		// open entry in the map table.
 		if (idMapGate != -1)
 		{
-			if (!GameManager.Instance._mapInfos.TryGetValue(idMapGate, out mapInfo) || mapInfo == null || !mapInfo.IsOpen)
+			if (!GameManager.Instance.MapInfos.TryGetValue(idMapGate, out mapInfo) || mapInfo == null || !mapInfo.IsOpen)
 			{
 				return;
 			}
@@ -234,7 +234,7 @@ public class EdgeOutSide : MonoBehaviour
 	{
 		ControlPlayer player = other.GetComponent<ControlPlayer>();
 		Enemy enemy = other.GetComponent<Enemy>();
-		bool isMyPlayer = player != null && player._myPlayer && player._myPlayer.CharacterId == DataSelectedPlayer.CurrentIndexSelectedPlayer;
+		bool isMyPlayer = player != null && player._myPlayer && player._myPlayer.CharacterId == GameManager.Instance.GetMyId();
 		if (!(isMyPlayer || enemy != null))
 		{
 			return;
@@ -278,7 +278,7 @@ public class EdgeOutSide : MonoBehaviour
 	/// </summary>
 	public void OnclickSwitchMap()
 	{
-		if (!GameManager.Instance._mapInfos.TryGetValue(IdMapGate, out var mapInfo) || mapInfo == null)
+		if (!GameManager.Instance.MapInfos.TryGetValue(IdMapGate, out var mapInfo) || mapInfo == null)
 		{
 			return;
 		}
@@ -305,13 +305,13 @@ public class EdgeOutSide : MonoBehaviour
 		if (!IsCalled)
 		{
 			int idMapGate = IdMapGate;
-			if (idMapGate == -1 || !GameManager.Instance._mapInfos.ContainsKey(idMapGate))
+			if (idMapGate == -1 || !GameManager.Instance.MapInfos.ContainsKey(idMapGate))
 			{
-				AlertManager.Instance?.Alert("The lower right corner of Melvias is a transition area to go to other areas.");
+				CanvasNotice.Instance?.ShowTextNotice("The lower right corner of Melvias is a transition area to go to other areas.");
 			}
-			if (IdMapGate != -1 && GameManager.Instance._mapInfos.TryGetValue(IdMapGate, out var mapInfo))
+			if (IdMapGate != -1 && GameManager.Instance.MapInfos.TryGetValue(IdMapGate, out var mapInfo))
 			{
-				AlertManager.Instance?.Alert($"The lower right corner of Melvias is a transition area to Map {mapInfo.NameMap}");
+				CanvasNotice.Instance?.ShowTextNotice($"The lower right corner of Melvias is a transition area to Map {mapInfo.NameMap}");
 			}
 		}
 	}

@@ -405,6 +405,10 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	/// </summary>
 	public MyPlayer MyPlayerRef => _myPlayer;
 	/// <summary>
+	/// The own player's scene object (its handler's object); null while no player is held.
+	/// </summary>
+	public GameObject MyPlayerObject => _myPlayer?.GetTransform()?.gameObject;
+	/// <summary>
 	/// Returns the held CheckVar; the members below forward to another singleton's Instance and
 	/// keep no reference of their own.
 	/// </summary>

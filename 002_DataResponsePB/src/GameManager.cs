@@ -509,7 +509,7 @@ public partial class GameManager : Singleton<GameManager>
 
     public TypeBattle TypeMapCurrent => _typeMapCurrent;
 
-    public MapInfo GetMapInfo(int idMap) => _mapInfo.TryGetValue(idMap, out MapInfo mapInfo) ? mapInfo : null;
+    public Dictionary<int, MapInfo> MapInfos => _mapInfo;
 
     bool _openAuto;
 
@@ -558,6 +558,11 @@ public partial class GameManager : Singleton<GameManager>
     Transform _holderItemDrop;
 
     ItemDropManager _itemDropManager;
+
+    /// <summary>
+    /// Sorting layer index handed to the next ground drop; ItemDropManager cycles it through 20..31.
+    /// </summary>
+    public int IndexlayerItemDrop = 20;
 
     #endregion
 

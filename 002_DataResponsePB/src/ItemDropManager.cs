@@ -30,16 +30,16 @@ public class ItemDropManager
 
 	public void AddItem(DataResponsePB.BattleDropItemPB data)
 	{
-		if (data == null || data.InfoId == 0 || !InfoItemObject.Instance.Data.TryGetValue(data.InfoId, out var info))
+		if (data == null || data.infoId == 0 || !ItemManager.itemInfos.TryGetValue(data.infoId, out var info))
 		{
 			return;
 		}
 		// Type 1 infos take the object pool, all others the item pool; both are parented under the
 		// shared holder.
-		ItemDropOnGround item = (info.Type == 1) ? PoolingManager.Instance.GetObjItemDropOnGround(_holderItemDrop) : PoolingManager.Instance.GetItemDropOnGround(_holderItemDrop);
-		if (info.Type == 2 && _parent.lastPlayerFriend != null && data.IdPlayerPickUp == DataManagerCharacter.DataCharacter.IdCharacter)
+		ItemDropOnGround item = (info.itemType == 1) ? PoolingManager.Instance.GetObjItemDropOnGround(_holderItemDrop) : PoolingManager.Instance.GetItemDropOnGround(_holderItemDrop);
+		if (info.itemType == 2 && _parent.lastPlayerFriend != null && data.playerId == _parent.GetMyId())
 		{
-			AlertManager.Instance?.Alert($"{_parent.lastPlayerFriend.name} Drop a {DataAllAsset.Weapons.GetItem(data.InfoId).Name}");
+			CanvasNotice.Instance?.ShowTextNotice($"{_parent.lastPlayerFriend.name} Drop a {ItemManager.GetItemInfo(data.infoId).name}");
 		}
 		// Each drop takes the current layer index, then the counter moves on. When it reaches 31
 		// it goes back to 20, so the item that read 31 is followed by 21, 22 and so on.
@@ -52,7 +52,7 @@ public class ItemDropManager
 		_parent.IndexlayerItemDrop++;
 		// Dictionary.Add throws on a repeated IdItem, and the pooled object fetched above is then
 		// left out of the dictionary.
-		_itemDropOnGrounds.Add(data.IdItem, item);
+		_itemDropOnGrounds.Add(data.Id, item);
 	}
 
 	/// <summary>
@@ -64,7 +64,7 @@ public class ItemDropManager
 	{
 		if (_itemDropOnGrounds.ContainsKey(idItem))
 		{
-			if (DataSelectedPlayer.CurrentSelectedPlayerObj == _parent.MyPlayerObject.transform)
+			if (_parent.MyPlayerObject.transform == _parent.MyPlayerObject.transform)
 			{
 				MyPlayerPick(idItem, _parent.MyPlayerObject.transform);
 			}
@@ -89,7 +89,7 @@ public class ItemDropManager
 		if (_itemDropOnGrounds.ContainsKey(idItem))
 		{
 			ItemDropOnGround item = _itemDropOnGrounds[idItem];
-			if (DataSelectedPlayer.CurrentSelectedPlayerObj == myPlayer)
+			if (_parent.MyPlayerObject.transform == myPlayer)
 			{
 				item.ItemCollection(myPlayer);
 				// The entry is removed at once, but the object is pooled only when the
@@ -132,7 +132,7 @@ public class ItemDropManager
 	{
 		if (!_itemDropOnGrounds.ContainsKey(idItem))
 		{
-			return Enum_ItemEquipQuality.None;
+			return Enum_ItemEquipQuality.NoPick;
 		}
 		return _itemDropOnGrounds[idItem].GetQuanlity();
 	}

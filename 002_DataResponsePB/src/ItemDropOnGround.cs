@@ -50,9 +50,9 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 
 	public void Init(DataResponsePB.BattleDropItemPB data, Transform holder, int indexLayer)
 	{
-		_idItem = data.IdItem;
-		_belongPlayer = data.IdPlayerPickUp;
-		_infoId = data.InfoId;
+		_idItem = data.Id;
+		_belongPlayer = data.playerId;
+		_infoId = data.infoId;
 		// Diff picks which type branch runs by choosing one entry at random. Gold shows Diff[0]
 		// and Crystal shows Diff[1], so a Crystal pick with fewer than two entries throws.
 		if (data.Diff.Count > 0)
@@ -76,7 +76,7 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 					{
 						_visual.sprite = _spriteDefault;
 					}
-					_equipQuality = Enum_ItemEquipQuality.None;
+					_equipQuality = Enum_ItemEquipQuality.NoPick;
 				}
 				_number.text = data.Diff[0].ToString();
 				break;
@@ -96,7 +96,7 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 					{
 						_visual.sprite = _spriteDefault;
 					}
-					_equipQuality = Enum_ItemEquipQuality.None;
+					_equipQuality = Enum_ItemEquipQuality.NoPick;
 				}
 				_number.text = data.Diff[1].ToString();
 				break;
@@ -105,7 +105,7 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 				{
 					_visual.sprite = _spriteDefault;
 				}
-				_equipQuality = Enum_ItemEquipQuality.None;
+				_equipQuality = Enum_ItemEquipQuality.NoPick;
 				_number.text = data.Diff[0].ToString();
 				break;
 			}
@@ -116,14 +116,14 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 			{
 				_visual.sprite = _spriteDefault;
 			}
-			_equipQuality = Enum_ItemEquipQuality.None;
+			_equipQuality = Enum_ItemEquipQuality.NoPick;
 			// When Diff is empty the item shows a count of 1 with the default sprite and no
 			// quality.
 			_number.text = "1";
 		}
 		base.transform.SetParent(holder);
 		base.transform.localScale = Vector3.one;
-		base.transform.position = new Vector3(data.PosX, data.PosY, 0f);
+		base.transform.position = new Vector3(data.Cx, data.Cy, 0f);
 		// The index is padded to two digits so names sort in layer order, for example 7 becomes
 		// "07_ItemDropOnGround_id_…".
 		base.name = ((indexLayer < 10) ? "0" : "") + indexLayer + $"_ItemDropOnGround_id_{_idItem}_for_{_belongPlayer}";

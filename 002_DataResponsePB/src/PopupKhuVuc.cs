@@ -80,7 +80,7 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
     public void InitData(DataResponsePB.ListAreaInfoPB _listAreaInfoPB)
     {
         listAreaInfoPB = _listAreaInfoPB;
-        txtMapName.text = GameManager.Instance.GetMapInfo(listAreaInfoPB.mapId).NameMap + " - " + (TypeRoom == TypeBattle.NORMAL ? "Khu Vực" : "Khu Vực VIP");
+        txtMapName.text = GameManager.Instance.MapInfos[listAreaInfoPB.mapId].NameMap + " - " + (TypeRoom == TypeBattle.NORMAL ? "Khu Vực" : "Khu Vực VIP");
         string newTxt = "";
         int i = 1;
         foreach (AreaInfoPB area in listAreaInfoPB.listInfoes)
