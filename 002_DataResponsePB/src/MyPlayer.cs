@@ -289,14 +289,14 @@ public class MyPlayer : Player
 		{
 			// Missing properties mean the player was never initialised, so the stack trace is
 			// logged to show which caller reached a cast too early.
-			Logger.LogError("MyPlayerProperties is NULL!");
-			Logger.LogError($"Stack Trace: {Environment.StackTrace}");
+			Debug.LogError("MyPlayerProperties is NULL!");
+			Debug.LogError($"Stack Trace: {Environment.StackTrace}");
 			return false;
 		}
 		ConfigSkillAttackData skillAttackDataById = DataCenter.Instance.skillConfig.GetSkillAttackDataById(idSkill);
 		if (skillAttackDataById == null)
 		{
-			Logger.LogError($"Cannot find skill data for idSkill: {idSkill}");
+			Debug.LogError($"Cannot find skill data for idSkill: {idSkill}");
 			return false;
 		}
 		// The mana check is skipped when the skill gives a negative stat column or that column has
@@ -387,7 +387,7 @@ public class MyPlayer : Player
 	{
 		// Cancels any combo in progress so that the next attack starts from the first step of the
 		// chain.
-		_skillAttackCombo.CancelCombo();
+		_skillAttackCombo.Reset();
 	}
 
 	public override void HandleReborn()
@@ -478,7 +478,7 @@ public class MyPlayer : Player
 	public TypeCharacter GetMyType()
 	{
 		TypeCharacter result = default(TypeCharacter);
-		result = _typeChar;
+		result = GetMyProperties().TypeCharacter;
 		return result;
 	}
 
@@ -501,7 +501,7 @@ public class MyPlayer : Player
 	{
 		// Both special-cast entry points share one path. The cast kind alone decides which
 		// cooldown table and which movement set apply.
-		return HandleEncodedSkillCast(indexSkill, idSkill, auto, SkillCastKind.NhanThuat);
+		return HandleEncodedSkillCast(indexSkill, idSkill, auto, SkillCastKind.NhanThuatSpecial);
 	}
 
 	public bool HandleBiThuat(int indexSkill, int idSkill, bool auto = false)

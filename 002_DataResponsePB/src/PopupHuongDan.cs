@@ -119,6 +119,7 @@ public class PopupHuongDan : PopupBase
     [SerializeField] private Transform huongDanItemTrans;
     [SerializeField] private SelectPage selectPage;
     [SerializeField] private Button[] listBtnLoc;
+    [SerializeField] private CanvasGroup cvsgroup;
     private int numberItemInPage = 5;
     private int totalPage;
 
@@ -213,7 +214,7 @@ public class PopupHuongDan : PopupBase
 
     private void ShowReceive(int id)
     {
-        uiManager.ShowInfoItem(id);
+        uiManager.ShowPopupShowInfoItem(id, 1, ItemState.None);
     }
 }
 

@@ -61,14 +61,14 @@ public class SanBossCumber : PopupBase
     }
     public override void Close()
     {
-        PopupManager.Close("SanBossCumber");
+        base.Close();
     }
     public override void Dispose()
     {
         base.Dispose();
         // Undoes the subscription added in Show, so a disposed popup no longer rebuilds on boss
         // updates.
-        uiManager.onUpdateInfoBossWorld.RemoveListener(
+        uiManager.RemoveHandleInfoBossData(
             UpdateInfoDataBoss
             );
     }
@@ -94,7 +94,7 @@ public class SanBossCumber : PopupBase
         var verifyMapEnter = MapManager.VerifyEnterMapBoss();
         if (!verifyMapEnter.Item1)
         {
-            UiManager.instance.OpenPopup<NotificationAlert>(verifyMapEnter.Item2);
+            CanvasNotice.Instance.ShowTextNotice(verifyMapEnter.Item2);
             return;
         }
 
@@ -108,12 +108,12 @@ public class SanBossCumber : PopupBase
         var verifyMap = MapController.Verify(mapBoss.Id);
         if (!verifyMap.Item1)
         {
-            UiManager.instance.OpenPopup<NotificationAlert>(verifyMap.Item2);
+            CanvasNotice.Instance.ShowTextNotice(verifyMap.Item2);
             return;
         }
         // Opens the next popup before closing this one.
         PopupManager.OpenPopOnStart<SanGiaToc>("SanGiaToc",mapBoss);
-        PopupManager.Close("SanBossCumber");
+        Close();
     }
 
     public override void Show()
@@ -132,7 +132,7 @@ public class SanBossCumber : PopupBase
         // Added on every Show, so showing the popup again without removing it makes one click call
         // OnClick_JOinBoss more than once.
         btnJoinMapBoss.onClick.AddListener(OnClick_JOinBoss);
-        uiManager.onUpdateInfoBossWorld.AddListener(
+        uiManager.AddHandleInfoBossData(
             UpdateInfoDataBoss
         );
 
@@ -143,7 +143,7 @@ public class SanBossCumber : PopupBase
     /// </summary>
     public void OnClick_Header_Btn(UnityEngine.UI.Button btn)
     {
-        SFXManager.instance.PlayClick();
+        AudioManager.Instance.PlayClickUI();
         if (lastbtnHeader != null)
         {
             var lastscale = lastbtnHeader.gameObject.transform.GetChild(0);

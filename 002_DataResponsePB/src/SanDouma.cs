@@ -56,14 +56,14 @@ public class SanDouma : PopupBase
 
     public override void Close()
     {
-        PopupManager.Close("SanDouma");
+        base.Close();
     }
 
     public override void Dispose()
     {
         // Removes the listener before base disposal, the reverse of the order used in
         // SanBossCumber.
-        uiManager.onUpdateInfoBossWorld.RemoveListener(
+        uiManager.RemoveHandleInfoBossData(
             UpdateInfoDataBoss
         );
         base.Dispose();
@@ -89,7 +89,7 @@ public class SanDouma : PopupBase
         var verifyMapEnter = MapManager.VerifyEnterMapBoss();
         if (!verifyMapEnter.Item1)
         {
-            UiManager.instance.OpenPopup<NotificationAlert>(verifyMapEnter.Item2);
+            CanvasNotice.Instance.ShowTextNotice(verifyMapEnter.Item2);
             return;
         }
 
@@ -98,11 +98,11 @@ public class SanDouma : PopupBase
         var verifyMap = MapController.Verify(mapBoss.Id);
         if (!verifyMap.Item1)
         {
-            UiManager.instance.OpenPopup<NotificationAlert>(verifyMap.Item2);
+            CanvasNotice.Instance.ShowTextNotice(verifyMap.Item2);
             return;
         }
         PopupManager.OpenPopOnStart<SanGiaToc>("SanGiaToc",mapBoss);
-        PopupManager.Close("SanDouma");
+        Close();
     }
 
     public override void Show()
@@ -118,14 +118,14 @@ public class SanDouma : PopupBase
         SetupData(count);
         // Each Show adds another listener, so repeated shows stack join calls per click.
         btnJoinMapBoss.onClick.AddListener(OnClick_JOinBoss);
-        uiManager.onUpdateInfoBossWorld.AddListener(
+        uiManager.AddHandleInfoBossData(
             UpdateInfoDataBoss
         );
     }
 
     public void OnClick_Header_Btn(UnityEngine.UI.Button btn)
     {
-        SFXManager.instance.PlayClick();
+        AudioManager.Instance.PlayClickUI();
         if (lastbtnHeader != null)
         {
             var lastscale = lastbtnHeader.gameObject.transform.GetChild(0);
