@@ -475,7 +475,7 @@ public class PopupPhoBan : PopupBase
         /// </summary>
         public void ShowChienDich()
         {
-                Debugs.Log("ShowChienDich");
+                Debug.Log("ShowChienDich");
                 if (this.listBtnHeader.Count > 0)
                 {
                         this.listBtnHeader[0].OnSelect(null);
@@ -486,7 +486,7 @@ public class PopupPhoBan : PopupBase
 
         public void ShowAcMong()
         {
-                Debugs.Log("ShowAcMong");
+                Debug.Log("ShowAcMong");
                 if (this.listBtnHeader.Count > 0)
                 {
                         this.listBtnHeader[1].OnSelect(null);

@@ -116,6 +116,9 @@ namespace UnityEngine.UI
         public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
         public virtual void Select() => EventSystem.current?.SetSelectedGameObject(gameObject);
         public bool IsInteractable() => interactable && isActiveAndEnabled;
+        /// <summary>Whether the selectable shows as selected (set by OnSelect).</summary>
+        protected bool hasSelection { get; set; }
+        public virtual void OnSelect(BaseEventData eventData) => hasSelection = true;
     }
 
     public class Button : Selectable, IPointerClickHandler
