@@ -412,6 +412,10 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public MyPlayer MyPlayerRef => _myPlayer;
 	public MyInventory MyInventoryRef => _myInventory;
 	/// <summary>
+	/// The own player's scene object (its handler's object); null while no player is held.
+	/// </summary>
+	public GameObject MyPlayerObject => _myPlayer?.GetTransform()?.gameObject;
+	/// <summary>
 	/// Returns the held CheckVar; the members below forward to another singleton's Instance and
 	/// keep no reference of their own.
 	/// </summary>

@@ -507,6 +507,12 @@ public partial class GameManager : Singleton<GameManager>
 
     int _channelMapCurrent;
 
+    public int IdMapCurrent => _idMapCurrent;
+
+    public TypeBattle TypeMapCurrent => _typeMapCurrent;
+
+    public Dictionary<int, MapInfo> MapInfos => _mapInfo;
+
     bool _openAuto;
 
     [SerializeField]
@@ -554,6 +560,11 @@ public partial class GameManager : Singleton<GameManager>
     Transform _holderItemDrop;
 
     ItemDropManager _itemDropManager;
+
+    /// <summary>
+    /// Sorting layer index handed to the next ground drop; ItemDropManager cycles it through 20..31.
+    /// </summary>
+    public int IndexlayerItemDrop = 20;
 
     #endregion
 
