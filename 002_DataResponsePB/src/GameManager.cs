@@ -328,6 +328,15 @@ public partial class GameManager : Singleton<GameManager>
 
     UnityAction<DataResponsePB.VipDataPB> _subVIP;
 
+    public void AddSub_VIP(UnityAction<DataResponsePB.VipDataPB> callback)
+    {
+        _subVIP += callback;
+    }
+    public void RemoveSub_VIP(UnityAction<DataResponsePB.VipDataPB> callback)
+    {
+        _subVIP -= callback;
+    }
+
     #endregion
 
     #region Change Skin

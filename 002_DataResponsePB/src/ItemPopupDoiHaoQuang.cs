@@ -32,9 +32,9 @@ public class ItemPopupDoiHaoQuang : MonoBehaviour
     {
         this.idManh = _idManh;
         this.idVp = _idVp;
-        this.itemSlotUI1.InitData(idVp, (int)valueManh);
-        this.itemSlotUI2.InitData(_idManh, slManhNhanDc);
-        this.txtName.text = ItemRes.getName(_idVp);
+        this.itemSlotUI1.InitShowSmallInfo(idVp, (int)valueManh);
+        this.itemSlotUI2.InitShowSmallInfo(_idManh, slManhNhanDc);
+        this.txtName.text = ItemManager.GetItemInfo(_idVp).name;
     }
     private async void Onclick_Trade()
     {

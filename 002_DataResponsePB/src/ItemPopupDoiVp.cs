@@ -29,9 +29,9 @@ public class ItemPopupDoiVp : MonoBehaviour
     {
         this.idManh = _idManh;
         this.idVp = _idVp;
-        this.itemSlotUI1.InitData(idManh, (int)valueManh);
-        this.itemSlotUI2.InitData(_idVp, 1);
-        this.txtName.text = ItemRes.getName(_idVp);
+        this.itemSlotUI1.InitShowSmallInfo(idManh, (int)valueManh);
+        this.itemSlotUI2.InitShowSmallInfo(_idVp, 1);
+        this.txtName.text = ItemManager.GetItemInfo(_idVp).name;
     }
     private async void Onclick_Trade()
     {

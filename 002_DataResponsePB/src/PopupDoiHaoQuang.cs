@@ -32,7 +32,6 @@ public class PopupDoiHaoQuang : PopupBase
     }
     public override void Init(UiManager _uiManager)
     {
-        _canvasPopup = GameManager.Instance.Canvas;
         uiManager = _uiManager;
         this.gameObject.SetActive(false);
         this.btnClose.onClick.AddListener(() =>
@@ -51,15 +50,15 @@ public class PopupDoiHaoQuang : PopupBase
     public async void ShowTrade(int id)
     {
         idSubItem = id;
-        var itemName = ItemRes.getItemName(id);
+        var itemName = ItemManager.GetItemInfo(id).name;
         nameSubItem = itemName;
         txtTitle.text = $"Đổi Khối {itemName}";
         // Config name is DoiSubItemHalo_ plus the id; a null result leaves the previous rows in
         // place.
-        var configDoiHq = await NetworkManager.RequestLocalJsonData($"DoiSubItemHalo_{id}");
+        var configDoiHq = LoadPrefab.Instance.Load<TextAsset>($"DoiSubItemHalo_{id}")?.text;
         if (configDoiHq != null)
         {
-            var listJsonConfig = JsonMapper.ToArray<jsonDoiHaoQuang>(configDoiHq);
+            var listJsonConfig = Newtonsoft.Json.JsonConvert.DeserializeObject<jsonDoiHaoQuang[]>(configDoiHq);
 
             // Old rows are destroyed before rebuilding so repeated ShowTrade calls don't stack
             // duplicates.
@@ -79,16 +78,16 @@ public class PopupDoiHaoQuang : PopupBase
                 int valueManh = 1;
                 // Checked inside the loop after instantiation, so returning here leaves one
                 // unfilled row that is never added to the list.
-                if (Player.my == null)
+                if (GameManager.Instance._myInventory == null)
                 {
                     return;
                 }
                 // Every row shows the count of the fragment the popup was opened for (idSubItem),
                 // not itemData.itemSub.
-                var player = Player.my.playerInventory.iconInventorys.Find(t => t.ItemID == idSubItem);
-                if (player != null)
+                long player = GameManager.Instance._myInventory.LaySoLuongVatPham(idSubItem);
+                if (player > 0)
                 {
-                    valueManh = player.GetCount();
+                    valueManh = (int)player;
                 }
                 itemConFig.InitData(itemData.itemSub, valueManh, itemData.itemType, itemData.numberReceive);
                 this.itemPopupDoiHQs.Add(itemConFig);

@@ -29,7 +29,6 @@ public class PopupDoiVp : PopupBase
     }
     public override void Init(UiManager _uiManager)
     {
-        _canvasPopup = GameManager.Instance.Canvas;
         uiManager = _uiManager;
         this.gameObject.SetActive(false);
         this.btnClose.onClick.AddListener(() =>
@@ -48,12 +47,12 @@ public class PopupDoiVp : PopupBase
     public async void ShowTrade(int id)
     {
         idSubItem = id;
-        var itemName = ItemRes.getItemName(id);
+        var itemName = ItemManager.GetItemInfo(id).name;
         nameSubItem = itemName;
-        var configDoiHq = await NetworkManager.RequestLocalJsonData($"DoiHaoQuangQuaVP_{id}");
+        var configDoiHq = LoadPrefab.Instance.Load<TextAsset>($"DoiHaoQuangQuaVP_{id}")?.text;
         if (configDoiHq != null)
         {
-            var listJsonConfig = JsonMapper.ToArray<jsonDoiVp>(configDoiHq);
+            var listJsonConfig = Newtonsoft.Json.JsonConvert.DeserializeObject<jsonDoiVp[]>(configDoiHq);
 
             // Previous rows are destroyed and the list cleared before building new ones.
             for (int i = 0; i < this.itemPopupDoiVps.Count; i++)
@@ -70,12 +69,11 @@ public class PopupDoiVp : PopupBase
                 itemConFig.transform.localScale = Vector3.one;
                 // Owned count defaults to 1 if the fragment is absent from the inventory.
                 int valueManh = 1;
-                // Unlike the halo popup there is no Player.my null check here, so this throws if
-                // no player exists.
-                var player = Player.my.playerInventory.iconInventorys.Find(t => t.ItemID == idSubItem);
-                if (player != null)
+                // Unlike the halo popup there is no inventory null check here.
+                long player = GameManager.Instance._myInventory.LaySoLuongVatPham(idSubItem);
+                if (player > 0)
                 {
-                    valueManh = player.GetCount();
+                    valueManh = (int)player;
                 }
                 itemConFig.InitData(itemData.itemSub, valueManh, itemData.itemType);
                 this.itemPopupDoiVps.Add(itemConFig);

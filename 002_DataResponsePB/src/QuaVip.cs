@@ -30,39 +30,34 @@ public class QuaVip : PopupBase
         base.Dispose();
         // Must undo the registration made in Init, or a disposed popup would keep receiving VIP
         // data.
-        EventMainController.Instance.UnRegisterEvent(GameEvent.SEND_GET_DATA_VIP_THOIVANG_EVENT, OnVipDataReceived);
+        GameManager.Instance.RemoveSub_VIP(OnVipDataReceived);
     }
 
     public override void Init(UiManager _uiManager)
     {
         base.Init(_uiManager);
 
-		EventMainController.Instance.RegisterEvent<DataResponsePB.VipDataPB>(GameEvent.SEND_GET_DATA_VIP_THOIVANG_EVENT, OnVipDataReceived);
+		GameManager.Instance.AddSub_VIP(OnVipDataReceived);
 	}
 
     public override void Show()
     {
         base.Show();    
-		// The reply comes back through SEND_GET_DATA_VIP_THOIVANG_EVENT and rebuilds the list in
-		// OnVipDataReceived.
-		ServerGame.Instance.SendGetTreasureVipCoinData();
+		// The reply (VipDataPB) comes back through GameManager's VIP subscription and rebuilds the
+		// list in OnVipDataReceived.
+		NetworkManager.Instance.SendOut(5, CMDClient.VIP_DATA);
 	}
 
 	public void OnVipDataReceived(DataResponsePB.VipDataPB pb)
 	{
-		// Progress uses the locally cached gold, not a value from the reply.
-		currentThoiVang = Authentication.localUserData.gold;
+		// Progress is the gold bars topped up, as the reply gives it.
+		currentThoiVang = pb.thoiVangNap;
 
-		// Parse listDaNhan từ string pipe "3|2|1"
+		// Milestones already claimed
 		listDaNhan = new List<int>();
-		if (!string.IsNullOrEmpty(pb.setMoc))
+		if (pb.listQuaVipThoiVangNhans != null)
 		{
-			foreach (var item in pb.setMoc.Split('|'))
-			{ 
-				// Entries that are not integers are skipped, so "3||x|1" yields [3, 1].
-				if (int.TryParse(item, out int v)) 
-					listDaNhan.Add(v);
-			}
+			listDaNhan.AddRange(pb.listQuaVipThoiVangNhans);
 		}
 
 		// Parse config từ JSON string

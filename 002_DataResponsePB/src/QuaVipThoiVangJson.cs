@@ -11,3 +11,12 @@ public class QuaVipThoiVangJson
 	public long thoiVang;    // cần bao nhiêu Thỏi Vàng
 	public giftJson[] gifts; // phần thưởng
 }
+
+/// <summary>
+/// Holds the milestone array of the VIP gold-bar config, read as {"items":[...]}.
+/// </summary>
+[System.Serializable]
+public class QuaVipListWrapper
+{
+	public QuaVipThoiVangJson[] items;
+}

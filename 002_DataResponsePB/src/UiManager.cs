@@ -270,16 +270,6 @@ public partial class UiManager : MonoBehaviour
     /// Breaks text into lines of at most lineLength characters and keeps at most maxLines of them,
     /// ending with "..." when something was cut (guild slogans in TabGiaToc).
     /// </summary>
-    /// <summary>
-    /// The UI root of the scene, set when it wakes.
-    /// </summary>
-    public static UiManager Instance { get; private set; }
-
-    private void Awake()
-    {
-        Instance = this;
-    }
-
     public string SubstringName(string text, int lineLength, int maxLines)
     {
         var lines = new System.Collections.Generic.List<string>();
