@@ -34,4 +34,15 @@ public class CellViewSoSuuTam : EnhancedScrollerCellView
             rowCellViews[i].gameObject.SetActive(((dataIndex < data.Count)));
         }
     }
+
+    /// <summary>
+    /// Clears every item view of the row (when the collection screen is disposed).
+    /// </summary>
+    public void RemoveAll()
+    {
+        for (int i = 0; i < rowCellViews.Length; i++)
+        {
+            rowCellViews[i].Dispose();
+        }
+    }
  }

@@ -24,6 +24,8 @@ public class CuaHangKhoBau : PopupBase
 
     private int tabId;
 
+    private bool IsActive;
+
     private List<CuaHangKhoBauInfoJson> CuaHangKhoBauJson = new List<CuaHangKhoBauInfoJson>();
 
     [SerializeField] private RectTransform contenGif;
@@ -62,7 +64,7 @@ public class CuaHangKhoBau : PopupBase
         foreach (var item in itemSlotUis)
         {
             item.OnInit(uiManager);
-            item.OnUnActive();
+            item.gameObject.SetActive(false);
         }
 
         // Loaded after the slot setup and before the first tab is shown, because Onclick_ShowTab
@@ -101,7 +103,7 @@ public class CuaHangKhoBau : PopupBase
     {
         foreach (ItemSlotUI item in itemSlotUis)
         {
-            item.OnUnActive();
+            item.gameObject.SetActive(false);
         }
 
         foreach (Button button in btnTab)
@@ -132,7 +134,7 @@ public class CuaHangKhoBau : PopupBase
             foreach (ItemSlotUI item in itemSlotUis)
             {
                 item.OnInit(uiManager);
-                item.OnUnActive();
+                item.gameObject.SetActive(false);
             }
 
             return;
@@ -189,7 +191,7 @@ public class CuaHangKhoBau : PopupBase
             // itemId.
             if (id == 3)
             {
-                itemSlotUis[i].UpdateValueItem(itemLists[id - 1].itemId[i], itemLists[id - 1].itemValue[i]);
+                itemSlotUis[i].InitShowSmallInfo(itemLists[id - 1].itemId[i], itemLists[id - 1].itemValue[i]);
             }
         }
 
@@ -234,7 +236,7 @@ public class CuaHangKhoBau : PopupBase
                 // Every Resource slot found sets the roll price to 50000 and its own amount to
                 // 1000.
                 UpdateTxtValueItem(50000);
-                item.UpdateValueItem(id, 1000);
+                item.InitShowSmallInfo((int)id, 1000);
             }
         }
     }
@@ -260,7 +262,7 @@ public class CuaHangKhoBau : PopupBase
 
     private IEnumerator IEM_DelayBtnRoll(float time)
     {
-        yield return UiWait.GetWaitForSeconds(time);
+        yield return new WaitForSeconds(time);
         btnRoll_1.interactable = true;
         btnRoll_10.interactable = true;
     }

@@ -50,11 +50,11 @@ public class SoSuuTam : PopupBase, IEnhancedScrollerDelegate
 
         // Waiting one frame lets the base Show finish before data is requested.
         await UniTask.DelayFrame(1);
-        IUnityMessageManager.getServices().getSoSuuTamData(0);
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = 0 }, 5, CMDClient.COLLECTION_BOOK);
     }
 
     /// <summary>
-    /// Each id in pb must be a key in ItemBagInfos, or the lookup throws.
+    /// Each id in pb is looked up in the item table; an id it lacks gives a null entry.
     /// </summary>
     public void SetUp(int[] pb)
     {
@@ -63,27 +63,21 @@ public class SoSuuTam : PopupBase, IEnhancedScrollerDelegate
         // _data was just recreated, so this check always passes.
         if (_data.Count == 0)
         {
-            for (int i = 0; i < pb.Length; i++)
+            // Added from the end so the last id in pb appears first.
+            for (int i = pb.Length - 1; i >= 0; i--)
             {
-                _data.Add(new ItemInfo()
-                {
-                    type = (TalvarenSheetManager.SheetType.ItemBag, pb[i]),
-                    num = MainInfo.ItemBagInfos[pb[i]].Quantity,
-                    enchangeLv = MainInfo.ItemBagInfos[pb[i]].Enchant,
-                    isSpecial = false
-                });
+                _data.Add(ItemManager.GetItemInfo(pb[i]));
             }
         }
 
-        // Reversed so the last id in pb appears first.
-        _data.Reverse();
         scroller.Delegate = this;
         scroller.ReloadData();
     }
 
     public int GetNumberOfCells(EnhancedScroller scroller)
     {
-        return _data?.Count ?? 0;
+        // One cell is a row of numberOfCellsPerRow items.
+        return UnityEngine.Mathf.CeilToInt((float)(_data?.Count ?? 0) / numberOfCellsPerRow);
     }
 
     public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)
@@ -96,7 +90,7 @@ public class SoSuuTam : PopupBase, IEnhancedScrollerDelegate
     {
         CellViewSoSuuTam cellView = scroller.GetCellView(cellViewPrefab) as CellViewSoSuuTam;
         cellView.name = "Cell " + (dataIndex);
-        cellView.SetData(_data[dataIndex]);
+        cellView.SetData(ref _data, dataIndex * numberOfCellsPerRow);
 
         return cellView;
     }

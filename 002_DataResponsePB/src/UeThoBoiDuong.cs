@@ -347,7 +347,7 @@ public class UeThoBoiDuong : PopupBase
 
 
 
-            nangBacItemReq.Close();
+            nangBacItemReq.gameObject.SetActive(false);
 
             txtnangBacItemReq.text = "";
 
@@ -592,16 +592,11 @@ public class UeThoBoiDuong : PopupBase
     #region BASE UI
 
     /// <summary>
-    /// Animation actions are cleared before base.Close() so none fire against a popup that is
-    /// already closed.
+    /// Closes through the base popup.
     /// </summary>
     public override void Close()
 
     {
-
-        ClearActionAnimCancel();
-
-        ClearAutoAnimAction();
 
         base.Close();
 
@@ -617,18 +612,11 @@ public class UeThoBoiDuong : PopupBase
 
 
 
-    /// <summary>
-    /// Clearing after base.Init ensures the popup starts with no queued animation actions.
-    /// </summary>
     public override void Init(UiManager _uiManager)
 
     {
 
         base.Init(_uiManager);
-
-        ClearActionAnimCancel();
-
-        ClearAutoAnimAction();
 
     }
 
@@ -636,26 +624,16 @@ public class UeThoBoiDuong : PopupBase
 
     {
 
-        ClearActionAnimCancel();
-
-        ClearAutoAnimAction();
-
         base.Show();
 
     }
 
     /// <summary>
-    /// Pending cancel and auto animations are cleared before new data is bound, so a leftover
-    /// action from a previous disciple cannot act on this one. This overload does not call
-    /// base.Show().
+    /// This overload does not call base.Show().
     /// </summary>
     public void Show(DeTuData deTuData)
 
     {
-
-        ClearActionAnimCancel();
-
-        ClearAutoAnimAction();
 
         curDeTuData = deTuData;
 
