@@ -18,6 +18,7 @@ public class UeThoPopup : PopupBase
 
     [SerializeField] private Transform _popup;
     [SerializeField] private Transform tabHolder;
+    [SerializeField] private Transform _sliceObject;
 
     private TabUeTho _tabUeTho;
     private Tween _scalePopupTween;
@@ -35,7 +36,7 @@ public class UeThoPopup : PopupBase
             btnClose.onClick.AddListener((() =>
             {
                 UiManager.Instance.ClosePopupUeTho();
-                SoundDataScriptable.PlaySound(AudioClipName.Click);
+                AudioManager.Instance.PlayClickUI();
             }));
         }
 
@@ -45,7 +46,7 @@ public class UeThoPopup : PopupBase
             btnCloseBig.onClick.AddListener((() =>
             {
                 UiManager.Instance.ClosePopupUeTho();
-                SoundDataScriptable.PlaySound(AudioClipName.Click);
+                AudioManager.Instance.PlayClickUI();
             }));
         }
 
@@ -82,14 +83,14 @@ public class UeThoPopup : PopupBase
     /// </summary>
     private void OnClickNhanVat()
     {
-        SoundDataScriptable.PlaySound(AudioClipName.Click);
+        AudioManager.Instance.PlayClickUI();
         UiManager.Instance.ClosePopupUeTho();
         UiManager.Instance.ShowPopUpCharacter();
     }
 
     private void OnClickBST()
     {
-        SoundDataScriptable.PlaySound(AudioClipName.Click);
+        AudioManager.Instance.PlayClickUI();
         CloseThen(() =>
         {
             UiManager.Instance.ShowPopupBST();
@@ -98,7 +99,7 @@ public class UeThoPopup : PopupBase
 
     private void OnClickCuaHang()
     {
-        SoundDataScriptable.PlaySound(AudioClipName.Click);
+        AudioManager.Instance.PlayClickUI();
         CloseThen(() =>
         {
             UiManager.Instance.ShowPopupShop();
@@ -107,7 +108,7 @@ public class UeThoPopup : PopupBase
 
     private void OnClickCuongHoa()
     {
-        SoundDataScriptable.PlaySound(AudioClipName.Click);
+        AudioManager.Instance.PlayClickUI();
         CloseThen(() =>
         {
             UiManager.Instance.ShowPopupCuongHoa();
@@ -137,7 +138,7 @@ public class UeThoPopup : PopupBase
             // The character popup's own tab button and bottom portrait are hidden first, so only
             // the hub's tab content shows.
             HideEmbeddedTabNhanVat();
-            tabUeTho.Active(true);
+            tabUeTho.Show();
             tabUeTho.LoadData();
         }
     }
@@ -163,7 +164,7 @@ public class UeThoPopup : PopupBase
         // The borrowed tab is dropped here, so the next Show fetches it again through GetTabUeTho.
         if (_tabUeTho)
         {
-            _tabUeTho.Active(false);
+            _tabUeTho.Close();
             _tabUeTho.gameObject.SetActive(false);
             _tabUeTho = null;
         }
