@@ -12,12 +12,6 @@ using System.Numerics;
 
 public partial class UiManager : MonoBehaviour
 {
-    /// <summary>The scene's UiManager, set in Awake.</summary>
-    public static UiManager Instance { get; private set; }
-    private void Awake()
-    {
-        Instance = this;
-    }
     /// <summary>
     /// This class is partial, so these fields are shared with every other file of UiManager.
     /// Anything declared here can be read or assigned from any of them.
