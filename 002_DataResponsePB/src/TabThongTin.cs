@@ -113,22 +113,20 @@ public class TabThongTin : PopupBase
 
 	private void UpdateMoney(Struct_UpdateMoney data)
 	{
-		StructUpdateMoney.StructUpdateM(data);
 	}
 
 	public void UpdateMyPlayerProperties(MyPlayerProperties myPlayerProperties)
 	{
 		try
 		{
-			this.HideDataNotForUser();
-			float num = (float)myPlayerProperties.CurHp / (float)myPlayerProperties.MaxHp;
-			float num2 = (float)myPlayerProperties.CurPower / (float)myPlayerProperties.MaxPower;
+			float num = (float)myPlayerProperties.HeathPointCur / (float)myPlayerProperties.HeathPointMax;
+			float num2 = (float)myPlayerProperties.ManaPointCur / (float)myPlayerProperties.ManaPointMax;
 			this.txtValueHp.text = string.Concat(new string[]
 			{
 				"<size=24>",
-				StringHelper.NumberToString(myPlayerProperties.CurHp),
+				Utils.FormatNumber(myPlayerProperties.HeathPointCur),
 				" / ",
-				StringHelper.NumberToString(myPlayerProperties.MaxHp),
+				Utils.FormatNumber(myPlayerProperties.HeathPointMax),
 				" (",
 				(num * 100f).ToString("0.0"),
 				"%)</size>"
@@ -136,38 +134,38 @@ public class TabThongTin : PopupBase
 			this.txtValueCharka.text = string.Concat(new string[]
 			{
 				"<size=24>",
-				StringHelper.NumberToString(myPlayerProperties.CurPower),
+				Utils.FormatNumber(myPlayerProperties.ManaPointCur),
 				" / ",
-				StringHelper.NumberToString(myPlayerProperties.MaxPower),
+				Utils.FormatNumber(myPlayerProperties.ManaPointMax),
 				" (",
 				(num2 * 100f).ToString("0.0"),
 				"%)</size>"
 			});
-			this.txtValueXuyenGiap.text = "<size=24>" + (myPlayerProperties.TiLeXuyenGiap / 100f).ToString("0.0") + "%</size>";
-			this.txtValuePhanDon.text = getOptionValue(myPlayerProperties.TiLePhanDon);
-			this.txtValueNeHieuUng.text = "<size=24>" + (myPlayerProperties.TiLeNeHieuUng / 100f).ToString("0.0") + "%</size>";
-			this.txtValueBaoKich.text = "<size=24>" + (myPlayerProperties.TiLeChiMang / 100f).ToString("0.0") + "%</size>";
-			this.txtValueHutMau.text = "<size=24>" + (myPlayerProperties.TiLeHutHp / 100f).ToString("0.0") + "%</size>";
+			this.txtValueXuyenGiap.text = "<size=24>" + (myPlayerProperties.XuyenGiap / 100f).ToString("0.0") + "%</size>";
+			this.txtValuePhanDon.text = getOptionValue(myPlayerProperties.PhanDon);
+			this.txtValueNeHieuUng.text = "<size=24>" + (myPlayerProperties.NeHieuUng / 100f).ToString("0.0") + "%</size>";
+			this.txtValueBaoKich.text = "<size=24>" + (myPlayerProperties.CritRate / 100f).ToString("0.0") + "%</size>";
+			this.txtValueHutMau.text = "<size=24>" + (myPlayerProperties.HutMau / 100f).ToString("0.0") + "%</size>";
 			this.txtValueSatThuong.text = string.Concat(new string[]
 			{
 				"<size=24>",
-				StringHelper.NumberToString(myPlayerProperties.MinDamage),
+				Utils.FormatNumber(myPlayerProperties.MinDamage),
 				" - ",
-				StringHelper.NumberToString(myPlayerProperties.MaxDamage),
+				Utils.FormatNumber(myPlayerProperties.MaxDamage),
 				"</size>"
 			});
-			this.txtValueGiamSatThuong.text = getOptionValue(myPlayerProperties.TiLeGiamSatThuong);
-			this.txtValueNeTranh.text = getOptionValue(myPlayerProperties.TiLeNeTranh);
-			this.txtValueTiLeChiMang.text = getOptionValue(myPlayerProperties.TiLeChiMang);
-			this.txtValueSatThuongChiMang.text = "<size=24>" + (myPlayerProperties.SatThuongChiMang / 10f).ToString("F0") + "%</size>";
-			this.txtValueChinhXac.text = getOptionValue(myPlayerProperties.DoChinhXac);
-			this.txtValueKhangPhong.text = getOptionValue(myPlayerProperties.KhangPhongDame);
-			this.txtValueKhangLoi.text = getOptionValue(myPlayerProperties.KhangLoiDame);
-			this.txtValueKhangThuy.text = getOptionValue(myPlayerProperties.KhangThuyDame);
-			this.txtValueHutHP.text = getOptionValue(myPlayerProperties.TiLeHutHp);
-			this.txtValueKhangTho.text = getOptionValue(myPlayerProperties.KhangThoDame);
-			this.txtValueGiap.text = "<size=24>" + StringHelper.NumberToString(myPlayerProperties.Armor) + "</size>";
-			this.txtValueSatThuongDanhQuai.text = "<size=24>" + (myPlayerProperties.DameQuai/ 1000f).ToString() + "% toàn thân</size>";
+			this.txtValueGiamSatThuong.text = getOptionValue(myPlayerProperties.DamageReduction);
+			this.txtValueNeTranh.text = getOptionValue(myPlayerProperties.EvasionCurrent);
+			this.txtValueTiLeChiMang.text = getOptionValue(myPlayerProperties.CritRate);
+			this.txtValueSatThuongChiMang.text = "<size=24>" + (myPlayerProperties.CritDamage / 10f).ToString("F0") + "%</size>";
+			this.txtValueChinhXac.text = getOptionValue(myPlayerProperties.AccurateCurrent);
+			this.txtValueKhangPhong.text = getOptionValue(myPlayerProperties.WindResistance);
+			this.txtValueKhangLoi.text = getOptionValue(myPlayerProperties.LightningResistance);
+			this.txtValueKhangThuy.text = getOptionValue(myPlayerProperties.WaterResistance);
+			this.txtValueHutHP.text = getOptionValue(myPlayerProperties.HutMau);
+			this.txtValueKhangTho.text = getOptionValue(myPlayerProperties.EarthResistance);
+			this.txtValueGiap.text = "<size=24>" + Utils.FormatNumber(myPlayerProperties.ArmorCurrent) + "</size>";
+			this.txtValueSatThuongDanhQuai.text = "<size=24>" + (myPlayerProperties.BuffDamageAttackEnemy/ 1000f).ToString() + "% toàn thân</size>";
 			bool flag = myPlayerProperties.BuffExp <= 0;
 			if (flag)
 			{
@@ -177,15 +175,23 @@ public class TabThongTin : PopupBase
 			{
 				this.txtValueBuffExp.text = "<size=24>" + myPlayerProperties.BuffExp.ToString() + "%</size>";
 			}
-			this.txtTenNhanVat.text = myPlayerProperties.Name;
-			this.txtCapDo.text = "<size=24>" + myPlayerProperties.Level.ToString() + "</size>";
-			this.txtDiemHoatDong.text = StringHelper.NumberToString(myPlayerProperties.Coin);
+			this.txtTenNhanVat.text = myPlayerProperties.PlayerName;
+			this.txtCapDo.text = "<size=24>" + myPlayerProperties.PlayerLevel.ToString() + "</size>";
+			this.txtDiemHoatDong.text = Utils.FormatNumber(GameManager.Instance.MyInventoryRef.DiemNangDong);
 			this.txtBangHoi.text = "";
 			this.txtHieuChien.text = myPlayerProperties.HieuChien.ToString();
 		}
 		catch (Exception ex)
 		{
 		}
+	}
+
+	/// <summary>
+	/// A rate stat in hundredths of a percent, shown like the other rate rows (e.g. 1250 -> 12.5%).
+	/// </summary>
+	private static string getOptionValue(long value)
+	{
+		return "<size=24>" + (value / 100f).ToString("0.0") + "%</size>";
 	}
 
 	public void SetupThongTin(DataResponsePB.InfoOtherPlayerPB infoOtherPlayerPB)
@@ -213,10 +219,10 @@ public class TabThongTin : PopupBase
 		this.txtValueBuffExp.text = "-";
 		this.txtBangHoi.text = "-";
 		this.txtHieuChien.text = "-";
-		bool flag = infoOtherPlayerPB.playerProperties != null;
+		bool flag = infoOtherPlayerPB.Character != null;
 		if (flag)
 		{
-			this.txtTenNhanVat.text = infoOtherPlayerPB.playerProperties.Name;
+			this.txtTenNhanVat.text = infoOtherPlayerPB.Character.Name;
 		}
 	}
 }
