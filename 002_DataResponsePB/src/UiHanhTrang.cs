@@ -30,7 +30,7 @@ public class UiHanhTrang : PopupBase
 
 	private GameObject objectPage;
 
-	private int bag;
+	private ItemState bag;
 
 	/// <summary>
 	/// FormerlySerializedAs keeps values saved under the old field name, so renaming the field does
@@ -77,7 +77,7 @@ public class UiHanhTrang : PopupBase
 	{
 		try
 		{
-			GameLogger.Log("[Kai Debug] UiHanhTrang Init Start");
+			Debug.Log("[Kai Debug] UiHanhTrang Init Start");
 			base.Init(_uiManager);
 			scollView = GetComponentInChildren<SwipeScollView>();
 			// The bag refresh always reads entry 0 of DataHanhTrang and redraws with the current
@@ -125,7 +125,7 @@ public class UiHanhTrang : PopupBase
 		}
 		catch (Exception exception)
 		{
-			GameLogger.LogException(exception, "UiHanhTrang", "Init", (string msg) => msg + "\nException thrown in method Init");
+			Debug.LogException(exception);
 		}
 	}
 
@@ -137,7 +137,7 @@ public class UiHanhTrang : PopupBase
 	{
 		try
 		{
-			GameLogger.Log("[Kai Debug] OnSelectMultiDrop - Start");
+			Debug.Log("[Kai Debug] OnSelectMultiDrop - Start");
 			isMultiDropMode = true;
 			selectedItemsToDrop.Clear();
 			UIRewardBATExtractionProcessing uIRewardBATExtractionProcessing = UIRewardBATExtractionProcessing.Instance();
@@ -160,11 +160,11 @@ public class UiHanhTrang : PopupBase
 					listItemSlot.SetState(isSelect: false, isMultiDropMode: true);
 				}
 			}
-			GameLogger.Log("[Kai Debug] OnSelectMultiDrop - Multi-drop mode activated");
+			Debug.Log("[Kai Debug] OnSelectMultiDrop - Multi-drop mode activated");
 		}
 		catch (Exception exception)
 		{
-			GameLogger.LogException(exception, "UiHanhTrang", "OnSelectMultiDrop", (string msg) => msg + "\nException thrown in method OnSelectMultiDrop");
+			Debug.LogException(exception);
 		}
 	}
 
@@ -176,7 +176,7 @@ public class UiHanhTrang : PopupBase
 	{
 		try
 		{
-			GameLogger.Log("[Kai Debug] OnCancelMultiDrop - Start");
+			Debug.Log("[Kai Debug] OnCancelMultiDrop - Start");
 			isMultiDropMode = false;
 			// This runs before the list is cleared, because clearing first would leave selected
 			// slots showing their checked state.
@@ -206,7 +206,7 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-				GameLogger.Log("[Kai Debug] OnCancelMultiDrop - UiEventComponent not found, cannot refresh EventComponent");
+				Debug.Log("[Kai Debug] OnCancelMultiDrop - UiEventComponent not found, cannot refresh EventComponent");
 			}
 			if (btnCancelMultiDrop != null)
 			{
@@ -216,11 +216,11 @@ public class UiHanhTrang : PopupBase
 			{
 				btnConfirmMultiDrop.gameObject.SetActive(value: false);
 			}
-			GameLogger.Log("[Kai Debug] OnCancelMultiDrop - Multi-drop mode canceled");
+			Debug.Log("[Kai Debug] OnCancelMultiDrop - Multi-drop mode canceled");
 		}
 		catch (Exception exception)
 		{
-			GameLogger.LogException(exception, "UiHanhTrang", "OnCancelMultiDrop", (string msg) => msg + "\nException thrown in method OnCancelMultiDrop");
+			Debug.LogException(exception);
 		}
 	}
 
@@ -251,7 +251,7 @@ public class UiHanhTrang : PopupBase
 		}
 		catch (Exception exception)
 		{
-			GameLogger.LogException(exception, "UiHanhTrang", "OnConfirmMultiDrop", (string msg) => msg + "\nException thrown in method OnConfirmMultiDrop");
+			Debug.LogException(exception);
 			if (btnConfirmMultiDrop != null)
 			{
 				btnConfirmMultiDrop.interactable = true;
@@ -268,12 +268,12 @@ public class UiHanhTrang : PopupBase
 		if (selectedItemsToDrop.Contains(itemId))
 		{
 			selectedItemsToDrop.Remove(itemId);
-			GameLogger.Log($"[Kai Debug] ToggleSelectDropItem - Item {itemId} deselected. Total selected: {selectedItemsToDrop.Count}");
+			Debug.Log($"[Kai Debug] ToggleSelectDropItem - Item {itemId} deselected. Total selected: {selectedItemsToDrop.Count}");
 		}
 		else
 		{
 			selectedItemsToDrop.Add(itemId);
-			GameLogger.Log($"[Kai Debug] ToggleSelectDropItem - Item {itemId} selected. Total selected: {selectedItemsToDrop.Count}");
+			Debug.Log($"[Kai Debug] ToggleSelectDropItem - Item {itemId} selected. Total selected: {selectedItemsToDrop.Count}");
 		}
 		UiEventComponent componentInChildren = GetComponentInChildren<UiEventComponent>(includeInactive: true);
 		if (componentInChildren != null)
@@ -282,7 +282,7 @@ public class UiHanhTrang : PopupBase
 		}
 		else
 		{
-			GameLogger.Log("[Kai Debug] ToggleSelectDropItem - UiEventComponent not found");
+			Debug.Log("[Kai Debug] ToggleSelectDropItem - UiEventComponent not found");
 		}
 	}
 
@@ -312,7 +312,7 @@ public class UiHanhTrang : PopupBase
 		}
 		catch (Exception exception)
 		{
-			GameLogger.LogException(exception, "UiHanhTrang", "Dispose", (string msg) => msg + "\nException thrown in method Dispose");
+			Debug.LogException(exception);
 		}
 	}
 
@@ -339,12 +339,12 @@ public class UiHanhTrang : PopupBase
 			{
 				btnConfirmMultiDrop.gameObject.SetActive(value: false);
 			}
-			GameLogger.Log("[Kai Debug] Start Method Show - UiHanhTrang");
+			Debug.Log("[Kai Debug] Start Method Show - UiHanhTrang");
 			ShowHanhTrang();
 		}
 		catch (Exception exception)
 		{
-			GameLogger.LogException(exception, "UiHanhTrang", "Show", (string msg) => msg + "\nException thrown in method Show");
+			Debug.LogException(exception);
 		}
 	}
 
@@ -369,7 +369,7 @@ public class UiHanhTrang : PopupBase
 		{
 			btnConfirmMultiDrop.gameObject.SetActive(value: false);
 		}
-		GameLogger.Log("[Kai Debug] Start Method Show1 - UiHanhTrang");
+		Debug.Log("[Kai Debug] Start Method Show1 - UiHanhTrang");
 		if (isVisible)
 		{
 			UpdateListHanhTrang(DataHanhTrang[0]._HanhTrang);
@@ -377,7 +377,7 @@ public class UiHanhTrang : PopupBase
 		}
 		isVisible = true;
 		GetPageObj().SetActive(value: true);
-		GameLogger.Log("[Kai Debug] Kiểm tra Data HanhTrang");
+		Debug.Log("[Kai Debug] Kiểm tra Data HanhTrang");
 		ShowHanhTrang(typeShow);
 	}
 
@@ -387,7 +387,7 @@ public class UiHanhTrang : PopupBase
 	/// </summary>
 	public override void Close()
 	{
-		GameLogger.Log("[Kai Debug - ] Start Method Close - UiHanhTrang");
+		Debug.Log("[Kai Debug - ] Start Method Close - UiHanhTrang");
 		if (btnConfirmMultiDrop != null)
 		{
 			btnConfirmMultiDrop.gameObject.SetActive(value: false);
@@ -409,7 +409,7 @@ public class UiHanhTrang : PopupBase
 		{
 			TuiDoNhanVat_SortAll(Data);
 		}
-		else if (typeShow == Enum_TypeShowHanhTrang.TuiDoNhanVat_SortEquipment)
+		else if (typeShow == Enum_TypeShowHanhTrang.TuiDoNhanVat_SortEquip)
 		{
 			TuiDoNhanVat_SortEquip(Data);
 		}
@@ -425,19 +425,19 @@ public class UiHanhTrang : PopupBase
 		{
 			TuiDoNhanVat_SortEvent(Data);
 		}
-		else if (typeShow == Enum_TypeShowHanhTrang.Tude_SortAll)
+		else if (typeShow == Enum_TypeShowHanhTrang.TuiDoDeTu_SortAll)
 		{
 			TuiDoDeTu_SortAll(Data);
 		}
-		else if (typeShow == Enum_TypeShowHanhTrang.Tude_SortEvent)
+		else if (typeShow == Enum_TypeShowHanhTrang.TuiDoDeTu_SortEvent)
 		{
 			TuiDoDeTu_SortEvent(Data);
 		}
-		else if (typeShow == Enum_TypeShowHanhTrang.Tude_SortItem)
+		else if (typeShow == Enum_TypeShowHanhTrang.TuiDoDeTu_SortItem)
 		{
 			TuiDoDeTu_SortItem(Data);
 		}
-		else if (typeShow == Enum_TypeShowHanhTrang.Tude_SortEquip)
+		else if (typeShow == Enum_TypeShowHanhTrang.TuiDoDeTu_SortEquip)
 		{
 			TuiDoDeTu_SortEquip(Data);
 		}
@@ -450,15 +450,15 @@ public class UiHanhTrang : PopupBase
 	/// </summary>
 	private void InitBagSlot(int index, Struct_InfoItemSlot item, string sortName)
 	{
-		if (item.ItemState != ItemState.Normal && item.ItemState != ItemState.SlotEnable && item.ItemState != ItemState.ItemEquipped)
+		if (item.itemState != ItemState.TUI_DO && item.itemState != ItemState.SlotEnable && item.itemState != ItemState.TRANG_BI)
 		{
-			GameLogger.Log($"Thông báo - Cập nhật túi đồ {sortName} - Bỏ qua slot ( ngoại trừ Normal, SlotEnable và ItemEquipped) - {item.ItemState}");
+			Debug.Log($"Thông báo - Cập nhật túi đồ {sortName} - Bỏ qua slot ( ngoại trừ Normal, SlotEnable và ItemEquipped) - {item.itemState}");
 			return;
 		}
 		// A slot with no data looks up id 0, and showError is false so a missing config produces
 		// no error here.
-		GameConfigManager.EquipConfig equipConfig = Singleton<GameConfigManager>.Instance.GetEquipConfig(item.Data?.id ?? 0, showError: false);
-		if (item.Data != null)
+		GameConfigManager.EquipConfig equipConfig = Singleton<GameConfigManager>.Instance.GetEquipConfig(item.EquipData?.id ?? 0, showError: false);
+		if (item.EquipData != null)
 		{
 			if (equipConfig == null)
 			{
@@ -493,29 +493,29 @@ public class UiHanhTrang : PopupBase
 	/// </summary>
 	private void LogNullEquipData(Struct_InfoItemSlot item, string sortName)
 	{
-		if (item.ItemState == ItemState.ItemEquipped || IsEquipDanhChoDeTu(item))
+		if (item.itemState == ItemState.TRANG_BI || IsEquipDanhChoDeTu(item))
 		{
-			GameLogger.Log($"Thông báo - Cập nhật túi đồ {sortName} - Khóa bởi Nhân vật hoặc túi đồ tạm - ItemState: {item.ItemState}");
+			Debug.Log($"Thông báo - Cập nhật túi đồ {sortName} - Khóa bởi Nhân vật hoặc túi đồ tạm - ItemState: {item.itemState}");
 		}
 		else
 		{
-			GameLogger.Log($"Thông báo - Cập nhật túi đồ {sortName} - GiaTriData bị null - ItemState: {item.ItemState}");
+			Debug.Log($"Thông báo - Cập nhật túi đồ {sortName} - GiaTriData bị null - ItemState: {item.itemState}");
 		}
 	}
 
 	private void LogSortCount(HanhTrangDebugCategory category, string sortName, int count)
 	{
-		GameLogger.LogWarning(category, $"Sort {sortName} có {count}");
+		Debug.LogWarning($"{category} - Sort {sortName} có {count}");
 	}
 
 	private static bool IsEquipDanhChoDeTu(Struct_InfoItemSlot item)
 	{
-		return item.ItemState == ItemState.EquipAssignedToAT400;
+		return item.itemState == ItemState.TRANG_BI_DE_TU;
 	}
 
 	private static bool IsVatPhamDeTu(Struct_InfoItemSlot item)
 	{
-		return item.ItemState == ItemState.ItemAssignedToAT400;
+		return item.itemState == ItemState.ItemAssignedToAT400;
 	}
 
 	/// <summary>
@@ -523,12 +523,12 @@ public class UiHanhTrang : PopupBase
 	/// </summary>
 	private static bool IsBinhHoiPhuc(Struct_InfoItemSlot item)
 	{
-		return Singleton<GameConfigManager>.Instance.GetPortionConfig(item.Data?.id ?? 0).Type == ItemType.BinhHoiPhuc;
+		return Singleton<GameConfigManager>.Instance.GetPortionConfig(item.EquipData?.id ?? 0).Type == ItemType.BinhHoiPhuc;
 	}
 
 	private static bool IsTheBuffDeTu(Struct_InfoItemSlot item)
 	{
-		return item.ItemState == ItemState.BuffCardASDTET130AssignedToAT400;
+		return item.itemState == ItemState.BuffCardASDTET130AssignedToAT400;
 	}
 
 	private static bool IsTrangBiSlot(ItemType type)
@@ -544,14 +544,14 @@ public class UiHanhTrang : PopupBase
 	/// </summary>
 	private void TuiDoNhanVat_SortAll(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
 	{
-		GameLogger.Log($"Start Method TuiDoNhanVat_SortAll - UiHanhTrang - Data Count {Data.Count}");
+		Debug.Log($"Start Method TuiDoNhanVat_SortAll - UiHanhTrang - Data Count {Data.Count}");
 		int num = 0;
-		foreach (Struct_InfoItemSlot value in Data[ItemState.Normal].Values)
+		foreach (Struct_InfoItemSlot value in Data[ItemState.TUI_DO].Values)
 		{
 			InitBagSlot(num, value, "TuiDoNhanVat_SortAll");
 			num++;
 		}
-		foreach (Struct_InfoItemSlot value2 in Data[ItemState.ItemEquipped].Values)
+		foreach (Struct_InfoItemSlot value2 in Data[ItemState.TRANG_BI].Values)
 		{
 			InitBagSlot(num, value2, "TuiDoNhanVat_SortAll");
 			num++;
@@ -566,17 +566,17 @@ public class UiHanhTrang : PopupBase
 		{
 			ListItemSlot[com].gameObject.SetActive(value: false);
 		}
-		GameLogger.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
+		Debug.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
 	}
 
 	private void TuiDoNhanVat_SortEquip(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
 	{
-		GameLogger.Log("Start Method TuiDoNhanVat_SortEquip - UiHanhTrang");
+		Debug.Log("Start Method TuiDoNhanVat_SortEquip - UiHanhTrang");
 		int num = 0;
-		foreach (Struct_InfoItemSlot value in Data[ItemState.Normal].Values)
+		foreach (Struct_InfoItemSlot value in Data[ItemState.TUI_DO].Values)
 		{
 			// An item whose equip config is missing is logged and skipped, and it takes no slot.
-			GameConfigManager.EquipConfig equipConfig = Singleton<GameConfigManager>.Instance.GetEquipConfig(value.Data?.id ?? 0);
+			GameConfigManager.EquipConfig equipConfig = Singleton<GameConfigManager>.Instance.GetEquipConfig(value.EquipData?.id ?? 0);
 			if (equipConfig == null)
 			{
 				LogNullEquipData(value, "TuiDoNhanVat_SortEquip");
@@ -588,9 +588,9 @@ public class UiHanhTrang : PopupBase
 				num++;
 			}
 		}
-		foreach (Struct_InfoItemSlot value2 in Data[ItemState.ItemEquipped].Values)
+		foreach (Struct_InfoItemSlot value2 in Data[ItemState.TRANG_BI].Values)
 		{
-			GameConfigManager.EquipConfig equipConfig2 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value2.Data?.id ?? 0);
+			GameConfigManager.EquipConfig equipConfig2 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value2.EquipData?.id ?? 0);
 			if (equipConfig2 == null)
 			{
 				LogNullEquipData(value2, "TuiDoNhanVat_SortEquip");
@@ -604,7 +604,7 @@ public class UiHanhTrang : PopupBase
 		}
 		foreach (Struct_InfoItemSlot value3 in Data[ItemState.SlotEnable].Values)
 		{
-			GameConfigManager.EquipConfig equipConfig3 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value3.Data?.id ?? 0);
+			GameConfigManager.EquipConfig equipConfig3 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value3.EquipData?.id ?? 0);
 			if (equipConfig3 == null)
 			{
 				LogNullEquipData(value3, "TuiDoNhanVat_SortEquip");
@@ -620,14 +620,14 @@ public class UiHanhTrang : PopupBase
 		{
 			ListItemSlot[com].gameObject.SetActive(value: false);
 		}
-		GameLogger.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
+		Debug.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
 	}
 
 	private void TuiDoNhanVat_SortItem(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
 	{
-		GameLogger.Log("Start Method TuiDoNhanVat_SortItem - UiHanhTrang");
+		Debug.Log("Start Method TuiDoNhanVat_SortItem - UiHanhTrang");
 		int num = 0;
-		foreach (Struct_InfoItemSlot value in Data[ItemState.Normal].Values)
+		foreach (Struct_InfoItemSlot value in Data[ItemState.TUI_DO].Values)
 		{
 			if (IsBinhHoiPhuc(value))
 			{
@@ -636,12 +636,12 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-				// The log reads value.Data.id, so a slot that holds no data and is not a potion
+				// The log reads value.EquipData.id, so a slot that holds no data and is not a potion
 				// throws here.
-				GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoNhanVat_SortItem ItemID {value.Data.id} Normal");
+				Debug.LogWarning($"Sort TuiDoNhanVat_SortItem ItemID {value.EquipData.id} Normal");
 			}
 		}
-		foreach (Struct_InfoItemSlot value2 in Data[ItemState.ItemEquipped].Values)
+		foreach (Struct_InfoItemSlot value2 in Data[ItemState.TRANG_BI].Values)
 		{
 			if (IsBinhHoiPhuc(value2))
 			{
@@ -650,7 +650,7 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-				GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoNhanVat_SortItem ItemID {value2.Data.id} ItemEquipped");
+				Debug.LogWarning($"Sort TuiDoNhanVat_SortItem ItemID {value2.EquipData.id} ItemEquipped");
 			}
 		}
 		foreach (Struct_InfoItemSlot value3 in Data[ItemState.SlotEnable].Values)
@@ -662,14 +662,14 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-				GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoNhanVat_SortItem ItemID {value3.Data.id} SlotEnable");
+				Debug.LogWarning($"Sort TuiDoNhanVat_SortItem ItemID {value3.EquipData.id} SlotEnable");
 			}
 		}
 		for (int com = ListItemSlot.Count - 1; com >= num; com--)
 		{
 			ListItemSlot[com].gameObject.SetActive(value: false);
 		}
-		GameLogger.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
+		Debug.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
 	}
 
 	/// <summary>
@@ -678,9 +678,9 @@ public class UiHanhTrang : PopupBase
 	/// </summary>
 	private void TuiDo_SortBook(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
 	{
-		GameLogger.Log("Start Method TuiDoNhanVat_SortBook - UiHanhTrang");
+		Debug.Log("Start Method TuiDoNhanVat_SortBook - UiHanhTrang");
 		int num = 0;
-		foreach (Struct_InfoItemSlot value in Data[ItemState.Normal].Values)
+		foreach (Struct_InfoItemSlot value in Data[ItemState.TUI_DO].Values)
 		{
 			if (IsVatPhamDeTu(value))
 			{
@@ -688,7 +688,7 @@ public class UiHanhTrang : PopupBase
 				num++;
 			}
 		}
-		foreach (Struct_InfoItemSlot value2 in Data[ItemState.ItemEquipped].Values)
+		foreach (Struct_InfoItemSlot value2 in Data[ItemState.TRANG_BI].Values)
 		{
 			if (IsVatPhamDeTu(value2))
 			{
@@ -708,14 +708,14 @@ public class UiHanhTrang : PopupBase
 		{
 			ListItemSlot[com].gameObject.SetActive(value: false);
 		}
-		GameLogger.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
+		Debug.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
 	}
 
 	private void TuiDoNhanVat_SortEvent(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> data)
 	{
-		GameLogger.Log("Start Method TuiDoNhanVat_SortEvent - UiHanhTrang");
+		Debug.Log("Start Method TuiDoNhanVat_SortEvent - UiHanhTrang");
 		int num = 0;
-		foreach (Struct_InfoItemSlot value in data[ItemState.Normal].Values)
+		foreach (Struct_InfoItemSlot value in data[ItemState.TUI_DO].Values)
 		{
 			if (IsVatPhamDeTu(value))
 			{
@@ -724,10 +724,10 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-                GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoNhanVat_SortEvent ID {value.id} Normal");
+                Debug.LogWarning($"Sort TuiDoNhanVat_SortEvent ID {value.Id} Normal");
             }
         }
-		foreach (Struct_InfoItemSlot value2 in data[ItemState.ItemEquipped].Values)
+		foreach (Struct_InfoItemSlot value2 in data[ItemState.TRANG_BI].Values)
 		{
 			if (IsVatPhamDeTu(value2))
 			{
@@ -736,7 +736,7 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-                GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoNhanVat_SortEvent ID {value2.id} ItemEquipped");
+                Debug.LogWarning($"Sort TuiDoNhanVat_SortEvent ID {value2.Id} ItemEquipped");
             }
         }
 		foreach (Struct_InfoItemSlot value3 in data[ItemState.SlotEnable].Values)
@@ -748,14 +748,14 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-                GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoNhanVat_SortEvent ID {value3.id} SlotEnable");
+                Debug.LogWarning($"Sort TuiDoNhanVat_SortEvent ID {value3.Id} SlotEnable");
             }
         }
 		for (int num2 = ListItemSlot.Count - 1; num2 >= num; num2--)
 		{
 			ListItemSlot[num2].gameObject.SetActive(value: false);
 		}
-		GameLogger.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
+		Debug.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
 	}
 
 	/// <summary>
@@ -764,9 +764,9 @@ public class UiHanhTrang : PopupBase
 	/// </summary>
 	private void TuiDoDeTu_SortAll(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
 	{
-		GameLogger.Log("Start Method TuiDoDeTu_SortAll - UiHanhTrang");
+		Debug.Log("Start Method TuiDoDeTu_SortAll - UiHanhTrang");
 		int num = 0;
-		foreach (Struct_InfoItemSlot value in Data[ItemState.Normal].Values)
+		foreach (Struct_InfoItemSlot value in Data[ItemState.TUI_DO].Values)
 		{
 			InitBagSlot(num, value, "TuiDoDeTu_SortAll");
 			num++;
@@ -776,7 +776,7 @@ public class UiHanhTrang : PopupBase
 			InitBagSlot(num, value2, "TuiDoDeTu_SortAll");
 			num++;
 		}
-		foreach (Struct_InfoItemSlot value3 in Data[ItemState.EquipAssignedToAT400].Values)
+		foreach (Struct_InfoItemSlot value3 in Data[ItemState.TRANG_BI_DE_TU].Values)
 		{
 			InitBagSlot(num, value3, "TuiDoDeTu_SortAll");
 			num++;
@@ -795,14 +795,14 @@ public class UiHanhTrang : PopupBase
 		{
 			ListItemSlot[com].gameObject.SetActive(value: false);
 		}
-		GameLogger.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
+		Debug.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
 	}
 
 	private void TuiDoDeTu_SortEvent(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
 	{
-		GameLogger.Log("Start Method TuiDoDeTu_SortEvent - UiHanhTrang");
+		Debug.Log("Start Method TuiDoDeTu_SortEvent - UiHanhTrang");
 		int num = 0;
-		foreach (Struct_InfoItemSlot value in Data[ItemState.Normal].Values)
+		foreach (Struct_InfoItemSlot value in Data[ItemState.TUI_DO].Values)
 		{
 			if (IsVatPhamDeTu(value))
 			{
@@ -830,14 +830,14 @@ public class UiHanhTrang : PopupBase
 		{
 			ListItemSlot[num2].gameObject.SetActive(value: false);
 		}
-		GameLogger.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
+		Debug.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
 	}
 
 	private void TuiDoDeTu_SortItem(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
 	{
-		GameLogger.Log("Start Method TuiDoDeTu_SortItem - UiHanhTrang");
+		Debug.Log("Start Method TuiDoDeTu_SortItem - UiHanhTrang");
 		int num = 0;
-		foreach (Struct_InfoItemSlot value in Data[ItemState.Normal].Values)
+		foreach (Struct_InfoItemSlot value in Data[ItemState.TUI_DO].Values)
 		{
 			if (IsBinhHoiPhuc(value))
 			{
@@ -846,7 +846,7 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-				GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoDeTu_SortItem ID {value.id} Normal");
+				Debug.LogWarning($"Sort TuiDoDeTu_SortItem ID {value.Id} Normal");
 			}
 		}
 		foreach (Struct_InfoItemSlot value2 in Data[ItemState.SlotEnable].Values)
@@ -858,7 +858,7 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-                GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoDeTu_SortItem IDD {value2.id} SlotEnable");
+                Debug.LogWarning($"Sort TuiDoDeTu_SortItem IDD {value2.Id} SlotEnable");
             }
         }
 		foreach (Struct_InfoItemSlot value3 in Data[ItemState.ItemAssignedToAT400].Values)
@@ -870,24 +870,24 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-                GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoDeTu_SortItem ID {value3.id} ItemAssignedToAT400");
+                Debug.LogWarning($"Sort TuiDoDeTu_SortItem ID {value3.Id} ItemAssignedToAT400");
             }
         }
 		for (int com = ListItemSlot.Count - 1; com >= num; com--)
 		{
 			ListItemSlot[com].gameObject.SetActive(value: false);
 		}
-		GameLogger.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
+		Debug.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
 	}
 
 	private void TuiDoDeTu_SortEquip(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
 	{
-		GameLogger.Log("Start Method TuiDoDeTu_SortEquip - UiHanhTrang");
+		Debug.Log("Start Method TuiDoDeTu_SortEquip - UiHanhTrang");
 		int num = 0;
-		foreach (Struct_InfoItemSlot value in Data[ItemState.Normal].Values)
+		foreach (Struct_InfoItemSlot value in Data[ItemState.TUI_DO].Values)
 		{
-			GameLogger.Log($"Sort 1 id {value.id.ToString().Contains("-1")}");
-			GameConfigManager.EquipConfig equipConfig = Singleton<GameConfigManager>.Instance.GetEquipConfig(value.Data?.id ?? 0);
+			Debug.Log($"Sort 1 id {value.Id.ToString().Contains("-1")}");
+			GameConfigManager.EquipConfig equipConfig = Singleton<GameConfigManager>.Instance.GetEquipConfig(value.EquipData?.id ?? 0);
 			if (equipConfig == null)
 			{
 				LogNullEquipData(value, "TuiDoDeTu_SortEquip");
@@ -895,20 +895,20 @@ public class UiHanhTrang : PopupBase
 			}
 			// When the loop runs, the Normal dictionary has at least one entry, so the Count == 0
 			// test never decides the result. Only IsTrangBiSlot does.
-			if (Data[ItemState.Normal].Count == 0 || IsTrangBiSlot(equipConfig.Type))
+			if (Data[ItemState.TUI_DO].Count == 0 || IsTrangBiSlot(equipConfig.Type))
 			{
 				InitBagSlot(num, value, "TuiDoDeTu_SortEquip");
 				num++;
 			}
 			else
 			{
-				GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoDeTu_SortEquip ItemID {value.Data.id} Normal");
+				Debug.LogWarning($"Sort TuiDoDeTu_SortEquip ItemID {value.EquipData.id} Normal");
 			}
 		}
 		foreach (Struct_InfoItemSlot value2 in Data[ItemState.SlotEnable].Values)
 		{
-			GameLogger.Log($"Sort 2 id {value2.id.ToString().Contains("-1")}");
-			GameConfigManager.EquipConfig equipConfig2 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value2.Data?.id ?? 0);
+			Debug.Log($"Sort 2 id {value2.Id.ToString().Contains("-1")}");
+			GameConfigManager.EquipConfig equipConfig2 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value2.EquipData?.id ?? 0);
 			if (equipConfig2 == null)
 			{
 				LogNullEquipData(value2, "TuiDoDeTu_SortEquip");
@@ -921,13 +921,13 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-                GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoDeTu_SortEquip ItemID {value2.Data.id} SlotEnable");
+                Debug.LogWarning($"Sort TuiDoDeTu_SortEquip ItemID {value2.EquipData.id} SlotEnable");
             }
         }
-		foreach (Struct_InfoItemSlot value3 in Data[ItemState.EquipAssignedToAT400].Values)
+		foreach (Struct_InfoItemSlot value3 in Data[ItemState.TRANG_BI_DE_TU].Values)
 		{
-			GameLogger.Log($"Sort 3 id {value3.id.ToString().Contains("-1")}");
-			GameConfigManager.EquipConfig equipConfig3 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value3.Data?.id ?? 0);
+			Debug.Log($"Sort 3 id {value3.Id.ToString().Contains("-1")}");
+			GameConfigManager.EquipConfig equipConfig3 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value3.EquipData?.id ?? 0);
 			if (equipConfig3 == null)
 			{
 				LogNullEquipData(value3, "TuiDoDeTu_SortEquip");
@@ -940,14 +940,14 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-                GameLogger.LogWarning(HanhTrangDebugCategory.HienThi, $"Sort TuiDoDeTu_SortEquip  ItemID {value3.Data.id} EquipAssignedToAT400 ");
+                Debug.LogWarning($"Sort TuiDoDeTu_SortEquip  ItemID {value3.EquipData.id} EquipAssignedToAT400 ");
             }
         }
 		for (int com = ListItemSlot.Count - 1; com >= num; com--)
 		{
 			ListItemSlot[com].gameObject.SetActive(value: false);
 		}
-		GameLogger.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
+		Debug.Log($"Thông báo - Cập nhật túi đồ - Cập nhật hiển thị xong {num} Item - UiHanhTrang");
 	}
 
 	/// <summary>
@@ -959,7 +959,7 @@ public class UiHanhTrang : PopupBase
 	{
 		isVisible = true;
 		GetPageObj().SetActive(value: true);
-		GameLogger.Log($"Thông báo - UiHanhTrang - Mở chức năng hiển thị - {type}");
+		Debug.Log($"Thông báo - UiHanhTrang - Mở chức năng hiển thị - {type}");
 		typeShow = type;
 		// Casting the show type to a sort index assumes the character filters come first, in
 		// button order (0 to 4).
@@ -981,10 +981,10 @@ public class UiHanhTrang : PopupBase
 	/// </summary>
 	private void UpdateNumberSlotBag(int sizeBag, int sizeKhoDo)
 	{
-		GameLogger.Log($"Start Method UpdateNumberSlotBag - UiHanhTrang - typeShow: {typeShow}");
+		Debug.Log($"Start Method UpdateNumberSlotBag - UiHanhTrang - typeShow: {typeShow}");
 		int num = 32;
-		GameLogger.Log("Update number pool length: " + num);
-		GameLogger.Log($"Thông báo - UpdateNumberSlotBag - Cập nhật túi đồ với {num} Pool - UiHanhTrang");
+		Debug.Log("Update number pool length: " + num);
+		Debug.Log($"Thông báo - UpdateNumberSlotBag - Cập nhật túi đồ với {num} Pool - UiHanhTrang");
 		if (ListItemSlot.Count > num)
 		{
 			for (int num2 = ListItemSlot.Count - 1; num2 >= num; num2--)
@@ -1005,7 +1005,7 @@ public class UiHanhTrang : PopupBase
 			}
 		}
 		// onBag is 1 only for the book and event filters and 0 for all others.
-		int onBag = ((typeShow == Enum_TypeShowHanhTrang.TuiDoNhanVat_SortBook || typeShow == Enum_TypeShowHanhTrang.TuiDoNhanVat_SortEvent || typeShow == Enum_TypeShowHanhTrang.Tude_SortEvent) ? 1 : 0);
+		int onBag = ((typeShow == Enum_TypeShowHanhTrang.TuiDoNhanVat_SortBook || typeShow == Enum_TypeShowHanhTrang.TuiDoNhanVat_SortEvent || typeShow == Enum_TypeShowHanhTrang.TuiDoDeTu_SortEvent) ? 1 : 0);
 		foreach (ItemSlotUI listItemSlot in ListItemSlot)
 		{
 			listItemSlot.onBag = onBag;
@@ -1029,7 +1029,7 @@ public class UiHanhTrang : PopupBase
 	{
 		try
 		{
-			GameLogger.Log("[Kai Debug] Click Button " + typeSort);
+			Debug.Log("[Kai Debug] Click Button " + typeSort);
 			// The button is highlighted before the early return below, so the clicked button
 			// always shows as selected.
 			InteractableButtonSort(indexButton);
@@ -1037,29 +1037,29 @@ public class UiHanhTrang : PopupBase
 			switch (indexButton)
 			{
 			case 0:
-				typeShow = ((typeShow >= Enum_TypeShowHanhTrang.Tude_SortAll) ? Enum_TypeShowHanhTrang.Tude_SortAll : Enum_TypeShowHanhTrang.TuiDoNhanVat_SortAll);
+				typeShow = ((typeShow >= Enum_TypeShowHanhTrang.TuiDoDeTu_SortAll) ? Enum_TypeShowHanhTrang.TuiDoDeTu_SortAll : Enum_TypeShowHanhTrang.TuiDoNhanVat_SortAll);
 				break;
 			case 1:
-				typeShow = ((typeShow >= Enum_TypeShowHanhTrang.Tude_SortAll) ? Enum_TypeShowHanhTrang.Tude_SortEquip : Enum_TypeShowHanhTrang.TuiDoNhanVat_SortEquipment);
+				typeShow = ((typeShow >= Enum_TypeShowHanhTrang.TuiDoDeTu_SortAll) ? Enum_TypeShowHanhTrang.TuiDoDeTu_SortEquip : Enum_TypeShowHanhTrang.TuiDoNhanVat_SortEquip);
 				break;
 			case 2:
-				typeShow = ((typeShow >= Enum_TypeShowHanhTrang.Tude_SortAll) ? Enum_TypeShowHanhTrang.Tude_SortItem : Enum_TypeShowHanhTrang.TuiDoNhanVat_SortItem);
+				typeShow = ((typeShow >= Enum_TypeShowHanhTrang.TuiDoDeTu_SortAll) ? Enum_TypeShowHanhTrang.TuiDoDeTu_SortItem : Enum_TypeShowHanhTrang.TuiDoNhanVat_SortItem);
 				break;
 			case 3:
-				typeShow = ((typeShow >= Enum_TypeShowHanhTrang.Tude_SortAll) ? Enum_TypeShowHanhTrang.Tude_SortEvent : Enum_TypeShowHanhTrang.TuiDoNhanVat_SortBook);
+				typeShow = ((typeShow >= Enum_TypeShowHanhTrang.TuiDoDeTu_SortAll) ? Enum_TypeShowHanhTrang.TuiDoDeTu_SortEvent : Enum_TypeShowHanhTrang.TuiDoNhanVat_SortBook);
 				break;
 			case 4:
-				typeShow = ((typeShow >= Enum_TypeShowHanhTrang.Tude_SortAll) ? Enum_TypeShowHanhTrang.Tude_SortEvent : Enum_TypeShowHanhTrang.TuiDoNhanVat_SortEvent);
+				typeShow = ((typeShow >= Enum_TypeShowHanhTrang.TuiDoDeTu_SortAll) ? Enum_TypeShowHanhTrang.TuiDoDeTu_SortEvent : Enum_TypeShowHanhTrang.TuiDoNhanVat_SortEvent);
 				break;
 			}
 			// Pressing the filter that is already active does not resize the pool or redraw the
 			// list.
 			if (enum_TypeShowHanhTrang == typeShow)
 			{
-				GameLogger.Log($"[Kai Debug] Đang {indexButton} mở rồi");
+				Debug.Log($"[Kai Debug] Đang {indexButton} mở rồi");
 				return;
 			}
-			GameLogger.Log($"[Kai Debug] Run Sort {typeShow}");
+			Debug.Log($"[Kai Debug] Run Sort {typeShow}");
 			// Both branches run the same resize and redraw.
 			if (typeSort == Enum_TypeSortHanhTrang.SortAll)
 			{
@@ -1074,7 +1074,7 @@ public class UiHanhTrang : PopupBase
 		}
 		catch (Exception exception)
 		{
-			GameLogger.LogException(exception, "UiHanhTrang", "Onclick_SetSortHanhTrang", (string msg) => msg + "\nException thrown in method Onclick_SetSortHanhTrang");
+			Debug.LogException(exception);
 		}
 	}
 
