@@ -367,6 +367,14 @@ public class MyInventory
         return _listItem;
     }
 
+    /// <summary>
+    /// The live slot tables, as CallSub_UpdateItem hands them to subscribers.
+    /// </summary>
+    public Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> GetListSlot()
+    {
+        return _listSlot;
+    }
+
     #region Kiểm tra item
     
     /// <summary>

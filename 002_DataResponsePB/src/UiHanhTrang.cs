@@ -51,6 +51,8 @@ public class UiHanhTrang : PopupBase
 
 	public bool isMultiDropMode;
 
+	private bool isVisible;
+
 	public Enum_TypeShowHanhTrang typeShow
 	{
 		get
@@ -82,10 +84,7 @@ public class UiHanhTrang : PopupBase
 			scollView = GetComponentInChildren<SwipeScollView>();
 			// The bag refresh always reads entry 0 of DataHanhTrang and redraws with the current
 			// typeShow filter.
-			EventsManager.StartListening(GameEventName.CapNhatHanhTrang, delegate
-			{
-				UpdateListHanhTrang(DataHanhTrang[0]._HanhTrang);
-			});
+			GameManager.Instance.MyInventoryRef.AddSub_UpdateItem(UpdateListHanhTrang);
 			// The payload must be an ItemSlotUI. Every pooled slot whose ID matches gets that
 			// slot's data, then the popup is shown again without resetting its vertical position.
 			EventsManager.StartListening(GameEventName.CapNhatHanhTangTheoItemId, delegate(object param)
@@ -140,11 +139,6 @@ public class UiHanhTrang : PopupBase
 			Debug.Log("[Kai Debug] OnSelectMultiDrop - Start");
 			isMultiDropMode = true;
 			selectedItemsToDrop.Clear();
-			UIRewardBATExtractionProcessing uIRewardBATExtractionProcessing = UIRewardBATExtractionProcessing.Instance();
-			if (uIRewardBATExtractionProcessing != null)
-			{
-				uIRewardBATExtractionProcessing.Show(allowMultipleSelection: true, showTicketOption: false);
-			}
 			if (btnConfirmMultiDrop != null)
 			{
 				btnConfirmMultiDrop.interactable = true;
@@ -192,11 +186,6 @@ public class UiHanhTrang : PopupBase
 				}
 			}
 			selectedItemsToDrop.Clear();
-			UIRewardBATExtractionProcessing uIRewardBATExtractionProcessing = UIRewardBATExtractionProcessing.Instance();
-			if (uIRewardBATExtractionProcessing != null)
-			{
-				uIRewardBATExtractionProcessing.Hide();
-			}
 			UiEventComponent componentInChildren = GetComponentInChildren<UiEventComponent>(includeInactive: true);
 			if (componentInChildren != null)
 			{
@@ -296,11 +285,6 @@ public class UiHanhTrang : PopupBase
 		{
 			selectedItemsToDrop.Clear();
 			isMultiDropMode = false;
-			UIRewardBATExtractionProcessing uIRewardBATExtractionProcessing = UIRewardBATExtractionProcessing.Instance();
-			if (uIRewardBATExtractionProcessing != null)
-			{
-				uIRewardBATExtractionProcessing.Hide();
-			}
 			if (btnCancelMultiDrop != null)
 			{
 				btnCancelMultiDrop.gameObject.SetActive(value: false);
@@ -326,11 +310,6 @@ public class UiHanhTrang : PopupBase
 		{
 			selectedItemsToDrop.Clear();
 			isMultiDropMode = false;
-			UIRewardBATExtractionProcessing uIRewardBATExtractionProcessing = UIRewardBATExtractionProcessing.Instance();
-			if (uIRewardBATExtractionProcessing != null)
-			{
-				uIRewardBATExtractionProcessing.Hide();
-			}
 			if (btnCancelMultiDrop != null)
 			{
 				btnCancelMultiDrop.gameObject.SetActive(value: false);
@@ -356,11 +335,6 @@ public class UiHanhTrang : PopupBase
 	{
 		selectedItemsToDrop.Clear();
 		isMultiDropMode = false;
-		UIRewardBATExtractionProcessing uIRewardBATExtractionProcessing = UIRewardBATExtractionProcessing.Instance();
-		if (uIRewardBATExtractionProcessing != null)
-		{
-			uIRewardBATExtractionProcessing.Hide();
-		}
 		if (btnCancelMultiDrop != null)
 		{
 			btnCancelMultiDrop.gameObject.SetActive(value: false);
@@ -372,7 +346,7 @@ public class UiHanhTrang : PopupBase
 		Debug.Log("[Kai Debug] Start Method Show1 - UiHanhTrang");
 		if (isVisible)
 		{
-			UpdateListHanhTrang(DataHanhTrang[0]._HanhTrang);
+			UpdateListHanhTrang(GameManager.Instance.MyInventoryRef.GetListSlot());
 			return;
 		}
 		isVisible = true;
@@ -455,9 +429,8 @@ public class UiHanhTrang : PopupBase
 			Debug.Log($"Thông báo - Cập nhật túi đồ {sortName} - Bỏ qua slot ( ngoại trừ Normal, SlotEnable và ItemEquipped) - {item.itemState}");
 			return;
 		}
-		// A slot with no data looks up id 0, and showError is false so a missing config produces
-		// no error here.
-		GameConfigManager.EquipConfig equipConfig = Singleton<GameConfigManager>.Instance.GetEquipConfig(item.EquipData?.id ?? 0, showError: false);
+		// A slot with no data looks up id 0, which finds no equip data.
+		EquipData equipConfig = GameManager.Instance.MyInventoryRef.GetEquipData(item.EquipData?.id ?? 0);
 		if (item.EquipData != null)
 		{
 			if (equipConfig == null)
@@ -467,7 +440,7 @@ public class UiHanhTrang : PopupBase
 			// Equipment and companion buff cards are shown without the btnEquip child. Companion
 			// items and recovery potions are shown with it. The slot's transform must have a child
 			// named btnEquip.
-			bool isTrangBi = equipConfig != null && IsTrangBiSlot(equipConfig.Type);
+			bool isTrangBi = equipConfig != null && IsTrangBiSlot(equipConfig.type);
 			if (IsVatPhamDeTu(item) || IsBinhHoiPhuc(item) || IsTheBuffDeTu(item) || isTrangBi)
 			{
 				ListItemSlot[index].gameObject.SetActive(value: true);
@@ -519,11 +492,12 @@ public class UiHanhTrang : PopupBase
 	}
 
 	/// <summary>
-	/// Looks up the portion config for every item. An item without data is looked up as id 0.
+	/// Recovery potions: the item kinds BINH_HOI_PHUC_NHO to BINH_HOI_PHUC_LON.
 	/// </summary>
 	private static bool IsBinhHoiPhuc(Struct_InfoItemSlot item)
 	{
-		return Singleton<GameConfigManager>.Instance.GetPortionConfig(item.EquipData?.id ?? 0).Type == ItemType.BinhHoiPhuc;
+		ProtoBuf.ItemType type = (ProtoBuf.ItemType)item.ItemInfo.itemType;
+		return type >= ProtoBuf.ItemType.BINH_HOI_PHUC_NHO && type <= ProtoBuf.ItemType.BINH_HOI_PHUC_LON;
 	}
 
 	private static bool IsTheBuffDeTu(Struct_InfoItemSlot item)
@@ -531,9 +505,12 @@ public class UiHanhTrang : PopupBase
 		return item.itemState == ItemState.BuffCardASDTET130AssignedToAT400;
 	}
 
-	private static bool IsTrangBiSlot(ItemType type)
+	/// <summary>
+	/// Character and companion equipment alike: every equip kind except None.
+	/// </summary>
+	private static bool IsTrangBiSlot(TypeEquip type)
 	{
-		return type == ItemType.TrangBi || type == ItemType.TrangBiDeTu;
+		return type != TypeEquip.None;
 	}
 
 	/// <summary>
@@ -576,13 +553,13 @@ public class UiHanhTrang : PopupBase
 		foreach (Struct_InfoItemSlot value in Data[ItemState.TUI_DO].Values)
 		{
 			// An item whose equip config is missing is logged and skipped, and it takes no slot.
-			GameConfigManager.EquipConfig equipConfig = Singleton<GameConfigManager>.Instance.GetEquipConfig(value.EquipData?.id ?? 0);
+			EquipData equipConfig = GameManager.Instance.MyInventoryRef.GetEquipData(value.EquipData?.id ?? 0);
 			if (equipConfig == null)
 			{
 				LogNullEquipData(value, "TuiDoNhanVat_SortEquip");
 				continue;
 			}
-			if (IsTrangBiSlot(equipConfig.Type))
+			if (IsTrangBiSlot(equipConfig.type))
 			{
 				InitBagSlot(num, value, "TuiDoNhanVat_SortEquip");
 				num++;
@@ -590,13 +567,13 @@ public class UiHanhTrang : PopupBase
 		}
 		foreach (Struct_InfoItemSlot value2 in Data[ItemState.TRANG_BI].Values)
 		{
-			GameConfigManager.EquipConfig equipConfig2 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value2.EquipData?.id ?? 0);
+			EquipData equipConfig2 = GameManager.Instance.MyInventoryRef.GetEquipData(value2.EquipData?.id ?? 0);
 			if (equipConfig2 == null)
 			{
 				LogNullEquipData(value2, "TuiDoNhanVat_SortEquip");
 				continue;
 			}
-			if (IsTrangBiSlot(equipConfig2.Type))
+			if (IsTrangBiSlot(equipConfig2.type))
 			{
 				InitBagSlot(num, value2, "TuiDoNhanVat_SortEquip");
 				num++;
@@ -604,13 +581,13 @@ public class UiHanhTrang : PopupBase
 		}
 		foreach (Struct_InfoItemSlot value3 in Data[ItemState.SlotEnable].Values)
 		{
-			GameConfigManager.EquipConfig equipConfig3 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value3.EquipData?.id ?? 0);
+			EquipData equipConfig3 = GameManager.Instance.MyInventoryRef.GetEquipData(value3.EquipData?.id ?? 0);
 			if (equipConfig3 == null)
 			{
 				LogNullEquipData(value3, "TuiDoNhanVat_SortEquip");
 				continue;
 			}
-			if (IsTrangBiSlot(equipConfig3.Type))
+			if (IsTrangBiSlot(equipConfig3.type))
 			{
 				InitBagSlot(num, value3, "TuiDoNhanVat_SortEquip");
 				num++;
@@ -887,7 +864,7 @@ public class UiHanhTrang : PopupBase
 		foreach (Struct_InfoItemSlot value in Data[ItemState.TUI_DO].Values)
 		{
 			Debug.Log($"Sort 1 id {value.Id.ToString().Contains("-1")}");
-			GameConfigManager.EquipConfig equipConfig = Singleton<GameConfigManager>.Instance.GetEquipConfig(value.EquipData?.id ?? 0);
+			EquipData equipConfig = GameManager.Instance.MyInventoryRef.GetEquipData(value.EquipData?.id ?? 0);
 			if (equipConfig == null)
 			{
 				LogNullEquipData(value, "TuiDoDeTu_SortEquip");
@@ -895,7 +872,7 @@ public class UiHanhTrang : PopupBase
 			}
 			// When the loop runs, the Normal dictionary has at least one entry, so the Count == 0
 			// test never decides the result. Only IsTrangBiSlot does.
-			if (Data[ItemState.TUI_DO].Count == 0 || IsTrangBiSlot(equipConfig.Type))
+			if (Data[ItemState.TUI_DO].Count == 0 || IsTrangBiSlot(equipConfig.type))
 			{
 				InitBagSlot(num, value, "TuiDoDeTu_SortEquip");
 				num++;
@@ -908,13 +885,13 @@ public class UiHanhTrang : PopupBase
 		foreach (Struct_InfoItemSlot value2 in Data[ItemState.SlotEnable].Values)
 		{
 			Debug.Log($"Sort 2 id {value2.Id.ToString().Contains("-1")}");
-			GameConfigManager.EquipConfig equipConfig2 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value2.EquipData?.id ?? 0);
+			EquipData equipConfig2 = GameManager.Instance.MyInventoryRef.GetEquipData(value2.EquipData?.id ?? 0);
 			if (equipConfig2 == null)
 			{
 				LogNullEquipData(value2, "TuiDoDeTu_SortEquip");
 				continue;
 			}
-			if (IsTrangBiSlot(equipConfig2.Type))
+			if (IsTrangBiSlot(equipConfig2.type))
 			{
 				InitBagSlot(num, value2, "TuiDoDeTu_SortEquip");
 				num++;
@@ -927,13 +904,13 @@ public class UiHanhTrang : PopupBase
 		foreach (Struct_InfoItemSlot value3 in Data[ItemState.TRANG_BI_DE_TU].Values)
 		{
 			Debug.Log($"Sort 3 id {value3.Id.ToString().Contains("-1")}");
-			GameConfigManager.EquipConfig equipConfig3 = Singleton<GameConfigManager>.Instance.GetEquipConfig(value3.EquipData?.id ?? 0);
+			EquipData equipConfig3 = GameManager.Instance.MyInventoryRef.GetEquipData(value3.EquipData?.id ?? 0);
 			if (equipConfig3 == null)
 			{
 				LogNullEquipData(value3, "TuiDoDeTu_SortEquip");
 				continue;
 			}
-			if (IsTrangBiSlot(equipConfig3.Type))
+			if (IsTrangBiSlot(equipConfig3.type))
 			{
 				InitBagSlot(num, value3, "TuiDoDeTu_SortEquip");
 				num++;
@@ -1063,13 +1040,13 @@ public class UiHanhTrang : PopupBase
 			// Both branches run the same resize and redraw.
 			if (typeSort == Enum_TypeSortHanhTrang.SortAll)
 			{
-				UpdateNumberSlotBag(Singleton<GameDataManager>.Instance.GetHanhTrangSize(), Singleton<GameDataManager>.Instance.GetTuiDeSize());
-				UpdateListHanhTrang(DataHanhTrang[0]._HanhTrang);
+				UpdateNumberSlotBag(GameManager.Instance.MyInventoryRef.ItemSlotMaxBag, Singleton<GameDataManager>.Instance.GetTuiDeSize());
+				UpdateListHanhTrang(GameManager.Instance.MyInventoryRef.GetListSlot());
 			}
 			else
 			{
-				UpdateNumberSlotBag(Singleton<GameDataManager>.Instance.GetHanhTrangSize(), Singleton<GameDataManager>.Instance.GetTuiDeSize());
-				UpdateListHanhTrang(DataHanhTrang[0]._HanhTrang);
+				UpdateNumberSlotBag(GameManager.Instance.MyInventoryRef.ItemSlotMaxBag, Singleton<GameDataManager>.Instance.GetTuiDeSize());
+				UpdateListHanhTrang(GameManager.Instance.MyInventoryRef.GetListSlot());
 			}
 		}
 		catch (Exception exception)
