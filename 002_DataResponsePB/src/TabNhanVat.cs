@@ -98,9 +98,9 @@ public class TabNhanVat : PopupBase
         base.Init(_uiManager);
         // Static events: every subscription added here stays attached to UiManager until it is
         // removed.
-        UiManager.OnUpdateInventory += UpdateListrangBi;
+        GameManager.Instance.MyInventoryRef.AddSub_UpdateItem(UpdateListrangBi);
         UiManager.OnUpdateExp += UpdateExp;
-        UiManager.OnUpdatePlayerProperties+=UpdateInfoPlayerProperty;
+        uiManager.AddHandleUpdateMyPlayerProperties(UpdateInfoPlayerProperty);
 
         // The header buttons are looked up once. The clicked Button is copied into a loop-local
         // variable so that each lambda keeps its own button rather than the last one.
@@ -166,17 +166,17 @@ public class TabNhanVat : PopupBase
         basePath = basePath.Remove(basePath.Length - 1);
         basePath += "/";
 
-        LogHelper.DebugOnscreen("Start TabNhanvat");
+        Debug.Log("Start TabNhanvat");
         var pb = GetCurrentPlayerInfoPB();
         if (pb != null)
         {
-            fakeId = pb.PlayerId;
+            fakeId = pb.Character.idShow;
             bool hasFakeId = fakeId != 0;
             txtFakeId.text = hasFakeId ? $"ID: {fakeId}" : string.Empty;
             btnCopyFakeId.interactable = hasFakeId;
 
             // The costume shown on open is the profile's CosmeticAvatar, not a chosen costume id.
-            var profile = NPCPlayerBuilder.Instance.GetPlayerProfile(pb.PlayerId);
+            var profile = NPCPlayerBuilder.Instance.GetPlayerProfile(pb.Character.Id);
 
             ReloadSkin(profile.CosmeticAvatar);
             ChangeDanhHieu(pb.DanhHieu);
@@ -219,12 +219,12 @@ public class TabNhanVat : PopupBase
     {
         if (fakeId != 0)
         {
-            uiManager.ShowNotice("Đã sao chép ID: " + fakeId, default);
-            ClipboardHelper.CopyToClipboard($"{fakeId}");
+            CanvasNotice.Instance.ShowTextThongBao("Đã sao chép ID: " + fakeId);
+            GUIUtility.systemCopyBuffer = $"{fakeId}";
         }
         else
         {
-            uiManager.ShowNotice("ID không hợp lệ: " + fakeId, default);
+            CanvasNotice.Instance.ShowTextThongBao("ID không hợp lệ: " + fakeId);
         }
     }
 
@@ -266,8 +266,8 @@ public class TabNhanVat : PopupBase
     public void UpdateInfoPlayerProperty(PlayerProperties playerProperties)
     {
         _currentPlayerProps = playerProperties;
-        int currentPlayerLevel = _currentPlayerProps.GetLevel();
-        LogHelper.DebugOnscreen("UpdateInfoPlayerProperty: " + currentPlayerLevel);
+        int currentPlayerLevel = (int)_currentPlayerProps.PlayerLevel;
+        Debug.Log("UpdateInfoPlayerProperty: " + currentPlayerLevel);
         txtRank.text = _currentPlayerProps.Title;
 
         titleCurrent.text = _currentPlayerProps.Title;
@@ -282,8 +282,8 @@ public class TabNhanVat : PopupBase
         // whichever runs last decides what is shown.
         if(pb!=null)
         {
-            txtName.text = pb.Name;
-            txtGuild.text = pb.GuildName;
+            txtName.text = pb.Character.Name;
+            txtGuild.text = pb.Character.guildName;
         }
     }
 
@@ -293,7 +293,7 @@ public class TabNhanVat : PopupBase
     /// </summary>
     public void UpdateListrangBi(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
     {
-         var lstBag = Data[ItemState.Bag];
+         var lstBag = Data[ItemState.TUI_DO];
         Debug.Log("updateListrangBi: "+lstBag.Count);
         var rangBi = new List<Struct_InfoItemSlot>();
 
@@ -314,11 +314,12 @@ public class TabNhanVat : PopupBase
     public void UpdateExp(Struct_UpdateExp data)
     {
         _currentPlayerProps.SetFloat(GamePropertyType.Exp, data.newExp);
-        _currentPlayerProps.SetInt(GamePropertyType.Level, data.level);
-        expText.text = data.expString;  
-        expBar.fillAmount = data.fillAmount; 
+        _currentPlayerProps.PlayerLevel = data.LevelCurrent;
+        expText.text = $"{data.ExpCurrent}/{data.ExpMax}";  
+        // The bar spans ExpMin to ExpMax.
+        expBar.fillAmount = (float)(data.ExpCurrent - data.ExpMin) / (data.ExpMax - data.ExpMin); 
 
-        txtLevel.text = "Lv."+data.level;
+        txtLevel.text = "Lv."+data.LevelCurrent;
     }
 
     /// <summary>
@@ -464,7 +465,7 @@ public class TabNhanVat : PopupBase
                     // non-zero CosmeticAvatar, which then takes priority.
                     var cosmeticId = NPCPlayerBuilder.Instance.CalculateCosmeticId(pb.Class, pb.Sex, caiTrangId != null ? caiTrangId.Value : 1);
 
-                    var profile = NPCPlayerBuilder.Instance.GetPlayerProfile(pb.PlayerId);
+                    var profile = NPCPlayerBuilder.Instance.GetPlayerProfile(pb.Character.Id);
 
                     if (caiTrangId == null)
                     {
