@@ -5,42 +5,15 @@
 public class MyPlayerProperties : PlayerProperties
 {
 	/// <summary>
-	/// The base constructor runs first and fills the shared fields, including the base MoveSpeed;
+	/// The base constructor runs first and fills the shared fields the message carries;
 	/// this body then fills only this class's fields.
 	/// </summary>
 	public MyPlayerProperties(DataResponsePB.MainCharacterPB pb) : base(pb)
 	{
-		this.TotalCombatPower = pb.TotalCombatPower;
-		this.CooldownReduction = pb.CooldownReduction;
-		this.CooldownNormalAttack = pb.CooldownNormalAttack;
-		this.ManaPointMax = pb.MpMax;
-		this.ManaPointCur = pb.MpCurrent;
-		this.ExpCurrent = pb.ExpCurrent;
-		this.DamageCurrent = pb.DamageCurrent;
-		this.AttackSpeed = pb.AttackSpeed;
-		this.JumpForce = pb.JumpForce;
-		// Writes this class's MoveSpeed. Code reading through a PlayerProperties reference still
-		// sees the base value set by the base constructor.
-		this.MoveSpeed = pb.MoveSpeed;
-		this.DamageReduction = pb.DamageReduction;
-		this.AccurateCurrent = pb.AccurateCurrent;
-		this.EvasionCurrent = pb.EvasionCurrent;
-		this.CritRate = pb.CritRate;
-		this.CritDamage = pb.CritDamage;
-		this.WindResistance = pb.WindResistance;
-		this.LightningResistance = pb.LightningResistance;
-		this.WaterResistance = pb.WaterResistance;
-		this.FireResistance = pb.FireResistance;
-		this.EarthResistance = pb.EarthResistance;
-		this.ArmorCurrent = pb.ArmorCurrent;
-		this.XuyenGiap = pb.XuyenGiap;
-		this.PhanDon = pb.PhanDon;
-		this.NeHieuUng = pb.NeHieuUng;
-		this.HutMau = pb.HutMau;
-		this.BaoKich = pb.BaoKich;
-		this.BuffDamageAttackEnemy = pb.BuffDamageAttackEnemy;
-		this.BuffExp = pb.BuffExp;
-		this.TotalCombatPower = pb.TotalCombatPower;
+		// This game's MainCharacterPB carries only the experience and the armor (Defend) of these
+		// stats; the others stay 0 until InitMyStats sets them one by one.
+		this.ExpCurrent = pb.Exp;
+		this.ArmorCurrent = pb.Defend;
 	}
 
 	/// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DrabeLia;
 using UnityEngine;
 
 public partial class PlayerProperties
@@ -75,42 +74,40 @@ public partial class PlayerProperties
 		{
 			return false;
 		}
-		this.PlayerID = pb.PlayerId;
-		this.PlayerName = pb.PlayerName;
-		this.HeathPointMax = pb.HpMax;
-		this.HeathPointCur = pb.HpCurrent;
-		this.MoveSpeed = pb.MoveSpeed;
-		this.PlayerLevel = pb.PlayerLevel;
+		this.PlayerID = pb.Id;
+		this.PlayerName = pb.Name;
+		this.HeathPointMax = pb.maxHp;
+		this.HeathPointCur = pb.currentHp;
+		this.MoveSpeed = pb.currentSpeed;
+		this.PlayerLevel = pb.Level;
 		// These are plain casts with no range check, so an unknown number from the server becomes
 		// an enum value with no name.
-		this.TypeCharacter = (TypeCharacter)pb.TypeCharacter;
-		this.TypeClassCharacter = (TypeClassCharacter)pb.TypeClassCharacter;
-		this.SkinID = pb.SkinId;
-		this.FlyID = pb.FlyId;
+		this.TypeCharacter = (TypeCharacter)pb.Type;
+		this.TypeClassCharacter = (TypeClassCharacter)pb.heType;
+		this.SkinID = pb.idSkin;
+		this.FlyID = pb.thamBayId;
 		// A negative FlagId is stored as 0, so FlagID is never negative after this.
 		this.FlagID = 0;
-		if (pb.FlagId >= 0)
+		if (pb.flagId >= 0)
 		{
-			this.FlagID = pb.FlagId;
+			this.FlagID = pb.flagId;
 		}
-		this.PetId = pb.PetId;
-		this.GuildName = pb.GuildName;
-		this.CooldownAtkBasic = pb.CooldownAtkBasic;
-		this.TypeHopThe = (TypeCharacter)pb.TypeHopThe;
+		this.PetId = pb.petId;
+		this.GuildName = pb.guildName;
+		this.CooldownAtkBasic = pb.timeCooldownDanhThuong;
+		this.TypeHopThe = (TypeCharacter)pb.hopTheType;
 		this.State = pb.State;
-		this.DanhHieu = pb.DanhHieu;
-		this.DiemTanAc = pb.DiemTanAc;
-		this.FlagIdGuild = pb.FlagIdGuild;
-		this.PosSpawn = new Vector2(pb.xPos, pb.yPos);
-		this.fakeIdPlayer = pb.FakeId;
-		this.idSkinBST = pb.IdSkinBST;
-		this.idAura = pb.idAura;
+		this.DanhHieu = pb.currentDanhHieuId;
+		// This game's OtherCharacterPB carries no DiemTanAc, FakeId, IdSkinBST or equipped-skill
+		// list, so those keep their current values.
+		this.FlagIdGuild = pb.guildFlagId;
+		this.PosSpawn = new Vector2(pb.Cx, pb.Cy);
+		this.idAura = pb.idHaoQuang;
 		this.idBangTen = pb.idBangTen;
 		this.idKiem = pb.idKiem;
 		this.idAo = pb.idAo;
-		this.HeType = pb.HeType;
-		this.IdCaiTrang = pb.IdCaiTrang;
-		this.RefreshListSkillByEquip(pb.SkillsEquipedId);
+		this.HeType = pb.heType;
+		this.IdCaiTrang = pb.idCaiTrang;
 		return true;
 	}
 
@@ -123,40 +120,36 @@ public partial class PlayerProperties
 	{
 		this.ListEffect = new Dictionary<int, int>();
 		this.listSkillByEquip = new List<int>();
-		this.PlayerID = pb.PlayerId;
-		this.PlayerName = pb.PlayerName;
-		this.HeathPointMax = pb.HpMax;
-		this.HeathPointCur = pb.HpCurrent;
-		this.MoveSpeed = pb.MoveSpeed;
-		this.PlayerLevel = pb.PlayerLevel;
-		this.TypeCharacter = (TypeCharacter)pb.TypeCharacter;
-		this.TypeClassCharacter = (TypeClassCharacter)pb.TypeClassCharacter;
-		this.SkinID = pb.SkinId;
-		this.FlyID = pb.FlyId;
+		this.PlayerID = pb.Id;
+		this.PlayerName = pb.Name;
+		this.PlayerLevel = pb.Level;
+		this.TypeCharacter = (TypeCharacter)pb.Type;
+		this.TypeClassCharacter = (TypeClassCharacter)pb.heType;
+		this.SkinID = pb.idSkin;
+		// This game's MainCharacterPB carries no hp, speed, fly, flag, pet, cooldown, fusion, state,
+		// title, guild flag, position, aura or name-tag fields, so those stay 0.
 		this.FlagID = 0;
-		if (pb.FlagId >= 0)
-		{
-			this.FlagID = pb.FlagId;
-		}
-		this.PetId = pb.PetId;
-		this.GuildName = pb.GuildName;
-		this.CooldownAtkBasic = pb.CooldownAtkBasic;
-		this.TypeHopThe = (TypeCharacter)pb.TypeHopThe;
-		this.State = pb.State;
-		this.DanhHieu = pb.DanhHieu;
-		this.DiemTanAc = pb.DiemTanAc;
-		this.FlagIdGuild = pb.FlagIdGuild;
-		this.PosSpawn = new Vector2(pb.xPos, pb.yPos);
-		this.fakeIdPlayer = pb.FakeId;
-		this.idSkinBST = pb.IdSkinBST;
-		this.idAura = pb.idAura;
-		this.idBangTen = pb.idBangTen;
-		this.HeType = pb.HeType;
+		this.GuildName = pb.guildName;
+		this.DiemTanAc = pb.diemTanAc;
+		this.fakeIdPlayer = pb.idShow;
+		this.idSkinBST = pb.idSkinGallery;
+		this.HeType = pb.heType;
 	}
 
 	public long GetPlayerID()
 	{
 		return this.PlayerID;
+	}
+
+	/// <summary>
+	/// A profile before any server message: no flag, no spawn position, no effects, no skills.
+	/// </summary>
+	private void SetDefault()
+	{
+		this.FlagID = 0;
+		this.PosSpawn = Vector2.zero;
+		this.ListEffect.Clear();
+		this.listSkillByEquip.Clear();
 	}
 
 	/// <summary>
