@@ -29,7 +29,7 @@ public class BtnAttackSkill : MonoBehaviour
             if (IsNhanThuat)
                 Onclick_Attack();
             else
-                InfoPlayerController.Instance.Onclick_SkillHero();
+                GameManager.Instance.MyPlayerRef.HandleBiThuat(0, idskill);
         });
     }
     private void OnDestroy()
@@ -48,9 +48,9 @@ public class BtnAttackSkill : MonoBehaviour
 
     public void UpdateCoolDown(float _CurentCoolDown, float _maxCooldown, int _idex)
     {
-        var obj = DataManager.Instance.skillList.Find(x => x.id == _idex);
-        if (obj != null)
-            idskill = obj.idSkillEvoId;
+        // This game's skills have no evolved form: a skill the player has is cast by its own id.
+        if (GameManager.Instance.listSkill.Contains(_idex))
+            idskill = _idex;
         // A zero max cooldown returns early, so the fill division below never divides by zero.
         if (_CurentCoolDown == 0 || _maxCooldown == 0)
         {
@@ -78,7 +78,7 @@ public class BtnAttackSkill : MonoBehaviour
 
     private void Onclick_Attack()
     {
-        BattleController.Instance.listGiftSkill[0].UseSkill();
+        GameManager.Instance.MyPlayerRef.HandleNhanThuatSpecial(0, idskill);
 
     }
 }
