@@ -56,9 +56,9 @@ public class DauThanVisual : MonoBehaviour
                         if (renderer.skeleton != null)
                         {
                             var skeleton = renderer.skeleton;
-                            // Skin name comes from the upgrade level, e.g. LevelUpgrade 3 gives
+                            // Skin name comes from the upgrade level, e.g. Lv 3 gives
                             // "Skin_3".
-                            skeleton.SetSkin("Skin_"+pb.LevelUpgrade);
+                            skeleton.SetSkin("Skin_"+pb.Lv);
                             // Without resetting slots to setup pose, attachments from the previous
                             // skin stay visible.
                             skeleton.SetSlotsToSetupPose();
@@ -72,9 +72,9 @@ public class DauThanVisual : MonoBehaviour
             _number.gameObject.SetActive(true);
             
             // Starting stock by level; a growing plant overrides it with the server's Value next.
-            _value = AddHat(_dauThanPB.LevelUpgrade);
+            _value = AddHat(_dauThanPB.Lv);
             if (_dauThanPB.IncreaseOverTime)
-                _value = _dauThanPB.Value;
+                _value = _dauThanPB.Number;
 
             _number.text = _value+"";
         }
@@ -87,8 +87,8 @@ public class DauThanVisual : MonoBehaviour
     {
         if (_dauThanPB.IncreaseOverTime)
         {
-            var maxhat = GetMaxHat(_dauThanPB.LevelUpgrade);
-            var hatpermin = GetHatPerMin(_dauThanPB.LevelUpgrade);
+            var maxhat = GetMaxHat(_dauThanPB.Lv);
+            var hatpermin = GetHatPerMin(_dauThanPB.Lv);
 
             // The non-transformed branch below runs every step while _isCounting stays false,
             // adding to _value each time, with the cap keeping it in range.
@@ -105,11 +105,11 @@ public class DauThanVisual : MonoBehaviour
                 {
                     // Time is in seconds and compared in milliseconds. Before it, growth runs from
                     // the last harvest to now; after it, growth stops at Time.
-                    if (double.Parse(_dauThanPB.Time + "") * 1000 > ServerTimeKeeper.Instance.CurrentTimestampMs)
+                    if (double.Parse(_dauThanPB.Time + "") * 1000 > Utilities.getTimeNow(0))
                     {
                         // Worked example: 4 per minute over 150000 ms gives 4 * 150000 / 60000 =
                         // 10.
-                        _value += (int)(hatpermin * (ServerTimeKeeper.Instance.CurrentTimestampMs -
+                        _value += (int)(hatpermin * (Utilities.getTimeNow(0) -
                                                      _dauThanPB.LastTimeRetrieveHat) / 60000);
                         
                     }
@@ -127,9 +127,9 @@ public class DauThanVisual : MonoBehaviour
 
             // The countdown shows only while Time is still ahead of server time; otherwise the
             // label is cleared.
-            if (double.Parse(_dauThanPB.Time + "")*1000 > ServerTimeKeeper.Instance.CurrentTimestampMs)
+            if (double.Parse(_dauThanPB.Time + "")*1000 > Utilities.getTimeNow(0))
             {
-                var time = Convert.UnixTimestampToLocalTime((long)(double.Parse(_dauThanPB.Time+"")))  - ServerTimeKeeper.Instance.Now;
+                var time = System.DateTimeOffset.FromUnixTimeSeconds((long)(double.Parse(_dauThanPB.Time+""))).LocalDateTime  - System.DateTime.Now;
                 
                 if (time.TotalSeconds > 0)
                 {
