@@ -368,6 +368,8 @@ public partial class GameManager : Singleton<GameManager>
 
     [SerializeField] Transform _playersHolder;
 
+    public Transform PlayersHolder => _playersHolder;
+
     #endregion
 
     #region Enemy

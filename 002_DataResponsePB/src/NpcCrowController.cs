@@ -30,21 +30,13 @@ public class NpcCrowController : MonoBehaviour
     private State currentState = State.MovingToPlayer;
 
     /// <summary>
-    /// Target is the local player's object, matched by character id under the characters holder; it
+    /// Target is the local player's object (GameManager's own player); it
     /// stays null if none is found.
     /// </summary>
     void Start()
     {
         //find local player
-        var dataManager = DataManager.Player.Characters.CharactersMap; 
-        foreach (var chaPair in dataManager)
-        {
-            if (chaPair.Value.IsLocalPlayer)
-            {
-                player = GameManager.Instance._charactersHolder.transform.FindDeep(chaPair.Key.ToString());
-                break;
-            }
-        }
+        player = GameManager.Instance.MyPlayerRef?.GetTransform();
 
         // The text is picked here so StartTalking can size the bubble and time it from the message
         // length.
@@ -104,7 +96,7 @@ public class NpcCrowController : MonoBehaviour
         {
             // With no player found, the holder becomes the target so the fly-away code always has
             // a transform to measure from.
-            player = GameManager.Instance._charactersHolder.transform;
+            player = GameManager.Instance.PlayersHolder;
             StartTalking();
         }
     }

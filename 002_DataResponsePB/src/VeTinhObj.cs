@@ -20,7 +20,7 @@ public class VeTinhObj : MonoBehaviour
     public void Init(VeTinhInfo info, UnityAction action)
     {
         _actionFinish = action;
-        if (!Main.Data.mapData.GetVeTinhByID(info.veTinhId, out VeTinhMap vetinh)) return;
+        if (!Main.Data.mapData.GetVeTinhByID(info.Data.infoId, out VeTinhMap vetinh)) return;
         if (!Main.Data.iconData.GetIconVeTinhByID(vetinh.icon_id,out IconVeTinhInfo icon)) return;
         StartCoroutine(Main.Data.iconData.LoadIconVeTinh(icon.icon, (s) => _veTinh.sprite = s));
         switch (icon.type)

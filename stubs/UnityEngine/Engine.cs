@@ -334,6 +334,8 @@ namespace UnityEngine
         public Color color { get; set; } = Color.white;
         public bool flipX { get; set; }
         public bool flipY { get; set; }
+        /// <summary>Drawn size for sliced/tiled sprites (set by the game, read back as set).</summary>
+        public Vector2 size { get; set; }
     }
 
     public class MeshRenderer : Renderer
