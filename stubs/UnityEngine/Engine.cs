@@ -29,7 +29,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Method)]
     public class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+    public class RequireComponent : Attribute { public RequireComponent(Type t) { } public RequireComponent(Type t, Type t2) { } }
     [AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public class ExecuteAlways : Attribute { }
@@ -404,6 +404,8 @@ namespace UnityEngine
 
     public class CapsuleCollider2D : Collider2D
     {
+        public Vector2 size { get; set; } = Vector2.one;
+        public CapsuleDirection2D direction { get; set; }
     }
 
     public enum RigidbodyType2D { Dynamic, Kinematic, Static }
@@ -417,13 +419,18 @@ namespace UnityEngine
         public bool isKinematic { get; set; }
         public void MovePosition(Vector2 p) => transform.position = p;
         public void AddForce(Vector2 force) => velocity += force;
+        public void AddForce(Vector2 force, ForceMode2D mode) => velocity += mode == ForceMode2D.Impulse ? force / mass : force * Time.fixedDeltaTime / mass;
+        public float mass { get; set; } = 1f;
     }
+
+    public enum ForceMode2D { Force, Impulse }
 
     public struct RaycastHit2D
     {
         public Collider2D collider { get; set; }
         public Vector2 point { get; set; }
         public float distance { get; set; }
+        public Vector2 normal { get; set; }
         public Transform transform => collider != null ? collider.transform : null;
         public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
@@ -448,6 +455,63 @@ namespace UnityEngine
             => Colliders().Where(c => ((1 << c.gameObject.layer) & layerMask) != 0 && Vector2.Distance(c.transform.position, point) <= radius).ToArray();
 
         public static void IgnoreCollision(Collider2D a, Collider2D b, bool ignore = true) { }
+
+        // Shape casts: the moving shape is taken as its bounding box (a capsule by its size) and swept
+        // from origin along direction; each scene collider is the box of its own size around its position.
+        public static RaycastHit2D BoxCast(Vector2 origin, Vector2 size, float angle, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = -1)
+            => SweepAll(origin, size, direction, distance, layerMask).FirstOrDefault();
+
+        public static RaycastHit2D CapsuleCast(Vector2 origin, Vector2 size, CapsuleDirection2D capsuleDirection, float angle, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = -1)
+            => SweepAll(origin, size, direction, distance, layerMask).FirstOrDefault();
+
+        public static int CapsuleCastNonAlloc(Vector2 origin, Vector2 size, CapsuleDirection2D capsuleDirection, float angle, Vector2 direction, RaycastHit2D[] results, float distance = float.PositiveInfinity, int layerMask = -1)
+        {
+            int n = 0;
+            foreach (var hit in SweepAll(origin, size, direction, distance, layerMask))
+            {
+                if (n >= results.Length) break;
+                results[n++] = hit;
+            }
+            return n;
+        }
+
+        private static Vector2 ShapeSize(Collider2D c) => c is BoxCollider2D b ? b.size : c is CapsuleCollider2D k ? k.size : c is CircleCollider2D r ? Vector2.one * (2f * r.radius) : Vector2.zero;
+
+        /// <summary>Hits nearest first: a slab test of the swept centre against each box grown by half the moving size.</summary>
+        private static IEnumerable<RaycastHit2D> SweepAll(Vector2 origin, Vector2 size, Vector2 direction, float distance, int layerMask)
+        {
+            var hits = new List<RaycastHit2D>();
+            Vector2 dir = direction.normalized;
+            foreach (var c in Colliders())
+            {
+                if (((1 << c.gameObject.layer) & layerMask) == 0) continue;
+                Vector2 center = (Vector2)c.transform.position + c.offset;
+                Vector2 half = (size + ShapeSize(c)) * 0.5f;
+                float tEnter = 0f, tExit = distance;
+                Vector2 normal = Vector2.zero;
+                bool miss = false;
+                for (int axis = 0; axis < 2 && !miss; axis++)
+                {
+                    float o = origin[axis], d = dir[axis], lo = center[axis] - half[axis], hi = center[axis] + half[axis];
+                    if (Mathf.Abs(d) < 1e-6f) { miss = o < lo || o > hi; continue; }
+                    float t1 = (lo - o) / d, t2 = (hi - o) / d, side = -1f;
+                    if (t1 > t2) { (t1, t2) = (t2, t1); side = 1f; }
+                    if (t1 > tEnter) { tEnter = t1; normal = axis == 0 ? new Vector2(side, 0f) : new Vector2(0f, side); }
+                    tExit = Mathf.Min(tExit, t2);
+                    miss = tEnter > tExit;
+                }
+                if (miss) continue;
+                if (normal == Vector2.zero)
+                {
+                    // Overlapping at the start: the normal points out along the axis of least overlap.
+                    Vector2 delta = origin - center;
+                    float px = half.x - Mathf.Abs(delta.x), py = half.y - Mathf.Abs(delta.y);
+                    normal = px < py ? new Vector2(delta.x >= 0 ? 1f : -1f, 0f) : new Vector2(0f, delta.y >= 0 ? 1f : -1f);
+                }
+                hits.Add(new RaycastHit2D { collider = c, point = origin + dir * tEnter, distance = tEnter, normal = normal });
+            }
+            return hits.OrderBy(h => h.distance);
+        }
     }
 }
 
