@@ -404,6 +404,7 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	/// object GameManager holds at the time.
 	/// </summary>
 	public MyPlayer MyPlayerRef => _myPlayer;
+	public MyInventory Inventory => _myInventory;
 	/// <summary>
 	/// Returns the held CheckVar; the members below forward to another singleton's Instance and
 	/// keep no reference of their own.

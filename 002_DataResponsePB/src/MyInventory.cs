@@ -17,7 +17,7 @@ public class MyInventory
     private GameManager _parent;
     
     /// <summary>
-    /// Every ItemState from inBag through lock2 gets its own inner dictionary in the constructor.
+    /// Every ItemState from TUI_DO through lock2 gets its own inner dictionary in the constructor.
     /// Callers index these directly without a ContainsKey check.
     /// </summary>
     private Dictionary<ItemState, Dictionary<long, EquipData>> _listItem;
@@ -68,9 +68,9 @@ public class MyInventory
         
         _listSlot = new Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>>();
         
-        // This relies on the ItemState values from inBag to lock2 being contiguous. Any state
+        // This relies on the ItemState values from TUI_DO to lock2 being contiguous. Any state
         // outside that range has no table, and indexing it throws.
-        for (int i = (int)ItemState.inBag; i <= (int)ItemState.lock2; i++)
+        for (int i = (int)ItemState.TUI_DO; i <= (int)ItemState.lock2; i++)
         {
             _listItem[(ItemState)i] = new Dictionary<long, EquipData>();
             _listSlot[(ItemState)i] = new Dictionary<long, Struct_InfoItemSlot>();
@@ -87,8 +87,8 @@ public class MyInventory
         }
 
         // Only bag and box have a grid. Worn and other states exist only in _listItem.
-        SortedListSlot(ItemState.inBag);
-        SortedListSlot(ItemState.inBox);
+        SortedListSlot(ItemState.TUI_DO);
+        SortedListSlot(ItemState.KHO_DO);
         
         if (pb.vatpham != null)
             UpdateVatPham(pb.vatpham.items, pb.vatpham.items_box);
@@ -119,7 +119,7 @@ public class MyInventory
     /// </summary>
     public int GetSoMonTrangBiKichHoat(int typeSpecial, int typeCharUse)
     {
-        List<EquipData> items = _listItem[ItemState.wear].Values.Where(item => item.ItemInfo.state == EquipFeatureType.Pro && item.ItemInfo.typePro == typeCharUse).ToList();
+        List<EquipData> items = _listItem[ItemState.TRANG_BI].Values.Where(item => item.ItemInfo.state == EquipFeatureType.Pro && item.ItemInfo.typePro == typeCharUse).ToList();
         switch (typeSpecial)
         {
             case 1:
@@ -233,7 +233,7 @@ public class MyInventory
     /// </summary>
     public int GetKichBoCuongHoaDT()
     {
-        switch (LaySoLuongVatPham(ItemState.wear, ItemType.KichBoCuongHoaDaiSyvaza))
+        switch (LaySoLuongVatPham(ItemState.TRANG_BI, ItemType.KichBoCuongHoaDaiSyvaza))
         {
             case 1:
                 return 377;
@@ -308,27 +308,27 @@ public class MyInventory
         // Loai bo vat pham
         if (value <= 0)
         {
-            List<long> temp = _listSlot[ItemState.inBag].Where(data => data.Value.ItemInfo.id == id && data.Value.Type != ItemType.VatPham).Select(x => x.Key).ToList();
+            List<long> temp = _listSlot[ItemState.TUI_DO].Where(data => data.Value.ItemInfo.id == id && data.Value.Type != ItemType.VatPham).Select(x => x.Key).ToList();
             RemoveListItem(temp);
             
-            if (_listResource[ItemState.inBag].ContainsKey(id))
+            if (_listResource[ItemState.TUI_DO].ContainsKey(id))
             {
-                _listResource[ItemState.inBag][id] = value;
+                _listResource[ItemState.TUI_DO][id] = value;
                 return;
             }
-            _listResource[ItemState.inBag].Add(id, value);
+            _listResource[ItemState.TUI_DO].Add(id, value);
             return;
         }
         
         // Neu da co
-        if (_listResource[ItemState.inBag].ContainsKey(id))
+        if (_listResource[ItemState.TUI_DO].ContainsKey(id))
         {
-            _listResource[ItemState.inBag][id] = value;
+            _listResource[ItemState.TUI_DO][id] = value;
             return;
         }
 
         // Neu chua co
-        _listResource[ItemState.inBag].Add(id, value);
+        _listResource[ItemState.TUI_DO].Add(id, value);
     }
     
     /// <summary>
@@ -339,27 +339,27 @@ public class MyInventory
         // Loai bo vat pham
         if (value <= 0)
         {
-            List<long> temp = _listSlot[ItemState.inBox].Where(data => data.Value.ItemInfo.id == id && data.Value.Type != ItemType.VatPham).Select(x => x.Key).ToList();
+            List<long> temp = _listSlot[ItemState.KHO_DO].Where(data => data.Value.ItemInfo.id == id && data.Value.Type != ItemType.VatPham).Select(x => x.Key).ToList();
             RemoveListItem(temp);
             
-            if (_listResource[ItemState.inBox].ContainsKey(id))
+            if (_listResource[ItemState.KHO_DO].ContainsKey(id))
             {
-                _listResource[ItemState.inBox][id] = value;
+                _listResource[ItemState.KHO_DO][id] = value;
                 return;
             }
-            _listResource[ItemState.inBox].Add(id, value);
+            _listResource[ItemState.KHO_DO].Add(id, value);
             return;
         }
         
         // Neu da co
-        if (_listResource[ItemState.inBox].ContainsKey(id))
+        if (_listResource[ItemState.KHO_DO].ContainsKey(id))
         {
-            _listResource[ItemState.inBox][id] = value;
+            _listResource[ItemState.KHO_DO][id] = value;
             return;
         }
 
         // Neu chua co
-        _listResource[ItemState.inBox].Add(id, value);
+        _listResource[ItemState.KHO_DO].Add(id, value);
     }
 
     public Dictionary<ItemState, Dictionary<long, EquipData>> GetListItem()
@@ -376,15 +376,15 @@ public class MyInventory
     /// </summary>
     public void AddItem(EquipData item)
     {
-        _listItem[item.itemState].Add(item.Id, item);
-        if (item.itemState == ItemState.inBag)
+        _listItem[item.state].Add(item.id, item);
+        if (item.state == ItemState.TUI_DO)
         {
-            _listSlot[ItemState.inBag].Add(item.Id, new Struct_InfoItemSlot { EquipData = item, ItemInfo = item.ItemInfo, itemState = item.itemState });
+            _listSlot[ItemState.TUI_DO].Add(item.id, new Struct_InfoItemSlot { EquipData = item, ItemInfo = item.ItemInfo, itemState = item.state });
         }
 
-        if (item.itemState == ItemState.inBox)
+        if (item.state == ItemState.KHO_DO)
         {
-            _listSlot[ItemState.inBox].Add(item.Id, new Struct_InfoItemSlot { EquipData = item, ItemInfo = item.ItemInfo, itemState = item.itemState });
+            _listSlot[ItemState.KHO_DO].Add(item.id, new Struct_InfoItemSlot { EquipData = item, ItemInfo = item.ItemInfo, itemState = item.state });
         }
     }
 
@@ -511,9 +511,9 @@ public class MyInventory
         {
             foreach (var item in equipAdd)
             {
-                if (_listItem[ItemState.lock1].ContainsKey(item.Id))
+                if (_listItem[ItemState.lock1].ContainsKey(item.id))
                 {
-                    _listItem[ItemState.lock1][item.Id] = item;
+                    _listItem[ItemState.lock1][item.id] = item;
                     continue;
                 }
                 
@@ -529,7 +529,7 @@ public class MyInventory
         }
 
         //Update SLot
-        Dictionary<long, Struct_InfoItemSlot> dataSlot = _listSlot[ItemState.inBag];
+        Dictionary<long, Struct_InfoItemSlot> dataSlot = _listSlot[ItemState.TUI_DO];
         Dictionary<int, long> dataSlotNum = new Dictionary<int, long>();
         List<EquipData> dataItem = new List<EquipData>();
 
@@ -538,7 +538,7 @@ public class MyInventory
         // be material ids. A zero count produces no slot.
         foreach (KeyValuePair<long, Struct_InfoItemSlot> item in dataSlot)
         {
-            if (item.Value.EquipData?.itemState == ItemState.lock1) 
+            if (item.Value.EquipData?.state == ItemState.lock1) 
                 continue;
             dataSlotNum.Add((int)item.Key, 0);
         }
@@ -563,13 +563,13 @@ public class MyInventory
         {
             foreach (var item in equipSub)
             {
-                _listItem[ItemState.inBag].Remove(item);
+                _listItem[ItemState.TUI_DO].Remove(item);
             }
         }
 
         _listItem[ItemState.lock1] = new Dictionary<long, EquipData>();
 
-        _listSlot[ItemState.inBag] = new Dictionary<long, Struct_InfoItemSlot>();
+        _listSlot[ItemState.TUI_DO] = new Dictionary<long, Struct_InfoItemSlot>();
         int posSlot = 0;
         
         foreach (var num in dataSlotNum)
@@ -581,7 +581,7 @@ public class MyInventory
             // of 10 gives three consecutive slots holding 10, 10 and 5.
             while (remain > 0)
             {
-                _listSlot[ItemState.inBag].Add(posSlot, new Struct_InfoItemSlot { ItemInfo = Data.ItemInfos[num.Key], itemState = ItemState.inBag, Value = System.Math.Min(limit, remain) });
+                _listSlot[ItemState.TUI_DO].Add(posSlot, new Struct_InfoItemSlot { ItemInfo = Data.ItemInfos[num.Key], itemState = ItemState.TUI_DO, Value = System.Math.Min(limit, remain) });
                 remain = System.Math.Max(0, remain - System.Math.Min(limit, remain));
                 posSlot += 1;
             }
@@ -598,25 +598,25 @@ public class MyInventory
                 int posSlot2 = 0;
                 for (posSlot = ItemSlotMaxBag; posSlot < ItemSlotMaxBag + ItemSlotMaxBox; posSlot++)
                 {
-                    if (_listSlot[ItemState.inBag].ContainsKey(posSlot)) continue;
+                    if (_listSlot[ItemState.TUI_DO].ContainsKey(posSlot)) continue;
 
                     posSlot2 = posSlot;
 
                     break;
                 }
-                _listSlot[ItemState.inBag].Add(posSlot2, new Struct_InfoItemSlot { EquipData = data, ItemInfo = data.ItemInfo, itemState = data.itemState });
+                _listSlot[ItemState.TUI_DO].Add(posSlot2, new Struct_InfoItemSlot { EquipData = data, ItemInfo = data.ItemInfo, itemState = data.state });
                 posSlot = posSlot2 + 1;
             }
             else
             {
-                _listSlot[ItemState.inBag].Add(posSlot, new Struct_InfoItemSlot { EquipData = data, ItemInfo = data.ItemInfo, itemState = data.itemState });
+                _listSlot[ItemState.TUI_DO].Add(posSlot, new Struct_InfoItemSlot { EquipData = data, ItemInfo = data.ItemInfo, itemState = data.state });
                 posSlot += 1;
             }
             
             
         }
         
-        SortedListSlot(ItemState.inBag);
+        SortedListSlot(ItemState.TUI_DO);
     }
 
     /// <summary>
@@ -628,7 +628,7 @@ public class MyInventory
     {
             List<EquipData> dataItem = new List<EquipData>();
             
-            foreach (var item in _listItem[ItemState.inBag])
+            foreach (var item in _listItem[ItemState.TUI_DO])
             {
                 dataItem.Add(item.Value);
             }
@@ -637,9 +637,9 @@ public class MyInventory
             {
                 dataItem.Add(new EquipData(item));
             }
-            _listItem[ItemState.inBag] = new Dictionary<long, EquipData>();
+            _listItem[ItemState.TUI_DO] = new Dictionary<long, EquipData>();
 
-            _listSlot[ItemState.inBag] = new Dictionary<long, Struct_InfoItemSlot>();
+            _listSlot[ItemState.TUI_DO] = new Dictionary<long, Struct_InfoItemSlot>();
             int posSlot = 0;
 
             foreach (var data in dataItem)
@@ -651,23 +651,23 @@ public class MyInventory
                     int posSlot2 = 0;
                     for (posSlot = ItemSlotMaxBag; posSlot < ItemSlotMaxBag + ItemSlotMaxBox; posSlot++)
                     {
-                        if (_listSlot[ItemState.inBag].ContainsKey(posSlot)) continue;
+                        if (_listSlot[ItemState.TUI_DO].ContainsKey(posSlot)) continue;
 
                         posSlot2 = posSlot;
 
                         break;
                     }
-                    _listSlot[ItemState.inBag].Add(posSlot2, new Struct_InfoItemSlot { EquipData = data, ItemInfo = data.ItemInfo, itemState = data.itemState });
+                    _listSlot[ItemState.TUI_DO].Add(posSlot2, new Struct_InfoItemSlot { EquipData = data, ItemInfo = data.ItemInfo, itemState = data.state });
                     posSlot = posSlot2 + 1;
                 }
                 else
                 {
-                    _listSlot[ItemState.inBag].Add(posSlot, new Struct_InfoItemSlot { EquipData = data, ItemInfo = data.ItemInfo, itemState = data.itemState });
+                    _listSlot[ItemState.TUI_DO].Add(posSlot, new Struct_InfoItemSlot { EquipData = data, ItemInfo = data.ItemInfo, itemState = data.state });
                     posSlot += 1;
                 }
             }
         
-        SortedListSlot(ItemState.inBag);
+        SortedListSlot(ItemState.TUI_DO);
     }
     
     /// <summary>
@@ -679,36 +679,36 @@ public class MyInventory
     public void UpdateItem(EquipData item)
     {
             //Xoa bo item da co trong danh sach
-            if (_listItem[item.itemState].ContainsKey(item.Id))
+            if (_listItem[item.state].ContainsKey(item.id))
             {
-                var newItem = _listItem[item.itemState][item.Id];
-                bool hasSlot = _listSlot[item.itemState].TryGetValue(item.Id, out Struct_InfoItemSlot equipSlot);
-                _listItem[item.itemState].Remove(item.Id);
-                _listSlot[item.itemState].Remove(item.Id);
+                var newItem = _listItem[item.state][item.id];
+                bool hasSlot = _listSlot[item.state].TryGetValue(item.id, out Struct_InfoItemSlot equipSlot);
+                _listItem[item.state].Remove(item.id);
+                _listSlot[item.state].Remove(item.id);
                 // This sets the state on the old instance being replaced. The stored entry is the
                 // incoming item, while the retained slot still points to the old EquipData.
-                newItem.itemState = item.itemState;
-                _listItem[item.itemState].Add(item.Id, item);
+                newItem.state = item.state;
+                _listItem[item.state].Add(item.id, item);
                 if (hasSlot)
                 {
-                    if (_listSlot[item.itemState].ContainsKey(item.Id) != true)
+                    if (_listSlot[item.state].ContainsKey(item.id) != true)
                     {
-                        _listSlot[item.itemState].Add(item.Id, equipSlot);
+                        _listSlot[item.state].Add(item.id, equipSlot);
                     }
-                    else _listSlot[item.itemState][item.Id] = equipSlot;
+                    else _listSlot[item.state][item.id] = equipSlot;
                 }
                 EventDispatcher.Instance.Dispatch(new GetItemSuccess());
                 return;
             }
 
-            if(item.itemState == ItemState.inBag)
+            if(item.state == ItemState.TUI_DO)
             {
                 // old is looked up by item id. It is only found when the grid is still keyed by
                 // ids.
                 Struct_InfoItemSlot? old = null;
-                if (_listSlot[ItemState.inBag].ContainsKey(item.Id))
+                if (_listSlot[ItemState.TUI_DO].ContainsKey(item.id))
                 {
-                    old = _listSlot[ItemState.inBag][item.Id];
+                    old = _listSlot[ItemState.TUI_DO][item.id];
                 }
 
                 Dictionary<long, Struct_InfoItemSlot> newList = new Dictionary<long, Struct_InfoItemSlot>();
@@ -719,52 +719,52 @@ public class MyInventory
                 // the last surviving slot in enumeration order, and the new slot goes at j + 1.
                 // For example, kept keys 0, 1, 2 put the new item at 3. If nothing survives, it
                 // goes at 1.
-                foreach (KeyValuePair<long, Struct_InfoItemSlot> pair in _listSlot[ItemState.inBag].Where(x => x.Value.Type != item.Type))
+                foreach (KeyValuePair<long, Struct_InfoItemSlot> pair in _listSlot[ItemState.TUI_DO].Where(x => x.Value.Type != item.type))
                 {
                     j = pair.Key;
                     newList.Add(pair.Key, pair.Value);
                 }
                 j++;
 
-                newList.Add(j, new Struct_InfoItemSlot { EquipData = item, ItemInfo = item.ItemInfo, itemState = item.itemState });
+                newList.Add(j, new Struct_InfoItemSlot { EquipData = item, ItemInfo = item.ItemInfo, itemState = item.state });
 
-                _listSlot[ItemState.inBag] = newList;
+                _listSlot[ItemState.TUI_DO] = newList;
                 // Add throws if the id is already in the bag. That case is handled by the first
                 // branch only when itemState matches.
-                _listItem[ItemState.inBag].Add(item.Id, item);
-                SortedListSlot(ItemState.inBag);
+                _listItem[ItemState.TUI_DO].Add(item.id, item);
+                SortedListSlot(ItemState.TUI_DO);
 
                 EventDispatcher.Instance.Dispatch(new GetItemSuccess { old = old });
                 return;
             }
 
-            if (item.itemState == ItemState.inBox)
+            if (item.state == ItemState.KHO_DO)
             {
                 Struct_InfoItemSlot? old = null;
-                if (_listSlot[ItemState.inBox].ContainsKey(item.Id))
+                if (_listSlot[ItemState.KHO_DO].ContainsKey(item.id))
                 {
-                    old = _listSlot[ItemState.inBox][item.Id];
+                    old = _listSlot[ItemState.KHO_DO][item.id];
                 }
                 
                 Dictionary<long, Struct_InfoItemSlot> newList = new Dictionary<long, Struct_InfoItemSlot>();
                 long j = 0;
-                foreach (KeyValuePair<long, Struct_InfoItemSlot> pair in _listSlot[ItemState.inBox].Where(x => x.Value.Type != item.Type))
+                foreach (KeyValuePair<long, Struct_InfoItemSlot> pair in _listSlot[ItemState.KHO_DO].Where(x => x.Value.Type != item.type))
                 {
                     j = pair.Key;
                     newList.Add(pair.Key, pair.Value);
                 }
                 j++;
-                newList.Add(j, new Struct_InfoItemSlot { EquipData = item, ItemInfo = item.ItemInfo, itemState = item.itemState });
+                newList.Add(j, new Struct_InfoItemSlot { EquipData = item, ItemInfo = item.ItemInfo, itemState = item.state });
 
-                _listSlot[ItemState.inBox] = newList;
-                _listItem[ItemState.inBox].Add(item.Id, item);
-                SortedListSlot(ItemState.inBox);
+                _listSlot[ItemState.KHO_DO] = newList;
+                _listItem[ItemState.KHO_DO].Add(item.id, item);
+                SortedListSlot(ItemState.KHO_DO);
 
                 EventDispatcher.Instance.Dispatch(new GetItemSuccess {old = old});
                 return;
             }
 
-            _listItem[item.itemState].Add(item.Id, item);
+            _listItem[item.state].Add(item.id, item);
             EventDispatcher.Instance.Dispatch(new GetItemSuccess());
     }
 
@@ -823,7 +823,7 @@ public class MyInventory
         {
             RemoveItem(itemID);
         }
-        foreach (KeyValuePair<long,Struct_InfoItemSlot> item in _listSlot[ItemState.inBag])
+        foreach (KeyValuePair<long,Struct_InfoItemSlot> item in _listSlot[ItemState.TUI_DO])
         {
             if (item.Value.Type == ItemType.trang_bi)
             {
@@ -834,7 +834,7 @@ public class MyInventory
                 long amount = 0;
                 EquipData equipData = null;
                 EquipData refItem = null;
-                foreach (var data in _listSlot[ItemState.inBag])
+                foreach (var data in _listSlot[ItemState.TUI_DO])
                 {
                     if (data.Value.Type != item.Value.Type)
                         continue;
@@ -852,7 +852,7 @@ public class MyInventory
                     {
                         // Loot-type stacks (Type below 5) count the Amount from the bag item
                         // table, so the backing item must still be in inBag.
-                        amount += _listItem[ItemState.inBag][data.Value.EquipData.Id].Amount;
+                        amount += _listItem[ItemState.TUI_DO][data.Value.EquipData.id].Amount;
                         if (refItem == null)
                         {
                             refItem = data.Value.EquipData;
@@ -878,7 +878,7 @@ public class MyInventory
                     sortedListSlotBag.Add(new Struct_InfoItemSlot { EquipData = equipData, ItemInfo = item.Value.ItemInfo, itemState = item.Value.itemState, Value = amount });
                 }
     
-                foreach (var data in _listSlot[ItemState.inBag])
+                foreach (var data in _listSlot[ItemState.TUI_DO])
                 {
                     if (data.Value.Type != item.Value.Type) continue;
                     if (data.Value.EquipData == null && item.Value.EquipData == null)
@@ -903,17 +903,17 @@ public class MyInventory
             }
            
         }
-        _listSlot[ItemState.inBag].Clear();
+        _listSlot[ItemState.TUI_DO].Clear();
         long i = 0;
         foreach (Struct_InfoItemSlot value in sortedListSlotBag)
         {
-            _listSlot[ItemState.inBag].Add(i, value);
+            _listSlot[ItemState.TUI_DO].Add(i, value);
             // Bag positions advance by the stack's Value for plain materials and by 1 for
             // equipment. For example, a material stack of 3 followed by an item gives keys 0 and
             // 3.
             i += value.EquipData == null ? value.Value : 1;
         }
-        foreach (KeyValuePair<long,Struct_InfoItemSlot> item in _listSlot[ItemState.inBox])
+        foreach (KeyValuePair<long,Struct_InfoItemSlot> item in _listSlot[ItemState.KHO_DO])
         {
             if (item.Value.Type == ItemType.trang_bi)
             {
@@ -924,7 +924,7 @@ public class MyInventory
                 long amount = 0;
                 EquipData equipData = null;
                 EquipData refItem = null;
-                foreach (var data in _listSlot[ItemState.inBox])
+                foreach (var data in _listSlot[ItemState.KHO_DO])
                 {
                     if ((int) data.Value.Type < 5 && item.Value.EquipData != null && data.Value.EquipData != null &&
                     item.Value.EquipData.ItemInfo.id == data.Value.EquipData.ItemInfo.id)
@@ -948,7 +948,7 @@ public class MyInventory
                     sortedListSlotBox.Add(new Struct_InfoItemSlot { EquipData = equipData, ItemInfo = item.Value.ItemInfo, itemState = item.Value.itemState, Value = amount });
                 }
     
-                foreach (var data in _listSlot[ItemState.inBox])
+                foreach (var data in _listSlot[ItemState.KHO_DO])
                 {
                     if (data.Value.EquipData != null &&
                         (int) data.Value.Type < 5 && item.Value.EquipData != null &&
@@ -968,12 +968,12 @@ public class MyInventory
             }
            
         }
-        _listSlot[ItemState.inBox].Clear();
+        _listSlot[ItemState.KHO_DO].Clear();
         long j = 0;
 
         foreach (Struct_InfoItemSlot value in sortedListSlotBox)
         {
-            _listSlot[ItemState.inBox].Add(j, value);
+            _listSlot[ItemState.KHO_DO].Add(j, value);
             // Box positions are always consecutive from 0, unlike the bag.
             j += 1;
         }
@@ -1048,7 +1048,7 @@ public class MyInventory
                 {
                     itemPower = _listItem[state].Values.FirstOrDefault(a =>
                     {
-                        if (a.Type != ItemType.trang_bi)
+                        if (a.type != ItemType.trang_bi)
                             return false;
                         
                         return a.ItemInfo.id == idInfo && a.ItemInfo.material == subType;
@@ -1101,7 +1101,7 @@ public class MyInventory
                 {
                     itemPower = _listItem[state].Values.FirstOrDefault(a =>
                     {
-                        if (a.Type != ItemType.trang_bi)
+                        if (a.type != ItemType.trang_bi)
                             return false;
                         
                         return a.ItemInfo.id == idInfo;
@@ -1142,21 +1142,21 @@ public class MyInventory
             case 5:
                 return new []
                 {
-                    ItemState.inBag, ItemState.wear, ItemState.wear2, ItemState.sale, ItemState.karmaCoinShop,
+                    ItemState.TUI_DO, ItemState.TRANG_BI, ItemState.wear2, ItemState.sale, ItemState.karmaCoinShop,
                     ItemState.karmaStore, ItemState.freeStore, ItemState.pvpShop, ItemState.pvpStore,
                     ItemState.hiddenVault, ItemState.gakingStore
                 };
             case 6:
                 return new[]
                 {
-                    ItemState.inBag, ItemState.wear, ItemState.wear2, ItemState.sale, ItemState.karmaCoinShop,
+                    ItemState.TUI_DO, ItemState.TRANG_BI, ItemState.wear2, ItemState.sale, ItemState.karmaCoinShop,
                     ItemState.karmaStore, ItemState.gakingStore, ItemState.pvpShop, ItemState.pvpStore,
                     ItemState.hiddenVault
                 };
             case 7:
                 return new[]
                 {
-                    ItemState.inBag, ItemState.wear, ItemState.wear2, ItemState.sale, ItemState.hiddenVault
+                    ItemState.TUI_DO, ItemState.TRANG_BI, ItemState.wear2, ItemState.sale, ItemState.hiddenVault
                 };
             default:
                 return new ItemState[]{};
@@ -1234,7 +1234,7 @@ public class MyInventory
         {
             if (_listSlot.ContainsKey(state))
             {
-                foreach (var slot in _listSlot[ItemState.inBag])
+                foreach (var slot in _listSlot[ItemState.TUI_DO])
                 {
                     if (slot.Value.Type == ItemType.trang_bi)
                         continue;
@@ -1244,7 +1244,7 @@ public class MyInventory
                 }
                 return amount;
             }
-            foreach (var slot in _listResource[ItemState.inBag])
+            foreach (var slot in _listResource[ItemState.TUI_DO])
             {
                 amount += slot.Value;
             }
@@ -1275,37 +1275,37 @@ public class MyInventory
             switch (idItem)
             {
                 case 255:
-                    amount += _parent.Inventory._listItem[ItemState.inBag].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.HoangKim) || data.Value.ItemInfo.subType.Contains(ItemType.XanhNgoc));
+                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.HoangKim) || data.Value.ItemInfo.subType.Contains(ItemType.XanhNgoc));
                     break;
                 case 253:
-                    amount += _parent.Inventory._listItem[ItemState.inBag].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.HoangKim));
+                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.HoangKim));
                     break;
                 case 254:
-                    amount += _parent.Inventory._listItem[ItemState.inBag].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.XanhNgoc));
+                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.XanhNgoc));
                     break;
                 case 250:
-                    amount += _parent.Inventory._listItem[ItemState.inBag].Count(data => data.Value.ItemInfo.recoveryHP == true);
+                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.recoveryHP == true);
                     break;
                 case 256:
-                    amount += _parent.Inventory._listItem[ItemState.inBag].Count(data => data.Value.ItemInfo.recoveryMP == true);
+                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.recoveryMP == true);
                     break;
                 case 257:
-                    amount += LaySoLuongVatPham(ItemState.inBag, ItemType.BangBaoTro);
+                    amount += LaySoLuongVatPham(ItemState.TUI_DO, ItemType.BangBaoTro);
                     return amount;
                 case 258:
-                    amount += _parent.Inventory._listItem[ItemState.inBag].Count(data => data.Value.ItemInfo.material == (int) ItemType.KichBoCuong);
+                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.material == (int) ItemType.KichBoCuong);
                     break;
                 case 266:
-                    amount += LaySoLuongVatPham(ItemState.inBag, ItemType.BangBaoTro);
+                    amount += LaySoLuongVatPham(ItemState.TUI_DO, ItemType.BangBaoTro);
                     return amount;
                 case 264:
-                    amount += LaySoLuongVatPham(ItemState.inBag, ItemType.BangBaoTro);
+                    amount += LaySoLuongVatPham(ItemState.TUI_DO, ItemType.BangBaoTro);
                     return amount;
                 case 287:
-                    amount += _parent.Inventory._listItem[ItemState.wear].Count(data => data.Value.ItemInfo.state == EquipFeatureType.SpecialPro && (data.Value.ItemInfo.typeProSpecial >= (int) GuildBlessingType.LIKE && data.Value.ItemInfo.typeProSpecial <= (int) GuildBlessingType.TIME));
+                    amount += _parent.Inventory._listItem[ItemState.TRANG_BI].Count(data => data.Value.ItemInfo.state == EquipFeatureType.SpecialPro && (data.Value.ItemInfo.typeProSpecial >= (int) GuildBlessingType.LIKE && data.Value.ItemInfo.typeProSpecial <= (int) GuildBlessingType.TIME));
                     return amount;
                 case 378:
-                    amount += _parent.Inventory._listItem[ItemState.inBag].Count(data => 
+                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => 
                     {
                         bool axe = data.Value.ItemInfo.typeDmg == 14;
                         bool gun = data.Value.ItemInfo.typeDmg == 1;
@@ -1318,7 +1318,7 @@ public class MyInventory
                     });
                     return amount;
                 case 379:
-                    amount += _parent.Inventory._listItem[ItemState.inBag].Count(data => 
+                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => 
                     {
                         bool axe = data.Value.ItemInfo.typeDmg == 14;
                         bool gun = data.Value.ItemInfo.typeDmg == 1;
@@ -1331,7 +1331,7 @@ public class MyInventory
                     });
                     return amount;
                 case 380:
-                    amount += _parent.Inventory._listItem[ItemState.inBag].Count(data => 
+                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => 
                     {
                         bool axe = data.Value.ItemInfo.typeDmg == 14;
                         bool gun = data.Value.ItemInfo.typeDmg == 1;
@@ -1345,15 +1345,15 @@ public class MyInventory
                     return amount;
                 
                 case 666:
-                    amount = _parent.Inventory._listResource[ItemState.inBag].ContainsKey((int) ItemType.VatPham) ? _parent.Inventory._listResource[ItemState.inBag][(int) ItemType.VatPham] : 0;
+                    amount = _parent.Inventory._listResource[ItemState.TUI_DO].ContainsKey((int) ItemType.VatPham) ? _parent.Inventory._listResource[ItemState.TUI_DO][(int) ItemType.VatPham] : 0;
                     return amount;
                 
                 case 693:
-                    amount = _parent.Inventory._listResource[ItemState.inBag].ContainsKey((int) ItemType.TuiDuaLeo) ? _parent.Inventory._listResource[ItemState.inBag][(int) ItemType.TuiDuaLeo] : 0;
+                    amount = _parent.Inventory._listResource[ItemState.TUI_DO].ContainsKey((int) ItemType.TuiDuaLeo) ? _parent.Inventory._listResource[ItemState.TUI_DO][(int) ItemType.TuiDuaLeo] : 0;
                     return amount;
                 
                 default:
-                    amount += _parent.Inventory._listItem[ItemState.inBag].Count(data => data.Value.ItemInfo.id == idItem);
+                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.id == idItem);
                     break;
             }
 
@@ -1369,8 +1369,8 @@ public class MyInventory
     public long LaySoLuongVatPhamHoiPhuc(out int itemType)
     {
         itemType = new int();
-        var listItemHoiPhuc = _listItem[ItemState.inBag].Where(items => items.Value.ItemInfo.recoveryHP == true).ToDictionary(items => items.Key, items => items.Value);
-        var listItemHoiMp = _listItem[ItemState.inBag].Where(items => items.Value.ItemInfo.recoveryMP == true).ToDictionary(items => items.Key, items => items.Value);
+        var listItemHoiPhuc = _listItem[ItemState.TUI_DO].Where(items => items.Value.ItemInfo.recoveryHP == true).ToDictionary(items => items.Key, items => items.Value);
+        var listItemHoiMp = _listItem[ItemState.TUI_DO].Where(items => items.Value.ItemInfo.recoveryMP == true).ToDictionary(items => items.Key, items => items.Value);
         
         if (listItemHoiPhuc.Count <= 0 && listItemHoiMp.Count <= 0)
             return 0;
@@ -1416,12 +1416,12 @@ public class MyInventory
     {
         int posSlot = 0;
 
-        if (_listSlot[ItemState.inBag].Count == 0)
+        if (_listSlot[ItemState.TUI_DO].Count == 0)
         {
             return false;
         }
 
-        foreach (var data in _listSlot[ItemState.inBag])
+        foreach (var data in _listSlot[ItemState.TUI_DO])
         {
             if (data.Key >= posSlot)
             {
@@ -1446,10 +1446,10 @@ public class MyInventory
     /// </summary>
     public bool IsFullSlotLeft(int need)
     {
-        int posSlot = _listSlot[ItemState.inBag].Count;
+        int posSlot = _listSlot[ItemState.TUI_DO].Count;
         int maxSlot = ItemSlotMaxBag + ItemSlotMaxBox;
 
-        foreach (var item in _listSlot[ItemState.inBag].Where(data => data.Value.itemState == ItemState.inBag && data.Value.EquipData != null))
+        foreach (var item in _listSlot[ItemState.TUI_DO].Where(data => data.Value.itemState == ItemState.TUI_DO && data.Value.EquipData != null))
         {
             if (item.Value.EquipData.termination)
             {
@@ -1457,7 +1457,7 @@ public class MyInventory
             }
         }
         
-        foreach (var data in _listSlot[ItemState.inBag])
+        foreach (var data in _listSlot[ItemState.TUI_DO])
         {
             if (data.Key >= posSlot)
             {
@@ -1550,7 +1550,7 @@ public class MyInventory
             DataResponsePB.PBIntLong data = new DataResponsePB.PBIntLong();
             int itemType;
             data.l2 = LaySoLuongVatPhamHoiPhuc(out itemType);
-            if (data.l2 == 0) data.l2 = LaySoLuongVatPham(ItemState.inBag, ItemType.BangBaoTro);
+            if (data.l2 == 0) data.l2 = LaySoLuongVatPham(ItemState.TUI_DO, ItemType.BangBaoTro);
             data.l1 = GameManager.Game.TypeCaculator;
 
             if (data.l2 > 0) _subBtnUseHp(data);
@@ -1616,7 +1616,7 @@ public struct Struct_InfoItemSlot
     /// Material slots have no EquipData and report id 0. Several material slots can therefore share
     /// this id.
     /// </summary>
-    public long Id => EquipData?.Id ?? 0;
+    public long Id => EquipData?.id ?? 0;
     /// <summary>
     /// A material slot's icon is looked up in Data.VatPham by its ItemType value, so that type must
     /// exist there.
