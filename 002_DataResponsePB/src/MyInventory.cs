@@ -17,7 +17,7 @@ public class MyInventory
     private GameManager _parent;
     
     /// <summary>
-    /// Every ItemState from TUI_DO through lock2 gets its own inner dictionary in the constructor.
+    /// Every ItemState from DROP through SUU_TAP gets its own inner dictionary in the constructor.
     /// Callers index these directly without a ContainsKey check.
     /// </summary>
     private Dictionary<ItemState, Dictionary<long, EquipData>> _listItem;
@@ -59,8 +59,8 @@ public class MyInventory
         MoneyDiamond = pb.diamond;
         DiemNangDong = pb.diem_nang_dong;
         KimCuongDo = pb.kimCuongDo;
-        ItemSlotMaxBag = pb.max_bag;
-        ItemSlotMaxBox = pb.max_box;
+        ItemSlotMaxBag = pb.maxSlotHanhTrang;
+        ItemSlotMaxBox = pb.maxSlotRuongDo;
         
         
         _listItem = new Dictionary<ItemState, Dictionary<long, EquipData>>();
@@ -68,16 +68,16 @@ public class MyInventory
         
         _listSlot = new Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>>();
         
-        // This relies on the ItemState values from TUI_DO to lock2 being contiguous. Any state
+        // This relies on the ItemState values from DROP to SUU_TAP being contiguous. Any state
         // outside that range has no table, and indexing it throws.
-        for (int i = (int)ItemState.TUI_DO; i <= (int)ItemState.lock2; i++)
+        for (int i = (int)ItemState.DROP; i <= (int)ItemState.SUU_TAP; i++)
         {
             _listItem[(ItemState)i] = new Dictionary<long, EquipData>();
             _listSlot[(ItemState)i] = new Dictionary<long, Struct_InfoItemSlot>();
             _listResource[(ItemState)i] = new Dictionary<int, long>();
         }
 
-        foreach (var item in pb.items)
+        foreach (var item in pb.Equips)
         {
             AddItem(new EquipData(item));
         }
@@ -90,8 +90,8 @@ public class MyInventory
         SortedListSlot(ItemState.TUI_DO);
         SortedListSlot(ItemState.KHO_DO);
         
-        if (pb.vatpham != null)
-            UpdateVatPham(pb.vatpham.items, pb.vatpham.items_box);
+        if (pb.Resources != null)
+            UpdateVatPham(pb.Resources, pb.resourcesBoxs);
         
         if (pb.resource != null)
         {
@@ -673,7 +673,7 @@ public class MyInventory
     /// <summary>
     /// Three paths. If the id already exists in the item's state, the entry is replaced in place
     /// and its old slot keeps its key. Otherwise a bag or box item gets a new slot and the grid is
-    /// re-sorted. Any other state only updates _listItem. Each path dispatches GetItemSuccess
+    /// re-sorted. Any other state only updates _listItem. Each path calls CallSub_UpdateItem
     /// exactly once.
     /// </summary>
     public void UpdateItem(EquipData item)
@@ -697,7 +697,7 @@ public class MyInventory
                     }
                     else _listSlot[item.state][item.id] = equipSlot;
                 }
-                EventDispatcher.Instance.Dispatch(new GetItemSuccess());
+                CallSub_UpdateItem();
                 return;
             }
 
@@ -734,7 +734,7 @@ public class MyInventory
                 _listItem[ItemState.TUI_DO].Add(item.id, item);
                 SortedListSlot(ItemState.TUI_DO);
 
-                EventDispatcher.Instance.Dispatch(new GetItemSuccess { old = old });
+                CallSub_UpdateItem();
                 return;
             }
 
@@ -760,12 +760,12 @@ public class MyInventory
                 _listItem[ItemState.KHO_DO].Add(item.id, item);
                 SortedListSlot(ItemState.KHO_DO);
 
-                EventDispatcher.Instance.Dispatch(new GetItemSuccess {old = old});
+                CallSub_UpdateItem();
                 return;
             }
 
             _listItem[item.state].Add(item.id, item);
-            EventDispatcher.Instance.Dispatch(new GetItemSuccess());
+            CallSub_UpdateItem();
     }
 
     public void UpdateListItem(List<EquipData> listItem)
@@ -978,7 +978,7 @@ public class MyInventory
             j += 1;
         }
 
-        EventDispatcher.Instance.Dispatch(new GetItemSuccess());
+        CallSub_UpdateItem();
     }
 
     /// <summary>
@@ -1549,11 +1549,11 @@ public class MyInventory
         {
             DataResponsePB.PBIntLong data = new DataResponsePB.PBIntLong();
             int itemType;
-            data.l2 = LaySoLuongVatPhamHoiPhuc(out itemType);
-            if (data.l2 == 0) data.l2 = LaySoLuongVatPham(ItemState.TUI_DO, ItemType.BangBaoTro);
-            data.l1 = GameManager.Game.TypeCaculator;
+            data.Value = LaySoLuongVatPhamHoiPhuc(out itemType);
+            if (data.Value == 0) data.Value = LaySoLuongVatPham(ItemState.TUI_DO, ItemType.BangBaoTro);
+            data.Key = GameManager.Game.TypeCaculator;
 
-            if (data.l2 > 0) _subBtnUseHp(data);
+            if (data.Value > 0) _subBtnUseHp(data);
         }
     }
 
@@ -1568,7 +1568,7 @@ public class MyInventory
             return;
         }
 
-        _parent.ListSuuTam = listSuuTamPb.ToList();
+        _parent.CallSub_ListSuuTam(listSuuTamPb);
         GameManager.Game.IsCheckBongDamMatTrang = true;
         GameManager.Game.IsCheckBongDamMatDo = true;
     }
@@ -1584,7 +1584,7 @@ public class MyInventory
         // UpdateItem, which dispatches item events.
         if (syncInventory)
             SyncCollectionWithGallery(pb);
-        EventDispatcher.Instance.Dispatch(new UpdateBstSuPhu());
+        _parent.Call_UpdateBSTSP();
     }
     
     public void UpdateInfoBSTDT(DataResponsePB.GalleryPB pb, bool syncInventory = true)
@@ -1597,7 +1597,7 @@ public class MyInventory
         if (syncInventory)
             SyncCollectionWithGallery(pb);
         
-        EventDispatcher.Instance.Dispatch(new UpdateBstDaiSyvaza());
+        _parent.Call_UpdateBSTDT();
         EventDispatcher.Instance.Dispatch(new UpdateHeroGallery());
     }
 }
