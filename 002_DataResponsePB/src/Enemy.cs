@@ -1,8 +1,147 @@
+using System;
+using DataResponsePB;
 using UnityEngine;
+using UnityEngine.Rendering;
 
 /// <summary>
 /// A live enemy in the map, the counterpart of Player and Pet; EnemyManager pools and holds them.
+/// Its EnemyHandle (on the same object) moves, animates and kills it, reading its data from prop.
 /// </summary>
 public class Enemy : MonoBehaviour
 {
+    /// <summary>The enemy's data; EnemyHandle.Init reads its spawn point, path and skin.</summary>
+    public EnemyProperties prop;
+
+    [SerializeField] private EnemyHandle _handle;
+    [SerializeField] private SortingGroup _sortingGroup;
+
+    private EnemyManager _manager;
+
+    public long IdInMap => prop.IdInMap;
+    /// <summary>The enemy's type id (EnemyManager.GetEnemyByIdType compares it).</summary>
+    public long Idx => prop.IdType;
+    /// <summary>The spawn point id the server gave this enemy.</summary>
+    public long ParentIdx { get; set; }
+    public bool IsDead => _handle.IsDie();
+    public bool IsBoss => prop.TypeEnemy == TypeEnemy.BossEnemy;
+
+    /// <summary>Where this enemy's bullets are parented; set once on a fresh instance.</summary>
+    public Transform BulletHolder { get; set; }
+    public SortingGroup SortingGroup => _sortingGroup;
+
+    public bool HasAttack { get; set; }
+    public bool AttackInMap { get; set; }
+    public bool AttackSkillInMap { get; set; }
+    public bool IsOutSideBoundsMap { get; set; }
+    /// <summary>Whether the enemy may be shown at all; Show/Hide only change what is drawn.</summary>
+    public bool IsShow { get; set; }
+
+    /// <summary>Raised with the target panel data and this enemy's id when it is selected.</summary>
+    public event Action<TargetUIInfo, long> OnEnemySelected;
+
+    public void SetMapEdges(Vector3 edge)
+    {
+        EnemyHandle.SetMapEdges(edge);
+    }
+
+    /// <summary>Takes the handle that plays this enemy's animations, before Init uses it.</summary>
+    public void GenerateAnimation()
+    {
+        if (_handle == null)
+            _handle = GetComponent<EnemyHandle>();
+        if (_sortingGroup == null)
+            _sortingGroup = GetComponent<SortingGroup>();
+    }
+
+    public void Init(EnemyProperties pp, EnemyManager manager)
+    {
+        prop = pp;
+        _manager = manager;
+        HasAttack = false;
+        AttackInMap = false;
+        AttackSkillInMap = false;
+        IsOutSideBoundsMap = false;
+        IsShow = true;
+        _handle.Init(this);
+    }
+
+    public Vector3 GetPositon()
+    {
+        return _handle.transform.position;
+    }
+
+    /// <summary>Turns to the target and attacks; false when the enemy is already dead.</summary>
+    public bool OnAttack(Transform posTarget)
+    {
+        if (IsDead)
+            return false;
+        _handle.HandleFlip(posTarget.position.x < GetPositon().x);
+        _handle.HandleAttack();
+        return true;
+    }
+
+    public bool OnAttackSkill(Transform posTarget, int idSkill)
+    {
+        if (IsDead)
+            return false;
+        _handle.HandleFlip(posTarget.position.x < GetPositon().x);
+        _handle.HandleUseSkill(idSkill);
+        return true;
+    }
+
+    public void OnHit()
+    {
+        _handle.HandleHit();
+    }
+
+    public void OnBeKnockback(Vector2 sourceWorldPos)
+    {
+        _handle.ApplyKnockback(sourceWorldPos);
+    }
+
+    public void OnStun(float timeCC)
+    {
+        _handle.HandleCCStun(timeCC);
+    }
+
+    /// <summary>Faces the local player.</summary>
+    public void OnUpdateIsRight()
+    {
+        Transform player = GameManager.Instance.MyPlayerRef?.GetTransform();
+        if (player != null)
+            _handle.HandleFlip(player.position.x < GetPositon().x);
+    }
+
+    public void NormalChaseMove(PBEnemyTP pb)
+    {
+        _handle.EnemyChaseMove(pb);
+    }
+
+    public void Show()
+    {
+        _handle.ActiveVisual(true, IsBoss);
+    }
+
+    public void Hide()
+    {
+        _handle.ActiveVisual(false, IsBoss);
+    }
+
+    /// <summary>The enemy leaves the fight: nobody can select it any more.</summary>
+    public void OnEnemyDie()
+    {
+        OnEnemySelected = null;
+    }
+
+    /// <summary>Plays the die animation.</summary>
+    public void PlayDieHandle()
+    {
+        _handle.HandleDie(null);
+    }
+
+    /// <summary>Releases the visuals and returns the enemy to the pool.</summary>
+    public void Remove()
+    {
+        _handle.Dispose();
+    }
 }

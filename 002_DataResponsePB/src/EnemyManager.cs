@@ -8,7 +8,6 @@ using Unity.Burst;
 using Unity.Collections;
 using Unity.Jobs;
 using UnityEngine;
-using UnityEngine.Pool;
 
 [Serializable]
 public class EnemyAsset
@@ -60,11 +59,11 @@ public class EnemyManager : List<Enemy>
         // first spawns reuse them. This needs at least one child, because containerEnemy[0] is
         // read.
         GameObject[] containerEnemy = _enemyHolder.GetComponentsInChildren<Enemy>().Select(obj => obj.gameObject).ToArray();
-        ObjectPool<Enemy> objectPool = Client.Pool.GetPool<Enemy>(containerEnemy[0].GetComponent<Enemy>(), _enemyHolder.transform, "Enemy");
+        JalnoVia.DesignPattern.PoolingObject objectPool = JalnoVia.DesignPattern.PoolingObject.Instance;
 
         for (int i = 0; i < containerEnemy.Length; i++)
         {
-            objectPool.Release(containerEnemy[i].GetComponent<Enemy>());
+            objectPool.ReturnObject(containerEnemy[i].GetComponent<Enemy>());
         }
     }
     public void SetMapEdges(Vector3 edge)
@@ -105,7 +104,7 @@ public class EnemyManager : List<Enemy>
     {
         if (CheckExists(pp.IdInMap))
             return false;
-        EnemyInfoPB enemyInfo = Client.ContainerData.GetEnemyInfo(pp.IdType);
+        EnemyInfoPB enemyInfo = _dictEnemyInfo.GetValueOrDefault((int)pp.IdType);
         if (enemyInfo == null)
             return false;
         pp.Name = enemyInfo.NameMonster;
@@ -133,29 +132,19 @@ public class EnemyManager : List<Enemy>
         if (pp.VoiceType == 2)
         {
             Debug.Log("sound Boss");
-            Client.Sound.PlaySound(new AudioInfo
-            {
-                AudioClip = Client.Sound.GetAudioClip("Boss_Entrance"),
-                AudioType = AudioType.SFX,
-                IsLoop = false,
-                Pitch = 1f
-            });
-            Client.Sound.PlaySound(new AudioInfo
-            {
-                AudioClip = Client.Sound.GetAudioClip("Boss_Battle"),
-                AudioType = AudioType.BGM,
-                IsLoop = true,
-                Pitch = 1f
-            });
+            AudioManager.Instance.Play1Time(AudioManager.Instance.GetSoundFx("Boss_Entrance"));
+            AudioManager.Instance.BgMusic.clip = AudioManager.Instance.GetSoundFx("Boss_Battle");
+            AudioManager.Instance.BgMusic.loop = true;
+            AudioManager.Instance.BgMusic.Play();
         }
-        ObjectPool<Enemy> objectPool = Client.Pool.GetPool<Enemy>(_parent.EnemyPrefab, _enemyHolder.transform, "Enemy");
+        GameObject pooled = JalnoVia.DesignPattern.PoolingObject.Instance.GetObject("Enemy");
         Enemy enemy;
         // A pooled enemy keeps the BulletHolder it got when it was first instantiated, so the
         // holder is only assigned to fresh instances.
-        if (objectPool.CountInactive > 0)
+        if (pooled != null)
         {
             Debug.Log("XRYA");
-            enemy = objectPool.Get();
+            enemy = pooled.GetComponent<Enemy>();
             enemy.transform.SetParent(_enemyHolder.transform, false);
         }
         else
@@ -189,33 +178,33 @@ public class EnemyManager : List<Enemy>
             isNewPlayer = true;
         }
         Enemy enemy = null;
-        if (CheckExists(pb.IdEnemy) == false)
+        if (CheckExists(pb.idInMap) == false)
         {
             if (CreateEnemy(new EnemyProperties(Client.Auth.MyId,
-                                               pb.IdEnemy,
+                                               pb.idInMap,
                                                pb.IdPos,
                                                (int)pb.PosTarget.X,
                                                (int)pb.PosTarget.Y,
                                                (int)pb.CurrenPos.X,
                                                (int)pb.CurrenPos.Y,
-                                               pb.IdType,
+                                               pb.enemyId,
                                                pb.IdSkin,
                                                pb.Direction,
-                                               pb.Hp,
-                                               pb.MaxHp,
+                                               pb.currentHP,
+                                               pb.maxHp,
                                                pb.SizeSkill,
                                                pb.State,
                                                pb.AllImpact,
                                                pb.Tp)) == true)
             {
-                enemy = GetEnemyByIdInMap(pb.IdEnemy);
+                enemy = GetEnemyByIdInMap(pb.idInMap);
                 enemy.ParentIdx = pb.IdPos;
             }
         }
         else
         {
-            enemy = GetEnemyByIdInMap(pb.IdEnemy);
-            enemy?.SetData((int)pb.IdPos, (int)pb.PosTarget.X, (int)pb.PosTarget.Y, (int)pb.CurrenPos.X, (int)pb.CurrenPos.Y, pb.IdSkin, pb.Direction, pb.Hp, pb.MaxHp, pb.SizeSkill, pb.State);
+            enemy = GetEnemyByIdInMap(pb.idInMap);
+            enemy?.SetData((int)pb.IdPos, (int)pb.PosTarget.X, (int)pb.PosTarget.Y, (int)pb.CurrenPos.X, (int)pb.CurrenPos.Y, pb.IdSkin, pb.Direction, pb.currentHP, pb.maxHp, pb.SizeSkill, pb.State);
         }
         Debug.Log("pb.Tp:" + pb.Tp);
         // The teleport effect plays only when the enemy exists. Each VFX is spawned only if its
@@ -226,8 +215,8 @@ public class EnemyManager : List<Enemy>
             if (enemy == null)
                 return;
             Debug.Log("hieu ung tp0000");
-            GameObject obj = Client.Asset.LoadAsset<GameObject>("VisualFxNetWork/VFX_anly_01_Tah_Orb");
-            GameObject objTarget = Client.Asset.LoadAsset<GameObject>("VisualFxNetWork/VFX_Thea_9_Final/Thea01_Target");
+            GameObject obj = LoadPrefab.Instance.Load<GameObject>("VisualFxNetWork/VFX_anly_01_Tah_Orb");
+            GameObject objTarget = LoadPrefab.Instance.Load<GameObject>("VisualFxNetWork/VFX_Thea_9_Final/Thea01_Target");
             if (obj != null && objTarget != null)
             {
                 ObjectPool<ShootingFullHPVFX> objectPool = Client.Pool.GetPool<ShootingFullHPVFX>(obj.GetComponent<ShootingFullHPVFX>(), _parent.BulletHolder.transform, "ShootingFullHPVFX");
@@ -255,7 +244,7 @@ public class EnemyManager : List<Enemy>
         {
             enemy.ParentIdx = pb.IdPos;
             // A missing Skill block is treated as a load of 100.
-            enemy.UpdateData(pb.IdEnemy, BattlerType.Monster, pb.IdPos, pb.IdType, (int)pb.PosTarget.X, (int)pb.PosTarget.Y, (int)pb.CurrenPos.X, (int)pb.CurrenPos.Y, pb.LvCurrenHp, pb.Hp, pb.NormalAtk.Load, pb.Skill != null ? pb.Skill.Load : 100, pb.AlwaysCrit, pb.IdSkin, pb.Direction, pb.Hp, pb.MaxHp, pb.SizeSkill, pb.State, null, false);
+            enemy.UpdateData(pb.idInMap, BattlerType.Monster, pb.IdPos, pb.enemyId, (int)pb.PosTarget.X, (int)pb.PosTarget.Y, (int)pb.CurrenPos.X, (int)pb.CurrenPos.Y, pb.LvCurrenHp, pb.currentHP, pb.NormalAtk.Load, pb.Skill != null ? pb.Skill.Load : 100, pb.AlwaysCrit, pb.IdSkin, pb.Direction, pb.currentHP, pb.maxHp, pb.SizeSkill, pb.State, null, false);
             enemy.IsOutSideBoundsMap = pb.IsOutsideMap == 1;
         }
     }
@@ -302,30 +291,29 @@ public class EnemyManager : List<Enemy>
         for (int i = 0; i < cnt; i++)
         {
             EnemyInfoPB item = infoEnemysListEnemies[i];
-            if (_dictEnemyInfo.ContainsKey(item.IdMonster) == false)
-                _dictEnemyInfo.Add(item.IdMonster, item);
+            if (_dictEnemyInfo.ContainsKey(item.Id) == false)
+                _dictEnemyInfo.Add(item.Id, item);
         }
     }
     public void AddEnemyInfoPb(EnemyInfoPB enemyInfoPB)
     {
-        if (_dictEnemyInfo.ContainsKey(enemyInfoPB.IdMonster))
+        if (_dictEnemyInfo.ContainsKey(enemyInfoPB.Id))
         {
-            _dictEnemyInfo[enemyInfoPB.IdMonster] = enemyInfoPB;
+            _dictEnemyInfo[enemyInfoPB.Id] = enemyInfoPB;
         }
         else
         {
-            _dictEnemyInfo.Add(enemyInfoPB.IdMonster, enemyInfoPB);
+            _dictEnemyInfo.Add(enemyInfoPB.Id, enemyInfoPB);
         }
     }
     public void RemoveEnemy(long idInMap)
     {
-        // Removal goes through the battle manager's battler list rather than removing from this
-        // list directly.
-        GameManager._battleManager.BattlersInBattle.RemoveEnemyByIdInMap(idInMap);
+        // Removes every entry with this id, dead or alive.
+        RemoveAll(item => item.IdInMap == idInMap);
     }
     public void OnEnemySelected(TargetUIInfo data, long idInmap)
     {
-        _parent.BattleUI.OpenTargetUI(data);
+        _parent.OnClickSelectTarget(data, idInmap);
         _parent.BattleManager.TargetEnemy = GetEnemyByIdInMap(idInmap);
     }
     public void OffEnemySelected(long idInMap = 0)
@@ -388,30 +376,30 @@ public class EnemyManager : List<Enemy>
             enemy.OnEnemyDie();
             if (enemy.IsBoss == true)
             {
-                Client.Sound.PlaySound(new AudioInfo
-                {
-                    AudioClip = Client.Sound.GetAudioClip("Boss_Death"),
-                    AudioType = AudioType.SFX,
-                    IsLoop = false,
-                    Pitch = 1f
-                });
+                AudioManager.Instance.Play1Time(AudioManager.Instance.GetSoundFx("Boss_Death"));
 
                 enemy.PlayDieHandle();
-                _parent.CallCoroutine(Cor_HandleRemoveEnemy(idInMap, 2f));
+                _parent.StartCoroutine(Cor_HandleRemoveEnemy(idInMap, 2f));
                 return false;
             }
             enemy.PlayDieHandle();
-            _parent.CallCoroutine(Cor_HandleRemoveEnemy(idInMap, 2f));
-            Client.Sound.PlaySound(new AudioInfo
-            {
-                AudioClip = Client.Sound.GetAudioClip("Monster_Death"),
-                AudioType = AudioType.SFX,
-                IsLoop = false,
-                Pitch = 1f
-            });
+            _parent.StartCoroutine(Cor_HandleRemoveEnemy(idInMap, 2f));
+            AudioManager.Instance.Play1Time(AudioManager.Instance.GetSoundFx("Monster_Death"));
             return false;
         }
         return true;
+    }
+
+    /// <summary>
+    /// Waits while the die animation plays, then returns the dead enemy to the pool and drops it
+    /// from the list.
+    /// </summary>
+    private System.Collections.IEnumerator Cor_HandleRemoveEnemy(long idInMap, float delay)
+    {
+        yield return new WaitForSeconds(delay);
+        Enemy enemy = Find(item => item.IdInMap == idInMap);
+        enemy?.Remove();
+        RemoveEnemy(idInMap);
     }
 
     private void RemoveAllImpact(ImpactSkill[] listImpact, int idInMap)
@@ -497,10 +485,10 @@ public class EnemyManager : List<Enemy>
     }
     public void EnemyChaseMove(PBEnemyTP pb)
     {
-        if (!CheckExists(pb.IdEnemy))
+        if (!CheckExists(pb.enemyId))
             return;
-        Enemy enemy = this.GetEnemyByIdInMap(pb.IdEnemy);
-        enemy.NormalChaseMove();
+        Enemy enemy = this.GetEnemyByIdInMap(pb.enemyId);
+        enemy.NormalChaseMove(pb);
 
     }
     public void HandleStunEnemy(int idInMap, float timeCC)
@@ -523,7 +511,7 @@ public class EnemyManager : List<Enemy>
         }
         foreach (var id in listIds)
         {
-            GameManager._battleManager.BattlersInBattle.RemoveEnemyByIdInMap(id);
+            RemoveEnemy(id);
         }
     }
     public Transform GetTransformEnemy(long idInMap)
