@@ -443,6 +443,32 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     private float _rightEdge;
     private float _leftEdge;
     private int _timeFlyDrop;
+    // Cast sizes: half the collider's smaller height and the extra cast length below it.
+    private float _smallerYY;
+    private float _rayBuffer;
+    private Vector2 _startC;
+    private bool _standingOnOneway;
+    private int _onewayHits;
+    private float int_timeDropFall;
+    /// <summary>One-way platforms the player drops through, each for _passFrame more passes.</summary>
+    private List<SIGN_IGNORE_ONEWAY> _sign_IgnoreCollider = new List<SIGN_IGNORE_ONEWAY>();
+    private bool _canAirJump;
+    private bool _hasAirJump;
+    private bool _hasAirDash;
+    private bool _isIdle;
+    // Auto move: on, seconds so far, fly direction (1 down, -1 up, 0 none), idle and fly counters.
+    private bool _hasAutoMove;
+    private float _timeAutoMove;
+    private int int_autoMoveFly;
+    private float _counterTime;
+    private int int_idleTemp;
+    private int int_signTeleport;
+
+    private struct SIGN_IGNORE_ONEWAY
+    {
+        public BoxCollider2D _col;
+        public int _passFrame;
+    }
 
     protected virtual void Awake()
     {
