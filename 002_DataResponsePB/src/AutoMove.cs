@@ -17,4 +17,7 @@ public struct AutoMove
 	public Vector3 Target;
 
 	public UnityAction Action;
+
+	/// <summary>Walk or fly to the target; None once the move is cancelled.</summary>
+	public TypeAutoMove Type;
 }

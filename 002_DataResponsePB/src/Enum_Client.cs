@@ -86,6 +86,15 @@ public struct FrameInput
     public bool Atk3Down;
     public bool Atk4Down;
     public bool Atk5Down;
+    public bool JumpUp;
+    public bool FlyPressed;
+    public bool FlyDown;
+    public bool FlyUp;
+    public bool Key;
+    public bool KeyDown;
+    public bool KeyUp;
+    /// <summary>The raw move axes, where Move keeps only their signs.</summary>
+    public Vector2 OriginMove;
 }
 
 /// <summary>

@@ -243,7 +243,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         _autoMove = new AutoMove
         {
             Target = target,
-            CallbackAction = callback,
+            Action = callback,
             Type = isFly ? TypeAutoMove.Fly : TypeAutoMove.Normal,
         };
     
