@@ -443,11 +443,11 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
     private void SwitchMap(int idMap, Vector2 posBack)
     {
         // The loader is hidden right after the parent's SwitchMap call returns.
-        UIManager.Instance.ShowLoader();
-        UIManager.Instance.PopUpInGame.CloseAllPop();
+        CanvasNotice.Instance.OpenLoad();
+        UiManager.Instance.CloseAllPopup();
         
-        _parent.SwitchMap(idMap, posBack);
-        UIManager.Instance.HideLoader();
+        _parent.SendJoinMap(idMap, posBack);
+        CanvasNotice.Instance.CloseLoad();
     }
 
     public void ResetCallbackEdges()
@@ -455,20 +455,20 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         // A non-empty edge array is assumed to hold all four edges.
         if (_edgeOutside.Length > 0)
         {
-            _edgeOutside[0].ClearCallback();
-            _edgeOutside[1].ClearCallback();
-            _edgeOutside[2].ClearCallback();
-            _edgeOutside[3].ClearCallback();
+            _edgeOutside[0].ResetCalled();
+            _edgeOutside[1].ResetCalled();
+            _edgeOutside[2].ResetCalled();
+            _edgeOutside[3].ResetCalled();
         }
     }
     public void ResetCallbackEdgesWithCooldown()
     {
         if (_edgeOutside.Length > 0)
         {
-            _edgeOutside[0].ClearCallbackMoi();
-            _edgeOutside[1].ClearCallbackMoi();
-            _edgeOutside[2].ClearCallbackMoi();
-            _edgeOutside[3].ClearCallbackMoi();
+            _edgeOutside[0].ResetCalledWithCooldown();
+            _edgeOutside[1].ResetCalledWithCooldown();
+            _edgeOutside[2].ResetCalledWithCooldown();
+            _edgeOutside[3].ResetCalledWithCooldown();
         }
     }
 
