@@ -412,6 +412,7 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public CheckVar CheckVar => _checkVar;
 
 	public OnClickManager OnClick => OnClickManager.Instance;
+	public PlayerManager PlayerManager => PlayerManager.Instance;
 	public MapManager MapManager => MapManager.Instance;
 
 	public MissionDailyData GetMissionDailyData() {

@@ -113,19 +113,19 @@ public class OnClickManager
 			// tho and enemy, so the first check that matches decides the board.
 			if (GameManager.Instance.CheckTypeTargetIsPlayer(id))
 			{
-				UIManager.Instance.PlayerTargetInfoUI?.SetInfoTargetBoard(data, id);
+				UiManager.Instance.PlayerTargetInfoUI?.SetInfoTargetBoard(data, id);
 			}
 			else if (GameManager.Instance.CheckTypeTargetIsBoss(id))
 			{
-				UIManager.Instance.PlayerTargetInfoUI?.SetInfoTargetBossBoard(data, id);
+				UiManager.Instance.PlayerTargetInfoUI?.SetInfoTargetBossBoard(data, id);
 			}
 			else if (GameManager.Instance.CheckTypeTargetUeTho(id))
 			{
-				UIManager.Instance.PlayerTargetInfoUI.SetInfoTargetUeThoBoard(_enemyManager.GetForTarget((int)id));
+				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetUeThoBoard(_enemyManager.GetForTarget((int)id));
 			}
 			else if (GameManager.Instance.CheckTypeTargetIsEnemy(id) == true)
 			{
-				UIManager.Instance.PlayerTargetInfoUI?.SetInfoTargetMonsterBoard(_enemyManager.GetForTarget((int)id));
+				UiManager.Instance.PlayerTargetInfoUI?.SetInfoTargetMonsterBoard(_enemyManager.GetForTarget((int)id));
 			}
 		}
 
@@ -155,7 +155,7 @@ public class OnClickManager
 		_infoTargetCurrent = default;
 		_idTargetSelecting = -1;
 
-		UIManager.Instance.OffTargetInfo();
+		UiManager.Instance.OffTargetInfo();
 
 		if (_offTargetSelect == null)
 			return;
@@ -792,11 +792,11 @@ public class OnClickManager
 	{
 		// The trailing true is passed only on this first query. The fallback queries search from
 		// the owner's current position without it.
-		OnClickTarget onclickTargetPve = this._playerManager._parent.GetBestClickTargetPve(posMyPlayer, null, false, TypeTarget.None, true);
+		OnClickTarget onclickTargetPve = _parent.GetBestClickTargetPve(posMyPlayer, null, false, TypeTarget.None, true);
 
 		if (onclickTargetPve == null)
 		{
-			onclickTargetPve = this._playerManager._parent.GetBestClickTargetPve(this._playerManager.PlayerMyOwner.GetPositionCurrent(), null, false, TypeTarget.None);
+			onclickTargetPve = _parent.GetBestClickTargetPve(this._playerManager.PlayerMyOwner.GetPositionCurrent(), null, false, TypeTarget.None);
 
 			if (onclickTargetPve != null)
 			{
@@ -821,7 +821,7 @@ public class OnClickManager
 			// target.
 			if (onclickTargetPve._onClickTarget.GetTypeTarget() == TypeTarget.Player)
 			{
-				onclickTargetPve = this._playerManager._parent.GetBestClickTargetPve(this._playerManager.PlayerMyOwner.GetPositionCurrent(), null, false, TypeTarget.None);
+				onclickTargetPve = _parent.GetBestClickTargetPve(this._playerManager.PlayerMyOwner.GetPositionCurrent(), null, false, TypeTarget.None);
 			}
 
 			if (onclickTargetPve != null)
@@ -895,9 +895,9 @@ public class OnClickManager
 			{
 				// HpCurMax is read from the stored player data, while HpCur comes from the new
 				// value.
-				UIManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(newValue, _infoTargetCurrent._playerChannel._pb.HpCurMax, false);
-				UIManager.Instance.PlayerTargetInfoUI.SetInfoTargetTypeAndCalorMainUI();
-				UIManager.Instance.PlayerTargetInfoUI.SetInfoTargetTitleUI();
+				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(newValue, _infoTargetCurrent._playerChannel._pb.HpCurMax, false);
+				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetTypeAndCalorMainUI();
+				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetTitleUI();
 			}
 		}
 	}
@@ -910,7 +910,7 @@ public class OnClickManager
 			// nếu vẫn đang focus
 			if (idPlayer == _idTargetSelecting)
 			{
-				UIManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(_infoTargetCurrent._playerChannel._pb.HpCur, newValue, false);
+				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(_infoTargetCurrent._playerChannel._pb.HpCur, newValue, false);
 			}
 		}
 	}
@@ -939,8 +939,8 @@ public class OnClickManager
 			else
 			{
 				// is alive
-				UIManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(hp, maxHp, false);
-				UIManager.Instance.PlayerTargetInfoUI.SetEnemyLevel(level);
+				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(hp, maxHp, false);
+				UiManager.Instance.PlayerTargetInfoUI.SetEnemyLevel(level);
 			}
 		}
 	}
@@ -958,7 +958,7 @@ public class OnClickManager
 			else
 			{
 				// is alive
-				UIManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(newValue, _infoTargetCurrent.MonsterChannel.EnemyHpCurMax, false);
+				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(newValue, _infoTargetCurrent.MonsterChannel.EnemyHpCurMax, false);
 			}
 		}
 	}
@@ -969,7 +969,7 @@ public class OnClickManager
 		// nếu vẫn đang focus
 		if (id == _idTargetSelecting)
 		{
-			UIManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(_infoTargetCurrent.MonsterChannel.EnemyHpCur, newValue, false);
+			UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(_infoTargetCurrent.MonsterChannel.EnemyHpCur, newValue, false);
 		}
 	}
 
@@ -977,7 +977,7 @@ public class OnClickManager
 	{
 		if (myIdPlayer == _idTargetSelecting)
 		{
-			UIManager.Instance.PlayerTargetInfoUI.ActiveSkillState(idSkill);
+			UiManager.Instance.PlayerTargetInfoUI.ActiveSkillState(idSkill);
 		}
 	}
 
