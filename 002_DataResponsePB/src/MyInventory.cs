@@ -1283,25 +1283,25 @@ public class MyInventory
             switch (idItem)
             {
                 case 255:
-                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.HoangKim) || data.Value.ItemInfo.subType.Contains(ItemType.XanhNgoc));
+                    amount += _parent.MyInventoryRef._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.HoangKim) || data.Value.ItemInfo.subType.Contains(ItemType.XanhNgoc));
                     break;
                 case 253:
-                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.HoangKim));
+                    amount += _parent.MyInventoryRef._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.HoangKim));
                     break;
                 case 254:
-                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.XanhNgoc));
+                    amount += _parent.MyInventoryRef._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.subType.Contains(ItemType.XanhNgoc));
                     break;
                 case 250:
-                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.recoveryHP == true);
+                    amount += _parent.MyInventoryRef._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.recoveryHP == true);
                     break;
                 case 256:
-                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.recoveryMP == true);
+                    amount += _parent.MyInventoryRef._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.recoveryMP == true);
                     break;
                 case 257:
                     amount += LaySoLuongVatPham(ItemState.TUI_DO, ItemType.BangBaoTro);
                     return amount;
                 case 258:
-                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.material == (int) ItemType.KichBoCuong);
+                    amount += _parent.MyInventoryRef._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.material == (int) ItemType.KichBoCuong);
                     break;
                 case 266:
                     amount += LaySoLuongVatPham(ItemState.TUI_DO, ItemType.BangBaoTro);
@@ -1310,10 +1310,10 @@ public class MyInventory
                     amount += LaySoLuongVatPham(ItemState.TUI_DO, ItemType.BangBaoTro);
                     return amount;
                 case 287:
-                    amount += _parent.Inventory._listItem[ItemState.TRANG_BI].Count(data => data.Value.ItemInfo.state == EquipFeatureType.SpecialPro && (data.Value.ItemInfo.typeProSpecial >= (int) GuildBlessingType.LIKE && data.Value.ItemInfo.typeProSpecial <= (int) GuildBlessingType.TIME));
+                    amount += _parent.MyInventoryRef._listItem[ItemState.TRANG_BI].Count(data => data.Value.ItemInfo.state == EquipFeatureType.SpecialPro && (data.Value.ItemInfo.typeProSpecial >= (int) GuildBlessingType.LIKE && data.Value.ItemInfo.typeProSpecial <= (int) GuildBlessingType.TIME));
                     return amount;
                 case 378:
-                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => 
+                    amount += _parent.MyInventoryRef._listItem[ItemState.TUI_DO].Count(data => 
                     {
                         bool axe = data.Value.ItemInfo.typeDmg == 14;
                         bool gun = data.Value.ItemInfo.typeDmg == 1;
@@ -1326,7 +1326,7 @@ public class MyInventory
                     });
                     return amount;
                 case 379:
-                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => 
+                    amount += _parent.MyInventoryRef._listItem[ItemState.TUI_DO].Count(data => 
                     {
                         bool axe = data.Value.ItemInfo.typeDmg == 14;
                         bool gun = data.Value.ItemInfo.typeDmg == 1;
@@ -1339,7 +1339,7 @@ public class MyInventory
                     });
                     return amount;
                 case 380:
-                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => 
+                    amount += _parent.MyInventoryRef._listItem[ItemState.TUI_DO].Count(data => 
                     {
                         bool axe = data.Value.ItemInfo.typeDmg == 14;
                         bool gun = data.Value.ItemInfo.typeDmg == 1;
@@ -1361,7 +1361,7 @@ public class MyInventory
                     return amount;
                 
                 default:
-                    amount += _parent.Inventory._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.id == idItem);
+                    amount += _parent.MyInventoryRef._listItem[ItemState.TUI_DO].Count(data => data.Value.ItemInfo.id == idItem);
                     break;
             }
 
