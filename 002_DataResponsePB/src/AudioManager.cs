@@ -196,6 +196,14 @@ public class AudioManager : MonoBehaviour
         return aSource;
     }
 
+    /// <summary>
+    /// Plays UI effect number index of audioSimpleEfxUIList (click and popup sounds).
+    /// </summary>
+    public static void PlayEventSound_Static(int index)
+    {
+        Instance.Play1Time(Instance.audioSimpleEfxUIList[index]);
+    }
+
     public void PlayEfxSkill(string idSkill, float TimeCount = -1)
     {
         return;

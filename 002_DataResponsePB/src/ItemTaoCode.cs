@@ -1,7 +1,9 @@
 using Cysharp.Threading.Tasks;
 using Newtonsoft.Json;
 using TMPro;
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 /// <summary>
@@ -25,10 +27,59 @@ public class ItemTaoCode : MonoBehaviour
         txtName.text = json.name;
         numberSelect = 0;
         inputField.text = "" + numberSelect;
-        itemSlotUI.InitData(json.id, (int)json.price);
+        itemSlotUI.InitShowSmallInfo(json.id, (int)json.price);
         bgChonVp.gameObject.SetActive(false);
         id = json.id;
     }
+    /// <summary>
+    /// False once a material has been dropped into this slot; ResetData frees it again.
+    /// </summary>
+    public bool isRunning;
+    [SerializeField] private Button btnChon;
+
+    /// <summary>
+    /// Slot number index of the popup's fixed slots; onClick opens the quantity chooser.
+    /// </summary>
+    public void InitData(int index, PopupTaoCode popup, UnityAction onClick)
+    {
+        popupMoRuong = popup;
+        id = index;
+        ResetData();
+        btnChon.onClick.RemoveAllListeners();
+        btnChon.onClick.AddListener(onClick);
+    }
+
+    public void ResetData()
+    {
+        isRunning = true;
+        numberSelect = 0;
+        inputField.text = "" + numberSelect;
+        txtName.text = "";
+        bgChonVp.gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// Puts quantity of the material itemInfoId (one of the popup's materials) into this slot.
+    /// </summary>
+    public void Show(int itemInfoId, int quantity, List<ItemInfo> materials)
+    {
+        isRunning = false;
+        ItemInfo info = materials.Find(x => x.id == itemInfoId);
+        txtName.text = info?.name ?? "";
+        numberSelect = quantity;
+        UpdateInputField();
+        itemSlotUI.InitShowSmallInfo(itemInfoId, quantity);
+        bgChonVp.gameObject.SetActive(true);
+    }
+
+    public void UpdateData(int number, UnityAction onClick)
+    {
+        numberSelect = number;
+        UpdateInputField();
+        btnChon.onClick.RemoveAllListeners();
+        btnChon.onClick.AddListener(onClick);
+    }
+
     /// <summary>
     /// Non-numeric text is ignored; values of 0 or less leave numberSelect unchanged.
     /// </summary>
@@ -46,8 +97,8 @@ public class ItemTaoCode : MonoBehaviour
                 break;
             // Above the chosen item's available number, the field is clamped back, e.g. typing 50
             // with number 20 rewrites the field to 20.
-            case int n when (n > popupMoRuong.chonVp.number):
-                numberSelect = popupMoRuong.chonVp.number;
+            case int n when (n > popupMoRuong.CurNumberMax):
+                numberSelect = popupMoRuong.CurNumberMax;
                 UpdateInputField();
                 break;
             default:

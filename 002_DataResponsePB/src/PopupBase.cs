@@ -12,6 +12,10 @@ public abstract class PopupBase : MonoBehaviour
     /// Where an animated popup is in its open/close cycle.
     /// </summary>
     protected StatusShowPopup _status;
+    /// <summary>
+    /// The popup's canvas group, faded in when an animated popup opens.
+    /// </summary>
+    [SerializeField] protected CanvasGroup cvsgroup;
     protected virtual void OnEnable()
     {
     }

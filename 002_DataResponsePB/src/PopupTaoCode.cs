@@ -21,6 +21,8 @@ public class PopupTaoCode : PopupBase
     private List<ItemInfo> mapVP;
     private Dictionary<int, int> mapSend;
     private int curNumberMax;
+    /// <summary>The quantity available in the slot whose chooser is open.</summary>
+    public int CurNumberMax => curNumberMax;
     private int curIdSub;
     private int curNumberSelect;
 
@@ -58,12 +60,12 @@ public class PopupTaoCode : PopupBase
                     // A slot with no entry in mapSend opens the chooser with a maximum of 0.
                     curNumberMax = mapSend.TryGetValue(index, out var v) ? v : 0;
                     curIdSub = index;
-                    itemSubPrefab.Show(index, this, curNumberMax, () => { }, index);
+                    itemSubPrefab.InitShowSmallInfo(index, curNumberMax);
                 });
             itemRuongTuChons.Add(item);
         }
 
-        mapVP = DataManager.Instance.DictItemInfo.Values.Where(x => x.BagType == BagType.NguyenVatLieu).ToList();
+        mapVP = ItemManager.itemInfos.Values.Where(x => x.BagType == BagType.NguyenVatLieu).ToList();
         btnDoi.onClick.AddListener(OnclickDoiVP);
     }
 
@@ -73,7 +75,7 @@ public class PopupTaoCode : PopupBase
         gameObject.SetActive(true);
         transform.DOScale(1, 0.1f).From().OnComplete(() =>
         {
-            EventSubscriptions.PlayEventSound_Static(8);
+            AudioManager.PlayEventSound_Static(8);
             // ShowTrade runs only after the scale-in tween completes, so mapSend is rebuilt only
             // once the pop-up has finished opening.
             ShowTrade();
@@ -96,13 +98,13 @@ public class PopupTaoCode : PopupBase
         {
             foreach (ItemInfo itemInfo in mapVP)
             {
-                int s = InventoryManager.Instance.Get_InfoBagItemByID(itemInfo.Id)?.TotalQuantity ?? 0;
+                int s = (int)GameManager.Instance.MyInventoryRef.LaySoLuongVatPham(itemInfo.id);
                 if (s > 0)
                 {
                     // Range with int arguments excludes the upper bound, so the start is 0 to 8
                     // and slot 9 is reached only by wrapping.
                     int xid = UnityEngine.Random.Range(0, 9);
-                    int id = itemInfo.Id;
+                    int id = itemInfo.id;
                     // Scans at most one full lap; a material that finds no running slot, or has
                     // fewer than 10 units, is skipped without error.
                     for (int i = 0; i < itemRuongTuChons.Count; i++)
@@ -111,7 +113,7 @@ public class PopupTaoCode : PopupBase
                         {
                             // Add throws if this slot already has a key in mapSend.
                             mapSend.Add(xid, 10);
-                            itemRuongTuChons[xid].Show(new InfoBagItem { ItemInfoId = id, TotalQuantity = 10 }, mapVP);
+                            itemRuongTuChons[xid].Show(id, 10, mapVP);
                             break;
                         }
 
@@ -147,7 +149,7 @@ public class PopupTaoCode : PopupBase
             popupChonItem.gameObject.SetActive(true);
             curNumberMax = mapSend.TryGetValue(id, out var value) ? value : 0;
             curIdSub = id;
-            itemSubPrefab.Show(id, this, curNumberMax, () => { }, id);
+            itemSubPrefab.InitShowSmallInfo(id, curNumberMax);
         });
     }
 
@@ -159,8 +161,7 @@ public class PopupTaoCode : PopupBase
         var listSend = mapSend.Where(x => x.Value > 0).ToList();
         if (listSend.Count <= 0)
         {
-            uiManager.ShowPopupNoti(new DataPopupNoti("Bạn chưa chọn vật phẩm nào!", DataPopupNoti.Enum_Achor.MiddleCenter, DataPopupNoti.Enum_Pivot.Center,
-                Vector2.zero, new Vector2(500,80), DG.Tweening.Ease.Linear, 1, 0.1f, 0.1f, 0, 1.25f));
+            CanvasNotice.Instance.ShowTextNotice("Bạn chưa chọn vật phẩm nào!", 1.25f);
             return;
         }
 
@@ -192,7 +193,7 @@ public class PopupTaoCode : PopupBase
                 }
 
                 itemSlotUi.gameObject.SetActive(true);
-                itemSlotUi.Show(item.Key, this, item.Value, () => { }, item.Key);
+                itemSlotUi.InitShowSmallInfo(item.Key, item.Value);
             }
         }
 
@@ -206,7 +207,7 @@ public class PopupTaoCode : PopupBase
         });
         btnSend.onClick.AddListener(() =>
         {
-            EventSubscriptions.PlayEventSound_Static(10);
+            AudioManager.PlayEventSound_Static(10);
             popupShowConfirm.gameObject.SetActive(false);
             Close();
         });

@@ -94,7 +94,7 @@ public class SanBossCumber : PopupBase
         var verifyMapEnter = MapManager.VerifyEnterMapBoss();
         if (!verifyMapEnter.Item1)
         {
-            UiManager.instance.OpenPopup<NotificationAlert>(verifyMapEnter.Item2);
+            UiManager.Instance.OpenPopup<NotificationAlert>(verifyMapEnter.Item2);
             return;
         }
 
@@ -108,7 +108,7 @@ public class SanBossCumber : PopupBase
         var verifyMap = MapController.Verify(mapBoss.Id);
         if (!verifyMap.Item1)
         {
-            UiManager.instance.OpenPopup<NotificationAlert>(verifyMap.Item2);
+            UiManager.Instance.OpenPopup<NotificationAlert>(verifyMap.Item2);
             return;
         }
         // Opens the next popup before closing this one.

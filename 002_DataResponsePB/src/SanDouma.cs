@@ -89,7 +89,7 @@ public class SanDouma : PopupBase
         var verifyMapEnter = MapManager.VerifyEnterMapBoss();
         if (!verifyMapEnter.Item1)
         {
-            UiManager.instance.OpenPopup<NotificationAlert>(verifyMapEnter.Item2);
+            UiManager.Instance.OpenPopup<NotificationAlert>(verifyMapEnter.Item2);
             return;
         }
 
@@ -98,7 +98,7 @@ public class SanDouma : PopupBase
         var verifyMap = MapController.Verify(mapBoss.Id);
         if (!verifyMap.Item1)
         {
-            UiManager.instance.OpenPopup<NotificationAlert>(verifyMap.Item2);
+            UiManager.Instance.OpenPopup<NotificationAlert>(verifyMap.Item2);
             return;
         }
         PopupManager.OpenPopOnStart<SanGiaToc>("SanGiaToc",mapBoss);

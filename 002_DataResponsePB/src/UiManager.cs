@@ -12,12 +12,6 @@ using System.Numerics;
 
 public partial class UiManager : MonoBehaviour
 {
-    /// <summary>The scene's UiManager, set in Awake.</summary>
-    public static UiManager Instance { get; private set; }
-    private void Awake()
-    {
-        Instance = this;
-    }
     /// <summary>
     /// This class is partial, so these fields are shared with every other file of UiManager.
     /// Anything declared here can be read or assigned from any of them.
@@ -271,16 +265,6 @@ public partial class UiManager : MonoBehaviour
     /// Breaks text into lines of at most lineLength characters and keeps at most maxLines of them,
     /// ending with "..." when something was cut (guild slogans in TabGiaToc).
     /// </summary>
-    /// <summary>
-    /// The UI root of the scene, set when it wakes.
-    /// </summary>
-    public static UiManager Instance { get; private set; }
-
-    private void Awake()
-    {
-        Instance = this;
-    }
-
     public string SubstringName(string text, int lineLength, int maxLines)
     {
         var lines = new System.Collections.Generic.List<string>();
