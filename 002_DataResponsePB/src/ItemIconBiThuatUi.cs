@@ -49,6 +49,46 @@ public class ItemIconBiThuatUi : MonoBehaviour
     /// </summary>
     TypeCharacter curentTypeCharacter;
 
+    /// <summary>The bi thuat entry this icon was built from (Init).</summary>
+    public BiThuatInfoJson content => biThuatInfoJson;
+
+    public int biThuatId => id;
+
+    /// <summary>The equip slot holding this bi thuat, or null when it is not equipped.</summary>
+    [NonSerialized]
+    public Transform EquipToHolder;
+
+    public void Init(BiThuatInfoJson _biThuatInfoJson)
+    {
+        biThuatInfoJson = _biThuatInfoJson;
+        id = _biThuatInfoJson.id;
+        nameSkill.text = _biThuatInfoJson.name;
+    }
+
+    public void UpdateLevel(SkillProperties skill)
+    {
+        isUnlocked = true;
+        level.text = skill.LevelSkill.ToString();
+    }
+
+    /// <summary>Level plus the renamed title for the character type; the description is shown in the details view.</summary>
+    public void UpdateBiThuat(SkillProperties skill, string name, string description, TypeCharacter typeCharacter)
+    {
+        curentTypeCharacter = typeCharacter;
+        nameSkill.text = name;
+        UpdateLevel(skill);
+    }
+
+    public void OnUnequipped()
+    {
+        EquipToHolder = null;
+    }
+
+    public void Dispose()
+    {
+        BtnClick.onClick.RemoveAllListeners();
+    }
+
     public Sprite GetSpriteLevelBgOn()
     {
         return null;

@@ -17,10 +17,12 @@ public class UiBiThuat: PopupBase
     public Transform contentBiDong;
     [SerializeField]
     private Transform equipBiThuatHolder;    
+    /// <summary>The character's bi thuat skills by id, as last handed to reloadData.</summary>
+    private Dictionary<int, SkillProperties> skillBiThuats = new Dictionary<int, SkillProperties>();
 
     public override void Close()
     {
-        _uiManager.CloseSubPopup();
+        base.Close();
     }
 
     public override void Dispose()
@@ -75,19 +77,19 @@ public class UiBiThuat: PopupBase
         itemIconBiThuatUiPrefabs = Resources.Load<GameObject>("Prefabs/UiItemIcon/ItemIconBiThuatUi");
         // Only entries flagged isActive get an icon; a repeated Id would throw on Add and abort
         // the rest of the build.
-        for (int i = 0; i <  JsonProvider.BiThuatInfoJson.biThuatInfoJson.Count; i++)
+        for (int i = 0; i <  uiManager.biThuatInfoJson.Count; i++)
         {
-            var item = JsonProvider.BiThuatInfoJson.biThuatInfoJson[i];
+            var item = uiManager.biThuatInfoJson[i];
             
             if (!item.isActive)
                 continue;
-            var t = GameObject.Instantiate(itemIconBiThuatUiPrefabs, (item.state == 0) ? contentChuDong : contentBiDong)
+            var t = GameObject.Instantiate(itemIconBiThuatUiPrefabs, (item.type == Const.TYPE_BI_THUAT_CHU_DONG) ? contentChuDong : contentBiDong)
                 .GetComponent<ItemIconBiThuatUi>();
             t.Init(item);
-            if (item.state == 0)
-                itemChuDongs.Add(item.Id, t);
+            if (item.type == Const.TYPE_BI_THUAT_CHU_DONG)
+                itemChuDongs.Add(item.id, t);
             else
-                itemBiDongs.Add(item.Id, t);
+                itemBiDongs.Add(item.id, t);
         }
     }
     public override void Show()
@@ -96,36 +98,36 @@ public class UiBiThuat: PopupBase
 
         // A listener is added on every Show and never removed in the shown code, so opening the
         // panel repeatedly registers OnBiThuatUpdated more than once.
-        _uiManager.globalEvent.AddListener(eGlobalEvent.OnBiThuatUpdated_Event, OnBiThuatUpdated);
+        uiManager.AddHandleUpgradeBiThuat(OnBiThuatUpdated);
         LoadData();
     }
 
 
     public  void LoadData() {
-        Dictionary<int, SkillProperties> listdata = CharacterDataManager.Instance.GetSkillProperties();
+        Dictionary<int, SkillProperties> listdata = skillBiThuats;
         // Always refresh all item states first
         RefreshAllStatus();
         // The character type picks which gendered name and description entry is looked up, using
         // "nam" for typeN and "nu" otherwise.
-        String typeName = CharacterDataManager.Instance.CharacterType == TypeCharacter.typeN ? "nam" : "nu";
+        String typeName = GameManager.Instance.GetMyCharacter() == TypeCharacter.typeN ? "nam" : "nu";
         foreach (KeyValuePair<int, SkillProperties> valuePair in listdata)
         {
-            if (valuePair.Value.ItemTemplateId == 3)
+            if (valuePair.Value.IdSkill == 3)
             {
                 Debug.Log("--333");
             }
             // 1. Tìm trong danh sách chỉ mục bằng biThuatID
             JsonProvider.NewBiThuatInforJson newBiThuatInforJson =
                 JsonProvider.NewBiThuatInforJson.newBiThuatInforJsons.Find(
-                    t => t.biThuatID == valuePair.Value.ItemTemplateId && t.typeCharacter == typeName);
+                    t => t.biThuatID == valuePair.Value.IdSkill && t.typeCharacter == typeName);
 
                 // Tìm trên UI hiện tại nếu Json có dữ liệu bổ sung
                 ItemIconBiThuatUi uiTarget = null;
                 
-                if (itemChuDongs.ContainsKey(valuePair.Value.ItemTemplateId))
-                    uiTarget = itemChuDongs[valuePair.Value.ItemTemplateId];
-                else if (itemBiDongs.ContainsKey(valuePair.Value.ItemTemplateId))
-                    uiTarget = itemBiDongs[valuePair.Value.ItemTemplateId];
+                if (itemChuDongs.ContainsKey(valuePair.Value.IdSkill))
+                    uiTarget = itemChuDongs[valuePair.Value.IdSkill];
+                else if (itemBiDongs.ContainsKey(valuePair.Value.IdSkill))
+                    uiTarget = itemBiDongs[valuePair.Value.IdSkill];
 
                 // A server skill with no matching icon in either dictionary drops through to the
                 // error log below.
@@ -136,7 +138,7 @@ public class UiBiThuat: PopupBase
                     if (newBiThuatInforJson != null)
                     {
                         uiTarget.UpdateBiThuat(valuePair.Value, newBiThuatInforJson.biThuatTenMoi, newBiThuatInforJson.mieuta,
-                            CharacterDataManager.Instance.CharacterType);
+                            GameManager.Instance.GetMyCharacter());
                     }
                     else
                     {
@@ -145,12 +147,12 @@ public class UiBiThuat: PopupBase
                     continue; // Đã cập nhật xong, bỏ qua vòng này
                 }
 
-            Debug.LogError("........ có lỗi data bi thuật chưa đồng bộ .." + valuePair.Value.ItemTemplateId);
+            Debug.LogError("........ có lỗi data bi thuật chưa đồng bộ .." + valuePair.Value.IdSkill);
         }
         // Refresh item in equip holder if exists
-        foreach (var holder in FindObjectsOfType<EquipBiThuatHolder>())
+        foreach (var holder in FindObjectsOfType<PopupGanBiThuat>())
         {
-            holder.LoadData();
+            holder.ReloadBtn();
         }
     }
 
@@ -225,15 +227,16 @@ public class UiBiThuat: PopupBase
         }         
 
         // Cập nhật trang bị
-        EquipBiThuatHolder[] holders = FindObjectsOfType<EquipBiThuatHolder>();
+        EquipBiThuatHolder[] holders = FindObjectsOfType<PopupGanBiThuat>();
         foreach (var holder in holders)
         {
-            holder.LoadData();
+            holder.ReloadBtn();
         }
     }
 
     public void reloadData(Dictionary<int, SkillProperties> listdata)
     {
+        skillBiThuats = listdata;
         LoadData();
     }
 
@@ -249,7 +252,7 @@ public class UiBiThuat: PopupBase
     /// Returns the first active EquipBiThuatHolder in the scene, or null when none is active.
     /// </summary>
     public  Transform GetEquipBiThuatHolder()    {
-        var skillHolders = FindObjectsOfType<EquipBiThuatHolder>();
+        var skillHolders = FindObjectsOfType<PopupGanBiThuat>();
         if (skillHolders != null && skillHolders.Length > 0) {
             // Lấy holder kích hoạt đầu tiên
             for (int i = 0; i < skillHolders.Length; i++)
