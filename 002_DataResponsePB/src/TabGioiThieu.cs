@@ -44,6 +44,7 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
     private List<ItemHoaHongGioiThieu> listClone;
     
     public EnhancedScroller _scroller;
+    [SerializeField] private Animator animator;
     private EnhancedUI.SmallList<HoaHongChildPB> _data;
     
     
@@ -55,7 +56,22 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
         StartCoroutine(WaitOut());
     }
 
+    /// <summary>
+    /// Hides the tab on the frame after the OUT trigger is set.
+    /// </summary>
+    private System.Collections.IEnumerator WaitOut(){
+        yield return null;
+        gameObject.SetActive(false);
+    }
+
+    private System.Collections.IEnumerator WaitTime(float seconds, System.Action action){
+        yield return new WaitForSeconds(seconds);
+        action();
+    }
+
     public override void Dispose(){
+        GameManager.Instance.RemoveSub_UpdateDataHoaHong(SetUpListHoaHong);
+        GameManager.Instance.RemoveSub_UpdateCurHoaHong(SetUpCurHoaHong);
         btnCopy.onClick.RemoveAllListeners();
         btnGift.onClick.RemoveAllListeners();
         
@@ -78,15 +94,18 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
         btnCopy.onClick.AddListener(CopyfakeId);
         btnGift.onClick.AddListener(OnCLick_NhanKCNhapMa);
         rutKC.onClick.AddListener(OnClick_RutKCHoaHong);
+        GameManager.Instance.AddSub_UpdateDataHoaHong(SetUpListHoaHong);
+        GameManager.Instance.AddSub_UpdateCurHoaHong(SetUpCurHoaHong);
     }
 
     public override void Show(){
-        CallApiData.instance.ShowWaithingPanel(true);
+        CanvasNotice.Instance.OpenLoad();
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.DATA_HOA_HONG);
             
         codeInput.text = CacheDataJALRITRO.DataPlayer.referralCode;
         
-        fakeIDPlayer.text = "ID: " + CacheDataJALRITRO.DataPlayer.idGame;
-        fakeId = CacheDataJALRITRO.DataPlayer.idGame;
+        fakeIDPlayer.text = "ID: " + GameManager.Instance.GetMyId();
+        fakeId = GameManager.Instance.GetMyId();
         
         gameObject.SetActive(true);
         animator.SetTrigger("IN");
@@ -100,8 +119,8 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
         }
 
         HoaHongDataPB pb = new HoaHongDataPB();
-        pb.valueCurrently = 0;
-        pb.listHoaHong = new List<HoaHongChildPB>();
+        pb.currentValue = 0;
+        pb.listDatas.Clear();
 
         SetUpListHoaHong(pb);
     }
@@ -112,13 +131,13 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
     }
 
     public void ShowPlayerName(string name){
-        fakeIDPlayer.text = "ID: " + CacheDataJALRITRO.DataPlayer.idGame + "\nTên: " + name;
+        fakeIDPlayer.text = "ID: " + GameManager.Instance.GetMyId() + "\nTên: " + name;
         
     }
 
     private void CopyfakeId(){
         GUIUtility.systemCopyBuffer = codeInput.text;
-        uiManager.notifyPopup.Setup("Đã sao chép code!");
+        CanvasNotice.Instance.ShowTextNotice("Đã sao chép code!");
         
     }
     
@@ -133,25 +152,25 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
         }
         
         if (!CacheDataJALRITRO.DataPlayer.listReferral.Contains(codeInput.text)){
-            uiManager.notifyPopup.Setup("Mã không đúng, \nvui lòng thử lại!");
+            CanvasNotice.Instance.ShowTextNotice("Mã không đúng, \nvui lòng thử lại!");
             return;
         }
         if (codeInput.text==CacheDataJALRITRO.DataPlayer.referralCode){
-            uiManager.notifyPopup.Setup("Bạn không thể nhập\n mã của chính mình!");
+            CanvasNotice.Instance.ShowTextNotice("Bạn không thể nhập\n mã của chính mình!");
             return;
         }
-        uiManager.CheckShowWaitPanel(true, "Đang gửi yêu cầu...");
-        StartCoroutine(uiManager.ieWaitTime((float) 0.5,
+        CanvasNotice.Instance.OpenLoad();
+        StartCoroutine(WaitTime((float) 0.5,
             () => {
           ApiManager.Instance.RequestApi(ApiType.MAKE_REF_CODE, () => {
-                uiManager.CheckShowWaitPanel(false);
+                CanvasNotice.Instance.CloseLoad();
                 if (CacheDataJALRITRO.ResponseLogPB.retcode == -1){
-                    uiManager.notifyPopup.Setup(CacheDataJALRITRO.ResponseLogPB.retMsg);
+                    CanvasNotice.Instance.ShowTextNotice(CacheDataJALRITRO.ResponseLogPB.retMsg);
                 }
                 else{
-                    uiManager.notifyPopup.Setup("Nhận code thành công");      
+                    CanvasNotice.Instance.ShowTextNotice("Nhận code thành công");      
                 }
-                CallApiData.instance.GetIDHoaHongAPI();
+                NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.DATA_HOA_HONG);
           });
             }));
 
@@ -159,9 +178,10 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
     
     //data hoa hồng gioi thieu 
     public void SetUpListHoaHong(HoaHongDataPB pb){
-        tongHoaHong.text = Functions.CheckCoin(pb.valueCurrently);
+        CanvasNotice.Instance.CloseLoad();
+        tongHoaHong.text = Utils.FormatNumber(pb.currentValue);
 
-        List<HoaHongChildPB> listData = pb.listHoaHong;
+        List<HoaHongChildPB> listData = pb.listDatas;
         
         listData = listData.OrderBy(x => x.expireTime2).ToList();
       
@@ -171,7 +191,7 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
             _data.Add(listData[i]);
         }
 
-        int length = pb.listHoaHong.Count;
+        int length = pb.listDatas.Count;
         
         _scroller.ClearAll();
         if (length > 0)
@@ -184,7 +204,7 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
 
     public void SetUpCurHoaHong(long value)
     {
-        tongHoaHong.text = Functions.CheckCoin(value); 
+        tongHoaHong.text = Utils.FormatNumber(value); 
     }
 
     #region EnhancedScroll API
@@ -204,7 +224,7 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
         var item = scroller.GetCellView(objClone);
         ItemHoaHongGioiThieu cellView = (ItemHoaHongGioiThieu)item;
         cellView.uiManager = uiManager;
-        cellView.SetUp(_data[dataIndex]);
+        cellView.Init(dataIndex + 1, _data[dataIndex]);
         return item;
     }
 

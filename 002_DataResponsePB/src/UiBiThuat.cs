@@ -227,7 +227,7 @@ public class UiBiThuat: PopupBase
         }         
 
         // Cập nhật trang bị
-        EquipBiThuatHolder[] holders = FindObjectsOfType<PopupGanBiThuat>();
+        PopupGanBiThuat[] holders = FindObjectsOfType<PopupGanBiThuat>();
         foreach (var holder in holders)
         {
             holder.ReloadBtn();
@@ -249,7 +249,7 @@ public class UiBiThuat: PopupBase
     }
 
     /// <summary>
-    /// Returns the first active EquipBiThuatHolder in the scene, or null when none is active.
+    /// Returns the first active PopupGanBiThuat holder in the scene, or null when none is active.
     /// </summary>
     public  Transform GetEquipBiThuatHolder()    {
         var skillHolders = FindObjectsOfType<PopupGanBiThuat>();
