@@ -52,8 +52,8 @@ public class PopupTaiKhoan : PopupBase
 	{
 		base.Show();
 		this.TaiKhoan.text = string.Format("Tài khoản: <color=#FFFFFF>{0}</color>", AccountManager.PlayerLogin.name + "("+AccountManager.LoginPlayerPB().platform.ToString()+")");
-		this.TaiKhoan2.text = string.Format("Tên nhân vật: <color=#FFFFFF>{0}</color>", GameManager.PlayerDataPB.Name);
-		this.fakeId.text = string.Format("ID: <color=#FFFFFF>{0}</color>", GameManager.PlayerDataPB.Id);
+		this.TaiKhoan2.text = string.Format("Tên nhân vật: <color=#FFFFFF>{0}</color>", GameManager.Instance.GetMyName());
+		this.fakeId.text = string.Format("ID: <color=#FFFFFF>{0}</color>", GameManager.Instance.GetMyId());
 		bool flag = false;
 		bool flag2 = !AccountManager.LoginPlayerPB().isFakeAccount;
 		if (flag2)
@@ -83,7 +83,7 @@ public class PopupTaiKhoan : PopupBase
 			this.btnDoiMK.gameObject.SetActive(true);
 			this.btnXacThuc.transform.localPosition = new Vector2(Screen.width - this.btnXacThuc.GetComponent<RectTransform>().sizeDelta.x * 1.5f, this.btnXacThuc.transform.localPosition.y);
 		}
-		this.MayChu.text = "ID: " + GameManager.PlayerDataPB.Id;
+		this.MayChu.text = "ID: " + GameManager.Instance.GetMyId();
 		this.SetAvatar(GameManager.PlayerDataPB);
 	}
 
@@ -91,7 +91,7 @@ public class PopupTaiKhoan : PopupBase
 	{
         this.avatar.GetComponent<Image>().sprite = null;
         string text = "Main/Sprites/head/" + DataResponsePB.PlayerPBDefine.GetAssetName(playerProperties.gender, playerProperties.race);
-        UIManager.Instance.assetManager.LoadAssetAsync<Sprite>(text, delegate(Sprite sprite)
+        ((Action<Sprite>)delegate(Sprite sprite)
         {
             try
             {
@@ -100,7 +100,7 @@ public class PopupTaiKhoan : PopupBase
             catch (Exception ex)
             {
             }
-        }, ESAssetType.ReturnSprite, null);
+        })(BundleManager.Instance.LoadAsset<Sprite>(text));
     }
 
 	public void SetPassLv2()
@@ -109,17 +109,17 @@ public class PopupTaiKhoan : PopupBase
         {
             this.ChangePass(string.Empty);
         };
-        MonoBehaviourCustom<PopupHopThoai>.Instance.Show("Thay đổi mật khẩu cấp 2?", callback, null);
+        CanvasNotice.Instance.ShowNoticeYesNo("Thay đổi mật khẩu cấp 2?", callback.Invoke, null);
     }
 
 	public void ChangePass(string txt)
 	{
 		PopupRightSide.chatHint = true;
-		UIManager.Instance.popupUI.Show_InputField(
-		new InputFieldPopup_Parameter(txt, 6, InputField.ContentType.Password, "Mật khẩu cấp 2", "Nhập nội dung", "Xác nhận", "Đóng", delegate(string v)
+		CanvasNotice.Instance.ShowNoticeInputFieldYesNo(
+		"Mật khẩu cấp 2", maxCharacterCount: 6, type: TMP_InputField.ContentType.Password, YesTxt: "Xác nhận", NoTxt: "Đóng", NoAction: delegate(string v)
 		{
 			PopupRightSide.chatHint = false;
-		}, delegate(string v)
+		}, YesAction: delegate(string v)
 		{
 			Action onSuccess = delegate ()
 			{
@@ -139,6 +139,6 @@ public class PopupTaiKhoan : PopupBase
 				PopupRightSide.chatHint = false;
 			};
 			ServiceSendPB.ChangePassLevel2(MathCalc.GetMd5Hash(v), onSuccess, onError);
-		}, null), false);
+		});
 	}
 }
