@@ -57,7 +57,7 @@ public class PanelBtnFunction : Panelbase
             });
         }
 
-        AddActionBtnClickEvent(btnClose, ClickBtnClose);
+        btnClose.onClick.AddListener(OnClick_BtnClose);
 
     }
 
@@ -107,7 +107,7 @@ public class PanelBtnFunction : Panelbase
             {
                 btn.OnClickAddAction(() =>
                 {
-                    UIManager.instance.OpenPanel(UIManager.PanelPhucLoiNapLevel);
+                    UiManager.Instance.ShowPopupNapLevel(purchasablePacks[napLevelButtons.IndexOf(btn)][0]);
 
                     // Button position in napLevelButtons is the index into purchasablePacks, so
                     // both lists must stay in the same order.
