@@ -107,7 +107,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
     public override void Init()
     {
         base.Init();
-        myId = DataHelper.player.myMainCharId;
+        myId = GameManager.Instance.GetMyId();
         SetAvtiveBtn(btnAll);
         rectTransform = GetComponent<RectTransform>();
         inputField.onValueChanged.RemoveAllListeners();
@@ -317,7 +317,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         // 100 characters.
         if(inputField.text.Length > Panel_Text_Setting_Caption._maxlengthchat)
         {
-            ShortNotice.Show("Nội dung không được vượt quá "+ Panel_Text_Setting_Caption._maxlengthchat+" ký tự!");
+            CanvasNotice.Instance.ShowTextNotice("Nội dung không được vượt quá "+ Panel_Text_Setting_Caption._maxlengthchat+" ký tự!");
             var s= inputField.text.Substring(0, Panel_Text_Setting_Caption._maxlengthchat);
             inputField.text = s;
             return;
@@ -343,14 +343,14 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
 
         if (!AccountChecker.instance.CheckChatValid(inputField.text))
         {
-            ShortNotice.Show("Nội dung chat không hợp lệ!");
+            CanvasNotice.Instance.ShowTextNotice("Nội dung chat không hợp lệ!");
             return;
         }
 
         TypeChatSend typechat = typeChatSend;
         // Text written on the NPC channel goes out on the Server channel.
         if (typechat == TypeChatSend.NPC) typechat = TypeChatSend.Server;
-        await ClientSend.SendChat(DataHelper.player.myMainCharId, DataHelper.player.myMainCharName, inputField.text,
+        await ClientSend.SendChat(GameManager.Instance.GetMyId(), GameManager.Instance.GetMyName(), inputField.text,
             (int)typechat,
             (long)DataHelper.player.myMainClan.Id, DataHelper.player.myMainClan.Name,
             DataHelper.player.myMainMyInfo.HighestPhamChat);
@@ -369,48 +369,48 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         var cellView = scroller.GetCellView(cellViewPrefab) as ItemPanelMiniChat;
         cellView.name = "Cell " + dataIndex;
 
-        string companyChat = screen.chatDatas[dataIndex].playerName + " : ";
-        string systemChat = screen.chatDatas[dataIndex].name?.Replace(";", "");
-        string worldChat = screen.chatDatas[dataIndex].name;
-        string message = Ultility.FormatUrl("Hệ thống : " + screen.chatDatas[dataIndex].name?.Replace(";", ""));
+        string companyChat = uiManager._dataAll[dataIndex].nameChat + " : ";
+        string systemChat = uiManager._dataAll[dataIndex].Content?.Replace(";", "");
+        string worldChat = uiManager._dataAll[dataIndex].Content;
+        string message = Ultility.FormatUrl("Hệ thống : " + uiManager._dataAll[dataIndex].Content?.Replace(";", ""));
 
-        switch ((TypeChatSend)screen.chatDatas[dataIndex].typeChat)
+        switch ((TypeChatSend)uiManager._dataAll[dataIndex].Type)
         {
             case TypeChatSend.Server:
-                cellView.SetData(new UserChatProcess(){Content = systemChat, Sentbyuser = (long)screen.chatDatas[dataIndex].serverID, Sentbyusername = "Hệ thống", Typechat = 2});
+                cellView.SetData(new UserChatProcess(){Content = systemChat, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = "Hệ thống", Typechat = 2});
                 break;
             case TypeChatSend.OutClan:
             case TypeChatSend.World:
-                cellView.SetData(new UserChatProcess() { Content = worldChat, Sentbyuser = (long)screen.chatDatas[dataIndex].serverID, Sentbyusername = screen.chatDatas[dataIndex].playerName, Typechat = screen.chatDatas[dataIndex].typeChat});
+                cellView.SetData(new UserChatProcess() { Content = worldChat, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = uiManager._dataAll[dataIndex].Type});
                 break;
             case TypeChatSend.WorldNormal:
             {
-                cellView.SetData(new UserChatProcess(){Content = worldChat, Sentbyuser = (long)screen.chatDatas[dataIndex].serverID, Sentbyusername = screen.chatDatas[dataIndex].playerName, Typechat = screen.chatDatas[dataIndex].typeChat});
+                cellView.SetData(new UserChatProcess(){Content = worldChat, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = uiManager._dataAll[dataIndex].Type});
                 break;   
             }
             case TypeChatSend.Clan_Level:
-                cellView.SetData(new UserChatProcess(){Content = message, Sentbyuser = (long)screen.chatDatas[dataIndex].serverID, Sentbyusername = screen.chatDatas[dataIndex].playerName, Typechat = 0});
+                cellView.SetData(new UserChatProcess(){Content = message, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = 0});
                 break;
             case TypeChatSend.Group:
-                cellView.SetData(new UserChatProcess(){Content = message, Sentbyuser = (long)screen.chatDatas[dataIndex].serverID, Sentbyusername = screen.chatDatas[dataIndex].playerName, Typechat = 1});
+                cellView.SetData(new UserChatProcess(){Content = message, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = 1});
                 break;
             case TypeChatSend.Mem_Log:
                 {
                     cellView.SetData(new UserChatProcess()
                     {
-                        Content = screen.chatDatas[dataIndex].name,
-                        Sentbyuser = (long)screen.chatDatas[dataIndex].serverID,
-                        Sentbyusername = screen.chatDatas[dataIndex].playerName,
+                        Content = uiManager._dataAll[dataIndex].Content,
+                        Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId,
+                        Sentbyusername = uiManager._dataAll[dataIndex].nameChat,
                         Typechat = -1
                     });
                     break;
                 }
             case TypeChatSend.NPC:
-                cellView.SetData(new UserChatProcess(){Content = worldChat, Sentbyuser = (long)screen.chatDatas[dataIndex].serverID, Sentbyusername = screen.chatDatas[dataIndex].playerName, Typechat = screen.chatDatas[dataIndex].typeChat});
+                cellView.SetData(new UserChatProcess(){Content = worldChat, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = uiManager._dataAll[dataIndex].Type});
                 return cellView;
             case TypeChatSend.Battle_Royal:
             {
-                cellView.SetData(new UserChatProcess(){Content = worldChat, Sentbyuser = (long)screen.chatDatas[dataIndex].serverID, Sentbyusername = screen.chatDatas[dataIndex].playerName, Typechat = screen.chatDatas[dataIndex].typeChat} );
+                cellView.SetData(new UserChatProcess(){Content = worldChat, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = uiManager._dataAll[dataIndex].Type} );
                 break;
             }
         }
@@ -426,12 +426,12 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
     /// </summary>
     public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)
     {
-        string companyChat = screen.chatDatas[dataIndex].playerName + " : ";
-        string systemChat = screen.chatDatas[dataIndex].name;
-        string worldChat = screen.chatDatas[dataIndex].name;
-        string message = Ultility.FormatUrl("Hệ thống : " + screen.chatDatas[dataIndex].name);
+        string companyChat = uiManager._dataAll[dataIndex].nameChat + " : ";
+        string systemChat = uiManager._dataAll[dataIndex].Content;
+        string worldChat = uiManager._dataAll[dataIndex].Content;
+        string message = Ultility.FormatUrl("Hệ thống : " + uiManager._dataAll[dataIndex].Content);
         float size = 0;
-        switch ((TypeChatSend)screen.chatDatas[dataIndex].typeChat)
+        switch ((TypeChatSend)uiManager._dataAll[dataIndex].Type)
         {
             case TypeChatSend.Clan_Level:
             case TypeChatSend.Group:
@@ -452,14 +452,14 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
                 fakeitem.imgName.sprite = AssetLoader.instance.GetSpriteByIndex(13);
                 break;
             case TypeChatSend.Mem_Log:
-                fakeitem.SetMessage(screen.chatDatas[dataIndex].name);
+                fakeitem.SetMessage(uiManager._dataAll[dataIndex].Content);
                 break;
             case TypeChatSend.NPC:
                 fakeitem.SetMessage(worldChat);
                 break;
             case TypeChatSend.Battle_Royal:
             {
-                fakeitem.SetMessage(screen.chatDatas[dataIndex].name);
+                fakeitem.SetMessage(uiManager._dataAll[dataIndex].Content);
                 break;
             }
 
@@ -475,7 +475,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
 
     public int GetNumberOfCells(EnhancedScroller scroller)
     {
-        int amount = screen.chatDatas.Count;
+        int amount = uiManager._dataAll.Count;
         return amount;
     }
     
