@@ -338,6 +338,14 @@ public partial class GameManager : Singleton<GameManager>
     {
         _subVIP -= callback;
     }
+    public void AddSub_PlayerAcceptTrade(UnityAction<PlayerProperties[]> callback)
+    {
+        _subPlayerAcceptTrade += callback;
+    }
+    public void RemoveSub_PlayerAcceptTrade(UnityAction<PlayerProperties[]> callback)
+    {
+        _subPlayerAcceptTrade -= callback;
+    }
 
     #endregion
 

@@ -46,7 +46,6 @@ public class PopupTrade : PopupBase
     public override void Close()
     {
         this.gameObject.SetActive(false);
-        MainGame.instance.uiManager.CloseUI(this.transform);
     }
 
     public override void Dispose()
@@ -60,10 +59,10 @@ public class PopupTrade : PopupBase
         }
 
         // Remove listeners
-        NetworkHandle.Instance.actionTrade -= ActionTrade;
+        uiManager.RemoveSub_ActionTrade(ActionTrade);
         // These unsubscribe lines pair with subscriptions made elsewhere; removing a handler that
         // was never added has no effect.
-        NetworkHandle.Instance.actionTradeResult -= SetupPlayertrade;
+        GameManager.Instance.RemoveSub_PlayerAcceptTrade(SetupPlayertrade);
         
         base.Dispose();
     }
@@ -86,16 +85,14 @@ public class PopupTrade : PopupBase
         btnClose.onClick.RemoveAllListeners();
         btnClose.onClick.AddListener(() =>
         {
-            MainGame.instance.uiManager.ShowLoadingSpinner();
-            
             int Step = 1;
-            long[] idme = MyCharacter.Instance.PlayerProperties.InBag;
+            long[] idme = new[] { myId };
             long[] idtarget = new long[1] { targetId };
             int[] QuantityTrade = new int[1] { 1 };
             long[] VangTrade = new long[0];
             Debug.LogError("Action_Trade");
             
-            NetworkHandle.Instance.Action_Trade(Step, idme, idtarget, QuantityTrade, VangTrade);
+            NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.CANCEL_TRADE);
         });
 
         btnLockTrade.onClick.RemoveAllListeners();
@@ -147,7 +144,7 @@ public class PopupTrade : PopupBase
         canAcceptTrade = false;
         // Realtime wait, so a paused or slowed timeScale does not hold up the report.
         yield return new WaitForSecondsRealtime(5);
-        NetworkHandle.Instance.ResPonseTrade(NotificationCode.TIMEOUT_OR_ACPET_TRADE, 0, 0);
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.END_TIME_TRADE);
     }
     
     // Chức năng gửi yêu cầu Vàng
@@ -177,7 +174,7 @@ public class PopupTrade : PopupBase
         {
             // Any entry whose id is not myId is treated as the other player, so with more than two
             // entries the last one wins index 1.
-            if (item.MyId == myId)
+            if (item.PlayerID == myId)
             {
                 if (item.Inventory != null)
                 {
@@ -189,9 +186,9 @@ public class PopupTrade : PopupBase
                         if (val <= 0) continue;
                         mybag.Add(new Struct_InfoItemSlot()
                         {
-                            id = KDy.Key,
-                            quantity = val,
-                            type = ItemState.InPlayerTrade
+                            ItemInfo = ItemManager.GetItemInfo((int)KDy.Key),
+                            Value = val,
+                            itemState = ItemState.TRADE_SLOT
                         });
                     }
                 }
@@ -207,9 +204,9 @@ public class PopupTrade : PopupBase
                         if (val <= 0) continue;
                         targetbag.Add(new Struct_InfoItemSlot()
                         {
-                            id = KDy.Key,
-                            quantity = val,
-                            type = ItemState.InPlayerTarget
+                            ItemInfo = ItemManager.GetItemInfo((int)KDy.Key),
+                            Value = val,
+                            itemState = ItemState.JUST_Watch
                         });
                     }
                 }
@@ -242,10 +239,12 @@ public class PopupTrade : PopupBase
     {
         Debug.Log("OnClick_LockTrade");
         int Step = 1;
-        NetworkHandle.Instance.Action_Trade(Step, new[] { myId }, new[] { targetId }, new[] { 1 }, new long[0]);
+        var lockTrade = new DataResponsePB.LockTradeDataPB { listEquips = ListEquipTradeId()?.ToArray() };
+        foreach (var vp in ListItemTradeId() ?? new Dictionary<int, long>()) lockTrade.mapVatPhams[vp.Key] = vp.Value;
+        NetworkManager.Instance.SendOut(lockTrade, NetworkManager.GameServerTarget, CMDClient.CONFIRM_TRADE);
         // The sound plays only when going from unlocked to locked, because it checks the icon
         // before toggling it.
-        if (!lockIcons[0].activeSelf) MainGame.instance.audioManager.playSound(AudioLibrary.Instance.closeTrade);
+        if (!lockIcons[0].activeSelf) AudioManager.Instance.PlayClickUI();
 
         // The lock icon is toggled locally right after the request goes out, without waiting for a
         // server reply.
@@ -263,7 +262,7 @@ public class PopupTrade : PopupBase
         // cannot change, and only close is left.
         int Step = 7;
         NetworkHandle.Instance.Action_Trade(Step, new[] { myId }, new[] { targetId }, new[] { 1 }, new long[0]);
-        MainGame.instance.audioManager.playSound(AudioLibrary.Instance.closeTrade);
+        AudioManager.Instance.PlayClickUI();
         btnLockTrade.gameObject.SetActive(false);
         btnsendVang.gameObject.SetActive(false);
         btnClose.gameObject.SetActive(true);
@@ -271,7 +270,7 @@ public class PopupTrade : PopupBase
 
     public void TargetLock()
     {
-        MainGame.instance.audioManager.playSound(AudioLibrary.Instance.closeTrade);
+        AudioManager.Instance.PlayClickUI();
         lockIcons[1].SetActive(!lockIcons[1].activeSelf);
     }
 
@@ -287,56 +286,48 @@ public class PopupTrade : PopupBase
     public void UpdateList(List<Struct_InfoItemSlot> me, List<Struct_InfoItemSlot> target, long[] Vang, bool[] Pllock) {
 
         // --- My Bag (content2) ---
-        var info = HardDataService.GetItemData(me.Concat(target).Select(t => t.id).ToArray());
+        var info = me.Concat(target).Select(t => t.ItemInfo).ToArray();
         // Slots are filled by position, so myInv and targetInv must have at least as many entries
         // as the offered lists; slots past the list count keep whatever they showed before.
         int fixedCount = me.Count;
         for (int i = 0; i < fixedCount; i++) {
             var item = myInv[i];
-            var infoitem = info.FirstOrDefault(y => y.ItemId == me[i].id);
+            var infoitem = info.FirstOrDefault(y => y.id == me[i].IdInfo);
 
-            var data = me.FirstOrDefault(x => x.id == me[i].id);
+            var data = me.FirstOrDefault(x => x.IdInfo == me[i].IdInfo);
             
-            var slotInfo = new Struct_InfoItemSlot();
-            slotInfo.type = ItemState.InPlayerTrade;
+            var slotInfo = new Struct_InfoItemSlot { ItemInfo = infoitem };
+            slotInfo.itemState = ItemState.TRADE_SLOT;
             
             // A count of one or less is shown as 1 without going through SeverToValue, and the
             // label is left empty unless the shown quantity is above 1.
-            slotInfo.quantity = data.quantity > 1 ? DataTools.SeverToValue(data.quantity) : 1;
+            slotInfo.Value = data.Value > 1 ? data.Value : 1;
 
-            item.SetIGV(
-                DataTools.GetIconWithQuality(infoitem.EQuality, infoitem.EItemClass == 1 ? true : false, infoitem.ItemIconSet, infoitem.IconSet),
-                slotInfo.quantity > 1 ? slotInfo.quantity.ToString() : "",
-                new Color(255f / 255f, 255f / 255f, 255f / 255f, 255f / 255f)
-            );
+            item.InitShowSmallInfo(infoitem.id, slotInfo.Value, slotInfo.itemState);
             
-            item.SetSlotInfo(me[i].id, slotInfo);
+            item._struct_InfoItemSlot = slotInfo;
 
         }
         fixedCount = target.Count;
         for (int i = 0; i < fixedCount; i++) {
             var item = targetInv[i];
-            var infoitem = info.FirstOrDefault(y => y.ItemId == target[i].id);
+            var infoitem = info.FirstOrDefault(y => y.id == target[i].IdInfo);
 
-            var data = target.FirstOrDefault(x => x.id == target[i].id);
+            var data = target.FirstOrDefault(x => x.IdInfo == target[i].IdInfo);
             
-            var slotInfo = new Struct_InfoItemSlot();
-            slotInfo.type = ItemState.InPlayerTarget;
+            var slotInfo = new Struct_InfoItemSlot { ItemInfo = infoitem };
+            slotInfo.itemState = ItemState.JUST_Watch;
            
-            slotInfo.quantity = data.quantity > 1 ? DataTools.SeverToValue(data.quantity) : 1;
+            slotInfo.Value = data.Value > 1 ? data.Value : 1;
 
-            item.SetIGV(
-                DataTools.GetIconWithQuality(infoitem.EQuality, infoitem.EItemClass == 1 ? true : false, infoitem.ItemIconSet, infoitem.IconSet),
-                slotInfo.quantity > 1 ? slotInfo.quantity.ToString() : "",
-                new Color(255f / 255f, 255f / 255f, 255f / 255f, 255f / 255f)
-            );
+            item.InitShowSmallInfo(infoitem.id, slotInfo.Value, slotInfo.itemState);
             
-            item.SetSlotInfo(target[i].id, slotInfo);
+            item._struct_InfoItemSlot = slotInfo;
 
         }
 
-        Vangs[0].text = NumberTextFormatVangDona.TextFormat(Vang[0]);
-        Vangs[1].text = NumberTextFormatVangDona.TextFormat(Vang[1]);
+        Vangs[0].text = Utils.FormatNumber(Vang[0]);
+        Vangs[1].text = Utils.FormatNumber(Vang[1]);
 
         // Pllock holds the lock state for [0] this player and [1] the other player, in the same
         // order as the avatar, name and gold lists.
@@ -351,11 +342,11 @@ public class PopupTrade : PopupBase
         // key, or the lookup throws.
         var slots = new[]
         {
-            contentBag.GetChild(Data[ItemState.AT_Head].Keys.ToArray()[0].ToInt()).GetComponent<ItemSlotUI>(),
-            contentBag.GetChild(Data[ItemState.AT_Breast].Keys.ToArray()[0].ToInt()).GetComponent<ItemSlotUI>(),
-            contentBag.GetChild(Data[ItemState.AT_Leg].Keys.ToArray()[0].ToInt()).GetComponent<ItemSlotUI>(),
-            contentBag.GetChild(Data[ItemState.AT_Weapon].Keys.ToArray()[0].ToInt()).GetComponent<ItemSlotUI>(),
-            contentBag.GetChild(Data[ItemState.AT_Boot].Keys.ToArray()[0].ToInt()).GetComponent<ItemSlotUI>(),
+            contentBag.GetChild((int)Data[ItemState.AT_Head].Keys.ToArray()[0]).GetComponent<ItemSlotUI>(),
+            contentBag.GetChild((int)Data[ItemState.AT_Breast].Keys.ToArray()[0]).GetComponent<ItemSlotUI>(),
+            contentBag.GetChild((int)Data[ItemState.AT_Leg].Keys.ToArray()[0]).GetComponent<ItemSlotUI>(),
+            contentBag.GetChild((int)Data[ItemState.AT_Weapon].Keys.ToArray()[0]).GetComponent<ItemSlotUI>(),
+            contentBag.GetChild((int)Data[ItemState.AT_Boot].Keys.ToArray()[0]).GetComponent<ItemSlotUI>(),
         };
 
         // For every bag slot, a non-clickable copy of the prefab is placed under TabHanhTrang with
@@ -384,7 +375,7 @@ public class PopupTrade : PopupBase
                 myBag[i].slotIGTXT.text = slots[i].slotIGTXT.text;
                 // A count label that parses to zero makes the icon fully transparent, so empty
                 // slots show nothing.
-                myBag[i].slotIcon.color = myBag[i].slotIGTXT.text.ToInt() == 0 ? new Color(255f / 255f, 255 / 255f, 255 / 255f, 0) : new Color(255f / 255f, 255 / 255f, 255 / 255f, 255 / 255f);
+                myBag[i].slotIcon.color = Utilities.ParseInt(myBag[i].slotIGTXT.text) == 0 ? new Color(255f / 255f, 255 / 255f, 255 / 255f, 0) : new Color(255f / 255f, 255 / 255f, 255 / 255f, 255 / 255f);
             }
         }
     }
@@ -398,7 +389,7 @@ public class PopupTrade : PopupBase
 
     public void PutInBagToTrade(long id, long value) 
     {
-        int[] idC = new int[] { id.ToInt() };
+        int[] idC = new int[] { (int)id };
         // Step 4 moves a bag item into the trade. The id is narrowed to int by ToInt before it is
         // sent.
         NetworkHandle.Instance.Action_Trade(4, new[] { myId }, new[] { targetId }, idC, new long[0]);
@@ -466,7 +457,7 @@ public class PopupTrade : PopupBase
             });
         }
 
-        int[] idC = new int[] { id.ToInt() };
+        int[] idC = new int[] { (int)id };
 
         // Step 5 returns an item from the trade to the bag. It is sent right away, before the
         // punch animation finishes.

@@ -439,6 +439,16 @@ public partial class UiManager : MonoBehaviour
         return null;
     }
 
+    public void AddSub_ActionTrade(UnityEngine.Events.UnityAction<int> callback)
+    {
+        _subActionTrade += callback;
+    }
+
+    public void RemoveSub_ActionTrade(UnityEngine.Events.UnityAction<int> callback)
+    {
+        _subActionTrade -= callback;
+    }
+
     public PopupUocRongThan GetPopupUocRongThan()
     {
         return null;
