@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Popup for founding a guild: a name, a flag chosen from BtnIconBuffs, and gold equal to that
-/// flag's CreateCost.
+/// flag's price.
 /// </summary>
 public class CreateGiaToc : PopupBase
 {
@@ -106,22 +106,22 @@ public class CreateGiaToc : PopupBase
 		{
 		case 0:
 			infoObj2.transform.localPosition = new Vector3(-70f, -196f);
-			txtBuff.text = "<color=red>+" + Json_Manager.Ins.Json_GuildFlagInfo.ElementAt(id).ReqMemberBonus + "%</color> " + LocalizationManager.GetTranslation("Num_pop_creatgiatoc");
+			txtBuff.text = "<color=red>+" + flagDataJson[id].valueBuff + "%</color> " + LocalizationManager.GetTranslation("Num_pop_creatgiatoc");
 			break;
 		case 1:
 			infoObj2.transform.localPosition = new Vector3(-2f, -196f);
-			txtBuff.text = "<color=red>+" + Json_Manager.Ins.Json_GuildFlagInfo.ElementAt(id).ExpBonus + "%</color> " + LocalizationManager.GetTranslation("Num_pop_creatgiatoc_exp");
+			txtBuff.text = "<color=red>+" + flagDataJson[id].valueBuff + "%</color> " + LocalizationManager.GetTranslation("Num_pop_creatgiatoc_exp");
 			break;
 		case 2:
 			infoObj2.transform.localPosition = new Vector3(62f, -196f);
-			txtBuff.text = "<color=red>+" + Json_Manager.Ins.Json_GuildFlagInfo.ElementAt(id).CoinBonus + "%</color> " + LocalizationManager.GetTranslation("Num_pop_creatgiatoc_tien");
+			txtBuff.text = "<color=red>+" + flagDataJson[id].valueBuff + "%</color> " + LocalizationManager.GetTranslation("Num_pop_creatgiatoc_tien");
 			break;
 		}
 	}
 
 	public void SetPriceText(int id)
 	{
-		txtMoney.text = Utilities.FormatNumber(Json_Manager.Ins.Json_GuildFlagInfo.ElementAt(id).CreateCost);
+		txtMoney.text = Utilities.FormatNumber(flagDataJson[id].price);
 	}
 
 	public void Onclick_SendCreate()
@@ -133,12 +133,12 @@ public class CreateGiaToc : PopupBase
 		{
 		case 0:
 		{
-			UiManager.Instance.ShowNotice("alert_empty_guild_name");
+			CanvasNotice.Instance.ShowTextNotice("alert_empty_guild_name");
 			break;
 		}
 		case < 5:
 		{
-			UiManager.Instance.ShowNotice("alert_invalid_guild_name");
+			CanvasNotice.Instance.ShowTextNotice("alert_invalid_guild_name");
 			break;
 		}
 		default:
@@ -147,14 +147,14 @@ public class CreateGiaToc : PopupBase
 			// when no flag has been picked.
 			if (buffid < 0 || buffid >= 4)
 			{
-				UiManager.Instance.ShowNotice("alert_empty_guild_flag");
+				CanvasNotice.Instance.ShowTextNotice("alert_empty_guild_flag");
 				break;
 			}
-			JsonGuildFlagInfo jsonGuildFlagInfo = Json_Manager.Ins.Json_GuildFlagInfo.Data[buffid];
+			JsonGuildFlagInfo jsonGuildFlagInfo = flagDataJson[buffid];
 			// Short on gold: the cost goes to CheckResource and nothing is sent.
-			if (IslandDataController.UserInfo.Gold < jsonGuildFlagInfo.CreateCost)
+			if (GameManager.Instance._myInventory.MoneyGold < jsonGuildFlagInfo.price)
 			{
-				uiManager.CheckResource(Resource.currency_gold, jsonGuildFlagInfo.CreateCost);
+				uiManager.CheckResource(Resource.currency_gold, jsonGuildFlagInfo.price);
 				break;
 			}
                 // Spaces are stripped before sending and the flag id is one-based, so index 0 is

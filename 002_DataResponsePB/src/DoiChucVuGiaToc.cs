@@ -78,62 +78,61 @@ public class DoiChucVuGiaToc : PopupBase
 	}
 
     /// <summary>
-    /// Buttons 1 to 3 send the same type number; button 4 sends 0 for a plain member.
+    /// Each button sends its ChucVuGiaToc rank with the member's id (PBIntLong Key/Value).
     /// </summary>
     private void SendChucVu(int type)
     {
-        var sender = SendData<GuildChangeMemberTypeRequest>.Create();
-        sender.CharacterId = this.idPlayer;
-        sender.Id = (int)GuildAPI.infoCharacterService.Id;
+        var sender = new PBIntLong();
+        sender.Value = this.idPlayer;
         switch (type)
         {
             case 1:
-                sender.Type = 1;
+                sender.Key = (int)ChucVuGiaToc.BANG_CHU;
                 // Each check compares infoCharacterPB.Type with the target rank and blocks sending
                 // when they match, showing a notice instead.
                 if (GuildAPI.infoCharacterService.Type == (int)InfoCharacterPB.GuildType.GUILD_LEADER)
                 {
-                    UiManager.Instance.ShowNotice("cant_change_the_leader_position");
+                    CanvasNotice.Instance.ShowTextNotice("cant_change_the_leader_position");
                 }
                 else
                 {
-                    sender.Send();
+                    NetworkManager.Instance.SendOut(sender, NetworkManager.GameServerTarget, CMDClient.CHANGE_PERMISSION_GUILD);
                 }
 
                 break;
             case 2:
-                sender.Type = 2;
+                sender.Key = (int)ChucVuGiaToc.PHO_BANG;
                 if (GuildAPI.infoCharacterService.Type == (int)InfoCharacterPB.GuildType.GUILD_DEP_LEADER)
                 {
-                    UiManager.Instance.ShowNotice("cant_change_the_deputy_position");
+                    CanvasNotice.Instance.ShowTextNotice("cant_change_the_deputy_position");
                 }
                 else
                 {
-                    sender.Send();
+                    NetworkManager.Instance.SendOut(sender, NetworkManager.GameServerTarget, CMDClient.CHANGE_PERMISSION_GUILD);
                 }
 
                 break;
             case 3:
-                sender.Type = 3;
+                sender.Key = (int)ChucVuGiaToc.TRUONG_LAO;
                 if (GuildAPI.infoCharacterService.Type == (int)InfoCharacterPB.GuildType.GUILD_SENIOR_OFFICER)
                 {
-                    UiManager.Instance.ShowNotice("cant_change_the_elder_position");
+                    CanvasNotice.Instance.ShowTextNotice("cant_change_the_elder_position");
                 }
                 else
                 {
-                    sender.Send();
+                    NetworkManager.Instance.SendOut(sender, NetworkManager.GameServerTarget, CMDClient.CHANGE_PERMISSION_GUILD);
                 }
 
                 break;
             case 4:
-                sender.Type = 0;
+                sender.Key = (int)ChucVuGiaToc.MEMBER;
                 if (GuildAPI.infoCharacterService.Type == (int)InfoCharacterPB.GuildType.GUILD_MEMBER)
                 {
-                    UiManager.Instance.ShowNotice("cant_change_the_member_position");
+                    CanvasNotice.Instance.ShowTextNotice("cant_change_the_member_position");
                 }
                 else
                 {
-                    sender.Send();
+                    NetworkManager.Instance.SendOut(sender, NetworkManager.GameServerTarget, CMDClient.CHANGE_PERMISSION_GUILD);
                 }
                 break;
         }

@@ -104,7 +104,7 @@ public class GiaTocThongTin : PopupBase
                     // passes. The message's 500 is not what the code enforces.
                     if (input1.text.Length < 4)
                     {
-                        uiManager.pushErorCode("Yêu cầu điểm lực chiến tối thiểu\n là 500.");
+                        CanvasNotice.Instance.ShowTextNotice("Yêu cầu điểm lực chiến tối thiểu\n là 500.");
                     }
                     else
                     {
@@ -113,7 +113,7 @@ public class GiaTocThongTin : PopupBase
                                 (int)ConfigTypeGuildConst.GUILD_NEED_POWER_JOIN, new List<IntProperties>() { intProperties }),
                             (CResponse resp) =>
                             {
-                                uiManager.pushErorCode("Đổi yêu cầu gia nhập tộc thành công.");
+                                CanvasNotice.Instance.ShowTextNotice("Đổi yêu cầu gia nhập tộc thành công.");
                                 uiManager.CloseDiaLog();
                                 // The server's reply carries the updated guild data, so the popup
                                 // reloads from it rather than from the typed value.
@@ -290,14 +290,14 @@ public class GiaTocThongTin : PopupBase
                         (CResponse resp) =>
                         {
                             uiManager.CloseDiaLog();
-                            uiManager.pushErorCode("Đã đăng ký thông báo tộc thành công");
+                            CanvasNotice.Instance.ShowTextNotice("Đã đăng ký thông báo tộc thành công");
                         },
                         CResponse.ParseFrom
                     );
                 }
                 else
                 {
-                    uiManager.pushErorCode("Số không hợp lệ");
+                    CanvasNotice.Instance.ShowTextNotice("Số không hợp lệ");
                 }
             };
 
@@ -314,7 +314,7 @@ public class GiaTocThongTin : PopupBase
                     // Text shorter than 3 characters is treated as empty.
                     if (inputContent.text.Length < 3)
                     {
-                        uiManager.pushErorCode("Bạn chưa nhập thông báo nào");
+                        CanvasNotice.Instance.ShowTextNotice("Bạn chưa nhập thông báo nào");
                     }
                     else
                     {
@@ -337,7 +337,7 @@ public class GiaTocThongTin : PopupBase
             this.uiManager.socialHttpClient.SendMessageForGuild(txt),
             (CResponse resp) =>
             {
-                uiManager.pushErorCode("Đã gửi thông báo tộc thành công");
+                CanvasNotice.Instance.ShowTextNotice("Đã gửi thông báo tộc thành công");
             },
             CResponse.ParseFrom
         );
@@ -365,7 +365,7 @@ public class GiaTocThongTin : PopupBase
                 // inside long range.
                 if (inputContent.text.Length > 10)
                 {
-                    uiManager.pushErorCode("Giá trị nhập quá lớn");
+                    CanvasNotice.Instance.ShowTextNotice("Giá trị nhập quá lớn");
                 }
                 else
                 {
@@ -374,7 +374,7 @@ public class GiaTocThongTin : PopupBase
                     }
                     catch (Exception)
                     {
-                        uiManager.pushErorCode("Giá trị nhập không hợp lệ");
+                        CanvasNotice.Instance.ShowTextNotice("Giá trị nhập không hợp lệ");
                         return;
                     }
 
@@ -382,7 +382,7 @@ public class GiaTocThongTin : PopupBase
                     // 500.
                     if (value * 100 > UiManager.Instance.PlayerData.getCong())
                     {
-                        uiManager.pushErorCode("Bạn không đủ Cong công");
+                        CanvasNotice.Instance.ShowTextNotice("Bạn không đủ Cong công");
                     }
                     else
                     {
@@ -432,7 +432,7 @@ public class GiaTocThongTin : PopupBase
             (CResponse resp) =>
             {
                 uiManager.CloseDiaLog();
-                uiManager.pushErorCode("Đóng góp Cong thành công");
+                CanvasNotice.Instance.ShowTextNotice("Đóng góp Cong thành công");
             },
             CResponse.ParseFrom
         );
@@ -463,14 +463,14 @@ public class GiaTocThongTin : PopupBase
                         (CResponse resp) =>
                         {
                             uiManager.CloseDiaLog();
-                            uiManager.pushErorCode("Nâng cấp tộc thành công");
+                            CanvasNotice.Instance.ShowTextNotice("Nâng cấp tộc thành công");
                         },
                         CResponse.ParseFrom
                     );
                 }
                 else
                 {
-                    uiManager.pushErorCode("Cờ giáo phái không hợp lệ");
+                    CanvasNotice.Instance.ShowTextNotice("Cờ giáo phái không hợp lệ");
                 }
             };
 
@@ -485,7 +485,7 @@ public class GiaTocThongTin : PopupBase
                     (CResponse resp) =>
                     {
                         uiManager.CloseDiaLog();
-                        uiManager.pushErorCode("Nâng cấp tộc thành công");
+                        CanvasNotice.Instance.ShowTextNotice("Nâng cấp tộc thành công");
                     },
                     CResponse.ParseFrom
                 );
@@ -582,7 +582,7 @@ public class GiaTocThongTin : PopupBase
                 // GameScene. Other scenes only close the dialog.
                 if (HomeScene._instance == ManagerScene.Instance.currentScene)
                 {
-                    this.uiManager.pushErorCode("Rời giáo phái thành công");
+                    CanvasNotice.Instance.ShowTextNotice("Rời giáo phái thành công");
                     this.uiManager.showDialog2("Thông báo", "Cảm ơn bạn đã tham gia giáo phái, hãy tận hưởng những phút giây vui vẻ nhé !", "NÚT/agree", "NÚT/disagree", () =>
                     {
                         SceneManager.LoadScene("GameScene");
@@ -591,7 +591,7 @@ public class GiaTocThongTin : PopupBase
                 else
                 {
                     uiManager.CloseDiaLog();
-                    uiManager.pushErorCode("Rời giáo tộc thành công");
+                    CanvasNotice.Instance.ShowTextNotice("Rời giáo tộc thành công");
                 }
             },
             CResponse.ParseFrom

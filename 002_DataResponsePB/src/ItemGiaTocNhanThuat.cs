@@ -59,7 +59,7 @@ public class ItemGiaTocNhanThuat : MonoBehaviour
                         // Guild data is refetched after success so that rows are rebuilt with the
                         // new skill level.
                         UiManager.Instance.DungChung.getGiaToc();
-                        UiManager.Instance.pushErorCode("Thăng cấp nhẫn thuật thành công");
+                        CanvasNotice.Instance.ShowTextNotice("Thăng cấp nhẫn thuật thành công");
                     },
                     CResponse.ParseFrom
                 );
@@ -87,7 +87,7 @@ public class ItemGiaTocNhanThuat : MonoBehaviour
                     (CResponse resp) =>
                     {
                         UiManager.Instance.DungChung.getGiaToc();
-                        UiManager.Instance.pushErorCode("Mở nhẫn thuật thành công");
+                        CanvasNotice.Instance.ShowTextNotice("Mở nhẫn thuật thành công");
                     },
                     CResponse.ParseFrom
                 );
