@@ -1,3 +1,4 @@
+using System;
 using Spine.Unity;
 using TMPro;
 using UnityEngine;
@@ -7,8 +8,8 @@ public class ItemSlotUI : MonoBehaviour
 {
     public long IdItem;
     public long idInfoItem;
-    [SerializeField] private Image BgItem;
-    [SerializeField] private Image IconItem;
+    [SerializeField] public Image BgItem;
+    [SerializeField] public Image IconItem;
     [SerializeField] private Image BigIconItem;
     [SerializeField] private TMP_Text Number;
     [SerializeField] private SkeletonGraphic bgSpine;
@@ -19,6 +20,17 @@ public class ItemSlotUI : MonoBehaviour
 
     public long valueCount;
     public Struct_InfoItemSlot _struct_InfoItemSlot;
+
+    /// <summary>
+    /// Set by the tab that owns the slot: run when the slot is tapped / when its item is taken out.
+    /// </summary>
+    public Action<ItemSlotUI> OnClickSlot;
+    public Action<ItemSlotUI> OnClearItem;
+
+    /// <summary>
+    /// The level of the equipment in the slot; 0 for a material slot.
+    /// </summary>
+    public int level => _struct_InfoItemSlot.EquipData?.level ?? 0;
 
     /// <summary>
     /// -1 means no override level; the item's own level is shown.
@@ -107,5 +119,6 @@ public class ItemSlotUI : MonoBehaviour
     }
     public void onBtnClick()
     {
+        OnClickSlot?.Invoke(this);
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using Newtonsoft.Json;
@@ -60,6 +61,16 @@ public class PopupCuongHoa : PopupBase
 	private TabDotPha tabDotPha;
 
 	private bool _isInited;
+
+	/// <summary>
+	/// The popup's panel; a sub-tab that covers the whole popup hides it while it is shown.
+	/// </summary>
+	public GameObject Content => _popup.gameObject;
+
+	/// <summary>
+	/// Raised with the item id when the server answers an upgrade; the open tab listens to it.
+	/// </summary>
+	public event Action<long> OnUpgradeResult;
 
 	public override void Dispose()
 	{

@@ -21,6 +21,15 @@ public class TabGhepNgoc : PopupBase
     
     GhepNgocMode _mode;
 
+    /// <summary>
+    /// The bag slots handed over by PopupCuongHoa in Show.
+    /// </summary>
+    private List<ItemSlotUI> ItemSlotUIs;
+    /// <summary>
+    /// Slot objects taken from the pool for the gems shown in this tab; given back in ClearReq/Dispose.
+    /// </summary>
+    private List<GameObject> ListNgocRong = new List<GameObject>();
+
     private const int SO_NGOC_GHEP = 7;
     private const int SO_NGOC_NANG = 9;
 
@@ -29,7 +38,7 @@ public class TabGhepNgoc : PopupBase
         base.Close();
         // After closing, the tab falls back to merge mode, so a later show without a mode argument
         // starts as a merge.
-        _mode = GhepNgocMode.GhepNgoc;
+        _mode = GhepNgocMode.GHEP_NGOC;
     }
 
     /// <summary>
@@ -100,7 +109,7 @@ public class TabGhepNgoc : PopupBase
         equipSlot.gameObject.SetActive(false);
         this.ItemSlotUIs = itemSlotUIs;
         nextEquipSlot.FindNextNgoc();
-        _mode = GhepNgocMode.GhepNgoc;
+        _mode = GhepNgocMode.GHEP_NGOC;
         SetupText();
         Event_ChangeEquip_Ok.Add(OnChangeEquipOk);
     }
@@ -114,7 +123,7 @@ public class TabGhepNgoc : PopupBase
         Show();
         _mode = mode;
 
-        if(mode == GhepNgocMode.GhepNgoc)
+        if(mode == GhepNgocMode.GHEP_NGOC)
         {
             nextEquipSlot.FindNextNgoc();
         }
@@ -164,7 +173,7 @@ public class TabGhepNgoc : PopupBase
         equipSlot.IdItem = -1;
         equipSlot.idInfoItem = -1;
         equipSlot.valueCount = -1;
-        nextEquipSlot.infoIdInput = -1;
+        nextEquipSlot.idInfoItem = -1;
         nextEquipSlot.valueCount = -1;
         ResetCountText();
 
@@ -208,7 +217,7 @@ public class TabGhepNgoc : PopupBase
             {
                 foreach (var item in ItemSlotUIs)
                 {
-                    if (item.equip != null && item.equip.Id == id)
+                    if (item._struct_InfoItemSlot.EquipData != null && item._struct_InfoItemSlot.EquipData.id == id)
                     {
                         item.ChangedEquip(null);
                         item.ResetAnim();
@@ -229,7 +238,7 @@ public class TabGhepNgoc : PopupBase
     public void ShowPopupInput(long id, long value)
     {
        
-        var item = ItemSlotUIs.Where(t => !t.IsMeltdownMode).FirstOrDefault(t=> t.equip !=null &&  t.equip.Id == id);
+        var item = ItemSlotUIs.Where(t => !t.IsMeltdownMode).FirstOrDefault(t=> t._struct_InfoItemSlot.EquipData !=null &&  t._struct_InfoItemSlot.EquipData.id == id);
         
         if (!item.IsMeltdownMode)
         {
@@ -304,7 +313,7 @@ public class TabGhepNgoc : PopupBase
         {
             foreach (var it in ItemSlotUIs)
             {
-                if (it.equip != null && it.equip.Id == id)
+                if (it._struct_InfoItemSlot.EquipData != null && it._struct_InfoItemSlot.EquipData.id == id)
                 {
                     //Set khung
                     item.Add(it);
@@ -314,13 +323,13 @@ public class TabGhepNgoc : PopupBase
             
             
             // The melt request is deferred through Delay and uses the first matching bag slot.
-            StartCoroutine(Delay(() => { CardsManager.Ins.MeltdownEquipment(new List<long>() { item[0].equip.Id }); }));
+            StartCoroutine(Delay(() => { CardsManager.Ins.MeltdownEquipment(new List<long>() { item[0]._struct_InfoItemSlot.EquipData.id }); }));
         }
         else
         {
             foreach (var it in ItemSlotUIs)
             {
-                if (it.equip != null && it.equip.Id == id)
+                if (it._struct_InfoItemSlot.EquipData != null && it._struct_InfoItemSlot.EquipData.id == id)
                 {
                     //Set khung
                     if (it != null)
@@ -333,7 +342,7 @@ public class TabGhepNgoc : PopupBase
             
            
             // Only the first matching slot is collected before the request is passed on.
-            ShowPopupInput(item[0].equip.Id, value);
+            ShowPopupInput(item[0]._struct_InfoItemSlot.EquipData.id, value);
         }
 
 
@@ -349,7 +358,7 @@ public class TabGhepNgoc : PopupBase
     /// </summary>
     public void InputEquip(ItemSlotUI itemSlotUI)
     {
-        if (_mode == GhepNgocMode.NangNgocVatPham)
+        if (_mode == GhepNgocMode.NANG_NGOC_VAT_PHAM)
         {
             InputEquipNangNgoc(itemSlotUI);
             return;
@@ -368,9 +377,9 @@ public class TabGhepNgoc : PopupBase
 
         equipSlot.gameObject.SetActive(true);
         equipSlot.top.color = itemSlotUI.top.color;
-        equipSlot.icon.color = itemSlotUI.icon.color;
+        equipSlot.IconItem.color = itemSlotUI.IconItem.color;
         equipSlot.frontShadow.color = itemSlotUI.frontShadow.color;
-        equipSlot.icon.sprite = itemSlotUI.icon.sprite;
+        equipSlot.IconItem.sprite = itemSlotUI.IconItem.sprite;
         equipSlot.IdItem = itemSlotUI.IdItem;
         equipSlot.valueCount = 0;
         // The slot's click handler re-selects the same bag item and ignores the id it is given.
@@ -396,13 +405,13 @@ public class TabGhepNgoc : PopupBase
 
         // The preview slot shows the info one level above the chosen gem. It takes the background
         // sprite of that info for both its background and its icon.
-        nextEquipSlot.infoIdInput = EquipInfoManager.GetInfoNextLevelInfoId(EquipInfoManager.GetInfo(equipSlot
-            .infoId));
-        nextEquipSlot.adjustBg.sprite = VisualData.GetBgSprite(nextEquipSlot.infoIdInput);
-        nextEquipSlot.icon.sprite = nextEquipSlot.adjustBg.sprite;
+        nextEquipSlot.idInfoItem = EquipInfoManager.GetInfoNextLevelInfoId(EquipInfoManager.GetInfo(equipSlot
+            .idInfoItem));
+        nextEquipSlot.BgItem.sprite = VisualData.GetBgSprite(nextEquipSlot.idInfoItem);
+        nextEquipSlot.IconItem.sprite = nextEquipSlot.BgItem.sprite;
 
         nextEquipSlot.top.color = itemSlotUI.top.color;
-        nextEquipSlot.icon.color = itemSlotUI.icon.color;
+        nextEquipSlot.IconItem.color = itemSlotUI.IconItem.color;
         nextEquipSlot.frontShadow.color = itemSlotUI.frontShadow.color;
         nextEquipSlot.bottom.enabled = false;
         nextEquipSlot.top.enabled = nextEquipSlot.GetMeltdownMode();
@@ -427,9 +436,9 @@ public class TabGhepNgoc : PopupBase
 
         equipSlot.gameObject.SetActive(true);
         equipSlot.top.color = itemSlotUI.top.color;
-        equipSlot.icon.color = itemSlotUI.icon.color;
+        equipSlot.IconItem.color = itemSlotUI.IconItem.color;
         equipSlot.frontShadow.color = itemSlotUI.frontShadow.color;
-        equipSlot.icon.sprite = itemSlotUI.icon.sprite;
+        equipSlot.IconItem.sprite = itemSlotUI.IconItem.sprite;
         equipSlot.IdItem = itemSlotUI.IdItem;
         nextEquipSlot.valueCount = 1;
         equipSlot.onClick = (idEquip) => { InputEquip(itemSlotUI); };
@@ -446,20 +455,20 @@ public class TabGhepNgoc : PopupBase
         equipSlot.txtLevelNgoc.transform.parent.gameObject.SetActive(true);
 
 
-        equipSlot.idInfoItem = itemSlotUI.info.Id;
+        equipSlot.idInfoItem = itemSlotUI.idInfoItem;
         equipSlot.txtLevelNgoc.text = "Lv." + EquipInfoManager.GetNgocLevel(equipSlot.idInfoItem);
         inputCount.transform.parent.gameObject.SetActive(true);
 
         ResetCountText();
 
 
-        nextEquipSlot.infoIdInput = EquipInfoManager.GetInfoNextLevelInfoId(EquipInfoManager.GetInfo(equipSlot
-            .infoId));
-        nextEquipSlot.adjustBg.sprite = VisualData.GetBgSprite(nextEquipSlot.infoIdInput);
-        nextEquipSlot.icon.sprite = nextEquipSlot.adjustBg.sprite;
+        nextEquipSlot.idInfoItem = EquipInfoManager.GetInfoNextLevelInfoId(EquipInfoManager.GetInfo(equipSlot
+            .idInfoItem));
+        nextEquipSlot.BgItem.sprite = VisualData.GetBgSprite(nextEquipSlot.idInfoItem);
+        nextEquipSlot.IconItem.sprite = nextEquipSlot.BgItem.sprite;
 
         nextEquipSlot.top.color = itemSlotUI.top.color;
-        nextEquipSlot.icon.color = itemSlotUI.icon.color;
+        nextEquipSlot.IconItem.color = itemSlotUI.IconItem.color;
         nextEquipSlot.frontShadow.color = itemSlotUI.frontShadow.color;
         nextEquipSlot.bottom.enabled = false;
         nextEquipSlot.top.enabled = nextEquipSlot.GetMeltdownMode();
@@ -492,7 +501,7 @@ public class TabGhepNgoc : PopupBase
 
     public void Onclick_Upgrade()
     {
-        if (_mode == GhepNgocMode.GhepNgoc)
+        if (_mode == GhepNgocMode.GHEP_NGOC)
         {
             OnClick_GhepNgocRong();
         }
@@ -511,7 +520,7 @@ public class TabGhepNgoc : PopupBase
         var itemSelectSlot =
             (equipSlot.valueCount + SoVien >= SoNgocCan()) ? equipSlot : nextEquipSlot;
 
-        equipSlot.onClick.Invoke(itemSelectSlot.id);
+        equipSlot.onClick.Invoke(itemSelectSlot.IdItem);
     }
 
     void OnClick_NangNgocVatPham()
@@ -541,7 +550,7 @@ public class TabGhepNgoc : PopupBase
     /// </summary>
     public void ClearItemInBag(long id)
     {
-        foreach (var it in ItemSlotUIs.Where(it => it.equip?.Id == id))
+        foreach (var it in ItemSlotUIs.Where(it => it._struct_InfoItemSlot.EquipData?.id == id))
         {
             it.ChangedEquip(null);
             it.cc_level_text.text = "";

@@ -11,7 +11,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class TabNangCap : PopupBase {
-    public int idTinhThachSlot;
+    public long idTinhThachSlot;
     private PopupCuongHoa popupCuongHoa;
     private List<NangCapUiDataJson> cUONG_HOA_INFO_JSONs;
     private NangCapUiDataJson cUONG_HOA_INFO_JSON;
