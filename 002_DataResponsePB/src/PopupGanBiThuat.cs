@@ -295,7 +295,7 @@ public class PopupGanBiThuat : PopupBase
         Debug.Log("CloseEmbedded");
         
         isEmbeddedMode = false;
-        assignTypeCharacter = TypeCharacter.NONE;
+        assignTypeCharacter = TypeCharacter.UNKNOW;
         HideEmbedded();
         ReleaseAssignHandler();
         gameObject.SetActive(false);

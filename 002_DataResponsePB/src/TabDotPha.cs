@@ -123,7 +123,7 @@ public class TabDotPha : PopupBase
         DaThanSyvazaSlot.Dispose();
         popupCuongHoa.RemoveInputEquip(this);
         popupCuongHoa.RemoveInputDaThanSyvaza(this);
-        uiManager.audioManager.Play(uiManager.audioManager.listSFX[9]);
+        AudioManager.Instance.PlayClickUI();
         gameObject.SetActive(false);
     }
     /// <summary>
@@ -235,7 +235,7 @@ public class TabDotPha : PopupBase
         {
             if (res.Status != 1)
             {
-                ShowWarring(res.Message);
+                CanvasNotice.Instance.ShowTextNotice(res.Message);
                 return;
             }
 
@@ -466,8 +466,8 @@ public class TabDotPha : PopupBase
         }
 
         {
-            var silverValue = Service.bagData().GetItemCount(Constant.ITEM_COIN);
-            var goldValue = Service.bagData().GetItemCount(Constant.ITEM_GOLD);
+            var silverValue = GameManager.Instance._myInventory.MoneySilver;
+            var goldValue = GameManager.Instance._myInventory.MoneyGold;
             ryoReq.text = _isUseSilver ? $"{dotPhaJson.numberXu}" : $"{dotPhaJson.numberRyo}";
             ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_FALSE, out c);
             TextUtils.InvokeSetCdnLimitColor(ryoReq, c);
@@ -487,12 +487,12 @@ public class TabDotPha : PopupBase
     {
         if (equipSlot.itemInfo == null)
         {
-          ShowWarring("Chưa chọn trang bị");
+          CanvasNotice.Instance.ShowTextNotice("Chưa chọn trang bị");
           return;
         }
 
-        var silverValue = Service.bagData().GetItemCount(Constant.ITEM_COIN);
-        var goldValue = Service.bagData().GetItemCount(Constant.ITEM_GOLD);
+        var silverValue = GameManager.Instance._myInventory.MoneySilver;
+        var goldValue = GameManager.Instance._myInventory.MoneyGold;
 
         int daThan = equipSlot.level ;
 
@@ -503,7 +503,7 @@ public class TabDotPha : PopupBase
             // The stone count must match exactly; more stones than required is rejected too.
             if(dotPhaJson.numberDaThanSyvaza != DaThanSyvazaSlot.valueCount)
             {
-                ShowWarring("Chưa đủ số lượng đá đột phá!");
+                CanvasNotice.Instance.ShowTextNotice("Chưa đủ số lượng đá đột phá!");
                 return;
             }
 
@@ -511,7 +511,7 @@ public class TabDotPha : PopupBase
             int matchValue = _isUseSilver? dotPhaJson.numberXu : dotPhaJson.numberRyo;
             if(matchValue> _ryoSilverValue)
             {
-                ShowWarring("Không đủ số đồng!");
+                CanvasNotice.Instance.ShowTextNotice("Không đủ số đồng!");
                 return;
             }
 
@@ -536,7 +536,7 @@ public class TabDotPha : PopupBase
                 // OnUpgradeResult.
                 if (resp.status != 1)
                 {
-                    ShowWarring(resp.message);
+                    CanvasNotice.Instance.ShowTextNotice(resp.message);
                     return;
                 }
             });

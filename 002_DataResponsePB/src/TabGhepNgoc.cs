@@ -287,7 +287,7 @@ public class TabGhepNgoc : PopupBase
                     "{0}\n<color=red>Số viên ngọc chuyển hoá không hợp lệ</color> SoVien:{1} SoNgocCan:{2}", txt,
                     SoVien,
                     SoNgocCan());
-                CanvasManager.Ins.Alert.ShowAlert(alert);
+                CanvasNotice.Instance.ShowTextNotice(alert);
             }
         }));
     }
@@ -303,7 +303,7 @@ public class TabGhepNgoc : PopupBase
 
         if (characterVisualData == null)
         {
-            CanvasManager.Ins.Alert.ShowAlert("<color=red>characterVisualData == null</color>");
+            CanvasNotice.Instance.ShowTextNotice("<color=red>characterVisualData == null</color>");
             return;
         }
 
@@ -526,6 +526,15 @@ public class TabGhepNgoc : PopupBase
     void OnClick_NangNgocVatPham()
     {
         equipSlot.onClick.Invoke(equipSlot.IdItem);
+    }
+
+    /// <summary>
+    /// Runs the action on the next frame.
+    /// </summary>
+    IEnumerator Delay(System.Action action)
+    {
+        yield return null;
+        action();
     }
 
     IEnumerator RealoadBtn()

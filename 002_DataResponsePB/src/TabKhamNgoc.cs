@@ -204,7 +204,7 @@ public class TabKhamNgoc : PopupBase
                 imageSlot.transform.localPosition = new Vector3(0, 0, 0);
                 imageSlot.gameObject.SetActive(true);
 
-                var icon = Instantiate(itemSlotUIs[i].Icon, new Vector3(), Quaternion.identity);
+                var icon = Instantiate(itemSlotUIs[i].IconItem, new Vector3(), Quaternion.identity);
                 icon.transform.parent = imageSlot.transform;
                 icon.transform.localScale = new Vector3(1, 1, 1);
                 icon.transform.localPosition = new Vector3(0, 0, 0);
@@ -624,9 +624,9 @@ public class TabKhamNgoc : PopupBase
             return;
         }
 
-        long idNgocKham = ngocKhamSlot.GetComponent<ItemSlotUI>().IdSlot;
+        long idNgocKham = ngocKhamSlot.GetComponent<ItemSlotUI>().IdItem;
 
-        // An IdSlot of 0 means no gem is placed in the gem slot.
+        // An IdItem of 0 means no gem is placed in the gem slot.
         if (idNgocKham == 0)
         {
             CanvasNotice.Instance.ShowTextNotice("Cho ngọc khảm vào");
@@ -746,7 +746,7 @@ public class TabKhamNgoc : PopupBase
         // instead and close the popup.
         if (tempCurentStar <= 0)
         {
-            long idNgocKham = ngocKhamSlot.GetComponent<ItemSlotUI>().IdSlot;
+            long idNgocKham = ngocKhamSlot.GetComponent<ItemSlotUI>().IdItem;
             if (idNgocKham <= 0)
             {
                 CanvasNotice.Instance.ShowTextNotice("Không có ngọc khảm");
@@ -816,9 +816,9 @@ public class TabKhamNgoc : PopupBase
             if (popupCuongHoa.isDataNull() != true) // neu user chua xoa equip ra khoi khung ngoc kham
             {
                 // xoa ngoc tu slot nang cap EquipSlot
-                equipSlot.ClearItem();
+                equipSlot.Dispose();
                 DuaItemTroVeBag(GetEquipSlotId(), 0);
-                equipSlot.ClearItem();
+                equipSlot.Dispose();
             }
 
             popupCuongHoa.Close();
