@@ -195,7 +195,7 @@ public class TabCuongHoaBST : PopupBase
 
         // Runs after ChangeTypeVang. Moving it earlier would not change the result, because
         // ChangeTypeVang skips its work while LevelReq is 0.
-        cUONG_HOA_INFO_JSONs = JsonHelper.JsonToClass<List<CUONG_HOA_BST>>(CLCManager.instance.CUONG_HOA_BST);
+        cUONG_HOA_INFO_JSONs = Newtonsoft.Json.JsonConvert.DeserializeObject<List<CUONG_HOA_BST>>(LoadPrefab.Instance.Load<TextAsset>("CUONG_HOA_BST").text);
 
         textTitleXuRyo.text = Dictionarys.TitleSilver.GetLocalizeString();
     }
