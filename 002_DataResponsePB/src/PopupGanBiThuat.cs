@@ -165,7 +165,7 @@ public class PopupGanBiThuat : PopupBase
             else
             {
                 lisButtonSkill[skill.Key].interactable = false;
-                lisIconSkill[skill.Key].sprite = Core.Data.resourceManager.GetSpriteSkill(skill.Value.IconPath);
+                lisIconSkill[skill.Key].sprite = ResourceManager.IconSkill(skill.Value.IconPath);
                 lisIconLock[skill.Key].gameObject.SetActive(false);
             }
         }
@@ -349,7 +349,7 @@ public class PopupGanBiThuat : PopupBase
                             (sp.Status == CHARACTER_SKILL_STATUS.SKILL_STATUS_EQUIPPED || sp.Reserve == 0);
             // Equip sẵn: khoá nút, icon, hiện lock.
             if (btn != null) btn.interactable = !equipped;
-            if (img != null) img.sprite = equipped ? Core.Data.resourceManager.GetSpriteSkill(sp.IconPath) : null;
+            if (img != null) img.sprite = equipped ? ResourceManager.IconSkill(sp.IconPath) : null;
             if (lockGo != null) lockGo.SetActive(equipped);
         }
     }
@@ -463,7 +463,7 @@ public class PopupGanBiThuat : PopupBase
             else
             {
                 lisButtonSkill[skill.Key].interactable = false;
-                lisIconSkill[skill.Key].sprite = Core.Data.resourceManager.GetSpriteSkill(skill.Value.IconPath);
+                lisIconSkill[skill.Key].sprite = ResourceManager.IconSkill(skill.Value.IconPath);
                 lisIconLock[skill.Key].gameObject.SetActive(false);
             }
         }
@@ -617,7 +617,7 @@ public class PopupGanBiThuat : PopupBase
             if ((mapsSkill.Count < 5 && ((t[5].Status == CHARACTER_SKILL_STATUS.SKILL_STATUS_EQUIPPED && t[5].Reserve == 0)
                                          && (t[6].Status == CHARACTER_SKILL_STATUS.SKILL_STATUS_EQUIPPED && t[6].Reserve == 0))) && (!lyBadExist || !dPadExist))
             {
-                        General.ShowFloatingText(Core.Data.stringManager.getString(290)); // Chưa đủ điều kiện gắn bí thuật
+                        CanvasNotice.Instance.ShowTextNotice("Chưa đủ điều kiện gắn bí thuật");
                         return;
             }
 

@@ -860,7 +860,9 @@ public partial class UiManager : MonoBehaviour
     public enum UiName
     {
         popupCharacter,
-        popupNoticeFight
+        popupNoticeFight,
+        popupGanbithuat,
+        popupDetailSkill
     }
 
     UnityAction<int> _subPopupCharacterShowSuccess;
