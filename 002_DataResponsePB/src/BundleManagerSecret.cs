@@ -21,6 +21,13 @@ public partial class BundleManager : MonoBehaviour
 
     private EAssetState _currentState;
 
+    // Bundle name of each asset name, and the loader of each bundle (listed by the bundle server).
+    public Dictionary<string, string> AssetList = new Dictionary<string, string>();
+    public List<string> AssetActiveList = new List<string>();
+    private Dictionary<string, LoaderAssetBundle> _dicCacheLoader = new Dictionary<string, LoaderAssetBundle>();
+    private LoaderAssetBundle _loaderCached;
+    private AssetVersionManifest assetVersionManifest = new AssetVersionManifest();
+
     private Action _chagemodeCompleteHandler;
     private Action _initDownloadAssetCompleteHandler;
     private Action _actionDoneOne;
@@ -260,7 +267,11 @@ public partial class BundleManager : MonoBehaviour
         }
 #endif
 
+        // An asset no loaded bundle lists gives null, as in LoadAllTypeAsset (callers then load it
+        // from Resources).
+        if (AssetList.ContainsKey(name) == false) return null;
         var assetName = AssetList[name];
+        if (_dicCacheLoader.ContainsKey(assetName) == false) return null;
         var cache = _dicCacheLoader[assetName];
         if (cache.LoadState == SSB.LoadState.Success)
         {
@@ -292,7 +303,7 @@ public partial class BundleManager : MonoBehaviour
 
         if (subPType is { Length: > 0 }) subObjs.AddRange(subPType);
 
-        var spines = target.GetComponentsInChildren<IBaseSpine>(true);
+        var spines = target.GetComponentsInChildren<Spine.Unity.ISkeletonComponent>(true);
         if (spines is not { Length: > 0 }) return subObjs.ToArray();
 
         subObjs.AddRange(spines.OfType<UnityEngine.Object>());

@@ -4,5 +4,11 @@
 public enum EAssetState
 {
 	Init,
-	Mode
+	Mode,
+	// BundleManager's download states: None after Reset, Start while its bundles load, Done and
+	// StartDone as it reports progress.
+	None,
+	Start,
+	Done,
+	StartDone
 }

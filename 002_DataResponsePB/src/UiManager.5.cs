@@ -32,4 +32,12 @@ public partial class UiManager : MonoBehaviour
         onLoaded?.Invoke(popup);
         return popup;
     }
+
+    /// <summary>
+    /// Whether the background block is up: some popup under this manager is open.
+    /// </summary>
+    public bool IsActiveBgBlock()
+    {
+        return gameObject.GetComponentInChildren<PopupBase>(false) != null;
+    }
 }

@@ -149,6 +149,17 @@ namespace UnityEngine
         public static void UnloadUnusedAssets() { }
     }
 
+    /// <summary>A loaded asset bundle: its assets by name (this build reads no bundle files).</summary>
+    public class AssetBundle : Object
+    {
+        private readonly Dictionary<string, Object> _assets = new Dictionary<string, Object>();
+
+        public T LoadAsset<T>(string name) where T : Object => _assets.TryGetValue(name, out var a) ? a as T : null;
+
+        public T[] LoadAssetWithSubAssets<T>(string name) where T : Object
+            => _assets.Where(p => p.Key == name || p.Key.StartsWith(name + "/")).Select(p => p.Value).OfType<T>().ToArray();
+    }
+
     public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
 
     public static class Screen
