@@ -13,6 +13,8 @@ public class CuaHangKhoBau : PopupBase
 
     [SerializeField] private List<ItemSlotUI> itemSlotUis = new List<ItemSlotUI>();
     [SerializeField] private List<Button> btnTab = new List<Button>();
+    [SerializeField] private Sprite tabOn;
+    [SerializeField] private Sprite tabOff;
 
     [SerializeField] private Button btnRoll_1;
     [SerializeField] private Image IconRoll1;
@@ -109,7 +111,7 @@ public class CuaHangKhoBau : PopupBase
         foreach (Button button in btnTab)
         {
             button.interactable = false;
-            button.GetComponentInChildren<Image>().sprite = CuaHangKhoBau_TabIcon.I.tabOff;
+            button.GetComponentInChildren<Image>().sprite = tabOff;
             button.GetComponentInChildren<Image>().SetNativeSize();
         }
 
@@ -127,7 +129,7 @@ public class CuaHangKhoBau : PopupBase
             foreach (Button button in btnTab)
             {
                 button.interactable = true;
-                button.GetComponentInChildren<Image>().sprite = CuaHangKhoBau_TabIcon.I.tabOn;
+                button.GetComponentInChildren<Image>().sprite = tabOn;
                 button.GetComponentInChildren<Image>().SetNativeSize();
             }
 
@@ -157,10 +159,10 @@ public class CuaHangKhoBau : PopupBase
         
         // The single-roll icon uses the typeVeQuay field while the tenfold icon uses the config's
         // typeVeQuay, so the two can differ.
-        IconRoll1.sprite = DungChung.DungChung.GetResourceIcon(typeVeQuay);
+        IconRoll1.sprite = ResourceManager.IconItem(typeVeQuay.ToString());
         txtValueRoll_1.text = ValueVequay.ToString();
 
-        IconRoll10.sprite = DungChung.DungChung.GetResourceIcon((int)info.typeVeQuay);
+        IconRoll10.sprite = ResourceManager.IconItem(((int)info.typeVeQuay).ToString());
         // The tenfold price is ten single prices, e.g. 50000 becomes 500000.
         txtValueRoll_10.text = (ValueVequay * 10).ToString();
         tabId = id;
@@ -245,10 +247,10 @@ public class CuaHangKhoBau : PopupBase
     {
         ValueVequay = value;
 
-        IconRoll1.sprite = DungChung.DungChung.GetResourceIcon(typeVeQuay);
+        IconRoll1.sprite = ResourceManager.IconItem(typeVeQuay.ToString());
         txtValueRoll_1.text = ValueVequay.ToString();
 
-        IconRoll10.sprite = DungChung.DungChung.GetResourceIcon(typeVeQuay);
+        IconRoll10.sprite = ResourceManager.IconItem(typeVeQuay.ToString());
         txtValueRoll_10.text = (ValueVequay * 10).ToString();
     }
 

@@ -14,6 +14,15 @@ public class HanhTrangKyGuiItem : EnhancedScrollerCellView
     private UiManager uiManager;
     [SerializeField] private List<ItemSlotUI> itemSlotUis;
     private SmallList<Struct_InfoItemSlot> data;
+    public ItemState typeShow;
+    public SmallList<Struct_InfoItemSlot> listSlot;
+    /// <summary>
+    /// Shows row rowIndex of listSlot: one slot per itemSlotUis entry.
+    /// </summary>
+    public void SetupData(int rowIndex)
+    {
+        LoadData(ref listSlot, rowIndex * itemSlotUis.Count);
+    }
     public void LoadData(ref SmallList<Struct_InfoItemSlot> _data, int startingIndex)
     {
         data = _data;
@@ -42,7 +51,7 @@ public class HanhTrangKyGuiItem : EnhancedScrollerCellView
             int dataIndex = startingIndex + i;
             itemSlotUis[i].gameObject.SetActive(true);
             itemSlotUis[i].transform.name = gameObject.name + "renderItemIcon_" + i;
-            itemSlotUis[i].ShowHanhTrang_NgocRongKyGui(_data[dataIndex].itemInfoId, _data[dataIndex].numberCountItemUI, data[dataIndex].LocationInBagList ,_data[dataIndex].idSlot, uiManager);
+            itemSlotUis[i].Init(_data[dataIndex], ItemState.SALE_KY_GUI);
         }
     }
 }

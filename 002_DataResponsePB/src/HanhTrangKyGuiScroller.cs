@@ -24,7 +24,7 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
     public void LoadDataHomDo(int _typeshow)
     {
         typeShow = _typeshow;
-        var Data =  PlayerDataManager.PLAYER_VALUEABLES.itemSlotsDict;
+        var Data =  GameManager.Instance._myInventory.ListSlot;
         if(Data == null || Data.Count == 0){
             this.LoadDataHomDo(null);
         }
@@ -41,7 +41,6 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
         // are stripped below.
         for(int i = 0; i < 33; i++){
             Struct_InfoItemSlot itemSlot = new Struct_InfoItemSlot();
-            itemSlot.InfoSlot = new DataResponsePB.ItemPB();
             _data.Add(itemSlot);
         }
         // typeShow 3 takes the EQUIP_TAB group, 2 takes KHAM, and any other value takes GUILD.
@@ -53,7 +52,7 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
                 if(parent.Key == ItemState.EQUIP_TAB)
                 foreach (System.Collections.Generic.KeyValuePair<long,Struct_InfoItemSlot> keyValuePair in parent.Value)
                 {
-                    int slotnumber=(int)keyValuePair.Value.InfoSlot.SlotNumber;
+                    int slotnumber=(int)keyValuePair.Key;
                     // A SlotNumber of 33 or more cannot index a placeholder and is appended
                     // instead, so such items follow slot order only by chance.
                     if(slotnumber < _data.Count)
@@ -71,7 +70,7 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
                 if(parent.Key == ItemState.KHAM){
                     foreach (System.Collections.Generic.KeyValuePair<long,Struct_InfoItemSlot> keyValuePair in parent.Value)
                     {
-                        int slotnumber=(int)keyValuePair.Value.InfoSlot.SlotNumber;
+                        int slotnumber=(int)keyValuePair.Key;
                         if(slotnumber < _data.Count)
                             _data[slotnumber] = keyValuePair.Value;
                         else
@@ -89,7 +88,7 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
                 if(parent.Key == ItemState.GUILD)
                     foreach (System.Collections.Generic.KeyValuePair<long,Struct_InfoItemSlot> keyValuePair in parent.Value)
                     {
-                        int slotnumber=(int)keyValuePair.Value.InfoSlot.SlotNumber;
+                        int slotnumber=(int)keyValuePair.Key;
                         if(slotnumber < _data.Count)
                             _data[slotnumber] = keyValuePair.Value;
                         else
@@ -97,10 +96,10 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
                     }
             }
         }
-        // Walks backwards so RemoveAt does not shift entries not yet checked; entries whose Id is
-        // 0, including every unfilled placeholder, are dropped.
+        // Walks backwards so RemoveAt does not shift entries not yet checked; every unfilled
+        // placeholder (no ItemInfo) is dropped.
         for(int i = _data.Count - 1; i >= 0; i--){
-            if(((_data[i].InfoSlot != null  && _data[i].InfoSlot.Id == longnull)) )
+            if(_data[i].ItemInfo == null)
                 _data.RemoveAt(i);
         }
         // The list is swapped in before ReloadData because the scroller immediately queries

@@ -47,8 +47,8 @@ public class KyGuiTabBuy : PopupBase
     void calldataPage(int page)
     {
         this.popupKyGui.tabBuy.ClearTab();
-        JsonUtility.CallOutServerProcess(NetworkDefine.MSGID.KY_GUI_TAB_BUY_REQUEST,
-        Newtonsoft.Json.JsonConvert.SerializeObject(this.popupKyGui.popupBoLoc.idSort));
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = this.popupKyGui.popupBoLoc.idSort },
+        NetworkManager.GameServerTarget, CMDClient.SHOP_KI_GUI_SEVER);
     }
 
     /// <summary>

@@ -29,6 +29,7 @@ public class MyInventory
     /// run.
     /// </summary>
     private Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> _listSlot; 
+    public Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> ListSlot => _listSlot;
     public long MoneyGold { get; set; }
     public long MoneySilver { get; private set; }
     public long MoneyDiamond { get; set; }

@@ -52,7 +52,7 @@ public class PopupDauThan : PopupBase
 
 	public override void Close()
 	{
-		base.gameObject.Recycle();
+		base.Close();
 	}
 
 	public override void Dispose()
@@ -71,15 +71,15 @@ public class PopupDauThan : PopupBase
 			// Both popups are moved 5000 units off to the side and then tweened back to the
 			// origin. This one is recycled when its short tween finishes, so the upgrade popup
 			// takes its place.
-			GameObject gameObject = SRPool.Spawn(PrefabUI.Instance.popupNangCapDauThan);
-			base.ui.transform.localPosition = new Vector3(5000f, 0f, 0f);
+			GameObject gameObject = UiManager.Instance.GetPopupNangCapDauThan().gameObject;
+			base.transform.localPosition = new Vector3(5000f, 0f, 0f);
 			gameObject.transform.localPosition = new Vector3(5000f, 0f, 0f);
-			base.ui.transform.LeanMoveLocal(new Vector2(0f, 0f), 0.04f).setEase(LeanTweenType.easeInExpo).setOnComplete((System.Action)delegate
+			base.transform.DOLocalMove(new Vector2(0f, 0f), 0.04f).SetEase(Ease.InExpo).OnComplete(delegate
 			{
 				Close();
 			});
 			gameObject.GetComponent<PopupNangCapDauThan>().Show();
-			gameObject.transform.LeanMoveLocal(new Vector2(0f, 0f), 0.077f).setEase(LeanTweenType.easeInExpo);
+			gameObject.transform.DOLocalMove(new Vector2(0f, 0f), 0.077f).SetEase(Ease.InExpo);
 		});
 		btnTH_Thuong.interactable = true;
 		btnTH_Nhanh.interactable = true;
@@ -181,7 +181,7 @@ public class PopupDauThan : PopupBase
 		DauThanReqData[] source = ReadDataJsonGame.Instance.DAU_THAN.ToArray<DauThanReqData>();
 		nangCapDauData = source.ToList();
 		// Find returns null when no row matches the tree's level.
-		curentNangDauReqData = ReadDataJsonGame.Instance.DAU_THAN.Find((DauThanReqData d) => d.level == dauThanPB.level);
+		curentNangDauReqData = ReadDataJsonGame.Instance.DAU_THAN.Find((DauThanReqData d) => d.level == dauThanPB.Lv);
 	}
 
 	/// <summary>

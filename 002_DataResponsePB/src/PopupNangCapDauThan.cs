@@ -62,7 +62,7 @@ public class PopupNangCapDauThan : PopupBase
 
 	public override void Close()
 	{
-		base.gameObject.Recycle();
+		base.Close();
 	}
 
 	public override void Dispose()
@@ -116,7 +116,7 @@ public class PopupNangCapDauThan : PopupBase
 	/// </summary>
 	public void InitNangBac()
 	{
-		SetupNangBac(dauThanPB.usingData.LEVEL);
+		SetupNangBac(dauThanPB.Lv);
 		btnNangBac.interactable = true;
 		foreach (ClanMember member in GameContext.GetMyClan().Members)
 		{
@@ -176,7 +176,7 @@ public class PopupNangCapDauThan : PopupBase
 	{
 		btnNangBac.interactable = false;
 		btnCoMayManNangBac.interactable = false;
-		if (!(PlayerDataRecevier.Instance.GetSilver() < curentNangDauReqData.numberBac) && !(PlayerDataRecevier.Instance.GetGold() < curentNangDauReqData.numberVang) && !(PlayerDataRecevier.Instance.GetGold() < curentNangDauReqData.numberKimCuong))
+		if (!(GameManager.Instance._myInventory.MoneySilver < curentNangDauReqData.numberBac) && !(GameManager.Instance._myInventory.MoneyGold < curentNangDauReqData.numberVang) && !(GameManager.Instance._myInventory.MoneyGold < curentNangDauReqData.numberKimCuong))
 		{
 			foreach (DauThanReqData nangCapDauDatum in nangCapDauData)
 			{
@@ -275,15 +275,15 @@ public class PopupNangCapDauThan : PopupBase
 		ryoNangBac.color = Color.white;
 		if (curentNangDauReqData.level >= 30)
 		{
-			txtCurBac.text = dauThanPB.usingData.LEVEL + "";
-			txtNextBac.text = dauThanPB.usingData.LEVEL + "";
+			txtCurBac.text = dauThanPB.Lv + "";
+			txtNextBac.text = dauThanPB.Lv + "";
 		}
 		else
 		{
 			// Below level 30, the shown values are LEVEL-3 and LEVEL-1. For example, LEVEL 10
 			// shows 7 and 9.
-			txtCurBac.text = (dauThanPB.usingData.LEVEL + 1 - 4) + "";
-			txtNextBac.text = (dauThanPB.usingData.LEVEL + 2 - 3) + "";
+			txtCurBac.text = (dauThanPB.Lv + 1 - 4) + "";
+			txtNextBac.text = (dauThanPB.Lv + 2 - 3) + "";
 		}
 		rateNangBac.text = curentNangDauReqData.rate + "%";
 	}
