@@ -63,9 +63,9 @@ public class ItemSelectUeTho : MonoBehaviour
         this.SetupStar(star);
         UnityAction action = delegate ()
         {
-            GameContext.TrieuHoiDeTu(idDetu);
+            NetworkManager.Instance.SendOut(new DataResponsePB.PBLong { Value = idDetu }, NetworkManager.GameServerTarget, CMDClient.PLAYER_ACITVE_DETU);
         };
-        UiManager.ClickBtnAddEvent(this.btnSelect, action);
+        this.btnSelect.onClick.AddListener(action);
     }
 
     /// <summary>
@@ -91,9 +91,9 @@ public class ItemSelectUeTho : MonoBehaviour
         }
         UnityAction action2 = delegate ()
         {
-            GameContext.TrieuHoiDeTu(idDetu);
+            NetworkManager.Instance.SendOut(new DataResponsePB.PBLong { Value = idDetu }, NetworkManager.GameServerTarget, CMDClient.PLAYER_ACITVE_DETU);
         };
-        UiManager.ClickBtnAddEvent(this.btnSelect, action2);
+        this.btnSelect.onClick.AddListener(action2);
     }
 
     public void SetupStar(int star)

@@ -22,6 +22,7 @@ public class PopupInfoDeTu : PopupBase
     [SerializeField] private Button btnBaove;
     [SerializeField] private Button btnTancong;
     [SerializeField] private Button btnClose;
+    [SerializeField] private CanvasGroup cvsgroup;
 
     // === Current State ===
     private DeTuData currentDetuData;
@@ -64,7 +65,7 @@ public class PopupInfoDeTu : PopupBase
         currentDetuData = data;
 
         // Map state đúng
-        _currentState = (Enum_StateDeTu)data.mode;
+        _currentState = (Enum_StateDeTu)data.state;
         // SetStateAndRefresh reassigns the state it is given and redraws the buttons;
         // SetupDataUeTho then redraws them again, and it exits early when the info lookup fails.
         SetStateAndRefresh(_currentState);
@@ -92,7 +93,7 @@ public class PopupInfoDeTu : PopupBase
         // each mode needs an entry.
         var state = infoDeTu.baseStats[(int)_currentState];
         // ⚙️ cập nhật text dùng DataLocalManager.instance
-        txtSucManh.text = $"Sức mạnh: {DataLocalManager.instance.GetPower(currentDetuData.baseStats):N0}";
+        txtSucManh.text = $"Sức mạnh: {currentDetuData.GetChiSo(PlayerStats.POWER):N0}";
         // Attack adds a flat 10: mode atk 5 plus always atk 3 shows 18.
         txtAtk.text = $"Atk: {(10f + state.atk + always.atk):N0}";
         // HP adds a flat 5 and then multiplies by 10: mode hp 2 plus always hp 1 shows 80.
@@ -107,25 +108,25 @@ public class PopupInfoDeTu : PopupBase
     // === Refresh UI button ===
     private void RefreshModeButtons()
     {
-        btnTancong.image.sprite = (_currentState == Enum_StateDeTu.Atk) ? _spriteOn : _spriteOff;
+        btnTancong.image.sprite = (_currentState == Enum_StateDeTu.TAN_CONG) ? _spriteOn : _spriteOff;
 
-        btnBaove.image.sprite = (_currentState == Enum_StateDeTu.Def) ? _spriteOn : _spriteOff;
+        btnBaove.image.sprite = (_currentState == Enum_StateDeTu.BAO_VE) ? _spriteOn : _spriteOff;
 
         // These three buttons are null-checked and may be unassigned, while Attack and Defend are
         // dereferenced directly.
         if (btnDitheo)
         {
-            btnDitheo.image.sprite = (_currentState == Enum_StateDeTu.Follow) ? _spriteOn : _spriteOff;
+            btnDitheo.image.sprite = (_currentState == Enum_StateDeTu.DI_THEO) ? _spriteOn : _spriteOff;
         }
 
         if (btnVenha)
         {
-            btnVenha.image.sprite = (_currentState == Enum_StateDeTu.Home) ? _spriteOn : _spriteOff;
+            btnVenha.image.sprite = (_currentState == Enum_StateDeTu.VE_NHA) ? _spriteOn : _spriteOff;
         }
 
         if (btnHopthe)
         {
-            btnHopthe.image.sprite = (_currentState == Enum_StateDeTu.Fit) ? _spriteOn : _spriteOff;
+            btnHopthe.image.sprite = (_currentState == Enum_StateDeTu.HOP_THE) ? _spriteOn : _spriteOff;
         }
     }
 
@@ -171,43 +172,43 @@ public class PopupInfoDeTu : PopupBase
     // === Button handlers ===
     private void Onclick_SetUeThoAtk()
     {
-        _currentState = Enum_StateDeTu.Atk;
+        _currentState = Enum_StateDeTu.TAN_CONG;
         // The mode is written back to the shared data, so it stays changed after the pop-up
         // closes.
-        if (currentDetuData != null) currentDetuData.mode = (int)Enum_StateDeTu.Atk;
+        if (currentDetuData != null) currentDetuData.state = (int)Enum_StateDeTu.TAN_CONG;
         SetupDataUeTho();
-        EventSubscriptions.PlayEventSound_Static(19);
+        AudioManager.Instance.PlayEventSound_Static(19);
     }
 
     private void Onclick_SetUeThoDef()
     {
-        _currentState = Enum_StateDeTu.Def;
-        if (currentDetuData != null) currentDetuData.mode = (int)Enum_StateDeTu.Def;
+        _currentState = Enum_StateDeTu.BAO_VE;
+        if (currentDetuData != null) currentDetuData.state = (int)Enum_StateDeTu.BAO_VE;
         SetupDataUeTho();
-        EventSubscriptions.PlayEventSound_Static(19);
+        AudioManager.Instance.PlayEventSound_Static(19);
     }
 
     private void Onclick_SetUeThoFollow()
     {
-        _currentState = Enum_StateDeTu.Follow;
-        if (currentDetuData != null) currentDetuData.mode = (int)Enum_StateDeTu.Follow;
+        _currentState = Enum_StateDeTu.DI_THEO;
+        if (currentDetuData != null) currentDetuData.state = (int)Enum_StateDeTu.DI_THEO;
         SetupDataUeTho();
-        EventSubscriptions.PlayEventSound_Static(19);
+        AudioManager.Instance.PlayEventSound_Static(19);
     }
 
     private void Onclick_SetUeThoHopThe()
     {
-        _currentState = Enum_StateDeTu.Fit;
-        if (currentDetuData != null) currentDetuData.mode = (int)Enum_StateDeTu.Fit;
+        _currentState = Enum_StateDeTu.HOP_THE;
+        if (currentDetuData != null) currentDetuData.state = (int)Enum_StateDeTu.HOP_THE;
         SetupDataUeTho();
-        EventSubscriptions.PlayEventSound_Static(19);
+        AudioManager.Instance.PlayEventSound_Static(19);
     }
 
     private void Onclick_SetUeThoVeNha()
     {
-        _currentState = Enum_StateDeTu.Home;
-        if (currentDetuData != null) currentDetuData.mode = (int)Enum_StateDeTu.Home;
+        _currentState = Enum_StateDeTu.VE_NHA;
+        if (currentDetuData != null) currentDetuData.state = (int)Enum_StateDeTu.VE_NHA;
         SetupDataUeTho();
-        EventSubscriptions.PlayEventSound_Static(19);
+        AudioManager.Instance.PlayEventSound_Static(19);
     }
 }
