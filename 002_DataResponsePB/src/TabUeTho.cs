@@ -234,7 +234,7 @@ public class TabUeTho : PopupBase
 
     public void CloseUiBoiDuong()
     {
-        this.ueThoBoiDuong.CloseUiBoiDuong();
+        this.ueThoBoiDuong.Close();
     }
 
     /// <summary>
@@ -362,14 +362,14 @@ public class TabUeTho : PopupBase
         this.characterSpine.AnimationState.SetAnimation(0, "idle", true);
         this.txtName.text = GameContext.Ins.DeTuService.DeTuData.Name;
         // Levels of 100 and above show "Lv.???" instead of the number.
-        this.txtLevel.text = "Lv." + ((GameContext.Ins.DeTuService.DeTuData.Level >= 100) ? "???" : GameContext.Ins.DeTuService.DeTuData.Level.ToString());
+        this.txtLevel.text = "Lv." + ((deTuPB.level >= 100) ? "???" : deTuPB.level.ToString());
         // Nicknames longer than 8 characters are cut. For example, "ABCDEFGHIJ" becomes
         // "ABCDEFGH...".
-        this.txtMasterName.text = ((GameContext.Ins.PlayerService.PlayerData.NickName.Length > 8) ? (GameContext.Ins.PlayerService.PlayerData.NickName.Substring(0, 8) + "...") : GameContext.Ins.PlayerService.PlayerData.NickName);
+        this.txtMasterName.text = ((GameManager.Instance.GetMyName().Length > 8) ? (GameManager.Instance.GetMyName().Substring(0, 8) + "...") : GameManager.Instance.GetMyName());
         this.UpdateListrangBi(deTuPB.Items);
-        this.SetupStar(GameContext.Ins.DeTuService.DeTuData.StarLV);
+        this.SetupStar(deTuPB.star);
         string text = JsonConvert.SerializeObject(JsonConvert.SerializeObject(deTuPB));
-        GameContext.Ins.Log.Log("LOG ____ KEKEKEKEKEKEKE:" + text);
+        Debug.Log("LOG ____ KEKEKEKEKEKEKE:" + text);
         // Every skin whose LV equals EvoStage sets the emblem, so the last match in the list wins.
         // Class 3, 4 and 5 map to emblems 02, 03 and 04, and any other class maps to 01. If no
         // skin matches, the previous sprite stays.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,6 +12,8 @@ using UnityEngine.UI;
 public class UeThoThongTin : PopupBase
 {
     private DeTuData currentDetu;
+
+    private bool isInited;
 
     [SerializeField]
     private TextMeshProUGUI txtPointSucManh;
@@ -158,7 +161,7 @@ public class UeThoThongTin : PopupBase
     {
         for (int i = 0; i < ListBuffIcon.Count; i++)
         {
-            ListBuffIcon[i].UpdateTimeBuff();
+            ListBuffIcon[i].TimeDown(Time.deltaTime);
         }
     }
 
@@ -186,7 +189,7 @@ public class UeThoThongTin : PopupBase
     /// </summary>
     public override void Init(UiManager _uiManager)
     {
-        m_uiManager = _uiManager;
+        uiManager = _uiManager;
         isInited = true;
         TitleChiSo.onClick.AddListener(delegate
         {
@@ -272,35 +275,34 @@ public class UeThoThongTin : PopupBase
     {
         currentDetu = deTuData;
         SetupChiSoNoitai();
-        txtPointSucManh.text = deTuData.atk.ToString();
-        txtPointTheLuc.text = deTuData.hp.ToString();
-        txtPointNhanhNhen.text = deTuData.spd.ToString();
-        txtPointCharka.text = deTuData.mp.ToString();
-        txtValueHp.text = deTuData.baseHp.ToString();
-        txtValueCharka.text = deTuData.baseMp.ToString();
-        txtValueSatThuong.text = deTuData.atk.ToString();
-        txtValueGiamSatThuong.text = deTuData.defAtk.ToString();
-        txtValueNeTranh.text = deTuData.spdDef.ToString();
+        txtPointSucManh.text = deTuData.pointDamage.ToString();
+        txtPointTheLuc.text = deTuData.pointHp.ToString();
+        txtPointNhanhNhen.text = deTuData.pointThanPhap.ToString();
+        txtPointCharka.text = deTuData.pointChakra.ToString();
+        txtValueHp.text = deTuData.GetChiSo(PlayerStats.MAX_HP).ToString();
+        txtValueCharka.text = deTuData.GetChiSo(PlayerStats.MAX_MANA).ToString();
+        txtValueSatThuong.text = deTuData.GetChiSo(PlayerStats.CURRENT_DAMAGE).ToString();
+        txtValueGiamSatThuong.text = deTuData.GetChiSo(PlayerStats.GIAM_SAT_THUONG).ToString();
+        txtValueNeTranh.text = deTuData.GetChiSo(PlayerStats.AVOID).ToString();
         // A zero or negative crit rate uses a different localized format, filled with 0. A
         // positive rate in tenths, e.g. 125, is shown as 12.5.
-        txtValueTiLeChiMang.text = ((deTuData.ratioCritDef > 0) ? (string.Format(Localization.Get(426367), deTuData.ratioCritDef / 10.0) + "%") : (string.Format(Localization.Get(426366), 0) + "%"));
-        txtValueSatThuongChiMang.text = (deTuData.ratioAtkCrit / 10.0).ToString() + "%";
-        txtValueChinhXac.text = deTuData.accuracy.ToString();
+        txtValueTiLeChiMang.text = ((deTuData.GetChiSo(PlayerStats.PERCENT_CRIT) > 0) ? (string.Format(Localization.Get(426367), deTuData.GetChiSo(PlayerStats.PERCENT_CRIT) / 10.0) + "%") : (string.Format(Localization.Get(426366), 0) + "%"));
+        txtValueSatThuongChiMang.text = (deTuData.GetChiSo(PlayerStats.CRIT) / 10.0).ToString() + "%";
+        txtValueChinhXac.text = deTuData.GetChiSo(PlayerStats.CHINH_XAC).ToString();
         // "404" is the fallback text when a value is absent, also used below for each resistance
         // key that is missing.
-        txtValueGiap.text = ((deTuData.item != null) ? deTuData.item.ToString() : "404");
+        txtValueGiap.text = (deTuData.listChiSo.ContainsKey((int)PlayerStats.DEFEND) ? deTuData.listChiSo[(int)PlayerStats.DEFEND].ToString() : "404");
         StringData stringData = _pg.stringgtb.Get(50065);
         if (stringData != null)
         {
             txtThucTinh.text = stringData.data;
         }
-        // Resistance keys 1 to 5 fill fixed labels, and the key order differs from the field
-        // order.
-        txtValueKhangLoi.text = (deTuData.dicResPhys.ContainsKey(1) ? (deTuData.dicResPhys[1] / 10.0).ToString() : "404");
-        txtValueKhangThuy.text = (deTuData.dicResPhys.ContainsKey(2) ? (deTuData.dicResPhys[2] / 10.0).ToString() : "404");
-        txtValueKhangHoa.text = (deTuData.dicResPhys.ContainsKey(3) ? (deTuData.dicResPhys[3] / 10.0).ToString() : "404");
+        // Each resistance label reads its KHANG_* stat from listChiSo.
+        txtValueKhangLoi.text = (deTuData.listChiSo.ContainsKey((int)PlayerStats.KHANG_LOI) ? (deTuData.listChiSo[(int)PlayerStats.KHANG_LOI] / 10.0).ToString() : "404");
+        txtValueKhangThuy.text = (deTuData.listChiSo.ContainsKey((int)PlayerStats.KHANG_THUY) ? (deTuData.listChiSo[(int)PlayerStats.KHANG_THUY] / 10.0).ToString() : "404");
+        txtValueKhangHoa.text = (deTuData.listChiSo.ContainsKey((int)PlayerStats.KHANG_HOA) ? (deTuData.listChiSo[(int)PlayerStats.KHANG_HOA] / 10.0).ToString() : "404");
         txtValueKhangTho.text = (deTuData.dicResPhys.ContainsKey(4) ? (deTuData.dicResPhys[4] / 10.0).ToString() : "404");
-        txtValueKhangPhong.text = (deTuData.dicResPhys.ContainsKey(5) ? (deTuData.dicResPhys[5] / 10.0).ToString() : "404");
+        txtValueKhangPhong.text = (deTuData.listChiSo.ContainsKey((int)PlayerStats.KHANG_PHONG) ? (deTuData.listChiSo[(int)PlayerStats.KHANG_PHONG] / 10.0).ToString() : "404");
         // Level-up experience from the table. A value of 0 makes the division give Infinity or
         // NaN.
         int exp = (int)_pg.playerGtb.GetData(deTuData.level).Exp;
@@ -322,8 +324,8 @@ public class UeThoThongTin : PopupBase
     /// </summary>
     private void UpdateHpMPDetu(long curentHp, long curentMp)
     {
-        long num = (long)Mathf.Pow(currentDetu.level, 2f) * 4L + currentDetu.hp * (long)Mathf.Floor((float)currentDetu.level / 10f) + currentDetu.hp * 4L + 200L;
-        long num2 = (long)Mathf.Pow(currentDetu.level, 2f) * 3L + currentDetu.mp * (long)Mathf.Floor((float)currentDetu.level / 10f) + currentDetu.mp * 4L + 100L;
+        long num = (long)Mathf.Pow(currentDetu.level, 2f) * 4L + currentDetu.pointHp * (long)Mathf.Floor((float)currentDetu.level / 10f) + currentDetu.pointHp * 4L + 200L;
+        long num2 = (long)Mathf.Pow(currentDetu.level, 2f) * 3L + currentDetu.pointChakra * (long)Mathf.Floor((float)currentDetu.level / 10f) + currentDetu.pointChakra * 4L + 100L;
         double num3 = 0.0;
         double num4 = 0.0;
         foreach (KeyValuePair<int, int> item in currentDetu.LordAchieveBonus)
@@ -499,7 +501,7 @@ public class UeThoThongTin : PopupBase
         CharacterBuffIcon result = null;
         foreach (CharacterBuffIcon item in ListBuffIcon)
         {
-            if (item.BuffId == id)
+            if (item.id == id)
             {
                 result = item;
                 break;
@@ -512,7 +514,7 @@ public class UeThoThongTin : PopupBase
     {
         for (int i = 0; i < ListBuffIcon.Count; i++)
         {
-            ListBuffIcon[i].UpdateTimeBuff();
+            ListBuffIcon[i].TimeDown(Time.deltaTime);
         }
     }
 
@@ -527,7 +529,7 @@ public class UeThoThongTin : PopupBase
         obj.name = $"Character_{AvatarId}";
         _ = _pg.characterNewGTB.GetData(AvatarId).AvatarID;
         CharacterBuffIcon component = obj.GetComponent<CharacterBuffIcon>();
-        component.SetupData(AvatarId, time);
+        component.Init(AvatarId, time);
         ListBuffIcon.Add(component);
     }
 
