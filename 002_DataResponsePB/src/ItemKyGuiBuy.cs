@@ -118,7 +118,7 @@ public class ItemKyGuiBuy : MonoBehaviour
             // Listings not for sale read "no buyer looking"; for-sale listings with no seller name
             // show the shop name.
             salerName.text = data.isSell ? (data.Saler == null || string.IsNullOrEmpty(data.Saler.Name) ? "Kỳ giới shop": data.Saler.Name ): "Không có người tìm mua";
-            number.text = "x" + data.nCount;
+            number.text = "x" + data.Number;
             price.text = data.Price.ToString();
             //item nap
             if (data.playerValueablePB.IsEquip == null)

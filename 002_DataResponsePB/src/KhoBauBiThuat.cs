@@ -36,7 +36,7 @@ public class KhoBauBiThuat : PopupBase
         // values are written whichever path tears the popup down.
         UserData.Instance.Vequay = GameData.Instance.Item_Veu;
         UserData.Instance.Vequay10 = GameData.Instance.Item_Veu10;
-        UiManager.Instance.CloseUIByTimeLine(base.gameObject);
+        base.Close();
     }
 
     public override void Dispose()
@@ -53,7 +53,7 @@ public class KhoBauBiThuat : PopupBase
         // tab is built in Show.
         foreach (var slot in itemSlotUis)
         {
-            slot.Init(0, 0);
+            slot.InitShowSmallInfo(0, 0);
         }
         Get_KhoBuuBiThuatJson();
         // Starts the same re-enable coroutine a roll uses, so both roll buttons are reset and
@@ -197,7 +197,7 @@ public class KhoBauBiThuat : PopupBase
 
         KhoBauBiThuatInfoJson infos = khoBauBiThuatInfoJsons[index];
 
-        Sprite iconRoll = GameController.Instance.ui_Manager.IG_ListPrefab.listitem[infos.iconBtn];
+        Sprite iconRoll = ResourceManager.IconItem(infos.iconBtn.ToString());
         IconRoll1.sprite = iconRoll;
         IconRoll10.sprite = iconRoll;
         idVongQuay = infos.id;
@@ -208,7 +208,7 @@ public class KhoBauBiThuat : PopupBase
         for (var i=0;i<itemSlotUis.Count;i++)
         {
             ItemSlotUI itemSlotUI = itemSlotUis[i];
-            itemSlotUI.Init(infos.itemId[i],infos.itemValue[i]);
+            itemSlotUI.InitShowSmallInfo(infos.itemId[i],infos.itemValue[i]);
             
         }
     }
@@ -226,7 +226,7 @@ public class KhoBauBiThuat : PopupBase
             {
 
 
-                if (GameData.Instance.Item_GoldTownMoney >= UserData.Instance.PriceVequay10)
+                if (GameManager.Instance._myInventory.MoneyGold >= UserData.Instance.PriceVequay10)
                 {
                     AudioController.Instance.PlaySoundMoney(IA_Sounds.DropGold);
                     // Only the ten-roll sends a negative TaxGold; the single roll checks the
@@ -246,7 +246,7 @@ public class KhoBauBiThuat : PopupBase
             {
 
 
-                if (GameData.Instance.Item_GoldTownMoney >= UserData.Instance.PriceVequay)
+                if (GameManager.Instance._myInventory.MoneyGold >= UserData.Instance.PriceVequay)
                 {
                     AudioController.Instance.PlaySoundMoney(IA_Sounds.DropGold);
                 }

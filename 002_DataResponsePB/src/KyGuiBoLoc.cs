@@ -275,7 +275,7 @@ public class KyGuiBoLoc : MonoBehaviour
         popupKyGui.tabBuy.typeShow = typeShow;
         typeSort = _typeSort;
         Debug.LogError("idSort" + idSort + "qualitysort" + qualitysort + "typeSort" + typeSort);
-        JsonUtility.CallOutServerProcess(NetworkDefine.MSGID.KY_GUI_TAB_BUY_REQUEST);
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.SHOP_KI_GUI_SEVER);
     }
 
     /// <summary>
@@ -311,7 +311,7 @@ public class KyGuiBoLoc : MonoBehaviour
     void Onclick_Accecp()
     {
         btnAccecp.interactable = false;
-        UiManager.Instance.CreateMessage("Hãy nạn kim cương hợp lệ và bắt đầu tìm kiếm !");
+        CanvasNotice.Instance.ShowTextNotice("Hãy nạn kim cương hợp lệ và bắt đầu tìm kiếm !");
     }
 
     void Onclick_Deny()

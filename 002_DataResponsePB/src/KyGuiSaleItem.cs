@@ -154,8 +154,8 @@ public class KyGuiSaleItem : MonoBehaviour
         itemKiGuiPB = data;
         id = data.Id;
 
-        itemName.text = data.playerStaticPB.Name;
-        number.text = "x" + data.nCount;
+        itemName.text = data.Name;
+        number.text = "x" + data.Number;
         price.text = data.Price.ToString();
         // The old countdown binding is removed before a new one is added, since pooled rows are
         // reused for other listings.
