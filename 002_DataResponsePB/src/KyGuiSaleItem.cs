@@ -154,7 +154,7 @@ public class KyGuiSaleItem : MonoBehaviour
         itemKiGuiPB = data;
         id = data.Id;
 
-        itemName.text = data.Name;
+        itemName.text = data.playerStaticPB.Name;
         number.text = "x" + data.Number;
         price.text = data.Price.ToString();
         // The old countdown binding is removed before a new one is added, since pooled rows are
