@@ -239,14 +239,6 @@ public class AudioManager : MonoBehaviour
     {
     }
 
-    /// <summary>
-    /// Plays the UI effect clip at index in audioSimpleEfxUIList once.
-    /// </summary>
-    public void PlayEventSound_Static(int index)
-    {
-        Play1Time(audioSimpleEfxUIList[index]);
-    }
-
     public void AddClickUI(Button button)
     {
     }

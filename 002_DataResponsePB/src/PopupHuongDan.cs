@@ -28,7 +28,7 @@ public class HuongDanClickableText : MonoBehaviour, IPointerClickHandler
         {
             InitAction(() =>
             {
-                EventSubscriptions.PlayEventSound_Static(8);
+                AudioManager.PlayEventSound_Static(8);
                 uiManager.ShowPopupHelp(new PopupHelpData
                 {
                     Title = gameObject.name,

@@ -177,7 +177,7 @@ public class PopupInfoDeTu : PopupBase
         // closes.
         if (currentDetuData != null) currentDetuData.state = (int)Enum_StateDeTu.TAN_CONG;
         SetupDataUeTho();
-        AudioManager.Instance.PlayEventSound_Static(19);
+        AudioManager.PlayEventSound_Static(19);
     }
 
     private void Onclick_SetUeThoDef()
@@ -185,7 +185,7 @@ public class PopupInfoDeTu : PopupBase
         _currentState = Enum_StateDeTu.BAO_VE;
         if (currentDetuData != null) currentDetuData.state = (int)Enum_StateDeTu.BAO_VE;
         SetupDataUeTho();
-        AudioManager.Instance.PlayEventSound_Static(19);
+        AudioManager.PlayEventSound_Static(19);
     }
 
     private void Onclick_SetUeThoFollow()
@@ -193,7 +193,7 @@ public class PopupInfoDeTu : PopupBase
         _currentState = Enum_StateDeTu.DI_THEO;
         if (currentDetuData != null) currentDetuData.state = (int)Enum_StateDeTu.DI_THEO;
         SetupDataUeTho();
-        AudioManager.Instance.PlayEventSound_Static(19);
+        AudioManager.PlayEventSound_Static(19);
     }
 
     private void Onclick_SetUeThoHopThe()
@@ -201,7 +201,7 @@ public class PopupInfoDeTu : PopupBase
         _currentState = Enum_StateDeTu.HOP_THE;
         if (currentDetuData != null) currentDetuData.state = (int)Enum_StateDeTu.HOP_THE;
         SetupDataUeTho();
-        AudioManager.Instance.PlayEventSound_Static(19);
+        AudioManager.PlayEventSound_Static(19);
     }
 
     private void Onclick_SetUeThoVeNha()
@@ -209,6 +209,6 @@ public class PopupInfoDeTu : PopupBase
         _currentState = Enum_StateDeTu.VE_NHA;
         if (currentDetuData != null) currentDetuData.state = (int)Enum_StateDeTu.VE_NHA;
         SetupDataUeTho();
-        AudioManager.Instance.PlayEventSound_Static(19);
+        AudioManager.PlayEventSound_Static(19);
     }
 }
