@@ -22,6 +22,24 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 
 	public void SendJoinMapById(int idMap, int typeMap = 1) {
 	}
+
+	/// <summary>The local player's position while it moves (UPDATE_POSTION).</summary>
+	public void SendPositionUpdate(Vector2 pos) {
+		NetworkManager.Instance.SendOut(new UpdatePosPB { idPlayer = GetMyId(), Cx = pos.x, Cy = pos.y }, NetworkManager.GameServerTarget, CMDClient.UPDATE_POSTION);
+	}
+
+	/// <summary>The local player's position when it stops (POSITION_IDLE).</summary>
+	public void SendPositionStatic(Vector2 pos) {
+		NetworkManager.Instance.SendOut(new UpdatePosPB { idPlayer = GetMyId(), Cx = pos.x, Cy = pos.y }, NetworkManager.GameServerTarget, CMDClient.POSITION_IDLE);
+	}
+
+	/// <summary>
+	/// A teleport to pos (TELE_POS, the message PlayerHandleTepeport reads back). UpdatePosPB has
+	/// no field for the caller's teleport sign, so it is not sent.
+	/// </summary>
+	public void SendTeleport(Vector2 pos, long id, int sign) {
+		NetworkManager.Instance.SendOut(new UpdatePosPB { idPlayer = id, Cx = pos.x, Cy = pos.y }, NetworkManager.GameServerTarget, CMDClient.TELE_POS);
+	}
 	//-------------------------------Target--------------------------------------
 	public bool IsOnClickFocus(OnClickTarget target) {
 		// Focus state is owned by OnClickManager; this only forwards the question, so the answer

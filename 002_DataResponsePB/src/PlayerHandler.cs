@@ -109,7 +109,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         {
             // The local player reports its position before velocity and input are cleared, so the
             // server has the position at the moment control was lost.
-            IOServerManager.Instance.SendPositionUpdate(transform.position);
+            GameManager.Instance.SendPositionUpdate(transform.position);
         }
         FrameInput = default;
         _rb.velocity = resetVelocity ? Vector2.zero : _rb.velocity;
@@ -147,7 +147,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     /// </summary>
     public virtual void ReturnControl()
     {
-        if (_parent.isMe)
+        if (_isMe)
         {
             this.SyncHeldInputAfterControlRestored();
         }
@@ -494,10 +494,10 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
             return;
         }
 
-        var localId = NetworkClient.active && Player.Local != null ? Player.Local.id : -1L;
+        var localId = SocketManager.Instance.IsConnceted && GameManager.Instance.MyPlayerRef != null ? GameManager.Instance.GetMyId() : -1L;
         // Only the local player's handler shows the queue. Others are reset every frame so no
         // stale data remains.
-        if (localId < 0L || ParentID != localId)
+        if (localId < 0L || GetID() != localId)
         {
             _attackQueueDebug = default;
             return;
@@ -911,9 +911,9 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         if (hit2)
         {
             // Which do target
-            if (this.GetID() == Player.Local.id)
+            if (this.GetID() == GameManager.Instance.GetMyId())
             {
-                IOServerManager.Instance.SendPositionUpdate(pos);
+                GameManager.Instance.SendPositionUpdate(pos);
             }
             else
             {
@@ -945,9 +945,9 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
                 var newPos = pos;
                 newPos.y += heightSide;
                 // which do target
-                if (this.GetID() == Player.Local.id)
+                if (this.GetID() == GameManager.Instance.GetMyId())
                 {
-                    IOServerManager.Instance.SendPositionUpdate(newPos);
+                    GameManager.Instance.SendPositionUpdate(newPos);
                 }
                 else
                 {
@@ -971,8 +971,8 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     /// also drops out of flight outside the sea, war zones and radar zones, and when not
     /// auto-farming.
     /// </summary>
-    protected virtual bool ShouldDismountFly => (FrameInput.FlyUp || !Player.Local.currentMap.under_sea && this.GetID() == Player.Local.id && !WeatherManager.Instance.CheckWarZone(transform.position.x)
-&& !MapConfig.checkRadarZone(Player.Local.currentMap.ItemID, transform.position.x)
+    protected virtual bool ShouldDismountFly => (FrameInput.FlyUp || !GameManager.Instance.MyPlayerRef.currentMap.under_sea && this.GetID() == GameManager.Instance.GetMyId() && !WeatherManager.Instance.CheckWarZone(transform.position.x)
+&& !MapConfig.checkRadarZone(GameManager.Instance.MyPlayerRef.currentMap.ItemID, transform.position.x)
     && !AutoFarmController.Instance.IsAutoFarming()
     )
 && IsFlying;
@@ -1522,7 +1522,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     }
     public bool IsDie()
     {
-        return _parent.flag == 4 || _parent.flag == 12;
+        return _parent.IsDie;
     }
     public bool IsPK()
     {
@@ -1546,27 +1546,27 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         _lastPosSend = transform.position;
         _isSendedIdle = true;
 
-        if (NetworkClient.active)
+        if (SocketManager.Instance.IsConnceted)
         {
-            IOServerManager.Instance.SendPositionStatic(this.transform.position);
+            GameManager.Instance.SendPositionStatic(this.transform.position);
         }
 
     }
 
     public void SendTeleport()
     {
-        if (NetworkClient.active)
+        if (SocketManager.Instance.IsConnceted)
         {
-            IOServerManager.Instance.SendTeleport(this.transform.position, this.id, this.int_signTeleport);
+            GameManager.Instance.SendTeleport(this.transform.position, GetID(), this.int_signTeleport);
         }
     }
     private void OnSelect()
     {
-        _onClickTarget.OnSelect();
+        _onClickTarget.OnClickSelect();
     }
     public void OffSelected()
     {
-        _onClickTarget.OffSelect();
+        _onClickTarget.Unselect();
     }
     #endregion
 
@@ -1580,12 +1580,12 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         _parent = obj;
 
         // Offline, only the parent is stored.
-        if (NetworkClient.active == false)
+        if (SocketManager.Instance.IsConnceted == false)
         {
             return;
         }
 
-        if (ParentID != Player.Local.id)
+        if (GetID() != GameManager.Instance.GetMyId())
         {
             VFXJoinDust.SetActive(true);
             VFXFlyDust.SetActive(true);
@@ -1593,13 +1593,13 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         }
         else
         {
-            IngameManager.Instance.skillController.OnSelectedByClick(ParentID);
-            Player.Local.GetFollowHandler().Init(PlayerStats.MaxSpeed, FollowPosition.Front);
+            IngameManager.Instance.skillController.OnSelectedByClick(GetID());
+            GameManager.Instance.MyPlayerRef.GetFollowHandler().Init(PlayerStats.MaxSpeed, FollowPosition.Front);
         }
     }
     public long GetID()
     {
-        return _parent.id;
+        return _parent.GetPlayerID();
     }
     public void Dispose()
     {
@@ -1607,13 +1607,13 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         // frame, so the code below still runs.
         DOTween.Kill(this);
         Destroy(gameObject);
-        if (NetworkClient.active == false)
+        if (SocketManager.Instance.IsConnceted == false)
         {
             return;
         }
-        if (ParentID == Player.Local.id)
+        if (GetID() == GameManager.Instance.GetMyId())
         {
-            Player.Local.GetFollowHandler().Dispose();
+            GameManager.Instance.MyPlayerRef.GetFollowHandler().Dispose();
         }
     }
 
@@ -1649,7 +1649,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     public int GetIdFlag()
     {
         // The last digit of the id. Example: 1234 gives 4.
-        return this.id.ToString().Last() - '0';
+        return GetID().ToString().Last() - '0';
     }
 
     #endregion
@@ -1726,5 +1726,5 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     /// <summary>
     /// Falls back from the parent's HeType to the prefab type, then to 0.
     /// </summary>
-    public int GetHeType() => this.ParentBase?.HeType ?? this.prefabData?.Type ?? 0;
+    public int GetHeType() => _parent?.HeType ?? this.prefabData?.Type ?? 0;
 }
