@@ -108,17 +108,17 @@ public class EnemyManager : List<Enemy>
         if (enemyInfo == null)
             return false;
         pp.Name = enemyInfo.NameMonster;
-        pp.HP = enemyInfo.Hp;
+        pp.HeathPointMax = enemyInfo.Hp;
         pp.ScaleSpeedAttack = enemyInfo.PercentScaleSpeedAtk;
         pp.VoiceType = enemyInfo.VoiceType;
         pp.Trap = enemyInfo.IsTrap;
-        pp.SkinEnemy = enemyInfo.SkinEnemy;
+        pp.SkinID = enemyInfo.spinId;
         // Each tier adds one level. For example, Tier 3 calls AddLV three times.
         for (int i = 0; i < enemyInfo.Tier; i++)
         {
             pp.AddLV();
         }
-        if (pp.Idx == 15)
+        if (pp.IdType == 15)
         {
             Debug.Log("Tạo Mimic");
         }
@@ -180,7 +180,7 @@ public class EnemyManager : List<Enemy>
         Enemy enemy = null;
         if (CheckExists(pb.idInMap) == false)
         {
-            if (CreateEnemy(new EnemyProperties(Client.Auth.MyId,
+            if (CreateEnemy(new EnemyProperties(GameManager.Instance.GetMyId(),
                                                pb.idInMap,
                                                pb.IdPos,
                                                (int)pb.PosTarget.X,
@@ -464,7 +464,7 @@ public class EnemyManager : List<Enemy>
         for (int i = 0; i < count; i++)
         {
             Enemy enemy = this[i];
-            float disFromTarget = Vector2.Distance(enemy.transform.position, _parent.PlayerPos.MyPosOnWorld);
+            float disFromTarget = Vector2.Distance(enemy.transform.position, _parent.MyPlayerObject.transform.position);
             if (disFromTarget >= 40)
             {
                 enemy.OnEnemyDie();

@@ -98,7 +98,7 @@ public class OnClickManager
 		// A selection is applied only with a usable id, or with player data, and with FullMap set.
 		// Either way the subscribers below still receive data, including default when the
 		// selection is cleared.
-		if ((id != -1 || data.PlayerChannel != null) && data.FullMap != null)
+		if ((id != -1 || data.TypeTarget == TypeTarget.Player) && data.FullMap != null)
 		{
 			// Clears the previous target first, so off-target subscribers always fire before the
 			// new selection is stored.
@@ -171,12 +171,12 @@ public class OnClickManager
 
 	public bool TargetIsPlayer()
 	{
-		return _infoTargetCurrent.PlayerChannel != null; // có đc chọn
+		return _infoTargetCurrent.TypeTarget == TypeTarget.Player; // có đc chọn
 	}
 
 	public bool TargetIsEnemy()
 	{
-		return _infoTargetCurrent.MonsterChannel != null;
+		return _infoTargetCurrent.TypeTarget == TypeTarget.Enemy;
 	}
 
 	/// <summary>
@@ -188,15 +188,15 @@ public class OnClickManager
 		// check xem thằng target còn sống ko
 		ulong? hp = null;
 
-		if (_infoTargetCurrent.PlayerChannel != null)
+		if (TargetIsPlayer())
 		{
 			// target là player
-			hp = _infoTargetCurrent.PlayerChannel.HpCur;
+			hp = (ulong)_infoTargetCurrent.CurrentHp;
 		}
-		else if (_infoTargetCurrent.MonsterChannel != null)
+		else if (TargetIsEnemy())
 		{
 			// target là monster
-			hp = _infoTargetCurrent.MonsterChannel.HpCur;
+			hp = (ulong)_infoTargetCurrent.CurrentHp;
 		}
 		else
 		{
@@ -228,12 +228,12 @@ public class OnClickManager
 	{
 		if (TargetIsPlayer())
 		{
-			return _infoTargetCurrent.PlayerChannel.GetDisplayName();
+			return _infoTargetCurrent.TargetName;
 		}
 
 		if (TargetIsEnemy())
 		{
-			return _infoTargetCurrent.MonsterChannel.GetDisplayName();
+			return _infoTargetCurrent.TargetName;
 		}
 
 		return "";
@@ -256,7 +256,7 @@ public class OnClickManager
 
 		if (TargetIsPlayer())
 		{
-			return _infoTargetCurrent.PlayerChannel.transform;
+			return _playerManager.GetTransformPlayer(_idTargetSelecting);
 		}
 		else if (TargetIsEnemy())
 		{
@@ -282,7 +282,7 @@ public class OnClickManager
 
 	public bool TargetIsPlayerPk()
 	{
-		return CoTheTanCongMucTieu() && _infoTargetCurrent.PlayerChannel != null;
+		return CoTheTanCongMucTieu() && TargetIsPlayer();
 	}
 
 	public bool AutoOnClickPlayerPkNear()
@@ -291,7 +291,7 @@ public class OnClickManager
 
 		if (onclickTargetMedicine != null)
 		{
-			OnClickSelectTarget(onclickTargetMedicine._targetUIInfo, onclickTargetMedicine._id);
+			OnClickSelectTarget(onclickTargetMedicine._targetUIInfo, onclickTargetMedicine.TargetId);
 			return true;
 		}
 		return false;
@@ -391,9 +391,9 @@ public class OnClickManager
 
 			// OnClick has already run on the PvE pick before this boss check, even if a player
 			// target is chosen later.
-			if (_ueThoManager.CheckUeThoIsBoss(onClickTargetPve._id) == true)
+			if (_ueThoManager.CheckUeThoIsBoss(onClickTargetPve.TargetId) == true)
 			{
-				OnClickSelectTarget(onClickTargetPve._targetUIInfo, onClickTargetPve._id);
+				OnClickSelectTarget(onClickTargetPve._targetUIInfo, onClickTargetPve.TargetId);
 				return;
 			}
 		}
@@ -402,7 +402,7 @@ public class OnClickManager
 		{
 			if (onClickTargetPve != null)
 			{
-				OnClickSelectTarget(onClickTargetPve._targetUIInfo, onClickTargetPve._id);
+				OnClickSelectTarget(onClickTargetPve._targetUIInfo, onClickTargetPve.TargetId);
 				return;
 			}
 			else
@@ -420,7 +420,7 @@ public class OnClickManager
 		{
 			onClickTargetPvpFocus.OnClick();
 
-			OnClickSelectTarget(onClickTargetPvpFocus._targetUIInfo, onClickTargetPvpFocus._id);
+			OnClickSelectTarget(onClickTargetPvpFocus._targetUIInfo, onClickTargetPvpFocus.TargetId);
 
 			return;
 		}
@@ -431,7 +431,7 @@ public class OnClickManager
 		{
 			// Here the target is selected before OnClick runs, the reverse of the focus branch
 			// above.
-			this.OnClickSelectTarget(onClickTargetPvpJustNearMe._targetUIInfo, onClickTargetPvpJustNearMe._id);
+			this.OnClickSelectTarget(onClickTargetPvpJustNearMe._targetUIInfo, onClickTargetPvpJustNearMe.TargetId);
 			onClickTargetPvpJustNearMe.OnClick();
 
 			return;
@@ -440,7 +440,7 @@ public class OnClickManager
 
 		if (onClickTargetPve != null)
 		{
-			OnClickSelectTarget(onClickTargetPve._targetUIInfo, onClickTargetPve._id);
+			OnClickSelectTarget(onClickTargetPve._targetUIInfo, onClickTargetPve.TargetId);
 			return;
 		}
 		else
@@ -455,7 +455,7 @@ public class OnClickManager
 	public void ClickFindPlayerByButton(Vector2 posMyPlayer)
 	{
 		// TH2: Player lấy theo tag cho biết mình đã chọn thằng nào chưa
-		if (_infoTargetCurrent.PlayerChannel != null)
+		if (TargetIsPlayer())
 		{
 			OnClickTarget onclickTargetMedicine = null;
 			float calcPlayerDieMin;
@@ -590,7 +590,7 @@ public class OnClickManager
 
 			if (onclickTargetMedicine != null)
 			{
-				OnClickSelectTarget(onclickTargetMedicine._targetUIInfo, onclickTargetMedicine._id);
+				OnClickSelectTarget(onclickTargetMedicine._targetUIInfo, onclickTargetMedicine.TargetId);
 			}
 			else
 			{
@@ -612,7 +612,7 @@ public class OnClickManager
 				OnClickTarget obj = UeThoGetObjAttackNearPlayer(_parent.GetPosPlayerMyOwner(), TypeTarget.None, 100, true);
 				if (obj != null)
 				{
-					OnClickSelectTarget(obj._targetUIInfo, obj._id);
+					OnClickSelectTarget(obj._targetUIInfo, obj.TargetId);
 				}
 				else
 				{
@@ -620,7 +620,7 @@ public class OnClickManager
 					{
 						case Enum_OnClickAutoInPvPForce.Warman:
 							if (_parent._boss != null)
-								OnClickSelectTarget(this._parent._boss._targetUIInfo, this._parent._boss._id);
+								OnClickSelectTarget(this._parent._boss._targetUIInfo, this._parent._boss.TargetId);
 							else
 							{
 								OnClickSelectTarget(default, -1);
@@ -631,7 +631,7 @@ public class OnClickManager
 						case Enum_OnClickAutoInPvPForce.Wizard:
 						default:
 							if (this._parent._boss != null)
-								OnClickSelectTarget(this._parent._boss._targetUIInfo, this._parent._boss._id);
+								OnClickSelectTarget(this._parent._boss._targetUIInfo, this._parent._boss.TargetId);
 							else
 							{
 								OnClickSelectTarget(default, -1);
@@ -752,7 +752,7 @@ public class OnClickManager
 
 				if (onclickTargetMedicine != null)
 				{
-					OnClickSelectTarget(onclickTargetMedicine._targetUIInfo, onclickTargetMedicine._id);
+					OnClickSelectTarget(onclickTargetMedicine._targetUIInfo, onclickTargetMedicine.TargetId);
 				}
 				else
 				{
@@ -762,7 +762,7 @@ public class OnClickManager
 							OnClickTarget obj = UeThoGetObjAttackNearPlayer(_parent.GetPosPlayerMyOwner(), TypeTarget.None, 100, true);
 							if (obj != null)
 							{
-								OnClickSelectTarget(obj._targetUIInfo, obj._id);
+								OnClickSelectTarget(obj._targetUIInfo, obj.TargetId);
 							}
 							else if (_enemyManager.EnemyMonsterNonBoss.Count > 0)
 							{
@@ -800,7 +800,7 @@ public class OnClickManager
 
 			if (onclickTargetPve != null)
 			{
-				OnClickSelectTarget(onclickTargetPve._targetUIInfo, onclickTargetPve._id);
+				OnClickSelectTarget(onclickTargetPve._targetUIInfo, onclickTargetPve.TargetId);
 				return;
 			}
 			if (this._enemyManager.EnemyBoss.Count > 0)
@@ -826,7 +826,7 @@ public class OnClickManager
 
 			if (onclickTargetPve != null)
 			{
-				OnClickSelectTarget(onclickTargetPve._targetUIInfo, onclickTargetPve._id);
+				OnClickSelectTarget(onclickTargetPve._targetUIInfo, onclickTargetPve.TargetId);
 				return;
 			}
 			if (this._enemyManager.EnemyBoss.Count > 0)
@@ -895,7 +895,7 @@ public class OnClickManager
 			{
 				// HpCurMax is read from the stored player data, while HpCur comes from the new
 				// value.
-				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(newValue, _infoTargetCurrent._playerChannel._pb.HpCurMax, false);
+				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(newValue, _infoTargetCurrent.MaxHp, false);
 				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetTypeAndCalorMainUI();
 				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetTitleUI();
 			}
@@ -910,7 +910,7 @@ public class OnClickManager
 			// nếu vẫn đang focus
 			if (idPlayer == _idTargetSelecting)
 			{
-				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(_infoTargetCurrent._playerChannel._pb.HpCur, newValue, false);
+				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(_infoTargetCurrent.CurrentHp, newValue, false);
 			}
 		}
 	}
@@ -958,7 +958,7 @@ public class OnClickManager
 			else
 			{
 				// is alive
-				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(newValue, _infoTargetCurrent.MonsterChannel.EnemyHpCurMax, false);
+				UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(newValue, _infoTargetCurrent.MaxHp, false);
 			}
 		}
 	}
@@ -969,7 +969,7 @@ public class OnClickManager
 		// nếu vẫn đang focus
 		if (id == _idTargetSelecting)
 		{
-			UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(_infoTargetCurrent.MonsterChannel.EnemyHpCur, newValue, false);
+			UiManager.Instance.PlayerTargetInfoUI.SetInfoTargetBarHpMp(_infoTargetCurrent.CurrentHp, newValue, false);
 		}
 	}
 
@@ -1000,7 +1000,7 @@ public class OnClickManager
 		if (onClickTarget != null)
 		{
 			onClickTarget.OnClick();
-			OnClickSelectTarget(onClickTarget._targetUIInfo, onClickTarget._id);
+			OnClickSelectTarget(onClickTarget._targetUIInfo, onClickTarget.TargetId);
 		}
 		else
 		{
