@@ -75,7 +75,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         // The edge array order is top, bottom, left, right, and every index below relies on this
         // layout of four.
         EdgeOutSide objTop = _edgeOutside[0], objBtm = _edgeOutside[1], objLeft = _edgeOutside[2], objRight = _edgeOutside[3];
-        if (Main.Data.mapData.GetMapByID(_mapId, out MapInfo map))
+        if (_parent.MapInfos.TryGetValue(_mapId, out MapInfo map))
         {
             CacheMissionAreas();
             if (_useDayNight)

@@ -1353,11 +1353,11 @@ public class MyInventory
                     return amount;
                 
                 case 666:
-                    amount = _parent.Inventory._listResource[ItemState.TUI_DO].ContainsKey((int) ItemType.VatPham) ? _parent.Inventory._listResource[ItemState.TUI_DO][(int) ItemType.VatPham] : 0;
+                    amount = _parent.MyInventoryRef._listResource[ItemState.TUI_DO].ContainsKey((int) ItemType.VatPham) ? _parent.MyInventoryRef._listResource[ItemState.TUI_DO][(int) ItemType.VatPham] : 0;
                     return amount;
                 
                 case 693:
-                    amount = _parent.Inventory._listResource[ItemState.TUI_DO].ContainsKey((int) ItemType.TuiDuaLeo) ? _parent.Inventory._listResource[ItemState.TUI_DO][(int) ItemType.TuiDuaLeo] : 0;
+                    amount = _parent.MyInventoryRef._listResource[ItemState.TUI_DO].ContainsKey((int) ItemType.TuiDuaLeo) ? _parent.MyInventoryRef._listResource[ItemState.TUI_DO][(int) ItemType.TuiDuaLeo] : 0;
                     return amount;
                 
                 default:
