@@ -433,6 +433,8 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	/// The own player's scene object (its handler's object); null while no player is held.
 	/// </summary>
 	public GameObject MyPlayerObject => _myPlayer?.GetTransform()?.gameObject;
+	/// <summary>The own player's position in the map (OnClickManager searches targets around it).</summary>
+	public Vector2 GetPosPlayerMyOwner() => MyPlayerObject.transform.position;
 	/// <summary>
 	/// Returns the held CheckVar; the members below forward to another singleton's Instance and
 	/// keep no reference of their own.
