@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
-using DataUtils;
 using DG.Tweening;
-using Logger;
-using MoreMountains.Tools;
 using Newtonsoft.Json;
-using SuperMagic;
-using UI_MainGame;
 using UnityEngine;
 using UnityEngine.Events;
 using Random = UnityEngine.Random;
@@ -149,7 +144,7 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         {
             // targetPos here still holds the value from the previous life or the default, not this
             // spawn's first target.
-            FunctionUtils.RotationObjImmediate(transform, targetPos.x);
+            Utilities.RotationObjImmediate(transform, targetPos.x);
         }
         
 
@@ -166,7 +161,7 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         // Boss spawn icon, shown after a 1.5s delay.
         if (_parent.prop.Behavior == RpcFake.BEHAVIOR_BOSS_SPAWN)
         {
-            MultiThread.ExecuteWithDelay(1.5f, () =>
+            DOVirtual.DelayedCall(1.5f, () =>
             {
                 // The delayed callback can outlive the object; the Unity null check skips the icon
                 // once it is destroyed.
@@ -212,7 +207,7 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         if (_visual != null)
             _visual.Dispose();
         // The pool return comes last, after visuals are released.
-        FunctionUtils.ReturnObject(_parent);
+        JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(_parent);
     }
 
     // ================= UPDATE MOVE ================= 
@@ -469,7 +464,7 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         // Skins 53 and 54 on normal enemies take a separate swap path. That path finishes the old
         // skin's effect and parents to transform instead of _transform.
         if ((_visual != null) &&
-            (_visual.GetTypeEnemy() == TypeEnemy.enemyNormal) &&
+            (_visual.GetTypeEnemy() == TypeEnemy.CommonEnemy) &&
             (skinId == 54 || skinId == 53) &&
             skinId != _visual.GetSkinId())
         {
@@ -508,9 +503,19 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         return _isDie;
     }
 
+    /// <summary>
+    /// Called by EnemyVisual once the die animation plays: the dead enemy takes no more clicks or
+    /// hits until Init readies it again.
+    /// </summary>
+    public void Deactive()
+    {
+        _onClickTarget.enabled = false;
+        _col.enabled = false;
+    }
+
     public virtual void HandleFlip(bool faceLeft)
     {
-        FunctionUtils.RotationObjImmediate(this.transform, faceLeft ? 1 : -1);
+        Utilities.RotationObjImmediate(this.transform, faceLeft ? 1 : -1);
     }
 
     /// <summary>
@@ -726,9 +731,9 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         float travelX = pos.x - prevX;
         // The small dead zone keeps pure vertical pushes from changing facing.
         if (travelX < -1e-4f)
-            FunctionUtils.RotationObjImmediate(_transform, -1);
+            Utilities.RotationObjImmediate(_transform, -1);
         else if (travelX > 1e-4f)
-            FunctionUtils.RotationObjImmediate(_transform, 1);
+            Utilities.RotationObjImmediate(_transform, 1);
     }
 
     // ================= STOP WALK NEAR PLAYER =================
@@ -742,8 +747,8 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         // active player the result is never near.
         if (_localPlayerTransform == null || !_localPlayerTransform.gameObject.activeInHierarchy)
         {
-            _localPlayerTransform = GameSessionManager.Instance != null
-                ? GameSessionManager.Instance.CurrentPlayerShowTransform
+            _localPlayerTransform = GameManager.Instance != null
+                ? GameManager.Instance.MyPlayerRef?.GetTransform()
                 : null;
 
             if (_localPlayerTransform == null || !_localPlayerTransform.gameObject.activeInHierarchy)

@@ -88,22 +88,15 @@ public partial class EnemyVisual : UnitRenderer
     }
 
     /// <summary>
-    /// Reads data[1] as a type id parsed from its string form and data[2] as a long code; when
-    /// data[2] is present it wins over data[1]. With fewer than two entries _idType becomes 0, and
-    /// a data[1] whose text is not an integer makes int.Parse throw.
+    /// EnemyHandle.Init passes the enemy's TypeEnemy, its skin id and itself, in that order.
     /// </summary>
     public override void Init(params object[] data)
     {
-        base.Init(data);
+        _handle = (EnemyHandle)data[2];
+        _idType = (long)(TypeEnemy)data[0];
 
-        var typeObj = data.Length > 1 ? data[1] : null;
-        var codeObj = data.Length > 2 ? data[2] : null;
-        var idTypeInt = 0;
-        if (typeObj != null) idTypeInt = int.Parse(typeObj.ToString());
-        _idType = codeObj != null ? (long)codeObj : idTypeInt;
-
-        _IdInMap = this.Handle.Property.GetEnemyInMapdefId();
-        _skinId = this.Handle.Property.SkinId;
+        _IdInMap = (int)_handle.GetIdInMap();
+        _skinId = Convert.ToInt32(data[1]);
 
         EnsureChatBubble();
 
@@ -128,9 +121,9 @@ public partial class EnemyVisual : UnitRenderer
             this._spineFxBehind.Initialize(true);
         }
 
-        if (this.targetVisual != null)
+        if (this._spine != null)
         {
-            SkeletonAnimation skeletonAnimation = this.targetVisual.skeletonAnimation;
+            SkeletonAnimation skeletonAnimation = this._spine;
             if (skeletonAnimation != null)
             {
                 skeletonAnimation.Initialize(false);
@@ -146,21 +139,19 @@ public partial class EnemyVisual : UnitRenderer
             }
         }
 
-        // When no skin is recorded, the SkeletonAnimation found in children is adopted and its
-        // current skin is taken as the default.
-        if (this.targetVisual != null && this.targetVisual.skin == null)
+        // When no skeleton is set, the SkeletonAnimation found in children is adopted.
+        if (this._spine == null)
         {
-            SkeletonAnimation componentInChildren = this.targetVisual.GetComponentInChildren<SkeletonAnimation>();
+            SkeletonAnimation componentInChildren = this.GetComponentInChildren<SkeletonAnimation>();
             if (componentInChildren != null)
             {
-                this.targetVisual.skeletonAnimation = componentInChildren.gameObject.GetComponent<SkeletonAnimation>();
-                this.targetVisual.skin = this.targetVisual.skeletonAnimation.skeleton.Skin;
+                this._spine = componentInChildren.gameObject.GetComponent<SkeletonAnimation>();
             }
         }
 
-        if (this.targetVisual != null)
+        if (this._spine != null)
         {
-            SkeletonAnimation skeletonAnimation2 = this.targetVisual.skeletonAnimation;
+            SkeletonAnimation skeletonAnimation2 = this._spine;
             if (skeletonAnimation2 != null)
             {
                 skeletonAnimation2.state.TimeScale = 1f;
@@ -180,7 +171,7 @@ public partial class EnemyVisual : UnitRenderer
 
     /// <summary>
     /// Teardown order: stop the freeze coroutine, clear the lock, kill tweens and detach Spine
-    /// callbacks before the references are nulled, because each of those steps reads targetVisual.
+    /// callbacks before the references are nulled, because each of those steps reads _spine.
     /// The GameObject is destroyed last.
     /// </summary>
     public override void Dispose()
@@ -191,29 +182,29 @@ public partial class EnemyVisual : UnitRenderer
         }
 
         this.ResetAnimationLock();
-        this.DoKill();
+        this.Kill();
         this.UnsubscribeSpineAnimationCallbacks();
-        if (this.targetVisual != null)
+        if (this._spine != null)
         {
-            this.targetVisual.visualManager = null;
+            this._spine.visualManager = null;
         }
-        if (this.targetVisual != null)
+        if (this._spine != null)
         {
-            SkeletonAnimation skeletonAnimation = this.targetVisual.skeletonAnimation;
+            SkeletonAnimation skeletonAnimation = this._spine;
             if (skeletonAnimation != null)
             {
                 skeletonAnimation.Initialize(false);
             }
         }
-        this.targetVisual = null;
+        this._spine = null;
         this.touchZone = null;
         this._selectArrow = null;
         this._spineFxFront = null;
         this._spineFxBehind = null;
         this.handle = null;
         this._handle = null;
-        base.OnCompleted = null;
-        base.VisualCompleted = null;
+        this.OnCompleted = null;
+        this.VisualCompleted = null;
         this.IsActiveSkinNew = false;
         UnityEngine.Object.Destroy(base.gameObject);
     }
@@ -276,7 +267,7 @@ public partial class EnemyVisual : UnitRenderer
     {
         if (_isAnimationLocked)
         {
-            if (state == StateAnimEnemy.DIE)
+            if (state == StateAnimEnemy.die)
             {
                 QueuePendingAnim(state, loop);
                 return;
@@ -289,7 +280,7 @@ public partial class EnemyVisual : UnitRenderer
                 return;
             }
 
-            if (state != StateAnimEnemy.ATTACK && state != StateAnimEnemy.ATTACK_ULTI)
+            if (state != StateAnimEnemy.atk && state != StateAnimEnemy.ATTACK_ULTI)
             {
                 Debug.LogWarning($"[EnemyVisual][PlayAnim] Ignore {state} while {_pendingState} is active.");
                 return;
@@ -305,22 +296,21 @@ public partial class EnemyVisual : UnitRenderer
 
     private void PlayAnimInternal(StateAnimEnemy state, bool loop)
     {
-        if (this.targetVisual == null)
+        if (this._spine == null)
         {
             Debug.Log($"[EnemyVisual][PlayAnim] Skip {state}: targetVisual has not been created yet.");
             return;
         }
 
-        if (GameplayUtil.IsNotActiveGameObject(this.targetVisual.gameObject))
+        if (!this._spine.gameObject.activeInHierarchy)
         {
             return;
         }
 
         // Once combat reports death, only DIE may play, so no late attack or move overrides the
         // death pose.
-        if (this.Handle != null && this.Handle.Combat != null
-            && this.Handle.Combat.StateUnit == BossState.STATE_DEATH
-            && state != StateAnimEnemy.DIE)
+        if (this._handle != null && this._handle.IsDie()
+            && state != StateAnimEnemy.die)
         {
             Debug.Log($"[EnemyVisual][PlayAnim] Skip {state}: enemy is in death state.");
             return;
@@ -344,7 +334,7 @@ public partial class EnemyVisual : UnitRenderer
             this.ActionFreezeAnim = StartCoroutine(this.FreezeAnimation(0.6f, 0.5f, 1f));
         }
 
-        var anim = state.Animation;
+        var anim = state.ToString();
         // For enemies whose type maps to DEFENSE and are not StaticTarget, every requested
         // animation is swapped for the dodge move.
         if (StateAnimEnemy.GetState(this.Handle.Property.GetEnemyIdType()) == StateAnimEnemy.DEFENSE
@@ -366,7 +356,7 @@ public partial class EnemyVisual : UnitRenderer
 
         // DIE is skipped once this visual has left the handle's Visibles list, which stops a
         // second teardown of a visual already removed.
-        if (state == StateAnimEnemy.DIE
+        if (state == StateAnimEnemy.die
             && (this.Handle == null || this.Handle.Visibles == null || !this.Handle.Visibles.Contains(this)))
         {
             Debug.Log($"[EnemyVisual][PlayAnim] Skip {state}: visual is no longer available.");
@@ -383,7 +373,7 @@ public partial class EnemyVisual : UnitRenderer
 
         // Death always clears the attack lock before it plays, so a DIE that was queued behind an
         // attack cannot be blocked again.
-        if (state == StateAnimEnemy.DIE)
+        if (state == StateAnimEnemy.die)
         {
             ClearCombatAnimationLock();
         }
@@ -396,7 +386,7 @@ public partial class EnemyVisual : UnitRenderer
 
         // The unresolved name is played here; the resolved name is used only for the lock and
         // teleport-freeze checks.
-        this.targetVisual.PlayAnim(anim, loop);
+        this._spine.PlayAnimation(null, anim, loop, true);
         if (StateAnimEnemy.TELEPORT_TO_TARGET_POSITION_ANIM == resolvedAnimName)
         {
             this.StartCoroutine(this.FreezeAnimation(0.6f, 0.2f, 1f));
@@ -411,24 +401,19 @@ public partial class EnemyVisual : UnitRenderer
         // After death the skeleton is reset, physics is destroyed and both handles are
         // deactivated. The order matters: callbacks are removed first, so the Initialize call
         // fires no completion into this object.
-        if (state == StateAnimEnemy.DIE)
+        if (state == StateAnimEnemy.die)
         {
             UnsubscribeSpineAnimationCallbacks();
 
-            if (this.targetVisual.skeletonAnimation != null)
+            if (this._spine != null)
             {
-                this.targetVisual.skeletonAnimation.Initialize(false);
+                this._spine.Initialize(false);
             }
 
-            if (this.targetVisual.physic != null)
+            if (this._spine.physic != null)
             {
-                UnityEngine.Object.Destroy(this.targetVisual.physic.gameObject);
-                this.targetVisual.physic = null;
-            }
-
-            if (this.Handle != null)
-            {
-                this.Handle.Deactive();
+                UnityEngine.Object.Destroy(this._spine.physic.gameObject);
+                this._spine.physic = null;
             }
 
             if (this._handle != null)
@@ -461,7 +446,7 @@ public partial class EnemyVisual : UnitRenderer
             .OnComplete(delegate ()
             {
                 this.Handle.Visibles[0].Visual.transform.position = targetPos;
-                this.Handle.Visibles[0].PlayAnim(StateAnimEnemy.ATTACK, false);
+                this.Handle.Visibles[0].PlayAnim(StateAnimEnemy.atk, false);
                 this.Handle.Visibles[0].Visual.localScale = new Vector3(2f, 2f);
                 var count = 0;
                 while (count < 3)
@@ -480,9 +465,9 @@ public partial class EnemyVisual : UnitRenderer
     public float GetDurationAnim(string nameAnim)
     {
         float result;
-        if (this.targetVisual != null && this.targetVisual.IsContainAnim(nameAnim))
+        if (this._spine != null && this._spine.Skeleton.Data.FindAnimation(nameAnim) != null)
         {
-            result = this.targetVisual.GetDurationAnim(nameAnim);
+            result = this._spine.Skeleton.Data.FindAnimation(nameAnim).Duration;
         }
         else
         {
@@ -534,13 +519,13 @@ public partial class EnemyVisual : UnitRenderer
 
     private string ResolveEnemyAnim(string anim, StateAnimEnemy state)
     {
-        if (this.targetVisual == null)
+        if (this._spine == null)
         {
             return anim;
         }
 
-        var data = this.targetVisual.skeletonAnimation != null
-            ? this.targetVisual.skeletonAnimation.skeleton.Data
+        var data = this._spine != null
+            ? this._spine.skeleton.Data
             : null;
         if (data == null)
         {
@@ -554,14 +539,14 @@ public partial class EnemyVisual : UnitRenderer
             return configuredAnim ?? anim;
         }
 
-        if (state == StateAnimEnemy.ATTACK || state == StateAnimEnemy.ATTACK_ULTI)
+        if (state == StateAnimEnemy.atk || state == StateAnimEnemy.ATTACK_ULTI)
         {
             // Candidates are tried in priority order, so a skeleton with both "Atk_1" and
             // "Skill_1" resolves to "Atk_1". If none match, the original name is returned.
             var attackCandidates = new[]
             {
                 anim,
-                StateAnimEnemy.ATTACK,
+                nameof(StateAnimEnemy.atk),
                 "Atk_1",
                 "Atk1",
                 "Atk_2",
@@ -649,7 +634,7 @@ public partial class EnemyVisual : UnitRenderer
     /// </summary>
     protected override void ChangeType(object type, long skinID)
     {
-        this.targetVisual.skeletonAnimation.state.Event += delegate(TrackEntry entry, Event e)
+        this._spine.state.Event += delegate(TrackEntry entry, Event e)
         {
             HandleTimeline.Instance.runEventAnim(this, e);
         };
@@ -670,13 +655,13 @@ public partial class EnemyVisual : UnitRenderer
         this.EnableBurstNewSkin();
         // Bosses are set to scale 2 here, which overrides the boss scale chosen in
         // SetScaleByIdType.
-        float visualScale = ((int)this._idType == (int)C2S_Enemy_Type.Boss) ? 2 : 1;
-        this.targetVisual.transform.localScale = new Vector3(visualScale, visualScale);
+        float visualScale = ((int)this._idType == (int)TypeEnemy.BossEnemy) ? 2 : 1;
+        this._spine.transform.localScale = new Vector3(visualScale, visualScale);
     }
 
     private IEnumerator WaitChangeAnim()
     {
-        while (this.targetVisual.skeletonAnimation == null || this.targetVisual.skeletonAnimation.state == null)
+        while (this._spine == null || this._spine.state == null)
         {
             yield return 1;
         }
@@ -685,14 +670,14 @@ public partial class EnemyVisual : UnitRenderer
 
     private void UnsubscribeSpineAnimationCallbacks()
     {
-        if (this.targetVisual != null &&
-            this.targetVisual.skeletonAnimation != null &&
-            this.targetVisual.skeletonAnimation.state != null)
+        if (this._spine != null &&
+            this._spine != null &&
+            this._spine.state != null)
         {
-            this.targetVisual.skeletonAnimation.state.Event -= this.OnSkillEventTrigger;
-            this.targetVisual.skeletonAnimation.state.Start -= this.OnAnimationStart;
-            this.targetVisual.skeletonAnimation.state.Complete -= this.OnAnimationComplete;
-            this.targetVisual.skeletonAnimation.state.Complete -= this.OnTrackComplete;
+            this._spine.state.Event -= this.OnSkillEventTrigger;
+            this._spine.state.Start -= this.OnAnimationStart;
+            this._spine.state.Complete -= this.OnAnimationComplete;
+            this._spine.state.Complete -= this.OnTrackComplete;
         }
     }
 
@@ -713,8 +698,8 @@ public partial class EnemyVisual : UnitRenderer
     /// </summary>
     private static bool IsLockableState(StateAnimEnemy state, bool loop)
     {
-        return state == StateAnimEnemy.DIE
-            || state == StateAnimEnemy.ATTACK
+        return state == StateAnimEnemy.die
+            || state == StateAnimEnemy.atk
             || state == StateAnimEnemy.ATTACK_ULTI
             || (!loop && state == StateAnimEnemy.TELEPORT_TO_TARGET_POSITION);
     }
@@ -736,14 +721,14 @@ public partial class EnemyVisual : UnitRenderer
             return false;
         }
 
-        return string.Equals(animName, StateAnimEnemy.DIE, StringComparison.OrdinalIgnoreCase)
+        return string.Equals(animName, nameof(StateAnimEnemy.die), StringComparison.OrdinalIgnoreCase)
             || string.Equals(
                 animName,
                 StateAnimEnemy.TELEPORT_TO_TARGET_POSITION_ANIM,
                 StringComparison.OrdinalIgnoreCase)
             || animName.IndexOf("ATK", StringComparison.OrdinalIgnoreCase) >= 0
             || animName.IndexOf("ATTACK", StringComparison.OrdinalIgnoreCase) >= 0
-            || string.Equals(animName, StateAnimEnemy.ATTACK, StringComparison.OrdinalIgnoreCase)
+            || string.Equals(animName, nameof(StateAnimEnemy.atk), StringComparison.OrdinalIgnoreCase)
             || string.Equals(animName, StateAnimEnemy.ATTACK_ULTI, StringComparison.OrdinalIgnoreCase)
             || string.Equals(animName, StateAnimEnemy.AIM_ATTACK, StringComparison.OrdinalIgnoreCase)
             || string.Equals(
@@ -781,20 +766,15 @@ public partial class EnemyVisual : UnitRenderer
 
         Debug.LogWarning($"[EnemyVisual][AnimLock] Spine start interrupted {animName}. Entering fallback.");
 
-        if (this.targetVisual.skeletonAnimation != null)
+        if (this._spine != null)
         {
-            this.targetVisual.skeletonAnimation.Initialize(false);
+            this._spine.Initialize(false);
         }
 
-        if (this.targetVisual.physic != null)
+        if (this._spine.physic != null)
         {
-            UnityEngine.Object.Destroy(this.targetVisual.physic.gameObject);
-            this.targetVisual.physic = null;
-        }
-
-        if (this.Handle != null)
-        {
-            this.Handle.Deactive();
+            UnityEngine.Object.Destroy(this._spine.physic.gameObject);
+            this._spine.physic = null;
         }
 
         if (this._handle != null)
@@ -829,7 +809,7 @@ public partial class EnemyVisual : UnitRenderer
         }
 
         Debug.LogWarning($"[EnemyVisual][AnimLock] Animation {animName} OnAnimationComplete");
-        var wasDeath = string.Equals(animName, StateAnimEnemy.DIE, StringComparison.OrdinalIgnoreCase);
+        var wasDeath = string.Equals(animName, nameof(StateAnimEnemy.die), StringComparison.OrdinalIgnoreCase);
         this.ReleaseCombatAnimationLock();
 
         if (wasDeath)
@@ -871,9 +851,9 @@ public partial class EnemyVisual : UnitRenderer
     IEnumerator FreezeAnimation(float delay, float timeFreeze, float timeScaleOrigin)
     {
         yield return null;
-        this.targetVisual.skeletonAnimation.state.TimeScale = 0f;
+        this._spine.state.TimeScale = 0f;
         yield return new WaitForSeconds(timeFreeze);//delay
-        this.targetVisual.skeletonAnimation.state.TimeScale = timeScaleOrigin;
+        this._spine.state.TimeScale = timeScaleOrigin;
     }
 
     void OnValidate()
@@ -888,8 +868,8 @@ public partial class EnemyVisual : UnitRenderer
         Vector3 worldPoint;
         if (GameplayUtil.GetWorldPointTouchCollider(out worldPoint, this.Handle))
         {
-            GameObject freeGameObjectInPool = GameObjectPool.Instance().getFreeGameObjectInPool("fx_hit");
-            freeGameObjectInPool.transform.SetParent(this.targetVisual.transform);
+            GameObject freeGameObjectInPool = ResourceManager.HitPrefabs();
+            freeGameObjectInPool.transform.SetParent(this._spine.transform);
             freeGameObjectInPool.transform.position = worldPoint;
             SkeletonAnimation component = freeGameObjectInPool.GetComponent<SkeletonAnimation>();
             component.Skeleton.SetSlotsToSetupPose();
@@ -897,9 +877,9 @@ public partial class EnemyVisual : UnitRenderer
             component.AnimationName = "animation";
         }
 
-        if (this._handle.Property.GetEnemyIdType() == "Boss")
+        if (this.IsBossUnit())
         {
-            GameplayUtil.BlinkingEffect(this.targetVisual.skeletonAnimation, Color.white, 0.2f);
+            GameplayUtil.BlinkingEffect(this._spine, Color.white, 0.2f);
         }
     }
 
@@ -919,13 +899,13 @@ public partial class EnemyVisual : UnitRenderer
     public Transform GetTransform()
     {
         Transform transform;
-        if (this.targetVisual == null)
+        if (this._spine == null)
         {
             transform = null;
         }
         else
         {
-            transform = this.targetVisual.transform;
+            transform = this._spine.transform;
         }
         return transform;
     }
@@ -938,7 +918,7 @@ public partial class EnemyVisual : UnitRenderer
     /// </summary>
     private void SetScaleByIdType(int idType)
     {
-        if (idType == (int)C2S_Enemy_Type.Boss)
+        if (idType == (int)TypeEnemy.BossEnemy)
         {
             // Boss: super big size
             float bossScaleOrigin = Math.Max(LoaderDataGame.scaleBoss, 3f);
@@ -950,7 +930,7 @@ public partial class EnemyVisual : UnitRenderer
             if (this._selectArrow != null)
             {
                 this._selectArrow.transform.localScale = new Vector3(visualScale, visualScale, 1);
-                this._selectArrow.position = targetVisual.transform.position + new Vector3(0, 3 * visualScale, 0);
+                this._selectArrow.position = _spine.transform.position + new Vector3(0, 3 * visualScale, 0);
             }
 
             if (this._spineFxFront != null)
@@ -1041,13 +1021,13 @@ public partial class EnemyVisual : UnitRenderer
 
                 // Goku gets a further 0.5 left shift, so its total x offset is -1.25.
                 if(enemyIdTypeStr.Contains("goku", StringComparison.OrdinalIgnoreCase))
-                    targetVisual.transform.position = new Vector3(
+                    _spine.transform.position = new Vector3(
                         this.transform.position.x + xOffset - 0.5f,
                         this.transform.position.y + yOffset,
                         this.transform.position.z);
                 else
                 {
-                    targetVisual.transform.position = new Vector3(
+                    _spine.transform.position = new Vector3(
                             this.transform.position.x + xOffset,
                             this.transform.position.y + yOffset,
                             this.transform.position.z);
@@ -1086,7 +1066,7 @@ public partial class EnemyVisual : UnitRenderer
             || enemyIdType.Contains("krillin_h2", StringComparison.OrdinalIgnoreCase)
             || enemyIdType.Contains("mob_chick_ghost", StringComparison.OrdinalIgnoreCase)))
         {
-            targetVisual.transform.position = new Vector3(
+            _spine.transform.position = new Vector3(
                 this.transform.position.x + -0.5f,
                 this.transform.position.y,
                 this.transform.position.z);
@@ -1120,7 +1100,7 @@ public partial class EnemyVisual : UnitRenderer
         // this boss is, the bubble shows.
         if (boss != null && boss.Handle != null && boss.Handle != this.Handle)
         {
-            GameDebug.Log(GameDebugCategory.BossChat, TrackingCodes.BossChat005,
+            GameDebug.Log(
                 $"Skip bubble — a different boss is chatting. visual={gameObject.name}");
             return;
         }

@@ -113,4 +113,20 @@ public static class Utilities
 		}
 		return string.Format("{0:00}:{1:00}", seconds / 60, seconds % 60);
 	}
+
+	/// <summary>
+	/// Turns an object at once (no tween) by the sign of dir: positive turns it half round the y
+	/// axis (EnemyHandle.HandleFlip passes 1 to face left), negative turns it back; 0 leaves it.
+	/// </summary>
+	public static void RotationObjImmediate(UnityEngine.Transform obj, float dir)
+	{
+		if (dir > 0f)
+		{
+			obj.localRotation = UnityEngine.Quaternion.Euler(0f, 180f, 0f);
+		}
+		else if (dir < 0f)
+		{
+			obj.localRotation = UnityEngine.Quaternion.Euler(0f, 0f, 0f);
+		}
+	}
 }

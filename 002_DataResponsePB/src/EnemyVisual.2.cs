@@ -1,0 +1,115 @@
+using System;
+using DG.Tweening;
+using Spine;
+using UnityEngine;
+
+/// <summary>
+/// The rest of EnemyVisual: what EnemyHandle calls on it (states played by their StateAnimEnemy
+/// names on the skeleton, colour, stun, skin and type) and the lock/complete callbacks that
+/// EnemyVisual.cs subscribes.
+/// </summary>
+public partial class EnemyVisual
+{
+    /// <summary>Raised when the die animation has finished.</summary>
+    public Action<EnemyVisual> OnCompleted;
+    public Action<EnemyVisual> VisualCompleted;
+
+    /// <summary>Where the skeleton hangs; EnemyHandle.GetTransformVisual returns it.</summary>
+    public Transform GetCharacterContainer => _spineParent;
+
+    public TypeEnemy GetTypeEnemy() => (TypeEnemy)_idType;
+
+    public int GetSkinId() => _skinId;
+
+    public bool IsBossUnit() => GetTypeEnemy() == TypeEnemy.BossEnemy;
+
+    /// <summary>Bosses stay in place when struck (EnemyHandle.IsWoodenDummy: "Boss ids ... fall here").</summary>
+    public bool IsBossWoodenDummy() => IsBossUnit();
+
+    public void Idle() => PlayAnim(StateAnimEnemy.idle, true);
+
+    public void Run() => PlayAnim(StateAnimEnemy.walk, true);
+
+    public void Die() => PlayAnim(StateAnimEnemy.die, false);
+
+    /// <summary>Stops the tweens running on the visual and its skeleton.</summary>
+    public void Kill()
+    {
+        transform.DOKill();
+        if (_spine != null)
+            _spine.transform.DOKill();
+    }
+
+    /// <summary>Holds the skeleton still for the stun's length, then lets it play on.</summary>
+    public void CCStun(float timeCC)
+    {
+        if (_spine == null)
+            return;
+        if (ActionFreezeAnim != null)
+            StopCoroutine(ActionFreezeAnim);
+        ActionFreezeAnim = StartCoroutine(FreezeAnimation(0f, timeCC, 1f));
+    }
+
+    /// <summary>Seconds the die animation lasts (EnemyHandle waits that long before its callback).</summary>
+    public float GetDieDelaySeconds() => GetDurationAnim(nameof(StateAnimEnemy.die));
+
+    /// <summary>Tints the skeleton.</summary>
+    public void SetEffectColor(Color color)
+    {
+        if (_spine != null)
+            _spine.Skeleton.SetColor(color);
+    }
+
+    /// <summary>Takes the tint of an effect off again.</summary>
+    public void RevertColorEffect() => SetEffectColor(Color.white);
+
+    /// <summary>Lights the skeleton fully (its own colours).</summary>
+    public void ChangeColorLight() => SetEffectColor(Color.white);
+
+    /// <summary>Shows or hides the skeleton; the handle's collider follows through setCollider.</summary>
+    public void CheckBoss(bool isShow, Action<bool> setCollider)
+    {
+        if (_spineParent != null)
+            _spineParent.gameObject.SetActive(isShow);
+        setCollider?.Invoke(isShow);
+    }
+
+    private void ResetAnimationLock()
+    {
+        _isAnimationLocked = false;
+        _hasPendingAnim = false;
+    }
+
+    /// <summary>
+    /// Plays a lockable animation and holds the lock until OnAnimationComplete releases it. From
+    /// here OnAnimationComplete forwards completions to OnTrackComplete (which Init hooked directly);
+    /// the start callback is hooked after the play, so only a later lockable start interrupts it.
+    /// </summary>
+    private void PlayAnimationLocked(StateAnimEnemy state, bool loop, string animName)
+    {
+        _spine.state.Complete -= OnTrackComplete;
+        _spine.state.Complete -= OnAnimationComplete;
+        _spine.state.Start -= OnAnimationStart;
+        _isAnimationLocked = true;
+        _spine.PlayAnimation(null, animName, loop, true);
+        _spine.state.Complete += OnAnimationComplete;
+        _spine.state.Start += OnAnimationStart;
+    }
+
+    /// <summary>
+    /// A finished die raises OnCompleted/VisualCompleted; a finished one-shot clip goes back to idle
+    /// (dropped by PlayAnim while a lock is held).
+    /// </summary>
+    private void OnTrackComplete(TrackEntry trackEntry)
+    {
+        string animName = trackEntry?.Animation?.Name;
+        if (animName == nameof(StateAnimEnemy.die))
+        {
+            OnCompleted?.Invoke(this);
+            VisualCompleted?.Invoke(this);
+            return;
+        }
+        if (trackEntry != null && !trackEntry.Loop && (_handle == null || !_handle.IsDie()))
+            Idle();
+    }
+}
