@@ -91,7 +91,7 @@ public partial class EnemyVisual
         _spine.state.Complete -= OnAnimationComplete;
         _spine.state.Start -= OnAnimationStart;
         _isAnimationLocked = true;
-        _spine.PlayAnimation(null, animName, loop, true);
+        _spine.PlayAnimation(null, animName, loop, !loop);
         _spine.state.Complete += OnAnimationComplete;
         _spine.state.Start += OnAnimationStart;
     }

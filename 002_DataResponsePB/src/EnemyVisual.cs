@@ -385,8 +385,8 @@ public partial class EnemyVisual : UnitRenderer
         }
 
         // The unresolved name is played here; the resolved name is used only for the lock and
-        // teleport-freeze checks.
-        this._spine.PlayAnimation(null, anim, loop, true);
+        // teleport-freeze checks. A looping state that is already playing is not restarted.
+        this._spine.PlayAnimation(null, anim, loop, !loop);
         if (StateAnimEnemy.TELEPORT_TO_TARGET_POSITION_ANIM == resolvedAnimName)
         {
             this.StartCoroutine(this.FreezeAnimation(0.6f, 0.2f, 1f));
