@@ -13,7 +13,7 @@ using UnityEngine.Events;
 
 /// <summary>
 /// Guild details popup. Which action buttons are visible depends on the player's own guild
-/// position, and every action opens a dialog before sending its request over WSNetwork.
+/// position, and every action opens a dialog before sending its request through NetworkManager.
 /// </summary>
 public class GiaTocThongTin : PopupBase
 {
@@ -72,6 +72,9 @@ public class GiaTocThongTin : PopupBase
 
     public override void Dispose()
     {
+        MessageCenter.Instance.RemoveHandler(CMDClient.GUILD_DISBAND, OnGuildDisband);
+        MessageCenter.Instance.RemoveHandler(CMDClient.GUILD_UP_LEVEL, OnGuildUpLevel);
+        MessageCenter.Instance.RemoveHandler(CMDClient.UPGRADE_GUILD_GOLD, OnUpgradeGuildGold);
         base.Dispose();
     }
 
@@ -82,27 +85,26 @@ public class GiaTocThongTin : PopupBase
     public override void Init(UiManager _uiManager)
     {
         this.uiManager = _uiManager;
+        MessageCenter.Instance.AddHandler(CMDClient.GUILD_DISBAND, OnGuildDisband);
+        MessageCenter.Instance.AddHandler(CMDClient.GUILD_UP_LEVEL, OnGuildUpLevel);
+        MessageCenter.Instance.AddHandler(CMDClient.UPGRADE_GUILD_GOLD, OnUpgradeGuildGold);
         
         btnReqJoinAmount.onClick.RemoveAllListeners();
         btnReqJoinAmount.onClick.AddListener(() =>
         {
-            uiManager.showDialog("Yêu cầu gia nhập tộc",
-                "Số lực chiến tối thiểu:", "Xác nhận", "Huỷ", () =>
+            CanvasNotice.Instance.ShowNoticeInputFieldYesNo("Yêu cầu gia nhập tộc\n" +
+                "Số lực chiến tối thiểu:", (string input1) =>
                 {
-                    // The dialog's input field is found by the "NHAP" tag and taken as the first
-                    // TMP_InputField under it, so the dialog layout must keep that field first.
-                    var dialogCanvas = GameObject.FindGameObjectWithTag("NHAP");
-                    var input1 = dialogCanvas.GetComponentsInChildren<TMP_InputField>()[0];
 
                     IntProperties intProperties = new IntProperties();
                     intProperties.Key = (int)PropertiesConst.GUILD_JOIN_POWER;
                     // int.Parse runs before the length check, so a blank or non-numeric entry
                     // throws here and the length check never runs.
-                    intProperties.Value = int.Parse(input1.text);
+                    intProperties.Value = int.Parse(input1);
                     
                     // This is a digit-count check, not a value check: "999" is rejected and "1000"
                     // passes. The message's 500 is not what the code enforces.
-                    if (input1.text.Length < 4)
+                    if (input1.Length < 4)
                     {
                         CanvasNotice.Instance.ShowTextNotice("Yêu cầu điểm lực chiến tối thiểu\n là 500.");
                     }
@@ -124,7 +126,7 @@ public class GiaTocThongTin : PopupBase
                         );
                     }
                     
-                }, () =>{});
+                }, (string _) =>{}, 0, TMP_InputField.ContentType.IntegerNumber, 15f, "Xác nhận", "Huỷ");
             // This enqueues the popup only once, so repeated clicks never add duplicate queue
             // entries or rects.
             if (!UiManager.Instance.Queue.Contains(this.gameObject))
@@ -250,79 +252,21 @@ public class GiaTocThongTin : PopupBase
     
     public void Onclick_ThongBao()
     {
-        // In HomeScene a custom prefab collects the title and an hour/minute start time. Other
-        // scenes send a plain text message instead.
-        if (HomeScene._instance == ManagerScene.Instance.currentScene)
-        {
-            var dialogCanvas = GameObject.FindGameObjectWithTag("NHAP");
-            
-            UnityAction<GameObject> acceptAction = (gameObject) =>
-            {
-                var thongbao = gameObject.GetComponent<MasterGiaTocThongBao>();
-                if (int.TryParse(thongbao.startTime.arr[0].options[thongbao.startTime.arr[0].index].text, out int hour)
-                && int.TryParse(thongbao.startTime.arr[1].options[thongbao.startTime.arr[1].index].text, out int minus))
-                {
-                    var jsonobj = new BossCreate()
-                    {
-                        Title = thongbao.name.text,
-                        Content = thongbao.content.text,
-                        contentColor = "ffffe8",
-                        colorBg = "7A88B9",
-                        color = "000000",
-                        style = 1,
-                        blink = 1,
-                        start_time = hour * 10000 + minus * 100,
-                        loop = 0,
-                        start_date = 0,
-                        end_date = 0,
-                        etags = 0,
-                        inter_num = 1,
-                        num_at_min = 2,
-                        effec = "",
-                        sound = "",
-                        type = "guild_broadcast"
-                    };
-
-                    var jsonString = JsonConvert.SerializeObject(jsonobj);
-                    Debug.LogError("Bang:" + jsonString);
-                    WSNetwork.Instance.Send(
-                        uiManager.socialHttpClient.ContactMasterGuild(2, 0, jsonString),
-                        (CResponse resp) =>
-                        {
-                            uiManager.CloseDiaLog();
-                            CanvasNotice.Instance.ShowTextNotice("Đã đăng ký thông báo tộc thành công");
-                        },
-                        CResponse.ParseFrom
-                    );
-                }
-                else
-                {
-                    CanvasNotice.Instance.ShowTextNotice("Số không hợp lệ");
-                }
-            };
-
-            uiManager.showCustomDiaLog(CrossSceneData.Instance.masterGiaTocThongBaoPrefab, 0, acceptAction, null);
-        }
-        else
-        {
-            uiManager.showDialog("Thông báo tộc", "Nội dung thông báo:", "Xác nhận", "Huỷ", ()       
+            CanvasNotice.Instance.ShowNoticeInputFieldYesNo("Thông báo tộc\n" + "Nội dung thông báo:", (string inputContent)       
                 =>
                 {
-                    var dialogCanvas = GameObject.FindGameObjectWithTag("NHAP");
-                    var inputContent = dialogCanvas.GetComponentsInChildren<TMP_InputField>()[0];
                     Debug.LogError("DEV: OKKKKKKKK");
                     // Text shorter than 3 characters is treated as empty.
-                    if (inputContent.text.Length < 3)
+                    if (inputContent.Length < 3)
                     {
                         CanvasNotice.Instance.ShowTextNotice("Bạn chưa nhập thông báo nào");
                     }
                     else
                     {
-                        SendThongBao(inputContent.text);
+                        SendThongBao(inputContent);
                     }
                 }
-                , ()=>  { Debug.LogError("DEV: NOOOOOOOOO"); } );
-        }
+                , (string _)=>  { Debug.LogError("DEV: NOOOOOOOOO"); }, 0, TMP_InputField.ContentType.Standard, 15f, "Xác nhận", "Huỷ");
         if (!UiManager.Instance.Queue.Contains(this.gameObject))
         {
             UiManager.Instance.Queue.Enqueue(this.gameObject);
@@ -344,33 +288,28 @@ public class GiaTocThongTin : PopupBase
     }
     
     /// <summary>
-    /// txt pre-fills the input, so returning from the confirm dialog can reopen this one
-    /// (InputDongGop is passed as the back action).
+    /// Returning from the confirm dialog reopens this one (InputDongGop is the back action).
     /// </summary>
     public void InputDongGop(string txt)
     {
         Debug.LogError("DEV: 1");
 
-        uiManager.showCustomDiaLog(
-            "Đóng góp tộc",
-"Bạn có thể đóng góp Cong công để tăng điểm cống hiến cho tộc. Điểm cống hiến cao sẽ được ưu tiên đề bạc thăng chức trong tộc.", "Xác nhận",
-            uiManager.isPopupGiaToc? "Quay lại": "Huỷ",
-            txt,
-            () =>
+        CanvasNotice.Instance.ShowNoticeInputFieldYesNo(
+            "Đóng góp tộc\n" +
+"Bạn có thể đóng góp Cong công để tăng điểm cống hiến cho tộc. Điểm cống hiến cao sẽ được ưu tiên đề bạc thăng chức trong tộc.",
+            (string inputContent) =>
             {
-                var dialogCanvas = GameObject.FindGameObjectWithTag("NHAP");
-                var inputContent = dialogCanvas.GetComponentsInChildren<TMP_InputField>()[0];
                 long value = 0;
                 // More than 10 characters is rejected before parsing, which keeps value * 100 well
                 // inside long range.
-                if (inputContent.text.Length > 10)
+                if (inputContent.Length > 10)
                 {
                     CanvasNotice.Instance.ShowTextNotice("Giá trị nhập quá lớn");
                 }
                 else
                 {
                     try {
-                        value = long.Parse(inputContent.text);
+                        value = long.Parse(inputContent);
                     }
                     catch (Exception)
                     {
@@ -380,62 +319,39 @@ public class GiaTocThongTin : PopupBase
 
                     // Each entered unit costs 100 Cong. For example, entering 5 donates and checks
                     // 500.
-                    if (value * 100 > UiManager.Instance.PlayerData.getCong())
+                    if (value * 100 > GameManager.Instance._myInventory.MoneyGold)
                     {
                         CanvasNotice.Instance.ShowTextNotice("Bạn không đủ Cong công");
                     }
                     else
                     {
-                        uiManager.showDialog("Xác nhận", "Bạn muốn đóng góp " + value * 100 + " Cong?", "Xác nhận", "Quay lại",
+                        CanvasNotice.Instance.ShowNoticeYesNo("Bạn muốn đóng góp " + value * 100 + " Cong?",
                             () =>
                             {
                                 this.SendDongGop(value * 100);
                             },
-                            InputDongGop
+                            () => InputDongGop(txt), 15f, "Xác nhận", "Quay lại"
                             
                         );
                     }
                 }
             },
-            (action) =>
-            {
-                // The tip text and alert id depend on the scene: id 1 and "DONGGOPTOIC" in
-                // HomeScene, id 2 and "TUTIEN_TIP_54" elsewhere.
-                str_config._571 tipConfig = null;
-                int id = 2;
-                if (HomeScene._instance == ManagerScene.Instance.currentScene)
-                {
-                    id = 1;
-                }
-                
-                if (HomeScene._instance == ManagerScene.Instance.currentScene)
-                {
-                    tipConfig = GetSmallTextFromFile("DONGGOPTOIC");
-                }
-                else
-                {
-                    tipConfig = GetSmallTextFromFile("TUTIEN_TIP_54");
-                }
-
-                run_alert(tipConfig.content, () =>
-                {
-                    StopCoroutine("ControllerHideTip");
-                }, "XÁC NHẬN", "", action, id);
-            }
+            null, 0, TMP_InputField.ContentType.IntegerNumber, 15f, "Xác nhận",
+            uiManager.CheckGiaTocPopup() != null ? "Quay lại": "Huỷ"
         );
     }
 
     public void SendDongGop(long value)
     {
-        WSNetwork.Instance.Send(
-            this.uiManager.socialHttpClient.ProvideForGuild(value),
-            (CResponse resp) =>
-            {
-                uiManager.CloseDiaLog();
-                CanvasNotice.Instance.ShowTextNotice("Đóng góp Cong thành công");
-            },
-            CResponse.ParseFrom
-        );
+        NetworkManager.Instance.SendOut(new PBLong { Value = value }, NetworkManager.GameServerTarget, CMDClient.UPGRADE_GUILD_GOLD);
+    }
+
+    /// <summary>
+    /// Reply to UPGRADE_GUILD_GOLD (registered with MessageCenter in Init).
+    /// </summary>
+    private void OnUpgradeGuildGold(object resp)
+    {
+        CanvasNotice.Instance.ShowTextNotice("Đóng góp Cong thành công");
     }
     
     public void Onclick_DongGop()
@@ -445,55 +361,13 @@ public class GiaTocThongTin : PopupBase
 
     public void Onclick_NangCap()
     {   
-        // In HomeScene the upgrade sends the flag id picked in the prefab. Elsewhere it sends
-        // UpgradeGuild with no argument.
-        if (HomeScene._instance == ManagerScene.Instance.currentScene)
-        {
-            var dialogCanvas = GameObject.FindGameObjectWithTag("NHAP");
-            
-            UnityAction<GameObject> acceptAction = (gameObject) =>
+            CanvasNotice.Instance.ShowNoticeYesNo("Nâng cấp tộc\n" + "Nâng thêm cấp cho tộc:", () =>
             {
-                var nangCap = gameObject.GetComponent<MasterGiaTocNangCap>();
-                // The flag id is parsed from the selected option's display text, so the options
-                // must be numeric.
-                if (int.TryParse(nangCap.flagId.options[nangCap.flagId.index].text, out int id))
-                {
-                    WSNetwork.Instance.Send(
-                        this.uiManager.socialHttpClient.UpgradeGuild((long)id),
-                        (CResponse resp) =>
-                        {
-                            uiManager.CloseDiaLog();
-                            CanvasNotice.Instance.ShowTextNotice("Nâng cấp tộc thành công");
-                        },
-                        CResponse.ParseFrom
-                    );
-                }
-                else
-                {
-                    CanvasNotice.Instance.ShowTextNotice("Cờ giáo phái không hợp lệ");
-                }
-            };
-
-            uiManager.showCustomDiaLog(CrossSceneData.Instance.masterGiaTocNangCapPrefab, 0, acceptAction, null);
-        }
-        else
-        {
-            uiManager.showDialog("Nâng cấp tộc", "Nâng thêm cấp cho tộc:", "Xác nhận", "Huỷ", () =>
-            {
-                WSNetwork.Instance.Send(
-                    this.uiManager.socialHttpClient.UpgradeGuild(),
-                    (CResponse resp) =>
-                    {
-                        uiManager.CloseDiaLog();
-                        CanvasNotice.Instance.ShowTextNotice("Nâng cấp tộc thành công");
-                    },
-                    CResponse.ParseFrom
-                );
+                NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.GUILD_UP_LEVEL);
             }, () =>
             {
                 Debug.LogError("DEV: NOOOOOOOOO");
-            });
-        }
+            }, 15f, "Xác nhận", "Huỷ");
         if (!UiManager.Instance.Queue.Contains(this.gameObject))
         {
             UiManager.Instance.Queue.Enqueue(this.gameObject);
@@ -504,29 +378,14 @@ public class GiaTocThongTin : PopupBase
 
     public void Onclick_GiaiTan()
     {
-        if (HomeScene._instance == ManagerScene.Instance.currentScene)
-        {
-            UnityAction onAccept = () =>
-            {
-                GiaiTanBang();
-            };
-            
-            uiManager.showDialog("Xoá giáo phái",
-                "Bạn có muốn xoá giáo phái hay không?",
-                "Tiếp tục", "Quay lại",
-                onAccept,  null);
-        }
-        else
-        {
-            uiManager.showDialog("Xoá tộc",
+            CanvasNotice.Instance.ShowNoticeYesNo("Xoá tộc\n" +
 "Giải tán tộc khi tộc hiện không có bất kì thành viên nào, ngoại trừ chức vụ Tộc trưởng.",
-                "Tiếp tục", "Quay lại",
                 () =>
                 {
                     GiaiTanBang();
-                }, null
+                }, null, 15f,
+                "Tiếp tục", "Quay lại"
             );
-        }
         if (!UiManager.Instance.Queue.Contains(this.gameObject))
         {
             UiManager.Instance.Queue.Enqueue(this.gameObject);
@@ -536,34 +395,19 @@ public class GiaTocThongTin : PopupBase
     }
 
     /// <summary>
-    /// Leaving and disbanding both call GiaiTanBang, which means both send the same GuildRemove
+    /// Leaving and disbanding both call GiaiTanBang, which means both send the same GUILD_DISBAND
     /// request.
     /// </summary>
     public void OnclickRoiBang()
     {
-        if (HomeScene._instance == ManagerScene.Instance.currentScene)
-        {
-            UnityAction onAccept = () =>
-            {
-                GiaiTanBang();
-            };
-            
-            uiManager.showDialog("Rời giáo phái",
-"Bạn đang trong một giáo phái, nếu bạn vẫn muốn rời khỏi giáo phái thì hãy bấm \"chấp thuận\" bên dưới.",
-                "Tiếp tục", "Quay lại",
-                onAccept,  null);
-        }
-        else
-        {
-            uiManager.showDialog("Rời tộc",
+            CanvasNotice.Instance.ShowNoticeYesNo("Rời tộc\n" +
 "Bạn đang trong một tộc, nếu bạn vẫn muốn rời khỏi tộc thì hãy bấm \"tiếp tục\" bên dưới.",
-                "Tiếp tục", "Quay lại",
                 () =>
                 {
                     GiaiTanBang();
-                }, null
+                }, null, 15f,
+                "Tiếp tục", "Quay lại"
             );
-        }
         if (!UiManager.Instance.Queue.Contains(this.gameObject))
         {
             UiManager.Instance.Queue.Enqueue(this.gameObject);
@@ -574,28 +418,23 @@ public class GiaTocThongTin : PopupBase
 
     public void GiaiTanBang()
     {
-        WSNetwork.Instance.Send(
-            this.uiManager.socialHttpClient.GuildRemove(),
-            (CResponse resp) =>
-            {
-                // In HomeScene, after a successful removal the player confirms a dialog that loads
-                // GameScene. Other scenes only close the dialog.
-                if (HomeScene._instance == ManagerScene.Instance.currentScene)
-                {
-                    CanvasNotice.Instance.ShowTextNotice("Rời giáo phái thành công");
-                    this.uiManager.showDialog2("Thông báo", "Cảm ơn bạn đã tham gia giáo phái, hãy tận hưởng những phút giây vui vẻ nhé !", "NÚT/agree", "NÚT/disagree", () =>
-                    {
-                        SceneManager.LoadScene("GameScene");
-                    }, null);
-                }
-                else
-                {
-                    uiManager.CloseDiaLog();
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.GUILD_DISBAND);
+    }
+
+    /// <summary>
+    /// Reply to GUILD_DISBAND (registered with MessageCenter in Init).
+    /// </summary>
+    private void OnGuildDisband(object resp)
+    {
                     CanvasNotice.Instance.ShowTextNotice("Rời giáo tộc thành công");
-                }
-            },
-            CResponse.ParseFrom
-        );
+    }
+
+    /// <summary>
+    /// Reply to GUILD_UP_LEVEL (registered with MessageCenter in Init).
+    /// </summary>
+    private void OnGuildUpLevel(object resp)
+    {
+                        CanvasNotice.Instance.ShowTextNotice("Nâng cấp tộc thành công");
     }
     
     
