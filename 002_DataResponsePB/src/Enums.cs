@@ -160,6 +160,8 @@ public static class StringConfig
   public const string Money_Vang = "Xu";
   public const string Money_KimCuong = "Kim Cương";
   public const string Money_NgocDo = "Thỏi Vàng";
+  public const string KeyOpenTip_GuildTechEnoughLevel = "IsOpenTipForGuildTechEnoughLevel";
+  public const string KeyOpenTip_FutureNewGuildTech = "IsOpenTipForFutureNewGuildTech";
   public const string KeyInput_Jump = "KeyInputJump";
   public const string KeyInput_Dash = "KeyInputDash";
   public const string KeyInput_GoUp = "KeyInputGoUp";

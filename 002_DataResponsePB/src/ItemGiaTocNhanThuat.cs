@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
+using Code.Database;
 using DataResponsePB;
 using TMPro;
 using UnityEngine;
@@ -35,64 +36,65 @@ public class ItemGiaTocNhanThuat : MonoBehaviour
     private void Start()
     {
         btnUpgrade.onClick.RemoveAllListeners();
-        btnUpgrade.onClick.AddListener(async () =>
+        btnUpgrade.onClick.AddListener(() =>
         {
             // The PlayerPrefs flag is stored as a string holding "1". Any other number means the
             // tip is shown instead of sending; a non-numeric value throws.
-            bool isOpenTipForGuildTechEnoughLevel = PlayerPrefs.HasKey(ManagerScene.ConstantOpenTip.IsOpenTipForGuildTechEnoughLevel) ? int.Parse(PlayerPrefs.GetString(ManagerScene.ConstantOpenTip.IsOpenTipForGuildTechEnoughLevel)) == 1 : false;
+            bool isOpenTipForGuildTechEnoughLevel = PlayerPrefs.HasKey(StringConfig.KeyOpenTip_GuildTechEnoughLevel) ? int.Parse(PlayerPrefs.GetString(StringConfig.KeyOpenTip_GuildTechEnoughLevel)) == 1 : false;
             if (!isOpenTipForGuildTechEnoughLevel)
             {
-                await UiManager.Instance.ShowTips(new Tips("TIP_GIA_TOC_NHAN_THUAT", "NÚT/tro_ve", "Yêu cầu cấp GT " + levelRequire + ".\nDùng Cống hiến để thăng cấp.", () =>
-                {
-
-                }), 2);
+                CanvasNotice.Instance.ShowTextThongBao("Yêu cầu cấp GT " + levelRequire + ".\nDùng Cống hiến để thăng cấp.");
             }
             else
             {
-                WSNetwork.Instance.Send(
-                    UiManager.Instance.socialHttpClient
-                        .contributeAddLevelGuildTech(
-                        (int) ConstantGuildSkill.CONTRIBUTE, index
-                    ),
-                    (CResponse resp) =>
+                SendTech(CMDClient.GUILD_TECH_UP_LEVEL,
+                    (object resp) =>
                     {
                         // Guild data is refetched after success so that rows are rebuilt with the
                         // new skill level.
-                        UiManager.Instance.DungChung.getGiaToc();
+                        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.GUILD_INFO);
                         CanvasNotice.Instance.ShowTextNotice("Thăng cấp nhẫn thuật thành công");
-                    },
-                    CResponse.ParseFrom
+                    }
                 );
             }
             
         });
 
         btnOpen.onClick.RemoveAllListeners();
-        btnOpen.onClick.AddListener(async () =>
+        btnOpen.onClick.AddListener(() =>
         {
-            bool isOpenTipForFutureNewGuildTech = PlayerPrefs.HasKey(ManagerScene.ConstantOpenTip.IsOpenTipForFutureNewGuildTech) ? int.Parse(PlayerPrefs.GetString(ManagerScene.ConstantOpenTip.IsOpenTipForFutureNewGuildTech)) == 1 : false;
+            bool isOpenTipForFutureNewGuildTech = PlayerPrefs.HasKey(StringConfig.KeyOpenTip_FutureNewGuildTech) ? int.Parse(PlayerPrefs.GetString(StringConfig.KeyOpenTip_FutureNewGuildTech)) == 1 : false;
             if (!isOpenTipForFutureNewGuildTech)
             {
-                await UiManager.Instance.ShowTips(new Tips("TIP_GIA_TOC_NHAN_THUAT", "NÚT/tro_ve", "Nhẫn thuật đang được nghiên cứu và sẽ sớm được hoàn thiện trong các phiên bản tương lai.", () =>
-                {
-                }), 2);
+                CanvasNotice.Instance.ShowTextThongBao("Nhẫn thuật đang được nghiên cứu và sẽ sớm được hoàn thiện trong các phiên bản tương lai.");
             }
             else
             {
-                WSNetwork.Instance.Send(
-                    UiManager.Instance.socialHttpClient
-                        .contributeAddLevelGuildTech(
-                        (int) ConstantGuildSkill.CONTRIBUTE, index
-                    ),
-                    (CResponse resp) =>
+                SendTech(CMDClient.OPEN_NEW_TECH,
+                    (object resp) =>
                     {
-                        UiManager.Instance.DungChung.getGiaToc();
+                        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.GUILD_INFO);
                         CanvasNotice.Instance.ShowTextNotice("Mở nhẫn thuật thành công");
-                    },
-                    CResponse.ParseFrom
+                    }
                 );
             }
         });
+    }
+
+    /// <summary>
+    /// Sends this row's index on the given guild tech code; onReply runs once, on the server's reply
+    /// to that code (MessageCenter).
+    /// </summary>
+    private void SendTech(int type, Action<object> onReply)
+    {
+        Action<object> once = null;
+        once = (object resp) =>
+        {
+            MessageCenter.Instance.RemoveHandler(type, once);
+            onReply(resp);
+        };
+        MessageCenter.Instance.AddHandler(type, once);
+        NetworkManager.Instance.SendOut(new PBInt { Value = index }, NetworkManager.GameServerTarget, type);
     }
 
     /// <summary>
@@ -117,7 +119,7 @@ public class ItemGiaTocNhanThuat : MonoBehaviour
             ObjHide.SetActive(false);
         }
 
-        SetupIcon((ItemTypeBuff) guildTechInfo.itemTypeBuff, guildTechInfo.value);
+        SetupIcon((ItemTypeBuff) guildTechInfo.typeBuff, guildTechInfo.valueBuff);
 
         if (level < levelRequire)
         {
@@ -131,7 +133,7 @@ public class ItemGiaTocNhanThuat : MonoBehaviour
         }
 
         // Upgrading is offered only while the next skill level does not exceed the guild level.
-        if (level < (guildTechInfo.currentLevel + 1))
+        if (level < (guildTechInfo.level + 1))
         {
             btnUpgrade.gameObject.SetActive(false);
         }
@@ -142,7 +144,7 @@ public class ItemGiaTocNhanThuat : MonoBehaviour
             UiManager.Instance.getMarkerConntribute(guildTechInfo.actionTypeContribute, out Common.MarkerContribute m1);
             // The next level's contribute cost is scaled down by Config.DayScale and then
             // multiplied by two factors. The result is truncated to int.
-            double priceContribute = ((double) GlobalValue.ListGuildTechCompsCfg[(ItemTypeBuff) guildTechInfo.itemTypeBuff][guildTechInfo.currentLevel + 1].contribute) / Config.DayScale;
+            double priceContribute = ((double) GlobalValue.ListGuildTechCompsCfg[(ItemTypeBuff) guildTechInfo.typeBuff][guildTechInfo.level + 1].contribute) / Config.DayScale;
          
             priceup = (int) (img.mulValue
                              * priceContribute
@@ -154,7 +156,7 @@ public class ItemGiaTocNhanThuat : MonoBehaviour
     public void SetupIcon(ItemTypeBuff itemTypeBuff, int value)
     {
         textBuff.text = GlobalValue.getTextGiaTocBuff(itemTypeBuff, value);
-        if (imgOn.gameObject.active)
+        if (imgOn.gameObject.activeSelf)
         {
             iconBuff.sprite = buffOn[0];
         }
