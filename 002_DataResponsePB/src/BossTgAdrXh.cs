@@ -60,20 +60,16 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
         
         // DataTimes holds ticks; data older than 3 whole minutes, or none at all, triggers a new
         // request.
-        bool hasData = controller.FriendController.RankDataTime.TryGetValue(mainController.BgsController.data, out DataTimes);
+        bool hasData = DataTimes != 0;
         // Floor means 3.9 minutes still counts as fresh; only 4 or more refetches.
         if (!hasData || Math.Floor( (DateTime.UtcNow - new DateTime(DataTimes)).TotalMinutes ) >3)
         {
-            var data =  mainController.FriendController.RequestRankADVent(mainController.BgsController.data,0);
-            data.OnCompleted(_data =>
-            {
-                LoadScrollView();
-            });
+            // The reply (LeaderBoardPB) comes back through SetupDataRank, which loads the view.
+            GameManager.Instance.SendGetLeaderBoard(currentRankingState);
         }
         else
         {
             
-            mainController.FriendController.RankADData.TryGetValue(mainController.BgsController.data, out _dataPlayer);
 
             if (_dataPlayer != null)
             {
@@ -84,11 +80,11 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
                     LoadScrollView();
                 else
                 {
-                    // On a failed sort check the list is requested again after 1.5 s, but no
-                    // reload is wired to that request here.
+                    // On a failed sort check the list is requested again after 1.5 s; the reply
+                    // reloads it through SetupDataRank.
                     DOVirtual.DelayedCall(1.5f, () =>
                     {
-                        mainController.FriendController.RequestRankADVent(mainController.BgsController.data,0);
+                        GameManager.Instance.SendGetLeaderBoard(currentRankingState);
                     });
                 }
             }
@@ -108,7 +104,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
     {
         Debug.Log("BossTgAdrXh LoadScrollView");
         // Copied so filtering and insertion do not change the cached ranking.
-        List<RankPB> source =new List<RankPB>( mainController.FriendController.RankADData[mainController.BgsController.data]);
+        List<RankPB> source =new List<RankPB>( rankPBFide1);
         List<RankPB> validPlayers = source
             .Where(p => RankingUtils.IsValidPlayer(p))
             .Take(50)
@@ -137,23 +133,9 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
             myRank = new RankPB
             {
                 playerId = GameManager.Instance.GetMyId(),
-                bet = 9999,
-                myExtraInfoPB = new FriendExtraInfoPB
-                {
-                    nickName = mainController.UserData.username,
-                    claimedRewards = { 9999},
-                    claimedRewardAt = 0,
-                    claimedDayCount = 1,
-                    silverScore = 9999,
-                    diamondScore = 9999,
-                    powerScore = 9999,
-                    completedMissionId = 9999,
-                    mutilate = 9999,
-                
-                },
-                lastUpdate = 0,
-                displayIds = 9999,
-                timeAttack = DateTime.UtcNow.Ticks,
+                Value = 9999,
+                Name = GameManager.Instance.GetMyName(),
+                Rank = 9999,
             };
         }
         
@@ -181,7 +163,9 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
     }
     public void SetupDataRank(DataResponsePB.LeaderBoardPB leaderBoardPB)
     {
-        
+        rankPBFide1 = leaderBoardPB.listRanks;
+        DataTimes = leaderBoardPB.timeCalRank;
+        LoadScrollView();
     }
 
     public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
@@ -209,7 +193,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
     {
         // Picks the first tier whose rank bound is at least this rank, so tiers must be sorted
         // ascending; past the last tier it returns null.
-        return controller.BgsController.gifOfRankPhoBan.FirstOrDefault(t => rank <= t.rank);
+        return UiManager.Instance.RanKBossAdrGifs.FirstOrDefault(t => rank <= t.rank);
     }
 
     public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)

@@ -78,17 +78,8 @@ public class BossTgFideXh : PopupBase, IEnhancedScrollerDelegate
 
     public void LoadScrollView ()
     {
-        PlayfabManager.Instance.SendListFlagByInternalKey("rankGodwar", (result) =>
-        {
-            // A false result leaves the list as it was, with no notice; only a transport failure
-            // closes the popup.
-            if (result.Result == false) return;
-            SetupDataRank(result.LeaderBoardPB);
-        }, FailCallback: (error) =>
-        {
-            MainController.ShowNotify("Có lỗi xảy ra.");
-            this.Close();
-        });
+        // The reply (LeaderBoardPB) comes back through SetupDataRank.
+        GameManager.Instance.SendGetLeaderBoard(currentRankingState);
     }
 
     public void SetupDataRank(LeaderBoardPB leaderBoardPB)
@@ -188,7 +179,7 @@ public class BossTgFideXh : PopupBase, IEnhancedScrollerDelegate
         if (dataIndex < _dataPlayer.Count)
         {
             var rankPB = _dataPlayer[dataIndex];
-            // Row position is the rank, so the gift is the map 1 config row with Rank equal to
+            // Row position is the rank, so the gift is the Fide boss gift row with rank equal to
             // index plus one, or null if none matches.
             var gift = GetGiff(rank);
 
@@ -199,8 +190,8 @@ public class BossTgFideXh : PopupBase, IEnhancedScrollerDelegate
 
     public ListPhoBanGif GetGiff(int rank)
     {
-        var gifts = GameData.Instance.PhoBanConfig.GetPhoBanConfigByTypeAndMap(TypeBattle.SANBOSS_STARGUARDIAN, 1);
-        return gifts.Find(r => r.Rank == rank);
+        var gifts = UiManager.Instance.RanKBossFideGifs;
+        return gifts.Find(r => r.rank == rank);
     }
 
     /// <summary>
