@@ -160,13 +160,13 @@ public class VongQuay: PopupBase
                                     switch (resCode)
                                     {
                                         case 407:
-                                            Message.Show("Not enough your Swallow");
+                                            CanvasNotice.Instance.ShowTextNotice("Not enough your Swallow");
                                             break;
                                         case 405:
-                                            Message.Show("Not enough your zenie");
+                                            CanvasNotice.Instance.ShowTextNotice("Not enough your zenie");
                                             break;
                                         default:
-                                            Message.Show("error "+ dataString);
+                                            CanvasNotice.Instance.ShowTextNotice("error "+ dataString);
 
                                             break;
                                     }
@@ -186,12 +186,12 @@ public class VongQuay: PopupBase
                  
                     switch (resCode) {
                         case 405:
-                            Message.Show("Not enough your zenie");
+                            CanvasNotice.Instance.ShowTextNotice("Not enough your zenie");
                             break;
                         case 406:
                             break;
                         default:
-                            Message.Show("error code"+ resCode);
+                            CanvasNotice.Instance.ShowTextNotice("error code"+ resCode);
                             break;
                     }
                 }
@@ -236,7 +236,7 @@ public class VongQuay: PopupBase
     private void SendRoll1(int value) => StartSpin(value, TypeVongQuay.Normal);
     public void UpdateDiamondJactPot(long diamond)
     {
-        var checkDiamond =  diamond.ToDecimal();
+        var checkDiamond =  Utils.FormatNumber(diamond);
         txtJactPot.text = checkDiamond;
     }
     public override void Show()
