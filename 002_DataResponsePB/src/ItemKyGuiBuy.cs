@@ -36,7 +36,7 @@ public class ItemKyGuiBuy : MonoBehaviour
             btnBuy.gameObject.SetActive(false);
         }
 
-        this.itemSlotUI.OnClickResource = this.Onclick_Buys;
+        this.itemSlotUI.OnClickSlot = _ => this.Onclick_Buys();
     }
     //Onclick kho bau
     void Onclick_Buys()

@@ -30,7 +30,7 @@ public class KyGuiSaleItem : MonoBehaviour
         this.btnUnSale.onClick.AddListener(() => Onclick_UnSale());
         // Tapping the slot opens the item panel in sale mode and then also asks to withdraw the
         // listing.
-        itemSlotUI.OnClickResource +=  () =>
+        itemSlotUI.OnClickSlot += _ =>
         {
             var item = this.itemSlotUI.itemSlot.InfoSlot;
             ItemKyGui.Instance.Init();
@@ -48,7 +48,7 @@ public class KyGuiSaleItem : MonoBehaviour
         // The end time gets a 7-hour offset but the current time does not, so the remaining span
         // includes those 7 hours.
         DateTime _Enddate = new DateTime(1970, 1, 1).AddHours(7).AddMilliseconds(datetimeEnd);
-        DateTime _DateStart = new DateTime(1970, 1, 1).AddMilliseconds(NetworkTimer.GetDateTimeNow());
+        DateTime _DateStart = new DateTime(1970, 1, 1).AddMilliseconds(Utilities.getTimeNow(0));
         TimeSpan _span = _Enddate - _DateStart;
         // Only spans of 24 hours or less are handled. Spans of 12 hours or more show the fixed
         // label "12", or "24" at exactly 24 hours; shorter spans show a live countdown and the
@@ -71,7 +71,7 @@ public class KyGuiSaleItem : MonoBehaviour
             }
             if (isbreak == true)
             {
-                time.text =CountDown.BeautifyTimeAuto((float)_span.TotalSeconds);
+                time.text =Utilities.ConvertIntToTimeStringTimeOnl((int)_span.TotalSeconds);
                 var obj = this.time.transform.parent.Find("CheckBox");
                 Debug.Log("StatusUpdate:" + this.itemKiGuiPB.StatusUpdate);
                 if (this.itemKiGuiPB.StatusUpdate == Status_Update.UPDATE)
@@ -90,7 +90,7 @@ public class KyGuiSaleItem : MonoBehaviour
 
     void Onclick_ContinueSale()
     {
-        PopupXacNhan.Instance.ShowLable("Gia hạn",
+        CanvasNotice.Instance.ShowNoticeYesNo(
                     "Bạn có muốn gia hạn giỏ hàng này?", () => 
                     {
                         var playerpb = PlayerDataManager.PLAYER_VALUEABLES;
@@ -105,23 +105,23 @@ public class KyGuiSaleItem : MonoBehaviour
                         this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_xanh_luc||
                         playerpb.VipLevel == 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip10)||
                         playerpb.VipLevel != 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip11)||
-                                (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.price/200)
+                                (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.Price/200)
                         )
                         {
                             JsonUtility.CallOutServerProcess(NetworkDefine.MSGID.KY_GUI_GIA_HAN_REQUEST, this.itemKiGuiPB.Id + "");
                         }
                         else
                         {
-                            PopupThongBao.ShowLable("Bạn không đủ kim cương");
+                            CanvasNotice.Instance.ShowTextNotice("Bạn không đủ kim cương");
                         }
-                    },0);
+                    });
             
     }
     //Onclick lay lai do ki gui
     void Onclick_UnSale()
     {
        
-        PopupXacNhan.Instance.ShowLable("Lấy lại",
+        CanvasNotice.Instance.ShowNoticeYesNo(
                     "Bạn có muốn lấy lại giỏ hàng này?", () => 
                     {
                         var playerpb = PlayerDataManager.PLAYER_VALUEABLES;
@@ -134,7 +134,7 @@ public class KyGuiSaleItem : MonoBehaviour
                         this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_xanh_luc||
                         playerpb.VipLevel == 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip10)||
                         playerpb.VipLevel != 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip11)||
-                                (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.price/200)
+                                (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.Price/200)
                         )
                         {
                             // Withdrawal runs the response handler on the client with the listing
@@ -143,9 +143,9 @@ public class KyGuiSaleItem : MonoBehaviour
                         }
                         else
                         {
-                            PopupThongBao.ShowLable("Bạn không đủ kim cương");
+                            CanvasNotice.Instance.ShowTextNotice("Bạn không đủ kim cương");
                         }
-                    },0,0);
+                    });
 
     }
 
@@ -190,7 +190,7 @@ public class KyGuiSaleItem : MonoBehaviour
     /// </summary>
     public void GiaHan()
     {
-        PopupXacNhan.Instance.ShowLable("Gia hạn kỳ gửi",
+        CanvasNotice.Instance.ShowNoticeYesNo(
             "Bạn có muốn gia hạn thời gian kỳ giử?", () =>
             {
                 var playerpb = PlayerDataManager.PLAYER_VALUEABLES;
@@ -204,7 +204,7 @@ public class KyGuiSaleItem : MonoBehaviour
                     (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip10) ||
                     playerpb.VipLevel != 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >=
                         GameConfigs.Instance.diamondLessVip11) ||
-                    (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.price / 200)
+                    (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.Price / 200)
                 )
                 {
                     JsonUtility.CallOutServerProcess(NetworkDefine.MSGID.KY_GUI_GIA_HAN_REQUEST,
@@ -212,9 +212,9 @@ public class KyGuiSaleItem : MonoBehaviour
                 }
                 else
                 {
-                    PopupThongBao.ShowLable("Bạn không đủ kim cương");
+                    CanvasNotice.Instance.ShowTextNotice("Bạn không đủ kim cương");
                 }
-            }, 0);
+            });
     }
 
     [ContextMenu("AssignTexts")]

@@ -323,7 +323,7 @@ public class TabUeTho : PopupBase
     {
         GameContext.Ins.MyPlayerCtrl.UnsetDeTu();
         UnityEngine.Object original = Resources.Load("Detu/Detu");
-        Vector3 pos = GameContext.Ins.PlayerService.PlayerData.Position;
+        Vector3 pos = GameManager.Instance.GetPosPlayerMyOwner();
         GameObject gameObject = Object.Instantiate<GameObject>((GameObject)original, new Vector3(pos.x - 50f, pos.y - 50f, 0f), Quaternion.identity);
         DeTuView deTuView;
         // The prefab may lack DeTuView, so the component is added when missing.
@@ -440,8 +440,8 @@ public class TabUeTho : PopupBase
         {
             return;
         }
-        ItemModelData itemModelData2 = GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.UeTho, ItemType.KhoiGiap));
-        ItemModelData itemModelData3 = GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.UeTho, ItemType.Vu_Khi));
+        ItemModelData itemModelData2 = GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.KhoiGiap));
+        ItemModelData itemModelData3 = GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.Vu_Khi));
         // The hash of the skinClassIds string is added to each item id to form the skin key. The
         // int addition wraps on overflow. For example, a hash of 1000 plus item id 25 gives key
         // 1025.
@@ -462,8 +462,8 @@ public class TabUeTho : PopupBase
         }
         this.uiHanhTrang.Init(this.uiManager);
         this.uiHanhTrang.Show();
-        this.uiHanhTrang.InitOneSlotTwo(GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.UeTho, ItemType.KhoiGiap)));
-        this.uiHanhTrang.InitOneSlotOne(GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.UeTho, ItemType.Vu_Khi)));
+        this.uiHanhTrang.InitOneSlotTwo(GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.KhoiGiap)));
+        this.uiHanhTrang.InitOneSlotOne(GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.Vu_Khi)));
         this.SetupInfoUeTho(deTuPB);
     }
 
@@ -543,7 +543,7 @@ public class TabUeTho : PopupBase
             return;
         }
         ItemSlotUI itemSlotUI = this.ListEquipSlot[slotIndex];
-        bool active = item != null && item.InfoId != 0L;
+        bool active = item != null && item.IdInfo != 0L;
         itemSlotUI.Init(item);
         itemSlotUI._btnSlot.gameObject.SetActive(active);
     }

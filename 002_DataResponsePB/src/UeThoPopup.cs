@@ -196,10 +196,10 @@ public class UeThoPopup : PopupBase
     {
         if (_tabUeTho != null) return _tabUeTho;
 
-        var popup = uiManager.PopupController.GetPopup(TypeShowPopup.Tab_Nhan_Vat);
+        var popup = uiManager.GetPopUpCharacter();
         if (popup == null)
         {
-            popup = uiManager.PopupController.InitPopup(TypeShowPopup.Tab_Nhan_Vat);
+            popup = uiManager.GetPopUpCharacter();
             if (popup != null)
             {
                 popup.gameObject.SetActive(false);
@@ -209,10 +209,10 @@ public class UeThoPopup : PopupBase
 
         if (popup == null) return null;
 
-        var tabNhanVatPopup = popup as TabNhanVatPopup;
+        var tabNhanVatPopup = popup as PopupCharacter;
         if (tabNhanVatPopup != null)
         {
-            _tabUeTho = tabNhanVatPopup.tabUeTho;
+            _tabUeTho = tabNhanVatPopup.GetTabUeTho();
 
             if (_tabUeTho != null)
             {
@@ -240,10 +240,10 @@ public class UeThoPopup : PopupBase
     /// </summary>
     private void HideEmbeddedTabNhanVat()
     {
-        var popup = uiManager.PopupController.GetPopup(TypeShowPopup.Tab_Nhan_Vat);
+        var popup = uiManager.GetPopUpCharacter();
         if (popup == null)
         {
-            popup = uiManager.PopupController.InitPopup(TypeShowPopup.Tab_Nhan_Vat);
+            popup = uiManager.GetPopUpCharacter();
             if (popup != null)
             {
                 popup.gameObject.SetActive(false);
@@ -253,7 +253,7 @@ public class UeThoPopup : PopupBase
 
         if (popup == null) return;
 
-        var root = (popup as TabNhanVatPopup)?.tabParent1;
+        var root = (popup as PopupCharacter)?.tabParent1;
         if (root == null) return;
 
         var btnNV = root.transform.Find("Button_tabNhanVat")?.GetComponent<Button>();
