@@ -19,8 +19,8 @@ public partial class TabAuto : PopupBase
 	public override void Init(UiManager _uiManager)
 	{
 		base.Init(_uiManager);
-		this._sliderUeThoAutoUse.value = (float)Storage.autoPotionUeTho_Hp;
-		this._sliderAutoUse.value = (float)Storage.autoPotion;
+		this._sliderUeThoAutoUse.value = (float)AutoScript.ThreshUeThoUseHp;
+		this._sliderAutoUse.value = (float)AutoScript.ThreshUseHp;
 		if (Storage.autoPickup == -1)
 		{
 			this._autoPickup.value = 0;
@@ -62,14 +62,14 @@ public partial class TabAuto : PopupBase
 		}
 		// Matches by option text against the stored level's string form. If no option matches,
 		// FindIndex gives -1.
-		this._selectAtkEnemyLevel.value = this._selectAtkEnemyLevel.options.FindIndex((TMP_Dropdown.OptionData item) => item.text == Storage.autoAtkEnemyLevel.ToString());
+		this._selectAtkEnemyLevel.value = this._selectAtkEnemyLevel.options.FindIndex((TMP_Dropdown.OptionData item) => item.text == AutoScript.AutoAttackEnemyId.ToString());
 	}
 	private void SetAutoDanhTra(bool arg0)
 	{
 		this._toggleDanhTra.isOn = arg0;
-		// Turning the toggle off zeroes autoDanhtra. Turning it on leaves the stored value as it
+		// Turning the toggle off clears FightBack. Turning it on leaves the stored value as it
 		// is.
-		Storage.autoDanhtra = (this._toggleDanhTra.isOn ? Storage.autoDanhtra : 0);
+		AutoScript.FightBack = (this._toggleDanhTra.isOn ? AutoScript.FightBack : false);
 		this.ReloadAuto();
 	}
 	private void SetAutoLogin(bool arg0)
@@ -141,23 +141,22 @@ public partial class TabAuto : PopupBase
 		}
 		// Keeps maps whose level is at most 10 below the character's. At level 25, maps from level
 		// 15 up stay.
-		this._listIdSelectMap = (from item in this.map
-		where item.ilevel >= MyCharacter.ilevel - 10
-		select item).ToList<MapInfo>().ConvertAll<int>((MapInfo item) => item.imapId);
+		this._listIdSelectMap = (from item in GameManager.Instance.MapInfos.Values
+		where item.LevelRequire >= GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel - 10
+		select item).ToList<MapInfo>().ConvertAll<int>((MapInfo item) => item.IdMap);
 		// A stored map missing from the list is replaced by the first id, so the dropdown value
 		// below is never -1.
-		if (this._listIdSelectMap.IndexOf(Storage.autoMap) == -1)
+		if (this._listIdSelectMap.IndexOf(AutoScript.AutoLoginIdMap) == -1)
 		{
-			Storage.autoMap = this._listIdSelectMap[0];
+			AutoScript.AutoLoginIdMap = this._listIdSelectMap[0];
 		}
 		this._selectMap.options = (from item in this._listIdSelectMap
 		select new TMP_Dropdown.OptionData
 		{
-			// The name comes from map at the id's position in masterTable.map_id, so both arrays
-			// must share ordering.
-			text = this.map[Array.IndexOf<int>(this.masterTable.map_id, item)].sMapName
+			// The name comes from the map info under that id.
+			text = GameManager.Instance.MapInfos[item].NameMap
 		}).ToList<TMP_Dropdown.OptionData>();
-		this._selectMap.value = this._listIdSelectMap.IndexOf(Storage.autoMap);
+		this._selectMap.value = this._listIdSelectMap.IndexOf(AutoScript.AutoLoginIdMap);
 		this._selectChannel.options.Clear();
 		// Options list channels 1..MAP_COUNT, so dropdown index = channel - 1. Channel 3 is index
 		// 2.
@@ -167,10 +166,10 @@ public partial class TabAuto : PopupBase
 		}
 		// Same channel-minus-one mapping as the options above; EventChangeChannelMap adds the one
 		// back.
-		this._selectChannel.value = Storage.autoMapChannel - 1;
+		this._selectChannel.value = AutoScript.AutoLoginChannelMap - 1;
 		this._selectChannel.onValueChanged.AddListener(new UnityAction<int>(this.EventChangeChannelMap));
-		// The channel picker is visible only while autoMap is below -1.
-		this._objSelectChannel.SetActive(Storage.autoMap < -1);
+		// The channel picker is visible only while AutoLoginIdMap is below -1.
+		this._objSelectChannel.SetActive(AutoScript.AutoLoginIdMap < -1);
 		this._selectAtkEnemyLevel.options.Clear();
 		int num = 1;
 		for (int j = 0; j < DataCharacter.levelToXpJSON.Count; j += num)
@@ -186,11 +185,11 @@ public partial class TabAuto : PopupBase
 		this._toggleHoiSinh.onValueChanged.AddListener(new UnityAction<bool>(this.SetAutoHoiSinh));
 		// Listeners are added before isOn is set, so when the value changes Unity fires
 		// SetAutoHoiSinh here, which calls ReloadAuto and shows the success alert during Show.
-		this._toggleHoiSinh.isOn = (Storage.autoType == 1);
+		this._toggleHoiSinh.isOn = AutoScript.AutoHoiSinh;
 		this._toggleDanhTra.onValueChanged.AddListener(new UnityAction<bool>(this.SetAutoDanhTra));
-		// As above, a changed isOn runs SetAutoDanhTra, so opening the tab can zero
-		// Storage.autoDanhtra.
-		this._toggleDanhTra.isOn = (Storage.autoType == 2);
+		// As above, a changed isOn runs SetAutoDanhTra, so opening the tab can clear
+		// AutoScript.FightBack.
+		this._toggleDanhTra.isOn = AutoScript.FightBack;
 		this._autoPickup.onValueChanged.AddListener(new UnityAction<int>(this.EventPick));
 		this._autoPotion.onValueChanged.AddListener(new UnityAction<int>(this.EventPotions));
 		this._autoPotionUeTho.onValueChanged.AddListener(new UnityAction<int>(this.EventPotionsUeTho));
@@ -198,7 +197,7 @@ public partial class TabAuto : PopupBase
 		this._selectAtkEnemyLevel.onValueChanged.AddListener(new UnityAction<int>(this.EventChangeAtkEnemyLevel));
 		this._toggleLogin.onValueChanged.AddListener(new UnityAction<bool>(this.SetAutoLogin));
 		// A changed value here runs SetAutoLogin and ReloadAuto as well.
-		this._toggleLogin.isOn = Storage.auto_login;
+		this._toggleLogin.isOn = AutoScript.AutoLogin;
 		base.Show();
 	}
 	/// <summary>
@@ -301,21 +300,21 @@ public partial class TabAuto : PopupBase
 		// Index 0 or below sets 0 on the world map and otherwise keeps the current map.
 		if (i <= 0)
 		{
-			autoMap = (MyCharacter.WorldMap ? 0 : Storage.autoMap);
+			autoMap = (MyCharacter.WorldMap ? 0 : AutoScript.AutoLoginIdMap);
 		}
 		else
 		{
 			// Dropdown index i maps to list entry i-1.
 			autoMap = this._listIdSelectMap[i - 1];
 		}
-		Storage.autoMap = autoMap;
-		this._objSelectChannel.SetActive(Storage.autoMap < -1);
+		AutoScript.AutoLoginIdMap = autoMap;
+		this._objSelectChannel.SetActive(AutoScript.AutoLoginIdMap < -1);
 		this.ReloadAuto();
 	}
 	private void EventChangeChannelMap(int i)
 	{
 		// Inverse of the channel option mapping: index 0 stores channel 1.
-		Storage.autoMapChannel = i + 1;
+		AutoScript.AutoLoginChannelMap = i + 1;
 		this.ReloadAuto();
 	}
 	private void EventChangeAtkEnemyLevel(int selectedIndex)
@@ -325,8 +324,8 @@ public partial class TabAuto : PopupBase
 	{
 		// Maps the 0..1 slider to a 1..100 percent, truncated: 0 gives 1, 0.5 gives 50 (50.5 cut
 		// down), 1 gives 100.
-		Storage.autoPotionUeTho_Hp = (int)(1f + newValue * 99f);
-		this._textUeThoAutoUse.text = string.Format("{0}% HP", Storage.autoPotionUeTho_Hp);
+		AutoScript.ThreshUeThoUseHp = (int)(1f + newValue * 99f);
+		this._textUeThoAutoUse.text = string.Format("{0}% HP", AutoScript.ThreshUeThoUseHp);
 		if (this.hpAuto == null)
 		{
 			this.hpAuto = Item.Instance.GetTakeItems(DataCharacter.ItemID.HP_POTION).joinHotKeys();
@@ -335,7 +334,7 @@ public partial class TabAuto : PopupBase
 		// by at least 1e-5.
 		if (this.hpAuto.simpleHP() - newValue >= 1E-05f)
 		{
-			this.ShowNotiAlert("Đang sử dụng bình thận hư\nKhông thể chỉnh ngưỡng auto", NotificationType.Failure, -1f);
+			CanvasNotice.Instance.ShowTextNotice("Đang sử dụng bình thận hư\nKhông thể chỉnh ngưỡng auto");
 			return;
 		}
 		// Drops the cache when the hotkey set has changed since it was taken, so the next change
@@ -348,15 +347,15 @@ public partial class TabAuto : PopupBase
 	private void SetSliderAutoUse(float newValue)
 	{
 		// Same 1..100 mapping as the other slider: 0.25 gives 25 (25.75 cut down).
-		Storage.autoPotion = (int)(1f + newValue * 99f);
-		this._textAutoUse.text = string.Format("{0}% HP", Storage.autoPotion);
+		AutoScript.ThreshUseHp = (int)(1f + newValue * 99f);
+		this._textAutoUse.text = string.Format("{0}% HP", AutoScript.ThreshUseHp);
 		if (this.hpAuto == null)
 		{
 			this.hpAuto = Item.Instance.GetTakeItems(DataCharacter.ItemID.HP_POTION).joinHotKeys();
 		}
 		if (this.hpAuto.simpleHP() - newValue >= 1E-05f)
 		{
-			this.ShowNotiAlert("Đang sử dụng bình thận hư\nKhông thể chỉnh ngưỡng auto", NotificationType.Failure, -1f);
+			CanvasNotice.Instance.ShowTextNotice("Đang sử dụng bình thận hư\nKhông thể chỉnh ngưỡng auto");
 			return;
 		}
 		if (this.hpAuto != Item.Instance.GetTakeItems(DataCharacter.ItemID.HP_POTION).joinHotKeys())
@@ -372,7 +371,7 @@ public partial class TabAuto : PopupBase
 		// at least 2.
 		if (!IronSourceAds.Instance.IsAutoLimit && PlayerPrefs.GetInt("NEWBIES_TUTOR", 0) >= 2)
 		{
-			int wid = MyCharacter.WorldMapId;
+			int wid = GameManager.Instance.IdMapCurrent;
 			int tile = this.GetTile(wid, this.masterTable.map_id);
 			// World map 1 always resets autoType. Maps 51–52 reset it for map types 4 or 5. Maps
 			// 71–75 also clear autoMap for those types. Map 95 does both for types 0, 3, 4 or 5.
@@ -390,13 +389,13 @@ public partial class TabAuto : PopupBase
 					if (this.masterTable.map_type[tile] == 5 || this.masterTable.map_type[tile] == 4)
 					{
 						Storage.autoType = 0;
-						Storage.autoMap = 0;
+						AutoScript.AutoLoginIdMap = 0;
 					}
 				}
 				else if (wid == 95 && (this.masterTable.map_type[tile] == 5 || this.masterTable.map_type[tile] == 0 || this.masterTable.map_type[tile] == 3 || this.masterTable.map_type[tile] == 4))
 				{
 					Storage.autoType = 0;
-					Storage.autoMap = 0;
+					AutoScript.AutoLoginIdMap = 0;
 				}
 			}
 			else
@@ -405,7 +404,7 @@ public partial class TabAuto : PopupBase
 			}
 		}
 		// The success alert is shown whether or not any reset branch ran.
-		base.ShowNotiAlert("Cài đặt tự động chiến đấu thành công", NotificationType.Success, -1f);
+		CanvasNotice.Instance.ShowTextNotice("Cài đặt tự động chiến đấu thành công");
 	}
 	[SerializeField]
 	private TMP_Text _textAutoUse;
