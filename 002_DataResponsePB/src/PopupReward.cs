@@ -22,6 +22,9 @@ public class PopupReward : PopupBase
     [SerializeField] private SkeletonGraphic _SpineAnim;
     public List<ItemSlotUI> itemSlotUIs;
     [SerializeField] private Transform content;
+    [SerializeField] private TMP_Text _txt;
+    [SerializeField] private Image _iconImage, _spin, _innerGlow;
+    private Sequence _sequence;
     private GameObject itemSlotUIPrefabs;
     /// <summary>
     /// Pending reward displays; each entry starts its coroutine when invoked, and an entry runs at
@@ -344,9 +347,9 @@ public class PopupReward : PopupBase
         long countdgold = 0;
         long countddaquy = 0;
 
-        for (int i = 0; i < listGiftItemPB.Gift_Items.Count; i++)
+        for (int i = 0; i < listGiftItemPB.listGifts.Count; i++)
         {
-            var item = listGiftItemPB.Gift_Items[i];
+            var item = listGiftItemPB.listGifts[i];
 
             // Entries whose exchange id does not parse as a long are skipped entirely.
             if (Evvezo.Utils.StringUtils.ToLongValue(item.Exchangeableitemid) == null)
@@ -374,7 +377,7 @@ public class PopupReward : PopupBase
 
 
 
-            { countddaquy += item.Amount; }
+            { countddaquy += item.Number; }
 
             var targetId = 0;
 
@@ -393,123 +396,123 @@ public class PopupReward : PopupBase
                     {
                         if (targetId == Config.Data.ConfigMain.MainData.golditemid || targetId == 100)
 
-                        { countGold++; countdgold = item.Amount; }
+                        { countGold++; countdgold = item.Number; }
                         else if (targetId == 40301)
                         {
                             countFood++;
-                            Food = item.Amount;
+                            Food = item.Number;
                         }
                         else if (targetId == 40201)
                         {
                             countSea++;
-                            Sea = item.Amount;
+                            Sea = item.Number;
                         }
                         else if (targetId == 40202)
                         {
                             countFire++;
-                            Fire = item.Amount;
+                            Fire = item.Number;
                         }
                         else if (targetId == 40203)
                         {
                             countLand++;
-                            Land = item.Amount;
+                            Land = item.Number;
                         }
                         else if (targetId == 40204)
                         {
                             countWind++;
-                            Wind = item.Amount;
+                            Wind = item.Number;
                         }
                         else if (targetId == 40208)
                         {
                             countResource++;
-                            Resource = item.Amount;
+                            Resource = item.Number;
                         }
                         else if (targetId == 40209)
                         {
                             countMaterial_drop_bless_electrolyte_crystal++;
-                            Material_drop_bless_electrolyte_crystal = item.Amount;
+                            Material_drop_bless_electrolyte_crystal = item.Number;
                         }
                         else if (targetId == 40210)
                         {
                             countMaterial_drop_bless_dragon_quartz++;
-                            Material_drop_bless_dragon_quartz = item.Amount;
+                            Material_drop_bless_dragon_quartz = item.Number;
                         }
                         else if (targetId == 40601)
 
                         {
                             countFish++;
-                            Fish = item.Amount;
+                            Fish = item.Number;
                         }
                         else if (targetId == 40602)
 
                         {
                             countPlayMaterial++;
-                            PlayMaterial = item.Amount;
+                            PlayMaterial = item.Number;
                         }
                         else if (targetId == 40607)
 
                         {
                             countMaterial_drop_bless_fire_Mercury++;
-                            Material_drop_bless_fire_Mercury = item.Amount;
+                            Material_drop_bless_fire_Mercury = item.Number;
                         }
                         else if (targetId == 40608)
 
                         {
                             countMaterial_drop_bless_wood_tulip++;
-                            Material_drop_bless_wood_tulip = item.Amount;
+                            Material_drop_bless_wood_tulip = item.Number;
                         }
                         else
                         {
                             // Negative amounts get no slot.
-                            if (item.Amount < 0)
+                            if (item.Number < 0)
                                 continue;
-                            EquipItemSlotUi equipItemSlotUi;
+                            ItemSlotUI equipItemSlotUi;
                             switch (item.Itemqualityid)
                             {
                                 case "11":
                                     // Quality items use countOther as their slot index starting
                                     // from 0, so they can write to the same slots that equipment
                                     // and disciples fill.
-                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<EquipItemSlotUi>();
+                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<ItemSlotUI>();
                                     itemSlotUIs[countOther].gameObject.SetActive(true);
-                                    equipItemSlotUi.LoadItem(item);
+                                    equipItemSlotUi.InitShowSmallInfo(item.infoId, item.Number);
                                     countOther++;
-                                    Other = Other + item.Amount;
+                                    Other = Other + item.Number;
                                     break;
                                 case "12":
-                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<EquipItemSlotUi>();
+                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<ItemSlotUI>();
                                     itemSlotUIs[countOther].gameObject.SetActive(true);
-                                    equipItemSlotUi.LoadItem(item);
+                                    equipItemSlotUi.InitShowSmallInfo(item.infoId, item.Number);
                                     countOther++;
-                                    Other = Other + item.Amount;
+                                    Other = Other + item.Number;
                                     break;
                                 case "13":
-                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<EquipItemSlotUi>();
+                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<ItemSlotUI>();
                                     itemSlotUIs[countOther].gameObject.SetActive(true);
-                                    equipItemSlotUi.LoadItem(item);
+                                    equipItemSlotUi.InitShowSmallInfo(item.infoId, item.Number);
                                     countOther++;
-                                    Other = Other + item.Amount;
+                                    Other = Other + item.Number;
                                     break;
                                 case "14":
-                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<EquipItemSlotUi>();
+                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<ItemSlotUI>();
                                     itemSlotUIs[countOther].gameObject.SetActive(true);
-                                    equipItemSlotUi.LoadItem(item);
+                                    equipItemSlotUi.InitShowSmallInfo(item.infoId, item.Number);
                                     countOther++;
-                                    Other = Other + item.Amount;
+                                    Other = Other + item.Number;
                                     break;
                                 case "15":
-                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<EquipItemSlotUi>();
+                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<ItemSlotUI>();
                                     itemSlotUIs[countOther].gameObject.SetActive(true);
-                                    equipItemSlotUi.LoadItem(item);
+                                    equipItemSlotUi.InitShowSmallInfo(item.infoId, item.Number);
                                     countOther++;
-                                    Other = Other + item.Amount;
+                                    Other = Other + item.Number;
                                     break;
                                 case "16":
-                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<EquipItemSlotUi>();
+                                    equipItemSlotUi = itemSlotUIs[countOther].GetComponent<ItemSlotUI>();
                                     itemSlotUIs[countOther].gameObject.SetActive(true);
-                                    equipItemSlotUi.LoadItem(item);
+                                    equipItemSlotUi.InitShowSmallInfo(item.infoId, item.Number);
                                     countOther++;
-                                    Other = Other + item.Amount;
+                                    Other = Other + item.Number;
                                     break;
                                 default:
                                     break;
@@ -520,11 +523,11 @@ public class PopupReward : PopupBase
                 case 3:
                     {
                         // Find can return null when no equip entry matches; the slot still gets
-                        // the null passed to LoadItem.
-                        var equipPB = listGiftItemPB.Equip_Items.Find(_ => _.Itemcode == targetId);
-                        var numequip = itemSlotUIs[countequip].GetComponent<EquipItemSlotUi>();
+                        // the null passed to Init.
+                        var equipPB = listGiftItemPB.Equip_Items.Find(_ => _.infoId == targetId);
+                        var numequip = itemSlotUIs[countequip].GetComponent<ItemSlotUI>();
                         itemSlotUIs[countequip].gameObject.SetActive(true);
-                        numequip.LoadItem(equipPB);
+                        numequip.Init(equipPB);
                         countequip++;
                     }
                     break;
@@ -549,127 +552,127 @@ public class PopupReward : PopupBase
         // needs at least as many slots as all groups together, or the index throws.
         if (countGold > 0)
             {
-                var goldItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+                var goldItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
                 itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-                goldItemSlotUi.LoadItem(Config.Data.ConfigMain.MainData.golditemid, countdgold, quantityVisible: countGold > 1);
+                goldItemSlotUi.InitShowSmallInfo(Config.Data.ConfigMain.MainData.golditemid, countdgold);
                 countetu++;
             }
         if (countFood > 0)
         {
-            var foodItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var foodItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
                 itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            foodItemSlotUi.LoadItem(40301, Food, quantityVisible: countFood > 1);
+            foodItemSlotUi.InitShowSmallInfo(40301, Food);
             countetu++;
         }
         if (countSea > 0)
         {
-            var seaItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var seaItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            seaItemSlotUi.LoadItem(40201, Sea, quantityVisible: countSea > 1);
+            seaItemSlotUi.InitShowSmallInfo(40201, Sea);
 
             countetu++;
         }
         if (countFire > 0)
         {
-            var fireItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var fireItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            fireItemSlotUi.LoadItem(40202, Fire, quantityVisible: countFire > 1);
+            fireItemSlotUi.InitShowSmallInfo(40202, Fire);
 
             countetu++;
         }
         if (countLand > 0)
         {
-            var landItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var landItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            landItemSlotUi.LoadItem(40203, Land, quantityVisible: countLand > 1);
+            landItemSlotUi.InitShowSmallInfo(40203, Land);
             countetu++;
         }
         if (countWind > 0)
         {
-            var windItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var windItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            windItemSlotUi.LoadItem(40204, Wind, quantityVisible: countWind > 1);
+            windItemSlotUi.InitShowSmallInfo(40204, Wind);
 
             countetu++;
         }
         if (countResource > 0)
         {
-            var resourceItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var resourceItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            resourceItemSlotUi.LoadItem(40208, Resource, quantityVisible: countResource > 1);
+            resourceItemSlotUi.InitShowSmallInfo(40208, Resource);
 
             countetu++;
         }
         if (countMaterial_drop_bless_electrolyte_crystal > 0)
         {
-            var material_drop_bless_electrolyte_crystalItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var material_drop_bless_electrolyte_crystalItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            material_drop_bless_electrolyte_crystalItemSlotUi.LoadItem(40209, Material_drop_bless_electrolyte_crystal, quantityVisible: countMaterial_drop_bless_electrolyte_crystal > 1);
+            material_drop_bless_electrolyte_crystalItemSlotUi.InitShowSmallInfo(40209, Material_drop_bless_electrolyte_crystal);
 
             countetu++;
         }
         if (countMaterial_drop_bless_dragon_quartz > 0)
         {
-            var material_drop_bless_dragon_quartzItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var material_drop_bless_dragon_quartzItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            material_drop_bless_dragon_quartzItemSlotUi.LoadItem(40210, Material_drop_bless_dragon_quartz, quantityVisible: countMaterial_drop_bless_dragon_quartz > 1);
+            material_drop_bless_dragon_quartzItemSlotUi.InitShowSmallInfo(40210, Material_drop_bless_dragon_quartz);
 
             countetu++;
         }
         if (countFish > 0)
         {
-            var fishItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var fishItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            fishItemSlotUi.LoadItem(40601, Fish, quantityVisible: countFish > 1);
+            fishItemSlotUi.InitShowSmallInfo(40601, Fish);
             countetu++;
         }
         if (countPlayMaterial > 0)
         {
-            var playmaterialItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var playmaterialItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            playmaterialItemSlotUi.LoadItem(40602, PlayMaterial, quantityVisible: countPlayMaterial > 1);
+            playmaterialItemSlotUi.InitShowSmallInfo(40602, PlayMaterial);
 
             countetu++;
         }
         if (countMaterial_drop_bless_fire_Mercury > 0)
         {
-            var material_drop_bless_fire_MercuryItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var material_drop_bless_fire_MercuryItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            material_drop_bless_fire_MercuryItemSlotUi.LoadItem(40607, Material_drop_bless_fire_Mercury, quantityVisible: countMaterial_drop_bless_fire_Mercury > 1);
+            material_drop_bless_fire_MercuryItemSlotUi.InitShowSmallInfo(40607, Material_drop_bless_fire_Mercury);
 
             countetu++;
         }
         if (countMaterial_drop_bless_wood_tulip > 0)
         {
-            var material_drop_bless_wood_tulipItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var material_drop_bless_wood_tulipItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            material_drop_bless_wood_tulipItemSlotUi.LoadItem(40608, Material_drop_bless_wood_tulip, quantityVisible: countMaterial_drop_bless_wood_tulip > 1);
+            material_drop_bless_wood_tulipItemSlotUi.InitShowSmallInfo(40608, Material_drop_bless_wood_tulip);
             countetu++;
         }
         if (countddaquy > 0)
         {
-            var daquyItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var daquyItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            daquyItemSlotUi.LoadItem(Config.Data.ConfigMain.MainData.daquyitemid, countddaquy, quantityVisible: countddaquy > 1);
+            daquyItemSlotUi.InitShowSmallInfo(Config.Data.ConfigMain.MainData.daquyitemid, countddaquy);
             countetu++;
         }
         // Only turns the slot on; it loads no item into it.
         if (countOther > 0)
         {
-            var playmaterialItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<EquipItemSlotUi>();
+            var playmaterialItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
             playmaterialItemSlotUi.gameObject.SetActive(true);
             countetu++;
         }
     }
     /// <summary>
-    /// Always uses the first slot and forces both optional LoadItem flags to true.
+    /// Always uses the first slot.
     /// </summary>
     public void SetupItem(int id, long value)
     {
-        var itemSlotUi = itemSlotUIs[0].GetComponent<EquipItemSlotUi>();
+        var itemSlotUi = itemSlotUIs[0].GetComponent<ItemSlotUI>();
         itemSlotUIs[0].gameObject.SetActive(true);
-        itemSlotUi.LoadItem(id, value, true, true);
+        itemSlotUi.InitShowSmallInfo(id, value);
     }
     public void SetupItem(DataResponsePB.GeneralItemPB[] listGiftItemPB)
     {
@@ -678,13 +681,13 @@ public class PopupReward : PopupBase
         {
             var item = listGiftItemPB[i];
 
-            EquipItemSlotUi equipItemSlotUi;
+            ItemSlotUI equipItemSlotUi;
 
             // countetu is never changed here, so the slot index equals the array index; the array
             // must not be longer than the slot list.
-            equipItemSlotUi = itemSlotUIs[i + countetu].GetComponent<EquipItemSlotUi>();
+            equipItemSlotUi = itemSlotUIs[i + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[i + countetu].gameObject.SetActive(true);
-            equipItemSlotUi.LoadItem(item.Itemcode, item.Amount, true, quantityVisible: listGiftItemPB.Length > 1);
+            equipItemSlotUi.InitShowSmallInfo(item.infoId, item.Number);
         }
     }
     /// <summary>
@@ -699,11 +702,11 @@ public class PopupReward : PopupBase
             var itemId = item.Key;
             var itemQuantity = item.Value;
 
-            EquipItemSlotUi equipItemSlotUi;
+            ItemSlotUI equipItemSlotUi;
 
-            equipItemSlotUi = itemSlotUIs[countetu].GetComponent<EquipItemSlotUi>();
+            equipItemSlotUi = itemSlotUIs[countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countetu].gameObject.SetActive(true);
-            equipItemSlotUi.LoadItem(itemId, itemQuantity, true, true);
+            equipItemSlotUi.InitShowSmallInfo(itemId, itemQuantity);
 
             countetu++;
         }
@@ -712,9 +715,9 @@ public class PopupReward : PopupBase
         while (countEquip < equipPBs.Count)
         {
             var equip = equipPBs[countEquip];
-            var numequip = itemSlotUIs[countetu + countEquip].GetComponent<EquipItemSlotUi>();
+            var numequip = itemSlotUIs[countetu + countEquip].GetComponent<ItemSlotUI>();
             itemSlotUIs[countetu + countEquip].gameObject.SetActive(true);
-            numequip.LoadItem(equip);
+            numequip.Init(equip);
             countEquip++;
         }
 
@@ -740,21 +743,21 @@ public class PopupReward : PopupBase
                         // slot.
                         if (iteminfoList.TryGetValue(item, out itemQuantity) == false)
                             continue;
-                        EquipItemSlotUi equipItemSlotUi;
+                        ItemSlotUI equipItemSlotUi;
 
-                        equipItemSlotUi = itemSlotUIs[countetu].GetComponent<EquipItemSlotUi>();
+                        equipItemSlotUi = itemSlotUIs[countetu].GetComponent<ItemSlotUI>();
                         itemSlotUIs[countetu].gameObject.SetActive(true);
-                        equipItemSlotUi.LoadItem(itemToSend, itemQuantity, true);
+                        equipItemSlotUi.InitShowSmallInfo(itemToSend, itemQuantity);
 
                         countetu++;
                         break;
                     case 3://trang bi
                         // FirstOrDefault can give null here and the slot is turned on anyway,
                         // unlike the ItemID lookup further down, which checks for null.
-                        var equip = equipPBs.Where(_ => _.Itemcode == item).FirstOrDefault();
-                        var numequip = itemSlotUIs[countetu].GetComponent<EquipItemSlotUi>();
+                        var equip = equipPBs.Where(_ => _.infoId == item).FirstOrDefault();
+                        var numequip = itemSlotUIs[countetu].GetComponent<ItemSlotUI>();
                         itemSlotUIs[countetu].gameObject.SetActive(true);
-                        numequip.LoadItem(equip);
+                        numequip.Init(equip);
                         countetu++;
                         break;
                     default:
@@ -765,22 +768,22 @@ public class PopupReward : PopupBase
             {
                 if (iteminfoList.ContainsKey(item))
                 {
-                    EquipItemSlotUi equipItemSlotUi;
+                    ItemSlotUI equipItemSlotUi;
 
-                    equipItemSlotUi = itemSlotUIs[countetu].GetComponent<EquipItemSlotUi>();
+                    equipItemSlotUi = itemSlotUIs[countetu].GetComponent<ItemSlotUI>();
                     itemSlotUIs[countetu].gameObject.SetActive(true);
-                    equipItemSlotUi.LoadItem(item, iteminfoList[item], true);
+                    equipItemSlotUi.InitShowSmallInfo(item, iteminfoList[item]);
 
                     countetu++;
                 }
                 else
                 {
-                    var number =  equipPBs.Where(_ => (_.ItemID == item)).FirstOrDefault();
+                    var number =  equipPBs.Where(_ => (_.infoId == item)).FirstOrDefault();
                     if (number != null)
                     {
-                        var numequip = itemSlotUIs[countetu].GetComponent<EquipItemSlotUi>();
+                        var numequip = itemSlotUIs[countetu].GetComponent<ItemSlotUI>();
                         itemSlotUIs[countetu].gameObject.SetActive(true);
-                        numequip.LoadItem(number);
+                        numequip.Init(number);
                         countetu++;
                     }
                 }

@@ -61,7 +61,7 @@ public class RongThanVisual : MonoBehaviour
             _visual.AnimationState.SetAnimation(0, "Ready,Set,Fly!", false);
 
             // After 0.6 s the take-off clip gives way to the looping climb.
-            yield return WaitForSecondsCache.Get(0.6f);
+            yield return new WaitForSeconds(0.6f);
 
             _visual.loop = true;
             _visual.AnimationState.SetAnimation(0, "Fly_Up", true);
@@ -71,7 +71,7 @@ public class RongThanVisual : MonoBehaviour
                 3f).SetEase(Ease.InQuad);
 
 
-            yield return WaitForSecondsCache.Get(2f);
+            yield return new WaitForSeconds(2f);
             
             AnalyticsManager.Instance.LogEvent(new Dictionary<string, object>()
             {
@@ -109,7 +109,7 @@ public class RongThanVisual : MonoBehaviour
             _visual.loop = false;
             _visual.AnimationState.SetAnimation(0, "Land", false);
 
-            yield return WaitForSecondsCache.Get(2f);
+            yield return new WaitForSeconds(2f);
             // After landing, the dragon drops to its idle height.
             _visual.gameObject.transform.localPosition = new Vector3(0, 330.5f, 1);
             _visual.loop = true;
