@@ -85,6 +85,9 @@ public class SanAkara : PopupBase
 
 	private BossInfoUi curentBossInfoUi;
 
+	[SerializeField]
+	private Button onBack;
+
 	private void FixedUpdate()
 	{
 		if (timeRenew > 0f)
@@ -115,7 +118,7 @@ public class SanAkara : PopupBase
 	{
 		foreach (ItemSlotUI item in itemSlotUI)
 		{
-			item.Close();
+			item.Dispose();
 		}
 	}
 
@@ -145,7 +148,7 @@ public class SanAkara : PopupBase
 		setlaytou();
 		onBack.onClick.AddListener(delegate
 		{
-			CloseAndClean();
+			Close();
 		});
 		timeRenew = 0f;
 		curentBossInfoUi = bossInfoUis[0];
@@ -357,7 +360,7 @@ public class SanAkara : PopupBase
 		// The auto-select runs once per player id. The preference key is written even when
 		// Attribute_key is not 1, 2 or 3, so no tab is chosen and this never runs again for that
 		// player.
-		if (!PlayerPrefs.HasKey(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + DataManager.Ins.Profile.InfoBasic.Id))
+		if (!PlayerPrefs.HasKey(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId()))
 		{
 			int attribute_key = DataManager.Ins.Profile.InfoBasic.Attribute_key;
 			if (attribute_key == 3)
@@ -374,7 +377,7 @@ public class SanAkara : PopupBase
 			{
 				listBtnHeader[2].onClick.Invoke();
 			}
-			PlayerPrefs.SetInt(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + DataManager.Ins.Profile.InfoBasic.Id, 1);
+			PlayerPrefs.SetInt(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId(), 1);
 		}
 	}
 
@@ -460,6 +463,9 @@ public class SanBoss : PopupBase
 
 	private BossInfoUi curentBossInfoUi;
 
+	[SerializeField]
+	private Button onBack;
+
 	private void FixedUpdate()
 	{
 		if (timeRenew > 0f)
@@ -486,7 +492,7 @@ public class SanBoss : PopupBase
 	{
 		foreach (ItemSlotUI item in itemSlotUI)
 		{
-			item.Close();
+			item.Dispose();
 		}
 	}
 
@@ -510,7 +516,7 @@ public class SanBoss : PopupBase
 		setlaytou();
 		onBack.onClick.AddListener(delegate
 		{
-			CloseAndClean();
+			Close();
 		});
 		timeRenew = 0f;
 		curentBossInfoUi = bossInfoUis[0];
@@ -630,7 +636,7 @@ public class SanBoss : PopupBase
 
 	private void setlaytou()
 	{
-		if (!PlayerPrefs.HasKey(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + DataManager.Ins.Profile.InfoBasic.Id))
+		if (!PlayerPrefs.HasKey(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId()))
 		{
 			int attribute_key = DataManager.Ins.Profile.InfoBasic.Attribute_key;
 			if (attribute_key == 3)
@@ -645,7 +651,7 @@ public class SanBoss : PopupBase
 			{
 				listBtnHeader[2].onClick.Invoke();
 			}
-			PlayerPrefs.SetInt(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + DataManager.Ins.Profile.InfoBasic.Id, 1);
+			PlayerPrefs.SetInt(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId(), 1);
 		}
 	}
 
@@ -718,6 +724,9 @@ public class SanBossBroly : PopupBase
 
 	private BossInfoUi curentBossInfoUi;
 
+	[SerializeField]
+	private Button onBack;
+
 	private void FixedUpdate()
 	{
 		if (timeRenew > 0f)
@@ -744,7 +753,7 @@ public class SanBossBroly : PopupBase
 	{
 		foreach (ItemSlotUI item in itemSlotUI)
 		{
-			item.Close();
+			item.Dispose();
 		}
 	}
 
@@ -768,7 +777,7 @@ public class SanBossBroly : PopupBase
 		setlaytou();
 		onBack.onClick.AddListener(delegate
 		{
-			CloseAndClean();
+			Close();
 		});
 		timeRenew = 0f;
 		curentBossInfoUi = bossInfoUis[0];
@@ -880,7 +889,7 @@ public class SanBossBroly : PopupBase
 
 	private void setlaytou()
 	{
-		if (!PlayerPrefs.HasKey(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + DataManager.Ins.Profile.InfoBasic.Id))
+		if (!PlayerPrefs.HasKey(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId()))
 		{
 			int attribute_key = DataManager.Ins.Profile.InfoBasic.Attribute_key;
 			if (attribute_key == 3)
@@ -895,7 +904,7 @@ public class SanBossBroly : PopupBase
 			{
 				listBtnHeader[2].onClick.Invoke();
 			}
-			PlayerPrefs.SetInt(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + DataManager.Ins.Profile.InfoBasic.Id, 1);
+			PlayerPrefs.SetInt(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId(), 1);
 		}
 	}
 
