@@ -22,6 +22,8 @@ public class ItemSelectInWorldMap : MonoBehaviour
 	[SerializeField]
 	private int idMap;
 
+	public int IdMap => idMap;
+
 	[SerializeField]
 	private GameObject LockObj;
 

@@ -76,7 +76,7 @@ public partial class TabNhiemVu : PopupBase
         // Without a root there is nothing to animate, so the popup is closed at once.
         if (root == null)
         {
-            uiManager?.CloseCurrentPopup("TabNhiemVu.Close() - no popup root");
+            base.Close();
             return;
         }
 
@@ -88,7 +88,7 @@ public partial class TabNhiemVu : PopupBase
 
         if (canvasGroup == null)
         {
-            uiManager?.CloseCurrentPopup("TabNhiemVu.Close() - no CanvasGroup");
+            base.Close();
             return;
         }
 
@@ -111,7 +111,7 @@ public partial class TabNhiemVu : PopupBase
                 canvasGroup.interactable = false;
                 canvasGroup.blocksRaycasts = false;
 
-                uiManager?.CloseCurrentPopup("TabNhiemVu.Close() - animated close complete");
+                base.Close();
             });
     }
 
@@ -200,7 +200,7 @@ public partial class TabNhiemVu : PopupBase
         {
             EventSystem.current.SetSelectedGameObject(null);
             Close();
-            _uiManager.GetPopupGame<MapInWorld>()?.ShowMapWorld(myMapinfo, myPlayerProperties);
+            _uiManager.ShowPopupWorldMap();
             GameManager.Instance.eventDispatcher.Dispatch(new EventName.OPEN_SUB_MENU(SubMenuType.closeSubmenu));
         });
 
@@ -262,7 +262,7 @@ public partial class TabNhiemVu : PopupBase
 
     /// <summary>
     /// Visits the map graph depth-first from the current map, going at most 10 levels deep. Visits
-    /// are tracked by MapName, so a cycle or a map reached twice is only processed once.
+    /// are tracked by NameMap, so a cycle or a map reached twice is only processed once.
     /// </summary>
     private void SetupMap()
     {
@@ -274,23 +274,23 @@ public partial class TabNhiemVu : PopupBase
         void VisitNeighbours(MapInfo currentMapInfo, int currentDepth)
         {
             if (currentMapInfo == null || currentDepth > maxDepth ||
-                currentMapInfo.MapName == null || !visited.Add(currentMapInfo.MapName))
+                currentMapInfo.NameMap == null || !visited.Add(currentMapInfo.NameMap))
             {
                 return;
             }
 
-            foreach (var neighbor in currentMapInfo.neighbours)
+            foreach (var neighbor in currentMapInfo.IdMapTeleports.Select(id => GameManager.Instance.MapInfos.GetValueOrDefault(id)))
             {
-                if (neighbor == null || string.IsNullOrEmpty(neighbor.MapName))
+                if (neighbor == null || string.IsNullOrEmpty(neighbor.NameMap))
                 {
                     continue;
                 }
 
                 var down = false;
-                // Skips a neighbour when any world-map item already has its MapId.
+                // Skips a neighbour when any world-map item already has its IdMap.
                 for (var i = 0; i < itemSelectInWorldMaps.Length; i++)
                 {
-                    if (itemSelectInWorldMaps[i]._mapInfoId == neighbor.MapId)
+                    if (itemSelectInWorldMaps[i].IdMap == neighbor.IdMap)
                     {
                         down = true;
                     }
@@ -301,13 +301,13 @@ public partial class TabNhiemVu : PopupBase
                     continue;
                 }
 
-                if (visited.Contains(neighbor.MapName))
+                if (visited.Contains(neighbor.NameMap))
                 {
                     continue;
                 }
 
                 // The button bar is updated with the current map's id, not the neighbour's id.
-                uiManager.GetSubMenu<Sub_Menu_ButtonBar>()?.UpdateWorldMapButtonActive(currentMapInfo.MapId);
+                uiManager.GetSubMenu<Sub_Menu_ButtonBar>()?.UpdateWorldMapButtonActive(currentMapInfo.IdMap);
 
                 ActivateMapItem(currentMapInfo, currentDepth, null);
                 VisitNeighbours(neighbor, currentDepth + 1);
@@ -320,10 +320,10 @@ public partial class TabNhiemVu : PopupBase
             // not read.
             foreach (var itemSelect in itemSelectInWorldMaps)
             {
-                if (itemSelect._mapInfoId != mapInfo.MapId)
+                if (itemSelect.IdMap != mapInfo.IdMap)
                     continue;
 
-                uiManager.GetSubMenu<Sub_Menu_ButtonBar>()?.UpdateWorldMapButtonActive(itemSelect._mapInfoId);
+                uiManager.GetSubMenu<Sub_Menu_ButtonBar>()?.UpdateWorldMapButtonActive(itemSelect.IdMap);
                 break;
             }
         }
@@ -391,14 +391,14 @@ public partial class TabNhiemVu : PopupBase
     {
         idMapNhiemVu = info.MapId;
 
-        if (GameManager.Instance.playerDataManager.GetPlayer().Level < info.MinLevel)
+        if (GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel < info.MinLevel)
         {
             var range = "Level " + info.MinLevel;
             _txtYeuCau.text = "Yêu Cầu: " + range;
             _txtYeuCau.color = Color.red;
             BtnAutoMission.AutoMissionLocal.EndAuto();
         }
-        else if (GameManager.Instance.playerDataManager.GetPlayer().Level <=
+        else if (GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel <=
                  info.MaxLevel)
         {
             // A MaxLevel that is negative or above 999999999 is treated as having no upper limit,
@@ -518,7 +518,7 @@ public partial class TabNhiemVu : PopupBase
             return;
         }
 
-        if (myMapinfo.MapId == LINH_THU_MAP_ID)
+        if (myMapinfo.IdMap == LINH_THU_MAP_ID)
         {
             RequestSetMap.Instance.RequestMap(LINH_THU_MAP_ID);
             return;
@@ -537,9 +537,9 @@ public partial class TabNhiemVu : PopupBase
     private void OnClick_TuDongNhiemVuHangNgay()
     {
         // Daily auto-questing is locked below level 20. From level 20 it opens the boss picker.
-        if (uiManager.dataManager.player.Level < 20)
+        if (GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel < 20)
         {
-            uiManager.GetPopup<PopupSprollTextMini>()?.ShowMess("Chức Năng Mở Từ Cấp 20");
+            CanvasNotice.Instance.ShowTextNotice("Chức Năng Mở Từ Cấp 20");
         }
         else
         {
@@ -553,13 +553,13 @@ public partial class TabNhiemVu : PopupBase
         var autoMission = AutoMissionLocal.Ins;
         if (autoMission == null)
         {
-            uiManager.GetPopup<PopupSprollTextMini>()?.ShowMess("Không tìm thấy hệ thống làm nhiệm vụ!");
+            CanvasNotice.Instance.ShowTextNotice("Không tìm thấy hệ thống làm nhiệm vụ!");
             return;
         }
 
-        if (uiManager.dataManager.player.Level < 20)
+        if (GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel < 20)
         {
-            uiManager.GetPopup<PopupSprollTextMini>()?.ShowMess("Chức Năng Mở Từ Cấp 20");
+            CanvasNotice.Instance.ShowTextNotice("Chức Năng Mở Từ Cấp 20");
             return;
         }
 
@@ -587,7 +587,7 @@ public partial class TabNhiemVu : PopupBase
                 showMessage: false
             );
 
-            uiManager.GetPopup<UI_Announcement_System>()?.Show("Nhiệm Vụ Chính");
+            CanvasNotice.Instance.ShowTextThongBao("Nhiệm Vụ Chính");
 
             autoMission.ForcestartMission(
                 mainMissionId,
@@ -622,9 +622,8 @@ public partial class TabNhiemVu : PopupBase
             message = "Bạn đang làm nhiệm vụ khác, bạn có muốn đổi sang làm Nhiệm vụ chính không?";
         }
 
-        uiManager.GetPopup<PopupYesNo>()?.ShowCustom(
-            title,
-            message,
+        CanvasNotice.Instance.ShowNoticeYesNo(
+            title + "\n" + message,
             () =>
             {
                 uiManager.dataManager.clientSettings.autoMainMission = true;
@@ -636,7 +635,7 @@ public partial class TabNhiemVu : PopupBase
                     showMessage: false
                 );
 
-                uiManager.GetPopup<UI_Announcement_System>()?.Show("Nhiệm Vụ Chính");
+                CanvasNotice.Instance.ShowTextThongBao("Nhiệm Vụ Chính");
 
                 autoMission.ForcestartMission(
                     mainMissionId,
@@ -645,8 +644,7 @@ public partial class TabNhiemVu : PopupBase
                     missionType: 1,
                     needCheckBuff: false
                 );
-            },
-            PopupYesNo.TypeScreen.Tab_NhaAm
+            }
         );
 
         // The window closes at once, without waiting for the answer to the confirm popup.
@@ -710,7 +708,7 @@ public partial class TabNhiemVu : PopupBase
                 uiManager.dataManager.player.IdMission = 0;
             }
 
-            uiManager.GetPopup<UI_Announcement_System>()?.Show("<color=red>&" + textMission);
+            CanvasNotice.Instance.ShowTextThongBao("<color=red>&" + textMission);
             EventSystem.current.SetSelectedGameObject(null);
             uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>()?.Dungtung_DichChuyenBot();
 
@@ -748,7 +746,7 @@ public partial class TabNhiemVu : PopupBase
     /// </summary>
     private void OnClick_DoiNVan()
     {
-        int playerId = GameManager.Instance.playerDataManager.myPlayer.Id;
+        int playerId = (int)GameManager.Instance.GetMyId();
         var request = new DataRequestPB.ChangeHiddenQuestPB
         {
             CharId = (long)playerId
