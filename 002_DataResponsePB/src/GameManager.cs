@@ -320,6 +320,7 @@ public partial class GameManager : Singleton<GameManager>
     #region HD
 
     Dictionary<int, NpcChatDataJson> _npcChats;
+    public Dictionary<int, NpcChatDataJson> NpcChats => _npcChats;
 
     #endregion
 

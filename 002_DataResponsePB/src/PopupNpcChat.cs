@@ -28,7 +28,7 @@ public class PopupNpcChat : PopupBase
 	private Transform missonTrans;
 
 	[Header("Npc Chat")]
-	private NpcChatJson npcChat;
+	private NpcChatDataJson npcChat;
 
 	private int lineChatCount;
 
@@ -50,7 +50,7 @@ public class PopupNpcChat : PopupBase
 
 	public override void Close()
 	{
-		base.gameObject.Recycle();
+		JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(this);
 	}
 
 	public override void Dispose()
@@ -74,10 +74,10 @@ public class PopupNpcChat : PopupBase
 				{
 				case 1:
 					Close();
-					GameContext.Instance.mainPlayerController.OpenMapHome(showNpcChat: false);
+					GameManager.Instance.MyPlayerRef.OpenMapHome(showNpcChat: false);
 					break;
 				case 2:
-					UiManager.Shared.PopupManager.ShowMapNangCaoCapDo(new NpcCardInfo { BasicNpcCard = CharacterManager.Shared.GetNpcCardInfoById(npcChat.npcID) });
+					UiManager.Instance.PopupManager.ShowMapNangCaoCapDo(new NpcCardInfo { BasicNpcCard = CharacterManager.Shared.GetNpcCardInfoById(npcChat.npcId) });
 					break;
 				case 3:
 					GetMyInfo.Instance.GetMyDauThanInfo();
@@ -95,34 +95,34 @@ public class PopupNpcChat : PopupBase
 		btnMisson.onClick.AddListener(delegate
 		{
 			Close();
-			UiManager.Shared.PopupManager.ShowMayManTuan(ReadDataJsonGame.Instance.GET_DATA_CUU_TRO, ReadDataJsonGame.Instance.nhiemVuTuanCuaToi);
+			UiManager.Instance.PopupManager.ShowMayManTuan(ReadDataJsonGame.Instance.GET_DATA_CUU_TRO, ReadDataJsonGame.Instance.nhiemVuTuanCuaToi);
 		});
 		btnAccecpMision.onClick.AddListener(delegate
 		{
-			SoundFxPlayer.PlayUIClick();
+			AudioManager.Instance.PlayClickUI();
 			// Negative mission ids switch to a named machine and open form 1. Id 1 does nothing,
 			// and every other id closes the popup and starts the tutorial.
 			switch (idMison)
 			{
 			case -2:
-				GameContext.Instance.mainPlayerController.ChangeMachine(NgonNguController.GetString("txt_NPC_Kevin"));
-				UiManager.Shared.PopupManager.ShowPopupMessage(NgonNguController.GetString("txt_Quay_Lai_NPC"));
-				UiManager.Shared.popupManager.ShowCsbForm(1);
+				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_NPC_Kevin"));
+				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
+				UiManager.Instance.popupManager.ShowCsbForm(1);
 				break;
 			case -3:
-				GameContext.Instance.mainPlayerController.ChangeMachine(NgonNguController.GetString("txt_UDE_Apr"));
-				UiManager.Shared.PopupManager.ShowPopupMessage(NgonNguController.GetString("txt_Quay_Lai_NPC"));
-				UiManager.Shared.popupManager.ShowCsbForm(1);
+				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_UDE_Apr"));
+				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
+				UiManager.Instance.popupManager.ShowCsbForm(1);
 				break;
 			case -4:
-				GameContext.Instance.mainPlayerController.ChangeMachine(NgonNguController.GetString("txt_Ngan_Thang"));
-				UiManager.Shared.PopupManager.ShowPopupMessage(NgonNguController.GetString("txt_Quay_Lai_NPC"));
-				UiManager.Shared.popupManager.ShowCsbForm(1);
+				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_Ngan_Thang"));
+				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
+				UiManager.Instance.popupManager.ShowCsbForm(1);
 				break;
 			case -5:
-				GameContext.Instance.mainPlayerController.ChangeMachine(NgonNguController.GetString("txt_Tay_Du_Ky"));
-				UiManager.Shared.PopupManager.ShowPopupMessage(NgonNguController.GetString("txt_Quay_Lai_NPC"));
-				UiManager.Shared.popupManager.ShowCsbForm(1);
+				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_Tay_Du_Ky"));
+				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
+				UiManager.Instance.popupManager.ShowCsbForm(1);
 				break;
 			default:
 			{
@@ -142,14 +142,14 @@ public class PopupNpcChat : PopupBase
 	/// </summary>
 	public override void Show()
 	{
-		SetupShowChat(PlayerDataRecevier.Instance.Npc[0]);
+		SetupShowChat(GameManager.Instance.NpcChats[0]);
 	}
 
-	public void SetupShowChat(NpcChatJson _npcChat)
+	public void SetupShowChat(NpcChatDataJson _npcChat)
 	{
 		// Resets the map-detail NPC marker; talking to NPC 1 also clears the clan-scene flag.
 		ReadFile.Instance.npcIdShowMapDetailKick = -1;
-		if (_npcChat.npcID == 1)
+		if (_npcChat.npcId == 1)
 		{
 			ApiRequest._IsMoveSceneIsClan = false;
 		}
@@ -182,12 +182,12 @@ public class PopupNpcChat : PopupBase
 
 	public void LoadTextChat()
 	{
-		avatar.sprite = AvatarManager.Instance.GetAvataAsset(npcChat.npcID);
+		avatar.sprite = AvatarManager.Instance.GetAvataAsset(npcChat.npcId);
 		Image image = avatar;
 		float x = 120f;
 		float y = 135f;
 		Vector3 localScale = new Vector3(0.7f, 0.7f, 0.7f);
-		int npcID = npcChat.npcID;
+		int npcID = npcChat.npcId;
 		// NPCs 53 and 58 use a lower position (100,35) and a larger scale (0.8); all others use
 		// (120,135) at 0.7.
 		if (npcID != 53)
@@ -210,16 +210,16 @@ public class PopupNpcChat : PopupBase
 		textChat.text = npcChat.chats[lineChatCount];
 		// Cancelling first stops a pop-in that is still running from fighting the reset to scale
 		// 0.
-		chatTrans.LeanCancel();
+		chatTrans.DOKill();
 		chatTrans.localScale = new Vector3(0f, 0f, 0f);
-		chatTrans.LeanScale(new Vector3(1f, 1f, 1f), 0.7f).setEaseOutExpo().setDelay(0.2f);
+		chatTrans.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetEase(Ease.OutExpo).SetDelay(0.2f);
 		// Alternates between lines 0 and 1 on each load, so chats needs at least two entries.
 		lineChatCount++;
 		if (lineChatCount > 1)
 		{
 			lineChatCount = 0;
 		}
-		missonTrans.LeanCancel();
+		missonTrans.DOKill();
 		missonTrans.localScale = new Vector3(0f, 0f, 0f);
 	}
 
@@ -229,7 +229,7 @@ public class PopupNpcChat : PopupBase
 	/// </summary>
 	public void LoadActionBtn()
 	{
-		switch (npcChat.npcID)
+		switch (npcChat.npcId)
 		{
 		case 13:
 			btnMisson.gameObject.SetActive(value: true);
@@ -238,7 +238,7 @@ public class PopupNpcChat : PopupBase
 			btnMisson.gameObject.SetActive(value: false);
 			break;
 		}
-		if (ReadDataJsonGame.Instance.Npc[npcChat.npcID].isFinish)
+		if (ReadDataJsonGame.Instance.Npc[npcChat.npcId].isFinish)
 		{
 			btnMisson.GetComponent<Image>().color = new Color32(255, byte.MaxValue, byte.MaxValue, 86);
 			btnMisson.enabled = false;
@@ -267,7 +267,7 @@ public class PopupNpcChat : PopupBase
 					componentInChildren.text = NgonNguController.GetString("txt_Roi_Di");
 					break;
 				case 2:
-					componentInChildren.text = NgonNguController.GetString("txt_Dau_Thang_Cap_95") + " "  + CharacterManager.Shared.GetNpcCardInfoById(npcChat.npcID).Name;
+					componentInChildren.text = NgonNguController.GetString("txt_Dau_Thang_Cap_95") + " "  + CharacterManager.Shared.GetNpcCardInfoById(npcChat.npcId).Name;
 					break;
 				case 3:
 					if (PlayerDataRecevier.ReadDataJsonGame.IS_AUTO_TRAIN == 1)
@@ -306,8 +306,8 @@ public class PopupNpcChat : PopupBase
 	public void SetShowMisson(int id, bool isDone)
 	{
 		missonTrans.localScale = new Vector3(0f, 0f, 0f);
-		missonTrans.LeanScale(new Vector3(1f, 1f, 1f), 0.7f).setEaseOutExpo().setDelay(0.3f)
-			.setOnComplete((System.Action)delegate
+		missonTrans.DOScale(new Vector3(1f, 1f, 1f), 0.7f).SetEase(Ease.OutExpo).SetDelay(0.3f)
+			.OnComplete(delegate
 			{
 				LoadTextChatMision(isDone);
 			});
@@ -320,9 +320,9 @@ public class PopupNpcChat : PopupBase
 	/// </summary>
 	public void LoadTextChatMision(bool isDone)
 	{
-		if (PlayerDataRecevier.Instance.Npc.ContainsKey(npcChat.npcID))
+		if (PlayerDataRecevier.Instance.Npc.ContainsKey(npcChat.npcId))
 		{
-			foreach (NpcMissionJson value in PlayerDataRecevier.Instance.Npc[npcChat.npcID].missions.Values)
+			foreach (NpcMissionJson value in PlayerDataRecevier.Instance.Npc[npcChat.npcId].missions.Values)
 			{
 				if (idMison != 0)
 				{
