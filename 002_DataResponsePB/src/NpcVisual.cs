@@ -1,6 +1,5 @@
 using System;
 using Spine.Unity;
-using Spine.Unity.AttachmentTools;
 using TMPro;
 using UnityEngine;
 
@@ -36,14 +35,14 @@ public class NpcVisual : UnitRenderer
     {
         if (!isDependOnMission) return;
         
-        var mapInfo = DataManager.Map.MapPropertiesPlayerCharacter;
+        var mapInfo = GameManager.Instance.MapInfos[GameManager.Instance.IdMapCurrent];
 
-        // Having a mission means the local current quest exists and has a QuestID.
-        var haveMission = DataManager.PlayerQuest.CurrentQuestInDataLocal?.QuestID != null;
+        // Having a mission means the current mission info exists and has an id.
+        var haveMission = GameManager.Instance.MissionData.GetMissionInfoCurrent()?.id != null;
         _markMinimap.gameObject.SetActive(false);
         
         // HomeQuestProperties is a member not defined in this file.
-        if (mapInfo.MapID == 50 && haveMission && HomeQuestProperties)
+        if (mapInfo.IdMap == 50 && haveMission && HomeQuestProperties)
         {
             gameObject.SetActive(true);
             MiniMapManager.Instance?.SetPositionIcon(transform, MiniMapIconType.MissionActor);
@@ -54,7 +53,7 @@ public class NpcVisual : UnitRenderer
             // whether it shows.
             foreach (var icon in icons)
             {
-                if (icon.NpcId == NpcID)
+                if (icon.NpcId == npcId)
                 {
                     _markQuest.SetActive(true);
                 }
@@ -64,7 +63,7 @@ public class NpcVisual : UnitRenderer
                 }
 
                 if(icon.NpcId == 22001006)
-                    Debug.Log("Quennel "+icon.NpcId +" "+  NpcID +" "+haveMission);
+                    Debug.Log("Quennel "+icon.NpcId +" "+  npcId +" "+haveMission);
             }
             
             
@@ -77,7 +76,7 @@ public class NpcVisual : UnitRenderer
         else
         {
             // The object is hidden and returns early, with no minimap icon and no mark update.
-            if ((mapInfo.MapID != 50 && haveMission) || (mapInfo.MapID != 10 && !haveMission))
+            if ((mapInfo.IdMap != 50 && haveMission) || (mapInfo.IdMap != 10 && !haveMission))
             {
                 gameObject.SetActive(false);
                 return;
@@ -92,7 +91,7 @@ public class NpcVisual : UnitRenderer
             {
                 if (icon.QuestStepId == 12)
                 {
-                    if (icon.NpcId == NpcID)
+                    if (icon.NpcId == npcId)
                     {
                         _markQuest.SetActive(true);
                     }
@@ -131,10 +130,10 @@ public class NpcVisual : UnitRenderer
         _typeNPC.text = "";
 
         // IsPlayerController and the name scale are reset only when a visual was spawned.
-        if (_visual != null)
+        if (_spine != null)
         {
-            ObjectPooler.Recycle(_visual.gameObject);
-            _visual = null;
+            JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(_spine);
+            _spine = null;
             IsPlayerController = false;
             _typeNPC.transform.localScale = new Vector3(1f, 1f, 1f);
         }
@@ -152,15 +151,15 @@ public class NpcVisual : UnitRenderer
     /// </summary>
     protected override void ChangeType(object type, long skinID)
     {
-        if (_visual != null)
+        if (_spine != null)
         {
-            ObjectPooler.Recycle(_visual.gameObject);
-            _visual = null;
+            JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(_spine);
+            _spine = null;
         }
 
-        _visual = ObjectPooler.Spawn(_resource, _visualHolder.transform).GetComponent<SkeletonAnimation>();
+        _spine = ObjectPooler.Spawn(_resource, _spineParent.transform).GetComponent<SkeletonAnimation>();
 
-        _visual.transform.localPosition = Vector3.zero;
+        _spine.transform.localPosition = Vector3.zero;
         
         if (_petEquipments != null)
         {
@@ -176,7 +175,7 @@ public class NpcVisual : UnitRenderer
             equipData.Type = EquipItemType.WING;
             equipData.Level = 0;
 
-            _petEquipments = ObjectPooler.Spawn(equipData.WingResource, _visual.transform).GetComponent<PetEquipments>();
+            _petEquipments = ObjectPooler.Spawn(equipData.WingResource, _spine.transform).GetComponent<PetEquipments>();
             _petEquipments.GetSkeletonAnimationReference().skeletonDataAsset =
                 equipData.WingResource.GetComponent<SkeletonAnimation>().skeletonDataAsset;
 
@@ -193,16 +192,16 @@ public class NpcVisual : UnitRenderer
         else
         {
             Init();
-            if (_visual.skeleton != null)
+            if (_spine.skeleton != null)
             {
-                var skeleton = _visual.skeleton;
+                var skeleton = _spine.skeleton;
                 skeleton.SetSkin(_skinSelect);
                 skeleton.SetSlotsToSetupPose();
             }
         }
         
         // Sets the final offset after skinning, replacing the zero set at spawn.
-        _visual.transform.localPosition = new Vector3(0, -1.0f, 0);
+        _spine.transform.localPosition = new Vector3(0, -1.0f, 0);
 
         StartAnim();
     }
@@ -229,7 +228,7 @@ public class NpcVisual : UnitRenderer
             
             foreach (var quest in quests)
             {
-                QuestProperties questProperties = Database.GetQuestConfiguration(quest.QuestID);
+                MissionInfo questProperties = GameManager.Instance.GetMissionInfoById(quest.QuestID);
                 
                 // Both FrontNPC slots are read, so each quest's list needs at least two entries or
                 // this throws.
