@@ -681,11 +681,11 @@ public partial class TabNhiemVu : PopupBase
             // IdMission.
             var type = uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>().missionType;
 
-            if (type <= 2 && uiManager.dataManager.player.IdMission > 0)
+            if (type <= 2 && GameManager.Instance.MissionData.CurrentMissionId > 0)
             {
-                var _myListmission = uiManager.dataManager.GetListMission();
+                var _myListmission = GameManager.Instance.MissionData;
 
-                textMission = _myListmission.CurrentMainQuest.Name;
+                textMission = _myListmission.GetMissionInfoCurrent().name;
                 textMission = "(" + textMission + ")";
             }
 
@@ -705,7 +705,7 @@ public partial class TabNhiemVu : PopupBase
             else if (type == 0)
             {
                 textMission = "Bỏ Qua Nhiệm Vụ";
-                uiManager.dataManager.player.IdMission = 0;
+                GameManager.Instance.MissionData.CurrentMissionId = 0;
             }
 
             CanvasNotice.Instance.ShowTextThongBao("<color=red>&" + textMission);
@@ -715,7 +715,7 @@ public partial class TabNhiemVu : PopupBase
 
             // When no mission is left, the nhiệm vụ window is closed and its counter is reset. The
             // early return then skips the room check below.
-            if (uiManager.dataManager.player.IdMission == 0)
+            if (GameManager.Instance.MissionData.CurrentMissionId == 0)
             {
                 if (_myNhiemVu != null)
                 {
