@@ -89,7 +89,7 @@ public class PopupReward : PopupBase
         UIAnimInit();
 
         // Loads the slot prefab once per Init.
-        itemSlotUIPrefabs = Resources.Load<GameObject>($"{UIPath.Prefabs_UI_COMMON_PATH}ItemSlotUI");
+        itemSlotUIPrefabs = LoadPrefab.Instance.Load<GameObject>(StringConfig.Prefab_ItemSlot);
 
         // Completes any earlier scale tween first so that a repeat Init does not stack a second
         // endless loop on the close button.
