@@ -125,8 +125,6 @@ public class NpcVisual : UnitRenderer
 
     public override void Dispose()
     {
-        base.Dispose();
-        
         _typeNPC.text = "";
 
         // IsPlayerController and the name scale are reset only when a visual was spawned.
