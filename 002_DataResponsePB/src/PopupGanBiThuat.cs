@@ -80,7 +80,7 @@ public class PopupGanBiThuat : PopupBase
 
     public void Show(int id)
     {
-        if (IsEmbedded)
+        if (isEmbeddedMode)
         {
             HideEmbedded();
             return;

@@ -219,7 +219,7 @@ public class TabGhepNgoc : PopupBase
                 {
                     if (item._struct_InfoItemSlot.EquipData != null && item._struct_InfoItemSlot.EquipData.id == id)
                     {
-                        item.ChangedEquip(null);
+                        item.Dispose();
                         item.ResetAnim();
                         return;
                     }
@@ -382,9 +382,9 @@ public class TabGhepNgoc : PopupBase
         equipSlot.IconItem.sprite = itemSlotUI.IconItem.sprite;
         equipSlot.IdItem = itemSlotUI.IdItem;
         equipSlot.valueCount = 0;
-        // The slot's click handler re-selects the same bag item and ignores the id it is given.
+        // The slot's click handler re-selects the same bag item and ignores the slot it is given.
         // Onclick_Upgrade relies on this handler.
-        equipSlot.onClick = (idEquip) => { InputEquip(itemSlotUI); };
+        equipSlot.OnClickSlot = (idEquip) => { InputEquip(itemSlotUI); };
 
         itemSlotUI.IsEquip = true;
 
@@ -441,7 +441,7 @@ public class TabGhepNgoc : PopupBase
         equipSlot.IconItem.sprite = itemSlotUI.IconItem.sprite;
         equipSlot.IdItem = itemSlotUI.IdItem;
         nextEquipSlot.valueCount = 1;
-        equipSlot.onClick = (idEquip) => { InputEquip(itemSlotUI); };
+        equipSlot.OnClickSlot = (idEquip) => { InputEquip(itemSlotUI); };
 
         itemSlotUI.IsEquip = true;
 
@@ -520,12 +520,12 @@ public class TabGhepNgoc : PopupBase
         var itemSelectSlot =
             (equipSlot.valueCount + SoVien >= SoNgocCan()) ? equipSlot : nextEquipSlot;
 
-        equipSlot.onClick.Invoke(itemSelectSlot.IdItem);
+        equipSlot.OnClickSlot.Invoke(itemSelectSlot);
     }
 
     void OnClick_NangNgocVatPham()
     {
-        equipSlot.onClick.Invoke(equipSlot.IdItem);
+        equipSlot.OnClickSlot.Invoke(equipSlot);
     }
 
     /// <summary>
@@ -561,7 +561,7 @@ public class TabGhepNgoc : PopupBase
     {
         foreach (var it in ItemSlotUIs.Where(it => it._struct_InfoItemSlot.EquipData?.id == id))
         {
-            it.ChangedEquip(null);
+            it.Dispose();
             it.cc_level_text.text = "";
         }
     }

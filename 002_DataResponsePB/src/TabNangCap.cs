@@ -515,7 +515,7 @@ public class TabNangCap : PopupBase {
         // first. Each later check runs only while the button is still white, so after the first
         // shortage the remaining cost texts keep whatever they showed before.
         if (btnUpgrade.image.color != Color.gray) {
-            if (players._info.playerBases.Xu < cUONG_HOA_INFO_JSON.numberXu) {
+            if (GameManager.Instance._myInventory.MoneySilver < cUONG_HOA_INFO_JSON.numberXu) {
                 numberString = "<color=#FF0000>" + cUONG_HOA_INFO_JSON.numberXu + "</color>";
                 textTitleXuRyo.text = $"{numberString}";
                 btnUpgrade.image.color = Color.gray;
@@ -527,7 +527,7 @@ public class TabNangCap : PopupBase {
 
         // Kiểm tra Ryo cho cường hóa từ bình dân
         if (btnUpgrade.image.color != Color.gray) {
-            if ((long) players._info.playerBases.Ryo < cUONG_HOA_INFO_JSON.numberRyo) {
+            if ((long) GameManager.Instance._myInventory.MoneyGold < cUONG_HOA_INFO_JSON.numberRyo) {
                 numberString = "<color=#FF0000>" + cUONG_HOA_INFO_JSON.numberRyo + "</color>";
                 textTitleXuRyo.text = $"{numberString}";
                 btnUpgrade.image.color = Color.gray;
@@ -558,7 +558,7 @@ public class TabNangCap : PopupBase {
     }
 
     public void Onclick_Upgrade() {
-        if (equipSlot._struct_InfoItemSlot.EquipData == null) UiNotificationController.instance.ShowSlotEnough("*Chưa chọn vật phẩm");
+        if (equipSlot._struct_InfoItemSlot.EquipData == null) CanvasNotice.Instance.ShowTextNotice("*Chưa chọn vật phẩm");
         else _Upgrade();
     }
 
