@@ -26,6 +26,10 @@ public class ItemSlotUI : MonoBehaviour
     /// </summary>
     public Action<ItemSlotUI> OnClickSlot;
     public Action<ItemSlotUI> OnClearItem;
+    /// <summary>
+    /// Set by TabNangCapNgocKham on its gem slots.
+    /// </summary>
+    public bool nangCap;
 
     /// <summary>
     /// The level of the equipment in the slot; 0 for a material slot.

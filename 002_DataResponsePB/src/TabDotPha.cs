@@ -385,7 +385,7 @@ public class TabDotPha : PopupBase
             }
             else
             {
-                uiManager.HideAllPopup();
+                uiManager.CloseAllPopup();
             }
         }
 

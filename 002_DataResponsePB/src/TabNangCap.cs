@@ -81,7 +81,7 @@ public class TabNangCap : PopupBase {
     public override void Close() {
         base.Close();
         ClearItemSlotCuongHoa();
-        popupCuongHoa.ActivePopup();
+        popupCuongHoa.Content.SetActive(true);
     }
 
     public override void Dispose() {
