@@ -82,7 +82,7 @@ public class TabGhepNgoc : PopupBase
         // does not get events meant for an earlier owner.
         Event_ChangeEquip_Ok.Remove(OnChangeEquipOk);
 
-        ZaltebexBoxPool.Instance.Release<TabGhepNgoc>(this);
+        JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(this);
     }
     public override void Init(UiManager _uiManager)
     {
