@@ -20,6 +20,24 @@ public class ItemSlotUI : MonoBehaviour
     public long valueCount;
     public Struct_InfoItemSlot _struct_InfoItemSlot;
 
+    public enum IsClickSell
+    {
+        Show
+    }
+    [SerializeField] public Button btnDiscard;
+    /// <summary>
+    /// 1 when the bag shows the book/event filters, 0 otherwise (set by UiHanhTrang).
+    /// </summary>
+    public int onBag;
+    public IsClickSell isClickSell;
+    private bool isSelect;
+    private bool isMultiDropMode;
+
+    /// <summary>
+    /// The equipment held by the slot; null for material slots and empty slots.
+    /// </summary>
+    public EquipData Data => _struct_InfoItemSlot.EquipData;
+
     /// <summary>
     /// -1 means no override level; the item's own level is shown.
     /// </summary>
@@ -39,6 +57,28 @@ public class ItemSlotUI : MonoBehaviour
     public void SetState(ItemState _itemState)
     {
     }
+
+    /// <summary>
+    /// Multi-drop selection of the bag: whether the slot is picked and whether the bag is in
+    /// multi-drop mode.
+    /// </summary>
+    public void SetState(bool isSelect, bool isMultiDropMode)
+    {
+        this.isSelect = isSelect;
+        this.isMultiDropMode = isMultiDropMode;
+    }
+
+    /// <summary>
+    /// Empties the slot: no item data, only the bag state it belongs to.
+    /// </summary>
+    public void SetDataNull(ItemState _itemState)
+    {
+        _struct_InfoItemSlot = default;
+        itemState = _itemState;
+        IdItem = 0;
+        idInfoItem = 0;
+        valueCount = 0;
+    }
     public ItemState GetState()
     {
         // Returns None here regardless of the state set by SetState.
@@ -51,6 +91,11 @@ public class ItemSlotUI : MonoBehaviour
     /// </summary>
     public void Init(Struct_InfoItemSlot struct_InfoItemSlot, ItemState _itemState = ItemState.None)
     {
+        _struct_InfoItemSlot = struct_InfoItemSlot;
+        itemState = _itemState;
+        IdItem = struct_InfoItemSlot.Id;
+        idInfoItem = struct_InfoItemSlot.ItemInfo?.id ?? 0;
+        valueCount = struct_InfoItemSlot.Value;
     }
 
     /// <summary>

@@ -92,9 +92,9 @@ public class UiHanhTrang : PopupBase
 				ItemSlotUI itemSlotUI = param as ItemSlotUI;
 				foreach (ItemSlotUI listItemSlot in ListItemSlot)
 				{
-					if (listItemSlot.ID == itemSlotUI.ID)
+					if (listItemSlot.IdItem == itemSlotUI.IdItem)
 					{
-						listItemSlot.SetData(itemSlotUI.Data);
+						listItemSlot.Init(itemSlotUI._struct_InfoItemSlot);
 					}
 				}
 				Show(isChinhLaiPosY: false);
@@ -163,7 +163,7 @@ public class UiHanhTrang : PopupBase
 	}
 
 	/// <summary>
-	/// Leaves multi-drop mode. Slots are matched to the selected ids through Data.port, and each id
+	/// Leaves multi-drop mode. Slots are matched to the selected ids through Data.id, and each id
 	/// resets only its first matching slot.
 	/// </summary>
 	private void OnCancelMultiDrop()
@@ -178,7 +178,7 @@ public class UiHanhTrang : PopupBase
 			{
 				foreach (ItemSlotUI listItemSlot in ListItemSlot)
 				{
-					if (listItemSlot.Data != null && listItemSlot.Data.port == selectedItemsToDrop)
+					if (listItemSlot.Data != null && listItemSlot.Data.id == selectedItemsToDrop)
 					{
 						listItemSlot.SetState(isSelect: false, isMultiDropMode: false);
 						break;
@@ -1040,12 +1040,12 @@ public class UiHanhTrang : PopupBase
 			// Both branches run the same resize and redraw.
 			if (typeSort == Enum_TypeSortHanhTrang.SortAll)
 			{
-				UpdateNumberSlotBag(GameManager.Instance.MyInventoryRef.ItemSlotMaxBag, Singleton<GameDataManager>.Instance.GetTuiDeSize());
+				UpdateNumberSlotBag(GameManager.Instance.MyInventoryRef.ItemSlotMaxBag, GameManager.Instance.MyInventoryRef.ItemSlotMaxBox);
 				UpdateListHanhTrang(GameManager.Instance.MyInventoryRef.GetListSlot());
 			}
 			else
 			{
-				UpdateNumberSlotBag(GameManager.Instance.MyInventoryRef.ItemSlotMaxBag, Singleton<GameDataManager>.Instance.GetTuiDeSize());
+				UpdateNumberSlotBag(GameManager.Instance.MyInventoryRef.ItemSlotMaxBag, GameManager.Instance.MyInventoryRef.ItemSlotMaxBox);
 				UpdateListHanhTrang(GameManager.Instance.MyInventoryRef.GetListSlot());
 			}
 		}
