@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
+using ItemType = ProtoBuf.ItemType;
 
 /// <summary>
 /// Detail pop-up for one item. Each Show overload fills the name, icon and description from the
@@ -37,7 +38,7 @@ public class PopupShowInfoItem : PopupBase
 
         public override void Close()
         {
-            uiManager.CloseUi(UiName.PopupShowInfoItemUi);
+            uiManager.ClosePopupShowInfoItem();
         }
 
         public override void Dispose()
@@ -104,15 +105,15 @@ public class PopupShowInfoItem : PopupBase
             value = _value;
             var image = iconItem;
 
-            bool isPicture = itemInfo.type == ItemType.Picture;
-            bool isColor = itemInfo.type == ItemType.Color;
-            bool isFrame = itemInfo.type == ItemType.Frame;
+            bool isPicture = (ItemType)itemInfo.itemType == ItemType.Picture;
+            bool isColor = (ItemType)itemInfo.itemType == ItemType.Color;
+            bool isFrame = (ItemType)itemInfo.itemType == ItemType.Frame;
             // Picture items show the family name with the level. Color and Frame items add their
             // star level or rank after the localized name. All other types show only the localized
             // name.
             nameItem.text = isPicture
                 ? $"{itemState.pictureFamilyInfo.nameRes}-Lv.{itemState.level}"
-                : $"{I2Text.Get(itemInfo.nameRes)} {(isColor ? $"-Mức {itemState.colorInColorFe.starLevel}" : "")} {(isFrame ? $"-Cấp {itemState.frameInfo.rank}" : "")}";
+                : $"{itemInfo.name} {(isColor ? $"-Mức {itemState.colorInColorFe.starLevel}" : "")} {(isFrame ? $"-Cấp {itemState.frameInfo.rank}" : "")}";
 
             // Picture items take their level from the picture family, while all other types use
             // the item state level.
@@ -122,7 +123,7 @@ public class PopupShowInfoItem : PopupBase
  
             if(isPicture)
             {
-                image.sprite = AssetLoader.Load<Sprite>(itemInfo.value);
+                image.sprite = LoadPrefab.Instance.Load<Sprite>(itemInfo.value);
                 // Pictures, avatars, frames and Infinity items are drawn at 2.2 times scale.
                 // Colors and level-based icons are drawn at 1.4 times.
                 image.transform.localScale = Vector3.one * 2.2f;
@@ -130,14 +131,14 @@ public class PopupShowInfoItem : PopupBase
             else if(isColor)
             {
                 var colorFe = ColorFeService.GetColorFeByMucScore(itemState.colorInColorFe.starLevel);
-                image.sprite = AssetLoader.Load<Sprite>(colorFe.iconRes); 
+                image.sprite = LoadPrefab.Instance.Load<Sprite>(colorFe.iconRes); 
                 image.SetNativeSize(); 
 
                 image.transform.localScale = Vector3.one * 1.4f;
             }
-            else if (itemInfo.type == ItemType.Avatar || itemInfo.type == ItemType.Frame || itemInfo.type == ItemType.Infinity)
+            else if ((ItemType)itemInfo.itemType == ItemType.Avatar || (ItemType)itemInfo.itemType == ItemType.Frame || (ItemType)itemInfo.itemType == ItemType.Infinity)
             {
-                image.sprite = AssetLoader.Load<Sprite>(itemInfo.value);
+                image.sprite = LoadPrefab.Instance.Load<Sprite>(itemInfo.value);
                 image.transform.localScale = Vector3.one * 2.2f;
             }
             else
@@ -145,7 +146,7 @@ public class PopupShowInfoItem : PopupBase
                 // For other types, the value field holds JSON for an icon group, and the icon is
                 // picked by the slot that GetIdAttachLv returns for the item level.
                 var info = JsonUtility.FromJson<GroupIconAttachLv>(itemInfo.value);
-                image.sprite = AssetLoader.Load<Sprite>(info.icons[GameUtil.GetIdAttachLv(itemState.level)]);
+                image.sprite = LoadPrefab.Instance.Load<Sprite>(info.icons[GameUtil.GetIdAttachLv(itemState.level)]);
                 image.transform.localScale = Vector3.one * 1.4f;
             }
           
@@ -155,7 +156,7 @@ public class PopupShowInfoItem : PopupBase
             // Null, an empty string and the literal text "null" all count as having no override,
             // so the localized short description is used instead.
             itemDescriptionTxt.text = (fakeDiscript == "" || fakeDiscript == "null" || fakeDiscript == null)
-                ? I2Text.Get(itemInfo.shortDescription)
+                ? itemInfo.description
                 : fakeDiscript;
 
             SetupBtn(itemState);
@@ -174,32 +175,32 @@ public class PopupShowInfoItem : PopupBase
 
             // This overload does not set levelRq. Types that do not set nameItem, such as
             // EquipSkin and Skin, keep the name from the previous Show.
-            switch (itemInfo.type)
+            switch ((ItemType)itemInfo.itemType)
             {
                 case ItemType.Xonx:
 
-                    nameItem.text = itemInfo.nameRes + "+" + itemState.level;
+                    nameItem.text = itemInfo.name + "+" + itemState.level;
 
                     description = itemInfo.description;
                     avatar = itemInfo.value;
-                    image.sprite = AssetLoader.Load<Sprite>(avatar);
+                    image.sprite = LoadPrefab.Instance.Load<Sprite>(avatar);
                     break;
                 case ItemType.PetDetail:
-                    var petDetail = ResourcesService.Instance.GetPetDetailByName(itemInfo.nameRes);
+                    var petDetail = ResourcesService.Instance.GetPetDetailByName(itemInfo.name);
                     nameLevelPet = petDetail.GetLevelName();
                     nameItem.text = nameLevelPet;
 
                     description = petDetail.description;
                     avatar = petDetail.avatar;
-                    image.sprite = AssetLoader.Load<Sprite>(avatar);
+                    image.sprite = LoadPrefab.Instance.Load<Sprite>(avatar);
                     break;
                 case ItemType.EquipSkin:
                     avatar = itemInfo.value;
-                    image.sprite = AssetLoader.Load<Sprite>(avatar);
+                    image.sprite = LoadPrefab.Instance.Load<Sprite>(avatar);
                     break;
                 case ItemType.Skin:
                     avatar = itemInfo.value;
-                    image.sprite = AssetLoader.Load<Sprite>(avatar);
+                    image.sprite = LoadPrefab.Instance.Load<Sprite>(avatar);
                     break;
                 case ItemType.MoonHuntToken:
 
@@ -368,7 +369,7 @@ public class PopupShowInfoItem : PopupBase
             }
             catch (Exception e)
             {
-                FwLog.PrintError(e.Message);
+                Debug.LogError(e.Message);
             }
         }
 
@@ -494,7 +495,7 @@ public class PopupShowInfoItem : PopupBase
                     }
                 }
 
-                uiManager.CloseUi(UiName.PopupShowInfoItemUi);
+                uiManager.ClosePopupShowInfoItem();
             }
         }
 
