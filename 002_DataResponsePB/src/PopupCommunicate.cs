@@ -48,7 +48,7 @@ public class PopupCommunicate : PopupBase
         btnClose.onClick.RemoveAllListeners();
         btnClose.onClick.AddListener((() =>
         {
-            UiManager.Instance.PopupController.ClosePopup(TypeShowPopup.PopupCommunicate);
+            Close();
         }));
 
         btnCopyFakeId.onClick.RemoveAllListeners();
@@ -63,7 +63,7 @@ public class PopupCommunicate : PopupBase
             ///// Thông tin chi tiết
             DataRequestPB.InfoOtherPlayerPB infoOtherPlayerPB = new DataRequestPB.InfoOtherPlayerPB()
             {
-                id = _rankPB != null ? _rankPB.id : id,
+                id = _rankPB != null ? _rankPB.playerId : id,
                 arena = false
             };
             // The reply loads the card again with the full player details.
@@ -75,7 +75,7 @@ public class PopupCommunicate : PopupBase
         string stringFakeId = "(Nghỉ Lễ Khi Server Trảo Id)";
         GUIUtility.systemCopyBuffer = stringFakeId;
 
-        UiManager.Instance.PopupController.ShowTextPopup($"Mã Bạn Bè {stringFakeId}\nĐã Sao Chép Vào Bộ Nhớ Tạm");
+        CanvasNotice.Instance.ShowTextThongBao($"Mã Bạn Bè {stringFakeId}\nĐã Sao Chép Vào Bộ Nhớ Tạm");
     }
     
     
@@ -127,7 +127,7 @@ public class PopupCommunicate : PopupBase
         gameObject.SetActive(true);
         _status = StatusShowPopup.Opened;
 
-        var levelId = GetLevelByExp((long)playerProperties.exp);
+        var levelId = playerProperties.Level;
         txtLevel.text = "Cấp:" + levelId;
 
         var oldSprite = icon.sprite;
@@ -137,19 +137,19 @@ public class PopupCommunicate : PopupBase
         // points at a freed asset.
         if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
 
-        id = playerProperties.id;
-        txtName.text = !string.IsNullOrEmpty( playerProperties.nameCharacter)? playerProperties.nameCharacter: "Đã xóa";
-        txtGiaToc.text = playerProperties.guild == null
+        id = playerProperties.playerId;
+        txtName.text = !string.IsNullOrEmpty( playerProperties.Name)? playerProperties.Name: "Đã xóa";
+        txtGiaToc.text = string.IsNullOrEmpty(playerProperties.guildName)
                 ? "-"
-                : playerProperties.guild.name;
+                : playerProperties.guildName;
         txtFakeId.text = $"Id Bạn Bè: (Đang Nghỉ lễ)";
         // The arrays are indices into listActionBtn. A ranking context shows 5 and 10, a player in
         // the same guild name gets 1 and 2, and anyone else gets 1 and 3. The list must hold at
         // least 11 buttons.
         SetActiveBtn(_rankPB != null
             ? new[] { 5, 10 }
-            : playerProperties.guild != null &&
-              playerProperties.guild.name == MasterManager._userDataController.userData.guild?.name
+            : !string.IsNullOrEmpty(playerProperties.guildName) &&
+              playerProperties.guildName == GameManager.Instance.MyPlayerRef.GetProperties().GuildName
                 ? new[] { 1, 2 }
                 : new[] { 1, 3 });
         RefourceLayout();
@@ -159,20 +159,20 @@ public class PopupCommunicate : PopupBase
     {
         gameObject.SetActive(true);
         _status = StatusShowPopup.Opened;
-        txtLevel.text = "Cấp:" + playerProperties.level;
+        txtLevel.text = "Cấp:" + playerProperties.PlayerLevel;
         var oldSprite = icon.sprite;
         icon.sprite =
             MasterManager._agentAssetController.LoadIconAvatar(playerProperties.typeGender,
                 playerProperties.avatar, ref icon);
         if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
-        id = playerProperties.id;
-        txtName.text = playerProperties.name;
-        txtGiaToc.text =  playerProperties.nameGuild;
+        id = playerProperties.PlayerId;
+        txtName.text = playerProperties.PlayerName;
+        txtGiaToc.text =  playerProperties.GuildName;
         txtFakeId.text = $"Id Bạn Bè: (Đang Nghỉ lễ)";
         SetActiveBtn(_rankPB != null
             ? new[] { 5, 10 }
-            : playerProperties.nameGuild != null && playerProperties.nameGuild ==
-            MasterManager._userDataController.userData.guild?.name
+            : playerProperties.GuildName != null && playerProperties.GuildName ==
+            GameManager.Instance.MyPlayerRef.GetProperties().GuildName
                 ? new[] { 1, 2 }
                 : new[] { 1, 3 });
 
@@ -186,15 +186,15 @@ public class PopupCommunicate : PopupBase
     {
         gameObject.SetActive(true);
         _status = StatusShowPopup.Opened;
-        txtLevel.text = "Cấp:" + playerProperties.level;
+        txtLevel.text = "Cấp:" + playerProperties.PlayerLevel;
         var oldSprite = icon.sprite;
         icon.sprite =
             MasterManager._agentAssetController.LoadIconAvatar(playerProperties.typeGender,
                 playerProperties.avatar, ref icon);
         if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
-        id = playerProperties.id;
-        txtName.text = playerProperties.name;
-        txtGiaToc.text =  playerProperties.nameGuild;
+        id = playerProperties.PlayerId;
+        txtName.text = playerProperties.PlayerName;
+        txtGiaToc.text =  playerProperties.GuildName;
         txtFakeId.text = $"Id Bạn Bè: (Đang Nghỉ lễ)";
 
         RefourceLayout();
@@ -209,18 +209,18 @@ public class PopupCommunicate : PopupBase
         gameObject.SetActive(true);
         _status = StatusShowPopup.Opened;
 
-        var levelId = GetLevelByExp((long)infoCharacterPB.exp);
+        var levelId = infoCharacterPB.Level;
         txtLevel.text = "Cấp:" + levelId;
         var oldSprite = icon.sprite;
         icon.sprite =
             MasterManager._agentAssetController.LoadIconAvatar(infoCharacterPB.typeAvatar,
                 infoCharacterPB.avatar, ref icon);
         if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
-        id = infoCharacterPB.id;
-        txtName.text = infoCharacterPB.nameCharacter;
-        txtGiaToc.text = infoCharacterPB.guild == null
+        id = infoCharacterPB.playerId;
+        txtName.text = infoCharacterPB.Name;
+        txtGiaToc.text = string.IsNullOrEmpty(infoCharacterPB.guildName)
                 ? "-"
-                : infoCharacterPB.guild.name;
+                : infoCharacterPB.guildName;
         txtFakeId.text = $"Id Bạn Bè: (Đang Nghỉ lễ)";
 
         RefourceLayout();
@@ -228,23 +228,23 @@ public class PopupCommunicate : PopupBase
 
     public void LoadData(PlayerProperties playerProperties)
     {
-        var levelId = GetLevelByExp((long)playerProperties.exp);
+        var levelId = playerProperties.PlayerLevel;
         txtLevel.text = "Cấp:" + levelId;
         var oldSprite = icon.sprite;
         icon.sprite =
             MasterManager._agentAssetController.LoadIconAvatar(playerProperties.typeGender,
                 playerProperties.avatar, ref icon);
         if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
-        id = playerProperties.id;
-        txtName.text = playerProperties.nameCharacter;
-        txtGiaToc.text = playerProperties.guild == null
+        id = playerProperties.PlayerID;
+        txtName.text = playerProperties.PlayerName;
+        txtGiaToc.text = string.IsNullOrEmpty(playerProperties.GuildName)
                 ? "-"
-                : playerProperties.guild.name;
+                : playerProperties.GuildName;
         txtFakeId.text = $"Id Bạn Bè: (Đang Nghỉ lễ)";
         SetActiveBtn(_rankPB != null
             ? new[] { 5, 10 }
-            : playerProperties.guild != null &&
-              playerProperties.guild.name == MasterManager._userDataController.userData.guild?.name
+            : !string.IsNullOrEmpty(playerProperties.GuildName) &&
+              playerProperties.GuildName == GameManager.Instance.MyPlayerRef.GetProperties().GuildName
                 ? new[] { 1, 2 }
                 : new[] { 1, 3 });
 
@@ -253,20 +253,20 @@ public class PopupCommunicate : PopupBase
 
     public void LoadData(PartyInfoCharacter playerProperties)
     {
-        txtLevel.text = "Cấp:" + playerProperties.level;
+        txtLevel.text = "Cấp:" + playerProperties.PlayerLevel;
         var oldSprite = icon.sprite;
         icon.sprite =
             MasterManager._agentAssetController.LoadIconAvatar(playerProperties.typeGender,
                 playerProperties.avatar, ref icon);
         if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
-        id = playerProperties.id;
-        txtName.text = playerProperties.name;
-        txtGiaToc.text =  playerProperties.nameGuild;
+        id = playerProperties.PlayerId;
+        txtName.text = playerProperties.PlayerName;
+        txtGiaToc.text =  playerProperties.GuildName;
         txtFakeId.text = $"Id Bạn Bè: (Đang Nghỉ lễ)";
         SetActiveBtn(_rankPB != null
             ? new[] { 5, 10 }
-            : playerProperties.nameGuild != null && playerProperties.nameGuild ==
-            MasterManager._userDataController.userData.guild?.name
+            : playerProperties.GuildName != null && playerProperties.GuildName ==
+            GameManager.Instance.MyPlayerRef.GetProperties().GuildName
                 ? new[] { 1, 2 }
                 : new[] { 1, 3 });
 
@@ -275,23 +275,23 @@ public class PopupCommunicate : PopupBase
 
     public void LoadData(DataResponsePB.InfoCharacterPB playerProperties)
     {
-        var levelId = GetLevelByExp((long)playerProperties.exp);
+        var levelId = playerProperties.Level;
         txtLevel.text = "Cấp:" + levelId;
         var oldSprite = icon.sprite;
         icon.sprite =
             MasterManager._agentAssetController.LoadIconAvatar(playerProperties.typeAvatar,
                 playerProperties.avatar, ref icon);
         if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
-        id = playerProperties.id;
-        txtName.text = !string.IsNullOrEmpty( playerProperties.nameCharacter)? playerProperties.nameCharacter: "Đã xóa";
-        txtGiaToc.text = playerProperties.guild == null
+        id = playerProperties.playerId;
+        txtName.text = !string.IsNullOrEmpty( playerProperties.Name)? playerProperties.Name: "Đã xóa";
+        txtGiaToc.text = string.IsNullOrEmpty(playerProperties.guildName)
                 ? "-"
-                : playerProperties.guild.name;
+                : playerProperties.guildName;
         txtFakeId.text = $"Id Bạn Bè: (Đang Nghỉ lễ)";
         SetActiveBtn(_rankPB != null
             ? new[] { 5, 10 }
-            : playerProperties.guild != null &&
-              playerProperties.guild.name == MasterManager._userDataController.userData.guild?.name
+            : !string.IsNullOrEmpty(playerProperties.guildName) &&
+              playerProperties.guildName == GameManager.Instance.MyPlayerRef.GetProperties().GuildName
                 ? new[] { 1, 2 }
                 : new[] { 1, 3 });
 
@@ -339,17 +339,17 @@ public class PopupCommunicate : PopupBase
             MasterManager._agentAssetController.LoadIconAvatar(pb.typeAvatar,
                 pb.avatar, ref icon);
         if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
-        id = pb.id;
-        txtName.text = pb.nameCharacter;
+        id = pb.playerId;
+        txtName.text = pb.nameChat;
         txtGiaToc.text = "-";
         txtFakeId.text = $"Id Bạn Bè: (Đang Nghỉ lễ)";
     }
 
     public void LoadData(DataResponsePB.RankPB pb)
     {
-        id = pb.id;
+        id = pb.playerId;
         // An empty name falls back to the id in brackets, for example "[123]".
-        txtName.text = !string.IsNullOrEmpty(pb.name) ? pb.name : $"[{pb.id}]";
+        txtName.text = !string.IsNullOrEmpty(pb.Name) ? pb.Name : $"[{pb.playerId}]";
         txtFakeId.text = $"Id Bạn Bè: (Đang Nghỉ lễ)";
         txtLevel.text = "Cấp:" + pb.levelId;
         if (pb.guild != null && !string.IsNullOrEmpty(pb.guild.name))
