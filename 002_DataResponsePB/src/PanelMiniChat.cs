@@ -377,40 +377,34 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         switch ((TypeChatSend)uiManager._dataAll[dataIndex].Type)
         {
             case TypeChatSend.Server:
-                cellView.SetData(new UserChatProcess(){Content = systemChat, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = "Hệ thống", Typechat = 2});
+                cellView.LoadData(myId, uiManager._dataAll[dataIndex]);
                 break;
             case TypeChatSend.OutClan:
             case TypeChatSend.World:
-                cellView.SetData(new UserChatProcess() { Content = worldChat, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = uiManager._dataAll[dataIndex].Type});
+                cellView.LoadData(myId, uiManager._dataAll[dataIndex]);
                 break;
             case TypeChatSend.WorldNormal:
             {
-                cellView.SetData(new UserChatProcess(){Content = worldChat, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = uiManager._dataAll[dataIndex].Type});
+                cellView.LoadData(myId, uiManager._dataAll[dataIndex]);
                 break;   
             }
             case TypeChatSend.Clan_Level:
-                cellView.SetData(new UserChatProcess(){Content = message, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = 0});
+                cellView.LoadData(myId, uiManager._dataAll[dataIndex]);
                 break;
             case TypeChatSend.Group:
-                cellView.SetData(new UserChatProcess(){Content = message, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = 1});
+                cellView.LoadData(myId, uiManager._dataAll[dataIndex]);
                 break;
             case TypeChatSend.Mem_Log:
                 {
-                    cellView.SetData(new UserChatProcess()
-                    {
-                        Content = uiManager._dataAll[dataIndex].Content,
-                        Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId,
-                        Sentbyusername = uiManager._dataAll[dataIndex].nameChat,
-                        Typechat = -1
-                    });
+                    cellView.LoadData(myId, uiManager._dataAll[dataIndex]);
                     break;
                 }
             case TypeChatSend.NPC:
-                cellView.SetData(new UserChatProcess(){Content = worldChat, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = uiManager._dataAll[dataIndex].Type});
+                cellView.LoadData(myId, uiManager._dataAll[dataIndex]);
                 return cellView;
             case TypeChatSend.Battle_Royal:
             {
-                cellView.SetData(new UserChatProcess(){Content = worldChat, Sentbyuser = (long)uiManager._dataAll[dataIndex].playerId, Sentbyusername = uiManager._dataAll[dataIndex].nameChat, Typechat = uiManager._dataAll[dataIndex].Type} );
+                cellView.LoadData(myId, uiManager._dataAll[dataIndex]);
                 break;
             }
         }
@@ -465,7 +459,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
 
         }
 
-        size += fakeitem.GetHeightText() + 25;
+        size += fakeitem.GetSize(uiManager._dataAll[dataIndex]) + 25;
 
         var cellView = fakeitem;
         cellView.name = "Fake_" + dataIndex;
