@@ -13,6 +13,10 @@ public class ItemHoaHongGioiThieu : EnhancedScrollerCellView
     /// Background sprites, one chosen per row, which gives alternating or ranked styling.
     /// </summary>
     public Sprite[] img;
+    /// <summary>
+    /// Set by TabGioiThieu when it hands out the row.
+    /// </summary>
+    public UiManager uiManager;
 
     /// <summary>
     /// stt is the row number shown in txtSTT.
