@@ -138,7 +138,7 @@ public class PopupTaiKhoan : PopupBase
 			{
 				PopupRightSide.chatHint = false;
 			};
-			ServiceSendPB.ChangePassLevel2(MathCalc.GetMd5Hash(v), onSuccess, onError);
+			GameManager.Instance.DoiMatKhauLv2(txt, v);
 		});
 	}
 }
