@@ -1007,31 +1007,31 @@ public class MyInventory
                 case 0:
                 {
                     typeGallery = 5;
-                    subType = (int)TypeEquip.Arms;
+                    subType = (int)TypeEquip.VU_KHI;
                     break;
                 }
                 case 1:
                 {
                     typeGallery = 6;
-                    subType = (int)TypeEquip.Armor;
+                    subType = (int)TypeEquip.AO;
                     break;
                 }
                 case 2:
                 {
                     typeGallery = 7;
-                    subType = (int)TypeEquip.Gloves;
+                    subType = (int)TypeEquip.GANG;
                     break;
                 }
                 case 3:
                 {
                     typeGallery = 6;
-                    subType =(int) TypeEquip.Shoe;
+                    subType =(int) TypeEquip.GIAY;
                     break;
                 }
                 case 4:
                 {
                     typeGallery = 7;
-                    subType =(int) TypeEquip.Helmet;
+                    subType =(int) TypeEquip.MU;
                     break;
                 }
             }
@@ -1173,30 +1173,30 @@ public class MyInventory
     }
     
     /// <summary>
-    /// Unknown gallery groups default to Arms.
+    /// Unknown gallery groups default to VU_KHI (the weapon).
     /// </summary>
     private static TypeEquip? GetTypeEquipForGallery(int typeGallery)
     {
         switch (typeGallery)
         {
             case 5:
-                return TypeEquip.Arms;
+                return TypeEquip.VU_KHI;
             case 6:
-                return TypeEquip.Armor;
+                return TypeEquip.AO;
             case 7:
-                return TypeEquip.Gloves;
+                return TypeEquip.GANG;
             case 8:
                 return TypeEquip.Necklace;
             case 9:
                 return TypeEquip.Bracelet;
             case 10:
-                return TypeEquip.Rings;
+                return TypeEquip.NHAN;
             case 11:
-                return TypeEquip.Shoe;
+                return TypeEquip.GIAY;
             case 12:
-                return TypeEquip.Helmet;
+                return TypeEquip.MU;
             default:
-                return TypeEquip.Arms;
+                return TypeEquip.VU_KHI;
         }
     }
 

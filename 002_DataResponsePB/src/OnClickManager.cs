@@ -796,7 +796,7 @@ public class OnClickManager
 
 		if (onclickTargetPve == null)
 		{
-			onclickTargetPve = _parent.GetBestClickTargetPve(this._playerManager.PlayerMyOwner.GetPositionCurrent(), null, false, TypeTarget.None);
+			onclickTargetPve = _parent.GetBestClickTargetPve(_parent.GetPosPlayerMyOwner(), null, false, TypeTarget.None);
 
 			if (onclickTargetPve != null)
 			{
@@ -821,7 +821,7 @@ public class OnClickManager
 			// target.
 			if (onclickTargetPve._onClickTarget.GetTypeTarget() == TypeTarget.Player)
 			{
-				onclickTargetPve = _parent.GetBestClickTargetPve(this._playerManager.PlayerMyOwner.GetPositionCurrent(), null, false, TypeTarget.None);
+				onclickTargetPve = _parent.GetBestClickTargetPve(_parent.GetPosPlayerMyOwner(), null, false, TypeTarget.None);
 			}
 
 			if (onclickTargetPve != null)

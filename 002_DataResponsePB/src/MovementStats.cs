@@ -1,0 +1,35 @@
+using System;
+
+/// <summary>
+/// Movement tuning of a player (PlayerHandler._stats, IPlayerController.PlayerStats): speeds,
+/// gravity, jump, dash and ground-check sizes, set in the inspector. Frame counts are ints
+/// compared with PlayerHandler's fixed-frame counter.
+/// </summary>
+[Serializable]
+public class MovementStats
+{
+    public float MaxSpeed;
+    public float MaxSpeedRatio;
+    public float MaxSpeedFlyRatio;
+    public float OriginMaxSpeed;
+    public float Deceleration;
+
+    public float Gravity;
+    public float FallAcceleration;
+    public float FallSpeed;
+    public float WeightRatioSecond;
+
+    public float InitialJumpPower;
+    public float JumpDeFallThreshold;
+    public int CoyoteFrames;
+
+    public float DashSpeed;
+    public int DashLength;
+    public int TimeToRevertDashToRestore;
+    public bool IsStickyFeet;
+
+    public float CrouchFeetRadius;
+    public float HorizontalDetectionRayLength;
+    public float VerticalDetectionRayLength;
+    public float CheckDistancePos;
+}
