@@ -1636,8 +1636,8 @@ public struct Struct_InfoItemSlot
     public long[] ListNgocKham => EquipData?.ListNgocKham;
     public bool canTrade => EquipData?.canTrade ?? true;
     /// <summary>
-    /// Type is the first sub-type of the item info; an info with an empty subType list throws here.
+    /// Type is the item kind of the item info (ItemInfo.itemType, a ProtoBuf.ItemType value).
     /// </summary>
-    public ItemType Type => ItemInfo.subType.First();
-    public int KyGuiType => EquipData?.ItemInfo.kyGuiType ?? -1;
+    public ProtoBuf.ItemType Type => (ProtoBuf.ItemType)ItemInfo.itemType;
+    public int KyGuiType => EquipData?.ItemInfo.kiGuiType ?? -1;
 }
