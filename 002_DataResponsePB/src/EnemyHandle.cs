@@ -185,6 +185,9 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         return _parent.prop.IdType;
     }
 
+    /// <summary>The enemy's data (its Enemy's prop), which EnemyVisual reads.</summary>
+    public EnemyProperties Property => _parent?.prop;
+
     /// <summary>
     /// Kill the enemy: cancel pending tasks, dispose visuals, and return to pool.
     /// </summary>

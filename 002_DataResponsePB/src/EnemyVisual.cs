@@ -132,10 +132,10 @@ public partial class EnemyVisual : UnitRenderer
         this.ActiveVisual(false);
         if (this._handle != null)
         {
-            var rotated = this.Handle.Move.CurrentEntityPack.GetAngleDirection();
+            var rotated = this._handle.Move.CurrentEntityPack.GetAngleDirection();
             foreach (var item in this._handle.Visibles)
             {
-                item.Teleport(this.Handle.Move.CurrentEntityPack.position, rotated, 0f, true);
+                item.Teleport(this._handle.Move.CurrentEntityPack.position, rotated, 0f, true);
             }
         }
 
@@ -201,7 +201,6 @@ public partial class EnemyVisual : UnitRenderer
         this._selectArrow = null;
         this._spineFxFront = null;
         this._spineFxBehind = null;
-        this.handle = null;
         this._handle = null;
         this.OnCompleted = null;
         this.VisualCompleted = null;
@@ -318,7 +317,7 @@ public partial class EnemyVisual : UnitRenderer
 
         // This enemy type never plays a Spine animation from here. Only the teleport state does
         // anything for it, and that runs the jump tween instead.
-        if (this.Handle != null && this.Handle.Property != null && this.Handle.Property.GetEnemyIdType() == "instance_broly")
+        if (this._handle != null && this._handle.Property != null && this._handle.Property.GetEnemyIdType() == "instance_broly")
         {
             if (state == StateAnimEnemy.TELEPORT_TO_TARGET_POSITION)
                 this.JumpTeleport_Instance_Broly();
@@ -337,8 +336,8 @@ public partial class EnemyVisual : UnitRenderer
         var anim = state.ToString();
         // For enemies whose type maps to DEFENSE and are not StaticTarget, every requested
         // animation is swapped for the dodge move.
-        if (StateAnimEnemy.GetState(this.Handle.Property.GetEnemyIdType()) == StateAnimEnemy.DEFENSE
-            && !this.Handle.Property.GetPropertyEnum().Contains(PropertyEnum.StaticTarget))
+        if (StateAnimEnemy.GetState(this._handle.Property.GetEnemyIdType()) == StateAnimEnemy.DEFENSE
+            && !this._handle.Property.GetPropertyEnum().Contains(PropertyEnum.StaticTarget))
         {
             anim = StateAnimEnemy.MOVE_DODGE;
         }
@@ -357,7 +356,7 @@ public partial class EnemyVisual : UnitRenderer
         // DIE is skipped once this visual has left the handle's Visibles list, which stops a
         // second teardown of a visual already removed.
         if (state == StateAnimEnemy.die
-            && (this.Handle == null || this.Handle.Visibles == null || !this.Handle.Visibles.Contains(this)))
+            && (this._handle == null || this._handle.Visibles == null || !this._handle.Visibles.Contains(this)))
         {
             Debug.Log($"[EnemyVisual][PlayAnim] Skip {state}: visual is no longer available.");
             return;
@@ -435,27 +434,27 @@ public partial class EnemyVisual : UnitRenderer
     /// </summary>
     private void JumpTeleport_Instance_Broly()
     {
-        var unitPos = this.Handle.Visibles[0].Visual.position;
-        var targetPos = this.Handle.MasterControl.target.gameObject.transform.position;
+        var unitPos = this._handle.Visibles[0].Visual.position;
+        var targetPos = this._handle.MasterControl.target.gameObject.transform.position;
         var pos = (targetPos + unitPos) / 2f;
-        var unitScale = this.Handle.Visibles[0].Visual.transform.localScale;
+        var unitScale = this._handle.Visibles[0].Visual.transform.localScale;
 
-        this.Handle.Visibles[0].Visual.transform.DOJump(new Vector3(pos.x, pos.y + 2f, pos.z), 1f, 1, 0.3f, true)
+        this._handle.Visibles[0].Visual.transform.DOJump(new Vector3(pos.x, pos.y + 2f, pos.z), 1f, 1, 0.3f, true)
             .SetDelay(0.2f)
             .SetEase(Ease.InQuint)
             .OnComplete(delegate ()
             {
-                this.Handle.Visibles[0].Visual.transform.position = targetPos;
-                this.Handle.Visibles[0].PlayAnim(StateAnimEnemy.atk, false);
-                this.Handle.Visibles[0].Visual.localScale = new Vector3(2f, 2f);
+                this._handle.Visibles[0].Visual.transform.position = targetPos;
+                this._handle.Visibles[0].PlayAnim(StateAnimEnemy.atk, false);
+                this._handle.Visibles[0].Visual.localScale = new Vector3(2f, 2f);
                 var count = 0;
                 while (count < 3)
                 {
-                    this.Handle.Visibles[0].Visual.transform.DOJump(new Vector3(unitPos.x, unitPos.y, unitPos.z), 8f, 1, 0f, true)
+                    this._handle.Visibles[0].Visual.transform.DOJump(new Vector3(unitPos.x, unitPos.y, unitPos.z), 8f, 1, 0f, true)
                         .SetDelay(count + 1.2f)
                         .OnComplete(delegate ()
                         {
-                            this.Handle.Visibles[0].Visual.localScale = unitScale;
+                            this._handle.Visibles[0].Visual.localScale = unitScale;
                         });
                     count++;
                 }
@@ -587,42 +586,42 @@ public partial class EnemyVisual : UnitRenderer
     {
         this._atkAnimList = new List<string>();
 
-        var combatStatsComponent = this.Handle.Property.GetComponent<CombatStats>();
+        var combatStatsComponent = this._handle.Property.GetComponent<CombatStats>();
         var propertiesEquipment = combatStatsComponent != null
             ? combatStatsComponent.GetPropertyEnum()
-            : this.Handle.Property.GetPropertyEnum();
+            : this._handle.Property.GetPropertyEnum();
 
         // DualShot and GrenadeShot give a three-step attack cycle, so 1,1,1 or 1,2,1. Any other
         // equipment gives one basic attack.
         if (propertiesEquipment.Contains(PropertyEnum.DualShot))
         {
-            this._atkAnimList.Add(this.Handle.Property.GetAnimationAtkBasic(1));
-            this._atkAnimList.Add(this.Handle.Property.GetAnimationAtkBasic(1));
-            this._atkAnimList.Add(this.Handle.Property.GetAnimationAtkBasic(1));
+            this._atkAnimList.Add(this._handle.Property.GetAnimationAtkBasic(1));
+            this._atkAnimList.Add(this._handle.Property.GetAnimationAtkBasic(1));
+            this._atkAnimList.Add(this._handle.Property.GetAnimationAtkBasic(1));
         }
         else if (propertiesEquipment.Contains(PropertyEnum.GrenadeShot))
         {
-            this._atkAnimList.Add(this.Handle.Property.GetAnimationAtkBasic(1));
-            this._atkAnimList.Add(this.Handle.Property.GetAnimationAtkBasic(2));
-            this._atkAnimList.Add(this.Handle.Property.GetAnimationAtkBasic(1));
+            this._atkAnimList.Add(this._handle.Property.GetAnimationAtkBasic(1));
+            this._atkAnimList.Add(this._handle.Property.GetAnimationAtkBasic(2));
+            this._atkAnimList.Add(this._handle.Property.GetAnimationAtkBasic(1));
         }
         else
         {
-            this._atkAnimList.Add(this.Handle.Property.GetAnimationAtkBasic(1));
+            this._atkAnimList.Add(this._handle.Property.GetAnimationAtkBasic(1));
         }
 
         if (this._atkAnimList == null || this._atkAnimList.Count == 0)
         {
             this._atkAnimList = new List<string>
             {
-                this.Handle.Property.GetAnimationAtkBasic(1)
+                this._handle.Property.GetAnimationAtkBasic(1)
             };
         }
     }
 
     private IEnumerator WarningSkill()
     {
-        this.Handle.FxTarget.PlayWarningWish();
+        this._handle.FxTarget.PlayWarningWish();
         yield return new WaitForSeconds(1.9f);
     }
 
@@ -641,10 +640,10 @@ public partial class EnemyVisual : UnitRenderer
         this._idType = (long)type;
         this.ActiveVisual(false);
         this.ActiveVisual(true);
-        UnitHandle handle = this.handle;
+        EnemyHandle handle = this._handle;
         if (handle != null)
         {
-            EnemyProperty property = handle.Property;
+            EnemyProperties property = handle.Property;
             if (property != null)
             {
                 this.gameObject.name = property.GetDefId();
@@ -866,7 +865,7 @@ public partial class EnemyVisual : UnitRenderer
     public void HandleHit()
     {
         Vector3 worldPoint;
-        if (GameplayUtil.GetWorldPointTouchCollider(out worldPoint, this.Handle))
+        if (GameplayUtil.GetWorldPointTouchCollider(out worldPoint, this._handle))
         {
             GameObject freeGameObjectInPool = ResourceManager.HitPrefabs();
             freeGameObjectInPool.transform.SetParent(this._spine.transform);
@@ -1089,7 +1088,7 @@ public partial class EnemyVisual : UnitRenderer
         }
 
         // ── Guard 3: Validate bubble visibility via HanhTrangRules ──
-        if (!HanhTrangRules.ShouldShowBossChatBubble(this._handle?.Property, this.Handle))
+        if (!HanhTrangRules.ShouldShowBossChatBubble(this._handle?.Property, this._handle))
         {
             return;
         }
@@ -1098,7 +1097,7 @@ public partial class EnemyVisual : UnitRenderer
         var boss = EnemyFxController.Instance.GetCurrentBoss();
         // Blocks the bubble only when a different boss is registered. When none is registered, or
         // this boss is, the bubble shows.
-        if (boss != null && boss.Handle != null && boss.Handle != this.Handle)
+        if (boss != null && boss.Handle != null && boss.Handle != this._handle)
         {
             GameDebug.Log(
                 $"Skip bubble — a different boss is chatting. visual={gameObject.name}");
