@@ -41,7 +41,7 @@ public class JoystickOffline : MonoBehaviour, IDragHandler, IPointerDownHandler,
 	{
 		if (UserManager.Instance.LocalUserMonster.MonsterState == MonsterState.SLEEPING)
 		{
-			PopupManagerPro.Instance.ShowToastUp("You are sleeping!", 1f);
+			CanvasNotice.Instance.ShowTextNotice("You are sleeping!", 1f);
 		}
 		else if (PopupManager.Instance.IsOpening(WindowID.ChatNPC))
 		{
@@ -155,7 +155,7 @@ public class JoystickOffline : MonoBehaviour, IDragHandler, IPointerDownHandler,
 	{
 		if (UserManager.Instance.LocalUserMonster.MonsterState == MonsterState.SLEEPING)
 		{
-			PopupManagerPro.Instance.ShowToastUp("You are sleeping!", 1f);
+			CanvasNotice.Instance.ShowTextNotice("You are sleeping!", 1f);
 			return;
 		}
 		// Outside play mode, a drag attacks instead of moving. The first drag also parks
@@ -167,7 +167,7 @@ public class JoystickOffline : MonoBehaviour, IDragHandler, IPointerDownHandler,
 			{
 				EarnDiamond.Instance.Close();
 				GameManager.Instance.uiFreeMonster.transform.localPosition = new Vector3(-301f, GameManager.Instance.uiFreeMonster.transform.localPosition.y, GameManager.Instance.uiFreeMonster.transform.localPosition.z);
-				PopupManagerPro.Instance.ShowToastUp("You can tap on Bear to control it!", 4f);
+				CanvasNotice.Instance.ShowTextNotice("You can tap on Bear to control it!", 4f);
 				MainScene.Instance.hideButtonScript.HideButton();
 			}
 			_playerOffline.Atk();

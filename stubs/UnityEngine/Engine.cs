@@ -227,6 +227,19 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        private Color[] _pixels;
+        /// <summary>The pixel at (x, y), clamped to the edges; clear until pixels are set.</summary>
+        public Color GetPixel(int x, int y)
+        {
+            if (_pixels == null || width <= 0 || height <= 0) return Color.clear;
+            x = Math.Clamp(x, 0, width - 1); y = Math.Clamp(y, 0, height - 1);
+            return _pixels[y * width + x];
+        }
+        public void SetPixel(int x, int y, Color color)
+        {
+            _pixels ??= new Color[width * height];
+            _pixels[y * width + x] = color;
+        }
         public bool LoadImage(byte[] data) => data != null && data.Length > 0;
         public void Apply() { }
     }
@@ -311,6 +324,7 @@ namespace UnityEngine
         public float GetFloat(string name) => _props.TryGetValue(name, out var v) && v is float f ? f : 0f;
         public void SetColor(string name, Color value) => _props[name] = value;
         public Color GetColor(string name) => _props.TryGetValue(name, out var v) && v is Color c ? c : Color.white;
+        public bool HasColor(string name) => _props.TryGetValue(name, out var v) && v is Color;
         public void SetInt(string name, int value) => _props[name] = value;
         public void SetTexture(string name, Texture value) => _props[name] = value;
         public void SetMatrix(string name, Matrix4x4 value) => _props[name] = value;
@@ -337,6 +351,24 @@ namespace UnityEngine
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public Bounds bounds => new Bounds(transform.position, Vector3.zero);
+        private MaterialPropertyBlock _block;
+        public void SetPropertyBlock(MaterialPropertyBlock properties) => _block = properties;
+        /// <summary>Copies the renderer's per-object overrides into dest (empty when none were set).</summary>
+        public void GetPropertyBlock(MaterialPropertyBlock dest)
+        {
+            dest.Clear();
+            if (_block != null) foreach (var p in _block.values) dest.values[p.Key] = p.Value;
+        }
+    }
+
+    /// <summary>Per-renderer material overrides: named values.</summary>
+    public class MaterialPropertyBlock
+    {
+        internal readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        public bool isEmpty => values.Count == 0;
+        public void Clear() => values.Clear();
+        public void SetColor(string name, Color value) => values[name] = value;
+        public Color GetColor(string name) => values.TryGetValue(name, out var v) && v is Color c ? c : Color.clear;
     }
 
     public class SpriteRenderer : Renderer

@@ -162,6 +162,17 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Screen-to-rect conversions; screen space is world space here (cameras map 1:1).</summary>
+    public static class RectTransformUtility
+    {
+        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
+        {
+            Vector3 world = cam != null ? cam.ScreenToWorldPoint(screenPoint) : (Vector3)screenPoint;
+            localPoint = rect.InverseTransformPoint(world);
+            return true;
+        }
+    }
+
     public partial class RectTransform : Transform
     {
         public Vector2 anchoredPosition

@@ -53,6 +53,16 @@ namespace UnityEngine.EventSystems
         public GameObject pointerEnter { get; set; }
         public GameObject pointerDrag { get; set; }
         public Camera pressEventCamera { get; set; }
+        public Camera enterEventCamera { get; set; }
+        /// <summary>What the pointer is over now (set by whoever raises the event).</summary>
+        public RaycastResult pointerCurrentRaycast { get; set; }
+    }
+
+    /// <summary>A raycast hit of the event system: the object hit and the world point.</summary>
+    public struct RaycastResult
+    {
+        public GameObject gameObject { get; set; }
+        public Vector3 worldPosition { get; set; }
     }
 
     public interface IEventSystemHandler { }
@@ -75,6 +85,7 @@ namespace UnityEngine.UI
         public bool raycastTarget { get; set; } = true;
         public virtual Material material { get; set; }
         public RectTransform rectTransform => transform as RectTransform;
+        public virtual Texture mainTexture => null;
         public void SetAllDirty() { }
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) => color = new Color(color.r, color.g, color.b, alpha);
     }
@@ -95,6 +106,8 @@ namespace UnityEngine.UI
         public float fillAmount { get => _fill; set => _fill = Mathf.Clamp01(value); }
         private float _fill = 1f;
         public bool preserveAspect { get; set; }
+        /// <summary>The texture drawn: the sprite's.</summary>
+        public override Texture mainTexture => sprite?.texture;
         public void SetNativeSize() { }
     }
 
