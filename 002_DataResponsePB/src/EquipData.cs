@@ -19,7 +19,7 @@ public class EquipData
 		this.propsThucTinh = new Dictionary<int, InfoBuff>();
 		this.ListNgocKham = new long[5];
 		// Runs before any field is set, so the lookup uses infoId 0.
-		this.EquipInfo = ManagerTable.Equip.GetEquip(this.infoId);
+		this.EquipInfo = GameManager.Instance.GetEquipInfo(this.infoId);
 		// A zero class or special type means the server sent none, so the table value for this
 		// item is used.
 		if (this.PropertiesClass == 0)
@@ -53,77 +53,60 @@ public class EquipData
 		this.propsThanSyvaza = new Dictionary<int, int>();
 		this.propsThucTinh = new Dictionary<int, InfoBuff>();
 		this.ListNgocKham = new long[5];
-		this.id = pb.id;
+		this.id = pb.Id;
 		this.playerId = pb.playerId;
 		this.infoId = (int)pb.infoId;
-		this.type = pb.type;
-		this.state = (ItemState)pb.state;
-		this.level = (int)pb.level;
-		this.CanGiaHan = pb.CanGiaHan;
-		this.coHanSuDung = pb.CoHanSuDung;
-		this.HetHan = pb.HetHan;
-		this.timeRemove = pb.timeRemove;
-		this.timeRemoveNoCount = pb.timeRemoveNoCount;
-		this.expired = pb.expired;
-		this.star = (int)pb.star;
-		this.tinhAnh = (int)pb.tinhAnh;
-		this.PropertiesClass = (int)pb.properties;
-		// The server flag named noTrade is stored as canTrade unchanged.
-		this.canTrade = pb.noTrade;
-		if (pb.propsData != null)
+		this.type = (TypeEquip)pb.Type;
+		this.state = (ItemState)pb.State;
+		this.level = (int)pb.Level;
+		this.CanGiaHan = pb.canGiaHan;
+		// This game's EquipPB carries no CoHanSuDung, HetHan, tinhAnh, properties (class),
+		// typeSpecial nor bonus rows: those stay 0/false here (class and special type then come
+		// from the equip table below).
+		this.timeRemove = pb.timeRemain;
+		this.timeRemoveNoCount = pb.timeRemainNoCount;
+		this.expired = pb.Expired;
+		this.star = (int)pb.Star;
+		this.canTrade = pb.canTrade;
+		if (pb.propsMains != null)
 		{
-			foreach (PropsEquipPB propsEquipPB in pb.propsData)
+			foreach (KeyValuePair<int, int> propsEquipPB in pb.propsMains)
 			{
-				this.propsMain[propsEquipPB.type] = propsEquipPB.value;
-				// Bonus is added to the main value except for the IsThoi class, e.g. value 100
-				// with bonus 20 stores 120.
-				if (!this.PropertiesClass.IsThoi() && propsEquipPB.bonus > 0)
-				{
-					this.propsMain[propsEquipPB.type] += propsEquipPB.bonus;
-				}
+				this.propsMain[propsEquipPB.Key] = propsEquipPB.Value;
 			}
 		}
-		if (pb.propsRandom != null)
+		if (pb.propsSubs != null)
 		{
-			foreach (PropsEquipPB propsEquipPB2 in pb.propsRandom)
+			foreach (KeyValuePair<int, int> propsEquipPB2 in pb.propsSubs)
 			{
-				// For the IsThoi class the random rows fill propsKichAn with their bonus; for
-				// other classes they fill propsSub with their value.
-				if (this.PropertiesClass.IsThoi())
-				{
-					this.propsKichAn[propsEquipPB2.type] = propsEquipPB2.bonus;
-				}
-				else
-				{
-					this.propsSub[propsEquipPB2.type] = propsEquipPB2.value;
-				}
+				this.propsSub[propsEquipPB2.Key] = propsEquipPB2.Value;
 			}
 		}
-		if (pb.propsAura != null)
+		if (pb.propsThanThanhs != null)
 		{
-			foreach (PropsEquipPB propsEquipPB3 in pb.propsAura)
+			foreach (KeyValuePair<int, int> propsEquipPB3 in pb.propsThanThanhs)
 			{
-				this.propsThanSyvaza[propsEquipPB3.type] = propsEquipPB3.value;
+				this.propsThanSyvaza[propsEquipPB3.Key] = propsEquipPB3.Value;
 			}
 		}
-		if (pb.propsBoosted != null)
+		if (pb.propsThucTinhs != null)
 		{
-			foreach (PropsEquipPB propsEquipPB4 in pb.propsBoosted)
+			foreach (KeyValuePair<int, PBIntInt> propsEquipPB4 in pb.propsThucTinhs)
 			{
-				this.propsThucTinh[propsEquipPB4.type] = new InfoBuff(propsEquipPB4.type, propsEquipPB4.value);
+				this.propsThucTinh[propsEquipPB4.Key] = new InfoBuff(propsEquipPB4.Value.Key, propsEquipPB4.Value.Value);
 			}
 		}
-		if (pb.itemInsideData != null)
+		if (pb.listNgocKhams != null)
 		{
-			// Reads exactly five gem slots, so a shorter itemInsideData list throws here.
+			// Reads exactly five gem slots, so a shorter listNgocKham throws here.
 			for (int i = 0; i < 5; i++)
 			{
-				this.ListNgocKham[i] = pb.itemInsideData[i];
+				this.ListNgocKham[i] = pb.listNgocKhams[i];
 			}
 		}
-		this.typeSpecial = (int)pb.typeSpecial;
-		this.typeCharUse = (int)pb.typeJobRequire;
-		this.EquipInfo = ManagerTable.Equip.GetEquip(this.infoId);
+		this.typeCharUse = pb.typeUse;
+		this.EquipInfo = GameManager.Instance.GetEquipInfo(this.infoId);
+		this.ItemInfo = ItemManager.GetItemInfo(this.infoId);
 		// Must follow the EquipInfo lookup above, which supplies the fallback values.
 		if (this.PropertiesClass == 0)
 		{
@@ -133,6 +116,32 @@ public class EquipData
 		{
 			this.typeSpecial = this.EquipInfo.typeSpecial;
 		}
+	}
+
+	/// <summary>
+	/// An item built from the item config alone (a collection piece the player does not hold), of
+	/// the given equipment kind.
+	/// </summary>
+	public EquipData(ItemInfo itemInfo, TypeEquip? type)
+	{
+		this.propsMain = new Dictionary<int, int>();
+		this.propsSub = new Dictionary<int, int>();
+		this.propsKichAn = new Dictionary<int, int>();
+		this.propsThanSyvaza = new Dictionary<int, int>();
+		this.propsThucTinh = new Dictionary<int, InfoBuff>();
+		this.ListNgocKham = new long[5];
+		this.ItemInfo = itemInfo;
+		this.infoId = itemInfo.id;
+		this.type = type.GetValueOrDefault();
+		this.EquipInfo = GameManager.Instance.GetEquipInfo(this.infoId);
+	}
+
+	/// <summary>
+	/// Trade state from the item config's canTrade flag.
+	/// </summary>
+	public bool itemCanTrade()
+	{
+		return this.ItemInfo != null && this.ItemInfo.canTrade != 0;
 	}
 
 	/// <summary>
@@ -167,8 +176,8 @@ public class EquipData
 		{
 			this.ListNgocKham[i] = newData.ListNgocKham[i];
 		}
-		this.EquipInfo = ManagerTable.Equip.GetEquip(this.infoId);
-		this.ItemInfo = ManagerTable.Item.GetItem(this.infoId);
+		this.EquipInfo = GameManager.Instance.GetEquipInfo(this.infoId);
+		this.ItemInfo = ItemManager.GetItemInfo(this.infoId);
 		// Trade state is recomputed rather than copied from the source.
 		this.canTrade = this.itemCanTrade();
 		this.typeCharUse = newData.typeCharUse;
@@ -187,7 +196,7 @@ public class EquipData
 			try
 			{
 				// Type 41 reads from the Item29 table, every other type from Item79.
-				if (this.ItemInfo.type == 41)
+				if (this.ItemInfo.itemType == 41)
 				{
 					Item29Info item29Info = ManagerTable.Item29.GetItem29(this.ItemInfo.id);
 					string[] array = item29Info.optionId.Split(';', StringSplitOptions.None);
@@ -226,16 +235,16 @@ public class EquipData
 	public long GetTimeRemain()
 	{
 		// Pets and mounts report a fixed far-future value instead of a countdown.
-		if (this.type == TypeEquip.Pet || this.type == TypeEquip.Mount)
+		if (this.type == TypeEquip.Pet || this.type == TypeEquip.ThuCuoi)
 		{
-			return Helper.Int64FromDateTime(new DateTime(2050, 1, 1, 1, 1, 1));
+			return new DateTimeOffset(new DateTime(2050, 1, 1, 1, 1, 1)).ToUnixTimeMilliseconds();
 		}
 		// If timeRemove is not past server time it is returned as is, and a zero or negative
 		// result becomes 0.
 		long result = this.timeRemove;
-		if (this.timeRemove > Res.Get<ServerTime>().Time)
+		if (this.timeRemove > Utilities.getTimeNow(0))
 		{
-			result = this.timeRemove - Res.Get<ServerTime>().Time;
+			result = this.timeRemove - Utilities.getTimeNow(0);
 		}
 		if (this.timeRemoveNoCount > 0L)
 		{
@@ -299,4 +308,10 @@ public class EquipData
 	public bool canTrade;
 
 	public int typeCharUse;
+
+	/// <summary>
+	/// Set by MyInventory when it syncs collection (BST) gear: true for the main pieces, false for
+	/// the accessories.
+	/// </summary>
+	public bool IsBstPower;
 }
