@@ -39,7 +39,7 @@ public class PartyInfoCharacter
 
     public PartyInfoCharacter(DataResponsePB.InfoCharacterPB pb)
     {
-        PlayerId = pb.Id;
+        PlayerId = pb.playerId;
 
         PlayerCharacter = pb.Character;
 
@@ -49,11 +49,11 @@ public class PartyInfoCharacter
 
         PlayerLevel = pb.Level;
 
-        PlayerSkinId = pb.SkinId;
+        PlayerSkinId = pb.skinId;
 
-        PlayerIsOnline = !pb.Offline;
+        PlayerIsOnline = pb.Online;
 
-        GuildName = pb.GuildName;
+        GuildName = pb.guildName;
         
         // Master is decided by the idMater field of the record.
         PlayerIsMaster = pb.idMater == PlayerId;
@@ -71,7 +71,7 @@ public class PartyInfoCharacter
     /// </summary>
     public PartyInfoCharacter(DataResponsePB.InfoCharacterPB pb, long masterId, long myId)
     {
-        PlayerId = pb.Id;
+        PlayerId = pb.playerId;
 
         PlayerCharacter = pb.Character;
 
@@ -81,9 +81,9 @@ public class PartyInfoCharacter
 
         PlayerLevel = pb.Level;
 
-        PlayerSkinId = pb.SkinId;
+        PlayerSkinId = pb.skinId;
 
-        PlayerIsOnline = !pb.Offline;
+        PlayerIsOnline = pb.Online;
 
         PlayerIsMaster = masterId == PlayerId;
 
@@ -101,17 +101,17 @@ public class PartyInfoCharacter
     /// </summary>
     public PartyInfoCharacter(MyPlayerProperties myProperties)
     {
-        PlayerId = myProperties.Id;
+        PlayerId = myProperties.PlayerID;
 
-        PlayerCharacter = myProperties.Character;
+        PlayerCharacter = (int)myProperties.TypeCharacter;
 
-        PlayerClass = myProperties.Class;
+        PlayerClass = myProperties.TypeClassCharacter;
 
-        PlayerName = myProperties.Name;
+        PlayerName = myProperties.PlayerName;
         
-        PlayerLevel = myProperties.Level;
+        PlayerLevel = (int)myProperties.PlayerLevel;
 
-        PlayerSkinId = myProperties.CharacterSkinID;
+        PlayerSkinId = (int)myProperties.SkinID;
         
         PlayerIsOnline = true;
         
@@ -121,8 +121,8 @@ public class PartyInfoCharacter
         
         IsLocalPlayer = true;
         
-        CurrentHp = myProperties.Character.CurrentHp;
+        CurrentHp = myProperties.HeathPointCur;
 
-        MaxHp = myProperties.Character.MaxHp;
+        MaxHp = myProperties.HeathPointMax;
     }
 }
