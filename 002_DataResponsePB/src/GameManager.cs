@@ -410,6 +410,8 @@ public partial class GameManager : Singleton<GameManager>
 
     [SerializeField]
     Transform _skillHolder;
+
+    public Transform SkillHolder => _skillHolder;
     int _lastCastBiThuatRecordId;
     int _lastCastNhanThuatRecordId;
 

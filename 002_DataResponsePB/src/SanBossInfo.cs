@@ -3,13 +3,13 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Popup that only closes itself under the "SanBossInfo" key.
+/// Popup that closes through PopupBase.
 /// </summary>
 public class SanBossInfo : PopupBase
 {
     public override void Close()
     {
-        PopupManager.Close("SanBossInfo");
+        base.Close();
     }
 
     public override void Dispose()

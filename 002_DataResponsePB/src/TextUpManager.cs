@@ -5,7 +5,7 @@ using UnityEngine.Pool;
 
 /// <summary>
 /// Lazily loads the floating-text prefab on first use and hands out pooled TextUp instances under
-/// the top battle effect root.
+/// the skill-effect holder (GameManager.SkillHolder).
 /// </summary>
 public class TextUpManager
 {
@@ -27,17 +27,17 @@ public class TextUpManager
         if (_prefab != null)
         {
             TextUp textUp;
-            ObjectPool<TextUp> objectPool = Client.Pool.GetPool<TextUp>(_textUp, GameManager.Instance.TopBattleEffectRoot, "TextUp");
+            ObjectPool<TextUp> objectPool = Client.Pool.GetPool<TextUp>(_textUp, GameManager.Instance.SkillHolder, "TextUp");
             // Pooled instances are reparented with worldPositionStays false, so they take the
             // effect root's space before the position is set below.
             if (objectPool.CountInactive > 0)
             {
                 textUp = objectPool.Get();
-                textUp.transform.SetParent(GameManager.Instance.TopBattleEffectRoot, false);
+                textUp.transform.SetParent(GameManager.Instance.SkillHolder, false);
             }
             else
             {
-                textUp = GameObject.Instantiate(_textUp, GameManager.Instance.TopBattleEffectRoot);
+                textUp = GameObject.Instantiate(_textUp, GameManager.Instance.SkillHolder);
             }
 
             textUp.transform.position = pos;
@@ -64,7 +64,7 @@ public class TextUpManager
         if (_prefab != null && textUp != null)
         {
             _textUp = _prefab.GetComponent<TextUp>();
-            ObjectPool<TextUp> objectPool = Client.Pool.GetPool<TextUp>(_textUp, GameManager.Instance.TopBattleEffectRoot, "TextUp");
+            ObjectPool<TextUp> objectPool = Client.Pool.GetPool<TextUp>(_textUp, GameManager.Instance.SkillHolder, "TextUp");
             textUp.transform.localScale = Vector3.one;
             objectPool.Release(textUp);
         }

@@ -18,7 +18,7 @@ public class TuChuong : MonoBehaviour
     public void Init(Vector2 start, int idSkill = 1, float duration = 0.4f)
     {
         
-        Vector2 direction = Client.ContainerData.Character.GetFacingDirection();
+        Vector2 direction = GameManager.Instance.MyPlayerRef.IsVisualFacingLeft() ? Vector2.left : Vector2.right;
         // Facing down or right flips the Y scale to -1, and up or left keeps 1. The Z scale is 0
         // in every branch.
         gameObject.transform.localScale = new Vector3(1,direction == Vector2.right ? -1 : 1, 0);
@@ -32,9 +32,9 @@ public class TuChuong : MonoBehaviour
         }
         _visual.AnimationState.SetAnimation(0, "animation", false);
 
-        // The gong object is moved under the top battle effect root, so it no longer follows this
+        // The gong object is moved under the skill-effect holder, so it no longer follows this
         // object.
-        _gong.gameObject.transform.parent = GameManager.Instance.TopBattleEffectRoot;
+        _gong.gameObject.transform.parent = GameManager.Instance.SkillHolder;
         StartCoroutine(PositionSpriteRenderer(start, duration));
     }
     IEnumerator PositionSpriteRenderer(Vector2 A, float duration)
