@@ -472,7 +472,7 @@ public class MyPlayer : Player
 		long num = pbValue;
 		// GetMyProperties can return null, and here the result is used without a check, unlike in
 		// CheckManaAtk.
-		GetMyProperties().InitStatCurrentMyPlayer(18, num);
+		GetMyProperties().InitMyStats((MyPlayerProperties.PlayerStats)18, num);
 	}
 
 	public TypeCharacter GetMyType()

@@ -16,4 +16,8 @@ public struct Struct_MissionInfo
     public string ProcessDescripts;
     public string ProcessGiveBack;
     public List<Struct_InfoItemSlot> Rewards;
+    // Values MissionInfo holds: id, levelRequire, des (read by TabNhiemVu.UpdateInfoMission).
+    public int IdMission;
+    public int MinLevel;
+    public string Description;
 }

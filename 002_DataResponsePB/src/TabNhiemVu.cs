@@ -346,6 +346,17 @@ public partial class TabNhiemVu : PopupBase
         }
     }
 
+    // The selected header shows onSpriteBtn, the others offSpriteBtn (as in TabNhanVat).
+    private void SetButtonState(Button btn)
+    {
+        btn.GetComponent<Image>().sprite = onSpriteBtn;
+    }
+
+    private void SetbtnOnButtonOff(Button btn)
+    {
+        btn.GetComponent<Image>().sprite = offSpriteBtn;
+    }
+
     /// <summary>
     /// Each tab shows only its own action bar: main quest, daily or hidden. The side tab shows none
     /// of them. Every tab asks the server again for fresh data.
