@@ -79,14 +79,14 @@ public class EdgeOutSide : MonoBehaviour
 
 	private void OnTriggerStay2D(Collider2D other)
 	{
-		ControlPlayer player = other.GetComponent<ControlPlayer>();
+		PlayerHandler player = other.GetComponent<PlayerHandler>();
 		if (UIController.Instance != null && UIController.Instance.IsPaperWelcomeOpen())
 		{
 			return;
 		}
 		// Only the currently selected local character counts as "my player". Other players are
 		// treated as enemies only when they carry the enemy tag.
-		bool isMyPlayer = player != null && player._myPlayer && player._myPlayer.CharacterId == GameManager.Instance.GetMyId();
+		bool isMyPlayer = player != null && player.GetID() == GameManager.Instance.GetMyId();
 		bool isEnemy = other.CompareTag("PresentEnemysPlay") && !isMyPlayer;
 		if (!isMyPlayer && !isEnemy)
 		{
@@ -232,9 +232,9 @@ public class EdgeOutSide : MonoBehaviour
 
 	private void OnTriggerExit2D(Collider2D other)
 	{
-		ControlPlayer player = other.GetComponent<ControlPlayer>();
+		PlayerHandler player = other.GetComponent<PlayerHandler>();
 		Enemy enemy = other.GetComponent<Enemy>();
-		bool isMyPlayer = player != null && player._myPlayer && player._myPlayer.CharacterId == GameManager.Instance.GetMyId();
+		bool isMyPlayer = player != null && player.GetID() == GameManager.Instance.GetMyId();
 		if (!(isMyPlayer || enemy != null))
 		{
 			return;

@@ -75,11 +75,11 @@ public class SanDouma : PopupBase
         for (int i = 0; i < listBtnHeader.Count; i++)
         {
             var x = i;
-            // Every header button must carry a ButtonCustom component, or Init throws here.
-            listBtnHeader[x].GetComponent<ButtonCustom>().onUp.AddListener(() =>
+            // Every header button must carry a ButtonExten component, or Init throws here.
+            listBtnHeader[x].GetComponent<ButtonExten>().SetAction(() =>
             {
                 OnClick_Header_Btn(listBtnHeader[x]);
-            });
+            }, null);
         }
     }
 

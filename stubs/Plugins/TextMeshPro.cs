@@ -17,7 +17,11 @@ namespace TMPro
 
     public enum TextOverflowModes { Overflow, Ellipsis, Masking, Truncate, ScrollRect, Page, Linked }
 
-    public class TMP_FontAsset : ScriptableObject { }
+    public class TMP_FontAsset : ScriptableObject
+    {
+        /// <summary>The material the font's glyphs are drawn with (TMP_Asset.material).</summary>
+        public Material material;
+    }
 
     public class TMP_ColorGradient : ScriptableObject
     {

@@ -319,6 +319,12 @@ namespace UnityEngine
         public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
     }
 
+    /// <summary>A font asset; the material its glyphs are drawn with.</summary>
+    public class Font : Object
+    {
+        public Material material { get; set; }
+    }
+
     public class AudioClip : Object
     {
         public float length { get; set; }

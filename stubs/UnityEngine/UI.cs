@@ -107,6 +107,7 @@ namespace UnityEngine.UI
     {
         public virtual string text { get; set; } = "";
         public int fontSize { get; set; } = 14;
+        public Font font { get; set; }
     }
 
     /// <summary>The colours a Selectable shows per state.</summary>
