@@ -241,7 +241,7 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 		_number.GetComponent<Renderer>().enabled = false;
 		base.transform.SetAsFirstSibling();
 		base.gameObject.SetActive(value: false);
-		PoolingManager.Instance.PushItemDropOnGround(base.transform);
+		JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(this);
 	}
 
 	public void OnPointerEnter(PointerEventData eventData)

@@ -369,6 +369,12 @@ public partial class TabNhiemVu : PopupBase
         requestNetWork();
     }
 
+    // The same MISSION_DATA request UiManager.ShowTabNhiemVu sends when it opens this popup.
+    private void requestNetWork()
+    {
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.MISSION_DATA);
+    }
+
     private void ShowUiPhuTuyen()
     {
         requestNetWork();
