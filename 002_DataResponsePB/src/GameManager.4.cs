@@ -230,9 +230,20 @@ public partial class GameManager : Singleton<GameManager>
         
     }
 
+    /// <summary>
+    /// Makes the own player from the login data (its main character and attribute points) under
+    /// the players' holder, then asks the game server for the map it stands in: the INFOR_ROOM
+    /// answer (JoinMap) loads the map and shows the player in it.
+    /// </summary>
     public void SpawnPlayerFirstLogin()
     {
-        
+        _playerManager = new PlayerManager(this);
+        _playerManager.InitMyAttributes(DataLoginFirst.diemTiemNang);
+        _playerManager.AddMyPlayer(new MyPlayerProperties(DataLoginFirst.dataMain), _playersHolder);
+        _myPlayer = _playerManager.GetMyPlayer();
+        _vipMain = DataLoginFirst.vipData;
+        lienKetTaiKhoan = DataLoginFirst.lienKetTaiKhoan;
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFOR_ROOM);
     }
 
     private void GetVeTinhInfo(VeTinhInfo obj)
@@ -284,24 +295,26 @@ public partial class GameManager : Singleton<GameManager>
       
     }
 
+    // The own character's id, name, class and shown id, from the login data's main character
+    // (FirstLoadData keeps it before the player is made, so the player's own handler can ask).
     public long GetMyId()
     {
-        return 0;
+        return DataLoginFirst.dataMain.Id;
     }
 
     public string GetMyName()
     {
-        return null;
+        return DataLoginFirst.dataMain.Name;
     }
 
     public TypeCharacter GetMyCharacter()
     {
-        return default;
+        return (TypeCharacter)DataLoginFirst.dataMain.Type;
     }
 
     public long GetMyFakeId()
     {
-        return 0;
+        return DataLoginFirst.dataMain.idShow;
     }
 
     #endregion

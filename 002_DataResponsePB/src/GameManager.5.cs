@@ -23,8 +23,50 @@ public partial class
     }
 }
 
+/// <summary>
+/// Runs one map join (GameManager.JoinMap) in its order: the previous map's objects are cleaned,
+/// the new map's assets and objects load, then its drops, players, enemies and UI are set up, and
+/// the player enters the map. A load step that answers false stops the join.
+/// </summary>
 public class HandleJoinMap
 {
+	public async UniTask<bool> Run(DataJoinMap data)
+	{
+		InfoMapToPlayerJoinPB pb = data.DataPb;
+		if (data.ActionCleanObj != null)
+		{
+			foreach (Action clean in data.ActionCleanObj)
+			{
+				clean();
+			}
+		}
+		if (data.ActionCleanObjAsync != null)
+		{
+			foreach (UniTask clean in data.ActionCleanObjAsync)
+			{
+				await clean;
+			}
+		}
+		if (data.ActionLoadAssetEnemies != null && !await data.ActionLoadAssetEnemies(pb))
+		{
+			return false;
+		}
+		if (data.ActionInitMapObj != null && !await data.ActionInitMapObj(pb))
+		{
+			return false;
+		}
+		data.ActionInitItemsDrop?.Invoke(pb.listDrops);
+		data.ActionInitPlayers?.Invoke(pb);
+		data.ActionInitEnemies?.Invoke(pb);
+		data.ActionLoadUI?.Invoke(pb);
+		if (data.ActionGcCollect != null)
+		{
+			await data.ActionGcCollect();
+		}
+		data.ActionShowCallDragonGod?.Invoke(pb.mainIdGoiRong);
+		data.ActionShowCallDragonGodNamek?.Invoke(pb.mainIdGoiRongNamek);
+		return data.ActionReadyIntoMap == null || data.ActionReadyIntoMap(pb);
+	}
 }
 
 /// <summary>Attack data handed by reference to GameManager.HandlePlayerSkill.</summary>

@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
+using Cysharp.Threading.Tasks;
 using DataResponsePB;
+using UnityEngine;
 
 public partial class GameManager
 {
@@ -24,5 +28,79 @@ public partial class GameManager
     {
         this.DataLoginFirst = data;
         this.SpawnPlayerFirstLogin();
+    }
+
+    /// <summary>
+    /// The map the player joins (INFOR_ROOM): HandleJoinMap clears the previous map's other
+    /// players, loads this map, shows the other players and the own player in it, and enters it.
+    /// </summary>
+    public void JoinMap(InfoMapToPlayerJoinPB pb)
+    {
+        if (_handleJoinMap == null)
+        {
+            _handleJoinMap = new HandleJoinMap();
+        }
+        _handleJoinMap.Run(new DataJoinMap
+        {
+            DataPb = pb,
+            ActionCleanObj = new List<Action> { _playerManager.RemoveAllPlayer },
+            ActionInitMapObj = InitMapObj,
+            ActionInitPlayers = InitPlayersInMap,
+            ActionReadyIntoMap = ReadyIntoMap
+        }).Forget();
+    }
+
+    /// <summary>
+    /// Replaces the map under the map holder with this map's prefab (the bundle's, else the one in
+    /// Resources) and starts its MapManager.
+    /// </summary>
+    private UniTask<bool> InitMapObj(InfoMapToPlayerJoinPB pb)
+    {
+        _idMapCurrent = pb.mapId;
+        _prevTypeMapCurrent = _typeMapCurrent;
+        _typeMapCurrent = (TypeBattle)pb.typeMap;
+        if (_mapManager != null)
+        {
+            Destroy(_mapManager.gameObject);
+        }
+        string path = string.Format(StringConfig.Prefab_Map, pb.mapId);
+        GameObject prefab = BundleManager.Instance.LoadAsset<GameObject>(path) ?? LoadPrefab.Instance.Load<GameObject>(path);
+        _mapManager = Instantiate(prefab, _mapHolder).GetComponent<MapManager>();
+        _mapManager.Init(this, pb.mapId, _cameraMain, pb.dauThanData);
+        return UniTask.FromResult(true);
+    }
+
+    /// <summary>
+    /// The map's player list holds the own character too: its entry gives the own player what the
+    /// login data lacks (hp, speed, position, ...); the others are shown as other players. The own
+    /// player is then shown at its position.
+    /// </summary>
+    private void InitPlayersInMap(InfoMapToPlayerJoinPB pb)
+    {
+        foreach (OtherCharacterPB other in pb.otherPlayers)
+        {
+            if (other.Id == GetMyId())
+            {
+                _playerManager.UpdateMyPropertiesBasic(other);
+            }
+            else
+            {
+                _playerManager.AddPlayer(new PlayerProperties(other), _playersHolder);
+            }
+        }
+        if (_myPlayer.GetTransform() == null)
+        {
+            _myPlayer.InitVisual(_playersHolder, _mapManager.GetEdge());
+        }
+        else
+        {
+            _myPlayer.GetTransform().position = _myPlayer.GetProperties().PosSpawn;
+        }
+    }
+
+    private bool ReadyIntoMap(InfoMapToPlayerJoinPB pb)
+    {
+        ReadyToPlay = true;
+        return true;
     }
 }

@@ -194,8 +194,12 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The map the player joins (InfoMapToPlayerJoinPB): the game loads it and shows the players.
+	/// </summary>
 	public void InfoRoom(object res)
 	{
+		GameManager.Instance.JoinMap((InfoMapToPlayerJoinPB)res);
     }
 
 	public void PlayerJoinRoom(object res)

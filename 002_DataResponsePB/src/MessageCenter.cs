@@ -110,6 +110,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.USE_PET, GameSocketHandler.Instance.UsePet);
 		this.AddHandler(CMDClient.UPDATE_FLAG_GUILD, GameSocketHandler.Instance.UpdateFlagGuild);
 		this.AddHandler(CMDClient.PLAYER_GO_HOME, GameSocketHandler.Instance.PlayerGoHome);
+		this.AddHandler(CMDClient.INFOR_ROOM, GameSocketHandler.Instance.InfoRoom);
 		this.AddHandler(CMDClient.PLAYER_JOIN_ROOM, GameSocketHandler.Instance.PlayerJoinRoom);
 		this.AddHandler(CMDClient.ENEMY_DIE, GameSocketHandler.Instance.EnemyDie);
 		this.AddHandler(CMDClient.RENEW_ENEMY, GameSocketHandler.Instance.RenewEnemy);

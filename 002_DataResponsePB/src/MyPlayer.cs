@@ -132,7 +132,7 @@ public class MyPlayer : Player
 		return 0L;
 	}
 
-	public MyPlayer(PlayerManager parent, MyPlayerProperties pp, Transform holder) : base(null, null, null, 0)
+	public MyPlayer(PlayerManager parent, MyPlayerProperties pp, Transform holder) : base(parent, pp, holder, 0)
 	{
 	}
 
@@ -142,14 +142,20 @@ public class MyPlayer : Player
 
 	public override void InitVisual(Transform holder, Vector3 edge)
 	{
+		base.InitVisual(holder, edge);
 	}
 
+	/// <summary>The handler is marked as the own player's before it starts.</summary>
 	protected override void InitPlayerHandler(GameObject obj)
 	{
+		_PlayerHandler = obj.GetComponent<PlayerHandler>();
+		_PlayerHandler.SetIsMe(true);
+		_PlayerHandler.Init(this);
 	}
 
 	protected override void InitPlayerVisual()
 	{
+		base.InitPlayerVisual();
 	}
 
 	public override void Dispose()
@@ -448,12 +454,17 @@ public class MyPlayer : Player
 
 	public MyPlayerProperties GetMyProperties()
 	{
-		return null;
+		return (MyPlayerProperties)_PlayerProperties;
 	}
 
+	/// <summary>
+	/// The own character as the map lists it (hp, speed, flag, position, ...: the fields the login
+	/// data's MainCharacterPB lacks).
+	/// </summary>
 	public bool UpdatePropertiesBasic(OtherCharacterPB pb)
 	{
 		bool result = false;
+		result = _PlayerProperties.SetProperties(pb);
 		return result;
 	}
 

@@ -14,6 +14,8 @@ public static class NetorkMessage
         {
             case CMDClient.LOGIN_SUCCESS:
                 return PackageRequest.Deserialize<LoginInfoPB>(bytes);
+            case CMDClient.INFOR_ROOM:
+                return PackageRequest.Deserialize<InfoMapToPlayerJoinPB>(bytes);
             case CMDClient.LOGIN_FAIL:
             case CMDClient.CREATE_CHAR_FAIL:
             case CMDClient.REGISTER_FAIL:

@@ -46,14 +46,14 @@ public class Player
 
     public PlayerProperties GetProperties()
     {
-        return null;
+        return _PlayerProperties;
     }
 
     public long MaxHp
     {
         get
         {
-            return 0;
+            return _PlayerProperties.HeathPointMax;
         }
     }
 
@@ -61,7 +61,7 @@ public class Player
     {
         get
         {
-            return 0;
+            return _PlayerProperties.HeathPointCur;
         }
     }
 
@@ -72,26 +72,45 @@ public class Player
     /// </summary>
     public bool IsDie { get; protected set; }
 
+    /// <summary>
+    /// Holds the player's data; its scene object is made by InitVisual.
+    /// </summary>
     public Player(PlayerManager parent, PlayerProperties pp, Transform holder, int numberIndex)
     { 
+        _Parent = parent;
+        _PlayerProperties = pp;
+        _numberIndex = numberIndex;
+        cooldownFrame = new Dictionary<int, int>();
     }
 
     public long GetPlayerID()
     {
-        return 0;
+        return _PlayerProperties.PlayerID;
     }
 
     public int HeType
     {
-        get { return 0; }
+        get { return _PlayerProperties.HeType; }
     }
 
+    /// <summary>
+    /// Makes the player's scene object from the player prefab under the holder, at its spawn
+    /// position, kept inside the map's edges.
+    /// </summary>
     public virtual void InitVisual(Transform holder, Vector3 edge)
     {
+        GameObject obj = UnityEngine.Object.Instantiate(LoadPrefab.Instance.Load<GameObject>(StringConfig.Prefab_Player), holder);
+        obj.transform.position = _PlayerProperties.PosSpawn;
+        _PlayerProperties.objGamePlayer = obj;
+        InitPlayerHandler(obj);
+        InitPlayerVisual();
+        _PlayerHandler.SetCheckEdge(edge);
     }
 
     protected virtual void InitPlayerVisual()
     {
+        _PlayerVisual = _PlayerHandler.GetComponentInChildren<PlayerVisual>();
+        _PlayerVisual.Init(this);
     }
 
     protected virtual void DisposePlayerVisual()
@@ -102,6 +121,8 @@ public class Player
     #region Init PlayerHandler
     protected virtual void InitPlayerHandler(GameObject obj)
     {
+        _PlayerHandler = obj.GetComponent<PlayerHandler>();
+        _PlayerHandler.Init(this);
     }
     #endregion
 
@@ -138,6 +159,10 @@ public class Player
 
     public virtual void Dispose()
     {
+        if (_PlayerHandler != null)
+        {
+            _PlayerHandler.Dispose();
+        }
     }
 
     #endregion
@@ -187,9 +212,10 @@ public class Player
     }
     #endregion
 
+    /// <summary>The player's scene object (its handler's); null until InitVisual made it.</summary>
     public Transform GetTransform()
     {
-        return null;
+        return _PlayerHandler != null ? _PlayerHandler.transform : null;
     }
 
     #region Skill FX

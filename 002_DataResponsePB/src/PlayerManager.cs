@@ -35,6 +35,8 @@ public class PlayerManager : List<Player>
 	public PlayerManager(GameManager parent)
 	{
 		Instance = this;
+		_parent = parent;
+		_listPk = new Dictionary<int, HashSet<long>>();
 	}
 
 	public void UpdateFlagPlayer(long playerId, int flagId, bool activeFlag, PartyInfo partyInfo)
@@ -77,35 +79,64 @@ public class PlayerManager : List<Player>
 
 	public void InitMyAttributes(DiemTiemNangDataPB pbDiemTiemNang)
 	{
+		_myAttributes = new PlayerAttributes(pbDiemTiemNang);
 	}
 
+	/// <summary>
+	/// Another player in the map: shown under the holder at its spawn position, inside the map's
+	/// edges. False when that player is already held.
+	/// </summary>
 	public bool AddPlayer(PlayerProperties pp, Transform holder)
 	{
-		return false;
+		if (CheckExists(pp.PlayerID))
+		{
+			return false;
+		}
+		Player player = new Player(this, pp, holder, Count);
+		Add(player);
+		player.InitVisual(holder, _parent.MapManager.GetEdge());
+		return true;
 	}
 
+	/// <summary>
+	/// The own player, kept apart from the other players; its visual is made when the map is
+	/// joined (MyPlayer.InitVisual). False when it is already made.
+	/// </summary>
 	public bool AddMyPlayer(MyPlayerProperties pp, Transform holder)
 	{
-		return false;
+		if (_myPlayer != null)
+		{
+			return false;
+		}
+		_playerHolder = holder;
+		_myPlayer = new MyPlayer(this, pp, holder);
+		return true;
 	}
 
 	public void RemovePlayer(long playerId)
 	{
+		Player player = GetPlayerById(playerId);
+		if (player == null)
+		{
+			return;
+		}
+		player.Dispose();
+		Remove(player);
 	}
 
 	public bool CheckExists(long playerId)
 	{
-		return false;
+		return GetPlayerById(playerId) != null;
 	}
 
 	public Player GetPlayerById(long playerId)
 	{
-		return null;
+		return Find(p => p.GetPlayerID() == playerId);
 	}
 
 	public Transform GetTransformPlayer(long id)
 	{
-		return null;
+		return GetPlayerById(id)?.GetTransform();
 	}
 
 	public void UpdatePlayerTargetMove(long playerId, List<ToTarget> listToTargets)
@@ -138,7 +169,7 @@ public class PlayerManager : List<Player>
 
 	public MyPlayer GetMyPlayer()
 	{
-		return null;
+		return _myPlayer;
 	}
 
 	public void FlipVisual(long playerId, bool left) { }
@@ -149,12 +180,12 @@ public class PlayerManager : List<Player>
 
 	public Transform GetTransformMyPlayer()
 	{
-		return null;
+		return _myPlayer.GetTransform();
 	}
 
 	public bool UpdateMyPropertiesBasic(OtherCharacterPB pb)
 	{
-		return false;
+		return _myPlayer.UpdatePropertiesBasic(pb);
 	}
 
 	public void FreezeMyPlayer() { }
@@ -168,6 +199,11 @@ public class PlayerManager : List<Player>
 	public void UpdatePlayerHandleLogic() { }
 	public void RemoveAllPlayer()
 	{
+		foreach (Player player in this)
+		{
+			player.Dispose();
+		}
+		Clear();
 	}
 
 }
