@@ -3,8 +3,9 @@
 // 127.0.0.1:7777 by default) that speaks the client's framing: every frame is a 2-byte
 // little-endian length, then a GameServerRequest {type, target, data} from the client or a
 // GameServerResponse {cmdId, data} to it. It answers the login chain from what the client sends:
-// LOGIN (unknown user names are registered with the password given), CREATE_CHARACTER, JOIN_GAME
-// and the keep-alive. Accounts live in memory for the life of the process.
+// LOGIN (unknown user names are registered with the password given), CREATE_CHARACTER, JOIN_GAME,
+// the keep-alive, and on the keep-alive's target the map request INFOR_ROOM and the position
+// updates. Accounts live in memory for the life of the process.
 using System.Net;
 using System.Net.Sockets;
 using DataResponsePB;
@@ -18,6 +19,11 @@ public sealed class GameServer : IDisposable
     {
         public string Password;
         public MainCharacterPB Character;
+        // Where the character stands: the map it is in and the last position the client sent
+        // (UPDATE_POSTION / POSITION_IDLE / TELE_POS); a new character is in map 0 at 0,0.
+        public int MapId;
+        public float Cx, Cy;
+        public bool Online;
     }
 
     private readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
@@ -90,13 +96,67 @@ public sealed class GameServer : IDisposable
                             EnterGame(stream, session);
                             break;
                         case CMDServer.KEEP_ALIVE:
-                            Send(stream, CMDClient.PING, PackageRequest.Deserialize<StatusResponse>(data));
+                            // The game's own requests share the keep-alive's target
+                            // (NetworkManager.GameServerTarget); their CMDClient code is the type.
+                            switch (request.type)
+                            {
+                                case 0:
+                                    Send(stream, CMDClient.PING, PackageRequest.Deserialize<StatusResponse>(data));
+                                    break;
+                                case CMDClient.INFOR_ROOM:
+                                    InfoRoom(stream, session);
+                                    break;
+                                case CMDClient.UPDATE_POSTION:
+                                case CMDClient.POSITION_IDLE:
+                                case CMDClient.TELE_POS:
+                                    UpdatePosition(session, PackageRequest.Deserialize<UpdatePosPB>(data));
+                                    break;
+                            }
                             break;
                     }
                 }
             }
             catch (IOException) { }
+            finally
+            {
+                if (session != null) session.Online = false;
+            }
         }
+    }
+
+    /// <summary>
+    /// INFOR_ROOM: the map the session's character is in, with the characters of the sessions
+    /// online in that map (its own among them, at the position it last sent).
+    /// </summary>
+    private void InfoRoom(NetworkStream stream, Account session)
+    {
+        if (session == null || session.Character == null)
+        {
+            Send(stream, CMDClient.LOGIN_FAIL, new PBString { Value = "PLAY_AC_011" });
+            return;
+        }
+        session.Online = true;
+        var pb = new InfoMapToPlayerJoinPB { Id = session.Character.Id, mapId = session.MapId };
+        lock (_accounts)
+        {
+            foreach (Account a in _accounts.Values.Where(a => a.Online && a.Character != null && a.MapId == session.MapId))
+            {
+                pb.otherPlayers.Add(new OtherCharacterPB
+                {
+                    Id = a.Character.Id, Name = a.Character.Name, Type = a.Character.Type, Level = a.Character.Level,
+                    idSkin = a.Character.idSkin, heType = a.Character.heType, guildName = a.Character.guildName,
+                    Cx = (int)MathF.Round(a.Cx), Cy = (int)MathF.Round(a.Cy)
+                });
+            }
+        }
+        Send(stream, CMDClient.INFOR_ROOM, pb);
+    }
+
+    private static void UpdatePosition(Account session, UpdatePosPB pb)
+    {
+        if (session == null || session.Character == null || pb.idPlayer != session.Character.Id) return;
+        session.Cx = pb.Cx;
+        session.Cy = pb.Cy;
     }
 
     private Account Login(NetworkStream stream, string json)
