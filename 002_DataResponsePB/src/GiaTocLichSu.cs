@@ -66,7 +66,7 @@ public class GiaTocLichSu : PopupBase, IEnhancedScrollerDelegate
 		this._dataPlayer.Reverse();
 		if (this._dataPlayer.Count > 0)
 		{
-			this.GetCellView(this._scroller, this._dataPlayer.Count - 1, 0).GetComponent<ItemLichSuGiaToc>().RefreshData(this._dataPlayer[this._dataPlayer.Count - 1]);
+			this.GetCellView(this._scroller, this._dataPlayer.Count - 1, 0).GetComponent<ItemLichSuGiaToc>().LoadData(this._dataPlayer[this._dataPlayer.Count - 1]);
 		}
 		Debug.LogWarning(this._scroller.NormalizedScrollPosition);
 		this._scroller.ReloadData();
@@ -89,7 +89,7 @@ public class GiaTocLichSu : PopupBase, IEnhancedScrollerDelegate
 		// The index is checked because the scroller may ask for a cell before the data is filled.
 		if (dataIndex < this._dataPlayer.Count)
 		{
-			cellViewPrefab.RefreshData(this._dataPlayer[dataIndex]);
+			cellViewPrefab.LoadData(this._dataPlayer[dataIndex]);
 		}
 		return cellViewPrefab;
 	}

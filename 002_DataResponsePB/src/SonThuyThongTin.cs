@@ -23,7 +23,7 @@ public class SonThuyThongTin : PopupBase
 
     public override void Close()
     {
-        PopupManager.Close("SonThuyThongTin");
+        base.Close();
     }
 
     public override void Dispose()

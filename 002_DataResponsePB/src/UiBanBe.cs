@@ -218,7 +218,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
     {
         try
         {
-            var cellView = scroller.GetCellView(cellViewPrefab) as FriendUiView;
+            var cellView = scroller.GetCellView(cellViewPrefab) as FriendUiItem;
 
             // The cell is only filled when there is data and the recycled view is active.
             // Otherwise it is returned empty.
@@ -230,7 +230,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
             )
             {
                 var item = _dataPlayer[dataIndex];
-                cellView.SetData(item);
+                cellView.LoadData(ref _dataPlayer, dataIndex, uiManager);
             }
 
             return cellView;
