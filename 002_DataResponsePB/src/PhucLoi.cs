@@ -64,6 +64,14 @@ public class PhucLoi : PopupBase
         gameObject.SetActive(false);
         PopupBase.currentPopup = null;
     }
+
+    /// <summary>
+    /// Hides the popup on the frame after the OUT trigger is set.
+    /// </summary>
+    private System.Collections.IEnumerator WaitOut(){
+        yield return null;
+        gameObject.SetActive(false);
+    }
     
     
     

@@ -28,6 +28,14 @@ public class PhucLoiOnl : PopupBase {
         StartCoroutine(WaitOut());
     }
 
+    /// <summary>
+    /// Hides the popup on the frame after the OUT trigger is set.
+    /// </summary>
+    private System.Collections.IEnumerator WaitOut(){
+        yield return null;
+        gameObject.SetActive(false);
+    }
+
     public override void Dispose(){
         
         
