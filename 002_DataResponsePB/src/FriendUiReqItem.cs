@@ -35,7 +35,7 @@ public class FriendUiReqItem : EnhancedScrollerCellView
 	public void LoadData(InfoCharacterPB infoData, int _index, UnityEngine.Events.UnityAction actionRemove,
 		UnityEngine.Events.UnityAction<long> _actionAccecp, UnityEngine.Events.UnityAction<long> _actionCanel)
 	{
-		uiBanbeReq = UiManager.Instance.getPopupShow(UiManager.UiName.popupBanbeReq).GetComponent<PopupBanbeReq>();
+		uiBanbeReq = UiManager.Instance.GetUiBanBeReq();
 		this.ActionRemove = actionRemove;
 		this.id = infoData.playerId;
 		actionAccecp = _actionAccecp;
