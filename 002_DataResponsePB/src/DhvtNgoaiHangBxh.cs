@@ -130,7 +130,7 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
 
         // Collects indices in descending order. The list is used only to check for at least one
         // row.
-        for (int i = _dataPlayer.Length - 1; i >= 0; --i)
+        for (int i = _dataPlayer.Count - 1; i >= 0; --i)
         {
             visbitIndex.Add(i);
         }
@@ -163,6 +163,6 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
 
     public int GetNumberOfCells(EnhancedScroller scroller)
     {
-        return _dataPlayer.Length;
+        return _dataPlayer.Count;
     }
 }

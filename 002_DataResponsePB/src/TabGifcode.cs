@@ -106,7 +106,7 @@ public class TabGifcode : PopupBase, IEnhancedScrollerDelegate
 	public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
 	{
 		ItemGiftCode cellView = scroller.GetCellView(objClone) as ItemGiftCode;
-		cellView.SetData(_data[dataIndex]);
+		cellView.Init(_data[dataIndex]);
 		return cellView;
 	}
 
