@@ -222,7 +222,7 @@ public class DauTruongThongTin : PopupBase
         }
         else
         {
-            TimerHelper.Wait(1, () => SetBaoDanhTime(phut, time));
+            DOVirtual.DelayedCall(1, () => SetBaoDanhTime(phut, time));
         }
     }
     

@@ -215,7 +215,7 @@ public class DhvtNgoaiHangThongTin : PopupBase
         }
         else
         {
-            TimerHelper.Wait(1, () => SetBaoDanhTime(phut, time));
+            DOVirtual.DelayedCall(1, () => SetBaoDanhTime(phut, time));
         }
     }
     
