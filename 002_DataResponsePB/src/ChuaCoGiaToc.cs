@@ -70,7 +70,7 @@ public class ChuaCoGiaToc : PopupBase, IEnhancedScrollerDelegate
 	{
 		popupType = ((this.transform.position.y >= 0f) ? PopupSlideType.ChuaCoGiaToc_HienThi : PopupSlideType.ChuaCoGiaToc_AnBottom);
 		Close();
-		uiManager.OpenPopup<CreateGiaToc>();
+		uiManager.ShowPopupCreateGiaToc();
 	}
 
     public override void Show()
