@@ -24,6 +24,8 @@ public class Enemy : MonoBehaviour
     public long ParentIdx { get; set; }
     public bool IsDead => _handle.IsDie();
     public bool IsBoss => prop.TypeEnemy == TypeEnemy.BossEnemy;
+    /// <summary>The click target on this enemy's handle.</summary>
+    public OnClickTarget OnClickTarget => _handle.OnClickTarget;
 
     /// <summary>Where this enemy's bullets are parented; set once on a fresh instance.</summary>
     public Transform BulletHolder { get; set; }

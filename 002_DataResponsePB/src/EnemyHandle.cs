@@ -13,6 +13,8 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
     protected Enemy _parent;
 
     [SerializeField] protected OnClickTarget _onClickTarget;
+    /// <summary>The click target of this enemy (EnemyManager lists them for OnClickManager).</summary>
+    public OnClickTarget OnClickTarget => _onClickTarget;
     protected List<Vector2> _posMove;
     protected bool _isEnemyIdle; 
     protected int _indexPos;

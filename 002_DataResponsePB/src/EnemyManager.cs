@@ -46,6 +46,10 @@ public class EnemyManager : List<Enemy>
     #endregion
     /// <summary>The manager GameManager made last.</summary>
     public static EnemyManager Instance { get; private set; }
+    /// <summary>Click targets of the live enemies that are not bosses (TypeEnemy.BossEnemy).</summary>
+    public List<OnClickTarget> EnemyMonsterNonBoss => this.Where(e => !e.IsDead && !e.IsBoss).Select(e => e.OnClickTarget).ToList();
+    /// <summary>Click targets of the live boss enemies.</summary>
+    public List<OnClickTarget> EnemyBoss => this.Where(e => !e.IsDead && e.IsBoss).Select(e => e.OnClickTarget).ToList();
 
     public EnemyManager(GameManager parent, Transform enemyHolder)
     {

@@ -276,6 +276,12 @@ public class EquipData
 
 	public bool expired;
 
+	/// <summary>Stack size of a stackable piece (MyInventory sums it for BuaCuong and bag stacks).</summary>
+	public long Amount;
+
+	/// <summary>Each bag piece flagged so costs one slot of the bag limit (MyInventory.IsFullSlotLeft).</summary>
+	public bool termination;
+
 	public int PropertiesClass;
 
 	public int typeSpecial;

@@ -22,4 +22,18 @@ public class ItemInfo
 	public int characterType;
 
 	public int kiGuiType;
+
+	// Fields read by MyInventory's counts (weapon damage kind, class of a Pro item, material kind,
+	// special Pro kind, HP/MP potions); nothing in this game's item config fills them yet.
+	public int typeDmg;
+
+	public int typePro;
+
+	public int material;
+
+	public int typeProSpecial;
+
+	public bool recoveryHP;
+
+	public bool recoveryMP;
 }

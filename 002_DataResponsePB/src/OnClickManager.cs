@@ -262,7 +262,7 @@ public class OnClickManager
 		{
 			if (PlayerManager.Instance.PlayerMyOwner.IdInMap != -1)
 			{
-				onClickTarget = _enemyManager.GetEnemyWithIdInMap((int)_idTargetSelecting);
+				onClickTarget = _enemyManager.GetEnemyByIdInMap((int)_idTargetSelecting)?.OnClickTarget;
 			}
 			else
 			{
@@ -768,7 +768,7 @@ public class OnClickManager
 							{
 								// Falls back to the first non-boss monster when no TanSat monster
 								// is within range.
-								OnClickSelectTarget(_enemyManager.EnemyMonsterNonBoss[0]._targetUIInfo, _enemyManager.EnemyMonsterNonBoss[0]._id);
+								OnClickSelectTarget(_enemyManager.EnemyMonsterNonBoss[0]._targetUIInfo, _enemyManager.EnemyMonsterNonBoss[0].TargetId);
 							}
 							else OnClickSelectTarget(default, -1);
 							break;
@@ -805,7 +805,7 @@ public class OnClickManager
 			}
 			if (this._enemyManager.EnemyBoss.Count > 0)
 			{
-				OnClickSelectTarget(this._enemyManager.EnemyBoss[0]._targetUIInfo, this._enemyManager.EnemyBoss[0]._id);
+				OnClickSelectTarget(this._enemyManager.EnemyBoss[0]._targetUIInfo, this._enemyManager.EnemyBoss[0].TargetId);
 				return;
 			}
 			else
@@ -831,7 +831,7 @@ public class OnClickManager
 			}
 			if (this._enemyManager.EnemyBoss.Count > 0)
 			{
-				OnClickSelectTarget(this._enemyManager.EnemyBoss[0]._targetUIInfo, this._enemyManager.EnemyBoss[0]._id);
+				OnClickSelectTarget(this._enemyManager.EnemyBoss[0]._targetUIInfo, this._enemyManager.EnemyBoss[0].TargetId);
 				return;
 			}
 			else

@@ -122,6 +122,12 @@ public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 	public long TargetId;
 
 	/// <summary>
+	/// The panel data passed on when OnClickManager selects this target; its unit keeps it
+	/// (nothing fills it yet).
+	/// </summary>
+	public TargetUIInfo _targetUIInfo;
+
+	/// <summary>
 	/// One list shared by every instance; the static constructor runs once before first use.
 	/// </summary>
 	public static List<OnClickTarget> ListClickTarget;
