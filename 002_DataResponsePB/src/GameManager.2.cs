@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using DataResponsePB;
 using Newtonsoft.Json;
 using UnityEngine;
@@ -45,6 +46,66 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 		// Focus state is owned by OnClickManager; this only forwards the question, so the answer
 		// matches whatever OnClickManager currently reports for that target.
 		return _onClickManager.IsFocus(target);
+	}
+
+	/// <summary>The id is a player that PlayerManager holds.</summary>
+	public bool CheckTypeTargetIsPlayer(long id) => PlayerManager.CheckExists(id);
+
+	/// <summary>The id is an enemy of the map that is a boss (TypeEnemy.BossEnemy).</summary>
+	public bool CheckTypeTargetIsBoss(long id) => _enemyManager.GetEnemyByIdInMap(id)?.IsBoss == true;
+
+	/// <summary>The id is a ue tho that UeThoManager holds.</summary>
+	public bool CheckTypeTargetUeTho(long id) => _ueThoManager.CheckExistsById(id);
+
+	/// <summary>The id is an enemy of the map.</summary>
+	public bool CheckTypeTargetIsEnemy(long id) => _enemyManager.GetEnemyByIdInMap(id) != null;
+
+	/// <summary>
+	/// The nearest live enemy around pos (only of typeTarget's kind when one is given, only bosses
+	/// with onlyBoss). With clickSwitch the current target is passed over, so a repeated click moves
+	/// on to the next nearest one.
+	/// </summary>
+	public OnClickTarget GetBestClickTargetPve(Vector2 pos, OnClickTarget current, bool clickSwitch, TypeTarget typeTarget, bool onlyBoss = false) {
+		List<OnClickTarget> list = onlyBoss ? _enemyManager.EnemyBoss : _enemyManager.EnemyMonsterNonBoss.Concat(_enemyManager.EnemyBoss).ToList();
+		return GetNearestTarget(list.Where(t => typeTarget == TypeTarget.None || t.TypeClickTarget == typeTarget), pos, clickSwitch ? current : null);
+	}
+
+	/// <summary>
+	/// The nearest other player around pos that the own player may attack (PlayerManager's flag
+	/// check); with clickSwitch the current target is passed over.
+	/// </summary>
+	public OnClickTarget GetBestTeamPkTarget(Vector2 pos, OnClickTarget current, bool clickSwitch) {
+		IEnumerable<OnClickTarget> list = PlayerManager.Where(p => p.GetPlayerID() != GetMyId() && !p.IsDie
+				&& PlayerManager.CoTheTanCongPlayerKhac(PlayerManager.GetFlagPlayer(p.GetPlayerID()), p.GetPlayerID()))
+			.Select(p => p.GetOnClickTarget());
+		return GetNearestTarget(list, pos, clickSwitch ? current : null);
+	}
+
+	/// <summary>
+	/// The focused PK target after current in OnClickManager's focus list (the first when current
+	/// is not in it); null while nothing is focused.
+	/// </summary>
+	public OnClickTarget SwitchTargetFocus(OnClickTarget current) {
+		List<OnClickTarget> focus = _onClickManager.FocusPK;
+		if (focus.Count == 0)
+			return null;
+		int index = current == null ? -1 : focus.FindIndex(t => t.IsEqualTarget(current));
+		return focus[(index + 1) % focus.Count];
+	}
+
+	private static OnClickTarget GetNearestTarget(IEnumerable<OnClickTarget> targets, Vector2 pos, OnClickTarget skip) {
+		OnClickTarget best = null;
+		float min = float.MaxValue;
+		foreach (OnClickTarget target in targets) {
+			if (target == null || !target.gameObject.activeInHierarchy || (skip != null && target.IsEqualTarget(skip)))
+				continue;
+			float distance = Vector2.Distance(pos, target.transform.position);
+			if (distance < min) {
+				min = distance;
+				best = target;
+			}
+		}
+		return best ?? (skip != null && skip.gameObject.activeInHierarchy ? skip : null);
 	}
 
 	public PlayerProperties GetInfoTargetCurrent() {

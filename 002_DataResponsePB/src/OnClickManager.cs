@@ -41,6 +41,8 @@ public class OnClickManager
 	/// Replaced wholesale by SetTargetForus and read by IsFocus.
 	/// </summary>
 	private List<OnClickTarget> _isFocusPK;
+	/// <summary>The focused PK targets (GameManager.SwitchTargetFocus cycles through them).</summary>
+	public List<OnClickTarget> FocusPK => _isFocusPK;
 	/// <summary>
 	/// Shared scratch list that is cleared on entry, so results from UeThoGetObjAttackNearPlayer
 	/// must not be held across calls.

@@ -85,6 +85,12 @@ public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 		return 0L;
 	}
 
+	/// <summary>Both stand for the same unit: same kind of target and same id.</summary>
+	public bool IsEqualTarget(OnClickTarget other)
+	{
+		return other != null && other.TypeClickTarget == TypeClickTarget && other.TargetId == TargetId;
+	}
+
 	public long GetEnemyId()
 	{
 		return 0L;
