@@ -48,6 +48,9 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 		return _onClickManager.IsFocus(target);
 	}
 
+	/// <summary>The click target of the map's first live boss; null while there is none.</summary>
+	public OnClickTarget _boss => _enemyManager.EnemyBoss.FirstOrDefault();
+
 	/// <summary>The id is a player that PlayerManager holds.</summary>
 	public bool CheckTypeTargetIsPlayer(long id) => PlayerManager.CheckExists(id);
 

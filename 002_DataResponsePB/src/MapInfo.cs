@@ -17,4 +17,19 @@ public class MapInfo
 	public int MissionRequire;
 
 	public int[] IdMapTeleports;
+
+	/// <summary>
+	/// Ids of the maps beyond the left, right, top and bottom edges; null or 0 means no map on that
+	/// side (MapManager.Init). Nothing fills them yet.
+	/// </summary>
+	public int? mapLeftID;
+
+	public int? mapRightID;
+
+	public int? mapTopID;
+
+	public int? mapBottomID;
+
+	/// <summary>The map is lit at night intensity (MapManager.Init).</summary>
+	public bool nightMode;
 }
