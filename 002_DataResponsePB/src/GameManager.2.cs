@@ -508,6 +508,10 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public OnClickManager OnClick => OnClickManager.Instance;
 	public PlayerManager PlayerManager => PlayerManager.Instance;
 	public MapManager MapManager => MapManager.Instance;
+	/// <summary>Which potion the HP button prefers: 0 HP potions, any other value MP (MyInventory).</summary>
+	public int TypeCaculator;
+	/// <summary>Moon checks; MyInventory clears both on a bag material update and UpdateSuuTam sets them.</summary>
+	public bool IsCheckBongDamMatTrang, IsCheckBongDamMatDo;
 
 	public MissionDailyData GetMissionDailyData() {
 		return null;

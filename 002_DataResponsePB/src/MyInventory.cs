@@ -303,8 +303,8 @@ public class MyInventory
     /// </summary>
     void SetNumberVatpham(int id, long value)
     {
-        GameManager.Game.IsCheckBongDamMatTrang = false;
-        GameManager.Game.IsCheckBongDamMatDo = false;
+        GameManager.Instance.IsCheckBongDamMatTrang = false;
+        GameManager.Instance.IsCheckBongDamMatDo = false;
         
         // Loai bo vat pham
         if (value <= 0)
@@ -1384,7 +1384,7 @@ public class MyInventory
         if (listItemHoiPhuc.Count <= 0 && listItemHoiMp.Count <= 0)
             return 0;
         
-        if (GameManager.Game.TypeCaculator == 0)
+        if (GameManager.Instance.TypeCaculator == 0)
         {
             if (listItemHoiPhuc.Count > 0)
             {
@@ -1560,7 +1560,7 @@ public class MyInventory
             int itemType;
             data.Value = LaySoLuongVatPhamHoiPhuc(out itemType);
             if (data.Value == 0) data.Value = LaySoLuongVatPham(ItemState.TUI_DO, ItemType.BangBaoTro);
-            data.Key = GameManager.Game.TypeCaculator;
+            data.Key = GameManager.Instance.TypeCaculator;
 
             if (data.Value > 0) _subBtnUseHp(data);
         }
@@ -1578,8 +1578,8 @@ public class MyInventory
         }
 
         _parent.CallSub_ListSuuTam(listSuuTamPb);
-        GameManager.Game.IsCheckBongDamMatTrang = true;
-        GameManager.Game.IsCheckBongDamMatDo = true;
+        GameManager.Instance.IsCheckBongDamMatTrang = true;
+        GameManager.Instance.IsCheckBongDamMatDo = true;
     }
 
     public void UpdateInfoBSTSuPhu(DataResponsePB.GalleryPB pb, bool syncInventory = true)
