@@ -1526,7 +1526,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     }
     public bool IsPK()
     {
-        return _parent.flag == 3 || _parent.flag == 11;
+        return _parent.GetIdFlag() == 3 || _parent.GetIdFlag() == 11;
     }
     private bool _isSendedIdle;
     private int _lastSend;
