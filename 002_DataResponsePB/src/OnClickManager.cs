@@ -41,6 +41,8 @@ public class OnClickManager
 	/// Replaced wholesale by SetTargetForus and read by IsFocus.
 	/// </summary>
 	private List<OnClickTarget> _isFocusPK;
+	/// <summary>The focused PK targets (GameManager.SwitchTargetFocus cycles through them).</summary>
+	public List<OnClickTarget> FocusPK => _isFocusPK;
 	/// <summary>
 	/// Shared scratch list that is cleared on entry, so results from UeThoGetObjAttackNearPlayer
 	/// must not be held across calls.
@@ -262,7 +264,7 @@ public class OnClickManager
 		{
 			if (PlayerManager.Instance.PlayerMyOwner.IdInMap != -1)
 			{
-				onClickTarget = _enemyManager.GetEnemyWithIdInMap((int)_idTargetSelecting);
+				onClickTarget = _enemyManager.GetEnemyByIdInMap((int)_idTargetSelecting)?.OnClickTarget;
 			}
 			else
 			{
@@ -768,7 +770,7 @@ public class OnClickManager
 							{
 								// Falls back to the first non-boss monster when no TanSat monster
 								// is within range.
-								OnClickSelectTarget(_enemyManager.EnemyMonsterNonBoss[0]._targetUIInfo, _enemyManager.EnemyMonsterNonBoss[0]._id);
+								OnClickSelectTarget(_enemyManager.EnemyMonsterNonBoss[0]._targetUIInfo, _enemyManager.EnemyMonsterNonBoss[0].TargetId);
 							}
 							else OnClickSelectTarget(default, -1);
 							break;
@@ -805,7 +807,7 @@ public class OnClickManager
 			}
 			if (this._enemyManager.EnemyBoss.Count > 0)
 			{
-				OnClickSelectTarget(this._enemyManager.EnemyBoss[0]._targetUIInfo, this._enemyManager.EnemyBoss[0]._id);
+				OnClickSelectTarget(this._enemyManager.EnemyBoss[0]._targetUIInfo, this._enemyManager.EnemyBoss[0].TargetId);
 				return;
 			}
 			else
@@ -831,7 +833,7 @@ public class OnClickManager
 			}
 			if (this._enemyManager.EnemyBoss.Count > 0)
 			{
-				OnClickSelectTarget(this._enemyManager.EnemyBoss[0]._targetUIInfo, this._enemyManager.EnemyBoss[0]._id);
+				OnClickSelectTarget(this._enemyManager.EnemyBoss[0]._targetUIInfo, this._enemyManager.EnemyBoss[0].TargetId);
 				return;
 			}
 			else

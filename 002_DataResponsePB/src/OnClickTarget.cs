@@ -85,6 +85,12 @@ public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 		return 0L;
 	}
 
+	/// <summary>Both stand for the same unit: same kind of target and same id.</summary>
+	public bool IsEqualTarget(OnClickTarget other)
+	{
+		return other != null && other.TypeClickTarget == TypeClickTarget && other.TargetId == TargetId;
+	}
+
 	public long GetEnemyId()
 	{
 		return 0L;
@@ -120,6 +126,12 @@ public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 	public bool IsMyUeTho;
 
 	public long TargetId;
+
+	/// <summary>
+	/// The panel data passed on when OnClickManager selects this target; its unit keeps it
+	/// (nothing fills it yet).
+	/// </summary>
+	public TargetUIInfo _targetUIInfo;
 
 	/// <summary>
 	/// One list shared by every instance; the static constructor runs once before first use.
