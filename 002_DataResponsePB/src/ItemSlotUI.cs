@@ -17,6 +17,20 @@ public class ItemSlotUI : MonoBehaviour
     [SerializeField] private ItemState itemState;
     [SerializeField] private GameObject _bgItemNew;
     [SerializeField] private GameObject _collected;
+    /// <summary>
+    /// Frame parts and labels the upgrade tabs (TabGhepNgoc, TabDotPha) copy and toggle on their
+    /// slots.
+    /// </summary>
+    [SerializeField] public Image top;
+    [SerializeField] public Image bottom;
+    [SerializeField] public Image frontShadow;
+    [SerializeField] public Image badgeTopLeft;
+    [SerializeField] public Image badgeTopRight;
+    [SerializeField] public TMP_Text txtLevelNgoc;
+    [SerializeField] public TMP_Text cc_level_text;
+    [SerializeField] public TMP_Text txtCuongHoa;
+    [SerializeField] public TMP_Text txtEvolveLevel;
+    [SerializeField] public LayoutElement LayoutElement;
 
     public long valueCount;
     public Struct_InfoItemSlot _struct_InfoItemSlot;
@@ -64,6 +78,18 @@ public class ItemSlotUI : MonoBehaviour
     private string fakeDesScipt = "";
 
     public bool IsEquip => itemState == ItemState.TRANG_BI;
+    /// <summary>
+    /// The slot's item kind, as the bag slot data holds it; NONE (0) for an empty slot.
+    /// </summary>
+    public ProtoBuf.ItemType itemType => (ProtoBuf.ItemType)(_struct_InfoItemSlot.ItemInfo?.itemType ?? 0);
+    /// <summary>
+    /// Whether the slot is in the gem tab's meltdown (merge) mode; nothing sets it yet.
+    /// </summary>
+    public bool IsMeltdownMode;
+    public bool GetMeltdownMode()
+    {
+        return IsMeltdownMode;
+    }
     public bool IsNgocKham => itemState == ItemState.NGOC_KHAM_DA_SU_DUNG;
     /// <summary>
     /// Both ItemDacBiet and PhalTrang count as this category.

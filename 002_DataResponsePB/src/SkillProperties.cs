@@ -56,6 +56,11 @@ public class SkillProperties
 
 	public string NameSkill;
 
+	/// <summary>
+	/// Sprite name of the skill's icon in the iconSkill atlas (ResourceManager.IconSkill); nothing fills it yet.
+	/// </summary>
+	public string IconPath;
+
 	public int MaxNumberTarget;
 
 	public int RadiusSkill;

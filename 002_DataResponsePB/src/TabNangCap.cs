@@ -650,4 +650,19 @@ public class NangCapNgocKhamUiDataJson {
     public long numberMoney;
     public int nguyenlieu;
     public float rate;
+    /// <summary>
+    /// How many gems go into the upgrade; TabNangCapNgocKham picks the row whose SoLuong equals its
+    /// filled gem slots, then reads the requirements for the next level from NhanhNguyenLieu.
+    /// </summary>
+    public int SoLuong;
+    public Dictionary<int, NangCapNgocKhamReqJson> NhanhNguyenLieu;
+}
+
+/// <summary>
+/// Luck charms and upgrade materials one gem upgrade needs at a level.
+/// </summary>
+[Serializable]
+public class NangCapNgocKhamReqJson {
+    public long Co_May_Man;
+    public long Nguyen_Lieu_Nang_Cap;
 }

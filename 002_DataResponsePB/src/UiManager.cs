@@ -72,6 +72,32 @@ public partial class UiManager : MonoBehaviour
     PopupWorldMap popupWorldMap;
     PopupShop popupShop;
     PopupCuongHoa popupCuongHoa;
+    /// <summary>
+    /// Bag keys of what the upgrade tabs (TabNangCap) hold while open: the equipment, the tinh thach
+    /// and up to six leftover gems; the tabs hand them back to the bag on Show. Shared by the tabs;
+    /// nothing assigns them yet, so they stay 0.
+    /// </summary>
+    public long openingEquipId;
+    public long openingTinhThachSlot;
+    public long thuaGem1Id;
+    public long thuaGem2Id;
+    public long thuaGem3Id;
+    public long thuaGem4Id;
+    public long thuaGem5Id;
+    public long thuaGem6Id;
+    /// <summary>
+    /// Loading effect played while an upgrade request runs (TabKhamNgoc starts and stops it).
+    /// </summary>
+    [SerializeField] public ParticleSystem particleLoadingNangCap;
+    /// <summary>
+    /// Which secret-skill assign page is showing: the standalone one or the one over the skill detail.
+    /// </summary>
+    public enum DissuadeType
+    {
+        BiQuyet,
+        DetailBiQuyet
+    }
+    public DissuadeType currShowDissuadeType;
     PopupThucTinhEquip popupThucTinhEquip;
     TabNhiemVu tabNhiemVu;
     PopupTaiKhoan popupTaiKhoan;
