@@ -72,6 +72,30 @@ public class PopupCuongHoa : PopupBase
 	/// </summary>
 	public event Action<long> OnUpgradeResult;
 
+	/// <summary>
+	/// Title label of the popup; each tab names itself there when shown.
+	/// </summary>
+	[SerializeField]
+	private TMPro.TextMeshProUGUI txtTitle;
+
+	public void ShowTitle(string title)
+	{
+		txtTitle.text = title;
+	}
+
+	/// <summary>
+	/// Upgrade tables the tabs read (TabDotPha: the breakthrough rows, also as their JSON text).
+	/// Nothing loads it yet.
+	/// </summary>
+	public ItemEnhanceJson itemEnhanceJson;
+
+	public class ItemEnhanceJson
+	{
+		public string dotPhaInfoJson;
+
+		public List<DotPhaJson> dotPha;
+	}
+
 	public override void Dispose()
 	{
 	}

@@ -103,7 +103,7 @@ public class TabNangCap : PopupBase {
     }
 
     public override void Init(UiManager _uiManager) {
-        ControllerManager.instance.notifyController.ActionReLoadMoney += RealoadBtn;
+        GameManager.Instance.MyInventoryRef.AddSub_UpdateMoney(_ => StartCoroutine(RealoadBtn()));
         // Empties the current equipment slot, then offers the first equipment-type item found in
         // the bag. Nothing is offered if the bag holds none.
         equipSlot.OnClickSlot = (ui) =>
@@ -180,7 +180,7 @@ public class TabNangCap : PopupBase {
         PushItemInBag(UiManager.Instance.thuaGem5Id, 0);
         PushItemInBag(UiManager.Instance.thuaGem6Id, 0);
 
-        UiManager.Instance.RemoveAllPopup();
+        UiManager.Instance.CloseAllPopup();
 
         StartCoroutine(CallPopup());
 
@@ -616,7 +616,7 @@ public class TabNangCap : PopupBase {
         PushItemInBag(UiManager.Instance.thuaGem5Id, 0);
         PushItemInBag(UiManager.Instance.thuaGem6Id, 0);
 
-        UiManager.Instance.RemoveAllPopup();
+        UiManager.Instance.CloseAllPopup();
 
         yield return null;
     }
