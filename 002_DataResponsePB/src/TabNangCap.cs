@@ -103,7 +103,7 @@ public class TabNangCap : PopupBase {
     }
 
     public override void Init(UiManager _uiManager) {
-        ControllerManager.instance.notifyController.ActionReLoadMoney += RealoadBtn;
+        GameManager.Instance.MyInventoryRef.AddSub_UpdateMoney(_ => StartCoroutine(RealoadBtn()));
         // Empties the current equipment slot, then offers the first equipment-type item found in
         // the bag. Nothing is offered if the bag holds none.
         equipSlot.OnClickSlot = (ui) =>
@@ -180,7 +180,7 @@ public class TabNangCap : PopupBase {
         PushItemInBag(UiManager.Instance.thuaGem5Id, 0);
         PushItemInBag(UiManager.Instance.thuaGem6Id, 0);
 
-        UiManager.Instance.RemoveAllPopup();
+        UiManager.Instance.CloseAllPopup();
 
         StartCoroutine(CallPopup());
 
@@ -616,7 +616,7 @@ public class TabNangCap : PopupBase {
         PushItemInBag(UiManager.Instance.thuaGem5Id, 0);
         PushItemInBag(UiManager.Instance.thuaGem6Id, 0);
 
-        UiManager.Instance.RemoveAllPopup();
+        UiManager.Instance.CloseAllPopup();
 
         yield return null;
     }
@@ -650,4 +650,19 @@ public class NangCapNgocKhamUiDataJson {
     public long numberMoney;
     public int nguyenlieu;
     public float rate;
+    /// <summary>
+    /// How many gems go into the upgrade; TabNangCapNgocKham picks the row whose SoLuong equals its
+    /// filled gem slots, then reads the requirements for the next level from NhanhNguyenLieu.
+    /// </summary>
+    public int SoLuong;
+    public Dictionary<int, NangCapNgocKhamReqJson> NhanhNguyenLieu;
+}
+
+/// <summary>
+/// Luck charms and upgrade materials one gem upgrade needs at a level.
+/// </summary>
+[Serializable]
+public class NangCapNgocKhamReqJson {
+    public long Co_May_Man;
+    public long Nguyen_Lieu_Nang_Cap;
 }
