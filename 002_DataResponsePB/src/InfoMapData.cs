@@ -8,7 +8,7 @@ public class InfoMapData
 {
 	public InfoMapData(InfoMapToPlayerJoinPB pb)
 	{
-		this.listEnemyData = new List<EnemyData>();
+		this.listEnemyData = new List<EnemyDataPB>();
 		this.listPlayerInMap = new List<PlayerProperties>();
 		this.mapSkillCooldown = new Dictionary<int, int>();
 		this.listNpc = new List<NpcData>();
@@ -17,29 +17,29 @@ public class InfoMapData
 		if (MapManager.Instance != null)
 		{
 			// id comes from the client map manager, while mapId comes from the message.
-			this.id = MapManager.Instance.idMap;
-			this.mapId = pb.currentMapId;
+			this.id = MapManager.Instance.MapId;
+			this.mapId = pb.mapId;
 			this.idArea = pb.idArea;
 			this.typeMap = pb.typeMap;
 		}
 		// Missing lists in the message leave the matching list empty rather than null.
-		if (pb.enemyAlives != null)
+		if (pb.enemyDatas != null)
 		{
-			foreach (EnemyPB pb2 in pb.enemyAlives)
+			foreach (EnemyDataPB pb2 in pb.enemyDatas)
 			{
-				this.listEnemyData.Add(new EnemyData(pb2));
+				this.listEnemyData.Add(pb2);
 			}
 		}
-		if (pb.players != null)
+		if (pb.otherPlayers != null)
 		{
-			foreach (PlayerPB pb3 in pb.players)
+			foreach (OtherCharacterPB pb3 in pb.otherPlayers)
 			{
 				this.listPlayerInMap.Add(new PlayerProperties(pb3));
 			}
 		}
-		if (pb.npcsInfos != null)
+		if (pb.npcInfoes != null)
 		{
-			foreach (NPCInfoPB pb4 in pb.npcsInfos)
+			foreach (NPCInfoPB pb4 in pb.npcInfoes)
 			{
 				this.listNpc.Add(new NpcData(pb4));
 			}
@@ -58,7 +58,7 @@ public class InfoMapData
 
 	public long timeRemain;
 
-	private List<EnemyData> listEnemyData;
+	private List<EnemyDataPB> listEnemyData;
 
 	public List<PlayerProperties> listPlayerInMap;
 

@@ -94,7 +94,7 @@ public class PanelButtonInput : MonoBehaviour, IPointerDownHandler, IPointerUpHa
 
         // The direction is scaled by 1.2 before being added, so (1,0,1) pushes the target by 1.2
         // on x and z.
-        Vector3 offset = dir * 1.2f;
+        Vector3 offset = (Vector3)dir * 1.2f;
         target += offset;
 
         // Nếu Y offset chỉ ảnh hưởng visual thì giữ nguyên,

@@ -27,8 +27,8 @@ public class RedDotNotice : MonoBehaviour
     {
         // Without a button there is nothing to badge.
         if (buttonCheck == null) return;
-        int count = DataManager.Instance.configResource.GetRedDoteDataCount();
-        var noticeDataNews = DataManager.Instance.configResource.GetDataListResource();
+        int count = UiManager.Instance.listRedDoteNotice.Count;
+        var noticeDataNews = UiManager.Instance.listRedDoteNotice;
         if (redot != null)
         {
             // With no saved notices the button stays visible and the dot is hidden.
@@ -66,7 +66,7 @@ public class RedDotNotice : MonoBehaviour
     {
         if (redot != null)
         {
-            if (DataManager.Instance.configResource.GetRedDoteDataCount() == 0)
+            if (UiManager.Instance.listRedDoteNotice.Count == 0)
             {
                 buttonCheck.gameObject.SetActive(true);
                 redot.gameObject.SetActive(false);
@@ -98,7 +98,7 @@ public class RedDotNotice : MonoBehaviour
         bool check = false;
         if (isFinal == true)
         {
-            return UIManager.Instance.noticeData.CheckRedDote(ListActionCheck);
+            return ListActionCheck.Exists(x => UiManager.Instance.listRedDoteNotice.Contains((int)x));
         }
         else if (data != null)
         {
@@ -120,17 +120,16 @@ public class RedDotNotice : MonoBehaviour
     {
         if (uiManager == null)
         {
-            // Requires a TownUIPopupInteractionManager among the parents.
-            uiManager = this.GetComponentInParent<TownUIPopupInteractionManager>()._uiManager;
+            uiManager = UiManager.Instance;
         }
 
-        for (int i = 0; i < UIManager.Instance.noticeData.data.Count; i++)
+        for (int i = 0; i < UiManager.Instance.listRedDoteNotice.Count; i++)
         {
             bool check = false;
             for (int j = 0; j < ListActionCheck.Count; j++)
             {
                 // Nothing is cleared while OLDEVENTS is among the saved notices.
-                if (UIManager.Instance.noticeData.data[i] == (int)ListActionCheck[j] && UIManager.Instance.noticeData.data.Contains((int)Enum_RedDoteNotice.OLDEVENTS) == false)
+                if (UiManager.Instance.listRedDoteNotice[i] == (int)ListActionCheck[j] && UiManager.Instance.listRedDoteNotice.Contains((int)Enum_RedDoteNotice.OLDEVENTS) == false)
                 {
                     check = true;
                     break;
@@ -138,7 +137,7 @@ public class RedDotNotice : MonoBehaviour
             }
             if (check == true)
             {
-                UIManager.Instance.noticeData.RemoveDataRedDote(UIManager.Instance.noticeData.data[i]);
+                UiManager.Instance.listRedDoteNotice.Remove(UiManager.Instance.listRedDoteNotice[i]);
                 UIManager.Instance.noticeData.SetDataSave();
                 // Removal shifts later entries down one, so the index is stepped back to re-check
                 // the same position.

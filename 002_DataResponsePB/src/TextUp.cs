@@ -1,9 +1,7 @@
 using DG.Tweening;
-using Lean.Pool;
 using Spine;
 using Spine.Unity;
 using UnityEngine;
-using UnityEngine.Profiling;
 
 public class TextUp : MonoBehaviour
 {
@@ -44,7 +42,7 @@ public class TextUp : MonoBehaviour
         int stackIndex = 0, TypeTarget typeTarget = TypeTarget.None, int sortGroupIndex = 0)
     {
         _parent = parent;
-        // A missing database or material only logs a warning; the text still shows, with its
+        // A missing manager or material only logs a warning; the text still shows, with its
         // default material.
         try
         {
@@ -52,13 +50,13 @@ public class TextUp : MonoBehaviour
             {
                 case EffectNature.Buff:
                     ApplyMaterials(_text, _text_outline,
-                        GameDatabase.Instance.CustomDatabase.buffMaterial,
-                        GameDatabase.Instance.CustomDatabase.buffOutlineMaterial);
+                        GameManager.Instance._materialHoiMau,
+                        GameManager.Instance._materialHoiMauOutline);
                     break;
                 case EffectNature.Debuff:
                     ApplyMaterials(_text, _text_outline,
-                        GameDatabase.Instance.CustomDatabase.debuffMaterial,
-                        GameDatabase.Instance.CustomDatabase.debuffOutlineMaterial);
+                        GameManager.Instance._materialDmg,
+                        GameManager.Instance._materialDmgOutline);
                     break;
             }
         }
@@ -140,7 +138,7 @@ public class TextUp : MonoBehaviour
 
     public void Dispose()
     {
-        LeanPool.Despawn(this.gameObject);
+        JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(this);
     }
 
     private static void ApplySpawnOffset(ref Vector2 posStart, EffectType typeText, TypeTarget typeTarget, int stackIndex)

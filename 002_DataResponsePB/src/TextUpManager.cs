@@ -1,7 +1,6 @@
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Pool;
 
 /// <summary>
 /// Lazily loads the floating-text prefab on first use and hands out pooled TextUp instances under
@@ -12,6 +11,10 @@ public class TextUpManager
     private GameObject _prefab;
     private TextUp _textUp;
     private int _sortGroupIndex;
+    /// <summary>
+    /// The texts now handed out; TextUp reads its Count as its sorting group.
+    /// </summary>
+    public System.Collections.Generic.List<TextUp> _text = new System.Collections.Generic.List<TextUp>();
 
     public TextUp AddTextUp(Vector2 pos, string content, EffectType type, int stackIndex = 0, TypeTarget typeTarget = TypeTarget.None)
     {
@@ -20,19 +23,19 @@ public class TextUpManager
         if (_prefab == null)
         {
 
-            _prefab = Client.Asset.LoadAsset<GameObject>("Prefabs/VFX/VFX_UpText");
+            _prefab = LoadPrefab.Instance.Load<GameObject>("Prefabs/VFX/VFX_UpText");
             _textUp = _prefab?.GetComponent<TextUp>();
         }
 
         if (_prefab != null)
         {
             TextUp textUp;
-            ObjectPool<TextUp> objectPool = Client.Pool.GetPool<TextUp>(_textUp, GameManager.Instance.SkillHolder, "TextUp");
+            GameObject pooled = JalnoVia.DesignPattern.PoolingObject.Instance.GetObject("TextUp");
             // Pooled instances are reparented with worldPositionStays false, so they take the
             // effect root's space before the position is set below.
-            if (objectPool.CountInactive > 0)
+            if (pooled != null)
             {
-                textUp = objectPool.Get();
+                textUp = pooled.GetComponent<TextUp>();
                 textUp.transform.SetParent(GameManager.Instance.SkillHolder, false);
             }
             else
@@ -49,14 +52,15 @@ public class TextUpManager
                 textUp.transform.localScale = new Vector2(-1, 1);
             }
 
-            textUp.Init(pos, content, type, stackIndex, typeTarget);
+            textUp.Init(this, pos, content, type, stackIndex, typeTarget);
+            _text.Add(textUp);
             return textUp;
         }
 
         return null;
     }
     /// <summary>
-    /// Returns a text to the same named "TextUp" pool that AddTextUp draws from. Nothing happens if
+    /// Returns a text to the same "TextUp" pool that AddTextUp draws from. Nothing happens if
     /// the prefab was never loaded or textUp is null.
     /// </summary>
     public void DisposeText(TextUp textUp)
@@ -64,9 +68,9 @@ public class TextUpManager
         if (_prefab != null && textUp != null)
         {
             _textUp = _prefab.GetComponent<TextUp>();
-            ObjectPool<TextUp> objectPool = Client.Pool.GetPool<TextUp>(_textUp, GameManager.Instance.SkillHolder, "TextUp");
             textUp.transform.localScale = Vector3.one;
-            objectPool.Release(textUp);
+            _text.Remove(textUp);
+            JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(textUp);
         }
     }
 }
