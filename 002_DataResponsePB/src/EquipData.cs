@@ -314,4 +314,22 @@ public class EquipData
 	/// the accessories.
 	/// </summary>
 	public bool IsBstPower;
+
+	/// <summary>
+	/// Stack size MyInventory adds up for stacking items; this game's EquipPB carries none, so
+	/// nothing fills it yet.
+	/// </summary>
+	public long Amount;
+
+	/// <summary>
+	/// The item's own icon, which ItemSlotUI shows before the Data.VatPham fallback; nothing
+	/// fills it yet.
+	/// </summary>
+	public Sprite Icon;
+
+	/// <summary>
+	/// Set on a bag item that takes no bag slot (MyInventory.IsFullSlotLeft counts one slot less
+	/// for it); nothing fills it yet.
+	/// </summary>
+	public bool termination;
 }

@@ -12,6 +12,10 @@ public class ItemSlotUI : MonoBehaviour
     [SerializeField] public Image IconItem;
     [SerializeField] private Image BigIconItem;
     [SerializeField] private TMP_Text Number;
+    /// <summary>
+    /// The slot's count label (the one SetRequireCountText writes), for cells that colour it.
+    /// </summary>
+    public TMP_Text itemValueContext => Number;
     [SerializeField] private SkeletonGraphic bgSpine;
     [SerializeField] private Button thisBtn;
     [SerializeField] private ItemState itemState;

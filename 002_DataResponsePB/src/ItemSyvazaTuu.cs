@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using DataPB;
 using DataResponsePB;
 using Newtonsoft.Json.Linq;
-using Sirenix.OdinInspector;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -42,6 +40,8 @@ public class ItemSyvazaTuu : EnhancedScrollerCellView{
    [SerializeField]
    private GameObject objBarTT;
 
+   public Animator animator;
+
    private void Start(){
       if (uiManager != null){
          btnCollect.onClick.AddListener(delegate {
@@ -76,7 +76,7 @@ public class ItemSyvazaTuu : EnhancedScrollerCellView{
 
 
             ItemSlotUI slotUI = gameObject.GetComponentInChildren<ItemSlotUI>();
-            TextMeshProUGUI valueContent = slotUI.itemValueContext;
+            TMP_Text valueContent = slotUI.itemValueContext;
             valueContent.color = new Color(1, 0, 0, 1);
             if (achieved)
             {
@@ -94,7 +94,7 @@ public class ItemSyvazaTuu : EnhancedScrollerCellView{
                   continue;
                }
                
-                 slots[i].Setup(itemPB.items[0].itemId, itemPB.items[0].quantity);
+                 slots[i].InitShowSmallInfo(itemPB.items[0].itemId, itemPB.items[0].quantity);
                 
             }
       }
@@ -113,10 +113,10 @@ public class ItemSyvazaTuu : EnhancedScrollerCellView{
             TextMeshProUGUI value = gameObject.transform.GetChild(7).GetComponent<TextMeshProUGUI>();
             Image fill = gameObject.transform.GetChild(5).GetComponent<Image>();
             ItemSlotUI slotUI = gameObject.GetComponentInChildren<ItemSlotUI>();
-            TextMeshProUGUI valueContent = slotUI.itemValueContext;
+            TMP_Text valueContent = slotUI.itemValueContext;
             valueContent.color = new Color(1, 0, 0, 1);
             
-            title.text = _syvazaTuuItem_Json.title;
+            title.text = _syvazaTuuItem_Json.des;
             value.text = _syvazaTuuItem_Json.fill.ToString() + "/" + _syvazaTuuItem_Json.fill.ToString();
 
             fill.fillAmount = 1;
@@ -124,11 +124,11 @@ public class ItemSyvazaTuu : EnhancedScrollerCellView{
             int RatioCharm = (int)(_syvazaTuuItem_Json.fill *1f);
             for (int i = 0; i < slots.Count; i++){
                 if (i == 0){
-                    slots[i].Setup(110,_syvazaTuuItem_Json.fill);
+                    slots[i].InitShowSmallInfo(110,_syvazaTuuItem_Json.fill);
                    
                 }
                 else{
-                            slots[i].Setup(110,RatioCharm);
+                            slots[i].InitShowSmallInfo(110,RatioCharm);
                 }
             }
    }
