@@ -7,10 +7,8 @@ using DG.Tweening;
 using DataResponsePB;
 using UnityEngine.Events;
 
-using DataEvent;
 using TMPro;
 using UnityEngine.UI;
-using static NrTownNetwork;
 
 
 /// <summary>
