@@ -83,7 +83,7 @@ public class DiePopup : PopupBase
     {
         if (GameManager.Instance.MyPlayerRef == null) return;
         if (GameManager.Instance.MyPlayerRef.CurHp > 0) return;
-        uiManager.HideAllPopupNontPopup(PopupType.Die);
+        uiManager.HideAllPopupNontPopup(this);
         Client.Instance.DataGame.Send("FW");
         panelBG.SetActive(true);
 

@@ -42,6 +42,11 @@ public class ItemSlotUI : MonoBehaviour
     /// <summary>
     /// Set by the tab that owns the slot: run when the slot is tapped / when its item is taken out.
     /// </summary>
+    /// <summary>
+    /// Set once an Init or InitShowSmallInfo has filled the slot (they fill it at once); reward
+    /// popups wait on it before their show animation.
+    /// </summary>
+    public bool isLoaded { get; private set; }
     public Action<ItemSlotUI> OnClickSlot;
     public Action<ItemSlotUI> OnClearItem;
     /// <summary>
@@ -112,6 +117,7 @@ public class ItemSlotUI : MonoBehaviour
         IdItem = struct_InfoItemSlot.Id;
         idInfoItem = struct_InfoItemSlot.ItemInfo?.id ?? 0;
         valueCount = struct_InfoItemSlot.Value;
+        isLoaded = true;
     }
 
     /// <summary>
@@ -124,22 +130,27 @@ public class ItemSlotUI : MonoBehaviour
 
     public void Init(DataResponsePB.EquipPB equipPb, ItemState _itemState = ItemState.None)
     {
+        isLoaded = true;
     }
 
     public void InitShowSmallInfo(int id, long value, ItemState _itemState)
     {
+        isLoaded = true;
     }
 
     public void InitShowSmallInfo(int id, long value, int Level, string DesCript, ItemState _itemState)
     {
+        isLoaded = true;
     }
 
     public void InitShowSmallInfo(int id, long value)
     {
+        isLoaded = true;
     }
 
     public void InitShowSmallInfo(int id, long value, int Level, string DesCript)
     {
+        isLoaded = true;
     }
 
 

@@ -303,6 +303,59 @@ public class PopupReward : PopupBase
     }
 
     /// <summary>
+    /// Puts the show animation's parts at their start: icon shrunk and hidden, spin, glow and
+    /// text faded out.
+    /// </summary>
+    private void UIAnimInit()
+    {
+        _iconImage.gameObject.SetActive(false);
+        _iconImage.transform.localScale = Vector3.zero;
+        _spin.color = new Color(_spin.color.r, _spin.color.g, _spin.color.b, 0f);
+        _innerGlow.color = new Color(_innerGlow.color.r, _innerGlow.color.g, _innerGlow.color.b, 0f);
+        _txt.color = new Color(_txt.color.r, _txt.color.g, _txt.color.b, 0f);
+    }
+
+    /// <summary>
+    /// End of the box-opening clip of plain Show: the box gives way to the looping reward clip
+    /// and the close buttons work again.
+    /// </summary>
+    private void OpenAnim_Complete(TrackEntry trackEntry)
+    {
+        _openAnim.gameObject.SetActive(false);
+        _SpineAnim.gameObject.SetActive(true);
+        _SpineAnim.AnimationState.SetAnimation(0, "Animation", true);
+        btnClose.enabled = true;
+        btnClose1.enabled = true;
+    }
+
+    /// <summary>
+    /// The reward clip has played through: the reward icon comes up.
+    /// </summary>
+    private void SpannimCompleteCallback(TrackEntry trackEntry)
+    {
+        _iconImage.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Scales the icon in while spin, glow and text fade in; then the icon's child turns and the
+    /// glow pulses without end, until Close completes or kills these tweens.
+    /// </summary>
+    private void PlayShowAnimation()
+    {
+        UIAnimInit();
+        _sequence = DOTween.Sequence();
+        _sequence.Append(_iconImage.transform.DOScale(1f, 0.3f).SetEase(Ease.OutBack));
+        _sequence.Join(_spin.DOFade(1f, 0.3f));
+        _sequence.Join(_innerGlow.DOFade(1f, 0.3f));
+        _sequence.Join(_txt.DOFade(1f, 0.3f));
+        _sequence.AppendCallback(() =>
+        {
+            _iconImage.transform.GetChild(0).DOLocalRotate(new Vector3(0f, 0f, -360f), 4f, RotateMode.FastBeyond360).SetEase(Ease.Linear).SetLoops(-1);
+            _innerGlow.DOFade(0.5f, 1f).SetLoops(-1, LoopType.Yoyo);
+        });
+    }
+
+    /// <summary>
     /// Uses two ways of placing slots: equipment, disciples and qualities 11 to 16 go straight into
     /// slots as they are read, and the other material kinds are counted and laid out after the
     /// loop.

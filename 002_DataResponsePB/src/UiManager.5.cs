@@ -40,4 +40,39 @@ public partial class UiManager : MonoBehaviour
     {
         return gameObject.GetComponentInChildren<PopupBase>(false) != null;
     }
+
+    /// <summary>
+    /// Whether the wait overlay is up: put up by showBlur when a request goes to the server (area
+    /// change, revival); area items ignore clicks while it is up. Nothing in the sources takes it
+    /// down yet.
+    /// </summary>
+    public bool isBlur;
+
+    public void showBlur()
+    {
+        isBlur = true;
+    }
+
+    /// <summary>
+    /// Takes the dim background down where no popup holds it: CanvasNotice's block follows
+    /// whether a popup is open.
+    /// </summary>
+    public void HideDim()
+    {
+        CanvasNotice.Instance.CheckBlock();
+    }
+
+    /// <summary>
+    /// Hides every open popup under this manager except keep.
+    /// </summary>
+    public void HideAllPopupNontPopup(PopupBase keep)
+    {
+        foreach (PopupBase popup in gameObject.GetComponentsInChildren<PopupBase>(false))
+        {
+            if (popup != keep)
+            {
+                popup.Hide();
+            }
+        }
+    }
 }
