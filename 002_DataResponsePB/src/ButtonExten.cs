@@ -14,15 +14,16 @@ public class ButtonExten : MonoBehaviour,IPointerDownHandler,IPointerUpHandler
      /// </summary>
      public void SetAction(UnityAction _actionUp, UnityAction _actionDown)
     {
-        
+        actionup = _actionUp;
+        actionDown = _actionDown;
     }
 
     public void OnPointerDown(PointerEventData eventData)
     {
-       
+        actionDown?.Invoke();
     }
     public void OnPointerUp(PointerEventData eventData)
     {
-       
+        actionup?.Invoke();
     }
 }
