@@ -80,7 +80,7 @@ public class EdgeOutSide : MonoBehaviour
 	private void OnTriggerStay2D(Collider2D other)
 	{
 		PlayerHandler player = other.GetComponent<PlayerHandler>();
-		if (UIController.Instance != null && UIController.Instance.IsPaperWelcomeOpen())
+		if (UiManager.Instance != null && UiManager.Instance.IsPaperWelcomeOpen())
 		{
 			return;
 		}
@@ -108,7 +108,7 @@ public class EdgeOutSide : MonoBehaviour
 			return;
 		}
 		bool isNote = mapInfo != null && mapInfo.IsCity;
-		if (UIController.Instance != null && isMyPlayer && !_isPlayerInside)
+		if (UiManager.Instance != null && isMyPlayer && !_isPlayerInside)
 		{
 			if (_notice != null)
 			{
@@ -121,7 +121,7 @@ public class EdgeOutSide : MonoBehaviour
 			}
 			if (mapInfo != null)
 			{
-				UIController.Instance.ShowMapInfoPopup(mapInfo.NameMap, isNote);
+				UiManager.Instance.ShowMapInfoPopup(mapInfo.NameMap, isNote);
 			}
 			_isPlayerInside = true;
 		}
@@ -136,9 +136,9 @@ public class EdgeOutSide : MonoBehaviour
 			{
 				_notice.SetActive(value: false);
 			}
-			if (_isPlayerInside && UIController.Instance != null)
+			if (_isPlayerInside && UiManager.Instance != null)
 			{
-				UIController.Instance.HideMapInfoPopup();
+				UiManager.Instance.HideMapInfoPopup();
 				_isPlayerInside = false;
 			}
 			return;
@@ -153,9 +153,9 @@ public class EdgeOutSide : MonoBehaviour
 				{
 					_notice.SetActive(value: false);
 				}
-				if (UIController.Instance != null)
+				if (UiManager.Instance != null)
 				{
-					UIController.Instance.HideMapInfoPopup();
+					UiManager.Instance.HideMapInfoPopup();
 					_isPlayerInside = false;
 				}
 			}
@@ -163,9 +163,9 @@ public class EdgeOutSide : MonoBehaviour
 		}
 		if (isMyPlayer)
 		{
-			if (UIController.Instance != null)
+			if (UiManager.Instance != null)
 			{
-				UIController.Instance.SetNotholdItemNoUnpackEquipment(b: true);
+				UiManager.Instance.SetNotholdItemNoUnpackEquipment(b: true);
 			}
 			IsCalled = true;
 			if (!isPortClick)
@@ -259,9 +259,9 @@ public class EdgeOutSide : MonoBehaviour
 			{
 				_notice.SetActive(value: false);
 			}
-			if (UIController.Instance != null)
+			if (UiManager.Instance != null)
 			{
-				UIController.Instance.HideMapInfoPopup();
+				UiManager.Instance.HideMapInfoPopup();
 				_isPlayerInside = false;
 			}
 		}
@@ -296,7 +296,7 @@ public class EdgeOutSide : MonoBehaviour
 				IsCalled = false;
 				_action?.Invoke(IdMapGate, _posBack.position);
 			}
-			UIController.Instance.ShowMapInfoPopup(mapInfo.NameMap, mapInfo.IsCity);
+			UiManager.Instance.ShowMapInfoPopup(mapInfo.NameMap, mapInfo.IsCity);
 		}
 	}
 

@@ -584,6 +584,11 @@ public partial class GameManager : Singleton<GameManager>
     ItemDropManager _itemDropManager;
 
     /// <summary>
+    /// The ground drops by server item id, as the item-drop manager tracks them.
+    /// </summary>
+    public Dictionary<long, ItemDropOnGround> dropItems => _itemDropManager.DropItems;
+
+    /// <summary>
     /// Sorting layer index handed to the next ground drop; ItemDropManager cycles it through 20..31.
     /// </summary>
     public int IndexlayerItemDrop = 20;

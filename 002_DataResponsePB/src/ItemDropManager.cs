@@ -34,9 +34,10 @@ public class ItemDropManager
 		{
 			return;
 		}
-		// Type 1 infos take the object pool, all others the item pool; both are parented under the
-		// shared holder.
-		ItemDropOnGround item = (info.itemType == 1) ? PoolingManager.Instance.GetObjItemDropOnGround(_holderItemDrop) : PoolingManager.Instance.GetItemDropOnGround(_holderItemDrop);
+		// Every kind takes a ground drop from the game's pool (keyed by type name), or a new copy of
+		// the drop prefab; Init parents it under the shared holder.
+		GameObject pooled = JalnoVia.DesignPattern.PoolingObject.Instance.GetObject(nameof(ItemDropOnGround));
+		ItemDropOnGround item = (pooled != null) ? pooled.GetComponent<ItemDropOnGround>() : UnityEngine.Object.Instantiate(LoadPrefab.Instance.Load<ItemDropOnGround>(StringConfig.Prefab_ItemDrop), _holderItemDrop);
 		if (info.itemType == 2 && _parent.lastPlayerFriend != null && data.playerId == _parent.GetMyId())
 		{
 			CanvasNotice.Instance?.ShowTextNotice($"{_parent.lastPlayerFriend.name} Drop a {ItemManager.GetItemInfo(data.infoId).name}");
@@ -117,6 +118,11 @@ public class ItemDropManager
 		itemDropOnGround.Dispose();
 		_itemDropOnGrounds.Remove(idItem);
 	}
+
+	/// <summary>
+	/// The ground drops by server item id.
+	/// </summary>
+	public Dictionary<long, ItemDropOnGround> DropItems => _itemDropOnGrounds;
 
 	/// <summary>
 	/// Only the tracking sets are cleared here. The ground objects are neither disposed nor

@@ -63,6 +63,29 @@ public partial class UiManager : MonoBehaviour
     }
 
     /// <summary>
+    /// Banner with the name of the map a gate leads to, shown while the player stands in the gate
+    /// (EdgeOutSide); its objects are set on the scene's UiManager, none are assigned in the sources.
+    /// </summary>
+    [SerializeField] GameObject _mapInfoPopup;
+    [SerializeField] TMPro.TMP_Text _txtMapInfoName;
+    /// <summary>
+    /// Mark shown on the banner when the map is a city.
+    /// </summary>
+    [SerializeField] GameObject _mapInfoNote;
+
+    public void ShowMapInfoPopup(string nameMap, bool isNote)
+    {
+        _txtMapInfoName.text = nameMap;
+        _mapInfoNote.SetActive(isNote);
+        _mapInfoPopup.SetActive(true);
+    }
+
+    public void HideMapInfoPopup()
+    {
+        _mapInfoPopup.SetActive(false);
+    }
+
+    /// <summary>
     /// Hides every open popup under this manager except keep.
     /// </summary>
     public void HideAllPopupNontPopup(PopupBase keep)
