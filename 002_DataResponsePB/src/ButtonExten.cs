@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
+using UnityEngine.UI;
 
 public class ButtonExten : MonoBehaviour,IPointerDownHandler,IPointerUpHandler
 {
@@ -16,6 +17,19 @@ public class ButtonExten : MonoBehaviour,IPointerDownHandler,IPointerUpHandler
     {
         actionup = _actionUp;
         actionDown = _actionDown;
+    }
+
+    /// <summary>
+    /// Sprites of a tab-menu header, selected and not (set on the prefab).
+    /// </summary>
+    [SerializeField] private Sprite onSpriteBtn, offSpriteBtn;
+
+    /// <summary>
+    /// Shows this header as the selected tab or not.
+    /// </summary>
+    public void SetStatusTabMenu(bool isOn)
+    {
+        GetComponent<Image>().sprite = isOn ? onSpriteBtn : offSpriteBtn;
     }
 
     public void OnPointerDown(PointerEventData eventData)

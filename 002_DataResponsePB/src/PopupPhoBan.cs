@@ -243,9 +243,9 @@ public class PopupPhoBan : PopupBase
                 if (lastbtnHeader != btn)
                 {
                         // Null-conditional calls let the first click run with no previous tab, and
-                        // let buttons that have no ButtonCustom component go unstyled.
-                        lastbtnHeader?.GetComponent<ButtonCustom>()?.SetStatusTabMenu(false);
-                        btn.GetComponent<ButtonCustom>()?.SetStatusTabMenu(true);
+                        // let buttons that have no ButtonExten component go unstyled.
+                        lastbtnHeader?.GetComponent<ButtonExten>()?.SetStatusTabMenu(false);
+                        btn.GetComponent<ButtonExten>()?.SetStatusTabMenu(true);
                         lastbtnHeader = btn;
                 }
         }
