@@ -19,6 +19,15 @@ public class ItemSelectInWorldMap : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Drops the teleport button's listeners, as the tab holding the entries does with its own
+	/// buttons when it is disposed.
+	/// </summary>
+	public void Dispose()
+	{
+		btnTeleMap.onClick.RemoveAllListeners();
+	}
+
 	[SerializeField]
 	private int idMap;
 
