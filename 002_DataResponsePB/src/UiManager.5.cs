@@ -40,4 +40,62 @@ public partial class UiManager : MonoBehaviour
     {
         return gameObject.GetComponentInChildren<PopupBase>(false) != null;
     }
+
+    /// <summary>
+    /// Whether the wait overlay is up: put up by showBlur when a request goes to the server (area
+    /// change, revival); area items ignore clicks while it is up. Nothing in the sources takes it
+    /// down yet.
+    /// </summary>
+    public bool isBlur;
+
+    public void showBlur()
+    {
+        isBlur = true;
+    }
+
+    /// <summary>
+    /// Takes the dim background down where no popup holds it: CanvasNotice's block follows
+    /// whether a popup is open.
+    /// </summary>
+    public void HideDim()
+    {
+        CanvasNotice.Instance.CheckBlock();
+    }
+
+    /// <summary>
+    /// Banner with the name of the map a gate leads to, shown while the player stands in the gate
+    /// (EdgeOutSide); its objects are set on the scene's UiManager, none are assigned in the sources.
+    /// </summary>
+    [SerializeField] GameObject _mapInfoPopup;
+    [SerializeField] TMPro.TMP_Text _txtMapInfoName;
+    /// <summary>
+    /// Mark shown on the banner when the map is a city.
+    /// </summary>
+    [SerializeField] GameObject _mapInfoNote;
+
+    public void ShowMapInfoPopup(string nameMap, bool isNote)
+    {
+        _txtMapInfoName.text = nameMap;
+        _mapInfoNote.SetActive(isNote);
+        _mapInfoPopup.SetActive(true);
+    }
+
+    public void HideMapInfoPopup()
+    {
+        _mapInfoPopup.SetActive(false);
+    }
+
+    /// <summary>
+    /// Hides every open popup under this manager except keep.
+    /// </summary>
+    public void HideAllPopupNontPopup(PopupBase keep)
+    {
+        foreach (PopupBase popup in gameObject.GetComponentsInChildren<PopupBase>(false))
+        {
+            if (popup != keep)
+            {
+                popup.Hide();
+            }
+        }
+    }
 }
