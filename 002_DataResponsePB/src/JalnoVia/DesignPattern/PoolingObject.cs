@@ -20,27 +20,50 @@ namespace JalnoVia.DesignPattern{
         private GameObject _obj;
         public ConcurrentDictionary<string, List<GameObject>> GetAllPooledObjects()
         {
-            return default;
+            return _usedObjects;
         }
         public ConcurrentDictionary<string, List<GameObject>> GetAllPooledObjectsDangCho()
         {
-            return default;
+            return _unusedObjects;
         }
         /// <summary>
         /// The lookup key is the same type-name string used by both pool maps.
         /// </summary>
         public GameObject GetObject(string typeName)
         {
-            return default;
+            AddNewKey(typeName);
+            List<GameObject> unused = _unusedObjects[typeName];
+            unused.RemoveAll(o => o == null);
+            if (unused.Count == 0)
+            {
+                return null;
+            }
+            _obj = unused[unused.Count - 1];
+            unused.RemoveAt(unused.Count - 1);
+            _usedObjects[typeName].Add(_obj);
+            _obj.SetActive(true);
+            return _obj;
         }
         /// <summary>
         /// Constrained to MonoBehaviour, so any returned component is attached to a GameObject.
         /// </summary>
         public void ReturnObject<T>(T obj) where T:MonoBehaviour
         {
+            string key = obj.GetType().Name;
+            AddNewKey(key);
+            _usedObjects[key].Remove(obj.gameObject);
+            if (!_unusedObjects[key].Contains(obj.gameObject))
+            {
+                _unusedObjects[key].Add(obj.gameObject);
+            }
+            obj.gameObject.SetActive(false);
         }
         private void AddNewKey(string key)
         {
+            _usedObjects ??= new ConcurrentDictionary<string, List<GameObject>>();
+            _unusedObjects ??= new ConcurrentDictionary<string, List<GameObject>>();
+            _usedObjects.TryAdd(key, new List<GameObject>());
+            _unusedObjects.TryAdd(key, new List<GameObject>());
         }
     }
 }
