@@ -330,6 +330,10 @@ public partial class GameManager : Singleton<GameManager>
     public DataResponsePB.VipDataPB VipMain => _vipMain;
 
     UnityAction<DataResponsePB.VipDataPB> _subVIP;
+    /// <summary>End times (Unix seconds) of the weekly top-up gifts the top-up tabs count down to; nothing fills them yet.</summary>
+    public Dictionary<int, long> TimeGiftTuan = new Dictionary<int, long>();
+    /// <summary>Whether the player's first day is over; the weekly top-up tabs wait for it. Nothing sets it yet.</summary>
+    public bool IsCompleteFirstDay;
 
     public void AddSub_VIP(UnityAction<DataResponsePB.VipDataPB> callback)
     {

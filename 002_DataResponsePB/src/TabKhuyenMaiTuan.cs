@@ -12,23 +12,25 @@ using UnityEngine.UI;
 
 
 /// <summary>
-/// Weekly promotion tab: one countdown pack at index 4 plus four packs rebuilt from a reference
-/// list of GoiSieuKmJson.
+/// Weekly promotion tab: one countdown pack at index 4 plus four packs rebuilt from a list of
+/// template packs.
 /// </summary>
 public class TabKhuyenMaiTuan : PopupBase
 {
     [SerializeField] private TextMeshProUGUI txtTime;
     public float time;
-    [SerializeField] private List<GoiSieuKmJson> goiHoTroNgayJsons;
+    [SerializeField] private List<PackBuyItem> goiHoTroNgayJsons;
     [SerializeField] private List<PackBuyItem> packBuyItems;
     [SerializeField] private PackBuyItem packbuyitemPrefabs;
     [SerializeField] private Transform ContenPack;
+    [SerializeField] private List<PackBuyItem> currentGiftJson;
+    [SerializeField] private Image IG_Bet;
     
 
    
     public override void Close()
     {
-        UiManager.Instance.CloseUIByTimeLine(base.gameObject);
+        base.Close();
     }
 
     public override void Dispose()
@@ -50,7 +52,7 @@ public class TabKhuyenMaiTuan : PopupBase
     {
         if(txtTime == null) return;
         time -= Time.deltaTime;
-        txtTime.text = UserCtrl.Instance.GetTimeFormat((long)time, false, false);
+        txtTime.text = Utilities.ConvertIntToTimeStringTimeOnl((int)time);
     }
 
     public void SetupGif()
@@ -61,7 +63,7 @@ public class TabKhuyenMaiTuan : PopupBase
             yield return new WaitForEndOfFrame();
 
             if (goiHoTroNgayJsons == null)
-                goiHoTroNgayJsons = new List<GoiSieuKmJson>();
+                goiHoTroNgayJsons = new List<PackBuyItem>();
             if (packBuyItems == null)
                 packBuyItems = new List<PackBuyItem>();
         
@@ -77,10 +79,10 @@ public class TabKhuyenMaiTuan : PopupBase
         
             // Only the first entry of TimeGiftTuan is used as the end time; with none the
             // countdown is 0 and StartTime is skipped.
-            var num = UserData.Instance.TimeGiftTuan.Values.ToList();
+            var num = GameManager.Instance.TimeGiftTuan.Values.ToList();
             long tong = 0;
             if (num.Count > 0)
-                tong = num[0] - UserCtrl.Instance.GetServerTime();
+                tong = num[0] - Utilities.getTimeNow(2);
 
             // goiHoTroNgayJsons needs at least five entries; index 4 carries the countdown and
             // level.
@@ -94,11 +96,11 @@ public class TabKhuyenMaiTuan : PopupBase
            
             goiHoTroNgayJsons[4].level = (giftPB.Cycle) + 1;
             goiHoTroNgayJsons[4].SetupUIVIP();
-            goiHoTroNgayJsons[1].numTypeItem.sprite = VarriableUI.Instance.SpriteIconItem(10);
+            goiHoTroNgayJsons[1].numTypeItem.sprite = ResourceManager.IconItem("10");
             goiHoTroNgayJsons[3].currentLevelGift.text = ($"MốC giá\r\n{goiHoTroNgayJsons[0].num}");
-            goiHoTroNgayJsons[1].LbTitleCoin.text = ("Tối thiểu\r\n" + UserCtrl.Instance.NumZeroToK(goiHoTroNgayJsons[0].num) + "K");
+            goiHoTroNgayJsons[1].LbTitleCoin.text = ("Tối thiểu\r\n" + Utils.NumZeroToK(goiHoTroNgayJsons[0].num) + "K");
             goiHoTroNgayJsons[1].textTemHang.text = goiHoTroNgayJsons[0].LbContenIn4Hang.text;
-            goiHoTroNgayJsons[2].numTypeItem.sprite = VarriableUI.Instance.SpriteIconItem(10);
+            goiHoTroNgayJsons[2].numTypeItem.sprite = ResourceManager.IconItem("10");
           
             // The template entries themselves are added before being overwritten below; the first
             // loop destroys their GameObjects on the next rebuild.
@@ -111,7 +113,7 @@ public class TabKhuyenMaiTuan : PopupBase
             // labels show the previous value on the first run.
             goiHoTroNgayJsons[0].num = 2000000;
             goiHoTroNgayJsons[0].price = 200000;
-            int num2 = Convert.ToInt32(UserCtrl.Instance.DocSoTien(giftPB.TargetValue));
+            int num2 = Convert.ToInt32(Utilities.GetLong(giftPB.TargetValue));
             // Difference between target and the fixed 2,000,000; for a 5,000,000 target,
             // 3,000,000.
             goiHoTroNgayJsons[1].numItem =num2 - goiHoTroNgayJsons[0].num;
@@ -127,7 +129,7 @@ public class TabKhuyenMaiTuan : PopupBase
             goiHoTroNgayJsons[2].buttonValue = 0;
             goiHoTroNgayJsons[3].valueType = giftPB.value_type;
             goiHoTroNgayJsons[3].currentLevelGift.text= ($"MốC giá\r\n{num2}");
-            goiHoTroNgayJsons[0].numTypeItem.sprite = VarriableUI.Instance.IG_Bet.sprite;
+            goiHoTroNgayJsons[0].numTypeItem.sprite = IG_Bet.sprite;
 
 
 
@@ -149,7 +151,7 @@ public class TabKhuyenMaiTuan : PopupBase
         {
             // Polls once a second until the first-day flag is set, so the tab may stay empty for a
             // while after opening.
-            while (!UserData.Instance.IsCompleteFirstDay)
+            while (!GameManager.Instance.IsCompleteFirstDay)
             {
                 yield return new WaitForSeconds(1f);
             }
@@ -168,7 +170,7 @@ public class TabKhuyenMaiTuan : PopupBase
     public void UpdateGoiHoTro(DataResponsePB.PhucLoiDataPB phucLoiDataPB)
     {
         if (goiHoTroNgayJsons == null)
-            goiHoTroNgayJsons = new List<GoiSieuKmJson>();
+            goiHoTroNgayJsons = new List<PackBuyItem>();
         foreach (var pack in packBuyItems)
         {
             Destroy(pack.gameObject);
@@ -177,10 +179,10 @@ public class TabKhuyenMaiTuan : PopupBase
         packBuyItems.Clear();
 
         var giftPB = CElechargeFB.Instance.getGiftPB();
-        var num = UserData.Instance.TimeGiftTuan.Values.ToList();
+        var num = GameManager.Instance.TimeGiftTuan.Values.ToList();
         long tong = 0;
         if (num.Count > 0)
-            tong = num[0] - UserCtrl.Instance.GetServerTime();
+            tong = num[0] - Utilities.getTimeNow(2);
 
         var nap = currentGiftJson.Count - 1;
         txtTime = currentGiftJson[nap].LbCountTime;
@@ -203,7 +205,7 @@ public class TabKhuyenMaiTuan : PopupBase
         }
 
        
-        currentGiftJson[1].numTypeItem.sprite = VarriableUI.Instance.SpriteIconItem(10);
+        currentGiftJson[1].numTypeItem.sprite = ResourceManager.IconItem("10");
 
 
 
@@ -211,9 +213,9 @@ public class TabKhuyenMaiTuan : PopupBase
         currentGiftJson[3].currentLevelGift.text = $"Mốc {giftPB.TargetValue} x\r\n{goiHoTroNgayJsons[0].num}";
 
 
-        currentGiftJson[1].LbTitleCoin.text = ("Tối thiểu\r\n" + UserCtrl.Instance.NumZeroToK(goiHoTroNgayJsons[0].num) + "K");
+        currentGiftJson[1].LbTitleCoin.text = ("Tối thiểu\r\n" + Utils.NumZeroToK(goiHoTroNgayJsons[0].num) + "K");
         currentGiftJson[1].textTemHang.text = goiHoTroNgayJsons[0].LbContenIn4Hang.text;
-        currentGiftJson[2].numTypeItem.sprite = VarriableUI.Instance.SpriteIconItem(4);
+        currentGiftJson[2].numTypeItem.sprite = ResourceManager.IconItem("4");
         packBuyItems.Add(currentGiftJson[1]);
         packBuyItems.Add(goiHoTroNgayJsons[0]);
         packBuyItems.Add(currentGiftJson[3]);
@@ -221,7 +223,7 @@ public class TabKhuyenMaiTuan : PopupBase
         goiHoTroNgayJsons[0].icon_Name.sprite= goiHoTroNgayJsons[0].listIcon_Chest[0];
         goiHoTroNgayJsons[0].num = 2000000;
         goiHoTroNgayJsons[0].price = 200000;
-        int num2 = Convert.ToInt32(UserCtrl.Instance.DocSoTien(giftPB.TargetValue));
+        int num2 = Convert.ToInt32(Utilities.GetLong(giftPB.TargetValue));
         currentGiftJson[1].numItem =num2 - goiHoTroNgayJsons[0].num;
         currentGiftJson[1].item = 10;
         currentGiftJson[1].buttonValue = num2;
@@ -234,7 +236,7 @@ public class TabKhuyenMaiTuan : PopupBase
         currentGiftJson[2].SetupUIGif();
         currentGiftJson[3].valueType = giftPB.value_type;
         currentGiftJson[3].currentLevelGift.text= ($"MốC giá\r\n{num2}");
-        goiHoTroNgayJsons[0].numTypeItem.sprite = VarriableUI.Instance.IG_Bet.sprite;
+        goiHoTroNgayJsons[0].numTypeItem.sprite = IG_Bet.sprite;
 
 
 

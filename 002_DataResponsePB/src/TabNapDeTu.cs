@@ -19,16 +19,18 @@ public class TabNapDeTu : PopupBase
 {
     [SerializeField] private TextMeshProUGUI txtTime;
     public float time;
-    [SerializeField] private List<GoiSieuKmJson> goiHoTroNgayJsons;
+    [SerializeField] private List<PackBuyItem> goiHoTroNgayJsons;
     [SerializeField] private List<PackBuyItem> packBuyItems;
     [SerializeField] private PackBuyItem packbuyitemPrefabs;
     [SerializeField] private Transform ContenPack;
+    [SerializeField] private List<PackBuyItem> currentGiftJson;
+    [SerializeField] private Image IG_Bet;
     
 
    
     public override void Close()
     {
-        UiManager.Instance.CloseUIByTimeLine(base.gameObject);
+        base.Close();
     }
 
     public override void Dispose()
@@ -49,7 +51,7 @@ public class TabNapDeTu : PopupBase
             yield return new WaitForEndOfFrame();
     
             if (goiHoTroNgayJsons == null)
-                goiHoTroNgayJsons = new List<GoiSieuKmJson>();
+                goiHoTroNgayJsons = new List<PackBuyItem>();
             if (packBuyItems == null)
                 packBuyItems = new List<PackBuyItem>();
         
@@ -62,10 +64,10 @@ public class TabNapDeTu : PopupBase
 
             var giftPB = CElechargeFB.Instance.vipDataPB;
         
-            var num = UserData.Instance.TimeGiftTuan.Values.ToList();
+            var num = GameManager.Instance.TimeGiftTuan.Values.ToList();
             long tong = 0;
             if (num.Count > 0)
-                tong = num[0] - UserCtrl.Instance.GetServerTime();
+                tong = num[0] - Utilities.getTimeNow(2);
 
             txtTime =goiHoTroNgayJsons[4].LbCountTime;
             time = tong;
@@ -77,11 +79,11 @@ public class TabNapDeTu : PopupBase
            
             goiHoTroNgayJsons[4].level = (giftPB.Cycle) + 1;
             goiHoTroNgayJsons[4].SetupUIVIP();
-            goiHoTroNgayJsons[1].numTypeItem.sprite = VarriableUI.Instance.SpriteIconItem(10);
+            goiHoTroNgayJsons[1].numTypeItem.sprite = ResourceManager.IconItem("10");
             goiHoTroNgayJsons[3].currentLevelGift.text = ($"MốC giá\r\n{goiHoTroNgayJsons[0].num}");
-            goiHoTroNgayJsons[1].LbTitleCoin.text = ("Tối thiểu\r\n" + UserCtrl.Instance.NumZeroToK(goiHoTroNgayJsons[0].num) + "K");
+            goiHoTroNgayJsons[1].LbTitleCoin.text = ("Tối thiểu\r\n" + Utils.NumZeroToK(goiHoTroNgayJsons[0].num) + "K");
             goiHoTroNgayJsons[1].textTemHang.text = goiHoTroNgayJsons[0].LbContenIn4Hang.text;
-            goiHoTroNgayJsons[2].numTypeItem.sprite = VarriableUI.Instance.SpriteIconItem(10);
+            goiHoTroNgayJsons[2].numTypeItem.sprite = ResourceManager.IconItem("10");
           
             packBuyItems.Add(goiHoTroNgayJsons[1]);
             packBuyItems.Add(goiHoTroNgayJsons[0]);
@@ -91,7 +93,7 @@ public class TabNapDeTu : PopupBase
             goiHoTroNgayJsons[0].num = 2000000;
             goiHoTroNgayJsons[0].price = 200000;
             // Target is stringified before parsing; Convert.ToInt32 throws above int.MaxValue.
-            int num2 = Convert.ToInt32(UserCtrl.Instance.DocSoTien(""+giftPB.NextTargetValue));
+            int num2 = Convert.ToInt32(Utilities.GetLong(""+giftPB.NextTargetValue));
             goiHoTroNgayJsons[1].numItem =num2 - goiHoTroNgayJsons[0].num;
             goiHoTroNgayJsons[1].item = 10;
             goiHoTroNgayJsons[1].buttonValue = num2;
@@ -103,7 +105,7 @@ public class TabNapDeTu : PopupBase
             goiHoTroNgayJsons[2].buttonValue = 0;
             goiHoTroNgayJsons[3].valueType = giftPB.TargetValueType;
             goiHoTroNgayJsons[3].currentLevelGift.text= ($"MốC giá\r\n{num2}");
-            goiHoTroNgayJsons[0].numTypeItem.sprite = VarriableUI.Instance.IG_Bet.sprite;
+            goiHoTroNgayJsons[0].numTypeItem.sprite = IG_Bet.sprite;
         
         
         
@@ -119,7 +121,7 @@ public class TabNapDeTu : PopupBase
     {
         IEnumerator IE_Show()
         {
-            while (!UserData.Instance.IsCompleteFirstDay)
+            while (!GameManager.Instance.IsCompleteFirstDay)
             {
                 yield return new WaitForSeconds(1f);
             }
@@ -139,7 +141,7 @@ public class TabNapDeTu : PopupBase
     public void UpdateGoiHoTro(DataResponsePB.VipDataPB vipData)
     {
         if (goiHoTroNgayJsons == null)
-            goiHoTroNgayJsons = new List<GoiSieuKmJson>();
+            goiHoTroNgayJsons = new List<PackBuyItem>();
 
         // Clears the list without destroying the instantiated packs, so their objects remain under
         // ContenPack.
@@ -156,10 +158,10 @@ public class TabNapDeTu : PopupBase
             return;
         }
 
-        var num = UserData.Instance.TimeGiftTuan.Values.ToList();
+        var num = GameManager.Instance.TimeGiftTuan.Values.ToList();
         long tong = 0;
         if (num.Count > 0)
-            tong = num[0] - UserCtrl.Instance.GetServerTime();
+            tong = num[0] - Utilities.getTimeNow(2);
 
         var nap = currentGiftJson.Count - 1;
         txtTime = currentGiftJson[nap].LbCountTime;
@@ -180,16 +182,16 @@ public class TabNapDeTu : PopupBase
         }
 
        
-        currentGiftJson[1].numTypeItem.sprite = VarriableUI.Instance.SpriteIconItem(10);
+        currentGiftJson[1].numTypeItem.sprite = ResourceManager.IconItem("10");
 
 
 
         currentGiftJson[3].currentLevelGift.text = $"Mốc {vipData.NextTargetValue}\r\n{vipData.dataGet}";
 
 
-        currentGiftJson[1].LbTitleCoin.text = ("Tối thiểu\r\n" + UserCtrl.Instance.NumZeroToK(goiHoTroNgayJsons[0].num) + "K");
+        currentGiftJson[1].LbTitleCoin.text = ("Tối thiểu\r\n" + Utils.NumZeroToK(goiHoTroNgayJsons[0].num) + "K");
         currentGiftJson[1].textTemHang.text = goiHoTroNgayJsons[0].LbContenIn4Hang.text;
-        currentGiftJson[2].numTypeItem.sprite = VarriableUI.Instance.SpriteIconItem(4);
+        currentGiftJson[2].numTypeItem.sprite = ResourceManager.IconItem("4");
         packBuyItems.Add(currentGiftJson[1]);
         packBuyItems.Add(goiHoTroNgayJsons[0]);
         packBuyItems.Add(currentGiftJson[3]);
@@ -201,7 +203,7 @@ public class TabNapDeTu : PopupBase
         // range.
         goiHoTroNgayJsons[0].num = (int)vipData.TargetValue;
         goiHoTroNgayJsons[0].price = 200000;
-        int num2 = Convert.ToInt32(UserCtrl.Instance.DocSoTien(""+vipData.NextTargetValue));
+        int num2 = Convert.ToInt32(Utilities.GetLong(""+vipData.NextTargetValue));
         currentGiftJson[1].numItem =num2 - goiHoTroNgayJsons[0].num;
         currentGiftJson[1].item = 10;
         currentGiftJson[1].buttonValue =(long) vipData.NextTargetValue;
@@ -215,6 +217,6 @@ public class TabNapDeTu : PopupBase
         currentGiftJson[2].SetupUIGif();
         currentGiftJson[3].valueType =(int) vipData.TargetValueType;
         currentGiftJson[3].currentLevelGift.text= ($"MốC giá\r\n{num2}");
-        goiHoTroNgayJsons[0].numTypeItem.sprite = VarriableUI.Instance.IG_Bet.sprite;
+        goiHoTroNgayJsons[0].numTypeItem.sprite = IG_Bet.sprite;
     }
 }

@@ -25,4 +25,12 @@ public static partial class Utils
     {
         return n.ToString("#,0", CultureInfo.InvariantCulture).Replace(',', '.');
     }
+
+    /// <summary>
+    /// The amount in thousands, for labels that add the "K" themselves: 200000 gives "200".
+    /// </summary>
+    public static string NumZeroToK(long n)
+    {
+        return (n / 1000).ToString(CultureInfo.InvariantCulture);
+    }
 }
