@@ -285,10 +285,10 @@ public class EquipData
 
 	public bool expired;
 
-	/// <summary>Stack size of a stackable piece (MyInventory sums it for BuaCuong and bag stacks).</summary>
+	/// <summary>Stack size of a stackable piece (MyInventory sums it for BuaCuong and bag stacks); EquipPB carries none, so nothing fills it yet.</summary>
 	public long Amount;
 
-	/// <summary>Each bag piece flagged so costs one slot of the bag limit (MyInventory.IsFullSlotLeft).</summary>
+	/// <summary>Each bag piece flagged so costs one slot of the bag limit (MyInventory.IsFullSlotLeft); nothing fills it yet.</summary>
 	public bool termination;
 
 	public int PropertiesClass;
@@ -322,20 +322,8 @@ public class EquipData
 	public bool IsBstPower;
 
 	/// <summary>
-	/// Stack size MyInventory adds up for stacking items; this game's EquipPB carries none, so
-	/// nothing fills it yet.
-	/// </summary>
-	public long Amount;
-
-	/// <summary>
 	/// The item's own icon, which ItemSlotUI shows before the Data.VatPham fallback; nothing
 	/// fills it yet.
 	/// </summary>
 	public Sprite Icon;
-
-	/// <summary>
-	/// Set on a bag item that takes no bag slot (MyInventory.IsFullSlotLeft counts one slot less
-	/// for it); nothing fills it yet.
-	/// </summary>
-	public bool termination;
 }

@@ -21,4 +21,7 @@ public class SyvazaTuuItem_Json
     public List<giftJson> gift;
 
     public bool isColected;
+
+    /// <summary>The entry's count that ItemSyvazaTuu shows (as "fill/fill" and as the amount of its first reward slot).</summary>
+    public int fill;
 }
