@@ -23,6 +23,12 @@ public class EnemyProperties
     public bool active;
     public int TypeMove;
 
+    /// <summary>The enemy's type id (IdType) as text, as EnemyVisual reads it.</summary>
+    public string GetEnemyIdType() => IdType.ToString();
+
+    /// <summary>The enemy's definition id (IdType) as text; EnemyVisual names its object by it.</summary>
+    public string GetDefId() => IdType.ToString();
+
     public EnemyProperties(EnemyDataPB pb, EnemyInfoPB info,List<Vector2> posMove, float ratioStep)
     {
         IdType = pb.enemyId;

@@ -14,6 +14,41 @@ public partial class EnemyVisual
     public Action<EnemyVisual> OnCompleted;
     public Action<EnemyVisual> VisualCompleted;
 
+    /// <summary>Whether Init shows this enemy's minimap mark (nothing sets it yet, so the mark stays hidden).</summary>
+    public bool MarkInMiniMap;
+
+    /// <summary>The enemy's touch area; Dispose lets go of it.</summary>
+    public Collider2D touchZone;
+
+    /// <summary>Whether the visual wears a newly activated skin (reset by Dispose and ChangeType).</summary>
+    public bool IsActiveSkinNew;
+
+    /// <summary>The skill timeline the last animation started; OffFxAtk destroys it.</summary>
+    private Timeline timeline;
+
+    /// <summary>The selection arrow starts hidden until the enemy is targeted.</summary>
+    private void TargetVisualInit()
+    {
+        if (_selectArrow != null)
+            _selectArrow.gameObject.SetActive(false);
+    }
+
+    /// <summary>The front FX (the new skin's burst) shows only while a new skin is active.</summary>
+    private void EnableBurstNewSkin()
+    {
+        if (_spineFxFront != null)
+            _spineFxFront.gameObject.SetActive(IsActiveSkinNew);
+    }
+
+    /// <summary>
+    /// Hands a skill clip's Spine event to the skill timeline, as ChangeType's handler does; called
+    /// without one when the clip was cut off, so the timeline still gets its trigger.
+    /// </summary>
+    private void OnSkillEventTrigger(TrackEntry entry = null, Spine.Event e = null)
+    {
+        HandleTimeline.Instance.runEventAnim(this, e);
+    }
+
     /// <summary>Where the skeleton hangs; EnemyHandle.GetTransformVisual returns it.</summary>
     public Transform GetCharacterContainer => _spineParent;
 

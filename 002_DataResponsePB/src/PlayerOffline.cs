@@ -47,10 +47,16 @@ public class PlayerOffline : MonoBehaviour
 				UpdateAnim(AnimState.idle);
 			}
 		}
+		else
+		{
+			_timeAtk -= Time.deltaTime;
+		}
 	}
 
 	public void Input(Vector3 joyStickDirectorInt)
 	{
+		// JoystickOffline sends the stick's vertical as z; the scene (Physics2D) moves in x and y.
+		_move = new Vector3(joyStickDirectorInt.x, joyStickDirectorInt.z, 0f);
 	}
 
 	private void UpdateAnim(AnimState state, bool loop = true)
@@ -74,5 +80,8 @@ public class PlayerOffline : MonoBehaviour
 
 	public void Atk()
 	{
+		// GameManagerOffline resolves the hits; the player plays atk once and holds still for its length.
+		UpdateAnim(AnimState.atk, loop: false);
+		_timeAtk = _spine.skeleton.Data.FindAnimation(AnimState.atk.ToString()).Duration;
 	}
 }

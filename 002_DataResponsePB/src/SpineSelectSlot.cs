@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.UI;
 using Random = UnityEngine.Random;
 /// <summary>
 /// Moves a highlight across reward slots two at a time, then rests on a target slot and runs a
@@ -25,6 +26,60 @@ public class SpineSelectSlot : MonoBehaviour
 
     private Coroutine coroutine;
     private UnityAction ActionWhenDone;
+
+    // Icons on the wheel's two roll buttons (VongQuay sets both to the roll ticket's icon).
+    [SerializeField]
+    private Image buttonIcon1;
+    [SerializeField]
+    private Image buttonIcon2;
+
+    /// <summary>
+    /// Stops a running roll and puts the highlight back on the first slot.
+    /// </summary>
+    public void Setup()
+    {
+        if (coroutine != null)
+            StopCoroutine(coroutine);
+        coroutine = null;
+        currentSelectCount = 0;
+        selectEfx.transform.SetParent(ListSlot[currentSelectCount]);
+        selectEfx.localPosition = new Vector2(0, 0);
+    }
+
+    public void SetButtonIcon1(string iconName)
+    {
+        buttonIcon1.sprite = LoadPrefab.Instance.Load<Sprite>(iconName);
+    }
+
+    public void SetButtonIcon2(string iconName)
+    {
+        buttonIcon2.sprite = LoadPrefab.Instance.Load<Sprite>(iconName);
+    }
+
+    /// <summary>
+    /// Runs the highlight one slot per step through rangeSlotRun slots and on to the target slot,
+    /// the steps sharing maxDuration, and leaves it resting on the target.
+    /// </summary>
+    public void HandleAnimationRoll(int targetSlotIndex, float maxDuration)
+    {
+        if (coroutine != null)
+            StopCoroutine(coroutine);
+        coroutine = StartCoroutine(HandleAnimationRoll_IEM(targetSlotIndex, maxDuration));
+    }
+
+    private IEnumerator HandleAnimationRoll_IEM(int targetSlotIndex, float maxDuration)
+    {
+        targetSelectCount = targetSlotIndex;
+        int steps = rangeSlotRun + (targetSelectCount - (currentSelectCount + rangeSlotRun) % ListSlot.Count + ListSlot.Count) % ListSlot.Count;
+        for (int i = 0; i < steps; i++)
+        {
+            yield return new WaitForSeconds(maxDuration / steps);
+            currentSelectCount = GetNextCount(1);
+            selectEfx.transform.SetParent(ListSlot[currentSelectCount]);
+            selectEfx.localPosition = new Vector2(0, 0);
+        }
+        coroutine = null;
+    }
 
     private void OnEnable()
     {
