@@ -287,8 +287,6 @@ namespace Spine.Unity
         private Spine.AnimationState _state;
         public bool loop;
         public float timeScale = 1f;
-        // The game's skeletons carry a physics object of their own (EnemyVisual destroys it on death).
-        public UnityEngine.Component physic;
 
         public Spine.AnimationState state { get { if (_state == null) Initialize(false); return _state; } }
         public Spine.AnimationState AnimationState => state;
