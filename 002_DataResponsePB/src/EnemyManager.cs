@@ -286,6 +286,12 @@ public class EnemyManager : List<Enemy>
         }
         return result;
     }
+    /// <summary>The target-board data of the live enemy with this id (default if none).</summary>
+    public TargetUIInfo GetForTarget(int idInMap)
+    {
+        Enemy enemy = GetEnemyByIdInMap(idInMap);
+        return enemy != null && enemy.OnClickTarget != null ? enemy.OnClickTarget._targetUIInfo : default;
+    }
     public void AddEnemyInfoPb(List<EnemyInfoPB> infoEnemysListEnemies)
     {
         // Rebuilds the table from scratch. For duplicate IdMonster values the first entry wins,

@@ -316,7 +316,7 @@ public class OnClickManager
 			{
 				if (typeTarget != TypeTarget.None)
 				{
-					if(_enemyManager.EnemyMonsterNonBoss[i]._infoTargetUI.TypeTarget != typeTarget)
+					if(_enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo.TypeTarget != typeTarget)
 						continue;
 				}
 				else
@@ -328,7 +328,7 @@ public class OnClickManager
 							&& _enemyManager.EnemyMonsterNonBoss[i]._infoTargetUI._monsterChannel.TypeMonster != TypeMonsterGopPT.Bom
 							&& _enemyManager.EnemyMonsterNonBoss[i]._infoTargetUI._monsterChannel.TypeMonster != TypeMonsterGopPT.Summon)
 						{
-							if (_enemyManager.EnemyMonsterNonBoss[i]._infoTargetUI.TypeTarget == TypeTarget.Balloon || _enemyManager.EnemyMonsterNonBoss[i]._infoTargetUI.TypeTarget == TypeTarget.RankBalloon)
+							if (_enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo.TypeTarget == TypeTarget.Balloon || _enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo.TypeTarget == TypeTarget.RankBalloon)
 								continue;
 						}
 					}
@@ -339,8 +339,8 @@ public class OnClickManager
 					}
 				}
 
-				pos.x = _enemyManager.EnemyMonsterNonBoss[i]._infoTargetUI.PositionCurrentX;
-				pos.y = _enemyManager.EnemyMonsterNonBoss[i]._infoTargetUI.PositionCurrentY;
+				pos.x = _enemyManager.EnemyMonsterNonBoss[i].transform.position.x;
+				pos.y = _enemyManager.EnemyMonsterNonBoss[i].transform.position.y;
 
 				// Both points are Vector2 and are widened to Vector3 with z = 0, so this is a
 				// plain 2D distance.
@@ -360,8 +360,8 @@ public class OnClickManager
 		OnClickTarget enemyNearResult = null;
 		for (int i = 0; i < _listCheckAround.Count; i++)
 		{
-			pos.x = _listCheckAround[i]._infoTargetUI.PositionCurrentX;
-			pos.y = _listCheckAround[i]._infoTargetUI.PositionCurrentY;
+			pos.x = _listCheckAround[i].transform.position.x;
+			pos.y = _listCheckAround[i].transform.position.y;
 
 			float calc = Vector3.Distance(posMyPlayer, pos);
 			if (calc < minCalc)
@@ -393,7 +393,7 @@ public class OnClickManager
 
 			// OnClick has already run on the PvE pick before this boss check, even if a player
 			// target is chosen later.
-			if (_ueThoManager.CheckUeThoIsBoss(onClickTargetPve.TargetId) == true)
+			if (_parent.CheckTypeTargetIsBoss(onClickTargetPve.TargetId) == true)
 			{
 				OnClickSelectTarget(onClickTargetPve._targetUIInfo, onClickTargetPve.TargetId);
 				return;
@@ -731,7 +731,7 @@ public class OnClickManager
 						calcPlayerDieMin = PB.maxMapX * 3;
 						for (int i = 0; i < _listCheckAround.Count; i++)
 						{
-							if (_listCheckAround[i]._infoTargetUI.TypeTarget == TypeTarget.Player)
+							if (_listCheckAround[i]._targetUIInfo.TypeTarget == TypeTarget.Player)
 							{
 								PlayerChannel playerChannelTemp = _listCheckAround[i]._playerChannel;
 								if (playerChannelTemp._packetSharedPlayer.IdPlayer != _parent.GetPlayerMyChannelDefault().IdInMap)
@@ -821,7 +821,7 @@ public class OnClickManager
 		{
 			// A player result is not accepted here, so the query is repeated for a non-player
 			// target.
-			if (onclickTargetPve._onClickTarget.GetTypeTarget() == TypeTarget.Player)
+			if (onclickTargetPve.TypeClickTarget == TypeTarget.Player)
 			{
 				onclickTargetPve = _parent.GetBestClickTargetPve(_parent.GetPosPlayerMyOwner(), null, false, TypeTarget.None);
 			}

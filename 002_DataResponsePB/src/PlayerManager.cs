@@ -172,6 +172,34 @@ public class PlayerManager : List<Player>
 		return _myPlayer;
 	}
 
+	/// <summary>The own player (same as GetMyPlayer).</summary>
+	public MyPlayer PlayerMyOwner => _myPlayer;
+
+	/// <summary>Click targets of the players this manager holds (the players seen in the map).</summary>
+	public List<OnClickTarget> PlayerInMapMonitor => GetPlayersInMap();
+
+	public List<OnClickTarget> GetPlayersInMap()
+	{
+		List<OnClickTarget> list = new List<OnClickTarget>();
+		foreach (Player player in this)
+		{
+			if (player.GetOnClickTarget() != null)
+				list.Add(player.GetOnClickTarget());
+		}
+		return list;
+	}
+
+	public OnClickTarget GetPlayerMonitorWithId(long playerId)
+	{
+		return GetPlayerById(playerId)?.GetOnClickTarget();
+	}
+
+	/// <summary>Whether the player's flag lets it fight other players.</summary>
+	public bool CheckTeamPkAcceptable(Player player)
+	{
+		return player != null && CoTheTanCongPlayerKhac(player.GetIdFlag());
+	}
+
 	public void FlipVisual(long playerId, bool left) { }
 
 	public void FlipMyVisual(bool left) { }

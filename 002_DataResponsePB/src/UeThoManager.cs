@@ -52,6 +52,12 @@ public class UeThoManager : List<UeTho>
 		return null;
 	}
 
+	/// <summary>The click target of the companion with this id, or null.</summary>
+	public OnClickTarget GetUeThoWithIdInMap(int id)
+	{
+		return GetUeThoById(id)?.Character?.GetComponentInChildren<OnClickTarget>();
+	}
+
 	public bool CheckExistsById(long id)
 	{
 		return false;

@@ -126,6 +126,8 @@ public partial class UiManager : MonoBehaviour
     BattleUiPopup popupBattleUI;
     public UiHanhTrang uiHanhTrang;
     public PanelInfoCharacter panelInfoCharacter;
+    /// <summary>The target board that OnClickManager fills.</summary>
+    public PlayerTargetInfoUI PlayerTargetInfoUI;
     public PanelBtnFunction panelBtnFunction;
     public PanelNhiemVuVaToDoi nhiemVuVaToDoi;
     public PanelPbBoss panelPbBoss;
@@ -300,5 +302,11 @@ public partial class UiManager : MonoBehaviour
         }
         string result = string.Join("\n", lines);
         return lineLength * maxLines < text.Length ? result + "..." : result;
+    }
+
+    /// <summary>Hides the target board (OnClickManager, when the target is cleared).</summary>
+    public void OffTargetInfo()
+    {
+        PlayerTargetInfoUI?.Hide();
     }
 }
