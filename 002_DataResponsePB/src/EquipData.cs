@@ -320,4 +320,18 @@ public class EquipData
 	/// the accessories.
 	/// </summary>
 	public bool IsBstPower;
+
+	/// <summary>
+	/// The piece's basic skill; MyInventory counts worn pieces by its Name (nothing fills it yet).
+	/// </summary>
+	public EquipBasicSkill BasicSkill = new EquipBasicSkill();
+
+	/// <summary>The piece's icon (nothing fills it yet; MyInventory falls back to the item's icon).</summary>
+	public Sprite Icon;
+}
+
+/// <summary>The basic skill of a piece of equipment, known by its name.</summary>
+public class EquipBasicSkill
+{
+	public string Name;
 }

@@ -129,4 +129,16 @@ public static class Utilities
 			obj.localRotation = UnityEngine.Quaternion.Euler(0f, 0f, 0f);
 		}
 	}
+
+	/// <summary>
+	/// Adds every pair of items to dict with Dictionary.Add, so a key already present throws
+	/// (MyInventory puts a regrouped bag back with it).
+	/// </summary>
+	public static void AddRange<TKey, TValue>(this System.Collections.Generic.Dictionary<TKey, TValue> dict, System.Collections.Generic.IDictionary<TKey, TValue> items)
+	{
+		foreach (System.Collections.Generic.KeyValuePair<TKey, TValue> item in items)
+		{
+			dict.Add(item.Key, item.Value);
+		}
+	}
 }
