@@ -32,4 +32,14 @@ public class MovementStats
     public float HorizontalDetectionRayLength;
     public float VerticalDetectionRayLength;
     public float CheckDistancePos;
+
+    /// <summary>Scales gravity and fall acceleration of every player; 1 leaves them as set.</summary>
+    public static float aspectGravity = 1f;
+
+    /// <summary>
+    /// The stats a combo starts from, which PlayerHandler goes back to when the player loses
+    /// control (set by whoever gives the player combo stats); these same stats when none are set.
+    /// </summary>
+    public MovementStats InitCombo { get => _initCombo ?? this; set => _initCombo = value; }
+    [NonSerialized] private MovementStats _initCombo;
 }

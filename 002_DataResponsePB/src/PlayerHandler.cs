@@ -1658,6 +1658,78 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
 
     public void SetAutoFarm(bool set) => _onAutoFarm = set;
 
+    /// <summary>Shapeshifted (BienHinh, or fused) until HoiPhuc.</summary>
+    private bool isBienHinh;
+
+    /// <summary>Where bullets start while shapeshifted; the player's position when not set.</summary>
+    [SerializeField] private Transform _posBullet;
+    private Vector2 PosBullet => _posBullet != null ? (Vector2)_posBullet.position : (Vector2)transform.position;
+
+    /// <summary>The materials the player had before it turned invisible (TangHinh).</summary>
+    private List<Material> _materialOrigin;
+
+    private void BienHinh(long idSkin)
+    {
+        isBienHinh = true;
+        _parent?.SetSkin((int)idSkin);
+    }
+
+    /// <summary>Back to the player's own skin.</summary>
+    private void HoiPhuc()
+    {
+        isBienHinh = false;
+        _parent?.SetSkin((int)_parent.GetProperties().SkinID);
+    }
+
+    /// <summary>Rooted: the player loses control until UnActiveTroi.</summary>
+    private void ActiveTroi() => TakeAwayControl();
+
+    private void UnActiveTroi() => ReturnControl();
+
+    /// <summary>Fusion is a kind of shapeshift (IEffect_Fusion : IEffect_Shapeshifting).</summary>
+    private void ActiveHopThe()
+    {
+        isBienHinh = true;
+        _parent?.IEffect_Fusion_ActiveEffect((int)_parent.GetProperties().TypeHopThe);
+    }
+
+    private void UnActiveHopThe() => HoiPhuc();
+
+    /// <summary>Invisible: the renderers take the outline materials in place of origin.</summary>
+    private void ActiveTangHinh(List<Material> origin, List<Material> outline)
+    {
+        _materialOrigin = origin;
+        SetMaterials(outline);
+    }
+
+    private void UnActiveTangHinh(List<Material> origin)
+    {
+        SetMaterials(origin ?? _materialOrigin);
+    }
+
+    /// <summary>The renderers' current materials (one each) and the player's character type.</summary>
+    private List<Material> GetMaterialOrigin(out TypeCharacter currentType)
+    {
+        currentType = _parent != null ? _parent.GetProperties().TypeCharacter : default;
+        List<Material> list = new List<Material>();
+        foreach (Renderer item in GetComponentsInChildren<Renderer>(true))
+        {
+            list.Add(item.sharedMaterial);
+        }
+        return list;
+    }
+
+    private void SetMaterials(List<Material> materials)
+    {
+        if (materials == null)
+            return;
+        Renderer[] renderers = GetComponentsInChildren<Renderer>(true);
+        for (int i = 0; i < renderers.Length && i < materials.Count; i++)
+        {
+            renderers[i].sharedMaterial = materials[i];
+        }
+    }
+
     public bool IEffect_Shapeshifting_IsActive()
     {
         return this.isBienHinh;
