@@ -326,4 +326,15 @@ public class EquipData
 	/// fills it yet.
 	/// </summary>
 	public Sprite Icon;
+
+	/// <summary>
+	/// The piece's basic skill; MyInventory counts worn pieces by its Name (nothing fills it yet).
+	/// </summary>
+	public EquipBasicSkill BasicSkill = new EquipBasicSkill();
+}
+
+/// <summary>The basic skill of a piece of equipment, known by its name.</summary>
+public class EquipBasicSkill
+{
+	public string Name;
 }
