@@ -45,6 +45,12 @@ public class ItemIconNhanThuatDeTuUI : MonoBehaviour
 
 	private int index;
 
+	// The tree node this icon marks as reached (set by UeThoNhanThuat.SetupDataNhanThuat).
+	public bool isSelect;
+
+	// Shown on every icon but the selected one.
+	public GameObject tabChuyenTong;
+
 	private void Awake()
 	{
 	}

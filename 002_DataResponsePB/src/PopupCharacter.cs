@@ -35,6 +35,10 @@ public class PopupCharacter : PopupBase
 
     [SerializeField] private Transform tabHolder;
 
+    // Root of the tab buttons and the bottom portrait (children "Button_tabNhanVat",
+    // "BgTabHeroDark/UI_BottomPortrait_Item") that UeThoPopup hides when it borrows the UeTho tab.
+    [SerializeField] public GameObject tabParent1;
+
     
     [SerializeField] private TMP_Text _txtSucManh;
 
@@ -229,7 +233,8 @@ public class PopupCharacter : PopupBase
 
     public TabUeTho GetTabUeTho()
     {
-        return null;
+        if (tabUeTho == null) tabUeTho = GetComponentInChildren<TabUeTho>(true);
+        return tabUeTho;
     }
 
     public TabNhiemVu GetTabNhiemVu()

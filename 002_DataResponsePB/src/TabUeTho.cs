@@ -171,6 +171,15 @@ public class TabUeTho : PopupBase
         base.Show();
     }
 
+    /// <summary>
+    /// Redraws the tab for the disciple picked in Init (bag slots and header info), as UeThoPopup
+    /// asks each time it shows this tab.
+    /// </summary>
+    public void LoadData()
+    {
+        this.CallDataForTab(this.currentDetuData);
+    }
+
     public UiHanhTrang GetUiHanhTrang()
     {
         return this.uiHanhTrang;

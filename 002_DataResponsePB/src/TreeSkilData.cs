@@ -16,4 +16,36 @@ public class TreeSkilData
 	public List<SkillProperties> skillProperties;
 
 	public List<SkillProperties> skillPropertiesBiThuat;
+
+	// Node state of the skill tree read by UeThoNhanThuat.SetupDataNhanThuat; nothing in this
+	// client fills them yet.
+	public int maxNode;
+
+	public int currentNode;
+
+	public List<int> currentStart;
+
+	public TreeNodeInfo nodeInfo1;
+
+	public TreeNodeInfo nodeInfo2;
+
+	public TreeNodeInfo nodeInfo3;
+
+	public TreeNodeInfo nodeInfo4;
+}
+
+/// <summary>
+/// One node of a skill tree; IsCheck tells whether the node has been reached.
+/// </summary>
+public class TreeNodeInfo
+{
+	public IdNodeIsCheck IsCheck;
+}
+
+/// <summary>
+/// Only the value the callers test is named; the default (0) is a node not yet checked.
+/// </summary>
+public enum IdNodeIsCheck
+{
+	IsCheckTrue = 1
 }

@@ -198,12 +198,12 @@ public partial class UiManager : MonoBehaviour
     #region Main_Ui
 
     /// <summary>
-    /// Like the other popup getters in this region, this returns null, so every caller must check
-    /// for null before use.
+    /// The character popup under this manager, inactive ones included; null when it has not been
+    /// created yet.
     /// </summary>
     public PopupCharacter GetPopUpCharacter()
     {
-        return null;
+        return gameObject.GetComponentInChildren<PopupCharacter>(true);
     }
 
     TabTinhNang GetTabTinhNang()
