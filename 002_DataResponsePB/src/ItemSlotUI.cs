@@ -13,8 +13,11 @@ public class ItemSlotUI : MonoBehaviour
     [SerializeField] private Image BigIconItem;
     [SerializeField] private TMP_Text Number;
     [SerializeField] private SkeletonGraphic bgSpine;
-    [SerializeField] private Button thisBtn;
+    [SerializeField] public Button thisBtn;
     [SerializeField] private ItemState itemState;
+    // The gear kind an equip slot stands for (set in the inspector; TabUeTho picks the disciple's
+    // gear by it).
+    [SerializeField] public ProtoBuf.ItemType _itemType;
     [SerializeField] private GameObject _bgItemNew;
     [SerializeField] private GameObject _collected;
 

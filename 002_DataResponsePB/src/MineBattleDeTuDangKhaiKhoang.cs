@@ -46,6 +46,16 @@ public class DeTuData
     public int state;
     public long idSkinDTUse;
     public long numberTheTay;
+    // Read by the UeTho screens (TabUeTho, UeThoThongTin); DeTuPB carries none of them, so nothing
+    // fills them yet.
+    public int EvoStage;
+    public Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Items;
+    public long healHpBonusPerBoss;
+    public long healMpBonusPerBoss;
+    public long healHpBoss;
+    public long healMpBoss;
+    public Dictionary<int, long> dicResPhys;
+    public Dictionary<int, int> LordAchieveBonus;
 
     /// <summary>
     /// These four always read 0 and drop writes, so a Data_UeThoProperties built from this object

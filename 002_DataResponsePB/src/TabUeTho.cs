@@ -543,7 +543,8 @@ public class TabUeTho : PopupBase
 
     /// <summary>
     /// Indexes outside the list, including the -1 from GetEquipSlotIndex, are ignored. The slot is
-    /// always initialised, but its button is shown only for a non-null item with a non-zero InfoId.
+    /// always initialised, but its button is shown only for an item with item info and a non-zero
+    /// InfoId.
     /// </summary>
     private void InitEquipSlot(int slotIndex, Struct_InfoItemSlot item)
     {
@@ -552,9 +553,9 @@ public class TabUeTho : PopupBase
             return;
         }
         ItemSlotUI itemSlotUI = this.ListEquipSlot[slotIndex];
-        bool active = item != null && item.IdInfo != 0L;
+        bool active = item.ItemInfo != null && item.IdInfo != 0L;
         itemSlotUI.Init(item);
-        itemSlotUI._btnSlot.gameObject.SetActive(active);
+        itemSlotUI.thisBtn.gameObject.SetActive(active);
     }
 
     public Sprite IconEquipTinhAnhUeTho(int id)
