@@ -317,7 +317,7 @@ public class TabUeTho : PopupBase
             GameContext.Ins.SceneService.CurrentScene.Leave();
             UiManager.GoTo(global::UiType.PopupSelectDeTu);
         }
-        this.uiManager.ShowMainUi();
+        this.uiManager.OpenMainGame();
     }
 
     private void OnclickThuHoi()
