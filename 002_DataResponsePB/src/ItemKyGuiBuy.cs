@@ -94,7 +94,7 @@ public class ItemKyGuiBuy : MonoBehaviour
             itemSlot.InfoSlot = (data.playerValueablePB);
             itemSlot.itemState = ItemState.KY_GUI;
             itemSlot.price = data.Price;
-            this.itemSlotUI.SetupData(itemSlot);
+            this.itemSlotUI.Init(itemSlot);
             this.itemSlotUI.gameObject.SetActive(true);
             // The display name is the quality label followed by the item's base name, coloured by
             // that quality's colour code.

@@ -32,7 +32,7 @@ public class KyGuiSaleItem : MonoBehaviour
         // listing.
         itemSlotUI.OnClickSlot += _ =>
         {
-            var item = this.itemSlotUI.itemSlot.InfoSlot;
+            var item = this.itemSlotUI._struct_InfoItemSlot.InfoSlot;
             ItemKyGui.Instance.Init();
             ItemKyGui.Instance.OnShow(item);
             ItemKyGui.Instance.SelectPerson(SelectPerson.Sale);
