@@ -1620,6 +1620,8 @@ public struct Struct_InfoItemSlot
     public long Value;
     public int Enchant;
     public Enum_ItemEquipQuality Quality;
+    // Asking price of a consignment listing shown in the slot (set by ItemKyGuiBuy).
+    public long price;
 
     /// <summary>
     /// Material slots have no EquipData and report id 0. Several material slots can therefore share
