@@ -865,6 +865,20 @@ public class DeTuData
         }
         return 0;
     }
+
+    /// <summary>
+    /// Item id (ItemInfo id) of the disciple's item of this kind kept under state in Items; 0 when
+    /// there is none.
+    /// </summary>
+    public int GetItemDetu(ItemState state, ProtoBuf.ItemType type)
+    {
+        if (Items == null || !Items.TryGetValue(state, out var slots)) return 0;
+        foreach (var slot in slots.Values)
+        {
+            if (slot.ItemInfo != null && slot.Type == type) return (int)slot.IdInfo;
+        }
+        return 0;
+    }
 }
 
 /// <summary>
