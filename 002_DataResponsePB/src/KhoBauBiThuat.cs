@@ -30,6 +30,9 @@ public class KhoBauBiThuat : PopupBase
     [SerializeField] private RectTransform contenGif;
     [SerializeField] private Button buttonLeft;
     [SerializeField] private Button buttonRight;
+    // Icon and count label of the support item beside the rolls (names.tsv: VarriableUI.IG_SLVp).
+    [SerializeField] private Image IG_SLVp;
+    [SerializeField] private TextMeshProUGUI TxtValueSLVp;
     public override void Close()
     {
         // Copies the display counts back into UserData on close; Dispose repeats this so the
@@ -273,7 +276,7 @@ public class KhoBauBiThuat : PopupBase
     public void UpdateValueItem(long id)
     {
         UserData.Instance.item_SLVp = id;
-        VarriableUI.Instance.IG_SLVp.sprite =
+        IG_SLVp.sprite =
             VarriableUI.Instance.GetItemImage(GameModel.TEM_HO_TRO_NGAY_VIP);
 
         string value = GetValueItem(UserData.Instance.item_SLVp);
@@ -312,7 +315,7 @@ public class KhoBauBiThuat : PopupBase
         GameData.Instance.Item_Veu10 = 10;
         txtValueRoll_10.text = $"x{GameData.Instance.Item_Veu10}";
         UserData.Instance.item_SLVp = GameData.Instance.Item_SLVp;
-        VarriableUI.Instance.IG_SLVp.sprite =
+        IG_SLVp.sprite =
             VarriableUI.Instance.GetItemImage(GameModel.TEM_HO_TRO_NGAY_VIP);
         TxtValueSLVp.text = UserCtrl.Instance.ConvertVND(GameData.Instance.Item_SLVp);
         btnRoll_1.enabled = true;
