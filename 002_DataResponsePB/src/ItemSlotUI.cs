@@ -17,8 +17,11 @@ public class ItemSlotUI : MonoBehaviour
     /// </summary>
     public TMP_Text itemValueContext => Number;
     [SerializeField] private SkeletonGraphic bgSpine;
-    [SerializeField] private Button thisBtn;
+    [SerializeField] public Button thisBtn;
     [SerializeField] private ItemState itemState;
+    // The gear kind an equip slot stands for (set in the inspector; TabUeTho picks the disciple's
+    // gear by it).
+    [SerializeField] public ProtoBuf.ItemType _itemType;
     [SerializeField] private GameObject _bgItemNew;
     [SerializeField] private GameObject _collected;
     /// <summary>

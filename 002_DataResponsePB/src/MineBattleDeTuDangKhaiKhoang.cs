@@ -46,6 +46,16 @@ public class DeTuData
     public int state;
     public long idSkinDTUse;
     public long numberTheTay;
+    // Read by the UeTho screens (TabUeTho, UeThoThongTin); DeTuPB carries none of them, so nothing
+    // fills them yet.
+    public int EvoStage;
+    public Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Items;
+    public long healHpBonusPerBoss;
+    public long healMpBonusPerBoss;
+    public long healHpBoss;
+    public long healMpBoss;
+    public Dictionary<int, long> dicResPhys;
+    public Dictionary<int, int> LordAchieveBonus;
 
     /// <summary>
     /// These four always read 0 and drop writes, so a Data_UeThoProperties built from this object
@@ -852,6 +862,20 @@ public class DeTuData
         if (listChiSo.ContainsKey((int)type))
         {
             return listChiSo[(int)type];
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Item id (ItemInfo id) of the disciple's item of this kind kept under state in Items; 0 when
+    /// there is none.
+    /// </summary>
+    public int GetItemDetu(ItemState state, ProtoBuf.ItemType type)
+    {
+        if (Items == null || !Items.TryGetValue(state, out var slots)) return 0;
+        foreach (var slot in slots.Values)
+        {
+            if (slot.ItemInfo != null && slot.Type == type) return (int)slot.IdInfo;
         }
         return 0;
     }

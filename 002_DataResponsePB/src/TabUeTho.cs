@@ -171,6 +171,15 @@ public class TabUeTho : PopupBase
         base.Show();
     }
 
+    /// <summary>
+    /// Redraws the tab for the disciple picked in Init (bag slots and header info), as UeThoPopup
+    /// asks each time it shows this tab.
+    /// </summary>
+    public void LoadData()
+    {
+        this.CallDataForTab(this.currentDetuData);
+    }
+
     public UiHanhTrang GetUiHanhTrang()
     {
         return this.uiHanhTrang;
@@ -308,7 +317,7 @@ public class TabUeTho : PopupBase
             GameContext.Ins.SceneService.CurrentScene.Leave();
             UiManager.GoTo(global::UiType.PopupSelectDeTu);
         }
-        this.uiManager.ShowMainUi();
+        this.uiManager.OpenMainGame();
     }
 
     private void OnclickThuHoi()
@@ -534,7 +543,8 @@ public class TabUeTho : PopupBase
 
     /// <summary>
     /// Indexes outside the list, including the -1 from GetEquipSlotIndex, are ignored. The slot is
-    /// always initialised, but its button is shown only for a non-null item with a non-zero InfoId.
+    /// always initialised, but its button is shown only for an item with item info and a non-zero
+    /// InfoId.
     /// </summary>
     private void InitEquipSlot(int slotIndex, Struct_InfoItemSlot item)
     {
@@ -543,9 +553,9 @@ public class TabUeTho : PopupBase
             return;
         }
         ItemSlotUI itemSlotUI = this.ListEquipSlot[slotIndex];
-        bool active = item != null && item.IdInfo != 0L;
+        bool active = item.ItemInfo != null && item.IdInfo != 0L;
         itemSlotUI.Init(item);
-        itemSlotUI._btnSlot.gameObject.SetActive(active);
+        itemSlotUI.thisBtn.gameObject.SetActive(active);
     }
 
     public Sprite IconEquipTinhAnhUeTho(int id)
