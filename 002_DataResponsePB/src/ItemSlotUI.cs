@@ -77,7 +77,11 @@ public class ItemSlotUI : MonoBehaviour
     /// </summary>
     private string fakeDesScipt = "";
 
-    public bool IsEquip => itemState == ItemState.TRANG_BI;
+    /// <summary>
+    /// TabGhepNgoc sets it to mark the picked bag slot: true puts the slot in the worn state, false
+    /// back in the bag.
+    /// </summary>
+    public bool IsEquip { get => itemState == ItemState.TRANG_BI; set => itemState = value ? ItemState.TRANG_BI : ItemState.TUI_DO; }
     /// <summary>
     /// The slot's item kind, as the bag slot data holds it; NONE (0) for an empty slot.
     /// </summary>

@@ -153,6 +153,20 @@ public class PopupCuongHoa : PopupBase
 	}
 
 	/// <summary>
+	/// After an upgrade result (TabGhepNgoc's gems, TabDotPha's breakthrough) the bag of the open
+	/// tab is reloaded, so the changed item shows its new state.
+	/// </summary>
+	public void UpdateUpgradeEquipmentNgoc()
+	{
+		ReloadItemBagByType(typeCuongHoa);
+	}
+
+	public void ItemEnhanceRoleChanged()
+	{
+		ReloadItemBagByType(typeCuongHoa);
+	}
+
+	/// <summary>
 	/// Every tab getter returns null as written, so callers must not dereference the result without
 	/// checking.
 	/// </summary>

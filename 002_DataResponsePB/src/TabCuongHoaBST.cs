@@ -201,12 +201,12 @@ public class TabCuongHoaBST : PopupBase
     }
 
     /// <summary>
-    /// HideLoading runs first, and ClearHandle empties the slots before the base class makes the
+    /// The loader is closed first, and ClearHandle empties the slots before the base class makes the
     /// tab visible.
     /// </summary>
     public override void Show()
     {
-        uiManager.HideLoading();
+        CanvasNotice.Instance.CloseLoad();
 
         ClearHandle();
 

@@ -21,6 +21,21 @@ public class TabDotPha : PopupBase
 
     private List<DotPhaJson> listDotPhaJson;
 
+    /// <summary>
+    /// The bag slots each of the tab's two slots offers to pick from (CreatItemSlot fills it); a tap
+    /// on one of them runs that slot's OnClickSlot.
+    /// </summary>
+    private readonly Dictionary<ItemSlotUI, List<ItemSlotUI>> itemSlotUIs = new Dictionary<ItemSlotUI, List<ItemSlotUI>>();
+
+    private void CreatItemSlot(ItemSlotUI slot, List<ItemSlotUI> items)
+    {
+        itemSlotUIs[slot] = items;
+        foreach (var item in items)
+        {
+            item.OnClickSlot = picked => slot.OnClickSlot?.Invoke(picked);
+        }
+    }
+
     
     [SerializeField] private TextMeshProUGUI DaThanSyvazaReq;
     [SerializeField] private TextMeshProUGUI ryoReq;
@@ -179,6 +194,9 @@ public class TabDotPha : PopupBase
         equipSlot.Init(this);
         DaThanSyvazaSlot = new ItemSlotUI();
         DaThanSyvazaSlot.Init(this);
+        itemSlotUIs.Clear();
+        itemSlotUIs[equipSlot] = new List<ItemSlotUI>();
+        itemSlotUIs[DaThanSyvazaSlot] = new List<ItemSlotUI>();
 
         if (popupCuongHoa != null)
         {
@@ -266,13 +284,13 @@ public class TabDotPha : PopupBase
 
             // Only items of level 20 or above are offered for breakthrough.
             var itemValid = itemSlots.ToList().FindAll(i => i.level >= 20);
-            equipSlot.CreatItemSlot(Constant.ITEM_TYPE_EQ, itemValid);
-            equipSlot.OnClickEvent += InputEquip;
+            CreatItemSlot(equipSlot, itemValid);
+            equipSlot.OnClickSlot += InputEquip;
         
             // Breakthrough stones are the items with protoId 1018.
             var itemDaThanThanhs = itemSlots.ToList().FindAll(x => x.protoId == 1018);
-            DaThanSyvazaSlot.CreatItemSlot(Constant.ITEM_TYPE_ITEM, itemDaThanThanhs);
-            DaThanSyvazaSlot.OnClickEvent += InputDaThanSyvaza;
+            CreatItemSlot(DaThanSyvazaSlot, itemDaThanThanhs);
+            DaThanSyvazaSlot.OnClickSlot += InputDaThanSyvaza;
         
         ClearReq();
         btnUpgrade.interactable = false;
@@ -293,7 +311,7 @@ public class TabDotPha : PopupBase
     
     public void PushItemInBag(long id,long value)
     {
-        var data = DaThanSyvazaSlot.itemSlotUIs;
+        var data = itemSlotUIs[DaThanSyvazaSlot];
         if(data.Count>0 && id == data[0].id)
         {
             ReloadText();
@@ -323,9 +341,9 @@ public class TabDotPha : PopupBase
                 DaThanSyvazaSlot.Dispose();
             }
 
-            var data = DaThanSyvazaSlot.itemSlotUIs;
+            var data = itemSlotUIs[DaThanSyvazaSlot];
             data = data.Where(x => x.level <= maxDaThan).ToList();
-            DaThanSyvazaSlot.itemSlotUIs = data;
+            itemSlotUIs[DaThanSyvazaSlot] = data;
             DaThanSyvazaSlot.PushInBagItems();
         }
 
@@ -337,6 +355,14 @@ public class TabDotPha : PopupBase
         {
             SetupText(equipSlot.valueCount,equipSlot.level);
         }
+    }
+
+    /// <summary>
+    /// A stone picked from the stone slot's picker: the costs are refreshed for its level.
+    /// </summary>
+    public void InputDaThanSyvaza(ItemSlotUI itemSlotUI)
+    {
+        UpdateRespurce(itemSlotUI.level);
     }
 
     public void ClearItemInBag(long id)
@@ -365,7 +391,7 @@ public class TabDotPha : PopupBase
             uiManager.ShowPopupNoButton(item);
 
             DaThanSyvazaSlot.Dispose();
-            DaThanSyvazaSlot.itemSlotUIs.Clear();
+            itemSlotUIs[DaThanSyvazaSlot].Clear();
             var items = m_pack.GetItems();
             items = items.FindAll(x => x.itemSlotUI.protoId == 1018);
             items = items.FindAll(i => i.itemSlotUI.level <= maxDaThan);
@@ -375,8 +401,8 @@ public class TabDotPha : PopupBase
             // are closed.
             if (popupCuongHoa.CheckInputPhaLeItem(itemSlotUI))
             {
-                DaThanSyvazaSlot.CreatItemSlot(Constant.ITEM_TYPE_ITEM, items);
-                DaThanSyvazaSlot.OnClickEvent += InputDaThanSyvaza;
+                CreatItemSlot(DaThanSyvazaSlot, items);
+                DaThanSyvazaSlot.OnClickSlot += InputDaThanSyvaza;
                 // The layout element is switched off and on around the deselect so the layout is
                 // rebuilt.
                 DaThanSyvazaSlot.LayoutElement.enabled = (false);
@@ -573,7 +599,7 @@ public class TabDotPha : PopupBase
         equipSlot.EquipAttackInfo(popup);
 
         DaThanSyvazaSlot.Dispose();
-        DaThanSyvazaSlot.itemSlotUIs.Clear();
+        itemSlotUIs[DaThanSyvazaSlot].Clear();
         DaThanSyvazaSlot.LayoutElement.enabled = (false);
         DaThanSyvazaSlot.CancelSeclectItem();
         DaThanSyvazaSlot.LayoutElement.enabled = (true);

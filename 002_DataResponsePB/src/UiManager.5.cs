@@ -34,6 +34,16 @@ public partial class UiManager : MonoBehaviour
     }
 
     /// <summary>
+    /// The popup of type T already under this manager (open or hidden), as the GetPopup* getters
+    /// find it; false when none has been built yet.
+    /// </summary>
+    public bool TryGetPopup<T>(out T popup) where T : PopupBase
+    {
+        popup = gameObject.GetComponentInChildren<T>(true);
+        return popup != null;
+    }
+
+    /// <summary>
     /// Whether the background block is up: some popup under this manager is open.
     /// </summary>
     public bool IsActiveBgBlock()
