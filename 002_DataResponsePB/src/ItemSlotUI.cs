@@ -145,6 +145,30 @@ public class ItemSlotUI : MonoBehaviour
     }
 
     /// <summary>
+    /// Shows an item of the inventory: its equipment data, item info and the state it is kept in
+    /// (TabNangCap's equipment and material slots).
+    /// </summary>
+    public void UpdateData(EquipData item)
+    {
+        Init(new Struct_InfoItemSlot { EquipData = item, ItemInfo = item.ItemInfo, itemState = item.state }, item.state);
+    }
+
+    /// <summary>
+    /// Shows the inventory's item with this id (TabKhamNgoc: a gem set in the equipment); an id the
+    /// inventory does not hold leaves the slot empty.
+    /// </summary>
+    public void InitItem(long id)
+    {
+        EquipData item = GameManager.Instance._myInventory.GetEquipData(id);
+        if (item == null)
+        {
+            SetDataNull(ItemState.None);
+            return;
+        }
+        UpdateData(item);
+    }
+
+    /// <summary>
     /// Bật/tắt hiệu ứng vòng quay đặc biệt (Spine)
     /// </summary>
     public void DeactiveVongQuayDacBiet(bool active)

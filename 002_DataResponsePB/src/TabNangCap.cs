@@ -321,7 +321,7 @@ public class TabNangCap : PopupBase {
 
             // A value of 0 means the equipment was removed, so the costs are cleared.
             if (value != 0) {
-                var item = ItemDataManager.instance.Items.Find(_t => _t.Id == value);
+                var item = GameManager.Instance._myInventory.GetEquipData(value);
                 if (item != null) {
                     equipSlot.UpdateData(item);
                     ItemInfos itemInfos = item;
@@ -424,10 +424,10 @@ public class TabNangCap : PopupBase {
             // Material input has no effect until an equipment cost row has been loaded.
             if (cUONG_HOA_INFO_JSON == null) return;
             if (value != 0) {
-                var item = ItemDataManager.instance.Items.Find(_t => _t.Id == value);
+                var item = GameManager.Instance._myInventory.GetEquipData(value);
                 if (item != null) {
                     TinhThachSlot.UpdateData(item);
-                    idTinhThachSlot = item.Id;
+                    idTinhThachSlot = item.id;
                     SetupText(equipSlot._struct_InfoItemSlot.Enchant, LevelReq, cUONG_HOA_INFO_JSON.numberTinhThach);
                 }
             } else {
