@@ -153,6 +153,26 @@ public class PopupCuongHoa : PopupBase
 	}
 
 	/// <summary>
+	/// The bag's slots stop sending taps to TabDotPha's equipment / stone input (the tab adds them
+	/// to the slots it is handed in Show).
+	/// </summary>
+	public void RemoveInputEquip(TabDotPha tab)
+	{
+		foreach (var slot in myBag)
+		{
+			slot.OnClickSlot -= tab.InputEquip;
+		}
+	}
+
+	public void RemoveInputDaThanSyvaza(TabDotPha tab)
+	{
+		foreach (var slot in myBag)
+		{
+			slot.OnClickSlot -= tab.InputDaThanSyvaza;
+		}
+	}
+
+	/// <summary>
 	/// After an upgrade result (TabGhepNgoc's gems, TabDotPha's breakthrough) the bag of the open
 	/// tab is reloaded, so the changed item shows its new state.
 	/// </summary>

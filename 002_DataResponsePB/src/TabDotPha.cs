@@ -22,17 +22,24 @@ public class TabDotPha : PopupBase
     private List<DotPhaJson> listDotPhaJson;
 
     /// <summary>
-    /// The bag slots each of the tab's two slots offers to pick from (CreatItemSlot fills it); a tap
-    /// on one of them runs that slot's OnClickSlot.
+    /// The bag slots each of the tab's two slots offers to pick from (CreatItemSlot fills it).
     /// </summary>
     private readonly Dictionary<ItemSlotUI, List<ItemSlotUI>> itemSlotUIs = new Dictionary<ItemSlotUI, List<ItemSlotUI>>();
 
     private void CreatItemSlot(ItemSlotUI slot, List<ItemSlotUI> items)
     {
         itemSlotUIs[slot] = items;
-        foreach (var item in items)
+    }
+
+    /// <summary>
+    /// A tap on one of the slot's pick-list items runs handler with that item; Close takes the
+    /// handlers off the bag again through PopupCuongHoa.RemoveInputEquip/RemoveInputDaThanSyvaza.
+    /// </summary>
+    private void OnClickEvent(ItemSlotUI slot, System.Action<ItemSlotUI> handler)
+    {
+        foreach (var item in itemSlotUIs[slot])
         {
-            item.OnClickSlot = picked => slot.OnClickSlot?.Invoke(picked);
+            item.OnClickSlot += handler;
         }
     }
 
@@ -220,7 +227,7 @@ public class TabDotPha : PopupBase
         dotPhaJson = null;
         listDotPhaJson = null;
 
-        var popup = uiManager.GetPopup(ConstName.DOT_PHA);
+        uiManager.TryGetPopup<PopupCuongHoa>(out var popup);
         if (popup != null)
         {
             popupCuongHoa = popup.GetComponent<PopupCuongHoa>();
@@ -285,12 +292,12 @@ public class TabDotPha : PopupBase
             // Only items of level 20 or above are offered for breakthrough.
             var itemValid = itemSlots.ToList().FindAll(i => i.level >= 20);
             CreatItemSlot(equipSlot, itemValid);
-            equipSlot.OnClickSlot += InputEquip;
+            OnClickEvent(equipSlot, InputEquip);
         
             // Breakthrough stones are the items with protoId 1018.
             var itemDaThanThanhs = itemSlots.ToList().FindAll(x => x.protoId == 1018);
             CreatItemSlot(DaThanSyvazaSlot, itemDaThanThanhs);
-            DaThanSyvazaSlot.OnClickSlot += InputDaThanSyvaza;
+            OnClickEvent(DaThanSyvazaSlot, InputDaThanSyvaza);
         
         ClearReq();
         btnUpgrade.interactable = false;
@@ -402,7 +409,7 @@ public class TabDotPha : PopupBase
             if (popupCuongHoa.CheckInputPhaLeItem(itemSlotUI))
             {
                 CreatItemSlot(DaThanSyvazaSlot, items);
-                DaThanSyvazaSlot.OnClickSlot += InputDaThanSyvaza;
+                OnClickEvent(DaThanSyvazaSlot, InputDaThanSyvaza);
                 // The layout element is switched off and on around the deselect so the layout is
                 // rebuilt.
                 DaThanSyvazaSlot.LayoutElement.enabled = (false);
