@@ -115,6 +115,14 @@ public class ItemSlotUI : MonoBehaviour
     }
 
     /// <summary>
+    /// Drops the slot's pick (TabDotPha's stone slot after its pick list is rebuilt).
+    /// </summary>
+    public void CancelSeclectItem()
+    {
+        isSelect = false;
+    }
+
+    /// <summary>
     /// Empties the slot: no item data, only the bag state it belongs to.
     /// </summary>
     public void SetDataNull(ItemState _itemState)

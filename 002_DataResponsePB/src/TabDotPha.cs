@@ -294,8 +294,8 @@ public class TabDotPha : PopupBase
             CreatItemSlot(equipSlot, itemValid);
             OnClickEvent(equipSlot, InputEquip);
         
-            // Breakthrough stones are the items with protoId 1018.
-            var itemDaThanThanhs = itemSlots.ToList().FindAll(x => x.protoId == 1018);
+            // Breakthrough stones are the items with info id 1018.
+            var itemDaThanThanhs = itemSlots.ToList().FindAll(x => x.idInfoItem == 1018);
             CreatItemSlot(DaThanSyvazaSlot, itemDaThanThanhs);
             OnClickEvent(DaThanSyvazaSlot, InputDaThanSyvaza);
         
@@ -319,7 +319,7 @@ public class TabDotPha : PopupBase
     public void PushItemInBag(long id,long value)
     {
         var data = itemSlotUIs[DaThanSyvazaSlot];
-        if(data.Count>0 && id == data[0].id)
+        if(data.Count>0 && id == data[0].IdItem)
         {
             ReloadText();
         }
@@ -550,7 +550,7 @@ public class TabDotPha : PopupBase
 
             // The selected stone fills equipDefId and equipId, and the equipment fills stuffId.
             var data = new messages.BreakthroughRequest{
-                equipDefId = (int)itemDotPha.protoId,
+                equipDefId = (int)itemDotPha.idInfoItem,
                 equipId = (int)itemDotPha.IdItem,
                 stuffId = (int)equipSlot.IdItem,
                 useSilver = _isUseSilver,
