@@ -294,8 +294,8 @@ public class TabDotPha : PopupBase
             CreatItemSlot(equipSlot, itemValid);
             OnClickEvent(equipSlot, InputEquip);
         
-            // Breakthrough stones are the items with info id 1018.
-            var itemDaThanThanhs = itemSlots.ToList().FindAll(x => x.idInfoItem == 1018);
+            // Breakthrough stones are the items with protoId 1018.
+            var itemDaThanThanhs = itemSlots.ToList().FindAll(x => x.protoId == 1018);
             CreatItemSlot(DaThanSyvazaSlot, itemDaThanThanhs);
             OnClickEvent(DaThanSyvazaSlot, InputDaThanSyvaza);
         
@@ -550,7 +550,7 @@ public class TabDotPha : PopupBase
 
             // The selected stone fills equipDefId and equipId, and the equipment fills stuffId.
             var data = new messages.BreakthroughRequest{
-                equipDefId = (int)itemDotPha.idInfoItem,
+                equipDefId = (int)itemDotPha.protoId,
                 equipId = (int)itemDotPha.IdItem,
                 stuffId = (int)equipSlot.IdItem,
                 useSilver = _isUseSilver,
