@@ -78,10 +78,11 @@ public class ItemSlotUI : MonoBehaviour
     private string fakeDesScipt = "";
 
     /// <summary>
-    /// TabGhepNgoc sets it to mark the picked bag slot: true puts the slot in the worn state, false
-    /// back in the bag.
+    /// A worn item, or a bag slot TabGhepNgoc has marked as the picked one (the mark leaves the
+    /// item's own state alone).
     /// </summary>
-    public bool IsEquip { get => itemState == ItemState.TRANG_BI; set => itemState = value ? ItemState.TRANG_BI : ItemState.TUI_DO; }
+    public bool IsEquip { get => itemState == ItemState.TRANG_BI || isEquipMark; set => isEquipMark = value; }
+    private bool isEquipMark;
     /// <summary>
     /// The slot's item kind, as the bag slot data holds it; NONE (0) for an empty slot.
     /// </summary>
