@@ -128,6 +128,18 @@ public class PopupCuongHoa : PopupBase
 	{
 	}
 
+	/// <summary>
+	/// Runs action with the sub-tab's index each time one of the sub-tab buttons is pressed.
+	/// </summary>
+	public void SubButtonAction(Action<int> action)
+	{
+		for (int i = 0; i < btnTab.Count; i++)
+		{
+			int index = i;
+			btnTab[i].onClick.AddListener(() => action(index));
+		}
+	}
+
 	public void Onclick_ShowTab(TypeCuongHoa type)
 	{
 	}

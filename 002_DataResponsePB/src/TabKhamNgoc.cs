@@ -135,7 +135,8 @@ public class TabKhamNgoc : PopupBase
 
         // Sub-tab index 2 is this tab, and it refreshes only while active. ClearReq runs last, so
         // the shown costs end as 10 and 0, not the level-based values.
-        uiManager.CuongHoa.SubButtonAction((i) =>
+        uiManager.TryGetPopup<PopupCuongHoa>(out var cuongHoa);
+        cuongHoa.SubButtonAction((i) =>
         {
             if (i == 2)
             {
