@@ -233,7 +233,7 @@ public class PopupGanBiThuat : PopupBase
                 newSkillProperties = _skill;
             }
         }
-        General.ShowFloatingText(Core.Data.stringManager.getString(306));
+        CanvasNotice.Instance.ShowTextNotice(Core.Data.stringManager.getString(306));
         
         ShowEmbedded();
 
@@ -359,6 +359,14 @@ public class PopupGanBiThuat : PopupBase
     /// </summary>
     private void ApplyEmbeddedLayout(bool embedded)
     {
+    }
+
+    /// <summary>
+    /// Leaves the embedded layout (Show while embedded, CloseEmbedded).
+    /// </summary>
+    private void HideEmbedded()
+    {
+        ApplyEmbeddedLayout(false);
     }
 
     /// <summary>
