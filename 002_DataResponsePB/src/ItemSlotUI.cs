@@ -134,6 +134,27 @@ public class ItemSlotUI : MonoBehaviour
         idInfoItem = 0;
         valueCount = 0;
     }
+    /// <summary>
+    /// Empties the slot and keeps the bag state it belongs to (TabCuongHoaBST's stone and crystal
+    /// slots when their item goes back to the bag).
+    /// </summary>
+    public void RemoveItemData()
+    {
+        SetDataNull(itemState);
+    }
+
+    /// <summary>
+    /// Whether the slot shows its highlight (TabCuongHoaBST marks the item being upgraded).
+    /// </summary>
+    public bool _isHightLigh;
+    [SerializeField] private GameObject _highLight;
+    public void SetHighLight(bool on)
+    {
+        // Slots whose prefab has no highlight object skip this.
+        if (_highLight == null) return;
+        _highLight.SetActive(on);
+    }
+
     public ItemState GetState()
     {
         // Returns None here regardless of the state set by SetState.

@@ -145,7 +145,7 @@ public class TabCuongHoaBST : PopupBase
 
         // The slot is reset even when the item was not category 50, and in that case nothing goes
         // back to the bag.
-        DaCuongHoaSlot.ResetData();
+        DaCuongHoaSlot.RemoveItemData();
 
         var item1 = PhaLeSlot.GetItemData();
         if (item1 != null)
@@ -162,7 +162,7 @@ public class TabCuongHoaBST : PopupBase
             }
         }
 
-        PhaLeSlot.ResetData();
+        PhaLeSlot.RemoveItemData();
 
         #endregion
     }
