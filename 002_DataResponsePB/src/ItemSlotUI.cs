@@ -89,7 +89,12 @@ public class ItemSlotUI : MonoBehaviour
     /// </summary>
     private string fakeDesScipt = "";
 
-    public bool IsEquip => itemState == ItemState.TRANG_BI;
+    /// <summary>
+    /// A worn item, or a bag slot TabGhepNgoc has marked as the picked one (the mark leaves the
+    /// item's own state alone).
+    /// </summary>
+    public bool IsEquip { get => itemState == ItemState.TRANG_BI || isEquipMark; set => isEquipMark = value; }
+    private bool isEquipMark;
     /// <summary>
     /// The slot's item kind, as the bag slot data holds it; NONE (0) for an empty slot.
     /// </summary>
@@ -123,6 +128,14 @@ public class ItemSlotUI : MonoBehaviour
     }
 
     /// <summary>
+    /// Drops the slot's pick (TabDotPha's stone slot after its pick list is rebuilt).
+    /// </summary>
+    public void CancelSeclectItem()
+    {
+        isSelect = false;
+    }
+
+    /// <summary>
     /// Empties the slot: no item data, only the bag state it belongs to.
     /// </summary>
     public void SetDataNull(ItemState _itemState)
@@ -133,6 +146,27 @@ public class ItemSlotUI : MonoBehaviour
         idInfoItem = 0;
         valueCount = 0;
     }
+    /// <summary>
+    /// Empties the slot and keeps the bag state it belongs to (TabCuongHoaBST's stone and crystal
+    /// slots when their item goes back to the bag).
+    /// </summary>
+    public void RemoveItemData()
+    {
+        SetDataNull(itemState);
+    }
+
+    /// <summary>
+    /// Whether the slot shows its highlight (TabCuongHoaBST marks the item being upgraded).
+    /// </summary>
+    public bool _isHightLigh;
+    [SerializeField] private GameObject _highLight;
+    public void SetHighLight(bool on)
+    {
+        // Slots whose prefab has no highlight object skip this.
+        if (_highLight == null) return;
+        _highLight.SetActive(on);
+    }
+
     public ItemState GetState()
     {
         // Returns None here regardless of the state set by SetState.
@@ -151,6 +185,30 @@ public class ItemSlotUI : MonoBehaviour
         idInfoItem = struct_InfoItemSlot.ItemInfo?.id ?? 0;
         valueCount = struct_InfoItemSlot.Value;
         isLoaded = true;
+    }
+
+    /// <summary>
+    /// Shows an item of the inventory: its equipment data, item info and the state it is kept in
+    /// (TabNangCap's equipment and material slots).
+    /// </summary>
+    public void UpdateData(EquipData item)
+    {
+        Init(new Struct_InfoItemSlot { EquipData = item, ItemInfo = item.ItemInfo, itemState = item.state }, item.state);
+    }
+
+    /// <summary>
+    /// Shows the inventory's item with this id (TabKhamNgoc: a gem set in the equipment); an id the
+    /// inventory does not hold leaves the slot empty.
+    /// </summary>
+    public void InitItem(long id)
+    {
+        EquipData item = GameManager.Instance._myInventory.GetEquipData(id);
+        if (item == null)
+        {
+            SetDataNull(ItemState.None);
+            return;
+        }
+        UpdateData(item);
     }
 
     /// <summary>

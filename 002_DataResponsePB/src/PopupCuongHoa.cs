@@ -128,6 +128,18 @@ public class PopupCuongHoa : PopupBase
 	{
 	}
 
+	/// <summary>
+	/// Runs action with the sub-tab's index each time one of the sub-tab buttons is pressed.
+	/// </summary>
+	public void SubButtonAction(Action<int> action)
+	{
+		for (int i = 0; i < btnTab.Count; i++)
+		{
+			int index = i;
+			btnTab[i].onClick.AddListener(() => action(index));
+		}
+	}
+
 	public void Onclick_ShowTab(TypeCuongHoa type)
 	{
 	}
@@ -150,6 +162,40 @@ public class PopupCuongHoa : PopupBase
 
 	public void ReloadItemBagByType(TypeCuongHoa _typeCuongHoa)
 	{
+	}
+
+	/// <summary>
+	/// The bag's slots stop sending taps to TabDotPha's equipment / stone input (the tab adds them
+	/// to the slots it is handed in Show).
+	/// </summary>
+	public void RemoveInputEquip(TabDotPha tab)
+	{
+		foreach (var slot in myBag)
+		{
+			slot.OnClickSlot -= tab.InputEquip;
+		}
+	}
+
+	public void RemoveInputDaThanSyvaza(TabDotPha tab)
+	{
+		foreach (var slot in myBag)
+		{
+			slot.OnClickSlot -= tab.InputDaThanSyvaza;
+		}
+	}
+
+	/// <summary>
+	/// After an upgrade result (TabGhepNgoc's gems, TabDotPha's breakthrough) the bag of the open
+	/// tab is reloaded, so the changed item shows its new state.
+	/// </summary>
+	public void UpdateUpgradeEquipmentNgoc()
+	{
+		ReloadItemBagByType(typeCuongHoa);
+	}
+
+	public void ItemEnhanceRoleChanged()
+	{
+		ReloadItemBagByType(typeCuongHoa);
 	}
 
 	/// <summary>

@@ -145,7 +145,7 @@ public class TabCuongHoaBST : PopupBase
 
         // The slot is reset even when the item was not category 50, and in that case nothing goes
         // back to the bag.
-        DaCuongHoaSlot.ResetData();
+        DaCuongHoaSlot.RemoveItemData();
 
         var item1 = PhaLeSlot.GetItemData();
         if (item1 != null)
@@ -162,7 +162,7 @@ public class TabCuongHoaBST : PopupBase
             }
         }
 
-        PhaLeSlot.ResetData();
+        PhaLeSlot.RemoveItemData();
 
         #endregion
     }
@@ -201,12 +201,12 @@ public class TabCuongHoaBST : PopupBase
     }
 
     /// <summary>
-    /// HideLoading runs first, and ClearHandle empties the slots before the base class makes the
+    /// The loader is closed first, and ClearHandle empties the slots before the base class makes the
     /// tab visible.
     /// </summary>
     public override void Show()
     {
-        uiManager.HideLoading();
+        CanvasNotice.Instance.CloseLoad();
 
         ClearHandle();
 

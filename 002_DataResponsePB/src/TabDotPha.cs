@@ -21,6 +21,28 @@ public class TabDotPha : PopupBase
 
     private List<DotPhaJson> listDotPhaJson;
 
+    /// <summary>
+    /// The bag slots each of the tab's two slots offers to pick from (CreatItemSlot fills it).
+    /// </summary>
+    private readonly Dictionary<ItemSlotUI, List<ItemSlotUI>> itemSlotUIs = new Dictionary<ItemSlotUI, List<ItemSlotUI>>();
+
+    private void CreatItemSlot(ItemSlotUI slot, List<ItemSlotUI> items)
+    {
+        itemSlotUIs[slot] = items;
+    }
+
+    /// <summary>
+    /// A tap on one of the slot's pick-list items runs handler with that item; Close takes the
+    /// handlers off the bag again through PopupCuongHoa.RemoveInputEquip/RemoveInputDaThanSyvaza.
+    /// </summary>
+    private void OnClickEvent(ItemSlotUI slot, System.Action<ItemSlotUI> handler)
+    {
+        foreach (var item in itemSlotUIs[slot])
+        {
+            item.OnClickSlot += handler;
+        }
+    }
+
     
     [SerializeField] private TextMeshProUGUI DaThanSyvazaReq;
     [SerializeField] private TextMeshProUGUI ryoReq;
@@ -179,6 +201,9 @@ public class TabDotPha : PopupBase
         equipSlot.Init(this);
         DaThanSyvazaSlot = new ItemSlotUI();
         DaThanSyvazaSlot.Init(this);
+        itemSlotUIs.Clear();
+        itemSlotUIs[equipSlot] = new List<ItemSlotUI>();
+        itemSlotUIs[DaThanSyvazaSlot] = new List<ItemSlotUI>();
 
         if (popupCuongHoa != null)
         {
@@ -202,7 +227,7 @@ public class TabDotPha : PopupBase
         dotPhaJson = null;
         listDotPhaJson = null;
 
-        var popup = uiManager.GetPopup(ConstName.DOT_PHA);
+        uiManager.TryGetPopup<PopupCuongHoa>(out var popup);
         if (popup != null)
         {
             popupCuongHoa = popup.GetComponent<PopupCuongHoa>();
@@ -266,13 +291,13 @@ public class TabDotPha : PopupBase
 
             // Only items of level 20 or above are offered for breakthrough.
             var itemValid = itemSlots.ToList().FindAll(i => i.level >= 20);
-            equipSlot.CreatItemSlot(Constant.ITEM_TYPE_EQ, itemValid);
-            equipSlot.OnClickEvent += InputEquip;
+            CreatItemSlot(equipSlot, itemValid);
+            OnClickEvent(equipSlot, InputEquip);
         
             // Breakthrough stones are the items with protoId 1018.
             var itemDaThanThanhs = itemSlots.ToList().FindAll(x => x.protoId == 1018);
-            DaThanSyvazaSlot.CreatItemSlot(Constant.ITEM_TYPE_ITEM, itemDaThanThanhs);
-            DaThanSyvazaSlot.OnClickEvent += InputDaThanSyvaza;
+            CreatItemSlot(DaThanSyvazaSlot, itemDaThanThanhs);
+            OnClickEvent(DaThanSyvazaSlot, InputDaThanSyvaza);
         
         ClearReq();
         btnUpgrade.interactable = false;
@@ -293,8 +318,8 @@ public class TabDotPha : PopupBase
     
     public void PushItemInBag(long id,long value)
     {
-        var data = DaThanSyvazaSlot.itemSlotUIs;
-        if(data.Count>0 && id == data[0].id)
+        var data = itemSlotUIs[DaThanSyvazaSlot];
+        if(data.Count>0 && id == data[0].IdItem)
         {
             ReloadText();
         }
@@ -323,9 +348,9 @@ public class TabDotPha : PopupBase
                 DaThanSyvazaSlot.Dispose();
             }
 
-            var data = DaThanSyvazaSlot.itemSlotUIs;
+            var data = itemSlotUIs[DaThanSyvazaSlot];
             data = data.Where(x => x.level <= maxDaThan).ToList();
-            DaThanSyvazaSlot.itemSlotUIs = data;
+            itemSlotUIs[DaThanSyvazaSlot] = data;
             DaThanSyvazaSlot.PushInBagItems();
         }
 
@@ -337,6 +362,14 @@ public class TabDotPha : PopupBase
         {
             SetupText(equipSlot.valueCount,equipSlot.level);
         }
+    }
+
+    /// <summary>
+    /// A stone picked from the stone slot's picker: the costs are refreshed for its level.
+    /// </summary>
+    public void InputDaThanSyvaza(ItemSlotUI itemSlotUI)
+    {
+        UpdateRespurce(itemSlotUI.level);
     }
 
     public void ClearItemInBag(long id)
@@ -365,7 +398,7 @@ public class TabDotPha : PopupBase
             uiManager.ShowPopupNoButton(item);
 
             DaThanSyvazaSlot.Dispose();
-            DaThanSyvazaSlot.itemSlotUIs.Clear();
+            itemSlotUIs[DaThanSyvazaSlot].Clear();
             var items = m_pack.GetItems();
             items = items.FindAll(x => x.itemSlotUI.protoId == 1018);
             items = items.FindAll(i => i.itemSlotUI.level <= maxDaThan);
@@ -375,8 +408,8 @@ public class TabDotPha : PopupBase
             // are closed.
             if (popupCuongHoa.CheckInputPhaLeItem(itemSlotUI))
             {
-                DaThanSyvazaSlot.CreatItemSlot(Constant.ITEM_TYPE_ITEM, items);
-                DaThanSyvazaSlot.OnClickEvent += InputDaThanSyvaza;
+                CreatItemSlot(DaThanSyvazaSlot, items);
+                OnClickEvent(DaThanSyvazaSlot, InputDaThanSyvaza);
                 // The layout element is switched off and on around the deselect so the layout is
                 // rebuilt.
                 DaThanSyvazaSlot.LayoutElement.enabled = (false);
@@ -573,7 +606,7 @@ public class TabDotPha : PopupBase
         equipSlot.EquipAttackInfo(popup);
 
         DaThanSyvazaSlot.Dispose();
-        DaThanSyvazaSlot.itemSlotUIs.Clear();
+        itemSlotUIs[DaThanSyvazaSlot].Clear();
         DaThanSyvazaSlot.LayoutElement.enabled = (false);
         DaThanSyvazaSlot.CancelSeclectItem();
         DaThanSyvazaSlot.LayoutElement.enabled = (true);
