@@ -389,7 +389,7 @@ public partial class UiManager : MonoBehaviour
 
     TabGiaToc GetPopupGiaToc()
     {
-        return null;
+        return gameObject.GetComponentInChildren<TabGiaToc>(true);
     }
 
 
@@ -421,12 +421,12 @@ public partial class UiManager : MonoBehaviour
 
     public PopupBanbeReq GetUiBanBeReq()
     {
-        return null;
+        return gameObject.GetComponentInChildren<PopupBanbeReq>(true);
     }
 
     public CreateGiaToc GetPopupCreateGiaToc()
     {
-        return null;
+        return gameObject.GetComponentInChildren<CreateGiaToc>(true);
     }
 
     public PopupOtherCharacter GetPopupotherCharacter()

@@ -585,16 +585,21 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupCreateGiaToc()
     {
+        LoadPopup<CreateGiaToc>(StringConfig.Popup_CreateGiaToc, (npc) => npc.Show());
     }
     [HideMono]
     public void ClosePopupCreateGiaToc()
     {
-
+        CreateGiaToc popup = GetPopupCreateGiaToc();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
     [HideMono]
     public TabGiaToc CheckGiaTocPopup()
     {
-        return null;
+        return GetPopupGiaToc();
     }
 
     private PopupDoiVp GetPopupDoiVP()

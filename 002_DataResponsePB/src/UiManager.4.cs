@@ -30,13 +30,13 @@ public partial class UiManager : MonoBehaviour
         
     }
     public void AddHandleListCode(UnityAction<ListPBLongString> unityAction) {
-        
+        listCode += unityAction;
     }
     public void RemoveHandleListCode(UnityAction<ListPBLongString> unityAction) {
-        
+        listCode -= unityAction;
     }
     public void CallDataListCode(ListPBLongString note) {
-        
+        listCode?.Invoke(note);
     }
     public void AddHandlePhucLoiOnl(UnityAction<PhucLoiDataPB> unityAction) {
         
@@ -66,31 +66,31 @@ public partial class UiManager : MonoBehaviour
         
     }
     public void AddHandleInfodiemdanh(UnityAction<PBIntBool> unityAction) {
-        
+        diemdanhdata += unityAction;
     }
     public void RemoveHandleInfodiemdanh(UnityAction<PBIntBool> unityAction) {
-        
+        diemdanhdata -= unityAction;
     }
     public void CallDataInfodiemdanh(PBIntBool note) {
-        
+        diemdanhdata?.Invoke(note);
     }
     public void AddHandleSoLuongPLayerVoDai(UnityAction<PBInt> unityAction) {
-        
+        SoLuongPLayerVoDai += unityAction;
     }
     public void RemoveHandleSoLuongPLayerVoDai(UnityAction<PBInt> unityAction) {
-        
+        SoLuongPLayerVoDai -= unityAction;
     }
     public void CallDataInfoSoLuongPLayerVoDai(PBInt note) {
-        
+        SoLuongPLayerVoDai?.Invoke(note);
     }
     public void AddHandleSoLuongPLayerGiaTocChien(UnityAction<PBInt> unityAction) {
-        
+        SoLuongGiaTocChien += unityAction;
     }
     public void RemoveHandleSoLuongPLayerGiaTocChien(UnityAction<PBInt> unityAction) {
-        
+        SoLuongGiaTocChien -= unityAction;
     }
     public void CallDataInfoSoLuongPLayerGiaTocChien(PBInt note) {
-        
+        SoLuongGiaTocChien?.Invoke(note);
     }
     public void AddHandleUpdateUiSoLuongVp(UnityAction unityAction) {
         
@@ -251,17 +251,17 @@ public partial class UiManager : MonoBehaviour
         DisbanPartyAction?.Invoke(pb);
     }
     public  void AddHandleLockParty(UnityAction<PBBool> unityAction) {
-        
+        LockPartyAction += unityAction;
     }
     public  void RemoveHandleLockParty(UnityAction<PBBool> unityAction) {
-        
+        LockPartyAction -= unityAction;
     }
     /// <summary>
     /// The extra "e" in CalleLockParty is part of the method name; callers must spell it the same
     /// way.
     /// </summary>
     public  void CalleLockParty(PBBool pb) {
-        
+        LockPartyAction?.Invoke(pb);
     }
     /// <summary>
     /// Always returns null here, so every caller must check the result before using the
