@@ -23,6 +23,19 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
     private UiManager uiManager;
     private SmallList<InfoCharacterPB> data;
     private long[] idChar;
+    /// <summary>
+    /// Set by UiBanBe: true while it lists friends, false while it lists enemies.
+    /// </summary>
+    public bool isFriend;
+    /// <summary>
+    /// Height of one row; UiBanBe gives it to its scroller for every row.
+    /// </summary>
+    public float cellSize => GetComponent<RectTransform>().rect.height;
+
+    public void SetData(bool _isFriend)
+    {
+        isFriend = _isFriend;
+    }
 
     #region BindingData
 

@@ -27,6 +27,19 @@ public class FriendUiReqItem : EnhancedScrollerCellView
 	[SerializeField] private TextMeshProUGUI txtGiaToc;
 	[SerializeField] private TextMeshProUGUI txtLevel;
 	[SerializeField] private GameObject onlineStatus;
+	/// <summary>
+	/// Set by PopupBanbeReq when it makes the cell: the popup and its list kind (0 friend, 1 clan, 2 party).
+	/// </summary>
+	public PopupBanbeReq _popup;
+	public int typeUI;
+
+	/// <summary>
+	/// Fills the cell for PopupBanbeReq, with the popup's accept and cancel actions.
+	/// </summary>
+	public void SetData(InfoCharacterPB infoData, UnityEngine.Events.UnityAction actionRemove)
+	{
+		LoadData(infoData, index, actionRemove, _popup.actionAccecp, _popup.actionCanel);
+	}
 
 	private void Start()
 	{

@@ -20,8 +20,8 @@ using Spine.Unity;
 		public EnhancedScroller _scroller;
 	    private FriendUiReqItem cellViewPrefab ;
 		[SerializeField] private Button btnClose;
-		[SerializeField] private UnityAction<long> actionAccecp;
-		[SerializeField] private UnityAction<long> actionCanel;
+		[SerializeField] internal UnityAction<long> actionAccecp;
+		[SerializeField] internal UnityAction<long> actionCanel;
 		[SerializeField] private Button btnClose2;
 		private int typeUI =0;
 		void Start()

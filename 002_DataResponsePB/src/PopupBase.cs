@@ -16,6 +16,10 @@ public abstract class PopupBase : MonoBehaviour
     /// The popup's canvas group, faded in when an animated popup opens.
     /// </summary>
     [SerializeField] protected CanvasGroup cvsgroup;
+    /// <summary>
+    /// The popup on top; PhucLoi clears it when it hides (nothing sets it yet).
+    /// </summary>
+    public static PopupBase currentPopup;
     protected virtual void OnEnable()
     {
     }
