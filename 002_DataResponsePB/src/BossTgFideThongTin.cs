@@ -71,7 +71,7 @@ public class BossTgFideThongTin : PopupBase
 
         foreach (var itemSlot in itemSlotUI)
         {
-            itemSlot.ItemImageSlot.gameObject.SetActive(false);
+            itemSlot.IconItem.gameObject.SetActive(false);
             itemSlot.gameObject.SetActive(false);
         }
 
@@ -89,7 +89,7 @@ public class BossTgFideThongTin : PopupBase
 
 
             var itemSlot = itemSlotUI[i];
-            var itemImage = itemSlot.ItemImageSlot;
+            var itemImage = itemSlot.IconItem;
             // Reward text must have at least three '_' parts, and the third must begin with a
             // number before any 'x'; otherwise Split indexing or Convert throws and the remaining
             // slots stay hidden.

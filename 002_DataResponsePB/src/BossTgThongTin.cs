@@ -68,7 +68,7 @@ public class BossTgThongTin : PopupBase
 
         foreach(var itemSlot in itemSlotUI)
         {
-            itemSlot.ItemImageSlot.gameObject.SetActive(false);
+            itemSlot.IconItem.gameObject.SetActive(false);
             itemSlot.gameObject.SetActive(false);
         }
 
@@ -79,7 +79,7 @@ public class BossTgThongTin : PopupBase
         {
             var config = list[i];
             var itemSlot = itemSlotUI[i];
-            var itemImage = itemSlot.ItemImageSlot;
+            var itemImage = itemSlot.IconItem;
             // Needs a third '_' part starting with a number before any 'x', or the parse throws.
             var gId = config.Reward[0].Split('_')[2];
             var id = Convert.ToInt32(gId.Split('x')[0]);

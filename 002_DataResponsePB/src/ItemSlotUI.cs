@@ -11,7 +11,7 @@ public class ItemSlotUI : MonoBehaviour
     [SerializeField] public Image BgItem;
     [SerializeField] public Image IconItem;
     [SerializeField] private Image BigIconItem;
-    [SerializeField] private TMP_Text Number;
+    [SerializeField] public TMP_Text Number;
     [SerializeField] private SkeletonGraphic bgSpine;
     [SerializeField] private Button thisBtn;
     [SerializeField] private ItemState itemState;
@@ -19,6 +19,10 @@ public class ItemSlotUI : MonoBehaviour
     [SerializeField] private GameObject _collected;
 
     public long valueCount;
+    /// <summary>
+    /// Set by SonThuyThongTin on the slots that show its win reward (nothing reads it yet).
+    /// </summary>
+    public bool isinwin;
     public Struct_InfoItemSlot _struct_InfoItemSlot;
 
     public enum IsClickSell
@@ -94,6 +98,13 @@ public class ItemSlotUI : MonoBehaviour
         IdItem = 0;
         idInfoItem = 0;
         valueCount = 0;
+    }
+    /// <summary>
+    /// Gives the slot the item info id it shows (the boss screens' reward slots).
+    /// </summary>
+    public void SetId(int id)
+    {
+        idInfoItem = id;
     }
     public ItemState GetState()
     {

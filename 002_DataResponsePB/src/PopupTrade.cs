@@ -369,13 +369,13 @@ public class PopupTrade : PopupBase
         // so myBag needs at least five entries.
         for (int i = 0; i < slots.Length; i++)
         {
-            if (myBag[i]?.slotIcon != null && slots[i].slotIcon != null)
+            if (myBag[i]?.IconItem != null && slots[i].IconItem != null)
             {
-                myBag[i].slotIcon.sprite = slots[i].slotIcon.sprite;
-                myBag[i].slotIGTXT.text = slots[i].slotIGTXT.text;
+                myBag[i].IconItem.sprite = slots[i].IconItem.sprite;
+                myBag[i].Number.text = slots[i].Number.text;
                 // A count label that parses to zero makes the icon fully transparent, so empty
                 // slots show nothing.
-                myBag[i].slotIcon.color = Utilities.ParseInt(myBag[i].slotIGTXT.text) == 0 ? new Color(255f / 255f, 255 / 255f, 255 / 255f, 0) : new Color(255f / 255f, 255 / 255f, 255 / 255f, 255 / 255f);
+                myBag[i].IconItem.color = Utilities.ParseInt(myBag[i].Number.text) == 0 ? new Color(255f / 255f, 255 / 255f, 255 / 255f, 0) : new Color(255f / 255f, 255 / 255f, 255 / 255f, 255 / 255f);
             }
         }
     }
@@ -441,8 +441,8 @@ public class PopupTrade : PopupBase
                 rect.transform.SetParent(contentBag.transform);
 
                 var um = tar.Value;
-                rect.slotIcon.sprite = DataTools.GetIconWithQuality((Quality)um.EQuality, false, um.ItemIconSet, um.IconSet);
-                rect.slotIGTXT.text = "1";
+                rect.IconItem.sprite = DataTools.GetIconWithQuality((Quality)um.EQuality, false, um.ItemIconSet, um.IconSet);
+                rect.Number.text = "1";
 
                 var rec = targetSlot.GetComponent<RectTransform>();
                 var newItem = rect.GetComponent<RectTransform>();

@@ -152,7 +152,7 @@ public class SonThuyThongTin : PopupBase
                 }
                 else
                 {
-                    itemSlotUI[i].Clean();
+                    itemSlotUI[i].SetDataNull(ItemState.None);
                 }
             }
         }
