@@ -28,6 +28,10 @@ public class ChuaCoGiaToc : PopupBase, IEnhancedScrollerDelegate
 	public EnhancedScroller _scroller;
 
 	private ItemScollTimKiemGiaToc cellViewPrefab;
+	/// <summary>
+	/// Where the popup sat when it opened another one, to slide back to (nothing reads it yet).
+	/// </summary>
+	private PopupSlideType popupType;
 
 	private void Start()
 	{

@@ -20,6 +20,12 @@ public class GiaTocLichSu : PopupBase, IEnhancedScrollerDelegate
 	[SerializeField]
 	private ItemLichSuGiaToc fakeitem;
 
+	/// <summary>
+	/// The scroll view under the scroller; Init turns it off and on again.
+	/// </summary>
+	[SerializeField]
+	private ScrollRect ScrollView;
+
 	private void Start()
 	{
 	}
