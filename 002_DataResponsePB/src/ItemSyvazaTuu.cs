@@ -13,6 +13,10 @@ using Image = UnityEngine.UI.Image;
 
 public class ItemSyvazaTuu : EnhancedScrollerCellView{
    private UiManager uiManager;
+   /// <summary>
+   /// PhucLoi plays its IN/OUT triggers on each row.
+   /// </summary>
+   public Animator animator;
 
    [SerializeField]
    private Image icon;

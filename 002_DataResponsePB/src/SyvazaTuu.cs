@@ -15,6 +15,11 @@ public class SyvazaTuu : PopupBase, IEnhancedScrollerDelegate
     public EnhancedScroller scroller;
 
     public GameObject cellViewPrefab;
+    /// <summary>
+    /// PhucLoi plays its IN/OUT triggers on this popup and on each of its rows (nothing fills ItemSyvazaTuus yet).
+    /// </summary>
+    public Animator animator;
+    public System.Collections.Generic.List<ItemSyvazaTuu> ItemSyvazaTuus = new System.Collections.Generic.List<ItemSyvazaTuu>();
 
     private void Start()
     {

@@ -15,6 +15,10 @@ public class SyvazaTuuNgocLinhHon : PopupBase, IEnhancedScrollerDelegate
 	public EnhancedScroller scroller;
 
 	public GameObject cellViewPrefab;
+	/// <summary>
+	/// PhucLoi plays its IN/OUT triggers on it.
+	/// </summary>
+	public Animator animator;
 	private void Start()
     {
     }
