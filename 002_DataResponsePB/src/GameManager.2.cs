@@ -40,6 +40,11 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public void SendTeleport(Vector2 pos, long id, int sign) {
 		NetworkManager.Instance.SendOut(new UpdatePosPB { idPlayer = id, Cx = pos.x, Cy = pos.y }, NetworkManager.GameServerTarget, CMDClient.TELE_POS);
 	}
+
+	/// <summary>Asks for the online-time reward data again (PHUC_LOI_DATA, as UiManager.ShowPhucLoi does), for PhucLoiOnl when its cooldown runs out.</summary>
+	public void GetDataTimeOnline() {
+		NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.PHUC_LOI_DATA);
+	}
 	//-------------------------------Target--------------------------------------
 	public bool IsOnClickFocus(OnClickTarget target) {
 		// Focus state is owned by OnClickManager; this only forwards the question, so the answer

@@ -70,7 +70,7 @@ public class PhucLoiOnl : PopupBase {
         if (timeNow > CacheDataJALRITRO.SetPhucLoi.TimeExpire){
             updateTime((int)0);
             CacheDataJALRITRO.SetPhucLoi.Reset();
-            GetTimeOnline.instance.GetDataTimeOnline();
+            GameManager.Instance.GetDataTimeOnline();
             this.enabled = false;
             return;
         }
