@@ -429,6 +429,14 @@ public partial class UiManager : MonoBehaviour
         return gameObject.GetComponentInChildren<CreateGiaToc>(true);
     }
 
+    /// <summary>
+    /// The popup of type T under UiManager, or null when none is loaded (UiBanBe closes a tooltip with it).
+    /// </summary>
+    public T GetPopup<T>() where T : Component
+    {
+        return gameObject.GetComponentInChildren<T>(true);
+    }
+
     public PopupOtherCharacter GetPopupotherCharacter()
     {
         return null;
