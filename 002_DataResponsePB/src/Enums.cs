@@ -255,6 +255,7 @@ public static class StringConfig
   public const string Popup_TabGiaToc = "Prefabs/UI/Popup/TabGiaToc";
   public const string Popup_BanBeReq = "Prefabs/UI/Popup/PopupBanbeReq";
   public const string Popup_CreateGiaToc = "Prefabs/UI/Popup/CreateGiaToc";
+  public const string Popup_ChienDich = "Prefabs/UI/Popup/ChienDich";
   public const string Popup_Character = "Prefabs/UI/Popup/PopupCharacter";
   public const string Popup_Communicate = "Prefabs/UI/Popup/PopupCommunicate";
   public const string Popup_NpcChat = "Prefabs/UI/Popup/PopupNpcChat";

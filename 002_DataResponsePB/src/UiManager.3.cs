@@ -596,6 +596,14 @@ public partial class UiManager : MonoBehaviour
             popup.Close();
         }
     }
+    /// <summary>
+    /// The campaign menu (ChienDich), opened from the guild-war screen.
+    /// </summary>
+    [HideMono]
+    public void ShowPopupDungeonChienDich()
+    {
+        LoadPopup<ChienDich>(StringConfig.Popup_ChienDich, (npc) => npc.Show());
+    }
     [HideMono]
     public TabGiaToc CheckGiaTocPopup()
     {
