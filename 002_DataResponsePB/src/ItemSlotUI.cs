@@ -11,7 +11,7 @@ public class ItemSlotUI : MonoBehaviour
     [SerializeField] public Image BgItem;
     [SerializeField] public Image IconItem;
     [SerializeField] private Image BigIconItem;
-    [SerializeField] private TMP_Text Number;
+    [SerializeField] public TMP_Text Number;
     /// <summary>
     /// The slot's count label (the one SetRequireCountText writes), for cells that colour it.
     /// </summary>
@@ -40,6 +40,10 @@ public class ItemSlotUI : MonoBehaviour
     [SerializeField] public LayoutElement LayoutElement;
 
     public long valueCount;
+    /// <summary>
+    /// Set by SonThuyThongTin on the slots that show its win reward (nothing reads it yet).
+    /// </summary>
+    public bool isinwin;
     public Struct_InfoItemSlot _struct_InfoItemSlot;
 
     public enum IsClickSell
@@ -166,7 +170,13 @@ public class ItemSlotUI : MonoBehaviour
         if (_highLight == null) return;
         _highLight.SetActive(on);
     }
-
+    /// <summary>
+    /// Gives the slot the item info id it shows (the boss screens' reward slots).
+    /// </summary>
+    public void SetId(int id)
+    {
+        idInfoItem = id;
+    }
     public ItemState GetState()
     {
         // Returns None here regardless of the state set by SetState.

@@ -389,7 +389,7 @@ public partial class UiManager : MonoBehaviour
 
     TabGiaToc GetPopupGiaToc()
     {
-        return null;
+        return gameObject.GetComponentInChildren<TabGiaToc>(true);
     }
 
 
@@ -421,12 +421,20 @@ public partial class UiManager : MonoBehaviour
 
     public PopupBanbeReq GetUiBanBeReq()
     {
-        return null;
+        return gameObject.GetComponentInChildren<PopupBanbeReq>(true);
     }
 
     public CreateGiaToc GetPopupCreateGiaToc()
     {
-        return null;
+        return gameObject.GetComponentInChildren<CreateGiaToc>(true);
+    }
+
+    /// <summary>
+    /// The popup of type T under UiManager, or null when none is loaded (UiBanBe closes a tooltip with it).
+    /// </summary>
+    public T GetPopup<T>() where T : Component
+    {
+        return gameObject.GetComponentInChildren<T>(true);
     }
 
     public PopupOtherCharacter GetPopupotherCharacter()

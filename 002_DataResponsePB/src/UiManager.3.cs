@@ -585,16 +585,29 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupCreateGiaToc()
     {
+        LoadPopup<CreateGiaToc>(StringConfig.Popup_CreateGiaToc, (npc) => npc.Show());
     }
     [HideMono]
     public void ClosePopupCreateGiaToc()
     {
-
+        CreateGiaToc popup = GetPopupCreateGiaToc();
+        if (popup)
+        {
+            popup.Close();
+        }
+    }
+    /// <summary>
+    /// The campaign menu (ChienDich), opened from the guild-war screen.
+    /// </summary>
+    [HideMono]
+    public void ShowPopupDungeonChienDich()
+    {
+        LoadPopup<ChienDich>(StringConfig.Popup_ChienDich, (npc) => npc.Show());
     }
     [HideMono]
     public TabGiaToc CheckGiaTocPopup()
     {
-        return null;
+        return GetPopupGiaToc();
     }
 
     private PopupDoiVp GetPopupDoiVP()
