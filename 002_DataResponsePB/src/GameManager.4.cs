@@ -16,6 +16,12 @@ public partial class GameManager : Singleton<GameManager>
     static void Add<T>(ref T evt, T callback) where T : Delegate => evt = (T)Delegate.Combine(evt, callback);
     static void Remove<T>(ref T evt, T callback) where T : Delegate => evt = (T)Delegate.Remove(evt, callback);
 
+    /// <summary>Subscribes to the own player's exp updates (_subUpdateMyEXP); TabNhanVat listens.</summary>
+    public void AddSub_UpdateMyEXP(UnityAction<Struct_UpdateExp> callback)
+    {
+        Add(ref _subUpdateMyEXP, callback);
+    }
+
     public void AddSub_SuuTam(UnityAction<int[]> callback)
     {
         Add(ref _subSuuTam, callback);

@@ -22,4 +22,9 @@ public class ItemInfo
 	public int characterType;
 
 	public int kiGuiType;
+
+	/// <summary>
+	/// Price of the item, read by ItemTaoCode; filled only where the item data carries a "price".
+	/// </summary>
+	public long price;
 }

@@ -169,6 +169,15 @@ public class MyPlayerProperties : PlayerProperties
 
 	public long BuffExp;
 
+	// Read by TabThongTin's stat sheet; no message of this game fills them yet, so they stay 0.
+	public long MinDamage;
+
+	public long MaxDamage;
+
+	public long BuffExpPercent;
+
+	public long HieuChien;
+
 	/// <summary>
 	/// The explicit numbers fix each stat's numeric id. Values 20 to 51 are unused. Renumbering or
 	/// reordering entries changes which stat an incoming number selects.

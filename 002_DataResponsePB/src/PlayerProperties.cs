@@ -202,6 +202,11 @@ public partial class PlayerProperties
 
 	public int DanhHieu;
 
+	/// <summary>
+	/// Rank title text shown by TabNhanVat (the exp update's TitleCurrent); nothing fills it yet.
+	/// </summary>
+	public string Title;
+
 	public int DiemTanAc;
 
 	public int FlagIdGuild;

@@ -99,7 +99,7 @@ public class TabNhanVat : PopupBase
         // Static events: every subscription added here stays attached to UiManager until it is
         // removed.
         GameManager.Instance.MyInventoryRef.AddSub_UpdateItem(UpdateListrangBi);
-        UiManager.OnUpdateExp += UpdateExp;
+        GameManager.Instance.AddSub_UpdateMyEXP(UpdateExp);
         uiManager.AddHandleUpdateMyPlayerProperties(UpdateInfoPlayerProperty);
 
         // The header buttons are looked up once. The clicked Button is copied into a loop-local
@@ -237,20 +237,20 @@ public class TabNhanVat : PopupBase
         switch ((Enum_DanhHieu)enum_DanhHieu)
         {
             default:
-                txtName.text = UiManager.Instance.playerModule.CurrentPlayerName;
+                txtName.text = GameManager.Instance.GetMyName();
                 return;
             case Enum_DanhHieu.NonePremium:
             case Enum_DanhHieu.Member1:
-                txtName.text = UiManager.Instance.playerModule.CurrentPlayerName + " (TV1)";
+                txtName.text = GameManager.Instance.GetMyName() + " (TV1)";
                 return;
             case Enum_DanhHieu.Member2:
-                txtName.text = UiManager.Instance.playerModule.CurrentPlayerName + " (TV2)";
+                txtName.text = GameManager.Instance.GetMyName() + " (TV2)";
                 return;
             case Enum_DanhHieu.Member3:
-                txtName.text = UiManager.Instance.playerModule.CurrentPlayerName + " (TV3)";
+                txtName.text = GameManager.Instance.GetMyName() + " (TV3)";
                 return;
             case Enum_DanhHieu.MemberVIP:
-                txtName.text = UiManager.Instance.playerModule.CurrentPlayerName + " (TVVIP)";
+                txtName.text = GameManager.Instance.GetMyName() + " (TVVIP)";
                 return;
         }
     }

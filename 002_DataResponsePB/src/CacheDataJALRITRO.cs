@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Client-side cache the screens read between server replies (names.tsv: WRITE).
+/// DataPlayer: the player's referral data shown by TabGioiThieu.
+/// </summary>
+public static partial class CacheDataJALRITRO
+{
+    // No message of this game fills the referral data yet; it stays empty until one does.
+    public static class DataPlayer
+    {
+        public static string referralCode = "";
+
+        public static string inviter = "";
+
+        public static List<string> listReferral = new List<string>();
+    }
+}
