@@ -247,7 +247,7 @@ public partial class UiManager : MonoBehaviour
 
     PopupShowInfoItem GetPopupShowInfoItem()
     {
-        return null;
+        return gameObject.GetComponentInChildren<PopupShowInfoItem>(true);
     }
 
     PopupUpgradeSkill GetPopupUpgradeSkill()
@@ -369,22 +369,22 @@ public partial class UiManager : MonoBehaviour
 
     PopupDoiMk GetPopupDoiMk()
     {
-        return null;
+        return gameObject.GetComponentInChildren<PopupDoiMk>(true);
     }
 
     PopupDoiMKLv2 GetPopupDoiMkLv2()
     {
-        return null;
+        return gameObject.GetComponentInChildren<PopupDoiMKLv2>(true);
     }
 
     PopupDoiMKLv2 GetPopupSetMkLv2()
     {
-        return null;
+        return gameObject.GetComponentInChildren<PopupDoiMKLv2>(true);
     }
 
     PopupTaiKhoan GetPopupTaiKhoan()
     {
-        return null;
+        return gameObject.GetComponentInChildren<PopupTaiKhoan>(true);
     }
 
     TabGiaToc GetPopupGiaToc()
@@ -515,6 +515,12 @@ public partial class UiManager : MonoBehaviour
     public void ShowPopupShowInfoItem(
         long idvatpham, long soluong, ItemState itemState)
     {
+        PopupShowInfoItem popup = GetPopupShowInfoItem();
+        if (popup)
+        {
+            popup.gameObject.SetActive(true);
+            popup.Show(idvatpham, soluong, ItemManager.GetItemInfo((int)idvatpham), itemState);
+        }
     }
 
     /// <summary>
@@ -525,6 +531,12 @@ public partial class UiManager : MonoBehaviour
         long idvatpham, long soluong, ItemState itemState,
         int fakelevel, string fakeDes)
     {
+        PopupShowInfoItem popup = GetPopupShowInfoItem();
+        if (popup)
+        {
+            popup.gameObject.SetActive(true);
+            popup.Show(idvatpham, soluong, ItemManager.GetItemInfo((int)idvatpham), itemState, fakelevel, fakeDes);
+        }
     }
 
     /// <summary>
@@ -545,8 +557,17 @@ public partial class UiManager : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// Hides the item popup; its own Close comes here, so this does not call it back.
+    /// </summary>
     public void ClosePopupShowInfoItem()
     {
+        PopupShowInfoItem popup = GetPopupShowInfoItem();
+        if (popup)
+        {
+            popup.Dispose();
+            popup.gameObject.SetActive(false);
+        }
     }
 
     public void ShowPopUpUpgradeTiemNang(

@@ -436,18 +436,22 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupDoiMk()
     {
+        GetPopupDoiMk()?.Show();
     }
     [HideMono]
     public void ShowPopupDoiMkLv2()
     {
+        GetPopupDoiMkLv2()?.Show();
     }
     [HideMono]
     public void ShowPopupSetMkLv2()
     {
+        GetPopupSetMkLv2()?.Show();
     }
     [HideMono]
     public void ShowPopupTaiKhoan()
     {
+        GetPopupTaiKhoan()?.Show();
     }
     [HideMono]
     public void ActivePopupGiaToc()
