@@ -11,11 +11,23 @@ public class ItemPanelMiniChat : EnhancedScrollerCellView
     [SerializeField] private RectTransform rectTransform;
     [SerializeField] private ContentSizeFitter contentSizeFittertext;
     /// <summary>
+    /// Sender-name image of the row; PanelMiniChat swaps its sprite for system rows.
+    /// </summary>
+    public Image imgName;
+    /// <summary>
     /// myId is passed alongside the message, apart from the message data.
     /// </summary>
     public void LoadData(long myId, DataResponsePB.ChatPB data)
     {
+        SetMessage(data.nameChat + " : " + data.Content);
+    }
 
+    /// <summary>
+    /// Puts the text in the row; PanelMiniChat also fills its hidden measuring row this way.
+    /// </summary>
+    public void SetMessage(string message)
+    {
+        txtNote.text = message;
     }
 
     public void CheckText()
@@ -27,6 +39,7 @@ public class ItemPanelMiniChat : EnhancedScrollerCellView
     /// </summary>
     public float GetSize(DataResponsePB.ChatPB data)
     {
-        return 0;
+        contentSizeFittertext.SetLayoutVertical();
+        return txtNote.preferredHeight;
     }
 }
