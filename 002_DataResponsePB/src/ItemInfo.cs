@@ -27,4 +27,10 @@ public class ItemInfo
 	/// Price of the item, read by ItemTaoCode; filled only where the item data carries a "price".
 	/// </summary>
 	public long price;
+
+	/// <summary>
+	/// The item's icon resource (JSON of an icon group for levelled items), as PopupShowInfoItem
+	/// loads it; filled only where the item data carries a "value".
+	/// </summary>
+	public string value;
 }

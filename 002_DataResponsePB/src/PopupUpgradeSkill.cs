@@ -27,6 +27,10 @@ public class BiThuatInfoJson
     public string MoTa;
     public string[] LineMoTa;
     public int[] TypeData;
+    /// <summary>
+    /// Whether the entry is in play; UiBiThuat builds icons only for active entries.
+    /// </summary>
+    public bool isActive;
 }
 
 [Serializable]

@@ -23,6 +23,14 @@ public static class Utilities
 		return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float value) ? value : 0f;
 	}
 
+	/// <summary>
+	/// A long id or count narrowed to int, as PopupShowInfoItem passes its id and value on.
+	/// </summary>
+	public static int ToInt(this long value)
+	{
+		return (int)value;
+	}
+
 	public static string GetString(long value)
 	{
 		return value.ToString(CultureInfo.InvariantCulture);
