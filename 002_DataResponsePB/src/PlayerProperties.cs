@@ -112,6 +112,14 @@ public partial class PlayerProperties
 	}
 
 	/// <summary>
+	/// Another player's full info (PopupCommunicate's detail reply): its Character part fills the
+	/// profile the same way as the own player's.
+	/// </summary>
+	public PlayerProperties(DataResponsePB.InfoOtherPlayerPB pb) : this(pb.Character)
+	{
+	}
+
+	/// <summary>
 	/// Used by MyPlayerProperties. There is no null check, so a null pb throws a
 	/// NullReferenceException. Unlike Init, it leaves listSkillByEquip empty and does not set
 	/// idKiem, idAo or IdCaiTrang.
