@@ -72,7 +72,7 @@ public class PanelBtnFunction : Panelbase
             // that pack's package count.
             ItemPackFromJson currentItemPack = info.itemsPackages[pb.BuyLvpacksCounting[packId]];
 
-            if (MyInfoManager.Instance().Level >= currentItemPack.requireLv
+            if (GameManager.Instance.MyPlayerRef.GetProperties().PlayerLevel >= currentItemPack.requireLv
                 && (MyInfoManager.Instance().isTanThu
                     ? currentItemPack.AvailableForFreeTrial
                     : currentItemPack.AvailableForNonFreeTrial))
@@ -216,9 +216,9 @@ public class PanelBtnFunction : Panelbase
 
     public void Close()
     {
-        if (UIManager.instance._UIFUNCTION_HOME != null)
+        if (UiManager.Instance.panelBtnFunction != null)
         {
-            Destroy(UIManager.instance._UIFUNCTION_HOME);
+            Destroy(UiManager.Instance.panelBtnFunction.gameObject);
         }
     }
 
@@ -236,7 +236,7 @@ public class PanelBtnFunction : Panelbase
         {
             // Below level 30 the first nine function buttons and the wheel are hidden; btnNapLevel
             // is left as it is.
-            if (MyInfoManager.Instance().Level < 30)
+            if (GameManager.Instance.MyPlayerRef.GetProperties().PlayerLevel < 30)
             {
                 listfuncButton[0].gameObject.SetActive(false);
                 listfuncButton[1].gameObject.SetActive(false);
