@@ -288,6 +288,15 @@ public partial class GameManager : Singleton<GameManager>
 
     ChatSystem _chatSystem;
 
+    /// <summary>
+    /// The chat channel PanelMiniChat sends on, kept for the session (TypeChatSend value).
+    /// </summary>
+    int _typeChat;
+
+    public int GetTypeChat() => _typeChat;
+
+    public void SetTypeChat(int typeChat) => _typeChat = typeChat;
+
     #endregion
 
     #region Npc

@@ -58,7 +58,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
     protected override void Start()
     {
         base.Start();
-        typechat = (int)DataHelper.GetTypeChat();
+        typechat = (int)GameManager.Instance.GetTypeChat();
         // listBtnKenh is indexed by the saved channel value, so the list order has to match the
         // TypeChatSend numbering.
         SetAvtiveBtn(listBtnKenh[typechat]);
@@ -280,7 +280,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         // The parameter shadows the field, so this.typeChatSend still holds the old channel until
         // this line runs.
         this.typeChatSend = typeChatSend;
-        DataHelper.SetTypeChat((int)typeChatSend);
+        GameManager.Instance.SetTypeChat((int)typeChatSend);
         txtBtnDoiKenh.text = Res.GetName(((int)typeChatSend).ToString());
         SetAvtiveBtn(listBtnKenh[(int)typeChatSend]);
         imageArrowDoiKenh.rectTransform.rotation = Quaternion.Euler(0, 0, 180);

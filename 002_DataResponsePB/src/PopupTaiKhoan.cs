@@ -84,7 +84,7 @@ public class PopupTaiKhoan : PopupBase
 			this.btnXacThuc.transform.localPosition = new Vector2(Screen.width - this.btnXacThuc.GetComponent<RectTransform>().sizeDelta.x * 1.5f, this.btnXacThuc.transform.localPosition.y);
 		}
 		this.MayChu.text = "ID: " + GameManager.Instance.GetMyId();
-		this.SetAvatar(GameManager.PlayerDataPB);
+		this.SetAvatar(GameManager.Instance.MyPlayerRef.GetProperties());
 	}
 
 	public void SetAvatar(PlayerProperties playerProperties)
