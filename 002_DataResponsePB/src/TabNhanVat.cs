@@ -313,7 +313,7 @@ public class TabNhanVat : PopupBase
     /// </summary>
     public void UpdateExp(Struct_UpdateExp data)
     {
-        _currentPlayerProps.SetFloat(GamePropertyType.Exp, data.newExp);
+        ((MyPlayerProperties)_currentPlayerProps).ExpCurrent = data.ExpCurrent;
         _currentPlayerProps.PlayerLevel = data.LevelCurrent;
         expText.text = $"{data.ExpCurrent}/{data.ExpMax}";  
         // The bar spans ExpMin to ExpMax.
