@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using DataResponsePB;
-using Newtonsoft.Json;
 using UnityEngine;
 
 /// <summary>
-/// Companion state as sent by the server. Several list fields arrive as JSON strings and are
-/// decoded here.
+/// Companion state as sent by the server (DeTuPB, or DeTuDataSpawnPB when a companion appears on
+/// the map). The stat and effect maps and the id lists are copied from the message's typed fields.
 /// </summary>
 public class DeTuData
 {
@@ -67,7 +66,7 @@ public class DeTuData
     public long maxMana {get {return 0;} set{}}
 
     /// <summary>
-    /// Full build from a server message. Lists start empty so a missing JSON field leaves an empty
+    /// Full build from a server message. Lists start empty so a missing field leaves an empty
     /// collection instead of null.
     /// </summary>
     public DeTuData(DeTuPB pb)
@@ -84,102 +83,64 @@ public class DeTuData
         listSkillAndvalues = new Dictionary<int, int>();
 
 
-        id = pb.id;
+        id = pb.Id;
         playerId = pb.playerId;
-        playerName = pb.playerName;
+        // DeTuPB carries no player name, normal-attack skill, flag or state.
         infoId = pb.infoId;
         characterId = pb.characterId;
         skinId = pb.skinId;
-        infoSkillNormal = pb.infoSkillNormal;
-        quality = pb.quality;
-        star = pb.star;
+        quality = pb.Quality;
+        star = pb.Star;
         classId = pb.classId;
-        level = pb.level;
-        exp = pb.exp;
+        level = pb.Level;
+        exp = pb.Exp;
         thamBayId = pb.thamBayId;
         timeCooldownDanhThuong = pb.timeCooldownDanhThuong;
         levelThucTinh = pb.levelThucTinh;
-        flagId = pb.flagId;
         pointDamage = pb.pointDamage;
         pointHp = pb.pointHp;
         pointThanPhap = pb.pointThanPhap;
         pointChakra = pb.pointChakra;
-        state = pb.state;
         numberTheTay = pb.numberTheTay;
-        // A missing stat string becomes a two-entry list. That is below the 24 entries the mapping
-        // needs, so listChiSo stays empty. This also writes back into pb.
-        if (pb.listChiSo == null)
+        if (pb.listDesBuffs.Count > 0)
         {
-            ListString str = new ListString { list = { "0", "0" } };
-            pb.listChiSo = JsonConvert.SerializeObject(str);
+            listDesBuffMain = new List<string>(pb.listDesBuffs);
         }
 
-        if (pb.listDesBuffMain != null)
+        if (pb.listHieuUngs.Count > 0)
         {
-            ListString des = JsonConvert.DeserializeObject<ListString>(pb.listDesBuffMain);
-            listDesBuffMain = des.list;
+            ListEffect = new Dictionary<int, int>(pb.listHieuUngs);
         }
 
-        if (pb.ListEffect != null)
+        if (pb.listBuffLevel50s.Count > 0)
         {
-            ListEffect = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.ListEffect);
+            listBuffLevel50 = new Dictionary<int, int>(pb.listBuffLevel50s);
         }
 
-        if (pb.listBuffLevel50 != null)
+        if (pb.listThucTinhs.Count > 0)
         {
-            listBuffLevel50 = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listBuffLevel50);
+            listChiSoThucTinh = new Dictionary<int, int>(pb.listThucTinhs);
         }
 
-        if (pb.listChiSoThucTinh != null)
+        if (pb.listIdNoiTais != null)
         {
-            listChiSoThucTinh = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listChiSoThucTinh);
+            listNoiTai = pb.listIdNoiTais.ToList();
         }
 
-        if (pb.listNoiTai != null)
+        // The stat map is keyed by stat id (PlayerStats), as GetChiSo and the UeTho screens read it.
+        // Add throws on a duplicate key, but listChiSo is new here, so none can exist.
+        if (pb.listChiSoes.Count > 0)
         {
-            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listNoiTai);
-            listNoiTai = str.list;
-        }
-
-        if (pb.listChiSo != null)
-        {
-            ListString str = JsonConvert.DeserializeObject<ListString>(pb.listChiSo);
-            // Entry 0 is never read. Entries 1..23 map to fixed stat keys in a set order, so the
-            // server list must keep that order. Add throws on a duplicate key, but listChiSo is
-            // new here, so none can exist. long.Parse throws on any non-numeric entry.
-            if (str != null && str.list != null && str.list.Count > 23)
+            foreach (var kv in pb.listChiSoes)
             {
-                listChiSo.Add(3, long.Parse(str.list[1]));
-                listChiSo.Add(4, long.Parse(str.list[2]));
-                listChiSo.Add(1, long.Parse(str.list[3]));
-                listChiSo.Add(8, long.Parse(str.list[4]));
-                listChiSo.Add(2, long.Parse(str.list[5]));
-                listChiSo.Add(10, long.Parse(str.list[6]));
-                listChiSo.Add(21, long.Parse(str.list[7]));
-                listChiSo.Add(22, long.Parse(str.list[8]));
-                listChiSo.Add(23, long.Parse(str.list[9]));
-                listChiSo.Add(9, long.Parse(str.list[10]));
-                listChiSo.Add(32, long.Parse(str.list[11]));
-                listChiSo.Add(33, long.Parse(str.list[12]));
-                listChiSo.Add(38, long.Parse(str.list[13]));
-                listChiSo.Add(41, long.Parse(str.list[14]));
-                listChiSo.Add(50, long.Parse(str.list[15]));
-                listChiSo.Add(47, long.Parse(str.list[16]));
-                listChiSo.Add(52, long.Parse(str.list[17]));
-                listChiSo.Add(60, long.Parse(str.list[18]));
-                listChiSo.Add(39, long.Parse(str.list[19]));
-                listChiSo.Add(40, long.Parse(str.list[20]));
-                listChiSo.Add(34, long.Parse(str.list[21]));
-                listChiSo.Add(42, long.Parse(str.list[22]));
-                listChiSo.Add(75, long.Parse(str.list[23]));
+                listChiSo.Add(kv.Key, kv.Value);
             }
         }
 
 
-        if (pb.listSkillActive != null)
+        if (pb.listSkillActives != null)
         {
-            ListInt skills = JsonConvert.DeserializeObject<ListInt>(pb.listSkillActive);
-            listSkillActive = skills.list;
+            listSkillActive = pb.listSkillActives.ToList();
         }
         else
         {
@@ -200,80 +161,68 @@ public class DeTuData
     /// </summary>
     public void UpdateData(DeTuPB pb)
     {
-        id = pb.id;
+        id = pb.Id;
         playerId = pb.playerId;
-        playerName = pb.playerName;
+        // DeTuPB carries no player name, normal-attack skill, flag or state.
         infoId = pb.infoId;
         characterId = pb.characterId;
         skinId = pb.skinId;
-        infoSkillNormal = pb.infoSkillNormal;
-        quality = pb.quality;
-        star = pb.star;
+        quality = pb.Quality;
+        star = pb.Star;
         classId = pb.classId;
-        level = pb.level;
-        exp = pb.exp;
+        level = pb.Level;
+        exp = pb.Exp;
         thamBayId = pb.thamBayId;
         timeCooldownDanhThuong = pb.timeCooldownDanhThuong;
         levelThucTinh = pb.levelThucTinh;
-        flagId = pb.flagId;
 
         pointDamage = pb.pointDamage;
         pointHp = pb.pointHp;
         pointThanPhap = pb.pointThanPhap;
         pointChakra = pb.pointChakra;
-        state = pb.state;
         numberTheTay = pb.numberTheTay;
-        if (pb.listChiSo != null)
+        if (pb.listChiSoes.Count > 0)
         {
-            ListString str = JsonConvert.DeserializeObject<ListString>(pb.listChiSo);
-
-            // Unlike the constructors, stats are keyed by raw list index (0,1,2,...) rather than
-            // by stat id. Keys from earlier builds stay unless the same index comes again. For
-            // example, entry 3 goes to key 3, while the constructor puts it under key 1.
+            // Stats are merged key by key: keys from earlier builds stay unless the same stat id
+            // comes again.
             if (listChiSo == null)
             {
                 listChiSo = new Dictionary<int, long>();
             }
-            if (str != null && str.list != null)
+            foreach (var kv in pb.listChiSoes)
             {
-                for (int i = 0; i < str.list.Count; i++)
-                {
-                    listChiSo[i] = long.Parse(str.list[i]);
-                }
+                listChiSo[kv.Key] = kv.Value;
             }
         }
 
-        if (pb.listDesBuffMain != null)
+        if (pb.listDesBuffs.Count > 0)
         {
-            ListString des = JsonConvert.DeserializeObject<ListString>(pb.listDesBuffMain);
-            listDesBuffMain = des.list;
+            listDesBuffMain = new List<string>(pb.listDesBuffs);
         }
 
-        if (pb.ListEffect != null)
+        if (pb.listHieuUngs.Count > 0)
         {
-            ListEffect = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.ListEffect);
+            ListEffect = new Dictionary<int, int>(pb.listHieuUngs);
         }
 
-        if (pb.listBuffLevel50 != null)
+        if (pb.listBuffLevel50s.Count > 0)
         {
-            listBuffLevel50 = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listBuffLevel50);
+            listBuffLevel50 = new Dictionary<int, int>(pb.listBuffLevel50s);
         }
 
-        if (pb.listChiSoThucTinh != null)
+        if (pb.listThucTinhs.Count > 0)
         {
-            listChiSoThucTinh = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listChiSoThucTinh);
+            listChiSoThucTinh = new Dictionary<int, int>(pb.listThucTinhs);
         }
 
-        if (pb.listNoiTai != null)
+        if (pb.listIdNoiTais != null)
         {
-            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listNoiTai);
-            listNoiTai = str.list;
+            listNoiTai = pb.listIdNoiTais.ToList();
         }
 
-        if (pb.listSkillActive != null)
+        if (pb.listSkillActives != null)
         {
-            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listSkillActive);
-            listSkillActive = str.list;
+            listSkillActive = pb.listSkillActives.ToList();
         }
         else
         {
@@ -287,10 +236,9 @@ public class DeTuData
             listSkillActive.Add(-1);
         }
 
-        if (pb.listBiThuatActive != null)
+        if (pb.listBiThuatActives != null)
         {
-            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listBiThuatActive);
-            listBiThuatActive = str.list;
+            listBiThuatActive = pb.listBiThuatActives.ToList();
             if (listBiThuatActive != null)
             {
                 for (int i = 0; i < listBiThuatActive.Count; i++)
@@ -312,23 +260,20 @@ public class DeTuData
             listBiThuatActive.Add(-1);
         }
 
-        if (pb.listSkillByEquip != null)
+        if (pb.listSkillByTrangBis != null)
         {
-            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listSkillByEquip);
-            // An empty decoded list keeps the old equip skills. Only a missing field clears them.
-            if (str.list != null && str.list.Count > 0)
+            List<int> str = pb.listSkillByTrangBis.ToList();
+            // An empty list keeps the old equip skills. Only a missing field clears them.
+            if (str.Count > 0)
             {
-                listSkillByEquip = str.list; // Only update when valid
+                listSkillByEquip = str; // Only update when valid
             }
         }
         else { listSkillByEquip.Clear();  }
 
-        if (pb.listEquipsActive != null)
+        if (pb.listEquips != null)
         {
-            // Decoded through ListDouble but assigned to List<long>, so ListDouble.list must be a
-            // List<long>.
-            ListDouble str = JsonConvert.DeserializeObject<ListDouble>(pb.listEquipsActive);
-            listEquipsActive = str.list;
+            listEquipsActive = pb.listEquips.ToList();
         }
         else
         {
@@ -349,8 +294,8 @@ public class DeTuData
     }
 
     /// <summary>
-    /// Builds from a new message and fills the gaps from an earlier object. pb.cx, pb.cy and the
-    /// fallbacks are applied last, so pb wins wherever it has a value. data must not be null.
+    /// Builds from a new message and fills the gaps from an earlier object. The fallbacks are
+    /// applied last, so pb wins wherever it has a value. data must not be null.
     /// listBiThuatActive is left null in this path.
     /// </summary>
     public DeTuData(DeTuPB pb, DeTuData data)
@@ -365,99 +310,64 @@ public class DeTuData
 
         listSkillAndvalues = new Dictionary<int, int>();
 
-        id = pb.id;
+        id = pb.Id;
         playerId = pb.playerId;
-        playerName = pb.playerName;
+        // DeTuPB carries no player name, normal-attack skill, flag or state.
         infoId = pb.infoId;
         characterId = pb.characterId;
         skinId = pb.skinId;
-        infoSkillNormal = pb.infoSkillNormal;
-        quality = pb.quality;
-        star = pb.star;
+        quality = pb.Quality;
+        star = pb.Star;
         classId = pb.classId;
-        level = pb.level;
-        exp = pb.exp;
+        level = pb.Level;
+        exp = pb.Exp;
         thamBayId = pb.thamBayId;
         timeCooldownDanhThuong = pb.timeCooldownDanhThuong;
         levelThucTinh = pb.levelThucTinh;
-        flagId = pb.flagId;
 
         pointDamage = pb.pointDamage;
         pointHp = pb.pointHp;
         pointThanPhap = pb.pointThanPhap;
         pointChakra = pb.pointChakra;
-        state = pb.state;
 
-        // As in the first constructor, this writes default JSON back into pb. pb.listChiSo is then
-        // non-null, so the fallback to data.listChiSo further down never runs.
-        if (pb.listChiSo == null)
+        if (pb.listDesBuffs.Count > 0)
         {
-            ListString str = new ListString { list = { "0", "0" } };
-            pb.listChiSo = JsonConvert.SerializeObject(str);
+            listDesBuffMain = new List<string>(pb.listDesBuffs);
         }
 
-        if (pb.listDesBuffMain != null)
+        if (pb.listHieuUngs.Count > 0)
         {
-            ListString des = JsonConvert.DeserializeObject<ListString>(pb.listDesBuffMain);
-            listDesBuffMain = des.list;
+            ListEffect = new Dictionary<int, int>(pb.listHieuUngs);
         }
 
-        if (pb.ListEffect != null)
+        if (pb.listBuffLevel50s.Count > 0)
         {
-            ListEffect = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.ListEffect);
+            listBuffLevel50 = new Dictionary<int, int>(pb.listBuffLevel50s);
         }
 
-        if (pb.listBuffLevel50 != null)
+        if (pb.listThucTinhs.Count > 0)
         {
-            listBuffLevel50 = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listBuffLevel50);
+            listChiSoThucTinh = new Dictionary<int, int>(pb.listThucTinhs);
         }
 
-        if (pb.listChiSoThucTinh != null)
+        if (pb.listIdNoiTais != null)
         {
-            listChiSoThucTinh = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listChiSoThucTinh);
+            listNoiTai = pb.listIdNoiTais.ToList();
         }
 
-        if (pb.listNoiTai != null)
+        // The stat map is keyed by stat id (PlayerStats), as GetChiSo and the UeTho screens read it.
+        // Add throws on a duplicate key, but listChiSo is new here, so none can exist.
+        if (pb.listChiSoes.Count > 0)
         {
-            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listNoiTai);
-            listNoiTai = str.list;
-        }
-
-        if (pb.listChiSo != null)
-        {
-            ListString str = JsonConvert.DeserializeObject<ListString>(pb.listChiSo);
-            if (str != null && str.list != null && str.list.Count > 23)
+            foreach (var kv in pb.listChiSoes)
             {
-                listChiSo.Add(3, long.Parse(str.list[1]));
-                listChiSo.Add(4, long.Parse(str.list[2]));
-                listChiSo.Add(1, long.Parse(str.list[3]));
-                listChiSo.Add(8, long.Parse(str.list[4]));
-                listChiSo.Add(2, long.Parse(str.list[5]));
-                listChiSo.Add(10, long.Parse(str.list[6]));
-                listChiSo.Add(21, long.Parse(str.list[7]));
-                listChiSo.Add(22, long.Parse(str.list[8]));
-                listChiSo.Add(23, long.Parse(str.list[9]));
-                listChiSo.Add(9, long.Parse(str.list[10]));
-                listChiSo.Add(32, long.Parse(str.list[11]));
-                listChiSo.Add(33, long.Parse(str.list[12]));
-                listChiSo.Add(38, long.Parse(str.list[13]));
-                listChiSo.Add(41, long.Parse(str.list[14]));
-                listChiSo.Add(50, long.Parse(str.list[15]));
-                listChiSo.Add(47, long.Parse(str.list[16]));
-                listChiSo.Add(52, long.Parse(str.list[17]));
-                listChiSo.Add(60, long.Parse(str.list[18]));
-                listChiSo.Add(39, long.Parse(str.list[19]));
-                listChiSo.Add(40, long.Parse(str.list[20]));
-                listChiSo.Add(34, long.Parse(str.list[21]));
-                listChiSo.Add(42, long.Parse(str.list[22]));
-                listChiSo.Add(75, long.Parse(str.list[23]));
+                listChiSo.Add(kv.Key, kv.Value);
             }
         }
 
-        if (pb.listSkillActive != null)
+        if (pb.listSkillActives != null)
         {
-            ListInt skills = JsonConvert.DeserializeObject<ListInt>(pb.listSkillActive);
-            listSkillActive = skills.list;
+            listSkillActive = pb.listSkillActives.ToList();
         }
         else
         {
@@ -469,19 +379,18 @@ public class DeTuData
             listSkillActive.Add(-1);
         }
 
-        if (pb.listSkillByEquip != null)
+        if (pb.listSkillByTrangBis != null)
         {
-            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listSkillByEquip);
-            if (str.list != null && str.list.Count > 0)
+            List<int> str = pb.listSkillByTrangBis.ToList();
+            if (str.Count > 0)
             {
-                listSkillByEquip = str.list; // Only update when valid
+                listSkillByEquip = str; // Only update when valid
             }
         }
 
-        if (pb.listEquipsActive != null)
+        if (pb.listEquips != null)
         {
-            ListDouble str = JsonConvert.DeserializeObject<ListDouble>(pb.listEquipsActive);
-            listEquipsActive = str.list;
+            listEquipsActive = pb.listEquips.ToList();
         }
         else
         {
@@ -499,10 +408,7 @@ public class DeTuData
             listEquipsActive.Add(-1);
         }
 
-        // Position is only copied in this constructor and in the spawn constructor.
-        cx = pb.cx;
-        cy = pb.cy;
-        state = pb.state;
+        // Position and state come only with the spawn message (DeTuPB has neither).
 
         // Zero or negative counts as missing here, so the previous classId is kept.
         if (pb.classId <= 0)
@@ -510,43 +416,43 @@ public class DeTuData
             classId = data.classId;
         }
 
-        if (pb.ListEffect == null)
+        if (pb.listHieuUngs.Count == 0)
         {
             // These fallbacks share collection references with data rather than copying them.
             ListEffect = data.ListEffect;
         }
 
-        if (pb.listBuffLevel50 == null)
+        if (pb.listBuffLevel50s.Count == 0)
         {
             listBuffLevel50 = data.listBuffLevel50;
         }
 
-        if (pb.listChiSoThucTinh == null)
+        if (pb.listThucTinhs.Count == 0)
         {
             listChiSoThucTinh = data.listChiSoThucTinh;
         }
 
-        if (pb.listNoiTai == null)
+        if (pb.listIdNoiTais == null)
         {
             listNoiTai = data.listNoiTai;
         }
 
-        if (pb.listChiSo == null)
+        if (pb.listChiSoes.Count == 0)
         {
             listChiSo = data.listChiSo;
         }
 
-        if (pb.listSkillActive == null)
+        if (pb.listSkillActives == null)
         {
             listSkillActive = data.listSkillActive;
         }
 
-        if (pb.listSkillByEquip == null)
+        if (pb.listSkillByTrangBis == null)
         {
             listSkillByEquip = data.listSkillByEquip;
         }
 
-        if (pb.listEquipsActive == null)
+        if (pb.listEquips == null)
         {
             listEquipsActive = data.listEquipsActive;
         }
@@ -714,8 +620,8 @@ public class DeTuData
     }
 
     /// <summary>
-    /// Spawn message constructor. Unlike the others, the stat list is not length-checked, so a null
-    /// list or fewer than 24 entries throws here.
+    /// Spawn message constructor. The spawn message carries no stats, points or skill/equip lists, so
+    /// listChiSo stays empty and the skill and equip lists get their empty (-1) slots.
     /// </summary>
     public DeTuData(DeTuDataSpawnPB pb)
     {
@@ -729,133 +635,50 @@ public class DeTuData
         listBiThuatActive = new List<int>();
         listSkillAndvalues = new Dictionary<int, int>();
 
-        id = pb.id;
+        id = pb.Id;
         playerId = pb.playerId;
-        playerName = pb.playerName;
         infoId = pb.infoId;
         characterId = pb.characterId;
         skinId = pb.skinId;
-        infoSkillNormal = pb.infoSkillNormal;
-        quality = pb.quality;
-        star = pb.star;
+        quality = pb.Quality;
+        star = pb.Star;
         classId = pb.classId;
-        level = pb.level;
-        exp = pb.exp;
+        level = pb.Level;
         thamBayId = pb.thamBayId;
-        levelThucTinh = pb.levelThucTinh;
         timeCooldownDanhThuong = pb.timeCooldownDanhThuong;
         flagId = pb.flagId;
-        cx = pb.cx;
-        cy = pb.cy;
-        state = pb.state;
-        numberTheTay = pb.numberTheTay;
-        pointDamage = pb.pointDamage;
-        pointHp = pb.pointHp;
-        pointThanPhap = pb.pointThanPhap;
-        pointChakra = pb.pointChakra;
+        cx = pb.Cx;
+        cy = pb.Cy;
+        state = pb.State;
 
-        if (pb.listDesBuffMain != null)
+        if (pb.listHieuUngs.Count > 0)
         {
-            ListString des = JsonConvert.DeserializeObject<ListString>(pb.listDesBuffMain);
-            listDesBuffMain = des.list;
+            ListEffect = new Dictionary<int, int>(pb.listHieuUngs);
         }
 
-        if (pb.ListEffect != null)
+        listSkillActive.Add(-1);
+        listSkillActive.Add(-1);
+        listSkillActive.Add(-1);
+        listSkillActive.Add(-1);
+        listSkillActive.Add(-1);
+        listSkillActive.Add(-1);
+
+        if (listEquipsActive == null)
         {
-            ListEffect = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.ListEffect);
+            listEquipsActive = new List<long>();
         }
 
-        if (pb.listBuffLevel50 != null)
-        {
-            listBuffLevel50 = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listBuffLevel50);
-        }
-
-        if (pb.listChiSoThucTinh != null)
-        {
-            listChiSoThucTinh = JsonConvert.DeserializeObject<Dictionary<int, int>>(pb.listChiSoThucTinh);
-        }
-
-        if (pb.listNoiTai != null)
-        {
-            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listNoiTai);
-            listNoiTai = str.list;
-        }
-
-        if (pb.listChiSo != null)
-        {
-            ListString str = JsonConvert.DeserializeObject<ListString>(pb.listChiSo);
-            listChiSo.Add(3, long.Parse(str.list[1]));
-            listChiSo.Add(4, long.Parse(str.list[2]));
-            listChiSo.Add(1, long.Parse(str.list[3]));
-            listChiSo.Add(8, long.Parse(str.list[4]));
-            listChiSo.Add(2, long.Parse(str.list[5]));
-            listChiSo.Add(10, long.Parse(str.list[6]));
-            listChiSo.Add(21, long.Parse(str.list[7]));
-            listChiSo.Add(22, long.Parse(str.list[8]));
-            listChiSo.Add(23, long.Parse(str.list[9]));
-            listChiSo.Add(9, long.Parse(str.list[10]));
-            listChiSo.Add(32, long.Parse(str.list[11]));
-            listChiSo.Add(33, long.Parse(str.list[12]));
-            listChiSo.Add(38, long.Parse(str.list[13]));
-            listChiSo.Add(41, long.Parse(str.list[14]));
-            listChiSo.Add(50, long.Parse(str.list[15]));
-            listChiSo.Add(47, long.Parse(str.list[16]));
-            listChiSo.Add(52, long.Parse(str.list[17]));
-            listChiSo.Add(60, long.Parse(str.list[18]));
-            listChiSo.Add(39, long.Parse(str.list[19]));
-            listChiSo.Add(40, long.Parse(str.list[20]));
-            listChiSo.Add(34, long.Parse(str.list[21]));
-            listChiSo.Add(42, long.Parse(str.list[22]));
-            listChiSo.Add(75, long.Parse(str.list[23]));
-        }
-
-        if (pb.listSkillActive != null)
-        {
-            ListInt skills = JsonConvert.DeserializeObject<ListInt>(pb.listSkillActive);
-            listSkillActive = skills.list;
-        }
-        else
-        {
-            listSkillActive.Add(-1);
-            listSkillActive.Add(-1);
-            listSkillActive.Add(-1);
-            listSkillActive.Add(-1);
-            listSkillActive.Add(-1);
-            listSkillActive.Add(-1);
-        }
-
-        if (pb.listSkillByEquip != null)
-        {
-            ListInt str = JsonConvert.DeserializeObject<ListInt>(pb.listSkillByEquip);
-            // Taken as given, even if empty, unlike the merge paths.
-            listSkillByEquip = str.list;
-        }
-
-        if (pb.listEquipsActive != null)
-        {
-            ListDouble str = JsonConvert.DeserializeObject<ListDouble>(pb.listEquipsActive);
-            listEquipsActive = str.list;
-        }
-        else
-        {
-            if (listEquipsActive == null)
-            {
-                listEquipsActive = new List<long>();
-            }
-
-            listEquipsActive.Clear();
-            listEquipsActive.Add(-1);
-            listEquipsActive.Add(-1);
-            listEquipsActive.Add(-1);
-            listEquipsActive.Add(-1);
-            listEquipsActive.Add(-1);
-            listEquipsActive.Add(-1);
-        }
+        listEquipsActive.Clear();
+        listEquipsActive.Add(-1);
+        listEquipsActive.Add(-1);
+        listEquipsActive.Add(-1);
+        listEquipsActive.Add(-1);
+        listEquipsActive.Add(-1);
+        listEquipsActive.Add(-1);
     }
 
     /// <summary>
-    /// An absent stat reads as 0. Keys depend on which path filled listChiSo: stat ids from the
-    /// constructors, raw indexes from UpdateData.
+    /// An absent stat reads as 0. listChiSo is keyed by stat id on every path.
     /// </summary>
     public long GetChiSo(PlayerStats type)
     {
