@@ -55,6 +55,9 @@ public class DeTuData
     public long healMpBoss;
     public Dictionary<int, long> dicResPhys;
     public Dictionary<int, int> LordAchieveBonus;
+    // The disciple's skill trees, read by UeThoBoiDuong (its NhanThuat trees); DeTuPB carries no
+    // tree, so nothing fills it yet.
+    private DeTuInfo deTuInfo = new DeTuInfo();
 
     /// <summary>
     /// These four always read 0 and drop writes, so a Data_UeThoProperties built from this object
@@ -619,6 +622,11 @@ public class DeTuData
         return TryGetSkillSlot(skillId, out _);
     }
 
+    public DeTuInfo GetDeTuInfo()
+    {
+        return deTuInfo;
+    }
+
     /// <summary>
     /// Spawn message constructor. The spawn message carries no stats, points or skill/equip lists, so
     /// listChiSo stays empty and the skill and equip lists get their empty (-1) slots.
@@ -702,6 +710,14 @@ public class DeTuData
         }
         return 0;
     }
+}
+
+/// <summary>
+/// A disciple's further info: its skill trees.
+/// </summary>
+public class DeTuInfo
+{
+    public List<TreeSkilData> treeSkilDatas = new List<TreeSkilData>();
 }
 
 /// <summary>
