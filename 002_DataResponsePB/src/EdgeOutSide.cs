@@ -50,6 +50,17 @@ public class EdgeOutSide : MonoBehaviour
 
 	public int IdMapGate => _idMapGate;
 
+	/// <summary>
+	/// An edge's gate that leads to the same map (MapManager.Init), and a gate's edge of the open map
+	/// (InitMap).
+	/// </summary>
+	public EdgeOutSide GateClosest;
+
+	public void InitMap(EdgeOutSide edge)
+	{
+		GateClosest = edge;
+	}
+
 	public Transform GateTransform
 	{
 		get

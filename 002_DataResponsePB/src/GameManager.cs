@@ -539,6 +539,28 @@ public partial class GameManager : Singleton<GameManager>
 
     public Dictionary<int, MapInfo> MapInfos => _mapInfo;
 
+    /// <summary>The scene's warp gates; MapManager binds those of the open map to its edges. Set on the scene's GameManager.</summary>
+    [SerializeField] public EdgeOutSide[] Gates;
+
+    /// <summary>The day/night lighting; MapManager turns it on for maps that use day and night.</summary>
+    [SerializeField] public LightController LightController;
+
+    /// <summary>The intensity the map light goes to: the night or the day value (MapManager.Init; nothing reads it yet).</summary>
+    public float targetLight2D;
+
+    [SerializeField] public float nightLightIntensity;
+
+    [SerializeField] public float dayLightIntensity;
+
+    /// <summary>Parallel-for job list: its length and how many jobs were added to it (MapManager's layers; nothing reads them yet).</summary>
+    public int JobListLength, JobCount;
+
+    public void RunJobListParallelFor(int length)
+    {
+        JobListLength = length;
+        JobCount = 0;
+    }
+
     bool _openAuto;
 
     [SerializeField]

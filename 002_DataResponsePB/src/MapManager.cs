@@ -97,16 +97,16 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
 
             // A null or zero neighbour id means no map on that side, so the edge object is
             // disabled instead of initialised.
-            if (map.mapLeftID != null && map.mapLeftID != 0) objLeft.InitEdge(objLeft.transform.position, map.mapLeftID.Value, SwitchMap);
+            if (map.mapLeftID != null && map.mapLeftID != 0) objLeft.InitEdge(SwitchMap, map.mapLeftID.Value, map);
             else _edgeOutside[2].gameObject.SetActive(false);
 
-            if (map.mapRightID != null && map.mapRightID != 0) objRight.InitEdge(objRight.transform.position, map.mapRightID.Value, SwitchMap);
+            if (map.mapRightID != null && map.mapRightID != 0) objRight.InitEdge(SwitchMap, map.mapRightID.Value, map);
             else _edgeOutside[3].gameObject.SetActive(false);
 
-            if (map.mapTopID != null && map.mapTopID != 0) objTop.InitEdge(objTop.transform.position, map.mapTopID.Value, SwitchMap);
+            if (map.mapTopID != null && map.mapTopID != 0) objTop.InitEdge(SwitchMap, map.mapTopID.Value, map);
             else _edgeOutside[0].gameObject.SetActive(false);
 
-            if (map.mapBottomID != null && map.mapBottomID != 0) objBtm.InitEdge(objBtm.transform.position, map.mapBottomID.Value, SwitchMap);
+            if (map.mapBottomID != null && map.mapBottomID != 0) objBtm.InitEdge(SwitchMap, map.mapBottomID.Value, map);
             else _edgeOutside[1].gameObject.SetActive(false);
         }
 
@@ -134,7 +134,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         UpdateGateWarp();
         // Runs the power-save filter on each newly opened map, since destroyed children of a
         // previous map do not carry over.
-        ApplyPowerSaveMapVisuals(_parent != null && _parent.IsDevicePowerSaveMapLightActive());
+        ApplyPowerSaveMapVisuals(_parent != null && _parent.GetSetting().IsUltraLow);
         gameObject.SetActive(true);
     }
 
@@ -203,7 +203,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         var gates = _parent.Gates;
         for (int i = 0; i < gates.Length; i++)
         {
-            if (gates[i].targetMapID == targetMapId)
+            if (gates[i].IdMapGate == targetMapId)
             {
                 return _parent.Gates[i];
             }

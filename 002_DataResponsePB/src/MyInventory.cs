@@ -543,7 +543,7 @@ public class MyInventory
         List<EquipData> dataItem = new List<EquipData>();
 
         // Existing bag slots are turned into material ids with count 0. Their key is cast to int
-        // and later looked up in Data.VatPham and Data.ItemInfos, so at this point the keys must
+        // and later looked up in Data.VatPham and ItemManager.itemInfos, so at this point the keys must
         // be material ids. A zero count produces no slot.
         foreach (KeyValuePair<long, Struct_InfoItemSlot> item in dataSlot)
         {
@@ -590,7 +590,7 @@ public class MyInventory
             // of 10 gives three consecutive slots holding 10, 10 and 5.
             while (remain > 0)
             {
-                _listSlot[ItemState.TUI_DO].Add(posSlot, new Struct_InfoItemSlot { ItemInfo = Data.ItemInfos[num.Key], itemState = ItemState.TUI_DO, Value = System.Math.Min(limit, remain) });
+                _listSlot[ItemState.TUI_DO].Add(posSlot, new Struct_InfoItemSlot { ItemInfo = ItemManager.itemInfos[num.Key], itemState = ItemState.TUI_DO, Value = System.Math.Min(limit, remain) });
                 remain = System.Math.Max(0, remain - System.Math.Min(limit, remain));
                 posSlot += 1;
             }
@@ -1048,7 +1048,7 @@ public class MyInventory
             
             // Search order: the collection state first, then the inventory states for that gallery
             // group in the order listed. Only if none match is a fresh EquipData built from
-            // Data.ItemInfos, which must contain idInfo.
+            // ItemManager.itemInfos, which must contain idInfo.
             EquipData itemPower = data.Values.FirstOrDefault(a => a.ItemInfo.material == subType &&  idInfo == a.ItemInfo.id);
             ItemState[] states = GetInventoryStatesForGallery(typeGallery);
             if (itemPower == null)
@@ -1070,7 +1070,7 @@ public class MyInventory
                 {
                     foreach (ItemState state in states)
                     {
-                        itemPower = new EquipData(Data.ItemInfos[idInfo], GetTypeEquipForGallery(typeGallery));
+                        itemPower = new EquipData(ItemManager.itemInfos[idInfo], GetTypeEquipForGallery(typeGallery));
                         if (itemPower != null)
                             break;
                     }
@@ -1123,7 +1123,7 @@ public class MyInventory
                 {
                     foreach (ItemState state in states)
                     {
-                        itemPower = new EquipData(Data.ItemInfos[idInfo], GetTypeEquipForGallery(typeGallery));
+                        itemPower = new EquipData(ItemManager.itemInfos[idInfo], GetTypeEquipForGallery(typeGallery));
                         if (itemPower != null)
                             break;
                     }
@@ -1607,7 +1607,7 @@ public class MyInventory
             SyncCollectionWithGallery(pb);
         
         _parent.Call_UpdateBSTDT();
-        EventDispatcher.Instance.Dispatch(new UpdateHeroGallery());
+        JalnoVia.DesignPattern.ObserverMultiThread.Instance.NotifySub("UpdateHeroGallery");
     }
 }
 
