@@ -111,7 +111,7 @@ public class EnemyManager : List<Enemy>
         EnemyInfoPB enemyInfo = _dictEnemyInfo.GetValueOrDefault((int)pp.IdType);
         if (enemyInfo == null)
             return false;
-        pp.Name = enemyInfo.NameMonster;
+        pp.EnemyName = enemyInfo.Name;
         pp.HeathPointMax = enemyInfo.Hp;
         pp.ScaleSpeedAttack = enemyInfo.PercentScaleSpeedAtk;
         pp.VoiceType = enemyInfo.VoiceType;

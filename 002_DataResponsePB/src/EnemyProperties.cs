@@ -6,7 +6,7 @@ public class EnemyProperties
 {
     public readonly long IdType;
     public long IdInMap;
-    public readonly string EnemyName;
+    public string EnemyName;
     public long HeathPointMax;
     public long HeathPointCur;
     public long ManaPointMax;
@@ -22,6 +22,13 @@ public class EnemyProperties
     public float RatioStep;
     public bool active;
     public int TypeMove;
+
+    /// <summary>The enemy's sound kind (2: boss) and whether it is a trap, from its type info (EnemyManager.CreateEnemy; this game's EnemyInfoPB has neither yet).</summary>
+    public int VoiceType;
+    public bool Trap;
+
+    /// <summary>One level up (EnemyManager.CreateEnemy adds one per tier).</summary>
+    public void AddLV() => EnemyLevel++;
 
     /// <summary>The enemy's type id (IdType) as text, as EnemyVisual reads it.</summary>
     public string GetEnemyIdType() => IdType.ToString();

@@ -398,6 +398,14 @@ public partial class GameManager : Singleton<GameManager>
 
     EnemyManager _enemyManager;
 
+    /// <summary>The enemy prefab EnemyManager instantiates when its pool has none, and the holder its bullets go under.</summary>
+    [SerializeField] public Enemy EnemyPrefab;
+
+    [SerializeField] public Transform BulletHolder;
+
+    /// <summary>How many enemies the map has (EnemyManager.RenewEnemy reads it; nothing fills it yet).</summary>
+    public static int NumberEnemy;
+
     List<DataResponsePB.EnemyInfoPB> _listeneEnemyInfoPb;
 
     [SerializeField] Transform _enemiesHolder;
