@@ -506,6 +506,8 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public CheckVar CheckVar => _checkVar;
 
 	public OnClickManager OnClick => OnClickManager.Instance;
+	/// <summary>The auto target button's PvP pick mode (OnClickManager; nothing sets it yet, so it stays Warman).</summary>
+	public Enum_OnClickAutoInPvPForce _typeAutoOnclick;
 	public PlayerManager PlayerManager => PlayerManager.Instance;
 	public MapManager MapManager => MapManager.Instance;
 	/// <summary>Which potion the HP button prefers: 0 HP potions, any other value MP (MyInventory).</summary>

@@ -324,9 +324,9 @@ public class OnClickManager
 					// ko có mục tiêu rõ ràng
 					if (_isTanSat == false)
 					{
-						if (_enemyManager.EnemyMonsterNonBoss[i]._infoTargetUI._monsterChannel.TypeMonster != TypeMonsterGopPT.TanSat
-							&& _enemyManager.EnemyMonsterNonBoss[i]._infoTargetUI._monsterChannel.TypeMonster != TypeMonsterGopPT.Bom
-							&& _enemyManager.EnemyMonsterNonBoss[i]._infoTargetUI._monsterChannel.TypeMonster != TypeMonsterGopPT.Summon)
+						if (_enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo._monsterChannel.TypeMonster != TypeMonsterGopPT.TanSat
+							&& _enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo._monsterChannel.TypeMonster != TypeMonsterGopPT.Bom
+							&& _enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo._monsterChannel.TypeMonster != TypeMonsterGopPT.Summon)
 						{
 							if (_enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo.TypeTarget == TypeTarget.Balloon || _enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo.TypeTarget == TypeTarget.RankBalloon)
 								continue;
@@ -334,7 +334,7 @@ public class OnClickManager
 					}
 					else
 					{
-						if (_enemyManager.EnemyMonsterNonBoss[i]._infoTargetUI._monsterChannel.TypeMonster != TypeMonsterGopPT.TanSat)
+						if (_enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo._monsterChannel.TypeMonster != TypeMonsterGopPT.TanSat)
 							continue;
 					}
 				}

@@ -182,6 +182,9 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         };
     }
 
+    /// <summary>The player's body length: BiThuat spin stops when the point this far behind it reaches the target. Set on the prefab.</summary>
+    [SerializeField] public float Size;
+
     #region AutoMove (handoff sau bay ghép lên Home)
     private AutoMove _autoMove;
     private float _timeDelayAutoMove;
