@@ -24,6 +24,7 @@ public class SingletonTests
     public void PersistentSingletonOutlivesASceneLoad()
     {
         SceneManager.LoadScene("PersistentTest");
+        if (ObserverMultiThread.Instance != null) Object.DestroyImmediate(ObserverMultiThread.Instance.gameObject);
         var observer = new GameObject("Observer").AddComponent<ObserverMultiThread>();
         var other = new GameObject("Scene object");
 

@@ -15,18 +15,34 @@ namespace JalnoVia.DesignPattern
         /// <summary>
         /// Only the key map is concurrent; each subscriber list under a key is an ordinary List.
         /// </summary>
-        private ConcurrentDictionary<string, List<ISubject>> _observers;
+        private ConcurrentDictionary<string, List<ISubject>> _observers = new ConcurrentDictionary<string, List<ISubject>>();
 
         public void AddSub(string key, ISubject sub)
         {
+            List<ISubject> subs = _observers.GetOrAdd(key, _ => new List<ISubject>());
+            if (!subs.Contains(sub))
+            {
+                subs.Add(sub);
+            }
         }
 
         public void RemoveSub(string key, ISubject sub)
         {
+            if (_observers.TryGetValue(key, out List<ISubject> subs))
+            {
+                subs.Remove(sub);
+            }
         }
 
         public void NotifySub(string key)
         {
+            if (_observers.TryGetValue(key, out List<ISubject> subs))
+            {
+                foreach (ISubject sub in subs.ToArray())
+                {
+                    sub.OnNotify();
+                }
+            }
         }
 
         public void NotifySub(ISubject sub)
