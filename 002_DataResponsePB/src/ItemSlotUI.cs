@@ -41,6 +41,12 @@ public class ItemSlotUI : MonoBehaviour
 
     public long valueCount;
     /// <summary>
+    /// The slot's own diamond and silver costs, shown by TabKhamNgoc as its requirements (nothing
+    /// fills them yet).
+    /// </summary>
+    public long amountKC;
+    public long amountXu;
+    /// <summary>
     /// Set by SonThuyThongTin on the slots that show its win reward (nothing reads it yet).
     /// </summary>
     public bool isinwin;

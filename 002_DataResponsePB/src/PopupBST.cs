@@ -85,6 +85,32 @@ public class PopupBST : PopupBase
 
     private TabCuongHoaBST tabCuongHoaBST;
 
+    /// <summary>
+    /// Guaranteed-success mode of the enhancement tab: TabCuongHoaBST then shows a 100 % rate.
+    /// Nothing sets it yet.
+    /// </summary>
+    public bool isDaberQuai;
+
+    /// <summary>
+    /// Not 0 when the popup was opened with an item: TabCuongHoaBST then picks its cost row from the
+    /// items' indexes. Nothing sets it yet.
+    /// </summary>
+    public int isOpenWithItem;
+
+    /// <summary>
+    /// Rate modifiers the enhancement tab applies: a success bonus, the lose flag (1) and the silver
+    /// and gold surcharges. Nothing fills them yet.
+    /// </summary>
+    public GlobalRate globalRate = new GlobalRate();
+
+    public class GlobalRate
+    {
+        public int rateSuccess;
+        public int rateLose;
+        public int additionSilver;
+        public int additionGold;
+    }
+
     private TabKhamNgocBST tabKhamNgocBST;
 
     public Transform tabHolder;

@@ -205,12 +205,12 @@ public class TabNangCapNgocKham : PopupBase
 		// row.
 		LoadTexts(0);
 		
-		if (!_nguyenLieuSlotUi.IsInited)
+		if (!_nguyenLieuSlotUi.isLoaded)
 		{
 			_nguyenLieuSlotUi.InitData((int)ItemType.NguyenLieu);
 		}
 
-		if (!_coMayManSlotUi.IsInited)
+		if (!_coMayManSlotUi.isLoaded)
 		{
 			_coMayManSlotUi.InitData((int)ItemType.CoMayMan);
 		}

@@ -98,6 +98,13 @@ public partial class UiManager : MonoBehaviour
         DetailBiQuyet
     }
     public DissuadeType currShowDissuadeType;
+    /// <summary>
+    /// Records which assign page PopupGanBiThuat is showing.
+    /// </summary>
+    public void SetCurrAssignManager(DissuadeType type)
+    {
+        currShowDissuadeType = type;
+    }
     PopupThucTinhEquip popupThucTinhEquip;
     TabNhiemVu tabNhiemVu;
     PopupTaiKhoan popupTaiKhoan;
