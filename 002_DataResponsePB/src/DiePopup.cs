@@ -46,9 +46,9 @@ public class DiePopup : PopupBase
             if (GameManager.Instance.MyPlayerRef.CurHp > 0) CanvasNotice.Instance.ShowTextNotice("Người chơi đã được hồi sinh");
             else
             {
-                // The item template to spend depends on Global.X2; the same flag is sent as the
+                // The item template to spend depends on the X2 flag; the same flag is sent as the
                 // action's value.
-                int resourceTypeCount = Global.X2 ? 3002 : 3001;
+                int resourceTypeCount = GameManager.Instance.X2 ? 3002 : 3001;
                 int count = (int)GameManager.Instance.LaySoLuongVatPham(resourceTypeCount);
                 // With none of that item the request is never sent and only free revival remains.
                 if (count == 0)
@@ -59,7 +59,7 @@ public class DiePopup : PopupBase
                 {
 
                     uiManager.showBlur();
-                    Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_VIP_REVIVE, GameManager.Instance.GetMyId(), Global.X2 ? 1 : 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
+                    Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_VIP_REVIVE, GameManager.Instance.GetMyId(), GameManager.Instance.X2 ? 1 : 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
                 }
             }
         });

@@ -512,6 +512,8 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public int TypeCaculator;
 	/// <summary>Moon checks; MyInventory clears both on a bag material update and UpdateSuuTam sets them.</summary>
 	public bool IsCheckBongDamMatTrang, IsCheckBongDamMatDo;
+	/// <summary>Revive with the x2 revive item (3002 instead of 3001) in DiePopup; nothing sets it yet.</summary>
+	public bool X2;
 
 	public MissionDailyData GetMissionDailyData() {
 		return null;

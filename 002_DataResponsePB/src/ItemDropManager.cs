@@ -20,6 +20,9 @@ public class ItemDropManager
 
 	private int indexLayer;
 
+	/// <summary>The ground drop the player has focused (first click or hover-press); a second click on it picks it.</summary>
+	public static ItemDropOnGround FocusItemDrop;
+
 	public ItemDropManager(GameManager parent, Transform holder)
 	{
 		_parent = parent;

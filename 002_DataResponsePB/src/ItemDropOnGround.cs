@@ -230,7 +230,7 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 			_followTween.Kill();
 			_followTween = null;
 		}
-		DataManagerGameClient.FocusItemDrop = null;
+		ItemDropManager.FocusItemDrop = null;
 		_col.enabled = false;
 		_visual.GetComponent<Renderer>().enabled = false;
 		if (_animator != null)
@@ -250,9 +250,9 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 		// Otherwise it only shows the hover highlight.
 		if (Input.GetMouseButtonDown(0))
 		{
-			if (DataManagerGameClient.FocusItemDrop != this)
+			if (ItemDropManager.FocusItemDrop != this)
 			{
-				DataManagerGameClient.FocusItemDrop = this;
+				ItemDropManager.FocusItemDrop = this;
 			}
 			OnClickSelect();
 		}
@@ -274,7 +274,7 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 	{
 		// The highlight is hidden on exit only for the focused item, so hovered items that are not
 		// focused keep it showing.
-		if (DataManagerGameClient.FocusItemDrop != null && DataManagerGameClient.FocusItemDrop == this)
+		if (ItemDropManager.FocusItemDrop != null && ItemDropManager.FocusItemDrop == this)
 		{
 			foreach (GameObject select in _imgSelect)
 			{
@@ -287,9 +287,9 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 	{
 		// The first click focuses the item. A second click on it plays the pickup effect, but only
 		// for Rare, Epic or Legendary items.
-		if (DataManagerGameClient.FocusItemDrop != this)
+		if (ItemDropManager.FocusItemDrop != this)
 		{
-			DataManagerGameClient.FocusItemDrop = this;
+			ItemDropManager.FocusItemDrop = this;
 		}
 		else if (_equipQuality == Enum_ItemEquipQuality.Legendary || _equipQuality == Enum_ItemEquipQuality.Epic || _equipQuality == Enum_ItemEquipQuality.Rare)
 		{

@@ -127,11 +127,11 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
         return _dataRoom.Count;
     }
     /// <summary>
-    /// Changes the global room type and reopens the Dragon panel to reload areas.
+    /// Changes the global room type and reopens the area popup to reload areas.
     /// </summary>
     public void Onclick_ChangeTypeRoom(int id)
     {
         TypeRoom = (TypeBattle)id;
-        if (uiManager.GetPanel(PanelType.Dragon) != null) uiManager.GetPanel(PanelType.Dragon).Show(null, null);
+        uiManager.ShowPopUpKhuVuc();
     }
 }

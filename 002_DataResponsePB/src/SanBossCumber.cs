@@ -111,8 +111,8 @@ public class SanBossCumber : PopupBase
             CanvasNotice.Instance.ShowTextNotice(verifyMap.Item2);
             return;
         }
-        // Opens the next popup before closing this one.
-        PopupManager.OpenPopOnStart<SanGiaToc>("SanGiaToc",mapBoss);
+        // Enters the boss map before closing this one.
+        GameManager.Instance.SendJoinMapById(mapBoss.Id);
         Close();
     }
 

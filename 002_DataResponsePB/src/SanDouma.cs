@@ -101,7 +101,7 @@ public class SanDouma : PopupBase
             CanvasNotice.Instance.ShowTextNotice(verifyMap.Item2);
             return;
         }
-        PopupManager.OpenPopOnStart<SanGiaToc>("SanGiaToc",mapBoss);
+        GameManager.Instance.SendJoinMapById(mapBoss.Id);
         Close();
     }
 
