@@ -20,4 +20,11 @@ public struct Struct_MissionInfo
     public int IdMission;
     public int MinLevel;
     public string Description;
+    // Read by TabNhiemVu.UpdateInfoMission; nothing fills them yet (MissionInfo has no such values).
+    public int MapId;
+    public int MaxLevel;
+    public int Status;
+    public int TotalCurrentCount;
+    public int NumberToCompleteMission;
+    public string SubMissionDescs;
 }

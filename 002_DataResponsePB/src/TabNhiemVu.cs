@@ -54,6 +54,9 @@ public partial class TabNhiemVu : PopupBase
     [SerializeField] private RectTransform currentNode;
     [SerializeField] private RectTransform centerNode;
     private bool endMission = false;
+    /// <summary>Size of the world-map view that SetInfoFirst fits the map asset into.</summary>
+    private Vector2 mapOfsetSize;
+    private Vector2 MapOfsetSize => mapOfsetSize;
 
     /// <summary>
     /// Walks up from this object to the first ancestor named "Root" or tagged "PopupRoot". Returns
