@@ -321,6 +321,8 @@ public partial class GameManager : Singleton<GameManager>
 
     Dictionary<int, NpcChatDataJson> _npcChats;
     public Dictionary<int, NpcChatDataJson> NpcChats => _npcChats;
+    /// <summary>Missions offered by each NPC (by npc id) for PopupNpcChat; nothing fills it yet.</summary>
+    public Dictionary<int, NpcMissionState> NpcMissions = new Dictionary<int, NpcMissionState>();
 
     #endregion
 

@@ -238,7 +238,7 @@ public class PopupNpcChat : PopupBase
 			btnMisson.gameObject.SetActive(value: false);
 			break;
 		}
-		if (ReadDataJsonGame.Instance.Npc[npcChat.npcId].isFinish)
+		if (GameManager.Instance.NpcMissions[npcChat.npcId].isFinish)
 		{
 			btnMisson.GetComponent<Image>().color = new Color32(255, byte.MaxValue, byte.MaxValue, 86);
 			btnMisson.enabled = false;
@@ -320,9 +320,9 @@ public class PopupNpcChat : PopupBase
 	/// </summary>
 	public void LoadTextChatMision(bool isDone)
 	{
-		if (PlayerDataRecevier.Instance.Npc.ContainsKey(npcChat.npcId))
+		if (GameManager.Instance.NpcMissions.ContainsKey(npcChat.npcId))
 		{
-			foreach (NpcMissionJson value in PlayerDataRecevier.Instance.Npc[npcChat.npcId].missions.Values)
+			foreach (NpcMissionJson value in GameManager.Instance.NpcMissions[npcChat.npcId].missions.Values)
 			{
 				if (idMison != 0)
 				{
