@@ -263,6 +263,14 @@ public class MyPlayer : Player
 	{
 	}
 
+	/// <summary>The player's client-side state (set on joining a map; nothing reads it yet).</summary>
+	private CharState _charState;
+
+	private void SetCharState(CharState state)
+	{
+		_charState = state;
+	}
+
 	public void HandleJoinMap()
 	{
 		// Only the state is set here, and entering a map does not clear queued attacks or
@@ -503,9 +511,9 @@ public class MyPlayer : Player
 
 	public NormalAttackQueueInspectorSnapshot GetAttackQueueInspectorSnapshot()
 	{
-		// Passes the current animation-busy and skill-in-use flags so the snapshot shows why a
-		// queued attack might be held back.
-		return _normalAttackQueue.GetInspectorSnapshot(_isBusyAnimForNormalAttack, _usingSkill);
+		// The queue is this class's own queued/active normal-attack fields; the animation-busy flag
+		// shows why a queued attack might be held back.
+		return new NormalAttackQueueInspectorSnapshot { HasQueuedAttack = _hasQueuedNormalAttack, QueuedIndexSkill = _queuedNormalAttackIndexSkill, QueuedIdSkill = _queuedNormalAttackIdSkill, QueuedAuto = _queuedNormalAttackAuto, ActiveNormalAttack = _activeNormalAttack, ActiveIndexSkill = _activeNormalAttackIndexSkill, AnimPlaying = IsNormalAttackAnimPlaying };
 	}
 
 	public bool HandleNhanThuatSpecial(int indexSkill, int idSkill, bool auto = false)
