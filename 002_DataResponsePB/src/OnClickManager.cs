@@ -548,7 +548,7 @@ public class OnClickManager
 						_countPlayer = PlayerManager.Instance.PlayerInMapMonitor.Count;
 						// Starting at three times the map width means any player on the map is
 						// nearer than this start value.
-						calcPlayerDieMin = PB.maxMapX * 3;
+						calcPlayerDieMin = MapManager.Instance.GetEdge().x * 3;
 						for (int i = 0; i < _countPlayer; i++)
 						{
 							PlayerChannel playerChannelTemp = PlayerManager.Instance.PlayerInMapMonitor[i];
@@ -728,7 +728,7 @@ public class OnClickManager
 
 					//lấy theo gần nhất
 					case Enum_OnClickAutoInPvPForce.Wizard:
-						calcPlayerDieMin = PB.maxMapX * 3;
+						calcPlayerDieMin = MapManager.Instance.GetEdge().x * 3;
 						for (int i = 0; i < _listCheckAround.Count; i++)
 						{
 							if (_listCheckAround[i]._targetUIInfo.TypeTarget == TypeTarget.Player)

@@ -14,4 +14,10 @@ public static partial class PB
     /// GameManager.FirstLoadData.
     /// </summary>
     public static int FIX_GAMEPLAY = 2;
+
+    /// <summary>
+    /// Id of the player locked as the PvP target (-1 = none); OnClickManager's auto pick prefers
+    /// it while that player is still monitored. Nothing sets it yet.
+    /// </summary>
+    public static long IdPlayerCurLock = -1;
 }
