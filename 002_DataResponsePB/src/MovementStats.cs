@@ -18,6 +18,8 @@ public class MovementStats
     public float FallAcceleration;
     public float FallSpeed;
     public float WeightRatioSecond;
+    /// <summary>Vertical speed that keeps a grounded player pressed down (PlayerHandler.HandleVertical).</summary>
+    public float GroundingForce;
 
     public float InitialJumpPower;
     public float JumpDeFallThreshold;

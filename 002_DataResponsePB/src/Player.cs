@@ -88,6 +88,9 @@ public class Player
         return _PlayerProperties.PlayerID;
     }
 
+    /// <summary>Whether the player is flying up (nothing sets it yet); PlayerHandler clears it after a fly-up step.</summary>
+    public bool isUp;
+
     public int HeType
     {
         get { return _PlayerProperties.HeType; }

@@ -206,10 +206,10 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
             {
                 VFXJoinDust.SetActive(false);
             });
-            HandleMyAutoMove(_parent.currentMap.SpawnPosition, 2, false, callback.Invoke);
+            HandleMyAutoMove(_parent.GetProperties().PosSpawn, 2, false, callback.Invoke);
             return;
         }
-        HandleMyAutoMove(_parent.currentMap.SpawnPosition, 2, false, callback.Invoke);
+        HandleMyAutoMove(_parent.GetProperties().PosSpawn, 2, false, callback.Invoke);
     }
    
     public void HandleMyAutoMove(Vector3 posTarget, float rangeCast, bool isMeele, UnityAction callback)
@@ -265,8 +265,8 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
 
     public void HandleAutoMove(ToTarget listToTargets)
     {
-        // Only the first point is used. An empty ToPoss throws.
-        HandleMyAutoMove(listToTargets.ToPoss[0], 2, false, null);
+        // The server's target point (ToTarget's location).
+        HandleMyAutoMove(new Vector3(listToTargets.LocationX, listToTargets.LocationY), 2, false, null);
     }
 
     /// <summary>
@@ -1448,7 +1448,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         if (_grounded && _speed.y <= 0.01f)
         {
             // Grounded and not rising: a grounding force keeps the body pressed down.
-            _speed.y = _controller.GroundingForce;
+            _speed.y = _stats.GroundingForce;
             _stateFly = -1;
         }
         else if (!this.IsFlying)
