@@ -270,6 +270,17 @@ public class ItemSlotUI : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// Shows the slot's upgrade level as "+N" on txtCuongHoa (blank at 0), as TabGhepNgoc writes it;
+    /// a set override level (fakeCuongHoa) is shown instead of the item's own.
+    /// </summary>
+    public void RefreshForge()
+    {
+        if (txtCuongHoa == null) return;
+        int cuongHoa = fakeCuongHoa >= 0 ? fakeCuongHoa : level;
+        txtCuongHoa.text = cuongHoa == 0 ? "" : "+" + cuongHoa;
+    }
+
     public void Dispose()
     {
     }

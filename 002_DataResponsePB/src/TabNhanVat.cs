@@ -288,8 +288,8 @@ public class TabNhanVat : PopupBase
     }
 
     /// <summary>
-    /// Expects a Bag entry in Data and throws KeyNotFoundException if it is absent. Null slots are
-    /// skipped.
+    /// Expects a Bag entry in Data and throws KeyNotFoundException if it is absent. Empty (default)
+    /// slots are skipped.
     /// </summary>
     public void UpdateListrangBi(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
     {
@@ -299,7 +299,7 @@ public class TabNhanVat : PopupBase
 
         foreach (var (key, iconItemSlot) in lstBag)
         {
-            if (iconItemSlot == null)
+            if (iconItemSlot.Equals(default(Struct_InfoItemSlot)))
             {
                 continue;
             }

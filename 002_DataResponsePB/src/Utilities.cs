@@ -31,6 +31,18 @@ public static class Utilities
 		return (int)value;
 	}
 
+	/// <summary>
+	/// Drops every click handler of a tab's header buttons and empties the list (a screen's Dispose).
+	/// </summary>
+	public static void DisposeBtnList(this System.Collections.Generic.List<UnityEngine.UI.Button> buttons)
+	{
+		foreach (var btn in buttons)
+		{
+			btn.onClick.RemoveAllListeners();
+		}
+		buttons.Clear();
+	}
+
 	public static string GetString(long value)
 	{
 		return value.ToString(CultureInfo.InvariantCulture);
