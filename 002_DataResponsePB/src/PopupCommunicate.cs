@@ -92,7 +92,7 @@ public class PopupCommunicate : PopupBase
     {
         if (pb != null)
         {
-            if(Constants.TEST_CLIENT) Debug.Log("Get id friend " + JsonConvert.SerializeObject(pb));
+            if(!GamePref.Release) Debug.Log("Get id friend " + JsonConvert.SerializeObject(pb));
             LoadData(new PlayerProperties(pb));
             currentPlayerProperties = new PlayerProperties(pb);
     
@@ -363,11 +363,22 @@ public class PopupCommunicate : PopupBase
         }
 
         var oldSprite = icon.sprite;
-        icon.sprite =
-            MasterManager._agentAssetController.LoadIconAvatar(pb.typeAvatar,
-                pb.avatar, ref icon);
+        icon.sprite = GetAvatarSprite(pb.Avatar);
         if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
         SetActiveBtn(new[] { 5, 10 });
+    }
+
+    /// <summary>
+    /// The avatar config's icon for an avatar id (as FriendUiItem looks it up); null when the id has
+    /// no entry.
+    /// </summary>
+    private static Sprite GetAvatarSprite(int avatarId)
+    {
+        foreach (var item in GlobalValue.ListAvatarInfoCfg)
+        {
+            if (item.Key == avatarId) return GlobalValue.GetSpriteFromCfg(item.Value.icon);
+        }
+        return null;
     }
 
     /// <summary>
