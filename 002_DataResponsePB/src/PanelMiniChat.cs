@@ -11,7 +11,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Mini chat panel; it acts as its own scroller delegate, so the row count and row heights both
-/// come from screen.chatDatas and must stay in step with it.
+/// come from uiManager._dataAll and must stay in step with it.
 /// </summary>
 public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
 {
@@ -86,10 +86,10 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
                 typeChatSend = TypeChatSend.Battle_Royal;
                 break;
         }
-        // The draft for the restored channel is taken from screen.myDataChat, indexed by the
+        // The draft for the restored channel is taken from uiManager.myDataChat, indexed by the
         // channel's int value, so that array needs one slot per TypeChatSend value used here. If
         // myDataChat is null the box starts empty.
-        inputField.text = screen.myDataChat != null ? screen.myDataChat[(int)typeChatSend].ToString() : "";
+        inputField.text = uiManager.myDataChat != null ? uiManager.myDataChat[(int)typeChatSend].ToString() : "";
     }
     
     private void Update()
@@ -115,7 +115,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         // channels keeps a separate draft for each.
         inputField.onValueChanged.AddListener(v =>
         {
-            screen.myDataChat[(int)typeChatSend] = v;
+            uiManager.myDataChat[(int)typeChatSend] = v;
         });
         btnSize.onClick.RemoveAllListeners();
         btnSize.onClick.AddListener(Onclick_BtnSize);
@@ -133,7 +133,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         btpk.onClick.RemoveAllListeners();
 
         btnToDoi.onClick.RemoveAllListeners();
-        // These numbers become GameServer.instance.lastClickButtonChat as the display filter. -1
+        // These numbers become uiManager.lastClickButtonChat as the display filter. -1
         // is passed for the "all" tab.
         btnAll.onClick.AddListener(() => Onclick_Show(btnAll, -1));
         btnToDoi.onClick.AddListener(() => Onclick_Show(btnToDoi, 301));
@@ -235,7 +235,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
 
     public void Onclick_Show(Button btn, int idShowChat)
     {
-        GameServer.instance.lastClickButtonChat = idShowChat;
+        uiManager.lastClickButtonChat = idShowChat;
         SetAvtiveBtn(btn);
         ReloadData();
     }
@@ -272,9 +272,9 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         chatInputTrans.position = new Vector3(0, 0, 0);
         // Before the channel changes, the input box is reloaded from the old channel's saved draft
         // if that draft is non-empty.
-        if (screen.myDataChat[(int)this.typeChatSend] != null && !screen.myDataChat[(int)this.typeChatSend].Equals(""))
+        if (uiManager.myDataChat[(int)this.typeChatSend] != null && !uiManager.myDataChat[(int)this.typeChatSend].Equals(""))
         {
-            inputField.text = screen.myDataChat[(int)this.typeChatSend];
+            inputField.text = uiManager.myDataChat[(int)this.typeChatSend];
         }
 
         // The parameter shadows the field, so this.typeChatSend still holds the old channel until
