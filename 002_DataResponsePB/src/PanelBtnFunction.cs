@@ -196,7 +196,7 @@ public class PanelBtnFunction : Panelbase
 
     private void SetNapLevelButtonText(Button btn, int level)
     {
-        var txtLevel = MyExtensions.FindDeepChild(btn.transform, "txtNapLevel").GetComponent<TextMeshProUGUI>();
+        var txtLevel = Utilities.FindDeepChild(btn.transform, "txtNapLevel").GetComponent<TextMeshProUGUI>();
         
         // Pack id 100 reads as the first tier, any other id as the second.
         txtLevel.text = $"{(level == 100 ? "Mốc Đầu Tiên" : "Mốc Thứ Hai")}\n" +

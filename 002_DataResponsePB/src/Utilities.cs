@@ -43,6 +43,21 @@ public static class Utilities
 		buttons.Clear();
 	}
 
+	/// <summary>
+	/// The first descendant of parent with this name, searched depth first; null when none has it.
+	/// </summary>
+	public static UnityEngine.Transform FindDeepChild(UnityEngine.Transform parent, string name)
+	{
+		for (int i = 0; i < parent.childCount; i++)
+		{
+			var child = parent.GetChild(i);
+			if (child.name == name) return child;
+			var found = FindDeepChild(child, name);
+			if (found != null) return found;
+		}
+		return null;
+	}
+
 	public static string GetString(long value)
 	{
 		return value.ToString(CultureInfo.InvariantCulture);
