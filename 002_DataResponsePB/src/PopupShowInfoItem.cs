@@ -390,14 +390,14 @@ public class PopupShowInfoItem : PopupBase
                 uiManager.ShowNoticeInputFieldYesNoNoClose(PopupConfirm.UiType.TachItem,
                     new Struct_ShowNoticeInputFieldYesNo
                     {
-                        title = "Tách lấy viên",
+                        Tile = "Tách lấy viên",
                         inputTitle = "",
                         placeHolderInput = tenNgoc,
                         sprHolderInput = "",
                         placeHolderValue = "Bạn đã thu nhận được: " + vienNeed + " viên " + tenNgoc,
-                        btnYesLabel = "Tách",
-                        btnNoLabel = "Đóng",
-                        noClickFunc = (option) =>
+                        YesTxt = "Tách",
+                        NoTxt = "Đóng",
+                        NoAction = (option) =>
                         {
                             Close();
                             MergeView.Instance.OpenFloatingInfoMerge((option, option2, option3) =>
