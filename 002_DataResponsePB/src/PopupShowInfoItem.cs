@@ -432,8 +432,8 @@ public class PopupShowInfoItem : PopupBase
                 {
                     if (dropObj.scoreTime >= huyHieu)
                     {
-                        ConfirmDialog1Button.Init(CBGDSigned.Instance.gameObject).ShowMessage(
-                            I2Text.Get("Bạn có Huy hiệu cao hơn, không thể dùng Huy hiệu"), I2Text.Get("Đồng ý"));
+                        CanvasNotice.Instance.ShowNoticeYesNoQuit(
+                            "Bạn có Huy hiệu cao hơn, không thể dùng Huy hiệu", null, YesTxt: "Đồng ý");
                         return;
                     }
                 }
@@ -448,8 +448,8 @@ public class PopupShowInfoItem : PopupBase
                     // the action with the same message as the drop check.
                     if (uId != value)
                     {
-                        ConfirmDialog1Button.Init(CBGDSigned.Instance.gameObject).ShowMessage(
-                            I2Text.Get("Bạn có Huy hiệu cao hơn, không thể dùng Huy hiệu"), I2Text.Get("Đồng ý"));
+                        CanvasNotice.Instance.ShowNoticeYesNoQuit(
+                            "Bạn có Huy hiệu cao hơn, không thể dùng Huy hiệu", null, YesTxt: "Đồng ý");
                         return;
                     }
                 }
