@@ -31,6 +31,33 @@ public static class Utilities
 		return (int)value;
 	}
 
+	/// <summary>
+	/// Drops every click handler of a tab's header buttons and empties the list (a screen's Dispose).
+	/// </summary>
+	public static void DisposeBtnList(this System.Collections.Generic.List<UnityEngine.UI.Button> buttons)
+	{
+		foreach (var btn in buttons)
+		{
+			btn.onClick.RemoveAllListeners();
+		}
+		buttons.Clear();
+	}
+
+	/// <summary>
+	/// The first descendant of parent with this name, searched depth first; null when none has it.
+	/// </summary>
+	public static UnityEngine.Transform FindDeepChild(UnityEngine.Transform parent, string name)
+	{
+		for (int i = 0; i < parent.childCount; i++)
+		{
+			var child = parent.GetChild(i);
+			if (child.name == name) return child;
+			var found = FindDeepChild(child, name);
+			if (found != null) return found;
+		}
+		return null;
+	}
+
 	public static string GetString(long value)
 	{
 		return value.ToString(CultureInfo.InvariantCulture);
