@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Client-side cache the screens read between server replies (names.tsv: WRITE).
+/// Client-side cache the screens read between server replies.
 /// DataPlayer: the player's referral data shown by TabGioiThieu.
 /// </summary>
 public static partial class CacheDataJALRITRO

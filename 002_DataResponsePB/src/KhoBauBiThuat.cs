@@ -30,7 +30,7 @@ public class KhoBauBiThuat : PopupBase
     [SerializeField] private RectTransform contenGif;
     [SerializeField] private Button buttonLeft;
     [SerializeField] private Button buttonRight;
-    // Icon and count label of the support item beside the rolls (names.tsv: VarriableUI.IG_SLVp).
+    // Icon and count label of the support item beside the rolls.
     [SerializeField] private Image IG_SLVp;
     [SerializeField] private TextMeshProUGUI TxtValueSLVp;
     public override void Close()

@@ -34,7 +34,7 @@ public static class SSB
 /// <summary>
 /// One asset bundle of BundleManager: asked for by path, kept once loaded, then asked for its
 /// assets. The bundles are the game's encrypted ones, fetched and XOR-decrypted by DownloadBundle;
-/// that path stays unwritten here (owner's rule: hidden resources are not decoded), so a request
+/// that path stays unwritten here (hidden resources are not decoded), so a request
 /// stays Loading and no bundle arrives. Assets come through the Resources path (LoadPrefab) instead.
 /// </summary>
 public class LoaderAssetBundle : AssetBundleLoader
