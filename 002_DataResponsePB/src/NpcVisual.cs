@@ -19,6 +19,16 @@ public class NpcVisual : UnitRenderer
     [Header("Chat")]
     [SerializeField] private GameObject _chatObject;
     private int npcId;
+
+    // Dialogue backgrounds hidden on Init; the wing and skin names used by ChangeType.
+    [SerializeField] private GameObject _bgDialogueObj;
+    [SerializeField] private GameObject _bgDialogueIndieObj;
+    [SerializeField] private string _wings;
+    [SerializeField] private string _skinSelect;
+    // An NPC is never the local player nor player-controlled; the meta flag comes from Init.
+    private bool _isLocalPlayer;
+    private bool IsPlayerController;
+    private bool _changeTypeAnother;
     
     #region INIT
 

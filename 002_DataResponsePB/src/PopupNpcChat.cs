@@ -158,8 +158,8 @@ public class PopupNpcChat : PopupBase
 		LoadActionBtn();
 		// These settings go onto the font's shared material, so every text using that font asset
 		// changes too.
-		textMison.font.material.SetColor("_GlowColor", GameContext.ChangeHexToColor("#C86942", "#C86942"));
-		textMison.font.material.SetColor("_UnderlayColor", GameContext.ChangeHexToColor("#633322", "#633322"));
+		textMison.font.material.SetColor("_GlowColor", Utils.HexToColor("#C86942"));
+		textMison.font.material.SetColor("_UnderlayColor", Utils.HexToColor("#633322"));
 		textMison.font.material.SetFloat("_UnderlayDilate", -0.3f);
 		// Three chained tweens: scale Y from 0 to 1, rise from -500 to overshoot 13, then settle
 		// at 0. That takes about 0.2s in all.
@@ -257,10 +257,10 @@ public class PopupNpcChat : PopupBase
 				listBtnActions[i].gameObject.SetActive(value: true);
 				// The label is expected under the button's second child.
 				Text componentInChildren = listBtnActions[i].transform.GetChild(1).GetComponentInChildren<Text>();
-				componentInChildren.font.material.SetColor("_GlowColor", GameContext.ChangeHexToColor("#C86942", "#C86942"));
-				componentInChildren.font.material.SetColor("_UnderlayColor", GameContext.ChangeHexToColor("#633322", "#633322"));
+				componentInChildren.font.material.SetColor("_GlowColor", Utils.HexToColor("#C86942"));
+				componentInChildren.font.material.SetColor("_UnderlayColor", Utils.HexToColor("#633322"));
 				componentInChildren.font.material.SetFloat("_UnderlayDilate", -0.3f);
-				componentInChildren.color = GameContext.ChangeHexToColor("#FFFFFF", "#FFFFFF");
+				componentInChildren.color = Utils.HexToColor("#FFFFFF");
 				switch (npcChat.action[i])
 				{
 				case 1:

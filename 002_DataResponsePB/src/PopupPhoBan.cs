@@ -147,12 +147,12 @@ public class PopupPhoBan : PopupBase
                                 this.ShowSanBossCumber();
                                 break;
                         }
-                        case TypeBattle.Akara:
+                        case TypeBattle.BOSS_TG_AKARA:
                         {
                                 this.ShowSanBossAkara();
                                 break;
                         }
-                        case TypeBattle.DoumaBoss:
+                        case TypeBattle.BOSS_TG_DUOMA:
                         {
                                 this.ShowSanBossDouma();
                                 break;
@@ -581,7 +581,7 @@ public class PopupPhoBan : PopupBase
                 {
                         this.listBtnHeader[8].OnSelect(null);
                 }
-                this.phoBanActionState = TypeBattle.Akara;
+                this.phoBanActionState = TypeBattle.BOSS_TG_AKARA;
         }
 
         public void ShowSanBossDouma()
@@ -590,7 +590,7 @@ public class PopupPhoBan : PopupBase
                 {
                         this.listBtnHeader[9].OnSelect(null);
                 }
-                this.phoBanActionState = TypeBattle.DoumaBoss;
+                this.phoBanActionState = TypeBattle.BOSS_TG_DUOMA;
         }
 
         /// <summary>
