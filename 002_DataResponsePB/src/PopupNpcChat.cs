@@ -361,11 +361,11 @@ public class PopupNpcChat : PopupBase
 							{
 								// Rewards with no matching info entry are skipped rather than
 								// printed.
-								if (ODKData.missionRewardInfos.ContainsKey(rewardject.infoId))
+								if (ItemManager.itemInfos.ContainsKey(rewardject.infoId))
 								{
 									TextMeshProUGUI textMeshProUGUI7 = textMison;
 									string text = textMeshProUGUI7.text;
-									textMeshProUGUI7.text = text + "x" + rewardject.number + " " + ODKData.missionRewardInfos[rewardject.infoId].Captions.text + "\n";
+									textMeshProUGUI7.text = text + "x" + rewardject.number + " " + ItemManager.itemInfos[rewardject.infoId].name + "\n";
 								}
 							}
 							break;
@@ -402,11 +402,11 @@ public class PopupNpcChat : PopupBase
 						{
 							foreach (MisionRewardJson rewardject2 in value.rewards)
 							{
-								if (ODKData.missionRewardInfos.ContainsKey(rewardject2.infoId))
+								if (ItemManager.itemInfos.ContainsKey(rewardject2.infoId))
 								{
 									TextMeshProUGUI textMeshProUGUI14 = textMison;
 									string text = textMeshProUGUI14.text;
-									textMeshProUGUI14.text = text + "x" + rewardject2.number + " " + ODKData.missionRewardInfos[rewardject2.infoId].Captions.text + "\n";
+									textMeshProUGUI14.text = text + "x" + rewardject2.number + " " + ItemManager.itemInfos[rewardject2.infoId].name + "\n";
 								}
 							}
 							break;
