@@ -158,8 +158,8 @@ public class PopupNpcChat : PopupBase
 		LoadActionBtn();
 		// These settings go onto the font's shared material, so every text using that font asset
 		// changes too.
-		textMison.font.material.SetColor("_GlowColor", GameContext.ChangeHexToColor("#C86942", "#C86942"));
-		textMison.font.material.SetColor("_UnderlayColor", GameContext.ChangeHexToColor("#633322", "#633322"));
+		textMison.font.material.SetColor("_GlowColor", Utils.HexToColor("#C86942"));
+		textMison.font.material.SetColor("_UnderlayColor", Utils.HexToColor("#633322"));
 		textMison.font.material.SetFloat("_UnderlayDilate", -0.3f);
 		// Three chained tweens: scale Y from 0 to 1, rise from -500 to overshoot 13, then settle
 		// at 0. That takes about 0.2s in all.
@@ -257,10 +257,10 @@ public class PopupNpcChat : PopupBase
 				listBtnActions[i].gameObject.SetActive(value: true);
 				// The label is expected under the button's second child.
 				Text componentInChildren = listBtnActions[i].transform.GetChild(1).GetComponentInChildren<Text>();
-				componentInChildren.font.material.SetColor("_GlowColor", GameContext.ChangeHexToColor("#C86942", "#C86942"));
-				componentInChildren.font.material.SetColor("_UnderlayColor", GameContext.ChangeHexToColor("#633322", "#633322"));
+				componentInChildren.font.material.SetColor("_GlowColor", Utils.HexToColor("#C86942"));
+				componentInChildren.font.material.SetColor("_UnderlayColor", Utils.HexToColor("#633322"));
 				componentInChildren.font.material.SetFloat("_UnderlayDilate", -0.3f);
-				componentInChildren.color = GameContext.ChangeHexToColor("#FFFFFF", "#FFFFFF");
+				componentInChildren.color = Utils.HexToColor("#FFFFFF");
 				switch (npcChat.action[i])
 				{
 				case 1:
@@ -361,11 +361,11 @@ public class PopupNpcChat : PopupBase
 							{
 								// Rewards with no matching info entry are skipped rather than
 								// printed.
-								if (ODKData.missionRewardInfos.ContainsKey(rewardject.infoId))
+								if (ItemManager.itemInfos.ContainsKey(rewardject.infoId))
 								{
 									TextMeshProUGUI textMeshProUGUI7 = textMison;
 									string text = textMeshProUGUI7.text;
-									textMeshProUGUI7.text = text + "x" + rewardject.number + " " + ODKData.missionRewardInfos[rewardject.infoId].Captions.text + "\n";
+									textMeshProUGUI7.text = text + "x" + rewardject.number + " " + ItemManager.itemInfos[rewardject.infoId].name + "\n";
 								}
 							}
 							break;
@@ -402,11 +402,11 @@ public class PopupNpcChat : PopupBase
 						{
 							foreach (MisionRewardJson rewardject2 in value.rewards)
 							{
-								if (ODKData.missionRewardInfos.ContainsKey(rewardject2.infoId))
+								if (ItemManager.itemInfos.ContainsKey(rewardject2.infoId))
 								{
 									TextMeshProUGUI textMeshProUGUI14 = textMison;
 									string text = textMeshProUGUI14.text;
-									textMeshProUGUI14.text = text + "x" + rewardject2.number + " " + ODKData.missionRewardInfos[rewardject2.infoId].Captions.text + "\n";
+									textMeshProUGUI14.text = text + "x" + rewardject2.number + " " + ItemManager.itemInfos[rewardject2.infoId].name + "\n";
 								}
 							}
 							break;
