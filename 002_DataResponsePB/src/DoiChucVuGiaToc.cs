@@ -90,7 +90,7 @@ public class DoiChucVuGiaToc : PopupBase
                 sender.Key = (int)ChucVuGiaToc.BANG_CHU;
                 // Each check compares infoCharacterPB.Type with the target rank and blocks sending
                 // when they match, showing a notice instead.
-                if (GuildAPI.infoCharacterService.Type == (int)InfoCharacterPB.GuildType.GUILD_LEADER)
+                if (GuildAPI.infoCharacterService.Type == (int)ChucVuGiaToc.BANG_CHU)
                 {
                     CanvasNotice.Instance.ShowTextNotice("cant_change_the_leader_position");
                 }
@@ -102,7 +102,7 @@ public class DoiChucVuGiaToc : PopupBase
                 break;
             case 2:
                 sender.Key = (int)ChucVuGiaToc.PHO_BANG;
-                if (GuildAPI.infoCharacterService.Type == (int)InfoCharacterPB.GuildType.GUILD_DEP_LEADER)
+                if (GuildAPI.infoCharacterService.Type == (int)ChucVuGiaToc.PHO_BANG)
                 {
                     CanvasNotice.Instance.ShowTextNotice("cant_change_the_deputy_position");
                 }
@@ -114,7 +114,7 @@ public class DoiChucVuGiaToc : PopupBase
                 break;
             case 3:
                 sender.Key = (int)ChucVuGiaToc.TRUONG_LAO;
-                if (GuildAPI.infoCharacterService.Type == (int)InfoCharacterPB.GuildType.GUILD_SENIOR_OFFICER)
+                if (GuildAPI.infoCharacterService.Type == (int)ChucVuGiaToc.TRUONG_LAO)
                 {
                     CanvasNotice.Instance.ShowTextNotice("cant_change_the_elder_position");
                 }
@@ -126,7 +126,7 @@ public class DoiChucVuGiaToc : PopupBase
                 break;
             case 4:
                 sender.Key = (int)ChucVuGiaToc.MEMBER;
-                if (GuildAPI.infoCharacterService.Type == (int)InfoCharacterPB.GuildType.GUILD_MEMBER)
+                if (GuildAPI.infoCharacterService.Type == (int)ChucVuGiaToc.MEMBER)
                 {
                     CanvasNotice.Instance.ShowTextNotice("cant_change_the_member_position");
                 }

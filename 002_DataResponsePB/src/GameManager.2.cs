@@ -46,6 +46,11 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public void GetDataTimeOnline() {
 		NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.PHUC_LOI_DATA);
 	}
+
+	/// <summary>Collects the online-time reward of that time milestone (RECEIVE_GIFT_PHUC_LOI), for ItemPhucLoiOnl.</summary>
+	public void OnClickCollectTimeOnline(int time) {
+		NetworkManager.Instance.SendOut(new PBInt { Value = time }, NetworkManager.GameServerTarget, CMDClient.RECEIVE_GIFT_PHUC_LOI);
+	}
 	//-------------------------------Target--------------------------------------
 	public bool IsOnClickFocus(OnClickTarget target) {
 		// Focus state is owned by OnClickManager; this only forwards the question, so the answer

@@ -244,6 +244,12 @@ public partial class GameManager : Singleton<GameManager>
 
     internal UnityAction<long> _subUpdateRemoveFriend;
 
+    /// <summary>Whether the friend screen lists friends (false: enemies); UiBanBe sets it.</summary>
+    internal bool isFriend;
+
+    /// <summary>Player id of the friend UiBanBe marks in its list, 0 for none (nothing sets it yet).</summary>
+    internal long indexfriend;
+
 
     internal UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListPker;
     List<long> _listIdPKer;

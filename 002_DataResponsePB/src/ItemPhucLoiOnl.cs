@@ -21,7 +21,7 @@ private UnityEngine.UI.Button btnNhanQua;
     private GameObject ObjDaNhanQua;
 private void Start(){
     btnNhanQua.onClick.AddListener(delegate{
-        GetTimeOnline.instance.OnClickCollectTimeOnline(time);
+        GameManager.Instance.OnClickCollectTimeOnline(time);
         ObjNhanQua.SetActive(false);
         ObjDaNhanQua.SetActive(true);
             

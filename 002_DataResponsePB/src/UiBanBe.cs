@@ -65,7 +65,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
     public void ShowKeThu()
     {
         IsFriend = false;
-        uiManager.dataManager.isFriend = false;
+        GameManager.Instance.isFriend = false;
         _dataPlayer = new();
         cellViewPrefab.SetData(false);
         _scroller.ReloadData();
@@ -106,7 +106,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
             txtFriendReq.text = "Lời mời kết bạn\n (" + myFriendPB.listFriendReqs.Count + ")";
         }
 
-        if (uiManager.dataManager.indexfriend == 0)
+        if (GameManager.Instance.indexfriend == 0)
         {
             uiManager.GetPopup<TooltipMonster>()?.Close();
         }
@@ -128,7 +128,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
             // sprite from cell 0.
             for (int i = 0; i < _scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.childCount - 1 && i < _dataPlayer.Count; i++)
             {
-                if (_dataPlayer[i].playerId == uiManager.dataManager.indexfriend)
+                if (_dataPlayer[i].playerId == GameManager.Instance.indexfriend)
                 {
                     _scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.GetChild(i + 1).transform.GetChild(0).transform.GetChild(0).GetChild(9).gameObject.SetActive(true);
                 }
@@ -146,12 +146,12 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
     {
         IsFriend = false;
 
-        if (uiManager.dataManager.indexfriend == 0)
+        if (GameManager.Instance.indexfriend == 0)
         {
             uiManager.GetPopup<TooltipMonster>()?.Close();
         }
 
-        uiManager.dataManager.isFriend = false;
+        GameManager.Instance.isFriend = false;
 
         _dataPlayer = new SmallList<InfoCharacterPB>(myEnemyPBs.Friends);
         if (_dataPlayer == null)
