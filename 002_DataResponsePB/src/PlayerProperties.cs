@@ -225,4 +225,10 @@ public partial class PlayerProperties
 	public int HeType;
 
 	public int IdCaiTrang;
+
+	/// <summary>Items (item id -> count) of this player that PopupTrade lists (nothing fills it yet).</summary>
+	public Dictionary<int, long> Inventory;
+
+	/// <summary>Silver of this player that PopupTrade shows beside the items (nothing fills it yet).</summary>
+	public long Silver;
 }

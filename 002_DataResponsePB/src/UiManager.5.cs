@@ -83,6 +83,11 @@ public partial class UiManager : MonoBehaviour
     /// </summary>
     [SerializeField] GameObject _mapInfoNote;
 
+    /// <summary>
+    /// Notice panel of the scene's UiManager, hidden by GiaTocThongTin; none is assigned in the sources.
+    /// </summary>
+    public GameObject panelThongBao;
+
     public void ShowMapInfoPopup(string nameMap, bool isNote)
     {
         _txtMapInfoName.text = nameMap;
