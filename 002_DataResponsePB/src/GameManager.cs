@@ -240,6 +240,9 @@ public partial class GameManager : Singleton<GameManager>
 
     internal UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListFriendsRequest;
 
+    /// <summary>The friend-request list that PopupBanbeReq shows (nothing fills it yet).</summary>
+    internal DataResponsePB.ListCharacterPB FriendRequestPB;
+
     internal UnityAction<DataResponsePB.InfoCharacterPB> _subUpdateAddFriend;
 
     internal UnityAction<long> _subUpdateRemoveFriend;

@@ -97,7 +97,7 @@ using Spine.Unity;
 		public void ShowBanBeReq(UnityAction<long> _actionAccecp, UnityAction<long> _actionCanel)
 		{
 			this.typeUI = 0;
-			LoadDataFriend(UnitySingleton<CharacterManager>.Instance.FriendRequestPB);
+			LoadDataFriend(GameManager.Instance.FriendRequestPB);
 			actionAccecp += _actionAccecp;
 			actionCanel += _actionCanel;
 			gameObject.SetActive(true);
