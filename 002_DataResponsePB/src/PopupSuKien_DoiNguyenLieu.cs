@@ -241,7 +241,7 @@ public class PopupSuKien_DoiNguyenLieu : PopupBase
             // not throw.
             if (_slotNguyenLieuIcons != null && i < _slotNguyenLieuIcons.Length && _slotNguyenLieuIcons[i] != null)
             {
-                Sprite sprite = DungChung.DungChung.GetIconByItemId(resourceId);
+                Sprite sprite = ResourceManager.IconItem(resourceId.ToString());
                 _slotNguyenLieuIcons[i].sprite = sprite;
                 // The icon is hidden when no sprite is found, to avoid a blank white box.
                 _slotNguyenLieuIcons[i].enabled = (sprite != null);
@@ -284,7 +284,7 @@ public class PopupSuKien_DoiNguyenLieu : PopupBase
 
                 long baseValue = GetBaseRequireForSlot(i);
 
-                string text = DungChung.DungChung.ConvertKUI(baseValue);
+                string text = Utils.ConvertMoneyUnitMoney(baseValue);
                 // An amount equal to int.MaxValue is shown in red.
                 if (baseValue == int.MaxValue)
                 {
