@@ -133,7 +133,7 @@ public class ChienDichInfo : PopupBase
                             // The button is disabled and re-enabled within one click, so it stays
                             // clickable after the notice.
                             btnJoin.interactable = false;
-                            MainController.ShowNotify("Yêu cầu cao hơn tu vi của !!");
+                            CanvasNotice.Instance.ShowTextNotice("Yêu cầu cao hơn tu vi của !!");
                             btnJoin.interactable = true;
                         });
                         UIAnimation.LoopButtton(null);
