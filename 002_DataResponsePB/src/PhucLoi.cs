@@ -220,7 +220,7 @@ public class PhucLoi : PopupBase
             }
         }
         
-        CallApiData.instance.CheckEventTab();
+        UiManager.Instance.CallReddotNotice();
     }
 
     public override void Show(){
@@ -248,7 +248,7 @@ public class PhucLoi : PopupBase
             gameObject.SetActive(true);
         }
         
-        CallApiData.instance.CheckEventTab();
+        UiManager.Instance.CallReddotNotice();
 
         if(animator!=null){
             animator.SetTrigger("IN");

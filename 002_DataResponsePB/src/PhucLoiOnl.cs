@@ -51,7 +51,7 @@ public class PhucLoiOnl : PopupBase {
             SetCooldownTimeResert();
         }
 
-        CallApiData.instance.CheckEventTab();
+        UiManager.Instance.CallReddotNotice();
         
         if(animator!=null){
             Debug.Log("Check Open");
