@@ -240,9 +240,18 @@ public partial class GameManager : Singleton<GameManager>
 
     internal UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListFriendsRequest;
 
+    /// <summary>The friend-request list that PopupBanbeReq shows (nothing fills it yet).</summary>
+    internal DataResponsePB.ListCharacterPB FriendRequestPB;
+
     internal UnityAction<DataResponsePB.InfoCharacterPB> _subUpdateAddFriend;
 
     internal UnityAction<long> _subUpdateRemoveFriend;
+
+    /// <summary>Whether the friend screen lists friends (false: enemies); UiBanBe sets it.</summary>
+    internal bool isFriend;
+
+    /// <summary>Player id of the friend UiBanBe marks in its list, 0 for none (nothing sets it yet).</summary>
+    internal long indexfriend;
 
 
     internal UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListPker;
