@@ -198,7 +198,7 @@ public class EquipData
 				// Type 41 reads from the Item29 table, every other type from Item79.
 				if (this.ItemInfo.itemType == 41)
 				{
-					Item29Info item29Info = ManagerTable.Item29.GetItem29(this.ItemInfo.id);
+					Item29Info item29Info = ItemManager.GetItem29(this.ItemInfo.id);
 					string[] array = item29Info.optionId.Split(';', StringSplitOptions.None);
 					for (int j = 0; j < array.Length; j++)
 					{
@@ -208,7 +208,7 @@ public class EquipData
 				}
 				else
 				{
-					Item79Info item79Info = ManagerTable.Item79.GetItem79(this.ItemInfo.id);
+					Item79Info item79Info = ItemManager.GetItem79(this.ItemInfo.id);
 					string[] array3 = item79Info.optionId.Split(';', StringSplitOptions.None);
 					for (int k = 0; k < array3.Length; k++)
 					{

@@ -107,6 +107,25 @@ public class ItemManager
 	{
 		return itemInfos.TryGetValue(id, out global::ItemInfo info) ? info : null;
 	}
+
+	/// <summary>
+	/// Option-item tables keyed by item id (type 41 items in the first, other option items in the
+	/// second), read by EquipData.Clone; nothing in this game's data fills them yet.
+	/// </summary>
+	public static global::System.Collections.Generic.Dictionary<int, global::Item29Info> item29Infos = new global::System.Collections.Generic.Dictionary<int, global::Item29Info>();
+
+	public static global::System.Collections.Generic.Dictionary<int, global::Item79Info> item79Infos = new global::System.Collections.Generic.Dictionary<int, global::Item79Info>();
+
+	/// <summary>The option row of this item, or null when the table has none.</summary>
+	public static global::Item29Info GetItem29(int id)
+	{
+		return item29Infos.TryGetValue(id, out global::Item29Info info) ? info : null;
+	}
+
+	public static global::Item79Info GetItem79(int id)
+	{
+		return item79Infos.TryGetValue(id, out global::Item79Info info) ? info : null;
+	}
 }
 
 public class LightController : global::UnityEngine.MonoBehaviour

@@ -47,4 +47,10 @@ public class ItemInfo
 	/// loads it; filled only where the item data carries a "value".
 	/// </summary>
 	public string value;
+
+	/// <summary>
+	/// 1 for an option item, whose fixed main stats EquipData.Clone takes from the option tables
+	/// (ItemManager.GetItem29/GetItem79); filled only where the item data carries an "isOption".
+	/// </summary>
+	public int isOption;
 }

@@ -44,8 +44,6 @@ public class ItemSyvazaTuu : EnhancedScrollerCellView{
    [SerializeField]
    private GameObject objBarTT;
 
-   public Animator animator;
-
    private void Start(){
       if (uiManager != null){
          btnCollect.onClick.AddListener(delegate {
