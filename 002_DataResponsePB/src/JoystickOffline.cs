@@ -43,7 +43,7 @@ public class JoystickOffline : MonoBehaviour, IDragHandler, IPointerDownHandler,
 		{
 			CanvasNotice.Instance.ShowTextNotice("You are sleeping!", 1f);
 		}
-		else if (PopupManager.Instance.IsOpening(WindowID.ChatNPC))
+		else if (UiManager.Instance.IsOpenPopupNpcChat())
 		{
 		}
 		else if (CheckHitTarget(eventData))
@@ -173,7 +173,7 @@ public class JoystickOffline : MonoBehaviour, IDragHandler, IPointerDownHandler,
 			_playerOffline.Atk();
 			return;
 		}
-		if (PopupManager.Instance.IsOpening(WindowID.ChatNPC))
+		if (UiManager.Instance.IsOpenPopupNpcChat())
 		{
 			return;
 		}

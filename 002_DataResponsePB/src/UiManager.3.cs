@@ -229,6 +229,14 @@ public partial class UiManager : MonoBehaviour
         LoadPopup<PopupShop>(StringConfig.Popup_Shop, (npc) => npc.Show(typeShop));
     }
 
+    /// <summary>
+    /// True while an NPC chat popup is shown (an active PopupNpcChat under the UI root).
+    /// </summary>
+    public bool IsOpenPopupNpcChat()
+    {
+        return gameObject.GetComponentInChildren<PopupNpcChat>() != null;
+    }
+
     [HideMono]
     public void ClosePopupNpcChat()
     {
