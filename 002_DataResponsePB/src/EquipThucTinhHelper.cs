@@ -63,8 +63,8 @@ public static class EquipThucTinhHelper
         if (equip == null || equip.configEquipInfo == null) return false;
 
         var typeEquip = (TypeEquip)equip.configEquipInfo.typeObject;
-        return typeEquip == TypeEquip.EQUIP_WEAPON ||
-               typeEquip == TypeEquip.EQUIP_CLOTH ||
+        return typeEquip == TypeEquip.VU_KHI ||
+               typeEquip == TypeEquip.AO ||
                typeEquip == TypeEquip.EQUIP_FISHING_ROD;
     }
 
@@ -381,9 +381,9 @@ public static class EquipThucTinhHelper
                 {
                     var itemId = kvp.Key;
                     var required = kvp.Value;
-                    var current = GameHelper.GetItemCountFromDictionaryById(itemId);
+                    var current = GameManager.Instance._myInventory.LaySoLuongVatPham(itemId);
                     var itemName = ItemHelper.GetItemNameById(itemId);
-                    var uiColor = GameHelper.GetMatColor((long)current, required);
+                    var uiColor = GetMatColor((long)current, required);
                     var colorStr = $"#{ColorUtility.ToHtmlStringRGB(uiColor)}";
                     lines.Add($"<color={colorStr}>{itemName}: {current}/{required}</color>");
                 }
@@ -401,11 +401,19 @@ public static class EquipThucTinhHelper
         return string.Join("\n", lines).Trim();
     }
 
+    /// <summary>
+    /// Colour of a material count: green when the count covers the requirement, red otherwise.
+    /// </summary>
+    public static Color GetMatColor(long current, long require)
+    {
+        return current >= require ? Color.green : Color.red;
+    }
+
     public static void SetupReqText(TMP_Text target, long current, long require)
     {
-        var uiColor = GameHelper.GetMatColor(current, require);
+        var uiColor = GetMatColor(current, require);
         var colorHex = $"#{ColorUtility.ToHtmlStringRGB(uiColor)}";
         target.text =
-            $"Yêu cầu nguyên liệu: <color={colorHex}>{GameHelper.FormatNumberKMB(current)}/{GameHelper.FormatNumberKMB(require)}</color>";
+            $"Yêu cầu nguyên liệu: <color={colorHex}>{Utils.ConvertMoneyUnitMoney(current)}/{Utils.ConvertMoneyUnitMoney(require)}</color>";
     }
 }
