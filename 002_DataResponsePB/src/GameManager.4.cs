@@ -58,6 +58,9 @@ public partial class GameManager : Singleton<GameManager>
 
     public DataResponsePB.DauThanPB dataDauThan { get; private set; }
 
+    // Tree level table (cost, rate and harvest per level) read by PopupDauThan/PopupNangCapDauThan; nothing in this game fills it yet.
+    public List<DauThanReqData> DAU_THAN { get; } = new List<DauThanReqData>();
+
     public void AddSub_DauThan(UnityAction<DataResponsePB.DauThanPB> callback)
     {
         Add(ref _subDauThan, callback);

@@ -178,10 +178,10 @@ public class PopupDauThan : PopupBase
 		typeTH = 0;
 		dauThanPB = GameManager.Instance.dataDauThan;
 		objTHNhanh.SetActive(value: false);
-		DauThanReqData[] source = ReadDataJsonGame.Instance.DAU_THAN.ToArray<DauThanReqData>();
+		DauThanReqData[] source = GameManager.Instance.DAU_THAN.ToArray<DauThanReqData>();
 		nangCapDauData = source.ToList();
 		// Find returns null when no row matches the tree's level.
-		curentNangDauReqData = ReadDataJsonGame.Instance.DAU_THAN.Find((DauThanReqData d) => d.level == dauThanPB.Lv);
+		curentNangDauReqData = GameManager.Instance.DAU_THAN.Find((DauThanReqData d) => d.level == dauThanPB.Lv);
 	}
 
 	/// <summary>

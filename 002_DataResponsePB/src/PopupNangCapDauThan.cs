@@ -105,7 +105,7 @@ public class PopupNangCapDauThan : PopupBase
 		{
 			btnCoMayManNangBac.gameObject.SetActive(value: false);
 		}
-		DauThanReqData[] source = PlayerDataRecevier.Instance.ReadDataJsonGame.DAU_THAN.ToArray();
+		DauThanReqData[] source = GameManager.Instance.DAU_THAN.ToArray();
 		nangCapDauData = source.ToList();
 		InitNangBac();
 	}
