@@ -212,13 +212,13 @@ public class CuaHangKhoBau : PopupBase
     {
         // Any roll first needs one single price in points; a tenfold roll also needs ten times
         // that.
-        if (Managers.I.pLayer.KhoBauDiem < ValueVequay)
+        if (GameManager.Instance._myInventory.KhoBauDiem < ValueVequay)
         {
             CanvasNotice.Instance.ShowTextNotice($"Bạn cần <color=#ff0000>{ValueVequay}</color> điểm tích lũy.");
             return;
         }
 
-        if (type == 2 && Managers.I.pLayer.KhoBauDiem < (ValueVequay * 10))
+        if (type == 2 && GameManager.Instance._myInventory.KhoBauDiem < (ValueVequay * 10))
         {
             CanvasNotice.Instance.ShowTextNotice(
                 $"Bạn cần <color=#ff0000>{ValueVequay * 10}</color> điểm tích lũy.");

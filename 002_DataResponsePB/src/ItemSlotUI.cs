@@ -54,6 +54,7 @@ public class ItemSlotUI : MonoBehaviour
     public IsClickSell isClickSell;
     private bool isSelect;
     private bool isMultiDropMode;
+    private UiManager uiManager;
 
     /// <summary>
     /// The equipment held by the slot; null for material slots and empty slots.
@@ -164,6 +165,24 @@ public class ItemSlotUI : MonoBehaviour
     public void Init(DataResponsePB.EquipPB equipPb, ItemState _itemState = ItemState.None)
     {
         isLoaded = true;
+    }
+
+    /// <summary>
+    /// Gives the slot its UI root (CuaHangKhoBau does this once per slot before hiding it).
+    /// </summary>
+    public void OnInit(UiManager _uiManager)
+    {
+        uiManager = _uiManager;
+    }
+
+    /// <summary>
+    /// Shows the slot again holding item id (CuaHangKhoBau's tabs list their items this way).
+    /// </summary>
+    public void OnActive(int id)
+    {
+        idInfoItem = id;
+        isLoaded = true;
+        gameObject.SetActive(true);
     }
 
     public void InitShowSmallInfo(int id, long value, ItemState _itemState)

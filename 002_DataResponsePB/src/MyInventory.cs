@@ -35,6 +35,8 @@ public class MyInventory
     public long MoneyDiamond { get; set; }
     public long DiemNangDong { get; private set; }
     public long KimCuongDo { get; private set; }
+    // Treasure-shop (CuaHangKhoBau) points a roll costs; nothing in this game fills it yet.
+    public long KhoBauDiem { get; set; }
     public int ItemSlotMaxBag { get; private set; }
     public int ItemSlotMaxBox { get; private set; }
 
