@@ -577,6 +577,18 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
 
     #region[Bi thuat khobau]
+    // KhoBauBiThuat's roll state: counts shown on its x1/x10 buttons (and their copies kept on
+    // close), the support item's count and a roll's gold price. Nothing in this game fills
+    // Item_SLVp or the prices yet.
+    public long Item_Veu;
+    public long Item_Veu10;
+    public long Vequay;
+    public long Vequay10;
+    public long Item_SLVp;
+    public long item_SLVp;
+    public long PriceVequay;
+    public long PriceVequay10;
+
     public void BeginKhoBauBiThuatRoll(int rollCount)
     {
         

@@ -37,8 +37,8 @@ public class KhoBauBiThuat : PopupBase
     {
         // Copies the display counts back into UserData on close; Dispose repeats this so the
         // values are written whichever path tears the popup down.
-        UserData.Instance.Vequay = GameData.Instance.Item_Veu;
-        UserData.Instance.Vequay10 = GameData.Instance.Item_Veu10;
+        GameManager.Instance.Vequay = GameManager.Instance.Item_Veu;
+        GameManager.Instance.Vequay10 = GameManager.Instance.Item_Veu10;
         base.Close();
     }
 
@@ -46,8 +46,8 @@ public class KhoBauBiThuat : PopupBase
     {
         btnRoll_1.onClick.RemoveAllListeners();
         btnRoll_10.onClick.RemoveAllListeners();
-        UserData.Instance.Vequay = GameData.Instance.Item_Veu;
-        UserData.Instance.Vequay10 = GameData.Instance.Item_Veu10;
+        GameManager.Instance.Vequay = GameManager.Instance.Item_Veu;
+        GameManager.Instance.Vequay10 = GameManager.Instance.Item_Veu10;
     }
 
     public override void Init(UiManager _uiManager)
@@ -168,7 +168,7 @@ public class KhoBauBiThuat : PopupBase
     }
     void UpdateSlVp()
     {
-        UpdateValueItem(UserData.Instance.item_SLVp);
+        UpdateValueItem(GameManager.Instance.item_SLVp);
     }
     void UnActiveAllTab()
     {
@@ -229,12 +229,12 @@ public class KhoBauBiThuat : PopupBase
             {
 
 
-                if (GameManager.Instance._myInventory.MoneyGold >= UserData.Instance.PriceVequay10)
+                if (GameManager.Instance._myInventory.MoneyGold >= GameManager.Instance.PriceVequay10)
                 {
                     AudioController.Instance.PlaySoundMoney(IA_Sounds.DropGold);
                     // Only the ten-roll sends a negative TaxGold; the single roll checks the
                     // balance but sends TaxGold 0.
-                    valueGold = -UserData.Instance.PriceVequay10;
+                    valueGold = -GameManager.Instance.PriceVequay10;
                 }
                 else
                 {
@@ -249,7 +249,7 @@ public class KhoBauBiThuat : PopupBase
             {
 
 
-                if (GameManager.Instance._myInventory.MoneyGold >= UserData.Instance.PriceVequay)
+                if (GameManager.Instance._myInventory.MoneyGold >= GameManager.Instance.PriceVequay)
                 {
                     AudioController.Instance.PlaySoundMoney(IA_Sounds.DropGold);
                 }
@@ -275,17 +275,17 @@ public class KhoBauBiThuat : PopupBase
     /// </summary>
     public void UpdateValueItem(long id)
     {
-        UserData.Instance.item_SLVp = id;
+        GameManager.Instance.item_SLVp = id;
         IG_SLVp.sprite =
             VarriableUI.Instance.GetItemImage(GameModel.TEM_HO_TRO_NGAY_VIP);
 
-        string value = GetValueItem(UserData.Instance.item_SLVp);
+        string value = GetValueItem(GameManager.Instance.item_SLVp);
 
         if (value == "x1")
-            value = UserCtrl.Instance.ConvertVND(GameData.Instance.Item_SLVp);
+            value = Utils.FormatNumber(GameManager.Instance.Item_SLVp);
         
-        UpdateTxtValueItem(GameData.Instance.Item_Veu);
-        UpdateTxtValueItem(GameData.Instance.Item_Veu10);
+        UpdateTxtValueItem(GameManager.Instance.Item_Veu);
+        UpdateTxtValueItem(GameManager.Instance.Item_Veu10);
     }
 
     public void UpdateTxtValueItem(long value)
@@ -309,15 +309,15 @@ public class KhoBauBiThuat : PopupBase
         IconRoll1.sprite = GameController.Instance.ui_Manager.IG_ListPrefab.GetIdIconBag(0);
         // Resets the display counts to 1 and 10 and the icons to bag icon 0, overriding the pool
         // icon set by Onclick_ShowTab.
-        GameData.Instance.Item_Veu = 1;
-        txtValueRoll_1.text = $"x{GameData.Instance.Item_Veu}";
+        GameManager.Instance.Item_Veu = 1;
+        txtValueRoll_1.text = $"x{GameManager.Instance.Item_Veu}";
         IconRoll10.sprite = GameController.Instance.ui_Manager.IG_ListPrefab.GetIdIconBag(0);
-        GameData.Instance.Item_Veu10 = 10;
-        txtValueRoll_10.text = $"x{GameData.Instance.Item_Veu10}";
-        UserData.Instance.item_SLVp = GameData.Instance.Item_SLVp;
+        GameManager.Instance.Item_Veu10 = 10;
+        txtValueRoll_10.text = $"x{GameManager.Instance.Item_Veu10}";
+        GameManager.Instance.item_SLVp = GameManager.Instance.Item_SLVp;
         IG_SLVp.sprite =
             VarriableUI.Instance.GetItemImage(GameModel.TEM_HO_TRO_NGAY_VIP);
-        TxtValueSLVp.text = UserCtrl.Instance.ConvertVND(GameData.Instance.Item_SLVp);
+        TxtValueSLVp.text = Utils.FormatNumber(GameManager.Instance.Item_SLVp);
         btnRoll_1.enabled = true;
         btnRoll_10.enabled = true;
     }
