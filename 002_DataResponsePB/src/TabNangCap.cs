@@ -126,7 +126,7 @@ public class TabNangCap : PopupBase {
             TinhThachSlot._struct_InfoItemSlot = default;
             ClearItemInBag(UiManager.Instance.openingEquipId);
             cUONG_HOA_INFO_JSON = null;
-            ShowPopup();
+            Show();
         };
 
         ChangeTypeRyo();
@@ -155,7 +155,7 @@ public class TabNangCap : PopupBase {
         nextEquipSlot.OnClickSlot = (ui) =>
         {
             nextEquipSlot._struct_InfoItemSlot = default;
-            ShowPopup();
+            Show();
         };
 
         btnUpgrade.onClick.RemoveAllListeners();
