@@ -101,6 +101,28 @@ public partial class UiManager : MonoBehaviour
     }
 
     /// <summary>
+    /// Whether the welcome paper is up; gates (EdgeOutSide) do not fire while it is. Nothing in
+    /// the sources opens one yet.
+    /// </summary>
+    public bool PaperWelcomeOpen;
+
+    public bool IsPaperWelcomeOpen()
+    {
+        return PaperWelcomeOpen;
+    }
+
+    /// <summary>
+    /// Set when the player walks into a gate (EdgeOutSide) to change map: no item is held and no
+    /// equipment unpacked meanwhile. Nothing in the sources reads it yet.
+    /// </summary>
+    public bool NotholdItemNoUnpackEquipment;
+
+    public void SetNotholdItemNoUnpackEquipment(bool b)
+    {
+        NotholdItemNoUnpackEquipment = b;
+    }
+
+    /// <summary>
     /// Hides every open popup under this manager except keep.
     /// </summary>
     public void HideAllPopupNontPopup(PopupBase keep)
