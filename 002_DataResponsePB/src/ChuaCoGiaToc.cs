@@ -7,6 +7,7 @@ using EnhancedUI.EnhancedScroller;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using JalnoVia.DesignPattern;
 
 /// <summary>
 /// Popup shown when the player has no guild; its scroller delegate reports zero cells, so the guild
