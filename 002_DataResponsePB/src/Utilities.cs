@@ -176,4 +176,19 @@ public static class Utilities
 			dict.Add(item.Key, item.Value);
 		}
 	}
+
+	/// <summary>
+	/// The value under key in a JSON object text, as text (a JSON string without its quotes, any
+	/// other value as compact JSON); defaultValue when the key is absent or null (TabUeTho reads a
+	/// disciple's skin list this way).
+	/// </summary>
+	public static string GetStringValue(this string json, string key, string defaultValue)
+	{
+		Newtonsoft.Json.Linq.JToken token = Newtonsoft.Json.Linq.JObject.Parse(json)[key];
+		if (token == null || token.Type == Newtonsoft.Json.Linq.JTokenType.Null)
+		{
+			return defaultValue;
+		}
+		return token.Type == Newtonsoft.Json.Linq.JTokenType.String ? (string)token : token.ToString(Newtonsoft.Json.Formatting.None);
+	}
 }
