@@ -426,6 +426,9 @@ public partial class GameManager : Singleton<GameManager>
     /// <summary>How many enemies the map has (EnemyManager.RenewEnemy reads it; nothing fills it yet).</summary>
     public static int NumberEnemy;
 
+    /// <summary>Trimmed-build mode: PanelBtnFunction then shows a fixed top-up label and asks for no top-up data (nothing sets it yet).</summary>
+    public static bool OnCatBot;
+
     List<DataResponsePB.EnemyInfoPB> _listeneEnemyInfoPb;
 
     [SerializeField] Transform _enemiesHolder;

@@ -29,7 +29,7 @@ public class PanelBtnFunction : Panelbase
     {
         // In this mode the label is set once and no top-up data is requested, so the offer buttons
         // are never rebuilt.
-        if (GameController.OnCatBot)
+        if (GameManager.OnCatBot)
         {
             mocNapLevelText.text = "Mốc 50k";
         }
