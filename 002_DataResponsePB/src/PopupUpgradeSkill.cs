@@ -16,6 +16,8 @@ public class MotaSkillJson
     public string name;
     public string MoTa;
     public string[] LineMoTa;
+    public int idClass;
+    public MotaSkillType motaSkillType;
 }
 
 [Serializable]

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using UnityEngine;
+
+/// <summary>
+/// The JSON config tables, each read once from its Resources text asset and kept; a table with no
+/// asset is empty.
+/// </summary>
+public class EinfachTDatas
+{
+    public static EinfachTDatas Instance { get; } = new EinfachTDatas();
+
+    private readonly Dictionary<string, object> _tables = new Dictionary<string, object>();
+
+    public List<T> GetTDataJSON<T>(TDataKey<T> key)
+    {
+        if (!_tables.TryGetValue(key.path, out object table))
+        {
+            TextAsset asset = Resources.Load<TextAsset>(key.path);
+            table = (asset == null ? null : JsonConvert.DeserializeObject<List<T>>(asset.text)) ?? new List<T>();
+            _tables[key.path] = table;
+        }
+        return (List<T>)table;
+    }
+}
+
+/// <summary>
+/// A table's Resources path, typed by its row.
+/// </summary>
+public class TDataKey<T>
+{
+    public readonly string path;
+
+    public TDataKey(string path)
+    {
+        this.path = path;
+    }
+}
+
+public static class Consts
+{
+    public static readonly TDataKey<MotaSkillJson> MotaSkill = new TDataKey<MotaSkillJson>("MotaSkill");
+
+    public static readonly TDataKey<MotaDescriptJson> MotaDescript = new TDataKey<MotaDescriptJson>("MotaDescript");
+}
+
+public enum MotaSkillType
+{
+    ATK
+}
+
+public class MotaDescriptJson
+{
+    public int id;
+    public int group;
+    public string descript;
+}
