@@ -780,4 +780,14 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
 
     int _khoBauBiThuatRollCount;
+
+    // Added for MyInventory
+    // Gallery state MyInventory.UpdateInfoBSTSuPhu / UpdateInfoBSTDT copy from the GalleryPB.
+    public int idGroup3;
+    public int idGroup4;
+    public int champion;
+    public int elite;
+    public int NienVatDaiSyvaza;
+    public List<int> DsNienVatDaiSyvaza;
+    public int starVoCuc;
 }

@@ -53,4 +53,11 @@ public class ItemInfo
 	/// (ItemManager.GetItem29/GetItem79); filled only where the item data carries an "isOption".
 	/// </summary>
 	public int isOption;
+
+	// Added for MyInventory
+	// Feature kind (Pro / SpecialPro) and the sub-kinds of an item, read by MyInventory's counts;
+	// nothing in this game's item config fills them yet.
+	public EquipFeatureType state;
+
+	public System.Collections.Generic.List<ProtoBuf.ItemType> subType = new System.Collections.Generic.List<ProtoBuf.ItemType>();
 }

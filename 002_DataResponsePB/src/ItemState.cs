@@ -38,4 +38,18 @@ public enum ItemState
     /// </summary>
     ItemDacBiet = 18000,
     PhalTrang = 19000,
+
+    // Added for MyInventory
+    // Storage states MyInventory reads (trade lock, second wearer, sale, the shops, the vault);
+    // no number in the sources: placed above the highest, they hold no table in MyInventory.
+    lock1 = 20000, // No number in the sources.
+    wear2 = 21000, // No number in the sources.
+    sale = 22000, // No number in the sources.
+    karmaCoinShop = 23000, // No number in the sources.
+    karmaStore = 24000, // No number in the sources.
+    freeStore = 25000, // No number in the sources.
+    pvpShop = 26000, // No number in the sources.
+    pvpStore = 27000, // No number in the sources.
+    hiddenVault = 28000, // No number in the sources.
+    gakingStore = 29000, // No number in the sources.
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
+using ItemType = ProtoBuf.ItemType;
 
 /// <summary>
 /// Client-side inventory for one player. Equipment lives in _listItem keyed by item id, counted
@@ -267,7 +268,7 @@ public class MyInventory
     }
 
     /// <summary>
-    /// Only ids known to Data.VatPham are applied; others are skipped silently. A value of zero or
+    /// Only ids known to ItemManager.itemInfos are applied; others are skipped silently. A value of zero or
     /// less for a bag id also removes equipment-backed bag slots of that id.
     /// </summary>
     public void UpdateVatPham(Dictionary<int, long> resource, Dictionary<int, long> resourceBox)
@@ -276,7 +277,7 @@ public class MyInventory
         {
             foreach (var res in resource)
             {
-                if (Data.VatPham.ContainsKey(res.Key) == false)
+                if (ItemManager.itemInfos.ContainsKey(res.Key) == false)
                 {
                     continue;
                 }
@@ -289,7 +290,7 @@ public class MyInventory
         {
             foreach (var res in resourceBox)
             {
-                if (Data.VatPham.ContainsKey(res.Key) == false)
+                if (ItemManager.itemInfos.ContainsKey(res.Key) == false)
                 {
                     continue;
                 }
@@ -545,7 +546,7 @@ public class MyInventory
         List<EquipData> dataItem = new List<EquipData>();
 
         // Existing bag slots are turned into material ids with count 0. Their key is cast to int
-        // and later looked up in Data.VatPham and ItemManager.itemInfos, so at this point the keys must
+        // and later looked up in ItemManager.itemInfos, so at this point the keys must
         // be material ids. A zero count produces no slot.
         foreach (KeyValuePair<long, Struct_InfoItemSlot> item in dataSlot)
         {
@@ -585,7 +586,7 @@ public class MyInventory
         
         foreach (var num in dataSlotNum)
         {
-            int type = (int)Data.VatPham[num.Key].type;
+            int type = ItemManager.itemInfos[num.Key].itemType;
             int limit = VatPham.VatPhams[(ItemType)type].maxSlot;
             long remain = num.Value;
             // Each material is split into slots of at most maxSlot. For example, 25 with a limit
@@ -730,7 +731,7 @@ public class MyInventory
                 // the last surviving slot in enumeration order, and the new slot goes at j + 1.
                 // For example, kept keys 0, 1, 2 put the new item at 3. If nothing survives, it
                 // goes at 1.
-                foreach (KeyValuePair<long, Struct_InfoItemSlot> pair in _listSlot[ItemState.TUI_DO].Where(x => x.Value.Type != item.type))
+                foreach (KeyValuePair<long, Struct_InfoItemSlot> pair in _listSlot[ItemState.TUI_DO].Where(x => x.Value.Type != (ItemType)item.type))
                 {
                     j = pair.Key;
                     newList.Add(pair.Key, pair.Value);
@@ -759,7 +760,7 @@ public class MyInventory
                 
                 Dictionary<long, Struct_InfoItemSlot> newList = new Dictionary<long, Struct_InfoItemSlot>();
                 long j = 0;
-                foreach (KeyValuePair<long, Struct_InfoItemSlot> pair in _listSlot[ItemState.KHO_DO].Where(x => x.Value.Type != item.type))
+                foreach (KeyValuePair<long, Struct_InfoItemSlot> pair in _listSlot[ItemState.KHO_DO].Where(x => x.Value.Type != (ItemType)item.type))
                 {
                     j = pair.Key;
                     newList.Add(pair.Key, pair.Value);
@@ -999,7 +1000,7 @@ public class MyInventory
     /// </summary>
     public void SyncCollectionWithGallery(DataResponsePB.GalleryPB gallery)
     {
-        var data = _listItem[ItemState.collection];
+        var data = _listItem[ItemState.SUU_TAP];
         for (int i = 0; i < 5; i++)
         {
             int typeGallery = -1;
@@ -1059,7 +1060,7 @@ public class MyInventory
                 {
                     itemPower = _listItem[state].Values.FirstOrDefault(a =>
                     {
-                        if (a.type != ItemType.trang_bi)
+                        if ((ItemType)a.type != ItemType.trang_bi)
                             return false;
                         
                         return a.ItemInfo.id == idInfo && a.ItemInfo.material == subType;
@@ -1086,7 +1087,7 @@ public class MyInventory
             UpdateItem(itemPower);
         }
         
-        var dataPhuKien = _listItem[ItemState.collection];
+        var dataPhuKien = _listItem[ItemState.SUU_TAP];
         // Accessories use gallery groups 7 and 8 and take the second entry of lstEquip. The group
         // chosen is the first with typeGroup up to typeGallery, not an exact match. Only ids 449
         // and 453 are accepted.
@@ -1112,7 +1113,7 @@ public class MyInventory
                 {
                     itemPower = _listItem[state].Values.FirstOrDefault(a =>
                     {
-                        if (a.type != ItemType.trang_bi)
+                        if ((ItemType)a.type != ItemType.trang_bi)
                             return false;
                         
                         return a.ItemInfo.id == idInfo;
@@ -1631,10 +1632,10 @@ public struct Struct_InfoItemSlot
     /// </summary>
     public long Id => EquipData?.id ?? 0;
     /// <summary>
-    /// A material slot's icon is looked up in Data.VatPham by its ItemType value, so that type must
+    /// A material slot's icon is the item atlas sprite named by its ItemType value, so that sprite must
     /// exist there.
     /// </summary>
-    public Sprite Icon => EquipData?.Icon ?? Data.VatPham[(int)Type].icon;
+    public Sprite Icon => EquipData?.Icon ?? ResourceManager.IconItem(((int)Type).ToString());
     public long IdInfo => ItemInfo.id;
     public int Star => 0;
     public long[] ListNgocKham => EquipData?.ListNgocKham;

@@ -39,7 +39,10 @@ public enum TypeEquip : int
     /// 41000 and up.
     /// </summary>
     Aura = 39000,
-    Bangten = 40000
+    Bangten = 40000,
+    // Added for MyInventory
+    Necklace = 41000, // No number in the sources.
+    Bracelet = 42000, // No number in the sources.
 }
 
 /// <summary>

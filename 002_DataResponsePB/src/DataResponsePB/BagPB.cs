@@ -74,5 +74,36 @@ namespace DataResponsePB
 		private readonly Dictionary<int, long> _resourcesBoxs = new Dictionary<int, long>();
 
 		private readonly List<GalleryPB> _galleryInfoes = new List<GalleryPB>();
+
+		// Added for MyInventory
+		// Not carried by this version's messages: stays at its default.
+		public long gold { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long silver { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long diamond { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long diem_nang_dong { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long kimCuongDo { get; set; }
+		// Not carried by this version's messages: stays at its default (empty, like the other lists).
+		public List<EquipPB> items_box { get; } = new List<EquipPB>();
+		// Not carried by this version's messages: stays at its default.
+		public List<ResourceStatePB> resource { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public GalleryPB gallery { get; set; }
+	}
+
+	/// <summary>
+	/// A counted resource in one storage state, as MyInventory.AddResouce takes it. Not carried by
+	/// this version's messages.
+	/// </summary>
+	public class ResourceStatePB
+	{
+		public ItemState state { get; set; }
+
+		public int type { get; set; }
+
+		public long value { get; set; }
 	}
 }

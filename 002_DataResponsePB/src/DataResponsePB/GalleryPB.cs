@@ -107,5 +107,44 @@ namespace DataResponsePB
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
+
+        // Added for MyInventory
+        // Not carried by this version's messages: stays at its default.
+        public int idKhoiSinh { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int idGroup3 { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int idGroup4 { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int champion { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int elite { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int idDaiSyvaza { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public global::System.Collections.Generic.List<int> lstSkill { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int starVoCuc { get; set; }
+        // Not carried by this version's messages: stays at its default (empty).
+        public global::System.Collections.Generic.List<EquipGroupPB> arrGroup { get; } = new global::System.Collections.Generic.List<EquipGroupPB>();
+    }
+
+    /// <summary>
+    /// One gallery group (typeGroup) and the equipment shown in it, as MyInventory's gallery sync
+    /// reads it. Not carried by this version's messages.
+    /// </summary>
+    public class EquipGroupPB
+    {
+        public int typeGroup { get; set; }
+
+        public EquipGroupItemPB[] lstEquip { get; set; } = new EquipGroupItemPB[0];
+    }
+
+    /// <summary>An equipment entry of a gallery group: its sub-type and item info id.</summary>
+    public class EquipGroupItemPB
+    {
+        public int subType { get; set; }
+
+        public int idInfo { get; set; }
     }
 }

@@ -932,6 +932,18 @@ namespace ProtoBuf
 		/// This is the largest number in the enum. It is well inside the range of a 32-bit int.
 		/// </summary>
 		[global::ProtoBuf.ProtoEnum(Name = @"VAT_PHAM_DE_TU")]
-		VAT_PHAM_DE_TU = 51000
+		VAT_PHAM_DE_TU = 51000,
+		// Added for MyInventory
+		VatPham = 51001, // No number in the sources.
+		trang_bi = 51002, // No number in the sources.
+		BangBaoTro = 51003, // No number in the sources.
+		BuaCuong = 51004, // No number in the sources.
+		CaoCapMp = 51005, // No number in the sources.
+		HoanHiepNhiTrung = 51006, // No number in the sources.
+		HoangKim = 51007, // No number in the sources.
+		KichBoCuong = 51008, // No number in the sources.
+		KichBoCuongHoaDaiSyvaza = 51009, // No number in the sources.
+		TuiDuaLeo = 51010, // No number in the sources.
+		XanhNgoc = 51011, // No number in the sources.
 	}
 }
