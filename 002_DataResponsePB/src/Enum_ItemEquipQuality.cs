@@ -10,5 +10,11 @@ public enum Enum_ItemEquipQuality
 	Red,
 	Yellow,
 	Green,
-	Golden
+	Golden,
+	// Added for ItemDropOnGround
+	// Drop rarities of the ground items (gold drops Common, crystal drops Legendary).
+	Common,
+	Rare,
+	Epic,
+	Legendary,
 }

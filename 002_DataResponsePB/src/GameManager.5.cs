@@ -126,6 +126,13 @@ public class ItemManager
 	{
 		return item79Infos.TryGetValue(id, out global::Item79Info info) ? info : null;
 	}
+
+	// Added for PopupReward
+	/// <summary>
+	/// The client's reward-item table (Config.Data.Datacsv.defaultitem): nothing in this game's data
+	/// fills it yet.
+	/// </summary>
+	public static global::DefaultItemTable defaultItems = new global::DefaultItemTable();
 }
 
 public class LightController : global::UnityEngine.MonoBehaviour

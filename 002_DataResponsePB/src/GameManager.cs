@@ -790,4 +790,11 @@ public partial class GameManager : Singleton<GameManager>
     public int NienVatDaiSyvaza;
     public List<int> DsNienVatDaiSyvaza;
     public int starVoCuc;
+
+    // Added for ItemDropOnGround
+    // The pickup effect of a rare ground item: the item-pickup sound.
+    public void ShowPickupItemEffect(Enum_ItemEquipQuality quality)
+    {
+        AudioManager.Instance.PlayNhatDo();
+    }
 }

@@ -58,15 +58,15 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 		if (data.Diff.Count > 0)
 		{
 			int itemType = data.Diff[UnityEngine.Random.Range(0, data.Diff.Count)];
-			switch ((Enum_ItemType)itemType)
+			switch ((ProtoBuf.ItemType)itemType)
 			{
-			case Enum_ItemType.Gold:
-				DataAllAsset.Gold.GetItem(_infoId, out var goldData);
+			case ProtoBuf.ItemType.VANG:
+				ItemManager.itemInfos.TryGetValue(_infoId, out var goldData);
 				if (goldData != null)
 				{
 					if (_visual != null)
 					{
-						_visual.sprite = goldData.Image;
+						_visual.sprite = ResourceManager.IconItem(goldData.itemType.ToString());
 					}
 					_equipQuality = Enum_ItemEquipQuality.Common;
 				}
@@ -80,13 +80,13 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 				}
 				_number.text = data.Diff[0].ToString();
 				break;
-			case Enum_ItemType.Crystal:
-				DataAllAsset.Crystals.GetItem(_infoId, out var crystalData);
+			case ProtoBuf.ItemType.PHA_LE:
+				ItemManager.itemInfos.TryGetValue(_infoId, out var crystalData);
 				if (crystalData != null)
 				{
 					if (_visual != null)
 					{
-						_visual.sprite = crystalData.Image;
+						_visual.sprite = ResourceManager.IconItem(crystalData.itemType.ToString());
 					}
 					_equipQuality = Enum_ItemEquipQuality.Legendary;
 				}

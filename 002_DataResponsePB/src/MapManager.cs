@@ -586,4 +586,45 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
                     _offsetLayers.Add(new Vector2(10, 10));
                 }
     }
+
+    // Added for SanDouma, SanBossCumber
+    /// <summary>How many world-boss maps currently hold a boss.</summary>
+    public static int CountMapBossWorld()
+    {
+        int count = 0;
+        foreach (var map in Utilities.MapControllerDictionary.Values)
+        {
+            if (map.dataFBGiaToc != null) count++;
+        }
+        return count;
+    }
+
+    /// <summary>The boss state kept for this world-boss map (an empty one when none is kept).</summary>
+    public static MapBossController Find(int idMap)
+    {
+        if (!Utilities.MapControllerDictionary.TryGetValue(idMap, out var map))
+        {
+            map = new MapBossController();
+            Utilities.MapControllerDictionary[idMap] = map;
+        }
+        return map;
+    }
+
+    /// <summary>A boss map can't be entered while the auto is changing maps.</summary>
+    public static (bool, string) VerifyEnterMapBoss()
+    {
+        if (AutoScript.OnAutoChangingMap)
+            return (false, StringConfig.KoDuocDoiMapKhiDangAuto);
+        return (true, string.Empty);
+    }
+
+    /// <summary>The player must reach the map's required level (MapInfo.LevelRequire).</summary>
+    public static (bool, string) Verify(int idMap)
+    {
+        var infos = GameManager.Instance.MapInfos;
+        if (infos != null && infos.TryGetValue(idMap, out var info)
+            && GameManager.Instance.MyPlayerRef.GetProperties().PlayerLevel < info.LevelRequire)
+            return (false, StringConfig.KhongDuLevelDeSangMap);
+        return (true, string.Empty);
+    }
 }

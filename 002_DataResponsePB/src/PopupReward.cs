@@ -16,6 +16,8 @@ using Sequence = DG.Tweening.Sequence;
 /// </summary>
 public class PopupReward : PopupBase
 {
+    private const int GoldItemId = -1; // No id in the sources.
+    private const int DaQuyItemId = -1; // No id in the sources.
     [SerializeField] private Button btnClose,btnClose1;
     [SerializeField] private Button btnRoll10;
     [SerializeField] private SkeletonGraphic _openAnim;
@@ -405,7 +407,7 @@ public class PopupReward : PopupBase
             var item = listGiftItemPB.listGifts[i];
 
             // Entries whose exchange id does not parse as a long are skipped entirely.
-            if (Evvezo.Utils.StringUtils.ToLongValue(item.Exchangeableitemid) == null)
+            if (Utilities.ToLongValue(item.infoId.ToString()) == null)
             {
                 continue;
             }
@@ -413,20 +415,20 @@ public class PopupReward : PopupBase
             // Type 12 is the fallback when the id is not in the client item table; the target id
             // then stays the exchange id itself.
             var itemType = 12;
-            var exchangeItemId = Evvezo.Utils.StringUtils.ToLongValue(item.Exchangeableitemid);
+            var exchangeItemId = Utilities.ToLongValue(item.infoId.ToString());
 
             var targetStrId = (exchangeItemId).ToString();
-            var itemOnClient = Config.Data.Datacsv.defaultitem.Where(_ => _.ID == exchangeItemId).FirstOrDefault();
+            var itemOnClient = ItemManager.defaultItems.Where(_ => _.ID == exchangeItemId).FirstOrDefault();
 
             if (itemOnClient != null)
             {
-                targetStrId = Evvezo.Utils.StringUtils.ToStringValue(itemOnClient.targetid);
+                targetStrId = Utilities.ToStringValue(itemOnClient.targetid);
                 itemType = itemOnClient.type;
             }
 
             // && binds tighter than ||, so a target id of "101" counts here whatever the item type
             // is.
-            if (itemType == 12 && targetStrId == Config.Data.ConfigMain.MainData.daquyitemid.ToString() || targetStrId == "101")
+            if (itemType == 12 && targetStrId == DaQuyItemId.ToString() || targetStrId == "101")
 
 
 
@@ -436,10 +438,10 @@ public class PopupReward : PopupBase
 
             // An id that fits a long but not an int is skipped here, after it may already have
             // been added to the total above.
-            if (Evvezo.Utils.StringUtils.ToIntValue(item.Exchangeableitemid) == null)
+            if (Utilities.ToIntValue(item.infoId.ToString()) == null)
                 continue;
             else
-                targetId = (int)Evvezo.Utils.StringUtils.ToIntValue(item.Exchangeableitemid);
+                targetId = (int)Utilities.ToIntValue(item.infoId.ToString());
 
 
 
@@ -447,7 +449,7 @@ public class PopupReward : PopupBase
             {
                 case 1: 
                     {
-                        if (targetId == Config.Data.ConfigMain.MainData.golditemid || targetId == 100)
+                        if (targetId == GoldItemId || targetId == 100)
 
                         { countGold++; countdgold = item.Number; }
                         else if (targetId == 40301)
@@ -520,7 +522,7 @@ public class PopupReward : PopupBase
                             if (item.Number < 0)
                                 continue;
                             ItemSlotUI equipItemSlotUi;
-                            switch (item.Itemqualityid)
+                            switch (item.Quality.ToString())
                             {
                                 case "11":
                                     // Quality items use countOther as their slot index starting
@@ -607,7 +609,7 @@ public class PopupReward : PopupBase
             {
                 var goldItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
                 itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-                goldItemSlotUi.InitShowSmallInfo(Config.Data.ConfigMain.MainData.golditemid, countdgold);
+                goldItemSlotUi.InitShowSmallInfo(GoldItemId, countdgold);
                 countetu++;
             }
         if (countFood > 0)
@@ -706,7 +708,7 @@ public class PopupReward : PopupBase
         {
             var daquyItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[countequip + countetu].gameObject.SetActive(true);
-            daquyItemSlotUi.InitShowSmallInfo(Config.Data.ConfigMain.MainData.daquyitemid, countddaquy);
+            daquyItemSlotUi.InitShowSmallInfo(DaQuyItemId, countddaquy);
             countetu++;
         }
         // Only turns the slot on; it loads no item into it.
@@ -784,7 +786,7 @@ public class PopupReward : PopupBase
         int countetu = 0;
         foreach (var item in listUeTho)
         {
-            if(Config.Data.Datacsv.defaultitem.TryGetValue(item, out var tem))
+            if(ItemManager.defaultItems.TryGetValue(item, out var tem))
             {
                 int itemType = tem.type;
                 switch (itemType)

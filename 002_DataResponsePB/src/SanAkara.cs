@@ -30,6 +30,12 @@ public class BossInfoUi
 	public float sizeScale = 0.6f;
 
 	public giftJson[] listGiftDieRandom;
+
+	// Added for SanDouma, SanBossCumber
+	// The boss map this slot shows (renew time) and the last boss map chosen to join.
+	public MapBossData mapboss;
+
+	public MapBossData lastboss;
 }
 /// <summary>
 /// The three popups share the same layout: 3 header tabs, pages of 6 boss slots, and two item

@@ -101,11 +101,11 @@ public class SanBossCumber : PopupBase
         // With no selected boss entry, the join falls back to the boss data of map controller 21;
         // that key must exist in the dictionary or this throws.
         var mapBoss = curentBossInfoUi?.lastboss 
-                      ?? StaticValue.MapControllerDictionary[21]
+                      ?? Utilities.MapControllerDictionary[21]
                       .dataFBGiaToc;
         // Entry is checked twice: first the general boss-map rule, then the chosen map itself;
         // either failure shows its message and stays on this popup.
-        var verifyMap = MapController.Verify(mapBoss.Id);
+        var verifyMap = MapManager.Verify(mapBoss.Id);
         if (!verifyMap.Item1)
         {
             CanvasNotice.Instance.ShowTextNotice(verifyMap.Item2);

@@ -94,8 +94,8 @@ public class SanDouma : PopupBase
         }
 
         // Falls back to map controller 20's boss data when no boss entry is selected.
-        var mapBoss = curentBossInfoUi?.lastboss ?? StaticValue.MapControllerDictionary[20].dataFBGiaToc;
-        var verifyMap = MapController.Verify(mapBoss.Id);
+        var mapBoss = curentBossInfoUi?.lastboss ?? Utilities.MapControllerDictionary[20].dataFBGiaToc;
+        var verifyMap = MapManager.Verify(mapBoss.Id);
         if (!verifyMap.Item1)
         {
             CanvasNotice.Instance.ShowTextNotice(verifyMap.Item2);

@@ -191,4 +191,27 @@ public static class Utilities
 		}
 		return token.Type == Newtonsoft.Json.Linq.JTokenType.String ? (string)token : token.ToString(Newtonsoft.Json.Formatting.None);
 	}
+
+    // Added for PopupReward
+    /// <summary>The number in the text, or null when it is not a whole number that fits a long.</summary>
+    public static long? ToLongValue(string text)
+    {
+        return long.TryParse(text, out long value) ? value : (long?)null;
+    }
+
+    /// <summary>The number in the text, or null when it is not a whole number that fits an int.</summary>
+    public static int? ToIntValue(string text)
+    {
+        return int.TryParse(text, out int value) ? value : (int?)null;
+    }
+
+    /// <summary>The value as text (empty for null).</summary>
+    public static string ToStringValue(object value)
+    {
+        return value?.ToString() ?? string.Empty;
+    }
+
+    // Added for SanDouma, SanBossCumber
+    /// <summary>Boss state of the world-boss maps by map id (StaticValue.MapControllerDictionary).</summary>
+    public static System.Collections.Generic.Dictionary<int, MapBossController> MapControllerDictionary = new System.Collections.Generic.Dictionary<int, MapBossController>();
 }

@@ -131,5 +131,9 @@ namespace DataResponsePB
 		private long _playerId;
 
 		private int _quality;
+
+		// Added for ItemDropOnGround
+		// Not carried by this version's messages: stays at its default (empty).
+		public System.Collections.Generic.List<int> Diff { get; } = new System.Collections.Generic.List<int>();
 	}
 }

@@ -90,6 +90,12 @@ namespace DataResponsePB
 			}
 		}
 
+		// Added for PopupReward
+		// Not carried by this version's messages: stays at its default (empty).
+		public global::System.Collections.Generic.List<EquipPB> Equip_Items { get; } = new global::System.Collections.Generic.List<EquipPB>();
+		// Not carried by this version's messages: stays at its default (empty).
+		public global::System.Collections.Generic.List<DeTuPB> Detu_Items { get; } = new global::System.Collections.Generic.List<DeTuPB>();
+
 		public ListGiftItemPB()
 		{
 			this._listGift = new global::System.Collections.Generic.List<GeneralItemPB>();
@@ -184,6 +190,10 @@ namespace DataResponsePB
 				this._quality = value;
 			}
 		}
+
+		// Added for PopupReward
+		// Not carried by this version's messages: stays at its default.
+		public long Theitemid { get; set; }
 
 		public GeneralItemPB()
 		{
