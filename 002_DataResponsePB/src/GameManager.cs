@@ -780,4 +780,21 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
 
     int _khoBauBiThuatRollCount;
+
+    // Added for MyInventory
+    // Gallery state MyInventory.UpdateInfoBSTSuPhu / UpdateInfoBSTDT copy from the GalleryPB.
+    public int idGroup3;
+    public int idGroup4;
+    public int champion;
+    public int elite;
+    public int NienVatDaiSyvaza;
+    public List<int> DsNienVatDaiSyvaza;
+    public int starVoCuc;
+
+    // Added for ItemDropOnGround
+    // The pickup effect of a rare ground item: the item-pickup sound.
+    public void ShowPickupItemEffect(Enum_ItemEquipQuality quality)
+    {
+        AudioManager.Instance.PlayNhatDo();
+    }
 }
