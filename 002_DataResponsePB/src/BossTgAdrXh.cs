@@ -56,7 +56,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
     public override void Show()
     {
         Debug.Log("BossTgAdrXh Show1");
-        EventDispatcher.Instance.Dispatch(new BigBossDisable());
+        JalnoVia.DesignPattern.ObserverMultiThread.Instance.NotifySub("BigBossDisable");
         
         // DataTimes holds ticks; data older than 3 whole minutes, or none at all, triggers a new
         // request.
@@ -75,7 +75,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
             {
                 // Count is never negative, so only the sort check decides here.
                 bool condition2 = _dataPlayer.Count >= 0;
-                bool isRuleSort = mainController.FriendController._CheckServerSortLeaderBoardRanking(cachedRank: _dataPlayer);
+                bool isRuleSort = RankingUtils._CheckServerSortLeaderBoardRanking(cachedRank: _dataPlayer);
                 if ( condition2 && isRuleSort)
                     LoadScrollView();
                 else
@@ -140,7 +140,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
         }
         
         // The list holds the player's row from here on, so the row count can be 51.
-        list = AnalyticsServices.FormatHelp.InseartPlayerRankPB(list, myRank);
+        list = RankingUtils.InseartPlayerRankPB(list, myRank);
         _dataPlayer = list;
                 
         Debug.Log("BossTgAdrXh Show4");
@@ -179,7 +179,7 @@ public class BossTgAdrXh : PopupBase, IEnhancedScrollerDelegate
         bool isMy=data.playerId == GameManager.Instance.GetMyId();
         // Saves the player's 1-based line for the current ranking state.
         if (isMy)
-            mainController.FriendController.RankLineCurent[currentRankingState] = dataIndex + 1;
+            RankingUtils.RankLineCurent[currentRankingState] = dataIndex + 1;
 
         cellView.SetDataRank(data, currentRankingState == RankingState.SeaServerRank,
             dataIndex + 1, s =>

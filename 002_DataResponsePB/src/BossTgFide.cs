@@ -53,16 +53,16 @@ public class BossTgFide : PopupBase
         {
             // Every tab click drops cached ranks, times and lines, so the Rank tab always sees no
             // cached data and requests again.
-            mainController.FriendController.RankADData.Clear();
-            mainController.FriendController.RankDataTime.Clear();
-            mainController.FriendController.RankLineCurent.Clear();
+            RankingUtils.RankADData.Clear();
+            RankingUtils.RankDataTime.Clear();
+            RankingUtils.RankLineCurent.Clear();
             OnClick_Header_Btn(btnXepHang);
         });
         btnHuongDan.onClick.AddListener(() =>
         {
-            mainController.FriendController.RankADData.Clear();
-            mainController.FriendController.RankDataTime.Clear();
-            mainController.FriendController.RankLineCurent.Clear();
+            RankingUtils.RankADData.Clear();
+            RankingUtils.RankDataTime.Clear();
+            RankingUtils.RankLineCurent.Clear();
             OnClick_Header_Btn(btnHuongDan); 
         });
         listBtnHeader.Add(btnXepHang);

@@ -72,7 +72,7 @@ public class BossTgThongTin : PopupBase
             itemSlot.gameObject.SetActive(false);
         }
 
-        var list = GameData.Instance.PhoBanConfig.GetPhoBanConfigByTypeAndMap(TypeBattle.SANBOSS_STARGUARDIAN, 2);
+        var list = GameManager.Instance.PhoBanConfig.GetPhoBanConfigByTypeAndMap(TypeBattle.SANBOSS_STARGUARDIAN, 2);
         // No bounds check against the slot array: more config rows than slots throws
         // IndexOutOfRange.
         for (var i = 0; i < list.Count; i++)
@@ -92,7 +92,7 @@ public class BossTgThongTin : PopupBase
 
     void Onclick_JoinSanBoss()
     {
-        GameController.DoStarProcedureGame(curentPhoBanActionState);
+        GameManager.Instance.DoStarProcedureGame(curentPhoBanActionState);
         Close();
     }
 
@@ -112,7 +112,7 @@ public class BossTgThongTin : PopupBase
             return;
         }
 
-        var timeDao = BossStargGuardian.DATA_MAP.TimeRemine;
+        var timeDao = BossStargGuardian.DATA_MAP.timeRemain;
         timeCount = timeDao;
         // Only an exact zero enables the join button here; a negative time does not.
         if (timeCount == 0)

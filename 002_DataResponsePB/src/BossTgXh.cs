@@ -56,8 +56,8 @@ public class BossTgXh : PopupBase, IEnhancedScrollerDelegate
         base.Show();
         rectTransform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
         _dataPlayer = new SmallList<RankPB>();
-        _dataPlayer.ReferanceList(DataPBF.PhoBan.RankPBBoss);
-        DataTimes = DataPBF.PhoBan.TimeRankBoss;
+        _dataPlayer.AddRange(RankPBBoss);
+        DataTimes = TimeRankBoss;
         _scroller.ReloadData();
     }
 
@@ -124,9 +124,17 @@ public class BossTgXh : PopupBase, IEnhancedScrollerDelegate
     public ListPhoBanGif GetGiff(int rank)
     {
         // Gifts come from the map 1 config, keyed by row position plus one.
-        var gifts = GameData.Instance.PhoBanConfig.GetPhoBanConfigByTypeAndMap(TypeBattle.SANBOSS_STARGUARDIAN, 1);
-        return gifts.Find(r => r.Rank == rank);
+        var gifts = GameManager.Instance.PhoBanConfig.GetPhoBanConfigByTypeAndMap(TypeBattle.SANBOSS_STARGUARDIAN, 1);
+        return gifts.Find(r => r.rank == rank);
     }
     public float GetCellViewSize(EnhancedScroller scroller, int dataIndex) { return 102f; }
     public int GetNumberOfCells(EnhancedScroller scroller) { return _dataPlayer != null ? _dataPlayer.Count : 0; }
+
+    // Added for BossTgXh
+    /// <summary>
+    /// The boss ranking kept from the last reply and the time it was ranked at (nothing fills them
+    /// yet).
+    /// </summary>
+    private System.Collections.Generic.List<RankPB> RankPBBoss = new System.Collections.Generic.List<RankPB>();
+    private long TimeRankBoss;
 }

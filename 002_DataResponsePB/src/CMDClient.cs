@@ -594,4 +594,12 @@ public class CMDClient
     public const int BOSS_WARNING = 751;
 
     public const int SERVER_NOTICE_BOSS_AREA = 755;
+
+    // Added for g4 files (TabGifcode, CreateGiaToc, BossTg*)
+    // No code in the sources.
+    public const int SEND_GIFT_CODE = 1002;
+    // No code in the sources.
+    public const int CREATE_GUILD = 1003;
+    // No code in the sources.
+    public const int JOIN_BATTLE = 1004;
 }

@@ -79,7 +79,7 @@ public class ChienDich : PopupBase
     {
         CloseAllTab();
 
-        var dataPhoBanMap = DataPBF.PhoBan.ListMapLevel;
+        var dataPhoBanMap = GameManager.Instance.ListMapLevel;
         switch (level)
         {
             case 0:

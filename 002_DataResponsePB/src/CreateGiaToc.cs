@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DataResponsePB;
 using DG.Tweening;
+using I2.Loc;
 using Newtonsoft.Json;
 using TMPro;
 using UnityEngine;
@@ -52,7 +53,7 @@ public class CreateGiaToc : PopupBase
 	{
 		int num;
 		base.Init(_uiManager);
-		this.flagDataJson = Json_Manager.Ins.Json_GuildFlagInfo.ToList();
+		this.flagDataJson = GameManager.Instance.ListGuildFlagInfoCfg.ToList();
 		for (num = 0; num < this.BtnIconBuffs.Length; num++)
 		{
             // Copies the loop index so each listener keeps its own button index; capturing num
@@ -154,7 +155,7 @@ public class CreateGiaToc : PopupBase
 			// Short on gold: the cost goes to CheckResource and nothing is sent.
 			if (GameManager.Instance._myInventory.MoneyGold < jsonGuildFlagInfo.price)
 			{
-				uiManager.CheckResource(Resource.currency_gold, jsonGuildFlagInfo.price);
+				uiManager.CheckResource(StringConfig.Money_Vang, jsonGuildFlagInfo.price);
 				break;
 			}
                 // Spaces are stripped before sending and the flag id is one-based, so index 0 is

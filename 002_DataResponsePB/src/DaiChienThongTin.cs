@@ -53,7 +53,7 @@ public class DaiChienThongTin : PopupBase
         if (NewEventController.Gi().TimeStart != 0)
         {
             if (time < NewEventController.Gi().TimeStart)
-                txtTime.SetText(MonsterDb.CountDownTimeattack(NewEventController.Gi().TimeStart - time));
+                txtTime.SetText(Utilities.CountDownTimeattack(NewEventController.Gi().TimeStart - time));
             else if (time < NewEventController.Gi().TimeStart + 3 * 60 * 1000)
             {
                 // This is the three-minute window after start, 3 * 60 * 1000 = 180000 ms, during
@@ -86,7 +86,7 @@ public class DaiChienThongTin : PopupBase
             }
             else
             {
-                txtTime.SetText(MonsterDb.CountDownTimeattack(NewEventController.Gi().TimeEnd - time));
+                txtTime.SetText(Utilities.CountDownTimeattack(NewEventController.Gi().TimeEnd - time));
             }
         }
     }

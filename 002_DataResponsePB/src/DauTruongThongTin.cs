@@ -50,7 +50,7 @@ public class DauTruongThongTin : PopupBase
             // queued, and confirming it joins the normal arena.
             if (DoanhTrai.Instance.IsUnlocked())
             {
-                uiManager.OpenPopup<PopupTopButton>();
+                uiManager.OpenPopup<PopupRanking>();
             }
             else
             {
@@ -63,7 +63,7 @@ public class DauTruongThongTin : PopupBase
         {
             if (DoanhTrai.Instance.IsUnlocked())
             {
-                uiManager.OpenPopup<PopupTopButton>();
+                uiManager.OpenPopup<PopupRanking>();
             }
             else
             {
@@ -170,7 +170,7 @@ public class DauTruongThongTin : PopupBase
                         string result = txtTime + endTime.Hour +"h" + " " + endTime.Minute +"p" + " " + 00+ "s";
                         txtBaoDanh.text = result;
                         this.txtTime.text = "Thời gian thi đấu: Đang diễn ra";
-                        uiManager.OpenPopup<PopupTopButton>();
+                        uiManager.OpenPopup<PopupRanking>();
 
                         btnJoin.onClick.RemoveAllListeners();
                         EndTime = endTime;

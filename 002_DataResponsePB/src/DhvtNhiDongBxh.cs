@@ -40,7 +40,7 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 	{
 		// Clearing the header's current popup before base disposal keeps the header from pointing
 		// at a popup that is going away.
-		master.Instance.BackgroundHeaderModule.popupCurrent = null;
+		this.uiManager.popupCurrent = null;
 		base.Dispose();
 		int i = 0;
 		if (this._dataPlayer != null)
@@ -62,7 +62,7 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 		base.Show();
 		base.gameObject.SetActive(true);
 		// Must run after DrawDialog, which is expected to push this popup so that Peek returns it.
-		master.Instance.BackgroundHeaderModule.popupCurrent = this.uiManager.popupStack.Peek();
+		this.uiManager.popupCurrent = this.uiManager.popupStack.Peek();
 		// Every plain Show starts on the daily list, whatever tab was open before.
 		this.currentRankingState = RankingState.Ngay;
 		// Reloads before the request returns so the old rows, or an empty list, are shown until
@@ -123,8 +123,8 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 		thapVoTanRankingItem.txtName.text = this._dataPlayer[dataIndex].Name;
 		thapVoTanRankingItem.txtSucManh.gameObject.SetActive(false);
 		thapVoTanRankingItem.txtLevel.text = "Lv." + ((int)this._dataPlayer[dataIndex].level).ToString();
-		thapVoTanRankingItem.txtGiaToc.text = this._dataPlayer[dataIndex].nickname;
-		master.Instance.soundManager.PlaySoundPhoBanAvatar(Utilities.ParseInt(this._dataPlayer[dataIndex].avatar), thapVoTanRankingItem.avatar);
+		thapVoTanRankingItem.txtGiaToc.text = this._dataPlayer[dataIndex].subName;
+		GlobalValue.SetAvatarSprite(this._dataPlayer[dataIndex].Avatar, thapVoTanRankingItem.avatar);
 		thapVoTanRankingItem.txtSucManh.text = "Điểm tích Lũy " + this._dataPlayer[dataIndex].Value.ToString();
 		thapVoTanRankingItem.id = this._dataPlayer[dataIndex].playerId;
 		// Badge sources are read from the prefab, not the cell instance.

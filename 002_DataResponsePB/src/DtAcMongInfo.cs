@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
+using DataResponsePB;
+using I2.Loc;
 using UnityEngine.Events;
 using UnityEngine.UI;
 
@@ -56,18 +58,18 @@ public class DtAcMongInfo : PopupBase
 		}
 		else
 		{
-			string text = string.Format(LanguageManager.GetTextByLang("DUNGEON_PHOBAN_OPEN"), chienDichDungeonProto.level);
+			string text = string.Format(LocalizationManager.GetTranslation("DUNGEON_PHOBAN_OPEN"), chienDichDungeonProto.level);
 			this.txtLevelReq.text = text;
 		}
-		if (args[0] is DungeonInfoProto dungeonInfoProto)
+		if (args[0] is InfoPhoBanPB dungeonInfoProto)
 		{
-			string text2 = LanguageManager.GetTextByLang("DUNGEON_PHOBAN_THAMGIA") + dungeonInfoProto.seasonMaxCountPlay.ToString();
+			string text2 = LocalizationManager.GetTranslation("DUNGEON_PHOBAN_THAMGIA") + dungeonInfoProto.numberPlayed.ToString();
 			this.txtSolanThamGia.text = text2;
 			// Rewards are filled only when the campaign's maxPoint string is longer than three
 			// characters.
 			if (chienDichDungeonProto != null && chienDichDungeonProto.maxPoint.Length > 3)
 			{
-				string text3 = LanguageManager.GetTextByLang("DUNGEON_PHOBAN_THAMGIA") + dungeonInfoProto.seasonMaxCountPlay.ToString();
+				string text3 = LocalizationManager.GetTranslation("DUNGEON_PHOBAN_THAMGIA") + dungeonInfoProto.numberPlayed.ToString();
 				this.txtSolanThamGia.text = text3;
 				int count = this.itemSlotUI.Count;
 				int count2 = chienDichDungeonProto.reward.Count;
@@ -80,8 +82,8 @@ public class DtAcMongInfo : PopupBase
 			}
 			// The first active-time entry, in minutes, is the start of the window in which joining
 			// is allowed.
-			int num = GameContext.TimeActiveListChienDichDungeon[0];
-			this.timeCount = dungeonInfoProto.remainTimeToEnd;
+			int num = GameManager.Instance.TimeActiveListChienDichDungeon[0];
+			this.timeCount = dungeonInfoProto.timeRemain;
 			TextMeshProUGUI txtbtn = this.btnJoin.GetComponentInChildren<TextMeshProUGUI>();
 			// With 10 minutes configured, 600 or more seconds left still counts as too early; from
 			// 1 to 599 seconds, joining is open.
@@ -113,7 +115,7 @@ public class DtAcMongInfo : PopupBase
 
 	private void EnableDungeonUi()
 	{
-		GameEvent.DungeonUIEnableFromDungeon.Post();
+		this.uiManager.CallDungeonUIEnableFromDungeon();
 	}
 
 	[SerializeField]

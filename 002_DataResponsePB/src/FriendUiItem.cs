@@ -83,7 +83,7 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
         {
             Debug.LogError("C Open Choi Cung  Send ");
 
-            uiManager.OpenChoiCung(infoData);
+            uiManager.ShowPopupCommunicateFriend(infoData);
         };
         UnityEngine.Events.UnityAction action1 = () =>
         {
@@ -93,7 +93,7 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
         };
         UnityEngine.Events.UnityAction action2 = () =>
         {
-            uiManager.OpenPopupInfoUser(_uiManager.getFriendData(infoData.playerId), PopupInfoUser.ModeUserInfo.Friend);
+            uiManager.ShowPopupCommunicateFriend(infoData);
         };
 
         // AddListener is used without clearing, so a recycled cell view accumulates handlers from
@@ -112,7 +112,7 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
 
         friendObj[0].SetActive(true);
         txtName[0].text = _data[startingIndex].Name;
-        txtGiaToc[0].text = GlobalValue.ListChucVuGiaToc[(ChucVuGiaToc)_data[startingIndex].GuildPosition];
+        txtGiaToc[0].text = GlobalValue.ListChucVuGiaToc[(ChucVuGiaToc)_data[startingIndex].Type];
         txtLevel[0].text = "" + _data[startingIndex].Level;
 
         int capacity = GlobalValue.ListAvatarInfoCfg.Count;
@@ -127,7 +127,7 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
 
         UnityEngine.Events.UnityAction action = () =>
         {
-            uiManager.onClickChooseActionUserGiaToc(my, infoData);
+            uiManager.ShowCommunicateGiaToc(infoData, my, (ChucVuGiaToc)infoData.Type);
         };
         UnityEngine.Events.UnityAction action1 = () =>
         {
@@ -135,7 +135,7 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
         };
         UnityEngine.Events.UnityAction action2 = () =>
         {
-            UIPopup_Group_In_Frie group_in_frie = uiManager.OpenPopupInfoUser_GiaToc(infoData);
+            PopupCommunicate group_in_frie = uiManager.OpenPopupInfoUser_GiaToc(infoData);
 
             UnityEngine.Events.UnityAction actionThangChuc = () =>
             {

@@ -780,4 +780,34 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
 
     int _khoBauBiThuatRollCount;
+
+    // Added for BossTg*, ChienDich, PopupBanbeReq (g4)
+    /// <summary>
+    /// Guild and party join requests, each a JSON ListCharacterPB (nothing fills them yet).
+    /// </summary>
+    public string DataPlayerRequestGiaTocJson;
+    public string DataPlayerRequestPartyJson;
+
+    /// <summary>
+    /// The guild flags a new guild can pick (price and buff of each); nothing fills it yet.
+    /// </summary>
+    public List<JsonGuildFlagInfo> ListGuildFlagInfoCfg = new List<JsonGuildFlagInfo>();
+
+    /// <summary>The campaign's phó bản maps, one status per map (nothing fills it yet).</summary>
+    public List<DataResponsePB.InfoPhoBanPB> ListMapLevel = new List<DataResponsePB.InfoPhoBanPB>();
+
+    /// <summary>
+    /// Minutes before a campaign dungeon's end from which joining opens, first entry first
+    /// (nothing fills it yet).
+    /// </summary>
+    public List<int> TimeActiveListChienDichDungeon = new List<int>();
+
+    /// <summary>Reward tables of the phó bản and boss events.</summary>
+    public PhoBanConfig PhoBanConfig = new PhoBanConfig();
+
+    /// <summary>Asks the server to enter a battle of the given kind.</summary>
+    public void DoStarProcedureGame(TypeBattle typeBattle)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = (int)typeBattle }, NetworkManager.GameServerTarget, CMDClient.JOIN_BATTLE);
+    }
 }

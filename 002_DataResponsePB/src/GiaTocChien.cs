@@ -98,12 +98,12 @@ public class GiaTocChien : PopupBase
 
 	private void DelayBxhDataStart()
 	{
-		this.GiaTocChienBxh.DelayTimeDataStart();
+		this.GiaTocChienBxh.LoadScrollView();
 	}
 
 	private void DelayBxhDataRestart()
 	{
-		this.GiaTocChienBxh.DelayTimeDataStart();
+		this.GiaTocChienBxh.LoadScrollView();
 	}
 
 	private UnityEngine.UI.Button lastbtnHeader;

@@ -19,7 +19,7 @@ public class GiaTocChienThongTin : PopupBase
 
 	public override void Dispose()
 	{
-		GameEvent.DungeonDellOpenFromDungeon.Post();
+		this.uiManager.CallDungeonDellOpenFromDungeon();
 		// Unsubscribes the handler that Init added, so count updates stop once disposed.
 		this.uiManager.RemoveHandleSoLuongPLayerGiaTocChien(new UnityAction<PBInt>(this.UpdateNumberDk));
 	}
@@ -73,7 +73,7 @@ public class GiaTocChienThongTin : PopupBase
 	{
 		int phut = 0;
 		int time = 0;
-		if (args[0] is DungeonInfoProto dungeonInfoProto)
+		if (args[0] is InfoPhoBanPB dungeonInfoProto)
 		{
 			// Expects at least five reward slots; only the first holds the reward, and the rest
 			// are set to item 0.
@@ -90,24 +90,24 @@ public class GiaTocChienThongTin : PopupBase
 			}
 			this.btnJoin.enabled = true;
 			this.txtbtn.text = "Vào Dungeon";
-			this.UpdateNumberDk(dungeonInfoProto.uidPlayerList);
+			this.UpdateNumberDk(new PBInt { Value = dungeonInfoProto.numberPlayer });
 			// Zero means ended and under 30 seconds means ready; both return before the countdown
 			// is reset.
-			if (dungeonInfoProto.remainTimeToEnd == 0L)
+			if (dungeonInfoProto.timeRemain == 0L)
 			{
 				this.btnJoin.enabled = false;
 				this.txtbtn.text = "Kết thúc";
 				return;
 			}
-			if (dungeonInfoProto.remainTimeToEnd < 30L)
+			if (dungeonInfoProto.timeRemain < 30L)
 			{
 				this.btnJoin.enabled = false;
 				this.txtbtn.text = "Sẵn sàng";
 				return;
 			}
 			// 125 seconds gives 2 minutes and 5 seconds.
-			phut = (int)(dungeonInfoProto.remainTimeToEnd / 60L);
-			time = (int)(dungeonInfoProto.remainTimeToEnd % 60L);
+			phut = (int)(dungeonInfoProto.timeRemain / 60L);
+			time = (int)(dungeonInfoProto.timeRemain % 60L);
 		}
 		// If args[0] is not dungeon info, the end time becomes now and the countdown shows 00:00.
 		this.timeCount = 0f;
@@ -121,7 +121,7 @@ public class GiaTocChienThongTin : PopupBase
 
 	private void EnableDungeonUi()
 	{
-		GameEvent.DungeonUIEnableFromDungeon.Post();
+		this.uiManager.CallDungeonUIEnableFromDungeon();
 	}
 
 	[SerializeField]

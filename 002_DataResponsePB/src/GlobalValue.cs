@@ -38,4 +38,17 @@ public static class GlobalValue
     /// Index of the guild tech item being shown, -1 for none.
     /// </summary>
     public static int currentIndexItemTechGiaToc = -1;
+
+    // Added for DhvtNhiDongBxh
+    /// <summary>
+    /// Shows the avatar config's icon for an avatar id on an image (left as it is when the id has
+    /// no entry).
+    /// </summary>
+    public static void SetAvatarSprite(int avatarId, UnityEngine.UI.Image target)
+    {
+        foreach (var item in ListAvatarInfoCfg)
+        {
+            if (item.Key == avatarId) target.sprite = GetSpriteFromCfg(item.Value.icon);
+        }
+    }
 }

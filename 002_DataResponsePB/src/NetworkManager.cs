@@ -109,4 +109,11 @@ public class NetworkManager : SingletonPersisten<NetworkManager>
     private int _AliveCounter;
 
     private const int _SendTimes = 4;
+
+    // Added for TabGifcode
+    /// <summary>Sends a typed gift code; the reply comes back to GameManager.UpdateGiftCode.</summary>
+    public void SendGiftCodeGet(string code)
+    {
+        SendOut(new DataResponsePB.PBString { Value = code }, GameServerTarget, CMDClient.SEND_GIFT_CODE);
+    }
 }

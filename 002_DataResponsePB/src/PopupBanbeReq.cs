@@ -75,7 +75,7 @@ using Spine.Unity;
 			_scroller.Delegate = this;
 			// The template cell is instantiated under the content and kept inactive; the scroller
 			// clones it for visible rows, and it is destroyed again by Dispose.
-			cellViewPrefab= GameObject.Instantiate(Resources.Load<FriendUiReqItem>(URes.FriendUiReqItem));
+			cellViewPrefab= GameObject.Instantiate(Resources.Load<FriendUiReqItem>(StringConfig.Prefab_FriendUiReqItem));
 			cellViewPrefab.transform.SetParent(_scroller.scrollRect.content.transform,false);
 			cellViewPrefab.gameObject.SetActive(false);
 		}
@@ -107,7 +107,7 @@ using Spine.Unity;
 			this.typeUI = 1;
 			// The clan and party request lists arrive as JSON strings and are deserialized on
 			// every open, while friend requests are already a parsed object.
-			LoadDataFriend( JsonConvert.DeserializeObject<ListCharacterPB>(UnitySingleton<CharacterManager>.Instance.DataPlayerRequestGiaTocJson));
+			LoadDataFriend( JsonConvert.DeserializeObject<ListCharacterPB>(GameManager.Instance.DataPlayerRequestGiaTocJson));
 			actionAccecp += _actionAccecp;
 			actionCanel += _actionCanel;
 			gameObject.SetActive(true);
@@ -115,7 +115,7 @@ using Spine.Unity;
 		public void ShowPartyMemberReq(UnityAction<long> _actionAccecp, UnityAction<long> _actionCanel)
 		{
 			this.typeUI = 2;
-			LoadDataFriend( JsonConvert.DeserializeObject<ListCharacterPB>(UnitySingleton<CharacterManager>.Instance.DataPlayerRequestPartyJson));
+			LoadDataFriend( JsonConvert.DeserializeObject<ListCharacterPB>(GameManager.Instance.DataPlayerRequestPartyJson));
 			actionAccecp += _actionAccecp;
 			actionCanel += _actionCanel;
 			gameObject.SetActive(true);

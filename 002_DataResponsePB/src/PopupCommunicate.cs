@@ -389,4 +389,8 @@ public class PopupCommunicate : PopupBase
         var tuple = ExpHelper.GetTuGiaAndStageByExp(exp);
         return (int)tuple.Item2;
     }
+
+    // Added for FriendUiItem
+    /// <summary>The promote button on a guild member's card (FriendUiItem wires it).</summary>
+    [SerializeField] public Button btnThangChuc;
 }

@@ -695,6 +695,12 @@ public class ListPhoBanGif
         public List<PhoBanGif> listGiftWeek;
 
         public List<PhoBanGif> listGiftMonth;
+
+        // Added for BossTgThongTin
+        /// <summary>
+        /// Reward texts of a boss-event row ("kind_x_idxcount"); nothing fills them yet.
+        /// </summary>
+        public List<string> Reward = new List<string>();
 }
 /// <summary>
 /// One gift entry: an item id and how many of it are given.

@@ -98,7 +98,7 @@ public class TabGifcode : PopupBase, IEnhancedScrollerDelegate
 		popupCodeNow.SetActive(true);
 		popupCodeNow.SetActive(false);
 		// The input is sent exactly as typed, including an empty string or surrounding spaces.
-		ServerGame.Instance.SendGiftCodeGet(txt);
+		NetworkManager.Instance.SendGiftCodeGet(txt);
 	}
 	#endregion
 

@@ -50,4 +50,9 @@ public enum TypeBattle
     BOSS_TG_QUY_BEO = 38,
     NHA_HOANG = 39,
     AM_PHU = 40,
+    // Added for BossTgThongTin, BossTgXh, BossTgAdr
+    // No number in the sources.
+    SANBOSS_STARGUARDIAN = 41,
+    // No number in the sources.
+    AdVentDungeon = 42,
 }

@@ -316,4 +316,80 @@ public partial class UiManager : MonoBehaviour
     {
         PlayerTargetInfoUI?.Hide();
     }
+
+    // Added for BossTgAdr, BossTgFide, CreateGiaToc, DauTruongThongTin, DhvtNhiDongBxh, FriendUiItem, PopupBanbeReq
+    /// <summary>
+    /// The canvas drawn in front of the world, which keeps the boss-event popups' roots.
+    /// </summary>
+    [SerializeField] public CanvasWorldForefront CanvasWorldForefront;
+
+    /// <summary>
+    /// The popups opened on top of each other, newest on top, and the one the header shows
+    /// (nothing pushes onto the stack yet).
+    /// </summary>
+    public Stack<PopupBase> popupStack = new Stack<PopupBase>();
+    public PopupBase popupCurrent;
+
+    /// <summary>Takes the newest popup off the stack and closes it.</summary>
+    public void DismissLastState()
+    {
+        if (popupStack.Count > 0)
+        {
+            popupStack.Pop().Close();
+        }
+    }
+
+    /// <summary>Shows the loaded popup of type T (nothing when none is loaded).</summary>
+    public void OpenPopup<T>() where T : PopupBase
+    {
+        GetPopup<T>()?.Show();
+    }
+
+    /// <summary>Tells the player that a cost cannot be paid with what they hold.</summary>
+    public void CheckResource(string resourceName, long price)
+    {
+        CanvasNotice.Instance.ShowTextNotice("Không đủ " + resourceName + " (" + price + ")");
+    }
+
+    /// <summary>Opens a private chat with a friend or guild member.</summary>
+    public void ChatWithFriend(string name, string avatar, string title, int playerId)
+    {
+        SenChatRieng(new DataResponsePB.RankPB { playerId = playerId, Name = name, Avatar = Utilities.ParseInt(avatar) });
+    }
+
+    /// <summary>Opens the card of a guild member; its promote button is wired by the caller.</summary>
+    public PopupCommunicate OpenPopupInfoUser_GiaToc(DataResponsePB.InfoCharacterPB info)
+    {
+        return LoadPopup<PopupCommunicate>(StringConfig.Popup_Communicate, (npc) => npc.ShowInfoRank(new DataResponsePB.RankPB { playerId = info.playerId, Name = info.Name, Avatar = info.Avatar }));
+    }
+
+    /// <summary>The promote button of a member card: closes the card and opens the rank change.</summary>
+    public void onClickChooseAction(DataResponsePB.InfoCharacterPB info, ChucVuGiaToc my, PopupCommunicate popup)
+    {
+        popup.Close();
+        GetPopup<DoiChucVuGiaToc>()?.Show(info.playerId);
+    }
+
+    /// <summary>Leaves the request list and goes back to the friend list.</summary>
+    public void OpenPopupFriend(DataResponsePB.InfoCharacterPB info, int tab)
+    {
+        GetUiBanBeReq()?.gameObject.SetActive(false);
+        GetPopup<UiBanBe>()?.Show();
+    }
+
+    // Added for GiaTocChienThongTin, DtAcMongInfo
+    /// <summary>
+    /// Raised when a dungeon info tab's join button asks for the dungeon screen, and when the tab
+    /// goes away.
+    /// </summary>
+    UnityEngine.Events.UnityAction _dungeonUIEnableFromDungeon;
+    UnityEngine.Events.UnityAction _dungeonDellOpenFromDungeon;
+
+    public void AddHandleDungeonUIEnableFromDungeon(UnityEngine.Events.UnityAction action) { _dungeonUIEnableFromDungeon += action; }
+    public void RemoveHandleDungeonUIEnableFromDungeon(UnityEngine.Events.UnityAction action) { _dungeonUIEnableFromDungeon -= action; }
+    public void CallDungeonUIEnableFromDungeon() { _dungeonUIEnableFromDungeon?.Invoke(); }
+
+    public void AddHandleDungeonDellOpenFromDungeon(UnityEngine.Events.UnityAction action) { _dungeonDellOpenFromDungeon += action; }
+    public void RemoveHandleDungeonDellOpenFromDungeon(UnityEngine.Events.UnityAction action) { _dungeonDellOpenFromDungeon -= action; }
+    public void CallDungeonDellOpenFromDungeon() { _dungeonDellOpenFromDungeon?.Invoke(); }
 }

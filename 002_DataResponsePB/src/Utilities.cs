@@ -191,4 +191,14 @@ public static class Utilities
 		}
 		return token.Type == Newtonsoft.Json.Linq.JTokenType.String ? (string)token : token.ToString(Newtonsoft.Json.Formatting.None);
 	}
+
+	// Added for DaiChienThongTin
+	/// <summary>
+	/// Milliseconds left as "HH:mm:ss" (hours not wrapped); a negative value shows as 00:00:00.
+	/// </summary>
+	public static string CountDownTimeattack(long milliseconds)
+	{
+		System.TimeSpan left = System.TimeSpan.FromMilliseconds(System.Math.Max(0L, milliseconds));
+		return string.Format("{0:00}:{1:00}:{2:00}", (int)left.TotalHours, left.Minutes, left.Seconds);
+	}
 }

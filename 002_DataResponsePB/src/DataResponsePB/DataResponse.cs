@@ -72,6 +72,12 @@ namespace DataResponsePB
         [global::ProtoBuf.ProtoMember(4, Name = @"name"), global::System.ComponentModel.DefaultValue(null)]
         public string Name { get; set; } = "";
 
+        // Added for BossTgXh, DhvtNhiDongBxh
+        // Not carried by this version's messages: stays at its default.
+        public string FoodID { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int level { get; set; }
+
         private global::ProtoBuf.IExtension __pbn__extensionData;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
@@ -92,6 +98,10 @@ namespace DataResponsePB
         public long timeCalRank { get; set; }
         [global::ProtoBuf.ProtoMember(3)]
         public int typeRank { get; set; }
+
+        // Added for BossTgXh
+        // Not carried by this version's messages: stays at its default.
+        public string InternalKey { get; set; }
 
         private global::ProtoBuf.IExtension __pbn__extensionData;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -164,5 +164,13 @@ namespace DataResponsePB
 		private int _value1;
 		
 		private long _value2;
+	
+		// Added for FriendUiItem, GiaTocSyvazaVien
+		// Not carried by this version's messages: stays at its default.
+		public int Avatar { get; set; }
+
+		// Not carried by this version's messages: stays at its default.
+		/// <summary>The member's guild rank (a ChucVuGiaToc value).</summary>
+		public int Type { get; set; }
 	}
 }

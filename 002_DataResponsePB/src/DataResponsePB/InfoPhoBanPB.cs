@@ -48,6 +48,12 @@ namespace DataResponsePB
 		[DefaultValue(null)]
 		public string top1Damge { get; set; }
 
+		// Added for GiaTocChienThongTin
+		// Not carried by this version's messages: stays at its default.
+		public int reward { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long quantity { get; set; }
+
 		private IExtension __pbn__extensionData;
 	}
 }
