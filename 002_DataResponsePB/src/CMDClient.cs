@@ -602,4 +602,6 @@ public class CMDClient
     public const int CREATE_GUILD = 1003;
     // No code in the sources.
     public const int JOIN_BATTLE = 1004;
+    // No code in the sources.
+    public const int ACTION_TRADE = 1005;
 }

@@ -810,4 +810,16 @@ public partial class GameManager : Singleton<GameManager>
     {
         NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = (int)typeBattle }, NetworkManager.GameServerTarget, CMDClient.JOIN_BATTLE);
     }
+
+    // Added for PopupTrade
+    /// <summary>
+    /// Sends one trade action (step: 4 puts a bag item in, 5 takes it back out, 7 accepts) with
+    /// both players and the item ids concerned; the step is not carried by TradeDataPB.
+    /// </summary>
+    public void Action_Trade(int step, long[] myIds, long[] targetIds, int[] itemIds, long[] golds)
+    {
+        var pb = new DataResponsePB.TradeDataPB { Player1 = myIds[0], Player2 = targetIds[0] };
+        foreach (var itemId in itemIds) pb.mapVatPham1s[itemId] = 1;
+        NetworkManager.Instance.SendOut(pb, NetworkManager.GameServerTarget, CMDClient.ACTION_TRADE);
+    }
 }

@@ -51,4 +51,50 @@ public static class GlobalValue
             if (item.Key == avatarId) target.sprite = GetSpriteFromCfg(item.Value.icon);
         }
     }
+
+    // Added for ItemGiaTocNhanThuat
+    /// <summary>
+    /// The level table of each guild tech, by the buff it gives (nothing fills it yet).
+    /// </summary>
+    public static Dictionary<Code.Database.ItemTypeBuff, GuildTechCompsCfg> ListGuildTechCompsCfg = new Dictionary<Code.Database.ItemTypeBuff, GuildTechCompsCfg>();
+
+    /// <summary>
+    /// The line a guild tech row shows for its buff: the buff's name (the text key where no text
+    /// is held) and its value.
+    /// </summary>
+    public static string getTextGiaTocBuff(Code.Database.ItemTypeBuff itemTypeBuff, int value)
+    {
+        return I2.Loc.LocalizationManager.GetTranslation(itemTypeBuff.ToString()) + " +" + value;
+    }
+}
+
+/// <summary>
+/// The levels of one guild tech: each level's row, keyed by level.
+/// </summary>
+public class GuildTechCompsCfg
+{
+    public class LevelCfg
+    {
+        public int level;
+        public long contribute;
+    }
+
+    public Dictionary<int, LevelCfg> Dictionary = new Dictionary<int, LevelCfg>();
+
+    public LevelCfg this[int level] => Dictionary[level];
+
+    public int LevelMax()
+    {
+        int max = 0;
+        foreach (var level in Dictionary.Keys)
+        {
+            if (level > max) max = level;
+        }
+        return max;
+    }
+
+    public GuildTechCompsCfg gettInstance()
+    {
+        return this;
+    }
 }

@@ -141,14 +141,10 @@ public class ItemGiaTocNhanThuat : MonoBehaviour
         {
             btnUpgrade.gameObject.SetActive(true);
 
-            UiManager.Instance.getMarkerConntribute(guildTechInfo.actionTypeContribute, out Common.MarkerContribute m1);
-            // The next level's contribute cost is scaled down by Config.DayScale and then
-            // multiplied by two factors. The result is truncated to int.
-            double priceContribute = ((double) GlobalValue.ListGuildTechCompsCfg[(ItemTypeBuff) guildTechInfo.typeBuff][guildTechInfo.level + 1].contribute) / Config.DayScale;
+            // The next level's cost in cống hiến comes with the tech's own row (pointUpLevel).
+            double priceContribute = guildTechInfo.pointUpLevel;
          
-            priceup = (int) (img.mulValue
-                             * priceContribute
-                             * m1.multiValue);
+            priceup = (int) (priceContribute);
             btnUpgrade.GetComponentInChildren<TextMeshProUGUI>().text = "Dùng " + priceup + " cống hiến";
         }
     }

@@ -38,4 +38,14 @@ public enum ItemState
     /// </summary>
     ItemDacBiet = 18000,
     PhalTrang = 19000,
+
+    // Added for PopupTrade
+    /// <summary>
+    /// Worn-gear kinds, numbered as TypeEquip's, so a gear item's kind cast to ItemState matches.
+    /// </summary>
+    AT_Weapon = (int)TypeEquip.VU_KHI,
+    AT_Head = (int)TypeEquip.MU,
+    AT_Leg = (int)TypeEquip.QUAN,
+    AT_Breast = (int)TypeEquip.AO,
+    AT_Boot = (int)TypeEquip.GIAY,
 }

@@ -261,7 +261,7 @@ public class PopupTrade : PopupBase
         // Step 7 is the accept request. Afterwards lock and gold sending are hidden so the offer
         // cannot change, and only close is left.
         int Step = 7;
-        NetworkHandle.Instance.Action_Trade(Step, new[] { myId }, new[] { targetId }, new[] { 1 }, new long[0]);
+        GameManager.Instance.Action_Trade(Step, new[] { myId }, new[] { targetId }, new[] { 1 }, new long[0]);
         AudioManager.Instance.PlayClickUI();
         btnLockTrade.gameObject.SetActive(false);
         btnsendVang.gameObject.SetActive(false);
@@ -392,14 +392,14 @@ public class PopupTrade : PopupBase
         int[] idC = new int[] { (int)id };
         // Step 4 moves a bag item into the trade. The id is narrowed to int by ToInt before it is
         // sent.
-        NetworkHandle.Instance.Action_Trade(4, new[] { myId }, new[] { targetId }, idC, new long[0]);
+        GameManager.Instance.Action_Trade(4, new[] { myId }, new[] { targetId }, idC, new long[0]);
     }
 
     public void PutInTradeToBag(long id, long value) 
     {
         // If the id is not in InvTrade, tar is the default pair and reading its Value fails.
-        var tar = MyCharacter.Instance.PlayerProperties.InvTrade.FirstOrDefault(x => x.Key == id);
-        var type = tar.Value.ItemType;
+        var tar = GameManager.Instance.MyPlayerRef.GetMyProperties().InvTrade.FirstOrDefault(x => x.Key == id);
+        var type = tar.Value.type;
 
         long emID = 0;
         int slotIndex = 0;
@@ -408,23 +408,23 @@ public class PopupTrade : PopupBase
         // the step 5 request is still sent.
         switch ((ItemState)type) {
             case ItemState.AT_Head:
-                emID = MyCharacter.Instance.PlayerProperties.Helmet;
+                emID = GameManager.Instance.MyPlayerRef.GetMyProperties().Helmet;
                 slotIndex = 0;
                 break;
             case ItemState.AT_Breast:
-                emID = MyCharacter.Instance.PlayerProperties.Armor;
+                emID = GameManager.Instance.MyPlayerRef.GetMyProperties().Armor;
                 slotIndex = 1;
                 break;
             case ItemState.AT_Leg:
-                emID = MyCharacter.Instance.PlayerProperties.Pant;
+                emID = GameManager.Instance.MyPlayerRef.GetMyProperties().Pant;
                 slotIndex = 2;
                 break;
             case ItemState.AT_Weapon:
-                emID = MyCharacter.Instance.PlayerProperties.Weapon;
+                emID = GameManager.Instance.MyPlayerRef.GetMyProperties().Weapon;
                 slotIndex = 3;
                 break;
             case ItemState.AT_Boot:
-                emID = MyCharacter.Instance.PlayerProperties.Boots;
+                emID = GameManager.Instance.MyPlayerRef.GetMyProperties().Boots;
                 slotIndex = 4;
                 break;
         }
@@ -441,7 +441,7 @@ public class PopupTrade : PopupBase
                 rect.transform.SetParent(contentBag.transform);
 
                 var um = tar.Value;
-                rect.IconItem.sprite = DataTools.GetIconWithQuality((Quality)um.EQuality, false, um.ItemIconSet, um.IconSet);
+                rect.IconItem.sprite = ResourceManager.IconItem(um.infoId.ToString());
                 rect.Number.text = "1";
 
                 var rec = targetSlot.GetComponent<RectTransform>();
@@ -461,6 +461,17 @@ public class PopupTrade : PopupBase
 
         // Step 5 returns an item from the trade to the bag. It is sent right away, before the
         // punch animation finishes.
-        NetworkHandle.Instance.Action_Trade(5, new[] { myId }, new[] { targetId }, idC, new long[0]);
+        GameManager.Instance.Action_Trade(5, new[] { myId }, new[] { targetId }, idC, new long[0]);
+    }
+
+    // Added for PopupTrade
+    /// <summary>
+    /// Fills this player's side of the trade header (id and name); the other player's side has no
+    /// data here.
+    /// </summary>
+    private void SetupDataAvatar()
+    {
+        myId = GameManager.Instance.GetMyId();
+        names[0].text = GameManager.Instance.GetMyName();
     }
 }
