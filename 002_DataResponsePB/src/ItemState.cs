@@ -52,4 +52,13 @@ public enum ItemState
     pvpStore = 27000, // No number in the sources.
     hiddenVault = 28000, // No number in the sources.
     gakingStore = 29000, // No number in the sources.
+    // Added for PopupTrade
+    /// <summary>
+    /// Worn-gear kinds, numbered as TypeEquip's, so a gear item's kind cast to ItemState matches.
+    /// </summary>
+    AT_Weapon = (int)TypeEquip.VU_KHI,
+    AT_Head = (int)TypeEquip.MU,
+    AT_Leg = (int)TypeEquip.QUAN,
+    AT_Breast = (int)TypeEquip.AO,
+    AT_Boot = (int)TypeEquip.GIAY,
 }

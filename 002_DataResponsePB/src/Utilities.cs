@@ -214,4 +214,13 @@ public static class Utilities
     // Added for SanDouma, SanBossCumber
     /// <summary>Boss state of the world-boss maps by map id (StaticValue.MapControllerDictionary).</summary>
     public static System.Collections.Generic.Dictionary<int, MapBossController> MapControllerDictionary = new System.Collections.Generic.Dictionary<int, MapBossController>();
+	// Added for DaiChienThongTin
+	/// <summary>
+	/// Milliseconds left as "HH:mm:ss" (hours not wrapped); a negative value shows as 00:00:00.
+	/// </summary>
+	public static string CountDownTimeattack(long milliseconds)
+	{
+		System.TimeSpan left = System.TimeSpan.FromMilliseconds(System.Math.Max(0L, milliseconds));
+		return string.Format("{0:00}:{1:00}:{2:00}", (int)left.TotalHours, left.Minutes, left.Seconds);
+	}
 }
