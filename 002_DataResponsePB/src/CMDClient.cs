@@ -594,4 +594,8 @@ public class CMDClient
     public const int BOSS_WARNING = 751;
 
     public const int SERVER_NOTICE_BOSS_AREA = 755;
+
+
+    // Added for PopupNpcChat.cs
+    public const int GET_MY_CARD_INFO = 1002; // No code in the sources.
 }

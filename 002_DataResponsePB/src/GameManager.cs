@@ -797,4 +797,84 @@ public partial class GameManager : Singleton<GameManager>
     {
         AudioManager.Instance.PlayNhatDo();
     }
+
+    // Added for PopupNpcChat.cs, TabNhiemVu.cs
+    /// <summary>NPC whose map detail marks a kick; PopupNpcChat resets it to -1 when a chat opens.</summary>
+    public int npcIdShowMapDetailKick = -1;
+    /// <summary>Set while moving into the clan scene; talking to NPC 1 clears it.</summary>
+    public bool _IsMoveSceneIsClan;
+    /// <summary>1 while auto-training is on (PopupNpcChat's start/cancel training label); nothing fills it yet.</summary>
+    public int IS_AUTO_TRAIN;
+    /// <summary>The own pet's caption and absorb value that PopupNpcChat's action 7 shows; nothing fills them yet.</summary>
+    public string MyPetCaption;
+    public long MyPetAbsorp;
+    /// <summary>Daily-quest reset state; TabNhiemVu sets 3 when a quest is skipped.</summary>
+    public int ResetNvHangngay;
+    /// <summary>True while the player moves to the quest target (Onclick_DiChuyen).</summary>
+    public bool isMove;
+
+    /// <summary>Moves the player to the map of the current main quest (TabNhiemVu's go button).</summary>
+    public void Onclick_DiChuyen()
+    {
+        int idMap = MissionData?.GetIdMapMissionCurrent() ?? 0;
+        if (idMap > 0)
+        {
+            isMove = true;
+            SendJoinMapById(idMap);
+        }
+    }
+
+    /// <summary>Stops the move to the quest target.</summary>
+    public void Dungtung_DichChuyenBot()
+    {
+        isMove = false;
+    }
+    public int ChannelMapCurrent => _channelMapCurrent;
+    /// <summary>World-map pictures by map Z_Key; nothing fills the table yet.</summary>
+    public readonly Dictionary<string, MapWorldAsset> MapWorldAssets = new Dictionary<string, MapWorldAsset>();
+
+    public MapWorldAsset Get_MapWorldAsset(string z_key)
+    {
+        return z_key != null && MapWorldAssets.TryGetValue(z_key, out MapWorldAsset asset) ? asset : null;
+    }
+
+    /// <summary>The dialogue record of an NPC (its id and name), or null when none is loaded.</summary>
+    public NpcChatDataJson GetNpcCardInfoById(int npcId)
+    {
+        if (_npcChats == null) return null;
+        foreach (NpcChatDataJson chat in _npcChats.Values)
+        {
+            if (chat.npcId == npcId) return chat;
+        }
+        return null;
+    }
+
+    /// <summary>Asks for the own senzu-tree (đậu thần) info again (INFO_DAU_THAN).</summary>
+    public void GetMyDauThanInfo()
+    {
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFO_DAU_THAN);
+    }
+
+    /// <summary>Asks for the own card info (GET_MY_CARD_INFO).</summary>
+    public void GetMyCardInfo()
+    {
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.GET_MY_CARD_INFO);
+    }
+
+    UnityAction<SubMenuType> _subOpenSubMenu;
+
+    public void AddSub_OpenSubMenu(UnityAction<SubMenuType> callback)
+    {
+        _subOpenSubMenu += callback;
+    }
+
+    public void RemoveSub_OpenSubMenu(UnityAction<SubMenuType> callback)
+    {
+        _subOpenSubMenu -= callback;
+    }
+
+    public void CallSub_OpenSubMenu(SubMenuType type)
+    {
+        _subOpenSubMenu?.Invoke(type);
+    }
 }

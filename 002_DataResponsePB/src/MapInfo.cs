@@ -32,4 +32,9 @@ public class MapInfo
 
 	/// <summary>The map is lit at night intensity (MapManager.Init).</summary>
 	public bool nightMode;
+
+
+	// Added for TabNhiemVu.cs
+	/// <summary>Key of the map's world-map picture (GameManager.Get_MapWorldAsset).</summary>
+	public string Z_Key;
 }

@@ -558,4 +558,22 @@ public class MyPlayer : Player
 	private void NotifyPlayerHurt()
 	{
 	}
+
+	// Added for PopupNpcChat.cs
+	/// <summary>The machine the player last switched to by name (PopupNpcChat's missions -2 to -5).</summary>
+	public string machineName;
+
+	public void ChangeMachine(string name)
+	{
+		machineName = name;
+	}
+
+	/// <summary>
+	/// Sends the player to the home map (PLAYER_GO_HOME, as DiePopup does). This version shows no
+	/// NPC chat on arrival, so showNpcChat is not read.
+	/// </summary>
+	public void OpenMapHome(bool showNpcChat)
+	{
+		NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.PLAYER_GO_HOME);
+	}
 }

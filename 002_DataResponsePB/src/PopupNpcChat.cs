@@ -77,14 +77,13 @@ public class PopupNpcChat : PopupBase
 					GameManager.Instance.MyPlayerRef.OpenMapHome(showNpcChat: false);
 					break;
 				case 2:
-					UiManager.Instance.PopupManager.ShowMapNangCaoCapDo(new NpcCardInfo { BasicNpcCard = CharacterManager.Shared.GetNpcCardInfoById(npcChat.npcId) });
+					UiManager.Instance.ShowMapNangCaoCapDo(new NpcCardInfo { BasicNpcCard = GameManager.Instance.GetNpcCardInfoById(npcChat.npcId) });
 					break;
 				case 3:
-					GetMyInfo.Instance.GetMyDauThanInfo();
-					SetupTouchLimiter.Set();
+					GameManager.Instance.GetMyDauThanInfo();
 					break;
 				case 4:
-					GetMyInfo.Instance.GetMyCardInfo();
+					GameManager.Instance.GetMyCardInfo();
 					break;
 				}
 				// Labels are rebuilt after every action, so state-dependent text such as the
@@ -95,7 +94,7 @@ public class PopupNpcChat : PopupBase
 		btnMisson.onClick.AddListener(delegate
 		{
 			Close();
-			UiManager.Instance.PopupManager.ShowMayManTuan(ReadDataJsonGame.Instance.GET_DATA_CUU_TRO, ReadDataJsonGame.Instance.nhiemVuTuanCuaToi);
+			UiManager.Instance.ShowTabNhiemVu();
 		});
 		btnAccecpMision.onClick.AddListener(delegate
 		{
@@ -107,28 +106,28 @@ public class PopupNpcChat : PopupBase
 			case -2:
 				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_NPC_Kevin"));
 				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
-				UiManager.Instance.popupManager.ShowCsbForm(1);
+				UiManager.Instance.ShowCsbForm(1);
 				break;
 			case -3:
 				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_UDE_Apr"));
 				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
-				UiManager.Instance.popupManager.ShowCsbForm(1);
+				UiManager.Instance.ShowCsbForm(1);
 				break;
 			case -4:
 				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_Ngan_Thang"));
 				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
-				UiManager.Instance.popupManager.ShowCsbForm(1);
+				UiManager.Instance.ShowCsbForm(1);
 				break;
 			case -5:
 				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_Tay_Du_Ky"));
 				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
-				UiManager.Instance.popupManager.ShowCsbForm(1);
+				UiManager.Instance.ShowCsbForm(1);
 				break;
 			default:
 			{
 				Close();
-				var character = CharacterManager.Shared.GetCharacterInfo(SHCData.Instance.battleCharacterModel.Data.Name);
-				GameController.Shared.StartTutorial(character);
+				var character = GameManager.Instance.MyPlayerRef.GetMyProperties();
+				TutorialController.Instance.StartTutorial(character);
 				break;
 			}
 			case 1:
@@ -148,10 +147,10 @@ public class PopupNpcChat : PopupBase
 	public void SetupShowChat(NpcChatDataJson _npcChat)
 	{
 		// Resets the map-detail NPC marker; talking to NPC 1 also clears the clan-scene flag.
-		ReadFile.Instance.npcIdShowMapDetailKick = -1;
+		GameManager.Instance.npcIdShowMapDetailKick = -1;
 		if (_npcChat.npcId == 1)
 		{
-			ApiRequest._IsMoveSceneIsClan = false;
+			GameManager.Instance._IsMoveSceneIsClan = false;
 		}
 		npcChat = _npcChat;
 		LoadTextChat();
@@ -161,18 +160,20 @@ public class PopupNpcChat : PopupBase
 		textMison.font.material.SetColor("_GlowColor", Utils.HexToColor("#C86942"));
 		textMison.font.material.SetColor("_UnderlayColor", Utils.HexToColor("#633322"));
 		textMison.font.material.SetFloat("_UnderlayDilate", -0.3f);
-		// Three chained tweens: scale Y from 0 to 1, rise from -500 to overshoot 13, then settle
-		// at 0. That takes about 0.2s in all.
-		ITween iTween = TweenManager.BetweenTransform(new TransformTweenData(new Vector3(1f, 0f, 1f), new Vector3(1f, 1f, 1f), 0f, 0.07f));
-		iTween.State = TweenState.Running;
+		// Three chained tweens on the popup: scale Y from 0 to 1, rise from -500 to overshoot 13,
+		// then settle at 0. That takes about 0.2s in all.
+		base.transform.localScale = new Vector3(1f, 0f, 1f);
+		Tween iTween = base.transform.DOScale(new Vector3(1f, 1f, 1f), 0.07f).SetDelay(0f);
+		iTween.Play();
 		iTween.OnComplete(delegate
 		{
-			ITween iTween2 = TweenManager.BetweenTransform(new TransformTweenData(new Vector3(0f, -500f, 0f), new Vector3(0f, 13f, 0f), 0f, 0.1f));
-			iTween2.State = TweenState.Running;
+			base.transform.localPosition = new Vector3(0f, -500f, 0f);
+			Tween iTween2 = base.transform.DOLocalMove(new Vector3(0f, 13f, 0f), 0.1f).SetDelay(0f);
+			iTween2.Play();
 			iTween2.OnComplete(delegate
 			{
-				ITween iTween3 = TweenManager.BetweenTransform(new TransformTweenData(new Vector3(0f, 13f, 0f), new Vector3(0f, 0f, 0f), 0f, 0.03f));
-				iTween3.State = TweenState.Running;
+				Tween iTween3 = base.transform.DOLocalMove(new Vector3(0f, 0f, 0f), 0.03f).SetDelay(0f);
+				iTween3.Play();
 				iTween3.OnComplete(delegate
 				{
 				});
@@ -267,10 +268,10 @@ public class PopupNpcChat : PopupBase
 					componentInChildren.text = NgonNguController.GetString("txt_Roi_Di");
 					break;
 				case 2:
-					componentInChildren.text = NgonNguController.GetString("txt_Dau_Thang_Cap_95") + " "  + CharacterManager.Shared.GetNpcCardInfoById(npcChat.npcId).Name;
+					componentInChildren.text = NgonNguController.GetString("txt_Dau_Thang_Cap_95") + " "  + GameManager.Instance.GetNpcCardInfoById(npcChat.npcId).npcName;
 					break;
 				case 3:
-					if (PlayerDataRecevier.ReadDataJsonGame.IS_AUTO_TRAIN == 1)
+					if (GameManager.Instance.IS_AUTO_TRAIN == 1)
 					{
 						componentInChildren.text = NgonNguController.GetString("txt_Huy_Tap_Luyen");
 					}
@@ -289,7 +290,7 @@ public class PopupNpcChat : PopupBase
 					componentInChildren.text = NgonNguController.GetString("txt_50_CSB_3");
 					break;
 				case 7:
-					componentInChildren.text = NgonNguController.GetString("txt_50_CSB_4") + GetMyInfo.Instance.petById.data.Captions.text + NgonNguController.GetString("2007") + " " + PlayerDataRecevier.Instance.Pet.Absorp;
+					componentInChildren.text = NgonNguController.GetString("txt_50_CSB_4") + GameManager.Instance.MyPetCaption + NgonNguController.GetString("2007") + " " + GameManager.Instance.MyPetAbsorp;
 					break;
 				}
 			}

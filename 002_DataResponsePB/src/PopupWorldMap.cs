@@ -83,4 +83,19 @@ public class PopupWorldMap : PopupBase
 	private GameObject[] objHanhTinh;
 
 	private int indexMap;
+
+
+	// Added for TabNhiemVu.cs
+	/// <summary>Shows the teleport button of the entry for that map.</summary>
+	public void UpdateWorldMapButtonActive(int idMap)
+	{
+		if (itemSelectInWorldMaps == null) return;
+		foreach (ItemSelectInWorldMap item in itemSelectInWorldMaps)
+		{
+			if (item.IdMap == idMap)
+			{
+				item.btnTeleMap.gameObject.SetActive(true);
+			}
+		}
+	}
 }

@@ -60,4 +60,9 @@ public class SettingManager : ScriptableObject
             DoHoaMode = (Enum_DoHoaMode)data.DoHoaMode;
         }
     }
+
+
+    // Added for TabNhiemVu.cs
+    /// <summary>The auto-runner works on the main quest (TabNhiemVu's auto main-quest button).</summary>
+    public bool autoMainMission;
 }

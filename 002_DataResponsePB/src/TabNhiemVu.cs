@@ -204,7 +204,7 @@ public partial class TabNhiemVu : PopupBase
             EventSystem.current.SetSelectedGameObject(null);
             Close();
             _uiManager.ShowPopupWorldMap();
-            GameManager.Instance.eventDispatcher.Dispatch(new EventName.OPEN_SUB_MENU(SubMenuType.closeSubmenu));
+            GameManager.Instance.CallSub_OpenSubMenu(SubMenuType.closeSubmenu);
         });
 
         // The main-quest tab is the default view after Init.
@@ -310,7 +310,7 @@ public partial class TabNhiemVu : PopupBase
                 }
 
                 // The button bar is updated with the current map's id, not the neighbour's id.
-                uiManager.GetSubMenu<Sub_Menu_ButtonBar>()?.UpdateWorldMapButtonActive(currentMapInfo.IdMap);
+                uiManager.GetPopup<PopupWorldMap>()?.UpdateWorldMapButtonActive(currentMapInfo.IdMap);
 
                 ActivateMapItem(currentMapInfo, currentDepth, null);
                 VisitNeighbours(neighbor, currentDepth + 1);
@@ -326,7 +326,7 @@ public partial class TabNhiemVu : PopupBase
                 if (itemSelect.IdMap != mapInfo.IdMap)
                     continue;
 
-                uiManager.GetSubMenu<Sub_Menu_ButtonBar>()?.UpdateWorldMapButtonActive(itemSelect.IdMap);
+                uiManager.GetPopup<PopupWorldMap>()?.UpdateWorldMapButtonActive(itemSelect.IdMap);
                 break;
             }
         }
@@ -416,7 +416,7 @@ public partial class TabNhiemVu : PopupBase
             var range = "Level " + info.MinLevel;
             _txtYeuCau.text = "Yêu Cầu: " + range;
             _txtYeuCau.color = Color.red;
-            BtnAutoMission.AutoMissionLocal.EndAuto();
+            GameManager.Instance.AutoNvc.EndAuto();
         }
         else if (GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel <=
                  info.MaxLevel)
@@ -430,14 +430,14 @@ public partial class TabNhiemVu : PopupBase
             _txtYeuCau.text = "Yêu Cầu: " + range;
             _txtYeuCau.color = Color.green;
 
-            BtnAutoMission.AutoMissionLocal.isSchedulemisWorld = false;
+            GameManager.Instance.AutoNvc.isSchedulemisWorld = false;
         }
         else
         {
             var range = "Level " + info.MaxLevel;
             _txtYeuCau.text = "Yêu Cầu: " + range;
             _txtYeuCau.color = Color.red;
-            BtnAutoMission.AutoMissionLocal.EndAuto();
+            GameManager.Instance.AutoNvc.EndAuto();
         }
 
 
@@ -477,9 +477,9 @@ public partial class TabNhiemVu : PopupBase
                     }
                     else
                     {
-                        var mapInfoRepo = uiManager.dataManager.Get_RepoMap;
-                        var mapMission = mapInfoRepo?.Get(info.MapId);
-                        var mapName = mapMission?.mapName ?? "";
+                        var mapInfoRepo = GameManager.Instance.MapInfos;
+                        var mapMission = mapInfoRepo?.GetValueOrDefault(info.MapId);
+                        var mapName = mapMission?.NameMap ?? "";
 
                         content = $"Đến <color=yellow>{mapName}</color> \n" +
                                   $"Cần đủ Level của <b><color=#FF3800>{targetCount} Loại</b></color>";
@@ -526,7 +526,7 @@ public partial class TabNhiemVu : PopupBase
 
 
     /// <summary>
-    /// With no map known, this falls back to the tool menu's move action. The LINH_THU map is
+    /// With no map known, this falls back to the move to the current quest's map. The LINH_THU map is
     /// reached by asking for a map change instead of walking there.
     /// </summary>
     private void Onclick_DichChuyenNhiemVu()
@@ -534,24 +534,24 @@ public partial class TabNhiemVu : PopupBase
         EventSystem.current.SetSelectedGameObject(null);
         if (myMapinfo == null)
         {
-            uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>()?.Onclick_DiChuyen();
+            GameManager.Instance.Onclick_DiChuyen();
             return;
         }
 
         if (myMapinfo.IdMap == LINH_THU_MAP_ID)
         {
-            RequestSetMap.Instance.RequestMap(LINH_THU_MAP_ID);
+            GameManager.Instance.SendJoinMapById(LINH_THU_MAP_ID);
             return;
         }
 
         // The window only closes when the player is not already moving, so movement that is
         // running is not hidden behind it.
-        if (!GameManager.Instance.playerDataManager.isMove)
+        if (!GameManager.Instance.isMove)
         {
             Close();
         }
 
-        uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>()?.Onclick_DiChuyen();
+        GameManager.Instance.Onclick_DiChuyen();
     }
 
     private void OnClick_TuDongNhiemVuHangNgay()
@@ -563,14 +563,14 @@ public partial class TabNhiemVu : PopupBase
         }
         else
         {
-            uiManager.GetPopup<ClickBossView>()?.ShowPopup();
+            uiManager.showPopupPhoBan();
             return;
         }
     }
 
     private void OnClick_TuDongNhiemVuChinh()
     {
-        var autoMission = AutoMissionLocal.Ins;
+        var autoMission = GameManager.Instance.AutoNvc;
         if (autoMission == null)
         {
             CanvasNotice.Instance.ShowTextNotice("Không tìm thấy hệ thống làm nhiệm vụ!");
@@ -584,7 +584,7 @@ public partial class TabNhiemVu : PopupBase
         }
 
         // Falls back to mission id 0 when the repository has no start mission.
-        int mainMissionId = uiManager.dataManager.Get_RepoMission.GetStartMission()?.IdMission ?? 0;
+        int mainMissionId = GameManager.Instance.MissionData?.GetMissionInfoCurrent()?.id ?? 0;
 
         // Auto is running if any of these four flags is set. Only when it is not running does the
         // main quest start straight away without asking.
@@ -596,7 +596,7 @@ public partial class TabNhiemVu : PopupBase
 
         if (!wasRunning)
         {
-            uiManager.dataManager.clientSettings.autoMainMission = true;
+            GameManager.Instance.GetSetting().autoMainMission = true;
 
             // Any other automation is cancelled before the main quest is started, so two runs are
             // never active together.
@@ -646,7 +646,7 @@ public partial class TabNhiemVu : PopupBase
             title + "\n" + message,
             () =>
             {
-                uiManager.dataManager.clientSettings.autoMainMission = true;
+                GameManager.Instance.GetSetting().autoMainMission = true;
 
                 autoMission.CancelAutomationByUIEx(
                     keepManualCombat: false,
@@ -690,16 +690,16 @@ public partial class TabNhiemVu : PopupBase
         if (!this.endMission)
         {
             this.endMission = true;
-            uiManager.dataManager.player.ResetNvHangngay = 3;
+            GameManager.Instance.ResetNvHangngay = 3;
 
-            BtnAutoMission.AutoMissionLocal.EndAuto();
+            GameManager.Instance.AutoNvc.EndAuto();
             var textMission = default(string);
 
 
             // missionType 1 is the main quest, 2 basic and 3 hidden. Types 1 and 2 are prefixed
             // with the current main quest's name when IdMission is above 0. Type 0 clears
             // IdMission.
-            var type = uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>().missionType;
+            var type = uiManager.nhiemVuVaToDoi.missionType;
 
             if (type <= 2 && GameManager.Instance.MissionData.CurrentMissionId > 0)
             {
@@ -730,7 +730,7 @@ public partial class TabNhiemVu : PopupBase
 
             CanvasNotice.Instance.ShowTextThongBao("<color=red>&" + textMission);
             EventSystem.current.SetSelectedGameObject(null);
-            uiManager.GetPopupMenuGameBottom<UI_Menu_Tool>()?.Dungtung_DichChuyenBot();
+            GameManager.Instance.Dungtung_DichChuyenBot();
 
 
             // When no mission is left, the nhiệm vụ window is closed and its counter is reset. The
@@ -748,16 +748,15 @@ public partial class TabNhiemVu : PopupBase
         }
         else
         {
-            ReportChat.instance.NewReportContent(
-                EventKey.onChangeRoomResponse,
+            CanvasNotice.Instance.ShowTextNotice(
                 "Đang xử lý bỏ qua nhiệm vụ!"
             );
         }
 
-        // A player who is still in a room other than 0 is sent to map 0.
-        if (GameManager.Instance.playerDataManager.myPlayer.Room != 0)
+        // A player who is still in an area (channel) other than 0 is sent to map 0.
+        if (GameManager.Instance.ChannelMapCurrent != 0)
         {
-            HintMapLogic.instance.MoveToLazyMap(0);
+            GameManager.Instance.SendJoinMapById(0);
         }
     }
 
@@ -767,11 +766,11 @@ public partial class TabNhiemVu : PopupBase
     private void OnClick_DoiNVan()
     {
         int playerId = (int)GameManager.Instance.GetMyId();
-        var request = new DataRequestPB.ChangeHiddenQuestPB
+        var request = new DataResponsePB.ChangeHiddenQuestPB
         {
             CharId = (long)playerId
         };
-        NetworkClient.DispatchMessage(6004, request);
+        NetworkManager.Instance.SendOut(request, NetworkManager.GameServerTarget, 6004);
     }
 
     /// <summary>
@@ -786,7 +785,7 @@ public partial class TabNhiemVu : PopupBase
         mapSize.x = MapOfsetSize.x;
         mapSize.y = MapOfsetSize.y;
 
-        var mapWorldAsset = uiManager.dataManager.Get_MapWorldAsset(z_key: mapInfo.Z_Key);
+        var mapWorldAsset = GameManager.Instance.Get_MapWorldAsset(z_key: mapInfo.Z_Key);
 
         var mapSize2 = new Vector2(mapWorldAsset.width, mapWorldAsset.height);
         var localScale = new Vector2(
@@ -822,5 +821,63 @@ public partial class TabNhiemVu : PopupBase
     {
         listBtnHeader[id].Select();
         OnClick_Header_Btn(listBtnHeader[id]);
+    }
+
+
+    // No id in the sources.
+    private const int LINH_THU_MAP_ID = -1;
+
+    /// <summary>The quest HUD panel, closed and reset when no quest is left.</summary>
+    private PanelNhiemVuVaToDoi _myNhiemVu => uiManager.nhiemVuVaToDoi;
+
+    /// <summary>
+    /// Reads a quest's sub-missions from its SubMissionDescs JSON text; empty when there is none.
+    /// </summary>
+    private List<Struct_SubMissionInfo> ConvertStringToStructSubMissionInfo(string subMissionDescs)
+    {
+        if (string.IsNullOrEmpty(subMissionDescs))
+            return new List<Struct_SubMissionInfo>();
+        return JsonConvert.DeserializeObject<List<Struct_SubMissionInfo>>(subMissionDescs) ?? new List<Struct_SubMissionInfo>();
+    }
+
+    /// <summary>
+    /// Status 1 with the target reached shows the complete buttons in place of the go buttons;
+    /// any other status shows the go buttons.
+    /// </summary>
+    private void SwapBtnMission(int status)
+    {
+        bool canComplete = status == 1;
+        btnCompleteNv.gameObject.SetActive(canComplete);
+        btnCompleteNvHN.gameObject.SetActive(canComplete);
+        btnCompleteNvAn.gameObject.SetActive(canComplete);
+        btnDiLamNv.gameObject.SetActive(!canComplete);
+        btnNhanNvHN.gameObject.SetActive(!canComplete);
+        btnNhanNvAn.gameObject.SetActive(!canComplete);
+    }
+
+    private List<Struct_InfoItemSlot> GetItemShowReward(Struct_MissionInfo info)
+    {
+        return info.Rewards ?? new List<Struct_InfoItemSlot>();
+    }
+
+    /// <summary>
+    /// Fills the reward slots in order and hides the rest; without showAll only the first reward
+    /// is shown.
+    /// </summary>
+    private void DisplayAllRewards(List<Struct_InfoItemSlot> rewards, bool showAll)
+    {
+        int count = showAll ? rewards.Count : Mathf.Min(1, rewards.Count);
+        for (var i = 0; i < _itemSlot.Length; i++)
+        {
+            if (i < count)
+            {
+                _itemSlot[i].gameObject.SetActive(true);
+                _itemSlot[i].Init(rewards[i]);
+            }
+            else
+            {
+                _itemSlot[i].gameObject.SetActive(false);
+            }
+        }
     }
 }

@@ -227,4 +227,15 @@ public class TutorialController
     {
     }
     #endregion
+
+
+    // Added for PopupNpcChat.cs
+    /// <summary>
+    /// Starts the tutorial for the player's character from the first step of StepData (0 when no
+    /// step is loaded).
+    /// </summary>
+    public void StartTutorial(PlayerProperties character)
+    {
+        StartTutorial(StepData != null && StepData.Count > 0 ? StepData[0].StepId : 0);
+    }
 }

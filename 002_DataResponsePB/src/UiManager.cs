@@ -316,4 +316,18 @@ public partial class UiManager : MonoBehaviour
     {
         PlayerTargetInfoUI?.Hide();
     }
+
+
+    // Added for PopupNpcChat.cs
+    /// <summary>The advanced level-up map against an NPC; this version has no window for it, so, like ShowPopupWorldMap, it opens nothing.</summary>
+    [HideMono]
+    public void ShowMapNangCaoCapDo(NpcCardInfo npcCardInfo)
+    {
+    }
+
+    /// <summary>The capsule (CSB) form by number; this version has no window for it, so it opens nothing.</summary>
+    [HideMono]
+    public void ShowCsbForm(int form)
+    {
+    }
 }
