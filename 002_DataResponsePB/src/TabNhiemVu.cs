@@ -556,7 +556,7 @@ public partial class TabNhiemVu : PopupBase
 
     private void OnClick_TuDongNhiemVuHangNgay()
     {
-        // Daily auto-questing is locked below level 20. From level 20 it opens the boss picker.
+        // Daily auto-questing is locked below level 20. From level 20 it opens the boss and dungeon window (PhoBan).
         if (GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel < 20)
         {
             CanvasNotice.Instance.ShowTextNotice("Chức Năng Mở Từ Cấp 20");
@@ -583,7 +583,7 @@ public partial class TabNhiemVu : PopupBase
             return;
         }
 
-        // Falls back to mission id 0 when the repository has no start mission.
+        // Falls back to mission id 0 when no current main mission is known.
         int mainMissionId = GameManager.Instance.MissionData?.GetMissionInfoCurrent()?.id ?? 0;
 
         // Auto is running if any of these four flags is set. Only when it is not running does the
