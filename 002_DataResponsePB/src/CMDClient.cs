@@ -604,4 +604,7 @@ public class CMDClient
     public const int JOIN_BATTLE = 1004;
     // No code in the sources.
     public const int ACTION_TRADE = 1005;
+
+    // Added for PopupNpcChat.cs
+    public const int GET_MY_CARD_INFO = 1006; // No code in the sources.
 }
