@@ -796,6 +796,8 @@ public partial class GameManager : Singleton<GameManager>
     public void ShowPickupItemEffect(Enum_ItemEquipQuality quality)
     {
         AudioManager.Instance.PlayNhatDo();
+    }
+
     // Added for BossTg*, ChienDich, PopupBanbeReq (g4)
     /// <summary>
     /// Guild and party join requests, each a JSON ListCharacterPB (nothing fills them yet).
