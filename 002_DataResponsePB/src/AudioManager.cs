@@ -246,4 +246,8 @@ public class AudioManager : MonoBehaviour
     public void PlayMuaDoCongHien()
     {
     }
+
+    // Added for EdgeOutSide.cs
+    /// <summary>Clip name of the gate's teleport notice (the sources hold no clip of that name).</summary>
+    public const string SFX_TELEPORT_NOTICE = "SFX_TELEPORT_NOTICE";
 }

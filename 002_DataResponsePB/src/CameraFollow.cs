@@ -6,4 +6,21 @@ using UnityEngine;
 /// </summary>
 public class CameraFollow : MonoBehaviour
 {
+    // Added for EdgeOutSide.cs
+    public static CameraFollow Instance { get; private set; }
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+
+    /// <summary>Sets the map camera's orthographic size.</summary>
+    public void SetZoom(float size)
+    {
+        Camera cam = GetComponent<Camera>();
+        if (cam != null)
+        {
+            cam.orthographicSize = size;
+        }
+    }
 }

@@ -127,8 +127,8 @@ public class EdgeOutSide : MonoBehaviour
 				// its intro.
 				_notice.SetActive(value: false);
 				_notice.SetActive(value: true);
-				SoundManager.PlaySound(SoundManager.SFX_TELEPORT_NOTICE);
-				MainCameraController.Instance?.SetZoom(3f);
+				AudioManager.Instance.Play1Time(AudioManager.Instance.GetSoundFx(AudioManager.SFX_TELEPORT_NOTICE));
+				CameraFollow.Instance?.SetZoom(3f);
 			}
 			if (mapInfo != null)
 			{

@@ -780,4 +780,39 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
 
     int _khoBauBiThuatRollCount;
+
+    // Added for RongThanVisual.cs, OnClickManager.cs, MyPlayer.cs, SanAkara.cs (g0)
+    /// <summary>Horizontal shift of the game's world; the sources give none, so nothing is shifted.</summary>
+    public const float HorizontalGame = 0f;
+
+    /// <summary>Kind of the dragon forest (2 blue, 3 gold, else red). Nothing fills it in this version yet.</summary>
+    public int forestType;
+
+    /// <summary>Dragon colour of the next map ("RED", "BLUE", "GOLD"), set as the dragon flies off.</summary>
+    public string TypeMapRong;
+
+    public void SetTypeMap(string typeRong)
+    {
+        TypeMapRong = typeRong;
+    }
+
+    /// <summary>The own player's skills by id. Nothing fills it in this version yet.</summary>
+    Dictionary<int, SkillProperties> _dicMySkillProperties = new Dictionary<int, SkillProperties>();
+
+    /// <summary>The own player's skill of that id, or null.</summary>
+    public SkillProperties GetSkillAttackDataById(int idSkill)
+    {
+        return _dicMySkillProperties.TryGetValue(idSkill, out SkillProperties p) ? p : null;
+    }
+
+    /// <summary>Removes the other players and the current map.</summary>
+    public void ClearMap()
+    {
+        _playerManager.RemoveAllPlayer();
+        if (_mapManager != null)
+        {
+            Destroy(_mapManager.gameObject);
+            _mapManager = null;
+        }
+    }
 }

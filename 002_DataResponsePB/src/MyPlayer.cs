@@ -307,7 +307,7 @@ public class MyPlayer : Player
 			Debug.LogError($"Stack Trace: {Environment.StackTrace}");
 			return false;
 		}
-		ConfigSkillAttackData skillAttackDataById = DataCenter.Instance.skillConfig.GetSkillAttackDataById(idSkill);
+		SkillProperties skillAttackDataById = GameManager.Instance.GetSkillAttackDataById(idSkill);
 		if (skillAttackDataById == null)
 		{
 			Debug.LogError($"Cannot find skill data for idSkill: {idSkill}");
@@ -319,10 +319,9 @@ public class MyPlayer : Player
 		if (skillAttackDataById.MIndexColumnMana >= 0 && myPlayerProperties.stats.ContainsKey(skillAttackDataById.MIndexColumnMana))
 		{
 			long num = myPlayerProperties.stats[skillAttackDataById.MIndexColumnMana];
-			// With no _cmpChar the cost is 0, so any stored resource value of 0 or more passes.
-			// For example, a stat of 40 against a cost of 50 fails, and against a cost of 40 it
-			// passes, because only a strictly smaller value fails.
-			long num2 = ((_cmpChar != null) ? _cmpChar.CalculateResourceCost(skillAttackDataById.MLevel, 0L) : 0);
+			// The cost is the skill's mana cost. For example, a stat of 40 against a cost of 50
+			// fails, and against a cost of 40 it passes, because only a strictly smaller value fails.
+			long num2 = skillAttackDataById.ManaCost;
 			if (num < num2)
 			{
 				return false;
@@ -332,9 +331,25 @@ public class MyPlayer : Player
 		// the cooldown was started or the check reads the wrong table.
 		if (isBiThuat)
 		{
-			return !PlayerCoolDown.IsInCoolDownBiThuat(idSkill);
+			return !IsInCoolDownBiThuat(idSkill);
 		}
-		return !PlayerCoolDown.IsInCoolDown(idSkill);
+		return !IsInCoolDown(idSkill);
+	}
+
+	// Added for CheckManaAtk: a skill is cooling down while less than its cooldown has passed
+	// since it was last used (both tables are keyed by the skill).
+	private bool IsInCoolDown(int idSkill)
+	{
+		return _frameLastAttacked != null && _CooldownSkills != null
+			&& _frameLastAttacked.TryGetValue(idSkill, out float last) && _CooldownSkills.TryGetValue(idSkill, out float cd)
+			&& Time.time - last < cd;
+	}
+
+	private bool IsInCoolDownBiThuat(int idSkill)
+	{
+		return _frameLastAttackedBiThuat != null && _CooldownBiThuat != null
+			&& _frameLastAttackedBiThuat.TryGetValue(idSkill, out float last) && _CooldownBiThuat.TryGetValue(idSkill, out float cd)
+			&& Time.time - last < cd;
 	}
 
 	private void UseSkillAfterApproach(int indexSkill, int idSkill)

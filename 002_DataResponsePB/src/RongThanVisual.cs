@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 using Spine.Unity;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Dragon scene: state 1 takes off and loads the next map; state 2 lands and idles.
@@ -67,7 +68,7 @@ public class RongThanVisual : MonoBehaviour
             _visual.AnimationState.SetAnimation(0, "Fly_Up", true);
             // The x target is offset by the game's horizontal shift plus 1.27; the climb takes 3
             // s, but the map is cleared after 2 s.
-            _visual.gameObject.transform.DOLocalMove(new Vector3(_pos.x - DataManager.HorizontalGame + 1.27f, 7),
+            _visual.gameObject.transform.DOLocalMove(new Vector3(_pos.x - GameManager.HorizontalGame + 1.27f, 7),
                 3f).SetEase(Ease.InQuad);
 
 
@@ -79,7 +80,7 @@ public class RongThanVisual : MonoBehaviour
                 { "log_type",AnalyticConstant.CHARACTER_ACTION},
                 {"sub_action_id",AnalyticConstant.GO_TO_STATUE_DRAGON},
                 { "open_type", AnalyticConstant.CHARACTER_TOP_UP_POPUP},
-                {"character_open_screen", HomeManager.Instance.CurrentScreenType}
+                {"character_open_screen", SceneManager.GetActiveScene().name}
             });
             
             // Clearing the map ends this scene; the coroutine continues only until it finishes
@@ -88,12 +89,12 @@ public class RongThanVisual : MonoBehaviour
 
             // forestType 2 gives BLUE, 3 gives GOLD, and any other value gives RED.
             var typeRong = "RED";
-            if (SocketSend.forestType == 2)
+            if (GameManager.Instance.forestType == 2)
             {
                 typeRong = "BLUE";
             }
 
-            if (SocketSend.forestType == 3)
+            if (GameManager.Instance.forestType == 3)
             {
                 typeRong = "GOLD";
             }

@@ -134,4 +134,8 @@ public class SkillProperties
 				return TypeChangeValue.None;
 		}
 	}
+
+	// Added for MyPlayer.cs
+	/// <summary>The stat column the skill's cost is drawn from: this game's skills cost mana.</summary>
+	public int MIndexColumnMana => (int)MyPlayerProperties.PlayerStats.ManaPointCurrent;
 }

@@ -50,4 +50,20 @@ public enum TypeBattle
     BOSS_TG_QUY_BEO = 38,
     NHA_HOANG = 39,
     AM_PHU = 40,
+    // Added for PopupPhoBan.cs
+    WarTeam = 41, // No number in the sources.
+    Expergray = 42, // No number in the sources.
+    Towergold = 43, // No number in the sources.
+    Point = 44, // No number in the sources.
+    Workship = 45, // No number in the sources.
+    Rebel = 46, // No number in the sources.
+    TheTime = 47, // No number in the sources.
+    Warpathred = 48, // No number in the sources.
+    Dragon7Star = 49, // No number in the sources.
+    BaseFrieza1 = 50, // No number in the sources.
+    BaseFrieza2 = 51, // No number in the sources.
+    BaseFrieza3 = 52, // No number in the sources.
+    RedAssessment = 53, // No number in the sources.
+    TragetGreen = 54, // No number in the sources.
+    Team = 55, // No number in the sources.
 }

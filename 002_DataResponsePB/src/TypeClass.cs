@@ -99,6 +99,10 @@ public enum TypeRong
     Rong_Thuong = 259,
     Rong_Hac_Am = 311,
     Rong_Namek = 411,
+    // Added for RongThanVisual.cs
+    RED = 412, // No number in the sources.
+    BLUE = 413, // No number in the sources.
+    GOLD = 414, // No number in the sources.
 }
 
 

@@ -101,5 +101,9 @@ namespace DataResponsePB
         private int _numberNhom;
 
         private long _idDinhDanh;
+
+        // Added for PopupKhuVucItem.cs
+        // Not carried by this version's messages: stays at its default.
+        public int AdditionalCharacteristicvalue { get; set; }
     }
 }
