@@ -579,4 +579,11 @@ public class EnemyManager : List<Enemy>
             tValues[index] = newTValue;
         }
     }
+
+    // Added for SanAkara.cs
+    /// <summary>The monster table (AddEnemyInfoPb) as a list; empty before it arrives.</summary>
+    public List<EnemyInfoPB> GetEnemyInfos()
+    {
+        return _dictEnemyInfo == null ? new List<EnemyInfoPB>() : new List<EnemyInfoPB>(_dictEnemyInfo.Values);
+    }
 }

@@ -805,6 +805,28 @@ public partial class GameManager : Singleton<GameManager>
         return _dicMySkillProperties.TryGetValue(idSkill, out SkillProperties p) ? p : null;
     }
 
+    /// <summary>The world-boss data the boss screens show. Nothing fills it in this version yet.</summary>
+    public DataResponsePB.BossWordlInfoPB BossData;
+
+    /// <summary>Which boss lives on which map, with its skin. Nothing fills it in this version yet.</summary>
+    public MapBossData MapBoss = new MapBossData();
+
+    /// <summary>The monster table (ids, skins, names).</summary>
+    public List<DataResponsePB.EnemyInfoPB> GetEnemyInfos()
+    {
+        return _enemyManager.GetEnemyInfos();
+    }
+
+    /// <summary>Joins the map of that boss; a boss on no known map sends nothing.</summary>
+    public void SendTeleMapBoss(int bossId)
+    {
+        MapBossInfo info = MapBoss.listMap.Find(m => m.bossId == bossId);
+        if (info != null)
+        {
+            SendJoinMapById(info.mapId);
+        }
+    }
+
     /// <summary>Removes the other players and the current map.</summary>
     public void ClearMap()
     {

@@ -58,4 +58,8 @@ public static partial class GamePref
     {
         return version >= minVersion && version <= maxVersion;
     }
+
+    // Added for SanAkara.cs
+    /// <summary>PlayerPrefs key (with the player id appended) set once the boss screen has picked the tab of the player's class.</summary>
+    public const string AUTO_CHANGE_ATTRIBUTE_KEY_NEW = "AUTO_CHANGE_ATTRIBUTE_KEY_NEW";
 }

@@ -318,4 +318,11 @@ public class ItemSlotUI : MonoBehaviour
     {
         OnClickSlot?.Invoke(this);
     }
+
+    // Added for SanAkara.cs
+    /// <summary>Shows the item info of the id given by SetId (the boss screens' reward slots).</summary>
+    public void Setup()
+    {
+        Init(new Struct_InfoItemSlot { ItemInfo = GameManager.GetItemInfo(idInfoItem) });
+    }
 }

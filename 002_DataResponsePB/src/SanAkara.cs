@@ -99,7 +99,7 @@ public class SanAkara : PopupBase
 			// "02:05". Both parts are truncated, never rounded.
 			int num = (int)(timeRenew / 60f);
 			int num2 = (int)(timeRenew % 60f);
-			string text = Res.L("ThountinhAiduocAkarathugiaionggiungthihoi");
+			string text = LanguageManager.L("ThountinhAiduocAkarathugiaionggiungthihoi");
 			txtTimeReNew.text = text + "\n" + $"{num:D2}:{num2:D2}";
 		}
 		else if (timeRenew < 0f)
@@ -138,9 +138,9 @@ public class SanAkara : PopupBase
 		// by id.
 		SetupData(0);
 		txtLastKill.text = "";
-		if (DataManager.Ins.DataResponse.BossData != null)
+		if (GameManager.Instance.BossData != null)
 		{
-			UpdateInfoDataBoss(DataManager.Ins.DataResponse.BossData);
+			UpdateInfoDataBoss(GameManager.Instance.BossData);
 		}
 		CloseAllTab();
 		// setlaytou also runs inside SetupData. This second call does nothing once the preference
@@ -165,17 +165,17 @@ public class SanAkara : PopupBase
 	{
 		// Teleports to the boss last picked through SetupThongTin with two arguments, or to slot 0
 		// as set in Init. A slot never matched to a map sends bossId 0.
-		TeleMapBoss.Ins.SendTele(this.curentBossInfoUi.bossId);
+		GameManager.Instance.SendTeleMapBoss(this.curentBossInfoUi.bossId);
 	}
 
 	public override void Show()
 	{
 		base.Show();
-		if (AppInit.Ins == null)
+		if (StartMenuManager.Instance == null)
 		{
 			SetupThongTin(0);
 		}
-		txtLastKill.text = SnapShotManager.Ins.dataActionPlayerJson.spoiler024;
+		txtLastKill.text = GameManager.Instance.BossData?.lastKill;
 		// Requires at least two item slots; Dispose closes every slot in the list.
 		itemSlotUI[0].Setup();
 		itemSlotUI[1].Setup();
@@ -225,29 +225,29 @@ public class SanAkara : PopupBase
 			}
 			// If several maps share the boss id, the last match sets spinId. If none match, bossId
 			// stays at the 0 set above.
-			for (int k = 0; k < DataManager.Ins.MapBoss.listMap.Count; k++)
+			for (int k = 0; k < GameManager.Instance.MapBoss.listMap.Count; k++)
 			{
-				if (DataManager.Ins.MapBoss.listMap[k].bossId == lstItemBossRandom[j].bossId)
+				if (GameManager.Instance.MapBoss.listMap[k].bossId == lstItemBossRandom[j].bossId)
 				{
 					bossInfoUis[j].bossId = lstItemBossRandom[j].bossId;
-					bossInfoUis[j].spinId = DataManager.Ins.MapBoss.listMap[k].spinId;
+					bossInfoUis[j].spinId = GameManager.Instance.MapBoss.listMap[k].spinId;
 				}
 			}
-			checkspionis(pb.spoiler003, 6, j);
+			SnapShotManager.checkspionis(pb.spoiler003, 6, j);
 		}
 		// Bonus entries apply only to bosses present in both the map table and a slot. A slot
 		// whose bossId was reset to 0 is never matched.
 		for (int l = 0; l < pb.lsBonus.Count; l++)
 		{
-			for (int m = 0; m < DataManager.Ins.MapBoss.listMap.Count; m++)
+			for (int m = 0; m < GameManager.Instance.MapBoss.listMap.Count; m++)
 			{
-				if (DataManager.Ins.MapBoss.listMap[m].bossId == pb.lsBonus[l].bossId)
+				if (GameManager.Instance.MapBoss.listMap[m].bossId == pb.lsBonus[l].bossId)
 				{
 					for (int n = 0; n < bossInfoUis.Count; n++)
 					{
 						if (bossInfoUis[n].bossId == pb.lsBonus[l].bossId)
 						{
-							checkspionis(pb.spoiler011, 6, n);
+							SnapShotManager.checkspionis(pb.spoiler011, 6, n);
 						}
 					}
 				}
@@ -311,7 +311,7 @@ public class SanAkara : PopupBase
 			txtMap.text = LanguageManager.L("0");
 			int _mobID = int.Parse(args[0].ToString());
 			// Find returns null when no character has this id, and reading spineId then throws.
-			int id2 = DataManager.Ins.MapData.dtCharacter.Find((Character r) => r.id == _mobID).spineId;
+			int id2 = GameManager.Instance.GetEnemyInfos().Find((DataResponsePB.EnemyInfoPB r) => r.Id == _mobID).spinId;
 			// Replaces the current boss even when the lookup fails. In that case curentBossInfoUi
 			// becomes null and the labels keep their placeholders.
 			curentBossInfoUi = bossInfoUis.Find((BossInfoUi a) => a.id == int.Parse(args[1].ToString()));
@@ -360,9 +360,9 @@ public class SanAkara : PopupBase
 		// The auto-select runs once per player id. The preference key is written even when
 		// Attribute_key is not 1, 2 or 3, so no tab is chosen and this never runs again for that
 		// player.
-		if (!PlayerPrefs.HasKey(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId()))
+		if (!PlayerPrefs.HasKey(GamePref.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId()))
 		{
-			int attribute_key = DataManager.Ins.Profile.InfoBasic.Attribute_key;
+			int attribute_key = (int)GameManager.Instance.GetMyCharacter();
 			if (attribute_key == 3)
 			{
 				// Invoking the click runs the header listener added in Init. It must therefore run
@@ -377,7 +377,7 @@ public class SanAkara : PopupBase
 			{
 				listBtnHeader[2].onClick.Invoke();
 			}
-			PlayerPrefs.SetInt(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId(), 1);
+			PlayerPrefs.SetInt(GamePref.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId(), 1);
 		}
 	}
 
@@ -473,7 +473,7 @@ public class SanBoss : PopupBase
 			timeRenew -= Time.fixedDeltaTime * 2f;
 			int num = (int)(timeRenew / 60f);
 			int num2 = (int)(timeRenew % 60f);
-			string text = Res.L("ThountinhAiduocAkarathugiaionggiungthihoi");
+			string text = LanguageManager.L("ThountinhAiduocAkarathugiaionggiungthihoi");
 			txtTimeReNew.text = text + "\n" + $"{num:D2}:{num2:D2}";
 		}
 		else if (timeRenew < 0f)
@@ -508,9 +508,9 @@ public class SanBoss : PopupBase
 		}
 		SetupData(0);
 		txtLastKill.text = "";
-		if (DataManager.Ins.DataResponse.BossData != null)
+		if (GameManager.Instance.BossData != null)
 		{
-			UpdateInfoDataBoss(DataManager.Ins.DataResponse.BossData);
+			UpdateInfoDataBoss(GameManager.Instance.BossData);
 		}
 		CloseAllTab();
 		setlaytou();
@@ -534,7 +534,7 @@ public class SanBoss : PopupBase
 	public override void Show()
 	{
 		base.Show();
-		txtLastKill.text = SnapShotManager.Ins.dataActionPlayerJson.spoiler009;
+		txtLastKill.text = GameManager.Instance.BossData?.lastKill;
 		itemSlotUI[0].Setup();
 		itemSlotUI[1].Setup();
 	}
@@ -571,12 +571,12 @@ public class SanBoss : PopupBase
 				};
 				pb.lstItemBossRandom[i].lstItemId.Add(bossButtonInfo);
 			}
-			for (int j = 0; j < DataManager.Ins.MapBoss.listMap.Count; j++)
+			for (int j = 0; j < GameManager.Instance.MapBoss.listMap.Count; j++)
 			{
-				if (DataManager.Ins.MapBoss.listMap[j].bossId == pb.lstItemBossRandom[i].bossId)
+				if (GameManager.Instance.MapBoss.listMap[j].bossId == pb.lstItemBossRandom[i].bossId)
 				{
 					bossInfoUis[i].bossId = pb.lstItemBossRandom[i].bossId;
-					bossInfoUis[i].spinId = DataManager.Ins.MapBoss.listMap[j].spinId;
+					bossInfoUis[i].spinId = GameManager.Instance.MapBoss.listMap[j].spinId;
 				}
 			}
 			// Adds one more entry built from the slot's first drop, which by then is already in
@@ -588,19 +588,19 @@ public class SanBoss : PopupBase
 				itemId = int.Parse(bossInfoUis[i].listGiftDieRandom[0].itemid.ToString() ?? ""),
 				ratio = double.Parse(bossInfoUis[i].listGiftDieRandom[0].w.ToString() ?? "")
 			});
-			checkspionis(pb.spoiler003, 6, i);
+			SnapShotManager.checkspionis(pb.spoiler003, 6, i);
 		}
 		for (int k = 0; k < pb.lsBonus.Count; k++)
 		{
-			for (int l = 0; l < DataManager.Ins.MapBoss.listMap.Count; l++)
+			for (int l = 0; l < GameManager.Instance.MapBoss.listMap.Count; l++)
 			{
-				if (DataManager.Ins.MapBoss.listMap[l].bossId == pb.lsBonus[k].bossId)
+				if (GameManager.Instance.MapBoss.listMap[l].bossId == pb.lsBonus[k].bossId)
 				{
 					for (int m = 0; m < bossInfoUis.Count; m++)
 					{
 						if (bossInfoUis[m].bossId == pb.lsBonus[k].bossId)
 						{
-							checkspionis(pb.spoiler011, 6, m);
+							SnapShotManager.checkspionis(pb.spoiler011, 6, m);
 						}
 					}
 				}
@@ -636,9 +636,9 @@ public class SanBoss : PopupBase
 
 	private void setlaytou()
 	{
-		if (!PlayerPrefs.HasKey(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId()))
+		if (!PlayerPrefs.HasKey(GamePref.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId()))
 		{
-			int attribute_key = DataManager.Ins.Profile.InfoBasic.Attribute_key;
+			int attribute_key = (int)GameManager.Instance.GetMyCharacter();
 			if (attribute_key == 3)
 			{
 				listBtnHeader[1].onClick.Invoke();
@@ -651,7 +651,7 @@ public class SanBoss : PopupBase
 			{
 				listBtnHeader[2].onClick.Invoke();
 			}
-			PlayerPrefs.SetInt(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId(), 1);
+			PlayerPrefs.SetInt(GamePref.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId(), 1);
 		}
 	}
 
@@ -734,7 +734,7 @@ public class SanBossBroly : PopupBase
 			timeRenew -= Time.fixedDeltaTime * 2f;
 			int num = (int)(timeRenew / 60f);
 			int num2 = (int)(timeRenew % 60f);
-			string text = Res.L("ThountinhAiduocAkarathugiaionggiungthihoi");
+			string text = LanguageManager.L("ThountinhAiduocAkarathugiaionggiungthihoi");
 			txtTimeReNew.text = text + "\n" + $"{num:D2}:{num2:D2}";
 		}
 		else if (timeRenew < 0f)
@@ -769,9 +769,9 @@ public class SanBossBroly : PopupBase
 		}
 		SetupData(0);
 		txtLastKill.text = "";
-		if (DataManager.Ins.DataResponse.BossData != null)
+		if (GameManager.Instance.BossData != null)
 		{
-			UpdateInfoDataBoss(DataManager.Ins.DataResponse.BossData);
+			UpdateInfoDataBoss(GameManager.Instance.BossData);
 		}
 		CloseAllTab();
 		setlaytou();
@@ -795,7 +795,7 @@ public class SanBossBroly : PopupBase
 	public override void Show()
 	{
 		base.Show();
-		txtLastKill.text = SnapShotManager.Ins.dataActionPlayerJson.spoiler025;
+		txtLastKill.text = GameManager.Instance.BossData?.lastKill;
 		itemSlotUI[0].Setup();
 		itemSlotUI[1].Setup();
 	}
@@ -832,21 +832,21 @@ public class SanBossBroly : PopupBase
 				};
 				pb.lstItemBossRandom[i].lstItemId.Add(item2);
 			}
-			for (int j = 0; j < DataManager.Ins.MapBoss.listMap.Count; j++)
+			for (int j = 0; j < GameManager.Instance.MapBoss.listMap.Count; j++)
 			{
-				if (DataManager.Ins.MapBoss.listMap[j].bossId == pb.lstItemBossRandom[i].bossId)
+				if (GameManager.Instance.MapBoss.listMap[j].bossId == pb.lstItemBossRandom[i].bossId)
 				{
 					bossInfoUis[i].bossId = pb.lstItemBossRandom[i].bossId;
-					bossInfoUis[i].spinId = DataManager.Ins.MapBoss.listMap[j].spinId;
+					bossInfoUis[i].spinId = GameManager.Instance.MapBoss.listMap[j].spinId;
 				}
 			}
-			checkspionis(pb.spoiler003, 6, i);
+			SnapShotManager.checkspionis(pb.spoiler003, 6, i);
 		}
 		for (int k = 0; k < pb.lsBonus.Count; k++)
 		{
-			for (int l = 0; l < DataManager.Ins.MapBoss.listMap.Count; l++)
+			for (int l = 0; l < GameManager.Instance.MapBoss.listMap.Count; l++)
 			{
-				if (DataManager.Ins.MapBoss.listMap[l].bossId != pb.lsBonus[k].bossId)
+				if (GameManager.Instance.MapBoss.listMap[l].bossId != pb.lsBonus[k].bossId)
 				{
 					continue;
 				}
@@ -854,7 +854,7 @@ public class SanBossBroly : PopupBase
 				{
 					if (bossInfoUis[m].bossId == pb.lsBonus[k].bossId)
 					{
-						checkspionis(pb.spoiler011, 6, m);
+						SnapShotManager.checkspionis(pb.spoiler011, 6, m);
 					}
 				}
 			}
@@ -889,9 +889,9 @@ public class SanBossBroly : PopupBase
 
 	private void setlaytou()
 	{
-		if (!PlayerPrefs.HasKey(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId()))
+		if (!PlayerPrefs.HasKey(GamePref.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId()))
 		{
-			int attribute_key = DataManager.Ins.Profile.InfoBasic.Attribute_key;
+			int attribute_key = (int)GameManager.Instance.GetMyCharacter();
 			if (attribute_key == 3)
 			{
 				listBtnHeader[1].onClick.Invoke();
@@ -904,7 +904,7 @@ public class SanBossBroly : PopupBase
 			{
 				listBtnHeader[2].onClick.Invoke();
 			}
-			PlayerPrefs.SetInt(PlayerPrefKeys.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId(), 1);
+			PlayerPrefs.SetInt(GamePref.AUTO_CHANGE_ATTRIBUTE_KEY_NEW + GameManager.Instance.GetMyId(), 1);
 		}
 	}
 

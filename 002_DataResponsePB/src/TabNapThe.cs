@@ -84,4 +84,11 @@ public class giftJson
 	public int level;
 
 	public string descript;
+
+	// Added for SanAkara.cs: a boss slot's drop entry (item info id, item id, drop weight).
+	public int item;
+
+	public int itemid;
+
+	public int w;
 }

@@ -108,5 +108,21 @@ namespace DataResponsePB
         private bool _active;
 
         private long _timeRenew;
-    }
+    
+        // Added for SanAkara.cs
+        // Not carried by this version's messages: stays at its default.
+        public global::System.Collections.Generic.List<global::BossButtonInfo> lstItemBossRandom { get; set; } = new global::System.Collections.Generic.List<global::BossButtonInfo>();
+
+        // Not carried by this version's messages: stays at its default.
+        public global::System.Collections.Generic.List<global::BossButtonInfo> lsBonus { get; set; } = new global::System.Collections.Generic.List<global::BossButtonInfo>();
+
+        // Not carried by this version's messages: stays at its default.
+        public global::System.Collections.Generic.List<global::BossButtonInfo> lstItemRarely { get; set; } = new global::System.Collections.Generic.List<global::BossButtonInfo>();
+
+        // Not carried by this version's messages: stays at its default.
+        public string spoiler003 { get; set; }
+
+        // Not carried by this version's messages: stays at its default.
+        public string spoiler011 { get; set; }
+}
 }
