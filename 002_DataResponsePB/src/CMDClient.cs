@@ -594,4 +594,7 @@ public class CMDClient
     public const int BOSS_WARNING = 751;
 
     public const int SERVER_NOTICE_BOSS_AREA = 755;
+
+    // Added for OnClickManager.cs
+    public const int CHANGE_TARGET = 1002; // No code in the sources.
 }

@@ -827,6 +827,12 @@ public partial class GameManager : Singleton<GameManager>
         }
     }
 
+    /// <summary>Distance from the own player to the player with that id.</summary>
+    public float DistanceBetweenMe2Player(long playerId)
+    {
+        return Vector2.Distance(GetMyPosPlayer(), (Vector2)GetPosPlayerById(playerId));
+    }
+
     /// <summary>Removes the other players and the current map.</summary>
     public void ClearMap()
     {

@@ -573,4 +573,19 @@ public class MyPlayer : Player
 	private void NotifyPlayerHurt()
 	{
 	}
+
+	// Added for OnClickManager.cs
+	/// <summary>Moves the target mark from the target oldId to the target newId (-1: none).</summary>
+	public void CreateTagById(long oldId, long newId)
+	{
+		if (OnClickTarget.ListClickTarget == null)
+		{
+			return;
+		}
+		OnClickTarget.ListClickTarget.Find(t => t.TargetId == oldId)?.Unselect();
+		if (newId != -1)
+		{
+			OnClickTarget.ListClickTarget.Find(t => t.TargetId == newId)?.OnClickSelect();
+		}
+	}
 }

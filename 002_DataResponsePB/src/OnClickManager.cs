@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using JalnoVia.DesignPattern;
-using static DataStructure;
 
 /// <summary>
 /// Owns the local player's current target: the id being selected, the last id selected and the
@@ -97,10 +96,11 @@ public class OnClickManager
 
 	public void CallSub_SelectTarget(TargetUIInfo data, long id)
 	{
-		// A selection is applied only with a usable id, or with player data, and with FullMap set.
+		// A selection is applied only with a usable id, or with player data, and with a filled
+		// target (its name set).
 		// Either way the subscribers below still receive data, including default when the
 		// selection is cleared.
-		if ((id != -1 || data.TypeTarget == TypeTarget.Player) && data.FullMap != null)
+		if ((id != -1 || data.TypeTarget == TypeTarget.Player) && data.TargetName != null)
 		{
 			// Clears the previous target first, so off-target subscribers always fire before the
 			// new selection is stored.
@@ -262,7 +262,7 @@ public class OnClickManager
 		}
 		else if (TargetIsEnemy())
 		{
-			if (PlayerManager.Instance.PlayerMyOwner.IdInMap != -1)
+			if (PlayerManager.Instance.PlayerMyOwner.GetPlayerID() != -1)
 			{
 				onClickTarget = _enemyManager.GetEnemyByIdInMap((int)_idTargetSelecting)?.OnClickTarget;
 			}
@@ -324,9 +324,9 @@ public class OnClickManager
 					// ko có mục tiêu rõ ràng
 					if (_isTanSat == false)
 					{
-						if (_enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo._monsterChannel.TypeMonster != TypeMonsterGopPT.TanSat
-							&& _enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo._monsterChannel.TypeMonster != TypeMonsterGopPT.Bom
-							&& _enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo._monsterChannel.TypeMonster != TypeMonsterGopPT.Summon)
+						if (_enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo.TypeMonster != TypeMonsterGopPT.TanSat
+							&& _enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo.TypeMonster != TypeMonsterGopPT.Bom
+							&& _enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo.TypeMonster != TypeMonsterGopPT.Summon)
 						{
 							if (_enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo.TypeTarget == TypeTarget.Balloon || _enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo.TypeTarget == TypeTarget.RankBalloon)
 								continue;
@@ -334,7 +334,7 @@ public class OnClickManager
 					}
 					else
 					{
-						if (_enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo._monsterChannel.TypeMonster != TypeMonsterGopPT.TanSat)
+						if (_enemyManager.EnemyMonsterNonBoss[i]._targetUIInfo.TypeMonster != TypeMonsterGopPT.TanSat)
 							continue;
 					}
 				}
@@ -468,7 +468,7 @@ public class OnClickManager
 				switch (_parent._typeAutoOnclick)
 				{
 					case Enum_OnClickAutoInPvPForce.Warman: // get all
-						var list = PlayerManager.Instance.GetPlayersInMapMonitorFirst(_infoTargetCurrent.PlayerChannel);
+						var list = PlayerManager.Instance.GetPlayersInMapMonitorFirst(_infoTargetCurrent.Id);
 
 						if (list.Count > 0)
 						{
@@ -488,11 +488,11 @@ public class OnClickManager
 						_countPlayer = PlayerManager.Instance.PlayerInMapMonitor.Count;
 						for (int i = 0; i < _countPlayer; i++)
 						{
-							PlayerChannel playerChannelTemp = PlayerManager.Instance.PlayerInMapMonitor[i];
+							OnClickTarget playerChannelTemp = PlayerManager.Instance.PlayerInMapMonitor[i];
 							if (playerChannelTemp != null)
-								if (playerChannelTemp._pb.IdPlayer != _infoTargetCurrent.PlayerChannel._pb.IdPlayer)
+								if (playerChannelTemp.TargetId != _infoTargetCurrent.Id)
 								{
-									float calc = (float)playerChannelTemp._pb.HpCur / (float)playerChannelTemp._pb.HpCurMax;
+									float calc = (float)playerChannelTemp._targetUIInfo.CurrentHp / (float)playerChannelTemp._targetUIInfo.MaxHp;
 									if (calc < calcPlayerDieMin)
 									{
 										calcPlayerDieMin = calc;
@@ -527,11 +527,11 @@ public class OnClickManager
 							int _countPlayerMonitorAttack = PlayerManager.Instance.PlayerInMapMonitor.Count;
 							for (int i = 0; i < _countPlayerMonitorAttack; i++)
 							{
-								PlayerChannel playerChannelTemp = PlayerManager.Instance.PlayerInMapMonitor[i];
-								if (playerChannelTemp != null && playerChannelTemp.InPK())
-									if (playerChannelTemp._packetSharedPlayer.IdPlayer != _infoTargetCurrent.PlayerChannel._packetSharedPlayer.IdPlayer)
+								OnClickTarget playerChannelTemp = PlayerManager.Instance.PlayerInMapMonitor[i];
+								if (playerChannelTemp != null && PlayerManager.Instance.InPK(playerChannelTemp))
+									if (playerChannelTemp.TargetId != _infoTargetCurrent.Id)
 									{
-										float calc = playerChannelTemp._packetSharedPlayer.ListPlayerAssist.Count;
+										float calc = playerChannelTemp.ListPlayerAssist.Count;
 										if (calc < calcPlayerDieMin)
 										{
 											calcPlayerDieMin = calc;
@@ -551,11 +551,11 @@ public class OnClickManager
 						calcPlayerDieMin = MapManager.Instance.GetEdge().x * 3;
 						for (int i = 0; i < _countPlayer; i++)
 						{
-							PlayerChannel playerChannelTemp = PlayerManager.Instance.PlayerInMapMonitor[i];
+							OnClickTarget playerChannelTemp = PlayerManager.Instance.PlayerInMapMonitor[i];
 							if (playerChannelTemp != null)
-								if (playerChannelTemp._packetSharedPlayer.IdPlayer != _parent.GetPlayerMyChannelDefault().IdInMap)
+								if (playerChannelTemp.TargetId != _parent.GetMyId())
 								{
-									float calc = _parent.DistanceBetweenMe2Player(playerChannelTemp._packetSharedPlayer.IdPlayer);
+									float calc = _parent.DistanceBetweenMe2Player(playerChannelTemp.TargetId);
 									if (calc < calcPlayerDieMin)
 									{
 										calcPlayerDieMin = calc;
@@ -652,10 +652,10 @@ public class OnClickManager
 
 				for (int i = 0; i < _countPlayer; i++)
 				{
-					PlayerChannel playerChannelTemp = PlayerManager.Instance.PlayerInMapMonitor[i];
+					OnClickTarget playerChannelTemp = PlayerManager.Instance.PlayerInMapMonitor[i];
 					if (playerChannelTemp != null)
 					{
-						bool iaaValidationNearTarget = playerChannelTemp.InPK();
+						bool iaaValidationNearTarget = PlayerManager.Instance.InPK(playerChannelTemp);
 						// Only players in PK are added, so _listCheckAround here holds players,
 						// not monsters.
 						if (iaaValidationNearTarget == true)
@@ -682,8 +682,8 @@ public class OnClickManager
 
 						for (int i = 0; i < _countPlayer; i++)
 						{
-							PlayerChannel playerChannelTemp = _listCheckAround[i]._playerChannel;
-							float calc = (float)playerChannelTemp._pb.HpCur / (float)playerChannelTemp._pb.HpCurMax;
+							OnClickTarget playerChannelTemp = _listCheckAround[i];
+							float calc = (float)playerChannelTemp._targetUIInfo.CurrentHp / (float)playerChannelTemp._targetUIInfo.MaxHp;
 							if (calc < calcPlayerDieMin)
 							{
 								calcPlayerDieMin = calc;
@@ -714,8 +714,8 @@ public class OnClickManager
 
 							for (int i = 0; i < _countPlayer; i++)
 							{
-								PlayerChannel playerChannelTemp = _listCheckAround[i]._playerChannel;
-								float calc = playerChannelTemp._packetSharedPlayer.ListPlayerAssist.Count;
+								OnClickTarget playerChannelTemp = _listCheckAround[i];
+								float calc = playerChannelTemp.ListPlayerAssist.Count;
 								if (calc < calcPlayerDieMin)
 								{
 									calcPlayerDieMin = calc;
@@ -733,10 +733,10 @@ public class OnClickManager
 						{
 							if (_listCheckAround[i]._targetUIInfo.TypeTarget == TypeTarget.Player)
 							{
-								PlayerChannel playerChannelTemp = _listCheckAround[i]._playerChannel;
-								if (playerChannelTemp._packetSharedPlayer.IdPlayer != _parent.GetPlayerMyChannelDefault().IdInMap)
+								OnClickTarget playerChannelTemp = _listCheckAround[i];
+								if (playerChannelTemp.TargetId != _parent.GetMyId())
 								{
-									float calc = _parent.DistanceBetweenMe2Player(playerChannelTemp._packetSharedPlayer.IdPlayer);
+									float calc = _parent.DistanceBetweenMe2Player(playerChannelTemp.TargetId);
 									if (calc < calcPlayerDieMin)
 									{
 										calcPlayerDieMin = calc;

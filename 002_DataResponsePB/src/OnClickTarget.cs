@@ -137,4 +137,8 @@ public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 	/// One list shared by every instance; the static constructor runs once before first use.
 	/// </summary>
 	public static List<OnClickTarget> ListClickTarget;
+
+	// Added for OnClickManager.cs
+	/// <summary>Ids of the players helping this player in its PK fight. Nothing fills it in this version yet.</summary>
+	public List<long> ListPlayerAssist = new List<long>();
 }

@@ -234,4 +234,31 @@ public class PlayerManager : List<Player>
 		Clear();
 	}
 
+
+	// Added for OnClickManager.cs
+	/// <summary>The monitored players, the one with id idFirst (when seen) put first.</summary>
+	public List<OnClickTarget> GetPlayersInMapMonitorFirst(long idFirst)
+	{
+		List<OnClickTarget> list = GetPlayersInMap();
+		int index = list.FindIndex(t => t.TargetId == idFirst);
+		if (index > 0)
+		{
+			OnClickTarget first = list[index];
+			list.RemoveAt(index);
+			list.Insert(0, first);
+		}
+		return list;
+	}
+
+	/// <summary>Whether the target is a player the own player may fight (its flag allows PK).</summary>
+	public bool InPK(OnClickTarget target)
+	{
+		return CheckTeamPkAcceptable(GetPlayerById(target.TargetId));
+	}
+
+	/// <summary>Tells the server the own player's new target.</summary>
+	public void RequestChangeTarget(long idTarget)
+	{
+		NetworkManager.Instance.SendOut(new DataResponsePB.PBLong { Value = idTarget }, NetworkManager.GameServerTarget, CMDClient.CHANGE_TARGET);
+	}
 }

@@ -136,7 +136,10 @@ public enum TypeTarget
     None,
     Player,
     Enemy,
-    UeTho
+    UeTho,
+    // Added for OnClickManager.cs
+    Balloon,
+    RankBalloon
 }
 
 /// <summary>
