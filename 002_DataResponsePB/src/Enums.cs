@@ -155,6 +155,9 @@ public enum StateAnimPlayer
 }
 public static class StringConfig
 {
+  // Added for PlayerHandler.cs: layer of the one-way platforms the player can drop through (the
+  // sources give no layer name, so the key stands for it).
+  public const string LAYER_DROPONEWAY = "LAYER_DROPONEWAY";
   public const string Character = "Player";
   public const string Money_Bac = "Yên";
   public const string Money_Vang = "Xu";

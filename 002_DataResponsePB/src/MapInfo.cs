@@ -32,4 +32,8 @@ public class MapInfo
 
 	/// <summary>The map is lit at night intensity (MapManager.Init).</summary>
 	public bool nightMode;
+
+	// Added for PlayerHandler.cs
+	/// <summary>Whether the map is under the sea (fliers stay in flight); not in this game's map data, so false.</summary>
+	public bool under_sea;
 }

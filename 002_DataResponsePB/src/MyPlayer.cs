@@ -588,4 +588,15 @@ public class MyPlayer : Player
 			OnClickTarget.ListClickTarget.Find(t => t.TargetId == newId)?.OnClickSelect();
 		}
 	}
+
+	// Added for PlayerHandler.cs
+	/// <summary>The info of the map the player is on (null before the map info arrives).</summary>
+	public MapInfo currentMap => GameManager.Instance.MapInfos.TryGetValue(GameManager.Instance.IdMapCurrent, out MapInfo info) ? info : null;
+
+	private readonly FollowHandler _followHandler = new FollowHandler();
+
+	public FollowHandler GetFollowHandler()
+	{
+		return _followHandler;
+	}
 }

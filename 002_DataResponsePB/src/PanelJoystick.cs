@@ -5,4 +5,18 @@ using UnityEngine;
 /// </summary>
 public class PanelJoystick : Panelbase
 {
+
+    // Added for PlayerHandler.cs
+    /// <summary>Whether the player is dashing (the dash button shows it).</summary>
+    public bool IsDashing { get; private set; }
+
+    public void DashStarted()
+    {
+        IsDashing = true;
+    }
+
+    public void DashFinished()
+    {
+        IsDashing = false;
+    }
 }

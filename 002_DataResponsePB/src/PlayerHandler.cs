@@ -9,7 +9,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.Universal;
-using static NewEffect.Ins;
 using Random = UnityEngine.Random;
 
 [RequireComponent(typeof(Rigidbody2D), typeof(Collider2D))]
@@ -490,7 +489,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
 
     private void RefreshAttackQueueDebugInspector()
     {
-        var skill = BaseSkill.Instance;
+        var skill = GameManager.Instance.MyPlayerRef;
         if (skill == null)
         {
             _attackQueueDebug = default;
@@ -506,7 +505,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
             return;
         }
 
-        _attackQueueDebug = skill.BuildLocalAttackQueueInspectorSnapshotForDebug();
+        _attackQueueDebug = skill.GetAttackQueueInspectorSnapshot();
     }
 
     private void HandleAutoMove()
@@ -733,7 +732,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
             var layerGame = _hitOneways.transform.gameObject.layer;
 
 
-            if (layerGame.Equals(LayerMask.NameToLayer(ConstDefine.LAYER_DROPONEWAY)))
+            if (layerGame.Equals(LayerMask.NameToLayer(StringConfig.LAYER_DROPONEWAY)))
             {
                 var boxCollider = _hitOneways.transform.GetComponent<BoxCollider2D>();
                 Physics2D.IgnoreCollision(_col, boxCollider, true);
@@ -920,7 +919,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
             }
             else
             {
-                this.gameObject.GetComponent<PlayerReceiver>().HandlePositionUpdate(pos);
+                this.HandlePositionUpdate(pos);
             }
             return false;
         }
@@ -935,7 +934,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
             {
                 var layerGame = _hitOneways.transform.gameObject.layer;
 
-                if (layerGame.Equals(LayerMask.NameToLayer(ConstDefine.LAYER_DROPONEWAY)))
+                if (layerGame.Equals(LayerMask.NameToLayer(StringConfig.LAYER_DROPONEWAY)))
                 {
                     var boxCollider = _hitOneways.transform.GetComponent<BoxCollider2D>();
                     Physics2D.IgnoreCollision(col, boxCollider, true);
@@ -954,7 +953,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
                 }
                 else
                 {
-                    this.gameObject.GetComponent<PlayerReceiver>().HandlePositionUpdate(newPos);
+                    this.HandlePositionUpdate(newPos);
                 }
                 return false;
             }
@@ -975,8 +974,8 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     /// auto-farming.
     /// </summary>
     protected virtual bool ShouldDismountFly => (FrameInput.FlyUp || !GameManager.Instance.MyPlayerRef.currentMap.under_sea && this.GetID() == GameManager.Instance.GetMyId() && !WeatherManager.Instance.CheckWarZone(transform.position.x)
-&& !MapConfig.checkRadarZone(GameManager.Instance.MyPlayerRef.currentMap.ItemID, transform.position.x)
-    && !AutoFarmController.Instance.IsAutoFarming()
+&& !MapConfig.checkRadarZone(GameManager.Instance.MyPlayerRef.currentMap.IdMap, transform.position.x)
+    && !AutoScript.AutoFarm
     )
 && IsFlying;
 
@@ -1099,8 +1098,8 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         // ended, before the new state is written.
         CancelBiThuatMovement();
 
-        FinishAbnormalityDash(true);
-        CancelVirtualJoystickDashAdvance(true);
+        ResetDash();
+        StopNormalAttackLerpDash();
 
         FrameInput = new FrameInput
         {
@@ -1146,8 +1145,8 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
 
         CancelBiThuatMovement();
 
-        FinishAbnormalityDash(true);
-        CancelVirtualJoystickDashAdvance(true);
+        ResetDash();
+        StopNormalAttackLerpDash();
 
         FrameInput = new FrameInput
         {
@@ -1286,12 +1285,12 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
                 _speed = _dashVel;
                 _canDash = false;
                 _hasAirDash = false;
-                UIInGameTouching.Instance.DashStarted();
+                UiManager.Instance.GetCanvasInfoFreze().GetPanelJoystick().DashStarted();
                 return;
             }
 
             this.ResetDash();
-            UIInGameTouching.Instance.DashFinished();
+            UiManager.Instance.GetCanvasInfoFreze().GetPanelJoystick().DashFinished();
         }
     }
     protected virtual void ResetDash()
@@ -1382,7 +1381,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
                     goPe.transform.SetParent(transform);
                     goPe.transform.localPosition = Vector3.zero + new Vector3((_biThuatSpinDirection.x < 0) ? 1f : -1f, 0f);
                     var random = UnityEngine.Random.Range(0.2f, 0.5f);
-                    Helper.LifeCircuit(goPe.gameObject, random, Ease.InOutElastic, ((_biThuatSpinDirection.x < 0) ? 1 : -1) / 5f, 0.25f, 0, 1, 0.5f);
+                    Utilities.LifeCircuit(goPe.gameObject, random, Ease.InOutElastic, ((_biThuatSpinDirection.x < 0) ? 1 : -1) / 5f, 0.25f, 0, 1, 0.5f);
                 }
             }
         }
@@ -1543,8 +1542,8 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         }
         // -1 while _timeFlyDrop is within TIME_MAX_FLY, and 0 after that or when the goal state is
         // Drop.
-        var temp = this._timeFlyDrop <= PlayerPerDefine.TIME_MAX_FLY ? -1 : 0;
-        temp = _autoMove.GoTo == TypePlayerState.Drop ? 0 : temp;
+        var temp = this._timeFlyDrop <= _stats.TimeMaxFly ? -1 : 0;
+        temp = _autoMove.Type == TypeAutoMove.Drop ? 0 : temp;
         _lastSend = temp;
         _lastPosSend = transform.position;
         _isSendedIdle = true;
@@ -1596,7 +1595,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         }
         else
         {
-            IngameManager.Instance.skillController.OnSelectedByClick(GetID());
+            PlayerManager.Instance.OnPlayerSelected(_onClickTarget._targetUIInfo, GetID());
             GameManager.Instance.MyPlayerRef.GetFollowHandler().Init(PlayerStats.MaxSpeed, FollowPosition.Front);
         }
     }
@@ -1802,4 +1801,72 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     /// Falls back from the parent's HeType to the prefab type, then to 0.
     /// </summary>
     public int GetHeType() => _parent?.HeType ?? this.prefabData?.Type ?? 0;
+
+    // Added for the members this file calls
+    /// <summary>The prefab's own settings: its He type, used when the player has none.</summary>
+    [Serializable]
+    public class PlayerPrefabData
+    {
+        public int Type;
+    }
+
+    [SerializeField] public PlayerPrefabData prefabData;
+
+    /// <summary>Dust shown when another player joins the map (the join dust goes off after 2 s).</summary>
+    [SerializeField] GameObject VFXJoinDust;
+    [SerializeField] GameObject VFXFlyDust;
+
+    /// <summary>Plays the animation of that key on the player's visual.</summary>
+    private void PlayAnimation(AnimationKey key, bool loop = false)
+    {
+        _playerVisual?.PlayAnimation(key.ToString(), loop);
+    }
+
+    /// <summary>Turns the visual toward the direction of the move that starts.</summary>
+    private void HandleMoveStart(Vector3 direction)
+    {
+        if (direction.x != 0f)
+        {
+            _playerVisual?.SetFlip(direction.x < 0f);
+        }
+    }
+
+    /// <summary>Moves the body with this frame's speed plus the outside velocity.</summary>
+    private void ApplyMovement()
+    {
+        _rb.velocity = _speed + _currentExternalVelocity;
+    }
+
+    /// <summary>Puts a player the server moves (not the own one) at the corrected position.</summary>
+    private void HandlePositionUpdate(Vector2 pos)
+    {
+        transform.position = pos;
+    }
+
+    private enum PlayerType
+    {
+        Normal,
+        Reborn
+    }
+
+    private class SignOwner
+    {
+        public PlayerType Type;
+    }
+
+    /// <summary>A timed speed mark on the player; HitUpdate counts it down and says whether it is still on.</summary>
+    private class SIGN_SPEED
+    {
+        public SignOwner _parent;
+        public float _timeLeft;
+
+        public bool HitUpdate(float deltaTime)
+        {
+            _timeLeft -= deltaTime;
+            return _timeLeft > 0f;
+        }
+    }
+
+    /// <summary>The speed marks on the player. Nothing adds one in this version yet.</summary>
+    private List<SIGN_SPEED> _sign_ShowList = new List<SIGN_SPEED>();
 }

@@ -35,4 +35,14 @@ public class PlayerVisual : UnitRenderer
 	{
 		IsCastingSkill = false;
 	}
+
+	// Added for PlayerHandler.cs
+	/// <summary>Plays the Spine animation of that name on track 0.</summary>
+	public void PlayAnimation(string animName, bool loop)
+	{
+		if (_spine != null)
+		{
+			_spine.AnimationState.SetAnimation(0, animName, loop);
+		}
+	}
 }

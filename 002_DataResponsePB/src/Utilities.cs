@@ -191,4 +191,18 @@ public static class Utilities
 		}
 		return token.Type == Newtonsoft.Json.Linq.JTokenType.String ? (string)token : token.ToString(Newtonsoft.Json.Formatting.None);
 	}
+
+	// Added for PlayerHandler.cs
+	/// <summary>
+	/// Lets a short-lived effect play out: it moves by (moveX, moveY) and scales from scaleFrom to
+	/// scaleTo over lifeTime with ease, then is hidden after hideDelay more seconds.
+	/// </summary>
+	public static void LifeCircuit(UnityEngine.GameObject go, float lifeTime, DG.Tweening.Ease ease, float moveX, float moveY, float scaleFrom, float scaleTo, float hideDelay)
+	{
+		UnityEngine.Transform t = go.transform;
+		t.localScale = UnityEngine.Vector3.one * scaleFrom;
+		DG.Tweening.TweenSettingsExtensions.SetEase(DG.Tweening.ShortcutExtensions.DOLocalMove(t, t.localPosition + new UnityEngine.Vector3(moveX, moveY, 0f), lifeTime), ease);
+		DG.Tweening.TweenSettingsExtensions.SetEase(DG.Tweening.ShortcutExtensions.DOScale(t, scaleTo, lifeTime), ease);
+		DG.Tweening.DOVirtual.DelayedCall(lifeTime + hideDelay, () => go.SetActive(false));
+	}
 }
