@@ -323,6 +323,6 @@ public class ItemSlotUI : MonoBehaviour
     /// <summary>Shows the item info of the id given by SetId (the boss screens' reward slots).</summary>
     public void Setup()
     {
-        Init(new Struct_InfoItemSlot { ItemInfo = GameManager.GetItemInfo(idInfoItem) });
+        Init(new Struct_InfoItemSlot { ItemInfo = ItemManager.GetItemInfo((int)idInfoItem) });
     }
 }
