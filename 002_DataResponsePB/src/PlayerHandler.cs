@@ -1540,7 +1540,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         {
             return;
         }
-        // -1 while _timeFlyDrop is within TIME_MAX_FLY, and 0 after that or when the goal state is
+        // -1 while _timeFlyDrop is within TimeMaxFly, and 0 after that or when the goal state is
         // Drop.
         var temp = this._timeFlyDrop <= _stats.TimeMaxFly ? -1 : 0;
         temp = _autoMove.Type == TypeAutoMove.Drop ? 0 : temp;

@@ -310,7 +310,7 @@ public class SanAkara : PopupBase
 			txtTime.text = LanguageManager.L("0");
 			txtMap.text = LanguageManager.L("0");
 			int _mobID = int.Parse(args[0].ToString());
-			// Find returns null when no character has this id, and reading spineId then throws.
+			// Find returns null when no character has this id, and reading spinId then throws.
 			int id2 = GameManager.Instance.GetEnemyInfos().Find((DataResponsePB.EnemyInfoPB r) => r.Id == _mobID).spinId;
 			// Replaces the current boss even when the lookup fails. In that case curentBossInfoUi
 			// becomes null and the labels keep their placeholders.
