@@ -607,4 +607,6 @@ public class CMDClient
 
     // Added for PopupNpcChat.cs
     public const int GET_MY_CARD_INFO = 1006; // No code in the sources.
+    // Added for OnClickManager.cs
+    public const int CHANGE_TARGET = 1007; // No code in the sources.
 }

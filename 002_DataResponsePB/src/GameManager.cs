@@ -918,5 +918,66 @@ public partial class GameManager : Singleton<GameManager>
     public void CallSub_OpenSubMenu(SubMenuType type)
     {
         _subOpenSubMenu?.Invoke(type);
+    // Added for RongThanVisual.cs, OnClickManager.cs, MyPlayer.cs, SanAkara.cs (g0)
+    /// <summary>Horizontal shift of the game's world; the sources give none, so nothing is shifted.</summary>
+    public const float HorizontalGame = 0f;
+
+    /// <summary>Kind of the dragon forest (2 blue, 3 gold, else red). Nothing fills it in this version yet.</summary>
+    public int forestType;
+
+    /// <summary>Dragon colour of the next map ("RED", "BLUE", "GOLD"), set as the dragon flies off.</summary>
+    public string TypeMapRong;
+
+    public void SetTypeMap(string typeRong)
+    {
+        TypeMapRong = typeRong;
+    }
+
+    /// <summary>The own player's skills by id. Nothing fills it in this version yet.</summary>
+    Dictionary<int, SkillProperties> _dicMySkillProperties = new Dictionary<int, SkillProperties>();
+
+    /// <summary>The own player's skill of that id, or null.</summary>
+    public SkillProperties GetSkillAttackDataById(int idSkill)
+    {
+        return _dicMySkillProperties.TryGetValue(idSkill, out SkillProperties p) ? p : null;
+    }
+
+    /// <summary>The world-boss data the boss screens show. Nothing fills it in this version yet.</summary>
+    public DataResponsePB.BossWordlInfoPB BossData;
+
+    /// <summary>Which boss lives on which map, with its skin. Nothing fills it in this version yet.</summary>
+    public MapBossData MapBoss = new MapBossData();
+
+    /// <summary>The monster table (ids, skins, names).</summary>
+    public List<DataResponsePB.EnemyInfoPB> GetEnemyInfos()
+    {
+        return _enemyManager.GetEnemyInfos();
+    }
+
+    /// <summary>Joins the map of that boss; a boss on no known map sends nothing.</summary>
+    public void SendTeleMapBoss(int bossId)
+    {
+        MapBossInfo info = MapBoss.listMap.Find(m => m.bossId == bossId);
+        if (info != null)
+        {
+            SendJoinMapById(info.mapId);
+        }
+    }
+
+    /// <summary>Distance from the own player to the player with that id.</summary>
+    public float DistanceBetweenMe2Player(long playerId)
+    {
+        return Vector2.Distance(GetMyPosPlayer(), (Vector2)GetPosPlayerById(playerId));
+    }
+
+    /// <summary>Removes the other players and the current map.</summary>
+    public void ClearMap()
+    {
+        _playerManager.RemoveAllPlayer();
+        if (_mapManager != null)
+        {
+            Destroy(_mapManager.gameObject);
+            _mapManager = null;
+        }
     }
 }
