@@ -918,6 +918,8 @@ public partial class GameManager : Singleton<GameManager>
     public void CallSub_OpenSubMenu(SubMenuType type)
     {
         _subOpenSubMenu?.Invoke(type);
+    }
+
     // Added for RongThanVisual.cs, OnClickManager.cs, MyPlayer.cs, SanAkara.cs (g0)
     /// <summary>Horizontal shift of the game's world; the sources give none, so nothing is shifted.</summary>
     public const float HorizontalGame = 0f;

@@ -590,6 +590,8 @@ public class MyPlayer : Player
 	public void OpenMapHome(bool showNpcChat)
 	{
 		NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.PLAYER_GO_HOME);
+	}
+
 	// Added for OnClickManager.cs
 	/// <summary>Moves the target mark from the target oldId to the target newId (-1: none).</summary>
 	public void CreateTagById(long oldId, long newId)

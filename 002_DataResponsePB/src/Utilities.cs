@@ -214,6 +214,8 @@ public static class Utilities
     // Added for SanDouma, SanBossCumber
     /// <summary>Boss state of the world-boss maps by map id (StaticValue.MapControllerDictionary).</summary>
     public static System.Collections.Generic.Dictionary<int, MapBossController> MapControllerDictionary = new System.Collections.Generic.Dictionary<int, MapBossController>();
+	}
+
 	// Added for DaiChienThongTin
 	/// <summary>
 	/// Milliseconds left as "HH:mm:ss" (hours not wrapped); a negative value shows as 00:00:00.
@@ -222,6 +224,8 @@ public static class Utilities
 	{
 		System.TimeSpan left = System.TimeSpan.FromMilliseconds(System.Math.Max(0L, milliseconds));
 		return string.Format("{0:00}:{1:00}:{2:00}", (int)left.TotalHours, left.Minutes, left.Seconds);
+	}
+
 	// Added for PlayerHandler.cs
 	/// <summary>
 	/// Lets a short-lived effect play out: it moves by (moveX, moveY) and scales from scaleFrom to
