@@ -59,7 +59,7 @@ public class DiePopup : PopupBase
                 {
 
                     uiManager.showBlur();
-                    Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_VIP_REVIVE, GameManager.Instance.GetMyId(), GameManager.Instance.X2 ? 1 : 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
+                    GameManager.Instance.SendRevival(true, GameManager.Instance.GetMyId(), GameManager.Instance.X2 ? 1 : 0);
                 }
             }
         });
@@ -70,7 +70,7 @@ public class DiePopup : PopupBase
             else
             {
                 uiManager.showBlur();
-                Client.Instance.DataGame.SendDataAction(ActionType.ACTION_TYPE_PLAYER_FREE_REVIVE, GameManager.Instance.GetMyId(), 0, GameObjectId.PLAYER_GO_HOME, new Vector2(0, 0));
+                GameManager.Instance.SendRevival(false, GameManager.Instance.GetMyId(), 0);
 
             }
         });
@@ -84,7 +84,7 @@ public class DiePopup : PopupBase
         if (GameManager.Instance.MyPlayerRef == null) return;
         if (GameManager.Instance.MyPlayerRef.CurHp > 0) return;
         uiManager.HideAllPopupNontPopup(this);
-        Client.Instance.DataGame.Send("FW");
+        GameManager.Instance.SendDataGame("FW");
         panelBG.SetActive(true);
 
         AudioManager.Instance.PlayDead();

@@ -780,4 +780,59 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
 
     int _khoBauBiThuatRollCount;
+
+    // Added for DiePopup, PopupTeleNRNamek, ItemDropManager, MapManager, NpcVisual, EnemyManager, TabAuto (g2)
+    /// <summary>The home map PopupTeleNRNamek's Namek dragon-ball rooms are joined on. No id in the sources.</summary>
+    public const int HOME_MAP = -1;
+
+    /// <summary>
+    /// Asks to be revived (REVIVAL) from DiePopup: vip spends the revive item (value 1 with the x2
+    /// item), otherwise the free revival. The request's body is not in the sources, so only the
+    /// code is sent.
+    /// </summary>
+    public void SendRevival(bool vip, long idPlayer, int value)
+    {
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.REVIVAL);
+    }
+
+    /// <summary>
+    /// The other client's string command (DiePopup sends "FW" when the death screen opens). This
+    /// game's protocol has no string commands and no code for it, so nothing is sent.
+    /// </summary>
+    public void SendDataGame(string command)
+    {
+    }
+
+    /// <summary>The friend last dealt with, named in ItemDropManager's drop notice; nothing sets it in this version.</summary>
+    public DataResponsePB.InfoCharacterPB lastPlayerFriend;
+
+    /// <summary>The live enemies' objects, in the enemy manager's order.</summary>
+    public List<GameObject> MyEnemyObjects => _enemyManager == null ? new List<GameObject>() : _enemyManager.ConvertAll(e => e.gameObject);
+
+    /// <summary>The enemy at that place in the enemy manager, or null past its end.</summary>
+    public Enemy GetEnemyFromIndex(int index) => _enemyManager != null && index >= 0 && index < _enemyManager.Count ? _enemyManager[index] : null;
+
+    /// <summary>The local player's open eye frames (ItemDropManager.CheckEnemyShowSpineNear).</summary>
+    public VisionPlayer VisionPlayer { get; } = new VisionPlayer();
+
+    /// <summary>The current map's eye frames, one per eye; nothing fills them in this version.</summary>
+    public List<VisionEyeData> eyeFramesMyMap = new List<VisionEyeData>();
+
+    /// <summary>The first mission the NPC offers (MapManager.UpdateMarkNpc), from NpcMissions.</summary>
+    public bool GetNPCByID(int idNpc, out NpcMissionJson npc)
+    {
+        npc = null;
+        if (NpcMissions.TryGetValue(idNpc, out NpcMissionState state))
+        {
+            foreach (NpcMissionJson mission in state.missions.Values)
+            {
+                npc = mission;
+                break;
+            }
+        }
+        return npc != null;
+    }
+
+    /// <summary>Whether the main camera is there and drawing (MapManager strips the map only then).</summary>
+    public bool IsScreenCenterCameraAllowedToDraw() => Camera.main != null && Camera.main.enabled;
 }

@@ -43,7 +43,7 @@ public class ItemDropManager
 		ItemDropOnGround item = (pooled != null) ? pooled.GetComponent<ItemDropOnGround>() : UnityEngine.Object.Instantiate(LoadPrefab.Instance.Load<ItemDropOnGround>(StringConfig.Prefab_ItemDrop), _holderItemDrop);
 		if (info.itemType == 2 && _parent.lastPlayerFriend != null && data.playerId == _parent.GetMyId())
 		{
-			CanvasNotice.Instance?.ShowTextNotice($"{_parent.lastPlayerFriend.name} Drop a {ItemManager.GetItemInfo(data.infoId).name}");
+			CanvasNotice.Instance?.ShowTextNotice($"{_parent.lastPlayerFriend.Name} Drop a {ItemManager.GetItemInfo(data.infoId).name}");
 		}
 		// Each drop takes the current layer index, then the counter moves on. When it reaches 31
 		// it goes back to 20, so the item that read 31 is followed by 21, 22 and so on.
@@ -157,7 +157,7 @@ public class ItemDropManager
 		List<GameObject> hiddenEnemies = new List<GameObject>();
 		for (int i = 0; i < _parent.MyEnemyObjects.Count; i++)
 		{
-			if (_parent.MyEnemyObjects[i].TryGetComponent<EnemyControler>(out var enemy) && enemy.MyInfo != null && enemy.MyInfo.CurrentHP > 0 && !enemy.isActiveAndEnabled)
+			if (_parent.MyEnemyObjects[i].TryGetComponent<Enemy>(out var enemy) && enemy.prop != null && enemy.prop.HeathPointCur > 0 && !enemy.isActiveAndEnabled)
 			{
 				hiddenEnemies.Add(enemy.gameObject);
 			}
@@ -186,7 +186,7 @@ public class ItemDropManager
 					{
 						continue;
 					}
-					EnemyControler enemyFromIndex = _parent.GetEnemyFromIndex(monsterIndex);
+					Enemy enemyFromIndex = _parent.GetEnemyFromIndex(monsterIndex);
 					if (!(enemyFromIndex == null) && !enemyFromIndex.isActiveAndEnabled)
 					{
 						hiddenEnemies.Add(enemyFromIndex.gameObject);
@@ -197,9 +197,9 @@ public class ItemDropManager
 		foreach (GameObject enemyObject in hiddenEnemies)
 		{
 			enemyObject.transform.SetAsLastSibling();
-			if (enemyObject.TryGetComponent<EnemyControler>(out var enemy))
+			if (enemyObject.TryGetComponent<Enemy>(out var enemy))
 			{
-				enemy.ShowSpine();
+				enemy.Show();
 			}
 		}
 	}

@@ -22,6 +22,8 @@ public class ServerInfo
     public int minVersion;
     public int open;
     public string closedMessage;
+    /// <summary>The server's help page (HuongDanClickableText's link); not in this version's server list, so it stays null.</summary>
+    public string LinkHelp;
 
     public bool IsVersionAllowed()
     {

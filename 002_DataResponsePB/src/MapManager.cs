@@ -150,7 +150,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         // Nothing is stripped until the screen camera may draw and the mission manager and its
         // m_huyentrung member exist.
         if (_parent != null
-            && (!_parent.IsScreenCenterCameraAllowedToDraw() || _parent.Misson_manager == null || _parent.Misson_manager.m_huyentrung == null))
+            && (!_parent.IsScreenCenterCameraAllowedToDraw() || _parent.MissionData == null || _parent.MissionData.m_huyentrung == null))
         {
             return;
         }
@@ -222,7 +222,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
     public MissionArea GetMissionArea(int missionId, int missionChildId)
     {
         // Returns null unless the mission manager holds this mission, whatever areas are cached.
-        if (_parent == null || _parent.Misson_manager == null || !_parent.Misson_manager.isContainMission(missionId))
+        if (_parent == null || _parent.MissionData == null || !_parent.MissionData.isContainMission(missionId))
         {
             return null;
         }
@@ -317,16 +317,16 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
     }
     public void UpdateMarkNpc(int idNpc)
     {
-        if (!Main.Data.questData.GetNPCByID(idNpc, out NpcQuest npcQ)) return;
+        if (!GameManager.Instance.GetNPCByID(idNpc, out NpcMissionJson npcQ)) return;
         foreach (var npc in npcs)
         {
             var type = npc.GetType();
             var fieldInfo = type.GetField("data", BindingFlags.Instance | BindingFlags.Public);
             if (fieldInfo == null) continue;
-            if (fieldInfo.FieldType != typeof(NpcQuest)) continue;
+            if (fieldInfo.FieldType != typeof(NpcMissionJson)) continue;
             // The NPC's quest data is read through reflection from a public instance field named
-            // data, and only NpcQuest-typed fields are matched.
-            if (((NpcQuest)fieldInfo.GetValue(npc)).npcID != idNpc) continue;
+            // data, and only NpcMissionJson-typed fields are matched.
+            if (((NpcMissionJson)fieldInfo.GetValue(npc)).npcId != idNpc) continue;
             break;
         }
     }
@@ -339,8 +339,8 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
             var type = npc.GetType();
             var fieldInfo = type.GetField("data", BindingFlags.Instance | BindingFlags.Public);
             if (fieldInfo == null) continue;
-            if (fieldInfo.FieldType != typeof(NpcQuest)) continue;
-            if (((NpcQuest)fieldInfo.GetValue(npc)).npcID != npcId) continue;
+            if (fieldInfo.FieldType != typeof(NpcMissionJson)) continue;
+            if (((NpcMissionJson)fieldInfo.GetValue(npc)).npcId != npcId) continue;
             
             // Tìm thấy npc, gọi hàm ẩn
             npc.gameObject.SetActive(false);
@@ -353,7 +353,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
 
     public void CheckShowNpcByMission()
     {
-        var missionManager = _parent.Misson_manager;
+        var missionManager = _parent.MissionData;
         foreach (var npc in npcs)
         {
             var type = npc.GetType();
@@ -368,13 +368,13 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
             if (fieldInfo == null)
                 continue;
 
-            // Nếu không phải NpcQuest → bỏ qua
-            if (fieldInfo.FieldType != typeof(NpcQuest))
+            // Nếu không phải NpcMissionJson → bỏ qua
+            if (fieldInfo.FieldType != typeof(NpcMissionJson))
                 continue;
 
             // Lấy giá trị data
-            NpcQuest npcQuest = (NpcQuest)fieldInfo.GetValue(npc);
-            var mid = npcQuest.missionId;
+            NpcMissionJson npcQuest = (NpcMissionJson)fieldInfo.GetValue(npc);
+            var mid = npcQuest.id;
             // Mission id 0 or 9999 always shows the NPC and -1 always hides it; any other id
             // depends on that mission's state.
             if (mid == 0 || mid == 9999)
@@ -390,7 +390,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
                 var missionData = missionManager.GetMissionDataByIDMission(mid);
                 if (missionData != null)
                 {
-                    if (missionData.missionState == MissionState.Done)
+                    if (missionData.Completed)
                     {
                         // A done mission activates only the NPC object, so the NPC stays hidden if
                         // its parent holder was disabled earlier.
@@ -409,7 +409,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         }
 
         // Quest marks are refreshed after every visibility change.
-        _parent.Misson_manager.CheckNpcQuest();
+        _parent.MissionData.CheckNpcQuest();
     }
 
     public void ShowNpcById(int npcId)
@@ -419,8 +419,8 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
             var type = npc.GetType();
             var fieldInfo = type.GetField("data", BindingFlags.Instance | BindingFlags.Public);
             if (fieldInfo == null) continue;
-            if (fieldInfo.FieldType != typeof(NpcQuest)) continue;
-            if (((NpcQuest)fieldInfo.GetValue(npc)).npcID != npcId) continue;
+            if (fieldInfo.FieldType != typeof(NpcMissionJson)) continue;
+            if (((NpcMissionJson)fieldInfo.GetValue(npc)).npcId != npcId) continue;
 
             // Tìm thấy npc, gọi hàm hiện
             npc.gameObject.SetActive(true);

@@ -109,4 +109,23 @@ public class MissionData
     {
         return false;
     }
+
+    // Added for MapManager (g2)
+    /// <summary>The huyen-trung part MapManager.ApplyPowerSaveMapVisuals waits for; nothing sets it in this version.</summary>
+    public object m_huyentrung;
+
+    /// <summary>Whether this progress is on that main mission (MapManager's mission areas).</summary>
+    public bool isContainMission(int missionId) => CurrentMissionId == missionId;
+
+    /// <summary>This progress when it is on that mission, else null (MapManager.CheckShowNpcByMission).</summary>
+    public MissionData GetMissionDataByIDMission(int missionId) => isContainMission(missionId) ? this : null;
+
+    /// <summary>Refreshes the quest marks of the map's NPCs after their visibility changed.</summary>
+    public void CheckNpcQuest()
+    {
+        foreach (NpcVisual npc in UnityEngine.Object.FindObjectsOfType<NpcVisual>())
+        {
+            npc.UpdateMark(npc.NpcId);
+        }
+    }
 }

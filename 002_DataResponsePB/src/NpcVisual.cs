@@ -19,6 +19,7 @@ public class NpcVisual : UnitRenderer
     [Header("Chat")]
     [SerializeField] private GameObject _chatObject;
     private int npcId;
+    public int NpcId => npcId;
 
     // Dialogue backgrounds hidden on Init; the wing and skin names used by ChangeType.
     [SerializeField] private GameObject _bgDialogueObj;

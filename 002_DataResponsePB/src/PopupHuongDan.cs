@@ -21,7 +21,7 @@ public class HuongDanClickableText : MonoBehaviour, IPointerClickHandler
     {
         // Without the game manager there is no server list to build the help link from, so no
         // action is set and clicks do nothing.
-        if (!InvokeGameManager.Instance)
+        if (!PanelSelectServer.Instance)
             return;
 
         if (gameObject.tag == "DialogueHelp")
@@ -32,8 +32,8 @@ public class HuongDanClickableText : MonoBehaviour, IPointerClickHandler
                 uiManager.ShowPopupHelp(new PopupHelpData
                 {
                     Title = gameObject.name,
-                    DownloadLink = "Xem thêm tại số Link:<color=#0892DB>" + InvokeGameManager.Instance.ServerList.Find(x =>
-                        x.Name == GameHelper.ServerName).LinkHelp + "</color>",
+                    DownloadLink = "Xem thêm tại số Link:<color=#0892DB>" + PanelSelectServer.Instance.listServer.Find(x =>
+                        x.serverName == GameManager.Instance.GetNameServerCurrent()).LinkHelp + "</color>",
                     ContentScript = GetComponent<TextMeshProUGUI>().text,
                     CallbackOnDownload = (value) =>
                     {

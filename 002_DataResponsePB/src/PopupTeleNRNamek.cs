@@ -27,43 +27,43 @@ public class PopupTeleNRNamek : PopupBase
         btnNR[0].onClick.RemoveAllListeners();
         btnNR[0].onClick.AddListener(delegate
         {
-            Client.Instance.SetRoom(701, ClientConfig.HOME_MAP);
+            GameManager.Instance.SendJoinMapById(701, GameManager.HOME_MAP);
             uiManager.CloseAllPopup();
         });
         btnNR[1].onClick.RemoveAllListeners();
         btnNR[1].onClick.AddListener(delegate
         {
-            Client.Instance.SetRoom(702, ClientConfig.HOME_MAP);
+            GameManager.Instance.SendJoinMapById(702, GameManager.HOME_MAP);
             uiManager.CloseAllPopup();
         });
         btnNR[2].onClick.RemoveAllListeners();
         btnNR[2].onClick.AddListener(delegate
         {
-            Client.Instance.SetRoom(703, ClientConfig.HOME_MAP);
+            GameManager.Instance.SendJoinMapById(703, GameManager.HOME_MAP);
             uiManager.CloseAllPopup();
         });
         btnNR[3].onClick.RemoveAllListeners();
         btnNR[3].onClick.AddListener(delegate
         {
-            Client.Instance.SetRoom(704, ClientConfig.HOME_MAP);
+            GameManager.Instance.SendJoinMapById(704, GameManager.HOME_MAP);
             uiManager.CloseAllPopup();
         });
         btnNR[4].onClick.RemoveAllListeners();
         btnNR[4].onClick.AddListener(delegate
         {
-            Client.Instance.SetRoom(705, ClientConfig.HOME_MAP);
+            GameManager.Instance.SendJoinMapById(705, GameManager.HOME_MAP);
             uiManager.CloseAllPopup();
         });
         btnNR[5].onClick.RemoveAllListeners();
         btnNR[5].onClick.AddListener(delegate
         {
-            Client.Instance.SetRoom(706, ClientConfig.HOME_MAP);
+            GameManager.Instance.SendJoinMapById(706, GameManager.HOME_MAP);
             uiManager.CloseAllPopup();
         });
         btnNR[6].onClick.RemoveAllListeners();
         btnNR[6].onClick.AddListener(delegate
         {
-            Client.Instance.SetRoom(707, ClientConfig.HOME_MAP);
+            GameManager.Instance.SendJoinMapById(707, GameManager.HOME_MAP);
             uiManager.CloseAllPopup();
         });
     }

@@ -316,4 +316,20 @@ public partial class UiManager : MonoBehaviour
     {
         PlayerTargetInfoUI?.Hide();
     }
+
+    // Added for PopupHuongDan (g2)
+    /// <summary>
+    /// Shows a help entry (HuongDanClickableText). This game's help screen is PopupHuongDan, which
+    /// has no place for a single entry's text, so the guide is opened.
+    /// </summary>
+    public void ShowPopupHelp(PopupHelpData data)
+    {
+        ShowPopupHuongDan();
+    }
+
+    /// <summary>Opens a help or web page; the game opens links in the browser (as StartMenuManager's support link).</summary>
+    public void ShowPopupWebView(string url, string title)
+    {
+        Application.OpenURL(url);
+    }
 }
