@@ -409,7 +409,16 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         }
 
         // Quest marks are refreshed after every visibility change.
-        _parent.MissionData.CheckNpcQuest();
+        CheckNpcQuest();
+    }
+
+    /// <summary>Refreshes the quest marks of the map's NPCs after their visibility changed.</summary>
+    private void CheckNpcQuest()
+    {
+        foreach (var npc in npcs)
+        {
+            npc.UpdateMark(npc.NpcId);
+        }
     }
 
     public void ShowNpcById(int npcId)

@@ -120,12 +120,4 @@ public class MissionData
     /// <summary>This progress when it is on that mission, else null (MapManager.CheckShowNpcByMission).</summary>
     public MissionData GetMissionDataByIDMission(int missionId) => isContainMission(missionId) ? this : null;
 
-    /// <summary>Refreshes the quest marks of the map's NPCs after their visibility changed.</summary>
-    public void CheckNpcQuest()
-    {
-        foreach (NpcVisual npc in UnityEngine.Object.FindObjectsOfType<NpcVisual>())
-        {
-            npc.UpdateMark(npc.NpcId);
-        }
-    }
 }
