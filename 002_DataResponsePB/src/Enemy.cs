@@ -146,4 +146,49 @@ public class Enemy : MonoBehaviour
     {
         _handle.Dispose();
     }
+
+    // Added for EnemyManager (g2)
+    private static readonly TextUpManager _resultTexts = new TextUpManager();
+
+    /// <summary>The skill impacts now on this enemy (parented under it).</summary>
+    public ImpactSkill[] ListImpact => GetComponentsInChildren<ImpactSkill>();
+
+    /// <summary>The exp and gold the kill gives; this version's messages carry neither, so both stay 0.</summary>
+    public long Exp { get; set; }
+    public long Gold { get; set; }
+
+    /// <summary>The enemy's cell on the map grid (EnemyManager.CheckEnemyShowSpineNear); nothing sets it in this version.</summary>
+    public Vector2 MyPosOnGrid { get; set; }
+
+    /// <summary>Shows the kill's exp over the enemy as a text-up; nothing when it is 0.</summary>
+    public void SetUIResult(long exp, long gold)
+    {
+        if (exp > 0)
+            _resultTexts.AddTextUp(GetPositon(), "+" + exp, EffectType.HIT_EXP, 0, TypeTarget.Enemy);
+    }
+
+    /// <summary>Takes a server snapshot of an enemy already on the map (EnemyManager.RenewEnemy).</summary>
+    public void SetData(int idPos, int targetX, int targetY, int curX, int curY, int idSkin, int direction, long currentHp, long maxHp, float sizeSkill, int state)
+    {
+        ParentIdx = idPos;
+        prop.IdPos = idPos;
+        prop.PosMove = new System.Collections.Generic.List<Vector2> { new Vector2(targetX, targetY) };
+        prop.SkinID = idSkin;
+        prop.Direction = direction;
+        prop.HeathPointCur = currentHp;
+        prop.HeathPointMax = maxHp;
+        prop.SizeSkill = sizeSkill;
+        prop.State = state;
+    }
+
+    /// <summary>
+    /// The full snapshot after creation or SetData (EnemyManager.RenewEnemy): the same position,
+    /// skin and HP data; the kind, HP level, attack loads and crit flag have no place on this
+    /// game's enemy and are not kept.
+    /// </summary>
+    public void UpdateData(long idInMap, TypeTarget type, long idPos, int enemyId, int targetX, int targetY, int curX, int curY, int lvCurrentHp, long hp, int normalAtkLoad, int skillLoad, bool alwaysCrit, int idSkin, int direction, long currentHp, long maxHp, float sizeSkill, int state, object extra, bool isNew)
+    {
+        prop.IdInMap = idInMap;
+        SetData((int)idPos, targetX, targetY, curX, curY, idSkin, direction, currentHp, maxHp, sizeSkill, state);
+    }
 }

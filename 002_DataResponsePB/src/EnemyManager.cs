@@ -127,7 +127,7 @@ public class EnemyManager : List<Enemy>
             Debug.Log("Tạo Mimic");
         }
         if (pp.ImpactInfo != null)
-            foreach (ImpactInfoPB item in pp.ImpactInfo)
+            foreach (HieuUngPB item in pp.ImpactInfo)
             {
                 pp.AddImpactInfo(item);
             }
@@ -187,10 +187,10 @@ public class EnemyManager : List<Enemy>
             if (CreateEnemy(new EnemyProperties(GameManager.Instance.GetMyId(),
                                                pb.idInMap,
                                                pb.IdPos,
-                                               (int)pb.PosTarget.X,
-                                               (int)pb.PosTarget.Y,
-                                               (int)pb.CurrenPos.X,
-                                               (int)pb.CurrenPos.Y,
+                                               (int)pb.PosTarget.Cx,
+                                               (int)pb.PosTarget.Cy,
+                                               pb.Cx,
+                                               pb.Cy,
                                                pb.enemyId,
                                                pb.IdSkin,
                                                pb.Direction,
@@ -198,7 +198,7 @@ public class EnemyManager : List<Enemy>
                                                pb.maxHp,
                                                pb.SizeSkill,
                                                pb.State,
-                                               pb.AllImpact,
+                                               pb.mapHieuUngs,
                                                pb.Tp)) == true)
             {
                 enemy = GetEnemyByIdInMap(pb.idInMap);
@@ -208,7 +208,7 @@ public class EnemyManager : List<Enemy>
         else
         {
             enemy = GetEnemyByIdInMap(pb.idInMap);
-            enemy?.SetData((int)pb.IdPos, (int)pb.PosTarget.X, (int)pb.PosTarget.Y, (int)pb.CurrenPos.X, (int)pb.CurrenPos.Y, pb.IdSkin, pb.Direction, pb.currentHP, pb.maxHp, pb.SizeSkill, pb.State);
+            enemy?.SetData((int)pb.IdPos, (int)pb.PosTarget.Cx, (int)pb.PosTarget.Cy, pb.Cx, pb.Cy, pb.IdSkin, pb.Direction, pb.currentHP, pb.maxHp, pb.SizeSkill, pb.State);
         }
         Debug.Log("pb.Tp:" + pb.Tp);
         // The teleport effect plays only when the enemy exists. Each VFX is spawned only if its
@@ -223,10 +223,10 @@ public class EnemyManager : List<Enemy>
             GameObject objTarget = LoadPrefab.Instance.Load<GameObject>("VisualFxNetWork/VFX_Thea_9_Final/Thea01_Target");
             if (obj != null && objTarget != null)
             {
-                ObjectPool<ShootingFullHPVFX> objectPool = Client.Pool.GetPool<ShootingFullHPVFX>(obj.GetComponent<ShootingFullHPVFX>(), _parent.BulletHolder.transform, "ShootingFullHPVFX");
-                ObjectPool<DataTarget> objectPool1 = Client.Pool.GetPool<DataTarget>(objTarget.GetComponent<DataTarget>(), GameManager.Instance.POOL_TRANSFROM_AVATAR.transform, "TargetVfx");
-                Battler target = Client.ContainerData.AllBattler.GetBattlerByIdInMap((int)pb.Tp.Target);
-                Vector3 pos = target.BattleEffectPosition;
+                ObjectPool<ShootingFullHPVFX> objectPool = JalnoVia.DesignPattern.PoolingObject.Instance.GetPool<ShootingFullHPVFX>(obj.GetComponent<ShootingFullHPVFX>(), _parent.BulletHolder.transform, "ShootingFullHPVFX");
+                ObjectPool<DataTarget> objectPool1 = JalnoVia.DesignPattern.PoolingObject.Instance.GetPool<DataTarget>(objTarget.GetComponent<DataTarget>(), GameManager.Instance.POOL_TRANSFROM_AVATAR.transform, "TargetVfx");
+                Transform target = GameManager.Instance.PlayerManager.GetTransformPlayer((int)pb.Tp.Target);
+                Vector3 pos = target.position;
                 Debug.Log("hieu ung tp" + pos + "avg" + enemy.GetPositon());
                 if (objectPool.CountInactive > 0)
                 {
@@ -240,7 +240,7 @@ public class EnemyManager : List<Enemy>
                     skill.Init();
                     skill.DisableEffectOfTime(0.5f);
                     skill.transform.position = pos;
-                    skill.transform.parent = target.EffectRoot;
+                    skill.transform.parent = target;
                 }
             }
         }
@@ -248,7 +248,7 @@ public class EnemyManager : List<Enemy>
         {
             enemy.ParentIdx = pb.IdPos;
             // A missing Skill block is treated as a load of 100.
-            enemy.UpdateData(pb.idInMap, BattlerType.Monster, pb.IdPos, pb.enemyId, (int)pb.PosTarget.X, (int)pb.PosTarget.Y, (int)pb.CurrenPos.X, (int)pb.CurrenPos.Y, pb.LvCurrenHp, pb.currentHP, pb.NormalAtk.Load, pb.Skill != null ? pb.Skill.Load : 100, pb.AlwaysCrit, pb.IdSkin, pb.Direction, pb.currentHP, pb.maxHp, pb.SizeSkill, pb.State, null, false);
+            enemy.UpdateData(pb.idInMap, TypeTarget.Enemy, pb.IdPos, pb.enemyId, (int)pb.PosTarget.Cx, (int)pb.PosTarget.Cy, pb.Cx, pb.Cy, pb.LvCurrenHp, pb.currentHP, pb.NormalAtk.Load, pb.Skill != null ? pb.Skill.Load : 100, pb.AlwaysCrit, pb.IdSkin, pb.Direction, pb.currentHP, pb.maxHp, pb.SizeSkill, pb.State, null, false);
             enemy.IsOutSideBoundsMap = pb.IsOutsideMap == 1;
         }
     }
@@ -324,12 +324,12 @@ public class EnemyManager : List<Enemy>
     public void OnEnemySelected(TargetUIInfo data, long idInmap)
     {
         _parent.OnClickSelectTarget(data, idInmap);
-        _parent.BattleManager.TargetEnemy = GetEnemyByIdInMap(idInmap);
+        _parent.TargetEnemy = GetEnemyByIdInMap(idInmap);
     }
     public void OffEnemySelected(long idInMap = 0)
     {
-        _parent.BattleUI.CloseTargetUI(idInMap);
-        _parent.BattleManager.TargetEnemy = null;
+        UiManager.Instance.OffTargetInfo();
+        _parent.TargetEnemy = null;
     }
     private void CreateBulletEnemy(Enemy enemy)
     {
@@ -341,7 +341,7 @@ public class EnemyManager : List<Enemy>
     public void HandleAttack(int idInMap, Transform posTarget)
     {
         Enemy enemy = GetEnemyByIdInMap(idInMap);
-        GameManager._turnManager.TurnEnemy = true;
+        GameManager.TurnEnemy = true;
         if (enemy != null)
         {
             enemy.SortingGroup.sortingOrder = 2;
@@ -360,7 +360,7 @@ public class EnemyManager : List<Enemy>
     public void HandleUseSkill(int idInMap, Transform posTarget, int idSkill)
     {
         Enemy enemy = GetEnemyByIdInMap(idInMap);
-        GameManager._turnManager.TurnEnemy = true;
+        GameManager.TurnEnemy = true;
         if (enemy != null)
         {
             enemy.SortingGroup.sortingOrder = 2;
@@ -419,7 +419,7 @@ public class EnemyManager : List<Enemy>
         {
             ImpactSkill item = listImpact[i];
             if(item != null)
-                item.ImpactFeedback?.OnDestroyedByCallback(idInMap);
+                item.OnDestroyedByCallback(idInMap);
         }
     }
     public void HandleEnemyHit(int idInMap)
@@ -438,7 +438,7 @@ public class EnemyManager : List<Enemy>
     /// </summary>
     public void CheckEnemyShowSpineNear()
     {
-        if (_parent.InputHandler.IsChangeDirectionItem == true)
+        if (_parent.IsChangeDirectionItem == true)
         {
             for (int i = 0, cnt = Count; i < cnt; i++)
             {
@@ -446,8 +446,8 @@ public class EnemyManager : List<Enemy>
                 enemy.OnUpdateIsRight();
             }
         }
-        Vector2 posPlayerOnGrid = _parent.PlayerPos.MyPosOnGrid;
-        bool isChangePlayerPos = _parent.InputHandler.IsChangePlayerOnGrid;
+        Vector2 posPlayerOnGrid = _parent.MyPosOnGrid;
+        bool isChangePlayerPos = _parent.IsChangePlayerOnGrid;
         if (isChangePlayerPos == true)
         {
             int cnt = Count;
@@ -457,7 +457,7 @@ public class EnemyManager : List<Enemy>
                 Enemy enemy = this[i];
                 if (enemy.IsShow)
                 {
-                    Vector2 enemyGridPos = enemy.Character.MyPosOnGrid;
+                    Vector2 enemyGridPos = enemy.MyPosOnGrid;
                     float deltaX = Mathf.Abs(enemyGridPos.x - posPlayerOnGrid.x);
                     float deltaY = Mathf.Abs(enemyGridPos.y - posPlayerOnGrid.y);
                     if (deltaX <= 1 && deltaY <= 1)

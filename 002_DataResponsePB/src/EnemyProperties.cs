@@ -54,4 +54,49 @@ public class EnemyProperties
         TypeMove     = pb.typeMove;
         Element      = pb.typeClass;
     }
+
+    // Added for EnemyManager (g2)
+    /// <summary>Attack speed scale from the type info's PercentScaleSpeedAtk.</summary>
+    public float ScaleSpeedAttack;
+    /// <summary>Effect messages to apply when the enemy is made (EnemyManager.CreateEnemy); nothing fills it in this version.</summary>
+    public List<HieuUngPB> ImpactInfo;
+    /// <summary>The enemy's effects: effect id to its value.</summary>
+    public Dictionary<int, int> HieuUngs = new Dictionary<int, int>();
+    /// <summary>The spawn point id, facing, skill size, state and pending teleport from the server snapshot.</summary>
+    public long IdPos;
+    public int Direction;
+    public float SizeSkill;
+    public int State;
+    public PBEnemyTP Tp;
+
+    /// <summary>Takes in an effect message's effects, replacing those with the same id.</summary>
+    public void AddImpactInfo(HieuUngPB info)
+    {
+        foreach (KeyValuePair<int, int> item in info.listHieuUngs)
+        {
+            HieuUngs[item.Key] = item.Value;
+        }
+    }
+
+    /// <summary>
+    /// From a server snapshot (EnemyManager.RenewEnemy): spawns at the current position, moves
+    /// toward the target position. Name, max HP, skin and level come from the type info later.
+    /// </summary>
+    public EnemyProperties(long idOwner, long idInMap, long idPos, int targetX, int targetY, int curX, int curY, int enemyId, int idSkin, int direction, long currentHp, long maxHp, float sizeSkill, int state, Dictionary<int, int> allImpact, PBEnemyTP tp)
+    {
+        IdType = enemyId;
+        IdInMap = idInMap;
+        IdPos = idPos;
+        PosSpawn = new Vector2(curX, curY);
+        PosMove = new List<Vector2> { new Vector2(targetX, targetY) };
+        SkinID = idSkin;
+        Direction = direction;
+        HeathPointCur = currentHp;
+        HeathPointMax = maxHp;
+        SizeSkill = sizeSkill;
+        State = state;
+        if (allImpact != null)
+            HieuUngs = new Dictionary<int, int>(allImpact);
+        Tp = tp;
+    }
 }

@@ -835,4 +835,21 @@ public partial class GameManager : Singleton<GameManager>
 
     /// <summary>Whether the main camera is there and drawing (MapManager strips the map only then).</summary>
     public bool IsScreenCenterCameraAllowedToDraw() => Camera.main != null && Camera.main.enabled;
+
+    /// <summary>Start value of EnemyManager's tick counter, which nothing reads. No value in the sources.</summary>
+    public const int TIME_MAX_ENEMY_TICK_UPDATE = 0;
+
+    /// <summary>Holder of the target marks EnemyManager's teleport effect pools; set in the scene.</summary>
+    public Transform POOL_TRANSFROM_AVATAR;
+
+    /// <summary>The enemy last selected (EnemyManager.OnEnemySelected; cleared by OffEnemySelected).</summary>
+    public Enemy TargetEnemy;
+
+    /// <summary>Set when an enemy attacks or casts (EnemyManager); nothing reads it in this version.</summary>
+    public static bool TurnEnemy;
+
+    /// <summary>Whether the player turned / moved to another grid cell since the last frame, and that cell (EnemyManager.CheckEnemyShowSpineNear); nothing sets them in this version.</summary>
+    public bool IsChangeDirectionItem;
+    public bool IsChangePlayerOnGrid;
+    public Vector2 MyPosOnGrid;
 }

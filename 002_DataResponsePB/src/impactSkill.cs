@@ -71,6 +71,13 @@ public class ImpactSkill : MonoBehaviour, IObject
             Dispose();
     }
 
+    // Added for EnemyManager (g2)
+    /// <summary>The unit it was on is gone (EnemyManager.HandleEnemeDie): the impact ends as at its animation's end.</summary>
+    public void OnDestroyedByCallback(int idInMap)
+    {
+        SetDispose();
+    }
+
     /// <summary>
     /// Returns true when the attacker should face right.
     /// </summary>

@@ -161,5 +161,31 @@ namespace DataResponsePB
 		private long _maxHp;
 		private bool _unActive;
 		private int _typeMove;
+	
+		// Added for EnemyManager (g2)
+		// Not carried by this version's messages: stays at its default.
+		public long IdPos { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public PositionPB PosTarget { get; set; } = new PositionPB();
+		// Not carried by this version's messages: stays at its default.
+		public int IdSkin { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int Direction { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public float SizeSkill { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int State { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public PBEnemyTP Tp { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int LvCurrenHp { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public EnemyAttackPB NormalAtk { get; set; } = new EnemyAttackPB();
+		// Not carried by this version's messages: stays at its default.
+		public EnemyAttackPB Skill { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public bool AlwaysCrit { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int IsOutsideMap { get; set; }
 	}
 }

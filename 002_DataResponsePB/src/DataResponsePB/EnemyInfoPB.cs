@@ -123,5 +123,15 @@ namespace DataResponsePB
 		private long _damage;
 		private string _name;
 		private int _level;
+	
+		// Added for EnemyManager (g2)
+		// Not carried by this version's messages: stays at its default.
+		public float PercentScaleSpeedAtk { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int VoiceType { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public bool IsTrap { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int Tier { get; set; }
 	}
 }

@@ -83,5 +83,9 @@ namespace DataResponsePB
 		private int cy;
 
 		private bool facingRight;
+	
+		// Added for EnemyManager (g2)
+		/// <summary>The unit the enemy teleports to. Not carried by this version's messages: stays at its default.</summary>
+		public long Target { get; set; }
 	}
 }

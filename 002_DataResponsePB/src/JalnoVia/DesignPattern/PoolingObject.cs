@@ -65,5 +65,23 @@ namespace JalnoVia.DesignPattern{
             _usedObjects.TryAdd(key, new List<GameObject>());
             _unusedObjects.TryAdd(key, new List<GameObject>());
         }
-    }
+    
+        // Added for EnemyManager (g2)
+        /// <summary>
+        /// A typed view of the pool kept under key (EnemyManager's teleport effects). Objects join it
+        /// only when returned, so prefab and parent are not used to make new ones.
+        /// </summary>
+        public ObjectPool<T> GetPool<T>(T prefab, Transform parent, string key) where T : Component
+        {
+            AddNewKey(key);
+            return new ObjectPool<T>(this, key);
+        }
+
+        /// <summary>How many objects wait for reuse under key.</summary>
+        public int CountUnused(string key)
+        {
+            AddNewKey(key);
+            return _unusedObjects[key].Count;
+        }
+}
 }
