@@ -28,4 +28,14 @@ public class ChildMissionInfo
     /// autoArriveMap is a flag stored with each step.
     /// </summary>
     public bool autoArriveMap;
+
+    // Added for NpcVisual (g2)
+    /// <summary>The maps where this step's story plays (NpcVisual.UpdateMark); not in this version's data, so it stays null.</summary>
+    public System.Collections.Generic.List<PlotStepMap> PlotStepMaps;
+}
+
+/// <summary>One map of a mission step's story (ChildMissionInfo.PlotStepMaps).</summary>
+public class PlotStepMap
+{
+    public int MapId;
 }

@@ -852,4 +852,10 @@ public partial class GameManager : Singleton<GameManager>
     public bool IsChangeDirectionItem;
     public bool IsChangePlayerOnGrid;
     public Vector2 MyPosOnGrid;
+
+    /// <summary>The current map's info (NpcVisual.UpdateMark), or null before a map is joined.</summary>
+    public MapInfo MapProperties => MapInfos != null && MapInfos.TryGetValue(IdMapCurrent, out MapInfo info) ? info : null;
+
+    /// <summary>A mission step's info by its id, from the current mission's steps.</summary>
+    public ChildMissionInfo GetChildMissionInfo(int childMissionId) => GetMissionInfoCurrent()?.listChildMission?.Find(x => x.id == childMissionId);
 }

@@ -276,6 +276,9 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
 
     private List<NpcVisual> npcs = new List<NpcVisual>();
 
+    /// <summary>The quest marks of this map: which NPC shows one, at which quest step (NpcVisual); nothing fills it in this version.</summary>
+    public List<MarkQuestInMap> ListMarkQuestInMap = new List<MarkQuestInMap>();
+
     public void AddNpcEvent(NpcVisual npcEvent)
     {
         // Event NPCs start hidden until CheckShowNpcByMission decides whether to show them.
@@ -595,4 +598,11 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
                     _offsetLayers.Add(new Vector2(10, 10));
                 }
     }
+}
+
+/// <summary>A quest mark on an NPC of the map (MapManager.ListMarkQuestInMap).</summary>
+public class MarkQuestInMap
+{
+    public int NpcId;
+    public int QuestStepId;
 }

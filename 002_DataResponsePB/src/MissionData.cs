@@ -120,4 +120,16 @@ public class MissionData
     /// <summary>This progress when it is on that mission, else null (MapManager.CheckShowNpcByMission).</summary>
     public MissionData GetMissionDataByIDMission(int missionId) => isContainMission(missionId) ? this : null;
 
+
+    // Added for NpcVisual (g2)
+    /// <summary>The quests the player holds: this game keeps one main mission, this progress.</summary>
+    public List<MissionData> HaveQuests => new List<MissionData> { this };
+
+    /// <summary>The quest's id, whether it is done, and its current step (NpcVisual.UpdateMark).</summary>
+    public int QuestID => CurrentMissionId;
+    public bool IsFinished => Completed;
+    public int CurrentQuestStepID => GetCurrentChildMission()?.id ?? 0;
+
+    /// <summary>Whether the quest is in its story part; nothing sets it in this version.</summary>
+    public bool IsStartPlot;
 }

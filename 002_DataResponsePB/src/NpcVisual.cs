@@ -30,6 +30,12 @@ public class NpcVisual : UnitRenderer
     private bool _isLocalPlayer;
     private bool IsPlayerController;
     private bool _changeTypeAnother;
+    /// <summary>Whether this NPC belongs to the home map's quest (set in the scene).</summary>
+    [SerializeField] private bool HomeQuestProperties;
+    /// <summary>The NPC's skeleton prefab, spawned by ChangeType (set in the scene).</summary>
+    [SerializeField] private GameObject _resource;
+    /// <summary>The wings worn on the skeleton, if any.</summary>
+    private PetEquipments _petEquipments;
     
     #region INIT
 
@@ -58,7 +64,7 @@ public class NpcVisual : UnitRenderer
             gameObject.SetActive(true);
             MiniMapManager.Instance?.SetPositionIcon(transform, MiniMapIconType.MissionActor);
             _markMinimap.gameObject.SetActive(true);
-            var icons = DataManager.Map.ListMarkQuestInMap;
+            var icons = GameManager.Instance.MapManager.ListMarkQuestInMap;
 
             // Each icon overwrites the quest mark, so only the last icon in the list decides
             // whether it shows.
@@ -94,7 +100,7 @@ public class NpcVisual : UnitRenderer
             }
             
             MiniMapManager.Instance?.SetPositionIcon(transform, MiniMapIconType.NPC);
-            var icons = DataManager.Map.ListMarkQuestInMap;
+            var icons = GameManager.Instance.MapManager.ListMarkQuestInMap;
 
             // Only icons at quest step 12 affect the mark, and again the last matching icon
             // decides.
@@ -120,16 +126,16 @@ public class NpcVisual : UnitRenderer
     public override void Init(params object[] data)
     {
         // data[0] must be the NPC info record, or the cast throws.
-        var pb = (DataResponsePB.MapCharacterNpcInfoPB)data[0];
+        var pb = (DataResponsePB.NPCInfoPB)data[0];
         
-        _name = "NPCVisual_" + CurrentID;
+        name = "NPCVisual_" + pb.npcId;
         _typeNPC.text = pb.Name;
         _isLocalPlayer = false;
 
         _bgDialogueObj?.SetActive(false);
         _bgDialogueIndieObj?.SetActive(false);
 
-        npcId = pb.Id;
+        npcId = pb.npcId;
         // The meta flag is handed to the base class's type-change logic.
         _changeTypeAnother = pb.IsMeta;
     }
@@ -149,7 +155,7 @@ public class NpcVisual : UnitRenderer
 
         if (_petEquipments != null)
         {
-            ObjectPooler.Recycle(_petEquipments.gameObject);
+            JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(_petEquipments.gameObject);
             _petEquipments = null;
         }
     }
@@ -166,13 +172,13 @@ public class NpcVisual : UnitRenderer
             _spine = null;
         }
 
-        _spine = ObjectPooler.Spawn(_resource, _spineParent.transform).GetComponent<SkeletonAnimation>();
+        _spine = JalnoVia.DesignPattern.PoolingObject.Instance.GetObject(_resource, _spineParent.transform).GetComponent<SkeletonAnimation>();
 
         _spine.transform.localPosition = Vector3.zero;
         
         if (_petEquipments != null)
         {
-            ObjectPooler.Recycle(_petEquipments.gameObject);
+            JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(_petEquipments.gameObject);
             _petEquipments = null;
         }
         
@@ -184,7 +190,7 @@ public class NpcVisual : UnitRenderer
             equipData.Type = EquipItemType.WING;
             equipData.Level = 0;
 
-            _petEquipments = ObjectPooler.Spawn(equipData.WingResource, _spine.transform).GetComponent<PetEquipments>();
+            _petEquipments = JalnoVia.DesignPattern.PoolingObject.Instance.GetObject(equipData.WingResource, _spine.transform).GetComponent<PetEquipments>();
             _petEquipments.GetSkeletonAnimationReference().skeletonDataAsset =
                 equipData.WingResource.GetComponent<SkeletonAnimation>().skeletonDataAsset;
 
@@ -215,6 +221,12 @@ public class NpcVisual : UnitRenderer
         StartAnim();
     }
     
+    /// <summary>Starts the skeleton's idle loop.</summary>
+    private void StartAnim()
+    {
+        _spine.AnimationState.SetAnimation(0, "idle", true);
+    }
+
     #endregion
     
     #region CONTROLLER
@@ -226,14 +238,14 @@ public class NpcVisual : UnitRenderer
     public void UpdateMark(int idNpc)
     {
         // Only normal maps whose type name does not contain "Home".
-        if (GameManager.Instance.MapProperties is NormalMap && !GameManager.Instance.MapProperties.GetType().ToString().Contains("Home"))
+        if (GameManager.Instance.MapProperties is MapInfo && !GameManager.Instance.MapProperties.GetType().ToString().Contains("Home"))
         {
-            var quests = DataManager.PlayerQuest.HaveQuests;
+            var quests = GameManager.Instance.MissionData.HaveQuests;
 
             int questIdCanDo = -1;
             int questIdInMap = -1;
 
-            int idMap = (DataManager.Map.MapProperties as NormalMap).MapProperties.MapID;
+            int idMap = (GameManager.Instance.MapProperties as MapInfo).IdMap;
             
             foreach (var quest in quests)
             {
@@ -264,7 +276,7 @@ public class NpcVisual : UnitRenderer
                 }
                 else
                 {
-                    var curStep = Database.GetQuestStepConfiguration(quest.CurrentQuestStepID);
+                    var curStep = GameManager.Instance.GetChildMissionInfo(quest.CurrentQuestStepID);
 
                     if (curStep.PlotStepMaps != null)
                     {

@@ -83,5 +83,36 @@ namespace JalnoVia.DesignPattern{
             AddNewKey(key);
             return _unusedObjects[key].Count;
         }
+
+        // Added for NpcVisual (g2)
+        /// <summary>A waiting copy of prefab (kept under its name), or a new one, placed under parent.</summary>
+        public GameObject GetObject(GameObject prefab, Transform parent)
+        {
+            GameObject obj = GetObject(prefab.name);
+            if (obj == null)
+            {
+                obj = Object.Instantiate(prefab, parent);
+                obj.name = prefab.name;
+                _usedObjects[prefab.name].Add(obj);
+            }
+            else
+            {
+                obj.transform.SetParent(parent, false);
+            }
+            return obj;
+        }
+
+        /// <summary>Puts an object from GetObject(prefab, parent) back, under its name.</summary>
+        public void ReturnObject(GameObject obj)
+        {
+            string key = obj.name;
+            AddNewKey(key);
+            _usedObjects[key].Remove(obj);
+            if (!_unusedObjects[key].Contains(obj))
+            {
+                _unusedObjects[key].Add(obj);
+            }
+            obj.SetActive(false);
+        }
 }
 }
