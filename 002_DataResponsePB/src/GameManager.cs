@@ -858,4 +858,10 @@ public partial class GameManager : Singleton<GameManager>
 
     /// <summary>A mission step's info by its id, from the current mission's steps.</summary>
     public ChildMissionInfo GetChildMissionInfo(int childMissionId) => GetMissionInfoCurrent()?.listChildMission?.Find(x => x.id == childMissionId);
+
+    /// <summary>How many areas (channels) the current map has, for TabAuto's channel picker; nothing fills it in this version.</summary>
+    public int MAP_COUNT;
+
+    /// <summary>Whether the player is on the world map (TabAuto); nothing sets it in this version.</summary>
+    public bool WorldMap;
 }

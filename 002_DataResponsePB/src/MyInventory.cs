@@ -1611,6 +1611,12 @@ public class MyInventory
         _parent.Call_UpdateBSTDT();
         JalnoVia.DesignPattern.ObserverMultiThread.Instance.NotifySub("UpdateHeroGallery");
     }
+    // Added for TabAuto (g2)
+    /// <summary>The bag's items of that item info id (TabAuto's HP potions).</summary>
+    public TakeItems GetTakeItems(int infoId)
+    {
+        return new TakeItems(_listItem[ItemState.TUI_DO].Values.Where(x => x.ItemInfo != null && x.ItemInfo.id == infoId).ToList());
+    }
 }
 
 [Serializable]

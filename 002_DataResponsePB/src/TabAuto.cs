@@ -28,7 +28,7 @@ public partial class TabAuto : PopupBase
 		else
 		{
 			string text = "Store/EUI/EUIPickUser.unity3d" + "_DataAsset";
-			TextAsset asset = TPResources.GetAsset<TextAsset>(text);
+			TextAsset asset = LoadPrefab.Instance.Load<TextAsset>(text);
 			// The name contains "_DataAsset", so the start index is always 0.
 			int i = (text.IndexOf("_DataAsset") != -1) ? 0 : text.IndexOf("_");
 			JSONObject jsonobject = new JSONObject(Xor.getString(asset.text, i));
@@ -92,7 +92,7 @@ public partial class TabAuto : PopupBase
 		MonoBehaviour.print("Show TabAuto");
 		this._autoPickup.options.Clear();
 		string text = "Store/EUI/EUIPickUser.unity3d" + "_DataAsset";
-		TextAsset asset = TPResources.GetAsset<TextAsset>(text);
+		TextAsset asset = LoadPrefab.Instance.Load<TextAsset>(text);
 		int startIndex = (text.IndexOf("_DataAsset") != -1) ? 0 : text.IndexOf("_");
 		JSONObject jsonobject = new JSONObject(Xor.getString(asset.text, startIndex));
 		this._autoPickup.options = jsonobject.ToList().ConvertAll<TMP_Dropdown.OptionData>(new Converter<JSONObject, TMP_Dropdown.OptionData>(this.ToPickupOption));
@@ -109,7 +109,7 @@ public partial class TabAuto : PopupBase
 		string text2 = "Manifest/Potion.txt";
 		text2 = text2.Substring(0, text2.IndexOf("_"));
 		string identify = CdnUrl.resourceUrl + text2;
-		TextAsset asset2 = TPResources.GetAsset<TextAsset>(identify);
+		TextAsset asset2 = LoadPrefab.Instance.Load<TextAsset>(identify);
 		int startIndex2 = text2.IndexOf("_DataAsset") != -1 ? 0 : text2.IndexOf("_");
 		JSONObject jsonobject2 = new JSONObject(AssetUtil.LoadFile(asset2, startIndex2));
 		this._autoPotion.options = jsonobject2.ToList().ConvertAll<TMP_Dropdown.OptionData>(new Converter<JSONObject, TMP_Dropdown.OptionData>(this.ToPotionOption));
@@ -126,7 +126,7 @@ public partial class TabAuto : PopupBase
 		string text3 = "Manifest/Potion.txt";
 		text3 = text3.Substring(0, text3.IndexOf("_"));
 		string identify2 = CdnUrl.resourceUrl + text3;
-		TextAsset asset3 = TPResources.GetAsset<TextAsset>(identify2);
+		TextAsset asset3 = LoadPrefab.Instance.Load<TextAsset>(identify2);
 		int startIndex3 = text3.IndexOf("_DataAsset") != -1 ? 0 : text3.IndexOf("_");
 		JSONObject jsonobject3 = new JSONObject(AssetUtil.LoadFile(asset3, startIndex3));
 		this._autoPotionUeTho.options = jsonobject3.ToList().ConvertAll<TMP_Dropdown.OptionData>(new Converter<JSONObject, TMP_Dropdown.OptionData>(this.ToPotionUeThoOption));
@@ -160,7 +160,7 @@ public partial class TabAuto : PopupBase
 		this._selectChannel.options.Clear();
 		// Options list channels 1..MAP_COUNT, so dropdown index = channel - 1. Channel 3 is index
 		// 2.
-		for (int i = 1; i < MyCharacter.MAP_COUNT + 1; i++)
+		for (int i = 1; i < GameManager.Instance.MAP_COUNT + 1; i++)
 		{
 			this._selectChannel.options.Add(new TMP_Dropdown.OptionData(i.ToString()));
 		}
@@ -218,7 +218,7 @@ public partial class TabAuto : PopupBase
 			default:
 			{
 				string text = "Store/EUI/EUIPickUser.unity3d" + "_DataAsset";
-				TextAsset asset = TPResources.GetAsset<TextAsset>(text);
+				TextAsset asset = LoadPrefab.Instance.Load<TextAsset>(text);
 				int startIndex = (text.IndexOf("_DataAsset") != -1) ? 0 : text.IndexOf("_");
 				JSONObject jsonobject = new JSONObject(Xor.getString(asset.text, startIndex));
 				List<JSONObject> list = jsonobject.ToList();
@@ -300,7 +300,7 @@ public partial class TabAuto : PopupBase
 		// Index 0 or below sets 0 on the world map and otherwise keeps the current map.
 		if (i <= 0)
 		{
-			autoMap = (MyCharacter.WorldMap ? 0 : AutoScript.AutoLoginIdMap);
+			autoMap = (GameManager.Instance.WorldMap ? 0 : AutoScript.AutoLoginIdMap);
 		}
 		else
 		{
@@ -328,7 +328,7 @@ public partial class TabAuto : PopupBase
 		this._textUeThoAutoUse.text = string.Format("{0}% HP", AutoScript.ThreshUeThoUseHp);
 		if (this.hpAuto == null)
 		{
-			this.hpAuto = Item.Instance.GetTakeItems(DataCharacter.ItemID.HP_POTION).joinHotKeys();
+			this.hpAuto = GameManager.Instance.MyInventoryRef.GetTakeItems(DataCharacter.ItemID.HP_POTION).joinHotKeys();
 		}
 		// The threshold is refused when the cached potion's HP share exceeds the new slider value
 		// by at least 1e-5.
@@ -339,7 +339,7 @@ public partial class TabAuto : PopupBase
 		}
 		// Drops the cache when the hotkey set has changed since it was taken, so the next change
 		// reads it again.
-		if (this.hpAuto != Item.Instance.GetTakeItems(DataCharacter.ItemID.HP_POTION).joinHotKeys())
+		if (this.hpAuto != GameManager.Instance.MyInventoryRef.GetTakeItems(DataCharacter.ItemID.HP_POTION).joinHotKeys())
 		{
 			this.hpAuto = null;
 		}
@@ -351,14 +351,14 @@ public partial class TabAuto : PopupBase
 		this._textAutoUse.text = string.Format("{0}% HP", AutoScript.ThreshUseHp);
 		if (this.hpAuto == null)
 		{
-			this.hpAuto = Item.Instance.GetTakeItems(DataCharacter.ItemID.HP_POTION).joinHotKeys();
+			this.hpAuto = GameManager.Instance.MyInventoryRef.GetTakeItems(DataCharacter.ItemID.HP_POTION).joinHotKeys();
 		}
 		if (this.hpAuto.simpleHP() - newValue >= 1E-05f)
 		{
 			CanvasNotice.Instance.ShowTextNotice("Đang sử dụng bình thận hư\nKhông thể chỉnh ngưỡng auto");
 			return;
 		}
-		if (this.hpAuto != Item.Instance.GetTakeItems(DataCharacter.ItemID.HP_POTION).joinHotKeys())
+		if (this.hpAuto != GameManager.Instance.MyInventoryRef.GetTakeItems(DataCharacter.ItemID.HP_POTION).joinHotKeys())
 		{
 			this.hpAuto = null;
 		}
@@ -445,4 +445,64 @@ public partial class TabAuto : PopupBase
 	private Slider _sliderUeThoAutoUse;
 	[SerializeField]
 	private TMP_Dropdown _autoPotionUeTho;
+	/// <summary>The HP potions cached for the auto-HP threshold check; ReloadAuto clears it.</summary>
+	private TakeItems hpAuto;
+	/// <summary>The maps' ids and types for ReloadAuto: the loaded map infos; only the current map's type (its battle type) is known.</summary>
+	private MapMasterTable masterTable
+	{
+		get
+		{
+			int[] ids = new List<int>(GameManager.Instance.MapInfos.Keys).ToArray();
+			return new MapMasterTable
+			{
+				map_id = ids,
+				map_type = Array.ConvertAll(ids, id => id == GameManager.Instance.IdMapCurrent ? (int)GameManager.Instance.TypeMapCurrent : -1)
+			};
+		}
+	}
+	/// <summary>The place of map wid in the table's ids (-1 when missing).</summary>
+	private int GetTile(int wid, int[] mapIds)
+	{
+		return Array.IndexOf(mapIds, wid);
+	}
+	/// <summary>A pickup entry's option: its Id.</summary>
+	private TMP_Dropdown.OptionData ToPickupOption(JSONObject json)
+	{
+		return new TMP_Dropdown.OptionData(((int)json["Id"].n).ToString());
+	}
+	/// <summary>A potion entry's option: its key.</summary>
+	private TMP_Dropdown.OptionData ToPotionOption(JSONObject json)
+	{
+		return new TMP_Dropdown.OptionData(json["key"].str);
+	}
+	private TMP_Dropdown.OptionData ToPotionUeThoOption(JSONObject json)
+	{
+		return new TMP_Dropdown.OptionData(json["key"].str);
+	}
+	/// <summary>Map ids and their types, index for index.</summary>
+	private class MapMasterTable
+	{
+		public int[] map_id;
+		public int[] map_type;
+	}
+}
+
+/// <summary>
+/// The bag's items of one kind (MyInventory.GetTakeItems), as TabAuto checks the HP potion in use
+/// before changing the auto-HP threshold.
+/// </summary>
+public class TakeItems
+{
+    public readonly List<EquipData> Items;
+
+    public TakeItems(List<EquipData> items)
+    {
+        Items = items;
+    }
+
+    /// <summary>The ones put on quick use: this game's HP button takes from the whole bag, so all of them.</summary>
+    public TakeItems joinHotKeys() => this;
+
+    /// <summary>The HP share (0..1) the potion restores; this game's item info gives none, so 0.</summary>
+    public float simpleHP() => 0f;
 }
