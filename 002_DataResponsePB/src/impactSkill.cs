@@ -71,13 +71,6 @@ public class ImpactSkill : MonoBehaviour, IObject
             Dispose();
     }
 
-    // Added for EnemyManager (g2)
-    /// <summary>The unit it was on is gone (EnemyManager.HandleEnemeDie): the impact ends as at its animation's end.</summary>
-    public void OnDestroyedByCallback(int idInMap)
-    {
-        SetDispose();
-    }
-
     /// <summary>
     /// Returns true when the attacker should face right.
     /// </summary>
@@ -928,6 +921,13 @@ public class ImpactSkill : MonoBehaviour, IObject
             _visualParent.transform.SetParent(null);
         _visual.state.Complete -= OnExplodeComplete;
         _validateTime = 0;
+    }
+
+    // Added for EnemyManager (g2)
+    /// <summary>The unit it was on is gone (EnemyManager.HandleEnemeDie): the impact ends as at its animation's end.</summary>
+    public void OnDestroyedByCallback(int idInMap)
+    {
+        SetDispose();
     }
 }
 
