@@ -150,7 +150,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         // Nothing is stripped until the screen camera may draw and the mission manager and its
         // m_huyentrung member exist.
         if (_parent != null
-            && (!_parent.IsScreenCenterCameraAllowedToDraw() || _parent.Misson_manager == null || _parent.Misson_manager.m_huyentrung == null))
+            && (!_parent.IsScreenCenterCameraAllowedToDraw() || _parent.MissionData == null || _parent.MissionData.m_huyentrung == null))
         {
             return;
         }
@@ -222,7 +222,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
     public MissionArea GetMissionArea(int missionId, int missionChildId)
     {
         // Returns null unless the mission manager holds this mission, whatever areas are cached.
-        if (_parent == null || _parent.Misson_manager == null || !_parent.Misson_manager.isContainMission(missionId))
+        if (_parent == null || _parent.MissionData == null || !_parent.MissionData.isContainMission(missionId))
         {
             return null;
         }
@@ -276,6 +276,9 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
 
     private List<NpcVisual> npcs = new List<NpcVisual>();
 
+    /// <summary>The quest marks of this map: which NPC shows one, at which quest step (NpcVisual); nothing fills it in this version.</summary>
+    public List<MarkQuestInMap> ListMarkQuestInMap = new List<MarkQuestInMap>();
+
     public void AddNpcEvent(NpcVisual npcEvent)
     {
         // Event NPCs start hidden until CheckShowNpcByMission decides whether to show them.
@@ -317,16 +320,16 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
     }
     public void UpdateMarkNpc(int idNpc)
     {
-        if (!Main.Data.questData.GetNPCByID(idNpc, out NpcQuest npcQ)) return;
+        if (!GameManager.Instance.GetNPCByID(idNpc, out NpcMissionJson npcQ)) return;
         foreach (var npc in npcs)
         {
             var type = npc.GetType();
             var fieldInfo = type.GetField("data", BindingFlags.Instance | BindingFlags.Public);
             if (fieldInfo == null) continue;
-            if (fieldInfo.FieldType != typeof(NpcQuest)) continue;
+            if (fieldInfo.FieldType != typeof(NpcMissionJson)) continue;
             // The NPC's quest data is read through reflection from a public instance field named
-            // data, and only NpcQuest-typed fields are matched.
-            if (((NpcQuest)fieldInfo.GetValue(npc)).npcID != idNpc) continue;
+            // data, and only NpcMissionJson-typed fields are matched.
+            if (((NpcMissionJson)fieldInfo.GetValue(npc)).npcId != idNpc) continue;
             break;
         }
     }
@@ -339,8 +342,8 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
             var type = npc.GetType();
             var fieldInfo = type.GetField("data", BindingFlags.Instance | BindingFlags.Public);
             if (fieldInfo == null) continue;
-            if (fieldInfo.FieldType != typeof(NpcQuest)) continue;
-            if (((NpcQuest)fieldInfo.GetValue(npc)).npcID != npcId) continue;
+            if (fieldInfo.FieldType != typeof(NpcMissionJson)) continue;
+            if (((NpcMissionJson)fieldInfo.GetValue(npc)).npcId != npcId) continue;
             
             // Tìm thấy npc, gọi hàm ẩn
             npc.gameObject.SetActive(false);
@@ -353,7 +356,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
 
     public void CheckShowNpcByMission()
     {
-        var missionManager = _parent.Misson_manager;
+        var missionManager = _parent.MissionData;
         foreach (var npc in npcs)
         {
             var type = npc.GetType();
@@ -368,13 +371,13 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
             if (fieldInfo == null)
                 continue;
 
-            // Nếu không phải NpcQuest → bỏ qua
-            if (fieldInfo.FieldType != typeof(NpcQuest))
+            // Nếu không phải NpcMissionJson → bỏ qua
+            if (fieldInfo.FieldType != typeof(NpcMissionJson))
                 continue;
 
             // Lấy giá trị data
-            NpcQuest npcQuest = (NpcQuest)fieldInfo.GetValue(npc);
-            var mid = npcQuest.missionId;
+            NpcMissionJson npcQuest = (NpcMissionJson)fieldInfo.GetValue(npc);
+            var mid = npcQuest.id;
             // Mission id 0 or 9999 always shows the NPC and -1 always hides it; any other id
             // depends on that mission's state.
             if (mid == 0 || mid == 9999)
@@ -390,7 +393,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
                 var missionData = missionManager.GetMissionDataByIDMission(mid);
                 if (missionData != null)
                 {
-                    if (missionData.missionState == MissionState.Done)
+                    if (missionData.Completed)
                     {
                         // A done mission activates only the NPC object, so the NPC stays hidden if
                         // its parent holder was disabled earlier.
@@ -409,7 +412,16 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         }
 
         // Quest marks are refreshed after every visibility change.
-        _parent.Misson_manager.CheckNpcQuest();
+        CheckNpcQuest();
+    }
+
+    /// <summary>Refreshes the quest marks of the map's NPCs after their visibility changed.</summary>
+    private void CheckNpcQuest()
+    {
+        foreach (var npc in npcs)
+        {
+            npc.UpdateMark(npc.NpcId);
+        }
     }
 
     public void ShowNpcById(int npcId)
@@ -419,8 +431,8 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
             var type = npc.GetType();
             var fieldInfo = type.GetField("data", BindingFlags.Instance | BindingFlags.Public);
             if (fieldInfo == null) continue;
-            if (fieldInfo.FieldType != typeof(NpcQuest)) continue;
-            if (((NpcQuest)fieldInfo.GetValue(npc)).npcID != npcId) continue;
+            if (fieldInfo.FieldType != typeof(NpcMissionJson)) continue;
+            if (((NpcMissionJson)fieldInfo.GetValue(npc)).npcId != npcId) continue;
 
             // Tìm thấy npc, gọi hàm hiện
             npc.gameObject.SetActive(true);
@@ -627,4 +639,11 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
             return (false, StringConfig.KhongDuLevelDeSangMap);
         return (true, string.Empty);
     }
+}
+
+/// <summary>A quest mark on an NPC of the map (MapManager.ListMarkQuestInMap).</summary>
+public class MarkQuestInMap
+{
+    public int NpcId;
+    public int QuestStepId;
 }

@@ -109,4 +109,27 @@ public class MissionData
     {
         return false;
     }
+
+    // Added for MapManager (g2)
+    /// <summary>The huyen-trung part MapManager.ApplyPowerSaveMapVisuals waits for; nothing sets it in this version.</summary>
+    public object m_huyentrung;
+
+    /// <summary>Whether this progress is on that main mission (MapManager's mission areas).</summary>
+    public bool isContainMission(int missionId) => CurrentMissionId == missionId;
+
+    /// <summary>This progress when it is on that mission, else null (MapManager.CheckShowNpcByMission).</summary>
+    public MissionData GetMissionDataByIDMission(int missionId) => isContainMission(missionId) ? this : null;
+
+
+    // Added for NpcVisual (g2)
+    /// <summary>The quests the player holds: this game keeps one main mission, this progress.</summary>
+    public List<MissionData> HaveQuests => new List<MissionData> { this };
+
+    /// <summary>The quest's id, whether it is done, and its current step (NpcVisual.UpdateMark).</summary>
+    public int QuestID => CurrentMissionId;
+    public bool IsFinished => Completed;
+    public int CurrentQuestStepID => GetCurrentChildMission()?.id ?? 0;
+
+    /// <summary>Whether the quest is in its story part; nothing sets it in this version.</summary>
+    public bool IsStartPlot;
 }

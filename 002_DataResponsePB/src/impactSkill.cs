@@ -922,6 +922,13 @@ public class ImpactSkill : MonoBehaviour, IObject
         _visual.state.Complete -= OnExplodeComplete;
         _validateTime = 0;
     }
+
+    // Added for EnemyManager (g2)
+    /// <summary>The unit it was on is gone (EnemyManager.HandleEnemeDie): the impact ends as at its animation's end.</summary>
+    public void OnDestroyedByCallback(int idInMap)
+    {
+        SetDispose();
+    }
 }
 
 /// <summary>

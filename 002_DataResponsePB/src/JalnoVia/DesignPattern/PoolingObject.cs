@@ -65,5 +65,54 @@ namespace JalnoVia.DesignPattern{
             _usedObjects.TryAdd(key, new List<GameObject>());
             _unusedObjects.TryAdd(key, new List<GameObject>());
         }
-    }
+    
+        // Added for EnemyManager (g2)
+        /// <summary>
+        /// A typed view of the pool kept under key (EnemyManager's teleport effects). Objects join it
+        /// only when returned, so prefab and parent are not used to make new ones.
+        /// </summary>
+        public ObjectPool<T> GetPool<T>(T prefab, Transform parent, string key) where T : Component
+        {
+            AddNewKey(key);
+            return new ObjectPool<T>(this, key);
+        }
+
+        /// <summary>How many objects wait for reuse under key.</summary>
+        public int CountUnused(string key)
+        {
+            AddNewKey(key);
+            return _unusedObjects[key].Count;
+        }
+
+        // Added for NpcVisual (g2)
+        /// <summary>A waiting copy of prefab (kept under its name), or a new one, placed under parent.</summary>
+        public GameObject GetObject(GameObject prefab, Transform parent)
+        {
+            GameObject obj = GetObject(prefab.name);
+            if (obj == null)
+            {
+                obj = Object.Instantiate(prefab, parent);
+                obj.name = prefab.name;
+                _usedObjects[prefab.name].Add(obj);
+            }
+            else
+            {
+                obj.transform.SetParent(parent, false);
+            }
+            return obj;
+        }
+
+        /// <summary>Puts an object from GetObject(prefab, parent) back, under its name.</summary>
+        public void ReturnObject(GameObject obj)
+        {
+            string key = obj.name;
+            AddNewKey(key);
+            _usedObjects[key].Remove(obj);
+            if (!_unusedObjects[key].Contains(obj))
+            {
+                _unusedObjects[key].Add(obj);
+            }
+            obj.SetActive(false);
+        }
+}
 }
