@@ -404,6 +404,8 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowCsbForm(int form)
     {
+    }
+
     // Added for PopupHuongDan (g2)
     /// <summary>
     /// Shows a help entry (HuongDanClickableText). This game's help screen is PopupHuongDan, which
