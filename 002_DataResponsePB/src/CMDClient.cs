@@ -594,4 +594,11 @@ public class CMDClient
     public const int BOSS_WARNING = 751;
 
     public const int SERVER_NOTICE_BOSS_AREA = 755;
+
+    // Added for PopupPhuPhepSaoDen, KhoBauBiThuat, PopupUpgradeTiemNang
+    public const int CLIENT_DAI_CHIEN_USE_SKILL = 1002; // No code in the sources.
+
+    public const int VQBBT = 1003; // No code in the sources.
+
+    public const int UPGRADE_POINT = 1004; // No code in the sources.
 }

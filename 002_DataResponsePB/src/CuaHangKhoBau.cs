@@ -233,7 +233,7 @@ public class CuaHangKhoBau : PopupBase
     {
         foreach (ItemSlotUI item in itemSlotUis)
         {
-            if (item.itemType == ItemType.Resource)
+            if (item.itemType == ProtoBuf.ItemType.Resource)
             {
                 // Every Resource slot found sets the roll price to 50000 and its own amount to
                 // 1000.

@@ -363,6 +363,9 @@ public static class StringConfig
   public const string MESS_OTP_INVALID = "Mã OTP gồm 6 chữ số!";
   public const string MESS_OTP_FORGOT_SENDED = "Mã OTP đã được gửi tới email của bạn!";
   public const string MESS_PASS_FORGOT_SUCCESS = "Đổi mật khẩu thành công!";
+
+  // Added for KhoBauBiThuat
+  public const int TEM_HO_TRO_NGAY_VIP = -1; // No id in the sources.
 }
 [Serializable]
 public struct SkillFarm

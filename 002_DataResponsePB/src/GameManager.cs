@@ -780,4 +780,26 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
 
     int _khoBauBiThuatRollCount;
+
+    // Added for KhoBauBiThuat, PopupPhuPhepSaoDen
+    /// <summary>
+    /// Run with the support item's new count after a KhoBauBiThuat roll (the open popup sets it).
+    /// </summary>
+    public System.Action<long> UPdateAfterVequay;
+
+    /// <summary>
+    /// Sends a request whose body is a JSON text (KhoBauBiThuat's roll).
+    /// </summary>
+    public void SendServerByNamekeyNew(int cmd, string json)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBString { Value = json }, NetworkManager.GameServerTarget, cmd);
+    }
+
+    /// <summary>
+    /// Sends a command whose body is a list of ints (PopupPhuPhepSaoDen's buff choice).
+    /// </summary>
+    public void SendCommon(int cmd, List<int> values)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.ListLongPB { Lists = values.ConvertAll(v => (long)v).ToArray() }, NetworkManager.GameServerTarget, cmd);
+    }
 }

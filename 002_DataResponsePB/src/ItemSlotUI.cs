@@ -318,4 +318,13 @@ public class ItemSlotUI : MonoBehaviour
     {
         OnClickSlot?.Invoke(this);
     }
+
+    // Added for TabNangCapNgocKham, TabCuongHoaBST, TabGhepNgoc
+    /// <summary>
+    /// Shows the material with this item id and the count of it the bag holds.
+    /// </summary>
+    public void LoadItemData(int id)
+    {
+        InitShowSmallInfo(id, GameManager.Instance._myInventory.LaySoLuongVatPham(id));
+    }
 }

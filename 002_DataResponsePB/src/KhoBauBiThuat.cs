@@ -141,7 +141,7 @@ public class KhoBauBiThuat : PopupBase
     {
         // Registers this popup as the handler for the post-draw update, replacing any earlier
         // handler rather than adding to it.
-        Event_GameResult.UPdateAfterVequay = UpdateValueItem;
+        GameManager.Instance.UPdateAfterVequay = UpdateValueItem;
         IEnumerator IEM_Show()
         {
             // Waits one frame so layout and child objects exist before their sizes and children
@@ -166,6 +166,29 @@ public class KhoBauBiThuat : PopupBase
 
         StartCoroutine(IEM_Show());
     }
+    // Added for KhoBauBiThuat: the tab pools, read from the config TextAsset as CuaHangKhoBau
+    // reads its own.
+    void Get_KhoBuuBiThuatJson()
+    {
+        khoBauBiThuatInfoJsons = Newtonsoft.Json.JsonConvert.DeserializeObject<List<KhoBauBiThuatInfoJson>>(LoadPrefab.Instance.Load<TextAsset>("Json/KhoBauBiThuat/KhoBauBiThuat").text);
+    }
+
+    // Marks this popup as the one on screen.
+    void SavePopupStar()
+    {
+        currentPopup = this;
+    }
+
+    // Fly-coin effect name and target point; nothing in this game plays the effect yet.
+    private string eventFlyCoinName;
+    private Vector3 lastPosGetTResouce;
+
+    // Count label text of an item, as the roll buttons show it ("x5").
+    string GetValueItem(long value)
+    {
+        return $"x{value}";
+    }
+
     void UpdateSlVp()
     {
         UpdateValueItem(GameManager.Instance.item_SLVp);
@@ -231,14 +254,14 @@ public class KhoBauBiThuat : PopupBase
 
                 if (GameManager.Instance._myInventory.MoneyGold >= GameManager.Instance.PriceVequay10)
                 {
-                    AudioController.Instance.PlaySoundMoney(IA_Sounds.DropGold);
+                    AudioManager.Instance.Play1Time(AudioManager.Instance.GetSoundFx(IA_Sounds.DropGold));
                     // Only the ten-roll sends a negative TaxGold; the single roll checks the
                     // balance but sends TaxGold 0.
                     valueGold = -GameManager.Instance.PriceVequay10;
                 }
                 else
                 {
-                     ShopBankController.Instance.ShowMoneyGetEffectBuy(true,true);
+                     UiManager.Instance.ShowPopupMoney();
                     return;
                 }
             }
@@ -251,11 +274,11 @@ public class KhoBauBiThuat : PopupBase
 
                 if (GameManager.Instance._myInventory.MoneyGold >= GameManager.Instance.PriceVequay)
                 {
-                    AudioController.Instance.PlaySoundMoney(IA_Sounds.DropGold);
+                    AudioManager.Instance.Play1Time(AudioManager.Instance.GetSoundFx(IA_Sounds.DropGold));
                 }
                 else
                 {
-                    ShopBankController.Instance.ShowMoneyGetEffectBuy(true,true);
+                    UiManager.Instance.ShowPopupMoney();
                     return;
                 }
             }
@@ -263,7 +286,7 @@ public class KhoBauBiThuat : PopupBase
             
         // Request body built by concatenation, e.g. {"Id":3,"Action":5, "TaxGold":-500 }; Action 5
         // is fixed for every roll.
-        SendServerByNamekeyNew(NAMEKEY.VQBBT, "{\"Id\":" + idRool + ",\"Action\":5, \"TaxGold\":" + valueGold + " }");
+        GameManager.Instance.SendServerByNamekeyNew(CMDClient.VQBBT, "{\"Id\":" + idRool + ",\"Action\":5, \"TaxGold\":" + valueGold + " }");
         // Re-enables the buttons after 3 seconds whether or not the server has answered.
         DelayBtnRoll(3f);
 
@@ -277,7 +300,7 @@ public class KhoBauBiThuat : PopupBase
     {
         GameManager.Instance.item_SLVp = id;
         IG_SLVp.sprite =
-            VarriableUI.Instance.GetItemImage(GameModel.TEM_HO_TRO_NGAY_VIP);
+            ResourceManager.IconItem(StringConfig.TEM_HO_TRO_NGAY_VIP.ToString());
 
         string value = GetValueItem(GameManager.Instance.item_SLVp);
 
@@ -306,17 +329,17 @@ public class KhoBauBiThuat : PopupBase
         yield return new WaitForSeconds(time);
         
         
-        IconRoll1.sprite = GameController.Instance.ui_Manager.IG_ListPrefab.GetIdIconBag(0);
+        IconRoll1.sprite = ResourceManager.IconItem(0.ToString());
         // Resets the display counts to 1 and 10 and the icons to bag icon 0, overriding the pool
         // icon set by Onclick_ShowTab.
         GameManager.Instance.Item_Veu = 1;
         txtValueRoll_1.text = $"x{GameManager.Instance.Item_Veu}";
-        IconRoll10.sprite = GameController.Instance.ui_Manager.IG_ListPrefab.GetIdIconBag(0);
+        IconRoll10.sprite = ResourceManager.IconItem(0.ToString());
         GameManager.Instance.Item_Veu10 = 10;
         txtValueRoll_10.text = $"x{GameManager.Instance.Item_Veu10}";
         GameManager.Instance.item_SLVp = GameManager.Instance.Item_SLVp;
         IG_SLVp.sprite =
-            VarriableUI.Instance.GetItemImage(GameModel.TEM_HO_TRO_NGAY_VIP);
+            ResourceManager.IconItem(StringConfig.TEM_HO_TRO_NGAY_VIP.ToString());
         TxtValueSLVp.text = Utils.FormatNumber(GameManager.Instance.Item_SLVp);
         btnRoll_1.enabled = true;
         btnRoll_10.enabled = true;

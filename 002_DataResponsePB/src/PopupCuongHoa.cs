@@ -324,4 +324,20 @@ public class PopupCuongHoa : PopupBase
 	public PopupCuongHoa()
 	{
 	}
+
+	// Added for TabNangCapNgocKham
+	/// <summary>
+	/// Cost and success rate (%) of the pending gem upgrade, shown by TabNangCapNgocKham; nothing
+	/// sets them yet.
+	/// </summary>
+	public long valueCost;
+	public float valueRate;
+	public long GetValue()
+	{
+		return valueCost;
+	}
+	public float GetValueRate()
+	{
+		return valueRate;
+	}
 }

@@ -47,7 +47,7 @@ public class PopupPhuPhepSaoDen : PopupBase
             {
                 // Hp sends 1, Ki sends 2 and Atk sends 0; the server reads these codes, so they
                 // must not be swapped.
-                SocketSend.SendCommon(HaveOne.CLIENT_DAI_CHIEN_USE_SKILL, new List<int> { 1 });
+                GameManager.Instance.SendCommon(CMDClient.CLIENT_DAI_CHIEN_USE_SKILL, new List<int> { 1 });
                 // The popup is closed right after sending, without waiting for
                 // a reply.
                 Close();
@@ -58,7 +58,7 @@ public class PopupPhuPhepSaoDen : PopupBase
             btnPPKi.onClick.RemoveAllListeners();
             btnPPKi.onClick.AddListener(delegate
             {
-                SocketSend.SendCommon(HaveOne.CLIENT_DAI_CHIEN_USE_SKILL, new List<int> { 2 });
+                GameManager.Instance.SendCommon(CMDClient.CLIENT_DAI_CHIEN_USE_SKILL, new List<int> { 2 });
                 Close();
             });
         }
@@ -67,7 +67,7 @@ public class PopupPhuPhepSaoDen : PopupBase
             btnPPAtk.onClick.RemoveAllListeners();
             btnPPAtk.onClick.AddListener(delegate
             {
-                SocketSend.SendCommon(HaveOne.CLIENT_DAI_CHIEN_USE_SKILL, new List<int> { 0 });
+                GameManager.Instance.SendCommon(CMDClient.CLIENT_DAI_CHIEN_USE_SKILL, new List<int> { 0 });
                 Close();
             });
         }

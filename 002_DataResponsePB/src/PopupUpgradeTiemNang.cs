@@ -252,15 +252,11 @@ public class PopupUpgradeTiemNang : PopupBase
 
     public void onClick_SendUpgrade(int type, long value)
     {
-        PhanHoaPB.Builder builder = new PhanHoaPB.Builder();
+        DataResponsePB.PBIntInt pB = new DataResponsePB.PBIntInt();
         // Point is sent as int, so a value beyond int range is truncated.
-        builder.addPoint((int)value);
-        builder.addType(type);
-        PhanHoaPB pB = builder.build();
-        byte[] bytes = Serializer.ToBytes(pB);
-        SmartFox.Entity.Request.BitSwarmRequest currentRequest = new SmartFox.Entity.Request.BitSwarmRequest(Cmd.UPGRADE_POINT);
-        currentRequest.addByteArray(bytes);
-        Service.Send(currentRequest);
+        pB.Value = (int)value;
+        pB.Key = type;
+        NetworkManager.Instance.SendOut(pB, NetworkManager.GameServerTarget, CMDClient.UPGRADE_POINT);
         Close();
     }
 }

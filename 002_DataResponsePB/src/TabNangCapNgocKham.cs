@@ -130,9 +130,9 @@ public class TabNangCapNgocKham : PopupBase
 				_txtCoMayManReq.text = $"x{req.Co_May_Man}";
 				_txtNguyenLieuReq.text = $"x{req.Nguyen_Lieu_Nang_Cap}";
 
-				_nguyenLieuSlotUi.LoadItemData((int)ItemType.NguyenLieu);
+				_nguyenLieuSlotUi.LoadItemData((int)ProtoBuf.ItemType.NguyenLieu);
 				_nguyenLieuSlotUi.IdItem = 1;
-				_coMayManSlotUi.LoadItemData((int)ItemType.CoMayMan);
+				_coMayManSlotUi.LoadItemData((int)ProtoBuf.ItemType.CoMayMan);
 				_coMayManSlotUi.IdItem = 2;
 			}
 			// Stops after the first matching row even when it has no entry for lvlNext, so a later
@@ -207,12 +207,12 @@ public class TabNangCapNgocKham : PopupBase
 		
 		if (!_nguyenLieuSlotUi.isLoaded)
 		{
-			_nguyenLieuSlotUi.InitData((int)ItemType.NguyenLieu);
+			_nguyenLieuSlotUi.LoadItemData((int)ProtoBuf.ItemType.NguyenLieu);
 		}
 
 		if (!_coMayManSlotUi.isLoaded)
 		{
-			_coMayManSlotUi.InitData((int)ItemType.CoMayMan);
+			_coMayManSlotUi.LoadItemData((int)ProtoBuf.ItemType.CoMayMan);
 		}
 		
 		gameObject.SetActive(true);

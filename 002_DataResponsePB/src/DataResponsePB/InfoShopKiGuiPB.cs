@@ -37,5 +37,8 @@ namespace DataResponsePB
 		private IExtension __pbn__extensionData;
 
 		private readonly List<ItemKiGuiPB> _itemKiGues = new List<ItemKiGuiPB>();
+
+		// Added for KyGuiTabBuy
+		public int TotalPage { get; set; } // Not carried by this version's messages: stays at its default.
 	}
 }

@@ -932,6 +932,10 @@ namespace ProtoBuf
 		/// This is the largest number in the enum. It is well inside the range of a 32-bit int.
 		/// </summary>
 		[global::ProtoBuf.ProtoEnum(Name = @"VAT_PHAM_DE_TU")]
-		VAT_PHAM_DE_TU = 51000
+		VAT_PHAM_DE_TU = 51000,
+		// Added for CuaHangKhoBau, TabNangCapNgocKham
+		Resource = 51001, // No number in the sources.
+		NguyenLieu = 51002, // No number in the sources.
+		CoMayMan = 51003 // No number in the sources.
 	}
 }
