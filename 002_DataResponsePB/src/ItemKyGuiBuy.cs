@@ -54,12 +54,12 @@ public class ItemKyGuiBuy : MonoBehaviour
         }
         else
         {
-            var itemInfo = ItemInfo.Instance;
+            var itemInfo = UiManager.Instance.ShowInfoItemPopup;
             itemInfo.Init(UiManager.Instance);
-            itemInfo.OnShow((ItemValueable)((int)itemKiGuiPB.playerStaticPB.ItemId));
-            itemInfo.SetInfo(itemKiGuiPB.playerValueablePB);
+            itemInfo.OnShow(itemKiGuiPB.itemType);
+            itemInfo.SetInfo(itemKiGuiPB.Equip);
             itemInfo.SetBtnKyKiGui(itemKiGuiPB);
-            itemInfo.listSpecialItemKyGuis = PlayerDataManager.PLAYER_VALUEABLES.specialItemKyGuis;
+            itemInfo.listSpecialItemKyGuis = GameManager.Instance._myInventory.specialItemKyGuis;
             itemInfo.Show();
             btnBuy.gameObject.SetActive(true);
         }
@@ -89,39 +89,39 @@ public class ItemKyGuiBuy : MonoBehaviour
         {
             itemKiGuiPB = data;
             id = data.Id;
-            var _PlayerValueable = PlayerValueable.Create((ValueableItem)data.playerValueablePB);
+            var _PlayerValueable = data.Equip ?? new DataResponsePB.EquipPB { infoId = data.itemType };
             var itemSlot = new Struct_InfoItemSlot();
-            itemSlot.InfoSlot = (data.playerValueablePB);
-            itemSlot.itemState = ItemState.KY_GUI;
+            itemSlot.InfoSlot = (data.Equip);
+            itemSlot.itemState = ItemState.SALE_KY_GUI;
             itemSlot.price = data.Price;
             this.itemSlotUI.Init(itemSlot);
             this.itemSlotUI.gameObject.SetActive(true);
             // The display name is the quality label followed by the item's base name, coloured by
             // that quality's colour code.
-            itemName.text = ItemHelper.GetQualityText((int)_PlayerValueable.quality) + " " + Item.GetInfo(_PlayerValueable.itemId).itemName;
-            var phamchat = ItemHelper.QualityList().Find(x => x.quality == (int)_PlayerValueable.quality);
+            itemName.text = ItemHelper.GetQualityText((int)_PlayerValueable.Quality) + " " + ItemManager.GetItemInfo(_PlayerValueable.infoId).name;
+            var phamchat = ItemHelper.QualityList().Find(x => x.quality == (int)_PlayerValueable.Quality);
             itemName.color = ItemHelper.GetColorQuality(phamchat.colorCode);
             //don vi
-            if (_PlayerValueable.postId == (long)PlayerPost.WU_QI)
+            if (_PlayerValueable.Type == (long)TypeEquip.VU_KHI)
             {
                 quality.text = "Trang bị";
             }
-            else if (_PlayerValueable.postId == (long)PlayerPost.MANH_CHIEN)
+            else if (_PlayerValueable.Type == (long)TypeEquip.MANH_CHIEN)
             {
                 quality.text = "Mảnh";
             }
             else
             {
-                quality.text = ItemHelper.GetQualityText((int)_PlayerValueable.quality);
+                quality.text = ItemHelper.GetQualityText((int)_PlayerValueable.Quality);
             }
-            Debug.Log("_PlayerValueable.postId:" + _PlayerValueable.postId);
+            Debug.Log("_PlayerValueable.postId:" + _PlayerValueable.Type);
             // Listings not for sale read "no buyer looking"; for-sale listings with no seller name
             // show the shop name.
             salerName.text = data.isSell ? (data.Saler == null || string.IsNullOrEmpty(data.Saler.Name) ? "Kỳ giới shop": data.Saler.Name ): "Không có người tìm mua";
             number.text = "x" + data.Number;
             price.text = data.Price.ToString();
             //item nap
-            if (data.playerValueablePB.IsEquip == null)
+            if (data.Equip == null)
             {
                 string coverbuff = CoverChiSoChinh(_PlayerValueable);
                 Debug.Log("chiso chinh" + coverbuff);
@@ -130,16 +130,16 @@ public class ItemKyGuiBuy : MonoBehaviour
             }
             else//item equip
             {
-                string chisochinh = CoverChiSoChinh((PlayerEquipValueable)_PlayerValueable);
+                string chisochinh = CoverChiSoChinh(_PlayerValueable);
                 buff.text = "Chỉ số chính\n" + chisochinh;
-                string chisophu = CoverChiSoPhu((PlayerEquipValueable)_PlayerValueable);
+                string chisophu = CoverChiSoPhu(_PlayerValueable);
 
                 debuf.text = "Chỉ số phụ\n" + chisophu;
             }
             
             if (itemKiGuiPB.isSell)
             {
-                Debug.Log("itemKiGuiPB.playerValueableId:" + itemKiGuiPB.playerValueablePB.Id);
+                Debug.Log("itemKiGuiPB.playerValueableId:" + _PlayerValueable.Id);
                 btnBuy.gameObject.SetActive(true);
             }
             else

@@ -1611,6 +1611,12 @@ public class MyInventory
         _parent.Call_UpdateBSTDT();
         JalnoVia.DesignPattern.ObserverMultiThread.Instance.NotifySub("UpdateHeroGallery");
     }
+
+    // Added for ItemKyGuiBuy
+    /// <summary>
+    /// Ids of the special items the player may consign; nothing fills it yet.
+    /// </summary>
+    public List<long> specialItemKyGuis = new List<long>();
 }
 
 [Serializable]
@@ -1644,4 +1650,8 @@ public struct Struct_InfoItemSlot
     /// </summary>
     public ProtoBuf.ItemType Type => (ProtoBuf.ItemType)ItemInfo.itemType;
     public int KyGuiType => EquipData?.ItemInfo.kiGuiType ?? -1;
+
+    // Added for ItemKyGuiBuy
+    // The consignment listing's equipment shown in the slot (set by ItemKyGuiBuy).
+    public DataResponsePB.EquipPB InfoSlot;
 }

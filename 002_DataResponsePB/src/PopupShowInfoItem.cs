@@ -552,4 +552,28 @@ public class PopupShowInfoItem : PopupBase
             }
 
         }
+
+        // Added for ItemKyGuiBuy
+        /// <summary>
+        /// The consignment listing on show (its equipment and the listing the buy button acts on)
+        /// and the special items the player may consign; ItemKyGuiBuy sets them before Show.
+        /// </summary>
+        public List<long> listSpecialItemKyGuis;
+        private DataResponsePB.EquipPB kyGuiEquip;
+        private DataResponsePB.ItemKiGuiPB kyGuiListing;
+
+        public void OnShow(int idItem)
+        {
+            Show(idItem, 1, ItemManager.GetItemInfo(idItem), ItemState.SALE_KY_GUI);
+        }
+
+        public void SetInfo(DataResponsePB.EquipPB equip)
+        {
+            kyGuiEquip = equip;
+        }
+
+        public void SetBtnKyKiGui(DataResponsePB.ItemKiGuiPB listing)
+        {
+            kyGuiListing = listing;
+        }
 }

@@ -39,7 +39,9 @@ public enum TypeEquip : int
     /// 41000 and up.
     /// </summary>
     Aura = 39000,
-    Bangten = 40000
+    Bangten = 40000,
+    // Added for ItemKyGuiBuy
+    MANH_CHIEN = 41000 // No number in the sources.
 }
 
 /// <summary>

@@ -316,4 +316,10 @@ public partial class UiManager : MonoBehaviour
     {
         PlayerTargetInfoUI?.Hide();
     }
+
+    // Added for ItemKyGuiBuy
+    /// <summary>
+    /// The item info popup (the consignment rows fill and show it themselves).
+    /// </summary>
+    public PopupShowInfoItem ShowInfoItemPopup => GetPopupShowInfoItem();
 }

@@ -315,5 +315,22 @@ namespace DataResponsePB
 		private readonly Dictionary<int, PBIntInt> _propsThucTinh;
 
 		private int _typeUse;
+
+		// Added for ItemKyGuiBuy
+		// Not carried by this version's messages: stays at its default.
+		public List<EquipStatTextPB> MajorStats { get; set; } = new List<EquipStatTextPB>();
+		// Not carried by this version's messages: stays at its default.
+		public List<EquipStatTextPB> ExtraMajorStat { get; set; } = new List<EquipStatTextPB>();
+		// Not carried by this version's messages: stays at its default.
+		public List<EquipStatTextPB> MinorStats { get; set; } = new List<EquipStatTextPB>();
+		// Not carried by this version's messages: stays at its default.
+		public List<EquipStatTextPB> ExtraMinorStat { get; set; } = new List<EquipStatTextPB>();
+	}
+
+	// Added for ItemKyGuiBuy: one stat line of an equipment as text.
+	// Not carried by this version's messages: stays at its default.
+	public class EquipStatTextPB
+	{
+		public string Text { get; set; }
 	}
 }

@@ -48,5 +48,17 @@ namespace DataResponsePB
 		}
 
 		private IExtension __pbn__extensionData;
+
+		// Added for ItemKyGuiBuy
+		// Not carried by this version's messages: stays at its default.
+		public OtherCharacterPB Buyer { get; set; } = new OtherCharacterPB();
+		// Not carried by this version's messages: stays at its default.
+		public bool isSell { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int typeShop { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public OtherCharacterPB idSaler { get; set; } = new OtherCharacterPB();
+		// Not carried by this version's messages: stays at its default.
+		public OtherCharacterPB Saler { get; set; } = new OtherCharacterPB();
 	}
 }
