@@ -802,4 +802,12 @@ public partial class GameManager : Singleton<GameManager>
     {
         NetworkManager.Instance.SendOut(new DataResponsePB.ListLongPB { Lists = values.ConvertAll(v => (long)v).ToArray() }, NetworkManager.GameServerTarget, cmd);
     }
+
+    // Added for TabCuongHoaBST
+    /// <summary>
+    /// Every item definition of the item table.
+    /// </summary>
+    public IEnumerable<ItemInfo> AllItemInGame => ItemManager.itemInfos.Values;
+
+    public const int DalenhID = -1; // No id in the sources.
 }

@@ -53,4 +53,14 @@ public class ItemInfo
 	/// (ItemManager.GetItem29/GetItem79); filled only where the item data carries an "isOption".
 	/// </summary>
 	public int isOption;
+
+	// Added for TabCuongHoaBST
+	// Index, category and base item id of the item, as the collection-upgrade tab reads them
+	// (category 50: enhancement stones, 98: crystals); nothing in this game's item config fills
+	// them yet.
+	public int index;
+
+	public int cateId;
+
+	public int itemId;
 }

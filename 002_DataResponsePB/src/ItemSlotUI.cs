@@ -327,4 +327,42 @@ public class ItemSlotUI : MonoBehaviour
     {
         InitShowSmallInfo(id, GameManager.Instance._myInventory.LaySoLuongVatPham(id));
     }
+
+    // Added for TabCuongHoaBST
+    /// <summary>
+    /// The slot's item as the collection-upgrade tab reads it: its definition ids, category, count
+    /// and level.
+    /// </summary>
+    public class ItemData
+    {
+        public int id;
+        public int itemId;
+        public int cateId;
+        public int index;
+        public long value;
+        public int lv;
+    }
+
+    /// <summary>
+    /// The item in the slot; null for an empty slot.
+    /// </summary>
+    public ItemData GetItemData()
+    {
+        ItemInfo info = _struct_InfoItemSlot.ItemInfo ?? _struct_InfoItemSlot.EquipData?.ItemInfo;
+        if (info == null) return null;
+        return new ItemData { id = info.id, itemId = info.itemId, cateId = info.cateId, index = info.index, value = valueCount, lv = level };
+    }
+
+    /// <summary>
+    /// Puts this many of the item into the slot, shown in the given state.
+    /// </summary>
+    public void SetItemData(ItemInfo info, ItemState state, long value)
+    {
+        Init(new Struct_InfoItemSlot { ItemInfo = info, itemState = state, Value = value }, state);
+    }
+
+    /// <summary>
+    /// The item the slot's entry in a bag list holds.
+    /// </summary>
+    public ItemData item => GetItemData();
 }

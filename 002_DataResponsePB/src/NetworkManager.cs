@@ -109,4 +109,26 @@ public class NetworkManager : SingletonPersisten<NetworkManager>
     private int _AliveCounter;
 
     private const int _SendTimes = 4;
+
+    // Added for TabCuongHoaBST
+    /// <summary>
+    /// Upgrade modifiers per collection kind, as TabCuongHoaBST applies them; nothing fills them yet.
+    /// </summary>
+    public System.Collections.Generic.Dictionary<int, PlayerConform> playerconform = new System.Collections.Generic.Dictionary<int, PlayerConform>();
+
+    public class PlayerConform
+    {
+        public TypeBST TypeBST;
+        public int rateSuccess;
+        public int rateLose;
+        public int adviseEnhanced;
+        public int ProtectEnhance;
+        public int priceStarBao;
+        public int additionSilver;
+        public int additionGold;
+        /// <summary>
+        /// Rows of item ids; [2][4] is the protection stone and [4][4] the crystal that count as met.
+        /// </summary>
+        public int[][] pbHolder;
+    }
 }

@@ -372,4 +372,10 @@ public class PopupBST : PopupBase
     public void CloseTabKhamNgoc()
     {
     }
+
+    // Added for TabCuongHoaBST
+    /// <summary>
+    /// The state the enhancement tab's stone and crystal slots show their item in.
+    /// </summary>
+    public const ItemState TabCuongHoa = ItemState.Slot_CUONGHOA;
 }

@@ -119,8 +119,8 @@ public class TabCuongHoaBST : PopupBase
 
         _txtUseSilver.text = GameManager.Instance._myInventory.MoneySilver.ToString();
         _txtUseGold.text = GameManager.Instance._myInventory.MoneyGold.ToString();
-        _txtLvCur.text = GameContext.Instance._equipInfo.lv.ToString();
-        _txtLvNext.text = (GameContext.Instance._equipInfo.lv + 1).ToString();
+        _txtLvCur.text = GameManager.Instance._BSTSP.Level.ToString();
+        _txtLvNext.text = (GameManager.Instance._BSTSP.Level + 1).ToString();
 
         #region xoa3Item
 
@@ -137,7 +137,7 @@ public class TabCuongHoaBST : PopupBase
                 PushItemInBag(item0.itemId, item0.value);
                 // Maps the slot item's id onto the base item whose index matches it, so the bag's
                 // ready list can be searched by the base item's itemId.
-                long idBaseItem = DataCenter.Instance.AllItemInGame.Where(b => b.index == item0.id)
+                long idBaseItem = GameManager.Instance.AllItemInGame.Where(b => b.index == item0.id)
                     .Select(b => b.id).FirstOrDefault();
                 popup.listready.Remove(popup.listitem.Find(a => a.item.itemId == idBaseItem));
             }
@@ -156,7 +156,7 @@ public class TabCuongHoaBST : PopupBase
             if (item1.cateId == 98)
             {
                 PushItemInBag(item1.itemId, item1.value);
-                long idBaseItem = DataCenter.Instance.AllItemInGame.Where(b => b.index == item1.id)
+                long idBaseItem = GameManager.Instance.AllItemInGame.Where(b => b.index == item1.id)
                     .Select(b => b.id).FirstOrDefault();
                 popup.listready.Remove(popup.listitem.Find(a => a.item.itemId == idBaseItem));
             }
@@ -197,7 +197,7 @@ public class TabCuongHoaBST : PopupBase
         // ChangeTypeVang skips its work while LevelReq is 0.
         cUONG_HOA_INFO_JSONs = Newtonsoft.Json.JsonConvert.DeserializeObject<List<CUONG_HOA_BST>>(LoadPrefab.Instance.Load<TextAsset>("CUONG_HOA_BST").text);
 
-        textTitleXuRyo.text = Dictionarys.TitleSilver.GetLocalizeString();
+        textTitleXuRyo.text = StringConfig.Money_Bac;
     }
 
     /// <summary>
@@ -239,7 +239,7 @@ public class TabCuongHoaBST : PopupBase
         cUONG_HOA_INFO_JSON = cUONG_HOA_INFO_JSONs.Find(a => a.level == 1);
         LevelReq = cUONG_HOA_INFO_JSON.level;
         DaCuongHoaReq.text = $"??\n\n({0}/{cUONG_HOA_INFO_JSON.daCuongHoa.Where(a => a != 0).Count()})";
-        DaCuongHoaSlot.SetIsUpgrate(false);
+        DaCuongHoaSlot.nangCap = false;
 
         PhaLeReq.text = $"{0}/{cUONG_HOA_INFO_JSON.numberPhaLe}";
         DaBaoVeReq.text = $"{0}";
@@ -321,7 +321,7 @@ public class TabCuongHoaBST : PopupBase
         uiManager.TryGetPopup<BagPhaLe>(out var temBankBst);
         // FirstOrDefault returns null when the id is unknown, so the id must exist in
         // AllItemInGame.
-        switch (DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().cateId)
+        switch (GameManager.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().cateId)
         {
             case 50:
                 if (DaCuongHoaSlot.GetItemData() != null)
@@ -410,7 +410,7 @@ public class TabCuongHoaBST : PopupBase
                 // For example, a crystal at lv 4 selects the level 5 row.
                 if (PhaLeSlot.GetItemData() == null)
                 {
-                    if (id == DataCenter.Instance.DalenhID)
+                    if (id == GameManager.DalenhID)
                     {
                         cUONG_HOA_INFO_JSON = cUONG_HOA_INFO_JSONs.Find(a => a.level - 1 == 10);
                     }
@@ -421,7 +421,7 @@ public class TabCuongHoaBST : PopupBase
                 }
                 else
                 {
-                    if (id == DataCenter.Instance.DalenhID)
+                    if (id == GameManager.DalenhID)
                     {
                         cUONG_HOA_INFO_JSON = cUONG_HOA_INFO_JSONs.Find(a => a.level - 1 == 10);
                     }
@@ -446,14 +446,14 @@ public class TabCuongHoaBST : PopupBase
                 // Only stones listed in the chosen row's daCuongHoa are accepted. Any other stone
                 // is sent straight back to the bag, and the method returns before the remaining
                 // labels are refreshed.
-                if (cUONG_HOA_INFO_JSON.daCuongHoa.Contains(DataCenter.Instance.AllItemInGame
+                if (cUONG_HOA_INFO_JSON.daCuongHoa.Contains(GameManager.Instance.AllItemInGame
                         .Where(a => a.id == id).FirstOrDefault().index))
                 {
                     // This compares the item's index, while the row selection above compared the
                     // raw id with DalenhID. The two checks agree only when an item's id equals its
                     // index.
-                    if (DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
-                        DataCenter.Instance.DalenhID)
+                    if (GameManager.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
+                        GameManager.DalenhID)
                     {
                         // Sets the scale and rotation of the preview model found at a fixed child
                         // path. Changing the prefab hierarchy breaks this GetChild chain.
@@ -473,7 +473,7 @@ public class TabCuongHoaBST : PopupBase
                     }
 
                     valueDaCuongHoa = value;
-                    DaCuongHoaSlot.SetItemData(DataCenter.Instance.AllItemInGame.Where(a => a.id == id)
+                    DaCuongHoaSlot.SetItemData(GameManager.Instance.AllItemInGame.Where(a => a.id == id)
                         .FirstOrDefault(), PopupBST.TabCuongHoa, value);
                     DaCuongHoaReq.text = $"??\n\n({1}/{cUONG_HOA_INFO_JSON.daCuongHoa.Where(a => a != 0).Count()})";
                 }
@@ -481,7 +481,7 @@ public class TabCuongHoaBST : PopupBase
                 {
                     DaCuongHoaReq.text = $"??\n\n({0}/{cUONG_HOA_INFO_JSON.daCuongHoa.Where(a => a != 0).Count()})";
                     DaCuongHoaSlot.RemoveItemData();
-                    DaCuongHoaSlot.SetIsUpgrate(false);
+                    DaCuongHoaSlot.nangCap = false;
                     PushItemInBag(id, value);
                     return;
                 }
@@ -504,7 +504,7 @@ public class TabCuongHoaBST : PopupBase
                     // Shows the level change. With the DalenhID stone the middle value is fixed at
                     // 10, otherwise it is the crystal's lv minus 1. For lv 4 the line reads 4, 3,
                     // 4.
-                    if (id == DataCenter.Instance.DalenhID)
+                    if (id == GameManager.DalenhID)
                     {
                         downUpgrade.text =
                             $"[00FFFF]{PhaLeSlot.GetItemData().lv}  ???? C?????ng H??a 10  ???? C?????ng H??a {PhaLeSlot.GetItemData().lv + 1}[-]";
@@ -573,8 +573,8 @@ public class TabCuongHoaBST : PopupBase
                 }
                 else
                 {
-                    if (DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
-                        DataCenter.Instance.DalenhID)
+                    if (GameManager.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
+                        GameManager.DalenhID)
                     {
                         cUONG_HOA_INFO_JSON.rate = 100;
                         CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
@@ -584,8 +584,8 @@ public class TabCuongHoaBST : PopupBase
                 if (_typeBST == TypeBST.Bankawaki)
                 {
                     rate.text = $"[80FF80]- T??? L??? Th??nh C??ng: {cUONG_HOA_INFO_JSON.rate} %[-][-]";
-                    if (DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
-                        DataCenter.Instance.DalenhID)
+                    if (GameManager.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
+                        GameManager.DalenhID)
                     {
                         rate.text += $"\n\n[FF4000]- M???t C???p N???u Th???t B???i: {cUONG_HOA_INFO_JSON.loseLevel}[-][FFFFFF]";
                     }
@@ -603,8 +603,8 @@ public class TabCuongHoaBST : PopupBase
 
                     if (temBankBst.globalRate.rateLose == 1)
                     {
-                        if (DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
-                            DataCenter.Instance.DalenhID)
+                        if (GameManager.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
+                            GameManager.DalenhID)
                         {
                             rate.text += $"\n\n[FF4000]- M???t C???p N???u Th???t B???i: {cUONG_HOA_INFO_JSON.loseLevel}  Gi???m[-][FFFFFF]";
                         }
@@ -645,7 +645,7 @@ public class TabCuongHoaBST : PopupBase
                             }
 
                             PhaLeSlot.RemoveItemData();
-                            PhaLeSlot.SetIsUpgrate(false);
+                            PhaLeSlot.nangCap = false;
                             PhaLeReq.text = $"{0}/{cUONG_HOA_INFO_JSON.numberPhaLe}";
                         }
                         else
@@ -660,7 +660,7 @@ public class TabCuongHoaBST : PopupBase
 
                             // Assign the new PhaLe
                             valuePhaLe = value;
-                            PhaLeSlot.SetItemData(DataCenter.Instance.AllItemInGame.Where(a => a.id == id)
+                            PhaLeSlot.SetItemData(GameManager.Instance.AllItemInGame.Where(a => a.id == id)
                                 .FirstOrDefault(), PopupBST.TabCuongHoa, value);
                             PhaLeReq.text = $"{1}/{cUONG_HOA_INFO_JSON.numberPhaLe}";
                         }
@@ -669,7 +669,7 @@ public class TabCuongHoaBST : PopupBase
                     {
                         // PhaLeSlot was empty, assign new PhaLe
                         valuePhaLe = value;
-                        PhaLeSlot.SetItemData(DataCenter.Instance.AllItemInGame.Where(a => a.id == id)
+                        PhaLeSlot.SetItemData(GameManager.Instance.AllItemInGame.Where(a => a.id == id)
                             .FirstOrDefault(), PopupBST.TabCuongHoa, value);
                         PhaLeReq.text = $"{1}/{cUONG_HOA_INFO_JSON.numberPhaLe}";
                     }
@@ -727,8 +727,8 @@ public class TabCuongHoaBST : PopupBase
 
                     // PhaLeSlot is read again here. If the same crystal was just removed, this
                     // line runs with an empty slot.
-                    if (DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
-                        DataCenter.Instance.DalenhID)
+                    if (GameManager.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
+                        GameManager.DalenhID)
                     {
                         downUpgrade.text =
                             $"[00FFFF]{PhaLeSlot.GetItemData().lv}  ???? C?????ng H??a 10  ???? C?????ng H??a {PhaLeSlot.GetItemData().lv + 1}[-]";
@@ -741,17 +741,14 @@ public class TabCuongHoaBST : PopupBase
                 }
                 else
                 {
-                    if (DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
-                        DataCenter.Instance.DalenhID)
+                    if (GameManager.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault().index ==
+                        GameManager.DalenhID)
                     {
                         // The notice only opens while the tab is visible, but the crystal is
                         // refused either way.
                         if (gameObject.activeInHierarchy)
                         {
-                            uiManager.OpenPopup<PanelNoticeItemPopup>(popup =>
-                            {
-                                popup.SetText("___Kh??ng th??? gh???p danh thi???p n??y v??o. N?? c?? lo???i kh??c v???i danh thi???p ??ang gh???p.");
-                            });
+                            CanvasNotice.Instance.ShowTextNotice("___Kh??ng th??? gh???p danh thi???p n??y v??o. N?? c?? lo???i kh??c v???i danh thi???p ??ang gh???p.");
                         }
 
                         return;
@@ -777,7 +774,7 @@ public class TabCuongHoaBST : PopupBase
     public void InputEquip(ItemSlotUI itemSlotUI)
     {
         downUpgrade.text = $"------";
-        EquipLevelTitle.text = $"???? C?????ng H??a {itemSlotUI.GetItemData().lv}/{GameContext.Instance._equipInfo.lv}";
+        EquipLevelTitle.text = $"???? C?????ng H??a {itemSlotUI.GetItemData().lv}/{GameManager.Instance._BSTSP.Level}";
         itemSlotUI._isHightLigh = true;
         itemSlotUI.SetHighLight(true);
 
@@ -869,7 +866,7 @@ public class TabCuongHoaBST : PopupBase
     /// </summary>
     public void PushItemInBag(long id, long value)
     {
-        var temp = DataCenter.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault();
+        var temp = GameManager.Instance.AllItemInGame.Where(a => a.id == id).FirstOrDefault();
         uiManager.bagInventoryPopup.AddItemInBag(temp.itemId, value);
     }
 
@@ -936,7 +933,7 @@ public class TabCuongHoaBST : PopupBase
     /// </summary>
     public void UpdateRespurce(long dacuonghoa, long Phale)
     {
-        foreach (var item in NetworkManager.instance.playerconform)
+        foreach (var item in NetworkManager.Instance.playerconform)
         {
             // item.Value is logged before the null check below, so a null entry throws here.
             Debug.Log("item.Value.TypeBST " + item.Value.TypeBST);
@@ -1086,8 +1083,8 @@ public class TabCuongHoaBST : PopupBase
         // modifiers, and this part does not depend on the loop above.
         if (_popupBST != null && _popupBST.isOpenWithItem != 0)
         {
-            var index1 = DataCenter.Instance.AllItemInGame.Where(a => a.id == dacuonghoa).FirstOrDefault().index;
-            var index2 = DataCenter.Instance.AllItemInGame.Where(a => a.id == Phale).FirstOrDefault().index;
+            var index1 = GameManager.Instance.AllItemInGame.Where(a => a.id == dacuonghoa).FirstOrDefault().index;
+            var index2 = GameManager.Instance.AllItemInGame.Where(a => a.id == Phale).FirstOrDefault().index;
 
             // An index with no following row leaves this null, and the next line throws.
             cUONG_HOA_INFO_JSON = cUONG_HOA_INFO_JSONs.Find(a => a.level - 1 == index2);
@@ -1175,7 +1172,7 @@ public class TabCuongHoaBST : PopupBase
             }
 
             // The DalenhID stone forces a 100% rate on the shared row, the same as in InputItem.
-            if (index1 == DataCenter.Instance.DalenhID)
+            if (index1 == GameManager.DalenhID)
             {
                 cUONG_HOA_INFO_JSON.rate = 100;
                 CoMayManReq.text = $"[80FF80]{GameManager.Instance._myInventory.MoneyDiamond}/{cUONG_HOA_INFO_JSON.numberKimCuong}[-]";
@@ -1191,7 +1188,7 @@ public class TabCuongHoaBST : PopupBase
                     cUONG_HOA_INFO_JSON.rate = 100;
                 }
 
-                if (index1 == DataCenter.Instance.DalenhID)
+                if (index1 == GameManager.DalenhID)
                 {
                     rate.text +=
                         $"\n\n[FF4000]- M???t C???p N???u Th???t B???i: {cUONG_HOA_INFO_JSON.loseLevel}[-][FFFFFF]";
@@ -1211,7 +1208,7 @@ public class TabCuongHoaBST : PopupBase
                         cUONG_HOA_INFO_JSON.rate = 100;
                     }
 
-                    if (index2 == DataCenter.Instance.DalenhID)
+                    if (index2 == GameManager.DalenhID)
                     {
                         rate.text +=
                             $"\n\n[FF4000]- M???t C???p N???u Th???t B???i: {cUONG_HOA_INFO_JSON.loseLevel}  Gi???m[-][FFFFFF]";
@@ -1255,7 +1252,7 @@ public class TabCuongHoaBST : PopupBase
     {
         if (DaCuongHoaSlot.GetItemData() == null || PhaLeSlot.GetItemData() == null)
         {
-            foreach (var item in NetworkManager.instance.playerconform)
+            foreach (var item in NetworkManager.Instance.playerconform)
             {
                 Debug.Log("item.Value.TypeBST: " + item.Value.TypeBST);
                 Debug.Log("_typeBST: " + _typeBST);

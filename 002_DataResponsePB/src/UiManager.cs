@@ -322,4 +322,10 @@ public partial class UiManager : MonoBehaviour
     /// The item info popup (the consignment rows fill and show it themselves).
     /// </summary>
     public PopupShowInfoItem ShowInfoItemPopup => GetPopupShowInfoItem();
+
+    // Added for TabCuongHoaBST
+    /// <summary>
+    /// The bag popup of ordinary items under this manager, null when it has not been built.
+    /// </summary>
+    public ItemInventoryloaiThuongPopup bagInventoryPopup => TryGetPopup(out ItemInventoryloaiThuongPopup popup) ? popup : null;
 }

@@ -107,5 +107,19 @@ namespace DataResponsePB
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
+    
+        // Added for TabCuongHoaBST
+        // Not carried by this version's messages: stays at its default.
+        public int Id { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public GalleryPlusPB GalleryPlus { get; set; } = new GalleryPlusPB();
+    }
+
+    // Added for TabCuongHoaBST: the upgrade level and success rate of a collection.
+    // Not carried by this version's messages: stays at its default.
+    public class GalleryPlusPB
+    {
+        public int Level { get; set; }
+        public int Success { get; set; }
     }
 }
