@@ -595,10 +595,12 @@ public class CMDClient
 
     public const int SERVER_NOTICE_BOSS_AREA = 755;
 
-    // Added for PopupPhuPhepSaoDen, KhoBauBiThuat, PopupUpgradeTiemNang
+    // Added for PopupPhuPhepSaoDen, KhoBauBiThuat, PopupUpgradeTiemNang, TabGhepNgoc
     public const int CLIENT_DAI_CHIEN_USE_SKILL = 1002; // No code in the sources.
 
     public const int VQBBT = 1003; // No code in the sources.
 
     public const int UPGRADE_POINT = 1004; // No code in the sources.
+
+    public const int GHEP_NGOC = 1005; // No code in the sources.
 }

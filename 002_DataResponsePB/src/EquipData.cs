@@ -331,6 +331,14 @@ public class EquipData
 	/// The piece's basic skill; MyInventory counts worn pieces by its Name (nothing fills it yet).
 	/// </summary>
 	public EquipBasicSkill BasicSkill = new EquipBasicSkill();
+
+	// Added for TabGhepNgoc
+	/// <summary>
+	/// The enhancement level under the names the gem tab reads ("+N" and the level label).
+	/// </summary>
+	public int Enhance => level;
+
+	public int cc_level => level;
 }
 
 /// <summary>The basic skill of a piece of equipment, known by its name.</summary>

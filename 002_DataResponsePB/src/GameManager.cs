@@ -810,4 +810,13 @@ public partial class GameManager : Singleton<GameManager>
     public IEnumerable<ItemInfo> AllItemInGame => ItemManager.itemInfos.Values;
 
     public const int DalenhID = -1; // No id in the sources.
+
+    // Added for TabGhepNgoc
+    /// <summary>
+    /// Sends the gems (equipment ids) to merge.
+    /// </summary>
+    public void SendMeltdownEquipment(List<long> ids)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.ListLongPB { Lists = ids.ToArray() }, NetworkManager.GameServerTarget, CMDClient.GHEP_NGOC);
+    }
 }

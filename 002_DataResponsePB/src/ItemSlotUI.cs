@@ -365,4 +365,52 @@ public class ItemSlotUI : MonoBehaviour
     /// The item the slot's entry in a bag list holds.
     /// </summary>
     public ItemData item => GetItemData();
+
+    // Added for TabGhepNgoc
+    /// <summary>
+    /// Puts the slot back to its resting look: normal size, no pick mark.
+    /// </summary>
+    public void ResetAnim()
+    {
+        transform.localScale = Vector3.one;
+        IsEquip = false;
+    }
+
+    /// <summary>
+    /// As ResetAnim, and takes the slot out of meltdown mode.
+    /// </summary>
+    public void AnimResetAll()
+    {
+        IsMeltdownMode = false;
+        ResetAnim();
+    }
+
+    /// <summary>
+    /// Shows the gem one level above the one the slot holds (merge mode).
+    /// </summary>
+    public void FindNextNgoc()
+    {
+        idInfoItem = EquipInfoManager.GetNgocNextLevelInfoId(idInfoItem);
+    }
+
+    /// <summary>
+    /// Shows the gem one level above the one the slot holds (item-gem upgrade mode).
+    /// </summary>
+    public void FindNextNgocNangCap()
+    {
+        idInfoItem = EquipInfoManager.GetInfoNextLevelInfoId(EquipInfoManager.GetInfo(idInfoItem));
+    }
+
+    /// <summary>
+    /// The info id of the item the slot shows.
+    /// </summary>
+    public int GetCharacterVisualId()
+    {
+        return (int)idInfoItem;
+    }
+
+    /// <summary>
+    /// The equipment in the slot (null for a material or empty slot).
+    /// </summary>
+    public EquipData info => Data;
 }

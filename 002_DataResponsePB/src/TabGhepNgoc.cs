@@ -80,7 +80,7 @@ public class TabGhepNgoc : PopupBase
         base.Dispose();
         // The handler is removed before this tab goes back to its own pool, so a reused instance
         // does not get events meant for an earlier owner.
-        Event_ChangeEquip_Ok.Remove(OnChangeEquipOk);
+        GameManager.Instance._myInventory.RemoveSub_UpdateItem(OnChangeEquipOk);
 
         JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(this);
     }
@@ -111,7 +111,7 @@ public class TabGhepNgoc : PopupBase
         nextEquipSlot.FindNextNgoc();
         _mode = GhepNgocMode.GHEP_NGOC;
         SetupText();
-        Event_ChangeEquip_Ok.Add(OnChangeEquipOk);
+        GameManager.Instance._myInventory.AddSub_UpdateItem(OnChangeEquipOk);
     }
     /// <summary>
     /// Shows the tab in the given mode. _mode is set after Show(), so it overrides anything Show()
@@ -130,7 +130,7 @@ public class TabGhepNgoc : PopupBase
         this.ItemSlotUIs = itemSlotUIs;
         nextEquipSlot.FindNextNgocNangCap();
         SetupText();
-        Event_ChangeEquip_Ok.Add(OnChangeEquipOk);
+        GameManager.Instance._myInventory.AddSub_UpdateItem(OnChangeEquipOk);
     }
     
     public long GetEquipSlotId()
@@ -142,9 +142,19 @@ public class TabGhepNgoc : PopupBase
         return equipSlot;
     }
     
+    // Added for TabGhepNgoc: the gems already put in the tab, one pooled slot each.
+    int SoVien => ListNgocRong.Count;
+
+    // Added for TabGhepNgoc: after the bag changes (a merge answered), the labels are rebuilt.
+    void OnChangeEquipOk(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> data)
+    {
+        SetupText();
+        ResetCountText();
+    }
+
     int SoNgocCan()
     {
-       return PlayerInfoManager.Ins.GetMeltdownRequiredCount(equipSlot.idInfoItem);
+       return _mode == GhepNgocMode.GHEP_NGOC ? SO_NGOC_GHEP : SO_NGOC_NANG;
     }
     
     /// <summary>
@@ -208,7 +218,7 @@ public class TabGhepNgoc : PopupBase
     {
         if (SoVien >= SoNgocCan())
         {
-                CardsManager.Ins.MeltdownEquipment(new List<long>() { equipSlot.IdItem });
+                GameManager.Instance.SendMeltdownEquipment(new List<long>() { equipSlot.IdItem });
            
         }
         else
@@ -256,16 +266,16 @@ public class TabGhepNgoc : PopupBase
         List<long> list = new();
         if (value > 0)
         {
-            if (CardsManager.Ins.GetEquipment(equipSlot.IdItem) != null)
+            if (GameManager.Instance._myInventory.GetEquipData(equipSlot.IdItem) != null)
             {
-                list.Add(CardsManager.Ins.GetEquipment(equipSlot.IdItem).Id);
+                list.Add(GameManager.Instance._myInventory.GetEquipData(equipSlot.IdItem).id);
             }
         }
-        if (CardsManager.Ins.GetEquipment(id) != null)
+        if (GameManager.Instance._myInventory.GetEquipData(id) != null)
         {
-            list.Add(CardsManager.Ins.GetEquipment(id).Id);
+            list.Add(GameManager.Instance._myInventory.GetEquipData(id).id);
         }
-        CardsManager.Ins.MeltdownEquipment(list);
+        GameManager.Instance.SendMeltdownEquipment(list);
     }
 
     /// <summary>
@@ -279,7 +289,7 @@ public class TabGhepNgoc : PopupBase
         {
             if (SoVien >= SoNgocCan())
             {
-                CardsManager.Ins.MeltdownEquipment(new List<long>() { equipSlot.IdItem });
+                GameManager.Instance.SendMeltdownEquipment(new List<long>() { equipSlot.IdItem });
             }
             else
             {
@@ -298,8 +308,8 @@ public class TabGhepNgoc : PopupBase
     /// </summary>
     public void InputEquipPb(long id, long value)
     {
-        CharacterVisualData characterVisualData =
-            CharacterVisualData.GetDataByCharacterVisualId(equipSlot.GetCharacterVisualId());
+        ItemInfo characterVisualData =
+            ItemManager.GetItemInfo(equipSlot.GetCharacterVisualId());
 
         if (characterVisualData == null)
         {
@@ -308,7 +318,7 @@ public class TabGhepNgoc : PopupBase
         }
 
         List<ItemSlotUI> item = new();
-        var maximum = characterVisualData.meltdownRequiredCount - SoVien;
+        var maximum = SoNgocCan() - SoVien;
         if (maximum <= 0)
         {
             foreach (var it in ItemSlotUIs)
@@ -323,7 +333,7 @@ public class TabGhepNgoc : PopupBase
             
             
             // The melt request is deferred through Delay and uses the first matching bag slot.
-            StartCoroutine(Delay(() => { CardsManager.Ins.MeltdownEquipment(new List<long>() { item[0]._struct_InfoItemSlot.EquipData.id }); }));
+            StartCoroutine(Delay(() => { GameManager.Instance.SendMeltdownEquipment(new List<long>() { item[0]._struct_InfoItemSlot.EquipData.id }); }));
         }
         else
         {
@@ -407,7 +417,7 @@ public class TabGhepNgoc : PopupBase
         // sprite of that info for both its background and its icon.
         nextEquipSlot.idInfoItem = EquipInfoManager.GetInfoNextLevelInfoId(EquipInfoManager.GetInfo(equipSlot
             .idInfoItem));
-        nextEquipSlot.BgItem.sprite = VisualData.GetBgSprite(nextEquipSlot.idInfoItem);
+        nextEquipSlot.BgItem.sprite = ResourceManager.IconItem(nextEquipSlot.idInfoItem.ToString());
         nextEquipSlot.IconItem.sprite = nextEquipSlot.BgItem.sprite;
 
         nextEquipSlot.top.color = itemSlotUI.top.color;
@@ -464,7 +474,7 @@ public class TabGhepNgoc : PopupBase
 
         nextEquipSlot.idInfoItem = EquipInfoManager.GetInfoNextLevelInfoId(EquipInfoManager.GetInfo(equipSlot
             .idInfoItem));
-        nextEquipSlot.BgItem.sprite = VisualData.GetBgSprite(nextEquipSlot.idInfoItem);
+        nextEquipSlot.BgItem.sprite = ResourceManager.IconItem(nextEquipSlot.idInfoItem.ToString());
         nextEquipSlot.IconItem.sprite = nextEquipSlot.BgItem.sprite;
 
         nextEquipSlot.top.color = itemSlotUI.top.color;
