@@ -595,7 +595,7 @@ public class CMDClient
 
     public const int SERVER_NOTICE_BOSS_AREA = 755;
 
-    // Added for PopupPhuPhepSaoDen, KhoBauBiThuat, PopupUpgradeTiemNang, TabGhepNgoc
+    // Added for PopupPhuPhepSaoDen, KhoBauBiThuat, PopupUpgradeTiemNang, TabGhepNgoc, PopupGanBiThuat
     public const int CLIENT_DAI_CHIEN_USE_SKILL = 1002; // No code in the sources.
 
     public const int VQBBT = 1003; // No code in the sources.
@@ -603,4 +603,8 @@ public class CMDClient
     public const int UPGRADE_POINT = 1004; // No code in the sources.
 
     public const int GHEP_NGOC = 1005; // No code in the sources.
+
+    public const int SET_BI_THUAT = 1006; // No code in the sources.
+
+    public const int RESET_LEVEL_BI_THUAT = 1007; // No code in the sources.
 }

@@ -819,4 +819,43 @@ public partial class GameManager : Singleton<GameManager>
     {
         NetworkManager.Instance.SendOut(new DataResponsePB.ListLongPB { Lists = ids.ToArray() }, NetworkManager.GameServerTarget, CMDClient.GHEP_NGOC);
     }
+
+    // Added for PopupGanBiThuat
+    /// <summary>
+    /// Secret skills chosen for the slots, sent together by SendSkill.
+    /// </summary>
+    readonly List<SkillProperties> _pendingSkills = new List<SkillProperties>();
+
+    /// <summary>
+    /// Each hero's secret skills by slot; nothing fills it yet.
+    /// </summary>
+    public Dictionary<TypeCharacter, SkillProperties[]> _skillCharacters = new Dictionary<TypeCharacter, SkillProperties[]>();
+
+    public void ResetSkillState()
+    {
+        _pendingSkills.Clear();
+    }
+
+    public void SetSkill(SkillProperties skill)
+    {
+        _pendingSkills.Add(skill);
+    }
+
+    /// <summary>
+    /// Sends the chosen secret skills (their types).
+    /// </summary>
+    public void SendSkill()
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.ListLongPB { Lists = _pendingSkills.ConvertAll(s => (long)s.TypeSkill).ToArray() }, NetworkManager.GameServerTarget, CMDClient.SET_BI_THUAT);
+    }
+
+    public void ReSetLevelSkill(int idSkill)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = idSkill }, NetworkManager.GameServerTarget, CMDClient.RESET_LEVEL_BI_THUAT);
+    }
+
+    public SkillProperties[] GetSkillCharacter(TypeCharacter typeCharacter)
+    {
+        return _skillCharacters.TryGetValue(typeCharacter, out SkillProperties[] skills) ? skills : new SkillProperties[0];
+    }
 }

@@ -34,7 +34,11 @@ public class PopupGanBiThuat : PopupBase
     
     private void Awake()
     {
+        animationUiEffect = new AnimationUiEffect(transform);
     }
+
+    // Added for PopupGanBiThuat: the popup's open/close animation.
+    private AnimationUiEffect animationUiEffect;
 
 
     public override void Close()
@@ -65,9 +69,9 @@ public class PopupGanBiThuat : PopupBase
         int t = uiManager.getDissuadeShow();
         if (t == 1)
         {
-            if (PopupChooseSkill.instance != null)
+            if (UiBiThuat.instance != null)
             {
-                PopupChooseSkill.instance.ShowEmbeddedSkillManaged();
+                UiBiThuat.instance.ShowEmbeddedSkillManaged();
             }
 
             return;
@@ -100,7 +104,7 @@ public class PopupGanBiThuat : PopupBase
         newSkillProperties = null;
         // Escape on this popup closes every other active popup, walking backwards because Close
         // may remove entries from PopupActive.
-        EventDispatcher.Instance.RegisterListener(EventID.InESCPopup, (param) =>
+        uiManager.AddHandleInESCPopup((param) =>
         {
             string _name = (string)param;
             if (_name == uiManager.getPopupShow(UiManager.UiName.popupGanbithuat).name)
@@ -118,7 +122,7 @@ public class PopupGanBiThuat : PopupBase
         
         // mapsSkill must already be set by SetupData, since the loop below reads it without a null
         // check.
-        Core.Data.skillManager.SendSkill();
+        GameManager.Instance.SendSkill();
 
         // tắt overlayImage
        if (overlayImage != null)
@@ -223,7 +227,7 @@ public class PopupGanBiThuat : PopupBase
         // The last skill that is equipped with Reserve 0 wins and sets level and
         // newSkillProperties.
         SkillProperties[] arr =
-            Core.Data.characterStatusManager.GetSkillCharacter(assignTypeCharacter);
+            GameManager.Instance.GetSkillCharacter(assignTypeCharacter);
 
         foreach (SkillProperties _skill in arr)
         {
@@ -233,7 +237,7 @@ public class PopupGanBiThuat : PopupBase
                 newSkillProperties = _skill;
             }
         }
-        CanvasNotice.Instance.ShowTextNotice(Core.Data.stringManager.getString(306));
+        CanvasNotice.Instance.ShowTextNotice(StringManager.getString(306));
         
         ShowEmbedded();
 
@@ -329,7 +333,7 @@ public class PopupGanBiThuat : PopupBase
             }
         }
         CloseEmbedded();
-        PopupChooseSkill.instance.ShowEmbeddedSkillManaged();
+        UiBiThuat.instance.ShowEmbeddedSkillManaged();
     }
 
     private void RefreshEmbeddedEquip(Dictionary<int, SkillProperties> maps)
@@ -480,18 +484,18 @@ public class PopupGanBiThuat : PopupBase
     public void Onclick_GanSkill(int id)
     {
         // Reset trạng thái gắn skill server trước mỗi lần ngắn mới
-        Core.Data.skillManager.ResetSkillState();
+        GameManager.Instance.ResetSkillState();
 
         SkillProperties sp = null;
         bool hasSkill = mapsSkill.TryGetValue(id, out sp);
 
-        if (PopupSkillDetail.instance != null)
+        if (PopupUpgradeSkill.instance != null)
         {
-            PopupSkillDetail.instance.CloseSkillInChooseSkill();
+            PopupUpgradeSkill.instance.CloseSkillInChooseSkill();
         }
         else
         {
-            Debug.LogError("PopupSkillDetail.instance is null");
+            Debug.LogError("PopupUpgradeSkill.instance is null");
         }
 
         if (isEmbeddedMode)
@@ -500,9 +504,9 @@ public class PopupGanBiThuat : PopupBase
             // nó phải ở trạng thái sẵn sàng set thành detailBiQuyet để lần sau gắn nữa là nó lên 
             UiManager.Instance.SetCurrAssignManager(UiManager.DissuadeType.DetailBiQuyet, true);
         }
-        if (PopupImprove.instance != null)
+        if (PopupUpgradeSkill.instance != null)
         {
-            PopupImprove.instance.CloseSkillInChooseSkill();
+            PopupUpgradeSkill.instance.CloseSkillInChooseSkill();
         }
 
         // Ẩn overlay và popup detail chỉ ở chế độ popup
@@ -565,7 +569,7 @@ public class PopupGanBiThuat : PopupBase
                 }
             }
 
-            Core.Data.skillManager.ReSetLevelSkill(newSkillProperties.IdSkill);
+            GameManager.Instance.ReSetLevelSkill(newSkillProperties.IdSkill);
             Time.timeScale = 1;
             return;
         }
@@ -575,7 +579,7 @@ public class PopupGanBiThuat : PopupBase
         newSkill.TypeSkill = (level );
 
 
-        Core.Data.skillManager.SetSkill(newSkill);
+        GameManager.Instance.SetSkill(newSkill);
     }
 
     public void Onclick_XacNhan()
@@ -618,7 +622,7 @@ public class PopupGanBiThuat : PopupBase
             }
 
            
-            var t = Core.Data.characterStatusManager.GetSkillCharacter(assignTypeCharacter);
+            var t = GameManager.Instance.GetSkillCharacter(assignTypeCharacter);
 
 
             // Ở trường hợp nếu đã chọn chưa đủ LBAD và DPAD thì không thay đổi vị trí được
@@ -629,7 +633,7 @@ public class PopupGanBiThuat : PopupBase
                         return;
             }
 
-            Core.Data.skillManager.ResetSkillState();
+            GameManager.Instance.ResetSkillState();
             // Assumes the slot keys run from 0 to Count-1; keys -1 and -2 raise the count and so
             // move the start index higher.
             for (int i = mapsSkill.Count - 1; i >= 0; i--)
@@ -639,7 +643,7 @@ public class PopupGanBiThuat : PopupBase
                     Debug.LogError("Status: " + skill.Status);
                     Debug.LogError("Reserve: " + skill.Reserve);
 
-                    Core.Data.skillManager.SetSkill(skill);
+                    GameManager.Instance.SetSkill(skill);
                 }
             }
 

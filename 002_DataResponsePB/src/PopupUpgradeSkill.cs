@@ -1340,4 +1340,18 @@ public class PopupUpgradeSkill : PopupBase
     private void SetupLayout()
     {
     }
+
+    // Added for PopupGanBiThuat
+    /// <summary>
+    /// The skill detail popup when it is open, null otherwise.
+    /// </summary>
+    public static PopupUpgradeSkill instance => FindObjectOfType<PopupUpgradeSkill>();
+
+    /// <summary>
+    /// Closes the skill detail shown over the skill chooser.
+    /// </summary>
+    public void CloseSkillInChooseSkill()
+    {
+        Close();
+    }
 }

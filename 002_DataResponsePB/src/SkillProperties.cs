@@ -134,4 +134,13 @@ public class SkillProperties
 				return TypeChangeValue.None;
 		}
 	}
+
+	// Added for PopupGanBiThuat
+	/// <summary>
+	/// Whether the secret skill sits in a slot, and its reserve mark (0: not reserved); nothing in
+	/// this game's data fills them yet.
+	/// </summary>
+	public CHARACTER_SKILL_STATUS Status;
+
+	public int Reserve;
 }

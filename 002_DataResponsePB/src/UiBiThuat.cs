@@ -272,4 +272,19 @@ public class UiBiThuat: PopupBase
     void Update()
     {
     }
+
+    // Added for PopupGanBiThuat
+    /// <summary>
+    /// The secret-skill chooser in the scene (open or hidden), null when none is built.
+    /// </summary>
+    public static UiBiThuat instance => FindObjectOfType<UiBiThuat>(true);
+
+    /// <summary>
+    /// Shows the chooser again with its skill lists (the assign dialog returns to it).
+    /// </summary>
+    public void ShowEmbeddedSkillManaged()
+    {
+        LoadData();
+        Show();
+    }
 }

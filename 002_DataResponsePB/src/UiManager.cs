@@ -328,4 +328,60 @@ public partial class UiManager : MonoBehaviour
     /// The bag popup of ordinary items under this manager, null when it has not been built.
     /// </summary>
     public ItemInventoryloaiThuongPopup bagInventoryPopup => TryGetPopup(out ItemInventoryloaiThuongPopup popup) ? popup : null;
+
+    // Added for PopupGanBiThuat
+    /// <summary>
+    /// 1 while the secret-skill assign page is open (PopupGanBiThuat then closes back to the skill
+    /// chooser); nothing sets it yet.
+    /// </summary>
+    public int dissuadeShow;
+    public int getDissuadeShow()
+    {
+        return dissuadeShow;
+    }
+
+    /// <summary>
+    /// The assign state of the page holding PopupGanBiThuat.
+    /// </summary>
+    public UiAssignManager currAssignManager;
+
+    /// <summary>
+    /// Records the assign page; keepReady marks a page kept ready for the next assign in a row.
+    /// </summary>
+    public void SetCurrAssignManager(DissuadeType type, bool keepReady)
+    {
+        SetCurrAssignManager(type);
+    }
+
+    UnityEngine.Events.UnityAction<object> _subInESCPopup;
+    public void AddHandleInESCPopup(UnityEngine.Events.UnityAction<object> action)
+    {
+        _subInESCPopup += action;
+    }
+    public void RemoveHandleInESCPopup(UnityEngine.Events.UnityAction<object> action)
+    {
+        _subInESCPopup -= action;
+    }
+    /// <summary>
+    /// Escape pressed on the popup with this name.
+    /// </summary>
+    public void CallInESCPopup(object popupName)
+    {
+        _subInESCPopup?.Invoke(popupName);
+    }
+
+    /// <summary>
+    /// The popup under this manager (open or hidden) whose object carries the given name, or null.
+    /// </summary>
+    public PopupBase getPopupShow(UiName uiName)
+    {
+        foreach (PopupBase popup in GetComponentsInChildren<PopupBase>(true))
+        {
+            if (popup.name == uiName.ToString())
+            {
+                return popup;
+            }
+        }
+        return null;
+    }
 }
