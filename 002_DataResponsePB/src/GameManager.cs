@@ -781,7 +781,7 @@ public partial class GameManager : Singleton<GameManager>
 
     int _khoBauBiThuatRollCount;
 
-    // Added for KhoBauBiThuat, PopupPhuPhepSaoDen
+    // Added for KhoBauBiThuat, PopupPhuPhepSaoDen, TabCuongHoaBST, TabGhepNgoc, PopupGanBiThuat
     /// <summary>
     /// Run with the support item's new count after a KhoBauBiThuat roll (the open popup sets it).
     /// </summary>
@@ -803,7 +803,6 @@ public partial class GameManager : Singleton<GameManager>
         NetworkManager.Instance.SendOut(new DataResponsePB.ListLongPB { Lists = values.ConvertAll(v => (long)v).ToArray() }, NetworkManager.GameServerTarget, cmd);
     }
 
-    // Added for TabCuongHoaBST
     /// <summary>
     /// Every item definition of the item table.
     /// </summary>
@@ -811,7 +810,6 @@ public partial class GameManager : Singleton<GameManager>
 
     public const int DalenhID = -1; // No id in the sources.
 
-    // Added for TabGhepNgoc
     /// <summary>
     /// Sends the gems (equipment ids) to merge.
     /// </summary>
@@ -820,7 +818,6 @@ public partial class GameManager : Singleton<GameManager>
         NetworkManager.Instance.SendOut(new DataResponsePB.ListLongPB { Lists = ids.ToArray() }, NetworkManager.GameServerTarget, CMDClient.GHEP_NGOC);
     }
 
-    // Added for PopupGanBiThuat
     /// <summary>
     /// Secret skills chosen for the slots, sent together by SendSkill.
     /// </summary>

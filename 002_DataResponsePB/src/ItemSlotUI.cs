@@ -328,7 +328,6 @@ public class ItemSlotUI : MonoBehaviour
         InitShowSmallInfo(id, GameManager.Instance._myInventory.LaySoLuongVatPham(id));
     }
 
-    // Added for TabCuongHoaBST
     /// <summary>
     /// The slot's item as the collection-upgrade tab reads it: its definition ids, category, count
     /// and level.
@@ -366,7 +365,6 @@ public class ItemSlotUI : MonoBehaviour
     /// </summary>
     public ItemData item => GetItemData();
 
-    // Added for TabGhepNgoc
     /// <summary>
     /// Puts the slot back to its resting look: normal size, no pick mark.
     /// </summary>

@@ -317,19 +317,17 @@ public partial class UiManager : MonoBehaviour
         PlayerTargetInfoUI?.Hide();
     }
 
-    // Added for ItemKyGuiBuy
+    // Added for ItemKyGuiBuy, TabCuongHoaBST, PopupGanBiThuat
     /// <summary>
     /// The item info popup (the consignment rows fill and show it themselves).
     /// </summary>
     public PopupShowInfoItem ShowInfoItemPopup => GetPopupShowInfoItem();
 
-    // Added for TabCuongHoaBST
     /// <summary>
     /// The bag popup of ordinary items under this manager, null when it has not been built.
     /// </summary>
     public ItemInventoryloaiThuongPopup bagInventoryPopup => TryGetPopup(out ItemInventoryloaiThuongPopup popup) ? popup : null;
 
-    // Added for PopupGanBiThuat
     /// <summary>
     /// 1 while the secret-skill assign page is open (PopupGanBiThuat then closes back to the skill
     /// chooser); nothing sets it yet.
