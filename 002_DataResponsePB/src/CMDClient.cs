@@ -609,4 +609,16 @@ public class CMDClient
     public const int GET_MY_CARD_INFO = 1006; // No code in the sources.
     // Added for OnClickManager.cs
     public const int CHANGE_TARGET = 1007; // No code in the sources.
+    // Added for PopupPhuPhepSaoDen, KhoBauBiThuat, PopupUpgradeTiemNang, TabGhepNgoc, PopupGanBiThuat
+    public const int CLIENT_DAI_CHIEN_USE_SKILL = 1008; // No code in the sources.
+
+    public const int VQBBT = 1009; // No code in the sources.
+
+    public const int UPGRADE_POINT = 1010; // No code in the sources.
+
+    public const int GHEP_NGOC = 1011; // No code in the sources.
+
+    public const int SET_BI_THUAT = 1012; // No code in the sources.
+
+    public const int RESET_LEVEL_BI_THUAT = 1013; // No code in the sources.
 }

@@ -368,6 +368,9 @@ public static class StringConfig
   public const string MESS_PASS_FORGOT_SUCCESS = "Đổi mật khẩu thành công!";
   // Added for PopupBanbeReq
   public const string Prefab_FriendUiReqItem = "Prefabs/UI/FriendUiReqItem";
+
+  // Added for KhoBauBiThuat
+  public const int TEM_HO_TRO_NGAY_VIP = -1; // No id in the sources.
 }
 [Serializable]
 public struct SkillFarm

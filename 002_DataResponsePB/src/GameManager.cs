@@ -1065,4 +1065,78 @@ public partial class GameManager : Singleton<GameManager>
 
     /// <summary>Whether the player is on the world map (TabAuto); nothing sets it in this version.</summary>
     public bool WorldMap;
+    // Added for KhoBauBiThuat, PopupPhuPhepSaoDen, TabCuongHoaBST, TabGhepNgoc, PopupGanBiThuat
+    /// <summary>
+    /// Run with the support item's new count after a KhoBauBiThuat roll (the open popup sets it).
+    /// </summary>
+    public System.Action<long> UPdateAfterVequay;
+
+    /// <summary>
+    /// Sends a request whose body is a JSON text (KhoBauBiThuat's roll).
+    /// </summary>
+    public void SendServerByNamekeyNew(int cmd, string json)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBString { Value = json }, NetworkManager.GameServerTarget, cmd);
+    }
+
+    /// <summary>
+    /// Sends a command whose body is a list of ints (PopupPhuPhepSaoDen's buff choice).
+    /// </summary>
+    public void SendCommon(int cmd, List<int> values)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.ListLongPB { Lists = values.ConvertAll(v => (long)v).ToArray() }, NetworkManager.GameServerTarget, cmd);
+    }
+
+    /// <summary>
+    /// Every item definition of the item table.
+    /// </summary>
+    public IEnumerable<ItemInfo> AllItemInGame => ItemManager.itemInfos.Values;
+
+    public const int DalenhID = -1; // No id in the sources.
+
+    /// <summary>
+    /// Sends the gems (equipment ids) to merge.
+    /// </summary>
+    public void SendMeltdownEquipment(List<long> ids)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.ListLongPB { Lists = ids.ToArray() }, NetworkManager.GameServerTarget, CMDClient.GHEP_NGOC);
+    }
+
+    /// <summary>
+    /// Secret skills chosen for the slots, sent together by SendSkill.
+    /// </summary>
+    readonly List<SkillProperties> _pendingSkills = new List<SkillProperties>();
+
+    /// <summary>
+    /// Each hero's secret skills by slot; nothing fills it yet.
+    /// </summary>
+    public Dictionary<TypeCharacter, SkillProperties[]> _skillCharacters = new Dictionary<TypeCharacter, SkillProperties[]>();
+
+    public void ResetSkillState()
+    {
+        _pendingSkills.Clear();
+    }
+
+    public void SetSkill(SkillProperties skill)
+    {
+        _pendingSkills.Add(skill);
+    }
+
+    /// <summary>
+    /// Sends the chosen secret skills (their types).
+    /// </summary>
+    public void SendSkill()
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.ListLongPB { Lists = _pendingSkills.ConvertAll(s => (long)s.TypeSkill).ToArray() }, NetworkManager.GameServerTarget, CMDClient.SET_BI_THUAT);
+    }
+
+    public void ReSetLevelSkill(int idSkill)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = idSkill }, NetworkManager.GameServerTarget, CMDClient.RESET_LEVEL_BI_THUAT);
+    }
+
+    public SkillProperties[] GetSkillCharacter(TypeCharacter typeCharacter)
+    {
+        return _skillCharacters.TryGetValue(typeCharacter, out SkillProperties[] skills) ? skills : new SkillProperties[0];
+    }
 }

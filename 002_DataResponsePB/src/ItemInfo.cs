@@ -60,4 +60,13 @@ public class ItemInfo
 	public EquipFeatureType state;
 
 	public System.Collections.Generic.List<ProtoBuf.ItemType> subType = new System.Collections.Generic.List<ProtoBuf.ItemType>();
+	// Added for TabCuongHoaBST
+	// Index, category and base item id of the item, as the collection-upgrade tab reads them
+	// (category 50: enhancement stones, 98: crystals); nothing in this game's item config fills
+	// them yet.
+	public int index;
+
+	public int cateId;
+
+	public int itemId;
 }

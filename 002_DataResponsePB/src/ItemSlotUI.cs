@@ -325,4 +325,96 @@ public class ItemSlotUI : MonoBehaviour
     {
         Init(new Struct_InfoItemSlot { ItemInfo = ItemManager.GetItemInfo((int)idInfoItem) });
     }
+    // Added for TabNangCapNgocKham, TabCuongHoaBST, TabGhepNgoc
+    /// <summary>
+    /// Shows the material with this item id and the count of it the bag holds.
+    /// </summary>
+    public void LoadItemData(int id)
+    {
+        InitShowSmallInfo(id, GameManager.Instance._myInventory.LaySoLuongVatPham(id));
+    }
+
+    /// <summary>
+    /// The slot's item as the collection-upgrade tab reads it: its definition ids, category, count
+    /// and level.
+    /// </summary>
+    public class ItemData
+    {
+        public int id;
+        public int itemId;
+        public int cateId;
+        public int index;
+        public long value;
+        public int lv;
+    }
+
+    /// <summary>
+    /// The item in the slot; null for an empty slot.
+    /// </summary>
+    public ItemData GetItemData()
+    {
+        ItemInfo info = _struct_InfoItemSlot.ItemInfo ?? _struct_InfoItemSlot.EquipData?.ItemInfo;
+        if (info == null) return null;
+        return new ItemData { id = info.id, itemId = info.itemId, cateId = info.cateId, index = info.index, value = valueCount, lv = level };
+    }
+
+    /// <summary>
+    /// Puts this many of the item into the slot, shown in the given state.
+    /// </summary>
+    public void SetItemData(ItemInfo info, ItemState state, long value)
+    {
+        Init(new Struct_InfoItemSlot { ItemInfo = info, itemState = state, Value = value }, state);
+    }
+
+    /// <summary>
+    /// The item the slot's entry in a bag list holds.
+    /// </summary>
+    public ItemData item => GetItemData();
+
+    /// <summary>
+    /// Puts the slot back to its resting look: normal size, no pick mark.
+    /// </summary>
+    public void ResetAnim()
+    {
+        transform.localScale = Vector3.one;
+        IsEquip = false;
+    }
+
+    /// <summary>
+    /// As ResetAnim, and takes the slot out of meltdown mode.
+    /// </summary>
+    public void AnimResetAll()
+    {
+        IsMeltdownMode = false;
+        ResetAnim();
+    }
+
+    /// <summary>
+    /// Shows the gem one level above the one the slot holds (merge mode).
+    /// </summary>
+    public void FindNextNgoc()
+    {
+        idInfoItem = EquipInfoManager.GetNgocNextLevelInfoId(idInfoItem);
+    }
+
+    /// <summary>
+    /// Shows the gem one level above the one the slot holds (item-gem upgrade mode).
+    /// </summary>
+    public void FindNextNgocNangCap()
+    {
+        idInfoItem = EquipInfoManager.GetInfoNextLevelInfoId(EquipInfoManager.GetInfo(idInfoItem));
+    }
+
+    /// <summary>
+    /// The info id of the item the slot shows.
+    /// </summary>
+    public int GetCharacterVisualId()
+    {
+        return (int)idInfoItem;
+    }
+
+    /// <summary>
+    /// The equipment in the slot (null for a material or empty slot).
+    /// </summary>
+    public EquipData info => Data;
 }

@@ -1618,6 +1618,12 @@ public class MyInventory
     {
         return new TakeItems(_listItem[ItemState.TUI_DO].Values.Where(x => x.ItemInfo != null && x.ItemInfo.id == infoId).ToList());
     }
+
+    // Added for ItemKyGuiBuy
+    /// <summary>
+    /// Ids of the special items the player may consign; nothing fills it yet.
+    /// </summary>
+    public List<long> specialItemKyGuis = new List<long>();
 }
 
 [Serializable]
@@ -1651,4 +1657,8 @@ public struct Struct_InfoItemSlot
     /// </summary>
     public ProtoBuf.ItemType Type => (ProtoBuf.ItemType)ItemInfo.itemType;
     public int KyGuiType => EquipData?.ItemInfo.kiGuiType ?? -1;
+
+    // Added for ItemKyGuiBuy
+    // The consignment listing's equipment shown in the slot (set by ItemKyGuiBuy).
+    public DataResponsePB.EquipPB InfoSlot;
 }

@@ -138,4 +138,12 @@ public class SkillProperties
 	// Added for MyPlayer.cs
 	/// <summary>The stat column the skill's cost is drawn from: this game's skills cost mana.</summary>
 	public int MIndexColumnMana => (int)MyPlayerProperties.PlayerStats.ManaPointCurrent;
+	// Added for PopupGanBiThuat
+	/// <summary>
+	/// Whether the secret skill sits in a slot, and its reserve mark (0: not reserved); nothing in
+	/// this game's data fills them yet.
+	/// </summary>
+	public CHARACTER_SKILL_STATUS Status;
+
+	public int Reserve;
 }

@@ -43,6 +43,8 @@ public enum TypeEquip : int
     // Added for MyInventory
     Necklace = 41000, // No number in the sources.
     Bracelet = 42000, // No number in the sources.
+    // Added for ItemKyGuiBuy
+    MANH_CHIEN = 43000 // No number in the sources.
 }
 
 /// <summary>

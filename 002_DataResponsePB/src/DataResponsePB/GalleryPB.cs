@@ -146,5 +146,19 @@ namespace DataResponsePB
         public int subType { get; set; }
 
         public int idInfo { get; set; }
+    
+        // Added for TabCuongHoaBST
+        // Not carried by this version's messages: stays at its default.
+        public int Id { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public GalleryPlusPB GalleryPlus { get; set; } = new GalleryPlusPB();
+    }
+
+    // Added for TabCuongHoaBST: the upgrade level and success rate of a collection.
+    // Not carried by this version's messages: stays at its default.
+    public class GalleryPlusPB
+    {
+        public int Level { get; set; }
+        public int Success { get; set; }
     }
 }

@@ -945,5 +945,9 @@ namespace ProtoBuf
 		KichBoCuongHoaDaiSyvaza = 51009, // No number in the sources.
 		TuiDuaLeo = 51010, // No number in the sources.
 		XanhNgoc = 51011, // No number in the sources.
+		// Added for CuaHangKhoBau, TabNangCapNgocKham
+		Resource = 51012, // No number in the sources.
+		NguyenLieu = 51013, // No number in the sources.
+		CoMayMan = 51014 // No number in the sources.
 	}
 }
