@@ -214,7 +214,6 @@ public static class Utilities
     // Added for SanDouma, SanBossCumber
     /// <summary>Boss state of the world-boss maps by map id (StaticValue.MapControllerDictionary).</summary>
     public static System.Collections.Generic.Dictionary<int, MapBossController> MapControllerDictionary = new System.Collections.Generic.Dictionary<int, MapBossController>();
-	}
 
 	// Added for DaiChienThongTin
 	/// <summary>
