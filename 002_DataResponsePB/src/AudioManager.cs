@@ -246,4 +246,15 @@ public class AudioManager : MonoBehaviour
     public void PlayMuaDoCongHien()
     {
     }
+
+    // Added for VongQuay
+    // Clip names of the mini-game tracks (the sources hold no other name for them).
+    public const string MUSIC_MINIGAME = "MUSIC_MINIGAME";
+    public const string MUSIC_MINIGAME_VD = "MUSIC_MINIGAME_VD";
+
+    /// <summary>Plays a named clip as the looping background track.</summary>
+    public void PlayBgMusic(string clipName)
+    {
+        PlayBgMusic(clipName, true);
+    }
 }

@@ -604,4 +604,10 @@ public class CMDClient
     public const int JOIN_BATTLE = 1004;
     // No code in the sources.
     public const int ACTION_TRADE = 1005;
+
+    // Added for VongQuay
+    // No code in the sources.
+    public const int SWALLOW = 1006;
+    // No code in the sources.
+    public const int FETCH_GIFT = 1007;
 }

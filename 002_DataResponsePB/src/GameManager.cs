@@ -822,4 +822,25 @@ public partial class GameManager : Singleton<GameManager>
         foreach (var itemId in itemIds) pb.mapVatPham1s[itemId] = 1;
         NetworkManager.Instance.SendOut(pb, NetworkManager.GameServerTarget, CMDClient.ACTION_TRADE);
     }
+
+    // Added for VongQuay
+    /// <summary>
+    /// The lucky wheel's last data from the server (GameSocketHandler.VongQuayData has no body yet,
+    /// so nothing fills it).
+    /// </summary>
+    public DataResponsePB.VongQuayDataPB VongQuayData;
+
+    /// <summary>
+    /// Art of the wheel's gift sets, one entry per element (nothing fills it yet).
+    /// </summary>
+    public List<GiffTypeConfig> giffType = new List<GiffTypeConfig>();
+
+    // No id in the sources.
+    public const int ID_VE_QUAY = -1;
+
+    /// <summary>Item id of the wheel's roll ticket.</summary>
+    public int GetGiftId()
+    {
+        return ID_VE_QUAY;
+    }
 }

@@ -23,6 +23,10 @@ public class GiffVongQuay
     public int itemNoHu;
 
     public List<giftJson> listGiftRandom;
+
+    // Added for VongQuay
+    /// <summary>Art of the wheel's slots, one sprite per gift slot (not read from the JSON).</summary>
+    [JsonIgnore] public List<UnityEngine.Sprite> cost = new List<UnityEngine.Sprite>();
 }
 
 /// <summary>

@@ -318,4 +318,38 @@ public class ItemSlotUI : MonoBehaviour
     {
         OnClickSlot?.Invoke(this);
     }
+
+    // Added for VongQuay
+    /// <summary>
+    /// The wheel slot's gift buttons: the first list for wheels of up to 9 gifts, the second for
+    /// larger ones.
+    /// </summary>
+    [SerializeField] public System.Collections.Generic.List<Button> listButtonSlot1 = new System.Collections.Generic.List<Button>();
+    [SerializeField] public System.Collections.Generic.List<Button> listButtonSlot2 = new System.Collections.Generic.List<Button>();
+    /// <summary>The slots showing each gift of the wheel with its count.</summary>
+    [SerializeField] public System.Collections.Generic.List<ItemSlotUI> ListImageValueRate = new System.Collections.Generic.List<ItemSlotUI>();
+    /// <summary>The slots showing what a ten-roll gave in total.</summary>
+    [SerializeField] public System.Collections.Generic.List<ItemSlotUI> listGiftInfosTotal = new System.Collections.Generic.List<ItemSlotUI>();
+
+    /// <summary>
+    /// Shows one wheel of the lucky-wheel screen: the wheel's id and the level shown on it.
+    /// </summary>
+    public void Init(GiftsVongQuay giftsVongQuay, VongQuay vongQuay, int index, int levelShow)
+    {
+        idInfoItem = giftsVongQuay.id;
+        valueCount = levelShow;
+        if (Number != null) Number.text = levelShow.ToString();
+        isLoaded = true;
+    }
+
+    /// <summary>
+    /// Refreshes the count of a slot that shows item id from the inventory; other slots stay as
+    /// they are.
+    /// </summary>
+    public void UpdateValueItem(long id)
+    {
+        if (idInfoItem != id) return;
+        valueCount = GameManager.Instance._myInventory.LaySoLuongVatPham(id);
+        if (Number != null) Number.text = valueCount.ToString();
+    }
 }

@@ -156,7 +156,13 @@ public enum TypeVongQuay
     VONG_QUAY_SYVAZA_THU = 28000,
     VONG_QUAY_NEKO = 29000,
     VONG_QUAY_TRUNG_TRU = 30000,
-    VONG_QUAY_DAIKIN = 30002
+    VONG_QUAY_DAIKIN = 30002,
+
+    // Added for VongQuay
+    // No number in the sources.
+    Normal = 30003,
+    // No number in the sources.
+    JackPot = 30004
 }
 /// <summary>
 /// The numbering has gaps, and the party-wide buffs start at 500. Values are fixed codes, so a new

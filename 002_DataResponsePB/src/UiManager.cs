@@ -392,4 +392,11 @@ public partial class UiManager : MonoBehaviour
     public void AddHandleDungeonDellOpenFromDungeon(UnityEngine.Events.UnityAction action) { _dungeonDellOpenFromDungeon += action; }
     public void RemoveHandleDungeonDellOpenFromDungeon(UnityEngine.Events.UnityAction action) { _dungeonDellOpenFromDungeon -= action; }
     public void CallDungeonDellOpenFromDungeon() { _dungeonDellOpenFromDungeon?.Invoke(); }
+
+    // Added for VongQuay
+    /// <summary>Shows the item info popup for a gift of the lucky wheel.</summary>
+    public void ShowFloatingItemPopUp(ItemViewInfo itemViewInfo)
+    {
+        ShowPopupShowInfoItem(itemViewInfo.id, itemViewInfo.numberValue, ItemState.None);
+    }
 }

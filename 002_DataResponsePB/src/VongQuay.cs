@@ -67,19 +67,19 @@ public class VongQuay: PopupBase
     {
         if (RalteRenManager.IsRalteRenGame())
         {
-            SoundManager.Instance.playBackgroundMusic(SoundManager.MUSIC_MINIGAME_VD);
+            AudioManager.Instance.PlayBgMusic(AudioManager.MUSIC_MINIGAME_VD);
         }
         else
         {
-            SoundManager.Instance.playBackgroundMusic(SoundManager.MUSIC_MINIGAME);
+            AudioManager.Instance.PlayBgMusic(AudioManager.MUSIC_MINIGAME);
             
         }
         gameObject.SetActive(true);
         spineSelectSlot.Setup();
-        if (Manager.Instance.miniGameManager is {VongQuayData: not null}) {
+        if (GameManager.Instance is {VongQuayData: not null}) {
            
-            UpdateDataVongQuay(Manager.Instance.miniGameManager.VongQuayData);
-            UpdateDataVongQuayDacBiet(Manager.Instance.miniGameManager.VongQuayData);
+            UpdateDataVongQuay(GameManager.Instance.VongQuayData);
+            UpdateDataVongQuayDacBiet(GameManager.Instance.VongQuayData);
         }
          buttonRoll1.onClick.RemoveAllListeners();
          buttonRoll10.onClick.RemoveAllListeners();
@@ -90,7 +90,7 @@ public class VongQuay: PopupBase
          var ticket2 = CovertMocQua(int.Parse(txtValueRoll_10.text));
          txtValueRoll_1.text = ticket1.ToString();
          txtValueRoll_10.text = ticket2.ToString();
-         var iconRoll = TaskIcon.GetValueIconByMaster(Manager.Instance.userGameData.GetGiftId());
+         var iconRoll = ResourceManager.IconItem(GameManager.Instance.GetGiftId().ToString());
          spineSelectSlot.SetButtonIcon1( iconRoll.name);
          spineSelectSlot.SetButtonIcon2( iconRoll.name);
          // 1 roll
@@ -104,7 +104,7 @@ public class VongQuay: PopupBase
 
     public void UpdateValueItem(long id)
     {
-        if (Manager.Instance.miniGameManager is { VongQuayData: not null }) {
+        if (GameManager.Instance is { VongQuayData: not null }) {
             
             foreach (var it in itemSlots) {
                 it.UpdateValueItem(id);
@@ -123,7 +123,7 @@ public class VongQuay: PopupBase
             return;
         }
         ServiceApi.sendSwallow(
-            (int)(Code.Scripts.Utils.Common.TypeSwallow.WHEEL_OF_FORTUNE),ValueVequay* value,
+            (int)(ServiceApi.TypeSwallow.WHEEL_OF_FORTUNE),ValueVequay* value,
             (resCode, isSuccess) => {
                 if (isSuccess)
                 {
@@ -131,7 +131,7 @@ public class VongQuay: PopupBase
                 
                     var typesSelect = typeVongQuay == type ? typeVongQuay : type;
                     var values = value == 1 ? 1 : 10;
-                    ServiceApi.sendFetchGift((int)Code.Scripts.Utils.Common.TypeGiftId.WHEEL_OF_FORTUNE,idveQuay,
+                    ServiceApi.sendFetchGift((int)ServiceApi.TypeGiftId.WHEEL_OF_FORTUNE,idveQuay,
                         typesSelect.ToString(),values ,  JsonConvert.SerializeObject(""),(resCode, isSuccess, dataString, dataJson) => {
                             try
                             {
@@ -306,7 +306,7 @@ public class VongQuay: PopupBase
                 var checklevel = 1;
                 var dataGane = _dataVongQuay[i];
                 checklevel = dataGane.levelRequire;
-                if ( Manager.Instance.userData.Level <  dataGane.levelRequire) {
+                if ( GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel <  dataGane.levelRequire) {
                     checklevel = i + 1;
                 }
             
@@ -332,7 +332,7 @@ public class VongQuay: PopupBase
                             numberValue =  _dataVongQuay[index].listGiftRandom[id].number,
                             type = 1
                         };
-                        Manager.Instance.uiManager.ShowFloatingItemPopUp(itemViewInfo);
+                        GameManager.Instance.uiManager.ShowFloatingItemPopUp(itemViewInfo);
                     });
                     
                 }
@@ -440,21 +440,21 @@ public class VongQuay: PopupBase
             }
 
             itemSlots[itemSlots.Count - 2].ListImageValueRate[i]
-                .UpdateValueRate(listGift[sloeID].infoId, listGift[sloeID].number);
+                .InitShowSmallInfo(listGift[sloeID].infoId, listGift[sloeID].number);
             
-            itemSlots[i].UpdateItemSlotPropertiesTypeList(listGift[sloeID].infoId,listGift[sloeID].number);
+            itemSlots[i].InitShowSmallInfo(listGift[sloeID].infoId,listGift[sloeID].number);
 
             Debug.Log("listButtonSlot1");
 
             listimage = int.Parse(_dataVongQuay[indexRandom].listGiftRandom[sloeID].infoId.ToString().Substring(0, 1)) switch
             {
-                1 => ProjectContext.Instance._giffSO.giffType
+                1 => GameManager.Instance.giffType
                     .Find((x) => x.Id == GiffType.GiffVongQuayGold).configGiffVongQuay,
-                2 => ProjectContext.Instance._giffSO.giffType
+                2 => GameManager.Instance.giffType
                     .Find((x) => x.Id == GiffType.GiffVongQuayWater).configGiffVongQuay,
-                3 => ProjectContext.Instance._giffSO.giffType
+                3 => GameManager.Instance.giffType
                     .Find((x) => x.Id == GiffType.GiffVongQuayWind).configGiffVongQuay,
-                4 => ProjectContext.Instance._giffSO.giffType
+                4 => GameManager.Instance.giffType
                     .Find((x) => x.Id == GiffType.GiffVongQuayFire).configGiffVongQuay,
                 _ => null
             };
@@ -482,13 +482,13 @@ public class VongQuay: PopupBase
                         sloeID = 16;
                     }
 
-                    itemSlotsGiff[itemSlotsGiff.Count - 1].Item.sprite = listimage.cost[sloeID];
+                    itemSlotsGiff[itemSlotsGiff.Count - 1].IconItem.sprite = listimage.cost[sloeID];
                     
-                    itemSlotsGiff[itemSlotsGiff.Count - 1].UpdateItemSlotPropertiesTypeList(listGift[sloeID].infoId,listGift[sloeID].number);
+                    itemSlotsGiff[itemSlotsGiff.Count - 1].InitShowSmallInfo(listGift[sloeID].infoId,listGift[sloeID].number);
                 }
                 else
                 {
-                    itemSlotsGiff[itemSlotsGiff.Count - 1].UpdateItemSlotPropertiesTypeList();
+                    itemSlotsGiff[itemSlotsGiff.Count - 1].RemoveItemData();
                     
                     var ceho = listGift.Select(x => x.infoId).Distinct().OrderBy(x => x).ToList();
                     
@@ -512,8 +512,8 @@ public class VongQuay: PopupBase
                                 continue;
                             }
 
-                            itemSlotsGiff[itemSlotsGiff.Count - 1].listGiftInfosTotal[k].item = listimage.cost[k];
-                            itemSlotsGiff[itemSlotsGiff.Count - 1].listGiftInfosTotal[k].UpdateItemSlotPropertiesTypeList(listGift[k].infoId,number);
+                            itemSlotsGiff[itemSlotsGiff.Count - 1].listGiftInfosTotal[k].IconItem.sprite = listimage.cost[k];
+                            itemSlotsGiff[itemSlotsGiff.Count - 1].listGiftInfosTotal[k].InitShowSmallInfo(listGift[k].infoId,number);
                         }
               
                     }

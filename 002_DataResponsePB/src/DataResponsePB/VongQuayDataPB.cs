@@ -47,5 +47,31 @@ namespace DataResponsePB
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
+
+        // Added for VongQuay
+        // Not carried by this version's messages: stays at its default.
+        public global::System.Collections.Generic.List<VongQuayConfigPB> ItmConfig { get; set; } = new global::System.Collections.Generic.List<VongQuayConfigPB>();
+        // Not carried by this version's messages: stays at its default.
+        public global::System.Collections.Generic.List<VongQuayItemPB> Items { get; set; } = new global::System.Collections.Generic.List<VongQuayItemPB>();
+    }
+
+    /// <summary>
+    /// A wheel's roll setting: its ticket id and its parameters ("key:value|..."); not on the wire.
+    /// </summary>
+    public class VongQuayConfigPB
+    {
+        public int Id { get; set; }
+        public string Param { get; set; }
+    }
+
+    /// <summary>
+    /// A wheel of the event: its id, name, reward kind and its gifts as JSON; not on the wire.
+    /// </summary>
+    public class VongQuayItemPB
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string TypeItemReward { get; set; }
+        public string SubItmsJson { get; set; }
     }
 }
