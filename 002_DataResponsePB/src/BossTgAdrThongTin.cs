@@ -58,25 +58,25 @@ public class BossTgAdrThongTin : PopupBase
                 // itemSlotUI needs at least as many entries as gifId, or indexing throws.
                 for (int i = 0; i < gifId.Count; i++)
                 {
-                    itemSlotUI[i].Setup(mainController.GdController.gifOfOrderData.Get(gifId[i]));
+                    itemSlotUI[i].Setup(GameManager.Instance.gifOfOrderData.Get(gifId[i]));
                 }
 
                 // A null name skips the update and keeps the old text; an empty name shows "-".
-                if (controller.BgsController.resRaidPhobanData.lastKillerBoss != null)
+                if (BossStargGuardian.resRaidPhobanData.lastKillerBoss != null)
                 {
                      
-                    txtLastKill.text =  string.IsNullOrEmpty(controller.BgsController.resRaidPhobanData.lastKillerBoss) ? string.Format("{0}: {1}",Common.GetText("last_boss"),"-"): string.Format("{0}: {1}", Common.GetText("last_boss"), controller.BgsController.resRaidPhobanData.lastKillerBoss);
+                    txtLastKill.text =  string.IsNullOrEmpty(BossStargGuardian.resRaidPhobanData.lastKillerBoss) ? string.Format("{0}: {1}",I2.Loc.LocalizationManager.GetTranslation("last_boss"),"-"): string.Format("{0}: {1}", I2.Loc.LocalizationManager.GetTranslation("last_boss"), BossStargGuardian.resRaidPhobanData.lastKillerBoss);
                 }
            
-                if (controller.BgsController.bossAdvent!= null && controller.BgsController.bossAdvent.Count>0 &&  controller.BgsController.resRaidPhobanData.cache1!=null)
+                if (BossStargGuardian.bossAdvent!= null && BossStargGuardian.bossAdvent.Count>0 &&  BossStargGuardian.resRaidPhobanData.cache1!=null)
                 {
                     // End time is timeStart plus totalTime days; e.g. start 10:00 with totalTime 1
                     // and now 09:00 the next day gives 3,600,000 ms. chanceId must be a valid
                     // index into bossAdvent.
-                    long remain = (long)((controller.BgsController.bossAdvent[(int)controller.BgsController.resRaidPhobanData.cache1.chanceId].timeStart.AddDays(controller.BgsController.bossAdvent[(int)controller.BgsController.resRaidPhobanData.cache1.chanceId].totalTime) - DateTime.UtcNow).TotalMilliseconds);
+                    long remain = (long)((BossStargGuardian.bossAdvent[(int)BossStargGuardian.resRaidPhobanData.cache1.chanceId].timeStart.AddDays(BossStargGuardian.bossAdvent[(int)BossStargGuardian.resRaidPhobanData.cache1.chanceId].totalTime) - DateTime.UtcNow).TotalMilliseconds);
                     
                     
-                    txtTimeRemain.text =SELSARIA.Common.GetTextEventTime(Common.GetText("remain_time"), remain);
+                    txtTimeRemain.text =Utils.GetTextEventTime(I2.Loc.LocalizationManager.GetTranslation("remain_time"), remain);
                 }
             
             }
@@ -93,9 +93,9 @@ public class BossTgAdrThongTin : PopupBase
         System.Threading.Tasks.Task.Run(() => Setup());
         // One reward id is appended per event boss id; repeated Init calls keep appending to
         // gifId.
-        foreach (int t in mainController.GdController.miscData.eventBossId)
+        foreach (int t in GameManager.Instance.eventBossId)
         {
-            gifId.Add(controller.GdController.gifOfOrderData.Get(t).Id);
+            gifId.Add(GameManager.Instance.gifOfOrderData.Get(t).infoId);
             
         }
 
@@ -104,13 +104,13 @@ public class BossTgAdrThongTin : PopupBase
      
         btnJoin.onClick.AddListener(Onclick_JoinSanBoss);
 
-        mainController.isADBossJoinWar = true;
+        BossStargGuardian.isADBossJoinWar = true;
     }
 
     private void Onclick_JoinSanBoss()
     {
         AudioManager.Instance.PlayClickUI();
-        mainController.GameStateController.ChangeState(GameStateList.HOME);
+        uiManager.CloseAllPopup();
     }
 
     
@@ -130,7 +130,7 @@ public class BossTgAdrThongTin : PopupBase
  
         VisibleBg(false);
         
-        mainController.GameStateController.ChangeState(GameStateList.HOME);
+        uiManager.CloseAllPopup();
 
     }
 
@@ -149,12 +149,12 @@ public class BossTgAdrThongTin : PopupBase
             var node = spineMainChar.AnimationState.SetAnimation(0,"Bos_s3_idle",true);
         }
         
-        UnityAssetCacheManager.handler.GetRawImageLocal(
-            Common.IMAGE_SOURCE_LOCAL(controller.GdController.upgradeMiscData.KEY_BOSS_AD_VENT), _tex =>
+        LoadPrefab.Instance.GetRawImageLocal(
+            Utils.IMAGE_SOURCE_LOCAL(GameManager.KEY_BOSS_AD_VENT), _tex =>
             {
                 // The material is swapped only when the cached texture arrives, so the first
                 // frames may show the old material.
-                spineMainChar.sharedMaterial= Common.CreateMaterialCacheFromData(_tex);
+                spineMainChar.material= Utils.CreateMaterialCacheFromData(_tex);
                 
                 
                 

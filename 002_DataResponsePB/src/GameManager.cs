@@ -843,4 +843,11 @@ public partial class GameManager : Singleton<GameManager>
     {
         return ID_VE_QUAY;
     }
+
+    // Added for BossTgAdrThongTin
+    /// <summary>The event bosses' rewards and the event boss ids (nothing fills them yet).</summary>
+    public GifOfOrderData gifOfOrderData = new GifOfOrderData();
+    public List<int> eventBossId = new List<int>();
+    // Key of the advent boss's art among the local images (the sources hold no other name).
+    public const string KEY_BOSS_AD_VENT = "KEY_BOSS_AD_VENT";
 }

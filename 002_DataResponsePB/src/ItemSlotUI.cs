@@ -352,4 +352,11 @@ public class ItemSlotUI : MonoBehaviour
         valueCount = GameManager.Instance._myInventory.LaySoLuongVatPham(id);
         if (Number != null) Number.text = valueCount.ToString();
     }
+
+    // Added for BossTgAdrThongTin
+    /// <summary>Shows a reward: its item and how many are given.</summary>
+    public void Setup(PhoBanGif gift)
+    {
+        InitShowSmallInfo(gift.infoId, gift.number);
+    }
 }

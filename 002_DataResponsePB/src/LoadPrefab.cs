@@ -40,4 +40,11 @@ public class LoadPrefab
 	{
 		return null;
 	}
+
+	// Added for BossTgAdrThongTin
+	/// <summary>Loads a local texture from Resources and hands it to onLoaded.</summary>
+	public void GetRawImageLocal(string url, Action<Texture2D> onLoaded)
+	{
+		onLoaded(Load<Texture2D>(url));
+	}
 }

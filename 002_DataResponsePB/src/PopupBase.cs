@@ -48,4 +48,14 @@ public abstract class PopupBase : MonoBehaviour
     {
         gameObject.SetActive(false);
     }
+
+    // Added for BossTgAdrThongTin
+    /// <summary>The popup's background, which a tab hides when it leaves.</summary>
+    [SerializeField] protected GameObject bg;
+
+    /// <summary>Shows or hides the popup's background (nothing when it has none).</summary>
+    public void VisibleBg(bool visible)
+    {
+        if (bg != null) bg.SetActive(visible);
+    }
 }
