@@ -621,4 +621,9 @@ public class CMDClient
     public const int SET_BI_THUAT = 1012; // No code in the sources.
 
     public const int RESET_LEVEL_BI_THUAT = 1013; // No code in the sources.
+    // Added for VongQuay
+    // No code in the sources.
+    public const int SWALLOW = 1014;
+    // No code in the sources.
+    public const int FETCH_GIFT = 1015;
 }

@@ -1139,4 +1139,31 @@ public partial class GameManager : Singleton<GameManager>
     {
         return _skillCharacters.TryGetValue(typeCharacter, out SkillProperties[] skills) ? skills : new SkillProperties[0];
     }
+    // Added for VongQuay
+    /// <summary>
+    /// The lucky wheel's last data from the server (GameSocketHandler.VongQuayData has no body yet,
+    /// so nothing fills it).
+    /// </summary>
+    public DataResponsePB.VongQuayDataPB VongQuayData;
+
+    /// <summary>
+    /// Art of the wheel's gift sets, one entry per element (nothing fills it yet).
+    /// </summary>
+    public List<GiffTypeConfig> giffType = new List<GiffTypeConfig>();
+
+    // No id in the sources.
+    public const int ID_VE_QUAY = -1;
+
+    /// <summary>Item id of the wheel's roll ticket.</summary>
+    public int GetGiftId()
+    {
+        return ID_VE_QUAY;
+    }
+
+    // Added for BossTgAdrThongTin
+    /// <summary>The event bosses' rewards and the event boss ids (nothing fills them yet).</summary>
+    public GifOfOrderData gifOfOrderData = new GifOfOrderData();
+    public List<int> eventBossId = new List<int>();
+    // Key of the advent boss's art among the local images (the sources hold no other name).
+    public const string KEY_BOSS_AD_VENT = "KEY_BOSS_AD_VENT";
 }
