@@ -486,6 +486,8 @@ public partial class UiManager : MonoBehaviour
             }
         }
         return null;
+    }
+
     // Added for VongQuay
     /// <summary>Shows the item info popup for a gift of the lucky wheel.</summary>
     public void ShowFloatingItemPopUp(ItemViewInfo itemViewInfo)
