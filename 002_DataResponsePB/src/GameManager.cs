@@ -780,4 +780,14 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
 
     int _khoBauBiThuatRollCount;
+
+    // Added for PanelMiniChat.cs
+    /// <summary>
+    /// Sends a chat line on a channel (CHAT); ChatPB carries sender, channel and text only.
+    /// </summary>
+    public Cysharp.Threading.Tasks.UniTask SendChat(long playerId, string nameChat, string content, int type)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.ChatPB { playerId = playerId, nameChat = nameChat, Content = content, Type = type }, NetworkManager.GameServerTarget, CMDClient.CHAT);
+        return Cysharp.Threading.Tasks.UniTask.CompletedTask;
+    }
 }

@@ -53,4 +53,10 @@ public class ItemInfo
 	/// (ItemManager.GetItem29/GetItem79); filled only where the item data carries an "isOption".
 	/// </summary>
 	public int isOption;
+
+	// Added for PopupTaoCode.cs
+	/// <summary>
+	/// The bag tab the item is sorted into (PopupTaoCode lists the material ones).
+	/// </summary>
+	public BagType BagType; // Not carried by this version's item data: stays at its default.
 }

@@ -38,4 +38,8 @@ public enum ItemState
     /// </summary>
     ItemDacBiet = 18000,
     PhalTrang = 19000,
+
+    // Added for UiHanhTrang.cs
+    SlotEnable = 20000,
+    BuffCardASDTET130AssignedToAT400 = 20001, // No number in the sources.
 }

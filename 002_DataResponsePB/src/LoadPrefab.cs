@@ -40,4 +40,14 @@ public class LoadPrefab
 	{
 		return null;
 	}
+
+	// Added for PanelMiniChat.cs
+	/// <summary>
+	/// The loader's indexed sprites (13 is the system-name badge of the mini chat); this version
+	/// ships no indexed sprite sheet, so the art is missing and the image is left blank.
+	/// </summary>
+	public Sprite GetSpriteByIndex(int index)
+	{
+		return null;
+	}
 }

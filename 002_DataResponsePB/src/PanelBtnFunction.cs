@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using DataResponsePB;
 using DG.Tweening;
+using Newtonsoft.Json;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -24,6 +25,7 @@ public class PanelBtnFunction : Panelbase
 
     private List<NapLevelJson> napLevelInfos;
     private readonly List<Button> napLevelButtons = new List<Button>();
+    private UnityEngine.Events.UnityAction<PhucLoiDataPB> receiveNapLevelJson;
 
     protected override void Start()
     {
@@ -37,21 +39,20 @@ public class PanelBtnFunction : Panelbase
         {
             // Clearing first keeps a restarted panel from stacking a second handler on the shared
             // emitter.
-            PhucLoiService.emitter.receiveNapLevelJson.Clear();
+            UiManager.Instance.RemoveHandleUpdateInfoNapLevel(receiveNapLevelJson);
         
-            PhucLoiService.emitter.receiveNapLevelJson.Add(res =>
+            UiManager.Instance.AddHandleUpdateInfoNapLevel(receiveNapLevelJson = res =>
             {
                  // The response can arrive off the main thread; Unity objects may only be touched
                  // on it, so the work is queued.
                  UnityMainThreadDispatcher.Instance().Enqueue(() =>
                 {
-                    KTLog.Log(" Nhan Phan Hồi Nạp Level Json", Color.green);
+                    Debug.Log(" Nhan Phan Hồi Nạp Level Json");
 
-                    napLevelInfos = JsonUtility.FromJson<ListNapLevelJson>(res.contentJson).datas;
+                    // The packs' static data, as PopupNapLevel reads it.
+                    napLevelInfos = JsonConvert.DeserializeObject<List<NapLevelJson>>(LoadPrefab.Instance.Load<TextAsset>("NapLevelList").text);
 
-                    // Relies on a PanelPhucLoi being present and holding its data when the reply
-                    // lands.
-                    UpdateNapLevelButtons(FindObjectOfType<PanelPhucLoi>().data);
+                    UpdateNapLevelButtons(res);
                 });
               
             });
@@ -73,7 +74,7 @@ public class PanelBtnFunction : Panelbase
             ItemPackFromJson currentItemPack = info.itemsPackages[pb.BuyLvpacksCounting[packId]];
 
             if (GameManager.Instance.MyPlayerRef.GetProperties().PlayerLevel >= currentItemPack.requireLv
-                && (MyInfoManager.Instance().isTanThu
+                && (GameManager.Instance.VipMain.Status != 1
                     ? currentItemPack.AvailableForFreeTrial
                     : currentItemPack.AvailableForNonFreeTrial))
             {
@@ -103,9 +104,9 @@ public class PanelBtnFunction : Panelbase
         {
             // The first click only arms a second action; the purchase panel opens on the next
             // click.
-            btn.OnClickAddAction(() =>
+            btn.onClick.AddListener(() =>
             {
-                btn.OnClickAddAction(() =>
+                btn.onClick.AddListener(() =>
                 {
                     UiManager.Instance.ShowPopupNapLevel(purchasablePacks[napLevelButtons.IndexOf(btn)][0]);
 
@@ -114,9 +115,9 @@ public class PanelBtnFunction : Panelbase
                     var packId = purchasablePacks[napLevelButtons.IndexOf(btn)][0];
                     var packData = napLevelInfos.Find(packInfo => packInfo.id == packId);
 
-                    FindObjectOfType<PanelPhucLoiNapLevel>().SetupPacksItem(packData.itemsPackages[purchasablePacks[napLevelButtons.IndexOf(btn)][1]], packId);
-                }, KTBehaviour.ButtonAction.Mua);
-            }, KTBehaviour.ButtonAction.MoMua);
+                    FindObjectOfType<PopupNapLevel>().SetupPacksItem(packData.itemsPackages[purchasablePacks[napLevelButtons.IndexOf(btn)][1]], packId);
+                });
+            });
         }
         
         void MoveButton(Button btn, int row, int indexInRow)

@@ -55,6 +55,24 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
     
     private Tween tweenMoving;
 
+    /// <summary>
+    /// The panel's snap x positions (from, to) that Onclick_BtnSize cycles between, set in the layout.
+    /// </summary>
+    [Serializable]
+    public struct SnapRange
+    {
+        public float from;
+        public float to;
+    }
+
+    [SerializeField] private SnapRange miniChatSnapX;
+
+    /// <summary>
+    /// Longest text Action_SendChat lets out; the sources give no value, so unless the layout sets
+    /// one any length passes.
+    /// </summary>
+    [SerializeField] private int maxLengthChat = int.MaxValue;
+
     protected override void Start()
     {
         base.Start();
@@ -166,7 +184,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
             _scroller = GetComponentInChildren<EnhancedScroller>();
             _scroller.Delegate = this;
         }
-        screen.GetMyChatDatas();
+        ReloadData();
     }
 
     #endregion
@@ -181,8 +199,8 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         // goes to .from, and from any other x it goes to -15. These are exact float comparisons,
         // so a tween killed halfway leaves a position that always goes to -15 next.
         tweenMoving = rectTransform.DOAnchorPosX(
-            rectTransform.anchoredPosition.x == 0 ? screen.miniChatSnapX.to :
-            rectTransform.anchoredPosition.x == screen.miniChatSnapX.to ? screen.miniChatSnapX.from : -15,
+            rectTransform.anchoredPosition.x == 0 ? miniChatSnapX.to :
+            rectTransform.anchoredPosition.x == miniChatSnapX.to ? miniChatSnapX.from : -15,
             0.3f);
         // The quest scroll flips visibility on every click and is not tied to the slide direction.
         scollNhiemVu.gameObject.SetActive(!scollNhiemVu.gameObject.activeInHierarchy);
@@ -281,7 +299,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         // this line runs.
         this.typeChatSend = typeChatSend;
         GameManager.Instance.SetTypeChat((int)typeChatSend);
-        txtBtnDoiKenh.text = Res.GetName(((int)typeChatSend).ToString());
+        txtBtnDoiKenh.text = GetChannelName(typeChatSend);
         SetAvtiveBtn(listBtnKenh[(int)typeChatSend]);
         imageArrowDoiKenh.rectTransform.rotation = Quaternion.Euler(0, 0, 180);
         ReloadData();
@@ -294,6 +312,22 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
             var value = inputField.text;
             inputField.text = "";
             inputField.text = value;
+        }
+    }
+
+    /// <summary>
+    /// The label of a sending channel, from the channel's own name; a channel without one shows its
+    /// number.
+    /// </summary>
+    private static string GetChannelName(TypeChatSend type)
+    {
+        switch (type)
+        {
+            case TypeChatSend.THE_GIOI: return "Thế Giới";
+            case TypeChatSend.CHAT_GAN: return "Chat Gần";
+            case TypeChatSend.GIA_TOC: return "Gia Tộc";
+            case TypeChatSend.TO_DOI: return "Tổ Đội";
+            default: return ((int)type).ToString();
         }
     }
 
@@ -315,10 +349,10 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         // Text that is too long is cut to _maxlengthchat and is not sent. The player has to press
         // send again. For example, with a limit of 100, a 130-character message keeps its first
         // 100 characters.
-        if(inputField.text.Length > Panel_Text_Setting_Caption._maxlengthchat)
+        if(inputField.text.Length > maxLengthChat)
         {
-            CanvasNotice.Instance.ShowTextNotice("Nội dung không được vượt quá "+ Panel_Text_Setting_Caption._maxlengthchat+" ký tự!");
-            var s= inputField.text.Substring(0, Panel_Text_Setting_Caption._maxlengthchat);
+            CanvasNotice.Instance.ShowTextNotice("Nội dung không được vượt quá "+ maxLengthChat+" ký tự!");
+            var s= inputField.text.Substring(0, maxLengthChat);
             inputField.text = s;
             return;
         }
@@ -326,22 +360,22 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
 
         // The checks run in this order, and the first one that fails stops the send. Only the
         // per-channel check is awaited.
-        if (!await AccountChecker.instance.CheckSendChat(typeChatSend))
+        if (!await AccountChecker.Instance.CheckSendChat(typeChatSend))
         {
             return;
         }
         
-        if (!AccountChecker.instance.CheckChatBlock())
+        if (!AccountChecker.Instance.CheckChatBlock())
         {
             return;
         }
 
-        if (!AccountChecker.instance.CheckUseWorldChat())
+        if (!AccountChecker.Instance.CheckUseWorldChat())
         {
             return;
         }
 
-        if (!AccountChecker.instance.CheckChatValid(inputField.text))
+        if (!AccountChecker.Instance.CheckChatValid(inputField.text))
         {
             CanvasNotice.Instance.ShowTextNotice("Nội dung chat không hợp lệ!");
             return;
@@ -350,10 +384,9 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         TypeChatSend typechat = typeChatSend;
         // Text written on the NPC channel goes out on the Server channel.
         if (typechat == TypeChatSend.NPC) typechat = TypeChatSend.Server;
-        await ClientSend.SendChat(GameManager.Instance.GetMyId(), GameManager.Instance.GetMyName(), inputField.text,
-            (int)typechat,
-            (long)DataHelper.player.myMainClan.Id, DataHelper.player.myMainClan.Name,
-            DataHelper.player.myMainMyInfo.HighestPhamChat);
+        // ChatPB carries no clan or rank, so only sender, text and channel go out.
+        await GameManager.Instance.SendChat(GameManager.Instance.GetMyId(), GameManager.Instance.GetMyName(), inputField.text,
+            (int)typechat);
         await UniTask.Delay(0);
     }
 
@@ -372,7 +405,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         string companyChat = uiManager._dataAll[dataIndex].nameChat + " : ";
         string systemChat = uiManager._dataAll[dataIndex].Content?.Replace(";", "");
         string worldChat = uiManager._dataAll[dataIndex].Content;
-        string message = Ultility.FormatUrl("Hệ thống : " + uiManager._dataAll[dataIndex].Content?.Replace(";", ""));
+        string message = Utils.FormatUrl("Hệ thống : " + uiManager._dataAll[dataIndex].Content?.Replace(";", ""));
 
         switch ((TypeChatSend)uiManager._dataAll[dataIndex].Type)
         {
@@ -423,7 +456,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
         string companyChat = uiManager._dataAll[dataIndex].nameChat + " : ";
         string systemChat = uiManager._dataAll[dataIndex].Content;
         string worldChat = uiManager._dataAll[dataIndex].Content;
-        string message = Ultility.FormatUrl("Hệ thống : " + uiManager._dataAll[dataIndex].Content);
+        string message = Utils.FormatUrl("Hệ thống : " + uiManager._dataAll[dataIndex].Content);
         float size = 0;
         switch ((TypeChatSend)uiManager._dataAll[dataIndex].Type)
         {
@@ -439,11 +472,11 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
                 fakeitem.SetMessage(systemChat);
                 // Server and WorldNormal rows change fakeitem's name sprite before measuring, and
                 // the other cases do not reset it.
-                fakeitem.imgName.sprite = AssetLoader.instance.GetSpriteByIndex(13);
+                fakeitem.imgName.sprite = LoadPrefab.Instance.GetSpriteByIndex(13);
                 break;
             case TypeChatSend.WorldNormal:
                 fakeitem.SetMessage(worldChat);
-                fakeitem.imgName.sprite = AssetLoader.instance.GetSpriteByIndex(13);
+                fakeitem.imgName.sprite = LoadPrefab.Instance.GetSpriteByIndex(13);
                 break;
             case TypeChatSend.Mem_Log:
                 fakeitem.SetMessage(uiManager._dataAll[dataIndex].Content);

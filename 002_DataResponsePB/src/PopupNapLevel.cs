@@ -408,4 +408,19 @@ public class PopupNapLevel : PopupBase
             return 0;
         return (int)GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel;
     }
+
+    // Added for PanelBtnFunction.cs
+    /// <summary>
+    /// Shows a purchasable pack picked on the home menu; its gifts come from NapLevelList by id, so
+    /// the package entry adds nothing to what is shown.
+    /// </summary>
+    public void SetupPacksItem(ItemPackFromJson pack, int packId)
+    {
+        int[] available = availablePacks.Find(p => p[0] == packId);
+        if (available != null)
+        {
+            selectedPackId = packId;
+            ShowPack(available);
+        }
+    }
 }

@@ -35,4 +35,7 @@ public enum TypeCharacter
     POC = 10105,
     KINGKONG = 10106,
     VEGITO = 14000,
+
+    // Added for UiBiThuat.cs
+    typeN = 14001, // No number in the sources.
 }

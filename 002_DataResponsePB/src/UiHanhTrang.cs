@@ -488,7 +488,7 @@ public class UiHanhTrang : PopupBase
 
 	private static bool IsVatPhamDeTu(Struct_InfoItemSlot item)
 	{
-		return item.itemState == ItemState.ItemAssignedToAT400;
+		return item.itemState == ItemState.TRANG_BI_DE_TU;
 	}
 
 	/// <summary>
@@ -758,7 +758,7 @@ public class UiHanhTrang : PopupBase
 			InitBagSlot(num, value3, "TuiDoDeTu_SortAll");
 			num++;
 		}
-		foreach (Struct_InfoItemSlot value4 in Data[ItemState.ItemAssignedToAT400].Values)
+		foreach (Struct_InfoItemSlot value4 in Data[ItemState.TRANG_BI_DE_TU].Values)
 		{
 			InitBagSlot(num, value4, "TuiDoDeTu_SortAll");
 			num++;
@@ -787,7 +787,7 @@ public class UiHanhTrang : PopupBase
 				num++;
 			}
 		}
-		foreach (Struct_InfoItemSlot value2 in Data[ItemState.ItemAssignedToAT400].Values)
+		foreach (Struct_InfoItemSlot value2 in Data[ItemState.TRANG_BI_DE_TU].Values)
 		{
 			if (IsVatPhamDeTu(value2))
 			{
@@ -838,7 +838,7 @@ public class UiHanhTrang : PopupBase
                 Debug.LogWarning($"Sort TuiDoDeTu_SortItem IDD {value2.Id} SlotEnable");
             }
         }
-		foreach (Struct_InfoItemSlot value3 in Data[ItemState.ItemAssignedToAT400].Values)
+		foreach (Struct_InfoItemSlot value3 in Data[ItemState.TRANG_BI_DE_TU].Values)
 		{
 			if (IsBinhHoiPhuc(value3))
 			{

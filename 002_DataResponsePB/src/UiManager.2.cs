@@ -15,10 +15,10 @@ public partial class UiManager : MonoBehaviour
         set;
     }
     /// <summary>
-    /// The mini chat's unsent text per sending channel, indexed by the TypeChatSend value (TO_DOI is
+    /// The mini chat's unsent text per sending channel, indexed by the TypeChatSend value (WorldNormal is
     /// the highest); kept here so a rebuilt PanelMiniChat gets its drafts back.
     /// </summary>
-    public string[] myDataChat = Array.ConvertAll(new string[(int)TypeChatSend.TO_DOI + 1], _ => "");
+    public string[] myDataChat = Array.ConvertAll(new string[(int)TypeChatSend.WorldNormal + 1], _ => "");
     /// <summary>
     /// The mini chat's shown tab (-1 all, 0 world, 300 guild, 301 party, 302 pk), set by its tab
     /// buttons; the rows are not filtered by it yet.

@@ -33,4 +33,15 @@ public static partial class Utils
     {
         return (n / 1000).ToString(CultureInfo.InvariantCulture);
     }
+
+    // Added for PanelMiniChat.cs
+    /// <summary>
+    /// Makes each web address in a chat line a clickable TextMeshPro link, e.g. "xem https://a.b"
+    /// gives "xem <link="https://a.b"><u>https://a.b</u></link>".
+    /// </summary>
+    public static string FormatUrl(string text)
+    {
+        if (string.IsNullOrEmpty(text)) return text;
+        return System.Text.RegularExpressions.Regex.Replace(text, @"https?://[^\s<]+", m => $"<link=\"{m.Value}\"><u>{m.Value}</u></link>");
+    }
 }

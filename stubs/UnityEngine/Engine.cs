@@ -147,6 +147,9 @@ namespace UnityEngine
             => Assets.Where(p => p.Key == path || p.Key.StartsWith(path.TrimEnd('/') + "/")).Select(p => p.Value).OfType<T>().ToArray();
 
         public static void UnloadUnusedAssets() { }
+
+        /// <summary>Frees a loaded asset's memory; a later use reloads it. Registered assets stay in memory here, so nothing is freed.</summary>
+        public static void UnloadAsset(Object assetToUnload) { }
     }
 
     /// <summary>A loaded asset bundle: its assets by name (this build reads no bundle files).</summary>

@@ -31,6 +31,9 @@ namespace UnityEngine
         /// <summary>Makes the calling thread the main thread: async continuations come back to the frame loop.</summary>
         public static void UseThisThread() => SynchronizationContext.SetSynchronizationContext(Context);
 
+        /// <summary>Queues an action from any thread; it runs on the main thread at the start of the next frame.</summary>
+        public static void Post(Action action) => Context.Post(_ => action(), null);
+
         /// <summary>Runs one frame.</summary>
         public static void Tick()
         {

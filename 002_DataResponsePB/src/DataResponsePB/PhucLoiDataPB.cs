@@ -69,5 +69,11 @@ namespace DataResponsePB
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
+
+        // Added for PanelBtnFunction.cs
+        /// <summary>
+        /// How many times each level pack (by pack id) was bought.
+        /// </summary>
+        public global::System.Collections.Generic.Dictionary<int, int> BuyLvpacksCounting { get; set; } // Not carried by this version's messages: stays at its default.
     }
 }

@@ -176,5 +176,11 @@ namespace DataResponsePB
 		private int[] listQuaVipThoiVangNhan;
 
 		private int[] listNapLanDauNhan;
+
+		// Added for PanelBtnFunction.cs
+		/// <summary>
+		/// 1 when the account is not on the newcomer trial.
+		/// </summary>
+		public int Status { get; set; } // Not carried by this version's messages: stays at its default.
 	}
 }
