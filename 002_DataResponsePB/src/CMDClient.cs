@@ -594,4 +594,7 @@ public class CMDClient
     public const int BOSS_WARNING = 751;
 
     public const int SERVER_NOTICE_BOSS_AREA = 755;
+
+    // Added for TabGioiThieu.cs
+    public const int MAKE_REF_CODE = 1002; // No code in the sources.
 }

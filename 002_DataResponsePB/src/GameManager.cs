@@ -790,4 +790,15 @@ public partial class GameManager : Singleton<GameManager>
         NetworkManager.Instance.SendOut(new DataResponsePB.ChatPB { playerId = playerId, nameChat = nameChat, Content = content, Type = type }, NetworkManager.GameServerTarget, CMDClient.CHAT);
         return Cysharp.Threading.Tasks.UniTask.CompletedTask;
     }
+
+    // Added for PopupTaiKhoan.cs
+    /// <summary>
+    /// The logged-in account (user name, id); no message of this version fills it yet.
+    /// </summary>
+    public static DataResponsePB.PlayerInfoPB PlayerDataPB = new DataResponsePB.PlayerInfoPB();
+
+    /// <summary>
+    /// Where the account logs in from; nothing sets it in this version, so it stays None.
+    /// </summary>
+    public static Platform_online Platform;
 }

@@ -125,4 +125,10 @@ public class PartyInfoCharacter
 
         MaxHp = myProperties.HeathPointMax;
     }
+
+    // Added for PopupCommunicate.cs
+    /// <summary>
+    /// The member's avatar id (GlobalValue.ListAvatarInfoCfg key); nothing fills it yet.
+    /// </summary>
+    public int Avatar;
 }

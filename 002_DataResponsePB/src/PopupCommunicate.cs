@@ -31,7 +31,7 @@ public class PopupCommunicate : PopupBase
     {
         if (_status == StatusShowPopup.Closing || _status == StatusShowPopup.Closed) return;
         base.Close();
-        MasterManager.DeActiveInstantiate((gameObject).GetInstanceID());
+        Hide();
         
         gameObject.SetActive(false);
         _status = StatusShowPopup.Closed;
@@ -61,13 +61,15 @@ public class PopupCommunicate : PopupBase
         listActionBtn[0].onClick.AddListener(() =>
         {
             ///// Thông tin chi tiết
-            DataRequestPB.InfoOtherPlayerPB infoOtherPlayerPB = new DataRequestPB.InfoOtherPlayerPB()
+            DataResponsePB.InfoOtherPlayerPB infoOtherPlayerPB = new DataResponsePB.InfoOtherPlayerPB()
             {
                 id = _rankPB != null ? _rankPB.playerId : id,
                 arena = false
             };
             // The reply loads the card again with the full player details.
-            ServerController.Ins.Send(ActionName.GetInfoOtherPlayerPB, infoOtherPlayerPB, HandleOpenOtherPlayerPopup);
+            GameSocketHandler.Instance.OnOtherPlayerInfoReceived -= HandleOpenOtherPlayerPopup;
+            GameSocketHandler.Instance.OnOtherPlayerInfoReceived += HandleOpenOtherPlayerPopup;
+            NetworkManager.Instance.SendOut(infoOtherPlayerPB, NetworkManager.GameServerTarget, CMDClient.OTHER_PLAYER_INFO);
         });
     }
     private void CopyfakeId()
@@ -131,11 +133,10 @@ public class PopupCommunicate : PopupBase
         txtLevel.text = "Cấp:" + levelId;
 
         var oldSprite = icon.sprite;
-        icon.sprite = MasterManager._agentAssetController.LoadIconAvatar(playerProperties.typeAvatar,
-            playerProperties.avatar, ref icon);
+        icon.sprite = GetAvatarSprite(playerProperties.Avatar);
         // The previous sprite is released only after the new one is assigned, so the image never
         // points at a freed asset.
-        if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
+        if (oldSprite != null) Resources.UnloadAsset(oldSprite);
 
         id = playerProperties.playerId;
         txtName.text = !string.IsNullOrEmpty( playerProperties.Name)? playerProperties.Name: "Đã xóa";
@@ -162,9 +163,8 @@ public class PopupCommunicate : PopupBase
         txtLevel.text = "Cấp:" + playerProperties.PlayerLevel;
         var oldSprite = icon.sprite;
         icon.sprite =
-            MasterManager._agentAssetController.LoadIconAvatar(playerProperties.typeGender,
-                playerProperties.avatar, ref icon);
-        if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
+            GetAvatarSprite(playerProperties.Avatar);
+        if (oldSprite != null) Resources.UnloadAsset(oldSprite);
         id = playerProperties.PlayerId;
         txtName.text = playerProperties.PlayerName;
         txtGiaToc.text =  playerProperties.GuildName;
@@ -189,9 +189,8 @@ public class PopupCommunicate : PopupBase
         txtLevel.text = "Cấp:" + playerProperties.PlayerLevel;
         var oldSprite = icon.sprite;
         icon.sprite =
-            MasterManager._agentAssetController.LoadIconAvatar(playerProperties.typeGender,
-                playerProperties.avatar, ref icon);
-        if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
+            GetAvatarSprite(playerProperties.Avatar);
+        if (oldSprite != null) Resources.UnloadAsset(oldSprite);
         id = playerProperties.PlayerId;
         txtName.text = playerProperties.PlayerName;
         txtGiaToc.text =  playerProperties.GuildName;
@@ -213,9 +212,8 @@ public class PopupCommunicate : PopupBase
         txtLevel.text = "Cấp:" + levelId;
         var oldSprite = icon.sprite;
         icon.sprite =
-            MasterManager._agentAssetController.LoadIconAvatar(infoCharacterPB.typeAvatar,
-                infoCharacterPB.avatar, ref icon);
-        if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
+            GetAvatarSprite(infoCharacterPB.Avatar);
+        if (oldSprite != null) Resources.UnloadAsset(oldSprite);
         id = infoCharacterPB.playerId;
         txtName.text = infoCharacterPB.Name;
         txtGiaToc.text = string.IsNullOrEmpty(infoCharacterPB.guildName)
@@ -232,9 +230,8 @@ public class PopupCommunicate : PopupBase
         txtLevel.text = "Cấp:" + levelId;
         var oldSprite = icon.sprite;
         icon.sprite =
-            MasterManager._agentAssetController.LoadIconAvatar(playerProperties.typeGender,
-                playerProperties.avatar, ref icon);
-        if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
+            GetAvatarSprite(playerProperties.Avatar);
+        if (oldSprite != null) Resources.UnloadAsset(oldSprite);
         id = playerProperties.PlayerID;
         txtName.text = playerProperties.PlayerName;
         txtGiaToc.text = string.IsNullOrEmpty(playerProperties.GuildName)
@@ -256,9 +253,8 @@ public class PopupCommunicate : PopupBase
         txtLevel.text = "Cấp:" + playerProperties.PlayerLevel;
         var oldSprite = icon.sprite;
         icon.sprite =
-            MasterManager._agentAssetController.LoadIconAvatar(playerProperties.typeGender,
-                playerProperties.avatar, ref icon);
-        if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
+            GetAvatarSprite(playerProperties.Avatar);
+        if (oldSprite != null) Resources.UnloadAsset(oldSprite);
         id = playerProperties.PlayerId;
         txtName.text = playerProperties.PlayerName;
         txtGiaToc.text =  playerProperties.GuildName;
@@ -279,9 +275,8 @@ public class PopupCommunicate : PopupBase
         txtLevel.text = "Cấp:" + levelId;
         var oldSprite = icon.sprite;
         icon.sprite =
-            MasterManager._agentAssetController.LoadIconAvatar(playerProperties.typeAvatar,
-                playerProperties.avatar, ref icon);
-        if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
+            GetAvatarSprite(playerProperties.Avatar);
+        if (oldSprite != null) Resources.UnloadAsset(oldSprite);
         id = playerProperties.playerId;
         txtName.text = !string.IsNullOrEmpty( playerProperties.Name)? playerProperties.Name: "Đã xóa";
         txtGiaToc.text = string.IsNullOrEmpty(playerProperties.guildName)
@@ -336,9 +331,8 @@ public class PopupCommunicate : PopupBase
 
         var oldSprite = icon.sprite;
         icon.sprite =
-            MasterManager._agentAssetController.LoadIconAvatar(pb.typeAvatar,
-                pb.avatar, ref icon);
-        if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
+            GetAvatarSprite(pb.Avatar);
+        if (oldSprite != null) Resources.UnloadAsset(oldSprite);
         id = pb.playerId;
         txtName.text = pb.nameChat;
         txtGiaToc.text = "-";
@@ -351,11 +345,11 @@ public class PopupCommunicate : PopupBase
         // An empty name falls back to the id in brackets, for example "[123]".
         txtName.text = !string.IsNullOrEmpty(pb.Name) ? pb.Name : $"[{pb.playerId}]";
         txtFakeId.text = $"Id Bạn Bè: (Đang Nghỉ lễ)";
-        txtLevel.text = "Cấp:" + pb.levelId;
-        if (pb.guild != null && !string.IsNullOrEmpty(pb.guild.name))
+        txtLevel.text = "Cấp:" + pb.level;
+        if (pb.guild != null && !string.IsNullOrEmpty(pb.guild.Name))
         {
             txtGiaToc.text =
-                $"{pb.guild.name}";
+                $"{pb.guild.Name}";
         }
         else
         {
@@ -364,7 +358,7 @@ public class PopupCommunicate : PopupBase
 
         var oldSprite = icon.sprite;
         icon.sprite = GetAvatarSprite(pb.Avatar);
-        if (oldSprite != null) AssetController._agentDataAsset.ReleaseAsset(oldSprite);
+        if (oldSprite != null) Resources.UnloadAsset(oldSprite);
         SetActiveBtn(new[] { 5, 10 });
     }
 

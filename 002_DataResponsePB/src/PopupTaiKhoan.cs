@@ -51,11 +51,11 @@ public class PopupTaiKhoan : PopupBase
 	public override void Show()
 	{
 		base.Show();
-		this.TaiKhoan.text = string.Format("Tài khoản: <color=#FFFFFF>{0}</color>", AccountManager.PlayerLogin.name + "("+AccountManager.LoginPlayerPB().platform.ToString()+")");
+		this.TaiKhoan.text = string.Format("Tài khoản: <color=#FFFFFF>{0}</color>", GameManager.PlayerDataPB.userName + "("+GameManager.Platform.ToString()+")");
 		this.TaiKhoan2.text = string.Format("Tên nhân vật: <color=#FFFFFF>{0}</color>", GameManager.Instance.GetMyName());
 		this.fakeId.text = string.Format("ID: <color=#FFFFFF>{0}</color>", GameManager.Instance.GetMyId());
 		bool flag = false;
-		bool flag2 = !AccountManager.LoginPlayerPB().isFakeAccount;
+		bool flag2 = GameManager.Instance.ChecLienKetTaiKhoan();
 		if (flag2)
 		{
 			bool flag3 = PlayerPrefs.HasKey("saveAccountTextCoHoaV2");
@@ -90,7 +90,7 @@ public class PopupTaiKhoan : PopupBase
 	public void SetAvatar(PlayerProperties playerProperties)
 	{
         this.avatar.GetComponent<Image>().sprite = null;
-        string text = "Main/Sprites/head/" + DataResponsePB.PlayerPBDefine.GetAssetName(playerProperties.gender, playerProperties.race);
+        string text = "Main/Sprites/head/" + (int)playerProperties.TypeCharacter;
         ((Action<Sprite>)delegate(Sprite sprite)
         {
             try
@@ -123,7 +123,7 @@ public class PopupTaiKhoan : PopupBase
 		{
 			Action onSuccess = delegate ()
 			{
-				PlayerPrefs.SetString("changePassLv2" + AccountManager.PlayerLogin.name, new StringBuilder().Append(GameManager.PlayerDataPB.userId).Append("_").Append(MathCalc.GetMd5Hash(v)).Append("#carot#first#pass").ToString());
+				PlayerPrefs.SetString("changePassLv2" + GameManager.PlayerDataPB.userName, new StringBuilder().Append(GameManager.PlayerDataPB.Id).Append("_").Append(MathCalc.GetMd5Hash(v)).Append("#carot#first#pass").ToString());
 				InfomationManager.PlayerLoginSuccess();
 				PopupRightSide.chatHint = false;
 				this.btnDoiMKLv2.image.color = Color.white;

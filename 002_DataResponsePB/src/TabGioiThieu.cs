@@ -162,7 +162,8 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
         CanvasNotice.Instance.OpenLoad();
         StartCoroutine(WaitTime((float) 0.5,
             () => {
-          ApiManager.Instance.RequestApi(ApiType.MAKE_REF_CODE, () => {
+          NetworkManager.Instance.SendOut(new PBString { Value = codeInput.text }, NetworkManager.GameServerTarget, CMDClient.MAKE_REF_CODE);
+          ((Action)(() => {
                 CanvasNotice.Instance.CloseLoad();
                 if (CacheDataJALRITRO.ResponseLogPB.retcode == -1){
                     CanvasNotice.Instance.ShowTextNotice(CacheDataJALRITRO.ResponseLogPB.retMsg);
@@ -171,7 +172,7 @@ public class TabGioiThieu : PopupBase,IEnhancedScrollerDelegate {
                     CanvasNotice.Instance.ShowTextNotice("Nhận code thành công");      
                 }
                 NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.DATA_HOA_HONG);
-          });
+          }))();
             }));
 
     }

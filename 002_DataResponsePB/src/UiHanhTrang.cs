@@ -87,7 +87,7 @@ public class UiHanhTrang : PopupBase
 			GameManager.Instance.MyInventoryRef.AddSub_UpdateItem(UpdateListHanhTrang);
 			// The payload must be an ItemSlotUI. Every pooled slot whose ID matches gets that
 			// slot's data, then the popup is shown again without resetting its vertical position.
-			EventsManager.StartListening(GameEventName.CapNhatHanhTangTheoItemId, delegate(object param)
+			JalnoVia.DesignPattern.ObserverMultiThread.Instance.AddSub("CapNhatHanhTangTheoItemId", delegate(object param)
 			{
 				ItemSlotUI itemSlotUI = param as ItemSlotUI;
 				foreach (ItemSlotUI listItemSlot in ListItemSlot)
@@ -97,7 +97,7 @@ public class UiHanhTrang : PopupBase
 						listItemSlot.Init(itemSlotUI._struct_InfoItemSlot);
 					}
 				}
-				Show(isChinhLaiPosY: false);
+				Show1();
 			});
 			// Wires exactly five sort buttons, so btnSort needs at least five entries. The loop
 			// copies i into index so that each closure keeps its own button number.
@@ -191,7 +191,7 @@ public class UiHanhTrang : PopupBase
 			{
 				// The UiEventComponent is passed as the event payload so its listener can refresh
 				// that exact component. It is searched among inactive children as well.
-				EventsManager.TriggerEvent("TuiDeEvent/RefreshAfterMultiDrop", 0f, new object[1] { componentInChildren });
+				JalnoVia.DesignPattern.ObserverMultiThread.Instance.NotifySub("TuiDeEvent/RefreshAfterMultiDrop", componentInChildren);
 			}
 			else
 			{

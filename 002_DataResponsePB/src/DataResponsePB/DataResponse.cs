@@ -75,6 +75,13 @@ namespace DataResponsePB
         private global::ProtoBuf.IExtension __pbn__extensionData;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
+
+        // Added for PopupCommunicate.cs
+        /// <summary>
+        /// The ranked player's level and guild.
+        /// </summary>
+        public int level { get; set; } // Not carried by this version's messages: stays at its default.
+        public GuildInfoPBResponse guild { get; set; } // Not carried by this version's messages: stays at its default.
     }
 
     [global::ProtoBuf.ProtoContract()]
@@ -117,6 +124,13 @@ namespace DataResponsePB
         private global::ProtoBuf.IExtension __pbn__extensionData;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
+
+        // Added for PopupCommunicate.cs
+        /// <summary>
+        /// The sender's level and avatar id (GlobalValue.ListAvatarInfoCfg key).
+        /// </summary>
+        public int level { get; set; } // Not carried by this version's messages: stays at its default.
+        public int Avatar { get; set; } // Not carried by this version's messages: stays at its default.
     }
 
     [global::ProtoBuf.ProtoContract()]

@@ -66,5 +66,11 @@ namespace DataResponsePB
 		{
 			return default(IExtension);
 		}
+
+		// Added for TabGioiThieu.cs
+		/// <summary>
+		/// When the commission expires; the list is sorted by it.
+		/// </summary>
+		public long expireTime2 { get; set; } // Not carried by this version's messages: stays at its default.
 	}
 }

@@ -164,5 +164,11 @@ namespace DataResponsePB
 		private int _value1;
 		
 		private long _value2;
+
+		// Added for PopupCommunicate.cs
+		/// <summary>
+		/// The player's avatar id (GlobalValue.ListAvatarInfoCfg key).
+		/// </summary>
+		public int Avatar { get; set; } // Not carried by this version's messages: stays at its default.
 	}
 }

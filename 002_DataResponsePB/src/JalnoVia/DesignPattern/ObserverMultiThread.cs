@@ -48,6 +48,43 @@ namespace JalnoVia.DesignPattern
         public void NotifySub(ISubject sub)
         {
         }
+
+        // Added for UiHanhTrang.cs
+        /// <summary>
+        /// Listeners that take the event's payload, kept apart from the ISubject subscribers.
+        /// </summary>
+        private ConcurrentDictionary<string, List<System.Action<object>>> _listeners = new ConcurrentDictionary<string, List<System.Action<object>>>();
+
+        public void AddSub(string key, System.Action<object> listener)
+        {
+            List<System.Action<object>> listeners = _listeners.GetOrAdd(key, _ => new List<System.Action<object>>());
+            if (!listeners.Contains(listener))
+            {
+                listeners.Add(listener);
+            }
+        }
+
+        /// <summary>
+        /// Calls the payload listeners of the key with param, then notifies its ISubject subscribers
+        /// with it.
+        /// </summary>
+        public void NotifySub(string key, object param)
+        {
+            if (_listeners.TryGetValue(key, out List<System.Action<object>> listeners))
+            {
+                foreach (System.Action<object> listener in listeners.ToArray())
+                {
+                    listener(param);
+                }
+            }
+            if (_observers.TryGetValue(key, out List<ISubject> subs))
+            {
+                foreach (ISubject sub in subs.ToArray())
+                {
+                    sub.OnNotify(param);
+                }
+            }
+        }
     }
     /// <summary>
     /// Same API as ObserverMultiThread, but backed by a plain Dictionary.
