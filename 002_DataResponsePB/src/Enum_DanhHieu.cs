@@ -22,5 +22,12 @@ public enum Enum_DanhHieu
 	/// Explicit 13023 skips the values after LoiTru, so TrumTaiPhiet2 becomes 13024.
 	/// </summary>
 	TrumTaiPhiet1 = 13023,
-	TrumTaiPhiet2
+	TrumTaiPhiet2,
+
+	// Added for TabNhanVat.cs
+	NonePremium = 13025, // No number in the sources.
+	Member1 = 13026, // No number in the sources.
+	Member2 = 13027, // No number in the sources.
+	Member3 = 13028, // No number in the sources.
+	MemberVIP = 13029, // No number in the sources.
 }

@@ -363,6 +363,15 @@ public static class StringConfig
   public const string MESS_OTP_INVALID = "Mã OTP gồm 6 chữ số!";
   public const string MESS_OTP_FORGOT_SENDED = "Mã OTP đã được gửi tới email của bạn!";
   public const string MESS_PASS_FORGOT_SUCCESS = "Đổi mật khẩu thành công!";
+
+  // Added for TabNhanVat.cs
+  /// <summary>
+  /// The game's text for a config key; this version holds no text table, so the key itself.
+  /// </summary>
+  public static string GetString(string key)
+  {
+    return key;
+  }
 }
 [Serializable]
 public struct SkillFarm

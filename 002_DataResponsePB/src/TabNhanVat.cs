@@ -208,7 +208,7 @@ public class TabNhanVat : PopupBase
     /// </summary>
     DataResponsePB.InfoOtherPlayerPB GetCurrentPlayerInfoPB()
     {
-        var pb = UiManager.Instance.playerModule.CurrentPlayer.propertyGroup.ProtobufData as DataResponsePB.InfoOtherPlayerPB;
+        var pb = UiManager.Instance.currentPlayerInfoPB;
         return pb;
     }
 
@@ -271,9 +271,9 @@ public class TabNhanVat : PopupBase
         txtRank.text = _currentPlayerProps.Title;
 
         titleCurrent.text = _currentPlayerProps.Title;
-        string titleNextTemp = uiManager.playerModule.GetTitleNext(currentPlayerLevel);
+        string titleNextTemp = uiManager.GetTitleNext(currentPlayerLevel);
         titleNext.text = titleNextTemp;
-        titleNext.gameObject.SetActive(!titleNextTemp.Equals(JsonConfig.GetString("max_level")));
+        titleNext.gameObject.SetActive(!titleNextTemp.Equals(StringConfig.GetString("max_level")));
         txtLevel.text = "Lv."+currentPlayerLevel;
 
         var pb = GetCurrentPlayerInfoPB();
@@ -435,7 +435,7 @@ public class TabNhanVat : PopupBase
         if (pb == null)
             return;
 
-        bool isFirstTime = !currentCaiTrangId.HasValue && characterSpine.Data == null;
+        bool isFirstTime = !currentCaiTrangId.HasValue && characterSpine.skeletonDataAsset == null;
         int previousId = currentCaiTrangId ?? -1;
         int newId = caiTrangId ?? -1;
         bool isChanged = isFirstTime || previousId != newId;
@@ -463,7 +463,7 @@ public class TabNhanVat : PopupBase
 
                     // Without an explicit costume id, skin 1 is used, unless the profile has a
                     // non-zero CosmeticAvatar, which then takes priority.
-                    var cosmeticId = NPCPlayerBuilder.Instance.CalculateCosmeticId(pb.Class, pb.Sex, caiTrangId != null ? caiTrangId.Value : 1);
+                    var cosmeticId = NPCPlayerBuilder.Instance.CalculateCosmeticId(pb.Character.heType, pb.Character.Type, caiTrangId != null ? caiTrangId.Value : 1);
 
                     var profile = NPCPlayerBuilder.Instance.GetPlayerProfile(pb.Character.Id);
 

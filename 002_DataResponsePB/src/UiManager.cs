@@ -316,4 +316,19 @@ public partial class UiManager : MonoBehaviour
     {
         PlayerTargetInfoUI?.Hide();
     }
+
+    // Added for TabNhanVat.cs
+    /// <summary>
+    /// The details of the player whose character tab is shown; nothing fills it yet.
+    /// </summary>
+    public DataResponsePB.InfoOtherPlayerPB currentPlayerInfoPB;
+
+    /// <summary>
+    /// The rank title after the given level. This version holds no title table (the next title
+    /// comes only with an exp update's TitleNext), so it reads as the top level's "max_level".
+    /// </summary>
+    public string GetTitleNext(int level)
+    {
+        return StringConfig.GetString("max_level");
+    }
 }

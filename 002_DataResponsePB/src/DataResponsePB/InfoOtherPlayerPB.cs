@@ -154,5 +154,11 @@ namespace DataResponsePB
 		/// </summary>
 		public long id { get; set; } // Not carried by this version's messages: stays at its default.
 		public bool arena { get; set; } // Not carried by this version's messages: stays at its default.
+
+		// Added for TabNhanVat.cs
+		/// <summary>
+		/// The player's title (Enum_DanhHieu value).
+		/// </summary>
+		public int DanhHieu { get; set; } // Not carried by this version's messages: stays at its default.
 	}
 }
