@@ -59,4 +59,17 @@ public class ItemInfo
 	/// The bag tab the item is sorted into (PopupTaoCode lists the material ones).
 	/// </summary>
 	public BagType BagType; // Not carried by this version's item data: stays at its default.
+
+	// Added for PopupShowInfoItem.cs
+	/// <summary>
+	/// The item's level and the extra data of picture, colour and frame items, as the info popup
+	/// shows them; this version's item data carries none, so they stay at their defaults.
+	/// </summary>
+	public int level;
+
+	public PictureFamilyInfo pictureFamilyInfo;
+
+	public ColorInColorFe colorInColorFe;
+
+	public FrameInfo frameInfo;
 }

@@ -112,14 +112,14 @@ public class PopupShowInfoItem : PopupBase
             // star level or rank after the localized name. All other types show only the localized
             // name.
             nameItem.text = isPicture
-                ? $"{itemState.pictureFamilyInfo.nameRes}-Lv.{itemState.level}"
-                : $"{itemInfo.name} {(isColor ? $"-Mức {itemState.colorInColorFe.starLevel}" : "")} {(isFrame ? $"-Cấp {itemState.frameInfo.rank}" : "")}";
+                ? $"{itemInfo.pictureFamilyInfo.nameRes}-Lv.{fakeLevel}"
+                : $"{itemInfo.name} {(isColor ? $"-Mức {itemInfo.colorInColorFe.starLevel}" : "")} {(isFrame ? $"-Cấp {itemInfo.frameInfo.rank}" : "")}";
 
             // Picture items take their level from the picture family, while all other types use
             // the item state level.
             var level = isPicture
-                ? itemState.pictureFamilyInfo.level
-                : itemState.level;
+                ? itemInfo.pictureFamilyInfo.level
+                : fakeLevel;
  
             if(isPicture)
             {
@@ -130,7 +130,7 @@ public class PopupShowInfoItem : PopupBase
             }
             else if(isColor)
             {
-                var colorFe = ColorFeService.GetColorFeByMucScore(itemState.colorInColorFe.starLevel);
+                var colorFe = ColorFeService.GetColorFeByMucScore(itemInfo.colorInColorFe.starLevel);
                 image.sprite = LoadPrefab.Instance.Load<Sprite>(colorFe.iconRes); 
                 image.SetNativeSize(); 
 
@@ -146,7 +146,7 @@ public class PopupShowInfoItem : PopupBase
                 // For other types, the value field holds JSON for an icon group, and the icon is
                 // picked by the slot that GetIdAttachLv returns for the item level.
                 var info = JsonUtility.FromJson<GroupIconAttachLv>(itemInfo.value);
-                image.sprite = LoadPrefab.Instance.Load<Sprite>(info.icons[GameUtil.GetIdAttachLv(itemState.level)]);
+                image.sprite = LoadPrefab.Instance.Load<Sprite>(info.icons[GameUtil.GetIdAttachLv(fakeLevel)]);
                 image.transform.localScale = Vector3.one * 1.4f;
             }
           
@@ -168,7 +168,7 @@ public class PopupShowInfoItem : PopupBase
             id = _id;
             value = _value;
             var image = iconItem;
-            SetBgSpine(GameUtil.GetIdAttachLv(itemState.level));
+            SetBgSpine(GameUtil.GetIdAttachLv(itemInfo.level));
             string nameLevelPet;
             string description = string.Empty;
             string avatar = itemInfo.value;
@@ -179,7 +179,7 @@ public class PopupShowInfoItem : PopupBase
             {
                 case ItemType.Xonx:
 
-                    nameItem.text = itemInfo.name + "+" + itemState.level;
+                    nameItem.text = itemInfo.name + "+" + itemInfo.level;
 
                     description = itemInfo.description;
                     avatar = itemInfo.value;
@@ -206,7 +206,7 @@ public class PopupShowInfoItem : PopupBase
 
                     nameItem.text = "Mảnh trăng";
 
-                    description = I2Text.Get("6HNBgvk8");
+                    description = StringConfig.GetString("6HNBgvk8");
                     // For the moon-hunt and merge-scroll types, avatar is assigned but no sprite
                     // is loaded, so the icon keep the previous sprite.
                     avatar = EnvConstant.ItemGameConfig.MoonHuntToken.Icon;
@@ -215,14 +215,14 @@ public class PopupShowInfoItem : PopupBase
 
                     nameItem.text = "Nguyên khí trăng";
 
-                    description = I2Text.Get("MgA7kAKe");
+                    description = StringConfig.GetString("MgA7kAKe");
                     avatar = EnvConstant.ItemGameConfig.MoonHuntEnergy.Icon;
                     break;
                 case ItemType.MoonHuntTicket:
 
                     nameItem.text = "Vé săn trăng";
 
-                    description = I2Text.Get("kCqbSuSz");
+                    description = StringConfig.GetString("kCqbSuSz");
                     avatar = EnvConstant.ItemGameConfig.MoonHuntTicket.Icon;
                     break;
                 case ItemType.MergeScrollUpgrade:
@@ -259,7 +259,7 @@ public class PopupShowInfoItem : PopupBase
 
                     // RefChest is indexed by the chest id taken from the value JSON. An id missing
                     // from the table throws KeyNotFoundException.
-                    description =I2Text.Get( MergeConfig.RefChest[chest.id].shortDescription);
+                    description =StringConfig.GetString( MergeConfig.RefChest[chest.id].shortDescription);
                     avatar =MergeConfig.RefChest[chest.id].Icon;
                     break;
                 case ItemType.UpLevelPackage:
@@ -267,7 +267,7 @@ public class PopupShowInfoItem : PopupBase
 
                     nameItem.text = shopPackageLevelUp.name;
 
-                    description = I2Text.Get(shopPackageLevelUp.info);
+                    description = StringConfig.GetString(shopPackageLevelUp.info);
                     avatar = shopPackageLevelUp.avatarVip;
 
                     break;
@@ -275,7 +275,7 @@ public class PopupShowInfoItem : PopupBase
 
                     // The default case uses the level-name description for the name, the
                     // description and the avatar path alike.
-                    nameLevelPet = ResourcesService.Instance.GetLevelNameById(id).description;
+                    nameLevelPet = ItemManager.GetItemInfo((int)id).description;
                     nameItem.text = nameLevelPet;
 
                     description = nameLevelPet;
@@ -387,7 +387,7 @@ public class PopupShowInfoItem : PopupBase
                 // closing the dialog does not undo either step.
                 UseItem(id.ToInt(), value.ToInt());
                 GDS.Instance.IncreaseVolume(vienNeed);
-                uiManager.ShowNoticeInputFieldYesNoNoClose(PopupConfirm.UiType.TachItem,
+                CanvasNotice.Instance.ShowNoticeInputFieldYesNo(
                     new Struct_ShowNoticeInputFieldYesNo
                     {
                         Tile = "Tách lấy viên",
@@ -421,7 +421,7 @@ public class PopupShowInfoItem : PopupBase
         {
             // The comparison threshold is the current CARD_SHARE count plus one. A Ranking_Card
             // drop whose scoreTime reaches that threshold blocks the action.
-            long huyHieu = 1 + UserService.GetResourceCountByResourceId(EnvConstant.ItemGameConfig.Const.CARD_SHARE);
+            long huyHieu = 1 + GameManager.Instance._myInventory.LaySoLuongVatPham(EnvConstant.ItemGameConfig.Const.CARD_SHARE);
             var dropData =
                 LucaDisplayTimer.Init("dropData",
                     () => GDS.Instance.GetDropData());
@@ -472,7 +472,7 @@ public class PopupShowInfoItem : PopupBase
                 if (TypeResourceGame.DragonCandy == (TypeResourceGame)id)
                 {
                     var itemId = value.ToInt();
-                    var item = ResourcesService.GetItemById(itemId);
+                    var item = ItemManager.GetItemInfo(itemId);
 
                     var dropData =
                         LucaDisplayTimer.Init("dropData",
@@ -487,7 +487,7 @@ public class PopupShowInfoItem : PopupBase
 
                     if (item != null)
                     {
-                        if (item.type == (int)ItemType.Ranking_Card)
+                        if (item.itemType == (int)ItemType.Ranking_Card)
                         {
                             GDS.Instance.volumeMergeDrop = money;
                             GDS.Instance.ClearRpc(ResourceUUID.HUY_HIEU, ResourceId.HUY_HIEU_MINI);
@@ -544,11 +544,11 @@ public class PopupShowInfoItem : PopupBase
             // outcome, including no result, destroys this pop-up.
             if (resultSearch != null && resultSearch.id == ItemResourceId.Ruon_Vua.ToInt())
             {
-                PopupScrollViewFind.InitSpawning(uistack, lst);
+                PopupScrollViewFind.InitSpawning(uiManager, lst);
             }
             else
             {
-              uistack.DestroyUi(this);
+              uiManager.ClosePopupShowInfoItem();
             }
 
         }

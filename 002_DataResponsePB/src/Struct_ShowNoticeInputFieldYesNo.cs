@@ -47,4 +47,17 @@ public struct Struct_ShowNoticeInputFieldYesNo
 	public long MaxValue;
 
 	public int imgTitle;
+
+	// Added for PopupShowInfoItem.cs
+	/// <summary>
+	/// Texts of the input row (its title, the placeholder and its sprite name, and a line under it);
+	/// the notice does not show them yet.
+	/// </summary>
+	public string inputTitle;
+
+	public string placeHolderInput;
+
+	public string sprHolderInput;
+
+	public string placeHolderValue;
 }

@@ -932,6 +932,28 @@ namespace ProtoBuf
 		/// This is the largest number in the enum. It is well inside the range of a 32-bit int.
 		/// </summary>
 		[global::ProtoBuf.ProtoEnum(Name = @"VAT_PHAM_DE_TU")]
-		VAT_PHAM_DE_TU = 51000
+		VAT_PHAM_DE_TU = 51000,
+
+		// Added for PopupShowInfoItem.cs
+		Picture = 51001, // No number in the sources.
+		Color = 51002, // No number in the sources.
+		Frame = 51003, // No number in the sources.
+		Avatar = 51004, // No number in the sources.
+		Infinity = 51005, // No number in the sources.
+		Xonx = 51006, // No number in the sources.
+		PetDetail = 51007, // No number in the sources.
+		EquipSkin = 51008, // No number in the sources.
+		Skin = 51009, // No number in the sources.
+		MoonHuntToken = 51010, // No number in the sources.
+		MoonHuntEnergy = 51011, // No number in the sources.
+		MoonHuntTicket = 51012, // No number in the sources.
+		MergeScrollUpgrade = 51013, // No number in the sources.
+		MergeScrollJadeDragon = 51014, // No number in the sources.
+		MergeRecipe = 51015, // No number in the sources.
+		MergeMaterial = 51016, // No number in the sources.
+		MergeCompleteChest = 51017, // No number in the sources.
+		UpLevelPackage = 51018, // No number in the sources.
+		CardShare = 51019, // No number in the sources.
+		Ranking_Card = 51020, // No number in the sources.
 	}
 }
