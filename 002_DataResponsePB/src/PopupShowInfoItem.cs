@@ -519,8 +519,8 @@ public class PopupShowInfoItem : PopupBase
 
         public void OnClick_SuuTam()
         {
-            List<ItemState.Data> lst = new List<ItemState.Data>();
-            var makedata = CurseUtility.searchSpawningMarkData(out ItemState.Data resultSearch);
+            List<ItemStateData> lst = new List<ItemStateData>();
+            var makedata = CurseUtility.searchSpawningMarkData(out ItemStateData resultSearch);
 
             // This loop has no exit except AreAllTagsIdentical returning true, so it spins forever
             // on the calling thread if the search never produces identical tags.
@@ -533,7 +533,7 @@ public class PopupShowInfoItem : PopupBase
             // data below still happens in that case.
             if (resultSearch != null)
             {
-                resultSearch.searchItem = new ItemState.Data();
+                resultSearch.searchItem = new ItemStateData();
 
                 lst.Add(resultSearch);
             }
