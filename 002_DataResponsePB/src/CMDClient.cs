@@ -626,4 +626,6 @@ public class CMDClient
     public const int SWALLOW = 1014;
     // No code in the sources.
     public const int FETCH_GIFT = 1015;
+    // Added for TabGioiThieu.cs
+    public const int MAKE_REF_CODE = 1016; // No code in the sources.
 }

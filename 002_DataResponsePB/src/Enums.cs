@@ -371,6 +371,15 @@ public static class StringConfig
 
   // Added for KhoBauBiThuat
   public const int TEM_HO_TRO_NGAY_VIP = -1; // No id in the sources.
+
+  // Added for TabNhanVat.cs
+  /// <summary>
+  /// The game's text for a config key; this version holds no text table, so the key itself.
+  /// </summary>
+  public static string GetString(string key)
+  {
+    return key;
+  }
 }
 [Serializable]
 public struct SkillFarm

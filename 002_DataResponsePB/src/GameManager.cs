@@ -1166,4 +1166,24 @@ public partial class GameManager : Singleton<GameManager>
     public List<int> eventBossId = new List<int>();
     // Key of the advent boss's art among the local images (the sources hold no other name).
     public const string KEY_BOSS_AD_VENT = "KEY_BOSS_AD_VENT";
+    // Added for PanelMiniChat.cs
+    /// <summary>
+    /// Sends a chat line on a channel (CHAT); ChatPB carries sender, channel and text only.
+    /// </summary>
+    public Cysharp.Threading.Tasks.UniTask SendChat(long playerId, string nameChat, string content, int type)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.ChatPB { playerId = playerId, nameChat = nameChat, Content = content, Type = type }, NetworkManager.GameServerTarget, CMDClient.CHAT);
+        return Cysharp.Threading.Tasks.UniTask.CompletedTask;
+    }
+
+    // Added for PopupTaiKhoan.cs
+    /// <summary>
+    /// The logged-in account (user name, id); no message of this version fills it yet.
+    /// </summary>
+    public static DataResponsePB.PlayerInfoPB PlayerDataPB = new DataResponsePB.PlayerInfoPB();
+
+    /// <summary>
+    /// Where the account logs in from; nothing sets it in this version, so it stays None.
+    /// </summary>
+    public static Platform_online Platform;
 }

@@ -61,4 +61,7 @@ public enum ItemState
     AT_Leg = (int)TypeEquip.QUAN,
     AT_Breast = (int)TypeEquip.AO,
     AT_Boot = (int)TypeEquip.GIAY,
+    // Added for UiHanhTrang.cs
+    SlotEnable = 20000,
+    BuffCardASDTET130AssignedToAT400 = 20001, // No number in the sources.
 }

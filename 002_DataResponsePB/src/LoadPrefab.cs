@@ -46,5 +46,13 @@ public class LoadPrefab
 	public void GetRawImageLocal(string url, Action<Texture2D> onLoaded)
 	{
 		onLoaded(Load<Texture2D>(url));
+	// Added for PanelMiniChat.cs
+	/// <summary>
+	/// The loader's indexed sprites (13 is the system-name badge of the mini chat); this version
+	/// ships no indexed sprite sheet, so the art is missing and the image is left blank.
+	/// </summary>
+	public Sprite GetSpriteByIndex(int index)
+	{
+		return null;
 	}
 }

@@ -493,5 +493,18 @@ public partial class UiManager : MonoBehaviour
     public void ShowFloatingItemPopUp(ItemViewInfo itemViewInfo)
     {
         ShowPopupShowInfoItem(itemViewInfo.id, itemViewInfo.numberValue, ItemState.None);
+    // Added for TabNhanVat.cs
+    /// <summary>
+    /// The details of the player whose character tab is shown; nothing fills it yet.
+    /// </summary>
+    public DataResponsePB.InfoOtherPlayerPB currentPlayerInfoPB;
+
+    /// <summary>
+    /// The rank title after the given level. This version holds no title table (the next title
+    /// comes only with an exp update's TitleNext), so it reads as the top level's "max_level".
+    /// </summary>
+    public string GetTitleNext(int level)
+    {
+        return StringConfig.GetString("max_level");
     }
 }

@@ -172,5 +172,11 @@ namespace DataResponsePB
 		// Not carried by this version's messages: stays at its default.
 		/// <summary>The member's guild rank (a ChucVuGiaToc value).</summary>
 		public int Type { get; set; }
+
+		// Added for PopupCommunicate.cs
+		/// <summary>
+		/// The player's avatar id (GlobalValue.ListAvatarInfoCfg key).
+		/// </summary>
+		public int Avatar { get; set; } // Not carried by this version's messages: stays at its default.
 	}
 }

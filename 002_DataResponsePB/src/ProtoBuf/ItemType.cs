@@ -949,5 +949,27 @@ namespace ProtoBuf
 		Resource = 51012, // No number in the sources.
 		NguyenLieu = 51013, // No number in the sources.
 		CoMayMan = 51014 // No number in the sources.
+
+		// Added for PopupShowInfoItem.cs
+		Picture = 51015, // No number in the sources.
+		Color = 51016, // No number in the sources.
+		Frame = 51017, // No number in the sources.
+		Avatar = 51018, // No number in the sources.
+		Infinity = 51019, // No number in the sources.
+		Xonx = 51020, // No number in the sources.
+		PetDetail = 51021, // No number in the sources.
+		EquipSkin = 51022, // No number in the sources.
+		Skin = 51023, // No number in the sources.
+		MoonHuntToken = 51024, // No number in the sources.
+		MoonHuntEnergy = 51025, // No number in the sources.
+		MoonHuntTicket = 51026, // No number in the sources.
+		MergeScrollUpgrade = 51027, // No number in the sources.
+		MergeScrollJadeDragon = 51028, // No number in the sources.
+		MergeRecipe = 51029, // No number in the sources.
+		MergeMaterial = 51030, // No number in the sources.
+		MergeCompleteChest = 51031, // No number in the sources.
+		UpLevelPackage = 51032, // No number in the sources.
+		CardShare = 51033, // No number in the sources.
+		Ranking_Card = 51034, // No number in the sources.
 	}
 }
