@@ -594,4 +594,11 @@ public class CMDClient
     public const int BOSS_WARNING = 751;
 
     public const int SERVER_NOTICE_BOSS_AREA = 755;
+
+    // Added for KyGuiSaleItem.cs
+    // No code in the sources.
+    public const int KY_GUI_GIA_HAN_REQUEST = 756;
+
+    // No code in the sources.
+    public const int KY_GUI_LAY_LAI_RESPONSE = 757;
 }

@@ -780,4 +780,13 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
 
     int _khoBauBiThuatRollCount;
+
+    // Added for ItemPopupDoiHaoQuang.cs
+    /// <summary>
+    /// Exchange of fragments (itemSub) for a halo or item (itemSubType); types 0 = halo, 1 = item.
+    /// No message or command code in the sources carries this exchange, so nothing is sent yet.
+    /// </summary>
+    public void ConvertSubItemToHalo(int itemSub, int itemSubType, int types)
+    {
+    }
 }

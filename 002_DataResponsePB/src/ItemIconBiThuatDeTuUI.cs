@@ -74,4 +74,15 @@ public class ItemIconBiThuatDeTuUI : MonoBehaviour
     public void SetupUnLockChuDong(UiManager _uiManager, int star)
     {
     }
+
+    // Added for UeThoNhanThuat.cs
+    /// <summary>
+    /// Shows one learned skill: its id, name and level.
+    /// </summary>
+    public void UpdateData(SkillProperties skillProperties)
+    {
+        id = skillProperties.IdSkill;
+        nameSkill.text = skillProperties.NameSkill;
+        level.text = skillProperties.LevelSkill.ToString();
+    }
 }

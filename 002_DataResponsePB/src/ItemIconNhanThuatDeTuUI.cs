@@ -101,4 +101,21 @@ public class ItemIconNhanThuatDeTuUI : MonoBehaviour
 	public void OnClickShowUI()
 	{
 	}
+
+	// Added for UeThoNhanThuat.cs
+	/// <summary>
+	/// Run on the selected slot only: takes the lit background for it.
+	/// </summary>
+	public void OnInit()
+	{
+		LevelBgOn = GetSpriteLevelBgOn();
+	}
+
+	/// <summary>
+	/// The selected node shows the lit background, every other one the off background.
+	/// </summary>
+	public void UpdateDataWithTreeSkiInfo(TreeSkilData treeSkilData)
+	{
+		LevelBg.sprite = isSelect ? LevelBgOn : LevelBgOff;
+	}
 }

@@ -36,42 +36,18 @@ public class ItemPopupDoiHaoQuang : MonoBehaviour
         this.itemSlotUI2.InitShowSmallInfo(_idManh, slManhNhanDc);
         this.txtName.text = ItemManager.GetItemInfo(_idVp).name;
     }
-    private async void Onclick_Trade()
+    private void Onclick_Trade()
     {
-        var handleNetwork = ModalNetwork.Create();
-        // Types = 0 selects the halo conversion on the shared ConvertSubItemToHalo endpoint;
-        // ItemPopupDoiVp sends 1 to the same endpoint.
+        // Types = 0 selects the halo conversion; ItemPopupDoiVp sends 1 for the same exchange.
+        // The foreign web API's token, spinner and reply are gone: the request goes through the
+        // game's own connection and the new money arrives with the inventory update.
         var obj = new
         {
-            Token = PlayerInfo.MyAccountInfo.Token,
             ItemSub = idManh,
             ItemSubType = idVp,
             Types = 0,
-            AccountId = PlayerInfo.AccountId
+            AccountId = GameManager.Instance.GetMyId()
         };
-        MessageSend messageSend = new MessageSend(WEB.itemUrl + "/MG/ConvertSubItemToHalo", true, obj, true);
-        MessageClient jsonMsg = await NetworkManager.RequestAPI(messageSend);
-
-        // A null response is treated as the server being under maintenance rather than as a
-        // request error.
-        if (jsonMsg == null)
-        {
-            Notification.instance.ShowAlert(EnumNotification.BeginMaintenance);
-        }
-        else
-        {
-            if (!jsonMsg.HasError())
-            {
-                // jsonMsg.value must be a numeric string on success, otherwise long.Parse throws
-                // and the refresh below is skipped.
-                PlayerInfo.MyAccountInfo.Xu = long.Parse(jsonMsg.value);
-                CanvasNotice.Instance.ShowTextThongBao("" + jsonMsg.message);
-                PopupInfo_BuyItem.instance.UpdateData();
-            }
-            else
-            {
-                CanvasNotice.Instance.ShowTextThongBao(jsonMsg.message);
-            }
-        }
+        GameManager.Instance.ConvertSubItemToHalo(obj.ItemSub, obj.ItemSubType, obj.Types);
     }
 }

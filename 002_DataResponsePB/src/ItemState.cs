@@ -38,4 +38,8 @@ public enum ItemState
     /// </summary>
     ItemDacBiet = 18000,
     PhalTrang = 19000,
+    // Added for HanhTrangKyGuiScroller.cs: the consignment chest's view groups (equip tab, gems, guild).
+    EQUIP_TAB = 20000,
+    KHAM = 21000,
+    GUILD = 22000,
 }

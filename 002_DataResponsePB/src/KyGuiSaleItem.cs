@@ -1,5 +1,6 @@
 using Cysharp.Threading.Tasks;
 using DataResponsePB;
+using ProtoBuf;
 using System;
 using Task = System.Threading.Tasks.Task;
 using System.Collections.Generic;
@@ -32,11 +33,8 @@ public class KyGuiSaleItem : MonoBehaviour
         // listing.
         itemSlotUI.OnClickSlot += _ =>
         {
-            var item = this.itemSlotUI._struct_InfoItemSlot.InfoSlot;
-            ItemKyGui.Instance.Init();
-            ItemKyGui.Instance.OnShow(item);
-            ItemKyGui.Instance.SelectPerson(SelectPerson.Sale);
-            ItemKyGui.Instance.Show();
+            var item = this.itemSlotUI._struct_InfoItemSlot;
+            UiManager.Instance.ShowPopupShowInfoItem(item.IdInfo, item.Value, ItemState.SALE_KY_GUI);
             this.Onclick_UnSale();
         };
     }
@@ -93,22 +91,22 @@ public class KyGuiSaleItem : MonoBehaviour
         CanvasNotice.Instance.ShowNoticeYesNo(
                     "Bạn có muốn gia hạn giỏ hàng này?", () => 
                     {
-                        var playerpb = PlayerDataManager.PLAYER_VALUEABLES;
+                        var playerpb = GameManager.Instance._myInventory;
                         // Allowed when the item id is one of the listed enhancement or quality
                         // stone types, when diamonds plus rubies reach the VIP-tier threshold, or
                         // when diamonds cover price/200; for example a price of 10000 needs 50.
-                        if (this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.CUONG_HOA||
-                        this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_tim||
-                        this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_cam||
-                        this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_xanh_lam||
-                        this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_vang||
-                        this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_xanh_luc||
-                        playerpb.VipLevel == 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip10)||
-                        playerpb.VipLevel != 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip11)||
+                        if (this.itemKiGuiPB.itemType == (int)ItemType.CUONG_HOA||
+                        this.itemKiGuiPB.itemType == (int)ItemType.nang_pham_chat_tim||
+                        this.itemKiGuiPB.itemType == (int)ItemType.nang_pham_chat_cam||
+                        this.itemKiGuiPB.itemType == (int)ItemType.nang_pham_chat_xanh_lam||
+                        this.itemKiGuiPB.itemType == (int)ItemType.nang_pham_chat_vang||
+                        this.itemKiGuiPB.itemType == (int)ItemType.nang_pham_chat_xanh_luc||
+                        GameManager.Instance.VipMain.Vip == 0 && (playerpb.MoneyDiamond + playerpb.KimCuongDo >= GameConfigs.Instance.diamondLessVip10)||
+                        GameManager.Instance.VipMain.Vip != 0 && (playerpb.MoneyDiamond + playerpb.KimCuongDo >= GameConfigs.Instance.diamondLessVip11)||
                                 (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.Price/200)
                         )
                         {
-                            JsonUtility.CallOutServerProcess(NetworkDefine.MSGID.KY_GUI_GIA_HAN_REQUEST, this.itemKiGuiPB.Id + "");
+                            NetworkManager.Instance.SendOut(new PBLong { Value = this.itemKiGuiPB.Id }, NetworkManager.GameServerTarget, CMDClient.KY_GUI_GIA_HAN_REQUEST);
                         }
                         else
                         {
@@ -124,22 +122,21 @@ public class KyGuiSaleItem : MonoBehaviour
         CanvasNotice.Instance.ShowNoticeYesNo(
                     "Bạn có muốn lấy lại giỏ hàng này?", () => 
                     {
-                        var playerpb = PlayerDataManager.PLAYER_VALUEABLES;
+                        var playerpb = GameManager.Instance._myInventory;
                        
-                        if (this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.CUONG_HOA||
-                        this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_tim||
-                        this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_cam||
-                        this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_xanh_lam||
-                        this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_vang||
-                        this.itemKiGuiPB.playerStaticPB.ItemId == (int)ItemType.nang_pham_chat_xanh_luc||
-                        playerpb.VipLevel == 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip10)||
-                        playerpb.VipLevel != 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip11)||
+                        if (this.itemKiGuiPB.itemType == (int)ItemType.CUONG_HOA||
+                        this.itemKiGuiPB.itemType == (int)ItemType.nang_pham_chat_tim||
+                        this.itemKiGuiPB.itemType == (int)ItemType.nang_pham_chat_cam||
+                        this.itemKiGuiPB.itemType == (int)ItemType.nang_pham_chat_xanh_lam||
+                        this.itemKiGuiPB.itemType == (int)ItemType.nang_pham_chat_vang||
+                        this.itemKiGuiPB.itemType == (int)ItemType.nang_pham_chat_xanh_luc||
+                        GameManager.Instance.VipMain.Vip == 0 && (playerpb.MoneyDiamond + playerpb.KimCuongDo >= GameConfigs.Instance.diamondLessVip10)||
+                        GameManager.Instance.VipMain.Vip != 0 && (playerpb.MoneyDiamond + playerpb.KimCuongDo >= GameConfigs.Instance.diamondLessVip11)||
                                 (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.Price/200)
                         )
                         {
-                            // Withdrawal runs the response handler on the client with the listing
-                            // id, not a server request.
-                            JsonUtility.CallOutClientProcess(NetworkDefine.MSGID.KY_GUI_LAY_LAI_RESPONSE, this.itemKiGuiPB.Id + "");
+                            // Withdrawal goes to the game server with the listing id.
+                            NetworkManager.Instance.SendOut(new PBLong { Value = this.itemKiGuiPB.Id }, NetworkManager.GameServerTarget, CMDClient.KY_GUI_LAY_LAI_RESPONSE);
                         }
                         else
                         {
@@ -154,7 +151,7 @@ public class KyGuiSaleItem : MonoBehaviour
         itemKiGuiPB = data;
         id = data.Id;
 
-        itemName.text = data.playerStaticPB.Name;
+        itemName.text = data.Name;
         number.text = "x" + data.Number;
         price.text = data.Price.ToString();
         // The old countdown binding is removed before a new one is added, since pooled rows are
@@ -193,22 +190,22 @@ public class KyGuiSaleItem : MonoBehaviour
         CanvasNotice.Instance.ShowNoticeYesNo(
             "Bạn có muốn gia hạn thời gian kỳ giử?", () =>
             {
-                var playerpb = PlayerDataManager.PLAYER_VALUEABLES;
-                if (this.itemKiGuiPB.playerStaticPB.ItemId == (int) ItemType.CUONG_HOA ||
-                    this.itemKiGuiPB.playerStaticPB.ItemId == (int) ItemType.nang_pham_chat_tim ||
-                    this.itemKiGuiPB.playerStaticPB.ItemId == (int) ItemType.nang_pham_chat_cam ||
-                    this.itemKiGuiPB.playerStaticPB.ItemId == (int) ItemType.nang_pham_chat_xanh_lam ||
-                    this.itemKiGuiPB.playerStaticPB.ItemId == (int) ItemType.nang_pham_chat_vang ||
-                    this.itemKiGuiPB.playerStaticPB.ItemId == (int) ItemType.nang_pham_chat_xanh_luc ||
-                    playerpb.VipLevel == 0 &&
-                    (playerpb.Stats.Diamond + playerpb.Stats.Ruby >= GameConfigs.Instance.diamondLessVip10) ||
-                    playerpb.VipLevel != 0 && (playerpb.Stats.Diamond + playerpb.Stats.Ruby >=
+                var playerpb = GameManager.Instance._myInventory;
+                if (this.itemKiGuiPB.itemType == (int) ItemType.CUONG_HOA ||
+                    this.itemKiGuiPB.itemType == (int) ItemType.nang_pham_chat_tim ||
+                    this.itemKiGuiPB.itemType == (int) ItemType.nang_pham_chat_cam ||
+                    this.itemKiGuiPB.itemType == (int) ItemType.nang_pham_chat_xanh_lam ||
+                    this.itemKiGuiPB.itemType == (int) ItemType.nang_pham_chat_vang ||
+                    this.itemKiGuiPB.itemType == (int) ItemType.nang_pham_chat_xanh_luc ||
+                    GameManager.Instance.VipMain.Vip == 0 &&
+                    (playerpb.MoneyDiamond + playerpb.KimCuongDo >= GameConfigs.Instance.diamondLessVip10) ||
+                    GameManager.Instance.VipMain.Vip != 0 && (playerpb.MoneyDiamond + playerpb.KimCuongDo >=
                         GameConfigs.Instance.diamondLessVip11) ||
                     (GameManager.Instance._myInventory.MoneyDiamond >= this.itemKiGuiPB.Price / 200)
                 )
                 {
-                    JsonUtility.CallOutServerProcess(NetworkDefine.MSGID.KY_GUI_GIA_HAN_REQUEST,
-                        this.itemKiGuiPB.Id + "");
+                    NetworkManager.Instance.SendOut(new PBLong { Value = this.itemKiGuiPB.Id }, NetworkManager.GameServerTarget,
+                        CMDClient.KY_GUI_GIA_HAN_REQUEST);
                 }
                 else
                 {

@@ -32,6 +32,34 @@ public class TreeSkilData
 	public TreeNodeInfo nodeInfo3;
 
 	public TreeNodeInfo nodeInfo4;
+
+	// Added for UeThoBoiDuong.cs
+	// Kind of the tree and its build entries (UeThoBoiDuong counts the COMPLETE ones); nothing in this client fills them yet.
+	public TreeType treeType;
+
+	public List<ResBuildInfo> resBuildInfos;
+}
+
+/// <summary>
+/// Kind of a disciple's skill tree; UeThoBoiDuong shows the talent (NhanThuat) tree.
+/// </summary>
+public enum TreeType
+{
+	NhanThuat
+}
+
+/// <summary>
+/// One build entry of a skill tree; only its status is read.
+/// </summary>
+public class ResBuildInfo
+{
+	public ResBuildStatus status;
+}
+
+public enum ResBuildStatus
+{
+	NONE,
+	COMPLETE
 }
 
 /// <summary>

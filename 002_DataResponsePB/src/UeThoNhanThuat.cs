@@ -121,7 +121,7 @@ public class UeThoNhanThuat : PopupBase
 		for (int k = 0; k < listdata.Count; k++)
 		{
 			SkillProperties skillProperties = listdata[k];
-			if (skillProperties.SkillData.IsPassive == SkillIsPassive.IsActive)
+			if (Utilities.GetBiThuatType((int)skillProperties.baseValue) == Const.TYPE_BI_THUAT_CHU_DONG)
 			{
 				GameObject gameObject = Object.Instantiate(itemIconBiThuatUiPrefabs, contentChuDong.transform, false);
 				ItemIconBiThuatDeTuUI component = gameObject.GetComponent<ItemIconBiThuatDeTuUI>();
@@ -132,7 +132,7 @@ public class UeThoNhanThuat : PopupBase
 			{
 				GameObject gameObject2 = Object.Instantiate(itemIconBiThuatUiPrefabs, contentBiDong.transform, false);
 				ItemIconBiThuatDeTuUI component2 = gameObject2.GetComponent<ItemIconBiThuatDeTuUI>();
-				itemBiDongs.Add(skillProperties.SkillData.Slot, component2);
+				itemBiDongs.Add(skillProperties.IndexSkill, component2);
 				component2.UpdateData(skillProperties);
 			}
 		}

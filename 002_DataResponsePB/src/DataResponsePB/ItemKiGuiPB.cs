@@ -48,5 +48,15 @@ namespace DataResponsePB
 		}
 
 		private IExtension __pbn__extensionData;
+
+		// Added for KyGuiSaleItem.cs
+		// Not carried by this version's messages: stays at its default.
+		public Status_Update StatusUpdate { get; set; }
+
+		// Not carried by this version's messages: stays at its default.
+		public int typeShop { get; set; }
+
+		// Not carried by this version's messages: stays at its default.
+		public int Statuss { get; set; }
 	}
 }

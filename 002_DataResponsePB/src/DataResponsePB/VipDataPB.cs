@@ -176,5 +176,9 @@ namespace DataResponsePB
 		private int[] listQuaVipThoiVangNhan;
 
 		private int[] listNapLanDauNhan;
+
+		// Added for QuaVip.cs
+		// Not carried by this version's messages: stays at its default.
+		public string dataJson { get; set; }
 	}
 }

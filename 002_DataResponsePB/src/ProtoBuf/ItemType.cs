@@ -932,6 +932,48 @@ namespace ProtoBuf
 		/// This is the largest number in the enum. It is well inside the range of a 32-bit int.
 		/// </summary>
 		[global::ProtoBuf.ProtoEnum(Name = @"VAT_PHAM_DE_TU")]
-		VAT_PHAM_DE_TU = 51000
+		VAT_PHAM_DE_TU = 51000,
+
+		// Added for KyGuiSaleItem.cs, TabNangCap.cs
+		// No number in the sources.
+		CUONG_HOA = 51001,
+		// No number in the sources.
+		nang_pham_chat_tim = 51002,
+		// No number in the sources.
+		nang_pham_chat_cam = 51003,
+		// No number in the sources.
+		nang_pham_chat_xanh_lam = 51004,
+		// No number in the sources.
+		nang_pham_chat_vang = 51005,
+		// No number in the sources.
+		nang_pham_chat_xanh_luc = 51006,
+		// No number in the sources.
+		HatRyo = 51007,
+		// No number in the sources.
+		ArmorRyo = 51008,
+		// No number in the sources.
+		ShoeRyo = 51009,
+		// No number in the sources.
+		WeaponRyo = 51010,
+		// No number in the sources.
+		HatXu = 51011,
+		// No number in the sources.
+		ArmorXu = 51012,
+		// No number in the sources.
+		ShoeXu = 51013,
+		// No number in the sources.
+		WeaponXu = 51014,
+		// No number in the sources.
+		TinhThach = 51015,
+		// No number in the sources.
+		HonThietRyo = 51016,
+		// No number in the sources.
+		HonThietXu = 51017,
+		// No number in the sources.
+		HonThietKimCuong = 51018,
+		// No number in the sources.
+		HonThietKimKhai = 51019,
+		// No number in the sources.
+		ComaGem = 51020,
 	}
 }
