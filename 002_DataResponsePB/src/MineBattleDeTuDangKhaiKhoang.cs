@@ -710,6 +710,12 @@ public class DeTuData
         }
         return 0;
     }
+
+    // Added for UeThoThongTin.cs
+    /// <summary>
+    /// The items the disciple has equipped (its TRANG_BI_DE_TU slots).
+    /// </summary>
+    public List<Struct_InfoItemSlot> ListItemTrangBi => Items != null && Items.TryGetValue(ItemState.TRANG_BI_DE_TU, out var slots) ? new List<Struct_InfoItemSlot>(slots.Values) : new List<Struct_InfoItemSlot>();
 }
 
 /// <summary>

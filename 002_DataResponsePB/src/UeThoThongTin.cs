@@ -292,10 +292,10 @@ public class UeThoThongTin : PopupBase
         // "404" is the fallback text when a value is absent, also used below for each resistance
         // key that is missing.
         txtValueGiap.text = (deTuData.listChiSo.ContainsKey((int)PlayerStats.DEFEND) ? deTuData.listChiSo[(int)PlayerStats.DEFEND].ToString() : "404");
-        StringData stringData = _pg.stringgtb.Get(50065);
+        string stringData = Localization.Get(50065);
         if (stringData != null)
         {
-            txtThucTinh.text = stringData.data;
+            txtThucTinh.text = stringData;
         }
         // Each resistance label reads its KHANG_* stat from listChiSo.
         txtValueKhangLoi.text = (deTuData.listChiSo.ContainsKey((int)PlayerStats.KHANG_LOI) ? (deTuData.listChiSo[(int)PlayerStats.KHANG_LOI] / 10.0).ToString() : "404");
@@ -305,7 +305,7 @@ public class UeThoThongTin : PopupBase
         txtValueKhangPhong.text = (deTuData.listChiSo.ContainsKey((int)PlayerStats.KHANG_PHONG) ? (deTuData.listChiSo[(int)PlayerStats.KHANG_PHONG] / 10.0).ToString() : "404");
         // Level-up experience from the table. A value of 0 makes the division give Infinity or
         // NaN.
-        int exp = (int)_pg.playerGtb.GetData(deTuData.level).Exp;
+        int exp = (int)GameTables.playerGtb.GetData(deTuData.level).exp;
         string text = (deTuData.exp * 100.0 / (double)exp).ToString("F2");
         // Formats to two decimals and then drops the last character, so 45.678 becomes "45.68" and
         // then "45.6".
@@ -344,7 +344,7 @@ public class UeThoThongTin : PopupBase
             }
             // Any other bonus counts only if its table property is the HP or MP percentage
             // property.
-            CommonBonusGtbData commonBonusGtbData = _pg.commonBonusGtb.Get(item.Key);
+            CommonBonusGtbData commonBonusGtbData = GameTables.commonBonusGtb.Get(item.Key);
             if (commonBonusGtbData != null)
             {
                 if (commonBonusGtbData.PropertyId == 11015)
@@ -376,7 +376,7 @@ public class UeThoThongTin : PopupBase
         // The level table is copied only once, when the cache is still empty.
         if (playerExpLevelUpInfos.Count == 0)
         {
-            foreach (PlayerLevelUpInfo enumerateValue in _pg.playerGtb.GetBossEnumerateValues())
+            foreach (PlayerLevelUpInfo enumerateValue in GameTables.playerGtb.GetBossEnumerateValues())
             {
                 playerExpLevelUpInfos.Add(enumerateValue);
             }
@@ -388,7 +388,7 @@ public class UeThoThongTin : PopupBase
             imgValueExp.fillAmount = 0.05f;
             return;
         }
-        int exp = (int)_pg.playerGtb.GetData(currentDetu.level).Exp;
+        int exp = (int)GameTables.playerGtb.GetData(currentDetu.level).exp;
         // Exp * 100 is multiplied as a long before the conversion to double, so very large values
         // would overflow.
         string text = ((double)(Exp * 100) / (double)exp).ToString("F2");
@@ -405,18 +405,18 @@ public class UeThoThongTin : PopupBase
     /// </summary>
     public void UpdateKichBoTrangBi()
     {
-        Dictionary<TrangBiType, List<TrangBiItem>> dictionary = new Dictionary<TrangBiType, List<TrangBiItem>>();
-        dictionary.Add(TrangBiType.TrangBi, new List<TrangBiItem>());
-        dictionary.Add(TrangBiType.Skin, new List<TrangBiItem>());
-        dictionary.Add(TrangBiType.HonHonThu, new List<TrangBiItem>());
-        dictionary.Add(TrangBiType.ChiaKhoa, new List<TrangBiItem>());
-        Dictionary<TrangBiType, List<TrangBiItem>> dictionary2 = dictionary;
+        Dictionary<TrangBiType, List<Struct_InfoItemSlot>> dictionary = new Dictionary<TrangBiType, List<Struct_InfoItemSlot>>();
+        dictionary.Add(TrangBiType.TrangBi, new List<Struct_InfoItemSlot>());
+        dictionary.Add(TrangBiType.Skin, new List<Struct_InfoItemSlot>());
+        dictionary.Add(TrangBiType.HonHonThu, new List<Struct_InfoItemSlot>());
+        dictionary.Add(TrangBiType.ChiaKhoa, new List<Struct_InfoItemSlot>());
+        Dictionary<TrangBiType, List<Struct_InfoItemSlot>> dictionary2 = dictionary;
         for (int i = 0; i < currentDetu.ListItemTrangBi.Count; i++)
         {
-            TrangBiItem trangBiItem = currentDetu.ListItemTrangBi[i];
+            Struct_InfoItemSlot trangBiItem = currentDetu.ListItemTrangBi[i];
             // VoKhi and ThanPha share the TrangBi group. Any type not listed is dropped from the
             // text.
-            switch ((TrangBiType)_pg.trangbiiteminfogtb.Get((int)trangBiItem.Id).DataTrangBi.TypeTrangBi)
+            switch ((TrangBiType)GameTables.trangbiiteminfogtb.Get((int)trangBiItem.IdInfo).DataTrangBi.TypeTrangBi)
             {
                 case TrangBiType.Skin:
                     {
@@ -445,12 +445,12 @@ public class UeThoThongTin : PopupBase
         string text = "";
         // Groups are read in the order they were added to the dictionary: TrangBi, Skin,
         // HonHonThu, ChiaKhoa.
-        foreach (KeyValuePair<TrangBiType, List<TrangBiItem>> item in dictionary2)
+        foreach (KeyValuePair<TrangBiType, List<Struct_InfoItemSlot>> item in dictionary2)
         {
             for (int j = 0; j < item.Value.Count; j++)
             {
-                TrangBiItem trangBiItem2 = item.Value[j];
-                TrangBiInfoGtbData trangBiInfoGtbData = _pg.trangbiiteminfogtb.Get((int)trangBiItem2.Id);
+                Struct_InfoItemSlot trangBiItem2 = item.Value[j];
+                TrangBiInfoGtbData trangBiInfoGtbData = GameTables.trangbiiteminfogtb.Get((int)trangBiItem2.IdInfo);
                 TrangBiGtbData dataTrangBi = trangBiInfoGtbData.DataTrangBi;
                 if (dataTrangBi.BonusTime == null || dataTrangBi.BonusTime.Count <= 0)
                 {
@@ -458,7 +458,7 @@ public class UeThoThongTin : PopupBase
                 }
                 foreach (BonusData item2 in dataTrangBi.BonusTime)
                 {
-                    if (item2.Bonus != 0 && _pg.itembonusgtb.TryGet((int)trangBiItem2.Id, out var data))
+                    if (item2.Bonus != 0 && GameTables.itembonusgtb.TryGet((int)trangBiItem2.IdInfo, out var data))
                     {
                         // Property 15 is left out of the bonus text.
                         Dictionary<int, long> dictionary3 = Utils.ConvertBonus((from bonus in data.CommonBonus
@@ -527,7 +527,7 @@ public class UeThoThongTin : PopupBase
         GameObject obj = Object.Instantiate(Resources.Load("UIPopup/UeThoInfo/CharacterInfo/Buff_item") as GameObject, Vector3.zero, Quaternion.identity);
         obj.transform.SetParent(BuffIconHolderTrans.transform, worldPositionStays: false);
         obj.name = $"Character_{AvatarId}";
-        _ = _pg.characterNewGTB.GetData(AvatarId).AvatarID;
+        _ = GameTables.characterNewGTB.GetData(AvatarId).AvatarID;
         CharacterBuffIcon component = obj.GetComponent<CharacterBuffIcon>();
         component.Init(AvatarId, time);
         ListBuffIcon.Add(component);
