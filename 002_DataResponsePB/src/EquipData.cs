@@ -331,6 +331,22 @@ public class EquipData
 	/// The piece's basic skill; MyInventory counts worn pieces by its Name (nothing fills it yet).
 	/// </summary>
 	public EquipBasicSkill BasicSkill = new EquipBasicSkill();
+
+	// Added for TabNangCap.cs
+	/// <summary>
+	/// The item's kind, from its ItemInfo.
+	/// </summary>
+	public ProtoBuf.ItemType ItemType => (ProtoBuf.ItemType)(ItemInfo?.itemType ?? 0);
+
+	public long Id => id;
+
+	/// <summary>
+	/// How many the stack holds.
+	/// </summary>
+	public long SumStackNumber()
+	{
+		return Amount;
+	}
 }
 
 /// <summary>The basic skill of a piece of equipment, known by its name.</summary>

@@ -789,4 +789,24 @@ public partial class GameManager : Singleton<GameManager>
     public void ConvertSubItemToHalo(int itemSub, int itemSubType, int types)
     {
     }
+
+    // Added for TabNangCap.cs
+    /// <summary>
+    /// Raised when an upgrade tab offers its material (tinh thach) slot; the argument names the tab.
+    /// </summary>
+    public event System.Action<string> OnOpenTabTinhThach;
+
+    public void OnOpenTabTinhThachEvent(string tab)
+    {
+        OnOpenTabTinhThach?.Invoke(tab);
+    }
+
+    /// <summary>
+    /// Equipment upgrade request of TabNangCap. The reply is CMDClient.EQUIP_UPGRADE
+    /// (UpgradeEquipResponsePB), but no request message in the sources carries these fields, so
+    /// nothing is sent yet.
+    /// </summary>
+    public void SendCuongHoaEquip(CuongHoaEquipReq req)
+    {
+    }
 }

@@ -1611,6 +1611,20 @@ public class MyInventory
         _parent.Call_UpdateBSTDT();
         JalnoVia.DesignPattern.ObserverMultiThread.Instance.NotifySub("UpdateHeroGallery");
     }
+
+    // Added for TabNangCap.cs
+    /// <summary>
+    /// Every item the player holds, all storage states together.
+    /// </summary>
+    public List<EquipData> Items
+    {
+        get
+        {
+            var list = new List<EquipData>();
+            foreach (var group in GetListItem().Values) list.AddRange(group.Values);
+            return list;
+        }
+    }
 }
 
 [Serializable]

@@ -35,6 +35,9 @@ public class TabNangCap : PopupBase {
     [SerializeField] private Button ToggleRyo;
     private bool IsUseXu = false;
 
+    // Upgrade cost tables per equipment kind, read by InputEquipPb; nothing in this client loads them yet.
+    private List<UpgradeConfigJson> upgradeConfigs = new List<UpgradeConfigJson>();
+
     [Header("Hồn Thiết (Làng Thợ Rèn)")]
     [SerializeField] private ItemSlotUI honThietSoSlot;
     [SerializeField] private ItemSlotUI honThietTrungSlot;
@@ -109,13 +112,13 @@ public class TabNangCap : PopupBase {
         equipSlot.OnClickSlot = (ui) =>
         {
             ClearItemInBag(UiManager.Instance.openingEquipId);
-            var equip = ItemDataManager.instance.Items.Find(_t =>
+            var equip = GameManager.Instance._myInventory.Items.Find(_t =>
                 _t.ItemType == ItemType.WeaponRyo || _t.ItemType == ItemType.WeaponXu ||
                 _t.ItemType == ItemType.HatRyo || _t.ItemType == ItemType.HatXu ||
                 _t.ItemType == ItemType.ArmorRyo || _t.ItemType == ItemType.ArmorXu ||
                 _t.ItemType == ItemType.ShoeRyo || _t.ItemType == ItemType.ShoeXu);
             if (equip != null) this.PushCommonItemSlotUIsInPopup(equip.Id, ItemActionType.CuongHoa);
-            GameController.Instance.OnOpenTabTinhThachEvent("nangcap");
+            GameManager.Instance.OnOpenTabTinhThachEvent("nangcap");
         };
         // Clearing the equipment also drops the material and the loaded cost row, because the
         // costs depend on the equipment.
@@ -138,12 +141,12 @@ public class TabNangCap : PopupBase {
         TinhThachSlot.OnClickSlot = (ui) =>
         {
             ClearItemInBag(UiManager.Instance.openingTinhThachSlot);
-            var equip = ItemDataManager.instance.Items.Find(_t =>
+            var equip = GameManager.Instance._myInventory.Items.Find(_t =>
                 _t.ItemType == ItemType.HonThietRyo || _t.ItemType == ItemType.HonThietXu ||
                 _t.ItemType == ItemType.HonThietKimCuong || _t.ItemType == ItemType.HonThietKimKhai ||
                 _t.ItemType == ItemType.TinhThach);
             if (equip != null) this.PushCommonItemSlotUIsInPopup(equip.Id, ItemActionType.TinhChuyen);
-            GameController.Instance.OnOpenTabTinhThachEvent("nangcap");
+            GameManager.Instance.OnOpenTabTinhThachEvent("nangcap");
         };
         TinhThachSlot.OnClearItem = (ui) =>
         {
@@ -259,7 +262,7 @@ public class TabNangCap : PopupBase {
         if (honThietSoSlot == null || honThietTrungSlot == null || honThietCaoSlot == null)
             return;
 
-        var tinhThachItems = ItemDataManager.instance.Items
+        var tinhThachItems = GameManager.Instance._myInventory.Items
             .Where(item => item.ItemType == ItemType.TinhThach)
             .OrderBy(item => item.Id) // oldest first
             .ToList();
@@ -270,7 +273,7 @@ public class TabNangCap : PopupBase {
         // At most one item is shown per level, 1, 2 or 3, and since the list is sorted by Id the
         // lowest Id wins. Items at other levels are never shown.
         foreach (var item in tinhThachItems) {
-            switch (item.Level) {
+            switch (item.level) {
                 case 1: // So
                     if (!foundSo) { honThietSoSlot.UpdateData(item); honThietSoSlot.gameObject.SetActive(true); foundSo = true; }
                     break;
@@ -287,6 +290,21 @@ public class TabNangCap : PopupBase {
         if (!foundSo) honThietSoSlot.gameObject.SetActive(false);
         if (!foundTrung) honThietTrungSlot.gameObject.SetActive(false);
         if (!foundCao) honThietCaoSlot.gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// Puts the bag item offered for an action into the slot that action fills: the equipment slot
+    /// for CuongHoa, the material slot for TinhChuyen.
+    /// </summary>
+    private void PushCommonItemSlotUIsInPopup(long id, ItemActionType actionType) {
+        var item = GameManager.Instance._myInventory.GetEquipData(id);
+        if (item == null) return;
+        if (actionType == ItemActionType.CuongHoa) {
+            equipSlot.UpdateData(item);
+        } else {
+            idTinhThachSlot = id;
+            TinhThachSlot.UpdateData(item);
+        }
     }
 
     public void ClearReq() {
@@ -324,10 +342,10 @@ public class TabNangCap : PopupBase {
                 var item = GameManager.Instance._myInventory.GetEquipData(value);
                 if (item != null) {
                     equipSlot.UpdateData(item);
-                    ItemInfos itemInfos = item;
+                    EquipData itemInfos = item;
                     // Types 1 to 4 get the Ryo layout and types 6 to 9 get the Kim cương layout.
                     // Any other type disables both toggles.
-                    switch (itemInfos.Type) {
+                    switch ((int)itemInfos.type) {
                         case 1:
                             ToggleRyo.interactable = false;
                             ToggleXu.transform.SetAsLastSibling();
@@ -501,7 +519,7 @@ public class TabNangCap : PopupBase {
         ryoReq.gameObject.SetActive(IsUseXu);
 
         // Kiểm tra Hồn Thiết
-        bool IsNotEnough = CommonFunction.IsNotEnough((long) ItemDataManager.instance.Items.Where(_t => _t.ItemType == ItemType.HonThietKimKhai).Sum(_t => _t.SumStackNumber()),
+        bool IsNotEnough = CommonFunction.IsNotEnough((long) GameManager.Instance._myInventory.Items.Where(_t => _t.ItemType == ItemType.HonThietKimKhai).Sum(_t => _t.SumStackNumber()),
             TinhThachValue);
         if (IsNotEnough) {
             TinhThachReq.text = $"<color=#FF0000>{TinhThachValue}</color>";
@@ -570,7 +588,7 @@ public class TabNangCap : PopupBase {
 
         //add vật liệu cường hóa
         var ids = new List<long>();
-        NetworkHandle.CuongHoaEquipReq net = new NetworkHandle.CuongHoaEquipReq();
+        CuongHoaEquipReq net = new CuongHoaEquipReq();
         net.isBgCoHoi = false;
 
         // The level the item will reach if the upgrade succeeds. Only at target levels listed in
@@ -578,7 +596,7 @@ public class TabNangCap : PopupBase {
         int lastLevel = equipSlot._struct_InfoItemSlot.Enchant + 1;
 
         if (UiManager.Instance.listComamGemRegister.Contains(lastLevel)) {
-            var comaGem = ItemDataManager.instance.Items.Where(item => item.ItemType == ItemType.ComaGem).FirstOrDefault();
+            var comaGem = GameManager.Instance._myInventory.Items.Where(item => item.ItemType == ItemType.ComaGem).FirstOrDefault();
             if (comaGem != null && comaGem.Id > 1000000000) {
                 ids.Add(comaGem.Id);
                 net.listGemIDs = ids;
@@ -591,7 +609,7 @@ public class TabNangCap : PopupBase {
         net.price = long.Parse(TinhThachReq.text);
         net.currenLevel = equipSlot._struct_InfoItemSlot.Enchant;
 
-        NetworkHandleManager.instance.schedule.SendRequest(net.messageId,net.ToByteArray());
+        GameManager.Instance.SendCuongHoaEquip(net);
     }
 
     /// <summary>
@@ -644,6 +662,46 @@ public class NangCapUiDataJson {
     public int increase;
 }
 
+/// <summary>
+/// Which slot of the upgrade tab a bag item is offered for.
+/// </summary>
+public enum ItemActionType {
+    CuongHoa,
+    TinhChuyen
+}
+
+/// <summary>
+/// Upgrade costs of one equipment kind (itemType), one row per level.
+/// </summary>
+[Serializable]
+public class UpgradeConfigJson {
+    public int itemType;
+    public List<ChiPhiCapDoJson> chiPhiCapDos;
+}
+
+[Serializable]
+public class ChiPhiCapDoJson {
+    public int level;
+    public int increase;
+    public long numberKimCuong;
+    public long NumberCopper;
+    public long numberXu;
+    public int numberTinhThach;
+    public float rate;
+}
+
+/// <summary>
+/// An equipment upgrade request: the item, its current level, the material price, whether a luck
+/// charm is used and the gems attached.
+/// </summary>
+public class CuongHoaEquipReq {
+    public bool isBgCoHoi;
+    public List<long> listGemIDs;
+    public long itemID;
+    public long price;
+    public int currenLevel;
+}
+
 [Serializable]
 public class NangCapNgocKhamUiDataJson {
     public int level;
@@ -665,4 +723,27 @@ public class NangCapNgocKhamUiDataJson {
 public class NangCapNgocKhamReqJson {
     public long Co_May_Man;
     public long Nguyen_Lieu_Nang_Cap;
+}
+
+
+/// <summary>
+/// Helpers shared by the upgrade tabs (TabNangCap): cost checks and handing a held item back to
+/// the upgrade popup's bag.
+/// </summary>
+public static class CommonFunction
+{
+    public static bool IsNotEnough(long have, long need)
+    {
+        return have < need;
+    }
+
+    /// <summary>
+    /// The item a tab held goes back to the bag: the upgrade popup's bag rows are rebuilt from the
+    /// inventory, so it shows there again with its count.
+    /// </summary>
+    public static void PushItemInBag(long id, long value)
+    {
+        PopupCuongHoa popup = UnityEngine.Object.FindFirstObjectByType<PopupCuongHoa>();
+        if (popup != null) popup.UpdateListInBag(GameManager.Instance._myInventory.ListSlot);
+    }
 }

@@ -316,4 +316,27 @@ public partial class UiManager : MonoBehaviour
     {
         PlayerTargetInfoUI?.Hide();
     }
+
+    // Added for TabNangCap.cs
+    /// <summary>
+    /// Bag grids of the upgrade popup for the upgrade (nang cap) and enhance (cuong hoa) tabs.
+    /// </summary>
+    [SerializeField] public GameObject grid_box_item_strengthen_nangcap;
+    [SerializeField] public GameObject grid_box_item_strengthen_cuongHoa;
+
+    /// <summary>
+    /// Target levels at which an upgrade takes a ComaGem along (TabNangCap); nothing fills it yet.
+    /// </summary>
+    public List<int> listComamGemRegister = new List<int>();
+
+    public void OpenPopupUi(GameObject popup, bool closeOthers)
+    {
+        if (closeOthers) CloseAllPopup();
+        if (popup != null) popup.SetActive(true);
+    }
+
+    public void ClosePopupUi(GameObject popup)
+    {
+        if (popup != null) popup.SetActive(false);
+    }
 }
