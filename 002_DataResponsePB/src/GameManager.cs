@@ -809,4 +809,58 @@ public partial class GameManager : Singleton<GameManager>
     public void SendCuongHoaEquip(CuongHoaEquipReq req)
     {
     }
+
+    // Added for TabUeTho.cs
+    /// <summary>
+    /// The player's disciple; UeThoManager holds only one, so it is also the highest.
+    /// </summary>
+    public DeTuData GetMaxHighestScoreDetu()
+    {
+        return _ueThoManager?.MyDeTuData;
+    }
+
+    /// <summary>
+    /// Kind of scene the player is in; nothing sets it yet, so it stays None.
+    /// </summary>
+    public SceneType CurrentSceneType;
+
+    public void LeaveCurrentScene()
+    {
+        CurrentSceneType = SceneType.None;
+    }
+
+    /// <summary>
+    /// Takes the player's disciple off the map.
+    /// </summary>
+    public void UnsetDeTu()
+    {
+        _ueThoManager?.RemoveUeTho(GetMyId());
+    }
+
+    int _previewSwordSkin;
+    int _previewBodySkin;
+
+    /// <summary>
+    /// Preview of a sword / body skin (disciple tab) on the player's equipment visual; the other
+    /// part keeps its last preview.
+    /// </summary>
+    public void ChangeSkinSword(int skinKey, int classId, int level, int aniView)
+    {
+        _previewSwordSkin = skinKey;
+        MyPlayerRef?.UpdateEquipVisual(_previewSwordSkin, _previewBodySkin);
+    }
+
+    public void ChangeSkinBody(int skinKey, int classId, int level, int aniView)
+    {
+        _previewBodySkin = skinKey;
+        MyPlayerRef?.UpdateEquipVisual(_previewSwordSkin, _previewBodySkin);
+    }
+
+    /// <summary>
+    /// The animation view of the given index on the player; the player has one view, so the index.
+    /// </summary>
+    public int GetAniView(int index)
+    {
+        return index;
+    }
 }

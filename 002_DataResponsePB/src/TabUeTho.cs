@@ -154,8 +154,8 @@ public class TabUeTho : PopupBase
         }
         this.btnThuHoi.onClick.AddListener(new UnityAction(this.OnclickThuHoi));
         this.btnTrieuHoi.onClick.AddListener(new UnityAction(this.OnclickTrieuHoi));
-        this.currentDetuData = GameContext.Ins.PlayerService.GetMaxHighestScoreDetu();
-        Debug.LogFormat("CurrentDeTUId: {0}", JsonConvert.SerializeObject(GameContext.Ins.PlayerService.PlayerData.DeTus));
+        this.currentDetuData = GameManager.Instance.GetMaxHighestScoreDetu();
+        Debug.LogFormat("CurrentDeTUId: {0}", JsonConvert.SerializeObject(GameManager.Instance.GetMaxHighestScoreDetu()));
         Debug.LogFormat("InitTabUeTho: {0}", JsonConvert.SerializeObject(this.currentDetuData));
         this.lastUsed = this.currentDetuData.id;
         this.SetupInfoUeTho(this.currentDetuData);
@@ -214,9 +214,9 @@ public class TabUeTho : PopupBase
     {
         Debug.LogFormat("TabUeTho ShowUiThongTin [Id: {0}, infoDeTId: {1}, evoStage: {2}]", new object[]
         {
-            GameContext.Ins.DeTuService.DeTuData.Id,
-            GameContext.Ins.DeTuService.DeTuData.SelectedInfo,
-            GameContext.Ins.DeTuService.DeTuData.EvoStage
+            this.currentDetuData.id,
+            this.currentDetuData.infoId,
+            this.currentDetuData.EvoStage
         });
         this.ueThoThongTin.Show();
     }
@@ -312,10 +312,10 @@ public class TabUeTho : PopupBase
     private void OnclickTrieuHoi()
     {
         this.Close();
-        if (GameContext.Ins.SceneService.CurrentScene.SceneType == SceneType.WildernessScene || GameContext.Ins.SceneService.CurrentScene.SceneType == SceneType.ArenaScene)
+        if (GameManager.Instance.CurrentSceneType == SceneType.WildernessScene || GameManager.Instance.CurrentSceneType == SceneType.ArenaScene)
         {
-            GameContext.Ins.SceneService.CurrentScene.Leave();
-            UiManager.GoTo(global::UiType.PopupSelectDeTu);
+            GameManager.Instance.LeaveCurrentScene();
+            this.uiManager.ShowPopupUeTho();
         }
         this.uiManager.OpenMainGame();
     }
@@ -330,7 +330,7 @@ public class TabUeTho : PopupBase
     /// </summary>
     private void SelectDeTu(long detuId)
     {
-        GameContext.Ins.MyPlayerCtrl.UnsetDeTu();
+        GameManager.Instance.UnsetDeTu();
         UnityEngine.Object original = Resources.Load("Detu/Detu");
         Vector3 pos = GameManager.Instance.GetPosPlayerMyOwner();
         GameObject gameObject = Object.Instantiate<GameObject>((GameObject)original, new Vector3(pos.x - 50f, pos.y - 50f, 0f), Quaternion.identity);
@@ -365,11 +365,11 @@ public class TabUeTho : PopupBase
     public void SetupInfoUeTho(DeTuData deTuPB)
     {
         this.characterSpine.DestroySkeleton();
-        ItemModelData itemModelData = GameContext.Ins.PlayerService.MyItems(deTuPB.infoId);
+        ItemModelData itemModelData = ItemModelData.MyItems(deTuPB.infoId);
         this.characterSpine.skeletonDataAsset = Resources.Load<SkeletonDataAsset>(itemModelData.SkinFromLevel(deTuPB.star));
         this.characterSpine.Initialize(true);
         this.characterSpine.AnimationState.SetAnimation(0, "idle", true);
-        this.txtName.text = GameContext.Ins.DeTuService.DeTuData.Name;
+        this.txtName.text = ItemManager.GetItemInfo(deTuPB.infoId).name;
         // Levels of 100 and above show "Lv.???" instead of the number.
         this.txtLevel.text = "Lv." + ((deTuPB.level >= 100) ? "???" : deTuPB.level.ToString());
         // Nicknames longer than 8 characters are cut. For example, "ABCDEFGHIJ" becomes
@@ -449,14 +449,14 @@ public class TabUeTho : PopupBase
         {
             return;
         }
-        ItemModelData itemModelData2 = GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.KhoiGiap));
-        ItemModelData itemModelData3 = GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.Vu_Khi));
+        ItemModelData itemModelData2 = ItemModelData.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.E_AO_DE_TU));
+        ItemModelData itemModelData3 = ItemModelData.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.E_VU_KHI_DE_TU));
         // The hash of the skinClassIds string is added to each item id to form the skin key. The
         // int addition wraps on overflow. For example, a hash of 1000 plus item id 25 gives key
         // 1025.
         int hash = JsonConvert.SerializeObject(deTuPB).GetStringValue("skinClassIds", "[]").GetHashCode();
-        GameContext.Ins.PlayerView.ChangeSkinSword(hash + itemModelData3.Id, itemModelData3.Class, itemModelData3.NexLv(), GameContext.Ins.PlayerView.GetAniView(0));
-        GameContext.Ins.PlayerView.ChangeSkinBody(hash + itemModelData2.Id, itemModelData2.Class, itemModelData2.NexLv(), GameContext.Ins.PlayerView.GetAniView(0));
+        GameManager.Instance.ChangeSkinSword(hash + itemModelData3.Id, itemModelData3.Class, itemModelData3.NexLv(), GameManager.Instance.GetAniView(0));
+        GameManager.Instance.ChangeSkinBody(hash + itemModelData2.Id, itemModelData2.Class, itemModelData2.NexLv(), GameManager.Instance.GetAniView(0));
     }
 
     /// <summary>
@@ -471,8 +471,8 @@ public class TabUeTho : PopupBase
         }
         this.uiHanhTrang.Init(this.uiManager);
         this.uiHanhTrang.Show();
-        this.uiHanhTrang.InitOneSlotTwo(GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.KhoiGiap)));
-        this.uiHanhTrang.InitOneSlotOne(GameContext.Ins.PlayerService.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.Vu_Khi)));
+        this.uiHanhTrang.InitOneSlotTwo(ItemModelData.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.E_AO_DE_TU)));
+        this.uiHanhTrang.InitOneSlotOne(ItemModelData.MyItems(deTuPB.GetItemDetu(ItemState.TRANG_BI_DE_TU, ItemType.E_VU_KHI_DE_TU)));
         this.SetupInfoUeTho(deTuPB);
     }
 
@@ -482,13 +482,22 @@ public class TabUeTho : PopupBase
     /// </summary>
     public void UpdateListrangBi(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data)
     {
+        // The disciple's worn gear by kind, from its TRANG_BI_DE_TU slots (the first of a kind wins).
+        Dictionary<ItemType, Struct_InfoItemSlot> deTuRangBi = new Dictionary<ItemType, Struct_InfoItemSlot>();
+        if (Data != null && Data.TryGetValue(ItemState.TRANG_BI_DE_TU, out var worn))
+        {
+            foreach (Struct_InfoItemSlot slot in worn.Values)
+            {
+                if (slot.ItemInfo != null && !deTuRangBi.ContainsKey(slot.Type)) deTuRangBi.Add(slot.Type, slot);
+            }
+        }
         for (int i = 0; i < 6; i++)
         {
             ItemSlotUI itemSlotUI = this.ListEquipSlot[i];
-            if (GameContext.Ins.PlayerService.DeTuRangBi.ContainsKey(itemSlotUI._itemType) && GameContext.Ins.PlayerService.DeTuRangBi[itemSlotUI._itemType].Pair.InfoId != 0L)
+            if (deTuRangBi.ContainsKey(itemSlotUI._itemType) && deTuRangBi[itemSlotUI._itemType].IdInfo != 0L)
             {
                 itemSlotUI.gameObject.SetActive(true);
-                itemSlotUI.Init(GameContext.Ins.PlayerService.DeTuRangBi[itemSlotUI._itemType].PairLS);
+                itemSlotUI.Init(deTuRangBi[itemSlotUI._itemType]);
             }
             else
             {
@@ -504,15 +513,15 @@ public class TabUeTho : PopupBase
     private void ApplyPreviewEquipSkins(int swordId, int clothId)
     {
         int hash = JsonConvert.SerializeObject(this.currentDetuData).GetStringValue("skinClassIds", "[]").GetHashCode();
-        ItemModelData itemModelData = GameContext.Ins.PlayerService.MyItems(swordId);
-        ItemModelData itemModelData2 = GameContext.Ins.PlayerService.MyItems(clothId);
+        ItemModelData itemModelData = ItemModelData.MyItems(swordId);
+        ItemModelData itemModelData2 = ItemModelData.MyItems(clothId);
         if (itemModelData != null)
         {
-            GameContext.Ins.PlayerView.ChangeSkinSword(hash + itemModelData.Id, itemModelData.Class, itemModelData.NexLv(), GameContext.Ins.PlayerView.GetAniView(0));
+            GameManager.Instance.ChangeSkinSword(hash + itemModelData.Id, itemModelData.Class, itemModelData.NexLv(), GameManager.Instance.GetAniView(0));
         }
         if (itemModelData2 != null)
         {
-            GameContext.Ins.PlayerView.ChangeSkinBody(hash + itemModelData2.Id, itemModelData2.Class, itemModelData2.NexLv(), GameContext.Ins.PlayerView.GetAniView(0));
+            GameManager.Instance.ChangeSkinBody(hash + itemModelData2.Id, itemModelData2.Class, itemModelData2.NexLv(), GameManager.Instance.GetAniView(0));
         }
     }
 
@@ -524,17 +533,17 @@ public class TabUeTho : PopupBase
     {
         switch (type)
         {
-            case ItemType.Vu_Khi:
+            case ItemType.E_VU_KHI_DE_TU:
                 return 0;
-            case ItemType.KhoiGiap:
+            case ItemType.E_AO_DE_TU:
                 return 1;
-            case ItemType.MuBao:
+            case ItemType.E_MU_DE_TU:
                 return 2;
-            case ItemType.BaoTay:
+            case ItemType.E_GANG_DE_TU:
                 return 3;
-            case ItemType.GiayDep:
+            case ItemType.E_GIAY_DE_TU:
                 return 4;
-            case ItemType.PhuKien:
+            case ItemType.E_NHAN_DE_TU:
                 return 5;
             default:
                 return -1;
@@ -560,12 +569,12 @@ public class TabUeTho : PopupBase
 
     public Sprite IconEquipTinhAnhUeTho(int id)
     {
-        return Resources.Load<Sprite>(GameContext.Ins.PlayerService.MyItems(id).GetIconTinhAnhPath(""));
+        return Resources.Load<Sprite>(ItemModelData.MyItems(id).GetIconTinhAnhPath(""));
     }
 
     public Sprite GetSpriteTinhAnh(int id)
     {
-        return Resources.Load<Sprite>(GameContext.Ins.PlayerService.MyItems(id).GetIconTinhAnhPath(""));
+        return Resources.Load<Sprite>(ItemModelData.MyItems(id).GetIconTinhAnhPath(""));
     }
 
     /// <summary>

@@ -682,6 +682,12 @@ public class UeThoBoiDuong : PopupBase
 
     #endregion
 
+
+    // Added for TabUeTho.cs
+    /// <summary>
+    /// The row of disciple buttons of the training panel.
+    /// </summary>
+    public SpaceBtnUeTho spaceBtnUeTho;
 }
 
 
@@ -809,4 +815,34 @@ public class TayNoiTai
 
     public string des;
 
+}
+
+/// <summary>
+/// Row of disciple buttons: one ItemSelectUeTho per disciple, the last used one selected.
+/// </summary>
+public class SpaceBtnUeTho : MonoBehaviour
+{
+    [SerializeField]
+    private ItemSelectUeTho itemPrefab;
+
+    [SerializeField]
+    private Transform content;
+
+    private readonly List<ItemSelectUeTho> items = new List<ItemSelectUeTho>();
+
+    public void UpdateList(List<DeTuData> deTuDatas, long lastUsed)
+    {
+        foreach (ItemSelectUeTho item in items)
+        {
+            UnityEngine.Object.Destroy(item.gameObject);
+        }
+        items.Clear();
+        foreach (DeTuData deTuData in deTuDatas)
+        {
+            ItemSelectUeTho item = UnityEngine.Object.Instantiate(itemPrefab, content);
+            item.Init(deTuData, null);
+            item.SetupSelect(deTuData.id == lastUsed);
+            items.Add(item);
+        }
+    }
 }

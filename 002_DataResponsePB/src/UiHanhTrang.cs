@@ -1072,4 +1072,19 @@ public class UiHanhTrang : PopupBase
 			}
 		}
 	}
+
+	// Added for TabUeTho.cs
+	/// <summary>
+	/// Shows an item model in the first / second bag slot (the disciple tab's weapon and armour);
+	/// an absent model leaves the slot as it was.
+	/// </summary>
+	public void InitOneSlotOne(ItemModelData item)
+	{
+		if (item != null && ListItemSlot.Count > 0) ListItemSlot[0].InitItem(item.Id);
+	}
+
+	public void InitOneSlotTwo(ItemModelData item)
+	{
+		if (item != null && ListItemSlot.Count > 1) ListItemSlot[1].InitItem(item.Id);
+	}
 }

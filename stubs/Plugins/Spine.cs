@@ -336,6 +336,9 @@ namespace Spine.Unity
         }
 
         protected virtual void Update() => AnimationState.Update(Time.deltaTime * timeScale);
+
+        /// <summary>Drops the built skeleton and animation state; Initialize builds them again.</summary>
+        public void DestroySkeleton() { _skeleton = null; _state = null; }
     }
 }
 
