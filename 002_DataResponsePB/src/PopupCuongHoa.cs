@@ -324,4 +324,21 @@ public class PopupCuongHoa : PopupBase
 	public PopupCuongHoa()
 	{
 	}
+
+	// Added for TabKhamNgoc.cs
+	/// <summary>
+	/// The item of the first slot under the given bag container, or null when it holds none.
+	/// </summary>
+	public EquipData GetItem(Transform container)
+	{
+		return container != null ? container.GetComponentInChildren<ItemSlotUI>()?.Data : null;
+	}
+
+	/// <summary>
+	/// True when the popup's bag holds no slots.
+	/// </summary>
+	public bool isDataNull()
+	{
+		return myBag == null || myBag.Count == 0;
+	}
 }

@@ -142,7 +142,7 @@ public class TabKhamNgoc : PopupBase
             {
                 if (gameObject.activeSelf)
                 {
-                    SetupText(ManagerMain.levelEquip);
+                    SetupText(equipSlot.level);
                     SetupNgocKhamList(null);
 
                     ClearReq();
@@ -432,8 +432,8 @@ public class TabKhamNgoc : PopupBase
                     // reply.
                     if (id == 0)
                     {
-                        ItemSlotUI item = ItemDataManager.getPool().GetObj(socketSend.finalBuff);
-                        item.Setup(10, 0);
+                        ItemSlotUI item = JalnoVia.DesignPattern.PoolingObject.Instance.GetObject(nameof(ItemSlotUI)).GetComponent<ItemSlotUI>();
+                        item.InitShowSmallInfo(10, 0);
 
                         SetupItem(item);
 
@@ -445,8 +445,8 @@ public class TabKhamNgoc : PopupBase
                     {
                         if (finalBuffData.Length > 12 && finalBuffData[1] == 214)
                         {
-                            ItemSlotUI item = ItemDataManager.getPool().GetObj(socketSend.finalBuff);
-                            item.Setup(10, 0);
+                            ItemSlotUI item = JalnoVia.DesignPattern.PoolingObject.Instance.GetObject(nameof(ItemSlotUI)).GetComponent<ItemSlotUI>();
+                            item.InitShowSmallInfo(10, 0);
 
                             SetupItem(item);
                         }
@@ -710,8 +710,8 @@ public class TabKhamNgoc : PopupBase
                 }
 
                 ItemSlotUI itemSlotUI = ngocKhamSlot.GetComponent<ItemSlotUI>();
-                DuaItemTroVeBag(itemSlotUI.IdSlot, 0);
-                uiManager.lastOPenPopup.OnBack();
+                DuaItemTroVeBag(itemSlotUI.IdItem, 0);
+                PopupBase.currentPopup.Close();
                 //OPen loading
                 uiManager.particleLoadingNangCap.gameObject.SetActive(true);
                 uiManager.particleLoadingNangCap.Play();
@@ -801,7 +801,7 @@ public class TabKhamNgoc : PopupBase
                     {
                         curentStar -= 1;
                         DuaItemTroVeBag(idNgocKham, 0);
-                        uiManager.lastOPenPopup.OnBack();
+                        PopupBase.currentPopup.Close();
                     }
                     else
                     {
@@ -838,5 +838,119 @@ public class TabKhamNgoc : PopupBase
 
     public void UpgradeResporn(long id)
     {
+    }
+
+    // Added for TabKhamNgoc.cs
+    /// <summary>
+    /// Puts a gem slot built from a reply into the first gem frame that is still empty.
+    /// </summary>
+    private void SetupItem(ItemSlotUI item)
+    {
+        foreach (Image slot in NgocKhamSlots)
+        {
+            if (slot.transform.childCount <= 0)
+            {
+                item.transform.parent = slot.transform;
+                item.transform.localScale = new Vector3(1, 1, 1);
+                item.transform.localPosition = new Vector3(0, 0, 0);
+                item.gameObject.SetActive(true);
+                return;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Type markers of the request fields, as in AMF0 (Number 0x00, String 0x02; the short string
+    /// is AMF0's String with a 16-bit length).
+    /// </summary>
+    private static class AMF
+    {
+        public enum Which : byte
+        {
+            NUMBER = 0x00,
+            STRING = 0x02,
+            SHORT_STRING = 0x02
+        }
+    }
+
+    /// <summary>
+    /// Command bytes of the gem requests.
+    /// </summary>
+    private static class Constant
+    {
+        // No code in the sources: these command bytes stay 0.
+        public const byte BAG = 0;
+        public const byte PUTON = 0;
+        public const byte EXTEND = 0;
+        public const byte VIEW_NGOC_KHAM = 0;
+        public const byte THAO_NGOC_KHAM = 0;
+
+        // Flag of the extended command form, as DuaItemTroVeBag adds it (0x40).
+        public const byte EXT = 0x40;
+    }
+
+    /// <summary>
+    /// One request frame: the command byte, then the data.
+    /// </summary>
+    private class SocketSend
+    {
+        public byte Cmd;
+
+        public byte[] Data;
+
+        public byte[] finalBuff
+        {
+            get
+            {
+                byte[] frame = new byte[1 + (Data?.Length ?? 0)];
+                frame[0] = Cmd;
+                Data?.CopyTo(frame, 1);
+                return frame;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Where the tab parks its slots while hidden, and the connection its gem requests use.
+    /// </summary>
+    private static class ManagerMain
+    {
+        private static GameObject _pool;
+
+        public static GameObject pool
+        {
+            get
+            {
+                if (_pool == null)
+                {
+                    _pool = new GameObject("TabKhamNgocPool");
+                    DontDestroyOnLoad(_pool);
+                }
+                return _pool;
+            }
+        }
+
+        public static readonly GemSocket socket = new GemSocket();
+    }
+
+    /// <summary>
+    /// The gem requests' connection. This game's server takes protobuf messages
+    /// (NetworkManager.SendOut) and no message or code in the sources carries these requests, so
+    /// Updatedata sends nothing and no reply raises InitAction.
+    /// </summary>
+    private class GemSocket
+    {
+        public int socketGate;
+
+        public Action<byte[]> InitAction;
+
+        public SocketSend getSocketSend(int gate)
+        {
+            return new SocketSend();
+        }
+
+        public void Updatedata(byte cmd, byte[] data)
+        {
+        }
     }
 }

@@ -339,4 +339,10 @@ public partial class UiManager : MonoBehaviour
     {
         if (popup != null) popup.SetActive(false);
     }
+
+    // Added for TabKhamNgoc.cs
+    /// <summary>
+    /// Bag container of the upgrade popup that the gem tab takes the chosen gem from.
+    /// </summary>
+    [SerializeField] public Transform containerBag;
 }
