@@ -781,7 +781,7 @@ public partial class GameManager : Singleton<GameManager>
 
     int _khoBauBiThuatRollCount;
 
-    // Added for ItemPopupDoiHaoQuang.cs
+    // Added for g7: ItemPopupDoiHaoQuang.cs, TabNangCap.cs, TabUeTho.cs
     /// <summary>
     /// Exchange of fragments (itemSub) for a halo or item (itemSubType); types 0 = halo, 1 = item.
     /// No message or command code in the sources carries this exchange, so nothing is sent yet.
@@ -790,7 +790,7 @@ public partial class GameManager : Singleton<GameManager>
     {
     }
 
-    // Added for TabNangCap.cs
+    // (TabNangCap.cs)
     /// <summary>
     /// Raised when an upgrade tab offers its material (tinh thach) slot; the argument names the tab.
     /// </summary>
@@ -810,7 +810,7 @@ public partial class GameManager : Singleton<GameManager>
     {
     }
 
-    // Added for TabUeTho.cs
+    // (TabUeTho.cs)
     /// <summary>
     /// The player's disciple; UeThoManager holds only one, so it is also the highest.
     /// </summary>

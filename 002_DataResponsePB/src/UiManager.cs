@@ -317,7 +317,7 @@ public partial class UiManager : MonoBehaviour
         PlayerTargetInfoUI?.Hide();
     }
 
-    // Added for TabNangCap.cs
+    // Added for g7: TabNangCap.cs, TabKhamNgoc.cs
     /// <summary>
     /// Bag grids of the upgrade popup for the upgrade (nang cap) and enhance (cuong hoa) tabs.
     /// </summary>
@@ -340,7 +340,7 @@ public partial class UiManager : MonoBehaviour
         if (popup != null) popup.SetActive(false);
     }
 
-    // Added for TabKhamNgoc.cs
+    // (TabKhamNgoc.cs)
     /// <summary>
     /// Bag container of the upgrade popup that the gem tab takes the chosen gem from.
     /// </summary>
