@@ -628,4 +628,10 @@ public class CMDClient
     public const int FETCH_GIFT = 1015;
     // Added for TabGioiThieu.cs
     public const int MAKE_REF_CODE = 1016; // No code in the sources.
+    // Added for KyGuiSaleItem.cs
+    // No code in the sources.
+    public const int KY_GUI_GIA_HAN_REQUEST = 756;
+
+    // No code in the sources.
+    public const int KY_GUI_LAY_LAI_RESPONSE = 757;
 }

@@ -339,6 +339,21 @@ public class EquipData
 	public int Enhance => level;
 
 	public int cc_level => level;
+	// Added for TabNangCap.cs
+	/// <summary>
+	/// The item's kind, from its ItemInfo.
+	/// </summary>
+	public ProtoBuf.ItemType ItemType => (ProtoBuf.ItemType)(ItemInfo?.itemType ?? 0);
+
+	public long Id => id;
+
+	/// <summary>
+	/// How many the stack holds.
+	/// </summary>
+	public long SumStackNumber()
+	{
+		return Amount;
+	}
 }
 
 /// <summary>The basic skill of a piece of equipment, known by its name.</summary>

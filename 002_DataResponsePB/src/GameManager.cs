@@ -1186,4 +1186,86 @@ public partial class GameManager : Singleton<GameManager>
     /// Where the account logs in from; nothing sets it in this version, so it stays None.
     /// </summary>
     public static Platform_online Platform;
+    // Added for g7: ItemPopupDoiHaoQuang.cs, TabNangCap.cs, TabUeTho.cs
+    /// <summary>
+    /// Exchange of fragments (itemSub) for a halo or item (itemSubType); types 0 = halo, 1 = item.
+    /// No message or command code in the sources carries this exchange, so nothing is sent yet.
+    /// </summary>
+    public void ConvertSubItemToHalo(int itemSub, int itemSubType, int types)
+    {
+    }
+
+    // (TabNangCap.cs)
+    /// <summary>
+    /// Raised when an upgrade tab offers its material (tinh thach) slot; the argument names the tab.
+    /// </summary>
+    public event System.Action<string> OnOpenTabTinhThach;
+
+    public void OnOpenTabTinhThachEvent(string tab)
+    {
+        OnOpenTabTinhThach?.Invoke(tab);
+    }
+
+    /// <summary>
+    /// Equipment upgrade request of TabNangCap. The reply is CMDClient.EQUIP_UPGRADE
+    /// (UpgradeEquipResponsePB), but no request message in the sources carries these fields, so
+    /// nothing is sent yet.
+    /// </summary>
+    public void SendCuongHoaEquip(CuongHoaEquipReq req)
+    {
+    }
+
+    // (TabUeTho.cs)
+    /// <summary>
+    /// The player's disciple; UeThoManager holds only one, so it is also the highest.
+    /// </summary>
+    public DeTuData GetMaxHighestScoreDetu()
+    {
+        return _ueThoManager?.MyDeTuData;
+    }
+
+    /// <summary>
+    /// Kind of scene the player is in; nothing sets it yet, so it stays None.
+    /// </summary>
+    public SceneType CurrentSceneType;
+
+    public void LeaveCurrentScene()
+    {
+        CurrentSceneType = SceneType.None;
+    }
+
+    /// <summary>
+    /// Takes the player's disciple off the map.
+    /// </summary>
+    public void UnsetDeTu()
+    {
+        _ueThoManager?.RemoveUeTho(GetMyId());
+    }
+
+    int _previewSwordSkin;
+    int _previewBodySkin;
+
+    /// <summary>
+    /// Preview of a sword / body skin (disciple tab) on the player's equipment visual; the other
+    /// part keeps its last preview.
+    /// </summary>
+    public void ChangeSkinSword(int skinKey, int classId, int level, int aniView)
+    {
+        _previewSwordSkin = skinKey;
+        MyPlayerRef?.UpdateEquipVisual(_previewSwordSkin, _previewBodySkin);
+    }
+
+    public void ChangeSkinBody(int skinKey, int classId, int level, int aniView)
+    {
+        _previewBodySkin = skinKey;
+        MyPlayerRef?.UpdateEquipVisual(_previewSwordSkin, _previewBodySkin);
+    }
+
+    /// <summary>
+    /// The animation view of the given index on the player; the player has one view, so the index.
+    /// </summary>
+    public int GetAniView(int index)
+    {
+        return index;
+    }
 }

@@ -64,4 +64,8 @@ public enum ItemState
     // Added for UiHanhTrang.cs
     SlotEnable = 20000,
     BuffCardASDTET130AssignedToAT400 = 20001, // No number in the sources.
+    // Added for HanhTrangKyGuiScroller.cs: the consignment chest's view groups (equip tab, gems, guild).
+    EQUIP_TAB = 20000,
+    KHAM = 21000,
+    GUILD = 22000,
 }

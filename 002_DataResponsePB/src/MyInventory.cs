@@ -1624,6 +1624,20 @@ public class MyInventory
     /// Ids of the special items the player may consign; nothing fills it yet.
     /// </summary>
     public List<long> specialItemKyGuis = new List<long>();
+
+    // Added for TabNangCap.cs
+    /// <summary>
+    /// Every item the player holds, all storage states together.
+    /// </summary>
+    public List<EquipData> Items
+    {
+        get
+        {
+            var list = new List<EquipData>();
+            foreach (var group in GetListItem().Values) list.AddRange(group.Values);
+            return list;
+        }
+    }
 }
 
 [Serializable]

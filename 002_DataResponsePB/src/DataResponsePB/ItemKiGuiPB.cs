@@ -60,5 +60,14 @@ namespace DataResponsePB
 		public OtherCharacterPB idSaler { get; set; } = new OtherCharacterPB();
 		// Not carried by this version's messages: stays at its default.
 		public OtherCharacterPB Saler { get; set; } = new OtherCharacterPB();
+		// Added for KyGuiSaleItem.cs
+		// Not carried by this version's messages: stays at its default.
+		public Status_Update StatusUpdate { get; set; }
+
+		// Not carried by this version's messages: stays at its default.
+		public int typeShop { get; set; }
+
+		// Not carried by this version's messages: stays at its default.
+		public int Statuss { get; set; }
 	}
 }

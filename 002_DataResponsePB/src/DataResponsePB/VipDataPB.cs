@@ -182,5 +182,8 @@ namespace DataResponsePB
 		/// 1 when the account is not on the newcomer trial.
 		/// </summary>
 		public int Status { get; set; } // Not carried by this version's messages: stays at its default.
+		// Added for QuaVip.cs
+		// Not carried by this version's messages: stays at its default.
+		public string dataJson { get; set; }
 	}
 }

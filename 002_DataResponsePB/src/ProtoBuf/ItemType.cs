@@ -971,5 +971,47 @@ namespace ProtoBuf
 		UpLevelPackage = 51032, // No number in the sources.
 		CardShare = 51033, // No number in the sources.
 		Ranking_Card = 51034, // No number in the sources.
+
+		// Added for KyGuiSaleItem.cs, TabNangCap.cs
+		// No number in the sources.
+		CUONG_HOA = 51035,
+		// No number in the sources.
+		nang_pham_chat_tim = 51036,
+		// No number in the sources.
+		nang_pham_chat_cam = 51037,
+		// No number in the sources.
+		nang_pham_chat_xanh_lam = 51038,
+		// No number in the sources.
+		nang_pham_chat_vang = 51039,
+		// No number in the sources.
+		nang_pham_chat_xanh_luc = 51040,
+		// No number in the sources.
+		HatRyo = 51041,
+		// No number in the sources.
+		ArmorRyo = 51042,
+		// No number in the sources.
+		ShoeRyo = 51043,
+		// No number in the sources.
+		WeaponRyo = 51044,
+		// No number in the sources.
+		HatXu = 51045,
+		// No number in the sources.
+		ArmorXu = 51046,
+		// No number in the sources.
+		ShoeXu = 51047,
+		// No number in the sources.
+		WeaponXu = 51048,
+		// No number in the sources.
+		TinhThach = 51049,
+		// No number in the sources.
+		HonThietRyo = 51050,
+		// No number in the sources.
+		HonThietXu = 51051,
+		// No number in the sources.
+		HonThietKimCuong = 51052,
+		// No number in the sources.
+		HonThietKimKhai = 51053,
+		// No number in the sources.
+		ComaGem = 51054,
 	}
 }
