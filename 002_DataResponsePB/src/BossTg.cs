@@ -153,6 +153,6 @@ public class BossTg : PopupBase
 
     public void SetupThongTin(params object[] args)
     {
-        Show(mainController.BgsController.data);
+        Show(curentPbState);
     }
 }

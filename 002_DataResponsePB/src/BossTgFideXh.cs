@@ -64,8 +64,8 @@ public class BossTgFideXh : PopupBase, IEnhancedScrollerDelegate
         rectTransform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
         // Shows the cached board first; a later SetupDataRank replaces it with the server copy.
         _dataPlayer = new SmallList<RankPB>();
-        _dataPlayer.ReferanceList(DataPBF.PhoBan.RankGodWar);
-        DataTimes = DataPBF.PhoBan.TimeRankGodWar;
+        _dataPlayer.ReferanceList(rankPBFide1);
+        DataTimes = DataTimesRankFide1;
         _scroller.ReloadData();
     }
 

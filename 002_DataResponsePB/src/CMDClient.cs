@@ -594,4 +594,11 @@ public class CMDClient
     public const int BOSS_WARNING = 751;
 
     public const int SERVER_NOTICE_BOSS_AREA = 755;
+
+    // Added for GiaTocThongTin, ItemScollTimKiemGiaToc, PopupDauThan, PopupNangCapDauThan
+    public const int REQUEST_JOIN_GUILD = 1501; // No code in the sources.
+
+    public const int UPDATE_GUILD_CONFIG = 1502; // No code in the sources.
+
+    public const int SEND_MESSAGE_GUILD = 1503; // No code in the sources.
 }

@@ -6,5 +6,7 @@ public enum ChucVuGiaToc
 	BANG_CHU = 1,
 	PHO_BANG,
 	MEMBER,
-	TRUONG_LAO
+	TRUONG_LAO,
+	// Added for GiaTocThongTin
+	HoTong = 5 // No number in the sources.
 }

@@ -75,6 +75,8 @@ public class GiaTocThongTin : PopupBase
         MessageCenter.Instance.RemoveHandler(CMDClient.GUILD_DISBAND, OnGuildDisband);
         MessageCenter.Instance.RemoveHandler(CMDClient.GUILD_UP_LEVEL, OnGuildUpLevel);
         MessageCenter.Instance.RemoveHandler(CMDClient.UPGRADE_GUILD_GOLD, OnUpgradeGuildGold);
+        MessageCenter.Instance.RemoveHandler(CMDClient.UPDATE_GUILD_CONFIG, OnUpdateGuildConfig);
+        MessageCenter.Instance.RemoveHandler(CMDClient.SEND_MESSAGE_GUILD, OnSendMessageGuild);
         base.Dispose();
     }
 
@@ -88,6 +90,8 @@ public class GiaTocThongTin : PopupBase
         MessageCenter.Instance.AddHandler(CMDClient.GUILD_DISBAND, OnGuildDisband);
         MessageCenter.Instance.AddHandler(CMDClient.GUILD_UP_LEVEL, OnGuildUpLevel);
         MessageCenter.Instance.AddHandler(CMDClient.UPGRADE_GUILD_GOLD, OnUpgradeGuildGold);
+        MessageCenter.Instance.AddHandler(CMDClient.UPDATE_GUILD_CONFIG, OnUpdateGuildConfig);
+        MessageCenter.Instance.AddHandler(CMDClient.SEND_MESSAGE_GUILD, OnSendMessageGuild);
         
         btnReqJoinAmount.onClick.RemoveAllListeners();
         btnReqJoinAmount.onClick.AddListener(() =>
@@ -96,7 +100,7 @@ public class GiaTocThongTin : PopupBase
                 "Số lực chiến tối thiểu:", (string input1) =>
                 {
 
-                    IntProperties intProperties = new IntProperties();
+                    PBIntLong intProperties = new PBIntLong();
                     intProperties.Key = (int)PropertiesConst.GUILD_JOIN_POWER;
                     // int.Parse runs before the length check, so a blank or non-numeric entry
                     // throws here and the length check never runs.
@@ -110,20 +114,8 @@ public class GiaTocThongTin : PopupBase
                     }
                     else
                     {
-                        WSNetwork.Instance.Send(
-                            this.uiManager.socialHttpClient.UpdateGuildConfig(
-                                (int)ConfigTypeGuildConst.GUILD_NEED_POWER_JOIN, new List<IntProperties>() { intProperties }),
-                            (CResponse resp) =>
-                            {
-                                CanvasNotice.Instance.ShowTextNotice("Đổi yêu cầu gia nhập tộc thành công.");
-                                uiManager.CloseDiaLog();
-                                // The server's reply carries the updated guild data, so the popup
-                                // reloads from it rather than from the typed value.
-                                Show(resp.data);
-                                Debug.LogError("DEV: OKKKKKKKK");
-                            },
-                            CResponse.ParseFrom
-                        );
+                        NetworkManager.Instance.SendOut(
+                            intProperties, NetworkManager.GameServerTarget, CMDClient.UPDATE_GUILD_CONFIG);
                     }
                     
                 }, (string _) =>{}, 0, TMP_InputField.ContentType.IntegerNumber, 15f, "Xác nhận", "Huỷ");
@@ -277,14 +269,27 @@ public class GiaTocThongTin : PopupBase
 
     public void SendThongBao(string txt)
     {
-        WSNetwork.Instance.Send(
-            this.uiManager.socialHttpClient.SendMessageForGuild(txt),
-            (CResponse resp) =>
-            {
+        NetworkManager.Instance.SendOut(new PBString { Value = txt }, NetworkManager.GameServerTarget, CMDClient.SEND_MESSAGE_GUILD);
+    }
+
+    /// <summary>
+    /// Reply to SEND_MESSAGE_GUILD (registered with MessageCenter in Init).
+    /// </summary>
+    private void OnSendMessageGuild(object resp)
+    {
                 CanvasNotice.Instance.ShowTextNotice("Đã gửi thông báo tộc thành công");
-            },
-            CResponse.ParseFrom
-        );
+    }
+
+    /// <summary>
+    /// Reply to UPDATE_GUILD_CONFIG (registered with MessageCenter in Init): the server's reply
+    /// carries the updated guild data, so the popup reloads from it rather than from the typed value.
+    /// </summary>
+    private void OnUpdateGuildConfig(object resp)
+    {
+                                CanvasNotice.Instance.ShowTextNotice("Đổi yêu cầu gia nhập tộc thành công.");
+                                uiManager.CloseDiaLog();
+                                Show((DataResponsePB.GuildInfoPBResponse)resp);
+                                Debug.LogError("DEV: OKKKKKKKK");
     }
     
     /// <summary>

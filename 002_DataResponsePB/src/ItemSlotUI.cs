@@ -318,4 +318,12 @@ public class ItemSlotUI : MonoBehaviour
     {
         OnClickSlot?.Invoke(this);
     }
+    // Added for SonThuyThongTin
+    /// <summary>
+    /// Shows one reward item of that id (SonThuyThongTin's win rewards).
+    /// </summary>
+    public void Addreward(int idItem)
+    {
+        InitShowSmallInfo(idItem, 1);
+    }
 }

@@ -61,7 +61,7 @@ public class PhucLoiOnl : PopupBase {
     }
     
     public void SetCooldownTimeResert(){
-        CacheDataJALRITRO.SetPhucLoi.TimeExpire = CacheDataJALRITRO.SetPhucLoi.Cooldown + Utilities.getTimeNow(2);
+        CacheDataJALRITRO.SetPhucLoi.TimeExpire = CacheDataJALRITRO.SetPhucLoi.cooldown + Utilities.getTimeNow(2);
     }
 
     private void FixedUpdate() {
@@ -84,14 +84,14 @@ public class PhucLoiOnl : PopupBase {
             MilestonesPhucLoiPB milestone = phucLoiDataPB.milestones[i];
             
             itemPhucLoiOnls[i].Setup(milestone.itemId,milestone.itemValue,milestone.time);
-            itemPhucLoiOnls[i].SetCollect(phucLoiDataPB.colectedIndexs);
+            itemPhucLoiOnls[i].SetCollect(phucLoiDataPB.listGiftReceiveds);
             
         }
 
 
         CacheDataJALRITRO.SetPhucLoi.devicesPB = phucLoiDataPB.devicesPB;
-        CacheDataJALRITRO.SetPhucLoi.colectedIndexs = phucLoiDataPB.colectedIndexs;
-        CacheDataJALRITRO.SetPhucLoi.totalTimePlayed = (int)phucLoiDataPB.totalTimePlayed/1000;
+        CacheDataJALRITRO.SetPhucLoi.colectedIndexs = phucLoiDataPB.listGiftReceiveds;
+        CacheDataJALRITRO.SetPhucLoi.totalTimePlayed = (int)phucLoiDataPB.timeOnline/1000;
         CacheDataJALRITRO.SetPhucLoi.cooldown = phucLoiDataPB.cooldown/1000;
         CacheDataJALRITRO.SetPhucLoi.Time = phucLoiDataPB.newbieFreeCoolDown/1000;
 
@@ -102,7 +102,7 @@ public class PhucLoiOnl : PopupBase {
         txtTime.text = string.Format("{0:mm\\:ss}", TimeSpan.FromSeconds(_time));
         for (int i = 0; i < itemPhucLoiOnls.Length; i++)
         {
-            itemPhucLoiOnls[i].SetTime((int)(CacheDataJALRITRO.SetPhucLoi.TotalTimePlayed - phucLoiOnl_Jsons[i].time));
+            itemPhucLoiOnls[i].SetTime((int)(CacheDataJALRITRO.SetPhucLoi.totalTimePlayed - phucLoiOnl_Jsons[i].time));
         }
     }
     

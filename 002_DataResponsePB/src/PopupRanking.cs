@@ -438,7 +438,7 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
     {
         // Child 0 = header "Tân Binh" (always)
         // Children 1..N = bảng cõng + bảng hàng (orig[0..n-1])
-        int dataChildCount = Main.ins.userManager.user.topLordPB.ListPlayer.Count * 2;
+        int dataChildCount = DataAlls[rankingState].Count * 2;
         int activeChildCount = 1 + dataChildCount;
 
         // Starts at 1 so the header at child 0 is never hidden. Children from activeChildCount
@@ -487,7 +487,7 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
         // co[0] selects the table by co[0] - 1, so it must be 1, 2 or 3 to index the three-entry
         // table lists. The three tables at that slot are hidden first, then only the one matching
         // item.he is shown, and only when that element is the expanded one.
-        foreach (var item in Main.ins.userManager.user.topLordPB.ListPlayer)
+        foreach (var item in DataAlls[rankingState])
         {
 
             activateBang(bangTanBinhHoa[(int)item.co[0]-1], false, getIndex(item.co[0] * 2, rankHoa));

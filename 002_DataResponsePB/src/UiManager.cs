@@ -316,4 +316,96 @@ public partial class UiManager : MonoBehaviour
     {
         PlayerTargetInfoUI?.Hide();
     }
+
+    // Added for BossTg, DiemDanh, GiaTocThongTin, ItemScollTimKiemGiaToc, ChuaCoGiaToc, DhvtNgoaiHang*, TabDotPha, KyGuiBoLoc, ItemLichSuGiaToc
+    /// <summary>
+    /// The dialog-style popups (guild info dialogs) that asked to be tracked while one of their
+    /// dialogs is up, in the order they asked; addRect keeps their rects beside them.
+    /// </summary>
+    public class PopupQueue : List<GameObject>
+    {
+        public void Enqueue(GameObject popup)
+        {
+            Add(popup);
+        }
+    }
+
+    public PopupQueue Queue { get; } = new PopupQueue();
+
+    public readonly List<RectTransform> listRectQueue = new List<RectTransform>();
+
+    public void addRect(RectTransform rect)
+    {
+        if (!listRectQueue.Contains(rect))
+        {
+            listRectQueue.Add(rect);
+        }
+    }
+
+    /// <summary>
+    /// Closes the queued dialog popups (GiaTocThongTin after its input dialog is answered).
+    /// </summary>
+    public void CloseDiaLog()
+    {
+        foreach (var popup in Queue)
+        {
+            if (popup != null)
+            {
+                popup.SetActive(false);
+            }
+        }
+        Queue.Clear();
+        listRectQueue.Clear();
+    }
+
+    /// <summary>
+    /// Takes the last queued dialog popup off the queue and hides it.
+    /// </summary>
+    public void DismissLastState()
+    {
+        if (Queue.Count == 0)
+            return;
+        var last = Queue[Queue.Count - 1];
+        Queue.RemoveAt(Queue.Count - 1);
+        if (last != null)
+        {
+            var rect = last.GetComponent<RectTransform>();
+            listRectQueue.Remove(rect);
+            last.SetActive(false);
+        }
+    }
+
+    /// <summary>
+    /// Shows the popup of type T already under this manager; nothing happens when none was built.
+    /// </summary>
+    public void OpenPopup<T>() where T : PopupBase
+    {
+        if (TryGetPopup<T>(out var popup))
+        {
+            popup.Show();
+        }
+    }
+
+    /// <summary>
+    /// Asks to join the guild with that id (ItemScollTimKiemGiaToc).
+    /// </summary>
+    public void SendRequestGuildJoin(int id)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = id }, NetworkManager.GameServerTarget, CMDClient.REQUEST_JOIN_GUILD);
+    }
+
+    /// <summary>
+    /// Shows the item received (DiemDanh's check-in result): item id and count; onClose runs when
+    /// it is shown.
+    /// </summary>
+    public void OpenPopUpGetIp(int id, int value, Action onClose)
+    {
+        ShowPopupReward(id, value);
+        onClose?.Invoke();
+    }
+
+    /// <summary>
+    /// The canvas in front of the world view that keeps the boss-event popups on top (BossTg*).
+    /// </summary>
+    [SerializeField] public CanvasWorldForefront CanvasWorldForefront;
 }

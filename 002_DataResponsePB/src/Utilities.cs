@@ -191,4 +191,12 @@ public static class Utilities
 		}
 		return token.Type == Newtonsoft.Json.Linq.JTokenType.String ? (string)token : token.ToString(Newtonsoft.Json.Formatting.None);
 	}
+	// Added for SonThuyThongTin
+	/// <summary>
+	/// Fractional seconds (a countdown kept in a float) as "mm:ss", whole seconds only.
+	/// </summary>
+	public static string FormatTimeToMMSS(float seconds)
+	{
+		return FormatTimeToMMSS((long)seconds);
+	}
 }

@@ -35,6 +35,8 @@ namespace EnhancedUI
         }
 
         public void AddRange(IEnumerable<T> items) { foreach (var i in items) Add(i); }
+        /// <summary>Makes the list hold exactly the given items (none for null).</summary>
+        public void ReferanceList(List<T> items) { Clear(); if (items != null) AddRange(items); }
 
         public void AddStart(T item) => Insert(item, 0);
 

@@ -75,6 +75,14 @@ namespace DataResponsePB
         private global::ProtoBuf.IExtension __pbn__extensionData;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
+
+        // Added for PopupRanking, BossTgFideXh
+        // Not carried by this version's messages: stays at its default.
+        public int[] co { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int he { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int Star { get; set; }
     }
 
     [global::ProtoBuf.ProtoContract()]
@@ -96,6 +104,10 @@ namespace DataResponsePB
         private global::ProtoBuf.IExtension __pbn__extensionData;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
+
+        // Added for BossTgFideXh
+        // Not carried by this version's messages: stays at its default.
+        public string InternalKey { get; set; } = "";
     }
 
     [global::ProtoBuf.ProtoContract()]

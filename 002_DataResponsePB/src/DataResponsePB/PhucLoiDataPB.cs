@@ -69,5 +69,19 @@ namespace DataResponsePB
         {
             return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
+
+        // Added for PhucLoiOnl
+        // Not carried by this version's messages: stays at its default.
+        public global::System.Collections.Generic.List<MilestonesPhucLoiPB> milestones { get; set; } = new global::System.Collections.Generic.List<MilestonesPhucLoiPB>();
+        // Not carried by this version's messages: stays at its default.
+        public object devicesPB { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public long cooldown { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public long newbieFreeCoolDown { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public string NapLevel { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public string NapLevelInfo { get; set; }
     }
 }

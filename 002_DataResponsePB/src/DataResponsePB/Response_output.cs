@@ -305,6 +305,18 @@ namespace DataResponsePB
         public GuildInfoPBResponse()
         {
         }
+
+        // Added for GiaTocThongTin, GiaTocNhanThuat
+        // Not carried by this version's messages: stays at its default.
+        public int IsRequestJoin { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int TechPoint { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public long TechExp { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public long NextTechExp { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int Property1 { get; set; }
     }
 
     /// <summary>

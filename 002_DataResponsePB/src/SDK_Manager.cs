@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using UnityEngine;
+
+/// <summary>
+/// Loads the client's JSON tables (through LoadPrefab, as PopupNapLevel does) and holds the
+/// online-reward timer flag PhucLoiOnl reads on Show (1: reset the cooldown on the next Show).
+/// </summary>
+public class SDK_Manager
+{
+    public static SDK_Manager Instance { get; } = new SDK_Manager();
+
+    public int settime;
+
+    /// <summary>
+    /// Parses the table named file (extension dropped, as the LoadPrefab assets are named); keeps
+    /// current when the asset is missing.
+    /// </summary>
+    public T LoadData<T>(string file, T current)
+    {
+        var asset = LoadPrefab.Instance.Load<TextAsset>(System.IO.Path.GetFileNameWithoutExtension(file));
+        return asset == null ? current : JsonConvert.DeserializeObject<T>(asset.text);
+    }
+}
