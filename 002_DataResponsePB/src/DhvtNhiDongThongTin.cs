@@ -79,7 +79,7 @@ public class DhvtNhiDongThongTin : PopupBase
 	{
 		int phut = 0;
 		int time = 0;
-		if (args[0] is DungeonInfoProto dungeonInfoProto)
+		if (args[0] is InfoPhoBanPB dungeonInfoProto)
 		{
 			// Expects at least five reward slots; only the first holds the dungeon reward, and the
 			// other four get item 0.
@@ -96,25 +96,25 @@ public class DhvtNhiDongThongTin : PopupBase
 			}
 			this.btnJoin.enabled = true;
 			this.txtbtn.text = "Vào Dungeon";
-			this.UpdateNumberDk(dungeonInfoProto.uidPlayerList);
+			this.UpdateNumberDk(new PBInt { Value = dungeonInfoProto.numberPlayer });
 			// An end time of zero means the event is over; the join button stays off and the
 			// countdown is not restarted.
-			if (dungeonInfoProto.remainTimeToEnd == 0L)
+			if (dungeonInfoProto.timeRemain == 0L)
 			{
 				this.btnJoin.enabled = false;
 				this.txtbtn.text = "Kết thúc";
 				return;
 			}
 			// Under 30 seconds left shows "Ready" and also leaves the countdown untouched.
-			if (dungeonInfoProto.remainTimeToEnd < 30L)
+			if (dungeonInfoProto.timeRemain < 30L)
 			{
 				this.btnJoin.enabled = false;
 				this.txtbtn.text = "Sẵn sàng";
 				return;
 			}
 			// Splits the seconds into minutes and seconds; 125 gives 2 and 5.
-			phut = (int)(dungeonInfoProto.remainTimeToEnd / 60L);
-			time = (int)(dungeonInfoProto.remainTimeToEnd % 60L);
+			phut = (int)(dungeonInfoProto.timeRemain / 60L);
+			time = (int)(dungeonInfoProto.timeRemain % 60L);
 		}
 		// If args[0] is not dungeon info, the end time becomes now and the countdown shows 00:00.
 		this.timeCount = 0f;

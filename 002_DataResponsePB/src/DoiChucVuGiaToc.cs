@@ -137,4 +137,15 @@ public class DoiChucVuGiaToc : PopupBase
                 break;
         }
     }
+
+	/// <summary>
+	/// The member's present position cannot be chosen again: its button is turned off.
+	/// </summary>
+	private void LoadPosition()
+	{
+		this.TocTruong.interactable = GuildAPI.infoCharacterService.Type != (int)ChucVuGiaToc.BANG_CHU;
+		this.TocPho.interactable = GuildAPI.infoCharacterService.Type != (int)ChucVuGiaToc.PHO_BANG;
+		this.TruongLao.interactable = GuildAPI.infoCharacterService.Type != (int)ChucVuGiaToc.TRUONG_LAO;
+		this.SyvazaVien.interactable = GuildAPI.infoCharacterService.Type != (int)ChucVuGiaToc.MEMBER;
+	}
 }

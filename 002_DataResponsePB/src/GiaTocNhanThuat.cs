@@ -93,7 +93,7 @@ public class GiaTocNhanThuat : PopupBase
 		{
 			GuildTechInfo guildInfo = guildTechInfos[i];
 			GuildTechInfo guildtechInfo2 = guildTechInfos[i + 1];
-			itemGiaTocNhanThuats[num2].SetData(guildInfo, guildtechInfo2);
+			itemGiaTocNhanThuats[num2].Setup(info.Level, (ChucVuGiaToc)info.typeMember, guildInfo);
 			num2++;
 		}
 	}

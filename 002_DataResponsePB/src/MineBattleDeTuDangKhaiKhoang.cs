@@ -710,6 +710,15 @@ public class DeTuData
         }
         return 0;
     }
+
+    // Added for ItemSelectUeTho
+    /// <summary>
+    /// The disciple's icon resource path (its model's URL_IconThuong) with suffix appended.
+    /// </summary>
+    public string IconUeTho(string suffix)
+    {
+        return ItemModelData.GetAllSO()[infoId].URL_IconThuong + suffix;
+    }
 }
 
 /// <summary>

@@ -49,5 +49,11 @@ namespace DataResponsePB
 		public string top1Damge { get; set; }
 
 		private IExtension __pbn__extensionData;
+
+		// Added for DhvtNhiDongThongTin
+		// Not carried by this version's messages: stays at its default.
+		public int reward { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long quantity { get; set; }
 	}
 }
