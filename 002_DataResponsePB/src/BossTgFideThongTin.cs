@@ -77,7 +77,7 @@ public class BossTgFideThongTin : PopupBase
 
         // Slots beyond the config count stay hidden; config rows beyond the slot count are dropped
         // by the break below.
-        var list = GameData.Instance.PhoBanConfig.GetPhoBanConfigByTypeAndMap(TypeBattle.SANBOSS_STARGUARDIAN, 1);
+        var list = GameManager.Instance.PhoBanConfig.GetPhoBanConfigByTypeAndMap(TypeBattle.BOSS_TG_FIDE, 1);
         for (var i = 0; i < list.Count; i++)
         {
             if (itemSlotUI.Length <= i)
@@ -104,7 +104,7 @@ public class BossTgFideThongTin : PopupBase
 
     void Onclick_JoinSanBoss()
     {
-        GameController.DoStarProcedureGame(curentPhoBanActionState);
+        GameManager.Instance.DoStarProcedureGame(curentPhoBanActionState);
         Close();
     }
 
@@ -127,7 +127,7 @@ public class BossTgFideThongTin : PopupBase
 
         // Without map data the count keeps its last value, so a countdown from an earlier Show may
         // still be running.
-        timeCount = BossStargGuardian.DATA_MAP.TimeRemine;
+        timeCount = BossStargGuardian.DATA_MAP.timeRemain;
 
         if (timeCount <= 0)
         {

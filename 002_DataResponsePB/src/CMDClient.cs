@@ -601,4 +601,6 @@ public class CMDClient
     public const int UPDATE_GUILD_CONFIG = 1502; // No code in the sources.
 
     public const int SEND_MESSAGE_GUILD = 1503; // No code in the sources.
+
+    public const int JOIN_EVENT_BATTLE = 1504; // No code in the sources.
 }

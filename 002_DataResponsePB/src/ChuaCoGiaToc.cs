@@ -68,7 +68,7 @@ public class ChuaCoGiaToc : PopupBase, IEnhancedScrollerDelegate
 		// otherwise the bottom-hidden state.
 		popupType = ((this.transform.position.y >= 0f) ? PopupSlideType.ChuaCoGiaToc_HienThi : PopupSlideType.ChuaCoGiaToc_AnBottom);
 		Close();
-		uiManager.OpenPopup<PopupTimKiemGiaToc>();
+		uiManager.OpenPopup<ChuaCoGiaToc>();
 	}
 
 	public void OpenPopupTaoGiaToc()

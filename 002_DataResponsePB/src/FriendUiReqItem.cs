@@ -56,7 +56,7 @@ public class FriendUiReqItem : EnhancedScrollerCellView
 		this.index = _index;
 		txtName.text = infoData.Name;
 		txtLevel.text = "" + infoData.Level;
-		string giaToc = General.GetTextGiaToc(infoData.guildName);
+		string giaToc = infoData.guildName ?? "";
 		// Family names longer than 8 characters are cut to 6 plus a dot, so "ABCDEFGHI" shows as
 		// "ABCDEF." and the result never exceeds 7 characters.
 		if (giaToc.Length > 8)
@@ -65,7 +65,7 @@ public class FriendUiReqItem : EnhancedScrollerCellView
 		}
 
 		txtGiaToc.text = "" + giaToc;
-		avatar.sprite = General.GetIconAvatar((AVATAR_CHARACTERS)infoData.Avatar);
+		avatar.sprite = GlobalValue.GetSpriteFromCfg(GlobalValue.ListAvatarInfoCfg.Find(item => item.Key == infoData.Avatar).Value?.icon);
 		// Only Online shows the indicator; Offline, Inactive and any unknown status all hide it.
 		switch (infoData.OnlineStatus)
 		{

@@ -780,4 +780,18 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
 
     int _khoBauBiThuatRollCount;
+
+    // Added for BossTgFideThongTin, PopupDauThan, PopupNangCapDauThan
+    /// <summary>
+    /// The phó bản reward table the boss info tabs list their rewards from.
+    /// </summary>
+    public PhoBanConfig PhoBanConfig { get; } = new PhoBanConfig();
+
+    /// <summary>
+    /// Asks to enter the event battle of that type (the boss info tabs' join button).
+    /// </summary>
+    public void DoStarProcedureGame(TypeBattle typeBattle)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = (int)typeBattle }, NetworkManager.GameServerTarget, CMDClient.JOIN_EVENT_BATTLE);
+    }
 }

@@ -586,4 +586,13 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
                     _offsetLayers.Add(new Vector2(10, 10));
                 }
     }
+
+    // Added for ChuaCoGiaToc
+    /// <summary>
+    /// Whether the player stands on an ordinary world map (not in a battle, dungeon or event map).
+    /// </summary>
+    public bool IsInHomeMap()
+    {
+        return GameManager.Instance.TypeMapCurrent == TypeBattle.NORMAL;
+    }
 }

@@ -28,7 +28,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
     // Use this for initialization
     void Start()
     {
-        GameManager.Instance.dxManager.AddHandler(ServerToClientSocket.AcceptFriend, (a_data) =>
+        MessageCenter.Instance.AddHandler(CMDClient.ADD_FRIEND, (a_data) =>
                    {
                    }
                );
@@ -87,7 +87,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
         if (IsFriend)
         {
             BtnFriendReq.transform.gameObject.SetActive(true);
-            uiManager.GetPopup<TooltipMonster>()?.Close();
+            uiManager.OffTargetInfo();
         }
         else
         {
@@ -108,7 +108,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
 
         if (GameManager.Instance.indexfriend == 0)
         {
-            uiManager.GetPopup<TooltipMonster>()?.Close();
+            uiManager.OffTargetInfo();
         }
 
         // A null list from the server is replaced with an empty one so the scroller delegate never
@@ -148,7 +148,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
 
         if (GameManager.Instance.indexfriend == 0)
         {
-            uiManager.GetPopup<TooltipMonster>()?.Close();
+            uiManager.OffTargetInfo();
         }
 
         GameManager.Instance.isFriend = false;

@@ -164,5 +164,14 @@ namespace DataResponsePB
 		private int _value1;
 		
 		private long _value2;
+
+		// Added for FriendUiReqItem
+		// Not carried by this version's messages: stays at its default.
+		public int Avatar { get; set; }
+
+		/// <summary>
+		/// The friend rows' status, read from Online (this version carries no Inactive state).
+		/// </summary>
+		public OnlineStatus OnlineStatus => Online ? OnlineStatus.Online : OnlineStatus.Offline;
 	}
 }

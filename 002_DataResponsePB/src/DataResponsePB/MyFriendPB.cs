@@ -60,5 +60,9 @@ namespace DataResponsePB
 		private int _numberAddFriend;
 		
 		private int _numberInvite;
+
+		// Added for UiBanBe
+		// Not carried by this version's messages: stays at its default.
+		public List<InfoCharacterPB> listFriendReqs { get; set; }
 	}
 }
