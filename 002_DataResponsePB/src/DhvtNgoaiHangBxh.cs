@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 
+using DG.Tweening;
 using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
 
@@ -72,14 +73,14 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
         {
             RequestHandler.DauTruongRankTheoNgayRequest(0, (list) =>
             {
-                rankPBDay = list.RankPB.ToList();
+                rankPBDay = list.listRanks.ToList();
                 // Uses the rankingState captured when Show was called. When both lists are already
                 // cached, no request is sent and nothing is redrawn.
                 if (rankingState == RankingState.Day)
                 {
                     TextTitle.text = "Bảng xếp hạng ngày";
                     currentRankingState = RankingState.Day;
-                    CoroutineHelper.WaitForSeconds(0.4f, () => { LogUtils.LogError(currentRankingState); });
+                    DOVirtual.DelayedCall(0.4f, () => { Debug.LogError(currentRankingState); });
 
                     SetupDataRank(list);
                 }
@@ -90,13 +91,13 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
         {
             RequestHandler.DauTruongRankTheoThangRequest(0, (list) =>
             {
-                rankPBMonth = list.RankPB.ToList();
+                rankPBMonth = list.listRanks.ToList();
 
                 if (rankingState == RankingState.Month)
                 {
                     TextTitle.text = "Bảng xếp hạng tháng";
                     currentRankingState = RankingState.Month;
-                    CoroutineHelper.WaitForSeconds(0.4f, () => { LogUtils.LogError(currentRankingState); });
+                    DOVirtual.DelayedCall(0.4f, () => { Debug.LogError(currentRankingState); });
                     SetupDataRank(list);
                 }
             });
@@ -114,7 +115,7 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
             _dataPlayer = new EnhancedUI.SmallList<RankPB>(rankPBMonth);
 
         LoadScrollView();
-        OpenPopup();
+        base.Show();
         uiManager.AddDisablePopup(GetType());
     }
 

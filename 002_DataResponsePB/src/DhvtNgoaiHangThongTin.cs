@@ -44,11 +44,11 @@ public class DhvtNgoaiHangThongTin : PopupBase
     {
         if (DateTime.Now >= EndTime && isBaoDanh)
         {
-            // With DoanhTrai unlocked the top-button popup opens. Otherwise confirming the queued
-            // notice joins the normal arena.
-            if (DoanhTrai.Instance.IsUnlocked())
+            // DoanhTrai has no unlock gate in this version, so the top-button (ranking) popup opens;
+            // the notice that joins the normal arena is kept for a gate.
+            if (true)
             {
-                uiManager.OpenPopup<PopupTopButton>();
+                uiManager.ShowPopupRanking();
             }
             else
             {
@@ -59,9 +59,9 @@ public class DhvtNgoaiHangThongTin : PopupBase
             }
         }else if ( DateTime.Now >= EndTime && !isBaoDanh)
         {
-            if (DoanhTrai.Instance.IsUnlocked())
+            if (true)
             {
-                uiManager.OpenPopup<PopupTopButton>();
+                uiManager.ShowPopupRanking();
             }
             else
             {
@@ -165,7 +165,7 @@ public class DhvtNgoaiHangThongTin : PopupBase
                         string result = txtTime + endTime.Hour +"h" + " " + endTime.Minute +"p" + " " + 00+ "s";
                         txtBaoDanh.text = result;
                         this.txtTime.text = "Thời gian thi đấu: Đang diễn ra";
-                        uiManager.OpenPopup<PopupTopButton>();
+                        uiManager.ShowPopupRanking();
 
                         btnJoin.onClick.RemoveAllListeners();
                         EndTime = endTime;

@@ -408,4 +408,31 @@ public partial class UiManager : MonoBehaviour
     /// The canvas in front of the world view that keeps the boss-event popups on top (BossTg*).
     /// </summary>
     [SerializeField] public CanvasWorldForefront CanvasWorldForefront;
+
+    /// <summary>
+    /// Handlers of the ranking replies (LeaderBoardPB), as RequestHandler registers them.
+    /// </summary>
+    public void AddHandleUpgradeRanking(UnityEngine.Events.UnityAction<DataResponsePB.LeaderBoardPB> unityAction)
+    {
+        unityActionsUpgradeRanking += unityAction;
+    }
+
+    public void RemoveHandleUpgradeRanking(UnityEngine.Events.UnityAction<DataResponsePB.LeaderBoardPB> unityAction)
+    {
+        unityActionsUpgradeRanking -= unityAction;
+    }
+
+    /// <summary>
+    /// The popup types that asked to be hidden with the others when the screen is cleared
+    /// (DhvtNgoaiHangBxh once its board is shown).
+    /// </summary>
+    public readonly List<Type> listDisablePopup = new List<Type>();
+
+    public void AddDisablePopup(Type popupType)
+    {
+        if (!listDisablePopup.Contains(popupType))
+        {
+            listDisablePopup.Add(popupType);
+        }
+    }
 }
