@@ -603,4 +603,10 @@ public class CMDClient
     public const int SEND_MESSAGE_GUILD = 1503; // No code in the sources.
 
     public const int JOIN_EVENT_BATTLE = 1504; // No code in the sources.
+
+    public const int DAU_THAN_HARVEST_STATE = 1505; // No code in the sources.
+
+    public const int DAU_THAN_HARVEST = 1506; // No code in the sources.
+
+    public const int DAU_THAN_UPGRADE = 1507; // No code in the sources.
 }

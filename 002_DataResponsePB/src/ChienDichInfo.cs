@@ -71,7 +71,7 @@ public class ChienDichInfo : PopupBase
 
     int GetMasterLevel()
     {
-        return GameData.Instance.GameDataPlayer.GetMasterId();
+        return GameManager.Instance.GetLevelReincarnate();
     }
 
     /// <summary>
@@ -99,11 +99,11 @@ public class ChienDichInfo : PopupBase
                         btnJoin.interactable = true;
                         btnJoin.onClick.RemoveAllListeners();
                         btnJoin.onClick.AddListener(() => {
-                            PhoBanController.Instance.ShowLeaderboardPhoBan(8);
+                            uiManager.ShowPopupRanking();
                         });
                         var txtBtn = btnJoin.transform.GetChild(1).GetComponent<TMP_Text>();
                         txtBtn.SetText("Bảng xếp hạng");
-                        PhoBanManager.ShowButton(btnJoin);
+                        UIAnimation.LoopButtton(btnJoin.transform);
                     }
                     else
                     {
@@ -120,12 +120,12 @@ public class ChienDichInfo : PopupBase
                     var mapDatas = (ListMapPhoBan)args[i];
                     // At the top master level the requirement label shows 8888888 in place of the
                     // map's value.
-                    var lvRe = GetMasterLevel() == Global.MaxMasterLevel? 8888888: mapDatas.LevelRe;
+                    var lvRe = GetMasterLevel() == GameManager.MaxMasterLevel? 8888888: mapDatas.LevelRe;
                     txtLevelReq.text = "Yêu cầu tu vi: " + lvRe;
                     // Runs after position 1, so a player below the level requirement loses the
                     // join or leaderboard action set there; map 3 is skipped since its button is
                     // hidden.
-                    if (mapDatas.ID != 3 && GameData.Instance.GameDataPlayer.GetLevelReincarnate() < mapDatas.LevelRe)
+                    if (mapDatas.ID != 3 && GameManager.Instance.GetLevelReincarnate() < mapDatas.LevelRe)
                     {
                         btnJoin.interactable = false;
                         btnJoin.onClick.RemoveAllListeners();

@@ -794,4 +794,72 @@ public partial class GameManager : Singleton<GameManager>
     {
         NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = (int)typeBattle }, NetworkManager.GameServerTarget, CMDClient.JOIN_EVENT_BATTLE);
     }
+
+    // Added for ChienDichInfo
+    public const int MaxMasterLevel = -1; // No value in the sources.
+
+    /// <summary>
+    /// The player's cultivation (reincarnation) level, which the campaign maps require; no message
+    /// of this version carries it, so it stays 0.
+    /// </summary>
+    private int levelReincarnate;
+
+    public int GetLevelReincarnate()
+    {
+        return levelReincarnate;
+    }
+
+    // Added for PopupDauThan, PopupNangCapDauThan
+    /// <summary>
+    /// The guild's members (their GuildPosition and ids), for the screens that check the player's
+    /// own position; nothing of this version stores the member list yet.
+    /// </summary>
+    public List<DataResponsePB.InfoCharacterPB> GuildMembers { get; } = new List<DataResponsePB.InfoCharacterPB>();
+
+    /// <summary>
+    /// The tree-upgrade boosts already paid for this level (b: silver, g: gold; 1 = active); null
+    /// until a reply sets it, and nothing of this version sets it yet.
+    /// </summary>
+    public DauNangThan dauNangThan;
+
+    /// <summary>
+    /// Asks how many trees can be harvested with that harvest type (0 normal, 1 quick); onReply gets
+    /// the tree count, the harvestable count and the diamond cost from the reply.
+    /// </summary>
+    public void SendHarvestStateRequest(int type, System.Action<int, int, int> onReply)
+    {
+        System.Action<object> once = null;
+        once = (object resp) =>
+        {
+            MessageCenter.Instance.RemoveHandler(CMDClient.DAU_THAN_HARVEST_STATE, once);
+            var pb = (DataResponsePB.PBIntIntIntInt)resp;
+            onReply(pb.Value1, pb.Value2, pb.Value3);
+        };
+        MessageCenter.Instance.AddHandler(CMDClient.DAU_THAN_HARVEST_STATE, once);
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = type }, NetworkManager.GameServerTarget, CMDClient.DAU_THAN_HARVEST_STATE);
+    }
+
+    /// <summary>
+    /// Harvests the trees with that harvest type; onDone runs on the server's reply.
+    /// </summary>
+    public void SendHarvestRequest(int type, System.Action onDone)
+    {
+        System.Action<object> once = null;
+        once = (object resp) =>
+        {
+            MessageCenter.Instance.RemoveHandler(CMDClient.DAU_THAN_HARVEST, once);
+            onDone();
+        };
+        MessageCenter.Instance.AddHandler(CMDClient.DAU_THAN_HARVEST, once);
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = type }, NetworkManager.GameServerTarget, CMDClient.DAU_THAN_HARVEST);
+    }
+
+    /// <summary>
+    /// Upgrades the tree: the costs are the level row's (the server holds the same table), so only
+    /// the chosen boosts and the lucky-seed count go out.
+    /// </summary>
+    public void SendUpgradeTreeRequest(long idTree, int kcThuHoach, long vangThuHoach, long numberBac, bool useBac, bool useVang, long luckySeeds, bool useCoMayMan)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBIntIntIntInt { Value1 = useBac ? 1 : 0, Value2 = useVang ? 1 : 0, Value3 = useCoMayMan ? 1 : 0, Value4 = (int)luckySeeds }, NetworkManager.GameServerTarget, CMDClient.DAU_THAN_UPGRADE);
+    }
 }

@@ -595,4 +595,15 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
     {
         return GameManager.Instance.TypeMapCurrent == TypeBattle.NORMAL;
     }
+
+    // Added for PopupDauThan
+    public const int MAP_GIA_TOC = -1; // No id in the sources.
+
+    /// <summary>
+    /// Whether the player stands on the guild's own map (quick harvest is free there).
+    /// </summary>
+    public bool IsClan()
+    {
+        return MapId == MAP_GIA_TOC;
+    }
 }

@@ -104,7 +104,7 @@ public class PopupDauThan : PopupBase
 			objTHNhanh.SetActive(value: false);
 			// The callback can only disable the harvest buttons; Show is what turns them back on.
 			// A cost of zero or less, or a count of zero or less, turns off both buttons.
-			GetDauThan.Instance.SendHarvestStateRequest(typeTH, delegate(int tongCay, int canHarvest, int kcHarvest)
+			GameManager.Instance.SendHarvestStateRequest(typeTH, delegate(int tongCay, int canHarvest, int kcHarvest)
 			{
 				if (kcHarvest <= 0)
 				{
@@ -123,12 +123,11 @@ public class PopupDauThan : PopupBase
 			typeTH = 1;
 			SetUpText(typeTH);
 			objTHNhanh.SetActive(value: true);
-			GetDauThan.Instance.SendHarvestStateRequest(typeTH, delegate(int tongCay, int canHarvest, int kcHarvest)
+			GameManager.Instance.SendHarvestStateRequest(typeTH, delegate(int tongCay, int canHarvest, int kcHarvest)
 			{
 				valueTH[1].text = canHarvest.ToString();
 				valueTH[2].text = kcHarvest.ToString();
-				if (GameContext.Instance.mainPlayerController.sceneMap.GetComponentInChildren<GameMap>()
-					.data.IsClan())
+				if (MapManager.Instance.IsClan())
 				{
 					// Inside a clan map, the cost label shows this text instead of the number. The
 					// interactable checks below still use the raw kcHarvest.
@@ -151,7 +150,7 @@ public class PopupDauThan : PopupBase
 			// Normal harvest is sent right away. Quick harvest first asks the player to confirm.
 			if (typeTH == 0)
 			{
-				GetDauThan.Instance.SendHarvestRequest(typeTH, Close);
+				GameManager.Instance.SendHarvestRequest(typeTH, Close);
 				// Disabled so a second click can't send the harvest again; Close runs once the
 				// request completes.
 				btnDongY.interactable = false;
@@ -160,7 +159,7 @@ public class PopupDauThan : PopupBase
 			{
 				CanvasNotice.Instance.ShowNoticeYesNo("Bạn sẽ thu hoạch nhanh bằng Lucky Seeds, bạn có muốn tiếp tục không ?", delegate
 				{
-					GetDauThan.Instance.SendHarvestRequest(typeTH, Close);
+					GameManager.Instance.SendHarvestRequest(typeTH, Close);
 					btnDongY.interactable = false;
 				});
 			}

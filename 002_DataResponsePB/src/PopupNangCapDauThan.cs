@@ -85,12 +85,12 @@ public class PopupNangCapDauThan : PopupBase
 		bool flag = false;
 		// The lucky-seed boost button is shown only for a clan member with Role 1 whose tree is at
 		// level 8 or above. If the player is not found in the clan, it is hidden.
-		foreach (ClanMember member in GameContext.GetMyClan().Members)
+		foreach (InfoCharacterPB member in GameManager.Instance.GuildMembers)
 		{
-			if (member.UserGuid == AplicationSetting.GuiD_User)
+			if (member.playerId == GameManager.Instance.GetMyId())
 			{
 				flag = true;
-				if (member.Role == 1 && GameManager.Instance.dataDauThan.Lv >= 8)
+				if (member.GuildPosition == 1 && GameManager.Instance.dataDauThan.Lv >= 8)
 				{
 					btnCoMayManNangBac.gameObject.SetActive(value: true);
 				}
@@ -118,15 +118,15 @@ public class PopupNangCapDauThan : PopupBase
 	{
 		SetupNangBac(dauThanPB.Lv);
 		btnNangBac.interactable = true;
-		foreach (ClanMember member in GameContext.GetMyClan().Members)
+		foreach (InfoCharacterPB member in GameManager.Instance.GuildMembers)
 		{
-			if (!(member.UserGuid == AplicationSetting.GuiD_User) || (member.Role != 1 && member.Role != 2))
+			if (!(member.playerId == GameManager.Instance.GetMyId()) || (member.GuildPosition != 1 && member.GuildPosition != 2))
 			{
 				continue;
 			}
-			if (GetDauThan.Instance.dauNangThan != null)
+			if (GameManager.Instance.dauNangThan != null)
 			{
-				if (GetDauThan.Instance.dauNangThan.b == 1)
+				if (GameManager.Instance.dauNangThan.b == 1)
 				{
 					IsuseBacNangBac = true;
 					ryoNangBac.color = Color.green;
@@ -141,7 +141,7 @@ public class PopupNangCapDauThan : PopupBase
 					IsuseBacNangBac = false;
 					ryoNangBac.color = Color.white;
 				}
-				if (GetDauThan.Instance.dauNangThan.g == 1)
+				if (GameManager.Instance.dauNangThan.g == 1)
 				{
 					IsuseVangNangBac = true;
 				}
@@ -187,7 +187,7 @@ public class PopupNangCapDauThan : PopupBase
 			}
 			// The row is looked up again for the current level so the request carries that level's
 			// costs and the boost flags.
-			GetDauThan.Instance.SendUpgradeTreeRequest(dauThanPB.id, curentNangDauReqData.kcThuHoach, curentNangDauReqData.vangThuHoach, curentNangDauReqData.numberBac, IsuseBacNangBac, IsuseVangNangBac, curentNangDauReqData.isUseLuckySeeds, IsuseCoMayManNangBac);
+			GameManager.Instance.SendUpgradeTreeRequest(dauThanPB.id, curentNangDauReqData.kcThuHoach, curentNangDauReqData.vangThuHoach, curentNangDauReqData.numberBac, IsuseBacNangBac, IsuseVangNangBac, curentNangDauReqData.isUseLuckySeeds, IsuseCoMayManNangBac);
 			IsuseBacNangBac = false;
 			IsuseVangNangBac = false;
 			Close();

@@ -176,6 +176,12 @@ namespace DataResponsePB
 		{
 			return null;
 		}
+
+		// Added for PopupDauThan, PopupNangCapDauThan
+		// Not carried by this version's messages: stays at its default.
+		public long id { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public DauThanUsingData usingData { get; set; } = new DauThanUsingData();
 	}
 
 	[ProtoContract]
@@ -482,5 +488,19 @@ namespace DataResponsePB
 		{
 			return null;
 		}
+	}
+}
+
+namespace DataResponsePB
+{
+	/// <summary>
+	/// The harvest values of the tree's current level (normal and quick harvest), as PopupDauThan
+	/// shows them. Not carried by this version's messages: stays at its default.
+	/// </summary>
+	public class DauThanUsingData
+	{
+		public int HOAT_DONG_THUONG;
+
+		public int HOAT_DONG_NHANH;
 	}
 }

@@ -173,5 +173,7 @@ namespace DataResponsePB
 		/// The friend rows' status, read from Online (this version carries no Inactive state).
 		/// </summary>
 		public OnlineStatus OnlineStatus => Online ? OnlineStatus.Online : OnlineStatus.Offline;
+		// Not carried by this version's messages: stays at its default.
+		public int GuildPosition { get; set; }
 	}
 }
