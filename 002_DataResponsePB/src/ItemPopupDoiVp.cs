@@ -33,40 +33,45 @@ public class ItemPopupDoiVp : MonoBehaviour
         this.itemSlotUI2.InitShowSmallInfo(_idVp, 1);
         this.txtName.text = ItemManager.GetItemInfo(_idVp).name;
     }
-    private async void Onclick_Trade()
+    private void Onclick_Trade()
     {
-        var handleNetwork = ModalNetwork.Create();
-        // Types = 1 selects the item conversion on the same endpoint used for halos.
-        var obj = new
+        CanvasNotice.Instance.OpenLoad();
+        // Value3 = 1 selects the item conversion on the same code used for halos.
+        var obj = new DataResponsePB.PBIntIntIntInt
         {
-            Token = PlayerInfo.MyAccountInfo.Token,
-            ItemSub = idManh,
-            ItemSubType = idVp,
-            Types = 1,
-            AccountId = PlayerInfo.AccountId
+            Value1 = idManh,
+            Value2 = idVp,
+            Value3 = 1,
         };
-        MessageSend messageSend = new MessageSend(WEB.itemUrl + "/MG/ConvertSubItemToHalo", true, obj, true);
-        MessageClient jsonMsg = await NetworkManager.RequestAPI(messageSend);
+        Action<object> once = null;
+        once = (object resp) =>
+        {
+            MessageCenter.Instance.RemoveHandler(CMDClient.CONVERT_SUB_ITEM, once);
+            CanvasNotice.Instance.CloseLoad();
+            // The reply: Key 0 for success (else an error code), Value the server's text.
+            DataResponsePB.PBIntString jsonMsg = resp as DataResponsePB.PBIntString;
 
-        // Null means no response, shown as maintenance.
-        if (jsonMsg == null)
-        {
-            Notification.instance.ShowAlert(EnumNotification.BeginMaintenance);
-        }
-        else
-        {
-            if (!jsonMsg.HasError())
+            // Null means no readable response, shown as maintenance.
+            if (jsonMsg == null)
             {
-                // Success replaces the local Xu balance with the server value, then refreshes the
-                // buy-item popup.
-                PlayerInfo.MyAccountInfo.Xu = long.Parse(jsonMsg.value);
-                CanvasNotice.Instance.ShowTextThongBao("" + jsonMsg.message);
-                PopupInfo_BuyItem.instance.UpdateData();
+                CanvasNotice.Instance.ShowTextThongBao(LocalizationManager.GetTranslation("BeginMaintenance"));
             }
             else
             {
-                CanvasNotice.Instance.ShowTextThongBao(jsonMsg.message);
+                if (jsonMsg.Key == 0)
+                {
+                    // On success the new Xu balance arrives with the inventory's money update; the
+                    // exchange popup is refreshed.
+                    CanvasNotice.Instance.ShowTextThongBao("" + jsonMsg.Value);
+                    GetComponentInParent<PopupDoiVp>()?.UpdateData();
+                }
+                else
+                {
+                    CanvasNotice.Instance.ShowTextThongBao(jsonMsg.Value);
+                }
             }
-        }
+        };
+        MessageCenter.Instance.AddHandler(CMDClient.CONVERT_SUB_ITEM, once);
+        NetworkManager.Instance.SendOut(obj, NetworkManager.GameServerTarget, CMDClient.CONVERT_SUB_ITEM);
     }
 }

@@ -83,4 +83,13 @@ public class PopupDoiVp : PopupBase
     private void UpdateSlConLai()
     {
     }
+
+    // Added for ItemPopupDoiVp
+    /// <summary>
+    /// Refreshes the rows after an exchange (the remaining counts).
+    /// </summary>
+    public void UpdateData()
+    {
+        UpdateSlConLai();
+    }
 }

@@ -95,8 +95,7 @@ public class PopupSuKien_DoiNguyenLieu : PopupBase
 
     public override void Close()
     {
-        // Closing goes through UIManager by layer rather than hiding this object directly.
-        UIManager.I.ClosePopup(LayerPopup, false);
+        base.Close();
     }
 
     public override void Dispose()
@@ -194,21 +193,14 @@ public class PopupSuKien_DoiNguyenLieu : PopupBase
             return RequireDefault;
         }
 
-        // Recipe 2 reads each slot's amount from that resource's Count in the Resource config
+        // Recipe 2 reads each slot's amount from the count of that resource the player holds
         // rather than from a fixed table.
         if (_recipeId == RecipeLon)
         {
             int[] materials = GetCurrentMaterials();
             int resourceId = materials[slotIndex];
 
-            ResourceConfig resourceConfig = GameConfigManager.GetGameConfig("Resource", resourceId) as ResourceConfig;
-
-            if (resourceConfig != null)
-            {
-                return resourceConfig.Count;
-            }
-
-            return RequireDefault;
+            return (int)GameManager.Instance._myInventory.LaySoLuongVatPham(resourceId);
         }
 
         if (_recipeId == RecipeBuaPhuHo)
@@ -253,14 +245,13 @@ public class PopupSuKien_DoiNguyenLieu : PopupBase
             int resultId = GetCurrentResultId();
             Sprite resultSprite = null;
 
-            Item_ConfigConfig resultConfig = GameConfigManager.GetGameConfig("Item_Config", resultId) as Item_ConfigConfig;
+            ItemInfo resultConfig = ItemManager.GetItemInfo(resultId);
 
-            // The result icon comes from the asset bundle path built from the item config's
-            // IconName; with no config or empty name the slot stays hidden.
-            if (resultConfig != null && !string.IsNullOrWhiteSpace(resultConfig.IconName))
+            // The result icon is the item's icon, as the material slots load theirs; with no item
+            // data the slot stays hidden.
+            if (resultConfig != null)
             {
-                resultSprite = AssetbundleManager.LoadAsset<Sprite>(
-                    $"Assets/Bundle_Icons/Icon_Goods/{resultConfig.IconName}.png");
+                resultSprite = ResourceManager.IconItem(resultId.ToString());
             }
 
             _slotKetQuaIcon.sprite = resultSprite;
