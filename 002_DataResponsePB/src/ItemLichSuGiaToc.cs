@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using TMPro;
 
 /// <summary>
-/// One guild history line. The Data payload is decoded as a different protobuf message depending on
+/// One guild history line. The Data payload is decoded as a different entry (GuildLogInputs) depending on
 /// the log type.
 /// </summary>
 public class ItemLichSuGiaToc : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
@@ -89,7 +89,7 @@ public class ItemLichSuGiaToc : EnhancedUI.EnhancedScroller.EnhancedScrollerCell
                     var guildProvideInput = GuildProvideInput.Parser.ParseFrom(bytes);
 
                     var time = DateTimeOffset.FromUnixTimeSeconds(guildLogInfoPB.CreateTime);
-                    txtNote.text = $"{time.ToString("HH:mm dd/MM/yyyy")} {guildProvideInput.UserName} đóng góp {Common.sTextFormatMoney(guildProvideInput.Value.ToString())} cho gia tộc.";
+                    txtNote.text = $"{time.ToString("HH:mm dd/MM/yyyy")} {guildProvideInput.UserName} đóng góp {Utilities.FormatNumber(guildProvideInput.Value)} cho gia tộc.";
                     isReady = 1;
                     break;
                 }

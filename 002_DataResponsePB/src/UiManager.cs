@@ -435,4 +435,12 @@ public partial class UiManager : MonoBehaviour
             listDisablePopup.Add(popupType);
         }
     }
+
+    /// <summary>
+    /// The UI's vertical scale (this root's), by which rows sized in design units are multiplied.
+    /// </summary>
+    public float setSizeScaleY()
+    {
+        return transform.localScale.y;
+    }
 }

@@ -58,5 +58,28 @@ namespace DataResponsePB
 		{
 			return null;
 		}
+
+		// Added for ItemLichSuGiaToc
+		// Not carried by this version's messages: stays at its default.
+		public GuildLogData Data { get; set; } = new GuildLogData();
+		// Not carried by this version's messages: stays at its default.
+		public long CreateTime { get; set; }
+	}
+}
+
+namespace DataResponsePB
+{
+	/// <summary>
+	/// The payload of a guild log entry (its fields as JSON text), which the log row decodes by the
+	/// entry's type. Not carried by this version's messages: stays empty.
+	/// </summary>
+	public class GuildLogData
+	{
+		public byte[] bytes = new byte[0];
+
+		public byte[] ToByteArray()
+		{
+			return bytes;
+		}
 	}
 }
