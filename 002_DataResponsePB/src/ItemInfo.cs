@@ -53,4 +53,12 @@ public class ItemInfo
 	/// (ItemManager.GetItem29/GetItem79); filled only where the item data carries an "isOption".
 	/// </summary>
 	public int isOption;
+
+	// Added for KyGuiBoLoc
+	/// <summary>
+	/// The item's kind, and its name as the market filter lists it.
+	/// </summary>
+	public ProtoBuf.ItemType Type => (ProtoBuf.ItemType)itemType;
+
+	public string TypeName => Type.ToString();
 }

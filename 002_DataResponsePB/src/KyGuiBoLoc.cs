@@ -144,7 +144,7 @@ public class KyGuiBoLoc : MonoBehaviour
                 break;
             case 2:
                 Dropdown.options.Add(new TMP_Dropdown.OptionData { text = "Loại" });
-                foreach (var item in Item.itemInfos)
+                foreach (var item in ItemManager.itemInfos.Values)
                 {
                     if (item.Type != ItemType.NONE && item.Type != ItemType.Ai_ngoc_ban_phi &&
                         item.Type != ItemType.AN_KHAM && item.Type != ItemType.CUONG_HOA &&
@@ -163,14 +163,14 @@ public class KyGuiBoLoc : MonoBehaviour
                 break;
             case 3:
                 Dropdown.options.Add(new TMP_Dropdown.OptionData { text = "Loại" });
-                foreach (System.Collections.Generic.KeyValuePair<long, DataResponsePB.PlayerStaticPB> playerValueable in BagDataController.Instance.PlayerStativIdValueablesDict())
+                foreach (System.Collections.Generic.KeyValuePair<long, ItemInfo> playerValueable in GameManager.Instance._myInventory.PlayerStativIdValueablesDict())
                 {
-                    if (playerValueable.Value.ItemTypePB != (int)ItemType.NONE && playerValueable.Value.ItemTypePB != (int)ItemType.AN_KHAM && playerValueable.Value.ItemTypePB != (int)ItemType.NANG_PHAM_CHAT)
+                    if (playerValueable.Value.itemType != (int)ItemType.NONE && playerValueable.Value.itemType != (int)ItemType.AN_KHAM && playerValueable.Value.itemType != (int)ItemType.NANG_PHAM_CHAT)
                     {
-                        var _temp = Dropdown.options.FirstOrDefault(n => n.text == playerValueable.Value.Name);
+                        var _temp = Dropdown.options.FirstOrDefault(n => n.text == playerValueable.Value.name);
                         if (_temp == null)
                         {
-                            Dropdown.options.Add(new TMP_Dropdown.OptionData { text = playerValueable.Value.Name }); ;
+                            Dropdown.options.Add(new TMP_Dropdown.OptionData { text = playerValueable.Value.name }); ;
                         }
                     }
 
@@ -178,14 +178,14 @@ public class KyGuiBoLoc : MonoBehaviour
                 break;
             case 5:
                 Dropdown.options.Add(new TMP_Dropdown.OptionData { text = "Loại văn phòng" });
-                foreach (System.Collections.Generic.KeyValuePair<long, DataResponsePB.PlayerStaticPB> playerValueable in BagDataController.Instance.PlayerStativIdValueablesDict())
+                foreach (System.Collections.Generic.KeyValuePair<long, ItemInfo> playerValueable in GameManager.Instance._myInventory.PlayerStativIdValueablesDict())
                 {
-                    if (playerValueable.Value.ItemTypePB == (int)ItemType.VAN_PHONG_PHAM)
+                    if (playerValueable.Value.itemType == (int)ItemType.VAN_PHONG_PHAM)
                     {
-                        var _temp = Dropdown.options.FirstOrDefault(n => n.text == playerValueable.Value.Name);
+                        var _temp = Dropdown.options.FirstOrDefault(n => n.text == playerValueable.Value.name);
                         if (_temp == null)
                         {
-                            Dropdown.options.Add(new TMP_Dropdown.OptionData { text = playerValueable.Value.Name }); ;
+                            Dropdown.options.Add(new TMP_Dropdown.OptionData { text = playerValueable.Value.name }); ;
                         }
                     }
                 }
@@ -249,15 +249,15 @@ public class KyGuiBoLoc : MonoBehaviour
         }
         else
         {
-            var _staticPB = PlayerDataManager.Instance.GetPlayerStaticPB(s);
-            var item = Item.itemInfos.Find(x => x.TypeName == s);
+            var _staticPB = GameManager.Instance._myInventory.GetPlayerStaticPB(s);
+            var item = ItemManager.itemInfos.Values.ToList().Find(x => x.TypeName == s);
             if (item != null)
             {
                 _idsort = (int)item.Type;
             }
             else if (_staticPB != null)
             {
-                _idsort = (int)_staticPB.Id;
+                _idsort = (int)_staticPB.id;
             }
             else
             {

@@ -1611,6 +1611,42 @@ public class MyInventory
         _parent.Call_UpdateBSTDT();
         JalnoVia.DesignPattern.ObserverMultiThread.Instance.NotifySub("UpdateHeroGallery");
     }
+
+    // Added for KyGuiBoLoc
+    /// <summary>
+    /// The definitions of the items in the player's slots, keyed by the slot's id (the market filter
+    /// lists their kinds and names).
+    /// </summary>
+    public Dictionary<long, ItemInfo> PlayerStativIdValueablesDict()
+    {
+        var dict = new Dictionary<long, ItemInfo>();
+        if (_listSlot == null)
+            return dict;
+        foreach (var slots in _listSlot.Values)
+        {
+            foreach (var slot in slots)
+            {
+                if (slot.Value.ItemInfo != null)
+                {
+                    dict[slot.Key] = slot.Value.ItemInfo;
+                }
+            }
+        }
+        return dict;
+    }
+
+    /// <summary>
+    /// The definition of a held item with that name; null when the player holds none.
+    /// </summary>
+    public ItemInfo GetPlayerStaticPB(string name)
+    {
+        foreach (var info in PlayerStativIdValueablesDict().Values)
+        {
+            if (info.name == name)
+                return info;
+        }
+        return null;
+    }
 }
 
 [Serializable]

@@ -443,4 +443,9 @@ public partial class UiManager : MonoBehaviour
     {
         return transform.localScale.y;
     }
+
+    /// <summary>
+    /// The gacha popup, whose rank buttons the market filter binds (set in the scene).
+    /// </summary>
+    [SerializeField] public UiPopupGacha uiPopupGacha;
 }

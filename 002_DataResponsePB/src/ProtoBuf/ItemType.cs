@@ -932,6 +932,16 @@ namespace ProtoBuf
 		/// This is the largest number in the enum. It is well inside the range of a 32-bit int.
 		/// </summary>
 		[global::ProtoBuf.ProtoEnum(Name = @"VAT_PHAM_DE_TU")]
-		VAT_PHAM_DE_TU = 51000
+		VAT_PHAM_DE_TU = 51000,
+		// Added for KyGuiBoLoc
+		Ai_ngoc_ban_phi = 51001, // No number in the sources.
+		AN_KHAM = 51002, // No number in the sources.
+		CUONG_HOA = 51003, // No number in the sources.
+		MUA_DE_CUONG_HOA = 51004, // No number in the sources.
+		MUA_DE_NANG_PHAM_CHAT = 51005, // No number in the sources.
+		NANG_PHAM_CHAT = 51006, // No number in the sources.
+		THAO_NGOC = 51007, // No number in the sources.
+		TRANG_BI = 51008, // No number in the sources.
+		VAN_PHONG_PHAM = 51009, // No number in the sources.
 	}
 }
