@@ -611,4 +611,6 @@ public class CMDClient
     public const int DAU_THAN_UPGRADE = 1507; // No code in the sources.
 
     public const int CONVERT_SUB_ITEM = 1508; // No code in the sources.
+
+    public const int BREAKTHROUGH_EQUIP = 1509; // No code in the sources.
 }

@@ -326,4 +326,108 @@ public class ItemSlotUI : MonoBehaviour
     {
         InitShowSmallInfo(idItem, 1);
     }
+
+    // Added for TabDotPha
+    /// <summary>
+    /// The bag slot whose item a tab's own slot holds once the player picked it (TabDotPha's
+    /// equipment and stone slots), and the detail popup shown for it; null while nothing is picked.
+    /// </summary>
+    public class PickedItem
+    {
+        public ItemSlotUI itemSlotUI;
+        public PopupShowInfoItem popup;
+    }
+
+    public PickedItem itemInfo;
+
+    /// <summary>
+    /// Whether a picked item has been entered into this slot.
+    /// </summary>
+    public bool isEnterItemSlot;
+
+    /// <summary>
+    /// The item's definition id (its ItemInfo id); 0 for an empty slot.
+    /// </summary>
+    public long protoId => _struct_InfoItemSlot.ItemInfo?.id ?? 0;
+
+    /// <summary>
+    /// The item's enhancement, as the slot data carries it.
+    /// </summary>
+    public int enhance => _struct_InfoItemSlot.Enchant;
+
+    /// <summary>
+    /// A tab's own slot (TabDotPha): it starts with nothing picked.
+    /// </summary>
+    public void Init(PopupBase owner)
+    {
+        uiManager = UiManager.Instance;
+        itemInfo = null;
+        isEnterItemSlot = false;
+    }
+
+    /// <summary>
+    /// Takes the item of the bag slot source into this slot.
+    /// </summary>
+    public void CreatItemSlot(ItemSlotUI source)
+    {
+        itemInfo = new PickedItem { itemSlotUI = source, popup = itemInfo?.popup };
+        Init(source._struct_InfoItemSlot, source.itemState);
+        isEnterItemSlot = true;
+    }
+
+    /// <summary>
+    /// Gives the picked item back to the bag: the slot is empty again.
+    /// </summary>
+    public void PushInBagItems()
+    {
+        if (itemInfo == null)
+            return;
+        itemInfo = null;
+        isEnterItemSlot = false;
+        RemoveItemData();
+    }
+
+    /// <summary>
+    /// When the picked item is the bag item with that id, gives it back (and, with clearData, also
+    /// empties the slot data, which PushInBagItems does).
+    /// </summary>
+    public void ClearItemInBag(long id, bool clearData)
+    {
+        if (itemInfo == null || itemInfo.itemSlotUI == null || itemInfo.itemSlotUI.IdItem != id)
+            return;
+        if (clearData)
+        {
+            PushInBagItems();
+        }
+        else
+        {
+            itemInfo = null;
+        }
+    }
+
+    /// <summary>
+    /// The item detail popup under the UI root (PopupShowInfoItem), for showing this slot's item.
+    /// </summary>
+    public GameObject GetPopupItemSlot()
+    {
+        return UiManager.Instance.GetComponentInChildren<PopupShowInfoItem>(true)?.gameObject;
+    }
+
+    /// <summary>
+    /// Shows the slot's item in the detail popup.
+    /// </summary>
+    public void ShowItemSlotDetailBase(PopupShowInfoItem popup)
+    {
+        if (popup == null || _struct_InfoItemSlot.ItemInfo == null)
+            return;
+        popup.Show(IdItem, valueCount, _struct_InfoItemSlot.ItemInfo, itemState);
+    }
+
+    /// <summary>
+    /// Shows the equipment's upgrade level on the slot after the detail popup was filled.
+    /// </summary>
+    public void EquipAttackInfo(PopupShowInfoItem popup)
+    {
+        RefreshForge();
+    }
 }

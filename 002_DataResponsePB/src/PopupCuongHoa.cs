@@ -324,4 +324,22 @@ public class PopupCuongHoa : PopupBase
 	public PopupCuongHoa()
 	{
 	}
+
+	// Added for TabDotPha
+	/// <summary>
+	/// The bag's slots, for a tab that picks from them.
+	/// </summary>
+	public List<ItemSlotUI> GetItems()
+	{
+		return new List<ItemSlotUI>(myBag);
+	}
+
+	/// <summary>
+	/// Whether the item can be broken through with stones: only items of level 20 or above are
+	/// offered for breakthrough.
+	/// </summary>
+	public bool CheckInputPhaLeItem(ItemSlotUI itemSlotUI)
+	{
+		return itemSlotUI != null && itemSlotUI.level >= 20;
+	}
 }

@@ -56,6 +56,11 @@ public class TabDotPha : PopupBase
     [SerializeField] private TMP_Text _txtUseGold;
     private bool _isUseSilver;
 
+    // Colours of the requirement labels: met, not met, and while only the condition is shown.
+    private const string COLOR_STRING_TRUE = "#00FF00";
+    private const string COLOR_STRING_FALSE = "#FF0000";
+    private const string COLOR_STRING_CONDITION = "#FFFFFF";
+
     #region [FUNCTION]
     /// <summary>
     /// Switches payment to gold and refreshes costs for the selected item's level, or for level 0
@@ -254,23 +259,8 @@ public class TabDotPha : PopupBase
         ClearReq();
         btnUpgrade.interactable = false;
 
-        // Refreshes the gold and silver balances from the server; a Status other than 1 only shows
-        // the message.
-        uiManager.RequestGetDataInfo((res) =>
-        {
-            if (res.Status != 1)
-            {
-                CanvasNotice.Instance.ShowTextNotice(res.Message);
-                return;
-            }
-
-            var data = res.Data;
-            var silver = data.silver;
-            var gold = data.gold;
-
-            uiManager.popupMessage.UpdateGold(gold);
-            uiManager.popupMessage.UpdateSilver(silver);
-        });
+        // The gold and silver balances the costs are checked against are MyInventory's, which the
+        // server keeps up to date, so nothing is requested here.
     }
 
     /// <summary>
@@ -387,21 +377,21 @@ public class TabDotPha : PopupBase
     /// </summary>
     public void InputEquip(ItemSlotUI itemSlotUI)
     {
-        var m_pack = Service.bagData();
+        var m_pack = popupCuongHoa;
 
         var dotPhaJson = listDotPhaJson.Find(e => e.level == itemSlotUI.level);
         var maxDaThan = dotPhaJson.numberDaThanSyvaza;
 
         {
             var item = DaThanSyvazaSlot.GetPopupItemSlot();
-            item.GetComponent<PopupItemSlot>().Init(uiManager, this);
+            item.GetComponent<PopupShowInfoItem>().Init(uiManager);
             uiManager.ShowPopupNoButton(item);
 
             DaThanSyvazaSlot.Dispose();
             itemSlotUIs[DaThanSyvazaSlot].Clear();
             var items = m_pack.GetItems();
-            items = items.FindAll(x => x.itemSlotUI.protoId == 1018);
-            items = items.FindAll(i => i.itemSlotUI.level <= maxDaThan);
+            items = items.FindAll(x => x.protoId == 1018);
+            items = items.FindAll(i => i.level <= maxDaThan);
             DaThanSyvazaSlot.isEnterItemSlot = false;
 
             // The picker is filled only when PopupCuongHoa accepts this item; otherwise all popups
@@ -472,9 +462,9 @@ public class TabDotPha : PopupBase
             btnUpgrade.interactable = false;
         }
         Color c = new Color();
-        ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_CONDITION, out c);
-        TextUtils.InvokeSetCdnLimitColor(DaThanSyvazaReq, c);
-        TextUtils.InvokeSetCdnLimitColor(ryoReq, c);
+        ColorUtility.TryParseHtmlString(COLOR_STRING_CONDITION, out c);
+        DaThanSyvazaReq.color = c;
+        ryoReq.color = c;
 
 
         // Without an equipped item the costs are cleared even though the rate was already written.
@@ -487,14 +477,14 @@ public class TabDotPha : PopupBase
         {
             int matchValue = dotPhaJson.numberDaThanSyvaza;
             DaThanSyvazaReq.text = "" + matchValue;
-            ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_FALSE, out c);
-            TextUtils.InvokeSetCdnLimitColor(DaThanSyvazaReq, c);
+            ColorUtility.TryParseHtmlString(COLOR_STRING_FALSE, out c);
+            DaThanSyvazaReq.color = c;
             // The stone count turns the true color when the slot holds at least the required
             // number.
             if(matchValue <= DaThanSyvazaSlot.valueCount)
             {
-                ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_TRUE, out c);
-                TextUtils.InvokeSetCdnLimitColor(DaThanSyvazaReq, c);
+                ColorUtility.TryParseHtmlString(COLOR_STRING_TRUE, out c);
+                DaThanSyvazaReq.color = c;
             }
         }
 
@@ -502,15 +492,15 @@ public class TabDotPha : PopupBase
             var silverValue = GameManager.Instance._myInventory.MoneySilver;
             var goldValue = GameManager.Instance._myInventory.MoneyGold;
             ryoReq.text = _isUseSilver ? $"{dotPhaJson.numberXu}" : $"{dotPhaJson.numberRyo}";
-            ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_FALSE, out c);
-            TextUtils.InvokeSetCdnLimitColor(ryoReq, c);
+            ColorUtility.TryParseHtmlString(COLOR_STRING_FALSE, out c);
+            ryoReq.color = c;
             // Balances are cast to int, so counts above int.MaxValue wrap around.
             int _ryoSilverValue = _isUseSilver ? (int)silverValue : (int)goldValue;
             int matchValue = _isUseSilver? dotPhaJson.numberXu : dotPhaJson.numberRyo;
             if (matchValue <= _ryoSilverValue)
             {
-                ColorUtility.TryParseHtmlString(Constant.COLOR_STRING_TRUE, out c);
-                TextUtils.InvokeSetCdnLimitColor(ryoReq, c);
+                ColorUtility.TryParseHtmlString(COLOR_STRING_TRUE, out c);
+                ryoReq.color = c;
             }
         }
     }
@@ -548,31 +538,32 @@ public class TabDotPha : PopupBase
                 return;
             }
 
-            // The selected stone fills equipDefId and equipId, and the equipment fills stuffId.
-            var data = new messages.BreakthroughRequest{
-                equipDefId = (int)itemDotPha.protoId,
-                equipId = (int)itemDotPha.IdItem,
-                stuffId = (int)equipSlot.IdItem,
-                useSilver = _isUseSilver,
+                // The selected stone fills Value1 (its definition) and Value2 (its id), the equipment
+            // Value3, and Value4 is 1 to pay with silver.
+            var data = new DataResponsePB.PBIntIntIntInt{
+                Value1 = (int)itemDotPha.protoId,
+                Value2 = (int)itemDotPha.IdItem,
+                Value3 = (int)equipSlot.IdItem,
+                Value4 = _isUseSilver ? 1 : 0,
             };
              // Stored so UpgradeResporn can ignore results for other items.
-             lastItemIdUpgrade = data.stuffId;
-                DSRequestC2SPB dSRequest = new DSRequestC2SPB();
-                dSRequest.SetProtocol(Protocol.C2S_BREAKTHROUGH_EQUIP);
-                dSRequest.AddData(System.Text.Encoding.UTF8.GetBytes(data.ToJson()));
-                uiManager.NetworkRequest(dSRequest, Protocol.C2S_BREAKTHROUGH_EQUIP, DSResponseC2SPB => {
-                messages.BreakthroughResponse resp =
-                (messages.BreakthroughResponse)Res.GetMsg(DSResponseC2SPB.GetData(),
-                        typeof(messages.BreakthroughResponse));
+             lastItemIdUpgrade = data.Value3;
+                System.Action<object> once = null;
+                once = (object reply) => {
+                MessageCenter.Instance.RemoveHandler(CMDClient.BREAKTHROUGH_EQUIP, once);
+                // The reply: Key the status (1 for success), Value the server's text.
+                DataResponsePB.PBIntString resp = reply as DataResponsePB.PBIntString;
 
                 // Only failures are handled here; success is handled in UpgradeResporn through
                 // OnUpgradeResult.
-                if (resp.status != 1)
+                if (resp == null || resp.Key != 1)
                 {
-                    CanvasNotice.Instance.ShowTextNotice(resp.message);
+                    CanvasNotice.Instance.ShowTextNotice(resp?.Value);
                     return;
                 }
-            });
+            };
+                MessageCenter.Instance.AddHandler(CMDClient.BREAKTHROUGH_EQUIP, once);
+                NetworkManager.Instance.SendOut(data, NetworkManager.GameServerTarget, CMDClient.BREAKTHROUGH_EQUIP);
     }
     /// <summary>
     /// Locks the upgrade button for one second after a result to stop rapid resubmits.
@@ -596,7 +587,7 @@ public class TabDotPha : PopupBase
         if (popupCuongHoa != null)
                 popupCuongHoa.ItemEnhanceRoleChanged();
 
-        PopupItemSlot popup = equipSlot.itemInfo.popup;
+        PopupShowInfoItem popup = equipSlot.itemInfo.popup;
         
         equipSlot.Dispose();
         // The equipment slot is rebuilt from its own item so the upgraded stats are shown, and the
@@ -628,5 +619,21 @@ public class TabDotPha : PopupBase
         int daThan = equipSlot.level == daThanSyvaza? equipSlot.level : (int)daThanSyvaza;
         SetupText(equipSlot.itemInfo.itemSlotUI.enhance,daThan);
         SetupDownText();
+    }
+
+    /// <summary>
+    /// Refreshes the cost labels for the slots' present items.
+    /// </summary>
+    private void ReloadText()
+    {
+        SetupText(equipSlot.valueCount, equipSlot.level);
+    }
+
+    /// <summary>
+    /// Shows how many levels a failed breakthrough loses, by the row last looked up ("-" without one).
+    /// </summary>
+    private void SetupDownText()
+    {
+        down.text = dotPhaJson != null ? $"{dotPhaJson.loseLevel}" : "-";
     }
 }

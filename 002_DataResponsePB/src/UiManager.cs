@@ -448,4 +448,20 @@ public partial class UiManager : MonoBehaviour
     /// The gacha popup, whose rank buttons the market filter binds (set in the scene).
     /// </summary>
     [SerializeField] public UiPopupGacha uiPopupGacha;
+
+    /// <summary>
+    /// The item last sent for an upgrade (TabDotPha's breakthrough).
+    /// </summary>
+    public ItemSlotUI itemShort;
+
+    /// <summary>
+    /// Shows a popup object as it is, with no notice buttons around it (TabDotPha's item popup).
+    /// </summary>
+    public void ShowPopupNoButton(GameObject popup)
+    {
+        if (popup != null)
+        {
+            popup.SetActive(true);
+        }
+    }
 }
