@@ -634,4 +634,22 @@ public class CMDClient
 
     // No code in the sources.
     public const int KY_GUI_LAY_LAI_RESPONSE = 757;
+    // Added for GiaTocThongTin, ItemScollTimKiemGiaToc, PopupDauThan, PopupNangCapDauThan
+    public const int REQUEST_JOIN_GUILD = 1017; // No code in the sources.
+
+    public const int UPDATE_GUILD_CONFIG = 1018; // No code in the sources.
+
+    public const int SEND_MESSAGE_GUILD = 1019; // No code in the sources.
+
+    public const int JOIN_EVENT_BATTLE = 1020; // No code in the sources.
+
+    public const int DAU_THAN_HARVEST_STATE = 1021; // No code in the sources.
+
+    public const int DAU_THAN_HARVEST = 1022; // No code in the sources.
+
+    public const int DAU_THAN_UPGRADE = 1023; // No code in the sources.
+
+    public const int CONVERT_SUB_ITEM = 1024; // No code in the sources.
+
+    public const int BREAKTHROUGH_EQUIP = 1025; // No code in the sources.
 }

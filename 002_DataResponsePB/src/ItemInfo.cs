@@ -87,4 +87,11 @@ public class ItemInfo
 	public ColorInColorFe colorInColorFe;
 
 	public FrameInfo frameInfo;
+	// Added for KyGuiBoLoc
+	/// <summary>
+	/// The item's kind, and its name as the market filter lists it.
+	/// </summary>
+	public ProtoBuf.ItemType Type => (ProtoBuf.ItemType)itemType;
+
+	public string TypeName => Type.ToString();
 }

@@ -646,4 +646,23 @@ public class MarkQuestInMap
 {
     public int NpcId;
     public int QuestStepId;
+    // Added for ChuaCoGiaToc
+    /// <summary>
+    /// Whether the player stands on an ordinary world map (not in a battle, dungeon or event map).
+    /// </summary>
+    public bool IsInHomeMap()
+    {
+        return GameManager.Instance.TypeMapCurrent == TypeBattle.NORMAL;
+    }
+
+    // Added for PopupDauThan
+    public const int MAP_GIA_TOC = -1; // No id in the sources.
+
+    /// <summary>
+    /// Whether the player stands on the guild's own map (quick harvest is free there).
+    /// </summary>
+    public bool IsClan()
+    {
+        return MapId == MAP_GIA_TOC;
+    }
 }

@@ -716,6 +716,14 @@ public class DeTuData
     /// The items the disciple has equipped (its TRANG_BI_DE_TU slots).
     /// </summary>
     public List<Struct_InfoItemSlot> ListItemTrangBi => Items != null && Items.TryGetValue(ItemState.TRANG_BI_DE_TU, out var slots) ? new List<Struct_InfoItemSlot>(slots.Values) : new List<Struct_InfoItemSlot>();
+    // Added for ItemSelectUeTho
+    /// <summary>
+    /// The disciple's icon resource path (its model's URL_IconThuong) with suffix appended.
+    /// </summary>
+    public string IconUeTho(string suffix)
+    {
+        return ItemModelData.GetAllSO()[infoId].URL_IconThuong + suffix;
+    }
 }
 
 /// <summary>

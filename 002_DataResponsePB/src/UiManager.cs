@@ -320,6 +320,95 @@ public partial class UiManager : MonoBehaviour
     // Added for BossTgAdr, BossTgFide, CreateGiaToc, DauTruongThongTin, DhvtNhiDongBxh, FriendUiItem, PopupBanbeReq
     /// <summary>
     /// The canvas drawn in front of the world, which keeps the boss-event popups' roots.
+    // Added for BossTg, DiemDanh, GiaTocThongTin, ItemScollTimKiemGiaToc, ChuaCoGiaToc, DhvtNgoaiHang*, TabDotPha, KyGuiBoLoc, ItemLichSuGiaToc
+    /// <summary>
+    /// The dialog-style popups (guild info dialogs) that asked to be tracked while one of their
+    /// dialogs is up, in the order they asked; addRect keeps their rects beside them.
+    /// </summary>
+    public class PopupQueue : List<GameObject>
+    {
+        public void Enqueue(GameObject popup)
+        {
+            Add(popup);
+        }
+    }
+
+    public PopupQueue Queue { get; } = new PopupQueue();
+
+    public readonly List<RectTransform> listRectQueue = new List<RectTransform>();
+
+    public void addRect(RectTransform rect)
+    {
+        if (!listRectQueue.Contains(rect))
+        {
+            listRectQueue.Add(rect);
+        }
+    }
+
+    /// <summary>
+    /// Closes the queued dialog popups (GiaTocThongTin after its input dialog is answered).
+    /// </summary>
+    public void CloseDiaLog()
+    {
+        foreach (var popup in Queue)
+        {
+            if (popup != null)
+            {
+                popup.SetActive(false);
+            }
+        }
+        Queue.Clear();
+        listRectQueue.Clear();
+    }
+
+    /// <summary>
+    /// Takes the last queued dialog popup off the queue and hides it.
+    /// </summary>
+    public void DismissLastState()
+    {
+        if (Queue.Count == 0)
+            return;
+        var last = Queue[Queue.Count - 1];
+        Queue.RemoveAt(Queue.Count - 1);
+        if (last != null)
+        {
+            var rect = last.GetComponent<RectTransform>();
+            listRectQueue.Remove(rect);
+            last.SetActive(false);
+        }
+    }
+
+    /// <summary>
+    /// Shows the popup of type T already under this manager; nothing happens when none was built.
+    /// </summary>
+    public void OpenPopup<T>() where T : PopupBase
+    {
+        if (TryGetPopup<T>(out var popup))
+        {
+            popup.Show();
+        }
+    }
+
+    /// <summary>
+    /// Asks to join the guild with that id (ItemScollTimKiemGiaToc).
+    /// </summary>
+    public void SendRequestGuildJoin(int id)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = id }, NetworkManager.GameServerTarget, CMDClient.REQUEST_JOIN_GUILD);
+    }
+
+    /// <summary>
+    /// Shows the item received (DiemDanh's check-in result): item id and count; onClose runs when
+    /// it is shown.
+    /// </summary>
+    public void OpenPopUpGetIp(int id, int value, Action onClose)
+    {
+        ShowPopupReward(id, value);
+        onClose?.Invoke();
+    }
+
+    /// <summary>
+    /// The canvas in front of the world view that keeps the boss-event popups on top (BossTg*).
     /// </summary>
     [SerializeField] public CanvasWorldForefront CanvasWorldForefront;
 
@@ -535,4 +624,58 @@ public partial class UiManager : MonoBehaviour
     /// Bag container of the upgrade popup that the gem tab takes the chosen gem from.
     /// </summary>
     [SerializeField] public Transform containerBag;
+    /// Handlers of the ranking replies (LeaderBoardPB), as RequestHandler registers them.
+    /// </summary>
+    public void AddHandleUpgradeRanking(UnityEngine.Events.UnityAction<DataResponsePB.LeaderBoardPB> unityAction)
+    {
+        unityActionsUpgradeRanking += unityAction;
+    }
+
+    public void RemoveHandleUpgradeRanking(UnityEngine.Events.UnityAction<DataResponsePB.LeaderBoardPB> unityAction)
+    {
+        unityActionsUpgradeRanking -= unityAction;
+    }
+
+    /// <summary>
+    /// The popup types that asked to be hidden with the others when the screen is cleared
+    /// (DhvtNgoaiHangBxh once its board is shown).
+    /// </summary>
+    public readonly List<Type> listDisablePopup = new List<Type>();
+
+    public void AddDisablePopup(Type popupType)
+    {
+        if (!listDisablePopup.Contains(popupType))
+        {
+            listDisablePopup.Add(popupType);
+        }
+    }
+
+    /// <summary>
+    /// The UI's vertical scale (this root's), by which rows sized in design units are multiplied.
+    /// </summary>
+    public float setSizeScaleY()
+    {
+        return transform.localScale.y;
+    }
+
+    /// <summary>
+    /// The gacha popup, whose rank buttons the market filter binds (set in the scene).
+    /// </summary>
+    [SerializeField] public UiPopupGacha uiPopupGacha;
+
+    /// <summary>
+    /// The item last sent for an upgrade (TabDotPha's breakthrough).
+    /// </summary>
+    public ItemSlotUI itemShort;
+
+    /// <summary>
+    /// Shows a popup object as it is, with no notice buttons around it (TabDotPha's item popup).
+    /// </summary>
+    public void ShowPopupNoButton(GameObject popup)
+    {
+        if (popup != null)
+        {
+            popup.SetActive(true);
+        }
+    }
 }

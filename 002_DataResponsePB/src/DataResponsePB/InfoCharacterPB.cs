@@ -178,5 +178,16 @@ namespace DataResponsePB
 		/// The player's avatar id (GlobalValue.ListAvatarInfoCfg key).
 		/// </summary>
 		public int Avatar { get; set; } // Not carried by this version's messages: stays at its default.
+
+		// Added for FriendUiReqItem
+		// Not carried by this version's messages: stays at its default.
+		public int Avatar { get; set; }
+
+		/// <summary>
+		/// The friend rows' status, read from Online (this version carries no Inactive state).
+		/// </summary>
+		public OnlineStatus OnlineStatus => Online ? OnlineStatus.Online : OnlineStatus.Offline;
+		// Not carried by this version's messages: stays at its default.
+		public int GuildPosition { get; set; }
 	}
 }
