@@ -1267,20 +1267,9 @@ public partial class GameManager : Singleton<GameManager>
     public int GetAniView(int index)
     {
         return index;
-    // Added for BossTgFideThongTin, PopupDauThan, PopupNangCapDauThan
-    /// <summary>
-    /// The phó bản reward table the boss info tabs list their rewards from.
-    /// </summary>
-    public PhoBanConfig PhoBanConfig { get; } = new PhoBanConfig();
-
-    /// <summary>
-    /// Asks to enter the event battle of that type (the boss info tabs' join button).
-    /// </summary>
-    public void DoStarProcedureGame(TypeBattle typeBattle)
-    {
-        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = (int)typeBattle }, NetworkManager.GameServerTarget, CMDClient.JOIN_EVENT_BATTLE);
     }
 
+    // Added for BossTgFideThongTin, PopupDauThan, PopupNangCapDauThan
     // Added for ChienDichInfo
     public const int MaxMasterLevel = -1; // No value in the sources.
 

@@ -456,6 +456,8 @@ public class ItemSlotUI : MonoBehaviour
     public void Setup(PhoBanGif gift)
     {
         InitShowSmallInfo(gift.infoId, gift.number);
+    }
+
     // Added for SonThuyThongTin
     /// <summary>
     /// Shows one reward item of that id (SonThuyThongTin's win rewards).

@@ -46,6 +46,8 @@ public class LoadPrefab
 	public void GetRawImageLocal(string url, Action<Texture2D> onLoaded)
 	{
 		onLoaded(Load<Texture2D>(url));
+	}
+
 	// Added for PanelMiniChat.cs
 	/// <summary>
 	/// The loader's indexed sprites (13 is the system-name badge of the mini chat); this version

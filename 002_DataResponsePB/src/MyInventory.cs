@@ -1637,6 +1637,8 @@ public class MyInventory
             foreach (var group in GetListItem().Values) list.AddRange(group.Values);
             return list;
         }
+    }
+
 
     // Added for KyGuiBoLoc
     /// <summary>

@@ -339,6 +339,8 @@ public class PopupCuongHoa : PopupBase
 	public float GetValueRate()
 	{
 		return valueRate;
+	}
+
 	// Added for TabKhamNgoc.cs
 	/// <summary>
 	/// The item of the first slot under the given bag container, or null when it holds none.
@@ -354,6 +356,8 @@ public class PopupCuongHoa : PopupBase
 	public bool isDataNull()
 	{
 		return myBag == null || myBag.Count == 0;
+	}
+
 	// Added for TabDotPha
 	/// <summary>
 	/// The bag's slots, for a tab that picks from them.

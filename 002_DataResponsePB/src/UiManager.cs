@@ -317,9 +317,6 @@ public partial class UiManager : MonoBehaviour
         PlayerTargetInfoUI?.Hide();
     }
 
-    // Added for BossTgAdr, BossTgFide, CreateGiaToc, DauTruongThongTin, DhvtNhiDongBxh, FriendUiItem, PopupBanbeReq
-    /// <summary>
-    /// The canvas drawn in front of the world, which keeps the boss-event popups' roots.
     // Added for BossTg, DiemDanh, GiaTocThongTin, ItemScollTimKiemGiaToc, ChuaCoGiaToc, DhvtNgoaiHang*, TabDotPha, KyGuiBoLoc, ItemLichSuGiaToc
     /// <summary>
     /// The dialog-style popups (guild info dialogs) that asked to be tracked while one of their
@@ -379,17 +376,6 @@ public partial class UiManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the popup of type T already under this manager; nothing happens when none was built.
-    /// </summary>
-    public void OpenPopup<T>() where T : PopupBase
-    {
-        if (TryGetPopup<T>(out var popup))
-        {
-            popup.Show();
-        }
-    }
-
-    /// <summary>
     /// Asks to join the guild with that id (ItemScollTimKiemGiaToc).
     /// </summary>
     public void SendRequestGuildJoin(int id)
@@ -407,6 +393,7 @@ public partial class UiManager : MonoBehaviour
         onClose?.Invoke();
     }
 
+    // Added for BossTgAdr, BossTgFide, CreateGiaToc, DauTruongThongTin, DhvtNhiDongBxh, FriendUiItem, PopupBanbeReq
     /// <summary>
     /// The canvas in front of the world view that keeps the boss-event popups on top (BossTg*).
     /// </summary>
@@ -418,15 +405,6 @@ public partial class UiManager : MonoBehaviour
     /// </summary>
     public Stack<PopupBase> popupStack = new Stack<PopupBase>();
     public PopupBase popupCurrent;
-
-    /// <summary>Takes the newest popup off the stack and closes it.</summary>
-    public void DismissLastState()
-    {
-        if (popupStack.Count > 0)
-        {
-            popupStack.Pop().Close();
-        }
-    }
 
     /// <summary>Shows the loaded popup of type T (nothing when none is loaded).</summary>
     public void OpenPopup<T>() where T : PopupBase
@@ -582,6 +560,8 @@ public partial class UiManager : MonoBehaviour
     public void ShowFloatingItemPopUp(ItemViewInfo itemViewInfo)
     {
         ShowPopupShowInfoItem(itemViewInfo.id, itemViewInfo.numberValue, ItemState.None);
+    }
+
     // Added for TabNhanVat.cs
     /// <summary>
     /// The details of the player whose character tab is shown; nothing fills it yet.

@@ -237,6 +237,8 @@ public static class Utilities
 		DG.Tweening.TweenSettingsExtensions.SetEase(DG.Tweening.ShortcutExtensions.DOLocalMove(t, t.localPosition + new UnityEngine.Vector3(moveX, moveY, 0f), lifeTime), ease);
 		DG.Tweening.TweenSettingsExtensions.SetEase(DG.Tweening.ShortcutExtensions.DOScale(t, scaleTo, lifeTime), ease);
 		DG.Tweening.DOVirtual.DelayedCall(lifeTime + hideDelay, () => go.SetActive(false));
+	}
+
 	// Added for SonThuyThongTin
 	/// <summary>
 	/// Fractional seconds (a countdown kept in a float) as "mm:ss", whole seconds only.

@@ -83,10 +83,6 @@ namespace DataResponsePB
             => global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 
         // Added for PopupCommunicate.cs
-        /// <summary>
-        /// The ranked player's level and guild.
-        /// </summary>
-        public int level { get; set; } // Not carried by this version's messages: stays at its default.
         public GuildInfoPBResponse guild { get; set; } // Not carried by this version's messages: stays at its default.
         // Added for PopupRanking, BossTgFideXh
         // Not carried by this version's messages: stays at its default.
@@ -123,7 +119,6 @@ namespace DataResponsePB
 
         // Added for BossTgFideXh
         // Not carried by this version's messages: stays at its default.
-        public string InternalKey { get; set; } = "";
     }
 
     [global::ProtoBuf.ProtoContract()]

@@ -174,14 +174,9 @@ namespace DataResponsePB
 		public int Type { get; set; }
 
 		// Added for PopupCommunicate.cs
-		/// <summary>
-		/// The player's avatar id (GlobalValue.ListAvatarInfoCfg key).
-		/// </summary>
-		public int Avatar { get; set; } // Not carried by this version's messages: stays at its default.
 
 		// Added for FriendUiReqItem
 		// Not carried by this version's messages: stays at its default.
-		public int Avatar { get; set; }
 
 		/// <summary>
 		/// The friend rows' status, read from Online (this version carries no Inactive state).

@@ -58,8 +58,6 @@ namespace DataResponsePB
 
 		// Added for DhvtNhiDongThongTin
 		// Not carried by this version's messages: stays at its default.
-		public int reward { get; set; }
 		// Not carried by this version's messages: stays at its default.
-		public long quantity { get; set; }
 	}
 }

@@ -65,7 +65,6 @@ namespace DataResponsePB
 		public Status_Update StatusUpdate { get; set; }
 
 		// Not carried by this version's messages: stays at its default.
-		public int typeShop { get; set; }
 
 		// Not carried by this version's messages: stays at its default.
 		public int Statuss { get; set; }

@@ -1016,12 +1016,11 @@ namespace ProtoBuf
 		// Added for KyGuiBoLoc
 		Ai_ngoc_ban_phi = 51055, // No number in the sources.
 		AN_KHAM = 51056, // No number in the sources.
-		CUONG_HOA = 51057, // No number in the sources.
-		MUA_DE_CUONG_HOA = 51058, // No number in the sources.
-		MUA_DE_NANG_PHAM_CHAT = 51059, // No number in the sources.
-		NANG_PHAM_CHAT = 51060, // No number in the sources.
-		THAO_NGOC = 51061, // No number in the sources.
-		TRANG_BI = 51062, // No number in the sources.
-		VAN_PHONG_PHAM = 51063, // No number in the sources.
+		MUA_DE_CUONG_HOA = 51057, // No number in the sources.
+		MUA_DE_NANG_PHAM_CHAT = 51058, // No number in the sources.
+		NANG_PHAM_CHAT = 51059, // No number in the sources.
+		THAO_NGOC = 51060, // No number in the sources.
+		TRANG_BI = 51061, // No number in the sources.
+		VAN_PHONG_PHAM = 51062, // No number in the sources.
 	}
 }
