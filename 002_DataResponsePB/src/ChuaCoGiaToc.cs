@@ -4,6 +4,7 @@ using DataResponsePB;
 using DG.Tweening;
 using EnhancedUI;
 using EnhancedUI.EnhancedScroller;
+using I2.Loc;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

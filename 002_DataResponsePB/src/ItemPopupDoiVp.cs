@@ -1,6 +1,7 @@
 using System;
 using Cysharp.Threading.Tasks;
 using Newtonsoft.Json;
+using I2.Loc;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;

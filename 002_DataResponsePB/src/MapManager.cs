@@ -639,13 +639,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
             return (false, StringConfig.KhongDuLevelDeSangMap);
         return (true, string.Empty);
     }
-}
 
-/// <summary>A quest mark on an NPC of the map (MapManager.ListMarkQuestInMap).</summary>
-public class MarkQuestInMap
-{
-    public int NpcId;
-    public int QuestStepId;
     // Added for ChuaCoGiaToc
     /// <summary>
     /// Whether the player stands on an ordinary world map (not in a battle, dungeon or event map).
@@ -665,4 +659,11 @@ public class MarkQuestInMap
     {
         return MapId == MAP_GIA_TOC;
     }
+}
+
+/// <summary>A quest mark on an NPC of the map (MapManager.ListMarkQuestInMap).</summary>
+public class MarkQuestInMap
+{
+    public int NpcId;
+    public int QuestStepId;
 }

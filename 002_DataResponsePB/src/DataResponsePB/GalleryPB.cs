@@ -127,6 +127,11 @@ namespace DataResponsePB
         public int starVoCuc { get; set; }
         // Not carried by this version's messages: stays at its default (empty).
         public global::System.Collections.Generic.List<EquipGroupPB> arrGroup { get; } = new global::System.Collections.Generic.List<EquipGroupPB>();
+        // Added for TabCuongHoaBST
+        // Not carried by this version's messages: stays at its default.
+        public int Id { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public GalleryPlusPB GalleryPlus { get; set; } = new GalleryPlusPB();
     }
 
     /// <summary>
@@ -147,11 +152,6 @@ namespace DataResponsePB
 
         public int idInfo { get; set; }
     
-        // Added for TabCuongHoaBST
-        // Not carried by this version's messages: stays at its default.
-        public int Id { get; set; }
-        // Not carried by this version's messages: stays at its default.
-        public GalleryPlusPB GalleryPlus { get; set; } = new GalleryPlusPB();
     }
 
     // Added for TabCuongHoaBST: the upgrade level and success rate of a collection.

@@ -948,7 +948,7 @@ namespace ProtoBuf
 		// Added for CuaHangKhoBau, TabNangCapNgocKham
 		Resource = 51012, // No number in the sources.
 		NguyenLieu = 51013, // No number in the sources.
-		CoMayMan = 51014 // No number in the sources.
+		CoMayMan = 51014, // No number in the sources.
 
 		// Added for PopupShowInfoItem.cs
 		Picture = 51015, // No number in the sources.
