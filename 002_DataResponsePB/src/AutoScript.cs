@@ -1,4 +1,5 @@
 using UnityEngine;
+using ItemType = ProtoBuf.ItemType;
 
 /// <summary>
 /// Process-wide automation settings, stored per account in PlayerPrefs under keys built from the
@@ -50,49 +51,49 @@ public static class AutoScript
 	public static void LoadSetting(long myId)
 	{
 		
-		AutoLogin = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoLogin"), 1) > 0;
-		AutoAfterLogin = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoAfterLogin"), 1) > 0;
+		AutoLogin = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoLogin"), 1) > 0;
+		AutoAfterLogin = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoAfterLogin"), 1) > 0;
 		// The map and channel ids are read here but never written by SaveSetting, so they stay at
 		// stored or default values.
-		AutoLoginIdMap = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoLoginIdMap"), 1);
-		AutoLoginChannelMap = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoLoginChannelMap"), 1);
+		AutoLoginIdMap = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoLoginIdMap"), 1);
+		AutoLoginChannelMap = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoLoginChannelMap"), 1);
 		
-		AutoUseHp = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoUseHp"), 1) > 0;
-		AutoHoiSinh = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoHoiSinh"), 1) > 0;
-		AutoHoiSinhUeTho = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoHoiSinhUeTho"), 1) > 0;
-		AutoUseHpUeTHo = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoUseHpUeTHo"), 1) > 0;
-		ThreshUseHp = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "ThreshUseHp"), 30);
+		AutoUseHp = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoUseHp"), 1) > 0;
+		AutoHoiSinh = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoHoiSinh"), 1) > 0;
+		AutoHoiSinhUeTho = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoHoiSinhUeTho"), 1) > 0;
+		AutoUseHpUeTHo = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoUseHpUeTHo"), 1) > 0;
+		ThreshUseHp = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "ThreshUseHp"), 30);
 		
-		ThreshUeThoUseHp = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "ThreshUeThoUseHp"), 30);
+		ThreshUeThoUseHp = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "ThreshUeThoUseHp"), 30);
 		// Each potion choice passes through NormalizeBinhHoiPhuc, so whatever it returns replaces
 		// the stored value.
-		AutoUsePotions = NormalizeBinhHoiPhuc((ItemType)PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoUsePotions"), 0));
+		AutoUsePotions = NormalizeBinhHoiPhuc((ItemType)PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoUsePotions"), 0));
 		
-		AutoUsePotionsUeTho = NormalizeBinhHoiPhuc((ItemType)PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoUsePotionsUeTho"), 0));
-		FrameUseHp = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "FrameUseHp"), 1);
-		FrameUseHpUeTHo = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "FrameUseHpUeTHo"), 2);
+		AutoUsePotionsUeTho = NormalizeBinhHoiPhuc((ItemType)PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoUsePotionsUeTho"), 0));
+		FrameUseHp = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "FrameUseHp"), 1);
+		FrameUseHpUeTHo = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "FrameUseHpUeTHo"), 2);
 
 		
-		AutoUseChakra = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoUseChakra"), 0) > 0;
+		AutoUseChakra = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoUseChakra"), 0) > 0;
 		
 		
-		ThreshUseChakra = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "ThreshUseChakra"), 30);
+		ThreshUseChakra = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "ThreshUseChakra"), 30);
 
 		
 		// Stored ints are cast to enums without a range check, so an unknown number yields an
 		// undefined enum value.
-		AutoPickUpType = (AutoPickUp)PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoPickUpType"), 2);
+		AutoPickUpType = (AutoPickUp)PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoPickUpType"), 2);
 		
 		
-		AutoPickUpFromQuality = (Enum_ItemEquipQuality)PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoPickUpFromQuality"), (int)Enum_ItemEquipQuality.Normal);
+		AutoPickUpFromQuality = (Enum_ItemEquipQuality)PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoPickUpFromQuality"), (int)Enum_ItemEquipQuality.White);
 		
 		
 		
 		// Sound state is shared with SoundController but persisted per account alongside the
 		// automation flags.
-		SoundController.IsPlaySound = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "IsPlaySound"), 0) > 0;
+		AudioManager.Instance.SoundIsOn = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "IsPlaySound"), 0) > 0;
 		
-		AutoAttackEnemyId = PlayerPrefs.GetInt(CommonMethod.GetKeyPref(myId, "AutoAttackEnemyId"), 5);
+		AutoAttackEnemyId = PlayerPrefs.GetInt(GamePref.GetKeyPref(myId, "AutoAttackEnemyId"), 5);
 	}
 
 	/// <summary>
@@ -101,43 +102,43 @@ public static class AutoScript
 	/// </summary>
 	public static void SaveSetting(long myId)
 	{
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoLogin"), AutoLogin ? 1 : 0);
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoAfterLogin"), AutoAfterLogin ? 1 : 0);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoLogin"), AutoLogin ? 1 : 0);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoAfterLogin"), AutoAfterLogin ? 1 : 0);
 		
 
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoUseHp"), AutoUseHp ? 1 : 0);
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoHoiSinh"), AutoHoiSinh ? 1 : 0);
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoHoiSinhUeTho"), AutoHoiSinhUeTho ? 1 : 0);
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoUseHpUeTHo"), AutoUseHpUeTHo ? 1 : 0);
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "ThreshUseHp"), ThreshUseHp);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoUseHp"), AutoUseHp ? 1 : 0);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoHoiSinh"), AutoHoiSinh ? 1 : 0);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoHoiSinhUeTho"), AutoHoiSinhUeTho ? 1 : 0);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoUseHpUeTHo"), AutoUseHpUeTHo ? 1 : 0);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "ThreshUseHp"), ThreshUseHp);
 		
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "ThreshUeThoUseHp"), ThreshUeThoUseHp);
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoUsePotions"), (int)AutoUsePotions);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "ThreshUeThoUseHp"), ThreshUeThoUseHp);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoUsePotions"), (int)AutoUsePotions);
 		
 		
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoUsePotionsUeTho"), (int)AutoUsePotionsUeTho);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoUsePotionsUeTho"), (int)AutoUsePotionsUeTho);
 
 		
 		// These long fields are stored as int, so values outside the int range are truncated on
 		// save.
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "FrameUseHp"), (int)FrameUseHp);
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "FrameUseHpUeTHo"), (int)FrameUseHpUeTHo);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "FrameUseHp"), (int)FrameUseHp);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "FrameUseHpUeTHo"), (int)FrameUseHpUeTHo);
 
 
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoUseChakra"), AutoUseChakra ? 1 : 0);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoUseChakra"), AutoUseChakra ? 1 : 0);
 		
 		
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "ThreshUseChakra"), ThreshUseChakra);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "ThreshUseChakra"), ThreshUseChakra);
 
 		
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoPickUpType"), (int)AutoPickUpType);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoPickUpType"), (int)AutoPickUpType);
 
 		
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoPickUpFromQuality"), (int)AutoPickUpFromQuality);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoPickUpFromQuality"), (int)AutoPickUpFromQuality);
 
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "IsPlaySound"), SoundController.IsPlaySound ? 1 : 0);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "IsPlaySound"), AudioManager.Instance.SoundIsOn ? 1 : 0);
 		
-		PlayerPrefs.SetInt(CommonMethod.GetKeyPref(myId, "AutoAttackEnemyId"), AutoAttackEnemyId);
+		PlayerPrefs.SetInt(GamePref.GetKeyPref(myId, "AutoAttackEnemyId"), AutoAttackEnemyId);
 	}
 
 	/// <summary>
@@ -147,12 +148,12 @@ public static class AutoScript
 	public static void TurnOffAutoFarm(long myId)
 	{
 		AutoFarm = false;
-		AutoUsePotions = ItemType.Null;
+		AutoUsePotions = ItemType.NONE;
 		FightBack = false;
 		SaveSetting(myId);
 	}
 	public static ItemType NormalizeBinhHoiPhuc(ItemType type)
 	{
-		return ItemType.Null;
+		return ItemType.NONE;
 	}
 }

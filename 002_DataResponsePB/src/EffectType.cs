@@ -87,4 +87,19 @@ public enum EffectType
 
     //mob effect
     AURA_VANG = 1000000,
+
+    // Added for TextUp.cs
+    EffectiveHealth = 1000001, // No number in the sources.
+    Strong = 1000002, // No number in the sources.
+    PowerUp = 1000003, // No number in the sources.
+    ReducePowerDown = 1000004, // No number in the sources.
+    Weak = 1000005, // No number in the sources.
+    MoreSheild = 1000006, // No number in the sources.
+    Heal = 1000007, // No number in the sources.
+    Immunity = 1000008, // No number in the sources.
+    HitPointRecoveryEffect = 1000009, // No number in the sources.
+    ReduceHeal = 1000010, // No number in the sources.
+    Ct = 1000011, // No number in the sources.
+    SheildDame = 1000012, // No number in the sources.
+    WeakenBuff = 1000013, // No number in the sources.
 }

@@ -66,10 +66,10 @@ public class TextUp : MonoBehaviour
         }
 
         // Although these count as reductions, each one gets the '-' sign and a % suffix.
-        if (typeText is EffectType.PowerUp or EffectType.SpeedMove)
+        if (typeText is EffectType.PowerUp or EffectType.CURRENT_SPEED)
             content = FormatSignedContent('+', content);
         else if (typeText is EffectType.EffectiveHealth or EffectType.MoreSheild or EffectType.Heal or EffectType.Ct
-                 or EffectType.SheildDame or EffectType.HitPointRecoveryEffect or EffectType.DmgRedution
+                 or EffectType.SheildDame or EffectType.HitPointRecoveryEffect or EffectType.CURENT_GIAM_SAT_THUONG
                  or EffectType.WeakenBuff)
             content = FormatSignedContent('-', content);
 
@@ -170,7 +170,7 @@ public class TextUp : MonoBehaviour
                 horizontalOffset = 0.2f; verticalOffset = -0.1f; break;
             case EffectType.SheildDame:
                 horizontalOffset = 0.2f; verticalOffset = 0.2f; break;
-            case EffectType.DmgRedution:
+            case EffectType.CURENT_GIAM_SAT_THUONG:
                 horizontalOffset = -0.1f; break;
             case EffectType.WeakenBuff:
                 horizontalOffset = 0.1f; break;

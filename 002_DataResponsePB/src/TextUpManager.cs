@@ -47,7 +47,7 @@ public class TextUpManager
             // When the view is mirrored, the text is flipped on X so it still reads left to right.
             // DisposeText resets the scale to one before release, so a reused instance never keeps
             // the flip.
-            if(GameManager.Instance.InputHandler.IsRight)
+            if(GameManager.Instance.CheckIsFlipVisual())
             {
                 textUp.transform.localScale = new Vector2(-1, 1);
             }

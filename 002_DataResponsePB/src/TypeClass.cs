@@ -144,7 +144,10 @@ public enum TypeTarget
     UeTho,
     // Added for OnClickManager.cs
     Balloon,
-    RankBalloon
+    RankBalloon,
+    // Added for TextUp.cs
+    // The floating text's own character (TextUp lowers it).
+    Owner
 }
 
 /// <summary>

@@ -184,5 +184,19 @@ namespace DataResponsePB
 		public OnlineStatus OnlineStatus => Online ? OnlineStatus.Online : OnlineStatus.Offline;
 		// Not carried by this version's messages: stays at its default.
 		public int GuildPosition { get; set; }
+
+		// Added for PartyInfoCharacter.cs
+		// Not carried by this version's messages: stays at its default.
+		public int Class { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long idMater { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public bool IsLocalPlayer { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long CurrentHp { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long MaxHp { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long IdShow { get; set; }
 	}
 }
