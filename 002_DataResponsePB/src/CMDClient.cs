@@ -652,4 +652,6 @@ public class CMDClient
     public const int CONVERT_SUB_ITEM = 1024; // No code in the sources.
 
     public const int BREAKTHROUGH_EQUIP = 1025; // No code in the sources.
+    // Added for ItemSyvazaTuu.cs
+    public const int COLLECT_SYVAZA_TUU = 1026; // No code in the sources.
 }

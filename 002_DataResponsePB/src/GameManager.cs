@@ -1337,4 +1337,43 @@ public partial class GameManager : Singleton<GameManager>
     {
         NetworkManager.Instance.SendOut(new DataResponsePB.PBIntIntIntInt { Value1 = useBac ? 1 : 0, Value2 = useVang ? 1 : 0, Value3 = useCoMayMan ? 1 : 0, Value4 = (int)luckySeeds }, NetworkManager.GameServerTarget, CMDClient.DAU_THAN_UPGRADE);
     }
+
+    // Added for VeTinhObj.cs
+    /// <summary>
+    /// The satellite table and the satellite icon table (config rows); nothing of this version fills
+    /// them yet.
+    /// </summary>
+    public List<VeTinhMap> VE_TINH { get; } = new List<VeTinhMap>();
+    public List<IconVeTinhInfo> ICON_VE_TINH { get; } = new List<IconVeTinhInfo>();
+
+    /// <summary>The satellite row of that id; false when the table has none.</summary>
+    public bool GetVeTinhByID(int id, out VeTinhMap veTinh)
+    {
+        veTinh = VE_TINH.Find(v => v.id == id);
+        return veTinh != null;
+    }
+
+    /// <summary>The satellite icon row of that id; false when the table has none.</summary>
+    public bool GetIconVeTinhByID(int id, out IconVeTinhInfo icon)
+    {
+        icon = ICON_VE_TINH.Find(v => v.id == id);
+        return icon != null;
+    }
+
+    /// <summary>Loads the satellite sprite of that name from Resources and hands it to onLoaded.</summary>
+    public System.Collections.IEnumerator LoadIconVeTinh(string icon, UnityAction<Sprite> onLoaded)
+    {
+        onLoaded(LoadPrefab.Instance.Load<Sprite>(icon));
+        yield break;
+    }
+
+    // Added for ItemSyvazaTuu.cs
+    /// <summary>The item-use action an achievement row fills before collecting (its items and count).</summary>
+    public DataResponsePB.UseItemActionPB useItemActionPB;
+
+    /// <summary>Collects the reward of the achievement of that id (COLLECT_SYVAZA_TUU).</summary>
+    public void CollectAchievementRequest(int id)
+    {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = id }, NetworkManager.GameServerTarget, CMDClient.COLLECT_SYVAZA_TUU);
+    }
 }

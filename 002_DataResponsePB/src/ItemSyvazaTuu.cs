@@ -47,15 +47,15 @@ public class ItemSyvazaTuu : EnhancedScrollerCellView{
    private void Start(){
       if (uiManager != null){
          btnCollect.onClick.AddListener(delegate {
-            uiManager.itemObjectPanel.useItemActionPB = new UseItemActionPB();
+            GameManager.Instance.useItemActionPB = new UseItemActionPB();
             
             
             
-            uiManager.itemObjectPanel.useItemActionPB.selectedItems =  null;
-            uiManager.itemObjectPanel.useItemActionPB.quantity = 1;
+            GameManager.Instance.useItemActionPB.selectedItems =  null;
+            GameManager.Instance.useItemActionPB.quantity = 1;
             
 
-            uiManager.itemObjectPanel.CollectAchievementRequest(id);
+            GameManager.Instance.CollectAchievementRequest(id);
          });
       }
    }
@@ -90,13 +90,13 @@ public class ItemSyvazaTuu : EnhancedScrollerCellView{
             fillImg.fillAmount = (float)syvazaTuuPB.curValue / (float)max;
             
             for (int i = 0;i < slots.Count;i++){
-               ItemListPB itemPB = syvazaTuuPB.milestonesPBs[i].itemListPB;
+               ListGiftItemPB itemPB = syvazaTuuPB.milestonesPBs[i].itemListPB;
 
-               if (itemPB.items.Count < 1){
+               if (itemPB.listGifts.Count < 1){
                   continue;
                }
                
-                 slots[i].InitShowSmallInfo(itemPB.items[0].itemId, itemPB.items[0].quantity);
+                 slots[i].InitShowSmallInfo(itemPB.listGifts[0].infoId, itemPB.listGifts[0].Number);
                 
             }
       }

@@ -83,9 +83,9 @@ public class SpineSelectSlot : MonoBehaviour
 
     private void OnEnable()
     {
-        // Requires a TreasureController among the parents and starts its targeted spin each time
+        // Requires a VongQuay among the parents and starts its targeted spin each time
         // this is enabled.
-        this.GetComponentInParent<TreasureController>().StartListSlot_Target();
+        this.GetComponentInParent<VongQuay>().StartListSlot_Target();
     }
     private void OnDisable()
     {
@@ -162,8 +162,8 @@ public class SpineSelectSlot : MonoBehaviour
         yield return new WaitForSeconds(timeStep * 3 + 2f);
         if (ActionWhenDone != null)
             ActionWhenDone();
-        // Requires a RollPanel registered with UiController.
-        UiController.Instance.GetPanel<RollPanel>().Toggle.isOn = false;
+        // Requires the wheel popup registered with UiManager.
+        UiManager.Instance.GetPopupVongQuay().Toggle.isOn = false;
         gameObject.SetActive(false);
     }
 
@@ -195,7 +195,7 @@ public class SpineSelectSlot : MonoBehaviour
         yield return new WaitForSeconds(timeStep * 3 + 2f);
         if (ActionWhenDone != null)
             ActionWhenDone();
-        UiController.Instance.GetPanel<RollPanel>().Toggle.isOn = false;
+        UiManager.Instance.GetPopupVongQuay().Toggle.isOn = false;
         gameObject.SetActive(false);
     }
 }

@@ -20,9 +20,9 @@ public class VeTinhObj : MonoBehaviour
     public void Init(VeTinhInfo info, UnityAction action)
     {
         _actionFinish = action;
-        if (!Main.Data.mapData.GetVeTinhByID(info.Data.infoId, out VeTinhMap vetinh)) return;
-        if (!Main.Data.iconData.GetIconVeTinhByID(vetinh.icon_id,out IconVeTinhInfo icon)) return;
-        StartCoroutine(Main.Data.iconData.LoadIconVeTinh(icon.icon, (s) => _veTinh.sprite = s));
+        if (!GameManager.Instance.GetVeTinhByID(info.Data.infoId, out VeTinhMap vetinh)) return;
+        if (!GameManager.Instance.GetIconVeTinhByID(vetinh.icon_id,out IconVeTinhInfo icon)) return;
+        StartCoroutine(GameManager.Instance.LoadIconVeTinh(icon.icon, (s) => _veTinh.sprite = s));
         switch (icon.type)
         {
             case IconVeTinhType.Mất:
@@ -41,27 +41,27 @@ public class VeTinhObj : MonoBehaviour
 
         // A percentage string other than "0" takes precedence; otherwise a plus value overrides a
         // reduce value when both are set.
-        if (info.valPercentStr != "0")
+        if (info.Data.valPercentStr != "0")
         {
-            _text.text = info.valPercentStr;
+            _text.text = info.Data.valPercentStr;
         }
         else
         {
-            if (info.reduceVal > 0) _text.text = "-" + info.reduceVal;
-            if (info.plusVal > 0) _text.text = "+" + info.plusVal;
+            if (info.Data.reduceVal > 0) _text.text = "-" + info.Data.reduceVal;
+            if (info.Data.plusVal > 0) _text.text = "+" + info.Data.plusVal;
 
         }
 
         // A bonus that has already expired calls the finish action at once and starts no
         // countdown.
-        if (info.timeMinLeft == 0)
+        if (info.Data.timeMinLeft == 0)
         {
              if(_actionFinish != null) _actionFinish();
            
         }
         else
         {
-            _timeLeft = info.timeMinLeft;
+            _timeLeft = info.Data.timeMinLeft;
             _textTimeLeft.text = _timeLeft + " Phút";
             // Coroutines cannot start on an inactive object, so an inactive bonus shows its time
             // but never counts down.

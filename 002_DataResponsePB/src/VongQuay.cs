@@ -551,6 +551,19 @@ public class VongQuay: PopupBase
    
   
     #endregion
+
+    // Added for SpineSelectSlot.cs
+    /// <summary>The roll panel's toggle, switched off when the slot highlight ends a spin (set in the prefab).</summary>
+    public Toggle Toggle;
+
+    /// <summary>
+    /// Runs the slot highlight to the slot StartQuay picked; before any pick (-1) there is no target
+    /// to run to.
+    /// </summary>
+    public void StartListSlot_Target()
+    {
+        if (_targetSlotIndex >= 0) spineSelectSlot.StartTarget(_targetSlotIndex);
+    }
 }
 
 [Serializable]

@@ -119,6 +119,16 @@ namespace DataResponsePB
 		{
 			return null;
 		}
+
+		// Added for VeTinhObj.cs
+		// Not carried by this version's messages: stays at its default.
+		public string valPercentStr { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int reduceVal { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int plusVal { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long timeMinLeft { get; set; }
 	}
 
 	[ProtoContract]
@@ -182,6 +192,16 @@ namespace DataResponsePB
 		public long id { get; set; }
 		// Not carried by this version's messages: stays at its default.
 		public DauThanUsingData usingData { get; set; } = new DauThanUsingData();
+
+		// Added for DauThanVisual.cs
+		// Not carried by this version's messages: stays at its default.
+		public bool IsTranformSkin { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public bool IncreaseOverTime { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int IconCollectionItem { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long LastTimeRetrieveHat { get; set; }
 	}
 
 	[ProtoContract]

@@ -431,5 +431,17 @@ namespace DataResponsePB
         public SyvazaTuuPB()
         {
         }
+
+        // Added for ItemSyvazaTuu.cs
+        // Not carried by this version's messages: stays at its default.
+        public int id { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public bool achieved { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public string title { get; set; }
+        // Not carried by this version's messages: stays at its default.
+        public int curValue { get; set; }
+        // Not carried by this version's messages: stays at its default (empty).
+        public global::System.Collections.Generic.List<MilestonesSyvazaTuuPB> milestonesPBs { get; } = new global::System.Collections.Generic.List<MilestonesSyvazaTuuPB>();
     }
 }
