@@ -161,14 +161,14 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         _knockbackRemaining = 0f;
 
         // Boss spawn icon, shown after a 1.5s delay.
-        if (_parent.prop.Behavior == RpcFake.BEHAVIOR_BOSS_SPAWN)
+        if (_parent.prop.TypeEnemy == TypeEnemy.BossEnemy)
         {
             DOVirtual.DelayedCall(1.5f, () =>
             {
                 // The delayed callback can outlive the object; the Unity null check skips the icon
                 // once it is destroyed.
                 if (this != null && _transform != null)
-                    ParticleManager.Instance.SpawnWithPath("basic-boss-icon", _transform.position);
+                    EffectsManager.SpawnWithPath("basic-boss-icon", _transform.position);
             });
         }
     }
@@ -186,6 +186,9 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
     {
         return _parent.prop.IdType;
     }
+
+    /// <summary>The visuals of this enemy (its one visual; none once it is let go), as EnemyVisual walks them.</summary>
+    public List<EnemyVisual> Visibles => _visual != null ? new List<EnemyVisual> { _visual } : new List<EnemyVisual>();
 
     /// <summary>The enemy's data (its Enemy's prop), which EnemyVisual reads.</summary>
     public EnemyProperties Property => _parent?.prop;
@@ -574,8 +577,8 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         // A rock platform resists knockback only while a player boss hit is pending; otherwise it
         // can be pushed, but at the static multiplier.
         if (IsRockPlatform())
-            return global::GameWorldManagement.Instance != null
-                   && global::GameWorldManagement.Instance._bossHitFromPlayerPending;
+            return global::GameManager.Instance != null
+                   && global::GameManager.Instance._bossHitFromPlayerPending;
 
         return IsWoodenDummy();
     }
@@ -628,7 +631,7 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         var vfxBlocked = selfVisual != null && selfVisual.IsBossWoodenDummy();
         if (vfxBlocked)
         {
-            ParticleManager.Instance.SpawnWithPath("block_knock_back", currentPos.x, currentPos.y);
+            EffectsManager.SpawnWithPath("block_knock_back", currentPos.x, currentPos.y);
             return;
         }
 

@@ -99,4 +99,24 @@ public class EnemyProperties
             HieuUngs = new Dictionary<int, int>(allImpact);
         Tp = tp;
     }
+
+    // Added for EnemyVisual.cs
+    /// <summary>The enemy's property flags (attack pattern, static target, boss kind); nothing fills them in this version.</summary>
+    public List<PropertyEnum> Properties = new List<PropertyEnum>();
+    /// <summary>Model scales set for this enemy; null (nothing sets them yet) leaves EnemyVisual's defaults.</summary>
+    public float? BossScale;
+    public float? NormalModelScale;
+    /// <summary>Whether this is the final Broly boss; nothing sets it in this version.</summary>
+    public bool BossFinalBroly;
+
+    public List<PropertyEnum> GetPropertyEnum() => Properties;
+
+    public float? GetBossScale() => BossScale;
+
+    public float? GetNormalModelScale() => NormalModelScale;
+
+    public bool IsBossFinalBroly() => BossFinalBroly;
+
+    /// <summary>The basic attack clip of the given step (1, 2, ...): "Atk_1", "Atk_2", the first names EnemyVisual looks for.</summary>
+    public string GetAnimationAtkBasic(int index) => "Atk_" + index;
 }

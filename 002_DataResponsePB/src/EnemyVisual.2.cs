@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using DG.Tweening;
 using Spine;
+using Spine.Unity;
 using UnityEngine;
 
 /// <summary>
@@ -34,7 +36,7 @@ public partial class EnemyVisual
     }
 
     /// <summary>The front FX (the new skin's burst) shows only while a new skin is active.</summary>
-    private void EnableBurstNewSkin()
+    public void EnableBurstNewSkin()
     {
         if (_spineFxFront != null)
             _spineFxFront.gameObject.SetActive(IsActiveSkinNew);
@@ -146,5 +148,85 @@ public partial class EnemyVisual
         }
         if (trackEntry != null && !trackEntry.Loop && (_handle == null || !_handle.IsDie()))
             Idle();
+    }
+
+    // Added for EnemyVisual.cs and EnemyHandle.cs
+    /// <summary>
+    /// The clip configured for the teleport state. None is configured in this version, so it is blank
+    /// and the teleport state resolves through the move clips (ResolveEnemyAnim).
+    /// </summary>
+    private const string TELEPORT_TO_TARGET_POSITION_ANIM = null;
+
+    /// <summary>
+    /// The state each enemy type stands in (DEFENSE: every clip becomes the dodge). This version's
+    /// data gives no type one, so the table is empty and every type stands idle.
+    /// </summary>
+    private static readonly Dictionary<string, StateAnimEnemy> _typeStates = new Dictionary<string, StateAnimEnemy>();
+
+    private static StateAnimEnemy GetState(string enemyIdType)
+    {
+        return enemyIdType != null && _typeStates.TryGetValue(enemyIdType, out StateAnimEnemy state) ? state : StateAnimEnemy.idle;
+    }
+
+    /// <summary>The enemy's handle (EnemyFxController compares the talking boss by it).</summary>
+    public EnemyHandle Handle => _handle;
+
+    /// <summary>The visual's own transform, which the jumps move and scale.</summary>
+    public Transform Visual => transform;
+
+    /// <summary>Puts the visual at position facing rotation: at once when instant or duration is 0, else moved there over duration.</summary>
+    public void Teleport(Vector3 position, Quaternion rotation, float duration, bool instant)
+    {
+        transform.rotation = rotation;
+        if (instant || duration <= 0f)
+        {
+            transform.position = position;
+            return;
+        }
+        transform.DOMove(position, duration);
+    }
+
+    /// <summary>Hangs the visual under parent at its origin, turned by localRotation (a swapped-in skin).</summary>
+    public void SetParentAndPosition(Transform parent, Quaternion localRotation)
+    {
+        transform.SetParent(parent);
+        transform.localPosition = Vector3.zero;
+        transform.localRotation = localRotation;
+    }
+
+    /// <summary>The burst a skin shows on the front FX; Finish stops it and hides the FX.</summary>
+    public class SkinVfx
+    {
+        private readonly SkeletonAnimation _fx;
+
+        public SkinVfx(SkeletonAnimation fx)
+        {
+            _fx = fx;
+        }
+
+        public void Finish()
+        {
+            _fx.state.ClearTracks();
+            _fx.gameObject.SetActive(false);
+        }
+    }
+
+    /// <summary>The skin burst showing on this visual (it holds one, on the front FX), or null when none shows.</summary>
+    public SkinVfx GetVfxInCharacter(int skinId)
+    {
+        return _spineFxFront != null && _spineFxFront.gameObject.activeSelf ? new SkinVfx(_spineFxFront) : null;
+    }
+
+    /// <summary>Places the skeleton's asset offsets again (SetScaleByIdType); no offset depends on the move type in this version.</summary>
+    public void ChangePartPos(int typeMove)
+    {
+        SetScaleByIdType((int)_idType);
+    }
+
+    /// <summary>The boss bubble's text (EnemyFxController.ShowBossDialog).</summary>
+    public void SetChatText(string text)
+    {
+        if (_textChat != null)
+            _textChat.text = text;
     }
 }

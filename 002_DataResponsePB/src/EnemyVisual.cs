@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using GcSignals;
 using Spine;
 using Spine.Unity;
 using TMPro;
@@ -132,10 +131,10 @@ public partial class EnemyVisual : UnitRenderer
         this.ActiveVisual(false);
         if (this._handle != null)
         {
-            var rotated = this._handle.Move.CurrentEntityPack.GetAngleDirection();
+            var rotated = this._handle.transform.rotation;
             foreach (var item in this._handle.Visibles)
             {
-                item.Teleport(this._handle.Move.CurrentEntityPack.position, rotated, 0f, true);
+                item.Teleport(this._handle.transform.position, rotated, 0f, true);
             }
         }
 
@@ -161,8 +160,8 @@ public partial class EnemyVisual : UnitRenderer
                 skeletonAnimation2.state.Complete += this.OnTrackComplete;
             }
         }
-        EnemyFxGlobal.Instance.PlayEnemyFx(this);
-        EnemyFxGlobal.Instance.PlayFxColliderAura(this);
+        EnemyFxController.Instance.PlayEnemyFx(this);
+        EnemyFxController.Instance.PlayFxColliderAura(this);
         // The cast keeps only the low 32 bits of the long _idType before it is compared with the
         // enemy type enum.
         this.SetScaleByIdType((int)this._idType);
@@ -186,7 +185,7 @@ public partial class EnemyVisual : UnitRenderer
         this.UnsubscribeSpineAnimationCallbacks();
         if (this._spine != null)
         {
-            this._spine.visualManager = null;
+            // this._spine.visualManager = null; (the skeleton keeps no link to a visual manager in this version)
         }
         if (this._spine != null)
         {
@@ -273,7 +272,7 @@ public partial class EnemyVisual : UnitRenderer
             }
 
             if (state == StateAnimEnemy.TELEPORT_TO_TARGET_POSITION
-                && !string.IsNullOrWhiteSpace(StateAnimEnemy.TELEPORT_TO_TARGET_POSITION_ANIM))
+                && !string.IsNullOrWhiteSpace(TELEPORT_TO_TARGET_POSITION_ANIM))
             {
                 PlayAnimInternal(state, loop);
                 return;
@@ -336,18 +335,18 @@ public partial class EnemyVisual : UnitRenderer
         var anim = state.ToString();
         // For enemies whose type maps to DEFENSE and are not StaticTarget, every requested
         // animation is swapped for the dodge move.
-        if (StateAnimEnemy.GetState(this._handle.Property.GetEnemyIdType()) == StateAnimEnemy.DEFENSE
+        if (GetState(this._handle.Property.GetEnemyIdType()) == StateAnimEnemy.DEFENSE
             && !this._handle.Property.GetPropertyEnum().Contains(PropertyEnum.StaticTarget))
         {
-            anim = StateAnimEnemy.MOVE_DODGE;
+            anim = nameof(StateAnimEnemy.MOVE_DODGE);
         }
 
         string resolvedAnimName = this.ResolveEnemyAnim(anim, state);
 
         // Attack FX and the current timeline are cleared before any new animation except dodge,
         // next-move, Ki_1 or Run, so those can play over an attack effect already running.
-        if (!string.Equals(anim, StateAnimEnemy.MOVE_DODGE, StringComparison.OrdinalIgnoreCase)
-            && !string.Equals(anim, StateAnimEnemy.MOVE_NEXT, StringComparison.OrdinalIgnoreCase)
+        if (!string.Equals(anim, nameof(StateAnimEnemy.MOVE_DODGE), StringComparison.OrdinalIgnoreCase)
+            && !string.Equals(anim, nameof(StateAnimEnemy.MOVE_NEXT), StringComparison.OrdinalIgnoreCase)
             && !anim.Contains("Ki_1") && !anim.Contains("Run"))
         {
             this.OffFxAtk();
@@ -386,7 +385,7 @@ public partial class EnemyVisual : UnitRenderer
         // The unresolved name is played here; the resolved name is used only for the lock and
         // teleport-freeze checks. A looping state that is already playing is not restarted.
         this._spine.PlayAnimation(null, anim, loop, !loop);
-        if (StateAnimEnemy.TELEPORT_TO_TARGET_POSITION_ANIM == resolvedAnimName)
+        if (TELEPORT_TO_TARGET_POSITION_ANIM == resolvedAnimName)
         {
             this.StartCoroutine(this.FreezeAnimation(0.6f, 0.2f, 1f));
         }
@@ -409,10 +408,10 @@ public partial class EnemyVisual : UnitRenderer
                 this._spine.Initialize(false);
             }
 
-            if (this._spine.physic != null)
+            if (this.touchZone != null)
             {
-                UnityEngine.Object.Destroy(this._spine.physic.gameObject);
-                this._spine.physic = null;
+                UnityEngine.Object.Destroy(this.touchZone.gameObject);
+                this.touchZone = null;
             }
 
             if (this._handle != null)
@@ -420,7 +419,7 @@ public partial class EnemyVisual : UnitRenderer
                 this._handle.Deactive();
             }
 
-            EventDispatchManager.Instance().DispatchEvent("EVENT.SAY_HELLO", new SignalPack(new UnitRenderer[]
+            JalnoVia.DesignPattern.ObserverMultiThread.Instance.NotifySub("EVENT.SAY_HELLO", (new UnitRenderer[]
             {
                 this
             }));
@@ -435,7 +434,7 @@ public partial class EnemyVisual : UnitRenderer
     private void JumpTeleport_Instance_Broly()
     {
         var unitPos = this._handle.Visibles[0].Visual.position;
-        var targetPos = this._handle.MasterControl.target.gameObject.transform.position;
+        var targetPos = GameManager.Instance.MyPlayerRef.GetTransform().position;
         var pos = (targetPos + unitPos) / 2f;
         var unitScale = this._handle.Visibles[0].Visual.transform.localScale;
 
@@ -532,9 +531,9 @@ public partial class EnemyVisual : UnitRenderer
         }
 
         if (state == StateAnimEnemy.TELEPORT_TO_TARGET_POSITION
-            && !string.IsNullOrWhiteSpace(StateAnimEnemy.TELEPORT_TO_TARGET_POSITION_ANIM))
+            && !string.IsNullOrWhiteSpace(TELEPORT_TO_TARGET_POSITION_ANIM))
         {
-            var configuredAnim = TryFindEnemyAnimation(data, StateAnimEnemy.TELEPORT_TO_TARGET_POSITION_ANIM);
+            var configuredAnim = TryFindEnemyAnimation(data, TELEPORT_TO_TARGET_POSITION_ANIM);
             return configuredAnim ?? anim;
         }
 
@@ -568,9 +567,9 @@ public partial class EnemyVisual : UnitRenderer
         {
             var teleportAnim = TryFindEnemyAnimation(
                 data,
-                StateAnimEnemy.TELEPORT_TO_TARGET_POSITION_ANIM,
-                StateAnimEnemy.MOVE_NEXT,
-                StateAnimEnemy.MOVE_DODGE,
+                TELEPORT_TO_TARGET_POSITION_ANIM,
+                nameof(StateAnimEnemy.MOVE_NEXT),
+                nameof(StateAnimEnemy.MOVE_DODGE),
                 "Move_next",
                 "Run");
             if (teleportAnim != null)
@@ -586,7 +585,7 @@ public partial class EnemyVisual : UnitRenderer
     {
         this._atkAnimList = new List<string>();
 
-        var combatStatsComponent = this._handle.Property.GetComponent<CombatStats>();
+        var combatStatsComponent = this._handle.Property;
         var propertiesEquipment = combatStatsComponent != null
             ? combatStatsComponent.GetPropertyEnum()
             : this._handle.Property.GetPropertyEnum();
@@ -621,7 +620,7 @@ public partial class EnemyVisual : UnitRenderer
 
     private IEnumerator WarningSkill()
     {
-        this._handle.FxTarget.PlayWarningWish();
+        this.PlayAnim(StateAnimEnemy.WARNING_SKILL, false);
         yield return new WaitForSeconds(1.9f);
     }
 
@@ -723,20 +722,20 @@ public partial class EnemyVisual : UnitRenderer
         return string.Equals(animName, nameof(StateAnimEnemy.die), StringComparison.OrdinalIgnoreCase)
             || string.Equals(
                 animName,
-                StateAnimEnemy.TELEPORT_TO_TARGET_POSITION_ANIM,
+                TELEPORT_TO_TARGET_POSITION_ANIM,
                 StringComparison.OrdinalIgnoreCase)
             || animName.IndexOf("ATK", StringComparison.OrdinalIgnoreCase) >= 0
             || animName.IndexOf("ATTACK", StringComparison.OrdinalIgnoreCase) >= 0
             || string.Equals(animName, nameof(StateAnimEnemy.atk), StringComparison.OrdinalIgnoreCase)
-            || string.Equals(animName, StateAnimEnemy.ATTACK_ULTI, StringComparison.OrdinalIgnoreCase)
-            || string.Equals(animName, StateAnimEnemy.AIM_ATTACK, StringComparison.OrdinalIgnoreCase)
+            || string.Equals(animName, nameof(StateAnimEnemy.ATTACK_ULTI), StringComparison.OrdinalIgnoreCase)
+            || string.Equals(animName, nameof(StateAnimEnemy.AIM_ATTACK), StringComparison.OrdinalIgnoreCase)
             || string.Equals(
                 animName,
-                StateAnimEnemy.AIM_ATTACK_TO_TARGET_POSITION,
+                nameof(StateAnimEnemy.AIM_ATTACK_TO_TARGET_POSITION),
                 StringComparison.OrdinalIgnoreCase)
             || string.Equals(
                 animName,
-                StateAnimEnemy.ATTACK_TO_TARGET_POSITION,
+                nameof(StateAnimEnemy.ATTACK_TO_TARGET_POSITION),
                 StringComparison.OrdinalIgnoreCase);
     }
 
@@ -770,10 +769,10 @@ public partial class EnemyVisual : UnitRenderer
             this._spine.Initialize(false);
         }
 
-        if (this._spine.physic != null)
+        if (this.touchZone != null)
         {
-            UnityEngine.Object.Destroy(this._spine.physic.gameObject);
-            this._spine.physic = null;
+            UnityEngine.Object.Destroy(this.touchZone.gameObject);
+            this.touchZone = null;
         }
 
         if (this._handle != null)
@@ -865,7 +864,7 @@ public partial class EnemyVisual : UnitRenderer
     public void HandleHit()
     {
         Vector3 worldPoint;
-        if (GameplayUtil.GetWorldPointTouchCollider(out worldPoint, this._handle))
+        if (Utilities.GetWorldPointTouchCollider(out worldPoint, this._handle))
         {
             GameObject freeGameObjectInPool = ResourceManager.HitPrefabs();
             freeGameObjectInPool.transform.SetParent(this._spine.transform);
@@ -878,7 +877,7 @@ public partial class EnemyVisual : UnitRenderer
 
         if (this.IsBossUnit())
         {
-            GameplayUtil.BlinkingEffect(this._spine, Color.white, 0.2f);
+            Utilities.BlinkingEffect(this._spine, Color.white, 0.2f);
         }
     }
 
@@ -920,7 +919,7 @@ public partial class EnemyVisual : UnitRenderer
         if (idType == (int)TypeEnemy.BossEnemy)
         {
             // Boss: super big size
-            float bossScaleOrigin = Math.Max(LoaderDataGame.scaleBoss, 3f);
+            float bossScaleOrigin = Math.Max(GlobalValue.scaleBoss, 3f);
             float visualScale = _handle.Property.GetPropertyEnum().Contains(PropertyEnum.FlagBossBroly)
                 ? 2
                 : this._handle?.Property?.GetBossScale() ?? (_handle.Property.IsBossFinalBroly() ? 2 : bossScaleOrigin);
@@ -1088,7 +1087,7 @@ public partial class EnemyVisual : UnitRenderer
         }
 
         // ── Guard 3: Validate bubble visibility via HanhTrangRules ──
-        if (!HanhTrangRules.ShouldShowBossChatBubble(this._handle?.Property, this._handle))
+        if (!BossDialogConfig.ShouldShowBossChatBubble(this._handle?.Property, this._handle))
         {
             return;
         }

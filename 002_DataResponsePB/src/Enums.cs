@@ -63,7 +63,17 @@ public enum StateAnimEnemy
   /// <summary>
   /// This is set apart at 1100, above every skill value in this enum.
   /// </summary>
-  WARNING_SKILL = 1100
+  WARNING_SKILL = 1100,
+  // Added for EnemyVisual.cs: the enemy's move, teleport and further attack states; their names are
+  // the clip names EnemyVisual plays or compares.
+  TELEPORT_TO_TARGET_POSITION,
+  ATTACK_ULTI,
+  AIM_ATTACK,
+  AIM_ATTACK_TO_TARGET_POSITION,
+  ATTACK_TO_TARGET_POSITION,
+  MOVE_DODGE,
+  MOVE_NEXT,
+  DEFENSE
 }
 public enum StateAnimPlayer
 {

@@ -1337,4 +1337,8 @@ public partial class GameManager : Singleton<GameManager>
     {
         NetworkManager.Instance.SendOut(new DataResponsePB.PBIntIntIntInt { Value1 = useBac ? 1 : 0, Value2 = useVang ? 1 : 0, Value3 = useCoMayMan ? 1 : 0, Value4 = (int)luckySeeds }, NetworkManager.GameServerTarget, CMDClient.DAU_THAN_UPGRADE);
     }
+
+    // Added for EnemyHandle.cs
+    /// <summary>Whether a boss hit from the local player is waiting for its reply; a rock platform resists knockback meanwhile (nothing sets it in this version).</summary>
+    public bool _bossHitFromPlayerPending;
 }

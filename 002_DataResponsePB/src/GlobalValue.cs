@@ -66,6 +66,10 @@ public static class GlobalValue
     {
         return I2.Loc.LocalizationManager.GetTranslation(itemTypeBuff.ToString()) + " +" + value;
     }
+
+    // Added for EnemyVisual.cs
+    /// <summary>A boss's model scale (EnemyVisual raises it to at least 3); nothing loads it in this version, so it stays at 0.</summary>
+    public static float scaleBoss;
 }
 
 /// <summary>

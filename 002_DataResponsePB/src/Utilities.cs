@@ -247,4 +247,35 @@ public static class Utilities
 	{
 		return FormatTimeToMMSS((long)seconds);
 	}
+
+	// Added for EnemyVisual.cs
+	/// <summary>
+	/// Where a hit lands on an enemy: the centre of its touch collider (the handle's Collider2D);
+	/// false when the enemy has none.
+	/// </summary>
+	public static bool GetWorldPointTouchCollider(out UnityEngine.Vector3 worldPoint, UnityEngine.Component handle)
+	{
+		var col = handle != null ? handle.GetComponent<UnityEngine.Collider2D>() : null;
+		if (col == null)
+		{
+			worldPoint = default;
+			return false;
+		}
+		worldPoint = col.bounds.center;
+		return true;
+	}
+
+	/// <summary>
+	/// Tints the skeleton with color for duration seconds, then gives it back its own colour.
+	/// </summary>
+	public static void BlinkingEffect(Spine.Unity.SkeletonAnimation spine, UnityEngine.Color color, float duration)
+	{
+		UnityEngine.Color origin = spine.Skeleton.GetColor();
+		spine.Skeleton.SetColor(color);
+		DG.Tweening.DOVirtual.DelayedCall(duration, () =>
+		{
+			if (spine != null)
+				spine.Skeleton.SetColor(origin);
+		});
+	}
 }
