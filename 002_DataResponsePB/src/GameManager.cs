@@ -1376,4 +1376,7 @@ public partial class GameManager : Singleton<GameManager>
     {
         NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = id }, NetworkManager.GameServerTarget, CMDClient.COLLECT_SYVAZA_TUU);
     }
+    // Added for EnemyHandle.cs
+    /// <summary>Whether a boss hit from the local player is waiting for its reply; a rock platform resists knockback meanwhile (nothing sets it in this version).</summary>
+    public bool _bossHitFromPlayerPending;
 }
