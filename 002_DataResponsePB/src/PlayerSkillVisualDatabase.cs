@@ -21,4 +21,17 @@ public class PlayerSkillVisualDatabase : ScriptableObject
 			yield return entry.ToEntry();
 		}
 	}
+
+	// Added for PlayerSkillVisualRegistry.cs
+	/// <summary>The built entries keyed by HeType and IndexSkill (a later row of the same pair wins).</summary>
+	public Dictionary<long, PlayerSkillVisualEntry> BuildRuntimeMap()
+	{
+		var map = new Dictionary<long, PlayerSkillVisualEntry>();
+		foreach (PlayerSkillVisualEntry entry in BuildRuntimeEntries())
+		{
+			if (entry != null)
+				map[((long)entry.HeType << 32) | (uint)entry.IndexSkill] = entry; // PlayerSkillVisualRegistry.MakeKey
+		}
+		return map;
+	}
 }

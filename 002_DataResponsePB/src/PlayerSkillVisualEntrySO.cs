@@ -204,6 +204,28 @@ public sealed class ImpactVisualConfig
 	public float Size;
 	public Vector2 Offset;
 	public bool FlipScale;
+
+	// Added for impactSkill.cs, PlayerSkillVisualRegistry.cs
+	public bool Loop;
+	public float TimeScale = 1f;
+	public string SortingLayerName;
+	public int OrderInLayer;
+	public bool SkipAutoAnimationName;
+	public AnimationReferenceAsset[] VariantReferences;
+	public AnimationReferenceAsset[] HitReferences;
+	public string[] HitReferencePaths;
+	public int SkillID;
+	public ImpactVisualSizeMode SizeMode;
+	public bool DisposeOnEventComplete;
+	public bool KeepParentOnComplete;
+	public bool SetLocalZeroPosition;
+	public bool SetZeroVisualPosition;
+	public bool SetEffectSize;
+	public Vector3 EffectLocalScale = Vector3.one;
+	public bool SettrackNoExit;
+	public bool DisposeWithOptionalLing;
+
+	public ImpactVisualConfig Clone() => (ImpactVisualConfig)MemberwiseClone();
 }
 
 public sealed class SkillFxVisualConfig
@@ -225,6 +247,18 @@ public sealed class SkillFxVisualConfig
 	/// event that fires more than once in one anim can map to a different asset each time.
 	/// </summary>
 	public SkillFxEventBinding FindBindingByOccurrence(string eventName, int occurrenceIndex) { return default; }
+
+	// Added for PlayerSkillVisualRegistry.cs
+	public bool Loop;
+	public float TimeScale = 1f;
+	public float Scale = 1f;
+	public bool FlipX;
+	public bool InheritPlayerFlipX;
+	public string SortingLayerName;
+	public int OrderInLayer;
+	public bool BindHandPoint;
+	public bool SortWithPlayer;
+	public Vector2 HandPointOffset;
 }
 
 public sealed class SkillFxEventBinding
@@ -251,4 +285,12 @@ public sealed class BulletVisualConfig
 	public string AnimName;
 	public float Speed;
 	public float Size;
+
+	// Added for PlayerSkillVisualRegistry.cs
+	public AnimationReferenceAsset[] ProjectileReferences;
+	public AnimationReferenceAsset[] HitReferences;
+	public string[] ProjectileReferencePaths;
+	public string[] HitReferencePaths;
+
+	public BulletVisualConfig Clone() => (BulletVisualConfig)MemberwiseClone();
 }

@@ -77,7 +77,7 @@ public static class PlayerSkillVisualRegistry
                 int he = e.HeType <= 0 ? HeTypeConverter.FxDefault : e.HeType;
                 int idx = e.IndexSkill;
                 var entry = GetOrCreateLegacy(merged, he, idx);
-                entry.Skill = SkillVisualDatabase.ToEntry(he, e);
+                entry.SkillFx = SkillVisualDatabase.ToEntry(he, e);
             }
         }
 
@@ -133,7 +133,7 @@ public static class PlayerSkillVisualRegistry
             {
                 HeType = heType,
                 IndexSkill = indexSkill,
-                Skill = BuildLegacySkillFx(heType, indexSkill),
+                SkillFx = BuildLegacySkillFx(heType, indexSkill),
                 Impact = BuildLegacyImpact(heType, indexSkill, out var variants),
                 Bullet = BuildLegacyBullet(heType, indexSkill),
                 ImpactVariants = variants
@@ -142,8 +142,8 @@ public static class PlayerSkillVisualRegistry
         }
         else
         {
-            if (entry.Skill == null)
-                entry.Skill = BuildLegacySkillFx(heType, indexSkill);
+            if (entry.SkillFx == null)
+                entry.SkillFx = BuildLegacySkillFx(heType, indexSkill);
             if (entry.Impact == null)
                 entry.Impact = BuildLegacyImpact(heType, indexSkill, out var variants);
             if (entry.Bullet == null)
@@ -207,7 +207,7 @@ public static class PlayerSkillVisualRegistry
                 return new SkillFxVisualConfig
                 {
                     BundlePath = bundlePath,
-                    AnimationName = animName,
+                    AnimName = animName,
                     Loop = false,
                     TimeScale = 0.6f,
                     Scale = 0.5f,
@@ -225,7 +225,7 @@ public static class PlayerSkillVisualRegistry
                 return new SkillFxVisualConfig
                 {
                     BundlePath = fxBundle,
-                    AnimationName = "animation",
+                    AnimName = "animation",
                     Loop = false,
                     TimeScale = 2.5f,
                     Scale = 0.5f,
@@ -241,7 +241,7 @@ public static class PlayerSkillVisualRegistry
                 return new SkillFxVisualConfig
                 {
                     BundlePath = fxBundle,
-                    AnimationName = "animation",
+                    AnimName = "animation",
                     Loop = false,
                     TimeScale = 2.5f,
                     Scale = 0.5f,
@@ -293,10 +293,10 @@ public static class PlayerSkillVisualRegistry
                 return new ImpactVisualConfig
                 {
                     BundlePath = $"{HeTypeConverter.FxPath(heType)}/Impact/Impact_51_SkeletonData.asset",
-                    AnimationName = "animation",
+                    AnimName = "animation",
                     Loop = false,
                     TimeScale = 2f,
-                    Scale = 0.5f,
+                    Size = 0.5f,
                     Offset = new Vector2(0, 0),
                     SortingLayerName = SortingLayers.Combat,
                     OrderInLayer = SortingOrders.PlayerSkillVfx,
@@ -313,10 +313,10 @@ public static class PlayerSkillVisualRegistry
                 return new ImpactVisualConfig
                 {
                     BundlePath = $"{HeTypeConverter.FxPath(heType)}/Impact/Impact_52_SkeletonData.asset",
-                    AnimationName = "animation",
+                    AnimName = "animation",
                     Loop = false,
                     TimeScale = 2f,
-                    Scale = 0.5f,
+                    Size = 0.5f,
                     Offset = new Vector2(0, 0),
                     SortingLayerName = SortingLayers.Combat,
                     OrderInLayer = SortingOrders.PlayerSkillVfx,
@@ -362,13 +362,13 @@ public static class PlayerSkillVisualRegistry
     {
         var entry = TryGet(heType, indexSkill);
 
-        if (entry == null || entry.Skill == null || string.IsNullOrWhiteSpace(entry.Skill.BodyAnim))
+        if (entry == null || entry.Body == null || string.IsNullOrWhiteSpace(entry.Body.BodyAnimName))
             return null;
 
-        if (isRidingFly && !string.IsNullOrWhiteSpace(entry.Skill.BodyAnimFly))
-            return entry.Skill.BodyAnimFly;
+        if (isRidingFly && !string.IsNullOrWhiteSpace(entry.Body.FlyBodyAnimName))
+            return entry.Body.FlyBodyAnimName;
 
-        return entry.Skill.BodyAnim;
+        return entry.Body.BodyAnimName;
     }
 
     /// <summary>Dump path FX/Impact/Bullet per HE và IndexSkill (console log).</summary>
@@ -387,15 +387,15 @@ public static class PlayerSkillVisualRegistry
 
             int idx = (int)pair.Key;
             var e = pair.Value;
-            sb.Append($"HeType={heType} IndexSkill={idx} HeName={HeTypeConverter.ToName(heType)}");
+            sb.Append($"HeType={heType} IndexSkill={idx} HeName={PlayerSkillFxPathHelper.GetHeName(heType)}");
 
-            if (e.Skill != null)
+            if (e.SkillFx != null)
             {
-                sb.Append($" | FX={e.Skill.BundlePath ?? "-"}");
-                if (!string.IsNullOrWhiteSpace(e.Skill.AnimationName))
-                    sb.Append($" anim={e.Skill.AnimationName}");
-                if (!string.IsNullOrWhiteSpace(e.Skill.BodyAnim))
-                    sb.Append($" body={e.Skill.BodyAnim}");
+                sb.Append($" | FX={e.SkillFx.BundlePath ?? "-"}");
+                if (!string.IsNullOrWhiteSpace(e.SkillFx.AnimName))
+                    sb.Append($" anim={e.SkillFx.AnimName}");
+                if (!string.IsNullOrWhiteSpace(e.Body?.BodyAnimName))
+                    sb.Append($" body={e.Body.BodyAnimName}");
             }
             else
                 sb.Append(" | FX=none");
@@ -447,7 +447,7 @@ public static class PlayerSkillVisualRegistry
     public static bool IsBodyHide(int heType, int indexSkill)
     {
         var entry = TryGet(heType, indexSkill);
-        return entry != null && entry.Skill != null && entry.Skill.BodyHide;
+        return entry != null && entry.Body != null && entry.Body.IsBodyHide;
     }
 
     public static SkillAttackComboEntry TryGetCombo(int indexSkill, int heType = 0)
@@ -474,7 +474,7 @@ public static class PlayerSkillVisualRegistry
     public static SkillFxVisualConfig ResolveSkillFx(int heType, int indexSkill)
     {
         var entry = TryGet(heType, indexSkill);
-        return entry != null ? entry.Skill : null;
+        return entry != null ? entry.SkillFx : null;
     }
 
     public static ImpactVisualConfig ResolveImpact(int heType, int indexSkill, int hitIndex = 0)
@@ -486,7 +486,7 @@ public static class PlayerSkillVisualRegistry
         if (entry.ImpactVariants != null && entry.ImpactVariants.Count > 0)
         {
             var match = ImpactVisualDb.ResolveVariant(entry.ImpactVariants, hitIndex);
-            return match?.Config ?? entry.Impact;
+            return match?.Impact ?? entry.Impact;
         }
 
         return entry.Impact;
@@ -530,8 +530,8 @@ public static class PlayerSkillVisualRegistry
     {
         return heType switch
         {
-            TypeCharacter.Fire => ImpactVisualRegistry.ResolveFallback("Impact_Bug_Fire"),
-            TypeCharacter.Thunder => ImpactVisualRegistry.ResolveFallback("Impact_Bug_Thunder"),
+            TypeCharacter.HE_HOA => ImpactVisualRegistry.ResolveFallback("Impact_Bug_Fire"),
+            TypeCharacter.HE_LOI => ImpactVisualRegistry.ResolveFallback("Impact_Bug_Thunder"),
             _ => ImpactVisualRegistry.ResolveFallback("Impact_Bug_Water"),
         };
     }

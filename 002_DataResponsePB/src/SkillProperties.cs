@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class SkillProperties
 {
 	/// <summary>
@@ -146,4 +148,112 @@ public class SkillProperties
 	public CHARACTER_SKILL_STATUS Status;
 
 	public int Reserve;
+
+	// Added for impactSkill.cs
+	// What an explosion of the skill reads (ImpactSkill); nothing in this game's data fills them
+	// yet, so they stay at their defaults unless the caster sets them.
+	public SkillProperties ExplodeSkill;
+
+	public ImpactKind kind;
+
+	public int elementType;
+
+	public int preservedElementType;
+
+	public bool preservedElementTypeCaptured;
+
+	public bool IsSwitchSkillTrigger;
+
+	public ElementType ElementBoss;
+
+	public HeroId heroId;
+
+	public long monsterId;
+
+	public long idImpact;
+
+	public TypeVisualExplode typeVisual;
+
+	public TypeRenderExplode typeRender;
+
+	public PositionExplodeEnum positionTarget;
+
+	public string PathImpact;
+
+	public Vector2 StartPos;
+
+	public Vector2 EndPos;
+
+	public Vector3 LocalScale = Vector3.one;
+
+	public float Size;
+
+	public bool IsFlip;
+
+	public int Layer;
+
+	public float LayerOffset;
+
+	public float ImpactSizeConstant;
+
+	public Vector2 ImpactOffsetConstant;
+
+	public TypeRangeHitCheck TypeRangeHitCheck;
+
+	public int SkillEffect;
+
+	/// <summary>An explosion's skill: its start and end, size, flip, id, hit check and skill effect.</summary>
+	public SkillProperties(Vector2 startPos, Vector2 endPos, float size, bool isFlip, int idSkill,
+		TypeRangeHitCheck typeRangeHitCheck, int skillEffect = 0)
+	{
+		StartPos = startPos;
+		EndPos = endPos;
+		Size = size;
+		IsFlip = isFlip;
+		IdSkill = idSkill;
+		TypeRangeHitCheck = typeRangeHitCheck;
+		SkillEffect = skillEffect;
+	}
+
+	/// <summary>The element of the hit; false for a value that is no element.</summary>
+	public bool TryGetElementType(out int element)
+	{
+		element = elementType;
+		return System.Enum.IsDefined(typeof(ElementType), elementType) && elementType != (int)ElementType.ManualInitiate;
+	}
+
+	/// <summary>The element's impact skeleton (ElementImpactPaths); a boss skin's own impact when it has one.</summary>
+	public string GetElementImpactPath(long skinIdBoss)
+	{
+		string bossPath = GetElementPathSub(skinIdBoss);
+		if (bossPath != null)
+			return bossPath;
+		switch (elementType)
+		{
+			case (int)ElementType.Water: return ElementImpactPaths.HeThuy;
+			case (int)ElementType.Fire: return ElementImpactPaths.HeHoa;
+			case (int)ElementType.Thunder: return ElementImpactPaths.HeLoi;
+			default: return null;
+		}
+	}
+
+	/// <summary>The boss skin's impact skeleton, or null.</summary>
+	public string GetElementPathSub(long skinIdBoss)
+	{
+		if (skinIdBoss <= SkillMonsterSOData.UnsetBossSkinId)
+			return null;
+		string path = $"Assets/AssetBundles/Resource/Boss_Visual/{skinIdBoss}/impact_SkeletonData.asset";
+		return SkillMonsterManager.Instance.GetSkeleton(path) != null ? path : null;
+	}
+
+	/// <summary>The impact visual of the skill; this version has no separate one for a dash into a wall.</summary>
+	public string GetPathImpact(bool isDashCrashWall)
+	{
+		return PathImpact;
+	}
+
+	public PositionExplodeEnum GetPositionTarget(int element)
+	{
+		return positionTarget;
+	}
 }

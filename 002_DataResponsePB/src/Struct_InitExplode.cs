@@ -20,4 +20,23 @@ public struct Struct_InitExplode
     public bool IsHuyDiet;
     public bool AttackerFacingRight;
     public ImpactVisualConfig OverrideImpact;
+
+    // Added for impactSkill.cs
+    public TypeVisualExplode typeVisual;
+    public AttackType AttackType;
+    public DrowVelocity drowVelocity;
+    public bool IsDashCrashWall;
+    public long SkillIDMonster;
+
+    /// <summary>A sub hit (ImpactSkill.InitSub): its skill, boss skin, sub id, attacker and facing.</summary>
+    public Struct_InitExplode(SkillProperties explodeSkill, long skinIDBoss, long idSub, AttackType attackType,
+        bool isAttackerFacingRight)
+    {
+        SkillProp = explodeSkill;
+        BossSkinId = skinIDBoss;
+        IdExplode = idSub;
+        AttackType = attackType;
+        AttackerFacingRight = isAttackerFacingRight;
+        typeVisual = explodeSkill != null ? explodeSkill.typeVisual : default;
+    }
 }

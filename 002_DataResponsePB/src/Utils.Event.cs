@@ -31,4 +31,11 @@ public static partial class Utils
         material.SetTexture("_MainTex", texture);
         return material;
     }
+
+    // Added for impactSkill.cs
+    /// <summary>Now in milliseconds since the Unix epoch (the game keeps no separate server clock offset).</summary>
+    public static long GetTimeSinceServerInMilisecond()
+    {
+        return Utilities.getTimeNow(0);
+    }
 }

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using Lean.Pool;
 using Spine;
 using Spine.Unity;
 using UnityEngine;
@@ -118,7 +117,7 @@ public class ImpactSkill : MonoBehaviour, IObject
         // Keeps the existing scale but forces the X sign to match IsAttackerFacingRight, at the
         // default impact magnitude.
         var targetScale = ImpactFacing.ResolveLocalScale(
-            _dataExplode.IsAttackerFacingRight,
+            _dataExplode.AttackerFacingRight,
             ImpactFacing.DefaultImpactMagnitude,
             _visual.transform.localScale);
         _visual.transform.localScale = targetScale;
@@ -139,9 +138,9 @@ public class ImpactSkill : MonoBehaviour, IObject
         // Adds a handler on every Init; Dispose removes one, so each Init must be paired with a
         // Dispose or the handler fires more than once.
         _visual.state.Complete += OnExplodeComplete;
-        if (_dataExplode.ExplodeSkill.TryGetElementType(out int elementType))
+        if (_dataExplode.SkillProp.TryGetElementType(out int elementType))
         {
-            string path = _dataExplode.ExplodeSkill.GetElementImpactPath(_dataExplode.SkinIDBoss);
+            string path = _dataExplode.SkillProp.GetElementImpactPath(_dataExplode.BossSkinId);
             Material material = EffectImpactManager.Instance.GetMaterial(elementType, path);
             if (material != null)
                 _meshRenderer.sharedMaterial = material;
@@ -149,10 +148,10 @@ public class ImpactSkill : MonoBehaviour, IObject
 
         // A boss skin (SkinIDBoss above 1000) overrides the element material set just above with
         // its sub-path material.
-        if (_dataExplode.SkinIDBoss > 1000
-            && _dataExplode.ExplodeSkill.TryGetElementType(out int boss_elementType))
+        if (_dataExplode.BossSkinId > 1000
+            && _dataExplode.SkillProp.TryGetElementType(out int boss_elementType))
         {
-            string boss_path = _dataExplode.ExplodeSkill.GetElementPathSub(_dataExplode.SkinIDBoss);
+            string boss_path = _dataExplode.SkillProp.GetElementPathSub(_dataExplode.BossSkinId);
             Material boss_material = EffectImpactManager.Instance.GetMaterial(boss_elementType, boss_path);
             if (boss_material != null)
                 _meshRenderer.sharedMaterial = boss_material;
@@ -163,7 +162,7 @@ public class ImpactSkill : MonoBehaviour, IObject
         ApplyImpactFacing();
 
         bool isPlayer = _dataExplode.AttackType == AttackType.PLAYER;
-        SetVisual(_dataExplode.ExplodeSkill, isPlayer);
+        SetVisual(_dataExplode.SkillProp, isPlayer);
     }
 
     /// <summary>
@@ -179,18 +178,18 @@ public class ImpactSkill : MonoBehaviour, IObject
 
 
         _visual.state.Complete += OnExplodeComplete;
-        if (_dataExplode.ExplodeSkill.TryGetElementType(out int elementType))
+        if (_dataExplode.SkillProp.TryGetElementType(out int elementType))
         {
-            string path = _dataExplode.ExplodeSkill.GetElementImpactPath(_dataExplode.SkinIDBoss);
+            string path = _dataExplode.SkillProp.GetElementImpactPath(_dataExplode.BossSkinId);
             Material material = EffectImpactManager.Instance.GetMaterial(elementType, path);
             if (material != null)
                 _meshRenderer.sharedMaterial = material;
         }
 
-        if (_dataExplode.SkinIDBoss > 1000
-            && _dataExplode.ExplodeSkill.TryGetElementType(out int boss_elementType))
+        if (_dataExplode.BossSkinId > 1000
+            && _dataExplode.SkillProp.TryGetElementType(out int boss_elementType))
         {
-            string boss_path = _dataExplode.ExplodeSkill.GetElementPathSub(_dataExplode.SkinIDBoss);
+            string boss_path = _dataExplode.SkillProp.GetElementPathSub(_dataExplode.BossSkinId);
             Material boss_material = EffectImpactManager.Instance.GetMaterial(boss_elementType, boss_path);
             if (boss_material != null)
                 _meshRenderer.sharedMaterial = boss_material;
@@ -198,7 +197,7 @@ public class ImpactSkill : MonoBehaviour, IObject
 
         ApplyImpactFacing();
 
-        SetVisualUeTho(_dataExplode.ExplodeSkill);
+        SetVisualUeTho(_dataExplode.SkillProp);
     }
 
     public void InitSub(SkillsManager parent, Vector2 startPos, Vector2 endPos, TypeSubExplode type, long id,
@@ -243,9 +242,9 @@ public class ImpactSkill : MonoBehaviour, IObject
         else
         {
             // Non-normal visuals show nothing extra unless a boss skin is set.
-            if (_dataExplode.SkinIDBoss > 1000)
+            if (_dataExplode.BossSkinId > 1000)
             {
-                SetImpactBoss(_dataExplode.SkinIDBoss);
+                SetImpactBoss(_dataExplode.BossSkinId);
             }
         }
     }
@@ -295,9 +294,9 @@ public class ImpactSkill : MonoBehaviour, IObject
     void SetVisualUeTho(SkillProperties prop)
     {
         RouteElementImpact(prop);
-        if (_dataExplode.SkinIDBoss > 1000)
+        if (_dataExplode.BossSkinId > 1000)
         {
-            SetImpactBoss(_dataExplode.SkinIDBoss);
+            SetImpactBoss(_dataExplode.BossSkinId);
         }
     }
 
@@ -305,7 +304,7 @@ public class ImpactSkill : MonoBehaviour, IObject
     {
         // The order of checks matters: the Default, Water and Fire elements win over the hero-id
         // and boss-skin branches below.
-        if (!_dataExplode.ExplodeSkill.TryGetElementType(out int elementType)) return;
+        if (!_dataExplode.SkillProp.TryGetElementType(out int elementType)) return;
 
         if (elementType == (int)ElementType.Default)
         {
@@ -325,8 +324,8 @@ public class ImpactSkill : MonoBehaviour, IObject
             return;
         }
 
-        if ((int)_dataExplode.ExplodeSkill.heroId >= (int)HeroId.Kimitsu &&
-            (int)_dataExplode.ExplodeSkill.heroId >= (int)HeroId.VinhThu)
+        if ((int)_dataExplode.SkillProp.heroId >= (int)HeroId.Kimitsu &&
+            (int)_dataExplode.SkillProp.heroId >= (int)HeroId.VinhThu)
         {
             SetImpactEnemyKimimaru();
             return;
@@ -334,10 +333,10 @@ public class ImpactSkill : MonoBehaviour, IObject
 
         // Only these three skins take the boss impact on slow normal attacks; the rest fall
         // through to the Kimimaru impact.
-        if (_dataExplode.SkinIDBoss == 20110 || _dataExplode.SkinIDBoss == 20111
-            || _dataExplode.SkinIDBoss == 20112)
+        if (_dataExplode.BossSkinId == 20110 || _dataExplode.BossSkinId == 20111
+            || _dataExplode.BossSkinId == 20112)
         {
-            SetImpactBoss(_dataExplode.SkinIDBoss);
+            SetImpactBoss(_dataExplode.BossSkinId);
             return;
         }
 
@@ -349,9 +348,9 @@ public class ImpactSkill : MonoBehaviour, IObject
     {
         // Fast normal attacks: elements other than Default show no impact unless the hero-id test
         // passes.
-        if (!_dataExplode.ExplodeSkill.TryGetElementType(out int elementType)) return;
-        if ((int)_dataExplode.ExplodeSkill.heroId >= (int)HeroId.Kimitsu &&
-            (int)_dataExplode.ExplodeSkill.heroId >= (int)HeroId.VinhThu)
+        if (!_dataExplode.SkillProp.TryGetElementType(out int elementType)) return;
+        if ((int)_dataExplode.SkillProp.heroId >= (int)HeroId.Kimitsu &&
+            (int)_dataExplode.SkillProp.heroId >= (int)HeroId.VinhThu)
         {
             SetImpactEnemyKimimaru();
             return;
@@ -479,13 +478,13 @@ public class ImpactSkill : MonoBehaviour, IObject
         // Moves the effect only for Middle and Bottom, both to local (0, 1); Above keeps its
         // position.
         Material mat = null;
-        if (_dataExplode.ExplodeSkill.TryGetElementType(out int elementType))
+        if (_dataExplode.SkillProp.TryGetElementType(out int elementType))
         {
             mat = EffectImpactManager.Instance.GetMaterial(elementType, path);
             if (mat != null)
                 _meshRenderer.sharedMaterial = mat;
 
-            var t = _dataExplode.ExplodeSkill.GetPositionTarget(elementType);
+            var t = _dataExplode.SkillProp.GetPositionTarget(elementType);
             switch (t)
             {
                 case PositionExplodeEnum.Above:
@@ -503,41 +502,41 @@ public class ImpactSkill : MonoBehaviour, IObject
 
         // End-render impacts take one of the branches below and always return, so the code after
         // this block runs only for other render types.
-        if (_dataExplode.ExplodeSkill.typeRender == TypeRenderExplode.End)
+        if (_dataExplode.SkillProp.typeRender == TypeRenderExplode.End)
         {
             // Monster hits without a hero use container impact_3, sized in layers, and the visual
             // stays parented when it completes.
-            if (_dataExplode.ExplodeSkill.heroId == HeroId.None &&
-                (_dataExplode.SkillIDMonster != 0 || _dataExplode.ExplodeSkill.monsterId != 0))
+            if (_dataExplode.SkillProp.heroId == HeroId.None &&
+                (_dataExplode.SkillIDMonster != 0 || _dataExplode.SkillProp.monsterId != 0))
             {
                 string pathImpact =
                     "Assets/AssetBundles/Resource/Enemy/Enemy_impact_container/impact_3_SkeletonData.asset";
                 ApplyImpactVisualConfig(new ImpactVisualConfig
                 {
-                    VisualPath = pathImpact,
+                    BundlePath = pathImpact,
                     Size = 1.2f,
-                    Animation = anim,
+                    AnimName = anim,
                     SizeMode = ImpactVisualSizeMode.Layered,
                     KeepParentOnComplete = true
                 });
             }
 
-            else if (_dataExplode.SkinIDBoss > 1000 && !TryResolveBossImpactPath(_dataExplode.SkinIDBoss, out _) &&
-                     SkillMonsterManager.Instance?.GetSkin(_dataExplode.SkinIDBoss) != null)
+            else if (_dataExplode.BossSkinId > 1000 && !TryResolveBossImpactPath(_dataExplode.BossSkinId, out _) &&
+                     SkillMonsterManager.Instance?.GetSkin(_dataExplode.BossSkinId) != null)
             {
                 // Boss skins without their own impact folder reuse the generic enemy impact.
                 var pathImpact =
                     "Assets/AssetBundles/Resource/Enemy/2/impact_2/impact_2_SkeletonData.asset";
                 ApplyImpactVisualConfig(new ImpactVisualConfig
                 {
-                    VisualPath = pathImpact,
+                    BundlePath = pathImpact,
                     Size = 1f,
-                    Animation = anim
+                    AnimName = anim
                 });
                 return;
             }
 
-            else if ((int)_dataExplode.ExplodeSkill.heroId == (int)HeroId.GaaraDaichi)
+            else if ((int)_dataExplode.SkillProp.heroId == (int)HeroId.GaaraDaichi)
             {
                 string pathImpact =
                     "Assets/AssetBundles/Resource/Enemy/2/impact_2/impact_2_SkeletonData.asset";
@@ -546,21 +545,21 @@ public class ImpactSkill : MonoBehaviour, IObject
                 _visual.transform.localScale = _visual.transform.localScale * 2;
                 ApplyImpactVisualConfig(new ImpactVisualConfig
                 {
-                    VisualPath = pathImpact,
+                    BundlePath = pathImpact,
                     Size = 2f,
-                    Animation = anim
+                    AnimName = anim
                 });
                 return;
             }
-            else if ((int)_dataExplode.ExplodeSkill.heroId >= (int)HeroId.Kimitsu &&
-                     (int)_dataExplode.ExplodeSkill.heroId >= (int)HeroId.VinhThu)
+            else if ((int)_dataExplode.SkillProp.heroId >= (int)HeroId.Kimitsu &&
+                     (int)_dataExplode.SkillProp.heroId >= (int)HeroId.VinhThu)
             {
-                if (_dataExplode.ExplodeSkill.elementType != (int)ElementType.Default)
+                if (_dataExplode.SkillProp.elementType != (int)ElementType.Default)
                     ApplyImpactVisualConfig(new ImpactVisualConfig
                     {
-                        VisualPath = path,
+                        BundlePath = path,
                         Size = size,
-                        Animation = anim
+                        AnimName = anim
                     });
                 else
                 {
@@ -569,9 +568,9 @@ public class ImpactSkill : MonoBehaviour, IObject
 
                     ApplyImpactVisualConfig(new ImpactVisualConfig
                     {
-                        VisualPath = pathImpact,
+                        BundlePath = pathImpact,
                         Size = size,
-                        Animation = anim
+                        AnimName = anim
                     });
                 }
             }
@@ -579,7 +578,7 @@ public class ImpactSkill : MonoBehaviour, IObject
             return;
         }
 
-        var skillPropertiesh = _dataExplode.ExplodeSkill;
+        var skillPropertiesh = _dataExplode.SkillProp;
         var pathImpact6 = skillPropertiesh.GetPathImpact(_dataExplode.IsDashCrashWall);
         // idImpact is 1-based here. Impact numbers 33 and 34 show the skeleton; any other number
         // only moves the effect to EndPos and shows no new visual.
@@ -595,8 +594,8 @@ public class ImpactSkill : MonoBehaviour, IObject
         {
             ApplyImpactVisualConfig(new ImpactVisualConfig
             {
-                VisualPath = pathImpact6,
-                SkillID = _dataExplode.ExplodeSkill.ID,
+                BundlePath = pathImpact6,
+                SkillID = _dataExplode.SkillProp.IdSkill,
                 Size = size
             });
         }
@@ -638,8 +637,8 @@ public class ImpactSkill : MonoBehaviour, IObject
 
     private void SetImpactDanhThuongHeThuy()
     {
-        var bossId = _dataExplode.SkinIDBoss;
-        var skillId = (int)_dataExplode.ExplodeSkill.idImpact;
+        var bossId = _dataExplode.BossSkinId;
+        var skillId = (int)_dataExplode.SkillProp.idImpact;
 
 
         // Uses the Rama overload impact for impact id 4, or id 1 with one of these boss skins;
@@ -731,8 +730,8 @@ public class ImpactSkill : MonoBehaviour, IObject
         {
             ApplyImpactVisualConfig(new ImpactVisualConfig
             {
-                VisualPath = impactVisualPath,
-                SkillID = prop.ID,
+                BundlePath = impactVisualPath,
+                SkillID = prop.IdSkill,
                 SizeMode = ImpactVisualSizeMode.Uniform,
                 DisposeOnEventComplete = true
             });
@@ -744,8 +743,8 @@ public class ImpactSkill : MonoBehaviour, IObject
             case 42:
                 ApplyImpactVisualConfig(new ImpactVisualConfig
                 {
-                    VisualPath = impactVisualPath,
-                    SkillID = prop.ID,
+                    BundlePath = impactVisualPath,
+                    SkillID = prop.IdSkill,
                     SizeMode = ImpactVisualSizeMode.Uniform,
                     DisposeOnEventComplete = true
                 });
@@ -753,19 +752,19 @@ public class ImpactSkill : MonoBehaviour, IObject
             case 43:
                 ApplyImpactVisualConfig(new ImpactVisualConfig
                 {
-                    VisualPath = impactVisualPath,
-                    SkillID = prop.ID,
+                    BundlePath = impactVisualPath,
+                    SkillID = prop.IdSkill,
                     SizeMode = ImpactVisualSizeMode.Layered,
                     SetLocalZeroPosition = true,
                     KeepParentOnComplete = true,
-                    LoopAnimation = false
+                    Loop = false
                 });
                 return true;
             case 44:
                 ApplyImpactVisualConfig(new ImpactVisualConfig
                 {
-                    VisualPath = impactVisualPath,
-                    SkillID = prop.ID,
+                    BundlePath = impactVisualPath,
+                    SkillID = prop.IdSkill,
                     SizeMode = ImpactVisualSizeMode.Layered,
                     SetLocalZeroPosition = true
                 });
@@ -773,8 +772,8 @@ public class ImpactSkill : MonoBehaviour, IObject
             default:
                 ApplyImpactVisualConfig(new ImpactVisualConfig
                 {
-                    VisualPath = impactVisualPath,
-                    SkillID = prop.ID,
+                    BundlePath = impactVisualPath,
+                    SkillID = prop.IdSkill,
                     SizeMode = ImpactVisualSizeMode.Uniform
                 });
                 break;
@@ -791,11 +790,11 @@ public class ImpactSkill : MonoBehaviour, IObject
             _visual.state.Complete += (_) => { Dispose(); };
 
         ImpactVisualUtility.ApplyVisualOffset(_visual, config.Offset);
-        _visual.EmitParticlesFromAnimationEvent(config.Animation);
+        _visual.EmitParticlesFromAnimationEvent(config.AnimName);
         if (config.SetEffectSize)
             ImpactVisualUtility.ApplyVisualSize(_visual, config.EffectLocalScale);
 
-        if (!string.IsNullOrWhiteSpace(config.VisualPath))
+        if (!string.IsNullOrWhiteSpace(config.BundlePath))
         {
             switch (config.SizeMode)
             {
@@ -803,8 +802,8 @@ public class ImpactSkill : MonoBehaviour, IObject
                     ImpactVisualUtility.ApplyScaledImpactVisualWithout(
                         _visual,
                         _visualParent,
-                        config.VisualPath,
-                        config.Animation,
+                        config.BundlePath,
+                        config.AnimName,
                         config.Size,
                         false);
                     break;
@@ -812,21 +811,21 @@ public class ImpactSkill : MonoBehaviour, IObject
                     ImpactVisualUtility.ApplyScaledImpactVisual(
                         _visual,
                         _visualParent,
-                        config.VisualPath,
-                        config.Animation,
+                        config.BundlePath,
+                        config.AnimName,
                         config.Size);
                     break;
                 default:
                     ImpactVisualUtility.ApplyScaledImpactVisualSimple(
                         _visual,
                         _visualParent,
-                        config.VisualPath,
-                        config.Animation,
+                        config.BundlePath,
+                        config.AnimName,
                         config.Size,
                         config.KeepParentOnComplete,
                         config.SettrackNoExit,
                         config.DisposeWithOptionalLing,
-                        config.LoopAnimation);
+                        config.Loop);
                     break;
             }
         }
@@ -846,8 +845,8 @@ public class ImpactSkill : MonoBehaviour, IObject
     {
         yield return new WaitForSeconds(0f);
         var LayerOffset = 0f;
-        if (_dataExplode.ExplodeSkill.Layer == 0)
-            LayerOffset = _dataExplode.ExplodeSkill.LayerOffset;
+        if (_dataExplode.SkillProp.Layer == 0)
+            LayerOffset = _dataExplode.SkillProp.LayerOffset;
         _visual.transform.localPosition = new Vector3(0, prop.EndPos.y + LayerOffset, 0);
         _visual.transform.localScale = prop.LocalScale;
     }
@@ -884,14 +883,14 @@ public class ImpactSkill : MonoBehaviour, IObject
 
     private void SetSizeEffect(float size, bool flip = true)
     {
-        if (ImpactVisualUtility.IsActive(_dataExplode.ExplodeSkill.ImpactSizeConstant))
-            size = _dataExplode.ExplodeSkill.ImpactSizeConstant;
+        if (ImpactVisualUtility.IsActive(_dataExplode.SkillProp.ImpactSizeConstant))
+            size = _dataExplode.SkillProp.ImpactSizeConstant;
         // Example: scale (1, 1, 1) with size 2 gives (2, 2, 4), because Z is added a second time.
         // Facing left then negates all three axes.
         _visual.transform.localScale = _visual.transform.localScale * size +
                                        new Vector3(0, 0, _visual.transform.localScale.z * size);
         if (flip)
-            _visual.transform.localScale = _dataExplode.IsAttackerFacingRight
+            _visual.transform.localScale = _dataExplode.AttackerFacingRight
                 ? new Vector3(_visual.transform.localScale.x, _visual.transform.localScale.y,
                     _visual.transform.localScale.z) * 1
                 : new Vector3(_visual.transform.localScale.x, _visual.transform.localScale.y,
@@ -900,8 +899,8 @@ public class ImpactSkill : MonoBehaviour, IObject
 
     private void SetOffsetEffect(Vector2 offset)
     {
-        if (ImpactVisualUtility.IsActive(_dataExplode.ExplodeSkill.ImpactOffsetConstant))
-            offset = _dataExplode.ExplodeSkill.ImpactOffsetConstant;
+        if (ImpactVisualUtility.IsActive(_dataExplode.SkillProp.ImpactOffsetConstant))
+            offset = _dataExplode.SkillProp.ImpactOffsetConstant;
         // X is mirrored and Y sits 0.9 below the offset; Z of -0.02 draws it just in front.
         _visual.transform.localPosition =
             new Vector3(-1 * offset.x, -0.9f + offset.y, -0.02f);
@@ -911,10 +910,10 @@ public class ImpactSkill : MonoBehaviour, IObject
     {
         // HuyDiet effects are never despawned here, though the Complete handler is still removed
         // and the timestamp cleared.
-        if (_dataExplode.ExplodeSkill.typeVisual != TypeVisualExplode.HuyDiet)
+        if (_dataExplode.SkillProp.typeVisual != TypeVisualExplode.HuyDiet)
         {
             EffectImpactManager.Instance.RemoveVisual(this);
-            LeanPool.Despawn(gameObject);
+            JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(gameObject);
         }
 
         if (_visualParent != null)
@@ -1029,7 +1028,7 @@ public class Kamejoko : MonoBehaviour
             yield return null;
         }
 
-        Log.Info(LogTag.Skill,
+        Debug.Log(
             $"⭐️ Spawn PositionObject {_visualSpine.transform.name} id{_visualSpine.transform.GetInstanceID()}");
     }
 
@@ -1038,7 +1037,7 @@ public class Kamejoko : MonoBehaviour
         // Despawn comes before the resets, so the next spawn of the pooled object still sees the
         // same state.
         EffectExitNewManager.ListKamejoko.Remove(this.transform);
-        LeanPool.Despawn(gameObject);
+        JalnoVia.DesignPattern.PoolingObject.Instance.ReturnObject(gameObject);
         if (_visualSpine != null)
         {
             _visualSpine.skeleton.ScaleY = 1f;

@@ -270,6 +270,7 @@ namespace Spine.Unity
         public bool valid => skeleton != null;
         public Skeleton skeleton { get; protected set; }
         public Skeleton Skeleton { get { if (skeleton == null) Initialize(false); return skeleton; } }
+        public SkeletonDataAsset SkeletonDataAsset => skeletonDataAsset;
 
         public virtual void Initialize(bool overwrite, bool quiet = false)
         {
