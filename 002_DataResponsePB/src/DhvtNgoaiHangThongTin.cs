@@ -44,9 +44,9 @@ public class DhvtNgoaiHangThongTin : PopupBase
     {
         if (DateTime.Now >= EndTime && isBaoDanh)
         {
-            // DoanhTrai has no unlock gate in this version, so the top-button (ranking) popup opens;
-            // the notice that joins the normal arena is kept for a gate.
-            if (true)
+            // With DoanhTrai unlocked the top-button (ranking) popup opens. Otherwise confirming the
+            // notice joins the normal arena.
+            if (DoanhTrai.Instance.IsUnlocked())
             {
                 uiManager.ShowPopupRanking();
             }
@@ -59,7 +59,7 @@ public class DhvtNgoaiHangThongTin : PopupBase
             }
         }else if ( DateTime.Now >= EndTime && !isBaoDanh)
         {
-            if (true)
+            if (DoanhTrai.Instance.IsUnlocked())
             {
                 uiManager.ShowPopupRanking();
             }

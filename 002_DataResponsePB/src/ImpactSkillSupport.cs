@@ -334,3 +334,68 @@ public static class SortingOrders
     public const int PlayerSkillFx = 0; // No order in the sources.
     public const int PlayerSkillVfx = 0; // No order in the sources.
 }
+
+/// <summary>
+/// The character model of another version's heroes, with its flip rule. No object of this game
+/// carries one, so ImpactSkill's lookup finds none and the target direction is used.
+/// </summary>
+public class CharacterModel : MonoBehaviour
+{
+    public FlipModel FlipModel;
+}
+
+public class FlipModel
+{
+    public bool canFlip = true;
+
+    public bool CanFlip()
+    {
+        return canFlip;
+    }
+}
+
+/// <summary>
+/// Another version's player object, holding the skill a switch-skill trigger changes to. No object
+/// of this game carries one, so the element stays as the skill gave it.
+/// </summary>
+public class PlayerObject : MonoBehaviour
+{
+    public SkillProperties switchSkill;
+
+    public SkillProperties GetSwitchSkill()
+    {
+        return switchSkill;
+    }
+}
+
+/// <summary>
+/// Another version's hero movement, naming its hero. No object of this game carries one, so a
+/// manual-initiate boss element is left as it is.
+/// </summary>
+public class HeroMovement_v2 : MonoBehaviour
+{
+    public HeroId HeroType;
+}
+
+/// <summary>The heroes' models by hero id, with their ultimate skills; this version loads none.</summary>
+public class GameDatabase
+{
+    public static GameDatabase Instance { get; } = new GameDatabase();
+
+    public HeroModelTable HeroModel = new HeroModelTable();
+
+    public class HeroModelTable
+    {
+        public readonly Dictionary<HeroId, HeroModelData> models = new Dictionary<HeroId, HeroModelData>();
+
+        public HeroModelData GetModel(HeroId heroId)
+        {
+            return models.TryGetValue(heroId, out var model) ? model : null;
+        }
+    }
+
+    public class HeroModelData
+    {
+        public SkillProperties UltimateSkill;
+    }
+}

@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace GameStart
+{
+    /// <summary>
+    /// The two scenes of the game, as the editor would hold them: the login scene that the program
+    /// starts in, and "Gameplay", built when the game loads it.
+    /// </summary>
+    public static class GameScenes
+    {
+        public const string Gameplay = "Gameplay";
+
+        /// <summary>Builds the Gameplay scene's objects whenever the game loads that scene.</summary>
+        public static void Install()
+        {
+            SceneManager.sceneLoaded -= OnSceneLoaded;
+            SceneManager.sceneLoaded += OnSceneLoaded;
+        }
+
+        private static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+        {
+            if (scene.name == Gameplay) OpenGameplay();
+        }
+
+        public static SceneWiring OpenLogin()
+        {
+            var scene = new SceneWiring("LoginScene");
+            // The connection's objects share one root object, kept across scenes by NetworkManager.
+            var network = scene.NewRoot("Network");
+            scene.Put<NetworkManager>(network);
+            Set(scene.Put<NetworkController>(network), "_runServerOnline", true);
+            scene.Put<MessageCenter>(network);
+            scene.Put<SceneLoader>(network);
+            var audio = scene.Put<AudioManager>(scene.NewRoot("Audio"));
+            // Blank placeholders for the sound art.
+            audio.audioSimpleEfxList = new List<AudioClip> { new AudioClip() };
+            audio.audioSimpleEfxUIList = new List<AudioClip> { new AudioClip() };
+            scene.Get<CanvasNotice>();
+            scene.Get<StartMenuManager>();
+            // The panels start hidden; StartMenuManager shows the one the player needs.
+            scene.GetHidden<Login>();
+            scene.GetHidden<Rigister>();
+            Set(scene.GetHidden<PanelSelectServer>(), "btnServerPrefab", scene.Prefab<BtnSellectServer>("BtnServer"));
+            var createCharacter = scene.GetHidden<CreateCharacterController>();
+            var nameText = new GameObject("Nametxt");
+            nameText.transform.SetParent(createCharacter.transform, false);
+            new GameObject("Text_Name").transform.SetParent(nameText.transform, false);
+            nameText.transform.Find("Text_Name").gameObject.AddComponent<TMPro.TextMeshProUGUI>();
+            scene.GetHidden<ForgotPass>();
+            scene.GetHidden<SelectLogin>();
+            scene.Open();
+            return scene;
+        }
+
+        public static SceneWiring OpenGameplay()
+        {
+            var scene = new SceneWiring(Gameplay);
+            scene.Get<CanvasNotice>();
+            scene.Get<GameManager>();
+            scene.Get<UiManager>();
+            scene.Open();
+            return scene;
+        }
+
+        /// <summary>A value set in the inspector.</summary>
+        private static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+        }
+    }
+}

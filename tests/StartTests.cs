@@ -1,0 +1,90 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using GameServerStandIn;
+using GameStart;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The program's start (start/): the login scene, the login chain through the game server stand-in,
+// and into the Gameplay scene.
+public class StartTests : IDisposable
+{
+    private readonly GameServer _server;
+
+    public StartTests()
+    {
+        EngineLoop.UseThisThread();
+        if (NetworkManager.Instance != null) UnityEngine.Object.DestroyImmediate(NetworkManager.Instance.gameObject);
+        if (AudioManager.Instance != null) UnityEngine.Object.DestroyImmediate(AudioManager.Instance.gameObject);
+        SceneManager.LoadScene("Empty");
+        PlayerPrefs.DeleteAll();
+        _server = new GameServer("127.0.0.1", 0);
+        _server.Start();
+        ServerConfigs.PORT_TCP = _server.Port;
+        GameScenes.Install();
+        GameScenes.OpenLogin();
+        EngineLoop.Tick();
+    }
+
+    public void Dispose()
+    {
+        SocketManager.Instance.Close();
+        _server.Dispose();
+    }
+
+    /// <summary>Runs frames, in real time since replies come over the socket, until done or 10 s.</summary>
+    private static bool RunUntil(Func<bool> done)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!done() && clock.Elapsed.TotalSeconds < 10)
+        {
+            EngineLoop.Tick();
+            Thread.Sleep(5);
+        }
+        return done();
+    }
+
+    private static bool Shown<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>() != null;
+
+    [Fact]
+    public void StartBringsUpTheLoginPanel()
+    {
+        Assert.True(Shown<Login>());
+        Assert.False(Shown<CreateCharacterController>());
+    }
+
+    [Fact]
+    public void EmptyUserNameShowsTheMessageAndSendsNothing()
+    {
+        PlayerAtScreen.Login("", "secret1");
+        EngineLoop.Tick();
+
+        Assert.Equal(StringConfig.MESS_LOG_EMPTY, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.True(CanvasNotice.Instance.textNoticeObj.activeSelf);
+        Assert.False(SocketManager.Instance.IsConnceted);
+        Assert.False(Shown<BtnSellectServer>());
+    }
+
+    [Fact]
+    public void LoginThroughTheServerReachesCharacterCreation()
+    {
+        PlayerAtScreen.Login("newhero", "secret1");
+        Assert.True(RunUntil(Shown<BtnSellectServer>));
+        PlayerAtScreen.ChooseServer();
+
+        Assert.True(RunUntil(Shown<CreateCharacterController>));
+        Assert.False(Shown<Login>());
+    }
+
+    [Fact]
+    public void CreatingACharacterReachesGameplayWithThePlayer()
+    {
+        PlayerAtScreen.PlayLogin("hero", "secret1", "Hero");
+
+        Assert.True(RunUntil(() => GameManager.Instance != null && GameManager.Instance.MyPlayerRef != null));
+        Assert.Equal(GameScenes.Gameplay, SceneManager.GetActiveScene().name);
+        Assert.Equal("Hero", GameManager.Instance.GetMyName());
+    }
+}
