@@ -55,9 +55,12 @@ namespace GameStart
             return scene;
         }
 
+        /// <summary>The Gameplay scene built last.</summary>
+        public static SceneWiring CurrentGameplay { get; private set; }
+
         public static SceneWiring OpenGameplay()
         {
-            var scene = new SceneWiring(Gameplay);
+            var scene = CurrentGameplay = new SceneWiring(Gameplay);
             scene.Get<CanvasNotice>();
             scene.Get<GameManager>();
             scene.Get<UiManager>();

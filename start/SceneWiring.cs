@@ -9,8 +9,8 @@ namespace GameStart
     /// <summary>
     /// Does what the editor's scene file does: every serialized field of the scene's objects points at
     /// an object of the scene. A field of one of the game's behaviours points at the scene's one object
-    /// of that type (made on first need), an engine component or GameObject field at a child object of
-    /// its own, a list at an empty list, a string at "", a serializable class at a new instance.
+    /// of that type (made on first need; a manager wakes with the scene, a panel or view starts hidden), an engine component or GameObject field at a child object of
+    /// its own (each made with a RectTransform, as the UI objects are), an asset (ScriptableObject) field at a new asset, a list at an empty list, a string at "", a serializable class at a new instance.
     /// </summary>
     public class SceneWiring
     {
@@ -49,6 +49,7 @@ namespace GameStart
                 _prefabs.SetActive(false);
             }
             var go = new GameObject(name);
+            go.AddComponent<RectTransform>();
             go.transform.SetParent(_prefabs.transform, false);
             _toWire.Enqueue(go.AddComponent<T>());
             return go;
@@ -66,21 +67,36 @@ namespace GameStart
         }
 
         /// <summary>The scene's object of type T, made under the root when it has none.</summary>
-        public T Get<T>() where T : MonoBehaviour => (T)Get(typeof(T));
+        public T Get<T>() where T : MonoBehaviour => (T)Get(typeof(T), true);
 
-        public MonoBehaviour Get(Type type)
+        private MonoBehaviour Get(Type type, bool wake)
         {
             foreach (var pair in _objects)
                 if (type.IsAssignableFrom(pair.Key)) return pair.Value;
             if (type.IsAbstract) return null;
             var go = new GameObject(type.Name);
+            go.AddComponent<RectTransform>();
             go.SetActive(false);
-            _asleep.Add(go);
+            // As in the editor's scenes, the managers (reached through their Instance) wake with the
+            // scene, and the panels and views they refer to start hidden until the game shows them.
+            if (wake) _asleep.Add(go);
             go.transform.SetParent(Root.transform, false);
             var behaviour = (MonoBehaviour)go.AddComponent(type);
             _objects[type] = behaviour;
             _toWire.Enqueue(behaviour);
             return behaviour;
+        }
+
+        private static bool IsManager(Type type)
+        {
+            var flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;
+            for (var t = type; t != null; t = t.BaseType)
+            {
+                var p = t.GetProperty("Instance", flags);
+                var f = t.GetField("Instance", flags) ?? t.GetField("instance", flags);
+                if ((p != null && p.PropertyType.IsAssignableFrom(type)) || (f != null && f.FieldType.IsAssignableFrom(type))) return true;
+            }
+            return false;
         }
 
         /// <summary>The scene's object of type T, made hidden: it stays inactive until the game shows it.</summary>
@@ -119,12 +135,13 @@ namespace GameStart
             if (type == typeof(GameObject)) return Child(name, parent);
             if (typeof(Transform).IsAssignableFrom(type))
                 return type == typeof(RectTransform) ? Child(name, parent).AddComponent<RectTransform>() : Child(name, parent).transform;
-            if (typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly == _game) return Get(type);
+            if (typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly == _game) return Get(type, IsManager(type));
             if (typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract) return null;
                 return Child(name, parent).AddComponent(type);
             }
+            if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract) return ScriptableObject.CreateInstance(type);
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             if (type.IsClass && !type.IsAbstract && type.GetCustomAttribute<SerializableAttribute>() != null
@@ -137,6 +154,7 @@ namespace GameStart
         private static GameObject Child(string name, Transform parent)
         {
             var go = new GameObject(name);
+            go.AddComponent<RectTransform>();
             go.transform.SetParent(parent, false);
             return go;
         }

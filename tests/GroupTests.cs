@@ -1,5 +1,6 @@
 using GameStart;
 using UnityEngine;
+using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -8,15 +9,20 @@ using Xunit;
 public class GroupTests
 {
     /// <summary>
-    /// The Gameplay scene, with the popup's prefab where UiManager loads it from (the prefab's art is a
-    /// blank placeholder).
+    /// The Gameplay scene, loaded as the game loads it after the login scene, with the popup's prefab
+    /// where UiManager loads it from (the prefab's art is a blank placeholder).
     /// </summary>
-    private static UiManager OpenGameplayWith<T>(string path) where T : PopupBase
+    private static UiManager OpenGameplayWith<T>(string path, System.Action<T> prefabContent = null) where T : PopupBase
     {
-        SceneManager.LoadScene("GroupTest");
-        var scene = GameScenes.OpenGameplay();
-        Resources.Register(path, scene.Prefab<T>(typeof(T).Name));
+        EngineLoop.UseThisThread();
+        GameScenes.Install();
+        if (NetworkManager.Instance == null) GameScenes.OpenLogin();
+        SceneManager.LoadScene(GameScenes.Gameplay);
+        var scene = GameScenes.CurrentGameplay;
+        var prefab = scene.Prefab<T>(typeof(T).Name);
+        Resources.Register(path, prefab);
         scene.Open();
+        prefabContent?.Invoke(prefab.GetComponent<T>());
         EngineLoop.Tick();
         Assert.NotNull(GameManager.Instance);
         Assert.Same(scene.Get<UiManager>(), UiManager.Instance);
@@ -51,9 +57,17 @@ public class GroupTests
     [Fact]
     public void Area3_TheGuildCreationOpens()
     {
-        var ui = OpenGameplayWith<CreateGiaToc>(StringConfig.Popup_CreateGiaToc);
+        // The create button's label, localized by its term.
+        var ui = OpenGameplayWith<CreateGiaToc>(StringConfig.Popup_CreateGiaToc, popup =>
+        {
+            var label = new GameObject("Label");
+            label.transform.SetParent(GameStart.PlayerAtScreen.Field<Button>(popup, "btnCreate").transform, false);
+            label.AddComponent<TMPro.TextMeshProUGUI>();
+            label.AddComponent<I2.Loc.TermsBase>();
+        });
         ui.ShowPopupCreateGiaToc();
-        Shown<CreateGiaToc>(ui);
+        var created = Shown<CreateGiaToc>(ui);
+        Assert.Equal("btn_create", created.GetComponentInChildren<I2.Loc.TermsBase>(true).Term);
     }
 
     [Fact]
