@@ -72,6 +72,7 @@ public class StartTests : IDisposable
     {
         PlayerAtScreen.Login("newhero", "secret1");
         Assert.True(RunUntil(Shown<BtnSellectServer>));
+        EngineLoop.Tick();
         PlayerAtScreen.ChooseServer();
 
         Assert.True(RunUntil(Shown<CreateCharacterController>));

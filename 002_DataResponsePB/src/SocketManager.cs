@@ -323,7 +323,16 @@ public class SocketManager
                 if (_sendQuene.Count > 0)
                 {
                     byte[] bytes = _sendQuene.Dequeue();
-                    clientSocket.Send(bytes, bytes.Length, SocketFlags.None);
+                    try
+                    {
+                        clientSocket.Send(bytes, bytes.Length, SocketFlags.None);
+                    }
+                    catch (Exception e)
+                    {
+                        // The socket was closed (Close, or a new Connect): the thread ends with it.
+                        Debug.LogWarning("发送线程结束" + e.Message);
+                        return;
+                    }
                     ClientSocketAdmin.Instance.BeatTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 }
             }
