@@ -16,6 +16,7 @@ namespace GameStart
         /// <summary>Builds the Gameplay scene's objects whenever the game loads that scene.</summary>
         public static void Install()
         {
+            Resources.Placeholder = BlankPrefab;
             SceneManager.sceneLoaded -= OnSceneLoaded;
             SceneManager.sceneLoaded += OnSceneLoaded;
         }
@@ -34,6 +35,7 @@ namespace GameStart
             Set(scene.Put<NetworkController>(network), "_runServerOnline", true);
             scene.Put<MessageCenter>(network);
             scene.Put<SceneLoader>(network);
+            scene.Put<BundleManager>(scene.NewRoot("BundleManager"));
             var audio = scene.Put<AudioManager>(scene.NewRoot("Audio"));
             // Blank placeholders for the sound art.
             audio.audioSimpleEfxList = new List<AudioClip> { new AudioClip() };
@@ -66,6 +68,49 @@ namespace GameStart
             scene.Get<UiManager>();
             scene.Open();
             return scene;
+        }
+
+        /// <summary>
+        /// The art of the maps and players is not shipped: a map's prefab (Map_{id}) is a blank map, a
+        /// MapManager with its four edges (top, bottom, left, right); the player prefab is a blank
+        /// player, a PlayerHandler with its body (Rigidbody2D, CapsuleCollider2D) and its PlayerVisual.
+        /// </summary>
+        private static Object BlankPrefab(string path)
+        {
+            string name = System.IO.Path.GetFileNameWithoutExtension(path);
+            if (CurrentGameplay == null) return null;
+            GameObject prefab;
+            if (name.StartsWith("Map_"))
+            {
+                prefab = CurrentGameplay.Prefab<MapManager>(name);
+                var edges = new EdgeOutSide[4];
+                for (int i = 0; i < edges.Length; i++)
+                {
+                    edges[i] = CurrentGameplay.Add<EdgeOutSide>(Child(prefab, "Edge" + i));
+                }
+                Set(prefab.GetComponent<MapManager>(), "_edgeOutside", edges);
+            }
+            else if (path == StringConfig.Prefab_Player)
+            {
+                prefab = CurrentGameplay.Prefab<PlayerHandler>(name);
+                prefab.AddComponent<Rigidbody2D>();
+                prefab.AddComponent<CapsuleCollider2D>();
+                CurrentGameplay.Add<PlayerVisual>(Child(prefab, "Visual"));
+            }
+            else
+            {
+                return null;
+            }
+            CurrentGameplay.Open();
+            Resources.Register(path, prefab);
+            return prefab;
+        }
+
+        private static GameObject Child(GameObject parent, string name)
+        {
+            var child = new GameObject(name);
+            child.transform.SetParent(parent.transform, false);
+            return child;
         }
 
         /// <summary>A value set in the inspector.</summary>

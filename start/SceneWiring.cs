@@ -57,6 +57,14 @@ namespace GameStart
 
         private GameObject _prefabs;
 
+        /// <summary>Adds a T to the given object, wired at the next Open like the scene's own.</summary>
+        public T Add<T>(GameObject host) where T : Component
+        {
+            var component = host.AddComponent<T>();
+            _toWire.Enqueue(component);
+            return component;
+        }
+
         /// <summary>Puts the scene's object of type T on the given object.</summary>
         public T Put<T>(GameObject host) where T : MonoBehaviour
         {

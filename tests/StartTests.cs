@@ -80,12 +80,15 @@ public class StartTests : IDisposable
     }
 
     [Fact]
-    public void CreatingACharacterReachesGameplayWithThePlayer()
+    public void CreatingACharacterReachesTheMapWithThePlayer()
     {
         PlayerAtScreen.PlayLogin("hero", "secret1", "Hero");
 
-        Assert.True(RunUntil(() => GameManager.Instance != null && GameManager.Instance.MyPlayerRef != null));
+        Assert.True(RunUntil(() => GameManager.Instance != null && GameManager.Instance.ReadyToPlay));
         Assert.Equal(GameScenes.Gameplay, SceneManager.GetActiveScene().name);
         Assert.Equal("Hero", GameManager.Instance.GetMyName());
+        // Into the map: the player stands in it.
+        Assert.NotNull(GameManager.Instance.MyPlayerRef.GetTransform());
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<MapManager>());
     }
 }

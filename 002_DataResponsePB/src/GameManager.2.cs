@@ -287,7 +287,7 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	public SettingManager GetSetting() {
-		return null;
+		return _setting;
 	}
 
 	public void AutoPickUpItem(BattleDropItemPB data) {

@@ -558,7 +558,8 @@ public partial class GameManager : Singleton<GameManager>
 
     MapManager _mapManager;
 
-    Dictionary<int, MapInfo> _mapInfo;
+    // The map table; no map config ships with the sources, so it stays empty and maps load without their info.
+    Dictionary<int, MapInfo> _mapInfo = new Dictionary<int, MapInfo>();
 
     int _idMapCurrent;
 

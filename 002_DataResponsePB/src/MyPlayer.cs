@@ -608,8 +608,8 @@ public class MyPlayer : Player
 	}
 
 	// Added for PlayerHandler.cs
-	/// <summary>The info of the map the player is on (null before the map info arrives).</summary>
-	public MapInfo currentMap => GameManager.Instance.MapInfos.TryGetValue(GameManager.Instance.IdMapCurrent, out MapInfo info) ? info : null;
+	/// <summary>The info of the map the player is on (only its id when the map table has no row for it).</summary>
+	public MapInfo currentMap => GameManager.Instance.MapInfos.TryGetValue(GameManager.Instance.IdMapCurrent, out MapInfo info) ? info : new MapInfo { IdMap = GameManager.Instance.IdMapCurrent };
 
 	private readonly FollowHandler _followHandler = new FollowHandler();
 

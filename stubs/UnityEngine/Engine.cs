@@ -131,7 +131,10 @@ namespace UnityEngine
 
         public static void Register(string path, Object asset) => Assets[path] = asset;
 
-        public static Object Load(string path) => Assets.TryGetValue(path, out var a) ? a : null;
+        /// <summary>Set by the host: the blank placeholder for an asset the build does not ship (null: none).</summary>
+        public static Func<string, Object> Placeholder;
+
+        public static Object Load(string path) => Assets.TryGetValue(path, out var a) ? a : Placeholder?.Invoke(path);
 
         public static Object Load(string path, Type systemTypeInstance) => Load(path) is Object a && systemTypeInstance.IsInstanceOfType(a) ? a : null;
 

@@ -435,8 +435,9 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                throw;
+                // As the engine does: the exception of a message is logged and the frame goes on.
+                Debug.LogException(e.InnerException);
+                return null;
             }
         }
 
