@@ -20,7 +20,7 @@ public class StartTests : IDisposable
         if (AudioManager.Instance != null) UnityEngine.Object.DestroyImmediate(AudioManager.Instance.gameObject);
         SceneManager.LoadScene("Empty");
         PlayerPrefs.DeleteAll();
-        _server = new GameServer("127.0.0.1", 0);
+        _server = new GameServer(ServerConfigs.IP_TCP, 0);
         _server.Start();
         ServerConfigs.PORT_TCP = _server.Port;
         GameScenes.Install();
@@ -34,11 +34,11 @@ public class StartTests : IDisposable
         _server.Dispose();
     }
 
-    /// <summary>Runs frames, in real time since replies come over the socket, until done or 10 s.</summary>
-    private static bool RunUntil(Func<bool> done)
+    /// <summary>Runs frames, in real time since replies come over the socket, until done or the time is up.</summary>
+    private static bool RunUntil(Func<bool> done, double seconds = 10)
     {
         var clock = Stopwatch.StartNew();
-        while (!done() && clock.Elapsed.TotalSeconds < 10)
+        while (!done() && clock.Elapsed.TotalSeconds < seconds)
         {
             EngineLoop.Tick();
             Thread.Sleep(5);
@@ -77,6 +77,24 @@ public class StartTests : IDisposable
 
         Assert.True(RunUntil(Shown<CreateCharacterController>));
         Assert.False(Shown<Login>());
+    }
+
+    [Fact]
+    public void AnEmptyCharacterNameIsRefusedBeforeAnythingIsSent()
+    {
+        PlayerAtScreen.Login("newhero", "secret1");
+        Assert.True(RunUntil(Shown<BtnSellectServer>));
+        EngineLoop.Tick();
+        PlayerAtScreen.ChooseServer();
+        Assert.True(RunUntil(Shown<CreateCharacterController>));
+        EngineLoop.Tick();
+
+        PlayerAtScreen.CreateCharacter("  ");
+        RunUntil(() => SceneManager.GetActiveScene().name == GameScenes.Gameplay, 1);
+
+        var panel = UnityEngine.Object.FindObjectOfType<CreateCharacterController>();
+        Assert.Equal("Character name must be entered.", panel.transform.Find("Nametxt/Text_Name").GetComponent<TMPro.TextMeshProUGUI>().text);
+        Assert.NotEqual(GameScenes.Gameplay, SceneManager.GetActiveScene().name);
     }
 
     [Fact]
