@@ -382,6 +382,9 @@ public static class StringConfig
   // Added for KhoBauBiThuat
   public const int TEM_HO_TRO_NGAY_VIP = -1; // No id in the sources.
 
+  // Added for TabNapDeTu, TabKhuyenMaiTuan: the gift value type of an item.
+  public const int TYPE_ITEM = -1; // No value in the sources.
+
   // Added for TabNhanVat.cs
   /// <summary>
   /// The game's text for a config key; this version holds no text table, so the key itself.

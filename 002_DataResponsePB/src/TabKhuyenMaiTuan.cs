@@ -33,6 +33,9 @@ public class TabKhuyenMaiTuan : PopupBase
         base.Close();
     }
 
+    /// <summary>The name of the fly-coin effect's event (as KhoBauBiThuat keeps it).</summary>
+    private string eventFlyCoinName;
+
     public override void Dispose()
     {
     }
@@ -125,7 +128,7 @@ public class TabKhuyenMaiTuan : PopupBase
             // Integer division gives 40 items per whole million; 5,500,000 yields 200.
             goiHoTroNgayJsons[2].numItem = num2/1000000*40;
             goiHoTroNgayJsons[2].numItemUI.SetText(goiHoTroNgayJsons[2].numItem.ToString());
-            goiHoTroNgayJsons[2].valueType = GameModel.TYPE_ITEM;
+            goiHoTroNgayJsons[2].valueType = StringConfig.TYPE_ITEM;
             goiHoTroNgayJsons[2].buttonValue = 0;
             goiHoTroNgayJsons[3].valueType = giftPB.value_type;
             goiHoTroNgayJsons[3].currentLevelGift.text= ($"MốC giá\r\n{num2}");
@@ -231,7 +234,7 @@ public class TabKhuyenMaiTuan : PopupBase
         currentGiftJson[1].numItemUI.SetText(currentGiftJson[1].numItem.ToString());
         currentGiftJson[2].item = 10;
         currentGiftJson[2].numItem = num2/1000000*40;
-        currentGiftJson[2].valueType = GameModel.TYPE_ITEM;
+        currentGiftJson[2].valueType = StringConfig.TYPE_ITEM;
         currentGiftJson[2].buttonValue = 0;
         currentGiftJson[2].SetupUIGif();
         currentGiftJson[3].valueType = giftPB.value_type;

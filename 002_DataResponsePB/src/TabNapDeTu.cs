@@ -33,6 +33,9 @@ public class TabNapDeTu : PopupBase
         base.Close();
     }
 
+    /// <summary>The name of the fly-coin effect's event (as KhoBauBiThuat keeps it).</summary>
+    private string eventFlyCoinName;
+
     public override void Dispose()
     {
     }
@@ -62,7 +65,7 @@ public class TabNapDeTu : PopupBase
 
             packBuyItems.Clear();
 
-            var giftPB = CElechargeFB.Instance.vipDataPB;
+            var giftPB = GameManager.Instance.VipMain;
         
             var num = GameManager.Instance.TimeGiftTuan.Values.ToList();
             long tong = 0;
@@ -101,7 +104,7 @@ public class TabNapDeTu : PopupBase
             goiHoTroNgayJsons[1].numItemUI.SetText(goiHoTroNgayJsons[1].numItem.ToString());
             goiHoTroNgayJsons[2].item = 10;
             goiHoTroNgayJsons[2].numItem = num2/1000000*40;
-            goiHoTroNgayJsons[2].valueType = GameModel.TYPE_ITEM;
+            goiHoTroNgayJsons[2].valueType = StringConfig.TYPE_ITEM;
             goiHoTroNgayJsons[2].buttonValue = 0;
             goiHoTroNgayJsons[3].valueType = giftPB.TargetValueType;
             goiHoTroNgayJsons[3].currentLevelGift.text= ($"MốC giá\r\n{num2}");

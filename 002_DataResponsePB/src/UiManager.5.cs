@@ -135,4 +135,15 @@ public partial class UiManager : MonoBehaviour
             }
         }
     }
+    /// <summary>
+    /// Hides (true) or shows (false) the weekly-offer tab under this manager, when one is built.
+    /// </summary>
+    public void HideTabKhuyenMaiTuan(bool hide)
+    {
+        TabKhuyenMaiTuan tab = GetPopup<TabKhuyenMaiTuan>();
+        if (tab != null)
+        {
+            tab.gameObject.SetActive(!hide);
+        }
+    }
 }

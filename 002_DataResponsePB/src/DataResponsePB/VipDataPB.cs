@@ -185,5 +185,18 @@ namespace DataResponsePB
 		// Added for QuaVip.cs
 		// Not carried by this version's messages: stays at its default.
 		public string dataJson { get; set; }
+		// Added for TabNapDeTu, TabKhuyenMaiTuan: the weekly top-up gift's state.
+		// Not carried by this version's messages: stays at its default.
+		public long dataGet { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long Level { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long TargetValue { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public long NextTargetValue { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int TargetValueType { get; set; }
+		// Not carried by this version's messages: stays at its default.
+		public int Cycle { get; set; }
 	}
 }
