@@ -393,6 +393,14 @@ public static class StringConfig
   {
     return key;
   }
+
+  /// <summary>
+  /// The game's text by id; with no text table, the id itself.
+  /// </summary>
+  public static string GetString(int id)
+  {
+    return id.ToString();
+  }
 }
 [Serializable]
 public struct SkillFarm

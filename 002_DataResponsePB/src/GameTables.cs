@@ -121,6 +121,6 @@ public static class TraitData
 {
     public static string GetText(int key, int level, int value, int idColor)
     {
-        return Localization.Get(key) + " " + value;
+        return StringConfig.GetString(key) + " " + value;
     }
 }

@@ -237,7 +237,7 @@ public class PopupGanBiThuat : PopupBase
                 newSkillProperties = _skill;
             }
         }
-        CanvasNotice.Instance.ShowTextNotice(StringManager.getString(306));
+        CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString(306));
         
         ShowEmbedded();
 

@@ -104,23 +104,23 @@ public class PopupNpcChat : PopupBase
 			switch (idMison)
 			{
 			case -2:
-				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_NPC_Kevin"));
-				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
+				GameManager.Instance.MyPlayerRef.ChangeMachine(StringConfig.GetString("txt_NPC_Kevin"));
+				CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("txt_Quay_Lai_NPC"));
 				UiManager.Instance.ShowCsbForm(1);
 				break;
 			case -3:
-				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_UDE_Apr"));
-				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
+				GameManager.Instance.MyPlayerRef.ChangeMachine(StringConfig.GetString("txt_UDE_Apr"));
+				CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("txt_Quay_Lai_NPC"));
 				UiManager.Instance.ShowCsbForm(1);
 				break;
 			case -4:
-				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_Ngan_Thang"));
-				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
+				GameManager.Instance.MyPlayerRef.ChangeMachine(StringConfig.GetString("txt_Ngan_Thang"));
+				CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("txt_Quay_Lai_NPC"));
 				UiManager.Instance.ShowCsbForm(1);
 				break;
 			case -5:
-				GameManager.Instance.MyPlayerRef.ChangeMachine(NgonNguController.GetString("txt_Tay_Du_Ky"));
-				CanvasNotice.Instance.ShowTextNotice(NgonNguController.GetString("txt_Quay_Lai_NPC"));
+				GameManager.Instance.MyPlayerRef.ChangeMachine(StringConfig.GetString("txt_Tay_Du_Ky"));
+				CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("txt_Quay_Lai_NPC"));
 				UiManager.Instance.ShowCsbForm(1);
 				break;
 			default:
@@ -265,32 +265,32 @@ public class PopupNpcChat : PopupBase
 				switch (npcChat.action[i])
 				{
 				case 1:
-					componentInChildren.text = NgonNguController.GetString("txt_Roi_Di");
+					componentInChildren.text = StringConfig.GetString("txt_Roi_Di");
 					break;
 				case 2:
-					componentInChildren.text = NgonNguController.GetString("txt_Dau_Thang_Cap_95") + " "  + GameManager.Instance.GetNpcCardInfoById(npcChat.npcId).npcName;
+					componentInChildren.text = StringConfig.GetString("txt_Dau_Thang_Cap_95") + " "  + GameManager.Instance.GetNpcCardInfoById(npcChat.npcId).npcName;
 					break;
 				case 3:
 					if (GameManager.Instance.IS_AUTO_TRAIN == 1)
 					{
-						componentInChildren.text = NgonNguController.GetString("txt_Huy_Tap_Luyen");
+						componentInChildren.text = StringConfig.GetString("txt_Huy_Tap_Luyen");
 					}
 					else
 					{
-						componentInChildren.text = NgonNguController.GetString("txt_Bat_Dau_Tap_Luyen");
+						componentInChildren.text = StringConfig.GetString("txt_Bat_Dau_Tap_Luyen");
 					}
 					break;
 				case 4:
-					componentInChildren.text = NgonNguController.GetString("txt_50_CSB");
+					componentInChildren.text = StringConfig.GetString("txt_50_CSB");
 					break;
 				case 5:
-					componentInChildren.text = NgonNguController.GetString("txt_50_CSB_2");
+					componentInChildren.text = StringConfig.GetString("txt_50_CSB_2");
 					break;
 				case 6:
-					componentInChildren.text = NgonNguController.GetString("txt_50_CSB_3");
+					componentInChildren.text = StringConfig.GetString("txt_50_CSB_3");
 					break;
 				case 7:
-					componentInChildren.text = NgonNguController.GetString("txt_50_CSB_4") + GameManager.Instance.MyPetCaption + NgonNguController.GetString("2007") + " " + GameManager.Instance.MyPetAbsorp;
+					componentInChildren.text = StringConfig.GetString("txt_50_CSB_4") + GameManager.Instance.MyPetCaption + StringConfig.GetString("2007") + " " + GameManager.Instance.MyPetAbsorp;
 					break;
 				}
 			}
@@ -420,11 +420,11 @@ public class PopupNpcChat : PopupBase
 		if (!isDone)
 		{
 			TextMeshProUGUI textMeshProUGUI15 = textMison;
-			textMeshProUGUI15.text = textMeshProUGUI15.text + "<color=#9b4a2b>(" + NgonNguController.GetString("txt_Nhan_FROM_AVATAR") + ")</color>";
+			textMeshProUGUI15.text = textMeshProUGUI15.text + "<color=#9b4a2b>(" + StringConfig.GetString("txt_Nhan_FROM_AVATAR") + ")</color>";
 		}
 		else
 		{
-			textMison.text = textMison.text + "<color=#caa64a>(" + NgonNguController.GetString("txt_Nhan_NORMALLY_FROM_AVATAR") + ")</color>";
+			textMison.text = textMison.text + "<color=#caa64a>(" + StringConfig.GetString("txt_Nhan_NORMALLY_FROM_AVATAR") + ")</color>";
 		}
 	}
 }

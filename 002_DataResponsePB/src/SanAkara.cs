@@ -105,7 +105,7 @@ public class SanAkara : PopupBase
 			// "02:05". Both parts are truncated, never rounded.
 			int num = (int)(timeRenew / 60f);
 			int num2 = (int)(timeRenew % 60f);
-			string text = LanguageManager.L("ThountinhAiduocAkarathugiaionggiungthihoi");
+			string text = StringConfig.GetString("ThountinhAiduocAkarathugiaionggiungthihoi");
 			txtTimeReNew.text = text + "\n" + $"{num:D2}:{num2:D2}";
 		}
 		else if (timeRenew < 0f)
@@ -278,16 +278,16 @@ public class SanAkara : PopupBase
 	{
 		if (args.Length == 0)
 		{
-			txtName.text = LanguageManager.L("0");
-			txtTime.text = LanguageManager.L("0");
-			txtMap.text = LanguageManager.L("0");
+			txtName.text = StringConfig.GetString("0");
+			txtTime.text = StringConfig.GetString("0");
+			txtMap.text = StringConfig.GetString("0");
 			SpineUtils.SetCharacterSkeletonGraphic(this.spineMainChar, 1, 2, "", 1);
 		}
 		else if (args.Length == 1)
 		{
-			txtName.text = LanguageManager.L("0");
-			txtTime.text = LanguageManager.L("0");
-			txtMap.text = LanguageManager.L("0");
+			txtName.text = StringConfig.GetString("0");
+			txtTime.text = StringConfig.GetString("0");
+			txtMap.text = StringConfig.GetString("0");
 			// The argument is round-tripped through ToString, so any object whose text parses as
 			// an int is accepted. Other text throws FormatException.
 			int id = int.Parse(args[0].ToString());
@@ -312,9 +312,9 @@ public class SanAkara : PopupBase
 		}
 		else if (args.Length == 2)
 		{
-			txtName.text = LanguageManager.L("0");
-			txtTime.text = LanguageManager.L("0");
-			txtMap.text = LanguageManager.L("0");
+			txtName.text = StringConfig.GetString("0");
+			txtTime.text = StringConfig.GetString("0");
+			txtMap.text = StringConfig.GetString("0");
 			int _mobID = int.Parse(args[0].ToString());
 			// Find returns null when no character has this id, and reading spinId then throws.
 			int id2 = GameManager.Instance.GetEnemyInfos().Find((DataResponsePB.EnemyInfoPB r) => r.Id == _mobID).spinId;
@@ -341,9 +341,9 @@ public class SanAkara : PopupBase
 	{
 		// Requires at least three header buttons, each with a Text child and a child named "spa".
 		// A missing child makes Find return null and throws.
-		listBtnHeader[0].GetComponentInChildren<Text>(true).text = LanguageManager.L("TimK");
-		listBtnHeader[1].GetComponentInChildren<Text>(true).text = LanguageManager.L("Epayan");
-		listBtnHeader[2].GetComponentInChildren<Text>(true).text = LanguageManager.L("HiVng");
+		listBtnHeader[0].GetComponentInChildren<Text>(true).text = StringConfig.GetString("TimK");
+		listBtnHeader[1].GetComponentInChildren<Text>(true).text = StringConfig.GetString("Epayan");
+		listBtnHeader[2].GetComponentInChildren<Text>(true).text = StringConfig.GetString("HiVng");
 		listBtnHeader[0].transform.Find("spa").gameObject.SetActive(value: false);
 		listBtnHeader[1].transform.Find("spa").gameObject.SetActive(value: false);
 		listBtnHeader[2].transform.Find("spa").gameObject.SetActive(value: false);
@@ -479,7 +479,7 @@ public class SanBoss : PopupBase
 			timeRenew -= Time.fixedDeltaTime * 2f;
 			int num = (int)(timeRenew / 60f);
 			int num2 = (int)(timeRenew % 60f);
-			string text = LanguageManager.L("ThountinhAiduocAkarathugiaionggiungthihoi");
+			string text = StringConfig.GetString("ThountinhAiduocAkarathugiaionggiungthihoi");
 			txtTimeReNew.text = text + "\n" + $"{num:D2}:{num2:D2}";
 		}
 		else if (timeRenew < 0f)
@@ -620,9 +620,9 @@ public class SanBoss : PopupBase
 
 	private void SetupBtnName()
 	{
-		listBtnHeader[0].GetComponentInChildren<Text>(true).text = LanguageManager.L("TimK");
-		listBtnHeader[1].GetComponentInChildren<Text>(true).text = LanguageManager.L("Epayan");
-		listBtnHeader[2].GetComponentInChildren<Text>(true).text = LanguageManager.L("HiVng");
+		listBtnHeader[0].GetComponentInChildren<Text>(true).text = StringConfig.GetString("TimK");
+		listBtnHeader[1].GetComponentInChildren<Text>(true).text = StringConfig.GetString("Epayan");
+		listBtnHeader[2].GetComponentInChildren<Text>(true).text = StringConfig.GetString("HiVng");
 		listBtnHeader[0].transform.Find("spa").gameObject.SetActive(value: false);
 		listBtnHeader[1].transform.Find("spa").gameObject.SetActive(value: false);
 		listBtnHeader[2].transform.Find("spa").gameObject.SetActive(value: false);
@@ -740,7 +740,7 @@ public class SanBossBroly : PopupBase
 			timeRenew -= Time.fixedDeltaTime * 2f;
 			int num = (int)(timeRenew / 60f);
 			int num2 = (int)(timeRenew % 60f);
-			string text = LanguageManager.L("ThountinhAiduocAkarathugiaionggiungthihoi");
+			string text = StringConfig.GetString("ThountinhAiduocAkarathugiaionggiungthihoi");
 			txtTimeReNew.text = text + "\n" + $"{num:D2}:{num2:D2}";
 		}
 		else if (timeRenew < 0f)
@@ -873,9 +873,9 @@ public class SanBossBroly : PopupBase
 
 	private void SetupBtnName()
 	{
-		listBtnHeader[0].GetComponentInChildren<Text>(true).text = LanguageManager.L("TimK");
-		listBtnHeader[1].GetComponentInChildren<Text>(true).text = LanguageManager.L("Epayan");
-		listBtnHeader[2].GetComponentInChildren<Text>(true).text = LanguageManager.L("HiVng");
+		listBtnHeader[0].GetComponentInChildren<Text>(true).text = StringConfig.GetString("TimK");
+		listBtnHeader[1].GetComponentInChildren<Text>(true).text = StringConfig.GetString("Epayan");
+		listBtnHeader[2].GetComponentInChildren<Text>(true).text = StringConfig.GetString("HiVng");
 		listBtnHeader[0].transform.Find("spa").gameObject.SetActive(value: false);
 		listBtnHeader[1].transform.Find("spa").gameObject.SetActive(value: false);
 		listBtnHeader[2].transform.Find("spa").gameObject.SetActive(value: false);

@@ -276,7 +276,7 @@ public class UeThoBoiDuong : PopupBase
             // Only the entry with id 5 has its description replaced by the localized "NoiTaiMax"
             // string; all other descriptions stay as set in the inspector. Calling this again is
             // harmless since the same key is read each time.
-            tn.des = tn.id == 5 ? Localization.Get("NoiTaiMax") : tn.des;
+            tn.des = tn.id == 5 ? StringConfig.GetString("NoiTaiMax") : tn.des;
 
         }
 

@@ -261,14 +261,14 @@ public class UeThoThongTin : PopupBase
     /// </summary>
     private void SetupChiSoNoitai()
     {
-        txtBo8.text = Localization.Get(426330);
-        txtBo12.text = Localization.Get(426331);
-        txtBo14.text = Localization.Get(426332);
-        txtBo16.text = Localization.Get(426333);
-        txtValueBo8.text = string.Format(Localization.Get(426342), (currentDetu.healHpBonusPerBoss / 1000.0).ToString("F1")) + "%";
-        txtValueBo12.text = string.Format(Localization.Get(426342), (currentDetu.healMpBonusPerBoss / 1000.0).ToString("F1")) + "%";
-        txtValueBo14.text = string.Format(Localization.Get(426342), (currentDetu.healHpBoss / 1000.0).ToString("F1")) + "%";
-        txtValueBo16.text = string.Format(Localization.Get(426342), (currentDetu.healMpBoss / 1000.0).ToString("F1")) + "%";
+        txtBo8.text = StringConfig.GetString(426330);
+        txtBo12.text = StringConfig.GetString(426331);
+        txtBo14.text = StringConfig.GetString(426332);
+        txtBo16.text = StringConfig.GetString(426333);
+        txtValueBo8.text = string.Format(StringConfig.GetString(426342), (currentDetu.healHpBonusPerBoss / 1000.0).ToString("F1")) + "%";
+        txtValueBo12.text = string.Format(StringConfig.GetString(426342), (currentDetu.healMpBonusPerBoss / 1000.0).ToString("F1")) + "%";
+        txtValueBo14.text = string.Format(StringConfig.GetString(426342), (currentDetu.healHpBoss / 1000.0).ToString("F1")) + "%";
+        txtValueBo16.text = string.Format(StringConfig.GetString(426342), (currentDetu.healMpBoss / 1000.0).ToString("F1")) + "%";
     }
 
     public void SetupDataUeTho(DeTuData deTuData)
@@ -286,13 +286,13 @@ public class UeThoThongTin : PopupBase
         txtValueNeTranh.text = deTuData.GetChiSo(PlayerStats.AVOID).ToString();
         // A zero or negative crit rate uses a different localized format, filled with 0. A
         // positive rate in tenths, e.g. 125, is shown as 12.5.
-        txtValueTiLeChiMang.text = ((deTuData.GetChiSo(PlayerStats.PERCENT_CRIT) > 0) ? (string.Format(Localization.Get(426367), deTuData.GetChiSo(PlayerStats.PERCENT_CRIT) / 10.0) + "%") : (string.Format(Localization.Get(426366), 0) + "%"));
+        txtValueTiLeChiMang.text = ((deTuData.GetChiSo(PlayerStats.PERCENT_CRIT) > 0) ? (string.Format(StringConfig.GetString(426367), deTuData.GetChiSo(PlayerStats.PERCENT_CRIT) / 10.0) + "%") : (string.Format(StringConfig.GetString(426366), 0) + "%"));
         txtValueSatThuongChiMang.text = (deTuData.GetChiSo(PlayerStats.CRIT) / 10.0).ToString() + "%";
         txtValueChinhXac.text = deTuData.GetChiSo(PlayerStats.CHINH_XAC).ToString();
         // "404" is the fallback text when a value is absent, also used below for each resistance
         // key that is missing.
         txtValueGiap.text = (deTuData.listChiSo.ContainsKey((int)PlayerStats.DEFEND) ? deTuData.listChiSo[(int)PlayerStats.DEFEND].ToString() : "404");
-        string stringData = Localization.Get(50065);
+        string stringData = StringConfig.GetString(50065);
         if (stringData != null)
         {
             txtThucTinh.text = stringData;
@@ -488,7 +488,7 @@ public class UeThoThongTin : PopupBase
     public void UpdateEfx(Dictionary<int, long> dataa)
     {
         txtValueNeTranh.text = dataa[15112].ToString();
-        txtValueTiLeChiMang.text = ((dataa[15121] > 0) ? (string.Format(Localization.Get(426367), dataa[15121] / 10.0) + "%") : (string.Format(Localization.Get(426366), 0) + "%"));
+        txtValueTiLeChiMang.text = ((dataa[15121] > 0) ? (string.Format(StringConfig.GetString(426367), dataa[15121] / 10.0) + "%") : (string.Format(StringConfig.GetString(426366), 0) + "%"));
         txtValueSatThuongChiMang.text = (dataa[15122] / 10.0).ToString() + "%";
         txtValueChinhXac.text = dataa[15111].ToString();
     }
