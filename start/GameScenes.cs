@@ -40,7 +40,7 @@ namespace GameStart
             // Blank placeholders for the sound art.
             audio.audioSimpleEfxList = new List<AudioClip> { new AudioClip() };
             audio.audioSimpleEfxUIList = new List<AudioClip> { new AudioClip() };
-            scene.Get<CanvasNotice>();
+            var notice = scene.Get<CanvasNotice>();
             scene.Get<StartMenuManager>();
             // The panels start hidden; StartMenuManager shows the one the player needs.
             scene.GetHidden<Login>();
@@ -54,6 +54,7 @@ namespace GameStart
             scene.GetHidden<ForgotPass>();
             scene.GetHidden<SelectLogin>();
             scene.Open();
+            HideNotices(notice);
             return scene;
         }
 
@@ -63,10 +64,11 @@ namespace GameStart
         public static SceneWiring OpenGameplay()
         {
             var scene = CurrentGameplay = new SceneWiring(Gameplay);
-            scene.Get<CanvasNotice>();
+            var notice = scene.Get<CanvasNotice>();
             scene.Get<GameManager>();
             scene.Get<UiManager>();
             scene.Open();
+            HideNotices(notice);
             return scene;
         }
 
@@ -111,6 +113,15 @@ namespace GameStart
             var child = new GameObject(name);
             child.transform.SetParent(parent.transform, false);
             return child;
+        }
+
+        /// <summary>CanvasNotice's panels start hidden: it shows each one when it has something to say.</summary>
+        private static void HideNotices(CanvasNotice notice)
+        {
+            foreach (var panel in new[] { notice.textNoticeObj, notice.thongBaoNoticeObj, notice.yesNoObj, notice.yesNoInputFieldObj, notice.yesNoInputFieldObjString })
+            {
+                panel.SetActive(false);
+            }
         }
 
         /// <summary>A value set in the inspector.</summary>

@@ -131,7 +131,16 @@ public class SocketManager
         if (_NetState == NetConnectionState.SocketClosing)
         {
             ClientSocketAdmin.Instance.State = NetConnectionState.Null;
-            receiveThread.Abort();
+            // Thread.Abort throws on .NET (PlatformNotSupportedException); caught as in _close, so
+            // this callback's thread is not brought down.
+            try
+            {
+                receiveThread.Abort();
+            }
+            catch (Exception e)
+            {
+                Debug.LogWarning(e.Message);
+            }
             return;
         }
 
