@@ -47,10 +47,9 @@ namespace GameStart
             scene.GetHidden<Rigister>();
             Set(scene.GetHidden<PanelSelectServer>(), "btnServerPrefab", scene.Prefab<BtnSellectServer>("BtnServer"));
             var createCharacter = scene.GetHidden<CreateCharacterController>();
-            var nameText = new GameObject("Nametxt");
-            nameText.transform.SetParent(createCharacter.transform, false);
-            new GameObject("Text_Name").transform.SetParent(nameText.transform, false);
-            nameText.transform.Find("Text_Name").gameObject.AddComponent<TMPro.TextMeshProUGUI>();
+            // The panel's name label, where it writes why a name is refused.
+            var nameText = SceneWiring.Child("Nametxt", createCharacter.transform);
+            SceneWiring.Child("Text_Name", nameText.transform).AddComponent<TMPro.TextMeshProUGUI>();
             scene.GetHidden<ForgotPass>();
             scene.GetHidden<SelectLogin>();
             scene.Open();
@@ -88,7 +87,7 @@ namespace GameStart
                 var edges = new EdgeOutSide[4];
                 for (int i = 0; i < edges.Length; i++)
                 {
-                    edges[i] = CurrentGameplay.Add<EdgeOutSide>(Child(prefab, "Edge" + i));
+                    edges[i] = CurrentGameplay.Add<EdgeOutSide>(SceneWiring.Child("Edge" + i, prefab.transform));
                 }
                 Set(prefab.GetComponent<MapManager>(), "_edgeOutside", edges);
             }
@@ -97,7 +96,7 @@ namespace GameStart
                 prefab = CurrentGameplay.Prefab<PlayerHandler>(name);
                 prefab.AddComponent<Rigidbody2D>();
                 prefab.AddComponent<CapsuleCollider2D>();
-                CurrentGameplay.Add<PlayerVisual>(Child(prefab, "Visual"));
+                CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
             }
             else
             {
@@ -106,13 +105,6 @@ namespace GameStart
             CurrentGameplay.Open();
             Resources.Register(path, prefab);
             return prefab;
-        }
-
-        private static GameObject Child(GameObject parent, string name)
-        {
-            var child = new GameObject(name);
-            child.transform.SetParent(parent.transform, false);
-            return child;
         }
 
         /// <summary>CanvasNotice's panels start hidden: it shows each one when it has something to say.</summary>

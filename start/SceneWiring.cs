@@ -159,7 +159,8 @@ namespace GameStart
             return null;
         }
 
-        private static GameObject Child(string name, Transform parent)
+        /// <summary>A new child object of parent, with a RectTransform as the UI objects have.</summary>
+        public static GameObject Child(string name, Transform parent)
         {
             var go = new GameObject(name);
             go.AddComponent<RectTransform>();

@@ -60,8 +60,7 @@ public class GroupTests
         // The create button's label, localized by its term.
         var ui = OpenGameplayWith<CreateGiaToc>(StringConfig.Popup_CreateGiaToc, popup =>
         {
-            var label = new GameObject("Label");
-            label.transform.SetParent(GameStart.PlayerAtScreen.Field<Button>(popup, "btnCreate").transform, false);
+            var label = SceneWiring.Child("Label", PlayerAtScreen.Field<Button>(popup, "btnCreate").transform);
             label.AddComponent<TMPro.TextMeshProUGUI>();
             label.AddComponent<I2.Loc.TermsBase>();
         });

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using UnityEngine;
 
 /// <summary>
-/// The JSON config tables, each read once from its Resources text asset and kept; a table with no
-/// asset is empty.
+/// The JSON config tables, each read once (ConfigJson) and kept; a table with no asset is empty.
 /// </summary>
 public class EinfachTDatas
 {
@@ -16,8 +14,8 @@ public class EinfachTDatas
     {
         if (!_tables.TryGetValue(key.path, out object table))
         {
-            TextAsset asset = Resources.Load<TextAsset>(key.path);
-            table = (asset == null ? null : JsonConvert.DeserializeObject<List<T>>(asset.text)) ?? new List<T>();
+            string json = ConfigJson.GetString(key.path);
+            table = (json == null ? null : JsonConvert.DeserializeObject<List<T>>(json)) ?? new List<T>();
             _tables[key.path] = table;
         }
         return (List<T>)table;

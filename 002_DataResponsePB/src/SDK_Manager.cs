@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using UnityEngine;
 
 /// <summary>
 /// Loads the client's JSON tables (through LoadPrefab, as PopupNapLevel does) and holds the
@@ -18,7 +17,7 @@ public class SDK_Manager
     /// </summary>
     public T LoadData<T>(string file, T current)
     {
-        var asset = LoadPrefab.Instance.Load<TextAsset>(System.IO.Path.GetFileNameWithoutExtension(file));
-        return asset == null ? current : JsonConvert.DeserializeObject<T>(asset.text);
+        string json = ConfigJson.GetString(System.IO.Path.GetFileNameWithoutExtension(file));
+        return json == null ? current : JsonConvert.DeserializeObject<T>(json);
     }
 }
