@@ -74,9 +74,10 @@ namespace GameStart
         /// <summary>
         /// The art of the maps and players is not shipped: a map's prefab (Map_{id}) is a blank map, a
         /// MapManager with its four edges (top, bottom, left, right); the player prefab is a blank
-        /// player, a PlayerHandler with its body (Rigidbody2D, CapsuleCollider2D) and its PlayerVisual.
+        /// player, a PlayerHandler with its body (Rigidbody2D, CapsuleCollider2D) and its PlayerVisual;
+        /// every other prefab is a blank object with the component the caller asks for.
         /// </summary>
-        private static Object BlankPrefab(string path)
+        private static Object BlankPrefab(string path, System.Type type)
         {
             string name = System.IO.Path.GetFileNameWithoutExtension(path);
             if (CurrentGameplay == null) return null;
@@ -97,6 +98,11 @@ namespace GameStart
                 prefab.AddComponent<Rigidbody2D>();
                 prefab.AddComponent<CapsuleCollider2D>();
                 CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
+            }
+            else if (type == typeof(GameObject) || (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract))
+            {
+                // Any other prefab the game loads: a blank object with the component the caller asks for.
+                prefab = CurrentGameplay.Prefab(type, name);
             }
             else
             {

@@ -41,7 +41,10 @@ namespace GameStart
         /// A prefab: an object of its own with a T, kept asleep under a holder that never wakes, for
         /// the game to Instantiate.
         /// </summary>
-        public GameObject Prefab<T>(string name) where T : MonoBehaviour
+        public GameObject Prefab<T>(string name) where T : MonoBehaviour => Prefab(typeof(T), name);
+
+        /// <summary>A prefab with a component of the given type (none for a plain GameObject).</summary>
+        public GameObject Prefab(Type type, string name)
         {
             if (_prefabs == null)
             {
@@ -51,7 +54,7 @@ namespace GameStart
             var go = new GameObject(name);
             go.AddComponent<RectTransform>();
             go.transform.SetParent(_prefabs.transform, false);
-            _toWire.Enqueue(go.AddComponent<T>());
+            if (type != typeof(GameObject)) _toWire.Enqueue(go.AddComponent(type));
             return go;
         }
 

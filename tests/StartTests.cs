@@ -1,7 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.Threading;
-using GameServerStandIn;
 using GameStart;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -11,40 +8,11 @@ using Xunit;
 // and into the Gameplay scene.
 public class StartTests : IDisposable
 {
-    private readonly GameServer _server;
+    private readonly GameSession _session = new GameSession();
 
-    public StartTests()
-    {
-        EngineLoop.UseThisThread();
-        if (NetworkManager.Instance != null) UnityEngine.Object.DestroyImmediate(NetworkManager.Instance.gameObject);
-        if (AudioManager.Instance != null) UnityEngine.Object.DestroyImmediate(AudioManager.Instance.gameObject);
-        SceneManager.LoadScene("Empty");
-        PlayerPrefs.DeleteAll();
-        _server = new GameServer(ServerConfigs.IP_TCP, 0);
-        _server.Start();
-        ServerConfigs.PORT_TCP = _server.Port;
-        GameScenes.Install();
-        GameScenes.OpenLogin();
-        EngineLoop.Tick();
-    }
+    public void Dispose() => _session.Dispose();
 
-    public void Dispose()
-    {
-        SocketManager.Instance.Close();
-        _server.Dispose();
-    }
-
-    /// <summary>Runs frames, in real time since replies come over the socket, until done or the time is up.</summary>
-    private static bool RunUntil(Func<bool> done, double seconds = 10)
-    {
-        var clock = Stopwatch.StartNew();
-        while (!done() && clock.Elapsed.TotalSeconds < seconds)
-        {
-            EngineLoop.Tick();
-            Thread.Sleep(5);
-        }
-        return done();
-    }
+    private static bool RunUntil(Func<bool> done, double seconds = 10) => GameSession.RunUntil(done, seconds);
 
     private static bool Shown<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>() != null;
 

@@ -5,7 +5,9 @@
 // GameServerResponse {cmdId, data} to it. It answers the login chain from what the client sends:
 // LOGIN (unknown user names are registered with the password given), CREATE_CHARACTER, JOIN_GAME,
 // the keep-alive, and on the keep-alive's target the map request INFOR_ROOM and the position
-// updates. Accounts live in memory for the life of the process.
+// updates. Accounts live in memory for the life of the process. It keeps no game rules: a test (the
+// other jobs' data) sends the client what the server would send (SendToClient) and reads the
+// requests the client sent (Received).
 using System.Net;
 using System.Net.Sockets;
 using DataResponsePB;
@@ -46,6 +48,14 @@ public sealed class GameServer : IDisposable
 
     public void Dispose() => _listener.Stop();
 
+    /// <summary>Every request the clients sent, in the order they came.</summary>
+    public readonly List<GameServerRequest> Received = new List<GameServerRequest>();
+
+    private NetworkStream _lastClient;
+
+    /// <summary>Sends a message to the client that connected last, as the game server does on its own.</summary>
+    public void SendToClient<T>(int cmdId, T message) => Send(_lastClient, cmdId, message);
+
     public static void Main(string[] args)
     {
         int port = args.Length > 0 ? int.Parse(args[0]) : ServerConfigs.PORT_TCP;
@@ -75,6 +85,7 @@ public sealed class GameServer : IDisposable
         using (client)
         using (NetworkStream stream = client.GetStream())
         {
+            _lastClient = stream;
             try
             {
                 while (true)
@@ -83,6 +94,7 @@ public sealed class GameServer : IDisposable
                     if (frame == null) return;
                     GameServerRequest request = PackageRequest.Deserialize<GameServerRequest>(frame);
                     byte[] data = request.data ?? new byte[0];
+                    lock (Received) Received.Add(request);
                     Console.WriteLine($"request target={request.target} type={request.type} ({data.Length} bytes)");
                     switch (request.target)
                     {

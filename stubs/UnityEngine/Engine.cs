@@ -48,7 +48,14 @@ namespace UnityEngine
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
         public static void LogError(object message, Object context) => LogError(message);
         public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
-        public static void LogException(Exception exception) => Console.Error.WriteLine(exception);
+        public static void LogException(Exception exception)
+        {
+            Console.Error.WriteLine(exception);
+            ExceptionLogged?.Invoke(exception);
+        }
+
+        /// <summary>Raised for every exception logged, as the editor's console lists them.</summary>
+        public static event Action<Exception> ExceptionLogged;
         public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
         public static void Assert(bool condition, object message) { if (!condition) LogError("Assertion failed: " + message); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f) { }
@@ -131,16 +138,24 @@ namespace UnityEngine
 
         public static void Register(string path, Object asset) => Assets[path] = asset;
 
-        /// <summary>Set by the host: the blank placeholder for an asset the build does not ship (null: none).</summary>
-        public static Func<string, Object> Placeholder;
+        /// <summary>
+        /// Set by the host: the blank placeholder for an asset the build does not ship, given its path
+        /// and the type the caller asks for (null: none).
+        /// </summary>
+        public static Func<string, Type, Object> Placeholder;
 
-        public static Object Load(string path) => Assets.TryGetValue(path, out var a) ? a : Placeholder?.Invoke(path);
+        public static Object Load(string path) => Load(path, typeof(Object));
 
-        public static Object Load(string path, Type systemTypeInstance) => Load(path) is Object a && systemTypeInstance.IsInstanceOfType(a) ? a : null;
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            // A registered asset that was destroyed (a placeholder of an unloaded scene) is asked for anew.
+            var a = Assets.TryGetValue(path, out var found) && found != null ? found : Placeholder?.Invoke(path, systemTypeInstance);
+            return a != null && (systemTypeInstance.IsInstanceOfType(a) || (a is GameObject && typeof(Component).IsAssignableFrom(systemTypeInstance))) ? a : null;
+        }
 
         public static T Load<T>(string path) where T : Object
         {
-            var a = Load(path);
+            var a = Load(path, typeof(T));
             if (a is T t) return t;
             if (a is GameObject go && typeof(Component).IsAssignableFrom(typeof(T))) return go.GetComponent<T>();
             return null;
