@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -37,9 +38,9 @@ namespace GameStart
             scene.Put<SceneLoader>(network);
             scene.Put<BundleManager>(scene.NewRoot("BundleManager"));
             var audio = scene.Put<AudioManager>(scene.NewRoot("Audio"));
-            // Blank placeholders for the sound art.
+            // Blank placeholders for the sound art: the UI list as many as the screens play by index (up to 19).
             audio.audioSimpleEfxList = new List<AudioClip> { new AudioClip() };
-            audio.audioSimpleEfxUIList = new List<AudioClip> { new AudioClip() };
+            audio.audioSimpleEfxUIList = Enumerable.Range(0, 20).Select(_ => new AudioClip()).ToList();
             var notice = scene.Get<CanvasNotice>();
             scene.Get<StartMenuManager>();
             // The panels start hidden; StartMenuManager shows the one the player needs.
@@ -109,8 +110,40 @@ namespace GameStart
                 return null;
             }
             CurrentGameplay.Open();
+            ScreenContent(prefab);
             Resources.Register(path, prefab);
             return prefab;
+        }
+
+        /// <summary>
+        /// What a screen's code reads from its prefab beyond the fields SceneWiring fills (the
+        /// children it reads by index or looks up), one block a screen.
+        /// </summary>
+        private static void ScreenContent(GameObject prefab)
+        {
+            if (prefab.GetComponent<CreateGiaToc>() is CreateGiaToc createGiaToc)
+            {
+                // The create button's label, localized by its term.
+                var label = SceneWiring.Child("Label", createGiaToc.btnCreate.transform);
+                label.AddComponent<TMPro.TextMeshProUGUI>();
+                label.AddComponent<I2.Loc.TermsBase>();
+            }
+            if (prefab.GetComponent<ChienDich>() is ChienDich chienDich)
+            {
+                // Each header button's children: its red mark, idle look and two selected looks.
+                foreach (var header in Get<List<UnityEngine.UI.Button>>(chienDich, "listBtnHeader")) Children(header.transform, 4);
+            }
+            if (prefab.GetComponent<TabNhiemVu>() != null)
+            {
+                // The popup's root, which its open and close animations scale and fade.
+                prefab.tag = "PopupRoot";
+                prefab.AddComponent<CanvasGroup>();
+            }
+        }
+
+        private static void Children(Transform parent, int count)
+        {
+            for (int i = parent.childCount; i < count; i++) SceneWiring.Child("Child" + i, parent);
         }
 
         /// <summary>CanvasNotice's panels start hidden: it shows each one when it has something to say.</summary>
@@ -120,6 +153,11 @@ namespace GameStart
             {
                 panel.SetActive(false);
             }
+        }
+
+        private static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
         /// <summary>A value set in the inspector.</summary>

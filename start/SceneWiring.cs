@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 
 namespace GameStart
@@ -135,12 +137,12 @@ namespace GameStart
                 {
                     if (f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
                     if (f.GetValue(owner) != null) continue;
-                    object value = Make(f.FieldType, f.Name, owner.transform);
+                    object value = Make(f.FieldType, f.Name, owner.transform, IndexRead(f) + 1);
                     if (value != null) f.SetValue(owner, value);
                 }
         }
 
-        private object Make(Type type, string name, Transform parent)
+        private object Make(Type type, string name, Transform parent, int entries = 0)
         {
             if (type == typeof(string)) return "";
             if (type == typeof(GameObject)) return Child(name, parent);
@@ -153,13 +155,107 @@ namespace GameStart
                 return Child(name, parent).AddComponent(type);
             }
             if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract) return ScriptableObject.CreateInstance(type);
-            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
-            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+            if (type.IsArray)
+            {
+                var array = Array.CreateInstance(type.GetElementType(), entries);
+                for (int i = 0; i < entries; i++) array.SetValue(Entry(type.GetElementType(), name + i, parent), i);
+                return array;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                var list = (IList)Activator.CreateInstance(type);
+                for (int i = 0; i < entries; i++) list.Add(Entry(type.GetGenericArguments()[0], name + i, parent));
+                return list;
+            }
             if (type.IsClass && !type.IsAbstract && type.GetCustomAttribute<SerializableAttribute>() != null
                 && !typeof(UnityEngine.Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type)
                 && type.GetConstructor(Type.EmptyTypes) != null)
                 return Activator.CreateInstance(type);
             return null;
+        }
+
+        /// <summary>An entry of a list: a behaviour of the game on a child of its own, else as a field of its type.</summary>
+        private object Entry(Type type, string name, Transform parent)
+        {
+            if (typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly == _game && !type.IsAbstract)
+                return Add(Child(name, parent), type);
+            return Make(type, name, parent) ?? (type.IsValueType ? Activator.CreateInstance(type) : null);
+        }
+
+        private Component Add(GameObject host, Type type)
+        {
+            var component = host.AddComponent(type);
+            _toWire.Enqueue(component);
+            return component;
+        }
+
+        /// <summary>
+        /// The highest index at which the game's code reads an entry of the field (the field, a fixed
+        /// index, then the entry: ldfld, ldc.i4, ldelem or get_Item), -1 when it reads none: a list
+        /// in a scene or prefab file holds the entries its code reads.
+        /// </summary>
+        private static int IndexRead(FieldInfo field)
+        {
+            if (_indexRead == null)
+            {
+                _indexRead = new Dictionary<int, int>();
+                var codes = new Dictionary<short, OpCode>();
+                foreach (var f in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)) codes[((OpCode)f.GetValue(null)).Value] = (OpCode)f.GetValue(null);
+                var all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+                foreach (var t in typeof(GameManager).Assembly.GetTypes())
+                    foreach (var method in t.GetMethods(all).Cast<MethodBase>().Concat(t.GetConstructors(all)))
+                        ScanIndexes(method, codes);
+            }
+            return field.Module == typeof(GameManager).Module && _indexRead.TryGetValue(field.MetadataToken, out int index) ? index : -1;
+        }
+
+        private static Dictionary<int, int> _indexRead;
+
+        private static void ScanIndexes(MethodBase method, Dictionary<short, OpCode> codes)
+        {
+            byte[] il;
+            try { il = method.GetMethodBody()?.GetILAsByteArray(); } catch (Exception) { return; }
+            if (il == null) return;
+            int fieldToken = 0, index = -1, step = 0;
+            for (int at = 0; at < il.Length;)
+            {
+                short value = il[at] == 0xFE ? (short)(0xFE00 | il[at + 1]) : il[at];
+                if (!codes.TryGetValue(value, out var code)) return;
+                int operandAt = at + code.Size;
+                int size = code.OperandType switch
+                {
+                    OperandType.InlineNone => 0,
+                    OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1,
+                    OperandType.InlineVar => 2,
+                    OperandType.InlineI8 or OperandType.InlineR => 8,
+                    OperandType.InlineSwitch => 4 + 4 * BitConverter.ToInt32(il, operandAt),
+                    _ => 4,
+                };
+                // The three steps: the field is loaded, then a fixed index, then the entry is read.
+                if (code == OpCodes.Ldfld) { fieldToken = BitConverter.ToInt32(il, operandAt); step = 1; }
+                else if (step == 1 && code.Name.StartsWith("ldc.i4"))
+                {
+                    index = code.OperandType == OperandType.InlineNone ? (code == OpCodes.Ldc_I4_M1 ? -1 : code.Value - OpCodes.Ldc_I4_0.Value)
+                        : size == 1 ? (sbyte)il[operandAt] : BitConverter.ToInt32(il, operandAt);
+                    step = 2;
+                }
+                else if (step == 2 && (code.Name.StartsWith("ldelem") || ((code == OpCodes.Callvirt || code == OpCodes.Call)
+                    && Resolve(() => method.Module.ResolveMethod(BitConverter.ToInt32(il, operandAt), GenericArguments(method.DeclaringType), GenericArguments(method)))?.Name == "get_Item")))
+                {
+                    var field = Resolve(() => method.Module.ResolveField(fieldToken, GenericArguments(method.DeclaringType), GenericArguments(method)));
+                    if (field != null && (!_indexRead.TryGetValue(field.MetadataToken, out int read) || read < index)) _indexRead[field.MetadataToken] = index;
+                    step = 0;
+                }
+                else step = 0;
+                at = operandAt + size;
+            }
+        }
+
+        private static Type[] GenericArguments(MemberInfo member) => member is Type t ? (t.IsGenericType ? t.GetGenericArguments() : null) : member is MethodInfo m && m.IsGenericMethod ? m.GetGenericArguments() : null;
+
+        private static T Resolve<T>(Func<T> resolve) where T : class
+        {
+            try { return resolve(); } catch (Exception) { return null; }
         }
 
         /// <summary>A new child object of parent, with a RectTransform as the UI objects have.</summary>

@@ -1,7 +1,8 @@
 // Stand-in for DOTween (DG.Tweening): tweens run on the Unity stand-in's frame loop, move their value
 // from the start to the end value over their duration (after their delay), reach the end value and
 // then call OnComplete. Sequences place tweens, intervals and callbacks on one timeline.
-// Easing is applied as linear: only the end points matter to the callers.
+// Easing is applied as linear: only the end points matter to the callers. An exception in a tween's
+// callback is logged (Debug.LogException) and the tween goes on, as DOTween does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,7 +47,7 @@ namespace DG.Tweening
             if (!started)
             {
                 started = true;
-                onStart?.Invoke();
+                DOTween.Call(onStart);
             }
             float t = time - delay;
             if (duration <= 0)
@@ -62,12 +63,12 @@ namespace DG.Tweening
                 bool backwards = loopType == LoopType.Yoyo && loop % 2 == 1;
                 Render(pos / duration, backwards);
             }
-            onUpdate?.Invoke();
+            DOTween.Call(onUpdate);
             if (!completed && time >= FullDuration)
             {
                 completed = true;
-                onStepComplete?.Invoke();
-                onComplete?.Invoke();
+                DOTween.Call(onStepComplete);
+                DOTween.Call(onComplete);
                 if (autoKill && !inSequence) Kill();
             }
         }
@@ -83,7 +84,7 @@ namespace DG.Tweening
             if (!active) return;
             if (complete && !completed) Goto(FullDuration);
             active = false;
-            onKill?.Invoke();
+            DOTween.Call(onKill);
             DOTween.Remove(this);
         }
 
@@ -185,7 +186,7 @@ namespace DG.Tweening
             foreach (var (at, tween) in _items)
                 if (pos >= at) tween.Goto(Math.Min(pos - at, tween.FullDuration));
             foreach (var (at, cb) in _callbacks)
-                if (at <= pos && at > _rendered) cb();
+                if (at <= pos && at > _rendered) DOTween.Call(cb);
             _rendered = pos;
         }
     }
@@ -206,6 +207,19 @@ namespace DG.Tweening
         }
 
         internal static void Remove(Tween t) => Running.Remove(t);
+
+        /// <summary>Calls a tween's callback; as DOTween does, an exception in it is logged and the tween goes on.</summary>
+        internal static void Call(TweenCallback callback)
+        {
+            try
+            {
+                callback?.Invoke();
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
+        }
 
         private static void Update(float dt)
         {
