@@ -66,7 +66,15 @@ namespace GameStart
             var scene = CurrentGameplay = new SceneWiring(Gameplay);
             var notice = scene.Get<CanvasNotice>();
             scene.Get<GameManager>();
-            scene.Get<UiManager>();
+            var ui = scene.Get<UiManager>();
+            // The popups UiManager finds among its children instead of loading them (GetPopupDoiMk,
+            // GetPopupTaiKhoan, ...): the scene holds them under it, hidden.
+            foreach (var type in new[] { typeof(PopupDoiMk), typeof(PopupDoiMKLv2), typeof(PopupTaiKhoan), typeof(PopupShowInfoItem), typeof(Rigister) })
+            {
+                var popup = SceneWiring.Child(type.Name, ui.transform);
+                popup.SetActive(false);
+                scene.Add(popup, type);
+            }
             scene.Open();
             HideNotices(notice);
             return scene;

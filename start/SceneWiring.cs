@@ -182,7 +182,8 @@ namespace GameStart
             return Make(type, name, parent) ?? (type.IsValueType ? Activator.CreateInstance(type) : null);
         }
 
-        private Component Add(GameObject host, Type type)
+        /// <summary>Adds a component of the given type to the object, wired at the next Open.</summary>
+        public Component Add(GameObject host, Type type)
         {
             var component = host.AddComponent(type);
             _toWire.Enqueue(component);

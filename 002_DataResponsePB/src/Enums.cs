@@ -258,6 +258,7 @@ public static class StringConfig
   public const string PANEL_PBBOS = "Prefabs/UI/Panel/PanelPbBoss";
   public const string BTN_ACTION = "Prefabs/UI/Panel/PanelActionBtn";
   public const string INFO_CHARACTER = "Prefabs/UI/Panel/PanelInfoCharacter";
+  public const string PANEL_MONEY = "Prefabs/UI/Panel/PanelMoney"; // No path in the sources: named as the panels above.
   /// <summary>
   /// Resources paths of the popups that UiManager loads under itself on first use.
   /// </summary>
@@ -284,6 +285,44 @@ public static class StringConfig
   public const string Popup_NapTien = "Prefabs/UI/Popup/PopupNapTien";
   public const string Popup_NapTienObject = "Prefabs/UI/Popup/PopupNapTienObject";
   public const string Popup_GiftCode = "Prefabs/UI/Popup/PopupGiftCode";
+  // No path in the sources for these: named as the paths above, by the popup's class.
+  public const string Popup_Ranking = "Prefabs/UI/Popup/PopupRanking";
+  public const string Popup_KyGui = "Prefabs/UI/Popup/PopupKyGui";
+  public const string Popup_BST = "Prefabs/UI/Popup/PopupBST";
+  public const string Popup_GioiThieu = "Prefabs/UI/Popup/TabGioiThieu";
+  public const string Popup_UeTho = "Prefabs/UI/Popup/UeThoPopup";
+  public const string Popup_CaiDat = "Prefabs/UI/Popup/UiCaiDat";
+  public const string Popup_TabAuto = "Prefabs/UI/Popup/TabAuto";
+  public const string Popup_TabTinNhan = "Prefabs/UI/Popup/TabTinNhan";
+  public const string Popup_TabTinhNang = "Prefabs/UI/Popup/TabTinhNang";
+  public const string Popup_Trade = "Prefabs/UI/Popup/PopupTrade";
+  public const string Popup_VongQuay = "Prefabs/UI/Popup/VongQuay";
+  public const string Popup_InfoDeTu = "Prefabs/UI/Popup/PopupInfoDeTu";
+  public const string Popup_DauThan = "Prefabs/UI/Popup/PopupDauThan";
+  public const string Popup_NangCapDauThan = "Prefabs/UI/Popup/PopupNangCapDauThan";
+  public const string Popup_PhuPhepSaoDen = "Prefabs/UI/Popup/PopupPhuPhepSaoDen";
+  public const string Popup_UocRongThan = "Prefabs/UI/Popup/PopupUocRongThan";
+  public const string Popup_WorldMap = "Prefabs/UI/Popup/PopupWorldMap";
+  public const string Popup_KhuVuc = "Prefabs/UI/Popup/PopupKhuVuc";
+  public const string Popup_KhuVucDaiChien = "Prefabs/UI/Popup/PopupKhuVucDaiChien";
+  public const string Popup_Pk = "Prefabs/UI/Popup/PopupPk";
+  public const string Popup_Searching = "Prefabs/UI/Popup/PopupSearching";
+  public const string Popup_HuongDan = "Prefabs/UI/Popup/PopupHuongDan";
+  public const string Popup_QuaTanThu = "Prefabs/UI/Popup/PopupQuaTanThu";
+  public const string Popup_SendKc = "Prefabs/UI/Popup/popupSendKc";
+  public const string Popup_ChangeAtm = "Prefabs/UI/Popup/popupChangeAtm";
+  public const string Popup_DoiChucVuGiaToc = "Prefabs/UI/Popup/DoiChucVuGiaToc";
+  public const string Popup_PhoBan = "Prefabs/UI/Popup/PopupPhoBan";
+  public const string Popup_Reward = "Prefabs/UI/Popup/PopupReward";
+  public const string Popup_CuongHoa = "Prefabs/UI/Popup/PopupCuongHoa";
+  public const string Popup_ShowInfoEquip = "Prefabs/UI/Popup/PopupShowInfoEquip";
+  public const string Popup_UpgradeSkill = "Prefabs/UI/Popup/PopupUpgradeSkill";
+  public const string Popup_UpgradeTiemNang = "Prefabs/UI/Popup/PopupUpgradeTiemNang";
+  public const string Popup_GanBiThuat = "Prefabs/UI/Popup/PopupGanBiThuat";
+  public const string Popup_GanNhanThuat = "Prefabs/UI/Popup/PopupGanNhanThuat";
+  public const string Popup_TeleNRNamek = "Prefabs/UI/Popup/PopupTeleNRNamek";
+  public const string Popup_OtherCharacter = "Prefabs/UI/Popup/PopupOtherCharacter";
+  public const string Popup_NapLevel = "Prefabs/UI/Popup/PopupNapLevel";
   public const string InsufficientCastingSkillRange = "Mục tiêu quá tầm tấn công";
   public const string NoTarget = "Không có mục tiêu trong tầm";
   /// <summary>

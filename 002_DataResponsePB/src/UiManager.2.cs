@@ -26,6 +26,18 @@ public partial class UiManager : MonoBehaviour
     public int lastClickButtonChat = -1;
     public void ShowPanelMoney(PopupBase popup)
     {
+        if (_panelMoney == null)
+        {
+            PanelMoney prefab = LoadPrefab.Instance.Load<PanelMoney>(StringConfig.PANEL_MONEY);
+            if (prefab == null)
+            {
+                return;
+            }
+            _panelMoney = Instantiate(prefab, transform);
+            _panelMoney.Init(this);
+        }
+        _panelMoney.gameObject.SetActive(true);
+        _panelMoney.Show(popup != null ? popup.transform : null);
     }
 
     public List<TypeSpecialEquip> LoadDataTypeSpecialEquipJson()
@@ -188,6 +200,7 @@ public partial class UiManager : MonoBehaviour
 
     public void CloseAllPopup()
     {
+        HideAllPopupNontPopup(null);
     }
 
     public void ClosePopupFunc()
@@ -218,32 +231,32 @@ public partial class UiManager : MonoBehaviour
 
     TabTinhNang GetTabTinhNang()
     {
-        return null;
+        return GetPopup<TabTinhNang>();
     }
 
     public TabTinNhan GetTabTinNhan()
     {
-        return null;
+        return GetPopup<TabTinNhan>();
     }
 
     UiCaiDat GetUiCaiDat()
     {
-        return null;
+        return GetPopup<UiCaiDat>();
     }
 
     PopupNapLevel GetPopupNapLevel()
     {
-        return null;
+        return GetPopup<PopupNapLevel>();
     }
 
     public VongQuay GetPopupVongQuay()
     {
-        return null;
+        return GetPopup<VongQuay>();
     }
 
     PopupUpgradeTiemNang GetPopUpUpgradeTiemNang()
     {
-        return null;
+        return GetPopup<PopupUpgradeTiemNang>();
     }
 
     public void UpdateKickBoTrangBi()
@@ -252,7 +265,7 @@ public partial class UiManager : MonoBehaviour
 
     PopupShowInfoEquip GetPopupShowInfoEquip()
     {
-        return null;
+        return GetPopup<PopupShowInfoEquip>();
     }
 
     PopupShowInfoItem GetPopupShowInfoItem()
@@ -262,119 +275,119 @@ public partial class UiManager : MonoBehaviour
 
     PopupUpgradeSkill GetPopupUpgradeSkill()
     {
-        return null;
+        return GetPopup<PopupUpgradeSkill>();
     }
 
     PopupGanNhanThuat GetPopupGanNhanThuat()
     {
-        return null;
+        return GetPopup<PopupGanNhanThuat>();
     }
 
     PopupGanBiThuat GetPopupGanBiThuat()
     {
-        return null;
+        return GetPopup<PopupGanBiThuat>();
     }
 
     public PopupKhuVuc GetPopupKhuVuc()
     {
-        return null;
+        return GetPopup<PopupKhuVuc>();
     }
 
     public PopupKhuVucDaiChien GetPopupKhuVucDaiChien()
     {
-        return null;
+        return GetPopup<PopupKhuVucDaiChien>();
     }
 
     public DiePopup GetPopupDie()
     {
-        return null;
+        return GetPopup<DiePopup>();
     }
 
     PopupCommunicate GetPopupCommunicate()
     {
-        return null;
+        return GetPopup<PopupCommunicate>();
     }
 
     PopupPk GetPopupPk()
     {
-        return null;
+        return GetPopup<PopupPk>();
     }
 
     PopupSearching GetPopupSearching()
     {
-        return null;
+        return GetPopup<PopupSearching>();
     }
 
     PopupHuongDan GetPopupHuongdan()
     {
-        return null;
+        return GetPopup<PopupHuongDan>();
     }
 
     PopupKyGui GetPopupKyGui()
     {
-        return null;
+        return GetPopup<PopupKyGui>();
     }
 
     popupChangeAtm GetPopupChangeAtm()
     {
-        return null;
+        return GetPopup<popupChangeAtm>();
     }
 
     popupSendKc GetPopupSendKc()
     {
-        return null;
+        return GetPopup<popupSendKc>();
     }
 
     Rigister GetPopupRegister()
     {
-        return null;
+        return GetPopup<Rigister>();
     }
 
 
     PopupQuaTanThu GetPopupQuaTanThu()
     {
-        return null;
+        return GetPopup<PopupQuaTanThu>();
     }
 
     DoiChucVuGiaToc GetPopupDoiChucVu()
     {
-        return null;
+        return GetPopup<DoiChucVuGiaToc>();
     }
 
     PopupPhoBan GetPopupPhoban()
     {
-        return null;
+        return GetPopup<PopupPhoBan>();
     }
 
 
     PopupRanking GetPopupRanking()
     {
-        return null;
+        return GetPopup<PopupRanking>();
     }
 
     PopupReward GetPopupReward()
     {
-        return null;
+        return GetPopup<PopupReward>();
     }
 
     PopupMoney GetPopupMoney()
     {
-        return null;
+        return GetPopup<PopupMoney>();
     }
 
     private PopupCuongHoa GetPopupCuongHoa()
     {
-        return null;
+        return GetPopup<PopupCuongHoa>();
     }
 
     private PopupShop GetPopupShop()
     {
-        return null;
+        return GetPopup<PopupShop>();
     }
 
     TabNhiemVu GetTabNhiemVu()
     {
-        return null;
+        return GetPopup<TabNhiemVu>();
     }
 
     PopupDoiMk GetPopupDoiMk()
@@ -405,28 +418,28 @@ public partial class UiManager : MonoBehaviour
 
     private PopupMenu GetPopupMenu()
     {
-        return null;
+        return GetPopup<PopupMenu>();
     }
 
     PopupWorldMap GetPopupWorldMap()
     {
-        return null;
+        return GetPopup<PopupWorldMap>();
     }
 
 
     private TabAuto GetTabAuto()
     {
-        return null;
+        return GetPopup<TabAuto>();
     }
 
     PopupNpcChat GetPopupNpcChat()
     {
-        return null;
+        return GetPopup<PopupNpcChat>();
     }
 
     private PopupNpcChat1 GetPopupNpcChat1()
     {
-        return null;
+        return GetPopup<PopupNpcChat1>();
     }
 
     public PopupBanbeReq GetUiBanBeReq()
@@ -449,12 +462,12 @@ public partial class UiManager : MonoBehaviour
 
     public PopupOtherCharacter GetPopupotherCharacter()
     {
-        return null;
+        return GetPopup<PopupOtherCharacter>();
     }
 
     public PopupTrade GetPopupTrade()
     {
-        return null;
+        return GetPopup<PopupTrade>();
     }
 
     public void AddSub_ActionTrade(UnityEngine.Events.UnityAction<int> callback)
@@ -469,42 +482,42 @@ public partial class UiManager : MonoBehaviour
 
     public PopupUocRongThan GetPopupUocRongThan()
     {
-        return null;
+        return GetPopup<PopupUocRongThan>();
     }
 
     public PopupInfoDeTu GetPopupotherDeTu()
     {
-        return null;
+        return GetPopup<PopupInfoDeTu>();
     }
 
     public PopupInfoDeTu GetPopupInfoDeTu()
     {
-        return null;
+        return GetPopup<PopupInfoDeTu>();
     }
 
     public PopupDauThan GetPopupDauThan()
     {
-        return null;
+        return GetPopup<PopupDauThan>();
     }
 
     public PopupNangCapDauThan GetPopupNangCapDauThan()
     {
-        return null;
+        return GetPopup<PopupNangCapDauThan>();
     }
 
     public PopupPhuPhepSaoDen GetPopupPhuPhepSaoDen()
     {
-        return null;
+        return GetPopup<PopupPhuPhepSaoDen>();
     }
 
     public PopupBST GetPopuspBST()
     {
-        return null;
+        return GetPopup<PopupBST>();
     }
 
     public PopupTeleNRNamek GetPopupTeleNRNamek()
     {
-        return null;
+        return GetPopup<PopupTeleNRNamek>();
     }
 
     #endregion
@@ -514,11 +527,13 @@ public partial class UiManager : MonoBehaviour
     public void ShowPopupShowInfoEquip(
         EquipPB equipData, ItemState itemState)
     {
+        ShowPopupShowInfoEquip(new EquipData(equipData), itemState);
     }
 
     public void ShowPopupShowInfoEquip(
         EquipData equipData, ItemState itemState)
     {
+        LoadPopup<PopupShowInfoEquip>(StringConfig.Popup_ShowInfoEquip, (npc) => npc.Show());
     }
 
     /// <summary>
@@ -564,15 +579,26 @@ public partial class UiManager : MonoBehaviour
         EquipData equipData, ItemState itemState,
         long idvatpham, long soluong)
     {
+        ShowPopupShowInfoItem(idvatpham, soluong, itemState);
     }
 
     public void ClosePopupShowInfoEquip()
     {
+        PopupShowInfoEquip popup = GetPopupShowInfoEquip();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
 
     public void CloseTabTinNhan()
     {
+        TabTinNhan popup = GetTabTinNhan();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
     /// <summary>
@@ -591,109 +617,165 @@ public partial class UiManager : MonoBehaviour
     public void ShowPopUpUpgradeTiemNang(
         int type, int point)
     {
+        LoadPopup<PopupUpgradeTiemNang>(StringConfig.Popup_UpgradeTiemNang, (npc) => npc.Show(type, point));
     }
 
     public void ClosePopUpUpgradeTiemNang()
     {
+        PopupUpgradeTiemNang popup = GetPopUpUpgradeTiemNang();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
     public void ShowPopupTrade(PlayerProperties[] playerProperties)
     {
+        LoadPopup<PopupTrade>(StringConfig.Popup_Trade, (npc) => npc.Show(playerProperties));
     }
 
     public void ShowTabAuto()
     {
+        LoadPopup<TabAuto>(StringConfig.Popup_TabAuto, (npc) => npc.Show());
     }
 
     public void CloseTabAuto()
     {
+        TabAuto popup = GetTabAuto();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
     public void ShowPopUpCharacter()
     {
+        LoadPopup<PopupCharacter>(StringConfig.Popup_Character, (npc) => npc.Show());
     }
 
     public void ShowTabTinhNang()
     {
+        LoadPopup<TabTinhNang>(StringConfig.Popup_TabTinhNang, (npc) => npc.Show());
     }
 
     public void ShowTabTinNhan()
     {
+        LoadPopup<TabTinNhan>(StringConfig.Popup_TabTinNhan, (npc) => npc.Show());
     }
 
     public void ShowUiCaiDat()
     {
+        LoadPopup<UiCaiDat>(StringConfig.Popup_CaiDat, (npc) => npc.Show());
     }
 
     public void ShowPopupNapLevel(int packId)
     {
+        LoadPopup<PopupNapLevel>(StringConfig.Popup_NapLevel, (npc) => npc.Show());
     }
 
     public void ShowPopupVongQuay()
     {
+        LoadPopup<VongQuay>(StringConfig.Popup_VongQuay, (npc) => npc.Show());
     }
 
     public void ShowPopUpDeTu()
     {
+        ShowPopupUeTho();
     }
 
     public void ClosePopUpCharacter()
     {
+        PopupCharacter popup = GetPopUpCharacter();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
     UeThoPopup GetPopupUeTho()
     {
-        return null;
+        return GetPopup<UeThoPopup>();
     }
 
     public void ShowPopupUeTho()
     {
+        LoadPopup<UeThoPopup>(StringConfig.Popup_UeTho, (npc) => npc.Show());
     }
 
     public void ClosePopupUeTho()
     {
+        UeThoPopup popup = GetPopupUeTho();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
     /// <summary>
-    /// Takes the action that opens the next screen after this popup closes; the body never invokes
-    /// it.
+    /// Closes the disciple popup and runs the action that opens the next screen once it has closed.
     /// </summary>
     public void ClosePopupUeThoNavigateAway(System.Action openTarget)
     {
+        UeThoPopup popup = GetPopupUeTho();
+        if (popup)
+        {
+            popup.CloseThen(openTarget);
+        }
     }
     
     public void ClosePopupUeThoShowNhanVat()
     {
+        ClosePopupUeThoNavigateAway(ShowPopUpCharacter);
     }
 
     
     public void ShowPopupOtherCharacter(InfoOtherPlayerPB otherCharacterPB)
     {
+        currentPlayerInfoPB = otherCharacterPB;
+        LoadPopup<PopupOtherCharacter>(StringConfig.Popup_OtherCharacter, (npc) => npc.Show());
     }
 
     public void ShowPopUpUpgradeSkill(int index)
     {
+        LoadPopup<PopupUpgradeSkill>(StringConfig.Popup_UpgradeSkill, (npc) => npc.Show(index));
     }
 
     public void ShowPopUpUpgradeBiThuat(
         int id, TypeCharacter typeCharacter)
     {
+        LoadPopup<PopupUpgradeSkill>(StringConfig.Popup_UpgradeSkill, (npc) =>
+        {
+            npc.Show();
+            npc.ShowBiThuat(id, typeCharacter);
+        });
     }
 
     public void ClosePopUpUpgradeSkill()
     {
+        PopupUpgradeSkill popup = GetPopupUpgradeSkill();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
     public void ShowPopUpGanNhanThuat(int skill)
     {
+        LoadPopup<PopupGanNhanThuat>(StringConfig.Popup_GanNhanThuat, (npc) => npc.Show());
     }
 
     public void ClosePopUpGanNhanThuat()
     {
+        PopupGanNhanThuat popup = GetPopupGanNhanThuat();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
     public void ShowPopUpGanBiThuat(int skill)
     {
+        LoadPopup<PopupGanBiThuat>(StringConfig.Popup_GanBiThuat, (npc) => npc.Show(skill));
     }
 
     /// <summary>
@@ -724,6 +806,11 @@ public partial class UiManager : MonoBehaviour
 
     public void ClosePopUpGanBiThuat()
     {
+        PopupGanBiThuat popup = GetPopupGanBiThuat();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
     void AttachGanBiThuatToModalRoot()
@@ -732,6 +819,7 @@ public partial class UiManager : MonoBehaviour
 
     public void ShowPopUpKhuVucdaiChien()
     {
+        LoadPopup<PopupKhuVucDaiChien>(StringConfig.Popup_KhuVucDaiChien, (npc) => npc.Show());
     }
 
     #endregion

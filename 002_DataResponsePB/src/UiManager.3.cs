@@ -9,12 +9,16 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopUpKhuVuc()
     {
-
+        LoadPopup<PopupKhuVuc>(StringConfig.Popup_KhuVuc, (npc) => npc.Show());
     }
     [HideMono]
     public void ClosePopUpKhuVuc()
     {
-
+        PopupKhuVuc popup = GetPopupKhuVuc();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
     [HideMono]
     public void ShowPopupDoiNguyenLieu()
@@ -344,10 +348,12 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupPk()
     {
+        LoadPopup<PopupPk>(StringConfig.Popup_Pk, (npc) => npc.Show());
     }
     [HideMono]
     public void ShowPopupSearching(int infoid)
     {
+        LoadPopup<PopupSearching>(StringConfig.Popup_Searching, (npc) => npc.Show());
     }
 
     [HideMono]
@@ -358,29 +364,42 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupHuongDan()
     {
+        LoadPopup<PopupHuongDan>(StringConfig.Popup_HuongDan, (npc) => npc.Show());
     }
 
     [HideMono]
     public void ShowPopupKyGui()
     {
+        LoadPopup<PopupKyGui>(StringConfig.Popup_KyGui, (npc) => npc.Show());
     }
 
     [HideMono]
     public void ShowPopupChangeAtm(long valueMoney, long valueNgoc, PAY_MENT_TYPE _pAY_MENT_TYPE, int _id)
     {
+        LoadPopup<popupChangeAtm>(StringConfig.Popup_ChangeAtm, (npc) => npc.Show(valueMoney, valueNgoc, _pAY_MENT_TYPE, _id));
     }
     [HideMono]
     public void ShowPopupRegister()
     {
-
+        Rigister popup = GetPopupRegister();
+        if (popup)
+        {
+            popup.gameObject.SetActive(true);
+        }
     }
     [HideMono]
     public void ClosePopupRegister()
     {
+        Rigister popup = GetPopupRegister();
+        if (popup)
+        {
+            popup.gameObject.SetActive(false);
+        }
     }
     [HideMono]
     public void ShowPopupSendKc(int type)
     {
+        LoadPopup<popupSendKc>(StringConfig.Popup_SendKc, (npc) => npc.Show(type));
     }
     [HideMono]
     public void SetNameChecked(string name)
@@ -395,51 +414,56 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupQuaTanThu(VipDataPB vipDataPB)
     {
-
+        LoadPopup<PopupQuaTanThu>(StringConfig.Popup_QuaTanThu, (npc) => npc.Show(vipDataPB));
     }
     [HideMono]
     public void ShowPopupDoiChuc(long id)
     {
-
+        LoadPopup<DoiChucVuGiaToc>(StringConfig.Popup_DoiChucVuGiaToc, (npc) => npc.Show(id));
     }
     [HideMono]
     public void showPopupPhoBan()
     {
-
+        LoadPopup<PopupPhoBan>(StringConfig.Popup_PhoBan, (npc) => npc.Show());
     }
     [HideMono]
     public void closePopupPhoBan()
     {
+        PopupPhoBan popup = GetPopupPhoban();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
     [HideMono]
     public void ShowPopupRanking()
     {
-
+        LoadPopup<PopupRanking>(StringConfig.Popup_Ranking, (npc) => npc.Show());
     }
     [HideMono]
     public void ShowPopupReward(ListGiftItemPB listGiftItemPB)
     {
-
+        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) => npc.Show(listGiftItemPB));
     }
     [HideMono]
     public void ShowPopupReward(int id, int value)
     {
-
+        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) => npc.Show(id, value));
     }
     [HideMono]
     public void ShowPopupReward(GeneralItemPB[] listGiftItemPB)
     {
-
+        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) => npc.Show(listGiftItemPB));
     }
     [HideMono]
     public void ShowPopupReward(Enum_AddNewItems enum_AddNewItems, Dictionary<int, long> iteminfoList, List<DataResponsePB.EquipPB> equipPBs, List<DeTuPB> deTuPBs)
     {
-
+        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) => npc.Show(enum_AddNewItems, iteminfoList, equipPBs, deTuPBs));
     }
     [HideMono]
     public void ShowPopupReward(Enum_AddNewItems enum_AddNewItems, Dictionary<int, long> iteminfoList, List<DataResponsePB.EquipPB> equipPBs)
     {
-
+        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) => npc.Show(enum_AddNewItems, iteminfoList, equipPBs));
     }
     [HideMono]
     public void ShowPopupDoiMk()
@@ -483,35 +507,42 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupWorldMap()
     {
+        LoadPopup<PopupWorldMap>(StringConfig.Popup_WorldMap, (npc) => npc.Show());
     }
     [HideMono]
     public void ShowPopupCommunicateFriend(InfoCharacterPB playerProperties)
     {
+        LoadPopup<PopupCommunicate>(StringConfig.Popup_Communicate, (npc) => npc.ShowInFriend(playerProperties));
     }
 
     [HideMono]
     public void ShowPopupCommunicateParty(PartyInfoCharacter playerProperties)
     {
-
+        LoadPopup<PopupCommunicate>(StringConfig.Popup_Communicate, (npc) => npc.ShowInPartyMember(playerProperties));
     }
     [HideMono]
     public void ShowPopupCommunicateParty_Master(PartyInfoCharacter playerProperties)
     {
-
+        LoadPopup<PopupCommunicate>(StringConfig.Popup_Communicate, (npc) => npc.ShowPartyMember_Master(playerProperties));
     }
     [HideMono]
     public void ShowCommunicateGiaToc(InfoCharacterPB player, ChucVuGiaToc my, ChucVuGiaToc target)
     {
-
+        LoadPopup<PopupCommunicate>(StringConfig.Popup_Communicate, (npc) => npc.ShowGuildMemberContact(player, my, target));
     }
     [HideMono]
     public void ShowPopupCuongHoa()
     {
+        LoadPopup<PopupCuongHoa>(StringConfig.Popup_CuongHoa, (npc) => npc.Show());
     }
     [HideMono]
     public void ClosePopupCuongHoa()
     {
-
+        PopupCuongHoa popup = GetPopupCuongHoa();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
     private PopupThucTinhEquip GetPopupThucTinhEquip()
@@ -560,6 +591,11 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ClosePopupCommunicate()
     {
+        PopupCommunicate popup = GetPopupCommunicate();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
     [HideMono]
@@ -572,19 +608,31 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void CloseUiBanBeReq()
     {
+        PopupBanbeReq popup = GetUiBanBeReq();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
     [HideMono]
     public void ShowUiGiaTocReq()
     {
+        LoadPopup<PopupBanbeReq>(StringConfig.Popup_BanBeReq, (npc) => npc.ShowGiaTocMemberReq(null, null));
     }
     [HideMono]
     public void ShowUiPartyReq()
     {
+        LoadPopup<PopupBanbeReq>(StringConfig.Popup_BanBeReq, (npc) => npc.ShowPartyMemberReq(null, null));
     }
 
     [HideMono]
     public void CloseUiGiaTocReq()
     {
+        PopupBanbeReq popup = GetUiBanBeReq();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
 
     [HideMono]

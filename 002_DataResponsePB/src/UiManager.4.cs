@@ -285,48 +285,60 @@ public partial class UiManager : MonoBehaviour
     /// </summary>
     public void ShowPopupRongThan(int type = 1)
     {
-        
+        LoadPopup<PopupUocRongThan>(StringConfig.Popup_UocRongThan, (npc) => npc.Show(type));
     }
     // Phương thức để đóng popup
     public void ClosePopupRongThan()
     {
-        
+        PopupUocRongThan popup = GetPopupUocRongThan();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
     public void ShowPopupInfoDetu(DeTuData data)
     {
-      
+        LoadPopup<PopupInfoDeTu>(StringConfig.Popup_InfoDeTu, (npc) =>
+        {
+            npc.Show();
+            npc.ShowInfo(data);
+        });
     }
     public void ShowPopupNangCapDauThan()
     {
-        
+        LoadPopup<PopupNangCapDauThan>(StringConfig.Popup_NangCapDauThan, (npc) => npc.Show());
     }
     public  void ShowPopupDauThan()
     {
-        
+        LoadPopup<PopupDauThan>(StringConfig.Popup_DauThan, (npc) => npc.Show());
     }
     public void ShowPopupChonPhuPhep()
     {
-         
+        LoadPopup<PopupPhuPhepSaoDen>(StringConfig.Popup_PhuPhepSaoDen, (npc) => npc.Show());
     }
 
     public void ShowPopupBST()
     {
-        
+        LoadPopup<PopupBST>(StringConfig.Popup_BST, (npc) => npc.Show());
     }
 
     public void ShowPopupGioiThieu()
     {
-        
+        LoadPopup<TabGioiThieu>(StringConfig.Popup_GioiThieu, (npc) => npc.Show());
     }
     
     public void ClosePopupBST()
     {
-        
+        PopupBST popup = GetPopuspBST();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
     
     public void ShowPopupTeleRadarNamek()
     {
-      
+        LoadPopup<PopupTeleNRNamek>(StringConfig.Popup_TeleNRNamek, (npc) => npc.Show());
     }
     public  void AddHandleReddotNotice(UnityAction<List<int>> unityAction) {
        
@@ -381,7 +393,7 @@ public partial class UiManager : MonoBehaviour
 
     public void ShowPopupOtherDeTu(DeTuOtherInfoPB otherCharacterPB)
     {
-        
+        LoadPopup<PopupInfoDeTu>(StringConfig.Popup_InfoDeTu, (npc) => npc.Show());
     }
     public void UpdateTiemNangDeTu(DiemTiemNangDeTuPB pb)
     {

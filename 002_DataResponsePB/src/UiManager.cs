@@ -461,7 +461,7 @@ public partial class UiManager : MonoBehaviour
     public void CallDungeonDellOpenFromDungeon() { _dungeonDellOpenFromDungeon?.Invoke(); }
 
     // Added for PopupNpcChat.cs
-    /// <summary>The advanced level-up map against an NPC; this version has no window for it, so, like ShowPopupWorldMap, it opens nothing.</summary>
+    /// <summary>The advanced level-up map against an NPC; this version has no window for it, so it opens nothing.</summary>
     [HideMono]
     public void ShowMapNangCaoCapDo(NpcCardInfo npcCardInfo)
     {
