@@ -119,6 +119,7 @@ namespace GameStart
             }
             CurrentGameplay.Open();
             ScreenContent(prefab);
+            CurrentGameplay.Open();
             Resources.Register(path, prefab);
             return prefab;
         }
@@ -140,6 +141,22 @@ namespace GameStart
             {
                 // Each header button's children: its red mark, idle look and two selected looks.
                 foreach (var header in Get<List<UnityEngine.UI.Button>>(chienDich, "listBtnHeader")) Children(header.transform, 4);
+            }
+            if (prefab.GetComponent<TabTinhNang>() != null)
+            {
+                // Its tabs, which it finds by name under BodyTab: friends, party, settings.
+                var body = SceneWiring.Child("BodyTab", prefab.transform);
+                var friends = SceneWiring.Child("TabTinhNang1", body.transform);
+                // The friend list's first child: the cell it copies for each row.
+                CurrentGameplay.Add<FriendUiItem>(SceneWiring.Child("FriendUiItem", friends.transform));
+                CurrentGameplay.Add<UiBanBe>(friends);
+                CurrentGameplay.Add<UiToDoi>(SceneWiring.Child("TabTinhNang2", body.transform));
+                CurrentGameplay.Add<UiCaiDat>(SceneWiring.Child("TabTinhNang3", body.transform));
+            }
+            if (prefab.GetComponent<PopupRanking>() is PopupRanking ranking)
+            {
+                // The first top-race tab, which it selects when it starts.
+                Get<List<UnityEngine.UI.Button>>(ranking, "btnDuaTop").Add(SceneWiring.Child("DuaTop0", prefab.transform).AddComponent<UnityEngine.UI.Button>());
             }
             if (prefab.GetComponent<TabNhiemVu>() != null)
             {

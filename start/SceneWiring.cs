@@ -152,7 +152,10 @@ namespace GameStart
             if (typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract) return null;
-                return Child(name, parent).AddComponent(type);
+                var host = Child(name, parent);
+                // A button is made as Unity's UI makes one: with an Image, its target graphic.
+                if (type == typeof(UnityEngine.UI.Button)) host.AddComponent<UnityEngine.UI.Button>().targetGraphic = host.AddComponent<UnityEngine.UI.Image>();
+                return host.GetComponent(type) ?? host.AddComponent(type);
             }
             if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract) return ScriptableObject.CreateInstance(type);
             if (type.IsArray)

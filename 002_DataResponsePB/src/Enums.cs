@@ -291,7 +291,6 @@ public static class StringConfig
   public const string Popup_BST = "Prefabs/UI/Popup/PopupBST";
   public const string Popup_GioiThieu = "Prefabs/UI/Popup/TabGioiThieu";
   public const string Popup_UeTho = "Prefabs/UI/Popup/UeThoPopup";
-  public const string Popup_CaiDat = "Prefabs/UI/Popup/UiCaiDat";
   public const string Popup_TabAuto = "Prefabs/UI/Popup/TabAuto";
   public const string Popup_TabTinNhan = "Prefabs/UI/Popup/TabTinNhan";
   public const string Popup_TabTinhNang = "Prefabs/UI/Popup/TabTinhNang";

@@ -121,8 +121,7 @@ public class PopupSuKien_DoiNguyenLieu : PopupBase
 
     public override void Show()
     {
-        // Show sets the title text while leaving the object inactive.
-        gameObject.SetActive(false);
+        gameObject.SetActive(true);
 
         if (_txtTitle != null)
         {

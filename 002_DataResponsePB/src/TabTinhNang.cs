@@ -34,6 +34,7 @@ public class TabTinhNang : PopupBase
     /// </summary>
     public override void Init(UiManager _uiManager)
     {
+        base.Init(_uiManager);
         for (int i = 0; i < listBtnHeader.Count; i++)
         {
             // The Button is copied into a loop-local variable so that each listener keeps its own
@@ -65,6 +66,7 @@ public class TabTinhNang : PopupBase
 
     public override void Show()
     {
+        gameObject.SetActive(true);
         // The listeners are reset on every Show, so each close button calls Close exactly once.
         closeBtn.onClick.RemoveAllListeners();
         closeBtn.onClick.AddListener(Close);

@@ -663,9 +663,17 @@ public partial class UiManager : MonoBehaviour
         LoadPopup<TabTinNhan>(StringConfig.Popup_TabTinNhan, (npc) => npc.Show());
     }
 
+    /// <summary>
+    /// The settings are a tab of TabTinhNang (its UiCaiDat): opens it on that tab.
+    /// </summary>
     public void ShowUiCaiDat()
     {
-        LoadPopup<UiCaiDat>(StringConfig.Popup_CaiDat, (npc) => npc.Show());
+        LoadPopup<TabTinhNang>(StringConfig.Popup_TabTinhNang, (npc) =>
+        {
+            npc.Show();
+            npc.CloseAllTab();
+            npc.GetUiCaiDat().Show();
+        });
     }
 
     public void ShowPopupNapLevel(int packId)
