@@ -5,27 +5,22 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 // The group (GameManager, UiManager and their screens): the Gameplay scene built through the Unity
-// stand-in, then one popup of each area opened through UiManager, from its prefab.
+// stand-in, then one popup of each area opened through UiManager, from the start's blank prefab.
 public class GroupTests
 {
     /// <summary>
-    /// The Gameplay scene, loaded as the game loads it after the login scene, with the popup's prefab
-    /// where UiManager loads it from (the prefab's art is a blank placeholder).
+    /// The Gameplay scene, loaded as the game loads it after the login scene; the popups come from
+    /// the start's blank prefabs.
     /// </summary>
-    private static UiManager OpenGameplayWith<T>(string path, System.Action<T> prefabContent = null) where T : PopupBase
+    private static UiManager OpenGameplay()
     {
         EngineLoop.UseThisThread();
         GameScenes.Install();
         if (NetworkManager.Instance == null) GameScenes.OpenLogin();
         SceneManager.LoadScene(GameScenes.Gameplay);
-        var scene = GameScenes.CurrentGameplay;
-        var prefab = scene.Prefab<T>(typeof(T).Name);
-        Resources.Register(path, prefab);
-        scene.Open();
-        prefabContent?.Invoke(prefab.GetComponent<T>());
         EngineLoop.Tick();
         Assert.NotNull(GameManager.Instance);
-        Assert.Same(scene.Get<UiManager>(), UiManager.Instance);
+        Assert.Same(GameScenes.CurrentGameplay.Get<UiManager>(), UiManager.Instance);
         return UiManager.Instance;
     }
 
@@ -41,7 +36,7 @@ public class GroupTests
     [Fact]
     public void Area1_TheDeathPopupOpens()
     {
-        var ui = OpenGameplayWith<DiePopup>(StringConfig.Popup_Die);
+        var ui = OpenGameplay();
         ui.ShowPopupDie();
         Shown<DiePopup>(ui);
     }
@@ -49,7 +44,7 @@ public class GroupTests
     [Fact]
     public void Area2_TheMenuOpens()
     {
-        var ui = OpenGameplayWith<PopupMenu>(StringConfig.Popup_Menu);
+        var ui = OpenGameplay();
         ui.ShowPopupMenu();
         Shown<PopupMenu>(ui);
     }
@@ -58,12 +53,7 @@ public class GroupTests
     public void Area3_TheGuildCreationOpens()
     {
         // The create button's label, localized by its term.
-        var ui = OpenGameplayWith<CreateGiaToc>(StringConfig.Popup_CreateGiaToc, popup =>
-        {
-            var label = SceneWiring.Child("Label", PlayerAtScreen.Field<Button>(popup, "btnCreate").transform);
-            label.AddComponent<TMPro.TextMeshProUGUI>();
-            label.AddComponent<I2.Loc.TermsBase>();
-        });
+        var ui = OpenGameplay();
         ui.ShowPopupCreateGiaToc();
         var created = Shown<CreateGiaToc>(ui);
         Assert.Equal("btn_create", created.GetComponentInChildren<I2.Loc.TermsBase>(true).Term);
@@ -72,7 +62,7 @@ public class GroupTests
     [Fact]
     public void Area4_TheShopOpens()
     {
-        var ui = OpenGameplayWith<PopupShop>(StringConfig.Popup_Shop);
+        var ui = OpenGameplay();
         ui.ShowPopupShop();
         Shown<PopupShop>(ui);
     }
