@@ -137,6 +137,11 @@ namespace GameStart
                 label.AddComponent<TMPro.TextMeshProUGUI>();
                 label.AddComponent<I2.Loc.TermsBase>();
             }
+            if (prefab.GetComponent<PopupCommunicate>() is PopupCommunicate communicate)
+            {
+                // Its action buttons, shown by the indices its code fixes (up to 10).
+                Set(communicate, "listActionBtn", Enumerable.Range(0, 11).Select(i => SceneWiring.Child("Action" + i, prefab.transform).AddComponent<UnityEngine.UI.Button>()).ToArray());
+            }
             if (prefab.GetComponent<ChienDich>() is ChienDich chienDich)
             {
                 // Each header button's children: its red mark, idle look and two selected looks.

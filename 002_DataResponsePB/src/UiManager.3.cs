@@ -443,27 +443,47 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupReward(ListGiftItemPB listGiftItemPB)
     {
-        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) => npc.Show(listGiftItemPB));
+        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) =>
+        {
+            npc.Show();
+            npc.Show(listGiftItemPB);
+        });
     }
     [HideMono]
     public void ShowPopupReward(int id, int value)
     {
-        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) => npc.Show(id, value));
+        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) =>
+        {
+            npc.Show();
+            npc.Show(id, value);
+        });
     }
     [HideMono]
     public void ShowPopupReward(GeneralItemPB[] listGiftItemPB)
     {
-        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) => npc.Show(listGiftItemPB));
+        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) =>
+        {
+            npc.Show();
+            npc.Show(listGiftItemPB);
+        });
     }
     [HideMono]
     public void ShowPopupReward(Enum_AddNewItems enum_AddNewItems, Dictionary<int, long> iteminfoList, List<DataResponsePB.EquipPB> equipPBs, List<DeTuPB> deTuPBs)
     {
-        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) => npc.Show(enum_AddNewItems, iteminfoList, equipPBs, deTuPBs));
+        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) =>
+        {
+            npc.Show();
+            npc.Show(enum_AddNewItems, iteminfoList, equipPBs, deTuPBs);
+        });
     }
     [HideMono]
     public void ShowPopupReward(Enum_AddNewItems enum_AddNewItems, Dictionary<int, long> iteminfoList, List<DataResponsePB.EquipPB> equipPBs)
     {
-        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) => npc.Show(enum_AddNewItems, iteminfoList, equipPBs));
+        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) =>
+        {
+            npc.Show();
+            npc.Show(enum_AddNewItems, iteminfoList, equipPBs);
+        });
     }
     [HideMono]
     public void ShowPopupDoiMk()

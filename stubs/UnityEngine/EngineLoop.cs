@@ -122,7 +122,15 @@ namespace UnityEngine
                         if (_queue.Count == 0) return;
                         item = _queue.Dequeue();
                     }
-                    item.d(item.s);
+                    // As Unity's synchronization context, an exception in a continuation is logged and the frame goes on.
+                    try
+                    {
+                        item.d(item.s);
+                    }
+                    catch (Exception e)
+                    {
+                        Debug.LogException(e);
+                    }
                 }
             }
         }
