@@ -85,4 +85,26 @@ public class ScreenTests
         }
         Assert.True(faults.Count == 0, string.Join("\n", faults));
     }
+
+    [Fact]
+    public void AFriendsCardShowsTheFriendAndItsDetailsButtonAsksTheServer()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.ShowPopupCommunicateFriend(new DataResponsePB.InfoCharacterPB { playerId = 7, Name = "Friend", guildName = "Other", Level = 12 });
+        GameSession.Frames();
+
+        var card = s.Ui.GetPopup<PopupCommunicate>();
+        Assert.True(card.gameObject.activeSelf);
+        Assert.Equal("Friend", GameStart.PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(card, "txtName").text);
+        Assert.Equal("Other", GameStart.PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(card, "txtGiaToc").text);
+        // A player of another guild: the actions 1 and 3 of the card's buttons.
+        var actions = GameStart.PlayerAtScreen.Field<UnityEngine.UI.Button[]>(card, "listActionBtn");
+        Assert.Equal(new[] { 1, 3 }, Enumerable.Range(0, actions.Length).Where(i => actions[i].gameObject.activeSelf));
+
+        s.ClearRequests();
+        actions[0].onClick.Invoke();
+        // The request goes out (this version's InfoOtherPlayerPB does not carry the id on the wire).
+        s.Request<DataResponsePB.InfoOtherPlayerPB>(CMDClient.OTHER_PLAYER_INFO);
+        Assert.Empty(s.Exceptions);
+    }
 }
