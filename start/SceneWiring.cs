@@ -12,7 +12,9 @@ namespace GameStart
     /// Does what the editor's scene file does: every serialized field of the scene's objects points at
     /// an object of the scene. A field of one of the game's behaviours points at the scene's one object
     /// of that type (made on first need; a manager wakes with the scene, a panel or view starts hidden), an engine component or GameObject field at a child object of
-    /// its own (each made with a RectTransform, as the UI objects are), an asset (ScriptableObject) field at a new asset, a list at an empty list, a string at "", a serializable class at a new instance.
+    /// its own (each made with a RectTransform, as the UI objects are; a button with its Image), an asset (ScriptableObject) field at a new asset,
+    /// a list or array at one holding the entries the game's code reads from it by a fixed index (each
+    /// made as a field of its type; a behaviour of the game on a child of its own), a string at "", a serializable class at a new instance.
     /// </summary>
     public class SceneWiring
     {

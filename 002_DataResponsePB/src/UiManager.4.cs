@@ -271,10 +271,10 @@ public partial class UiManager : MonoBehaviour
         return null;
     }
     /// <summary>
-    /// Always returns null, so callers need a null check before reading the freeze info.
+    /// The scene's fixed HUD canvas (its joystick and action panels).
     /// </summary>
     public  PanelCanvasInfoFreze GetCanvasInfoFreze() {
-        return null;
+        return panelCanvasInfoFreze;
     }
     public void EnsureJoinMapUiPanels() {
         
