@@ -13,10 +13,14 @@ namespace GameStart
     {
         public const string Gameplay = "Gameplay";
 
+        /// <summary>The login scene, the build's first (index 0: the scene the game loads to log out).</summary>
+        public const string LoginScene = "LoginScene";
+
         /// <summary>Builds the Gameplay scene's objects whenever the game loads that scene.</summary>
         public static void Install()
         {
             Resources.Placeholder = BlankPrefab;
+            if (SceneManager.BuildScenes.Count == 0) SceneManager.BuildScenes.AddRange(new[] { LoginScene, Gameplay });
             SceneManager.sceneLoaded -= OnSceneLoaded;
             SceneManager.sceneLoaded += OnSceneLoaded;
         }
@@ -24,11 +28,12 @@ namespace GameStart
         private static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
         {
             if (scene.name == Gameplay) OpenGameplay();
+            else if (scene.name == LoginScene) OpenLogin();
         }
 
         public static SceneWiring OpenLogin()
         {
-            var scene = new SceneWiring("LoginScene");
+            var scene = new SceneWiring(LoginScene);
             // The connection's objects share one root object, kept across scenes by NetworkManager.
             var network = scene.NewRoot("Network");
             scene.Put<NetworkManager>(network);

@@ -72,6 +72,8 @@ public class GameSocketHandler : BaseClassLog
 	/// </summary>
 	public void LogOutPlayer(object response)
 	{
+		// Back at the login scene the login panel shows: the next start does not log in by itself.
+		PlayerPrefs.DeleteKey("account_id");
 		SocketManager.Instance.Close();
 		SceneManager.LoadScene(0);
     }
@@ -93,6 +95,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void InfoMainPlayer(object response)
 	{
+		StartMenuManager.Instance.SaveAccount();
 		SceneLoader.Instance.LoadSceneGameplay((LoginInfoPB)response);
     }
 

@@ -227,13 +227,14 @@ public class Login : MonoBehaviour
     public bool isRemmember => _isSaveAccount;
 
     /// <summary>
-    /// Logs in with the saved account, as if typed in and sent.
+    /// Logs in with the saved account, as if typed in and sent. It is sent on the next frame, once
+    /// StartMenuManager.Start has restored the last server the login goes to.
     /// </summary>
     public void AutoLogin(string user, string pass)
     {
         userLogin.text = user;
         passLogin.text = pass;
-        OnClickLogin();
+        UnityMainThreadDispatcher.Instance().Enqueue(OnClickLogin);
     }
 
     public void ToggleValueChanged()

@@ -3,8 +3,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Holds only serialized references and settings for the sign-up screen; this class defines no
-/// methods, so any behaviour tied to these fields lives elsewhere.
+/// The sign-up screen: a new account's name and password (typed twice) under Login's rules, sent to
+/// the game server as a login with "cm" "register"; the server's refusal comes back as
+/// REGISTER_FAIL (GameSocketHandler.RegisterFail), a new account goes on as a login does.
 /// </summary>
 public class Rigister : MonoBehaviour {
 	[SerializeField]
@@ -51,6 +52,62 @@ public class Rigister : MonoBehaviour {
 	private GameObject _imgShowPass2;
 	[SerializeField]
 	private bool _showPass2;
+
+	private void Start()
+	{
+		userReg.characterLimit = characterLimitUser;
+		passReg.characterLimit = characterLimitPass;
+		passReg2.characterLimit = characterLimitPass;
+
+		btnReg.onClick.AddListener(OnClickRegister);
+		btnHome.onClick.AddListener(() => { StartMenuManager.Instance.ActiveLoginPanel(); });
+		btnActivePanelLogin.onClick.AddListener(() => { StartMenuManager.Instance.ActiveLoginPanel(); });
+		btnActivePanelForgotPass.onClick.AddListener(() => { StartMenuManager.Instance.ActiveForgotPassPanel(); });
+	}
+
+	private void OnClickRegister()
+	{
+		if (string.IsNullOrEmpty(userReg.text))
+		{
+			CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_LOG_EMPTY);
+			return;
+		}
+		if (string.IsNullOrEmpty(passReg.text))
+		{
+			CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASS_EMPTY);
+			return;
+		}
+		if (string.IsNullOrEmpty(passReg2.text))
+		{
+			CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASSRE_EMPTY);
+			return;
+		}
+		if (!MessageManager.Instance.UsernameChecking(userReg.text))
+		{
+			CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_USER_INVALID);
+			return;
+		}
+		if (passReg.text != passReg2.text)
+		{
+			CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASS_NOTMATCH);
+			return;
+		}
+		if (!MessageManager.Instance.PasswordChecking(passReg.text))
+		{
+			CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASS_INVALID);
+			return;
+		}
+		NetworkController.Instance.ChooseServerAndLogin(new Newtonsoft.Json.Linq.JObject
+		{
+			{ "cm", "register" },
+			{ "platform", "android" },
+			{ "clientVersion", 801 },
+			{ "subDevice", SystemInfo.deviceType.ToString() },
+			{ "userName", userReg.text },
+			{ "password", passReg.text },
+			{ "macAddr", SystemInfo.deviceUniqueIdentifier }
+		});
+	}
 }
 
 /// <summary>

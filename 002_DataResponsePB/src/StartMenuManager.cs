@@ -307,7 +307,10 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 			if (text.Length < 6)
 			{
 				CanvasNotice.Instance.ShowTextNotice("Mật khẩu+phải có ít nhất 6 kí tự!");
+				return;
 			}
+			// The server was chosen before (the last one, restored in Start): log in to it.
+			this.SellectServer(this._serverInfo);
 		}
 	}
 
@@ -349,6 +352,7 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 	public void LoginSuccessNotChar()
 	{
 		this.panelLogin.gameObject.SetActive(false);
+		this.panelRigister.gameObject.SetActive(false);
 		this.panelSelectServer.gameObject.SetActive(false);
 		this.panelCreateCharacter.gameObject.SetActive(true);
 	}
@@ -380,6 +384,22 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 		this.SetServerName(null);
 		yield return null;
 		this.dataRequire = "changeAccount";
+	}
+
+	/// <summary>
+	/// Keeps the account that logged in through the server list, and its server, for the next
+	/// start, which logs in with them by itself (Start, AutoLogin).
+	/// </summary>
+	public void SaveAccount()
+	{
+		if (this._serverInfo == null)
+		{
+			return;
+		}
+		PlayerPrefs.SetInt("account_id", NetworkController.AccountId);
+		PlayerPrefs.SetString(this.GetMD5UserName(), this.panelLogin.userName);
+		PlayerPrefs.SetString(this.GetPasswordMD5(), this.panelLogin.password);
+		PlayerPrefs.SetString(this.GetMd5Hash("lastServer"), global::Newtonsoft.Json.JsonConvert.SerializeObject(this._serverInfo));
 	}
 
 	public void AutoLoginFail()

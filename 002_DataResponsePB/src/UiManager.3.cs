@@ -472,6 +472,8 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void Logout()
     {
+        // Back at the login scene the login panel shows: the next start does not log in by itself.
+        PlayerPrefs.DeleteKey("account_id");
         SocketManager.Instance.Close();
         UnityEngine.SceneManagement.SceneManager.LoadScene(0);
     }

@@ -3,7 +3,8 @@
 // 127.0.0.1:7777 by default) that speaks the client's framing: every frame is a 2-byte
 // little-endian length, then a GameServerRequest {type, target, data} from the client or a
 // GameServerResponse {cmdId, data} to it. It answers the login chain from what the client sends:
-// LOGIN (unknown user names are registered with the password given), CREATE_CHARACTER, JOIN_GAME,
+// LOGIN (unknown user names are registered with the password given; a register, "cm" "register",
+// of a known name is refused with REGISTER_FAIL), CREATE_CHARACTER, JOIN_GAME,
 // the keep-alive, and on the keep-alive's target the map request INFOR_ROOM and the position
 // updates. Accounts live in memory for the life of the process. It keeps no game rules: a test (the
 // other jobs' data) sends the client what the server would send (SendToClient) and reads the
@@ -182,13 +183,21 @@ public sealed class GameServer : IDisposable
             return null;
         }
         Account account;
+        bool known;
         lock (_accounts)
         {
-            if (!_accounts.TryGetValue(userName, out account))
+            known = _accounts.TryGetValue(userName, out account);
+            if (!known)
             {
                 account = new Account { Password = password };
                 _accounts.Add(userName, account);
             }
+        }
+        if (known && (string)login["cm"] == "register")
+        {
+            // The name is taken (the stand-in's code; the sources name none for it).
+            Send(stream, CMDClient.REGISTER_FAIL, new PBString { Value = "PLAY_AC_001" });
+            return null;
         }
         if (account.Password != password)
         {

@@ -1,5 +1,5 @@
 // Stand-in for the rest of UnityEngine that the game calls: inspector attributes, Debug,
-// Application, PlayerPrefs (kept in memory), Resources (objects the host registers by path),
+// Application, PlayerPrefs (kept in a file, see PlayerPrefs), Resources (objects the host registers by path),
 // Screen, Input (keys the host presses),
 // assets (Sprite, Texture2D, Material, AudioClip, TextAsset; UnityEngine.U2D.SpriteAtlas) and plain
 // components (Renderer, Camera,
@@ -106,21 +106,73 @@ namespace UnityEngine
         public static string systemCopyBuffer { get; set; } = "";
     }
 
-    /// <summary>Kept in memory for the life of the process.</summary>
+    /// <summary>
+    /// Kept in a file, as the engine keeps them between runs: the file the setting GAME_PLAYER_PREFS
+    /// names, else PlayerPrefs.json in the persistent data path. It is read at the first use and
+    /// written on every change, so a run that is killed keeps what it set.
+    /// </summary>
     public static class PlayerPrefs
     {
-        private static readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+        private static Dictionary<string, object> _values;
 
-        public static void SetInt(string key, int value) => Values[key] = value;
+        public static string FilePath => Environment.GetEnvironmentVariable("GAME_PLAYER_PREFS")
+            ?? System.IO.Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+
+        private static Dictionary<string, object> Values => _values ??= Read();
+
+        private sealed class Stored
+        {
+            public Dictionary<string, int> Ints { get; set; } = new Dictionary<string, int>();
+            public Dictionary<string, float> Floats { get; set; } = new Dictionary<string, float>();
+            public Dictionary<string, string> Strings { get; set; } = new Dictionary<string, string>();
+        }
+
+        private static Dictionary<string, object> Read()
+        {
+            var values = new Dictionary<string, object>();
+            if (!System.IO.File.Exists(FilePath)) return values;
+            var stored = System.Text.Json.JsonSerializer.Deserialize<Stored>(System.IO.File.ReadAllText(FilePath)) ?? new Stored();
+            foreach (var p in stored.Ints) values[p.Key] = p.Value;
+            foreach (var p in stored.Floats) values[p.Key] = p.Value;
+            foreach (var p in stored.Strings) values[p.Key] = p.Value;
+            return values;
+        }
+
+        private static void Write()
+        {
+            var stored = new Stored
+            {
+                Ints = Values.Where(p => p.Value is int).ToDictionary(p => p.Key, p => (int)p.Value),
+                Floats = Values.Where(p => p.Value is float).ToDictionary(p => p.Key, p => (float)p.Value),
+                Strings = Values.Where(p => p.Value is string).ToDictionary(p => p.Key, p => (string)p.Value)
+            };
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(FilePath)));
+            System.IO.File.WriteAllText(FilePath, System.Text.Json.JsonSerializer.Serialize(stored));
+        }
+
+        private static void Set(string key, object value)
+        {
+            Values[key] = value;
+            Write();
+        }
+
+        public static void SetInt(string key, int value) => Set(key, value);
         public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static void SetFloat(string key, float value) => Values[key] = value;
+        public static void SetFloat(string key, float value) => Set(key, value);
         public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-        public static void SetString(string key, string value) => Values[key] = value;
+        public static void SetString(string key, string value) => Set(key, value);
         public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) => Values.Remove(key);
-        public static void DeleteAll() => Values.Clear();
-        public static void Save() { }
+        public static void DeleteKey(string key)
+        {
+            if (Values.Remove(key)) Write();
+        }
+        public static void DeleteAll()
+        {
+            Values.Clear();
+            Write();
+        }
+        public static void Save() => Write();
     }
 
     /// <summary>JsonUtility: public fields to and from JSON (System.Text.Json).</summary>
