@@ -20,7 +20,9 @@ public class LoginSceneTests
     [ModuleInitializer]
     internal static void PrefsOfTheirOwn()
     {
-        Environment.SetEnvironmentVariable("GAME_PLAYER_PREFS", Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId, "PlayerPrefs.json"));
+        string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+        Environment.SetEnvironmentVariable("GAME_PLAYER_PREFS", Path.Combine(folder, "PlayerPrefs.json"));
+        AppDomain.CurrentDomain.ProcessExit += (_, _) => { if (Directory.Exists(folder)) Directory.Delete(folder, true); };
     }
 
     private static bool RunUntil(Func<bool> done, double seconds = 10) => GameSession.RunUntil(done, seconds);
@@ -177,6 +179,8 @@ public class LoginSceneTests
         Assert.True(RunUntil(InMap));
         Assert.Equal("Hero", GameManager.Instance.GetMyName());
         Assert.Equal("hero", (string)Assert.Single(Logins(s))["userName"]);
+        // The map is asked for once: the last login is not handed over again.
+        Assert.False(RunUntil(() => s.Requests(CMDClient.INFOR_ROOM).Length > 1, 1));
         Assert.Empty(s.Exceptions);
     }
 

@@ -97,6 +97,8 @@ public class Rigister : MonoBehaviour {
 			CanvasNotice.Instance.ShowTextNotice(StringConfig.MESS_PASS_INVALID);
 			return;
 		}
+		// The sources name no register request: it goes to the game server as the login request,
+		// its command ("cm") "register" in place of "login".
 		NetworkController.Instance.ChooseServerAndLogin(new Newtonsoft.Json.Linq.JObject
 		{
 			{ "cm", "register" },

@@ -53,6 +53,9 @@ public class SceneLoader : Singleton<SceneLoader>
                     break;
 
             }
+            // Handed over once: a later scene load (the return to the login scene, the next
+            // login's Gameplay) does not hand the old login over again.
+            _dataLoginTemp = null;
         }
     }
 

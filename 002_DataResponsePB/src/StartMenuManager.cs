@@ -396,6 +396,7 @@ public partial class StartMenuManager : Singleton<StartMenuManager>
 		{
 			return;
 		}
+		// The game server sends no account id: the client's own (NetworkController.AccountId) is kept.
 		PlayerPrefs.SetInt("account_id", NetworkController.AccountId);
 		PlayerPrefs.SetString(this.GetMD5UserName(), this.panelLogin.userName);
 		PlayerPrefs.SetString(this.GetPasswordMD5(), this.panelLogin.password);
