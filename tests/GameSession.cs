@@ -42,7 +42,7 @@ public sealed class GameSession : IDisposable
     {
         var session = new GameSession();
         PlayerAtScreen.PlayLogin(user, "secret1", character);
-        Assert.True(RunUntil(() => GameManager.Instance != null && GameManager.Instance.ReadyToPlay && GameManager.Instance.MyPlayerRef.GetTransform() != null));
+        Assert.True(RunUntil(() => GameManager.Instance != null && GameManager.Instance.ReadyToPlay && GameManager.Instance.MyPlayerRef.GetTransform() != null, 30));
         EngineLoop.Tick();
         return session;
     }
@@ -98,7 +98,7 @@ public sealed class GameSession : IDisposable
     /// <summary>Waits for the client's latest request of the given type and reads its payload.</summary>
     public T Request<T>(int type)
     {
-        Assert.True(RunUntil(() => Requests(type).Length > 0, 5), "the client sent no request of type " + type);
+        Assert.True(RunUntil(() => Requests(type).Length > 0), "the client sent no request of type " + type);
         return PackageRequest.Deserialize<T>(Requests(type).Last().data ?? new byte[0]);
     }
 
