@@ -108,6 +108,9 @@ namespace GameStart
             {
                 return null;
             }
+            // Issue 17: the shop's first item card (PopupShop copies it for each further item).
+            if (type == typeof(PopupShop))
+                Set(prefab.GetComponent<PopupShop>(), "itemShops", new List<ItemShop> { CurrentGameplay.Add<ItemShop>(SceneWiring.Child("ItemShop", prefab.transform)) });
             CurrentGameplay.Open();
             Resources.Register(path, prefab);
             return prefab;

@@ -16,8 +16,27 @@ public partial class GameManager : Singleton<GameManager>
     }
     #region Shop
 
+    /// <summary>
+    /// The server's answer to a shop purchase: the money of the kind paid (typeCoin, a
+    /// ProtoBuf.ItemType) is now valueCoin, and the bag now holds Item.Number of the item bought.
+    /// </summary>
     public void CallSub_HandleListItemBuy(BuyItemShopReponsePB pb)
     {
+        switch ((ProtoBuf.ItemType)pb.typeCoin)
+        {
+            case ProtoBuf.ItemType.VANG:
+                _myInventory.MoneyGold = pb.valueCoin;
+                break;
+            case ProtoBuf.ItemType.KIM_CUONG:
+                _myInventory.MoneyDiamond = pb.valueCoin;
+                break;
+        }
+        if (pb.Item != null)
+        {
+            _myInventory.AddResouce(ItemState.TUI_DO, pb.Item.infoId, pb.Item.Number);
+            _myInventory.CallSub_UpdateItem();
+        }
+        _myInventory.CallSub_UpdateMoney();
     }
     #endregion
     #region Thả bay

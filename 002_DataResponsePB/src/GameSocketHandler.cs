@@ -436,6 +436,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void GetInfoBag(object res)
 	{
+		GameManager.Instance._myInventory = new MyInventory(GameManager.Instance, (BagPB)res);
     }
 
 	public void GetUpdateInfoItem(object res)
@@ -775,6 +776,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ListItemBuy(object res)
 	{
+		GameManager.Instance.CallSub_HandleListItemBuy((BuyItemShopReponsePB)res);
     }
 
 	public void TimeShopItem(object res)

@@ -28,13 +28,27 @@ public class ItemShop : MonoBehaviour
 	/// </summary>
 	public void Setup(PopupShop _popupShop, ItemShopJson _itemShopJson, int count)
 	{
+		popupShop = _popupShop;
+		itemShopJson = _itemShopJson;
+		gameObject.SetActive(true);
+		itemSlotUI.OnActive(itemShopJson.infoId);
+		txtPrice.text = itemShopJson.price.ToString();
+		btnBuy.onClick.RemoveAllListeners();
+		btnBuy.onClick.AddListener(() => popupShop.ShowPopupBuyInShop(popupShop.typeShop, itemShopJson.id, itemShopJson));
 	}
 
 	public void AddLader()
 	{
+		if (lader == null && LaderObjPrefabs != null)
+		{
+			lader = Instantiate(LaderObjPrefabs, transform);
+		}
 	}
 
 	public void Dispose()
 	{
+		itemShopJson = null;
+		btnBuy.onClick.RemoveAllListeners();
+		gameObject.SetActive(false);
 	}
 }

@@ -20,6 +20,10 @@ public static class NetorkMessage
             case CMDClient.CREATE_CHAR_FAIL:
             case CMDClient.REGISTER_FAIL:
                 return PackageRequest.Deserialize<PBString>(bytes);
+            case CMDClient.BUY_ITEM_SHOP:
+                return PackageRequest.Deserialize<BuyItemShopReponsePB>(bytes);
+            case CMDClient.BAG:
+                return PackageRequest.Deserialize<BagPB>(bytes);
             default:
                 return bytes;
         }
