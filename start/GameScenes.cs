@@ -111,6 +111,16 @@ namespace GameStart
             // Issue 17: the shop's first item card (PopupShop copies it for each further item).
             if (type == typeof(PopupShop))
                 Set(prefab.GetComponent<PopupShop>(), "itemShops", new List<ItemShop> { CurrentGameplay.Add<ItemShop>(SceneWiring.Child("ItemShop", prefab.transform)) });
+            // Issue 17: the trade screen's two sides (this player first) and their item slots.
+            if (type == typeof(PopupTrade))
+            {
+                var trade = prefab.GetComponent<PopupTrade>();
+                Set(trade, "myInv", new List<ItemSlotUI> { CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("MyInv0", prefab.transform)), CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("MyInv1", prefab.transform)) });
+                Set(trade, "targetInv", new List<ItemSlotUI> { CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("TargetInv0", prefab.transform)), CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("TargetInv1", prefab.transform)) });
+                Set(trade, "lockIcons", new List<GameObject> { SceneWiring.Child("Lock0", prefab.transform), SceneWiring.Child("Lock1", prefab.transform) });
+                foreach (var list in new[] { "names", "Levels", "Vangs" })
+                    Set(trade, list, new List<TMPro.TextMeshProUGUI> { SceneWiring.Child(list + "0", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>(), SceneWiring.Child(list + "1", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>() });
+            }
             CurrentGameplay.Open();
             Resources.Register(path, prefab);
             return prefab;

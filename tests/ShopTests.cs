@@ -50,4 +50,54 @@ public class ShopTests
         Assert.Equal(2, Field<System.Collections.Generic.Dictionary<ItemState, System.Collections.Generic.Dictionary<int, long>>>(GameManager.Instance.MyInventoryRef, "_listResource")[ItemState.TUI_DO][8]);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void ATradeIsAskedAcceptedFilledLockedAndItsSuccessFillsTheBag()
+    {
+        ItemManager.itemInfos[8] = new ItemInfo { id = 8, name = "potion" };
+        ItemManager.itemInfos[9] = new ItemInfo { id = 9, name = "stone", itemType = (int)ProtoBuf.ItemType.COM_NAM };
+        VatPham.VatPhams[ProtoBuf.ItemType.COM_NAM] = new VatPham { maxSlot = 99 };
+        using var s = InMapWithBag();
+        long me = GameManager.Instance.GetMyId();
+        var ask = new TradeDataPB { Player1 = 77, Player2 = me };
+        s.Deliver(CMDClient.ASK_TRADE, ask);
+        Assert.True(CanvasNotice.Instance.yesNoObj.activeSelf);
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.Equal(77, s.Request<TradeDataPB>(CMDClient.ACCEPT_TRADE).Player1);
+
+        s.Deliver(CMDClient.ACCEPT_TRADE, ask);
+        var trade = s.Ui.GetPopupTrade();
+        Assert.True(trade.gameObject.activeInHierarchy);
+
+        // This player puts an item and gold in; the server sends both sides back.
+        trade.ActionItemInTrade(false, 8, 1);
+        Assert.True(s.Request<TradeDataPB>(CMDClient.ACTION_TRADE).mapVatPham1s.ContainsKey(8));
+        s.ClearRequests();
+        Field<TMPro.TMP_InputField>(trade, "inputVang").text = "300";
+        Field<Button>(trade, "btnsendVang").onClick.Invoke();
+        Assert.Equal(300, s.Request<TradeDataPB>(CMDClient.ACTION_TRADE).mapVatPham1s[(int)ProtoBuf.ItemType.VANG]);
+        var data = new TradeDataPB { Player1 = me, Player2 = 77 };
+        data.mapVatPham1s[8] = 1;
+        data.mapVatPham1s[(int)ProtoBuf.ItemType.VANG] = 300;
+        data.mapVatPham2s[9] = 4;
+        s.Deliver(CMDClient.TRADE_DATA, data);
+        var vangs = Field<System.Collections.Generic.List<TMPro.TextMeshProUGUI>>(trade, "Vangs");
+        Assert.Equal(Utils.FormatNumber(300), vangs[0].text);
+        Assert.Equal(9, Field<System.Collections.Generic.List<ItemSlotUI>>(trade, "targetInv")[0]._struct_InfoItemSlot.IdInfo);
+
+        // Both lock, this player accepts, the server completes the trade.
+        Field<Button>(trade, "btnLockTrade").onClick.Invoke();
+        Assert.Equal(1, s.Request<LockTradeDataPB>(CMDClient.CONFIRM_TRADE).mapVatPhams[8]);
+        var locks = Field<System.Collections.Generic.List<GameObject>>(trade, "lockIcons");
+        s.Deliver(CMDClient.CONFIRM_TRADE, new PBInt());
+        Assert.True(locks[0].activeSelf && locks[1].activeSelf);
+        Field<Button>(trade, "btnAccecpTrade").onClick.Invoke();
+        Assert.NotEmpty(s.Requests(CMDClient.ACTION_TRADE));
+        var done = new TradeDataCompletedPB();
+        done.mapVatPhamUpdates[9] = 4;
+        s.Deliver(CMDClient.TRADE_SUCCESS, done);
+        Assert.False(trade.gameObject.activeSelf);
+        Assert.Contains(GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values, slot => slot.IdInfo == 9 && slot.Value == 4);
+        Assert.Empty(s.Exceptions);
+    }
 }

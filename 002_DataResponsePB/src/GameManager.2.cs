@@ -386,6 +386,7 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 	//------------Giao dịch-------------------
 	public void UpdateActionTrade(int Step) {
+		UiManager.Instance.GetPopupTrade()?.ActionTrade(Step);
 	}
     //------------------LUYỆN THẠCH NGỌC RỒNG -------------
 	public void UpdateBattleState(BattleStatePB pb) {

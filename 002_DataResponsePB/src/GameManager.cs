@@ -838,6 +838,8 @@ public partial class GameManager : Singleton<GameManager>
     {
         var pb = new DataResponsePB.TradeDataPB { Player1 = myIds[0], Player2 = targetIds[0] };
         foreach (var itemId in itemIds) pb.mapVatPham1s[itemId] = 1;
+        // The gold put in, as the ProtoBuf.ItemType.VANG entry.
+        if (golds.Length > 0) pb.mapVatPham1s[(int)ProtoBuf.ItemType.VANG] = golds[0];
         NetworkManager.Instance.SendOut(pb, NetworkManager.GameServerTarget, CMDClient.ACTION_TRADE);
     }
 

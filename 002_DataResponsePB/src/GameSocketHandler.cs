@@ -785,37 +785,90 @@ public class GameSocketHandler : BaseClassLog
 
 	
 
+	/// <summary>
+	/// Another player (Player1) asks this one to trade: accepting sends the ask back as
+	/// ACCEPT_TRADE, refusing as CANCEL_TRADE.
+	/// </summary>
 	public void PlayerAskTrade(object res)
 	{
+		TradeDataPB pb = (TradeDataPB)res;
+		CanvasNotice.Instance.ShowNoticeYesNo(StringConfig.GetString("trade_ask"),
+			() => NetworkManager.Instance.SendOut(pb, NetworkManager.GameServerTarget, CMDClient.ACCEPT_TRADE),
+			() => NetworkManager.Instance.SendOut(pb, NetworkManager.GameServerTarget, CMDClient.CANCEL_TRADE));
     }
 
 
+	/// <summary>
+	/// The trade is on: the trade screen opens with both players' sides.
+	/// </summary>
 	public void PlayerAcceptTrade(object res)
 	{
+		UiManager.Instance.ShowPopupTrade(TradePlayers((TradeDataPB)res));
     }
 
+	/// <summary>
+	/// What both players have put in (TRADE_DATA).
+	/// </summary>
 	public void PlayerLockItemTrade(object res)
 	{
+		UiManager.Instance.GetPopupTrade()?.SetupPlayertrade(TradePlayers((TradeDataPB)res));
     }
 
+	/// <summary>
+	/// The other player locked their side.
+	/// </summary>
 	public void PlayerConfirmTrade(object res)
 	{
+		UiManager.Instance.GetPopupTrade()?.TargetLock();
     }
 
+	/// <summary>
+	/// The other player unlocked their side.
+	/// </summary>
 	public void PlayerHuyConfirmTrade(object res)
 	{
+		UiManager.Instance.GetPopupTrade()?.TargetLock();
     }
 
 	public void PlayerCancelTrade(object res)
 	{
+		PopupTrade popupTrade = UiManager.Instance.GetPopupTrade();
+		if (popupTrade != null)
+		{
+			popupTrade.HuyTrade();
+			popupTrade.Close();
+		}
     }
 
+	/// <summary>
+	/// The trade went through (TradeDataCompletedPB): the bag gets what came in and loses what went
+	/// out, and the trade screen closes.
+	/// </summary>
 	public void TradeSuccess(object res)
 	{
+		TradeDataCompletedPB pb = (TradeDataCompletedPB)res;
+		GameManager.Instance.MyInventoryRef.UpdateTrade(pb.listEquipAdds.ConvertAll(e => new EquipData(e)), new System.Collections.Generic.List<long>(pb.listEquipRemoves ?? new long[0]), pb.mapVatPhamUpdates);
+		PlayerCancelTrade(res);
+		CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("trade_success"));
     }
 
 	public void TradeEndTime(object res)
 	{
+		PlayerCancelTrade(res);
+    }
+
+	/// <summary>
+	/// Both sides of a TradeDataPB as PopupTrade reads them: the player's id, the items put in
+	/// (item id, count) and the gold put in (the ProtoBuf.ItemType.VANG entry).
+	/// </summary>
+	private static PlayerProperties[] TradePlayers(TradeDataPB pb)
+	{
+		PlayerProperties[] players = new PlayerProperties[] { new PlayerProperties { PlayerID = pb.Player1, Inventory = new System.Collections.Generic.Dictionary<int, long>(pb.mapVatPham1s) }, new PlayerProperties { PlayerID = pb.Player2, Inventory = new System.Collections.Generic.Dictionary<int, long>(pb.mapVatPham2s) } };
+		foreach (PlayerProperties player in players)
+		{
+			player.Inventory.Remove((int)ProtoBuf.ItemType.VANG, out player.Silver);
+		}
+		return players;
     }
 
 	public void PlayerRequestDauTruongHaiTac(object res)

@@ -224,6 +224,13 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.INFO_NAP_LEVEL, GameSocketHandler.Instance.InfoNapLevel);
 		this.AddHandler(CMDClient.BUY_ITEM_SHOP, GameSocketHandler.Instance.ListItemBuy);
 		this.AddHandler(CMDClient.BAG, GameSocketHandler.Instance.GetInfoBag);
+		this.AddHandler(CMDClient.ASK_TRADE, GameSocketHandler.Instance.PlayerAskTrade);
+		this.AddHandler(CMDClient.ACCEPT_TRADE, GameSocketHandler.Instance.PlayerAcceptTrade);
+		this.AddHandler(CMDClient.TRADE_DATA, GameSocketHandler.Instance.PlayerLockItemTrade);
+		this.AddHandler(CMDClient.CONFIRM_TRADE, GameSocketHandler.Instance.PlayerConfirmTrade);
+		this.AddHandler(CMDClient.HUY_CONFIRM_TRADE, GameSocketHandler.Instance.PlayerHuyConfirmTrade);
+		this.AddHandler(CMDClient.CANCEL_TRADE, GameSocketHandler.Instance.PlayerCancelTrade);
+		this.AddHandler(CMDClient.END_TIME_TRADE, GameSocketHandler.Instance.TradeEndTime);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -80,6 +80,8 @@ public class MyInventory
             _listSlot[(ItemState)i] = new Dictionary<long, Struct_InfoItemSlot>();
             _listResource[(ItemState)i] = new Dictionary<int, long>();
         }
+        // The trade's staging items (UpdateTrade), a state outside that range.
+        _listItem[ItemState.lock1] = new Dictionary<long, EquipData>();
 
         foreach (var item in pb.Equips)
         {

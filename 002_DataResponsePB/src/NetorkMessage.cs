@@ -24,6 +24,12 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<BuyItemShopReponsePB>(bytes);
             case CMDClient.BAG:
                 return PackageRequest.Deserialize<BagPB>(bytes);
+            case CMDClient.ASK_TRADE:
+            case CMDClient.ACCEPT_TRADE:
+            case CMDClient.TRADE_DATA:
+                return PackageRequest.Deserialize<TradeDataPB>(bytes);
+            case CMDClient.TRADE_SUCCESS:
+                return PackageRequest.Deserialize<TradeDataCompletedPB>(bytes);
             default:
                 return bytes;
         }

@@ -106,6 +106,9 @@ public class PopupTrade : PopupBase
 
         btnActiveHanhTrang.onClick.RemoveAllListeners();
         btnActiveHanhTrang.onClick.AddListener(OpenTabHanhTrang);
+
+        btnsendVang.onClick.RemoveAllListeners();
+        btnsendVang.onClick.AddListener(() => SendVang(inputVang.text));
     }
 
     private void FixedUpdate()
@@ -150,17 +153,23 @@ public class PopupTrade : PopupBase
     // Chức năng gửi yêu cầu Vàng
     public void SendVang(string txt)
     {
+        if (!long.TryParse(txt, out VangsValue))
+        {
+            return;
+        }
+        // Step 6 puts gold in.
+        GameManager.Instance.Action_Trade(6, new[] { myId }, new[] { targetId }, new int[0], new[] { VangsValue });
     }
     
     //Danh sách mã vàng | item
     public List<long> ListEquipTradeId()
     {
-        return null;
+        return myInv.Where(x => x._struct_InfoItemSlot.EquipData != null).Select(x => x._struct_InfoItemSlot.Id).ToList();
     }
     
     public Dictionary<int, long> ListItemTradeId()
     {
-         return null;
+        return myInv.Where(x => x._struct_InfoItemSlot.EquipData == null && x._struct_InfoItemSlot.ItemInfo != null).ToDictionary(x => x._struct_InfoItemSlot.ItemInfo.id, x => x._struct_InfoItemSlot.Value);
     }
     public void SetupPlayertrade(PlayerProperties[] playerProperties)
     {
@@ -212,6 +221,7 @@ public class PopupTrade : PopupBase
                 }
 
                 vangs[1] = item.Silver;
+                targetId = item.PlayerID;
             }
         }
         // Lock flags are always reset to unlocked whenever the trade contents are rebuilt from

@@ -454,7 +454,7 @@ public partial class UiManager : MonoBehaviour
 
     public PopupTrade GetPopupTrade()
     {
-        return null;
+        return GetPopup<PopupTrade>();
     }
 
     public void AddSub_ActionTrade(UnityEngine.Events.UnityAction<int> callback)
@@ -599,6 +599,7 @@ public partial class UiManager : MonoBehaviour
 
     public void ShowPopupTrade(PlayerProperties[] playerProperties)
     {
+        LoadPopup<PopupTrade>(StringConfig.Popup_Trade, p => p.Show(playerProperties));
     }
 
     public void ShowTabAuto()
