@@ -122,6 +122,13 @@ namespace GameStart
                     Set(trade, list, new List<TMPro.TextMeshProUGUI> { SceneWiring.Child(list + "0", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>(), SceneWiring.Child(list + "1", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>() });
             }
             CurrentGameplay.Open();
+            // Issue 17: the consignment screen's two top tabs (buy, own listings) and the sale row's
+            // state groups, which KyGuiSaleItem finds by name.
+            if (type == typeof(PopupKyGui))
+            {
+                Set(prefab.GetComponent<PopupKyGui>(), "listBtnHeaderTop", new List<UnityEngine.UI.Button> { SceneWiring.Child("TabBuy", prefab.transform).AddComponent<UnityEngine.UI.Button>(), SceneWiring.Child("TabSale", prefab.transform).AddComponent<UnityEngine.UI.Button>() });
+                foreach (var group in new[] { "UseAgain", "Sold" }) SceneWiring.Child(group, Object.FindObjectOfType<KyGuiSaleItem>(true).transform);
+            }
             Resources.Register(path, prefab);
             return prefab;
         }

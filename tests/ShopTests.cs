@@ -100,4 +100,55 @@ public class ShopTests
         Assert.Contains(GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values, slot => slot.IdInfo == 9 && slot.Value == 4);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void TheConsignmentListsSellsBuysAndTakesBackAndRefusesAnEmptyPrice()
+    {
+        ItemManager.itemInfos[11] = new ItemInfo { id = 11, name = "scroll" };
+        using var s = InMapWithBag();
+        s.Ui.ShowPopupKyGui();
+        var kyGui = s.Ui.GetPopup<PopupKyGui>();
+        Assert.True(kyGui.gameObject.activeInHierarchy);
+        s.Request<PBInt>(CMDClient.SHOP_KI_GUI_SEVER);
+        var page = new InfoShopKiGuiPB { pageNumber = 1 };
+        page.itemKiGues.Add(new ItemKiGuiPB { Id = 41, itemType = 11, Number = 3, Price = 90 });
+        s.Deliver(CMDClient.SHOP_KI_GUI_SEVER, page);
+        var row = Object.FindObjectsOfType<ItemKyGuiBuy>().Single();
+        Assert.Equal("90", Field<TMPro.TextMeshProUGUI>(row, "price").text);
+
+        // Buying the listing.
+        Field<Button>(row, "btnBuy").onClick.Invoke();
+        Assert.Equal(41, s.Request<PBLong>(CMDClient.KY_GUI_BUY).Value);
+        s.ClearRequests();
+        s.Deliver(CMDClient.BUY_ITEM_KI_GUI_SUCCESS, new PBLong { Value = 41 });
+        s.Request<PBInt>(CMDClient.SHOP_KI_GUI_SEVER);
+
+        // Selling: an empty price is refused and nothing is sent; a price puts it up.
+        kyGui.KyGuiItemSetup(11, 5, "scroll");
+        GameSession.Frames();
+        var sale = Object.FindObjectOfType<SaleItemSetup>();
+        Field<Button>(sale, "btnXacNhan").onClick.Invoke();
+        GameSession.Frames(5);
+        Assert.Empty(s.Requests(CMDClient.KY_GUI_SELL));
+        Assert.True(sale.gameObject.activeSelf);
+        Field<Button>(sale, "btnMax").onClick.Invoke();
+        Field<TMPro.TMP_InputField>(sale, "inputField_Price").text = "120";
+        Field<Button>(sale, "btnXacNhan").onClick.Invoke();
+        var sell = s.Request<PBIntLongLong>(CMDClient.KY_GUI_SELL);
+        Assert.Equal((5, 11L, 120L), (sell.Value1, sell.Value2, sell.Value3));
+
+        // The own listings, and taking one back.
+        Field<System.Collections.Generic.List<Button>>(kyGui, "listBtnHeaderTop")[1].onClick.Invoke();
+        Assert.Equal(0, s.Request<PBInt>(CMDClient.SHOP_KI_GUI_PLAYER).Value);
+        var mine = new InfoShopKiGuiPB { pageNumber = 1 };
+        mine.itemKiGues.Add(new ItemKiGuiPB { Id = 52, itemType = (int)ProtoBuf.ItemType.CUONG_HOA, Number = 5, Price = 120, Name = "scroll" });
+        s.Deliver(CMDClient.SHOP_KI_GUI_PLAYER, mine);
+        var own = Object.FindObjectsOfType<KyGuiSaleItem>().Single();
+        Assert.Equal("x5", Field<TMPro.TextMeshProUGUI>(own, "number").text);
+        GameSession.Frames();
+        Field<Button>(own, "btnUnSale").onClick.Invoke();
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.Equal(52, s.Request<PBLong>(CMDClient.KY_GUI_LAY_LAI_RESPONSE).Value);
+        Assert.Empty(s.Exceptions);
+    }
 }

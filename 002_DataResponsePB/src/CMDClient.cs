@@ -654,4 +654,8 @@ public class CMDClient
     public const int BREAKTHROUGH_EQUIP = 1025; // No code in the sources.
     // Added for ItemSyvazaTuu.cs
     public const int COLLECT_SYVAZA_TUU = 1026; // No code in the sources.
+    // Added for SaleItemSetup, SaleEquipSetup, ItemKyGuiBuy
+    public const int KY_GUI_SELL = 1027; // No code in the sources.
+
+    public const int KY_GUI_BUY = 1028; // No code in the sources.
 }

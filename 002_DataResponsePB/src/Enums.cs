@@ -286,6 +286,7 @@ public static class StringConfig
   public const string Popup_GiftCode = "Prefabs/UI/Popup/PopupGiftCode";
   // No path in the sources: named as the other popups'.
   public const string Popup_Trade = "Prefabs/UI/Popup/PopupTrade";
+  public const string Popup_KyGui = "Prefabs/UI/Popup/PopupKyGui";
   public const string InsufficientCastingSkillRange = "Mục tiêu quá tầm tấn công";
   public const string NoTarget = "Không có mục tiêu trong tầm";
   /// <summary>

@@ -1284,16 +1284,28 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// A page of the market's listings for the consignment screen's buy tab.
+	/// </summary>
 	public void SHOP_KI_GUI_SEVER(object obj)
 	{
+		UiManager.Instance.GetPopup<PopupKyGui>()?.UpdateDataTabBuy((InfoShopKiGuiPB)obj);
     }
 
+	/// <summary>
+	/// The player's own listings for the consignment screen's sale tab.
+	/// </summary>
 	public void SHOP_KI_GUI_PLAYER(object obj)
 	{
+		UiManager.Instance.GetPopup<PopupKyGui>()?.UpdateDataTabSale((InfoShopKiGuiPB)obj);
     }
 
+	/// <summary>
+	/// The listing (its id) was bought.
+	/// </summary>
 	public void BUY_ITEM_KI_GUI_SUCCESS(object obj)
 	{
+		UiManager.Instance.GetPopup<PopupKyGui>()?.CallItemBuySuccess(KyGuiState.BUY_SUCCESS, ((PBLong)obj).Value);
     }
 
 	public void BOSS_WARNING(object obj)

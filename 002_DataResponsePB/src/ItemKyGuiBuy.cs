@@ -37,6 +37,8 @@ public class ItemKyGuiBuy : MonoBehaviour
         }
 
         this.itemSlotUI.OnClickSlot = _ => this.Onclick_Buys();
+        // Buying the listing goes to the game server with its id.
+        btnBuy.onClick.AddListener(() => NetworkManager.Instance.SendOut(new DataResponsePB.PBLong { Value = id }, NetworkManager.GameServerTarget, CMDClient.KY_GUI_BUY));
     }
     //Onclick kho bau
     void Onclick_Buys()

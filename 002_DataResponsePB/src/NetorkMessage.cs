@@ -30,6 +30,11 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<TradeDataPB>(bytes);
             case CMDClient.TRADE_SUCCESS:
                 return PackageRequest.Deserialize<TradeDataCompletedPB>(bytes);
+            case CMDClient.SHOP_KI_GUI_SEVER:
+            case CMDClient.SHOP_KI_GUI_PLAYER:
+                return PackageRequest.Deserialize<InfoShopKiGuiPB>(bytes);
+            case CMDClient.BUY_ITEM_KI_GUI_SUCCESS:
+                return PackageRequest.Deserialize<PBLong>(bytes);
             default:
                 return bytes;
         }

@@ -29,25 +29,47 @@ public class SaleEquipSetup : MonoBehaviour
 
 	private void Start()
 	{
+		btnXacNhan.onClick.AddListener(Onclick_Sale);
+		btnDong.onClick.AddListener(Close);
+		inputField_Price.onValueChanged.AddListener(ChangePrice);
 	}
 
 	public void Close()
 	{
+		gameObject.SetActive(false);
 	}
 
 	public void Show(long _id, long _maxValue, string _nameItem)
 	{
+		id = _id;
+		maxValue = _maxValue;
+		nameItem = _nameItem;
+		gameObject.SetActive(true);
+		price = 0;
+		inputField_Price.text = "";
 	}
 
 	public void OnClick_ChangeValue(bool isMax)
 	{
 	}
 
+	/// <summary>
+	/// Puts the equipment up for sale (KY_GUI_SELL: one, its id, price); an empty price is refused
+	/// and nothing is sent.
+	/// </summary>
 	public void Onclick_Sale()
 	{
+		if (price <= 0)
+		{
+			CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("ky_gui_price_empty"));
+			return;
+		}
+		NetworkManager.Instance.SendOut(new DataResponsePB.PBIntLongLong { Value1 = 1, Value2 = id, Value3 = price }, NetworkManager.GameServerTarget, CMDClient.KY_GUI_SELL);
+		Close();
 	}
 
 	private void ChangePrice(string txt)
 	{
+		long.TryParse(txt, out price);
 	}
 }

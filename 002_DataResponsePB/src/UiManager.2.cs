@@ -312,7 +312,7 @@ public partial class UiManager : MonoBehaviour
 
     PopupKyGui GetPopupKyGui()
     {
-        return null;
+        return GetPopup<PopupKyGui>();
     }
 
     popupChangeAtm GetPopupChangeAtm()

@@ -363,6 +363,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupKyGui()
     {
+        LoadPopup<PopupKyGui>(StringConfig.Popup_KyGui, p => p.Show());
     }
 
     [HideMono]
