@@ -129,6 +129,19 @@ namespace GameStart
                 Set(prefab.GetComponent<PopupKyGui>(), "listBtnHeaderTop", new List<UnityEngine.UI.Button> { SceneWiring.Child("TabBuy", prefab.transform).AddComponent<UnityEngine.UI.Button>(), SceneWiring.Child("TabSale", prefab.transform).AddComponent<UnityEngine.UI.Button>() });
                 foreach (var group in new[] { "UseAgain", "Sold" }) SceneWiring.Child(group, Object.FindObjectOfType<KyGuiSaleItem>(true).transform);
             }
+            // Issue 17: the upgrade popup's bag slots, and its upgrade tab with its own slots and an
+            // upgrade button drawn by an Image.
+            if (type == typeof(PopupCuongHoa))
+            {
+                var cuongHoa = prefab.GetComponent<PopupCuongHoa>();
+                cuongHoa.myBag.AddRange(new[] { CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Bag0", prefab.transform)), CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Bag1", prefab.transform)) });
+                var tab = CurrentGameplay.Add<TabNangCap>(SceneWiring.Child("TabNangCap", Get<Transform>(cuongHoa, "contenTab")));
+                foreach (var slot in new[] { "equipSlot", "nextEquipSlot", "TinhThachSlot", "CoMayManSlot" })
+                    Set(tab, slot, CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child(slot, tab.transform)));
+                CurrentGameplay.Open();
+                var upgrade = Get<UnityEngine.UI.Button>(tab, "btnUpgrade");
+                upgrade.targetGraphic = upgrade.gameObject.AddComponent<UnityEngine.UI.Image>();
+            }
             Resources.Register(path, prefab);
             return prefab;
         }
@@ -140,6 +153,12 @@ namespace GameStart
             {
                 panel.SetActive(false);
             }
+        }
+
+        /// <summary>A value the inspector holds.</summary>
+        private static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
         /// <summary>A value set in the inspector.</summary>

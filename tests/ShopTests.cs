@@ -151,4 +151,34 @@ public class ShopTests
         Assert.Equal(52, s.Request<PBLong>(CMDClient.KY_GUI_LAY_LAI_RESPONSE).Value);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void TheUpgradeTabSendsTheChosenEquipmentAndShowsTheResult()
+    {
+        ItemManager.itemInfos[20] = new ItemInfo { id = 20, name = "sword", itemType = (int)ProtoBuf.ItemType.WeaponRyo };
+        using var s = GameSession.InMap();
+        var bag = new BagPB();
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO, Level = 3 });
+        s.Deliver(CMDClient.BAG, bag);
+        s.Ui.ShowPopupCuongHoa();
+        var popup = s.Ui.GetPopup<PopupCuongHoa>();
+        Assert.True(popup.gameObject.activeInHierarchy);
+        Assert.Equal(500, popup.myBag[0]._struct_InfoItemSlot.Id);
+        Assert.False(popup.myBag[1].gameObject.activeSelf);
+
+        // The bag's sword opens the upgrade tab; its equipment slot takes the sword; upgrade.
+        popup.myBag[0].onBtnClick();
+        GameSession.Frames();
+        var tab = popup.GetTabNangCap();
+        Assert.True(tab.gameObject.activeInHierarchy);
+        Field<ItemSlotUI>(tab, "equipSlot").onBtnClick();
+        Field<Button>(tab, "btnUpgrade").onClick.Invoke();
+        var request = s.Request<PBLongBoolInt>(CMDClient.EQUIP_UPGRADE);
+        Assert.Equal(500, request.Value1);
+
+        s.Deliver(CMDClient.EQUIP_UPGRADE, new UpgradeEquipResponsePB { Success = true, Equip = new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO, Level = 4 } });
+        Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Equal(4, popup.myBag[0].level);
+        Assert.Empty(s.Exceptions);
+    }
 }

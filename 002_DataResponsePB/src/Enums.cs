@@ -287,6 +287,7 @@ public static class StringConfig
   // No path in the sources: named as the other popups'.
   public const string Popup_Trade = "Prefabs/UI/Popup/PopupTrade";
   public const string Popup_KyGui = "Prefabs/UI/Popup/PopupKyGui";
+  public const string Popup_CuongHoa = "Prefabs/UI/Popup/PopupCuongHoa";
   public const string InsufficientCastingSkillRange = "Mục tiêu quá tầm tấn công";
   public const string NoTarget = "Không có mục tiêu trong tầm";
   /// <summary>

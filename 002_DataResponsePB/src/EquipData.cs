@@ -107,14 +107,15 @@ public class EquipData
 		this.typeCharUse = pb.typeUse;
 		this.EquipInfo = GameManager.Instance.GetEquipInfo(this.infoId);
 		this.ItemInfo = ItemManager.GetItemInfo(this.infoId);
-		// Must follow the EquipInfo lookup above, which supplies the fallback values.
+		// Must follow the EquipInfo lookup above, which supplies the fallback values (none when the
+		// equipment table has no row for it).
 		if (this.PropertiesClass == 0)
 		{
-			this.PropertiesClass = this.EquipInfo.properties;
+			this.PropertiesClass = this.EquipInfo?.properties ?? 0;
 		}
 		if (this.typeSpecial == 0)
 		{
-			this.typeSpecial = this.EquipInfo.typeSpecial;
+			this.typeSpecial = this.EquipInfo?.typeSpecial ?? 0;
 		}
 	}
 

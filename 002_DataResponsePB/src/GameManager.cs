@@ -1210,12 +1210,13 @@ public partial class GameManager : Singleton<GameManager>
     }
 
     /// <summary>
-    /// Equipment upgrade request of TabNangCap. The reply is CMDClient.EQUIP_UPGRADE
-    /// (UpgradeEquipResponsePB), but no request message in the sources carries these fields, so
-    /// nothing is sent yet.
+    /// Equipment upgrade request of TabNangCap (EQUIP_UPGRADE; the reply is UpgradeEquipResponsePB).
+    /// No request message in the sources carries all its fields: it goes as a PBLongBoolInt of the
+    /// item id, the luck-charm flag and the current level; the price and gems are not carried.
     /// </summary>
     public void SendCuongHoaEquip(CuongHoaEquipReq req)
     {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBLongBoolInt { Value1 = req.itemID, Value2 = req.isBgCoHoi, Value3 = req.currenLevel }, NetworkManager.GameServerTarget, CMDClient.EQUIP_UPGRADE);
     }
 
     // (TabUeTho.cs)

@@ -483,8 +483,23 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The answer to an equipment upgrade: the equipment as it is now, and whether it went up.
+	/// </summary>
 	public void EquipUpgrade(object res)
 	{
+		UpgradeEquipResponsePB pb = (UpgradeEquipResponsePB)res;
+		if (pb.Equip != null)
+		{
+			GameManager.Instance.MyInventoryRef.UpdateItem(new EquipData(pb.Equip));
+		}
+		CanvasNotice.Instance.ShowTextNotice(pb.Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
+		PopupCuongHoa popupCuongHoa = UiManager.Instance.GetPopup<PopupCuongHoa>();
+		if (popupCuongHoa != null)
+		{
+			popupCuongHoa.UpdateUpgradeEquipmentNgoc();
+			popupCuongHoa.GetTabNangCap()?.UpgradeResporn(pb.Equip?.Id ?? 0);
+		}
     }
 
 	public void ResourcePlayer(object res)

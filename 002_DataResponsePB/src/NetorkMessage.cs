@@ -35,6 +35,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<InfoShopKiGuiPB>(bytes);
             case CMDClient.BUY_ITEM_KI_GUI_SUCCESS:
                 return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.EQUIP_UPGRADE:
+                return PackageRequest.Deserialize<UpgradeEquipResponsePB>(bytes);
             default:
                 return bytes;
         }

@@ -102,30 +102,59 @@ public class PopupCuongHoa : PopupBase
 
 	public override void Init(UiManager _uiManager)
 	{
+		uiManager = _uiManager;
+		btnClose.onClick.AddListener(Close);
+		for (int i = 0; i < btnTab.Count; i++)
+		{
+			Button button = btnTab[i];
+			TypeCuongHoa type = (TypeCuongHoa)(i + 1);
+			button.onClick.AddListener(() => Onclick_ShowTab(button, type));
+		}
+		GetTabNangCap()?.Init(_uiManager);
+		_isInited = true;
 	}
 
 	private void Onclick_ShowTab(Button button, TypeCuongHoa type)
 	{
+		ActiveAllBtnTab();
+		OnClickSelectBtn(button);
+		Onclick_ShowTab(type);
 	}
 
+	/// <summary>
+	/// Opens on the upgrade tab (NANG_CAP).
+	/// </summary>
 	public override void Show()
 	{
+		base.Show();
+		Onclick_ShowTab(TypeCuongHoa.NANG_CAP);
 	}
 
 	public override void Close()
 	{
+		UnActiveAllTab();
+		base.Close();
 	}
 
 	public void UnActiveAllTab()
 	{
+		foreach (Transform tab in contenTab)
+		{
+			tab.gameObject.SetActive(false);
+		}
 	}
 
 	public void ActiveAllBtnTab()
 	{
+		foreach (Button button in btnTab)
+		{
+			button.interactable = true;
+		}
 	}
 
 	public void OnClickSelectBtn(Button button1)
 	{
+		button1.interactable = false;
 	}
 
 	/// <summary>
@@ -142,6 +171,9 @@ public class PopupCuongHoa : PopupBase
 
 	public void Onclick_ShowTab(TypeCuongHoa type)
 	{
+		UnActiveAllTab();
+		typeCuongHoa = type;
+		ReloadItemBagByType(type);
 	}
 
 	/// <summary>
@@ -150,6 +182,7 @@ public class PopupCuongHoa : PopupBase
 	/// </summary>
 	public void UpdateListInBag(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> Data1)
 	{
+		ReloadItemBagByType(typeCuongHoa);
 	}
 
 	private void InjectKimCuongSlot()
@@ -162,6 +195,15 @@ public class PopupCuongHoa : PopupBase
 
 	public void ReloadItemBagByType(TypeCuongHoa _typeCuongHoa)
 	{
+		switch (_typeCuongHoa)
+		{
+			case TypeCuongHoa.NANG_CAP:
+				SetupBagNangCap();
+				break;
+			default:
+				SetupBag();
+				break;
+		}
 	}
 
 	/// <summary>
@@ -214,7 +256,7 @@ public class PopupCuongHoa : PopupBase
 
 	public TabNangCap GetTabNangCap()
 	{
-		return null;
+		return tabNangCap ?? (tabNangCap = GetComponentInChildren<TabNangCap>(true));
 	}
 
 	public TabKhamNgoc GetTabKhamNgoc()
@@ -253,7 +295,7 @@ public class PopupCuongHoa : PopupBase
 	/// </summary>
 	public ItemSlotUI FinEmptySlot()
 	{
-		return null;
+		return myBag.Find(x => x._struct_InfoItemSlot.ItemInfo == null);
 	}
 
 	/// <summary>
@@ -262,15 +304,29 @@ public class PopupCuongHoa : PopupBase
 	/// </summary>
 	public ItemSlotUI FinSlot(long id)
 	{
-		return null;
+		return myBag.Find(x => x._struct_InfoItemSlot.Id == id);
 	}
 
 	public void DisposeSlotInBag(long id)
 	{
 	}
 
+	/// <summary>
+	/// The bag's slots show the equipment the bag holds (the rest stay empty and hidden).
+	/// </summary>
 	private void SetupBag()
 	{
+		List<EquipData> items = new List<EquipData>(GameManager.Instance._myInventory.GetListItem()[ItemState.TUI_DO].Values);
+		for (int i = 0; i < myBag.Count; i++)
+		{
+			myBag[i].OnClickSlot = null;
+			myBag[i]._struct_InfoItemSlot = default;
+			if (i < items.Count)
+			{
+				myBag[i].UpdateData(items[i]);
+			}
+			myBag[i].gameObject.SetActive(i < items.Count);
+		}
 	}
 
 	public void SetupBagCuongHoa()
@@ -309,8 +365,16 @@ public class PopupCuongHoa : PopupBase
 	{
 	}
 
+	/// <summary>
+	/// A tap on an item of the bag opens the upgrade tab with it (and an empty material slot).
+	/// </summary>
 	public void SetupBagNangCap()
 	{
+		SetupBag();
+		foreach (ItemSlotUI slot in myBag)
+		{
+			slot.OnClickSlot = ui => GetTabNangCap().Show(this, new List<ItemSlotUI> { ui, FinEmptySlot() });
+		}
 	}
 
 	public void SetupFakeBag()

@@ -162,6 +162,7 @@ public class TabNangCap : PopupBase {
         };
 
         btnUpgrade.onClick.RemoveAllListeners();
+        btnUpgrade.onClick.AddListener(Onclick_Upgrade);
     }
 
     public override void Show() {

@@ -508,6 +508,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupCuongHoa()
     {
+        LoadPopup<PopupCuongHoa>(StringConfig.Popup_CuongHoa, p => p.Show());
     }
     [HideMono]
     public void ClosePopupCuongHoa()
