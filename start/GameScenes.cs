@@ -142,6 +142,15 @@ namespace GameStart
                 var upgrade = Get<UnityEngine.UI.Button>(tab, "btnUpgrade");
                 upgrade.targetGraphic = upgrade.gameObject.AddComponent<UnityEngine.UI.Image>();
             }
+            // Issue 17: the top-up popup's three tabs (diamond exchange, coin exchange, VIP gifts).
+            if (type == typeof(PopupNapTien))
+            {
+                var tabs = Get<Transform>(prefab.GetComponent<PopupNapTien>(), "tabContent");
+                CurrentGameplay.Add<DoiKimCuong>(SceneWiring.Child("DoiKimCuong", tabs));
+                CurrentGameplay.Add<DoiXu>(SceneWiring.Child("DoiXu", tabs));
+                CurrentGameplay.Add<QuaVip>(SceneWiring.Child("QuaVip", tabs));
+                CurrentGameplay.Open();
+            }
             Resources.Register(path, prefab);
             return prefab;
         }

@@ -22,7 +22,7 @@ public class ShopTests
     private static GameSession InMapWithBag()
     {
         var s = GameSession.InMap();
-        s.Deliver(CMDClient.BAG, new BagPB { gold = 1000, diamond = 900 });
+        s.Deliver(CMDClient.BAG, new BagPB());
         return s;
     }
 
@@ -179,6 +179,33 @@ public class ShopTests
         s.Deliver(CMDClient.EQUIP_UPGRADE, new UpgradeEquipResponsePB { Success = true, Equip = new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO, Level = 4 } });
         Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
         Assert.Equal(4, popup.myBag[0].level);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void TheTopUpShowsTheServersVipStateAndAPurchaseIsUnpaidAndGrantsNothing()
+    {
+        using var s = InMapWithBag();
+        s.Ui.ShowPopupNapTien(2);
+        var quaVip = s.Ui.GetPopup<QuaVip>();
+        Assert.True(quaVip.gameObject.activeInHierarchy);
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.VIP_DATA).Length > 0));
+        s.Deliver(CMDClient.VIP_DATA, new VipDataPB { Vip = 3, currentNap = 50000, thoiVangNap = 120 });
+        Assert.Equal(3, GameManager.Instance.VipMain.Vip);
+        Assert.Equal(120, Field<long>(quaVip, "currentThoiVang"));
+
+        // Buying a pack: the recharge stand-in answers unpaid; nothing goes to the game server and
+        // nothing comes into the bag.
+        s.ClearRequests();
+        var bagBefore = GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Count;
+        // The player's gold (the server's money message is the bag developer's).
+        GameManager.Instance.MyInventoryRef.MoneyGold = 1000;
+        s.Ui.ShowPopupChangeAtm(100, 10, PAY_MENT_TYPE.GOI_NAP, 7);
+        Field<Button>(s.Ui.GetPopup<popupChangeAtm>(), "btnBuy").onClick.Invoke();
+        Assert.Equal(StringConfig.GetString("nap_chua_thanh_toan"), CanvasNotice.Instance.textNoticeTxt.text);
+        GameSession.Frames(10);
+        lock (s.Server.Received) Assert.Empty(s.Server.Received);
+        Assert.Equal(bagBefore, GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Count);
         Assert.Empty(s.Exceptions);
     }
 }

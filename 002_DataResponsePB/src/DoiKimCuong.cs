@@ -23,6 +23,7 @@ public class DoiKimCuong : PopupBase
 
     public override void Close()
     {
+        base.Close();
     }
 
     public override void Dispose()
@@ -31,10 +32,12 @@ public class DoiKimCuong : PopupBase
 
     public override void Init(UiManager _uiManager)
     {
+        base.Init(_uiManager);
     }
 
     public override void Show()
     {
+        base.Show();
     }
 
     /// <summary>

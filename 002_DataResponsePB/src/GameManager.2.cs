@@ -402,11 +402,23 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	/// </summary>
 	public void SendGetLeaderBoard(RankingState state) {
 	}
-	// Buy a top-up pack (popupChangeAtm). Payments are not part of this build: nothing is sent.
+	// Buy a top-up pack (popupChangeAtm). Payments are not part of this build: the purchase goes to
+	// the recharge stand-in, which answers unpaid, so nothing is granted and nothing is sent.
 	public void SendBuyItemAtmRequest(PAY_MENT_TYPE type, int id) {
+		AskRecharge();
 	}
-	// Buy a level pack (PopupNapLevel). Payments are not part of this build: nothing is sent.
+	// Buy a level pack (PopupNapLevel). Payments are not part of this build: as above.
 	public void SendNapLevelBuy(int packId) {
+		AskRecharge();
+	}
+	/// <summary>
+	/// Asks the recharge service whether the top-up went through; unpaid (no level reached),
+	/// the player is told so.
+	/// </summary>
+	private void AskRecharge() {
+		if (CElechargeFB.Instance.getGiftPB().NextLevel == 0) {
+			CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("nap_chua_thanh_toan"));
+		}
 	}
 	//---------Expired EFfect----------
 	public void SetEffectExpired(

@@ -363,6 +363,12 @@ public partial class GameManager : Singleton<GameManager>
     {
         _subVIP -= callback;
     }
+    /// <summary>The server's VIP and top-up state (VIP_DATA): kept, and handed to the top-up screens.</summary>
+    public void CallSub_VIP(DataResponsePB.VipDataPB pb)
+    {
+        _vipMain = pb;
+        _subVIP?.Invoke(pb);
+    }
     public void AddSub_PlayerAcceptTrade(UnityAction<PlayerProperties[]> callback)
     {
         _subPlayerAcceptTrade += callback;

@@ -960,6 +960,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void VipData(object res)
 	{
+		GameManager.Instance.CallSub_VIP((VipDataPB)res);
     }
 
 	public void GiftVongQuayByNumber(object res)
@@ -1336,8 +1337,12 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The level packs on offer and those bought, for the HUD's buttons and PopupNapLevel.
+	/// </summary>
 	public void InfoNapLevel(object obj)
 	{
+		UiManager.Instance.CallUpdateInfoNapLevel((PhucLoiDataPB)obj);
     }
 
 }

@@ -37,6 +37,10 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBLong>(bytes);
             case CMDClient.EQUIP_UPGRADE:
                 return PackageRequest.Deserialize<UpgradeEquipResponsePB>(bytes);
+            case CMDClient.VIP_DATA:
+                return PackageRequest.Deserialize<VipDataPB>(bytes);
+            case CMDClient.INFO_NAP_LEVEL:
+                return PackageRequest.Deserialize<PhucLoiDataPB>(bytes);
             default:
                 return bytes;
         }

@@ -369,6 +369,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupChangeAtm(long valueMoney, long valueNgoc, PAY_MENT_TYPE _pAY_MENT_TYPE, int _id)
     {
+        LoadPopup<popupChangeAtm>(StringConfig.Popup_ChangeAtm, p => p.Show(valueMoney, valueNgoc, _pAY_MENT_TYPE, _id));
     }
     [HideMono]
     public void ShowPopupRegister()

@@ -102,77 +102,77 @@ public partial class UiManager : MonoBehaviour
         
     }
     public void AddHandleUpdateUiNapTuan(UnityAction<PBListIntInt> unityAction) {
-        
+        callUpdateNapTuan += unityAction;
     }
     public void RemoveHandleUpdateUiNapTuan(UnityAction<PBListIntInt> unityAction) {
-        
+        callUpdateNapTuan -= unityAction;
     }
     public void CallUpdateUiNapTuan(PBListIntInt pBListIntInt) {
-        
+        callUpdateNapTuan?.Invoke(pBListIntInt);
     }
     public void AddHandleUpdateGoiHoTro(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        callUpdateGoiHoTro += unityAction;
     }
     public void RemoveHandleUpdateGoiHoTro(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        callUpdateGoiHoTro -= unityAction;
     }
     /// <summary>
     /// The parameter is named pBListIntInt but its type is PhucLoiDataPB; go by the type.
     /// </summary>
     public void CallUpdateGoiHoTro(PhucLoiDataPB pBListIntInt) {
-        
+        callUpdateGoiHoTro?.Invoke(pBListIntInt);
     }
     public void AddHandleUpdateKmTuan(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        callUpdatekmTuan += unityAction;
     }
     public void RemoveHandleUpdateKmTuan(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        callUpdatekmTuan -= unityAction;
     }
     public void CallUpdateKmTuan(PhucLoiDataPB pBListIntInt) {
-        
+        callUpdatekmTuan?.Invoke(pBListIntInt);
     }
     public void AddHandleUpdateGoiNangDong(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        callUpdateGoiNangDong += unityAction;
     }
     public void RemoveHandleUpdateGoiNangDong(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        callUpdateGoiNangDong -= unityAction;
     }
     public void CallUpdateGoiNangDong(PhucLoiDataPB pBListIntInt) {
-        
+        callUpdateGoiNangDong?.Invoke(pBListIntInt);
     }
     /// <summary>
     /// The Add method says GoiGoiNapTet but the Call method says GoiNapTet, so a name search for
     /// one will miss the other.
     /// </summary>
     public void AddHandleUpdateGoiGoiNapTet(UnityAction<BattlePassPB> unityAction) {
-        
+        callUpdateGoiNapTet += unityAction;
     }
     public void RemoveHandleUpdateGoiGoiNapTet(UnityAction<BattlePassPB> unityAction) {
-        
+        callUpdateGoiNapTet -= unityAction;
     }
     public void CallUpdateGoiNapTet(BattlePassPB pBListIntInt) {
-        
+        callUpdateGoiNapTet?.Invoke(pBListIntInt);
     }
     public void AddHandleUpdateGoiHoanTra(UnityAction<PBIntInt> unityAction) {
-        
+        callUpdateGoiHoanTra += unityAction;
     }
     public void RemoveHandleUpdateGoiHoanTra(UnityAction<PBIntInt> unityAction) {
-        
+        callUpdateGoiHoanTra -= unityAction;
     }
     /// <summary>
     /// The parameter name says list, but the type is a single PBIntInt.
     /// </summary>
     public void CallUpdateGoiHoanTra(PBIntInt pBListIntInt) {
-        
+        callUpdateGoiHoanTra?.Invoke(pBListIntInt);
     }
     public void AddHandleUpdateInfoNapLevel(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        callUpdateInfoNapLevel += unityAction;
     }
     public void RemoveHandleUpdateInfoNapLevel(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        callUpdateInfoNapLevel -= unityAction;
     }
     public void CallUpdateInfoNapLevel(PhucLoiDataPB pb) {
-        
+        callUpdateInfoNapLevel?.Invoke(pb);
     }
     public void AddHandleUpdateChucvugiatoc(UnityAction<PBIntLong> unityAction) {
         

@@ -48,6 +48,12 @@ public class popupChangeAtm : PopupBase
                 Close();
             });
         }
+
+        if (btnBuy != null)
+        {
+            btnBuy.onClick.RemoveAllListeners();
+            btnBuy.onClick.AddListener(Onclick_BuyAtm);
+        }
     }
 
     public override void Show()
