@@ -208,4 +208,27 @@ public class ShopTests
         Assert.Equal(bagBefore, GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Count);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void TheDiscipleComesOutFollowsInTheMapAndAPetIsShown()
+    {
+        using var s = GameSession.InMap();
+        long me = GameManager.Instance.GetMyId();
+        s.Deliver(CMDClient.DE_TU_DATA, new DeTuPB { Id = 900, playerId = me, Level = 5 });
+        s.Deliver(CMDClient.PLAYER_ACITVE_DETU, new DeTuDataSpawnPB { Id = 900, playerId = me, Level = 5, Cx = 3, Cy = 4 });
+        var ueTho = GameManager.Instance.GetUeTho(900);
+        Assert.Equal(me, ueTho.MotherId);
+        Assert.Equal(900, GameManager.Instance.GetMaxHighestScoreDetu().id);
+        Assert.True(ueTho.Character.activeInHierarchy);
+        Assert.Equal(new Vector3(3, 4, 0), ueTho.Character.transform.position);
+
+        // The disciple follows its master where the server moves it.
+        s.Deliver(CMDClient.DETU_MOVE_TO_TARGET, new UpdatePosPB { idPlayer = 900, Cx = 7, Cy = 2 });
+        Assert.True(GameSession.RunUntil(() => ueTho.Character.transform.position == new Vector3(7, 2, 0), 3));
+
+        // The player takes out a pet.
+        s.Deliver(CMDClient.USE_PET, new PBIntLong { Key = 12, Value = me });
+        Assert.Equal(12, GameManager.Instance.MyPlayerRef.GetMyProperties().PetId);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -40,13 +40,29 @@ public partial class GameManager : Singleton<GameManager>
     }
     #endregion
     #region Thả bay
+    /// <summary>
+    /// A player (Value) now uses the flying mount Key.
+    /// </summary>
     public void UpdateThamBay(PBIntLong pb)
     {
+        PlayerProperties properties = (pb.Value == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(pb.Value))?.GetProperties();
+        if (properties != null)
+        {
+            properties.FlyID = pb.Key;
+        }
     }
     #endregion
     #region Update Pet
+    /// <summary>
+    /// A player (Value) now has the pet Key out.
+    /// </summary>
     public void UpdatePet(PBIntLong pb)
     {
+        PlayerProperties properties = (pb.Value == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(pb.Value))?.GetProperties();
+        if (properties != null)
+        {
+            properties.PetId = pb.Key;
+        }
     }
     #endregion
     public void HandleServerNotice(int pbErrorCode)
@@ -386,14 +402,21 @@ public partial class GameManager : Singleton<GameManager>
 
     public void HandleUeThoMove(long deTuId, int targetX, int targetY)
     {
+        _ueThoManager.HandleUeThoMove(deTuId, targetX, targetY);
     }
 
     public void UpdateOrAddDataUeTho(DeTuPB deTuData)
     {
+        _ueThoManager.UpdateOrAddDataUeTho(deTuData);
     }
 
+    /// <summary>
+    /// The disciple joins the map beside the players.
+    /// </summary>
     public void AddUeTho(DeTuData deTuData)
     {
+        _ueThoManager.PlayerActiveDetu(deTuData, _playersHolder, deTuData.playerId == GetMyId());
+        _listUeTho[deTuData.id] = _ueThoManager.GetUeThoById(deTuData.id);
     }
 
     #region List Skill Ueltho
@@ -542,7 +565,7 @@ public partial class GameManager : Singleton<GameManager>
     }
     public void PlayerActiveDetu(DeTuData pb)
     {
-
+        AddUeTho(pb);
     }
 
     public void DeTuAcitveThamBay(long id, int idTham)
@@ -552,6 +575,7 @@ public partial class GameManager : Singleton<GameManager>
 
     public void DeTuDie(long id)
     {
+        _ueThoManager.DeTuDie(id);
     }
 
     public void UpdateHpDeTu(long currentValue, long addValue, long idDetu)

@@ -247,6 +247,8 @@ public partial class GameManager : Singleton<GameManager>
     public void SpawnPlayerFirstLogin()
     {
         _playerManager = new PlayerManager(this);
+        _ueThoManager = new UeThoManager(this);
+        _listUeTho = new Dictionary<long, UeTho>();
         _playerManager.InitMyAttributes(DataLoginFirst.diemTiemNang);
         _playerManager.AddMyPlayer(new MyPlayerProperties(DataLoginFirst.dataMain), _playersHolder);
         _myPlayer = _playerManager.GetMyPlayer();

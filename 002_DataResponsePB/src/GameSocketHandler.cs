@@ -179,10 +179,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UsePet(object res)
 	{
+		GameManager.Instance.UpdatePet((PBIntLong)res);
     }
 
 	public void PlayerUseThamBay(object res)
 	{
+		GameManager.Instance.UpdateThamBay((PBIntLong)res);
     }
 
 	public void UpdateFlagGuild(object res)
@@ -1144,12 +1146,18 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// Where the disciple (idPlayer: the disciple's id) moves to.
+	/// </summary>
 	public void DeTuMoveToTarget(object obj)
 	{
+		UpdatePosPB pb = (UpdatePosPB)obj;
+		GameManager.Instance.HandleUeThoMove(pb.idPlayer, (int)pb.Cx, (int)pb.Cy);
     }
 
 	public void UpdateOrAddDetuData(object obj)
 	{
+		GameManager.Instance.UpdateOrAddDataUeTho((DeTuPB)obj);
     }
 
 	public void UpdateChiSoDetu(object obj)
@@ -1166,6 +1174,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void PlayerActiveDetu(object obj)
 	{
+		GameManager.Instance.PlayerActiveDetu(new DeTuData((DeTuDataSpawnPB)obj));
     }
 
 	public void UpdateListEquipDeTu(object obj)
@@ -1178,6 +1187,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void DeTuDie(object obj)
 	{
+		GameManager.Instance.DeTuDie(((PBLong)obj).Value);
     }
 
 	public void UpdateHpDeTu(object obj)

@@ -231,6 +231,9 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.HUY_CONFIRM_TRADE, GameSocketHandler.Instance.PlayerHuyConfirmTrade);
 		this.AddHandler(CMDClient.CANCEL_TRADE, GameSocketHandler.Instance.PlayerCancelTrade);
 		this.AddHandler(CMDClient.END_TIME_TRADE, GameSocketHandler.Instance.TradeEndTime);
+		this.AddHandler(CMDClient.DE_TU_DATA, GameSocketHandler.Instance.UpdateOrAddDetuData);
+		this.AddHandler(CMDClient.PLAYER_ACITVE_DETU, GameSocketHandler.Instance.PlayerActiveDetu);
+		this.AddHandler(CMDClient.USE_THAM_BAY, GameSocketHandler.Instance.PlayerUseThamBay);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

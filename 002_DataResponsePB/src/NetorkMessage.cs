@@ -41,6 +41,17 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<VipDataPB>(bytes);
             case CMDClient.INFO_NAP_LEVEL:
                 return PackageRequest.Deserialize<PhucLoiDataPB>(bytes);
+            case CMDClient.DE_TU_DATA:
+                return PackageRequest.Deserialize<DeTuPB>(bytes);
+            case CMDClient.PLAYER_ACITVE_DETU:
+                return PackageRequest.Deserialize<DeTuDataSpawnPB>(bytes);
+            case CMDClient.DETU_MOVE_TO_TARGET:
+                return PackageRequest.Deserialize<UpdatePosPB>(bytes);
+            case CMDClient.DE_TU_DIE:
+                return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.USE_PET:
+            case CMDClient.USE_THAM_BAY:
+                return PackageRequest.Deserialize<PBIntLong>(bytes);
             default:
                 return bytes;
         }

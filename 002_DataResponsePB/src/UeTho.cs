@@ -11,6 +11,9 @@ public class UeTho
 	/// <summary>Id of the player this companion belongs to.</summary>
 	public long MotherId;
 
+	/// <summary>The companion's own id (DeTuData.id).</summary>
+	public long Id;
+
 	/// <summary>The companion's object in the map; its position is the companion's position.</summary>
 	public GameObject Character;
 
@@ -18,6 +21,7 @@ public class UeTho
 	{
 		_parent = parent;
 		MotherId = data.playerId;
+		Id = data.id;
 		Character = new GameObject("UeTho_" + data.id);
 		Character.transform.SetParent(holder);
 	}

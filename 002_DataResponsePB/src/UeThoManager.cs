@@ -25,6 +25,8 @@ public class UeThoManager : List<UeTho>
 
 	public UeThoManager(GameManager parent)
 	{
+		_parent = parent;
+		listMyDeTu = new List<DeTuPB>();
 	}
 
 	/// <summary>
@@ -49,7 +51,7 @@ public class UeThoManager : List<UeTho>
 
 	public UeTho GetUeThoById(long id)
 	{
-		return null;
+		return Find(x => x.Id == id);
 	}
 
 	/// <summary>The click target of the companion with this id, or null.</summary>
@@ -60,17 +62,17 @@ public class UeThoManager : List<UeTho>
 
 	public bool CheckExistsById(long id)
 	{
-		return false;
+		return GetUeThoById(id) != null;
 	}
 
 	public bool CheckExists(long playerId)
 	{
-		return false;
+		return GetUeTho(playerId) != null;
 	}
 
 	public UeTho GetUeTho(long playerId)
 	{
-		return null;
+		return Find(x => x.MotherId == playerId);
 	}
 
 	public void UpdateInfoDetu(long _id, Dictionary<int, long> Props)
@@ -79,6 +81,13 @@ public class UeThoManager : List<UeTho>
 
 	public void RemoveUeTho(long playerId)
 	{
+		UeTho ueTho = GetUeTho(playerId);
+		if (ueTho == null)
+		{
+			return;
+		}
+		Object.Destroy(ueTho.Character);
+		Remove(ueTho);
 	}
 
 	public void UpdateTarget(long id, UeTho_Target_Model target)
@@ -136,27 +145,59 @@ public class UeThoManager : List<UeTho>
 
 	public DeTuPB GetCacheUeThoById(long id)
 	{
-		return null;
+		return listMyDeTu.Find(x => x.Id == id);
 	}
 
+	/// <summary>
+	/// Keeps the player's disciple data (DE_TU_DATA): a known one is replaced, a new one added.
+	/// </summary>
 	public void UpdateOrAddDataUeTho(DeTuPB data)
 	{
+		int index = listMyDeTu.FindIndex(x => x.Id == data.Id);
+		if (index >= 0)
+		{
+			listMyDeTu[index] = data;
+		}
+		else
+		{
+			listMyDeTu.Add(data);
+		}
 	}
 
+	/// <summary>
+	/// Puts the disciple in the map under holder, where the server places it.
+	/// </summary>
 	public void HandleInitUeTho(DeTuData data, Transform holder, bool isMaster)
 	{
+		UeTho ueTho = new UeTho(this, data, holder, layerIndex++);
+		ueTho.Character.transform.position = new Vector3(data.cx, data.cy, 0f);
+		Add(ueTho);
 	}
 
 	public void HandleUeThoSetFlag(long playerId, int flagId)
 	{
 	}
 
+	/// <summary>
+	/// The disciple moves to where the server sends it (it follows its master).
+	/// </summary>
 	public void HandleUeThoMove(long id, int cx, int cy)
 	{
+		GetUeThoById(id)?.Character.transform.DOMove(new Vector3(cx, cy, 0f), 0.2f);
 	}
 
+	/// <summary>
+	/// A player's disciple comes out: it replaces the one that player had in the map; the own
+	/// player's becomes MyDeTuData.
+	/// </summary>
 	public void PlayerActiveDetu(DeTuData pb, Transform holder, bool isMaster)
 	{
+		if (isMaster)
+		{
+			_myDeTuData = pb;
+		}
+		RemoveUeTho(pb.playerId);
+		HandleInitUeTho(pb, holder, isMaster);
 	}
 
 	public void DeTuAcitveThamBay(long id, int idTham)
@@ -165,6 +206,7 @@ public class UeThoManager : List<UeTho>
 
 	public void DeTuDie(long id)
 	{
+		GetUeThoById(id)?.Character.SetActive(false);
 	}
 
 	public void CoolDownSkillDeTu(long id, int biThuatId, int timeCooldown)
