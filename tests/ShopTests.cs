@@ -179,6 +179,13 @@ public class ShopTests
         s.Deliver(CMDClient.EQUIP_UPGRADE, new UpgradeEquipResponsePB { Success = true, Equip = new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO, Level = 4 } });
         Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
         Assert.Equal(4, popup.myBag[0].level);
+
+        // The answers of the other upgrades: stars (with the money left) and set gems.
+        s.Deliver(CMDClient.EQUIP_UPSTAR, new EquipUpstarResponsePB { Success = true, equipId = 500, Star = 2, Ryo = 70, Diamond = 8 });
+        var sword = GameManager.Instance.MyInventoryRef.GetEquipData(500);
+        Assert.Equal((2, 70L, 8L), (sword.star, GameManager.Instance.MyInventoryRef.MoneyGold, GameManager.Instance.MyInventoryRef.MoneyDiamond));
+        s.Deliver(CMDClient.ATTACH_DA_QUY_TO_EQUIP, new KhamDaQuyToEquipResponsePB { equipId = 500, listNgocKhams = new long[] { 31, 32 } });
+        Assert.Equal(new long[] { 31, 32, 0, 0, 0 }, GameManager.Instance.MyInventoryRef.GetEquipData(500).ListNgocKham);
         Assert.Empty(s.Exceptions);
     }
 

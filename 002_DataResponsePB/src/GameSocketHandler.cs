@@ -516,16 +516,51 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The answer to separating an equipment (EquipSeparationResponsePB): the equipment as it is now.
+	/// </summary>
 	public void EquipSeparation(object res)
 	{
+		EquipSeparationResponsePB pb = (EquipSeparationResponsePB)res;
+		if (pb.Equip != null)
+		{
+			GameManager.Instance.MyInventoryRef.UpdateItem(new EquipData(pb.Equip));
+		}
+		UiManager.Instance.GetPopup<PopupCuongHoa>()?.UpdateUpgradeEquipmentNgoc();
     }
 
+	/// <summary>
+	/// The answer to raising an equipment's stars (EquipUpstarResponsePB): its stars, and the gold
+	/// (ryo) and diamonds left.
+	/// </summary>
 	public void EquipUpStar(object res)
 	{
+		EquipUpstarResponsePB pb = (EquipUpstarResponsePB)res;
+		MyInventory inventory = GameManager.Instance.MyInventoryRef;
+		EquipData equip = inventory.GetEquipData(pb.equipId);
+		if (equip != null)
+		{
+			equip.star = pb.Star;
+		}
+		inventory.MoneyGold = pb.Ryo;
+		inventory.MoneyDiamond = pb.Diamond;
+		inventory.CallSub_UpdateMoney();
+		CanvasNotice.Instance.ShowTextNotice(pb.Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
+		UiManager.Instance.GetPopup<PopupCuongHoa>()?.UpdateUpgradeEquipmentNgoc();
     }
 
+	/// <summary>
+	/// The gems now set in an equipment (KhamDaQuyToEquipResponsePB).
+	/// </summary>
 	public void AttachDaQuyToEquip(object res)
 	{
+		KhamDaQuyToEquipResponsePB pb = (KhamDaQuyToEquipResponsePB)res;
+		EquipData equip = GameManager.Instance.MyInventoryRef.GetEquipData(pb.equipId);
+		if (equip != null && pb.listNgocKhams != null)
+		{
+			System.Array.Copy(pb.listNgocKhams, equip.ListNgocKham, System.Math.Min(pb.listNgocKhams.Length, equip.ListNgocKham.Length));
+		}
+		UiManager.Instance.GetPopup<PopupCuongHoa>()?.UpdateUpgradeEquipmentNgoc();
     }
 
 	public void RemoveNgocFromEquip(object res)

@@ -37,6 +37,12 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBLong>(bytes);
             case CMDClient.EQUIP_UPGRADE:
                 return PackageRequest.Deserialize<UpgradeEquipResponsePB>(bytes);
+            case CMDClient.EQUIP_UPSTAR:
+                return PackageRequest.Deserialize<EquipUpstarResponsePB>(bytes);
+            case CMDClient.EQUIP_SEPARATION:
+                return PackageRequest.Deserialize<EquipSeparationResponsePB>(bytes);
+            case CMDClient.ATTACH_DA_QUY_TO_EQUIP:
+                return PackageRequest.Deserialize<KhamDaQuyToEquipResponsePB>(bytes);
             case CMDClient.VIP_DATA:
                 return PackageRequest.Deserialize<VipDataPB>(bytes);
             case CMDClient.INFO_NAP_LEVEL:
