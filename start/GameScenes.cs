@@ -142,6 +142,9 @@ namespace GameStart
                 var upgrade = Get<UnityEngine.UI.Button>(tab, "btnUpgrade");
                 upgrade.targetGraphic = upgrade.gameObject.AddComponent<UnityEngine.UI.Image>();
             }
+            // Issue 17: the bean tree popup's three harvest values (trees, harvestable, cost).
+            if (type == typeof(PopupDauThan))
+                Set(prefab.GetComponent<PopupDauThan>(), "valueTH", new List<TMPro.TMP_Text> { SceneWiring.Child("Value0", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>(), SceneWiring.Child("Value1", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>(), SceneWiring.Child("Value2", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>() });
             // Issue 17: the top-up popup's three tabs (diamond exchange, coin exchange, VIP gifts).
             if (type == typeof(PopupNapTien))
             {

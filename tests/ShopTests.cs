@@ -217,7 +217,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void TheDiscipleComesOutFollowsInTheMapAndAPetIsShown()
+    public void TheDiscipleFollowsInTheMapTheBeanTreeHarvestsAndAPetIsShown()
     {
         using var s = GameSession.InMap();
         long me = GameManager.Instance.GetMyId();
@@ -232,6 +232,22 @@ public class ShopTests
         // The disciple follows its master where the server moves it.
         s.Deliver(CMDClient.DETU_MOVE_TO_TARGET, new UpdatePosPB { idPlayer = 900, Cx = 7, Cy = 2 });
         Assert.True(GameSession.RunUntil(() => ueTho.Character.transform.position == new Vector3(7, 2, 0), 3));
+
+        // The bean tree: its state, the quick harvest asked and confirmed.
+        s.Deliver(CMDClient.INFO_DAU_THAN, new DauThanPB { Lv = 3, Number = 5 });
+        s.Ui.ShowPopupDauThan();
+        var tree = s.Ui.GetPopupDauThan();
+        Assert.True(tree.gameObject.activeInHierarchy);
+        Field<Button>(tree, "btnTH_Nhanh").onClick.Invoke();
+        Assert.Equal(1, s.Request<PBInt>(CMDClient.DAU_THAN_HARVEST_STATE).Value);
+        s.Deliver(CMDClient.DAU_THAN_HARVEST_STATE, new PBIntIntIntInt { Value1 = 5, Value2 = 4, Value3 = 20 });
+        var values = Field<System.Collections.Generic.List<TMPro.TMP_Text>>(tree, "valueTH");
+        Assert.Equal(("4", "20"), (values[1].text, values[2].text));
+        Field<Button>(tree, "btnDongY").onClick.Invoke();
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.Equal(1, s.Request<PBInt>(CMDClient.DAU_THAN_HARVEST).Value);
+        s.Deliver(CMDClient.DAU_THAN_HARVEST, new PBInt { Value = 1 });
+        Assert.False(tree.gameObject.activeSelf);
 
         // The player takes out a pet.
         s.Deliver(CMDClient.USE_PET, new PBIntLong { Key = 12, Value = me });

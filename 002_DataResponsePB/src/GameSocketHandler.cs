@@ -1301,8 +1301,13 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The player's bean tree (INFO_DAU_THAN): kept, and handed to its screens.
+	/// </summary>
 	public void UpdateDauthan(object obj)
 	{
+		GameManager.Instance.UpdateDauThan((DauThanPB)obj);
+		GameManager.Instance.CallSub_DauThan();
     }
 
 	public void UpdateUiSaodenPlayer(object obj)

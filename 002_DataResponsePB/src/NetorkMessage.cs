@@ -47,6 +47,10 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<VipDataPB>(bytes);
             case CMDClient.INFO_NAP_LEVEL:
                 return PackageRequest.Deserialize<PhucLoiDataPB>(bytes);
+            case CMDClient.INFO_DAU_THAN:
+                return PackageRequest.Deserialize<DauThanPB>(bytes);
+            case CMDClient.DAU_THAN_HARVEST_STATE:
+                return PackageRequest.Deserialize<PBIntIntIntInt>(bytes);
             case CMDClient.DE_TU_DATA:
                 return PackageRequest.Deserialize<DeTuPB>(bytes);
             case CMDClient.PLAYER_ACITVE_DETU:

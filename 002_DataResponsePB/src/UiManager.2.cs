@@ -484,12 +484,15 @@ public partial class UiManager : MonoBehaviour
 
     public PopupDauThan GetPopupDauThan()
     {
-        return null;
+        return GetPopup<PopupDauThan>();
     }
 
+    /// <summary>
+    /// The tree-upgrade popup, loaded (hidden behind the tree popup's move) when none is yet.
+    /// </summary>
     public PopupNangCapDauThan GetPopupNangCapDauThan()
     {
-        return null;
+        return LoadPopup<PopupNangCapDauThan>(StringConfig.Popup_NangCapDauThan, null);
     }
 
     public PopupPhuPhepSaoDen GetPopupPhuPhepSaoDen()

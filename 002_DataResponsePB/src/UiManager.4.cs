@@ -298,11 +298,11 @@ public partial class UiManager : MonoBehaviour
     }
     public void ShowPopupNangCapDauThan()
     {
-        
+        LoadPopup<PopupNangCapDauThan>(StringConfig.Popup_NangCapDauThan, p => p.Show());
     }
     public  void ShowPopupDauThan()
     {
-        
+        LoadPopup<PopupDauThan>(StringConfig.Popup_DauThan, p => p.Show());
     }
     public void ShowPopupChonPhuPhep()
     {
