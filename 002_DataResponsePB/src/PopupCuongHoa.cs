@@ -241,17 +241,17 @@ public class PopupCuongHoa : PopupBase
 	}
 
 	/// <summary>
-	/// Every tab getter returns null as written, so callers must not dereference the result without
-	/// checking.
+	/// Each tab getter finds its tab among the popup's children; null when the popup has none, so
+	/// callers must not dereference the result without checking.
 	/// </summary>
 	public TabCuongHoa GetTabCuongHoa()
 	{
-		return null;
+		return tabCuongHoa ?? (tabCuongHoa = GetComponentInChildren<TabCuongHoa>(true));
 	}
 
 	public TabDucLo GetTabDucLo()
 	{
-		return null;
+		return tabDucLo ?? (tabDucLo = GetComponentInChildren<TabDucLo>(true));
 	}
 
 	public TabNangCap GetTabNangCap()
@@ -261,32 +261,32 @@ public class PopupCuongHoa : PopupBase
 
 	public TabKhamNgoc GetTabKhamNgoc()
 	{
-		return null;
+		return tabKhamNgoc ?? (tabKhamNgoc = GetComponentInChildren<TabKhamNgoc>(true));
 	}
 
 	public TabTaiChe GetTabTaiChe()
 	{
-		return null;
+		return tabTaiChe ?? (tabTaiChe = GetComponentInChildren<TabTaiChe>(true));
 	}
 
 	public TabGhepNgoc GetTabGhepNgoc()
 	{
-		return null;
+		return tabGhepNgoc ?? (tabGhepNgoc = GetComponentInChildren<TabGhepNgoc>(true));
 	}
 
 	public TabNangCapNgocKham GetTabNangCapNgocKham()
 	{
-		return null;
+		return tabNangCapNgocKham ?? (tabNangCapNgocKham = GetComponentInChildren<TabNangCapNgocKham>(true));
 	}
 
 	public TabChuyenHoa GetTabChuyenHoa()
 	{
-		return null;
+		return tabChuyenHoa ?? (tabChuyenHoa = GetComponentInChildren<TabChuyenHoa>(true));
 	}
 
 	public TabDotPha GetTabDotPha()
 	{
-		return null;
+		return tabDotPha ?? (tabDotPha = GetComponentInChildren<TabDotPha>(true));
 	}
 
 	/// <summary>
