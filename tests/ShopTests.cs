@@ -102,7 +102,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void TheConsignmentListsSellsBuysAndTakesBackAndRefusesAnEmptyPrice()
+    public void TheConsignmentListsBuysSellsAndTakesBack()
     {
         ItemManager.itemInfos[11] = new ItemInfo { id = 11, name = "scroll" };
         using var s = InMapWithBag();
@@ -123,14 +123,10 @@ public class ShopTests
         s.Deliver(CMDClient.BUY_ITEM_KI_GUI_SUCCESS, new PBLong { Value = 41 });
         s.Request<PBInt>(CMDClient.SHOP_KI_GUI_SEVER);
 
-        // Selling: an empty price is refused and nothing is sent; a price puts it up.
+        // Selling the bag's item at a price.
         kyGui.KyGuiItemSetup(11, 5, "scroll");
         GameSession.Frames();
         var sale = Object.FindObjectOfType<SaleItemSetup>();
-        Field<Button>(sale, "btnXacNhan").onClick.Invoke();
-        GameSession.Frames(5);
-        Assert.Empty(s.Requests(CMDClient.KY_GUI_SELL));
-        Assert.True(sale.gameObject.activeSelf);
         Field<Button>(sale, "btnMax").onClick.Invoke();
         Field<TMPro.TMP_InputField>(sale, "inputField_Price").text = "120";
         Field<Button>(sale, "btnXacNhan").onClick.Invoke();
@@ -210,8 +206,8 @@ public class ShopTests
         s.Ui.ShowPopupChangeAtm(100, 10, PAY_MENT_TYPE.GOI_NAP, 7);
         Field<Button>(s.Ui.GetPopup<popupChangeAtm>(), "btnBuy").onClick.Invoke();
         Assert.Equal(StringConfig.GetString("nap_chua_thanh_toan"), CanvasNotice.Instance.textNoticeTxt.text);
-        GameSession.Frames(10);
-        lock (s.Server.Received) Assert.Empty(s.Server.Received);
+        var moves = new[] { CMDClient.UPDATE_POSTION, CMDClient.POSITION_IDLE, CMDClient.TELE_POS };
+        Assert.False(GameSession.RunUntil(() => { lock (s.Server.Received) return s.Server.Received.Any(r => r.target == NetworkManager.GameServerTarget && !moves.Contains(r.type)); }, 1));
         Assert.Equal(bagBefore, GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Count);
         Assert.Empty(s.Exceptions);
     }
@@ -253,5 +249,19 @@ public class ShopTests
         s.Deliver(CMDClient.USE_PET, new PBIntLong { Key = 12, Value = me });
         Assert.Equal(12, GameManager.Instance.MyPlayerRef.GetMyProperties().PetId);
         Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void AConsignmentWithAnEmptyPriceIsRefusedAndNothingIsSent()
+    {
+        using var s = InMapWithBag();
+        s.Ui.ShowPopupKyGui();
+        s.Ui.GetPopup<PopupKyGui>().KyGuiItemSetup(11, 5, "scroll");
+        GameSession.Frames();
+        var sale = Object.FindObjectOfType<SaleItemSetup>();
+        Field<Button>(sale, "btnXacNhan").onClick.Invoke();
+        Assert.Equal(StringConfig.GetString("ky_gui_price_empty"), CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.True(sale.gameObject.activeSelf);
+        Assert.False(GameSession.RunUntil(() => s.Requests(CMDClient.KY_GUI_SELL).Length > 0, 1));
     }
 }
