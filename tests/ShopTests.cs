@@ -225,6 +225,16 @@ public class ShopTests
         Assert.True(ueTho.Character.activeInHierarchy);
         Assert.Equal(new Vector3(3, 4, 0), ueTho.Character.transform.position);
 
+        // Its level, experience, stars and stats as the server sends them.
+        s.Deliver(CMDClient.DE_TU_LEVEL_UP, new PBIntLong { Key = 6, Value = 900 });
+        s.Deliver(CMDClient.UPDATE_EXP_DE_TU, new PBLongLong { Key = 900, Value = 4321 });
+        s.Deliver(CMDClient.UPDATE_STAR_DE_TU, new PBIntLong { Key = 2, Value = 900 });
+        var stats = new DeTuPB { Id = 900 };
+        stats.listChiSoes[(int)PlayerStats.POWER] = 1234;
+        s.Deliver(CMDClient.UPDATE_CHI_SO_DE_TU, stats);
+        var deTu = GameManager.Instance.GetMaxHighestScoreDetu();
+        Assert.Equal((6, 4321L, 2, 1234L), (deTu.level, deTu.exp, deTu.star, deTu.GetChiSo(PlayerStats.POWER)));
+
         // The disciple follows its master where the server moves it.
         s.Deliver(CMDClient.DETU_MOVE_TO_TARGET, new UpdatePosPB { idPlayer = 900, Cx = 7, Cy = 2 });
         Assert.True(GameSession.RunUntil(() => ueTho.Character.transform.position == new Vector3(7, 2, 0), 3));

@@ -1195,16 +1195,31 @@ public class GameSocketHandler : BaseClassLog
 		GameManager.Instance.UpdateOrAddDataUeTho((DeTuPB)obj);
     }
 
+	/// <summary>
+	/// The disciple's stats (its id and stat map, as DeTuPB carries them).
+	/// </summary>
 	public void UpdateChiSoDetu(object obj)
 	{
+		DeTuPB pb = (DeTuPB)obj;
+		UiManager.Instance.UpdateInfoDetu(pb.Id, pb.listChiSoes);
     }
 
+	/// <summary>
+	/// The disciple (Value) reached level Key.
+	/// </summary>
 	public void DeTuLevelUp(object obj)
 	{
+		PBIntLong pb = (PBIntLong)obj;
+		UiManager.Instance.UpdateLevelDeTu(pb.Value, pb.Key);
     }
 
+	/// <summary>
+	/// The disciple's (Key) experience is now Value.
+	/// </summary>
 	public void UpdateExpDeTu(object obj)
 	{
+		PBLongLong pb = (PBLongLong)obj;
+		UiManager.Instance.UpdateExpDeTu(pb.Key, pb.Value);
     }
 
 	public void PlayerActiveDetu(object obj)
@@ -1253,8 +1268,13 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The disciple (Value) has Key stars.
+	/// </summary>
 	public void UpdateStarDeTu(object obj)
 	{
+		PBIntLong pb = (PBIntLong)obj;
+		UiManager.Instance.UpdateStarDeTu(pb.Value, pb.Key);
     }
 
 	public void RemoveDeTu(object obj)

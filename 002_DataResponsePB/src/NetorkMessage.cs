@@ -51,6 +51,7 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<DauThanPB>(bytes);
             case CMDClient.DAU_THAN_HARVEST_STATE:
                 return PackageRequest.Deserialize<PBIntIntIntInt>(bytes);
+            case CMDClient.UPDATE_CHI_SO_DE_TU:
             case CMDClient.DE_TU_DATA:
                 return PackageRequest.Deserialize<DeTuPB>(bytes);
             case CMDClient.PLAYER_ACITVE_DETU:
@@ -59,8 +60,12 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<UpdatePosPB>(bytes);
             case CMDClient.DE_TU_DIE:
                 return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.UPDATE_EXP_DE_TU:
+                return PackageRequest.Deserialize<PBLongLong>(bytes);
             case CMDClient.USE_PET:
             case CMDClient.USE_THAM_BAY:
+            case CMDClient.DE_TU_LEVEL_UP:
+            case CMDClient.UPDATE_STAR_DE_TU:
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
             default:
                 return bytes;

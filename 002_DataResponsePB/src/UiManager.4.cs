@@ -394,7 +394,8 @@ public partial class UiManager : MonoBehaviour
     /// </summary>
     public void UpdateStarDeTu(long id,int _star)
     {
-        
+        DeTuData deTu = GameManager.Instance.GetMaxHighestScoreDetu();
+        if (deTu != null && deTu.id == id) deTu.star = _star;
     }
     public void removeDeTu(long _id)
     {
@@ -409,15 +410,22 @@ public partial class UiManager : MonoBehaviour
     /// </summary>
     public void UpdateInfoDetu(long _id, Dictionary<int, long> Props)
     {
-      
+        DeTuData deTu = GameManager.Instance.GetMaxHighestScoreDetu();
+        if (deTu == null || deTu.id != _id) return;
+        foreach (var prop in Props)
+        {
+            deTu.listChiSo[prop.Key] = prop.Value;
+        }
     }
     public void UpdateLevelDeTu(long _id, int currValue)
     {
-        
+        DeTuData deTu = GameManager.Instance.GetMaxHighestScoreDetu();
+        if (deTu != null && deTu.id == _id) deTu.level = currValue;
     }
     public void UpdateExpDeTu(long _id, long currValue)
     {
-        
+        DeTuData deTu = GameManager.Instance.GetMaxHighestScoreDetu();
+        if (deTu != null && deTu.id == _id) deTu.exp = currValue;
     }
     public void UpdateSkinDeTu(long _id, long currValue)
     {
