@@ -255,6 +255,15 @@ public class ShopTests
         s.Deliver(CMDClient.DAU_THAN_HARVEST, new PBInt { Value = 1 });
         Assert.False(tree.gameObject.activeSelf);
 
+        // The menu's disciple button opens the disciple hub, whose shop button leads to the shop.
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetPopup<PopupMenu>().btnDeTu.onClick.Invoke();
+        var hub = s.Ui.GetPopup<UeThoPopup>();
+        Assert.True(hub.gameObject.activeInHierarchy);
+        Field<Button>(hub, "btnCuaHang").onClick.Invoke();
+        Assert.True(GameSession.RunUntil(() => s.Ui.GetPopup<PopupShop>() != null && s.Ui.GetPopup<PopupShop>().gameObject.activeInHierarchy, 3));
+        Assert.False(hub.gameObject.activeSelf);
+
         // The player takes out a pet.
         s.Deliver(CMDClient.USE_PET, new PBIntLong { Key = 12, Value = me });
         Assert.Equal(12, GameManager.Instance.MyPlayerRef.GetMyProperties().PetId);

@@ -290,6 +290,7 @@ public static class StringConfig
   public const string Popup_CuongHoa = "Prefabs/UI/Popup/PopupCuongHoa";
   public const string Popup_ChangeAtm = "Prefabs/UI/Popup/PopupChangeAtm";
   public const string Popup_DauThan = "Prefabs/UI/Popup/PopupDauThan";
+  public const string Popup_UeTho = "Prefabs/UI/Popup/UeThoPopup";
   public const string Popup_NangCapDauThan = "Prefabs/UI/Popup/PopupNangCapDauThan";
   public const string InsufficientCastingSkillRange = "Mục tiêu quá tầm tấn công";
   public const string NoTarget = "Không có mục tiêu trong tầm";

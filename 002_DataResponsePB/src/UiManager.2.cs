@@ -639,6 +639,7 @@ public partial class UiManager : MonoBehaviour
 
     public void ShowPopUpDeTu()
     {
+        ShowPopupUeTho();
     }
 
     public void ClosePopUpCharacter()
@@ -647,15 +648,17 @@ public partial class UiManager : MonoBehaviour
 
     UeThoPopup GetPopupUeTho()
     {
-        return null;
+        return GetPopup<UeThoPopup>();
     }
 
     public void ShowPopupUeTho()
     {
+        LoadPopup<UeThoPopup>(StringConfig.Popup_UeTho, p => p.Show());
     }
 
     public void ClosePopupUeTho()
     {
+        GetPopupUeTho()?.Close();
     }
 
     /// <summary>
