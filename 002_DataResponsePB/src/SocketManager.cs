@@ -309,6 +309,10 @@ public class SocketManager
     /// </summary>
     void _onSendSocket()
     {
+        // The socket this thread sends on. Thread.Abort does not stop a thread on .NET, so the
+        // thread ends itself once a new connection has replaced its socket, leaving the queue to
+        // the new connection's thread.
+        Socket socket = clientSocket;
         bool run = true;
         int errorCount = 0;
         while (run)
@@ -331,6 +335,8 @@ public class SocketManager
 
                 if (_sendQuene.Count > 0)
                 {
+                    if (socket != clientSocket)
+                        return;
                     byte[] bytes = _sendQuene.Dequeue();
                     try
                     {
