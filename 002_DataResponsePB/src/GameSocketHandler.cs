@@ -1334,8 +1334,13 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The collection book's item ids (COLLECTION_BOOK, the answer to SoSuuTam's request) for the
+	/// character screen's collection tab.
+	/// </summary>
 	public void UpdateSoSuutam(object obj)
 	{
+		UiManager.Instance.GetPopUpCharacter()?.GetTabNhanVat()?.GetSoSuuTam()?.SetUp(((PBListInt)obj).Lists ?? new int[0]);
     }
 
 	public void UpdateKickBo(object obj)

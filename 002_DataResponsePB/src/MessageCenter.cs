@@ -235,6 +235,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.PLAYER_ACITVE_DETU, GameSocketHandler.Instance.PlayerActiveDetu);
 		this.AddHandler(CMDClient.USE_THAM_BAY, GameSocketHandler.Instance.PlayerUseThamBay);
 		this.AddHandler(CMDClient.INFO_DAU_THAN, GameSocketHandler.Instance.UpdateDauthan);
+		this.AddHandler(CMDClient.COLLECTION_BOOK, GameSocketHandler.Instance.UpdateSoSuutam);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -47,6 +47,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<VipDataPB>(bytes);
             case CMDClient.INFO_NAP_LEVEL:
                 return PackageRequest.Deserialize<PhucLoiDataPB>(bytes);
+            case CMDClient.COLLECTION_BOOK:
+                return PackageRequest.Deserialize<PBListInt>(bytes);
             case CMDClient.INFO_DAU_THAN:
                 return PackageRequest.Deserialize<DauThanPB>(bytes);
             case CMDClient.DAU_THAN_HARVEST_STATE:
