@@ -122,9 +122,54 @@ namespace GameStart
             {
                 return null;
             }
+            // Issue 17: the shop's first item card (PopupShop copies it for each further item).
+            if (type == typeof(PopupShop))
+                Set(prefab.GetComponent<PopupShop>(), "itemShops", new List<ItemShop> { CurrentGameplay.Add<ItemShop>(SceneWiring.Child("ItemShop", prefab.transform)) });
+            // Issue 17: the trade screen's two sides (this player first) and their item slots.
+            if (type == typeof(PopupTrade))
+            {
+                var trade = prefab.GetComponent<PopupTrade>();
+                Set(trade, "myInv", new List<ItemSlotUI> { CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("MyInv0", prefab.transform)), CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("MyInv1", prefab.transform)) });
+                Set(trade, "targetInv", new List<ItemSlotUI> { CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("TargetInv0", prefab.transform)), CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("TargetInv1", prefab.transform)) });
+                Set(trade, "lockIcons", new List<GameObject> { SceneWiring.Child("Lock0", prefab.transform), SceneWiring.Child("Lock1", prefab.transform) });
+                foreach (var list in new[] { "names", "Levels", "Vangs" })
+                    Set(trade, list, new List<TMPro.TextMeshProUGUI> { SceneWiring.Child(list + "0", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>(), SceneWiring.Child(list + "1", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>() });
+            }
             CurrentGameplay.Open();
             ScreenContent(prefab);
             CurrentGameplay.Open();
+            // Issue 17: the consignment screen's two top tabs (buy, own listings) and the sale row's
+            // state groups, which KyGuiSaleItem finds by name.
+            if (type == typeof(PopupKyGui))
+            {
+                Set(prefab.GetComponent<PopupKyGui>(), "listBtnHeaderTop", new List<UnityEngine.UI.Button> { SceneWiring.Child("TabBuy", prefab.transform).AddComponent<UnityEngine.UI.Button>(), SceneWiring.Child("TabSale", prefab.transform).AddComponent<UnityEngine.UI.Button>() });
+                foreach (var group in new[] { "UseAgain", "Sold" }) SceneWiring.Child(group, Object.FindObjectOfType<KyGuiSaleItem>(true).transform);
+            }
+            // Issue 17: the upgrade popup's bag slots, and its upgrade tab with its own slots and an
+            // upgrade button drawn by an Image.
+            if (type == typeof(PopupCuongHoa))
+            {
+                var cuongHoa = prefab.GetComponent<PopupCuongHoa>();
+                cuongHoa.myBag.AddRange(new[] { CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Bag0", prefab.transform)), CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Bag1", prefab.transform)) });
+                var tab = CurrentGameplay.Add<TabNangCap>(SceneWiring.Child("TabNangCap", Get<Transform>(cuongHoa, "contenTab")));
+                foreach (var slot in new[] { "equipSlot", "nextEquipSlot", "TinhThachSlot", "CoMayManSlot" })
+                    Set(tab, slot, CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child(slot, tab.transform)));
+                CurrentGameplay.Open();
+                var upgrade = Get<UnityEngine.UI.Button>(tab, "btnUpgrade");
+                upgrade.targetGraphic = upgrade.gameObject.AddComponent<UnityEngine.UI.Image>();
+            }
+            // Issue 17: the bean tree popup's three harvest values (trees, harvestable, cost).
+            if (type == typeof(PopupDauThan))
+                Set(prefab.GetComponent<PopupDauThan>(), "valueTH", new List<TMPro.TMP_Text> { SceneWiring.Child("Value0", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>(), SceneWiring.Child("Value1", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>(), SceneWiring.Child("Value2", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>() });
+            // Issue 17: the top-up popup's three tabs (diamond exchange, coin exchange, VIP gifts).
+            if (type == typeof(PopupNapTien))
+            {
+                var tabs = Get<Transform>(prefab.GetComponent<PopupNapTien>(), "tabContent");
+                CurrentGameplay.Add<DoiKimCuong>(SceneWiring.Child("DoiKimCuong", tabs));
+                CurrentGameplay.Add<DoiXu>(SceneWiring.Child("DoiXu", tabs));
+                CurrentGameplay.Add<QuaVip>(SceneWiring.Child("QuaVip", tabs));
+                CurrentGameplay.Open();
+            }
             Resources.Register(path, prefab);
             return prefab;
         }
@@ -190,6 +235,7 @@ namespace GameStart
             }
         }
 
+        /// <summary>A value the inspector holds.</summary>
         private static T Get<T>(object target, string field)
         {
             return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);

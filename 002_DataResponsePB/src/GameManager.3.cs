@@ -16,18 +16,53 @@ public partial class GameManager : Singleton<GameManager>
     }
     #region Shop
 
+    /// <summary>
+    /// The server's answer to a shop purchase: the money of the kind paid (typeCoin, a
+    /// ProtoBuf.ItemType) is now valueCoin, and the bag now holds Item.Number of the item bought.
+    /// </summary>
     public void CallSub_HandleListItemBuy(BuyItemShopReponsePB pb)
     {
+        switch ((ProtoBuf.ItemType)pb.typeCoin)
+        {
+            case ProtoBuf.ItemType.VANG:
+                _myInventory.MoneyGold = pb.valueCoin;
+                break;
+            case ProtoBuf.ItemType.KIM_CUONG:
+                _myInventory.MoneyDiamond = pb.valueCoin;
+                break;
+        }
+        if (pb.Item != null)
+        {
+            _myInventory.AddResouce(ItemState.TUI_DO, pb.Item.infoId, pb.Item.Number);
+            _myInventory.CallSub_UpdateItem();
+        }
+        _myInventory.CallSub_UpdateMoney();
     }
     #endregion
     #region Thả bay
+    /// <summary>
+    /// A player (Value) now uses the flying mount Key.
+    /// </summary>
     public void UpdateThamBay(PBIntLong pb)
     {
+        PlayerProperties properties = (pb.Value == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(pb.Value))?.GetProperties();
+        if (properties != null)
+        {
+            properties.FlyID = pb.Key;
+        }
     }
     #endregion
     #region Update Pet
+    /// <summary>
+    /// A player (Value) now has the pet Key out.
+    /// </summary>
     public void UpdatePet(PBIntLong pb)
     {
+        PlayerProperties properties = (pb.Value == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(pb.Value))?.GetProperties();
+        if (properties != null)
+        {
+            properties.PetId = pb.Key;
+        }
     }
     #endregion
     public void HandleServerNotice(int pbErrorCode)
@@ -367,14 +402,21 @@ public partial class GameManager : Singleton<GameManager>
 
     public void HandleUeThoMove(long deTuId, int targetX, int targetY)
     {
+        _ueThoManager.HandleUeThoMove(deTuId, targetX, targetY);
     }
 
     public void UpdateOrAddDataUeTho(DeTuPB deTuData)
     {
+        _ueThoManager.UpdateOrAddDataUeTho(deTuData);
     }
 
+    /// <summary>
+    /// The disciple joins the map beside the players.
+    /// </summary>
     public void AddUeTho(DeTuData deTuData)
     {
+        _ueThoManager.PlayerActiveDetu(deTuData, _playersHolder, deTuData.playerId == GetMyId());
+        _listUeTho[deTuData.id] = _ueThoManager.GetUeThoById(deTuData.id);
     }
 
     #region List Skill Ueltho
@@ -523,7 +565,7 @@ public partial class GameManager : Singleton<GameManager>
     }
     public void PlayerActiveDetu(DeTuData pb)
     {
-
+        AddUeTho(pb);
     }
 
     public void DeTuAcitveThamBay(long id, int idTham)
@@ -533,6 +575,7 @@ public partial class GameManager : Singleton<GameManager>
 
     public void DeTuDie(long id)
     {
+        _ueThoManager.DeTuDie(id);
     }
 
     public void UpdateHpDeTu(long currentValue, long addValue, long idDetu)

@@ -363,6 +363,12 @@ public partial class GameManager : Singleton<GameManager>
     {
         _subVIP -= callback;
     }
+    /// <summary>The server's VIP and top-up state (VIP_DATA): kept, and handed to the top-up screens.</summary>
+    public void CallSub_VIP(DataResponsePB.VipDataPB pb)
+    {
+        _vipMain = pb;
+        _subVIP?.Invoke(pb);
+    }
     public void AddSub_PlayerAcceptTrade(UnityAction<PlayerProperties[]> callback)
     {
         _subPlayerAcceptTrade += callback;
@@ -838,6 +844,8 @@ public partial class GameManager : Singleton<GameManager>
     {
         var pb = new DataResponsePB.TradeDataPB { Player1 = myIds[0], Player2 = targetIds[0] };
         foreach (var itemId in itemIds) pb.mapVatPham1s[itemId] = 1;
+        // The gold put in, as the ProtoBuf.ItemType.VANG entry.
+        if (golds.Length > 0) pb.mapVatPham1s[(int)ProtoBuf.ItemType.VANG] = golds[0];
         NetworkManager.Instance.SendOut(pb, NetworkManager.GameServerTarget, CMDClient.ACTION_TRADE);
     }
 
@@ -1208,12 +1216,13 @@ public partial class GameManager : Singleton<GameManager>
     }
 
     /// <summary>
-    /// Equipment upgrade request of TabNangCap. The reply is CMDClient.EQUIP_UPGRADE
-    /// (UpgradeEquipResponsePB), but no request message in the sources carries these fields, so
-    /// nothing is sent yet.
+    /// Equipment upgrade request of TabNangCap (EQUIP_UPGRADE; the reply is UpgradeEquipResponsePB).
+    /// No request message in the sources carries all its fields: it goes as a PBLongBoolInt of the
+    /// item id, the luck-charm flag and the current level; the price and gems are not carried.
     /// </summary>
     public void SendCuongHoaEquip(CuongHoaEquipReq req)
     {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBLongBoolInt { Value1 = req.itemID, Value2 = req.isBgCoHoi, Value3 = req.currenLevel }, NetworkManager.GameServerTarget, CMDClient.EQUIP_UPGRADE);
     }
 
     // (TabUeTho.cs)

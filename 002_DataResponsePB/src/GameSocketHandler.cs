@@ -182,10 +182,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UsePet(object res)
 	{
+		GameManager.Instance.UpdatePet((PBIntLong)res);
     }
 
 	public void PlayerUseThamBay(object res)
 	{
+		GameManager.Instance.UpdateThamBay((PBIntLong)res);
     }
 
 	public void UpdateFlagGuild(object res)
@@ -439,6 +441,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void GetInfoBag(object res)
 	{
+		GameManager.Instance._myInventory = new MyInventory(GameManager.Instance, (BagPB)res);
     }
 
 	public void GetUpdateInfoItem(object res)
@@ -485,8 +488,23 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The answer to an equipment upgrade: the equipment as it is now, and whether it went up.
+	/// </summary>
 	public void EquipUpgrade(object res)
 	{
+		UpgradeEquipResponsePB pb = (UpgradeEquipResponsePB)res;
+		if (pb.Equip != null)
+		{
+			GameManager.Instance.MyInventoryRef.UpdateItem(new EquipData(pb.Equip));
+		}
+		CanvasNotice.Instance.ShowTextNotice(pb.Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
+		PopupCuongHoa popupCuongHoa = UiManager.Instance.GetPopup<PopupCuongHoa>();
+		if (popupCuongHoa != null)
+		{
+			popupCuongHoa.UpdateUpgradeEquipmentNgoc();
+			popupCuongHoa.GetTabNangCap()?.UpgradeResporn(pb.Equip?.Id ?? 0);
+		}
     }
 
 	public void ResourcePlayer(object res)
@@ -501,16 +519,51 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The answer to separating an equipment (EquipSeparationResponsePB): the equipment as it is now.
+	/// </summary>
 	public void EquipSeparation(object res)
 	{
+		EquipSeparationResponsePB pb = (EquipSeparationResponsePB)res;
+		if (pb.Equip != null)
+		{
+			GameManager.Instance.MyInventoryRef.UpdateItem(new EquipData(pb.Equip));
+		}
+		UiManager.Instance.GetPopup<PopupCuongHoa>()?.UpdateUpgradeEquipmentNgoc();
     }
 
+	/// <summary>
+	/// The answer to raising an equipment's stars (EquipUpstarResponsePB): its stars, and the gold
+	/// (ryo) and diamonds left.
+	/// </summary>
 	public void EquipUpStar(object res)
 	{
+		EquipUpstarResponsePB pb = (EquipUpstarResponsePB)res;
+		MyInventory inventory = GameManager.Instance.MyInventoryRef;
+		EquipData equip = inventory.GetEquipData(pb.equipId);
+		if (equip != null)
+		{
+			equip.star = pb.Star;
+		}
+		inventory.MoneyGold = pb.Ryo;
+		inventory.MoneyDiamond = pb.Diamond;
+		inventory.CallSub_UpdateMoney();
+		CanvasNotice.Instance.ShowTextNotice(pb.Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
+		UiManager.Instance.GetPopup<PopupCuongHoa>()?.UpdateUpgradeEquipmentNgoc();
     }
 
+	/// <summary>
+	/// The gems now set in an equipment (KhamDaQuyToEquipResponsePB).
+	/// </summary>
 	public void AttachDaQuyToEquip(object res)
 	{
+		KhamDaQuyToEquipResponsePB pb = (KhamDaQuyToEquipResponsePB)res;
+		EquipData equip = GameManager.Instance.MyInventoryRef.GetEquipData(pb.equipId);
+		if (equip != null && pb.listNgocKhams != null)
+		{
+			System.Array.Copy(pb.listNgocKhams, equip.ListNgocKham, System.Math.Min(pb.listNgocKhams.Length, equip.ListNgocKham.Length));
+		}
+		UiManager.Instance.GetPopup<PopupCuongHoa>()?.UpdateUpgradeEquipmentNgoc();
     }
 
 	public void RemoveNgocFromEquip(object res)
@@ -778,6 +831,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ListItemBuy(object res)
 	{
+		GameManager.Instance.CallSub_HandleListItemBuy((BuyItemShopReponsePB)res);
     }
 
 	public void TimeShopItem(object res)
@@ -786,37 +840,90 @@ public class GameSocketHandler : BaseClassLog
 
 	
 
+	/// <summary>
+	/// Another player (Player1) asks this one to trade: accepting sends the ask back as
+	/// ACCEPT_TRADE, refusing as CANCEL_TRADE.
+	/// </summary>
 	public void PlayerAskTrade(object res)
 	{
+		TradeDataPB pb = (TradeDataPB)res;
+		CanvasNotice.Instance.ShowNoticeYesNo(StringConfig.GetString("trade_ask"),
+			() => NetworkManager.Instance.SendOut(pb, NetworkManager.GameServerTarget, CMDClient.ACCEPT_TRADE),
+			() => NetworkManager.Instance.SendOut(pb, NetworkManager.GameServerTarget, CMDClient.CANCEL_TRADE));
     }
 
 
+	/// <summary>
+	/// The trade is on: the trade screen opens with both players' sides.
+	/// </summary>
 	public void PlayerAcceptTrade(object res)
 	{
+		UiManager.Instance.ShowPopupTrade(TradePlayers((TradeDataPB)res));
     }
 
+	/// <summary>
+	/// What both players have put in (TRADE_DATA).
+	/// </summary>
 	public void PlayerLockItemTrade(object res)
 	{
+		UiManager.Instance.GetPopupTrade()?.SetupPlayertrade(TradePlayers((TradeDataPB)res));
     }
 
+	/// <summary>
+	/// The other player locked their side.
+	/// </summary>
 	public void PlayerConfirmTrade(object res)
 	{
+		UiManager.Instance.GetPopupTrade()?.TargetLock();
     }
 
+	/// <summary>
+	/// The other player unlocked their side.
+	/// </summary>
 	public void PlayerHuyConfirmTrade(object res)
 	{
+		UiManager.Instance.GetPopupTrade()?.TargetLock();
     }
 
 	public void PlayerCancelTrade(object res)
 	{
+		PopupTrade popupTrade = UiManager.Instance.GetPopupTrade();
+		if (popupTrade != null)
+		{
+			popupTrade.HuyTrade();
+			popupTrade.Close();
+		}
     }
 
+	/// <summary>
+	/// The trade went through (TradeDataCompletedPB): the bag gets what came in and loses what went
+	/// out, and the trade screen closes.
+	/// </summary>
 	public void TradeSuccess(object res)
 	{
+		TradeDataCompletedPB pb = (TradeDataCompletedPB)res;
+		GameManager.Instance.MyInventoryRef.UpdateTrade(pb.listEquipAdds.ConvertAll(e => new EquipData(e)), new System.Collections.Generic.List<long>(pb.listEquipRemoves ?? new long[0]), pb.mapVatPhamUpdates);
+		PlayerCancelTrade(res);
+		CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("trade_success"));
     }
 
 	public void TradeEndTime(object res)
 	{
+		PlayerCancelTrade(res);
+    }
+
+	/// <summary>
+	/// Both sides of a TradeDataPB as PopupTrade reads them: the player's id, the items put in
+	/// (item id, count) and the gold put in (the ProtoBuf.ItemType.VANG entry).
+	/// </summary>
+	private static PlayerProperties[] TradePlayers(TradeDataPB pb)
+	{
+		PlayerProperties[] players = new PlayerProperties[] { new PlayerProperties { PlayerID = pb.Player1, Inventory = new System.Collections.Generic.Dictionary<int, long>(pb.mapVatPham1s) }, new PlayerProperties { PlayerID = pb.Player2, Inventory = new System.Collections.Generic.Dictionary<int, long>(pb.mapVatPham2s) } };
+		foreach (PlayerProperties player in players)
+		{
+			player.Inventory.Remove((int)ProtoBuf.ItemType.VANG, out player.Silver);
+		}
+		return players;
     }
 
 	public void PlayerRequestDauTruongHaiTac(object res)
@@ -893,6 +1000,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void VipData(object res)
 	{
+		GameManager.Instance.CallSub_VIP((VipDataPB)res);
     }
 
 	public void GiftVongQuayByNumber(object res)
@@ -1076,28 +1184,50 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// Where the disciple (idPlayer: the disciple's id) moves to.
+	/// </summary>
 	public void DeTuMoveToTarget(object obj)
 	{
+		UpdatePosPB pb = (UpdatePosPB)obj;
+		GameManager.Instance.HandleUeThoMove(pb.idPlayer, (int)pb.Cx, (int)pb.Cy);
     }
 
 	public void UpdateOrAddDetuData(object obj)
 	{
+		GameManager.Instance.UpdateOrAddDataUeTho((DeTuPB)obj);
     }
 
+	/// <summary>
+	/// The disciple's stats (its id and stat map, as DeTuPB carries them).
+	/// </summary>
 	public void UpdateChiSoDetu(object obj)
 	{
+		DeTuPB pb = (DeTuPB)obj;
+		UiManager.Instance.UpdateInfoDetu(pb.Id, pb.listChiSoes);
     }
 
+	/// <summary>
+	/// The disciple (Value) reached level Key.
+	/// </summary>
 	public void DeTuLevelUp(object obj)
 	{
+		PBIntLong pb = (PBIntLong)obj;
+		UiManager.Instance.UpdateLevelDeTu(pb.Value, pb.Key);
     }
 
+	/// <summary>
+	/// The disciple's (Key) experience is now Value.
+	/// </summary>
 	public void UpdateExpDeTu(object obj)
 	{
+		PBLongLong pb = (PBLongLong)obj;
+		UiManager.Instance.UpdateExpDeTu(pb.Key, pb.Value);
     }
 
 	public void PlayerActiveDetu(object obj)
 	{
+		GameManager.Instance.PlayerActiveDetu(new DeTuData((DeTuDataSpawnPB)obj));
     }
 
 	public void UpdateListEquipDeTu(object obj)
@@ -1110,6 +1240,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void DeTuDie(object obj)
 	{
+		GameManager.Instance.DeTuDie(((PBLong)obj).Value);
     }
 
 	public void UpdateHpDeTu(object obj)
@@ -1140,8 +1271,13 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The disciple (Value) has Key stars.
+	/// </summary>
 	public void UpdateStarDeTu(object obj)
 	{
+		PBIntLong pb = (PBIntLong)obj;
+		UiManager.Instance.UpdateStarDeTu(pb.Value, pb.Key);
     }
 
 	public void RemoveDeTu(object obj)
@@ -1188,16 +1324,26 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The player's bean tree (INFO_DAU_THAN): kept, and handed to its screens.
+	/// </summary>
 	public void UpdateDauthan(object obj)
 	{
+		GameManager.Instance.UpdateDauThan((DauThanPB)obj);
+		GameManager.Instance.CallSub_DauThan();
     }
 
 	public void UpdateUiSaodenPlayer(object obj)
 	{
     }
 
+	/// <summary>
+	/// The collection book's item ids (COLLECTION_BOOK, the answer to SoSuuTam's request) for the
+	/// character screen's collection tab.
+	/// </summary>
 	public void UpdateSoSuutam(object obj)
 	{
+		UiManager.Instance.GetPopUpCharacter()?.GetTabNhanVat()?.GetSoSuuTam()?.SetUp(((PBListInt)obj).Lists ?? new int[0]);
     }
 
 	public void UpdateKickBo(object obj)
@@ -1232,16 +1378,28 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// A page of the market's listings for the consignment screen's buy tab.
+	/// </summary>
 	public void SHOP_KI_GUI_SEVER(object obj)
 	{
+		UiManager.Instance.GetPopup<PopupKyGui>()?.UpdateDataTabBuy((InfoShopKiGuiPB)obj);
     }
 
+	/// <summary>
+	/// The player's own listings for the consignment screen's sale tab.
+	/// </summary>
 	public void SHOP_KI_GUI_PLAYER(object obj)
 	{
+		UiManager.Instance.GetPopup<PopupKyGui>()?.UpdateDataTabSale((InfoShopKiGuiPB)obj);
     }
 
+	/// <summary>
+	/// The listing (its id) was bought.
+	/// </summary>
 	public void BUY_ITEM_KI_GUI_SUCCESS(object obj)
 	{
+		UiManager.Instance.GetPopup<PopupKyGui>()?.CallItemBuySuccess(KyGuiState.BUY_SUCCESS, ((PBLong)obj).Value);
     }
 
 	public void BOSS_WARNING(object obj)
@@ -1257,8 +1415,12 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The level packs on offer and those bought, for the HUD's buttons and PopupNapLevel.
+	/// </summary>
 	public void InfoNapLevel(object obj)
 	{
+		UiManager.Instance.CallUpdateInfoNapLevel((PhucLoiDataPB)obj);
     }
 
 }

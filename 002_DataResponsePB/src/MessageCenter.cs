@@ -222,6 +222,20 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.BOSS_WARNING, GameSocketHandler.Instance.BOSS_WARNING);
 		this.AddHandler(CMDClient.PLAYER_DOI_TEN, GameSocketHandler.Instance.PlayerDoiTen);
 		this.AddHandler(CMDClient.INFO_NAP_LEVEL, GameSocketHandler.Instance.InfoNapLevel);
+		this.AddHandler(CMDClient.BUY_ITEM_SHOP, GameSocketHandler.Instance.ListItemBuy);
+		this.AddHandler(CMDClient.BAG, GameSocketHandler.Instance.GetInfoBag);
+		this.AddHandler(CMDClient.ASK_TRADE, GameSocketHandler.Instance.PlayerAskTrade);
+		this.AddHandler(CMDClient.ACCEPT_TRADE, GameSocketHandler.Instance.PlayerAcceptTrade);
+		this.AddHandler(CMDClient.TRADE_DATA, GameSocketHandler.Instance.PlayerLockItemTrade);
+		this.AddHandler(CMDClient.CONFIRM_TRADE, GameSocketHandler.Instance.PlayerConfirmTrade);
+		this.AddHandler(CMDClient.HUY_CONFIRM_TRADE, GameSocketHandler.Instance.PlayerHuyConfirmTrade);
+		this.AddHandler(CMDClient.CANCEL_TRADE, GameSocketHandler.Instance.PlayerCancelTrade);
+		this.AddHandler(CMDClient.END_TIME_TRADE, GameSocketHandler.Instance.TradeEndTime);
+		this.AddHandler(CMDClient.DE_TU_DATA, GameSocketHandler.Instance.UpdateOrAddDetuData);
+		this.AddHandler(CMDClient.PLAYER_ACITVE_DETU, GameSocketHandler.Instance.PlayerActiveDetu);
+		this.AddHandler(CMDClient.USE_THAM_BAY, GameSocketHandler.Instance.PlayerUseThamBay);
+		this.AddHandler(CMDClient.INFO_DAU_THAN, GameSocketHandler.Instance.UpdateDauthan);
+		this.AddHandler(CMDClient.COLLECTION_BOOK, GameSocketHandler.Instance.UpdateSoSuutam);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -80,6 +80,8 @@ public class MyInventory
             _listSlot[(ItemState)i] = new Dictionary<long, Struct_InfoItemSlot>();
             _listResource[(ItemState)i] = new Dictionary<int, long>();
         }
+        // The trade's staging items (UpdateTrade), a state outside that range.
+        _listItem[ItemState.lock1] = new Dictionary<long, EquipData>();
 
         foreach (var item in pb.Equips)
         {
@@ -108,7 +110,7 @@ public class MyInventory
         DataResponsePB.GalleryPB galleryPb = pb.gallery;
         // kickBoType is stored as a 0/1 flag derived from whether a rebirth id is set, not as the
         // id itself.
-        UpdateKickHoatBo(galleryPb.idKhoiSinh > 0 ? 1: 0);
+        UpdateKickHoatBo(galleryPb?.idKhoiSinh > 0 ? 1: 0);
         // Both calls also write gallery fields onto the parent and dispatch their update events
         // during construction.
         UpdateInfoBSTSuPhu(galleryPb, false);

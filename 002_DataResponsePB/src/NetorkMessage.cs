@@ -20,6 +20,55 @@ public static class NetorkMessage
             case CMDClient.CREATE_CHAR_FAIL:
             case CMDClient.REGISTER_FAIL:
                 return PackageRequest.Deserialize<PBString>(bytes);
+            case CMDClient.BUY_ITEM_SHOP:
+                return PackageRequest.Deserialize<BuyItemShopReponsePB>(bytes);
+            case CMDClient.BAG:
+                return PackageRequest.Deserialize<BagPB>(bytes);
+            case CMDClient.ASK_TRADE:
+            case CMDClient.ACCEPT_TRADE:
+            case CMDClient.TRADE_DATA:
+                return PackageRequest.Deserialize<TradeDataPB>(bytes);
+            case CMDClient.TRADE_SUCCESS:
+                return PackageRequest.Deserialize<TradeDataCompletedPB>(bytes);
+            case CMDClient.SHOP_KI_GUI_SEVER:
+            case CMDClient.SHOP_KI_GUI_PLAYER:
+                return PackageRequest.Deserialize<InfoShopKiGuiPB>(bytes);
+            case CMDClient.BUY_ITEM_KI_GUI_SUCCESS:
+                return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.EQUIP_UPGRADE:
+                return PackageRequest.Deserialize<UpgradeEquipResponsePB>(bytes);
+            case CMDClient.EQUIP_UPSTAR:
+                return PackageRequest.Deserialize<EquipUpstarResponsePB>(bytes);
+            case CMDClient.EQUIP_SEPARATION:
+                return PackageRequest.Deserialize<EquipSeparationResponsePB>(bytes);
+            case CMDClient.ATTACH_DA_QUY_TO_EQUIP:
+                return PackageRequest.Deserialize<KhamDaQuyToEquipResponsePB>(bytes);
+            case CMDClient.VIP_DATA:
+                return PackageRequest.Deserialize<VipDataPB>(bytes);
+            case CMDClient.INFO_NAP_LEVEL:
+                return PackageRequest.Deserialize<PhucLoiDataPB>(bytes);
+            case CMDClient.COLLECTION_BOOK:
+                return PackageRequest.Deserialize<PBListInt>(bytes);
+            case CMDClient.INFO_DAU_THAN:
+                return PackageRequest.Deserialize<DauThanPB>(bytes);
+            case CMDClient.DAU_THAN_HARVEST_STATE:
+                return PackageRequest.Deserialize<PBIntIntIntInt>(bytes);
+            case CMDClient.UPDATE_CHI_SO_DE_TU:
+            case CMDClient.DE_TU_DATA:
+                return PackageRequest.Deserialize<DeTuPB>(bytes);
+            case CMDClient.PLAYER_ACITVE_DETU:
+                return PackageRequest.Deserialize<DeTuDataSpawnPB>(bytes);
+            case CMDClient.DETU_MOVE_TO_TARGET:
+                return PackageRequest.Deserialize<UpdatePosPB>(bytes);
+            case CMDClient.DE_TU_DIE:
+                return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.UPDATE_EXP_DE_TU:
+                return PackageRequest.Deserialize<PBLongLong>(bytes);
+            case CMDClient.USE_PET:
+            case CMDClient.USE_THAM_BAY:
+            case CMDClient.DE_TU_LEVEL_UP:
+            case CMDClient.UPDATE_STAR_DE_TU:
+                return PackageRequest.Deserialize<PBIntLong>(bytes);
             default:
                 return bytes;
         }

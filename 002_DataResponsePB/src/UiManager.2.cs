@@ -198,9 +198,19 @@ public partial class UiManager : MonoBehaviour
 
     #region popup
 
+    /// <summary>
+    /// Hides the popups over the map; a screen that holds tabs of its own (TabNangCap calls this
+    /// while it shows itself in PopupCuongHoa) stays open with them.
+    /// </summary>
     public void CloseAllPopup()
     {
-        HideAllPopupNontPopup(null);
+        foreach (PopupBase popup in gameObject.GetComponentsInChildren<PopupBase>(false))
+        {
+            if (popup.transform.parent == transform && popup.GetComponentsInChildren<PopupBase>(true).Length == 1)
+            {
+                popup.Hide();
+            }
+        }
     }
 
     public void ClosePopupFunc()
@@ -500,9 +510,12 @@ public partial class UiManager : MonoBehaviour
         return GetPopup<PopupDauThan>();
     }
 
+    /// <summary>
+    /// The tree-upgrade popup, loaded (hidden behind the tree popup's move) when none is yet.
+    /// </summary>
     public PopupNangCapDauThan GetPopupNangCapDauThan()
     {
-        return GetPopup<PopupNangCapDauThan>();
+        return LoadPopup<PopupNangCapDauThan>(StringConfig.Popup_NangCapDauThan, null);
     }
 
     public PopupPhuPhepSaoDen GetPopupPhuPhepSaoDen()

@@ -1,0 +1,286 @@
+using System.Linq;
+using System.Reflection;
+using DataResponsePB;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Issue 17: shop, consignment, trade, upgrades, pets and disciples, top-up, from the map.
+public class ShopTests
+{
+    private static T Field<T>(object owner, string name)
+    {
+        for (var t = owner.GetType(); t != null; t = t.BaseType)
+        {
+            var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+            if (f != null) return (T)f.GetValue(owner);
+        }
+        throw new System.MissingFieldException(owner.GetType().Name, name);
+    }
+
+    /// <summary>The player in the map with the bag the server sends after the login (BAG).</summary>
+    private static GameSession InMapWithBag()
+    {
+        var s = GameSession.InMap();
+        s.Deliver(CMDClient.BAG, new BagPB());
+        return s;
+    }
+
+    [Fact]
+    public void TheShopListsItsItemsAndABuyGoesOutAndItsAnswerFillsTheBagAndTheMoney()
+    {
+        Resources.Register("Json/Shop/VATPHAMMOI", new TextAsset("[{\"id\":5,\"infoId\":7,\"price\":100,\"priceType\":2},{\"id\":6,\"infoId\":8,\"price\":250,\"priceType\":2}]"));
+        using var s = InMapWithBag();
+        s.Ui.ShowPopupShop();
+        GameSession.Frames();
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.INFO_SHOP_PLAYER).Length > 0));
+        var cards = s.Ui.GetComponentsInChildren<ItemShop>().ToArray();
+        Assert.Equal(new[] { "100", "250" }, cards.Select(c => Field<TMPro.TextMeshProUGUI>(c, "txtPrice").text));
+
+        Field<Button>(cards[1], "btnBuy").onClick.Invoke();
+        GameSession.Frames();
+        var buy = Object.FindObjectOfType<PopupBuyInShop>();
+        Field<Button>(buy, "btnUpValue").onClick.Invoke();
+        Field<Button>(buy, "btnXacNhan").onClick.Invoke();
+        var request = s.Request<BuyItemShopRequestPB>(CMDClient.BUY_ITEM_SHOP);
+        Assert.Equal((6, 2, (int)TypeShop.VATPHAMMOI), (request.Id, request.Number, request.shopType));
+
+        s.Deliver(CMDClient.BUY_ITEM_SHOP, new BuyItemShopReponsePB { typeCoin = (int)ProtoBuf.ItemType.KIM_CUONG, valueCoin = 500, Item = new GeneralItemPB { infoId = 8, Number = 2 } });
+        Assert.Equal(500, GameManager.Instance.MyInventoryRef.MoneyDiamond);
+        Assert.Equal(2, Field<System.Collections.Generic.Dictionary<ItemState, System.Collections.Generic.Dictionary<int, long>>>(GameManager.Instance.MyInventoryRef, "_listResource")[ItemState.TUI_DO][8]);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void ATradeIsAskedAcceptedFilledLockedAndItsSuccessFillsTheBag()
+    {
+        ItemManager.itemInfos[8] = new ItemInfo { id = 8, name = "potion" };
+        ItemManager.itemInfos[9] = new ItemInfo { id = 9, name = "stone", itemType = (int)ProtoBuf.ItemType.COM_NAM };
+        VatPham.VatPhams[ProtoBuf.ItemType.COM_NAM] = new VatPham { maxSlot = 99 };
+        using var s = InMapWithBag();
+        long me = GameManager.Instance.GetMyId();
+        var ask = new TradeDataPB { Player1 = 77, Player2 = me };
+        s.Deliver(CMDClient.ASK_TRADE, ask);
+        Assert.True(CanvasNotice.Instance.yesNoObj.activeSelf);
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.Equal(77, s.Request<TradeDataPB>(CMDClient.ACCEPT_TRADE).Player1);
+
+        s.Deliver(CMDClient.ACCEPT_TRADE, ask);
+        var trade = s.Ui.GetPopupTrade();
+        Assert.True(trade.gameObject.activeInHierarchy);
+
+        // This player puts an item and gold in; the server sends both sides back.
+        trade.ActionItemInTrade(false, 8, 1);
+        Assert.True(s.Request<TradeDataPB>(CMDClient.ACTION_TRADE).mapVatPham1s.ContainsKey(8));
+        s.ClearRequests();
+        Field<TMPro.TMP_InputField>(trade, "inputVang").text = "300";
+        Field<Button>(trade, "btnsendVang").onClick.Invoke();
+        Assert.Equal(300, s.Request<TradeDataPB>(CMDClient.ACTION_TRADE).mapVatPham1s[(int)ProtoBuf.ItemType.VANG]);
+        var data = new TradeDataPB { Player1 = me, Player2 = 77 };
+        data.mapVatPham1s[8] = 1;
+        data.mapVatPham1s[(int)ProtoBuf.ItemType.VANG] = 300;
+        data.mapVatPham2s[9] = 4;
+        s.Deliver(CMDClient.TRADE_DATA, data);
+        var vangs = Field<System.Collections.Generic.List<TMPro.TextMeshProUGUI>>(trade, "Vangs");
+        Assert.Equal(Utils.FormatNumber(300), vangs[0].text);
+        Assert.Equal(9, Field<System.Collections.Generic.List<ItemSlotUI>>(trade, "targetInv")[0]._struct_InfoItemSlot.IdInfo);
+
+        // Both lock, this player accepts, the server completes the trade.
+        Field<Button>(trade, "btnLockTrade").onClick.Invoke();
+        Assert.Equal(1, s.Request<LockTradeDataPB>(CMDClient.CONFIRM_TRADE).mapVatPhams[8]);
+        var locks = Field<System.Collections.Generic.List<GameObject>>(trade, "lockIcons");
+        s.Deliver(CMDClient.CONFIRM_TRADE, new PBInt());
+        Assert.True(locks[0].activeSelf && locks[1].activeSelf);
+        Field<Button>(trade, "btnAccecpTrade").onClick.Invoke();
+        Assert.NotEmpty(s.Requests(CMDClient.ACTION_TRADE));
+        var done = new TradeDataCompletedPB();
+        done.mapVatPhamUpdates[9] = 4;
+        s.Deliver(CMDClient.TRADE_SUCCESS, done);
+        Assert.False(trade.gameObject.activeSelf);
+        Assert.Contains(GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values, slot => slot.IdInfo == 9 && slot.Value == 4);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void TheConsignmentListsBuysSellsAndTakesBack()
+    {
+        ItemManager.itemInfos[11] = new ItemInfo { id = 11, name = "scroll" };
+        using var s = InMapWithBag();
+        s.Ui.ShowPopupKyGui();
+        var kyGui = s.Ui.GetPopup<PopupKyGui>();
+        Assert.True(kyGui.gameObject.activeInHierarchy);
+        s.Request<PBInt>(CMDClient.SHOP_KI_GUI_SEVER);
+        var page = new InfoShopKiGuiPB { pageNumber = 1 };
+        page.itemKiGues.Add(new ItemKiGuiPB { Id = 41, itemType = 11, Number = 3, Price = 90 });
+        s.Deliver(CMDClient.SHOP_KI_GUI_SEVER, page);
+        var row = Object.FindObjectsOfType<ItemKyGuiBuy>().Single();
+        Assert.Equal("90", Field<TMPro.TextMeshProUGUI>(row, "price").text);
+
+        // Buying the listing.
+        Field<Button>(row, "btnBuy").onClick.Invoke();
+        Assert.Equal(41, s.Request<PBLong>(CMDClient.KY_GUI_BUY).Value);
+        s.ClearRequests();
+        s.Deliver(CMDClient.BUY_ITEM_KI_GUI_SUCCESS, new PBLong { Value = 41 });
+        s.Request<PBInt>(CMDClient.SHOP_KI_GUI_SEVER);
+
+        // Selling the bag's item at a price.
+        kyGui.KyGuiItemSetup(11, 5, "scroll");
+        GameSession.Frames();
+        var sale = Object.FindObjectOfType<SaleItemSetup>();
+        Field<Button>(sale, "btnMax").onClick.Invoke();
+        Field<TMPro.TMP_InputField>(sale, "inputField_Price").text = "120";
+        Field<Button>(sale, "btnXacNhan").onClick.Invoke();
+        var sell = s.Request<PBIntLongLong>(CMDClient.KY_GUI_SELL);
+        Assert.Equal((5, 11L, 120L), (sell.Value1, sell.Value2, sell.Value3));
+
+        // The own listings, and taking one back.
+        Field<System.Collections.Generic.List<Button>>(kyGui, "listBtnHeaderTop")[1].onClick.Invoke();
+        Assert.Equal(0, s.Request<PBInt>(CMDClient.SHOP_KI_GUI_PLAYER).Value);
+        var mine = new InfoShopKiGuiPB { pageNumber = 1 };
+        mine.itemKiGues.Add(new ItemKiGuiPB { Id = 52, itemType = (int)ProtoBuf.ItemType.CUONG_HOA, Number = 5, Price = 120, Name = "scroll" });
+        s.Deliver(CMDClient.SHOP_KI_GUI_PLAYER, mine);
+        var own = Object.FindObjectsOfType<KyGuiSaleItem>().Single();
+        Assert.Equal("x5", Field<TMPro.TextMeshProUGUI>(own, "number").text);
+        GameSession.Frames();
+        Field<Button>(own, "btnUnSale").onClick.Invoke();
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.Equal(52, s.Request<PBLong>(CMDClient.KY_GUI_LAY_LAI_RESPONSE).Value);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void TheUpgradeTabSendsTheChosenEquipmentAndShowsTheResult()
+    {
+        ItemManager.itemInfos[20] = new ItemInfo { id = 20, name = "sword", itemType = (int)ProtoBuf.ItemType.WeaponRyo };
+        using var s = GameSession.InMap();
+        var bag = new BagPB();
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO, Level = 3 });
+        s.Deliver(CMDClient.BAG, bag);
+        s.Ui.ShowPopupCuongHoa();
+        var popup = s.Ui.GetPopup<PopupCuongHoa>();
+        Assert.True(popup.gameObject.activeInHierarchy);
+        Assert.Equal(500, popup.myBag[0]._struct_InfoItemSlot.Id);
+        Assert.False(popup.myBag[1].gameObject.activeSelf);
+
+        // The bag's sword opens the upgrade tab; its equipment slot takes the sword; upgrade.
+        popup.myBag[0].onBtnClick();
+        GameSession.Frames();
+        var tab = popup.GetTabNangCap();
+        Assert.True(tab.gameObject.activeInHierarchy);
+        Field<ItemSlotUI>(tab, "equipSlot").onBtnClick();
+        Field<Button>(tab, "btnUpgrade").onClick.Invoke();
+        var request = s.Request<PBLongBoolInt>(CMDClient.EQUIP_UPGRADE);
+        Assert.Equal(500, request.Value1);
+
+        s.Deliver(CMDClient.EQUIP_UPGRADE, new UpgradeEquipResponsePB { Success = true, Equip = new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO, Level = 4 } });
+        Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Equal(4, popup.myBag[0].level);
+
+        // The answers of the other upgrades: stars (with the money left) and set gems.
+        s.Deliver(CMDClient.EQUIP_UPSTAR, new EquipUpstarResponsePB { Success = true, equipId = 500, Star = 2, Ryo = 70, Diamond = 8 });
+        var sword = GameManager.Instance.MyInventoryRef.GetEquipData(500);
+        Assert.Equal((2, 70L, 8L), (sword.star, GameManager.Instance.MyInventoryRef.MoneyGold, GameManager.Instance.MyInventoryRef.MoneyDiamond));
+        s.Deliver(CMDClient.ATTACH_DA_QUY_TO_EQUIP, new KhamDaQuyToEquipResponsePB { equipId = 500, listNgocKhams = new long[] { 31, 32 } });
+        Assert.Equal(new long[] { 31, 32, 0, 0, 0 }, GameManager.Instance.MyInventoryRef.GetEquipData(500).ListNgocKham);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void TheTopUpShowsTheServersVipStateAndAPurchaseIsUnpaidAndGrantsNothing()
+    {
+        using var s = InMapWithBag();
+        s.Ui.ShowPopupNapTien(2);
+        var quaVip = s.Ui.GetPopup<QuaVip>();
+        Assert.True(quaVip.gameObject.activeInHierarchy);
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.VIP_DATA).Length > 0));
+        s.Deliver(CMDClient.VIP_DATA, new VipDataPB { Vip = 3, currentNap = 50000, thoiVangNap = 120 });
+        Assert.Equal(3, GameManager.Instance.VipMain.Vip);
+        Assert.Equal(120, Field<long>(quaVip, "currentThoiVang"));
+
+        // Buying a pack: the recharge stand-in answers unpaid; nothing goes to the game server and
+        // nothing comes into the bag.
+        s.ClearRequests();
+        var bagBefore = GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Count;
+        // The player's gold (the server's money message is the bag developer's).
+        GameManager.Instance.MyInventoryRef.MoneyGold = 1000;
+        s.Ui.ShowPopupChangeAtm(100, 10, PAY_MENT_TYPE.GOI_NAP, 7);
+        Field<Button>(s.Ui.GetPopup<popupChangeAtm>(), "btnBuy").onClick.Invoke();
+        Assert.Equal(StringConfig.GetString("nap_chua_thanh_toan"), CanvasNotice.Instance.textNoticeTxt.text);
+        var moves = new[] { CMDClient.UPDATE_POSTION, CMDClient.POSITION_IDLE, CMDClient.TELE_POS };
+        Assert.False(GameSession.RunUntil(() => { lock (s.Server.Received) return s.Server.Received.Any(r => r.target == NetworkManager.GameServerTarget && !moves.Contains(r.type)); }, 1));
+        Assert.Equal(bagBefore, GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Count);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void TheDiscipleFollowsInTheMapTheBeanTreeHarvestsAndAPetIsShown()
+    {
+        using var s = GameSession.InMap();
+        long me = GameManager.Instance.GetMyId();
+        s.Deliver(CMDClient.DE_TU_DATA, new DeTuPB { Id = 900, playerId = me, Level = 5 });
+        s.Deliver(CMDClient.PLAYER_ACITVE_DETU, new DeTuDataSpawnPB { Id = 900, playerId = me, Level = 5, Cx = 3, Cy = 4 });
+        var ueTho = GameManager.Instance.GetUeTho(900);
+        Assert.Equal(me, ueTho.MotherId);
+        Assert.Equal(900, GameManager.Instance.GetMaxHighestScoreDetu().id);
+        Assert.True(ueTho.Character.activeInHierarchy);
+        Assert.Equal(new Vector3(3, 4, 0), ueTho.Character.transform.position);
+
+        // Its level, experience, stars and stats as the server sends them.
+        s.Deliver(CMDClient.DE_TU_LEVEL_UP, new PBIntLong { Key = 6, Value = 900 });
+        s.Deliver(CMDClient.UPDATE_EXP_DE_TU, new PBLongLong { Key = 900, Value = 4321 });
+        s.Deliver(CMDClient.UPDATE_STAR_DE_TU, new PBIntLong { Key = 2, Value = 900 });
+        var stats = new DeTuPB { Id = 900 };
+        stats.listChiSoes[(int)PlayerStats.POWER] = 1234;
+        s.Deliver(CMDClient.UPDATE_CHI_SO_DE_TU, stats);
+        var deTu = GameManager.Instance.GetMaxHighestScoreDetu();
+        Assert.Equal((6, 4321L, 2, 1234L), (deTu.level, deTu.exp, deTu.star, deTu.GetChiSo(PlayerStats.POWER)));
+
+        // The disciple follows its master where the server moves it.
+        s.Deliver(CMDClient.DETU_MOVE_TO_TARGET, new UpdatePosPB { idPlayer = 900, Cx = 7, Cy = 2 });
+        Assert.True(GameSession.RunUntil(() => ueTho.Character.transform.position == new Vector3(7, 2, 0), 3));
+
+        // The bean tree: its state, the quick harvest asked and confirmed.
+        s.Deliver(CMDClient.INFO_DAU_THAN, new DauThanPB { Lv = 3, Number = 5 });
+        s.Ui.ShowPopupDauThan();
+        var tree = s.Ui.GetPopupDauThan();
+        Assert.True(tree.gameObject.activeInHierarchy);
+        Field<Button>(tree, "btnTH_Nhanh").onClick.Invoke();
+        Assert.Equal(1, s.Request<PBInt>(CMDClient.DAU_THAN_HARVEST_STATE).Value);
+        s.Deliver(CMDClient.DAU_THAN_HARVEST_STATE, new PBIntIntIntInt { Value1 = 5, Value2 = 4, Value3 = 20 });
+        var values = Field<System.Collections.Generic.List<TMPro.TMP_Text>>(tree, "valueTH");
+        Assert.Equal(("4", "20"), (values[1].text, values[2].text));
+        Field<Button>(tree, "btnDongY").onClick.Invoke();
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.Equal(1, s.Request<PBInt>(CMDClient.DAU_THAN_HARVEST).Value);
+        s.Deliver(CMDClient.DAU_THAN_HARVEST, new PBInt { Value = 1 });
+        Assert.False(tree.gameObject.activeSelf);
+
+        // The menu's disciple button opens the disciple hub, whose shop button leads to the shop.
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetPopup<PopupMenu>().btnDeTu.onClick.Invoke();
+        var hub = s.Ui.GetPopup<UeThoPopup>();
+        Assert.True(hub.gameObject.activeInHierarchy);
+        Field<Button>(hub, "btnCuaHang").onClick.Invoke();
+        Assert.True(GameSession.RunUntil(() => s.Ui.GetPopup<PopupShop>() != null && s.Ui.GetPopup<PopupShop>().gameObject.activeInHierarchy, 3));
+        Assert.False(hub.gameObject.activeSelf);
+
+        // The player takes out a pet.
+        s.Deliver(CMDClient.USE_PET, new PBIntLong { Key = 12, Value = me });
+        Assert.Equal(12, GameManager.Instance.MyPlayerRef.GetMyProperties().PetId);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void AConsignmentWithAnEmptyPriceIsRefusedAndNothingIsSent()
+    {
+        using var s = InMapWithBag();
+        s.Ui.ShowPopupKyGui();
+        s.Ui.GetPopup<PopupKyGui>().KyGuiItemSetup(11, 5, "scroll");
+        GameSession.Frames();
+        var sale = Object.FindObjectOfType<SaleItemSetup>();
+        Field<Button>(sale, "btnXacNhan").onClick.Invoke();
+        Assert.Equal(StringConfig.GetString("ky_gui_price_empty"), CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.True(sale.gameObject.activeSelf);
+        Assert.False(GameSession.RunUntil(() => s.Requests(CMDClient.KY_GUI_SELL).Length > 0, 1));
+    }
+}
