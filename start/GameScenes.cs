@@ -66,8 +66,14 @@ namespace GameStart
             var notice = scene.Get<CanvasNotice>();
             scene.Get<GameManager>();
             scene.Get<UiManager>();
+            // Issue 15: the HUD's money bar (UiManager.ShowPanelMoney shows it); its activity points sit in a slot of their own.
+            var money = scene.GetHidden<PanelMoney>();
+            Set(money, "txtHoatDong", SceneWiring.Child("txtHoatDong", SceneWiring.Child("HoatDong", money.transform).transform).AddComponent<TMPro.TextMeshProUGUI>());
             scene.Open();
             HideNotices(notice);
+            // Issue 15: the HUD's panels are shown in the Gameplay scene; nothing in the code shows them.
+            foreach (var hud in new MonoBehaviour[] { scene.Get<PanelCanvasInfo>(), scene.Get<PanelCanvasInfoFreze>(), scene.Get<PanelUiInGame>(), scene.Get<PanelInfoCharacter>(), scene.Get<PanelBtnFunction>(), scene.Get<PanelActionBtn>() })
+                hud.gameObject.SetActive(true);
             return scene;
         }
 

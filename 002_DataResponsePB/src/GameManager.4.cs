@@ -250,6 +250,7 @@ public partial class GameManager : Singleton<GameManager>
         _playerManager.InitMyAttributes(DataLoginFirst.diemTiemNang);
         _playerManager.AddMyPlayer(new MyPlayerProperties(DataLoginFirst.dataMain), _playersHolder);
         _myPlayer = _playerManager.GetMyPlayer();
+        _myInventory = new MyInventory(this, DataLoginFirst.Bag);
         _vipMain = DataLoginFirst.vipData;
         lienKetTaiKhoan = DataLoginFirst.lienKetTaiKhoan;
         NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFOR_ROOM);

@@ -46,6 +46,7 @@ public partial class GameManager
             ActionCleanObj = new List<Action> { _playerManager.RemoveAllPlayer },
             ActionInitMapObj = InitMapObj,
             ActionInitPlayers = InitPlayersInMap,
+            ActionLoadUI = LoadUI,
             ActionReadyIntoMap = ReadyIntoMap
         }).Forget();
     }
@@ -96,6 +97,13 @@ public partial class GameManager
         {
             _myPlayer.GetTransform().position = _myPlayer.GetProperties().PosSpawn;
         }
+    }
+
+    /// <summary>The HUD's panels are in place, and the mini map shows this map's name and area.</summary>
+    private void LoadUI(InfoMapToPlayerJoinPB pb)
+    {
+        UiManager.Instance.EnsureJoinMapUiPanels();
+        _subUpdateInfoMiniMap?.Invoke(MapProperties?.NameMap, pb.idArea);
     }
 
     private bool ReadyIntoMap(InfoMapToPlayerJoinPB pb)

@@ -108,7 +108,7 @@ public class MyInventory
         DataResponsePB.GalleryPB galleryPb = pb.gallery;
         // kickBoType is stored as a 0/1 flag derived from whether a rebirth id is set, not as the
         // id itself.
-        UpdateKickHoatBo(galleryPb.idKhoiSinh > 0 ? 1: 0);
+        UpdateKickHoatBo(galleryPb != null && galleryPb.idKhoiSinh > 0 ? 1: 0);
         // Both calls also write gallery fields onto the parent and dispatch their update events
         // during construction.
         UpdateInfoBSTSuPhu(galleryPb, false);

@@ -26,6 +26,13 @@ public partial class UiManager : MonoBehaviour
     public int lastClickButtonChat = -1;
     public void ShowPanelMoney(PopupBase popup)
     {
+        if (_panelMoney == null)
+        {
+            _panelMoney = FindObjectOfType<PanelMoney>(true);
+            _panelMoney.Init(this);
+        }
+        _panelMoney.gameObject.SetActive(true);
+        _panelMoney.Show(popup != null ? popup.transform : null);
     }
 
     public List<TypeSpecialEquip> LoadDataTypeSpecialEquipJson()

@@ -277,7 +277,9 @@ public partial class UiManager : MonoBehaviour
         return null;
     }
     public void EnsureJoinMapUiPanels() {
-        
+        canvasInfo.GetInfoCharacter().Init();
+        panelCanvasInfoFreze.GetPanelMiniMap();
+        ShowPanelMoney(null);
     }
     /// <summary>
     /// The type argument defaults to 1 when omitted; callers that need another mode must pass it

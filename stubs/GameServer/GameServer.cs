@@ -230,7 +230,7 @@ public sealed class GameServer : IDisposable
         else if (session.Character == null)
             Send(stream, CMDClient.NEED_CREATE_CHARACTER, new PBString { Value = "" });
         else
-            Send(stream, CMDClient.LOGIN_SUCCESS, new LoginInfoPB { dataMain = session.Character });
+            Send(stream, CMDClient.LOGIN_SUCCESS, new LoginInfoPB { dataMain = session.Character, Bag = new BagPB() });
     }
 
     private static byte[] ReadFrame(NetworkStream stream)
