@@ -105,6 +105,14 @@ namespace GameStart
                 prefab.AddComponent<CapsuleCollider2D>();
                 CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
             }
+            else if (path == StringConfig.MINI_CHAT)
+            {
+                // Issue 15: the mini chat's one channel button per sending channel.
+                prefab = CurrentGameplay.Prefab<PanelMiniChat>(name);
+                var channels = new List<UnityEngine.UI.Button>();
+                for (int i = 0; i <= (int)TypeChatSend.WorldNormal; i++) channels.Add(SceneWiring.Child("Kenh" + i, prefab.transform).AddComponent<UnityEngine.UI.Button>());
+                Set(prefab.GetComponent<PanelMiniChat>(), "listBtnKenh", channels);
+            }
             else if (type == typeof(GameObject) || (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract))
             {
                 // Any other prefab the game loads: a blank object with the component the caller asks for.

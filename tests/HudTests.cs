@@ -34,4 +34,55 @@ public class HudTests
         Assert.EndsWith("Kênh: 3", Text(miniMap, "txtMapName"));
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Chat_SendsTheLineAndShowsTheServersChat()
+    {
+        using var s = GameSession.InMap("chathero", "ChatHero");
+        var chat = Object.FindObjectOfType<PanelMiniChat>();
+        Assert.NotNull(chat);
+        var input = chat.transform.Find("inputField").GetComponent<TMP_InputField>();
+        var send = chat.transform.Find("btnSendChat").GetComponent<UnityEngine.UI.Button>();
+
+        // An empty line is not sent.
+        s.ClearRequests();
+        input.text = "";
+        send.onClick.Invoke();
+        GameSession.Frames(3);
+        Assert.Empty(s.Requests(CMDClient.CHAT));
+
+        input.text = "Xin chao";
+        send.onClick.Invoke();
+        var sent = s.Request<ChatPB>(CMDClient.CHAT);
+        Assert.Equal("Xin chao", sent.Content);
+        Assert.Equal("ChatHero", sent.nameChat);
+
+        // The server's system chat and another player's line show in the mini chat's list.
+        var system = new ListChatHeThongPB();
+        system.listChats.Add("Bao tri luc 5h");
+        s.Deliver(CMDClient.CHAT_HE_THONG, system);
+        s.Deliver(CMDClient.CHAT, new ChatPB { playerId = 99, nameChat = "Other", Content = "Hello", Type = (int)TypeChatSend.World });
+        Assert.Empty(s.Exceptions);
+        var rows = chat._scroller.ActiveCellViews.Select(c => c.transform.Find("txtNote").GetComponent<TextMeshProUGUI>().text).ToList();
+        Assert.Equal(new[] { " : Bao tri luc 5h", "Other : Hello" }, rows);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Notices_ShowThroughCanvasNotice()
+    {
+        using var s = GameSession.InMap("notehero", "NoteHero");
+        var notice = CanvasNotice.Instance;
+        var message = new MessagePB { messId = 1205 };
+        message.subMesses.Add("x");
+        s.Deliver(CMDClient.SERVER_NOTICE, message);
+        Assert.True(notice.textNoticeObj.activeSelf);
+        Assert.Equal("1205", notice.textNoticeTxt.text);
+
+        s.Deliver(CMDClient.SERVER_NOTICE_RUNTEXT, new PBString { Value = "Su kien bat dau" });
+        Assert.True(notice.thongBaoNoticeObj.activeSelf);
+
+        s.Deliver(CMDClient.SERVER_NOTICE_BOSS_AREA, new PBBool { Value = true });
+        Assert.Empty(s.Exceptions);
+    }
 }

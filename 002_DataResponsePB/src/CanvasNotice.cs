@@ -185,6 +185,9 @@ public class CanvasNotice : Singleton<CanvasNotice>
     
     public void HandleServerNotice(MessagePB pb)
     {
+        // The message's text by its id (the text table's, else the text lookup), its arguments filled in.
+        Data_MessageInfo info = GetMessageInfo(pb.messId);
+        ShowTextNotice(string.Format(info != null ? info.message : StringConfig.GetString(pb.messId), pb.subMesses.ToArray()));
     }
     
 

@@ -31,17 +31,34 @@ public class ChatSystem
 
     public void AddSub(UnityEngine.Events.UnityAction<List<ChatPB>> callback)
     {
+        _subShowChat += callback;
     }
 
     public void RemoveSub_ShowLogGuild(UnityEngine.Events.UnityAction<List<ChatPB>> callback)
     {
+        _subShowChat -= callback;
     }
 
+    /// <summary>
+    /// Keeps the message under the next index and hands the subscribers every message kept, oldest
+    /// first.
+    /// </summary>
     public void AddNewChat(ChatPB pb)
     {
+        if (_listChat == null)
+        {
+            _listChat = new Dictionary<int, ChatPB>();
+        }
+        _listChat[_indexCurrentChat++] = pb;
+        _subShowChat?.Invoke(new List<ChatPB>(_listChat.Values));
     }
 
+    /// <summary>
+    /// A system line (CHAT_HE_THONG): kept and shown as a message of the Server channel.
+    /// </summary>
     public void AddNewChatSys(string txt)
     {
+        _listChatSys = txt;
+        AddNewChat(new ChatPB { Content = txt, Type = (int)TypeChatSend.Server });
     }
 }

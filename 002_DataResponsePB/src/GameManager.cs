@@ -295,7 +295,10 @@ public partial class GameManager : Singleton<GameManager>
 
     #region Chat
 
-    ChatSystem _chatSystem;
+    ChatSystem _chatSystem = new ChatSystem();
+
+    /// <summary>The chat kept this session: the mini chat subscribes to it, the chat handlers add to it.</summary>
+    public ChatSystem ChatSystemRef => _chatSystem;
 
     /// <summary>
     /// The chat channel PanelMiniChat sends on, kept for the session (TypeChatSend value).

@@ -137,7 +137,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void RemoveEquip(object response)
 	{
-       
+		GameManager.Instance.MyInventoryRef.RemoveListItem(new System.Collections.Generic.List<long>(((ListLongPB)response).Lists));
+		GameManager.Instance.MyInventoryRef.CallSub_UpdateItem();
     }
 
 	public void InfoCharacterData(object response)
@@ -460,14 +461,19 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ServerNotice(object res)
 	{
+		CanvasNotice.Instance.HandleServerNotice((MessagePB)res);
     }
 
 	public void ServerNoticeRunText(object res)
 	{
+		string note = ((PBString)res).Value;
+		CanvasNotice.Instance.ShowTextThongBao(note);
+		UiManager.Instance.CallUpDataServerNotive(note);
     }
 
 	public void ServerNoticeBossArea(object res)
 	{
+		UiManager.Instance.GetCanvasInfoFreze().GetPanelMiniMap().ShowThongBaoKhuVucCoBoss(((PBBool)res).Value);
     }
 
 	public void ServerNoticeNpc(object res)
@@ -492,6 +498,9 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateResource(object res)
 	{
+		UpdateResourcePB pb = (UpdateResourcePB)res;
+		GameManager.Instance.MyInventoryRef.UpdateVatPham(pb.Resources, pb.resourcesBoxs);
+		GameManager.Instance.MyInventoryRef.CallSub_UpdateItem();
     }
 
 	public void UpgradeDaTrangBi(object res)
@@ -528,6 +537,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateEquip(object res)
 	{	
+		GameManager.Instance.MyInventoryRef.UpdateListItem(((UpdateEquipPB)res).Equips.ConvertAll(equip => new EquipData(equip)));
     }
 
 	public void LearningSkillRemain(object res)
@@ -563,10 +573,15 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ChatHandler(object res)
 	{
+		GameManager.Instance.ChatSystemRef.AddNewChat((ChatPB)res);
     }
 
 	public void ChatHeThong(object res)
 	{
+		foreach (string chat in ((ListChatHeThongPB)res).listChats)
+		{
+			GameManager.Instance.ChatSystemRef.AddNewChatSys(chat);
+		}
     }
 
 	public void ListGuildSearch(object res)

@@ -20,6 +20,22 @@ public static class NetorkMessage
             case CMDClient.CREATE_CHAR_FAIL:
             case CMDClient.REGISTER_FAIL:
                 return PackageRequest.Deserialize<PBString>(bytes);
+            case CMDClient.SERVER_NOTICE:
+                return PackageRequest.Deserialize<MessagePB>(bytes);
+            case CMDClient.SERVER_NOTICE_RUNTEXT:
+                return PackageRequest.Deserialize<PBString>(bytes);
+            case CMDClient.CHAT_HE_THONG:
+                return PackageRequest.Deserialize<ListChatHeThongPB>(bytes);
+            case CMDClient.SERVER_NOTICE_BOSS_AREA:
+                return PackageRequest.Deserialize<PBBool>(bytes);
+            case CMDClient.CHAT:
+                return PackageRequest.Deserialize<ChatPB>(bytes);
+            case CMDClient.UPDATE_RESOURCE:
+                return PackageRequest.Deserialize<UpdateResourcePB>(bytes);
+            case CMDClient.UPDATE_EQUIP:
+                return PackageRequest.Deserialize<UpdateEquipPB>(bytes);
+            case CMDClient.REMOVE_EQUIP:
+                return PackageRequest.Deserialize<ListLongPB>(bytes);
             default:
                 return bytes;
         }

@@ -28,6 +28,7 @@ public class PanelCanvasInfo : Panelbase
 
     public override void Init()
     {
+        uiManager = UiManager.Instance;
     }
 
     public PanelInfoCharacter GetInfoCharacter()

@@ -24,7 +24,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
     }
     
     public EnhancedScroller _scroller;
-    private ItemPanelMiniChat cellViewPrefab;
+    [SerializeField] private ItemPanelMiniChat cellViewPrefab;
     [SerializeField] private ItemPanelMiniChat fakeitem;
 
     [SerializeField] private Button btnSize;
@@ -119,6 +119,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
     public override void Dispose()
     {
         _scroller = null;
+        GameManager.Instance.ChatSystemRef.RemoveSub_ShowLogGuild(UpdateDataChat);
         base.Dispose();
     }
     
@@ -172,6 +173,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
             listBtnKenh[x].onClick.AddListener(() => OnClick_ChangeTypeChat((TypeChatSend)x));
         }
         
+        GameManager.Instance.ChatSystemRef.AddSub(UpdateDataChat);
         FirstPlay();
     }
 
@@ -184,6 +186,8 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
             _scroller = GetComponentInChildren<EnhancedScroller>();
             _scroller.Delegate = this;
         }
+        // A scroller set in the layout is this panel's list too.
+        _scroller.Delegate = this;
         ReloadData();
     }
 
@@ -213,6 +217,7 @@ public class PanelMiniChat : Panelbase, IEnhancedScrollerDelegate
 
     public void UpdateDataChat(List<ChatPB> chatPBs)
     {
+        uiManager._dataAll = chatPBs;
         _scroller.ReloadData();
     }
 

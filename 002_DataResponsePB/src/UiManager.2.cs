@@ -13,7 +13,7 @@ public partial class UiManager : MonoBehaviour
     {
         get;
         set;
-    }
+    } = new List<ChatPB>();
     /// <summary>
     /// The mini chat's unsent text per sending channel, indexed by the TypeChatSend value (WorldNormal is
     /// the highest); kept here so a rebuilt PanelMiniChat gets its drafts back.

@@ -15,10 +15,10 @@ public partial class UiManager : MonoBehaviour
     /// registered.
     /// </summary>
     public void RemoveHandleServerNotive(UnityAction<string> unityAction) {
-        
+        serverNotiveAction -= unityAction;
     }
     public void CallUpDataServerNotive(string note) {
-        
+        serverNotiveAction?.Invoke(note);
     }
     public void AddHandleArea(UnityAction<ListAreaInfoPB> unityAction) {
         
@@ -274,10 +274,12 @@ public partial class UiManager : MonoBehaviour
     /// Always returns null, so callers need a null check before reading the freeze info.
     /// </summary>
     public  PanelCanvasInfoFreze GetCanvasInfoFreze() {
-        return null;
+        return panelCanvasInfoFreze;
     }
     public void EnsureJoinMapUiPanels() {
+        canvasInfo.Init();
         canvasInfo.GetInfoCharacter().Init();
+        canvasInfo.GetPanelMiniChat();
         panelCanvasInfoFreze.GetPanelMiniMap();
         ShowPanelMoney(null);
     }
