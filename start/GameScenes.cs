@@ -68,6 +68,8 @@ namespace GameStart
             scene.Get<UiManager>();
             // Issue 15: the HUD's money bar (UiManager.ShowPanelMoney shows it); its activity points sit in a slot of their own.
             var money = scene.GetHidden<PanelMoney>();
+            // Issue 15: the screens' shared event hub (the bag listens on it), kept across scenes as it keeps itself.
+            scene.Put<JalnoVia.DesignPattern.ObserverMultiThread>(scene.NewRoot("ObserverMultiThread"));
             Set(money, "txtHoatDong", SceneWiring.Child("txtHoatDong", SceneWiring.Child("HoatDong", money.transform).transform).AddComponent<TMPro.TextMeshProUGUI>());
             scene.Open();
             HideNotices(notice);
@@ -105,13 +107,31 @@ namespace GameStart
                 prefab.AddComponent<CapsuleCollider2D>();
                 CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
             }
+            else if (path == StringConfig.Popup_Character)
+            {
+                // Issue 15: the character popup's tab buttons, its TabNhanVat with a header button and the sub-tabs it finds by
+                // name under Viewport/Content, and the bag tab's first slot (with its btnEquip) and five sort buttons.
+                prefab = CurrentGameplay.Prefab<PopupCharacter>(name);
+                Set(prefab.GetComponent<PopupCharacter>(), "ListTabBtn", Buttons("Tab", 6, prefab.transform));
+                var tab = CurrentGameplay.Add<TabNhanVat>(SceneWiring.Child("TabNhanVat", prefab.transform));
+                Set(tab, "listBtnHeader", Buttons("Header", 1, tab.transform));
+                var content = SceneWiring.Child("Content", SceneWiring.Child("Viewport", tab.transform).transform).transform;
+                var bag = CurrentGameplay.Add<UiHanhTrang>(SceneWiring.Child("TabItem", content));
+                var slot = CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Slot", bag.transform));
+                SceneWiring.Child("btnEquip", slot.transform);
+                bag.ListItemSlot = new List<ItemSlotUI> { slot };
+                bag.btnSort = Buttons("Sort", 5, bag.transform).ToArray();
+                CurrentGameplay.Add<UiTiemNang>(SceneWiring.Child("TabTiemNang", content));
+                CurrentGameplay.Add<UiBiThuat>(SceneWiring.Child("TabBiThuat", content));
+                CurrentGameplay.Add<UiNhanThuat>(SceneWiring.Child("TabNhanThuat", content));
+                CurrentGameplay.Add<SoSuuTam>(SceneWiring.Child("TabSSM", content));
+                CurrentGameplay.Add<TabThongTin>(SceneWiring.Child("TabThongTin", content));
+            }
             else if (path == StringConfig.MINI_CHAT)
             {
                 // Issue 15: the mini chat's one channel button per sending channel.
                 prefab = CurrentGameplay.Prefab<PanelMiniChat>(name);
-                var channels = new List<UnityEngine.UI.Button>();
-                for (int i = 0; i <= (int)TypeChatSend.WorldNormal; i++) channels.Add(SceneWiring.Child("Kenh" + i, prefab.transform).AddComponent<UnityEngine.UI.Button>());
-                Set(prefab.GetComponent<PanelMiniChat>(), "listBtnKenh", channels);
+                Set(prefab.GetComponent<PanelMiniChat>(), "listBtnKenh", Buttons("Kenh", (int)TypeChatSend.WorldNormal + 1, prefab.transform));
             }
             else if (type == typeof(GameObject) || (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract))
             {
@@ -125,6 +145,19 @@ namespace GameStart
             CurrentGameplay.Open();
             Resources.Register(path, prefab);
             return prefab;
+        }
+
+        /// <summary>Issue 15: a prefab's row of buttons (each with its Image), as the layout holds them.</summary>
+        private static List<UnityEngine.UI.Button> Buttons(string name, int count, Transform parent)
+        {
+            var buttons = new List<UnityEngine.UI.Button>();
+            for (int i = 0; i < count; i++)
+            {
+                var button = SceneWiring.Child(name + i, parent);
+                button.AddComponent<UnityEngine.UI.Image>();
+                buttons.Add(button.AddComponent<UnityEngine.UI.Button>());
+            }
+            return buttons;
         }
 
         /// <summary>CanvasNotice's panels start hidden: it shows each one when it has something to say.</summary>

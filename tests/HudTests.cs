@@ -85,4 +85,27 @@ public class HudTests
         s.Deliver(CMDClient.SERVER_NOTICE_BOSS_AREA, new PBBool { Value = true });
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Bag_OpensFromTheMenuAndShowsTheServersItems()
+    {
+        using var s = GameSession.InMap("baghero", "BagHero");
+        // The item table's row of the sword (no item table ships).
+        ItemManager.itemInfos[501] = new ItemInfo { id = 501, name = "Kiem" };
+        // The player opens the menu, then the character screen: its bag tab shows.
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        GameSession.Frames(2);
+        var bag = s.Ui.GetComponentInChildren<PopupCharacter>().GetComponentInChildren<UiHanhTrang>();
+        Assert.True(bag.gameObject.activeInHierarchy);
+
+        var update = new UpdateEquipPB();
+        update.Equips.Add(new EquipPB { Id = 7, infoId = 501, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.UPDATE_EQUIP, update);
+        Assert.Equal(7, bag.ListItemSlot[0].IdItem);
+        Assert.True(bag.ListItemSlot[0].gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+
+        ItemManager.itemInfos.Remove(501);
+    }
 }

@@ -107,12 +107,13 @@ public class EquipData
 		this.typeCharUse = pb.typeUse;
 		this.EquipInfo = GameManager.Instance.GetEquipInfo(this.infoId);
 		this.ItemInfo = ItemManager.GetItemInfo(this.infoId);
-		// Must follow the EquipInfo lookup above, which supplies the fallback values.
-		if (this.PropertiesClass == 0)
+		// Must follow the EquipInfo lookup above, which supplies the fallback values; an equip the
+		// equip table has no row for (no table ships) keeps its own.
+		if (this.PropertiesClass == 0 && this.EquipInfo != null)
 		{
 			this.PropertiesClass = this.EquipInfo.properties;
 		}
-		if (this.typeSpecial == 0)
+		if (this.typeSpecial == 0 && this.EquipInfo != null)
 		{
 			this.typeSpecial = this.EquipInfo.typeSpecial;
 		}

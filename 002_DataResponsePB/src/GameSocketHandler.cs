@@ -137,8 +137,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void RemoveEquip(object response)
 	{
-		GameManager.Instance.MyInventoryRef.RemoveListItem(new System.Collections.Generic.List<long>(((ListLongPB)response).Lists));
-		GameManager.Instance.MyInventoryRef.CallSub_UpdateItem();
+       
     }
 
 	public void InfoCharacterData(object response)

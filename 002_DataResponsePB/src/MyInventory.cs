@@ -80,6 +80,8 @@ public class MyInventory
             _listSlot[(ItemState)i] = new Dictionary<long, Struct_InfoItemSlot>();
             _listResource[(ItemState)i] = new Dictionary<int, long>();
         }
+        // The bag's enabled empty slots, which the bag screen's sorts read beside the bag and the worn items.
+        _listSlot[ItemState.SlotEnable] = new Dictionary<long, Struct_InfoItemSlot>();
 
         foreach (var item in pb.Equips)
         {

@@ -34,8 +34,6 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<UpdateResourcePB>(bytes);
             case CMDClient.UPDATE_EQUIP:
                 return PackageRequest.Deserialize<UpdateEquipPB>(bytes);
-            case CMDClient.REMOVE_EQUIP:
-                return PackageRequest.Deserialize<ListLongPB>(bytes);
             default:
                 return bytes;
         }

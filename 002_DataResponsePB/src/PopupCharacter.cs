@@ -126,7 +126,7 @@ public class PopupCharacter : PopupBase
         OffAllTab();
 
         _txtSucManh.text = $"{(GameManager.Instance.MyPlayerRef.GetProperties() as MyPlayerProperties)?.TotalCombatPower}";
-        tabNhanVat.Show();
+        GetTabNhanVat().Show();
         Onclick_BtnTab(0, ListTabBtn[0]);
         // Registered on every Show and removed in Close, so each Show must be matched by a Close
         // or the handler is registered twice.
@@ -228,7 +228,13 @@ public class PopupCharacter : PopupBase
 
     public TabNhanVat GetTabNhanVat()
     {
-        return null;
+        // Found and set up on first use, as GetTabUeTho finds its tab.
+        if (tabNhanVat == null)
+        {
+            tabNhanVat = GetComponentInChildren<TabNhanVat>(true);
+            tabNhanVat.Init(uiManager);
+        }
+        return tabNhanVat;
     }
 
     public TabUeTho GetTabUeTho()

@@ -618,6 +618,7 @@ public partial class UiManager : MonoBehaviour
 
     public void ShowPopUpCharacter()
     {
+        LoadPopup<PopupCharacter>(StringConfig.Popup_Character, p => p.Show());
     }
 
     public void ShowTabTinhNang()
