@@ -108,4 +108,28 @@ public class HudTests
 
         ItemManager.itemInfos.Remove(501);
     }
+
+    [Fact]
+    public void Character_ShowsTheStatsTheServerSends()
+    {
+        using var s = GameSession.InMap("stathero", "StatHero");
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        var character = s.Ui.GetComponentInChildren<PopupCharacter>();
+        var tab = character.GetTabNhanVat();
+        Assert.True(tab.gameObject.activeInHierarchy);
+
+        s.Deliver(CMDClient.INFO_MAIN_CHARACTER, new MainCharacterPB { Name = "StatHero", Level = 12, Exp = 40 });
+        Assert.Equal("Lv.12", Text(tab, "txtLevel"));
+        s.Deliver(CMDClient.INFO_CHARACTER_DATA, new CharacterDataPB { Hp = 500, Mana = 200, Damage = 30, Defend = 9 });
+        tab.ShowUiXemThongTin();
+        var stats = tab.GetUiXemThongTin();
+        Assert.True(stats.gameObject.activeSelf);
+        Assert.Equal("<size=24>9</size>", Text(stats, "txtValueGiap"));
+        Assert.Equal("<size=24>12</size>", Text(stats, "txtCapDo"));
+        // The HUD follows the same updates.
+        Assert.Equal("0/500", Text(Scene<PanelInfoCharacter>(), "_txtHp"));
+        Assert.Equal("12", Text(Scene<PanelInfoCharacter>(), "_txtLevel"));
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -140,14 +140,34 @@ public class GameSocketHandler : BaseClassLog
        
     }
 
+	/// <summary>
+	/// The own character's stats (CharacterDataPB): the screens that show the player follow them.
+	/// </summary>
 	public void InfoCharacterData(object response)
 	{
-        
+		CharacterDataPB pb = (CharacterDataPB)response;
+		MyPlayerProperties me = (MyPlayerProperties)GameManager.Instance.MyPlayerRef.GetProperties();
+		me.DamageCurrent = pb.Damage;
+		me.HeathPointMax = pb.Hp;
+		me.ManaPointMax = pb.Mana;
+		me.TotalCombatPower = pb.Power;
+		me.CritRate = pb.Crit;
+		me.EvasionCurrent = pb.Avoid;
+		me.ArmorCurrent = pb.Defend;
+		GameManager.Instance._subUpdateMyProperties?.Invoke(me);
     }
 
+	/// <summary>
+	/// The own character (MainCharacterPB): name, level and experience; the screens follow them.
+	/// </summary>
 	public void InfoMainCharacter(object response)
 	{
-        
+		MainCharacterPB pb = (MainCharacterPB)response;
+		MyPlayerProperties me = (MyPlayerProperties)GameManager.Instance.MyPlayerRef.GetProperties();
+		me.PlayerName = pb.Name;
+		me.PlayerLevel = pb.Level;
+		me.ExpCurrent = pb.Exp;
+		GameManager.Instance._subUpdateMyProperties?.Invoke(me);
     }
 
 	public void UpdateChiSoMainCharacter(object response)

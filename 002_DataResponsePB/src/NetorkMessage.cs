@@ -34,6 +34,10 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<UpdateResourcePB>(bytes);
             case CMDClient.UPDATE_EQUIP:
                 return PackageRequest.Deserialize<UpdateEquipPB>(bytes);
+            case CMDClient.INFO_CHARACTER_DATA:
+                return PackageRequest.Deserialize<CharacterDataPB>(bytes);
+            case CMDClient.INFO_MAIN_CHARACTER:
+                return PackageRequest.Deserialize<MainCharacterPB>(bytes);
             default:
                 return bytes;
         }

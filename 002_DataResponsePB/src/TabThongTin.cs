@@ -97,6 +97,7 @@ public class TabThongTin : PopupBase
 	public override void Init(UiManager parent)
 	{
         base.Init(parent);
+        uiManager.AddHandleUpdateMyPlayerProperties(UpdateMyPlayerProperties);
 	}
 
 	public override void Show()
