@@ -132,4 +132,29 @@ public class HudTests
         Assert.Equal("12", Text(Scene<PanelInfoCharacter>(), "_txtLevel"));
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Settings_ApplyAndKeepTheSoundMusicAndGraphics()
+    {
+        using var s = GameSession.InMap("sethero", "SetHero");
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnCaiDat.onClick.Invoke();
+        var settings = s.Ui.GetComponentInChildren<UiCaiDat>();
+        Assert.True(settings.gameObject.activeInHierarchy);
+
+        settings.transform.Find("sliderdSound").GetComponent<UnityEngine.UI.Slider>().value = 0.3f;
+        settings.transform.Find("sliderMusic").GetComponent<UnityEngine.UI.Slider>().value = 0.6f;
+        settings.transform.Find("_btnThap").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+
+        Assert.Equal(0.3f, AudioManager.Instance.Efx.volume);
+        Assert.Equal(0.6f, AudioManager.Instance.BgMusic.volume);
+        Assert.True(settings.transform.Find("_imgThap_on").gameObject.activeSelf);
+        // Kept: the saved settings give them back.
+        var kept = ScriptableObject.CreateInstance<SettingManager>();
+        kept.LoadSeting();
+        Assert.Equal(0.3f, kept.GlobalSoundVolume);
+        Assert.Equal(0.6f, kept.MusicVolume);
+        Assert.Equal(Enum_DoHoaMode.Thap, kept.DoHoaMode);
+        Assert.Empty(s.Exceptions);
+    }
 }

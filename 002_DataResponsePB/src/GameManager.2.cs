@@ -363,10 +363,18 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public void CallSub_ShowPetGlobal(bool set) {
 	}
 
+	/// <summary>The sound effects' volume: kept in the settings (saved) and applied to the sound.</summary>
 	public void SetGlobalVolume(float volume) {
+		OptionsManager.Instance.SoundVolume = volume;
+		_setting.SaveSetting();
+		AudioManager.Instance.SetupVolumeSound(volume);
 	}
 
+	/// <summary>The music's volume: kept in the settings (saved) and applied to the music.</summary>
 	public void SetGlobalMusic(float volume) {
+		OptionsManager.Instance.MusicVolume = volume;
+		_setting.SaveSetting();
+		AudioManager.Instance.SetupVolumeMusic(volume);
 	}
 
 	public void SetThreshAutoUseHp(int value) {

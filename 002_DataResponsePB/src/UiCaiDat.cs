@@ -50,6 +50,9 @@ public class UiCaiDat : PopupBase
         base.Init(_uiManager);
 
         closeBtn.onClick.AddListener(Close);
+        // The sliders set the game's volumes, which are applied and kept.
+        sliderMusic.onValueChanged.AddListener(GameManager.Instance.SetGlobalMusic);
+        sliderdSound.onValueChanged.AddListener(GameManager.Instance.SetGlobalVolume);
         // These subscriptions are added in Init and Dispose never removes them, so the popup must
         // live as long as OptionsManager or keep being Init'd only once.
         OptionsManager.Instance.OnChangeSound+=On_ChangeValueSound;

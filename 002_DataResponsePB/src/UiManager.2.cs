@@ -631,6 +631,7 @@ public partial class UiManager : MonoBehaviour
 
     public void ShowUiCaiDat()
     {
+        LoadPopup<UiCaiDat>(StringConfig.Popup_CaiDat, p => p.Show());
     }
 
     public void ShowPopupNapLevel(int packId)
