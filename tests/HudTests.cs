@@ -157,4 +157,41 @@ public class HudTests
         Assert.Equal(Enum_DoHoaMode.Thap, kept.DoHoaMode);
         Assert.Empty(s.Exceptions);
     }
+
+    private static void Type(Component popup, string field, string text) => popup.transform.Find(field).GetComponent<TMP_InputField>().text = text;
+
+    [Fact]
+    public void Account_ChangesThePasswordAndRefusesAMismatch()
+    {
+        using var s = GameSession.InMap("passhero", "PassHero");
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnTaiKhoan.onClick.Invoke();
+        var account = s.Ui.GetComponentInChildren<PopupTaiKhoan>();
+        Assert.True(account.gameObject.activeSelf);
+        Assert.Equal("Tên nhân vật: <color=#FFFFFF>PassHero</color>", account.TaiKhoan2.text);
+        account.btnDoiMK.onClick.Invoke();
+        var change = s.Ui.GetComponentInChildren<PopupDoiMk>(true);
+        Assert.True(change.gameObject.activeSelf);
+
+        // A confirmation that does not match is refused and nothing is sent.
+        s.ClearRequests();
+        Type(change, "inputField_MkLv2", "level22");
+        Type(change, "inputField_MK", "secret1");
+        Type(change, "inputField_NewMk", "secret2");
+        Type(change, "inputField_AcecpNewMk", "secret3");
+        change.transform.Find("btnDoiMk").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        GameSession.Frames(3);
+        Assert.Equal("Xác nhận mật khẩu sai", CanvasNotice.Instance.ThongBaoNoticeTxt.text);
+        Assert.Empty(s.Requests(CMDClient.DOI_MAT_KHAU));
+
+        Type(change, "inputField_AcecpNewMk", "secret2");
+        change.transform.Find("btnDoiMk").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        var sent = s.Request<PBStringString>(CMDClient.DOI_MAT_KHAU);
+        Assert.Equal("secret1", sent.Value1);
+        Assert.Equal("secret2", sent.Value2);
+        // Closing it brings back the account popup.
+        Assert.False(change.gameObject.activeSelf);
+        Assert.True(account.gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
 }

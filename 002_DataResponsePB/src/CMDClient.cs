@@ -654,4 +654,7 @@ public class CMDClient
     public const int BREAKTHROUGH_EQUIP = 1025; // No code in the sources.
     // Added for ItemSyvazaTuu.cs
     public const int COLLECT_SYVAZA_TUU = 1026; // No code in the sources.
+    // Added for PopupDoiMk.cs / PopupDoiMkLv2.cs: the password and level-2 password changes.
+    public const int DOI_MAT_KHAU = 1027; // No code in the sources.
+    public const int DOI_MAT_KHAU_LV2 = 1028; // No code in the sources.
 }

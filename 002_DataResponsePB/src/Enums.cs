@@ -285,6 +285,9 @@ public static class StringConfig
   public const string Popup_NapTienObject = "Prefabs/UI/Popup/PopupNapTienObject";
   public const string Popup_GiftCode = "Prefabs/UI/Popup/PopupGiftCode";
   public const string Popup_CaiDat = "Prefabs/UI/Popup/UiCaiDat"; // No path in the sources.
+  public const string Popup_TaiKhoan = "Prefabs/UI/Popup/PopupTaiKhoan"; // No path in the sources.
+  public const string Popup_DoiMk = "Prefabs/UI/Popup/PopupDoiMk"; // No path in the sources.
+  public const string Popup_DoiMkLv2 = "Prefabs/UI/Popup/PopupDoiMKLv2"; // No path in the sources.
   public const string InsufficientCastingSkillRange = "Mục tiêu quá tầm tấn công";
   public const string NoTarget = "Không có mục tiêu trong tầm";
   /// <summary>

@@ -267,12 +267,16 @@ public partial class GameManager : Singleton<GameManager>
     }
     #endregion
     #region changepassword
+    /// <summary>Asks the server to change the account's password (old, new).</summary>
     public void DoiMatKhau(string oldMk, string newMk)
     {
+        NetworkManager.Instance.SendOut(new PBStringString { Value1 = oldMk, Value2 = newMk }, NetworkManager.GameServerTarget, CMDClient.DOI_MAT_KHAU);
     }
 
+    /// <summary>Asks the server to change the level-2 password (old, new).</summary>
     public void DoiMatKhauLv2(string oldMkLv2, string newMkLv2)
     {
+        NetworkManager.Instance.SendOut(new PBStringString { Value1 = oldMkLv2, Value2 = newMkLv2 }, NetworkManager.GameServerTarget, CMDClient.DOI_MAT_KHAU_LV2);
     }
 
     public void DataServerResult(string response)

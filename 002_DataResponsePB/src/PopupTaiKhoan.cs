@@ -46,6 +46,19 @@ public class PopupTaiKhoan : PopupBase
 	public override void Init(UiManager _uiManager)
 	{
 		base.Init(_uiManager);
+		btnClose.onClick.AddListener(Close);
+		btnClose2.onClick.AddListener(Close);
+		// The change-password popups come back to this one when they close.
+		btnDoiMK.onClick.AddListener(delegate
+		{
+			Close();
+			uiManager.ShowPopupDoiMk();
+		});
+		btnDoiMKLv2.onClick.AddListener(delegate
+		{
+			Close();
+			uiManager.ShowPopupDoiMkLv2();
+		});
 	}
 
 	public override void Show()

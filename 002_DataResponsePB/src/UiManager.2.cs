@@ -386,12 +386,12 @@ public partial class UiManager : MonoBehaviour
 
     PopupDoiMk GetPopupDoiMk()
     {
-        return gameObject.GetComponentInChildren<PopupDoiMk>(true);
+        return LoadPopup<PopupDoiMk>(StringConfig.Popup_DoiMk, null);
     }
 
     PopupDoiMKLv2 GetPopupDoiMkLv2()
     {
-        return gameObject.GetComponentInChildren<PopupDoiMKLv2>(true);
+        return LoadPopup<PopupDoiMKLv2>(StringConfig.Popup_DoiMkLv2, null);
     }
 
     PopupDoiMKLv2 GetPopupSetMkLv2()
@@ -401,7 +401,7 @@ public partial class UiManager : MonoBehaviour
 
     PopupTaiKhoan GetPopupTaiKhoan()
     {
-        return gameObject.GetComponentInChildren<PopupTaiKhoan>(true);
+        return LoadPopup<PopupTaiKhoan>(StringConfig.Popup_TaiKhoan, null);
     }
 
     TabGiaToc GetPopupGiaToc()
