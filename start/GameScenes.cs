@@ -67,6 +67,13 @@ namespace GameStart
             scene.Get<GameManager>();
             scene.Get<UiManager>();
             // Issue 15: the HUD's money bar (UiManager.ShowPanelMoney shows it); its activity points sit in a slot of their own.
+            // Issue 15: the captcha overlay, awake with the scene (its Awake hides the four kinds under its parent).
+            var captcha = scene.Get<CaptchaManager>();
+            captcha.parent = SceneWiring.Child("Captchas", captcha.transform).transform;
+            scene.Add<CaptchaCorrectImage>(SceneWiring.Child("CaptchaCorrectImage", captcha.parent));
+            scene.Add<CaptchaSimpleCode>(SceneWiring.Child("CaptchaSimpleCode", captcha.parent));
+            scene.Add<PeldeLia.VCaptcha.CaptchaMath>(SceneWiring.Child("CaptchaMath", captcha.parent));
+            scene.Add<PeldeLia.VCaptcha.CaptchaReverse>(SceneWiring.Child("CaptchaReverse", captcha.parent));
             var money = scene.GetHidden<PanelMoney>();
             // Issue 15: the screens' shared event hub (the bag listens on it), kept across scenes as it keeps itself.
             scene.Put<JalnoVia.DesignPattern.ObserverMultiThread>(scene.NewRoot("ObserverMultiThread"));

@@ -194,4 +194,27 @@ public class HudTests
         Assert.True(account.gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Captcha_ChecksTheAnswerAndSendsIt()
+    {
+        using var s = GameSession.InMap("capthero", "CaptHero");
+        s.Deliver(CMDClient.JOIN_MAP_NEED_CAPTCHA, new PBIntString { Key = 1, Value = "AB12" });
+        var code = Object.FindObjectOfType<CaptchaSimpleCode>();
+        Assert.NotNull(code);
+        Assert.Equal("AB12", code.codeText.text);
+
+        // An empty answer is refused and nothing is sent.
+        s.ClearRequests();
+        code.btnConfirm.onClick.Invoke();
+        GameSession.Frames(2);
+        Assert.Contains("Bạn cần nhập mã xác thực", code.txtError.text);
+        Assert.Empty(s.Requests(CMDClient.CHECK_CAPTCHA));
+
+        code.inputField.text = "AB12";
+        code.btnConfirm.onClick.Invoke();
+        Assert.Equal("AB12", s.Request<PBString>(CMDClient.CHECK_CAPTCHA).Value);
+        Assert.False(code.gameObject.activeInHierarchy);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -657,4 +657,6 @@ public class CMDClient
     // Added for PopupDoiMk.cs / PopupDoiMkLv2.cs: the password and level-2 password changes.
     public const int DOI_MAT_KHAU = 1027; // No code in the sources.
     public const int DOI_MAT_KHAU_LV2 = 1028; // No code in the sources.
+    // Added for GameSocketHandler.JoinMapNeedCaptcha: joining the map first needs a captcha.
+    public const int JOIN_MAP_NEED_CAPTCHA = 1029; // No code in the sources.
 }

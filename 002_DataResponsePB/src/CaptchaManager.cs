@@ -98,15 +98,18 @@ public class CaptchaManager : MonoBehaviour
     /// </summary>
     public void ShowRandomCaptcha(int index, string value)
     {
+        Show(true);
         switch (index)
         {
             case 0:
                 CaptchaCorrectImage.OnCaptchaSuccess -= CaptchaSuccess;
+                CaptchaCorrectImage.Init(this, value);
                 CaptchaCorrectImage.gameObject.SetActive(true);
                 CaptchaCorrectImage.OnCaptchaSuccess += CaptchaSuccess;
                 break;
             case 1:
                 CaptchaSimpleCode.OnCaptchaSuccess -= CaptchaSuccess;
+                CaptchaSimpleCode.Init(this, value);
                 CaptchaSimpleCode.gameObject.SetActive(true);
                 CaptchaSimpleCode.OnCaptchaSuccess += CaptchaSuccess;
                 break;

@@ -110,7 +110,9 @@ public class GameSocketHandler : BaseClassLog
 	/// </summary>
 	public void JoinMapNeedCaptcha(object response)
 	{
-      
+		// The captcha's kind and its data (PBIntString).
+		PBIntString pb = (PBIntString)response;
+		UiManager.Instance.ShowCapCha(pb.Key, pb.Value);
     }
 
 	public void TelePos(object response)

@@ -223,6 +223,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.PLAYER_DOI_TEN, GameSocketHandler.Instance.PlayerDoiTen);
 		this.AddHandler(CMDClient.INFO_NAP_LEVEL, GameSocketHandler.Instance.InfoNapLevel);
 		this.AddHandler(CMDClient.CHAT, GameSocketHandler.Instance.ChatHandler);
+		this.AddHandler(CMDClient.JOIN_MAP_NEED_CAPTCHA, GameSocketHandler.Instance.JoinMapNeedCaptcha);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -38,6 +38,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<CharacterDataPB>(bytes);
             case CMDClient.INFO_MAIN_CHARACTER:
                 return PackageRequest.Deserialize<MainCharacterPB>(bytes);
+            case CMDClient.JOIN_MAP_NEED_CAPTCHA:
+                return PackageRequest.Deserialize<PBIntString>(bytes);
             default:
                 return bytes;
         }

@@ -183,7 +183,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public CaptchaManager GetCaptChaManager()
     {
-        return this.transform.GetComponentInChildren<CaptchaManager>();
+        return captchaManager;
     }
     [HideMono]
     public void ShowPopupMoney()
