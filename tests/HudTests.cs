@@ -217,4 +217,28 @@ public class HudTests
         Assert.False(code.gameObject.activeInHierarchy);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Titles_AuraAndNamePlate_FollowTheServer()
+    {
+        using var s = GameSession.InMap("titlehero", "TitleHero");
+        long me = GameManager.Instance.GetMyId();
+        var unlocked = new System.Collections.Generic.List<int>();
+        GameManager.Instance.AddSub_ReceiveDanhHieuList(unlocked.AddRange);
+
+        var titles = new UpdateDanhHieu { listDanhHieuIds = new[] { 5, 6 }, currentDanhHieuId = 6 };
+        s.Deliver(CMDClient.UPDATE_DANH_HIEU, titles);
+        Assert.Equal(new[] { 5, 6 }, unlocked);
+        s.Deliver(CMDClient.USE_DANH_HIEU, new PBIntLong { Key = 5, Value = me });
+        s.Deliver(CMDClient.USE_HAO_QUANG, new PBIntLong { Key = 3, Value = me });
+        s.Deliver(CMDClient.USE_BANG_TEN, new PBIntLong { Key = 2, Value = me });
+        var properties = GameManager.Instance.MyPlayerRef.GetProperties();
+        Assert.Equal(5, properties.DanhHieu);
+        Assert.Equal(3, properties.idAura);
+        Assert.Equal(2, properties.idBangTen);
+        // Another player not in the map: nothing to change.
+        s.Deliver(CMDClient.USE_DANH_HIEU, new PBIntLong { Key = 7, Value = me + 1000 });
+        Assert.Equal(5, properties.DanhHieu);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -65,35 +65,63 @@ public partial class GameManager : Singleton<GameManager>
     #region Update danhhieu
     public void AddSub_UpdateDanhHieu(UnityAction<int> callback)
     {
+        _subUpdateDanhHieu += callback;
     }
     public void RemoveSub_UpdateDanhHieu(UnityAction<int> callback)
     {
+        _subUpdateDanhHieu -= callback;
     }
+    /// <summary>
+    /// A player in the map uses a title (Key: the title id, Value: the player id); the own
+    /// player's change also goes to the subscribers.
+    /// </summary>
     public void UpdateDanhHieu(PBIntLong pb)
     {
+        Player player = GetPlayerInMap(pb.Value);
+        if (player == null) return;
+        player.GetProperties().DanhHieu = pb.Key;
+        player.HandleShowDanhHieu(pb.Key);
+        if (player == _myPlayer) _subUpdateDanhHieu?.Invoke(pb.Key);
     }
+
+    /// <summary>The own player or another player in the map with that id; null when neither.</summary>
+    Player GetPlayerInMap(long id) => id == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(id);
     #endregion
 
     #region Receive DanhHieu List (sau löôïc ñoà)
     public void AddSub_ReceiveDanhHieuList(UnityAction<List<int>> cb)
     {
+        _subReceiveDanhHieuList += cb;
     }
 
     public void RemoveSub_ReceiveDanhHieuList(UnityAction<List<int>> cb)
     {
+        _subReceiveDanhHieuList -= cb;
     }
 
+    /// <summary>The titles the own player has unlocked, handed to the subscribers.</summary>
     public void OnReceiveDanhHieuList(IList<int> list)
     {
+        _subReceiveDanhHieuList?.Invoke(new List<int>(list));
     }
     #endregion
 
+    /// <summary>A player in the map shows an aura (Key: the aura id, Value: the player id).</summary>
     public void UpdateAura(PBIntLong pb)
     {
+        Player player = GetPlayerInMap(pb.Value);
+        if (player == null) return;
+        player.GetProperties().idAura = pb.Key;
+        player.HandleShowAura(pb.Key);
     }
 
+    /// <summary>A player in the map shows a name plate (Key: the plate id, Value: the player id).</summary>
     public void UpdateBangTen(PBIntLong pb)
     {
+        Player player = GetPlayerInMap(pb.Value);
+        if (player == null) return;
+        player.GetProperties().idBangTen = pb.Key;
+        player.HandleShowBangTen(pb.Key);
     }
 
     public void UpdateGuildId(UpdateGuildIdPB pb)

@@ -729,11 +729,16 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UseDanhHieu(object res)
 	{
+		GameManager.Instance.UpdateDanhHieu((PBIntLong)res);
     }
 
 
 	public void UpdateDanhHieu(object res)
 	{
+		// The own titles: the unlocked ones and the one in use (an absent list is none).
+		DataResponsePB.UpdateDanhHieu pb = (DataResponsePB.UpdateDanhHieu)res;
+		GameManager.Instance.OnReceiveDanhHieuList(pb.listDanhHieuIds ?? new int[0]);
+		GameManager.Instance.UpdateDanhHieu(new PBIntLong { Key = pb.currentDanhHieuId, Value = GameManager.Instance.GetMyId() });
     }
 
 	public void MergeWapone(object res)
@@ -1203,10 +1208,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UseBangTen(object res)
 	{
+		GameManager.Instance.UpdateBangTen((PBIntLong)res);
     }
 
 	public void UseAura(object res)
 	{
+		GameManager.Instance.UpdateAura((PBIntLong)res);
     }
 
 	public void UpdateCooldownSkillEquipMain(object obj)

@@ -224,6 +224,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.INFO_NAP_LEVEL, GameSocketHandler.Instance.InfoNapLevel);
 		this.AddHandler(CMDClient.CHAT, GameSocketHandler.Instance.ChatHandler);
 		this.AddHandler(CMDClient.JOIN_MAP_NEED_CAPTCHA, GameSocketHandler.Instance.JoinMapNeedCaptcha);
+		this.AddHandler(CMDClient.USE_HAO_QUANG, GameSocketHandler.Instance.UseAura);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

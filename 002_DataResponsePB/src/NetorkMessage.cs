@@ -40,6 +40,12 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<MainCharacterPB>(bytes);
             case CMDClient.JOIN_MAP_NEED_CAPTCHA:
                 return PackageRequest.Deserialize<PBIntString>(bytes);
+            case CMDClient.USE_DANH_HIEU:
+            case CMDClient.USE_BANG_TEN:
+            case CMDClient.USE_HAO_QUANG:
+                return PackageRequest.Deserialize<PBIntLong>(bytes);
+            case CMDClient.UPDATE_DANH_HIEU:
+                return PackageRequest.Deserialize<UpdateDanhHieu>(bytes);
             default:
                 return bytes;
         }
