@@ -67,6 +67,8 @@ namespace GameStart
             scene.Get<GameManager>();
             scene.Get<UiManager>();
             // Issue 15: the HUD's money bar (UiManager.ShowPanelMoney shows it); its activity points sit in a slot of their own.
+            var money = scene.GetHidden<PanelMoney>();
+            Set(money, "txtHoatDong", SceneWiring.Child("txtHoatDong", SceneWiring.Child("HoatDong", money.transform).transform).AddComponent<TMPro.TextMeshProUGUI>());
             // Issue 15: the captcha overlay, awake with the scene (its Awake hides the four kinds under its parent).
             var captcha = scene.Get<CaptchaManager>();
             captcha.parent = SceneWiring.Child("Captchas", captcha.transform).transform;
@@ -74,10 +76,8 @@ namespace GameStart
             scene.Add<CaptchaSimpleCode>(SceneWiring.Child("CaptchaSimpleCode", captcha.parent));
             scene.Add<PeldeLia.VCaptcha.CaptchaMath>(SceneWiring.Child("CaptchaMath", captcha.parent));
             scene.Add<PeldeLia.VCaptcha.CaptchaReverse>(SceneWiring.Child("CaptchaReverse", captcha.parent));
-            var money = scene.GetHidden<PanelMoney>();
             // Issue 15: the screens' shared event hub (the bag listens on it), kept across scenes as it keeps itself.
             scene.Put<JalnoVia.DesignPattern.ObserverMultiThread>(scene.NewRoot("ObserverMultiThread"));
-            Set(money, "txtHoatDong", SceneWiring.Child("txtHoatDong", SceneWiring.Child("HoatDong", money.transform).transform).AddComponent<TMPro.TextMeshProUGUI>());
             scene.Open();
             HideNotices(notice);
             // Issue 15: the HUD's panels are shown in the Gameplay scene; nothing in the code shows them.

@@ -271,7 +271,7 @@ public partial class UiManager : MonoBehaviour
         return null;
     }
     /// <summary>
-    /// Always returns null, so callers need a null check before reading the freeze info.
+    /// The HUD's container of the fixed panels (mini map, action buttons, ...).
     /// </summary>
     public  PanelCanvasInfoFreze GetCanvasInfoFreze() {
         return panelCanvasInfoFreze;
