@@ -166,13 +166,13 @@ public partial class UiManager : MonoBehaviour
         
     }
     public void AddHandleUpdateInfoNapLevel(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        callUpdateInfoNapLevel += unityAction;
     }
     public void RemoveHandleUpdateInfoNapLevel(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        callUpdateInfoNapLevel -= unityAction;
     }
     public void CallUpdateInfoNapLevel(PhucLoiDataPB pb) {
-        
+        callUpdateInfoNapLevel?.Invoke(pb);
     }
     public void AddHandleUpdateChucvugiatoc(UnityAction<PBIntLong> unityAction) {
         
