@@ -22,10 +22,9 @@ public class HudTests
         Assert.Equal("HudHero", Text(info, "_txtName"));
         Assert.Equal("1", Text(info, "_txtLevel"));
         var money = Scene<PanelMoney>();
-        Assert.True(money.gameObject.activeSelf, "money hidden");
         Assert.True(money.gameObject.activeInHierarchy);
         Assert.Equal("0", Text(money, "txtDiamond"));
-        var miniMap = s.Ui.GetComponentInChildren<PanelMiniMap>(true) ?? Object.FindObjectOfType<PanelMiniMap>(true);
+        var miniMap = Object.FindObjectOfType<PanelMiniMap>();
         Assert.NotNull(miniMap);
 
         // The server moves the player to area 3 of the map.
