@@ -72,16 +72,32 @@ namespace GameStart
             var notice = scene.Get<CanvasNotice>();
             scene.Get<GameManager>();
             var ui = scene.Get<UiManager>();
-            // The popups UiManager finds among its children instead of loading them (GetPopupDoiMk,
-            // GetPopupTaiKhoan, ...): the scene holds them under it, hidden.
-            foreach (var type in new[] { typeof(PopupDoiMk), typeof(PopupDoiMKLv2), typeof(PopupTaiKhoan), typeof(PopupShowInfoItem), typeof(Rigister) })
+            // The popups UiManager finds among its children instead of loading them (GetPopupShowInfoItem,
+            // the register panel): the scene holds them under it, hidden.
+            foreach (var type in new[] { typeof(PopupShowInfoItem), typeof(Rigister) })
             {
                 var popup = SceneWiring.Child(type.Name, ui.transform);
                 popup.SetActive(false);
                 scene.Add(popup, type);
             }
+            scene.Get<UiManager>();
+            // Issue 15: the HUD's money bar (UiManager.ShowPanelMoney shows it); its activity points sit in a slot of their own.
+            var money = scene.GetHidden<PanelMoney>();
+            Set(money, "txtHoatDong", SceneWiring.Child("txtHoatDong", SceneWiring.Child("HoatDong", money.transform).transform).AddComponent<TMPro.TextMeshProUGUI>());
+            // Issue 15: the captcha overlay, awake with the scene (its Awake hides the four kinds under its parent).
+            var captcha = scene.Get<CaptchaManager>();
+            captcha.parent = SceneWiring.Child("Captchas", captcha.transform).transform;
+            scene.Add<CaptchaCorrectImage>(SceneWiring.Child("CaptchaCorrectImage", captcha.parent));
+            scene.Add<CaptchaSimpleCode>(SceneWiring.Child("CaptchaSimpleCode", captcha.parent));
+            scene.Add<PeldeLia.VCaptcha.CaptchaMath>(SceneWiring.Child("CaptchaMath", captcha.parent));
+            scene.Add<PeldeLia.VCaptcha.CaptchaReverse>(SceneWiring.Child("CaptchaReverse", captcha.parent));
+            // Issue 15: the screens' shared event hub (the bag listens on it), kept across scenes as it keeps itself.
+            scene.Put<JalnoVia.DesignPattern.ObserverMultiThread>(scene.NewRoot("ObserverMultiThread"));
             scene.Open();
             HideNotices(notice);
+            // Issue 15: the HUD's panels are shown in the Gameplay scene; nothing in the code shows them.
+            foreach (var hud in new MonoBehaviour[] { scene.Get<PanelCanvasInfo>(), scene.Get<PanelCanvasInfoFreze>(), scene.Get<PanelUiInGame>(), scene.Get<PanelInfoCharacter>(), scene.Get<PanelBtnFunction>(), scene.Get<PanelActionBtn>() })
+                hud.gameObject.SetActive(true);
             return scene;
         }
 
@@ -112,6 +128,32 @@ namespace GameStart
                 prefab.AddComponent<Rigidbody2D>();
                 prefab.AddComponent<CapsuleCollider2D>();
                 CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
+            }
+            else if (path == StringConfig.Popup_Character)
+            {
+                // Issue 15: the character popup's tab buttons, its TabNhanVat with a header button and the sub-tabs it finds by
+                // name under Viewport/Content, and the bag tab's first slot (with its btnEquip) and five sort buttons.
+                prefab = CurrentGameplay.Prefab<PopupCharacter>(name);
+                Set(prefab.GetComponent<PopupCharacter>(), "ListTabBtn", Buttons("Tab", 6, prefab.transform));
+                var tab = CurrentGameplay.Add<TabNhanVat>(SceneWiring.Child("TabNhanVat", prefab.transform));
+                Set(tab, "listBtnHeader", Buttons("Header", 1, tab.transform));
+                var content = SceneWiring.Child("Content", SceneWiring.Child("Viewport", tab.transform).transform).transform;
+                var bag = CurrentGameplay.Add<UiHanhTrang>(SceneWiring.Child("TabItem", content));
+                var slot = CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Slot", bag.transform));
+                SceneWiring.Child("btnEquip", slot.transform);
+                bag.ListItemSlot = new List<ItemSlotUI> { slot };
+                bag.btnSort = Buttons("Sort", 5, bag.transform).ToArray();
+                CurrentGameplay.Add<UiTiemNang>(SceneWiring.Child("TabTiemNang", content));
+                CurrentGameplay.Add<UiBiThuat>(SceneWiring.Child("TabBiThuat", content));
+                CurrentGameplay.Add<UiNhanThuat>(SceneWiring.Child("TabNhanThuat", content));
+                CurrentGameplay.Add<SoSuuTam>(SceneWiring.Child("TabSSM", content));
+                CurrentGameplay.Add<TabThongTin>(SceneWiring.Child("TabThongTin", content));
+            }
+            else if (path == StringConfig.MINI_CHAT)
+            {
+                // Issue 15: the mini chat's one channel button per sending channel.
+                prefab = CurrentGameplay.Prefab<PanelMiniChat>(name);
+                Set(prefab.GetComponent<PanelMiniChat>(), "listBtnKenh", Buttons("Kenh", (int)TypeChatSend.WorldNormal + 1, prefab.transform));
             }
             else if (type == typeof(GameObject) || (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract))
             {
@@ -224,6 +266,19 @@ namespace GameStart
         private static void Children(Transform parent, int count)
         {
             for (int i = parent.childCount; i < count; i++) SceneWiring.Child("Child" + i, parent);
+        }
+
+        /// <summary>Issue 15: a prefab's row of buttons (each with its Image), as the layout holds them.</summary>
+        private static List<UnityEngine.UI.Button> Buttons(string name, int count, Transform parent)
+        {
+            var buttons = new List<UnityEngine.UI.Button>();
+            for (int i = 0; i < count; i++)
+            {
+                var button = SceneWiring.Child(name + i, parent);
+                button.AddComponent<UnityEngine.UI.Image>();
+                buttons.Add(button.AddComponent<UnityEngine.UI.Button>());
+            }
+            return buttons;
         }
 
         /// <summary>CanvasNotice's panels start hidden: it shows each one when it has something to say.</summary>

@@ -65,7 +65,7 @@ public class ScreenTests
         var faults = new List<string>();
         foreach (var opener in Openers().Where(m => !NotYet.ContainsKey(m.Name)))
         {
-            s.Ui.CloseAllPopup();
+            s.Ui.HideAllPopupNontPopup(null);
             GameSession.Frames();
             var before = Screens(s.Ui);
 

@@ -658,4 +658,9 @@ public class CMDClient
     public const int KY_GUI_SELL = 1027; // No code in the sources.
 
     public const int KY_GUI_BUY = 1028; // No code in the sources.
+    // Added for PopupDoiMk.cs / PopupDoiMkLv2.cs: the password and level-2 password changes.
+    public const int DOI_MAT_KHAU = 1029; // No code in the sources.
+    public const int DOI_MAT_KHAU_LV2 = 1030; // No code in the sources.
+    // Added for GameSocketHandler.JoinMapNeedCaptcha: joining the map first needs a captcha.
+    public const int JOIN_MAP_NEED_CAPTCHA = 1031; // No code in the sources.
 }

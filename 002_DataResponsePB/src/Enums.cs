@@ -258,7 +258,6 @@ public static class StringConfig
   public const string PANEL_PBBOS = "Prefabs/UI/Panel/PanelPbBoss";
   public const string BTN_ACTION = "Prefabs/UI/Panel/PanelActionBtn";
   public const string INFO_CHARACTER = "Prefabs/UI/Panel/PanelInfoCharacter";
-  public const string PANEL_MONEY = "Prefabs/UI/Panel/PanelMoney"; // No path in the sources: named as the panels above.
   /// <summary>
   /// Resources paths of the popups that UiManager loads under itself on first use.
   /// </summary>
@@ -322,6 +321,9 @@ public static class StringConfig
   public const string Popup_TeleNRNamek = "Prefabs/UI/Popup/PopupTeleNRNamek";
   public const string Popup_OtherCharacter = "Prefabs/UI/Popup/PopupOtherCharacter";
   public const string Popup_NapLevel = "Prefabs/UI/Popup/PopupNapLevel";
+  public const string Popup_TaiKhoan = "Prefabs/UI/Popup/PopupTaiKhoan"; // No path in the sources.
+  public const string Popup_DoiMk = "Prefabs/UI/Popup/PopupDoiMk"; // No path in the sources.
+  public const string Popup_DoiMkLv2 = "Prefabs/UI/Popup/PopupDoiMKLv2"; // No path in the sources.
   public const string InsufficientCastingSkillRange = "Mục tiêu quá tầm tấn công";
   public const string NoTarget = "Không có mục tiêu trong tầm";
   /// <summary>

@@ -113,7 +113,9 @@ public class GameSocketHandler : BaseClassLog
 	/// </summary>
 	public void JoinMapNeedCaptcha(object response)
 	{
-      
+		// The captcha's kind and its data (PBIntString).
+		PBIntString pb = (PBIntString)response;
+		UiManager.Instance.ShowCapCha(pb.Key, pb.Value);
     }
 
 	public void TelePos(object response)
@@ -143,14 +145,34 @@ public class GameSocketHandler : BaseClassLog
        
     }
 
+	/// <summary>
+	/// The own character's stats (CharacterDataPB): the screens that show the player follow them.
+	/// </summary>
 	public void InfoCharacterData(object response)
 	{
-        
+		CharacterDataPB pb = (CharacterDataPB)response;
+		MyPlayerProperties me = (MyPlayerProperties)GameManager.Instance.MyPlayerRef.GetProperties();
+		me.DamageCurrent = pb.Damage;
+		me.HeathPointMax = pb.Hp;
+		me.ManaPointMax = pb.Mana;
+		me.TotalCombatPower = pb.Power;
+		me.CritRate = pb.Crit;
+		me.EvasionCurrent = pb.Avoid;
+		me.ArmorCurrent = pb.Defend;
+		GameManager.Instance._subUpdateMyProperties?.Invoke(me);
     }
 
+	/// <summary>
+	/// The own character (MainCharacterPB): name, level and experience; the screens follow them.
+	/// </summary>
 	public void InfoMainCharacter(object response)
 	{
-        
+		MainCharacterPB pb = (MainCharacterPB)response;
+		MyPlayerProperties me = (MyPlayerProperties)GameManager.Instance.MyPlayerRef.GetProperties();
+		me.PlayerName = pb.Name;
+		me.PlayerLevel = pb.Level;
+		me.ExpCurrent = pb.Exp;
+		GameManager.Instance._subUpdateMyProperties?.Invoke(me);
     }
 
 	public void UpdateChiSoMainCharacter(object response)
@@ -466,14 +488,19 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ServerNotice(object res)
 	{
+		CanvasNotice.Instance.HandleServerNotice((MessagePB)res);
     }
 
 	public void ServerNoticeRunText(object res)
 	{
+		string note = ((PBString)res).Value;
+		CanvasNotice.Instance.ShowTextThongBao(note);
+		UiManager.Instance.CallUpDataServerNotive(note);
     }
 
 	public void ServerNoticeBossArea(object res)
 	{
+		UiManager.Instance.GetCanvasInfoFreze().GetPanelMiniMap().ShowThongBaoKhuVucCoBoss(((PBBool)res).Value);
     }
 
 	public void ServerNoticeNpc(object res)
@@ -513,6 +540,9 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateResource(object res)
 	{
+		UpdateResourcePB pb = (UpdateResourcePB)res;
+		GameManager.Instance.MyInventoryRef.UpdateVatPham(pb.Resources, pb.resourcesBoxs);
+		GameManager.Instance.MyInventoryRef.CallSub_UpdateItem();
     }
 
 	public void UpgradeDaTrangBi(object res)
@@ -584,6 +614,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateEquip(object res)
 	{	
+		GameManager.Instance.MyInventoryRef.UpdateListItem(((UpdateEquipPB)res).Equips.ConvertAll(equip => new EquipData(equip)));
     }
 
 	public void LearningSkillRemain(object res)
@@ -619,10 +650,15 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ChatHandler(object res)
 	{
+		GameManager.Instance.ChatSystemRef.AddNewChat((ChatPB)res);
     }
 
 	public void ChatHeThong(object res)
 	{
+		foreach (string chat in ((ListChatHeThongPB)res).listChats)
+		{
+			GameManager.Instance.ChatSystemRef.AddNewChatSys(chat);
+		}
     }
 
 	public void ListGuildSearch(object res)
@@ -749,11 +785,16 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UseDanhHieu(object res)
 	{
+		GameManager.Instance.UpdateDanhHieu((PBIntLong)res);
     }
 
 
 	public void UpdateDanhHieu(object res)
 	{
+		// The own titles: the unlocked ones and the one in use (an absent list is none).
+		DataResponsePB.UpdateDanhHieu pb = (DataResponsePB.UpdateDanhHieu)res;
+		GameManager.Instance.OnReceiveDanhHieuList(pb.listDanhHieuIds ?? new int[0]);
+		GameManager.Instance.UpdateDanhHieu(new PBIntLong { Key = pb.currentDanhHieuId, Value = GameManager.Instance.GetMyId() });
     }
 
 	public void MergeWapone(object res)
@@ -1306,10 +1347,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UseBangTen(object res)
 	{
+		GameManager.Instance.UpdateBangTen((PBIntLong)res);
     }
 
 	public void UseAura(object res)
 	{
+		GameManager.Instance.UpdateAura((PBIntLong)res);
     }
 
 	public void UpdateCooldownSkillEquipMain(object obj)

@@ -236,6 +236,9 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.USE_THAM_BAY, GameSocketHandler.Instance.PlayerUseThamBay);
 		this.AddHandler(CMDClient.INFO_DAU_THAN, GameSocketHandler.Instance.UpdateDauthan);
 		this.AddHandler(CMDClient.COLLECTION_BOOK, GameSocketHandler.Instance.UpdateSoSuutam);
+		this.AddHandler(CMDClient.CHAT, GameSocketHandler.Instance.ChatHandler);
+		this.AddHandler(CMDClient.JOIN_MAP_NEED_CAPTCHA, GameSocketHandler.Instance.JoinMapNeedCaptcha);
+		this.AddHandler(CMDClient.USE_HAO_QUANG, GameSocketHandler.Instance.UseAura);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -82,6 +82,8 @@ public class MyInventory
         }
         // The trade's staging items (UpdateTrade), a state outside that range.
         _listItem[ItemState.lock1] = new Dictionary<long, EquipData>();
+        // The bag's enabled empty slots, which the bag screen's sorts read beside the bag and the worn items.
+        _listSlot[ItemState.SlotEnable] = new Dictionary<long, Struct_InfoItemSlot>();
 
         foreach (var item in pb.Equips)
         {

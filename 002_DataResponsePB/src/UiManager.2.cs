@@ -13,7 +13,7 @@ public partial class UiManager : MonoBehaviour
     {
         get;
         set;
-    }
+    } = new List<ChatPB>();
     /// <summary>
     /// The mini chat's unsent text per sending channel, indexed by the TypeChatSend value (WorldNormal is
     /// the highest); kept here so a rebuilt PanelMiniChat gets its drafts back.
@@ -28,12 +28,7 @@ public partial class UiManager : MonoBehaviour
     {
         if (_panelMoney == null)
         {
-            PanelMoney prefab = LoadPrefab.Instance.Load<PanelMoney>(StringConfig.PANEL_MONEY);
-            if (prefab == null)
-            {
-                return;
-            }
-            _panelMoney = Instantiate(prefab, transform);
+            _panelMoney = FindObjectOfType<PanelMoney>(true);
             _panelMoney.Init(this);
         }
         _panelMoney.gameObject.SetActive(true);
@@ -402,12 +397,12 @@ public partial class UiManager : MonoBehaviour
 
     PopupDoiMk GetPopupDoiMk()
     {
-        return gameObject.GetComponentInChildren<PopupDoiMk>(true);
+        return LoadPopup<PopupDoiMk>(StringConfig.Popup_DoiMk, null);
     }
 
     PopupDoiMKLv2 GetPopupDoiMkLv2()
     {
-        return gameObject.GetComponentInChildren<PopupDoiMKLv2>(true);
+        return LoadPopup<PopupDoiMKLv2>(StringConfig.Popup_DoiMkLv2, null);
     }
 
     PopupDoiMKLv2 GetPopupSetMkLv2()
@@ -417,7 +412,7 @@ public partial class UiManager : MonoBehaviour
 
     PopupTaiKhoan GetPopupTaiKhoan()
     {
-        return gameObject.GetComponentInChildren<PopupTaiKhoan>(true);
+        return LoadPopup<PopupTaiKhoan>(StringConfig.Popup_TaiKhoan, null);
     }
 
     TabGiaToc GetPopupGiaToc()

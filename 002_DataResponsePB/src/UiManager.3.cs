@@ -187,7 +187,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public CaptchaManager GetCaptChaManager()
     {
-        return this.transform.GetComponentInChildren<CaptchaManager>();
+        return captchaManager;
     }
     [HideMono]
     public void ShowPopupMoney()

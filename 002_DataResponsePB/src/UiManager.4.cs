@@ -15,10 +15,10 @@ public partial class UiManager : MonoBehaviour
     /// registered.
     /// </summary>
     public void RemoveHandleServerNotive(UnityAction<string> unityAction) {
-        
+        serverNotiveAction -= unityAction;
     }
     public void CallUpDataServerNotive(string note) {
-        
+        serverNotiveAction?.Invoke(note);
     }
     public void AddHandleArea(UnityAction<ListAreaInfoPB> unityAction) {
         
@@ -277,7 +277,11 @@ public partial class UiManager : MonoBehaviour
         return panelCanvasInfoFreze;
     }
     public void EnsureJoinMapUiPanels() {
-        
+        canvasInfo.Init();
+        canvasInfo.GetInfoCharacter().Init();
+        canvasInfo.GetPanelMiniChat();
+        panelCanvasInfoFreze.GetPanelMiniMap();
+        ShowPanelMoney(null);
     }
     /// <summary>
     /// The type argument defaults to 1 when omitted; callers that need another mode must pass it

@@ -1,0 +1,243 @@
+using System.Linq;
+using DataResponsePB;
+using GameStart;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+// Issue 15: the HUD, bag, character, chat, settings, account and notices, run from the map reached
+// through the start and the server stand-in.
+public class HudTests
+{
+    private static T Scene<T>() where T : MonoBehaviour => GameScenes.CurrentGameplay.Get<T>();
+
+    private static string Text(Component panel, string child) => panel.transform.Find(child).GetComponent<TextMeshProUGUI>().text;
+
+    [Fact]
+    public void Hud_ShowsThePlayerAndTheMapAndFollowsTheServer()
+    {
+        using var s = GameSession.InMap("hudhero", "HudHero");
+        var info = Scene<PanelInfoCharacter>();
+        Assert.True(info.gameObject.activeInHierarchy);
+        Assert.Equal("HudHero", Text(info, "_txtName"));
+        Assert.Equal("1", Text(info, "_txtLevel"));
+        var money = Scene<PanelMoney>();
+        Assert.True(money.gameObject.activeInHierarchy);
+        Assert.Equal("0", Text(money, "txtDiamond"));
+        var miniMap = Object.FindObjectOfType<PanelMiniMap>();
+        Assert.NotNull(miniMap);
+
+        // The server moves the player to area 3 of the map.
+        s.Deliver(CMDClient.INFOR_ROOM, new InfoMapToPlayerJoinPB { mapId = 0, idArea = 3 });
+        GameSession.Frames(3);
+        Assert.EndsWith("Kênh: 3", Text(miniMap, "txtMapName"));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Chat_SendsTheLineAndShowsTheServersChat()
+    {
+        using var s = GameSession.InMap("chathero", "ChatHero");
+        var chat = Object.FindObjectOfType<PanelMiniChat>();
+        Assert.NotNull(chat);
+        var input = chat.transform.Find("inputField").GetComponent<TMP_InputField>();
+        var send = chat.transform.Find("btnSendChat").GetComponent<UnityEngine.UI.Button>();
+
+        // An empty line is not sent.
+        s.ClearRequests();
+        input.text = "";
+        send.onClick.Invoke();
+        GameSession.Frames(3);
+        Assert.Empty(s.Requests(CMDClient.CHAT));
+
+        input.text = "Xin chao";
+        send.onClick.Invoke();
+        var sent = s.Request<ChatPB>(CMDClient.CHAT);
+        Assert.Equal("Xin chao", sent.Content);
+        Assert.Equal("ChatHero", sent.nameChat);
+
+        // The server's system chat and another player's line show in the mini chat's list.
+        var system = new ListChatHeThongPB();
+        system.listChats.Add("Bao tri luc 5h");
+        s.Deliver(CMDClient.CHAT_HE_THONG, system);
+        s.Deliver(CMDClient.CHAT, new ChatPB { playerId = 99, nameChat = "Other", Content = "Hello", Type = (int)TypeChatSend.World });
+        Assert.Empty(s.Exceptions);
+        var rows = chat._scroller.ActiveCellViews.Select(c => c.transform.Find("txtNote").GetComponent<TextMeshProUGUI>().text).ToList();
+        Assert.Equal(new[] { " : Bao tri luc 5h", "Other : Hello" }, rows);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Notices_ShowThroughCanvasNotice()
+    {
+        using var s = GameSession.InMap("notehero", "NoteHero");
+        var notice = CanvasNotice.Instance;
+        var message = new MessagePB { messId = 1205 };
+        message.subMesses.Add("x");
+        s.Deliver(CMDClient.SERVER_NOTICE, message);
+        Assert.True(notice.textNoticeObj.activeSelf);
+        Assert.Equal("1205", notice.textNoticeTxt.text);
+
+        s.Deliver(CMDClient.SERVER_NOTICE_RUNTEXT, new PBString { Value = "Su kien bat dau" });
+        Assert.True(notice.thongBaoNoticeObj.activeSelf);
+
+        s.Deliver(CMDClient.SERVER_NOTICE_BOSS_AREA, new PBBool { Value = true });
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Bag_OpensFromTheMenuAndShowsTheServersItems()
+    {
+        using var s = GameSession.InMap("baghero", "BagHero");
+        // The item table's row of the sword (no item table ships).
+        ItemManager.itemInfos[501] = new ItemInfo { id = 501, name = "Kiem" };
+        // The player opens the menu, then the character screen: its bag tab shows.
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        GameSession.Frames(2);
+        var bag = s.Ui.GetComponentInChildren<PopupCharacter>().GetComponentInChildren<UiHanhTrang>();
+        Assert.True(bag.gameObject.activeInHierarchy);
+
+        var update = new UpdateEquipPB();
+        update.Equips.Add(new EquipPB { Id = 7, infoId = 501, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.UPDATE_EQUIP, update);
+        Assert.Equal(7, bag.ListItemSlot[0].IdItem);
+        Assert.True(bag.ListItemSlot[0].gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+
+        ItemManager.itemInfos.Remove(501);
+    }
+
+    [Fact]
+    public void Character_ShowsTheStatsTheServerSends()
+    {
+        using var s = GameSession.InMap("stathero", "StatHero");
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        var character = s.Ui.GetComponentInChildren<PopupCharacter>();
+        var tab = character.GetTabNhanVat();
+        Assert.True(tab.gameObject.activeInHierarchy);
+
+        s.Deliver(CMDClient.INFO_MAIN_CHARACTER, new MainCharacterPB { Name = "StatHero", Level = 12, Exp = 40 });
+        Assert.Equal("Lv.12", Text(tab, "txtLevel"));
+        s.Deliver(CMDClient.INFO_CHARACTER_DATA, new CharacterDataPB { Hp = 500, Mana = 200, Damage = 30, Defend = 9 });
+        tab.ShowUiXemThongTin();
+        var stats = tab.GetUiXemThongTin();
+        Assert.True(stats.gameObject.activeSelf);
+        Assert.Equal("<size=24>9</size>", Text(stats, "txtValueGiap"));
+        Assert.Equal("<size=24>12</size>", Text(stats, "txtCapDo"));
+        // The HUD follows the same updates.
+        Assert.Equal("0/500", Text(Scene<PanelInfoCharacter>(), "_txtHp"));
+        Assert.Equal("12", Text(Scene<PanelInfoCharacter>(), "_txtLevel"));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Settings_ApplyAndKeepTheSoundMusicAndGraphics()
+    {
+        using var s = GameSession.InMap("sethero", "SetHero");
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnCaiDat.onClick.Invoke();
+        var settings = s.Ui.GetComponentInChildren<UiCaiDat>();
+        Assert.True(settings.gameObject.activeInHierarchy);
+
+        settings.transform.Find("sliderdSound").GetComponent<UnityEngine.UI.Slider>().value = 0.3f;
+        settings.transform.Find("sliderMusic").GetComponent<UnityEngine.UI.Slider>().value = 0.6f;
+        settings.transform.Find("_btnThap").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+
+        Assert.Equal(0.3f, AudioManager.Instance.Efx.volume);
+        Assert.Equal(0.6f, AudioManager.Instance.BgMusic.volume);
+        Assert.True(settings.transform.Find("_imgThap_on").gameObject.activeSelf);
+        // Kept: the saved settings give them back.
+        var kept = ScriptableObject.CreateInstance<SettingManager>();
+        kept.LoadSeting();
+        Assert.Equal(0.3f, kept.GlobalSoundVolume);
+        Assert.Equal(0.6f, kept.MusicVolume);
+        Assert.Equal(Enum_DoHoaMode.Thap, kept.DoHoaMode);
+        Assert.Empty(s.Exceptions);
+    }
+
+    private static void Type(Component popup, string field, string text) => popup.transform.Find(field).GetComponent<TMP_InputField>().text = text;
+
+    [Fact]
+    public void Account_ChangesThePasswordAndRefusesAMismatch()
+    {
+        using var s = GameSession.InMap("passhero", "PassHero");
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnTaiKhoan.onClick.Invoke();
+        var account = s.Ui.GetComponentInChildren<PopupTaiKhoan>();
+        Assert.True(account.gameObject.activeSelf);
+        Assert.Equal("Tên nhân vật: <color=#FFFFFF>PassHero</color>", account.TaiKhoan2.text);
+        account.btnDoiMK.onClick.Invoke();
+        var change = s.Ui.GetComponentInChildren<PopupDoiMk>(true);
+        Assert.True(change.gameObject.activeSelf);
+
+        // A confirmation that does not match is refused and nothing is sent.
+        s.ClearRequests();
+        Type(change, "inputField_MkLv2", "level22");
+        Type(change, "inputField_MK", "secret1");
+        Type(change, "inputField_NewMk", "secret2");
+        Type(change, "inputField_AcecpNewMk", "secret3");
+        change.transform.Find("btnDoiMk").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        GameSession.Frames(3);
+        Assert.Equal("Xác nhận mật khẩu sai", CanvasNotice.Instance.ThongBaoNoticeTxt.text);
+        Assert.Empty(s.Requests(CMDClient.DOI_MAT_KHAU));
+
+        Type(change, "inputField_AcecpNewMk", "secret2");
+        change.transform.Find("btnDoiMk").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        var sent = s.Request<PBStringString>(CMDClient.DOI_MAT_KHAU);
+        Assert.Equal("secret1", sent.Value1);
+        Assert.Equal("secret2", sent.Value2);
+        // Closing it brings back the account popup.
+        Assert.False(change.gameObject.activeSelf);
+        Assert.True(account.gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Captcha_ChecksTheAnswerAndSendsIt()
+    {
+        using var s = GameSession.InMap("capthero", "CaptHero");
+        s.Deliver(CMDClient.JOIN_MAP_NEED_CAPTCHA, new PBIntString { Key = 1, Value = "AB12" });
+        var code = Object.FindObjectOfType<CaptchaSimpleCode>();
+        Assert.NotNull(code);
+        Assert.Equal("AB12", code.codeText.text);
+
+        // An empty answer is refused and nothing is sent.
+        s.ClearRequests();
+        code.btnConfirm.onClick.Invoke();
+        GameSession.Frames(2);
+        Assert.Contains("Bạn cần nhập mã xác thực", code.txtError.text);
+        Assert.Empty(s.Requests(CMDClient.CHECK_CAPTCHA));
+
+        code.inputField.text = "AB12";
+        code.btnConfirm.onClick.Invoke();
+        Assert.Equal("AB12", s.Request<PBString>(CMDClient.CHECK_CAPTCHA).Value);
+        Assert.False(code.gameObject.activeInHierarchy);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Titles_AuraAndNamePlate_FollowTheServer()
+    {
+        using var s = GameSession.InMap("titlehero", "TitleHero");
+        long me = GameManager.Instance.GetMyId();
+        var unlocked = new System.Collections.Generic.List<int>();
+        GameManager.Instance.AddSub_ReceiveDanhHieuList(unlocked.AddRange);
+
+        var titles = new UpdateDanhHieu { listDanhHieuIds = new[] { 5, 6 }, currentDanhHieuId = 6 };
+        s.Deliver(CMDClient.UPDATE_DANH_HIEU, titles);
+        Assert.Equal(new[] { 5, 6 }, unlocked);
+        s.Deliver(CMDClient.USE_DANH_HIEU, new PBIntLong { Key = 5, Value = me });
+        s.Deliver(CMDClient.USE_HAO_QUANG, new PBIntLong { Key = 3, Value = me });
+        s.Deliver(CMDClient.USE_BANG_TEN, new PBIntLong { Key = 2, Value = me });
+        var properties = GameManager.Instance.MyPlayerRef.GetProperties();
+        Assert.Equal(5, properties.DanhHieu);
+        Assert.Equal(3, properties.idAura);
+        Assert.Equal(2, properties.idBangTen);
+        // Another player not in the map: nothing to change.
+        s.Deliver(CMDClient.USE_DANH_HIEU, new PBIntLong { Key = 7, Value = me + 1000 });
+        Assert.Equal(5, properties.DanhHieu);
+        Assert.Empty(s.Exceptions);
+    }
+}
