@@ -109,8 +109,39 @@ namespace GameStart
                 return null;
             }
             CurrentGameplay.Open();
+            SocialPrefabContent(prefab);
             Resources.Register(path, prefab);
             return prefab;
+        }
+
+        /// <summary>
+        /// Issue 16's screens: what their prefabs hold beyond the blank object, where the code reads it
+        /// (a button's label, list entries read by index, an input's shown text).
+        /// </summary>
+        private static void SocialPrefabContent(GameObject prefab)
+        {
+            if (prefab.GetComponent<CreateGiaToc>() is CreateGiaToc create)
+            {
+                create.nameInput.textComponent = create.txtNameInput;
+                var label = SceneWiring.Child("Label", create.btnCreate.transform);
+                label.AddComponent<TMPro.TextMeshProUGUI>();
+                label.AddComponent<I2.Loc.TermsBase>();
+            }
+            if (prefab.GetComponent<TabGiaToc>() is TabGiaToc guild)
+            {
+                // The header tabs, each with its label (child 0) and highlight (child 1).
+                var headers = (List<UnityEngine.UI.Button>)typeof(TabGiaToc).GetField("listBtnHeader", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(guild);
+                for (int i = 0; i < 5; i++)
+                {
+                    var header = SceneWiring.Child("Header" + i, prefab.transform);
+                    SceneWiring.Child("Label", header.transform);
+                    SceneWiring.Child("Highlight", header.transform);
+                    headers.Add(header.AddComponent<UnityEngine.UI.Button>());
+                }
+                // The info tab's snapping list is a ScrollRect with its content.
+                var snap = CurrentGameplay.Get<GiaTocThongTin>().scrollSnap;
+                snap.gameObject.AddComponent<UnityEngine.UI.ScrollRect>().content = SceneWiring.Child("Content", snap.transform).GetComponent<RectTransform>();
+            }
         }
 
         /// <summary>CanvasNotice's panels start hidden: it shows each one when it has something to say.</summary>

@@ -575,6 +575,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void GuildInfo(object res)
 	{
+		UiManager.Instance.CheckGiaTocPopup()?.GetGiaTocInfo((GuildInfoPBResponse)res);
     }
 
 	public void ListGuildLogInfo(object res)

@@ -132,7 +132,7 @@ public class GiaTocThongTin : PopupBase
 
     public override void Show()
     {
-        
+        base.Show();
     }
     
     /// <summary>

@@ -20,6 +20,9 @@ public static class NetorkMessage
             case CMDClient.CREATE_CHAR_FAIL:
             case CMDClient.REGISTER_FAIL:
                 return PackageRequest.Deserialize<PBString>(bytes);
+            case CMDClient.GUILD_INFO:
+            case CMDClient.UPDATE_GUILD_CONFIG:
+                return PackageRequest.Deserialize<GuildInfoPBResponse>(bytes);
             default:
                 return bytes;
         }

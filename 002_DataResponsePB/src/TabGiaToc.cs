@@ -23,14 +23,19 @@ public class TabGiaToc : PopupBase
 	/// These tab fields are never assigned here, and the Get…Tab accessors always return null. Code
 	/// that reads them must handle null.
 	/// </summary>
+	[SerializeField]
 	private ChuaCoGiaToc chuaCoGiaToc;
 
+	[SerializeField]
 	private GiaTocNhanThuat giaTocNhanThuat;
 
+	[SerializeField]
 	private GiaTocSyvazaVien giaTocSyvazaVien;
 
+	[SerializeField]
 	private GiaTocThongTin giaTocThongTin;
 
+	[SerializeField]
 	private GiaTocLichSu giaTocLichSu;
 
 	private DataResponsePB.GuildInfoPBResponse _guildInfoPBResponse;

@@ -1,0 +1,63 @@
+using System.Linq;
+using DataResponsePB;
+using GameStart;
+using UnityEngine;
+using Xunit;
+
+// Issue 16: guild, party, friends, rankings, arenas, bosses and events, each run from the map the
+// start reaches, the server's part sent by the test on the client's connection.
+public class SocialTests
+{
+    private static T Shown<T>(UiManager ui) where T : Component
+    {
+        GameSession.Frames();
+        var popup = ui.GetPopup<T>();
+        Assert.NotNull(popup);
+        Assert.True(popup.gameObject.activeInHierarchy);
+        return popup;
+    }
+
+    /// <summary>Whether the client sent a request of that type (one with no payload).</summary>
+    private static bool Sent(GameSession s, int type) => GameSession.RunUntil(() => s.Requests(type).Length > 0, 5);
+
+    [Fact]
+    public void Guild_CreateRefusesAnEmptyName_ThenFoundsOne_AndTheGuildTabShowsTheServersInfo()
+    {
+        using var s = GameSession.InMap();
+        // The flag table ships no data: one free flag.
+        GameManager.Instance.ListGuildFlagInfoCfg.Add(new JsonGuildFlagInfo { id = 1, price = 500 });
+        // The player's gold, as the server's bag holds it (the bag's handler is issue 15's job).
+        var bag = (MyInventory)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(MyInventory));
+        bag.MoneyGold = 1000;
+        GameManager.Instance._myInventory = bag;
+        s.Ui.ShowPopupCreateGiaToc();
+        var create = Shown<CreateGiaToc>(s.Ui);
+        s.ClearRequests();
+
+        create.btnCreate.onClick.Invoke();
+        Assert.Equal("alert_empty_guild_name", CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.True(CanvasNotice.Instance.textNoticeObj.activeSelf);
+
+        create.nameInput.text = "Red Ribbon";
+        create.btnCreate.onClick.Invoke();
+        var sent = s.Request<EditGuildPB>(CMDClient.CREATE_GUILD);
+        Assert.Equal("RedRibbon", sent.Name);
+        Assert.Equal(1, sent.flagId);
+        Assert.Single(s.Requests(CMDClient.CREATE_GUILD));
+
+        s.ClearRequests();
+        s.Ui.ShowTabGiaToc();
+        Assert.True(Sent(s, CMDClient.GUILD_INFO));
+        // The tab opens with its scale-in, then selects its header (hiding the pages) before the reply lands.
+        var tab = Shown<TabGiaToc>(s.Ui);
+        Assert.True(GameSession.RunUntil(() => tab.transform.localScale == Vector3.one));
+        GameSession.Frames();
+        s.Deliver(CMDClient.GUILD_INFO, new GuildInfoPBResponse { Id = 7, Name = "RedRibbon", currentMember = 3, maxMember = 20, typeMember = 2, timeCreate = "20240315" });
+        // The guild tab's info page, shown by the tab.
+        var info = Object.FindObjectOfType<GiaTocThongTin>();
+        Assert.NotNull(info);
+        Assert.Equal("RedRibbon", info.txtNameGiaToc.text);
+        Assert.Equal("3/20", info.txtNumberMember.text);
+        Assert.Empty(s.Exceptions);
+    }
+}
