@@ -142,6 +142,12 @@ namespace GameStart
                 var snap = CurrentGameplay.Get<GiaTocThongTin>().scrollSnap;
                 snap.gameObject.AddComponent<UnityEngine.UI.ScrollRect>().content = SceneWiring.Child("Content", snap.transform).GetComponent<RectTransform>();
             }
+            if (prefab.GetComponent<PopupRanking>() is PopupRanking ranking)
+            {
+                // The top-race tab the popup selects first.
+                var duaTop = (List<UnityEngine.UI.Button>)typeof(PopupRanking).GetField("btnDuaTop", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ranking);
+                duaTop.Add(SceneWiring.Child("DuaTop0", prefab.transform).AddComponent<UnityEngine.UI.Button>());
+            }
         }
 
         /// <summary>CanvasNotice's panels start hidden: it shows each one when it has something to say.</summary>

@@ -60,4 +60,29 @@ public class SocialTests
         Assert.Equal("3/20", info.txtNumberMember.text);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Rankings_EachTabAsksForItsBoard_AndShowsTheServersList()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Ui.ShowPopupRanking();
+        var ranking = Shown<PopupRanking>(s.Ui);
+        // It opens on the guild board.
+        Assert.Equal((int)RankingState.GiaToc, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
+
+        var board = new LeaderBoardPB { typeRank = (int)RankingState.GiaToc };
+        board.listRanks.Add(new RankPB { Rank = 1, Name = "RedRibbon", Value = 1200 });
+        board.listRanks.Add(new RankPB { Rank = 2, Name = "Saiyans", Value = 900 });
+        s.Deliver(CMDClient.RABK_INFO, board);
+        var rows = ranking._scroller.ActiveCellViews.Cast<RankingItem>().ToList();
+        Assert.Equal(new[] { "RedRibbon", "Saiyans" }, rows.Select(r => r.txtName.text));
+        Assert.Equal("1", rows[0].txtIconRank.text);
+
+        // The level tab asks for its own board.
+        s.ClearRequests();
+        ranking.Onclick_ShowTabCapDo(0);
+        Assert.Equal((int)RankingState.AllCapDo, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -396,10 +396,11 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public void SendDoiKhuVuc(int currentIdMap, int index, int currentTypeMap) {
 	}
 	/// <summary>
-	/// Asks for a leaderboard and the player's place on it; the reply is a LeaderBoardPB for the
-	/// ranking screens. Like the other send wrappers here it has no command code yet.
+	/// Asks for a leaderboard and the player's place on it (RABK_INFO, the board's state); the reply
+	/// is a LeaderBoardPB for the ranking screens.
 	/// </summary>
 	public void SendGetLeaderBoard(RankingState state) {
+		NetworkManager.Instance.SendOut(new PBInt { Value = (int)state }, NetworkManager.GameServerTarget, CMDClient.RABK_INFO);
 	}
 	// Buy a top-up pack (popupChangeAtm). Payments are not part of this build: nothing is sent.
 	public void SendBuyItemAtmRequest(PAY_MENT_TYPE type, int id) {

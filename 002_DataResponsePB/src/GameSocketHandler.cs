@@ -968,6 +968,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void RankInfo(object res)
 	{
+		UiManager.Instance.CallUpgradeRanking((LeaderBoardPB)res);
     }
 
 	public void UpdateHpEnemy(object res)

@@ -222,6 +222,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.BOSS_WARNING, GameSocketHandler.Instance.BOSS_WARNING);
 		this.AddHandler(CMDClient.PLAYER_DOI_TEN, GameSocketHandler.Instance.PlayerDoiTen);
 		this.AddHandler(CMDClient.INFO_NAP_LEVEL, GameSocketHandler.Instance.InfoNapLevel);
+		this.AddHandler(CMDClient.RABK_INFO, GameSocketHandler.Instance.RankInfo);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -23,6 +23,8 @@ public static class NetorkMessage
             case CMDClient.GUILD_INFO:
             case CMDClient.UPDATE_GUILD_CONFIG:
                 return PackageRequest.Deserialize<GuildInfoPBResponse>(bytes);
+            case CMDClient.RABK_INFO:
+                return PackageRequest.Deserialize<LeaderBoardPB>(bytes);
             default:
                 return bytes;
         }

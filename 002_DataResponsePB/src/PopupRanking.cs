@@ -18,6 +18,7 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
 
     public EnhancedScroller _scroller;
 
+    [SerializeField]
     private RankingItem cellViewPrefab;
 
     [SerializeField]
@@ -97,18 +98,33 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
 
     public override void Dispose()
     {
+        uiManager.RemoveHandleUpgradeRanking(SetupDataRank);
     }
 
+    /// <summary>
+    /// A board the server sent: kept by its type, and shown when it is the open tab's.
+    /// </summary>
     public void SetupDataRank(LeaderBoardPB leaderBoardPB)
     {
+        RankingState state = (RankingState)leaderBoardPB.typeRank;
+        DataAlls[state] = leaderBoardPB.listRanks;
+        DataTimes[state] = leaderBoardPB.timeCalRank;
+        if (state == rankingState)
+        {
+            LoadDataRank();
+        }
     }
 
     private void LoadDataRank()
     {
+        LoadDataRank(DataAlls[rankingState]);
     }
 
     private void LoadDataRank(List<RankPB> listrank)
     {
+        _dataPlayer = new SmallList<RankPB>(listrank);
+        _scroller.Delegate = this;
+        _scroller.ReloadData();
     }
 
     public override void Init(UiManager _uiManager)
@@ -117,6 +133,7 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
         // top-race tab are shown. ActiveAllBtnTabDuaTop runs last and clears the children of the
         // top-race buttons again after Onclick_ShowTabDuaTop(0) set them.
         base.Init(_uiManager);
+        uiManager.AddHandleUpgradeRanking(SetupDataRank);
         ActiveAllBtnTab();
         OnClick_ShowTabTopGiaToc();
         Onclick_ShowTabDuaTop(0);
@@ -140,14 +157,30 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
 
     public override void Show()
     {
+        base.Show();
+        GameManager.Instance.SendGetLeaderBoard(rankingState);
     }
 
     public void OnClick_ShowTabTopGiaToc()
     {
+        ActiveAllBtnTabGiaToc();
+        Onclick_ShowTab((int)RankingState.GiaToc);
     }
 
+    /// <summary>
+    /// Opens the board of that ranking state: the one kept, else the server's, asked for.
+    /// </summary>
     public void Onclick_ShowTab(int id)
     {
+        rankingState = (RankingState)id;
+        if (DataAlls.ContainsKey(rankingState))
+        {
+            LoadDataRank();
+        }
+        else if (gameObject.activeInHierarchy)
+        {
+            GameManager.Instance.SendGetLeaderBoard(rankingState);
+        }
     }
 
     public void SendData1()
@@ -557,6 +590,8 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
 
     public void Onclick_ShowTabCapDo(int id)
     {
+        ActiveAllBtnTabCapDo();
+        Onclick_ShowTab((int)RankingState.AllCapDo + id);
     }
 
     public void Onclick_ShowTabSanBoss(int id)
@@ -569,7 +604,9 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
 
     public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
     {
-        return null;
+        RankingItem cellView = scroller.GetCellView(cellViewPrefab) as RankingItem;
+        cellView.LoadData(_dataPlayer[dataIndex], rankingState, uiManager);
+        return cellView;
     }
 
     public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)

@@ -53,6 +53,14 @@ public class RankingItem : EnhancedScrollerCellView
 	/// </summary>
 	public void LoadData(RankPB rankPB, RankingState state, UiManager uiManager)
 	{
+		_rankPB = rankPB;
+		_curState = state;
+		_uiManager = uiManager;
+		id = rankPB.playerId;
+		txtIconRank.text = rankPB.Rank.ToString();
+		txtName.text = rankPB.Name;
+		txtGiaToc.text = rankPB.subName;
+		txtSucManh.text = Utilities.FormatNumber(rankPB.Value);
 	}
 
 	/// <summary>

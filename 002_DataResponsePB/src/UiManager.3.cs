@@ -414,7 +414,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupRanking()
     {
-
+        LoadPopup<PopupRanking>(StringConfig.Popup_Ranking, (npc) => npc.Show());
     }
     [HideMono]
     public void ShowPopupReward(ListGiftItemPB listGiftItemPB)

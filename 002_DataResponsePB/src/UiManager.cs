@@ -616,6 +616,11 @@ public partial class UiManager : MonoBehaviour
         unityActionsUpgradeRanking -= unityAction;
     }
 
+    public void CallUpgradeRanking(DataResponsePB.LeaderBoardPB pb)
+    {
+        unityActionsUpgradeRanking?.Invoke(pb);
+    }
+
     /// <summary>
     /// The popup types that asked to be hidden with the others when the screen is cleared
     /// (DhvtNgoaiHangBxh once its board is shown).
