@@ -120,6 +120,13 @@ namespace GameStart
         /// </summary>
         private static void SocialPrefabContent(GameObject prefab)
         {
+            // A list's scroller is the popup's own child (SceneWiring takes the game-assembly
+            // EnhancedScroller for a scene object shared by all and hidden).
+            foreach (var list in prefab.GetComponents<EnhancedUI.EnhancedScroller.IEnhancedScrollerDelegate>())
+            {
+                var field = list.GetType().GetField("_scroller");
+                if (field != null) field.SetValue(list, SceneWiring.Child("Scroller", prefab.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>());
+            }
             if (prefab.GetComponent<CreateGiaToc>() is CreateGiaToc create)
             {
                 create.nameInput.textComponent = create.txtNameInput;

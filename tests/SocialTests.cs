@@ -78,11 +78,40 @@ public class SocialTests
         var rows = ranking._scroller.ActiveCellViews.Cast<RankingItem>().ToList();
         Assert.Equal(new[] { "RedRibbon", "Saiyans" }, rows.Select(r => r.txtName.text));
         Assert.Equal("1", rows[0].txtIconRank.text);
+        Assert.All(rows, r => Assert.True(r.gameObject.activeInHierarchy));
 
         // The level tab asks for its own board.
         s.ClearRequests();
         ranking.Onclick_ShowTabCapDo(0);
         Assert.Equal((int)RankingState.AllCapDo, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Friends_TheRequestListComesFromTheServer_AcceptAddsAndRefuseRemoves()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Ui.ShowUiBanBeReq();
+        var requests = Shown<PopupBanbeReq>(s.Ui);
+        Assert.True(Sent(s, CMDClient.FRIEND_LIST));
+
+        var invites = new ListCharacterPB();
+        invites.Friends.Add(new InfoCharacterPB { playerId = 41, Name = "Bulma", Level = 12 });
+        invites.Friends.Add(new InfoCharacterPB { playerId = 42, Name = "Yamcha", Level = 9 });
+        s.Deliver(CMDClient.LIST_INVITE_FRIEND, invites);
+        var rows = requests._scroller.ActiveCellViews.Cast<FriendUiReqItem>().ToList();
+        Assert.Equal(new[] { "Bulma", "Yamcha" }, rows.Select(r => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(r, "txtName").text));
+
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(rows[0], "btnAccecp").onClick.Invoke();
+        Assert.Equal(41, s.Request<PBLong>(CMDClient.ADD_FRIEND).Value);
+        var left = requests._scroller.ActiveCellViews.Cast<FriendUiReqItem>().ToList();
+        Assert.Equal(new[] { "Yamcha" }, left.Select(r => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(r, "txtName").text));
+
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(left[0], "btnCanel").onClick.Invoke();
+        Assert.Equal(42, s.Request<PBLong>(CMDClient.REMOVE_FRIEND).Value);
+        Assert.Empty(requests._scroller.ActiveCellViews);
+        Assert.Single(s.Requests(CMDClient.ADD_FRIEND));
         Assert.Empty(s.Exceptions);
     }
 }

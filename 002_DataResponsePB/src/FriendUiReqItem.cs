@@ -43,6 +43,16 @@ public class FriendUiReqItem : EnhancedScrollerCellView
 
 	private void Start()
 	{
+		btnAccecp.onClick.AddListener(() =>
+		{
+			actionAccecp?.Invoke(id);
+			ActionRemove?.Invoke();
+		});
+		btnCanel.onClick.AddListener(() =>
+		{
+			actionCanel?.Invoke(id);
+			ActionRemove?.Invoke();
+		});
 	}
 
 	public void LoadData(InfoCharacterPB infoData, int _index, UnityEngine.Events.UnityAction actionRemove,

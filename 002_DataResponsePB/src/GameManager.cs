@@ -240,8 +240,8 @@ public partial class GameManager : Singleton<GameManager>
 
     internal UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListFriendsRequest;
 
-    /// <summary>The friend-request list that PopupBanbeReq shows (nothing fills it yet).</summary>
-    internal DataResponsePB.ListCharacterPB FriendRequestPB;
+    /// <summary>The friend-request list that PopupBanbeReq shows (LIST_INVITE_FRIEND fills it; empty until then).</summary>
+    internal DataResponsePB.ListCharacterPB FriendRequestPB = new DataResponsePB.ListCharacterPB();
 
     internal UnityAction<DataResponsePB.InfoCharacterPB> _subUpdateAddFriend;
 

@@ -660,18 +660,33 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ListFriend(object res)
 	{
+		MyFriendPB pb = (MyFriendPB)res;
+		GameManager.Instance._subUpdateListFriends?.Invoke(pb);
+		UiBanBe uiBanBe = UiManager.Instance.GetPopup<UiBanBe>();
+		if (uiBanBe != null && uiBanBe.gameObject.activeInHierarchy)
+		{
+			uiBanBe.LoadDataFriend(pb);
+		}
     }
 
 	public void ListInviteFriend(object res)
 	{
+		GameManager.Instance.FriendRequestPB = (ListCharacterPB)res;
+		GameManager.Instance._subUpdateListFriendsRequest?.Invoke(GameManager.Instance.FriendRequestPB);
     }
 
 	public void AddFriend(object res)
 	{
+		AddFriendPB pb = (AddFriendPB)res;
+		GameManager.Instance._subUpdateAddFriend?.Invoke(pb.Friend);
+		UiManager.Instance.GetPopup<UiBanBe>()?.AddPlayer(pb.Friend);
     }
 
 	public void RemoveFriend(object res)
 	{
+		PBLong pb = (PBLong)res;
+		GameManager.Instance._subUpdateRemoveFriend?.Invoke(pb.Value);
+		UiManager.Instance.GetPopup<UiBanBe>()?.RemovePlayer(pb.Value);
     }
 
 	public void ListKeThu(object res)

@@ -31,7 +31,7 @@ public static class GlobalValue
     /// </summary>
     public static UnityEngine.Sprite GetSpriteFromCfg(string icon)
     {
-        return UnityEngine.Resources.Load<UnityEngine.Sprite>(icon);
+        return icon == null ? null : UnityEngine.Resources.Load<UnityEngine.Sprite>(icon);
     }
 
     /// <summary>

@@ -223,6 +223,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.PLAYER_DOI_TEN, GameSocketHandler.Instance.PlayerDoiTen);
 		this.AddHandler(CMDClient.INFO_NAP_LEVEL, GameSocketHandler.Instance.InfoNapLevel);
 		this.AddHandler(CMDClient.RABK_INFO, GameSocketHandler.Instance.RankInfo);
+		this.AddHandler(CMDClient.FRIEND_LIST, GameSocketHandler.Instance.ListFriend);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -25,6 +25,14 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<GuildInfoPBResponse>(bytes);
             case CMDClient.RABK_INFO:
                 return PackageRequest.Deserialize<LeaderBoardPB>(bytes);
+            case CMDClient.FRIEND_LIST:
+                return PackageRequest.Deserialize<MyFriendPB>(bytes);
+            case CMDClient.LIST_INVITE_FRIEND:
+                return PackageRequest.Deserialize<ListCharacterPB>(bytes);
+            case CMDClient.ADD_FRIEND:
+                return PackageRequest.Deserialize<AddFriendPB>(bytes);
+            case CMDClient.REMOVE_FRIEND:
+                return PackageRequest.Deserialize<PBLong>(bytes);
             default:
                 return bytes;
         }

@@ -36,6 +36,7 @@ using Spine.Unity;
 	    }
 		public override void Dispose()
 		{
+			uiManager.RemoveHandleUpdateListFriendReq(LoadDataFriend);
 			// The Show methods add handlers with += on every open, so stripping every subscriber
 			// here keeps the next open from firing the previous callbacks a second time.
 			if (actionAccecp != null)
@@ -91,8 +92,18 @@ using Spine.Unity;
 			_scroller.ReloadData();
 		}
 
+		/// <summary>
+		/// The friend requests: accepting adds the player as a friend (ADD_FRIEND), refusing removes
+		/// the request (REMOVE_FRIEND); the list follows the server's (LIST_INVITE_FRIEND).
+		/// </summary>
 		public override void Show()
 		{
+			actionAccecp = null;
+			actionCanel = null;
+			uiManager.RemoveHandleUpdateListFriendReq(LoadDataFriend);
+			uiManager.AddHandleUpdateListFriendReq(LoadDataFriend);
+			ShowBanBeReq(id => NetworkManager.Instance.SendOut(new PBLong { Value = id }, NetworkManager.GameServerTarget, CMDClient.ADD_FRIEND),
+				id => NetworkManager.Instance.SendOut(new PBLong { Value = id }, NetworkManager.GameServerTarget, CMDClient.REMOVE_FRIEND));
 		}
 		public void ShowBanBeReq(UnityAction<long> _actionAccecp, UnityAction<long> _actionCanel)
 		{
