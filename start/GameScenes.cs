@@ -149,6 +149,11 @@ namespace GameStart
                 var snap = CurrentGameplay.Get<GiaTocThongTin>().scrollSnap;
                 snap.gameObject.AddComponent<UnityEngine.UI.ScrollRect>().content = SceneWiring.Child("Content", snap.transform).GetComponent<RectTransform>();
             }
+            if (prefab.GetComponent<PopupGiftCode>() != null)
+            {
+                var tab = CurrentGameplay.Get<TabGifcode>();
+                tab._scroller = SceneWiring.Child("Scroller", tab.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+            }
             if (prefab.GetComponent<PopupRanking>() is PopupRanking ranking)
             {
                 // The top-race tab the popup selects first.

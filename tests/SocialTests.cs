@@ -114,4 +114,37 @@ public class SocialTests
         Assert.Single(s.Requests(CMDClient.ADD_FRIEND));
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void GiftCode_TheTypedCodeGoesOut_AndTheServersAnswersAreListed_AnEmptyOneRefusedByIt()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Ui.ShowPopupGiftCode();
+        Shown<PopupGiftCode>(s.Ui);
+        var tab = Object.FindObjectOfType<TabGifcode>();
+        Assert.NotNull(tab);
+        var input = PlayerAtScreen.Field<TMPro.TMP_InputField>(tab, "tmp_InputField");
+        var send = PlayerAtScreen.Field<UnityEngine.UI.Button>(tab, "btnSend");
+
+        // The client sends what was typed, an empty code too; the server refuses it.
+        send.onClick.Invoke();
+        Assert.Equal("", s.Request<PBString>(CMDClient.SEND_GIFT_CODE).Value ?? "");
+        var answers = new ListPBLongString();
+        answers.Lists.Add(new PBLongString { Key = 0, Value = "empty code refused" });
+        s.Deliver(CMDClient.LIST_GIFT_CODE, answers);
+        Assert.Equal(new[] { "empty code refused" }, tab._scroller.ActiveCellViews.Cast<ItemGiftCode>().Select(c => c.code.text));
+
+        s.ClearRequests();
+        input.text = "NEWBIE2024";
+        send.onClick.Invoke();
+        Assert.Equal("NEWBIE2024", s.Request<PBString>(CMDClient.SEND_GIFT_CODE).Value);
+        answers.Lists.Add(new PBLongString { Key = 1, Value = "NEWBIE2024 received at{0}" });
+        s.Deliver(CMDClient.LIST_GIFT_CODE, answers);
+        var lines = tab._scroller.ActiveCellViews.Cast<ItemGiftCode>().Select(c => c.code.text).ToList();
+        Assert.Equal(2, lines.Count);
+        Assert.StartsWith("NEWBIE2024 received at ", lines[1]);
+        Assert.All(tab._scroller.ActiveCellViews, c => Assert.True(c.gameObject.activeInHierarchy));
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -540,7 +540,7 @@ public partial class GameManager : Singleton<GameManager>
     #region [Giftcode]
     public void UpdateGiftCode(DataResponsePB.ListPBLongString pb)
     {
-        
+        UiManager.Instance.CallDataListCode(pb);
     }
 
     public void UpdateGiftCode(DataResponsePB.PBInt pb)

@@ -1240,6 +1240,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateListGiftCode(object obj)
 	{
+		GameManager.Instance.UpdateGiftCode((ListPBLongString)obj);
     }
 
 	public void UpdateCdHoiPhuc(object obj)

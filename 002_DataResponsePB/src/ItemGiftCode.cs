@@ -17,7 +17,8 @@ public class ItemGiftCode : EnhancedScrollerCellView
     }
     public void Init(string info)
     {
-
+        _gift = info;
+        code.text = info;
     }
 
     private void CopyCode()

@@ -224,6 +224,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.INFO_NAP_LEVEL, GameSocketHandler.Instance.InfoNapLevel);
 		this.AddHandler(CMDClient.RABK_INFO, GameSocketHandler.Instance.RankInfo);
 		this.AddHandler(CMDClient.FRIEND_LIST, GameSocketHandler.Instance.ListFriend);
+		this.AddHandler(CMDClient.LIST_GIFT_CODE, GameSocketHandler.Instance.UpdateListGiftCode);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -33,6 +33,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<AddFriendPB>(bytes);
             case CMDClient.REMOVE_FRIEND:
                 return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.LIST_GIFT_CODE:
+                return PackageRequest.Deserialize<ListPBLongString>(bytes);
             default:
                 return bytes;
         }

@@ -15,17 +15,25 @@ public class PopupGiftCode : PopupBase
 
     public override void Close()
     {
+        gifcode.Close();
+        base.Close();
     }
 
     public override void Dispose()
     {
+        btnCLose1.onClick.RemoveAllListeners();
     }
 
     public override void Init(UiManager _uiManager)
     {
+        base.Init(_uiManager);
+        gifcode.Init(_uiManager);
+        btnCLose1.onClick.AddListener(Close);
     }
 
     public override void Show()
     {
+        base.Show();
+        gifcode.Show();
     }
 }
