@@ -147,4 +147,31 @@ public class SocialTests
         Assert.All(tab._scroller.ActiveCellViews, c => Assert.True(c.gameObject.activeInHierarchy));
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Party_AnInviteIsAccepted_AndTheMastersRequestListTakesAPlayerIn()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Deliver(CMDClient.INVITE_TO_DOI, new PBLongString { Key = 77, Value = "Goku" });
+        var notice = CanvasNotice.Instance;
+        Assert.True(notice.yesNoObj.activeSelf);
+        Assert.StartsWith("Goku", notice.textYesNo.text);
+        notice.yesBtn.onClick.Invoke();
+        Assert.Equal(77, s.Request<PBLong>(CMDClient.PLAYER_JOIN_TO_DOI).Value);
+
+        // As a master: the list of requests to join comes from the server and opens.
+        s.ClearRequests();
+        var asking = new ListCharacterPB();
+        asking.Friends.Add(new InfoCharacterPB { playerId = 88, Name = "Krillin", Level = 20 });
+        s.Deliver(CMDClient.PLAYER_GET_DON_XIN_TO_DOI, asking);
+        var requests = Shown<PopupBanbeReq>(s.Ui);
+        var row = Assert.Single(requests._scroller.ActiveCellViews.Cast<FriendUiReqItem>());
+        Assert.Equal("Krillin", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(row, "txtName").text);
+        GameSession.Frames();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(row, "btnAccecp").onClick.Invoke();
+        Assert.Equal(88, s.Request<PBLong>(CMDClient.PLAYER_JOIN_TO_DOI).Value);
+        Assert.Empty(requests._scroller.ActiveCellViews);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -1058,8 +1058,16 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// A party's master invites the player (its id and name); accepting joins that party.
+	/// </summary>
 	public void InviteJoinParty(object obj)
 	{
+		PBLongString pb = (PBLongString)obj;
+		CanvasNotice.Instance.ShowNoticeYesNo(pb.Value + " mời bạn vào tổ đội.", delegate
+		{
+			NetworkManager.Instance.SendOut(new PBLong { Value = pb.Key }, NetworkManager.GameServerTarget, CMDClient.PLAYER_JOIN_TO_DOI);
+		});
     }
 
 	public void AddPlayerParty(object obj)
@@ -1072,14 +1080,23 @@ public class GameSocketHandler : BaseClassLog
 
 	public void DisbandParty(object obj)
 	{
+		UiManager.Instance.CallDisbanParty((PBLong)obj);
     }
 
 	public void InfoOtherToDoi(object obj)
 	{
+		UiManager.Instance.CallOtherParty((ListToDoiShortPB)obj);
     }
 
+	/// <summary>
+	/// The requests to join the master's party: kept for the request list, which opens with them.
+	/// </summary>
 	public void PlayerNhanDonXinToDoi(object obj)
 	{
+		ListCharacterPB pb = (ListCharacterPB)obj;
+		GameManager.Instance.DataPlayerRequestPartyJson = JsonConvert.SerializeObject(pb);
+		UiManager.Instance.CallPartyReq(pb);
+		UiManager.Instance.ShowUiPartyReq();
     }
 
 	public void PlayerInfoAllDonXin(object obj)

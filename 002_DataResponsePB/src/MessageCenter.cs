@@ -225,6 +225,9 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.RABK_INFO, GameSocketHandler.Instance.RankInfo);
 		this.AddHandler(CMDClient.FRIEND_LIST, GameSocketHandler.Instance.ListFriend);
 		this.AddHandler(CMDClient.LIST_GIFT_CODE, GameSocketHandler.Instance.UpdateListGiftCode);
+		this.AddHandler(CMDClient.INVITE_TO_DOI, GameSocketHandler.Instance.InviteJoinParty);
+		this.AddHandler(CMDClient.DISBAN_TO_DOI, GameSocketHandler.Instance.DisbandParty);
+		this.AddHandler(CMDClient.PLAYER_GET_DON_XIN_TO_DOI, GameSocketHandler.Instance.PlayerNhanDonXinToDoi);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

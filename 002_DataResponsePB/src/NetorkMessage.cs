@@ -35,6 +35,14 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBLong>(bytes);
             case CMDClient.LIST_GIFT_CODE:
                 return PackageRequest.Deserialize<ListPBLongString>(bytes);
+            case CMDClient.INVITE_TO_DOI:
+                return PackageRequest.Deserialize<PBLongString>(bytes);
+            case CMDClient.DISBAN_TO_DOI:
+                return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.INFO_OTHER_TO_DOI:
+                return PackageRequest.Deserialize<ListToDoiShortPB>(bytes);
+            case CMDClient.PLAYER_GET_DON_XIN_TO_DOI:
+                return PackageRequest.Deserialize<ListCharacterPB>(bytes);
             default:
                 return bytes;
         }

@@ -108,27 +108,27 @@ using Spine.Unity;
 		public void ShowBanBeReq(UnityAction<long> _actionAccecp, UnityAction<long> _actionCanel)
 		{
 			this.typeUI = 0;
-			LoadDataFriend(GameManager.Instance.FriendRequestPB);
 			actionAccecp += _actionAccecp;
 			actionCanel += _actionCanel;
+			LoadDataFriend(GameManager.Instance.FriendRequestPB);
 			gameObject.SetActive(true);
 		}
 		public void ShowGiaTocMemberReq(UnityAction<long> _actionAccecp, UnityAction<long> _actionCanel)
 		{
 			this.typeUI = 1;
+			actionAccecp += _actionAccecp;
+			actionCanel += _actionCanel;
 			// The clan and party request lists arrive as JSON strings and are deserialized on
 			// every open, while friend requests are already a parsed object.
 			LoadDataFriend( JsonConvert.DeserializeObject<ListCharacterPB>(GameManager.Instance.DataPlayerRequestGiaTocJson));
-			actionAccecp += _actionAccecp;
-			actionCanel += _actionCanel;
 			gameObject.SetActive(true);
 		}
 		public void ShowPartyMemberReq(UnityAction<long> _actionAccecp, UnityAction<long> _actionCanel)
 		{
 			this.typeUI = 2;
-			LoadDataFriend( JsonConvert.DeserializeObject<ListCharacterPB>(GameManager.Instance.DataPlayerRequestPartyJson));
 			actionAccecp += _actionAccecp;
 			actionCanel += _actionCanel;
+			LoadDataFriend( JsonConvert.DeserializeObject<ListCharacterPB>(GameManager.Instance.DataPlayerRequestPartyJson));
 			gameObject.SetActive(true);
 		}
 		public  void RemovePlayer(int index)

@@ -580,6 +580,9 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowUiPartyReq()
     {
+        // Accepting a request takes the player into the party (PLAYER_JOIN_TO_DOI with its id).
+        LoadPopup<PopupBanbeReq>(StringConfig.Popup_BanBeReq, (npc) => npc.ShowPartyMemberReq(
+            id => NetworkManager.Instance.SendOut(new PBLong { Value = id }, NetworkManager.GameServerTarget, CMDClient.PLAYER_JOIN_TO_DOI), null));
     }
 
     [HideMono]

@@ -224,13 +224,13 @@ public partial class UiManager : MonoBehaviour
         
     }
     public  void AddHandleDataPartyReq(UnityAction<ListCharacterPB> unityAction) {
-        
+        PartyReqAction += unityAction;
     }
     public  void RemoveHandleDataPartyReq(UnityAction<ListCharacterPB> unityAction) {
-        
+        PartyReqAction -= unityAction;
     }
     public  void CallPartyReq(ListCharacterPB pb) {
-        
+        PartyReqAction?.Invoke(pb);
     }
     public  void AddHandleOtherParty(UnityAction<ListToDoiShortPB> unityAction) {
         OtherPartyAction += unityAction;
