@@ -58,6 +58,19 @@ public class SocialTests
         Assert.NotNull(info);
         Assert.Equal("RedRibbon", info.txtNameGiaToc.text);
         Assert.Equal("3/20", info.txtNumberMember.text);
+
+        // The guild joined shows on the player; the members' list is kept.
+        s.Deliver(CMDClient.UPDATE_GUILD_ID, new UpdateGuildIdPB { playerId = GameManager.Instance.GetMyId(), guildId = 7, nameGuild = "RedRibbon" });
+        Assert.Equal("RedRibbon", GameManager.Instance.MyPlayerRef.GetMyProperties().GuildName);
+        var members = new ListCharacterPB();
+        members.Friends.Add(new InfoCharacterPB { playerId = GameManager.Instance.GetMyId(), Name = "Hero" });
+        s.Deliver(CMDClient.GUILD_MEMBER, members);
+        Assert.Equal("Hero", Assert.Single(GameManager.Instance.GuildMembers).Name);
+
+        // Disbanded by the server: the guild screen closes and the player is told.
+        s.Deliver(CMDClient.GUILD_DISBAND, new PBInt());
+        Assert.False(tab.gameObject.activeSelf);
+        Assert.Equal(StringConfig.GuildDisband, CanvasNotice.Instance.textNoticeTxt.text);
         Assert.Empty(s.Exceptions);
     }
 

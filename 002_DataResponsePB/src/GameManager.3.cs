@@ -98,6 +98,10 @@ public partial class GameManager : Singleton<GameManager>
 
     public void UpdateGuildId(UpdateGuildIdPB pb)
     {
+        if (pb.playerId == GetMyId())
+        {
+            MyPlayerRef.GetMyProperties().GuildName = pb.nameGuild;
+        }
     }
     #region Update Distance village
     public float CheckDistanceWithCamera(Vector3 transformPosition)

@@ -588,10 +588,17 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateGuildId(object res)
 	{
+		GameManager.Instance.UpdateGuildId((UpdateGuildIdPB)res);
     }
 
+	/// <summary>
+	/// A member's new rank (Key: ChucVuGiaToc, Value: the member's id).
+	/// </summary>
 	public void ChangePermissionGuild(object res)
 	{
+		PBIntLong pb = (PBIntLong)res;
+		UiManager.Instance.CheckGiaTocPopup()?.GetGiaTocSyvazaVien()?.ChangeChucVu(pb);
+		UiManager.Instance.CallUpdateChucvugiatoc(pb);
     }
 
 	/// <summary>
@@ -608,6 +615,10 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ListGuildMember(object res)
 	{
+		ListCharacterPB pb = (ListCharacterPB)res;
+		GameManager.Instance.GuildMembers.Clear();
+		GameManager.Instance.GuildMembers.AddRange(pb.Friends);
+		UiManager.Instance.CheckGiaTocPopup()?.GetGiaTocSyvazaVien()?.ReloadDataMember(pb);
     }
 
 	public void ListGuildMemberWait(object res)
@@ -618,8 +629,13 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The player's guild is gone: its screen closes and the player is told.
+	/// </summary>
 	public void GuildDisband(object res)
 	{
+		UiManager.Instance.CheckGiaTocPopup()?.Close();
+		CanvasNotice.Instance.ShowTextNotice(StringConfig.GuildDisband);
     }
 
 	public void OpenNewTechGuild(object res)

@@ -43,6 +43,12 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<ListToDoiShortPB>(bytes);
             case CMDClient.PLAYER_GET_DON_XIN_TO_DOI:
                 return PackageRequest.Deserialize<ListCharacterPB>(bytes);
+            case CMDClient.UPDATE_GUILD_ID:
+                return PackageRequest.Deserialize<UpdateGuildIdPB>(bytes);
+            case CMDClient.CHANGE_PERMISSION_GUILD:
+                return PackageRequest.Deserialize<PBIntLong>(bytes);
+            case CMDClient.GUILD_MEMBER:
+                return PackageRequest.Deserialize<ListCharacterPB>(bytes);
             default:
                 return bytes;
         }

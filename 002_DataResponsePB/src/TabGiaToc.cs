@@ -20,8 +20,7 @@ public class TabGiaToc : PopupBase
 	private Button closeBtn;
 
 	/// <summary>
-	/// These tab fields are never assigned here, and the Get…Tab accessors always return null. Code
-	/// that reads them must handle null.
+	/// The guild's tab pages, set on the popup as the scene holds them; the Get… accessors return them.
 	/// </summary>
 	[SerializeField]
 	private ChuaCoGiaToc chuaCoGiaToc;
@@ -347,27 +346,27 @@ public class TabGiaToc : PopupBase
 
 	public ChuaCoGiaToc GetChuaCoGiaTocTab()
 	{
-		return null;
+		return chuaCoGiaToc;
 	}
 
 	public GiaTocThongTin GetGiaTocThongTin()
 	{
-		return null;
+		return giaTocThongTin;
 	}
 
 	public GiaTocSyvazaVien GetGiaTocSyvazaVien()
 	{
-		return null;
+		return giaTocSyvazaVien;
 	}
 
 	public GiaTocNhanThuat GetGiaTocNhanThuat()
 	{
-		return null;
+		return giaTocNhanThuat;
 	}
 
 	public GiaTocLichSu GetGiaTocLichSu()
 	{
-		return null;
+		return giaTocLichSu;
 	}
 
 	public void ShowTabChuaCoGiaToc(DataResponsePB.ListGuildInfoPB listGuildInfoPB)

@@ -175,13 +175,13 @@ public partial class UiManager : MonoBehaviour
         
     }
     public void AddHandleUpdateChucvugiatoc(UnityAction<PBIntLong> unityAction) {
-        
+        callUpdateChucvugiatoc += unityAction;
     }
     public void RemoveHandleUpdateChucvugiatoc(UnityAction<PBIntLong> unityAction) {
-        
+        callUpdateChucvugiatoc -= unityAction;
     }
     public void CallUpdateChucvugiatoc(PBIntLong pBListIntInt) {
-        
+        callUpdateChucvugiatoc?.Invoke(pBListIntInt);
     }
     /// <summary>
     /// The Add method of this set is named topBossTg while its Remove and Call methods use
