@@ -1142,8 +1142,7 @@ public partial class GameManager : Singleton<GameManager>
     }
     // Added for VongQuay
     /// <summary>
-    /// The lucky wheel's last data from the server (GameSocketHandler.VongQuayData has no body yet,
-    /// so nothing fills it).
+    /// The lucky wheel's last data from the server (VONG_QUAY_DATA, GameSocketHandler.VongQuayData).
     /// </summary>
     public DataResponsePB.VongQuayDataPB VongQuayData;
 

@@ -283,6 +283,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateInfoDiemDanh(object res)
 	{
+		UiManager.Instance.CallDataInfodiemdanh((PBIntBool)res);
     }
 
 	public void CooldownSkill(object res)
@@ -890,6 +891,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void PhucLoiData(object res)
 	{
+		UiManager.Instance.CallDataPhucLoiOnl((PhucLoiDataPB)res);
     }
 
 	public void ReceiveGiftPhucLoi(object res)
@@ -898,10 +900,17 @@ public class GameSocketHandler : BaseClassLog
 
 	public void VongQuayData(object res)
 	{
+		GameManager.Instance.VongQuayData = (VongQuayDataPB)res;
+		VongQuay vongQuay = UiManager.Instance.GetPopup<VongQuay>();
+		if (vongQuay != null && vongQuay.gameObject.activeInHierarchy)
+		{
+			vongQuay.UpdateDataVongQuay(GameManager.Instance.VongQuayData);
+		}
     }
 
 	public void UpdateDiamondVongQuay(object res)
 	{
+		UiManager.Instance.GetPopup<VongQuay>()?.UpdateDiamondJactPot(((PBLong)res).Value);
     }
 
 	public void ResultVongQuay(object res)

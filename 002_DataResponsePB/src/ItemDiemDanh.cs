@@ -73,7 +73,12 @@ public class ItemDiemDanh : EnhancedScrollerCellView
 		}
 	}
 
+	/// <summary>
+	/// Checks in for this row's day (INFO_DIEM_DANH with the day id); the server's answer comes back
+	/// to DiemDanh.Setupdate.
+	/// </summary>
 	public void OnClick_Get()
 	{
+		NetworkManager.Instance.SendOut(new PBInt { Value = id }, NetworkManager.GameServerTarget, CMDClient.INFO_DIEM_DANH);
 	}
 }

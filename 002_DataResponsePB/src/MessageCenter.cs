@@ -229,6 +229,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.DISBAN_TO_DOI, GameSocketHandler.Instance.DisbandParty);
 		this.AddHandler(CMDClient.PLAYER_GET_DON_XIN_TO_DOI, GameSocketHandler.Instance.PlayerNhanDonXinToDoi);
 		this.AddHandler(CMDClient.GUILD_MEMBER, GameSocketHandler.Instance.ListGuildMember);
+		this.AddHandler(CMDClient.INFO_DIEM_DANH, GameSocketHandler.Instance.UpdateInfoDiemDanh);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -49,6 +49,14 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
             case CMDClient.GUILD_MEMBER:
                 return PackageRequest.Deserialize<ListCharacterPB>(bytes);
+            case CMDClient.PHUC_LOI_DATA:
+                return PackageRequest.Deserialize<PhucLoiDataPB>(bytes);
+            case CMDClient.INFO_DIEM_DANH:
+                return PackageRequest.Deserialize<PBIntBool>(bytes);
+            case CMDClient.VONG_QUAY_DATA:
+                return PackageRequest.Deserialize<VongQuayDataPB>(bytes);
+            case CMDClient.UPDATE_DIAMOND_VONGQUAY:
+                return PackageRequest.Deserialize<PBLong>(bytes);
             default:
                 return bytes;
         }

@@ -37,12 +37,13 @@ public class PhucLoiOnl : PopupBase {
     }
 
     public override void Dispose(){
-        
+        uiManager.RemoveHandlePhucLoiOnl(Data);
         
     }
 
     public override void Init(UiManager _uiManager){
         base.Init(_uiManager);
+        uiManager.AddHandlePhucLoiOnl(Data);
     }
 
     public override void Show(){

@@ -39,13 +39,13 @@ public partial class UiManager : MonoBehaviour
         listCode?.Invoke(note);
     }
     public void AddHandlePhucLoiOnl(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        PhucLoiOnlData += unityAction;
     }
     public void RemoveHandlePhucLoiOnl(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        PhucLoiOnlData -= unityAction;
     }
     public void CallDataPhucLoiOnl(PhucLoiDataPB note) {
-        
+        PhucLoiOnlData?.Invoke(note);
     }
     public void AddHandleSyvazaTuuData(UnityAction<SyvazaTuuPB> unityAction) {
         
