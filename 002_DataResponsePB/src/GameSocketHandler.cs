@@ -775,6 +775,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void InfoWorldBoss(object obj)
 	{
+		UiManager.Instance.CallDataInfoBossData((BossWordlInfoPB)obj);
     }
 
 	public void GetInfoPhuBan(object res)
@@ -791,6 +792,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void DamageOmega(object obj)
 	{
+		UiManager.Instance.CallUpdatetopDameBossTg((ListPBLongString)obj);
     }
 
 	public void DamageRong7Sao(object obj)
@@ -873,12 +875,16 @@ public class GameSocketHandler : BaseClassLog
 
     }
 
+	/// <summary>
+	/// How many have registered for the arena (NUMBER_DK_VO_DAI), for its screens.
+	/// </summary>
 	public void GetNumberDKVoDai(object res)
 	{
-
+		UiManager.Instance.CallDataInfoSoLuongPLayerVoDai((PBInt)res);
     }
 	public void GetNumberDKBangHoiChien(object res)
 	{
+		UiManager.Instance.CallDataInfoSoLuongPLayerGiaTocChien((PBInt)res);
     }
 
 	public void TimeItems(object res)

@@ -57,6 +57,13 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<VongQuayDataPB>(bytes);
             case CMDClient.UPDATE_DIAMOND_VONGQUAY:
                 return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.INFO_WORLDBOSS:
+                return PackageRequest.Deserialize<BossWordlInfoPB>(bytes);
+            case CMDClient.NUMBER_DK_VO_DAI:
+            case CMDClient.NUMBER_DANG_KI_BHC:
+                return PackageRequest.Deserialize<PBInt>(bytes);
+            case CMDClient.TOP_DAME_OMEGA:
+                return PackageRequest.Deserialize<ListPBLongString>(bytes);
             default:
                 return bytes;
         }

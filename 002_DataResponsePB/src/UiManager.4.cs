@@ -57,13 +57,13 @@ public partial class UiManager : MonoBehaviour
         
     }
     public void AddHandleInfoBossData(UnityAction<BossWordlInfoPB> unityAction) {
-        
+        InfoBossData += unityAction;
     }
     public void RemoveHandleInfoBossData(UnityAction<BossWordlInfoPB> unityAction) {
-        
+        InfoBossData -= unityAction;
     }
     public void CallDataInfoBossData(BossWordlInfoPB note) {
-        
+        InfoBossData?.Invoke(note);
     }
     public void AddHandleInfodiemdanh(UnityAction<PBIntBool> unityAction) {
         diemdanhdata += unityAction;
@@ -188,13 +188,13 @@ public partial class UiManager : MonoBehaviour
     /// topDameBossTg; search for both names when tracing subscribers.
     /// </summary>
     public void AddHandleUpdatetopBossTg(UnityAction<ListPBLongString> unityAction) {
-        
+        topDameOmega += unityAction;
     }
     public void RemoveHandleUpdatetopDameBossTg(UnityAction<ListPBLongString> unityAction) {
-        
+        topDameOmega -= unityAction;
     }
     public void CallUpdatetopDameBossTg(ListPBLongString listPBLongString) {
-        
+        topDameOmega?.Invoke(listPBLongString);
     }
     public  void AddHandlePhoBanPanel(UnityAction<BattleStatePB> unityAction) {
         
@@ -206,22 +206,22 @@ public partial class UiManager : MonoBehaviour
         
     }
     public  void AddHandleDataGiaTocChienPanel(UnityAction<PBListIntInt> unityAction) {
-        
+        BattleStatePBDataGiaTocChien += unityAction;
     }
     public  void RemoveHandleDataGiaTocChienPanel(UnityAction<PBListIntInt> unityAction) {
-        
+        BattleStatePBDataGiaTocChien -= unityAction;
     }
     public  void CallDataGiaTocChienPanel(PBListIntInt pb) {
-        
+        BattleStatePBDataGiaTocChien?.Invoke(pb);
     }
     public  void AddHandleDataThapPanel(UnityAction<PBInt> unityAction) {
-        
+        BattleStatePBDataThap += unityAction;
     }
     public  void RemoveHandleDataThapPanel(UnityAction<PBInt> unityAction) {
-        
+        BattleStatePBDataThap -= unityAction;
     }
     public  void CallDataThapPanel(PBInt pb) {
-        
+        BattleStatePBDataThap?.Invoke(pb);
     }
     public  void AddHandleDataPartyReq(UnityAction<ListCharacterPB> unityAction) {
         PartyReqAction += unityAction;
