@@ -67,6 +67,18 @@ public class SocialTests
         s.Deliver(CMDClient.GUILD_MEMBER, members);
         Assert.Equal("Hero", Assert.Single(GameManager.Instance.GuildMembers).Name);
 
+        // The info page's level-up and disband buttons ask first, then send.
+        s.ClearRequests();
+        info.Onclick_NangCap();
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.True(Sent(s, CMDClient.GUILD_UP_LEVEL));
+        s.Deliver(CMDClient.GUILD_UP_LEVEL, new PBInt());
+        Assert.True(Sent(s, CMDClient.GUILD_INFO));
+        info.Onclick_GiaiTan();
+        Assert.True(CanvasNotice.Instance.yesNoObj.activeSelf);
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.True(Sent(s, CMDClient.GUILD_DISBAND));
+
         // Disbanded by the server: the guild screen closes and the player is told.
         s.Deliver(CMDClient.GUILD_DISBAND, new PBInt());
         Assert.False(tab.gameObject.activeSelf);

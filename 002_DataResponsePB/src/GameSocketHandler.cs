@@ -583,8 +583,12 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The guild went up a level: its info is asked for again, as after a tech upgrade.
+	/// </summary>
 	public void GuildUpLevel(object res)
 	{
+		NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.GUILD_INFO);
     }
 
 	public void UpdateGuildId(object res)
