@@ -576,16 +576,31 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
     {
     }
 
+    /// <summary>
+    /// The tab's boards in the order of their ranking states, the week's first.
+    /// </summary>
     public void Onclick_ShowTabDauTruong(int id)
     {
+        ActiveAllBtnTabDauTruong();
+        Onclick_ShowTab((int)RankingState.TOP_DAU_TRUONG_NG_WEEK + id);
     }
 
+    /// <summary>
+    /// The tab's boards in the order of their ranking states, the week's first.
+    /// </summary>
     public void Onclick_ShowTabNhiDong(int id)
     {
+        ActiveAllBtnTabNhiDong();
+        Onclick_ShowTab((int)RankingState.TOP_NHI_DONG_WEEK + id);
     }
 
+    /// <summary>
+    /// The tab's boards in the order of their ranking states, the week's first.
+    /// </summary>
     public void Onclick_ShowTabNgoaiHang(int id)
     {
+        ActiveAllBtnTabNgoaiHang();
+        Onclick_ShowTab((int)RankingState.TOP_NGOAI_HANG_WEEK + id);
     }
 
     public void Onclick_ShowTabCapDo(int id)
