@@ -67,6 +67,18 @@ public class SocialTests
         s.Deliver(CMDClient.GUILD_MEMBER, members);
         Assert.Equal("Hero", Assert.Single(GameManager.Instance.GuildMembers).Name);
 
+        // The requests to join come from the server; accepting one lets the player in.
+        var waiting = new ListCharacterPB();
+        waiting.Friends.Add(new InfoCharacterPB { playerId = 55, Name = "Tien", Level = 30 });
+        s.Deliver(CMDClient.GUILD_MEMBER_WAIT, waiting);
+        s.Ui.ShowUiGiaTocReq();
+        var requests = Shown<PopupBanbeReq>(s.Ui);
+        var asking = Assert.Single(requests._scroller.ActiveCellViews.Cast<FriendUiReqItem>());
+        Assert.Equal("Tien", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(asking, "txtName").text);
+        GameSession.Frames();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(asking, "btnAccecp").onClick.Invoke();
+        Assert.Equal(55, s.Request<PBLong>(CMDClient.MASTER_INVITE_JOIN_GUILD).Value);
+
         // The info page's level-up and disband buttons ask first, then send.
         s.ClearRequests();
         info.Onclick_NangCap();

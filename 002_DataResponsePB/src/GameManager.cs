@@ -801,7 +801,8 @@ public partial class GameManager : Singleton<GameManager>
 
     // Added for BossTg*, ChienDich, PopupBanbeReq (g4)
     /// <summary>
-    /// Guild and party join requests, each a JSON ListCharacterPB (nothing fills them yet).
+    /// Guild and party join requests, each a JSON ListCharacterPB (GUILD_MEMBER_WAIT and
+    /// PLAYER_GET_DON_XIN_TO_DOI fill them).
     /// </summary>
     public string DataPlayerRequestGiaTocJson;
     public string DataPlayerRequestPartyJson;

@@ -626,8 +626,12 @@ public class GameSocketHandler : BaseClassLog
 		UiManager.Instance.CheckGiaTocPopup()?.GetGiaTocSyvazaVien()?.ReloadDataMember(pb);
     }
 
+	/// <summary>
+	/// The requests to join the guild, kept for its request list (ShowUiGiaTocReq).
+	/// </summary>
 	public void ListGuildMemberWait(object res)
 	{
+		GameManager.Instance.DataPlayerRequestGiaTocJson = JsonConvert.SerializeObject((ListCharacterPB)res);
     }
 
 	public void UpdateMemberWaitCount(object res)

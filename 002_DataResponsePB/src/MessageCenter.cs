@@ -229,6 +229,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.DISBAN_TO_DOI, GameSocketHandler.Instance.DisbandParty);
 		this.AddHandler(CMDClient.PLAYER_GET_DON_XIN_TO_DOI, GameSocketHandler.Instance.PlayerNhanDonXinToDoi);
 		this.AddHandler(CMDClient.GUILD_MEMBER, GameSocketHandler.Instance.ListGuildMember);
+		this.AddHandler(CMDClient.GUILD_MEMBER_WAIT, GameSocketHandler.Instance.ListGuildMemberWait);
 		this.AddHandler(CMDClient.INFO_DIEM_DANH, GameSocketHandler.Instance.UpdateInfoDiemDanh);
 		this.AddHandler(CMDClient.NUMBER_DK_VO_DAI, GameSocketHandler.Instance.GetNumberDKVoDai);
 		this.AddHandler(CMDClient.NUMBER_DANG_KI_BHC, GameSocketHandler.Instance.GetNumberDKBangHoiChien);

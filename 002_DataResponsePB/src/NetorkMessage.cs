@@ -48,6 +48,7 @@ public static class NetorkMessage
             case CMDClient.CHANGE_PERMISSION_GUILD:
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
             case CMDClient.GUILD_MEMBER:
+            case CMDClient.GUILD_MEMBER_WAIT:
                 return PackageRequest.Deserialize<ListCharacterPB>(bytes);
             case CMDClient.PHUC_LOI_DATA:
                 return PackageRequest.Deserialize<PhucLoiDataPB>(bytes);

@@ -576,6 +576,9 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowUiGiaTocReq()
     {
+        // Accepting a request lets the player into the guild (MASTER_INVITE_JOIN_GUILD with its id).
+        LoadPopup<PopupBanbeReq>(StringConfig.Popup_BanBeReq, (npc) => npc.ShowGiaTocMemberReq(
+            id => NetworkManager.Instance.SendOut(new PBLong { Value = id }, NetworkManager.GameServerTarget, CMDClient.MASTER_INVITE_JOIN_GUILD), null));
     }
     [HideMono]
     public void ShowUiPartyReq()
