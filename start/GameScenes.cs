@@ -122,10 +122,13 @@ namespace GameStart
         {
             // A list's scroller is the popup's own child (SceneWiring takes the game-assembly
             // EnhancedScroller for a scene object shared by all and hidden).
-            foreach (var list in prefab.GetComponents<EnhancedUI.EnhancedScroller.IEnhancedScrollerDelegate>())
+            if (prefab.GetComponent<PopupRanking>() is PopupRanking rankingList)
             {
-                var field = list.GetType().GetField("_scroller");
-                if (field != null) field.SetValue(list, SceneWiring.Child("Scroller", prefab.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>());
+                rankingList._scroller = SceneWiring.Child("Scroller", prefab.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+            }
+            if (prefab.GetComponent<PopupBanbeReq>() is PopupBanbeReq requestList)
+            {
+                requestList._scroller = SceneWiring.Child("Scroller", prefab.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
             }
             if (prefab.GetComponent<CreateGiaToc>() is CreateGiaToc create)
             {
