@@ -107,6 +107,7 @@ public class SocialTests
         var ranking = Shown<PopupRanking>(s.Ui);
         // It opens on the guild board.
         Assert.Equal((int)RankingState.GiaToc, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
+        Assert.Single(s.Requests(CMDClient.RABK_INFO));
 
         var board = new LeaderBoardPB { typeRank = (int)RankingState.GiaToc };
         board.listRanks.Add(new RankPB { Rank = 1, Name = "RedRibbon", Value = 1200 });
@@ -117,10 +118,13 @@ public class SocialTests
         Assert.Equal("1", rows[0].txtIconRank.text);
         Assert.All(rows, r => Assert.True(r.gameObject.activeInHierarchy));
 
-        // The level tab asks for its own board.
+        // The level tab asks for its own board; back on the guild tab, the board kept shows again.
         s.ClearRequests();
         ranking.Onclick_ShowTabCapDo(0);
         Assert.Equal((int)RankingState.AllCapDo, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
+        ranking.OnClick_ShowTabTopGiaToc();
+        Assert.Equal("RedRibbon", ranking._scroller.ActiveCellViews.Cast<RankingItem>().First().txtName.text);
+        Assert.Single(s.Requests(CMDClient.RABK_INFO));
         Assert.Empty(s.Exceptions);
     }
 

@@ -94,6 +94,7 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
 
     public override void Close()
     {
+        base.Close();
     }
 
     public override void Dispose()
@@ -158,7 +159,6 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
     public override void Show()
     {
         base.Show();
-        GameManager.Instance.SendGetLeaderBoard(rankingState);
     }
 
     public void OnClick_ShowTabTopGiaToc()
@@ -177,7 +177,7 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
         {
             LoadDataRank();
         }
-        else if (gameObject.activeInHierarchy)
+        else
         {
             GameManager.Instance.SendGetLeaderBoard(rankingState);
         }
