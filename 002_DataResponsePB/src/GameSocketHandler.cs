@@ -716,6 +716,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ListKeThu(object res)
 	{
+		GameManager.Instance._subUpdateListPker?.Invoke((ListCharacterPB)res);
     }
 
 	public void AddKeThu(object res)

@@ -49,6 +49,7 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
             case CMDClient.GUILD_MEMBER:
             case CMDClient.GUILD_MEMBER_WAIT:
+            case CMDClient.LIST_KE_THU:
                 return PackageRequest.Deserialize<ListCharacterPB>(bytes);
             case CMDClient.PHUC_LOI_DATA:
                 return PackageRequest.Deserialize<PhucLoiDataPB>(bytes);
