@@ -24,7 +24,7 @@ public class SocialTests
     public void Guild_CreateRefusesAnEmptyName_ThenFoundsOne_AndTheGuildTabShowsTheServersInfo()
     {
         using var s = GameSession.InMap();
-        // The flag table ships no data: one free flag.
+        // The flag table ships no data: one flag, priced within the gold below.
         GameManager.Instance.ListGuildFlagInfoCfg.Add(new JsonGuildFlagInfo { id = 1, price = 500 });
         // The player's gold, as the server's bag holds it (the bag's handler is issue 15's job).
         var bag = (MyInventory)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(MyInventory));
