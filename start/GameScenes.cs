@@ -212,6 +212,7 @@ namespace GameStart
                 CurrentGameplay.Add<QuaVip>(SceneWiring.Child("QuaVip", tabs));
                 CurrentGameplay.Open();
             }
+            SocialPrefabContent(prefab);
             Resources.Register(path, prefab);
             return prefab;
         }
@@ -279,6 +280,48 @@ namespace GameStart
                 buttons.Add(button.AddComponent<UnityEngine.UI.Button>());
             }
             return buttons;
+        }
+
+        /// <summary>
+        /// Issue 16's screens: what their prefabs hold beyond the blank object, where the code reads it
+        /// (a button's label, list entries read by index, an input's shown text).
+        /// </summary>
+        private static void SocialPrefabContent(GameObject prefab)
+        {
+            // A list's scroller is the popup's own child (SceneWiring takes the game-assembly
+            // EnhancedScroller for a scene object shared by all and hidden).
+            if (prefab.GetComponent<PopupRanking>() is PopupRanking rankingList)
+            {
+                rankingList._scroller = SceneWiring.Child("Scroller", prefab.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+            }
+            if (prefab.GetComponent<PopupBanbeReq>() is PopupBanbeReq requestList)
+            {
+                requestList._scroller = SceneWiring.Child("Scroller", prefab.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+            }
+            if (prefab.GetComponent<CreateGiaToc>() is CreateGiaToc create)
+            {
+                create.nameInput.textComponent = create.txtNameInput;
+            }
+            if (prefab.GetComponent<TabGiaToc>() is TabGiaToc guild)
+            {
+                // The header tabs, each with its label (child 0) and highlight (child 1).
+                var headers = (List<UnityEngine.UI.Button>)typeof(TabGiaToc).GetField("listBtnHeader", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(guild);
+                for (int i = 0; i < 5; i++)
+                {
+                    var header = SceneWiring.Child("Header" + i, prefab.transform);
+                    SceneWiring.Child("Label", header.transform);
+                    SceneWiring.Child("Highlight", header.transform);
+                    headers.Add(header.AddComponent<UnityEngine.UI.Button>());
+                }
+                // The info tab's snapping list is a ScrollRect with its content.
+                var snap = CurrentGameplay.Get<GiaTocThongTin>().scrollSnap;
+                snap.gameObject.AddComponent<UnityEngine.UI.ScrollRect>().content = SceneWiring.Child("Content", snap.transform).GetComponent<RectTransform>();
+            }
+            if (prefab.GetComponent<PopupGiftCode>() != null)
+            {
+                var tab = CurrentGameplay.Get<TabGifcode>();
+                tab._scroller = SceneWiring.Child("Scroller", tab.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+            }
         }
 
         /// <summary>CanvasNotice's panels start hidden: it shows each one when it has something to say.</summary>

@@ -405,10 +405,11 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public void SendDoiKhuVuc(int currentIdMap, int index, int currentTypeMap) {
 	}
 	/// <summary>
-	/// Asks for a leaderboard and the player's place on it; the reply is a LeaderBoardPB for the
-	/// ranking screens. Like the other send wrappers here it has no command code yet.
+	/// Asks for a leaderboard and the player's place on it (RABK_INFO, the board's state); the reply
+	/// is a LeaderBoardPB for the ranking screens.
 	/// </summary>
 	public void SendGetLeaderBoard(RankingState state) {
+		NetworkManager.Instance.SendOut(new PBInt { Value = (int)state }, NetworkManager.GameServerTarget, CMDClient.RABK_INFO);
 	}
 	// Buy a top-up pack (popupChangeAtm). Payments are not part of this build: the purchase goes to
 	// the recharge stand-in, which answers unpaid, so nothing is granted and nothing is sent.

@@ -240,8 +240,8 @@ public partial class GameManager : Singleton<GameManager>
 
     internal UnityAction<DataResponsePB.ListCharacterPB> _subUpdateListFriendsRequest;
 
-    /// <summary>The friend-request list that PopupBanbeReq shows (nothing fills it yet).</summary>
-    internal DataResponsePB.ListCharacterPB FriendRequestPB;
+    /// <summary>The friend-request list that PopupBanbeReq shows (LIST_INVITE_FRIEND fills it; empty until then).</summary>
+    internal DataResponsePB.ListCharacterPB FriendRequestPB = new DataResponsePB.ListCharacterPB();
 
     internal UnityAction<DataResponsePB.InfoCharacterPB> _subUpdateAddFriend;
 
@@ -810,7 +810,8 @@ public partial class GameManager : Singleton<GameManager>
 
     // Added for BossTg*, ChienDich, PopupBanbeReq (g4)
     /// <summary>
-    /// Guild and party join requests, each a JSON ListCharacterPB (nothing fills them yet).
+    /// Guild and party join requests, each a JSON ListCharacterPB (GUILD_MEMBER_WAIT and
+    /// PLAYER_GET_DON_XIN_TO_DOI fill them).
     /// </summary>
     public string DataPlayerRequestGiaTocJson;
     public string DataPlayerRequestPartyJson;
@@ -1153,8 +1154,7 @@ public partial class GameManager : Singleton<GameManager>
     }
     // Added for VongQuay
     /// <summary>
-    /// The lucky wheel's last data from the server (GameSocketHandler.VongQuayData has no body yet,
-    /// so nothing fills it).
+    /// The lucky wheel's last data from the server (VONG_QUAY_DATA, GameSocketHandler.VongQuayData).
     /// </summary>
     public DataResponsePB.VongQuayDataPB VongQuayData;
 

@@ -310,6 +310,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateInfoDiemDanh(object res)
 	{
+		UiManager.Instance.CallDataInfodiemdanh((PBIntBool)res);
     }
 
 	public void CooldownSkill(object res)
@@ -667,22 +668,34 @@ public class GameSocketHandler : BaseClassLog
 
 	public void GuildInfo(object res)
 	{
+		UiManager.Instance.CheckGiaTocPopup()?.GetGiaTocInfo((GuildInfoPBResponse)res);
     }
 
 	public void ListGuildLogInfo(object res)
 	{
     }
 
+	/// <summary>
+	/// The guild went up a level: its info is asked for again, as after a tech upgrade.
+	/// </summary>
 	public void GuildUpLevel(object res)
 	{
+		NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.GUILD_INFO);
     }
 
 	public void UpdateGuildId(object res)
 	{
+		GameManager.Instance.UpdateGuildId((UpdateGuildIdPB)res);
     }
 
+	/// <summary>
+	/// A member's new rank (Key: ChucVuGiaToc, Value: the member's id).
+	/// </summary>
 	public void ChangePermissionGuild(object res)
 	{
+		PBIntLong pb = (PBIntLong)res;
+		UiManager.Instance.CheckGiaTocPopup()?.GetGiaTocSyvazaVien()?.ChangeChucVu(pb);
+		UiManager.Instance.CallUpdateChucvugiatoc(pb);
     }
 
 	/// <summary>
@@ -699,18 +712,31 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ListGuildMember(object res)
 	{
+		ListCharacterPB pb = (ListCharacterPB)res;
+		GameManager.Instance.GuildMembers.Clear();
+		GameManager.Instance.GuildMembers.AddRange(pb.Friends);
+		UiManager.Instance.CheckGiaTocPopup()?.GetGiaTocSyvazaVien()?.ReloadDataMember(pb);
     }
 
+	/// <summary>
+	/// The requests to join the guild, kept for its request list (ShowUiGiaTocReq).
+	/// </summary>
 	public void ListGuildMemberWait(object res)
 	{
+		GameManager.Instance.DataPlayerRequestGiaTocJson = JsonConvert.SerializeObject((ListCharacterPB)res);
     }
 
 	public void UpdateMemberWaitCount(object res)
 	{
     }
 
+	/// <summary>
+	/// The player's guild is gone: its screen closes and the player is told.
+	/// </summary>
 	public void GuildDisband(object res)
 	{
+		UiManager.Instance.CheckGiaTocPopup()?.Close();
+		CanvasNotice.Instance.ShowTextNotice(StringConfig.GuildDisband);
     }
 
 	public void OpenNewTechGuild(object res)
@@ -751,22 +777,38 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ListFriend(object res)
 	{
+		MyFriendPB pb = (MyFriendPB)res;
+		GameManager.Instance._subUpdateListFriends?.Invoke(pb);
+		UiBanBe uiBanBe = UiManager.Instance.GetPopup<UiBanBe>();
+		if (uiBanBe != null && uiBanBe.gameObject.activeInHierarchy)
+		{
+			uiBanBe.LoadDataFriend(pb);
+		}
     }
 
 	public void ListInviteFriend(object res)
 	{
+		GameManager.Instance.FriendRequestPB = (ListCharacterPB)res;
+		GameManager.Instance._subUpdateListFriendsRequest?.Invoke(GameManager.Instance.FriendRequestPB);
     }
 
 	public void AddFriend(object res)
 	{
+		AddFriendPB pb = (AddFriendPB)res;
+		GameManager.Instance._subUpdateAddFriend?.Invoke(pb.Friend);
+		UiManager.Instance.GetPopup<UiBanBe>()?.AddPlayer(pb.Friend);
     }
 
 	public void RemoveFriend(object res)
 	{
+		PBLong pb = (PBLong)res;
+		GameManager.Instance._subUpdateRemoveFriend?.Invoke(pb.Value);
+		UiManager.Instance.GetPopup<UiBanBe>()?.RemovePlayer(pb.Value);
     }
 
 	public void ListKeThu(object res)
 	{
+		GameManager.Instance._subUpdateListPker?.Invoke((ListCharacterPB)res);
     }
 
 	public void AddKeThu(object res)
@@ -839,6 +881,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void InfoWorldBoss(object obj)
 	{
+		UiManager.Instance.CallDataInfoBossData((BossWordlInfoPB)obj);
     }
 
 	public void GetInfoPhuBan(object res)
@@ -855,6 +898,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void DamageOmega(object obj)
 	{
+		UiManager.Instance.CallUpdatetopDameBossTg((ListPBLongString)obj);
     }
 
 	public void DamageRong7Sao(object obj)
@@ -991,12 +1035,16 @@ public class GameSocketHandler : BaseClassLog
 
     }
 
+	/// <summary>
+	/// How many have registered for the arena (NUMBER_DK_VO_DAI), for its screens.
+	/// </summary>
 	public void GetNumberDKVoDai(object res)
 	{
-
+		UiManager.Instance.CallDataInfoSoLuongPLayerVoDai((PBInt)res);
     }
 	public void GetNumberDKBangHoiChien(object res)
 	{
+		UiManager.Instance.CallDataInfoSoLuongPLayerGiaTocChien((PBInt)res);
     }
 
 	public void TimeItems(object res)
@@ -1009,6 +1057,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void PhucLoiData(object res)
 	{
+		UiManager.Instance.CallDataPhucLoiOnl((PhucLoiDataPB)res);
     }
 
 	public void ReceiveGiftPhucLoi(object res)
@@ -1017,10 +1066,17 @@ public class GameSocketHandler : BaseClassLog
 
 	public void VongQuayData(object res)
 	{
+		GameManager.Instance.VongQuayData = (VongQuayDataPB)res;
+		VongQuay vongQuay = UiManager.Instance.GetPopup<VongQuay>();
+		if (vongQuay != null && vongQuay.gameObject.activeInHierarchy)
+		{
+			vongQuay.UpdateDataVongQuay(GameManager.Instance.VongQuayData);
+		}
     }
 
 	public void UpdateDiamondVongQuay(object res)
 	{
+		UiManager.Instance.GetPopup<VongQuay>()?.UpdateDiamondJactPot(((PBLong)res).Value);
     }
 
 	public void ResultVongQuay(object res)
@@ -1119,6 +1175,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void RankInfo(object res)
 	{
+		UiManager.Instance.CallUpgradeRanking((LeaderBoardPB)res);
     }
 
 	public void UpdateHpEnemy(object res)
@@ -1193,8 +1250,16 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// A party's master invites the player (its id and name); accepting joins that party.
+	/// </summary>
 	public void InviteJoinParty(object obj)
 	{
+		PBLongString pb = (PBLongString)obj;
+		CanvasNotice.Instance.ShowNoticeYesNo(pb.Value + " mời bạn vào tổ đội.", delegate
+		{
+			NetworkManager.Instance.SendOut(new PBLong { Value = pb.Key }, NetworkManager.GameServerTarget, CMDClient.PLAYER_JOIN_TO_DOI);
+		});
     }
 
 	public void AddPlayerParty(object obj)
@@ -1207,14 +1272,23 @@ public class GameSocketHandler : BaseClassLog
 
 	public void DisbandParty(object obj)
 	{
+		UiManager.Instance.CallDisbanParty((PBLong)obj);
     }
 
 	public void InfoOtherToDoi(object obj)
 	{
+		UiManager.Instance.CallOtherParty((ListToDoiShortPB)obj);
     }
 
+	/// <summary>
+	/// The requests to join the master's party: kept for the request list, which opens with them.
+	/// </summary>
 	public void PlayerNhanDonXinToDoi(object obj)
 	{
+		ListCharacterPB pb = (ListCharacterPB)obj;
+		GameManager.Instance.DataPlayerRequestPartyJson = JsonConvert.SerializeObject(pb);
+		UiManager.Instance.CallPartyReq(pb);
+		UiManager.Instance.ShowUiPartyReq();
     }
 
 	public void PlayerInfoAllDonXin(object obj)
@@ -1415,6 +1489,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateListGiftCode(object obj)
 	{
+		GameManager.Instance.UpdateGiftCode((ListPBLongString)obj);
     }
 
 	public void UpdateCdHoiPhuc(object obj)

@@ -239,6 +239,18 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.CHAT, GameSocketHandler.Instance.ChatHandler);
 		this.AddHandler(CMDClient.JOIN_MAP_NEED_CAPTCHA, GameSocketHandler.Instance.JoinMapNeedCaptcha);
 		this.AddHandler(CMDClient.USE_HAO_QUANG, GameSocketHandler.Instance.UseAura);
+		this.AddHandler(CMDClient.RABK_INFO, GameSocketHandler.Instance.RankInfo);
+		this.AddHandler(CMDClient.FRIEND_LIST, GameSocketHandler.Instance.ListFriend);
+		this.AddHandler(CMDClient.LIST_GIFT_CODE, GameSocketHandler.Instance.UpdateListGiftCode);
+		this.AddHandler(CMDClient.INVITE_TO_DOI, GameSocketHandler.Instance.InviteJoinParty);
+		this.AddHandler(CMDClient.DISBAN_TO_DOI, GameSocketHandler.Instance.DisbandParty);
+		this.AddHandler(CMDClient.PLAYER_GET_DON_XIN_TO_DOI, GameSocketHandler.Instance.PlayerNhanDonXinToDoi);
+		this.AddHandler(CMDClient.GUILD_MEMBER, GameSocketHandler.Instance.ListGuildMember);
+		this.AddHandler(CMDClient.GUILD_MEMBER_WAIT, GameSocketHandler.Instance.ListGuildMemberWait);
+		this.AddHandler(CMDClient.INFO_DIEM_DANH, GameSocketHandler.Instance.UpdateInfoDiemDanh);
+		this.AddHandler(CMDClient.NUMBER_DK_VO_DAI, GameSocketHandler.Instance.GetNumberDKVoDai);
+		this.AddHandler(CMDClient.NUMBER_DANG_KI_BHC, GameSocketHandler.Instance.GetNumberDKBangHoiChien);
+		this.AddHandler(CMDClient.TOP_DAME_OMEGA, GameSocketHandler.Instance.DamageOmega);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

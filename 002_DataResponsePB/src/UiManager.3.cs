@@ -639,12 +639,16 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowUiGiaTocReq()
     {
-        LoadPopup<PopupBanbeReq>(StringConfig.Popup_BanBeReq, (npc) => npc.ShowGiaTocMemberReq(null, null));
+        // Accepting a request lets the player into the guild (MASTER_INVITE_JOIN_GUILD with its id).
+        LoadPopup<PopupBanbeReq>(StringConfig.Popup_BanBeReq, (npc) => npc.ShowGiaTocMemberReq(
+            id => NetworkManager.Instance.SendOut(new PBLong { Value = id }, NetworkManager.GameServerTarget, CMDClient.MASTER_INVITE_JOIN_GUILD), null));
     }
     [HideMono]
     public void ShowUiPartyReq()
     {
-        LoadPopup<PopupBanbeReq>(StringConfig.Popup_BanBeReq, (npc) => npc.ShowPartyMemberReq(null, null));
+        // Accepting a request takes the player into the party (PLAYER_JOIN_TO_DOI with its id).
+        LoadPopup<PopupBanbeReq>(StringConfig.Popup_BanBeReq, (npc) => npc.ShowPartyMemberReq(
+            id => NetworkManager.Instance.SendOut(new PBLong { Value = id }, NetworkManager.GameServerTarget, CMDClient.PLAYER_JOIN_TO_DOI), null));
     }
 
     [HideMono]

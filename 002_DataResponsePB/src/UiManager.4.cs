@@ -39,13 +39,13 @@ public partial class UiManager : MonoBehaviour
         listCode?.Invoke(note);
     }
     public void AddHandlePhucLoiOnl(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        PhucLoiOnlData += unityAction;
     }
     public void RemoveHandlePhucLoiOnl(UnityAction<PhucLoiDataPB> unityAction) {
-        
+        PhucLoiOnlData -= unityAction;
     }
     public void CallDataPhucLoiOnl(PhucLoiDataPB note) {
-        
+        PhucLoiOnlData?.Invoke(note);
     }
     public void AddHandleSyvazaTuuData(UnityAction<SyvazaTuuPB> unityAction) {
         
@@ -57,13 +57,13 @@ public partial class UiManager : MonoBehaviour
         
     }
     public void AddHandleInfoBossData(UnityAction<BossWordlInfoPB> unityAction) {
-        
+        InfoBossData += unityAction;
     }
     public void RemoveHandleInfoBossData(UnityAction<BossWordlInfoPB> unityAction) {
-        
+        InfoBossData -= unityAction;
     }
     public void CallDataInfoBossData(BossWordlInfoPB note) {
-        
+        InfoBossData?.Invoke(note);
     }
     public void AddHandleInfodiemdanh(UnityAction<PBIntBool> unityAction) {
         diemdanhdata += unityAction;
@@ -175,26 +175,26 @@ public partial class UiManager : MonoBehaviour
         callUpdateInfoNapLevel?.Invoke(pb);
     }
     public void AddHandleUpdateChucvugiatoc(UnityAction<PBIntLong> unityAction) {
-        
+        callUpdateChucvugiatoc += unityAction;
     }
     public void RemoveHandleUpdateChucvugiatoc(UnityAction<PBIntLong> unityAction) {
-        
+        callUpdateChucvugiatoc -= unityAction;
     }
     public void CallUpdateChucvugiatoc(PBIntLong pBListIntInt) {
-        
+        callUpdateChucvugiatoc?.Invoke(pBListIntInt);
     }
     /// <summary>
     /// The Add method of this set is named topBossTg while its Remove and Call methods use
     /// topDameBossTg; search for both names when tracing subscribers.
     /// </summary>
     public void AddHandleUpdatetopBossTg(UnityAction<ListPBLongString> unityAction) {
-        
+        topDameOmega += unityAction;
     }
     public void RemoveHandleUpdatetopDameBossTg(UnityAction<ListPBLongString> unityAction) {
-        
+        topDameOmega -= unityAction;
     }
     public void CallUpdatetopDameBossTg(ListPBLongString listPBLongString) {
-        
+        topDameOmega?.Invoke(listPBLongString);
     }
     public  void AddHandlePhoBanPanel(UnityAction<BattleStatePB> unityAction) {
         
@@ -206,31 +206,31 @@ public partial class UiManager : MonoBehaviour
         
     }
     public  void AddHandleDataGiaTocChienPanel(UnityAction<PBListIntInt> unityAction) {
-        
+        BattleStatePBDataGiaTocChien += unityAction;
     }
     public  void RemoveHandleDataGiaTocChienPanel(UnityAction<PBListIntInt> unityAction) {
-        
+        BattleStatePBDataGiaTocChien -= unityAction;
     }
     public  void CallDataGiaTocChienPanel(PBListIntInt pb) {
-        
+        BattleStatePBDataGiaTocChien?.Invoke(pb);
     }
     public  void AddHandleDataThapPanel(UnityAction<PBInt> unityAction) {
-        
+        BattleStatePBDataThap += unityAction;
     }
     public  void RemoveHandleDataThapPanel(UnityAction<PBInt> unityAction) {
-        
+        BattleStatePBDataThap -= unityAction;
     }
     public  void CallDataThapPanel(PBInt pb) {
-        
+        BattleStatePBDataThap?.Invoke(pb);
     }
     public  void AddHandleDataPartyReq(UnityAction<ListCharacterPB> unityAction) {
-        
+        PartyReqAction += unityAction;
     }
     public  void RemoveHandleDataPartyReq(UnityAction<ListCharacterPB> unityAction) {
-        
+        PartyReqAction -= unityAction;
     }
     public  void CallPartyReq(ListCharacterPB pb) {
-        
+        PartyReqAction?.Invoke(pb);
     }
     public  void AddHandleOtherParty(UnityAction<ListToDoiShortPB> unityAction) {
         OtherPartyAction += unityAction;

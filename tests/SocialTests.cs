@@ -1,0 +1,218 @@
+using System.Linq;
+using DataResponsePB;
+using GameStart;
+using UnityEngine;
+using Xunit;
+
+// Issue 16: guild, party, friends, rankings, arenas, bosses and events, each run from the map the
+// start reaches, the server's part sent by the test on the client's connection.
+public class SocialTests
+{
+    private static T Shown<T>(UiManager ui) where T : Component
+    {
+        GameSession.Frames();
+        var popup = ui.GetPopup<T>();
+        Assert.NotNull(popup);
+        Assert.True(popup.gameObject.activeInHierarchy);
+        return popup;
+    }
+
+    /// <summary>Whether the client sent a request of that type (one with no payload).</summary>
+    private static bool Sent(GameSession s, int type) => GameSession.RunUntil(() => s.Requests(type).Length > 0, 5);
+
+    [Fact]
+    public void Guild_CreateRefusesAnEmptyName_ThenFoundsOne_AndTheGuildTabShowsTheServersInfo()
+    {
+        using var s = GameSession.InMap();
+        // The flag table ships no data: one flag, priced within the gold below.
+        GameManager.Instance.ListGuildFlagInfoCfg.Add(new JsonGuildFlagInfo { id = 1, price = 500 });
+        // The player's gold, as the server's bag holds it (the bag's handler is issue 15's job).
+        var bag = (MyInventory)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(MyInventory));
+        bag.MoneyGold = 1000;
+        GameManager.Instance._myInventory = bag;
+        s.Ui.ShowPopupCreateGiaToc();
+        var create = Shown<CreateGiaToc>(s.Ui);
+        s.ClearRequests();
+
+        create.btnCreate.onClick.Invoke();
+        Assert.Equal("alert_empty_guild_name", CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.True(CanvasNotice.Instance.textNoticeObj.activeSelf);
+
+        create.nameInput.text = "Red Ribbon";
+        create.btnCreate.onClick.Invoke();
+        var sent = s.Request<EditGuildPB>(CMDClient.CREATE_GUILD);
+        Assert.Equal("RedRibbon", sent.Name);
+        Assert.Equal(1, sent.flagId);
+        Assert.Single(s.Requests(CMDClient.CREATE_GUILD));
+
+        s.ClearRequests();
+        s.Ui.ShowTabGiaToc();
+        Assert.True(Sent(s, CMDClient.GUILD_INFO));
+        // The tab opens with its scale-in, then selects its header (hiding the pages) before the reply lands.
+        var tab = Shown<TabGiaToc>(s.Ui);
+        Assert.True(GameSession.RunUntil(() => tab.transform.localScale == Vector3.one));
+        GameSession.Frames();
+        s.Deliver(CMDClient.GUILD_INFO, new GuildInfoPBResponse { Id = 7, Name = "RedRibbon", currentMember = 3, maxMember = 20, typeMember = 2, timeCreate = "20240315" });
+        // The guild tab's info page, shown by the tab.
+        var info = Object.FindObjectOfType<GiaTocThongTin>();
+        Assert.NotNull(info);
+        Assert.Equal("RedRibbon", info.txtNameGiaToc.text);
+        Assert.Equal("3/20", info.txtNumberMember.text);
+
+        // The guild joined shows on the player; the members' list is kept.
+        s.Deliver(CMDClient.UPDATE_GUILD_ID, new UpdateGuildIdPB { playerId = GameManager.Instance.GetMyId(), guildId = 7, nameGuild = "RedRibbon" });
+        Assert.Equal("RedRibbon", GameManager.Instance.MyPlayerRef.GetMyProperties().GuildName);
+        var members = new ListCharacterPB();
+        members.Friends.Add(new InfoCharacterPB { playerId = GameManager.Instance.GetMyId(), Name = "Hero" });
+        s.Deliver(CMDClient.GUILD_MEMBER, members);
+        Assert.Equal("Hero", Assert.Single(GameManager.Instance.GuildMembers).Name);
+
+        // The requests to join come from the server; accepting one lets the player in.
+        var waiting = new ListCharacterPB();
+        waiting.Friends.Add(new InfoCharacterPB { playerId = 55, Name = "Tien", Level = 30 });
+        s.Deliver(CMDClient.GUILD_MEMBER_WAIT, waiting);
+        s.Ui.ShowUiGiaTocReq();
+        var requests = Shown<PopupBanbeReq>(s.Ui);
+        var asking = Assert.Single(requests._scroller.ActiveCellViews.Cast<FriendUiReqItem>());
+        Assert.Equal("Tien", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(asking, "txtName").text);
+        GameSession.Frames();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(asking, "btnAccecp").onClick.Invoke();
+        Assert.Equal(55, s.Request<PBLong>(CMDClient.MASTER_INVITE_JOIN_GUILD).Value);
+
+        // The info page's level-up and disband buttons ask first, then send.
+        s.ClearRequests();
+        info.Onclick_NangCap();
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.True(Sent(s, CMDClient.GUILD_UP_LEVEL));
+        s.Deliver(CMDClient.GUILD_UP_LEVEL, new PBInt());
+        Assert.True(Sent(s, CMDClient.GUILD_INFO));
+        info.Onclick_GiaiTan();
+        Assert.True(CanvasNotice.Instance.yesNoObj.activeSelf);
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.True(Sent(s, CMDClient.GUILD_DISBAND));
+
+        // Disbanded by the server: the guild screen closes and the player is told.
+        s.Deliver(CMDClient.GUILD_DISBAND, new PBInt());
+        Assert.False(tab.gameObject.activeSelf);
+        Assert.Equal(StringConfig.GuildDisband, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Rankings_EachTabAsksForItsBoard_AndShowsTheServersList()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Ui.ShowPopupRanking();
+        var ranking = Shown<PopupRanking>(s.Ui);
+        // It opens on the guild board.
+        Assert.Equal((int)RankingState.GiaToc, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
+        Assert.Single(s.Requests(CMDClient.RABK_INFO));
+
+        var board = new LeaderBoardPB { typeRank = (int)RankingState.GiaToc };
+        board.listRanks.Add(new RankPB { Rank = 1, Name = "RedRibbon", Value = 1200 });
+        board.listRanks.Add(new RankPB { Rank = 2, Name = "Saiyans", Value = 900 });
+        s.Deliver(CMDClient.RABK_INFO, board);
+        var rows = ranking._scroller.ActiveCellViews.Cast<RankingItem>().ToList();
+        Assert.Equal(new[] { "RedRibbon", "Saiyans" }, rows.Select(r => r.txtName.text));
+        Assert.Equal("1", rows[0].txtIconRank.text);
+        Assert.All(rows, r => Assert.True(r.gameObject.activeInHierarchy));
+
+        // The level tab asks for its own board; back on the guild tab, the board kept shows again.
+        s.ClearRequests();
+        ranking.Onclick_ShowTabCapDo(0);
+        Assert.Equal((int)RankingState.AllCapDo, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
+        ranking.OnClick_ShowTabTopGiaToc();
+        Assert.Equal("RedRibbon", ranking._scroller.ActiveCellViews.Cast<RankingItem>().First().txtName.text);
+        Assert.Single(s.Requests(CMDClient.RABK_INFO));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Friends_TheRequestListComesFromTheServer_AcceptAddsAndRefuseRemoves()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Ui.ShowUiBanBeReq();
+        var requests = Shown<PopupBanbeReq>(s.Ui);
+        Assert.True(Sent(s, CMDClient.FRIEND_LIST));
+
+        var invites = new ListCharacterPB();
+        invites.Friends.Add(new InfoCharacterPB { playerId = 41, Name = "Bulma", Level = 12 });
+        invites.Friends.Add(new InfoCharacterPB { playerId = 42, Name = "Yamcha", Level = 9 });
+        s.Deliver(CMDClient.LIST_INVITE_FRIEND, invites);
+        var rows = requests._scroller.ActiveCellViews.Cast<FriendUiReqItem>().ToList();
+        Assert.Equal(new[] { "Bulma", "Yamcha" }, rows.Select(r => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(r, "txtName").text));
+
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(rows[0], "btnAccecp").onClick.Invoke();
+        Assert.Equal(41, s.Request<PBLong>(CMDClient.ADD_FRIEND).Value);
+        var left = requests._scroller.ActiveCellViews.Cast<FriendUiReqItem>().ToList();
+        Assert.Equal(new[] { "Yamcha" }, left.Select(r => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(r, "txtName").text));
+
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(left[0], "btnCanel").onClick.Invoke();
+        Assert.Equal(42, s.Request<PBLong>(CMDClient.REMOVE_FRIEND).Value);
+        Assert.Empty(requests._scroller.ActiveCellViews);
+        Assert.Single(s.Requests(CMDClient.ADD_FRIEND));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void GiftCode_TheTypedCodeGoesOut_AndTheServersAnswersAreListed_AnEmptyOneRefusedByIt()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Ui.ShowPopupGiftCode();
+        Shown<PopupGiftCode>(s.Ui);
+        var tab = Object.FindObjectOfType<TabGifcode>();
+        Assert.NotNull(tab);
+        var input = PlayerAtScreen.Field<TMPro.TMP_InputField>(tab, "tmp_InputField");
+        var send = PlayerAtScreen.Field<UnityEngine.UI.Button>(tab, "btnSend");
+
+        // The client sends what was typed, an empty code too; the server refuses it.
+        send.onClick.Invoke();
+        Assert.Equal("", s.Request<PBString>(CMDClient.SEND_GIFT_CODE).Value ?? "");
+        var answers = new ListPBLongString();
+        answers.Lists.Add(new PBLongString { Key = 0, Value = "empty code refused" });
+        s.Deliver(CMDClient.LIST_GIFT_CODE, answers);
+        Assert.Equal(new[] { "empty code refused" }, tab._scroller.ActiveCellViews.Cast<ItemGiftCode>().Select(c => c.code.text));
+
+        s.ClearRequests();
+        input.text = "NEWBIE2024";
+        send.onClick.Invoke();
+        Assert.Equal("NEWBIE2024", s.Request<PBString>(CMDClient.SEND_GIFT_CODE).Value);
+        answers.Lists.Add(new PBLongString { Key = 1, Value = "NEWBIE2024 received at{0}" });
+        s.Deliver(CMDClient.LIST_GIFT_CODE, answers);
+        var lines = tab._scroller.ActiveCellViews.Cast<ItemGiftCode>().Select(c => c.code.text).ToList();
+        Assert.Equal(2, lines.Count);
+        Assert.StartsWith("NEWBIE2024 received at ", lines[1]);
+        Assert.All(tab._scroller.ActiveCellViews, c => Assert.True(c.gameObject.activeInHierarchy));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Party_AnInviteIsAccepted_AndTheMastersRequestListTakesAPlayerIn()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Deliver(CMDClient.INVITE_TO_DOI, new PBLongString { Key = 77, Value = "Goku" });
+        var notice = CanvasNotice.Instance;
+        Assert.True(notice.yesNoObj.activeSelf);
+        Assert.StartsWith("Goku", notice.textYesNo.text);
+        notice.yesBtn.onClick.Invoke();
+        Assert.Equal(77, s.Request<PBLong>(CMDClient.PLAYER_JOIN_TO_DOI).Value);
+
+        // As a master: the list of requests to join comes from the server and opens.
+        s.ClearRequests();
+        var asking = new ListCharacterPB();
+        asking.Friends.Add(new InfoCharacterPB { playerId = 88, Name = "Krillin", Level = 20 });
+        s.Deliver(CMDClient.PLAYER_GET_DON_XIN_TO_DOI, asking);
+        var requests = Shown<PopupBanbeReq>(s.Ui);
+        var row = Assert.Single(requests._scroller.ActiveCellViews.Cast<FriendUiReqItem>());
+        Assert.Equal("Krillin", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(row, "txtName").text);
+        GameSession.Frames();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(row, "btnAccecp").onClick.Invoke();
+        Assert.Equal(88, s.Request<PBLong>(CMDClient.PLAYER_JOIN_TO_DOI).Value);
+        Assert.Empty(requests._scroller.ActiveCellViews);
+        Assert.Empty(s.Exceptions);
+    }
+}
