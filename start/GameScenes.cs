@@ -66,6 +66,18 @@ namespace GameStart
             var notice = scene.Get<CanvasNotice>();
             scene.Get<GameManager>();
             scene.Get<UiManager>();
+            // Issue 14: the enemy prefab GameManager instantiates (its EnemyPrefab): an Enemy with its
+            // EnemyHandle and collider on one object, its click target and EnemyVisual on children; the
+            // scene's object pool the enemies and drops are pooled in.
+            var enemy = scene.Prefab<Enemy>("Enemy");
+            var handle = scene.Add<EnemyHandle>(enemy);
+            Set(enemy.GetComponent<Enemy>(), "_handle", handle);
+            Set(handle, "_col", enemy.AddComponent<BoxCollider2D>());
+            Set(handle, "_onClickTarget", scene.Add<OnClickTarget>(SceneWiring.Child("Click", enemy.transform)));
+            Set(handle.OnClickTarget, "_typeClickTarget", TypeTarget.Enemy);
+            Set(handle, "_visual", scene.Add<EnemyVisual>(SceneWiring.Child("Visual", enemy.transform)));
+            Set(scene.Get<GameManager>(), "EnemyPrefab", enemy.GetComponent<Enemy>());
+            scene.Get<JalnoVia.DesignPattern.PoolingObject>();
             scene.Open();
             HideNotices(notice);
             return scene;

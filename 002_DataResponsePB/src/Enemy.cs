@@ -65,6 +65,9 @@ public class Enemy : MonoBehaviour
         IsOutSideBoundsMap = false;
         IsShow = true;
         _handle.Init(this);
+        // The click target carries the target board's data; a tap on it selects this enemy.
+        OnClickTarget._targetUIInfo = new TargetUIInfo { Id = pp.IdInMap, TypeTarget = TypeTarget.Enemy, TargetName = pp.EnemyName, CurrentHp = pp.HeathPointCur, MaxHp = pp.HeathPointMax, Level = pp.EnemyLevel };
+        OnClickTarget.Init(() => OnEnemySelected?.Invoke(OnClickTarget._targetUIInfo, IdInMap), IdInMap);
     }
 
     public Vector3 GetPositon()

@@ -789,12 +789,35 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
     // HIỆU ỨNG KHI LÀ BOSS THÌ XUẤT HIỆN
     public virtual float EnemyTpToTarget(DataResponsePB.PBEnemyTP pb)
     {
+        if (_isDie)
+            return 0f;
+        _transform.DOKill();
+        HandleFlip(!pb.dirRight);
+        _transform.position = new Vector3(pb.Cx, pb.Cy, _transform.position.z);
+        _isEnemyIdle = true;
+        _visual.Idle();
         return 0f;
     }
 
+    /// <summary>
+    /// Walks to the point the server gives at the fixed move speed, facing the way it says, and
+    /// stands idle there.
+    /// </summary>
     public virtual void EnemyChaseMove(DataResponsePB.PBEnemyTP pb)
     {
-        return;
+        if (_isDie)
+            return;
+        Vector3 target = new Vector3(pb.Cx, pb.Cy, _transform.position.z);
+        float distance = Vector2.Distance(_transform.position, target);
+        _transform.DOKill();
+        HandleFlip(!pb.dirRight);
+        _isEnemyIdle = false;
+        _visual.Run();
+        _transform.DOMove(target, distance / moveSpeed).OnComplete(() =>
+        {
+            _isEnemyIdle = true;
+            _visual.Idle();
+        });
     }
 
     public long GetLevelEnemy()

@@ -154,19 +154,24 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	public void OnClickSwitchTargetNear() {
+		SwitchTargetNear();
 	}
 
 	private void SwitchTargetNear() {
+		_onClickManager.ClickTarget(GetPosPlayerMyOwner(), true);
 	}
 	
 	/// Chỉ check quái
 	public void OnClickSwitchTargetEnemyNear() {
+		_onClickManager.ClickTarget(GetPosPlayerMyOwner(), true, TypeTarget.Enemy);
 	}
 
 	public void OnClickSwitchTargetPlayerNear() {
+		_onClickManager.ClickFindPlayerByButton(GetPosPlayerMyOwner());
 	}
 	
 	public void OnClickSwitchTargetPlayerPkNear() {
+		_onClickManager.ClickTarget(GetPosPlayerMyOwner(), true, TypeTarget.Player);
 	}
 	
 	private void AutoCheckTargetNear() {
@@ -232,18 +237,23 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	public void AddSubSelectTarget(UnityAction<TargetUIInfo> callback) {
+		_onClickManager.AddSub_SelectTarget(callback);
 	}
 
 	public void RemoveSubSelectTarget(UnityAction<TargetUIInfo> callback) {
+		_onClickManager.RemoveSub_SelectTarget(callback);
 	}
 
 	public void AddSubOffTarget(UnityAction callback) {
+		_onClickManager.AddSub_OffTarget(callback);
 	}
 
 	public void RemoveSubOffTarget(UnityAction callback) {
+		_onClickManager.RemoveSub_OffTarget(callback);
 	}
 	
 	public void OnClickSelectTarget(TargetUIInfo data, long id) {
+		_onClickManager.OnClickSelectTarget(data, id);
 	}
 
 	public EquipInfo GetEquipInfo(int id) {

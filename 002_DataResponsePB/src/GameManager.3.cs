@@ -260,10 +260,12 @@ public partial class GameManager : Singleton<GameManager>
     #region ist tp
     public void EnemyTpToTarget(PBEnemyTP pb)
     {
+        _enemyManager.GetEnemyByIdInMap(pb.enemyId)?.GetComponent<EnemyHandle>().EnemyTpToTarget(pb);
     }
 
     public void EnemyChaseMove(PBEnemyTP pb)
     {
+        _enemyManager.EnemyChaseMove(pb);
     }
     #endregion
     #region changepassword

@@ -250,6 +250,10 @@ public partial class GameManager : Singleton<GameManager>
         _playerManager.InitMyAttributes(DataLoginFirst.diemTiemNang);
         _playerManager.AddMyPlayer(new MyPlayerProperties(DataLoginFirst.dataMain), _playersHolder);
         _myPlayer = _playerManager.GetMyPlayer();
+        _enemyManager = new EnemyManager(this, _enemiesHolder);
+        _ueThoManager = new UeThoManager(this);
+        _onClickManager = new OnClickManager(this, _playerManager, _enemyManager, _ueThoManager, _radiusCheckTarget);
+        _itemDropManager = new ItemDropManager(this, _holderItemDrop);
         _vipMain = DataLoginFirst.vipData;
         lienKetTaiKhoan = DataLoginFirst.lienKetTaiKhoan;
         NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFOR_ROOM);

@@ -46,6 +46,8 @@ public partial class GameManager
             ActionCleanObj = new List<Action> { _playerManager.RemoveAllPlayer },
             ActionInitMapObj = InitMapObj,
             ActionInitPlayers = InitPlayersInMap,
+            ActionInitEnemies = InitEnemiesInMap,
+            ActionInitItemsDrop = HandleDropItem,
             ActionReadyIntoMap = ReadyIntoMap
         }).Forget();
     }
@@ -95,6 +97,20 @@ public partial class GameManager
         else
         {
             _myPlayer.GetTransform().position = _myPlayer.GetProperties().PosSpawn;
+        }
+    }
+
+    /// <summary>
+    /// The previous map's enemies leave; the map's monster table (infoEnemys) comes first, then its
+    /// live enemies are made from their snapshots.
+    /// </summary>
+    private void InitEnemiesInMap(InfoMapToPlayerJoinPB pb)
+    {
+        _enemyManager.RemoveAllEnemy();
+        _enemyManager.AddEnemyInfoPb(pb.infoEnemys != null ? pb.infoEnemys.listEnemies : new List<EnemyInfoPB>());
+        foreach (EnemyDataPB enemy in pb.enemyDatas)
+        {
+            _enemyManager.RenewEnemy(enemy);
         }
     }
 

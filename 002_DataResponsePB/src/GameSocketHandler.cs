@@ -212,6 +212,13 @@ public class GameSocketHandler : BaseClassLog
 
 	public void EnemyDie(object res)
 	{
+		int idInMap = ((PBInt)res).Value;
+		OnClickManager.Instance.WhenRemoveOneEnemy(idInMap);
+		if (OnClickManager.Instance.IdTargetCurrent() == idInMap)
+		{
+			OnClickManager.Instance.CallSub_OffTarget();
+		}
+		EnemyManager.Instance.HandleEnemeDie(idInMap);
     }
 
 	public void SpawnEnemy(object res)
@@ -220,11 +227,13 @@ public class GameSocketHandler : BaseClassLog
 
 	public void RenewEnemy(object res)
 	{
+		EnemyManager.Instance.RenewEnemy((EnemyDataPB)res);
     }
 
 	public void enemyMove(object res)
 	{
 
+		GameManager.Instance.EnemyChaseMove((PBEnemyTP)res);
 	}
 
 	public void ActiveEnemy(object res)
@@ -416,10 +425,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void EnemyTpToTarget(object res)
 	{
+		GameManager.Instance.EnemyTpToTarget((PBEnemyTP)res);
     }
 
 	public void EnemyChaseMove(object res)
 	{
+		GameManager.Instance.EnemyChaseMove((PBEnemyTP)res);
     }
 
 	public void DropItem(object res)
@@ -971,6 +982,19 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateHpEnemy(object res)
 	{
+		UpdateValuePB pb = (UpdateValuePB)res;
+		Enemy enemy = EnemyManager.Instance.GetEnemyByIdInMap(pb.Id);
+		if (enemy == null)
+		{
+			return;
+		}
+		enemy.prop.HeathPointCur = pb.currentValue;
+		enemy.OnClickTarget._targetUIInfo.CurrentHp = pb.currentValue;
+		if (pb.addValue < 0)
+		{
+			enemy.OnHit();
+		}
+		OnClickManager.Instance.WhenChangeHpCurOneEnemy(pb.Id, pb.currentValue);
     }
 
 	public void ActiveNoel(object res)

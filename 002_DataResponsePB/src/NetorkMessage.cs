@@ -20,6 +20,16 @@ public static class NetorkMessage
             case CMDClient.CREATE_CHAR_FAIL:
             case CMDClient.REGISTER_FAIL:
                 return PackageRequest.Deserialize<PBString>(bytes);
+            case CMDClient.ENEMY_DIE:
+                return PackageRequest.Deserialize<PBInt>(bytes);
+            case CMDClient.RENEW_ENEMY:
+                return PackageRequest.Deserialize<EnemyDataPB>(bytes);
+            case CMDClient.ENEMY_MOVE:
+            case CMDClient.ENEMY_CHASE_MOVE:
+            case CMDClient.ENEMY_TP_TO_TARGET:
+                return PackageRequest.Deserialize<PBEnemyTP>(bytes);
+            case CMDClient.UPDATE_HP_ENEMY:
+                return PackageRequest.Deserialize<UpdateValuePB>(bytes);
             default:
                 return bytes;
         }

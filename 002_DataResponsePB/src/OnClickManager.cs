@@ -850,7 +850,7 @@ public class OnClickManager
 	/// the same target sends nothing. Clearing untags the old target. Subscribers are notified in
 	/// every case.
 	/// </summary>
-	private void OnClickSelectTarget(TargetUIInfo data, long id)
+	public void OnClickSelectTarget(TargetUIInfo data, long id)
 	{
 		if (id != -1)
 		{

@@ -43,14 +43,22 @@ public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 
 	public void OnPointerClick(PointerEventData eventData)
 	{
+		OnClick();
 	}
 
+	/// <summary>Runs the unit's select callback (the tap on it).</summary>
 	public void OnClick()
 	{
+		_callback?.Invoke();
 	}
 
 	private void ActiveSelectVisual(bool set)
 	{
+		_isSelected = set;
+		foreach (GameObject img in _imgSelect)
+		{
+			img.SetActive(set);
+		}
 	}
 
 	public void OnPointerExit(PointerEventData eventData)
@@ -62,27 +70,42 @@ public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 	/// </summary>
 	public void Init(UnityEngine.Events.UnityAction call, long id)
 	{
+		_callback = call;
+		TargetId = id;
+		_canTarget = true;
+		if (!ListClickTarget.Contains(this))
+		{
+			ListClickTarget.Add(this);
+		}
 	}
 
 	public void Dispose()
 	{
+		_callback = null;
+		_canTarget = false;
+		ActiveSelectVisual(false);
+		ListClickTarget.Remove(this);
 	}
 
 	public void SetMyUeTho(bool isMe)
 	{
+		_isMe = isMe;
+		IsMyUeTho = isMe;
 	}
 
 	public void Unselect()
 	{
+		ActiveSelectVisual(false);
 	}
 
 	public void OnClickSelect()
 	{
+		ActiveSelectVisual(true);
 	}
 
 	public long GetLevelTarget()
 	{
-		return 0L;
+		return _targetUIInfo.Level;
 	}
 
 	/// <summary>Both stand for the same unit: same kind of target and same id.</summary>
@@ -93,12 +116,12 @@ public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 
 	public long GetEnemyId()
 	{
-		return 0L;
+		return TargetId;
 	}
 
 	public bool EnemyIsDie()
 	{
-		return false;
+		return _targetUIInfo.CurrentHp <= 0;
 	}
 
 	public OnClickTarget()
@@ -107,6 +130,7 @@ public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 
 	static OnClickTarget()
 	{
+		ListClickTarget = new List<OnClickTarget>();
 	}
 
 	[SerializeField]

@@ -32,6 +32,9 @@ public class PanelActionBtn : Panelbase
     protected override void Start()
     {
        
+        // The HUD's target buttons: the nearest target, and the nearest player.
+        BtnChangeTarget.onClick.AddListener(GameManager.Instance.OnClickSwitchTargetNear);
+        BtnTargetPlayer.onClick.AddListener(GameManager.Instance.OnClickSwitchTargetPlayerNear);
     }
 
     private void OnDestroy()
