@@ -78,6 +78,15 @@ namespace GameStart
             Set(handle, "_visual", scene.Add<EnemyVisual>(SceneWiring.Child("Visual", enemy.transform)));
             Set(scene.Get<GameManager>(), "EnemyPrefab", enemy.GetComponent<Enemy>());
             scene.Get<JalnoVia.DesignPattern.PoolingObject>();
+            // The HUD's action panel with two skill buttons (its skill slots 0 and 1).
+            var actions = scene.GetHidden<PanelActionBtn>();
+            actions.ListBtnNhanThuat = new List<BtnAttackSkill>();
+            for (int i = 0; i < 2; i++)
+            {
+                var skillButton = scene.Add<BtnAttackSkill>(SceneWiring.Child("BtnNhanThuat" + i, actions.transform));
+                Set(skillButton, "IsNhanThuat", true);
+                actions.ListBtnNhanThuat.Add(skillButton);
+            }
             scene.Open();
             HideNotices(notice);
             return scene;
@@ -110,6 +119,11 @@ namespace GameStart
                 prefab.AddComponent<Rigidbody2D>();
                 prefab.AddComponent<CapsuleCollider2D>();
                 CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
+            }
+            else if (path == "Prefabs/VFX/VFX_UpText")
+            {
+                // Issue 14: the floating text (damage, exp) is a TextUp, which TextUpManager takes from it.
+                prefab = CurrentGameplay.Prefab<TextUp>(name);
             }
             else if (type == typeof(GameObject) || (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract))
             {

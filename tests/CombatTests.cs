@@ -24,13 +24,15 @@ public class CombatTests
 
     private static Enemy EnemyOf(int idInMap) => EnemyManager.Instance.GetEnemyByIdInMap(idInMap);
 
-    /// <summary>The HUD's action panel, under the in-game HUD brought back.</summary>
+    /// <summary>
+    /// The HUD's action panel (UiManager.panelActionBtn), shown as the HUD shows it: nothing of the
+    /// first commit shows it yet.
+    /// </summary>
     private static PanelActionBtn ActionPanel(GameSession s)
     {
-        s.Ui.OpenMainGame();
-        var panel = Object.FindObjectOfType<PanelCanvasInfoFreze>().GetPanelActionBtn();
+        s.Ui.panelActionBtn.gameObject.SetActive(true);
         GameSession.Frames();
-        return panel;
+        return s.Ui.panelActionBtn;
     }
 
     [Fact]
@@ -57,6 +59,60 @@ public class CombatTests
 
         s.Deliver(CMDClient.RENEW_ENEMY, new EnemyDataPB { idInMap = 11, enemyId = Slime, Cx = 2, Cy = 0, currentHP = 100, maxHp = 100 });
         Assert.NotNull(EnemyOf(11));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void TheSkillButtonAttacksTheTargetAndTheServersAnswersShow()
+    {
+        using var s = GameSession.InMap();
+        MapWithASlime(s);
+        PanelActionBtn panel = ActionPanel(s);
+        var skills = new ListSkillDataPB();
+        skills.listSkills.Add(new SkillInfoPB { idSkill = 101, Name = "Punch", Cooldown = 3 });
+        s.Deliver(CMDClient.DATA_SKILL_INFO, skills);
+        var mine = new SkillDataPB { listSkillUnlocks = new[] { 101 } };
+        mine.mapSkillSlots[0] = 101;
+        s.Deliver(CMDClient.SKILL_DATA, mine);
+        BtnAttackSkill punch = panel.ListBtnNhanThuat[0];
+        s.ClearRequests();
+
+        // No target yet: the press sends nothing.
+        punch.BtnActive.onClick.Invoke();
+        GameSession.Frames(5);
+        Assert.Empty(s.Requests(CMDClient.PLAYER_ATTACK_ENEMY));
+
+        panel.BtnChangeTarget.onClick.Invoke();
+        punch.BtnActive.onClick.Invoke();
+        var attack = s.Request<ClienSendAttackPB>(CMDClient.PLAYER_ATTACK_ENEMY);
+        Assert.Equal(101, attack.idSkill);
+        Assert.Equal(11, attack.targetMainId);
+
+        // The server's answers: the cooldown on the button, the hit, the effects and the player's bars.
+        s.Deliver(CMDClient.COOL_DOWN_SKILL, new PBCooldownSkill { skillId = 101, timeCooldown = 3, currentMana = 20 });
+        Assert.Equal("3", punch.txtCooldown.text);
+        Assert.False(punch.BtnActive.interactable);
+        s.Deliver(CMDClient.PLAYER_ATTACK_SUCCESS, new ClienCreateBulletPB { playerId = GameManager.Instance.GetMyId(), idSkill = 101, enemyId = 11 });
+        s.Deliver(CMDClient.ENEMY_BURNING, new UpdateValuePB { Id = 11, currentValue = 70, addValue = -30 });
+        Assert.Equal(70, EnemyOf(11).prop.HeathPointCur);
+        var burn = new ListHieuUngPB();
+        burn.listHieuUngPbs.Add(new HieuUngPB { Id = 11 });
+        burn.listHieuUngPbs[0].listHieuUngs[(int)EffectType.DOC] = 2;
+        s.Deliver(CMDClient.UPDATE_HIEU_UNG, burn);
+        Assert.Equal(2, EnemyOf(11).prop.HieuUngs[(int)EffectType.DOC]);
+        s.Deliver(CMDClient.INVALID_ATTACK, new PBInt { Value = 101 });
+        Assert.True(punch.BtnActive.interactable);
+
+        long me = GameManager.Instance.GetMyId();
+        s.Deliver(CMDClient.UPDATE_HP, new UpdateValuePB { Id = me, currentValue = 55, addValue = -5 });
+        s.Deliver(CMDClient.UPDATE_MANA, new UpdateValuePB { Id = me, currentValue = 12 });
+        s.Deliver(CMDClient.UPDATE_EXP, new UpdateValuePB { Id = me, currentValue = 400 });
+        s.Deliver(CMDClient.EXP_FLY, new PBLong { Value = 25 });
+        Assert.Contains(Object.FindObjectsOfType<TextUp>(), t => PlayerAtScreen.Field<TMPro.TMP_Text>(t, "_text").text == "+25");
+        MyPlayerProperties props = GameManager.Instance.MyPlayerRef.GetMyProperties();
+        Assert.Equal(55, props.HeathPointCur);
+        Assert.Equal(12, props.ManaPointCur);
+        Assert.Equal(400, props.ExpCurrent);
         Assert.Empty(s.Exceptions);
     }
 

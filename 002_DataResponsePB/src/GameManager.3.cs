@@ -310,7 +310,48 @@ public partial class GameManager : Singleton<GameManager>
 
     public void HandleTaySkill(SkillDataPB listSkillInfo)
     {
+        // The own player's skills: the unlocked ones, and the one in each slot of the skill buttons.
+        listSkill = new List<long>();
+        foreach (int idSkill in listSkillInfo.listSkillUnlocks)
+        {
+            listSkill.Add(idSkill);
+        }
+        _indexToIdSkill = new Dictionary<int, int>(listSkillInfo.mapSkillSlots);
+        _currentCooldown = new Dictionary<int, int>();
+        _maxCooldown = new Dictionary<int, int>();
+        Dictionary<int, SkillProperties> slots = new Dictionary<int, SkillProperties>();
+        foreach (KeyValuePair<int, int> slot in _indexToIdSkill)
+        {
+            slots[slot.Key] = GetSkillAttackDataById(slot.Value) ?? new SkillProperties { IdSkill = slot.Value };
+        }
+        uiManager.panelActionBtn.ReloadBtnNhanThuat(slots);
     }
+    /// <summary>The skill table (DATA_SKILL_INFO): the own player's skills by id, with their mana and cooldown.</summary>
+    public void LoadSkillInfos(ListSkillDataPB pb)
+    {
+        foreach (SkillInfoPB skill in pb.listSkills)
+        {
+            _dicMySkillProperties[skill.idSkill] = new SkillProperties(skill);
+        }
+    }
+
+    /// <summary>
+    /// The server's cooldown of one skill (COOL_DOWN_SKILL; 0 when it is ready again): the skill's
+    /// button shows the seconds left.
+    /// </summary>
+    public void UpdateCooldownSkill(int idSkill, int timeCooldown)
+    {
+        _currentCooldown[idSkill] = timeCooldown;
+        _maxCooldown[idSkill] = Mathf.Max(timeCooldown, _maxCooldown.GetValueOrDefault(idSkill));
+        foreach (KeyValuePair<int, int> slot in _indexToIdSkill)
+        {
+            if (slot.Value == idSkill)
+            {
+                uiManager.panelActionBtn.SetupCoolDownBtn(slot.Key, timeCooldown, _maxCooldown[idSkill], idSkill);
+            }
+        }
+    }
+
     /// <summary>
     /// Reports the stored flip flag without changing it.
     /// </summary>
@@ -318,6 +359,11 @@ public partial class GameManager : Singleton<GameManager>
     #region Bo hieu ung
     public void UpdateBoHieuUng(ListHieuUngPB pb)
     {
+        // Each message's effects go on the enemy of that id.
+        foreach (HieuUngPB hieuUng in pb.listHieuUngPbs)
+        {
+            _enemyManager.GetEnemyByIdInMap(hieuUng.Id)?.prop.AddImpactInfo(hieuUng);
+        }
     }
     #endregion
     #region Quan ninh

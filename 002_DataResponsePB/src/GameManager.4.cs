@@ -22,6 +22,13 @@ public partial class GameManager : Singleton<GameManager>
         Add(ref _subUpdateMyEXP, callback);
     }
 
+    /// <summary>Tells the exp listeners the own player's level and exp.</summary>
+    public void CallSub_UpdateMyEXP()
+    {
+        MyPlayerProperties pp = _myPlayer.GetMyProperties();
+        _subUpdateMyEXP?.Invoke(new Struct_UpdateExp { LevelCurrent = pp.PlayerLevel, ExpCurrent = pp.ExpCurrent });
+    }
+
     public void AddSub_SuuTam(UnityAction<int[]> callback)
     {
         Add(ref _subSuuTam, callback);

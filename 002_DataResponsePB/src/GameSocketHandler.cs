@@ -296,6 +296,9 @@ public class GameSocketHandler : BaseClassLog
 
 	public void CooldownSkill(object res)
 	{
+		PBCooldownSkill pb = (PBCooldownSkill)res;
+		GameManager.Instance.UpdateCooldownSkill(pb.skillId, pb.timeCooldown);
+		GameManager.Instance.MyPlayerRef.ChangeManaCurrent(pb.currentMana);
     }
 
 	public void PlayerCreateBulletToTarget(object res)
@@ -304,10 +307,20 @@ public class GameSocketHandler : BaseClassLog
 
 	public void PlayerAttackTargetSuccess(object res)
 	{
+		// The attack landed: the attacker's cast is over and the enemy it hit plays its hit.
+		ClienCreateBulletPB pb = (ClienCreateBulletPB)res;
+		if (pb.playerId == GameManager.Instance.GetMyId())
+		{
+			GameManager.Instance.MyPlayerRef.ResetUsingSkill();
+		}
+		EnemyManager.Instance.HandleEnemyHit(pb.enemyId);
     }
 
 	public void InvalidAttack(object res)
 	{
+		// The server refused the attack with that skill: it is ready again.
+		GameManager.Instance.MyPlayerRef.ResetUsingSkill();
+		GameManager.Instance.UpdateCooldownSkill(((PBInt)res).Value, 0);
     }
 
 	public void EnemyAtackPlayer(object res)
@@ -316,10 +329,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void EnemyBurning(object res)
 	{
+		UpdateHpEnemy(res);
     }
 
 	public void CharacterBurning(object res)
 	{
+		UpdateHP(res);
     }
 
 	public void NPCChatInfo(object res)
@@ -354,14 +369,19 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateHP(object res)
 	{
+		UpdateValuePB pb = (UpdateValuePB)res;
+		Player player = pb.Id == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef : PlayerManager.Instance.GetPlayerById(pb.Id);
+		player?.ChangeHpCurrent(pb.currentValue);
     }
 
 	public void UpdateMana(object res)
 	{
+		GameManager.Instance.MyPlayerRef.ChangeManaCurrent(((UpdateValuePB)res).currentValue);
     }
 
 	public void UpdateExp(object res)
 	{
+		GameManager.Instance.MyPlayerRef.ChangeExp(((UpdateValuePB)res).currentValue);
     }
 
 	public void UpdateHieuUngPlayer(object res)
@@ -370,10 +390,13 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ExpFly(object res)
 	{
+		// The exp gained flies up over the own player.
+		new TextUpManager().AddTextUp(GameManager.Instance.GetPosPlayerMyOwner(), "+" + ((PBLong)res).Value, EffectType.HIT_EXP, 0, TypeTarget.Player);
     }
 
 	public void ListDataSkillInfo(object res)
 	{
+		GameManager.Instance.LoadSkillInfos((ListSkillDataPB)res);
     }
 
 	public void ListDataBiThuatInfo(object res)
@@ -386,6 +409,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void SkillDataPlayer(object res)
 	{
+		GameManager.Instance.HandleTaySkill((SkillDataPB)res);
     }
 
 	public void PlayerLeveUp(object res)
@@ -1051,6 +1075,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateHieuUng(object obj)
 	{
+		GameManager.Instance.UpdateBoHieuUng((ListHieuUngPB)obj);
     }
 
 	public void GoiRongSyvazaCong(object obj)

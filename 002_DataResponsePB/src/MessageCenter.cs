@@ -222,6 +222,9 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.BOSS_WARNING, GameSocketHandler.Instance.BOSS_WARNING);
 		this.AddHandler(CMDClient.PLAYER_DOI_TEN, GameSocketHandler.Instance.PlayerDoiTen);
 		this.AddHandler(CMDClient.INFO_NAP_LEVEL, GameSocketHandler.Instance.InfoNapLevel);
+		this.AddHandler(CMDClient.DATA_SKILL_INFO, GameSocketHandler.Instance.ListDataSkillInfo);
+		this.AddHandler(CMDClient.SKILL_DATA, GameSocketHandler.Instance.SkillDataPlayer);
+		this.AddHandler(CMDClient.PLAYER_ATTACK_SUCCESS, GameSocketHandler.Instance.PlayerAttackTargetSuccess);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -124,16 +124,20 @@ public class MyPlayer : Player
 
 	public long MaxMana()
 	{
-		return 0L;
+		return GetMyProperties().ManaPointMax;
 	}
 
 	public long CurMana()
 	{
-		return 0L;
+		return GetMyProperties().ManaPointCur;
 	}
 
 	public MyPlayer(PlayerManager parent, MyPlayerProperties pp, Transform holder) : base(parent, pp, holder, 0)
 	{
+		_frameLastAttacked = new Dictionary<int, float>();
+		_CooldownSkills = new Dictionary<int, float>();
+		_frameLastAttackedBiThuat = new Dictionary<int, float>();
+		_CooldownBiThuat = new Dictionary<int, float>();
 	}
 
 	private void SetupSpecialIndexSkill(int heType)
@@ -168,10 +172,12 @@ public class MyPlayer : Player
 
 	public void ChangeManaMax(long newValue)
 	{
+		GetMyProperties().ManaPointMax = newValue;
 	}
 
 	public void ChangeManaCurrent(long newValue)
 	{
+		GetMyProperties().ManaPointCur = newValue;
 	}
 
 	public void ChangeAvoidCurrent(long newValue)
@@ -188,6 +194,8 @@ public class MyPlayer : Player
 
 	public void ChangeExp(long newValue)
 	{
+		GetMyProperties().ExpCurrent = newValue;
+		GameManager.Instance.CallSub_UpdateMyEXP();
 	}
 
 	public void ChangeGiamST(long newValue)
@@ -280,7 +288,12 @@ public class MyPlayer : Player
 
 	public bool HandleAtk(int indexSkill, int idSkill, bool auto = false)
 	{
-		return false;
+		// The normal attack needs a live target, and goes out on it.
+		if (GameManager.Instance.OnClick.CoTheTanCongMucTieu() == false)
+		{
+			return false;
+		}
+		return UseSkill(indexSkill, idSkill);
 	}
 
 	public void PrepareNormalAttackChase()
@@ -356,9 +369,14 @@ public class MyPlayer : Player
 	{
 	}
 
+	/// <summary>Sends the attack with skill idSkill on the current target (an enemy or a player).</summary>
 	private bool UseSkill(int indexSkill, int idSkill)
 	{
-		return false;
+		OnClickManager onClick = GameManager.Instance.OnClick;
+		int cmd = onClick.TargetIsPlayer() ? CMDClient.PLAYER_ATTACK_PLAYER : CMDClient.PLAYER_ATTACK_ENEMY;
+		NetworkManager.Instance.SendOut(new ClienSendAttackPB { idSkill = idSkill, targetMainId = onClick.IdTargetCurrent() }, NetworkManager.GameServerTarget, cmd);
+		_usingSkill = true;
+		return true;
 	}
 
 	public void ClearNormalAttackQueue()
@@ -410,6 +428,7 @@ public class MyPlayer : Player
 
 	public override void ResetUsingSkill()
 	{
+		_usingSkill = false;
 	}
 
 	public void ResetSkillAttackCombo()
@@ -545,7 +564,12 @@ public class MyPlayer : Player
 
 	private bool HandleEncodedSkillCast(int indexSkill, int idSkill, bool auto, SkillCastKind castKind)
 	{
-		return false;
+		// A cast needs a live target, the skill's mana and the skill off cooldown.
+		if (GameManager.Instance.OnClick.CoTheTanCongMucTieu() == false || !CheckManaAtk(idSkill, castKind == SkillCastKind.BiThuat))
+		{
+			return false;
+		}
+		return ExecuteEncodedSkillCast(indexSkill, idSkill, castKind);
 	}
 
 	private bool ExecuteEncodedSkillCast(int indexSkill, int idSkill, SkillCastKind castKind)
@@ -557,12 +581,16 @@ public class MyPlayer : Player
 
 	private bool UseNhanThuatSpecialCast(int indexSkill, int idSkill)
 	{
-		return false;
+		_frameLastAttacked[idSkill] = Time.time;
+		_CooldownSkills[idSkill] = GameManager.Instance.GetSkillAttackDataById(idSkill).Cooldown;
+		return UseSkill(indexSkill, idSkill);
 	}
 
 	private bool UseBiThuatCast(int indexSkill, int idSkill)
 	{
-		return false;
+		_frameLastAttackedBiThuat[idSkill] = Time.time;
+		_CooldownBiThuat[idSkill] = GameManager.Instance.GetSkillAttackDataById(idSkill).Cooldown;
+		return UseSkill(indexSkill, idSkill);
 	}
 
 	private bool TryBeginEncodedSkillMovement(int indexSkill, int idSkill, Struct_OnPlayerAttacked attackData, bool isBiThuat)

@@ -30,6 +30,26 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBEnemyTP>(bytes);
             case CMDClient.UPDATE_HP_ENEMY:
                 return PackageRequest.Deserialize<UpdateValuePB>(bytes);
+            case CMDClient.DATA_SKILL_INFO:
+                return PackageRequest.Deserialize<ListSkillDataPB>(bytes);
+            case CMDClient.SKILL_DATA:
+                return PackageRequest.Deserialize<SkillDataPB>(bytes);
+            case CMDClient.COOL_DOWN_SKILL:
+                return PackageRequest.Deserialize<PBCooldownSkill>(bytes);
+            case CMDClient.INVALID_ATTACK:
+                return PackageRequest.Deserialize<PBInt>(bytes);
+            case CMDClient.PLAYER_ATTACK_SUCCESS:
+                return PackageRequest.Deserialize<ClienCreateBulletPB>(bytes);
+            case CMDClient.ENEMY_BURNING:
+            case CMDClient.CHARACTER_BURNING:
+            case CMDClient.UPDATE_HP:
+            case CMDClient.UPDATE_MANA:
+            case CMDClient.UPDATE_EXP:
+                return PackageRequest.Deserialize<UpdateValuePB>(bytes);
+            case CMDClient.UPDATE_HIEU_UNG:
+                return PackageRequest.Deserialize<ListHieuUngPB>(bytes);
+            case CMDClient.EXP_FLY:
+                return PackageRequest.Deserialize<PBLong>(bytes);
             default:
                 return bytes;
         }

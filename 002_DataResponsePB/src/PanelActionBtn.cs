@@ -63,15 +63,40 @@ public class PanelActionBtn : Panelbase
     }
     public void ReloadBtnNhanThuat(Dictionary<int, SkillProperties> mapsSkill)
     {
+        // Each slot's button takes its skill, ready to cast.
+        foreach (KeyValuePair<int, SkillProperties> slot in mapsSkill)
+        {
+            if (slot.Key < ListBtnNhanThuat.Count)
+            {
+                ListBtnNhanThuat[slot.Key].InitBtn(slot.Value.IdSkill, null);
+                ListBtnNhanThuat[slot.Key].UpdateCoolDown(0, 0, slot.Value.IdSkill);
+            }
+        }
     }
     public void ReloadBtnBiThuat(Dictionary<int, SkillProperties> mapsSkill)
     {
+        foreach (KeyValuePair<int, SkillProperties> slot in mapsSkill)
+        {
+            if (slot.Key < ListBtnBiThuat.Count)
+            {
+                ListBtnBiThuat[slot.Key].InitBtn(slot.Value.IdSkill, null, true);
+                ListBtnBiThuat[slot.Key].UpdateCoolDown(0, 0, slot.Value.IdSkill);
+            }
+        }
     }
     public void SetupCoolDownBtn(int indexBtn, float _CurentCoolDown, float _maxCooldown, int _idex)
     {
+        if (indexBtn < ListBtnNhanThuat.Count)
+        {
+            ListBtnNhanThuat[indexBtn].UpdateCoolDown(_CurentCoolDown, _maxCooldown, _idex);
+        }
     }
     public void SetupCoolDownBtnBiThuat(int indexBtn, float _CurentCoolDown,float _maxCooldown, int _idex)
     {
+        if (indexBtn < ListBtnBiThuat.Count)
+        {
+            ListBtnBiThuat[indexBtn].UpdateCoolDown(_CurentCoolDown, _maxCooldown, _idex);
+        }
     }
     public void SyncBiThuatCooldownUi(Dictionary<int, SkillProperties> mapsSkill)
     {

@@ -131,10 +131,14 @@ public class Player
 
     public void ChangeHpCurrent(long newValue)
     {
+        _PlayerProperties.HeathPointCur = newValue;
+        OnClickManager.Instance.WhenChangeHpCurOnePlayer(GetPlayerID(), newValue);
     }
 
     public void ChangeHpMax(long newValue)
     {
+        _PlayerProperties.HeathPointMax = newValue;
+        OnClickManager.Instance.WhenChangeHpMaxOnePlayer(GetPlayerID(), newValue);
     }
 
     public void ChangeColorDisplayName(TypeDisplayName type)
