@@ -117,6 +117,34 @@ public class CombatTests
     }
 
     [Fact]
+    public void DeathShowsTheDeathScreenAndTheFreeRevivalStandsThePlayerAgain()
+    {
+        using var s = GameSession.InMap();
+        long me = GameManager.Instance.GetMyId();
+        s.Deliver(CMDClient.PLAYER_DIE, new PBLong { Value = me });
+        var die = s.Ui.GetPopup<DiePopup>();
+        Assert.True(PlayerAtScreen.Field<GameObject>(die, "panelBG").activeInHierarchy);
+        Assert.True(GameManager.Instance.MyPlayerRef.IsDie);
+        s.ClearRequests();
+
+        var freeRevival = PlayerAtScreen.Field<UnityEngine.UI.Button>(die, "btnFreeRev");
+        freeRevival.onClick.Invoke();
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.REVIVAL).Length == 1));
+
+        s.Deliver(CMDClient.REVIVAL, new UpdateValuePB { Id = me, currentValue = 80 });
+        Assert.False(GameManager.Instance.MyPlayerRef.IsDie);
+        Assert.Equal(80, GameManager.Instance.MyPlayerRef.CurHp);
+        Assert.False(PlayerAtScreen.Field<GameObject>(die, "panelBG").activeInHierarchy);
+
+        // Alive again: a second press is refused with a notice and sends nothing.
+        freeRevival.onClick.Invoke();
+        Assert.True(CanvasNotice.Instance.textNoticeObj.activeSelf);
+        GameSession.Frames(5);
+        Assert.Single(s.Requests(CMDClient.REVIVAL));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
     public void TheSwitchTargetButtonSelectsTheNearestEnemyAndTheHudShowsIt()
     {
         using var s = GameSession.InMap();

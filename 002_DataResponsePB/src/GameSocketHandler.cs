@@ -487,10 +487,37 @@ public class GameSocketHandler : BaseClassLog
 
 	public void PlayerDie(object res)
 	{
+		// A player died: the own player gets the death screen, another one leaves the target board.
+		long idPlayer = ((PBLong)res).Value;
+		if (idPlayer == GameManager.Instance.GetMyId())
+		{
+			GameManager.Instance.MyPlayerRef.HandleDie();
+			UiManager.Instance.ShowPopupDie();
+		}
+		else
+		{
+			Player player = PlayerManager.Instance.GetPlayerById(idPlayer);
+			player?.HandleDie();
+			OnClickManager.Instance.WhenChangeHpCurOnePlayer(idPlayer, 0);
+		}
     }
 
 	public void PlayerRevival(object res)
 	{
+		// A player stands again with the HP the server gives; the own player's death screen closes.
+		UpdateValuePB pb = (UpdateValuePB)res;
+		Player player = pb.Id == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef : PlayerManager.Instance.GetPlayerById(pb.Id);
+		if (player == null)
+		{
+			return;
+		}
+		player.HandleReborn();
+		player.ChangeHpCurrent(pb.currentValue);
+		if (player == GameManager.Instance.MyPlayerRef)
+		{
+			UiManager.Instance.isBlur = false;
+			UiManager.Instance.ClosePopupDie();
+		}
     }
 
 	public void ServerNotice(object res)

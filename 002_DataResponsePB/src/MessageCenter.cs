@@ -225,6 +225,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.DATA_SKILL_INFO, GameSocketHandler.Instance.ListDataSkillInfo);
 		this.AddHandler(CMDClient.SKILL_DATA, GameSocketHandler.Instance.SkillDataPlayer);
 		this.AddHandler(CMDClient.PLAYER_ATTACK_SUCCESS, GameSocketHandler.Instance.PlayerAttackTargetSuccess);
+		this.AddHandler(CMDClient.REVIVAL, GameSocketHandler.Instance.PlayerRevival);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

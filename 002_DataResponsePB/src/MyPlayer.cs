@@ -440,10 +440,13 @@ public class MyPlayer : Player
 
 	public override void HandleReborn()
 	{
+		base.HandleReborn();
 	}
 
 	public override void HandleDie()
 	{
+		base.HandleDie();
+		ResetUsingSkill();
 	}
 
 	private bool TryBeginEncodedSkillDash(int indexSkill, int idSkill, Action onDashComplete, bool isBiThuat)

@@ -50,6 +50,10 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<ListHieuUngPB>(bytes);
             case CMDClient.EXP_FLY:
                 return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.PLAYER_DIE:
+                return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.REVIVAL:
+                return PackageRequest.Deserialize<UpdateValuePB>(bytes);
             default:
                 return bytes;
         }

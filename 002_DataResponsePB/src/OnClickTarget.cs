@@ -79,6 +79,12 @@ public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 		}
 	}
 
+	/// <summary>A destroyed target leaves the shared list.</summary>
+	private void OnDestroy()
+	{
+		Dispose();
+	}
+
 	public void Dispose()
 	{
 		_callback = null;

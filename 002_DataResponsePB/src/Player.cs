@@ -280,6 +280,8 @@ public class Player
     #region Handle Die
     public virtual void HandleDie()
     {
+        IsDie = true;
+        _PlayerProperties.HeathPointCur = 0;
     }
 
     public void HandlePlayerHitAnim()
@@ -290,6 +292,7 @@ public class Player
     #region Handle reborn
     public virtual void HandleReborn()
     {
+        IsDie = false;
     }
     #endregion
 

@@ -188,6 +188,7 @@ public partial class UiManager : MonoBehaviour
 
     public void CloseAllPopup()
     {
+        HideAllPopupNontPopup(null);
     }
 
     public void ClosePopupFunc()
