@@ -120,6 +120,14 @@ namespace GameStart
                 prefab.AddComponent<CapsuleCollider2D>();
                 CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
             }
+            else if (path == StringConfig.Prefab_ItemDrop)
+            {
+                // Issue 14: a ground drop, its count a TextMeshPro with the renderer it draws with.
+                prefab = CurrentGameplay.Prefab<ItemDropOnGround>(name);
+                var number = SceneWiring.Child("Number", prefab.transform);
+                number.AddComponent<MeshRenderer>();
+                Set(prefab.GetComponent<ItemDropOnGround>(), "_number", number.AddComponent<TMPro.TextMeshPro>());
+            }
             else if (path == "Prefabs/VFX/VFX_UpText")
             {
                 // Issue 14: the floating text (damage, exp) is a TextUp, which TextUpManager takes from it.

@@ -145,6 +145,45 @@ public class CombatTests
     }
 
     [Fact]
+    public void DropsLieOnTheGroundAndASecondTapPicksTheOwnOneUp()
+    {
+        using var s = GameSession.InMap();
+        // The item table (a config the client loads; none ships): one potion.
+        ItemManager.itemInfos[501] = new ItemInfo { id = 501, name = "Potion" };
+        long me = GameManager.Instance.GetMyId();
+        var drops = new ListDropItemPB();
+        drops.listDrops.Add(new BattleDropItemPB { Id = 9001, infoId = 501, Number = 1, Cx = 1, Cy = 0, playerId = me });
+        drops.listDrops.Add(new BattleDropItemPB { Id = 9002, infoId = 501, Number = 1, Cx = 2, Cy = 0, playerId = me + 1 });
+        s.Deliver(CMDClient.DROP_ITEM, drops);
+        ItemDropOnGround mine = GameManager.Instance.dropItems[9001];
+        ItemDropOnGround theirs = GameManager.Instance.dropItems[9002];
+        Assert.Equal(new Vector3(1, 0, 0), mine.transform.position);
+        s.ClearRequests();
+
+        // Another player's drop is refused with a notice until it is free for all.
+        theirs.OnPointerClick(null);
+        theirs.OnPointerClick(null);
+        Assert.True(CanvasNotice.Instance.textNoticeObj.activeSelf);
+        GameSession.Frames(5);
+        Assert.Empty(s.Requests(CMDClient.COLLECT_BATTLE_ITEM));
+
+        mine.OnPointerClick(null);
+        mine.OnPointerClick(null);
+        Assert.Equal(9001, s.Request<PBLong>(CMDClient.COLLECT_BATTLE_ITEM).Value);
+        s.Deliver(CMDClient.REMOVE_ITEM, new PBLong { Value = 9001 });
+        Assert.True(GameSession.RunUntil(() => !mine.gameObject.activeSelf));
+        Assert.False(GameManager.Instance.dropItems.ContainsKey(9001));
+
+        s.ClearRequests();
+        s.Deliver(CMDClient.ITEM_ALL_PICK, new PBLong { Value = 9002 });
+        theirs.OnPointerClick(null);
+        theirs.OnPointerClick(null);
+        Assert.Equal(9002, s.Request<PBLong>(CMDClient.COLLECT_BATTLE_ITEM).Value);
+        ItemManager.itemInfos.Remove(501);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
     public void TheSwitchTargetButtonSelectsTheNearestEnemyAndTheHudShowsIt()
     {
         using var s = GameSession.InMap();

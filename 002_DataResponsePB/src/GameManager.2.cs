@@ -277,9 +277,18 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 	
 	public void HandleDropItem(List<BattleDropItemPB> pb) {
+		// The drops go on the ground; with auto play on, the own ones are picked up at once.
+		foreach (BattleDropItemPB drop in pb) {
+			_itemDropManager.AddItem(drop);
+			if (_openAuto && drop.playerId == GetMyId()) {
+				AutoPickUpItem(drop);
+			}
+		}
 	}
 
 	public void RemoveItemInMap(long idItem) {
+		// Picked up: the drop flies to the own player and leaves the ground.
+		_itemDropManager.PickUpItem(idItem);
 	}
 	
 	public bool InvIsFull() {
@@ -291,9 +300,16 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	public void PickUpItem(long idItem, int infoId, long belongPlayer) {
+		// Another player's drop can be picked only once it is free for all (belongs to 0).
+		if (belongPlayer != 0 && belongPlayer != GetMyId()) {
+			CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("item_not_yours"));
+			return;
+		}
+		NetworkManager.Instance.SendOut(new PBLong { Value = idItem }, NetworkManager.GameServerTarget, CMDClient.COLLECT_BATTLE_ITEM);
 	}
 
 	public void HandleItemFreePick(long idItem) {
+		_itemDropManager.FreePick(idItem);
 	}
 
 	public SettingManager GetSetting() {
@@ -301,6 +317,7 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	public void AutoPickUpItem(BattleDropItemPB data) {
+		PickUpItem(data.Id, data.infoId, data.playerId);
 	}
 
 	private void LoadSkillAuto(bool autoOn) {

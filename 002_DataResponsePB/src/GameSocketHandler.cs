@@ -459,14 +459,17 @@ public class GameSocketHandler : BaseClassLog
 
 	public void DropItem(object res)
 	{
+		GameManager.Instance.HandleDropItem(((ListDropItemPB)res).listDrops);
     }
 
 	public void ItemAllCanPick(object res)
 	{
+		GameManager.Instance.HandleItemFreePick(((PBLong)res).Value);
     }
 
 	public void RemoveItemInMap(object res)
 	{
+		GameManager.Instance.RemoveItemInMap(((PBLong)res).Value);
     }
 
 	public void GetInfoBag(object res)

@@ -285,15 +285,19 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 
 	public void OnClickSelect()
 	{
-		// The first click focuses the item. A second click on it plays the pickup effect, but only
-		// for Rare, Epic or Legendary items.
+		// The first click focuses the item. A second click on it picks it up, with the pickup
+		// effect for Rare, Epic or Legendary items.
 		if (ItemDropManager.FocusItemDrop != this)
 		{
 			ItemDropManager.FocusItemDrop = this;
 		}
-		else if (_equipQuality == Enum_ItemEquipQuality.Legendary || _equipQuality == Enum_ItemEquipQuality.Epic || _equipQuality == Enum_ItemEquipQuality.Rare)
+		else
 		{
-			GameManager.Instance.ShowPickupItemEffect(_equipQuality);
+			if (_equipQuality == Enum_ItemEquipQuality.Legendary || _equipQuality == Enum_ItemEquipQuality.Epic || _equipQuality == Enum_ItemEquipQuality.Rare)
+			{
+				GameManager.Instance.ShowPickupItemEffect(_equipQuality);
+			}
+			GameManager.Instance.PickUpItem(_idItem, _infoId, _belongPlayer);
 		}
 	}
 }

@@ -226,6 +226,8 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.SKILL_DATA, GameSocketHandler.Instance.SkillDataPlayer);
 		this.AddHandler(CMDClient.PLAYER_ATTACK_SUCCESS, GameSocketHandler.Instance.PlayerAttackTargetSuccess);
 		this.AddHandler(CMDClient.REVIVAL, GameSocketHandler.Instance.PlayerRevival);
+		this.AddHandler(CMDClient.REMOVE_ITEM, GameSocketHandler.Instance.RemoveItemInMap);
+		this.AddHandler(CMDClient.ITEM_ALL_PICK, GameSocketHandler.Instance.ItemAllCanPick);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

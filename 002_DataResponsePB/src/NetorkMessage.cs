@@ -54,6 +54,11 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBLong>(bytes);
             case CMDClient.REVIVAL:
                 return PackageRequest.Deserialize<UpdateValuePB>(bytes);
+            case CMDClient.DROP_ITEM:
+                return PackageRequest.Deserialize<ListDropItemPB>(bytes);
+            case CMDClient.REMOVE_ITEM:
+            case CMDClient.ITEM_ALL_PICK:
+                return PackageRequest.Deserialize<PBLong>(bytes);
             default:
                 return bytes;
         }
