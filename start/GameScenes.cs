@@ -119,6 +119,10 @@ namespace GameStart
                 prefab.AddComponent<Rigidbody2D>();
                 prefab.AddComponent<CapsuleCollider2D>();
                 CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
+                // Issue 14: the player's own click target (the one its target mark and PK focus use).
+                var playerClick = CurrentGameplay.Add<OnClickTarget>(SceneWiring.Child("Click", prefab.transform));
+                Set(playerClick, "_typeClickTarget", TypeTarget.Player);
+                Set(prefab.GetComponent<PlayerHandler>(), "_onClickTarget", playerClick);
             }
             else if (path == StringConfig.Prefab_ItemDrop)
             {
@@ -127,6 +131,17 @@ namespace GameStart
                 var number = SceneWiring.Child("Number", prefab.transform);
                 number.AddComponent<MeshRenderer>();
                 Set(prefab.GetComponent<ItemDropOnGround>(), "_number", number.AddComponent<TMPro.TextMeshPro>());
+            }
+            else if (path == StringConfig.Popup_Pk)
+            {
+                // Issue 14: the PK popup's row of flag buttons (flags 0 to 2).
+                prefab = CurrentGameplay.Prefab<PopupPk>(name);
+                var flags = new List<UnityEngine.UI.Button>();
+                for (int i = 0; i < 3; i++)
+                {
+                    flags.Add(SceneWiring.Child("BtnFlag" + i, prefab.transform).AddComponent<UnityEngine.UI.Button>());
+                }
+                Set(prefab.GetComponent<PopupPk>(), "btnAction", flags);
             }
             else if (path == "Prefabs/VFX/VFX_UpText")
             {

@@ -11,13 +11,14 @@ public class CombatTests
     private const int Slime = 7;
 
     /// <summary>The map again (INFOR_ROOM) with its monster table and one slime at (2, 0).</summary>
-    private static void MapWithASlime(GameSession s, int idInMap = 11)
+    private static void MapWithASlime(GameSession s, int idInMap = 11, OtherCharacterPB other = null)
     {
         var map = new InfoMapToPlayerJoinPB { mapId = 0, infoEnemys = new ListEnemyPB() };
         map.infoEnemys.listEnemies.Add(new EnemyInfoPB { Id = Slime, Name = "Slime", Hp = 100, Level = 3 });
         map.enemyDatas.Add(new EnemyDataPB { idInMap = idInMap, enemyId = Slime, Cx = 2, Cy = 0, currentHP = 100, maxHp = 100 });
         var me = new OtherCharacterPB { Id = GameManager.Instance.GetMyId() };
         map.otherPlayers.Add(me);
+        if (other != null) map.otherPlayers.Add(other);
         s.Deliver(CMDClient.INFOR_ROOM, map);
         GameSession.Frames();
     }
@@ -180,6 +181,46 @@ public class CombatTests
         theirs.OnPointerClick(null);
         Assert.Equal(9002, s.Request<PBLong>(CMDClient.COLLECT_BATTLE_ITEM).Value);
         ItemManager.itemInfos.Remove(501);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void AFightAskedIsAcceptedAndTheFlagAndPkPointsShow()
+    {
+        using var s = GameSession.InMap();
+        MapWithASlime(s, other: new OtherCharacterPB { Id = 77, Name = "Rival" });
+        long me = GameManager.Instance.GetMyId();
+        s.ClearRequests();
+
+        // Asked by a player who is not in the map: no question.
+        s.Deliver(CMDClient.PLAYER_ASK_PK, new PlayerAcceptPkPB { Player1 = 78, Player2 = me });
+        Assert.False(CanvasNotice.Instance.yesNoObj.activeSelf);
+
+        s.Deliver(CMDClient.PLAYER_ASK_PK, new PlayerAcceptPkPB { Player1 = 77, Player2 = me });
+        Assert.True(CanvasNotice.Instance.yesNoObj.activeSelf);
+        Assert.StartsWith("Rival", CanvasNotice.Instance.textYesNo.text);
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        var answer = s.Request<PlayerAcceptPkPB>(CMDClient.PLAYER_ACCEPT_PK);
+        Assert.True(answer.Accept);
+        Assert.Equal(77, answer.Player1);
+
+        s.Deliver(CMDClient.PLAYER_ACCEPT_PK, new PlayerAcceptPkPB { Accept = true, Player1 = 77, Player2 = me });
+        Assert.True(GameManager.Instance.IsOnClickFocus(PlayerManager.Instance.GetPlayerById(77).GetOnClickTarget()));
+        s.Deliver(CMDClient.UPDATE_DIEM_TAN_AC, new PBInt { Value = 5 });
+        Assert.Equal(5, GameManager.Instance.MyPlayerRef.GetProperties().DiemTanAc);
+
+        // The PK popup: the flag buttons ask for a flag, the server's answer shows.
+        s.Ui.ShowPopupPk();
+        var pk = s.Ui.GetPopup<PopupPk>();
+        Assert.True(pk.gameObject.activeSelf);
+        var flags = PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(pk, "btnAction");
+        flags[1].onClick.Invoke();
+        Assert.Equal(1, s.Request<PBInt>(CMDClient.SET_FLAG_ID).Value);
+        Assert.False(pk.gameObject.activeSelf);
+        s.Deliver(CMDClient.SET_FLAG_ID, new PBIntLong { Key = 1, Value = me });
+        s.Ui.ShowPopupPk();
+        Assert.Equal("flag_1", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(pk, "txtTrangThai").text);
+        Assert.False(flags[1].interactable);
         Assert.Empty(s.Exceptions);
     }
 

@@ -284,6 +284,11 @@ public static class StringConfig
   public const string Popup_NapTien = "Prefabs/UI/Popup/PopupNapTien";
   public const string Popup_NapTienObject = "Prefabs/UI/Popup/PopupNapTienObject";
   public const string Popup_GiftCode = "Prefabs/UI/Popup/PopupGiftCode";
+  // No path in the sources for these: named as the paths above, by the popup's class.
+  public const string Popup_Pk = "Prefabs/UI/Popup/PopupPk";
+  public const string Popup_PhoBan = "Prefabs/UI/Popup/PopupPhoBan";
+  public const string Popup_Reward = "Prefabs/UI/Popup/PopupReward";
+  public const string Popup_UocRongThan = "Prefabs/UI/Popup/PopupUocRongThan";
   public const string InsufficientCastingSkillRange = "Mục tiêu quá tầm tấn công";
   public const string NoTarget = "Không có mục tiêu trong tầm";
   /// <summary>

@@ -248,6 +248,8 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
     public void UpdateDiemTanAc(int pbValue)
     {
+        _myPlayer.SetDiemTanAc(pbValue);
+        _myPlayer.GetProperties().DiemTanAc = pbValue;
     }
     public void UpdateCooldownDanhThuong(PBIntLong pb)
     {

@@ -158,6 +158,10 @@ public class GameSocketHandler : BaseClassLog
 	public void SetFlagId(object response)
 	{
         
+		// A player's flag (Key) changed (Value: the player).
+		PBIntLong pb = (PBIntLong)response;
+		Player player = pb.Value == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef : PlayerManager.Instance.GetPlayerById(pb.Value);
+		player?.SetFlag(pb.Key);
     }
 
 	public void ListEnemyInfo(object reponse)
@@ -254,6 +258,7 @@ public class GameSocketHandler : BaseClassLog
 	/// </summary>
 	public void AcceptActionPk(PlayerHandler Enemy)
 	{
+		NetworkManager.Instance.SendOut(new PlayerAcceptPkPB { Accept = true, Player1 = Enemy.GetID(), Player2 = GameManager.Instance.GetMyId() }, NetworkManager.GameServerTarget, CMDClient.PLAYER_ACCEPT_PK);
     }
 
 	/// <summary>
@@ -261,15 +266,39 @@ public class GameSocketHandler : BaseClassLog
 	/// </summary>
 	public void IgnoreActionPk(PlayerHandler Enemy)
 	{
+		NetworkManager.Instance.SendOut(new PlayerAcceptPkPB { Accept = false, Player1 = Enemy.GetID(), Player2 = GameManager.Instance.GetMyId() }, NetworkManager.GameServerTarget, CMDClient.PLAYER_ACCEPT_PK);
     }
 
 	public void PlayerAskPK(object res)
 	{
+		// Another player (Player1) asks to fight: the player accepts or declines.
+		PlayerAcceptPkPB pb = (PlayerAcceptPkPB)res;
+		Player asker = PlayerManager.Instance.GetPlayerById(pb.Player1);
+		if (asker == null)
+		{
+			return;
+		}
+		PlayerHandler handler = asker.GetTransform().GetComponent<PlayerHandler>();
+		CanvasNotice.Instance.ShowNoticeYesNo(asker.GetProperties().PlayerName + " " + StringConfig.GetString("pk_ask"), () => AcceptActionPk(handler), () => IgnoreActionPk(handler));
     }
 
 	
 	public void PlayerAcceptPK(object res)
 	{
+		// The answer to a fight: accepted, the opponent becomes the player's PK focus.
+		PlayerAcceptPkPB pb = (PlayerAcceptPkPB)res;
+		if (!pb.Accept)
+		{
+			CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("pk_refused"));
+			return;
+		}
+		long other = pb.Player1 == GameManager.Instance.GetMyId() ? pb.Player2 : pb.Player1;
+		OnClickTarget target = PlayerManager.Instance.GetPlayerById(other)?.GetOnClickTarget();
+		if (target != null)
+		{
+			OnClickManager.Instance.SetTargetForus(new System.Collections.Generic.List<OnClickTarget> { target });
+		}
+		CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("pk_start"));
     }
 
 
@@ -284,6 +313,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateDiemTanAc(object res)
 	{
+		GameManager.Instance.UpdateDiemTanAc(((PBInt)res).Value);
     }
 
 	public void YeuCauDangKiTaiKhoan(object res)

@@ -59,6 +59,13 @@ public static class NetorkMessage
             case CMDClient.REMOVE_ITEM:
             case CMDClient.ITEM_ALL_PICK:
                 return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.PLAYER_ASK_PK:
+            case CMDClient.PLAYER_ACCEPT_PK:
+                return PackageRequest.Deserialize<PlayerAcceptPkPB>(bytes);
+            case CMDClient.UPDATE_DIEM_TAN_AC:
+                return PackageRequest.Deserialize<PBInt>(bytes);
+            case CMDClient.SET_FLAG_ID:
+                return PackageRequest.Deserialize<PBIntLong>(bytes);
             default:
                 return bytes;
         }

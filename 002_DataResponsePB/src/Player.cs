@@ -354,6 +354,7 @@ public class Player
     /// </summary>
     public void SetFlag(int pbKey, bool activeFlag = true)
     {
+        _PlayerProperties.FlagID = activeFlag ? pbKey : 0;
     }
     #region Chức năng phần Client, không phải Logic chính của nhân vật
 
@@ -423,7 +424,7 @@ public class Player
 
     public int GetIdFlag()
     {
-        return 0;
+        return _PlayerProperties.FlagID;
     }
     public void ShowBieuTuongGiaToc(bool arg0)
     {
@@ -470,7 +471,7 @@ public class Player
 
     public OnClickTarget GetOnClickTarget()
     {
-        return null;
+        return _PlayerHandler != null ? _PlayerHandler.GetComponentInChildren<OnClickTarget>(true) : null;
     }
 
     public Vector2 GetPosBullet()

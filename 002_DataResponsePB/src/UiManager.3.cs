@@ -344,6 +344,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupPk()
     {
+        LoadPopup<PopupPk>(StringConfig.Popup_Pk, (npc) => npc.Show());
     }
     [HideMono]
     public void ShowPopupSearching(int infoid)
