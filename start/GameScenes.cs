@@ -143,6 +143,26 @@ namespace GameStart
                 }
                 Set(prefab.GetComponent<PopupPk>(), "btnAction", flags);
             }
+            else if (path == StringConfig.Popup_PhoBan)
+            {
+                // Issue 14: the dungeon popup's header row, one button per battle-mode tab (19, the
+                // highest index its tabs select is 18).
+                prefab = CurrentGameplay.Prefab<PopupPhoBan>(name);
+                var headers = new List<UnityEngine.UI.Button>();
+                for (int i = 0; i < 19; i++)
+                {
+                    headers.Add(SceneWiring.Child("BtnHeader" + i, prefab.transform).AddComponent<UnityEngine.UI.Button>());
+                }
+                Set(prefab.GetComponent<PopupPhoBan>(), "listBtnHeader", headers);
+            }
+            else if (path == StringConfig.Popup_Reward)
+            {
+                // Issue 14: the reward popup's icon, with the child its show animation turns.
+                prefab = CurrentGameplay.Prefab<PopupReward>(name);
+                var icon = SceneWiring.Child("Icon", prefab.transform).AddComponent<UnityEngine.UI.Image>();
+                SceneWiring.Child("Turn", icon.transform);
+                Set(prefab.GetComponent<PopupReward>(), "_iconImage", icon);
+            }
             else if (path == "Prefabs/VFX/VFX_UpText")
             {
                 // Issue 14: the floating text (damage, exp) is a TextUp, which TextUpManager takes from it.

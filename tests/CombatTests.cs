@@ -225,6 +225,37 @@ public class CombatTests
     }
 
     [Fact]
+    public void TheDungeonClosesTheDragonLandsForItsCallerAndTheGiftsShow()
+    {
+        using var s = GameSession.InMap();
+        long me = GameManager.Instance.GetMyId();
+        s.Ui.showPopupPhoBan();
+        var phoBan = s.Ui.GetPopup<PopupPhoBan>();
+        Assert.True(phoBan.gameObject.activeSelf);
+        s.Deliver(CMDClient.CLOSE_PHO_BAN, new PBInt());
+        Assert.False(phoBan.gameObject.activeSelf);
+
+        // Another player's dragon lands by that player: no wish screen for this one.
+        s.Deliver(CMDClient.TRIEU_HOI_RONG_THAN, new PBIntLong { Key = (int)TypeRong.Rong_Thuong, Value = me + 1 });
+        Assert.Null(s.Ui.GetPopupUocRongThan());
+        s.Deliver(CMDClient.TRIEU_HOI_RONG_THAN, new PBIntLong { Key = (int)TypeRong.Rong_Thuong, Value = me });
+        var wish = s.Ui.GetPopupUocRongThan();
+        Assert.True(wish.gameObject.activeSelf);
+        Assert.NotNull(GameManager.Instance.GetRong());
+        s.Deliver(CMDClient.REMOVE_RONG_THAN, new PBIntLong { Value = me });
+        Assert.False(wish.gameObject.activeSelf);
+
+        var gifts = new ListGiftItemPB();
+        gifts.listGifts.Add(new GeneralItemPB { infoId = 501, Number = 3 });
+        s.Deliver(CMDClient.LIST_GIFT_ITEM, gifts);
+        var reward = s.Ui.GetPopup<PopupReward>();
+        Assert.True(reward.gameObject.activeSelf);
+        // The gift box opens (the reward table that names the gifts ships no data).
+        Assert.True(PlayerAtScreen.Field<Spine.Unity.SkeletonGraphic>(reward, "_SpineAnim").gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
     public void TheSwitchTargetButtonSelectsTheNearestEnemyAndTheHudShowsIt()
     {
         using var s = GameSession.InMap();

@@ -373,15 +373,42 @@ public partial class GameManager : Singleton<GameManager>
    
     public void SpawnRongVisual(PBIntLong pb)
     {
+        // The dragon (Key: its kind) called by the player Value lands by that player; its caller makes the wish.
+        _mapRong ??= new Dictionary<long, RongThanVisual>();
+        if (_mapRong.ContainsKey(pb.Value))
+        {
+            return;
+        }
+        _rongThanVisual = Instantiate(LoadPrefab.Instance.Load<RongThanVisual>(StringConfig.Prefab_RongThan), _mapHolder);
+        _rongThanVisual.transform.position = GetPosPlayerById(pb.Value);
+        _rongThanVisual.Init(_rongThanVisual.transform.position, (TypeRong)pb.Key, 2);
+        _mapRong[pb.Value] = _rongThanVisual;
+        ShowPopupDieuUoc(pb.Key, pb.Value);
     }
 
 
     public void RemoveRongVisual(PBIntLong pb)
     {
+        // The wish is made: the dragon of the player Value leaves, and the wish screen closes.
+        if (_mapRong == null || !_mapRong.TryGetValue(pb.Value, out RongThanVisual rong))
+        {
+            return;
+        }
+        _mapRong.Remove(pb.Value);
+        rong.Dispose();
+        Destroy(rong.gameObject);
+        if (pb.Value == GetMyId())
+        {
+            uiManager.ClosePopupRongThan();
+        }
     }
 
     public void ShowPopupDieuUoc(int type, long idPLayer)
     {
+        if (idPLayer == GetMyId())
+        {
+            uiManager.ShowPopupRongThan(type);
+        }
     }
 
     /// <summary>

@@ -742,6 +742,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ListGiftItem(object res)
 	{
+		UiManager.Instance.ShowPopupReward((ListGiftItemPB)res);
     }
 
 	public void PlayerGetItem(object res)
@@ -1123,6 +1124,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ClosePhoBan(object res)
 	{
+		// The dungeon is over: its screen closes.
+		UiManager.Instance.closePopupPhoBan();
     }
 
 	public void UpdateStatePlayer(object obj)
@@ -1140,10 +1143,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void GoiRongSyvazaCong(object obj)
 	{
+		GameManager.Instance.SpawnRongVisual((PBIntLong)obj);
     }
 
 	public void RemoveRongVisual(object obj)
 	{
+		GameManager.Instance.RemoveRongVisual((PBIntLong)obj);
     }
 
 	public void InfoParty(object obj)

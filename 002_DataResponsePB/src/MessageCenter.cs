@@ -228,6 +228,8 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.REVIVAL, GameSocketHandler.Instance.PlayerRevival);
 		this.AddHandler(CMDClient.REMOVE_ITEM, GameSocketHandler.Instance.RemoveItemInMap);
 		this.AddHandler(CMDClient.ITEM_ALL_PICK, GameSocketHandler.Instance.ItemAllCanPick);
+		this.AddHandler(CMDClient.TRIEU_HOI_RONG_THAN, GameSocketHandler.Instance.GoiRongSyvazaCong);
+		this.AddHandler(CMDClient.REMOVE_RONG_THAN, GameSocketHandler.Instance.RemoveRongVisual);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -66,6 +66,11 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBInt>(bytes);
             case CMDClient.SET_FLAG_ID:
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
+            case CMDClient.LIST_GIFT_ITEM:
+                return PackageRequest.Deserialize<ListGiftItemPB>(bytes);
+            case CMDClient.TRIEU_HOI_RONG_THAN:
+            case CMDClient.REMOVE_RONG_THAN:
+                return PackageRequest.Deserialize<PBIntLong>(bytes);
             default:
                 return bytes;
         }

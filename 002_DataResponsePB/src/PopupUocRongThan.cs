@@ -27,6 +27,7 @@ public class PopupUocRongThan : PopupBase
 
     public override void Init(UiManager _uiManager)
     {
+        base.Init(_uiManager);
     }
 
     public override void Show()

@@ -344,7 +344,7 @@ public partial class UiManager : MonoBehaviour
 
     PopupPhoBan GetPopupPhoban()
     {
-        return null;
+        return GetPopup<PopupPhoBan>();
     }
 
 
@@ -470,7 +470,7 @@ public partial class UiManager : MonoBehaviour
 
     public PopupUocRongThan GetPopupUocRongThan()
     {
-        return null;
+        return GetPopup<PopupUocRongThan>();
     }
 
     public PopupInfoDeTu GetPopupotherDeTu()

@@ -406,11 +406,16 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void showPopupPhoBan()
     {
-
+        LoadPopup<PopupPhoBan>(StringConfig.Popup_PhoBan, (npc) => npc.Show());
     }
     [HideMono]
     public void closePopupPhoBan()
     {
+        PopupPhoBan popup = GetPopupPhoban();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
     [HideMono]
     public void ShowPopupRanking()
@@ -420,7 +425,7 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopupReward(ListGiftItemPB listGiftItemPB)
     {
-
+        LoadPopup<PopupReward>(StringConfig.Popup_Reward, (npc) => npc.Show(listGiftItemPB));
     }
     [HideMono]
     public void ShowPopupReward(int id, int value)

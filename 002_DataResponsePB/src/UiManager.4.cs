@@ -285,12 +285,16 @@ public partial class UiManager : MonoBehaviour
     /// </summary>
     public void ShowPopupRongThan(int type = 1)
     {
-        
+        LoadPopup<PopupUocRongThan>(StringConfig.Popup_UocRongThan, (npc) => npc.Show(type));
     }
     // Phương thức để đóng popup
     public void ClosePopupRongThan()
     {
-        
+        PopupUocRongThan popup = GetPopupUocRongThan();
+        if (popup)
+        {
+            popup.Close();
+        }
     }
     public void ShowPopupInfoDetu(DeTuData data)
     {
