@@ -105,6 +105,8 @@ public class CombatTests
         Assert.True(punch.BtnActive.interactable);
 
         long me = GameManager.Instance.GetMyId();
+        s.Deliver(CMDClient.ENEMY_ATTACK_PLAYER, new PBIntLong { Key = 11, Value = me });
+        Assert.True(EnemyOf(11).HasAttack);
         s.Deliver(CMDClient.UPDATE_HP, new UpdateValuePB { Id = me, currentValue = 55, addValue = -5 });
         s.Deliver(CMDClient.UPDATE_MANA, new UpdateValuePB { Id = me, currentValue = 12 });
         s.Deliver(CMDClient.UPDATE_EXP, new UpdateValuePB { Id = me, currentValue = 400 });
@@ -256,10 +258,10 @@ public class CombatTests
     }
 
     [Fact]
-    public void TheSwitchTargetButtonSelectsTheNearestEnemyAndTheHudShowsIt()
+    public void TheSwitchTargetButtonSelectsTheNearestEnemyATapSelectsAPlayerAndTheHudShowsThem()
     {
         using var s = GameSession.InMap();
-        MapWithASlime(s);
+        MapWithASlime(s, other: new OtherCharacterPB { Id = 77, Name = "Rival" });
         PanelActionBtn panel = ActionPanel(s);
         s.ClearRequests();
 
@@ -275,6 +277,13 @@ public class CombatTests
         // The target dies: the board goes away.
         s.Deliver(CMDClient.ENEMY_DIE, new PBInt { Value = 11 });
         Assert.False(PlayerAtScreen.Field<GameObject>(board, "_board").activeSelf);
+
+        // A tap on another player selects that player.
+        s.ClearRequests();
+        PlayerManager.Instance.GetPlayerById(77).GetOnClickTarget().OnPointerClick(null);
+        Assert.Equal(77, s.Request<PBLong>(CMDClient.CHANGE_TARGET).Value);
+        Assert.Equal("Rival", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(board, "_txtName").text);
+        Assert.True(GameManager.Instance.OnClick.TargetIsPlayer());
         Assert.Empty(s.Exceptions);
     }
 }

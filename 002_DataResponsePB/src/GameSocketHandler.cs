@@ -355,6 +355,13 @@ public class GameSocketHandler : BaseClassLog
 
 	public void EnemyAtackPlayer(object res)
 	{
+		// The enemy Key attacks the player Value: it turns to the player and plays its attack.
+		PBIntLong pb = (PBIntLong)res;
+		Transform target = pb.Value == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef.GetTransform() : PlayerManager.Instance.GetTransformPlayer(pb.Value);
+		if (target != null)
+		{
+			EnemyManager.Instance.HandleAttack(pb.Key, target);
+		}
     }
 
 	public void EnemyBurning(object res)

@@ -108,6 +108,10 @@ public class Player
         InitPlayerHandler(obj);
         InitPlayerVisual();
         _PlayerHandler.SetCheckEdge(edge);
+        // The player's click target carries its board data; a tap on it selects the player.
+        OnClickTarget click = GetOnClickTarget();
+        click._targetUIInfo = new TargetUIInfo { Id = GetPlayerID(), TypeTarget = TypeTarget.Player, TargetName = _PlayerProperties.PlayerName, CurrentHp = _PlayerProperties.HeathPointCur, MaxHp = _PlayerProperties.HeathPointMax, Level = _PlayerProperties.PlayerLevel };
+        click.Init(OnPlayerSelected, GetPlayerID());
     }
 
     protected virtual void InitPlayerVisual()
@@ -212,6 +216,7 @@ public class Player
     #region Buff
     public void OnPlayerSelected()
     {
+        GameManager.Instance.OnClickSelectTarget(GetOnClickTarget()._targetUIInfo, GetPlayerID());
     }
 
     public void OffSelected()
