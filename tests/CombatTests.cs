@@ -53,6 +53,9 @@ public class CombatTests
 
         s.Deliver(CMDClient.UPDATE_HP_ENEMY, new UpdateValuePB { Id = 11, currentValue = 40, addValue = -60 });
         Assert.Equal(40, slime.prop.HeathPointCur);
+        // News of an enemy the map does not hold is passed over.
+        s.Deliver(CMDClient.UPDATE_HP_ENEMY, new UpdateValuePB { Id = 99, currentValue = 1 });
+        s.Deliver(CMDClient.ENEMY_MOVE, new PBEnemyTP { enemyId = 99, Cx = 1, Cy = 1 });
 
         s.Deliver(CMDClient.ENEMY_DIE, new PBInt { Value = 11 });
         Assert.True(slime.IsDead);

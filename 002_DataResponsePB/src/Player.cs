@@ -136,6 +136,12 @@ public class Player
     public void ChangeHpCurrent(long newValue)
     {
         _PlayerProperties.HeathPointCur = newValue;
+        // The board data of a player shown in the map follows its HP.
+        OnClickTarget click = GetOnClickTarget();
+        if (click != null)
+        {
+            click._targetUIInfo.CurrentHp = newValue;
+        }
         OnClickManager.Instance.WhenChangeHpCurOnePlayer(GetPlayerID(), newValue);
     }
 
