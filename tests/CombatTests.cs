@@ -104,6 +104,8 @@ public class CombatTests
         burn.listHieuUngPbs[0].listHieuUngs[(int)EffectType.DOC] = 2;
         s.Deliver(CMDClient.UPDATE_HIEU_UNG, burn);
         Assert.Equal(2, EnemyOf(11).prop.HieuUngs[(int)EffectType.DOC]);
+        s.Deliver(CMDClient.UPDATE_COOLDOWN_DANH_THUONG, new PBIntLong { Key = 2, Value = GameManager.Instance.GetMyId() });
+        Assert.Equal(2, GameManager.Instance.MyPlayerRef.GetProperties().CooldownAtkBasic);
         s.Deliver(CMDClient.INVALID_ATTACK, new PBInt { Value = 101 });
         Assert.True(punch.BtnActive.interactable);
 

@@ -253,6 +253,9 @@ public partial class GameManager : Singleton<GameManager>
     }
     public void UpdateCooldownDanhThuong(PBIntLong pb)
     {
+        // The normal-attack cooldown (Key) of the player Value.
+        Player player = pb.Value == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(pb.Value);
+        player?.UpdateCooldownDanhThuong(pb.Key);
     }
 
     public void UpdateFlagGuild(PBIntLong pb)

@@ -654,6 +654,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateCooldownDanhThuong(object res)
 	{
+		GameManager.Instance.UpdateCooldownDanhThuong((PBIntLong)res);
     }
 
 	/// <summary>

@@ -68,6 +68,7 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
             case CMDClient.LIST_GIFT_ITEM:
                 return PackageRequest.Deserialize<ListGiftItemPB>(bytes);
+            case CMDClient.UPDATE_COOLDOWN_DANH_THUONG:
             case CMDClient.ENEMY_ATTACK_PLAYER:
             case CMDClient.TRIEU_HOI_RONG_THAN:
             case CMDClient.REMOVE_RONG_THAN:

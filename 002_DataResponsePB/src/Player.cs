@@ -470,6 +470,7 @@ public class Player
 
     public void UpdateCooldownDanhThuong(int cooldown)
     {
+        _PlayerProperties.CooldownAtkBasic = cooldown;
     }
 
     public void UpdateColorDisplayName()
