@@ -329,9 +329,16 @@ public class SocketManager
                 if (_sendQuene == null)
                     continue;
 
-                if (_sendQuene.Count > 0)
+                // The queue is shared with the main thread that fills it (and with a send thread of
+                // an earlier link that has not ended yet), so it is read under its lock.
+                byte[] bytes = null;
+                lock (_sendQuene)
                 {
-                    byte[] bytes = _sendQuene.Dequeue();
+                    if (_sendQuene.Count > 0)
+                        bytes = _sendQuene.Dequeue();
+                }
+                if (bytes != null)
+                {
                     try
                     {
                         clientSocket.Send(bytes, bytes.Length, SocketFlags.None);
@@ -440,7 +447,8 @@ public class SocketManager
 
         byte[] data = _socketData._data;
 
-        _sendQuene.Enqueue(data);
+        lock (_sendQuene)
+            _sendQuene.Enqueue(data);
     }
 
     //----------关闭资源
