@@ -63,6 +63,14 @@ public class CombatTests
 
         s.Deliver(CMDClient.RENEW_ENEMY, new EnemyDataPB { idInMap = 11, enemyId = Slime, Cx = 2, Cy = 0, currentHP = 100, maxHp = 100 });
         Assert.NotNull(EnemyOf(11));
+
+        // A new kind of enemy comes with its info.
+        s.Deliver(CMDClient.SPAM_ENEMY, new SpawnEnemyNewPB
+        {
+            enemyInfo = new EnemyInfoPB { Id = 8, Name = "Golem", Hp = 500 },
+            enemyData = new EnemyDataPB { idInMap = 12, enemyId = 8, Cx = 5, Cy = 0, currentHP = 500, maxHp = 500 }
+        });
+        Assert.Equal("Golem", EnemyOf(12).prop.EnemyName);
         Assert.Empty(s.Exceptions);
     }
 

@@ -227,6 +227,10 @@ public class GameSocketHandler : BaseClassLog
 
 	public void SpawnEnemy(object res)
 	{
+		// A new enemy with its kind's info (which the map's table may not hold yet).
+		SpawnEnemyNewPB pb = (SpawnEnemyNewPB)res;
+		EnemyManager.Instance.AddEnemyInfoPb(pb.enemyInfo);
+		EnemyManager.Instance.RenewEnemy(pb.enemyData);
     }
 
 	public void RenewEnemy(object res)

@@ -231,6 +231,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.TRIEU_HOI_RONG_THAN, GameSocketHandler.Instance.GoiRongSyvazaCong);
 		this.AddHandler(CMDClient.REMOVE_RONG_THAN, GameSocketHandler.Instance.RemoveRongVisual);
 		this.AddHandler(CMDClient.ENEMY_ATTACK_PLAYER, GameSocketHandler.Instance.EnemyAtackPlayer);
+		this.AddHandler(CMDClient.SPAM_ENEMY, GameSocketHandler.Instance.SpawnEnemy);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

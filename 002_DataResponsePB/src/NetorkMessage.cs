@@ -22,6 +22,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBString>(bytes);
             case CMDClient.ENEMY_DIE:
                 return PackageRequest.Deserialize<PBInt>(bytes);
+            case CMDClient.SPAM_ENEMY:
+                return PackageRequest.Deserialize<SpawnEnemyNewPB>(bytes);
             case CMDClient.RENEW_ENEMY:
                 return PackageRequest.Deserialize<EnemyDataPB>(bytes);
             case CMDClient.ENEMY_MOVE:
