@@ -93,6 +93,27 @@ namespace GameStart
             scene.Add<PeldeLia.VCaptcha.CaptchaReverse>(SceneWiring.Child("CaptchaReverse", captcha.parent));
             // Issue 15: the screens' shared event hub (the bag listens on it), kept across scenes as it keeps itself.
             scene.Put<JalnoVia.DesignPattern.ObserverMultiThread>(scene.NewRoot("ObserverMultiThread"));
+            // Issue 14: the enemy prefab GameManager instantiates (its EnemyPrefab): an Enemy with its
+            // EnemyHandle and collider on one object, its click target and EnemyVisual on children; the
+            // scene's object pool the enemies and drops are pooled in.
+            var enemy = scene.Prefab<Enemy>("Enemy");
+            var handle = scene.Add<EnemyHandle>(enemy);
+            Set(enemy.GetComponent<Enemy>(), "_handle", handle);
+            Set(handle, "_col", enemy.AddComponent<BoxCollider2D>());
+            Set(handle, "_onClickTarget", scene.Add<OnClickTarget>(SceneWiring.Child("Click", enemy.transform)));
+            Set(handle.OnClickTarget, "_typeClickTarget", TypeTarget.Enemy);
+            Set(handle, "_visual", scene.Add<EnemyVisual>(SceneWiring.Child("Visual", enemy.transform)));
+            Set(scene.Get<GameManager>(), "EnemyPrefab", enemy.GetComponent<Enemy>());
+            scene.Get<JalnoVia.DesignPattern.PoolingObject>();
+            // The HUD's action panel with two skill buttons (its skill slots 0 and 1).
+            var actions = scene.GetHidden<PanelActionBtn>();
+            actions.ListBtnNhanThuat = new List<BtnAttackSkill>();
+            for (int i = 0; i < 2; i++)
+            {
+                var skillButton = scene.Add<BtnAttackSkill>(SceneWiring.Child("BtnNhanThuat" + i, actions.transform));
+                Set(skillButton, "IsNhanThuat", true);
+                actions.ListBtnNhanThuat.Add(skillButton);
+            }
             scene.Open();
             HideNotices(notice);
             // Issue 15: the HUD's panels are shown in the Gameplay scene; nothing in the code shows them.
@@ -128,6 +149,54 @@ namespace GameStart
                 prefab.AddComponent<Rigidbody2D>();
                 prefab.AddComponent<CapsuleCollider2D>();
                 CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
+                // Issue 14: the player's own click target (the one its target mark and PK focus use).
+                var playerClick = CurrentGameplay.Add<OnClickTarget>(SceneWiring.Child("Click", prefab.transform));
+                Set(playerClick, "_typeClickTarget", TypeTarget.Player);
+                Set(prefab.GetComponent<PlayerHandler>(), "_onClickTarget", playerClick);
+            }
+            else if (path == StringConfig.Prefab_ItemDrop)
+            {
+                // Issue 14: a ground drop, its count a TextMeshPro with the renderer it draws with.
+                prefab = CurrentGameplay.Prefab<ItemDropOnGround>(name);
+                var number = SceneWiring.Child("Number", prefab.transform);
+                number.AddComponent<MeshRenderer>();
+                Set(prefab.GetComponent<ItemDropOnGround>(), "_number", number.AddComponent<TMPro.TextMeshPro>());
+            }
+            else if (path == StringConfig.Popup_Pk)
+            {
+                // Issue 14: the PK popup's row of flag buttons (flags 0 to 2).
+                prefab = CurrentGameplay.Prefab<PopupPk>(name);
+                var flags = new List<UnityEngine.UI.Button>();
+                for (int i = 0; i < 3; i++)
+                {
+                    flags.Add(SceneWiring.Child("BtnFlag" + i, prefab.transform).AddComponent<UnityEngine.UI.Button>());
+                }
+                Set(prefab.GetComponent<PopupPk>(), "btnAction", flags);
+            }
+            else if (path == StringConfig.Popup_PhoBan)
+            {
+                // Issue 14: the dungeon popup's header row, one button per battle-mode tab (19, the
+                // highest index its tabs select is 18).
+                prefab = CurrentGameplay.Prefab<PopupPhoBan>(name);
+                var headers = new List<UnityEngine.UI.Button>();
+                for (int i = 0; i < 19; i++)
+                {
+                    headers.Add(SceneWiring.Child("BtnHeader" + i, prefab.transform).AddComponent<UnityEngine.UI.Button>());
+                }
+                Set(prefab.GetComponent<PopupPhoBan>(), "listBtnHeader", headers);
+            }
+            else if (path == StringConfig.Popup_Reward)
+            {
+                // Issue 14: the reward popup's icon, with the child its show animation turns.
+                prefab = CurrentGameplay.Prefab<PopupReward>(name);
+                var icon = SceneWiring.Child("Icon", prefab.transform).AddComponent<UnityEngine.UI.Image>();
+                SceneWiring.Child("Turn", icon.transform);
+                Set(prefab.GetComponent<PopupReward>(), "_iconImage", icon);
+            }
+            else if (path == "Prefabs/VFX/VFX_UpText")
+            {
+                // Issue 14: the floating text (damage, exp) is a TextUp, which TextUpManager takes from it.
+                prefab = CurrentGameplay.Prefab<TextUp>(name);
             }
             else if (path == StringConfig.Popup_Character)
             {

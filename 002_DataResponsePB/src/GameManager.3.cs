@@ -315,9 +315,14 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
     public void UpdateDiemTanAc(int pbValue)
     {
+        _myPlayer.SetDiemTanAc(pbValue);
+        _myPlayer.GetProperties().DiemTanAc = pbValue;
     }
     public void UpdateCooldownDanhThuong(PBIntLong pb)
     {
+        // The normal-attack cooldown (Key) of the player Value.
+        Player player = pb.Value == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(pb.Value);
+        player?.UpdateCooldownDanhThuong(pb.Key);
     }
 
     public void UpdateFlagGuild(PBIntLong pb)
@@ -327,10 +332,12 @@ public partial class GameManager : Singleton<GameManager>
     #region ist tp
     public void EnemyTpToTarget(PBEnemyTP pb)
     {
+        _enemyManager.GetEnemyByIdInMap(pb.enemyId)?.GetComponent<EnemyHandle>().EnemyTpToTarget(pb);
     }
 
     public void EnemyChaseMove(PBEnemyTP pb)
     {
+        _enemyManager.EnemyChaseMove(pb);
     }
     #endregion
     #region changepassword
@@ -379,7 +386,48 @@ public partial class GameManager : Singleton<GameManager>
 
     public void HandleTaySkill(SkillDataPB listSkillInfo)
     {
+        // The own player's skills: the unlocked ones, and the one in each slot of the skill buttons.
+        listSkill = new List<long>();
+        foreach (int idSkill in listSkillInfo.listSkillUnlocks)
+        {
+            listSkill.Add(idSkill);
+        }
+        _indexToIdSkill = new Dictionary<int, int>(listSkillInfo.mapSkillSlots);
+        _currentCooldown = new Dictionary<int, int>();
+        _maxCooldown = new Dictionary<int, int>();
+        Dictionary<int, SkillProperties> slots = new Dictionary<int, SkillProperties>();
+        foreach (KeyValuePair<int, int> slot in _indexToIdSkill)
+        {
+            slots[slot.Key] = GetSkillAttackDataById(slot.Value) ?? new SkillProperties { IdSkill = slot.Value };
+        }
+        uiManager.panelActionBtn.ReloadBtnNhanThuat(slots);
     }
+    /// <summary>The skill table (DATA_SKILL_INFO): the own player's skills by id, with their mana and cooldown.</summary>
+    public void LoadSkillInfos(ListSkillDataPB pb)
+    {
+        foreach (SkillInfoPB skill in pb.listSkills)
+        {
+            _dicMySkillProperties[skill.idSkill] = new SkillProperties(skill);
+        }
+    }
+
+    /// <summary>
+    /// The server's cooldown of one skill (COOL_DOWN_SKILL; 0 when it is ready again): the skill's
+    /// button shows the seconds left.
+    /// </summary>
+    public void UpdateCooldownSkill(int idSkill, int timeCooldown)
+    {
+        _currentCooldown[idSkill] = timeCooldown;
+        _maxCooldown[idSkill] = Mathf.Max(timeCooldown, _maxCooldown.GetValueOrDefault(idSkill));
+        foreach (KeyValuePair<int, int> slot in _indexToIdSkill)
+        {
+            if (slot.Value == idSkill)
+            {
+                uiManager.panelActionBtn.SetupCoolDownBtn(slot.Key, timeCooldown, _maxCooldown[idSkill], idSkill);
+            }
+        }
+    }
+
     /// <summary>
     /// Reports the stored flip flag without changing it.
     /// </summary>
@@ -387,6 +435,11 @@ public partial class GameManager : Singleton<GameManager>
     #region Bo hieu ung
     public void UpdateBoHieuUng(ListHieuUngPB pb)
     {
+        // Each message's effects go on the enemy of that id.
+        foreach (HieuUngPB hieuUng in pb.listHieuUngPbs)
+        {
+            _enemyManager.GetEnemyByIdInMap(hieuUng.Id)?.prop.AddImpactInfo(hieuUng);
+        }
     }
     #endregion
     #region Quan ninh
@@ -394,15 +447,42 @@ public partial class GameManager : Singleton<GameManager>
    
     public void SpawnRongVisual(PBIntLong pb)
     {
+        // The dragon (Key: its kind) called by the player Value lands by that player; its caller makes the wish.
+        _mapRong ??= new Dictionary<long, RongThanVisual>();
+        if (_mapRong.ContainsKey(pb.Value))
+        {
+            return;
+        }
+        _rongThanVisual = Instantiate(LoadPrefab.Instance.Load<RongThanVisual>(StringConfig.Prefab_RongThan), _mapHolder);
+        _rongThanVisual.transform.position = GetPosPlayerById(pb.Value);
+        _rongThanVisual.Init(_rongThanVisual.transform.position, (TypeRong)pb.Key, 2);
+        _mapRong[pb.Value] = _rongThanVisual;
+        ShowPopupDieuUoc(pb.Key, pb.Value);
     }
 
 
     public void RemoveRongVisual(PBIntLong pb)
     {
+        // The wish is made: the dragon of the player Value leaves, and the wish screen closes.
+        if (_mapRong == null || !_mapRong.TryGetValue(pb.Value, out RongThanVisual rong))
+        {
+            return;
+        }
+        _mapRong.Remove(pb.Value);
+        rong.Dispose();
+        Destroy(rong.gameObject);
+        if (pb.Value == GetMyId())
+        {
+            uiManager.ClosePopupRongThan();
+        }
     }
 
     public void ShowPopupDieuUoc(int type, long idPLayer)
     {
+        if (idPLayer == GetMyId())
+        {
+            uiManager.ShowPopupRongThan(type);
+        }
     }
 
     /// <summary>

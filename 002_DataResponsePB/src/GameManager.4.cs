@@ -22,6 +22,13 @@ public partial class GameManager : Singleton<GameManager>
         Add(ref _subUpdateMyEXP, callback);
     }
 
+    /// <summary>Tells the exp listeners the own player's level and exp.</summary>
+    public void CallSub_UpdateMyEXP()
+    {
+        MyPlayerProperties pp = _myPlayer.GetMyProperties();
+        _subUpdateMyEXP?.Invoke(new Struct_UpdateExp { LevelCurrent = pp.PlayerLevel, ExpCurrent = pp.ExpCurrent });
+    }
+
     public void AddSub_SuuTam(UnityAction<int[]> callback)
     {
         Add(ref _subSuuTam, callback);
@@ -253,6 +260,9 @@ public partial class GameManager : Singleton<GameManager>
         _playerManager.AddMyPlayer(new MyPlayerProperties(DataLoginFirst.dataMain), _playersHolder);
         _myPlayer = _playerManager.GetMyPlayer();
         _myInventory = new MyInventory(this, DataLoginFirst.Bag);
+        _enemyManager = new EnemyManager(this, _enemiesHolder);
+        _onClickManager = new OnClickManager(this, _playerManager, _enemyManager, _ueThoManager, _radiusCheckTarget);
+        _itemDropManager = new ItemDropManager(this, _holderItemDrop);
         _vipMain = DataLoginFirst.vipData;
         lienKetTaiKhoan = DataLoginFirst.lienKetTaiKhoan;
         NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFOR_ROOM);

@@ -47,6 +47,8 @@ public partial class GameManager
             ActionInitMapObj = InitMapObj,
             ActionInitPlayers = InitPlayersInMap,
             ActionLoadUI = LoadUI,
+            ActionInitEnemies = InitEnemiesInMap,
+            ActionInitItemsDrop = HandleDropItem,
             ActionReadyIntoMap = ReadyIntoMap
         }).Forget();
     }
@@ -104,6 +106,20 @@ public partial class GameManager
     {
         UiManager.Instance.EnsureJoinMapUiPanels();
         _subUpdateInfoMiniMap?.Invoke(MapProperties?.NameMap, pb.idArea);
+    }
+
+    /// <summary>
+    /// The previous map's enemies leave; the map's monster table (infoEnemys) comes first, then its
+    /// live enemies are made from their snapshots.
+    /// </summary>
+    private void InitEnemiesInMap(InfoMapToPlayerJoinPB pb)
+    {
+        _enemyManager.RemoveAllEnemy();
+        _enemyManager.AddEnemyInfoPb(pb.infoEnemys != null ? pb.infoEnemys.listEnemies : new List<EnemyInfoPB>());
+        foreach (EnemyDataPB enemy in pb.enemyDatas)
+        {
+            _enemyManager.RenewEnemy(enemy);
+        }
     }
 
     private bool ReadyIntoMap(InfoMapToPlayerJoinPB pb)

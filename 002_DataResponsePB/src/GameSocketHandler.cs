@@ -183,6 +183,10 @@ public class GameSocketHandler : BaseClassLog
 	public void SetFlagId(object response)
 	{
         
+		// A player's flag (Key) changed (Value: the player).
+		PBIntLong pb = (PBIntLong)response;
+		Player player = pb.Value == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef : PlayerManager.Instance.GetPlayerById(pb.Value);
+		player?.SetFlag(pb.Key);
     }
 
 	public void ListEnemyInfo(object reponse)
@@ -239,19 +243,32 @@ public class GameSocketHandler : BaseClassLog
 
 	public void EnemyDie(object res)
 	{
+		int idInMap = ((PBInt)res).Value;
+		OnClickManager.Instance.WhenRemoveOneEnemy(idInMap);
+		if (OnClickManager.Instance.IdTargetCurrent() == idInMap)
+		{
+			OnClickManager.Instance.CallSub_OffTarget();
+		}
+		EnemyManager.Instance.HandleEnemeDie(idInMap);
     }
 
 	public void SpawnEnemy(object res)
 	{
+		// A new enemy with its kind's info (which the map's table may not hold yet).
+		SpawnEnemyNewPB pb = (SpawnEnemyNewPB)res;
+		EnemyManager.Instance.AddEnemyInfoPb(pb.enemyInfo);
+		EnemyManager.Instance.RenewEnemy(pb.enemyData);
     }
 
 	public void RenewEnemy(object res)
 	{
+		EnemyManager.Instance.RenewEnemy((EnemyDataPB)res);
     }
 
 	public void enemyMove(object res)
 	{
 
+		GameManager.Instance.EnemyChaseMove((PBEnemyTP)res);
 	}
 
 	public void ActiveEnemy(object res)
@@ -272,6 +289,7 @@ public class GameSocketHandler : BaseClassLog
 	/// </summary>
 	public void AcceptActionPk(PlayerHandler Enemy)
 	{
+		NetworkManager.Instance.SendOut(new PlayerAcceptPkPB { Accept = true, Player1 = Enemy.GetID(), Player2 = GameManager.Instance.GetMyId() }, NetworkManager.GameServerTarget, CMDClient.PLAYER_ACCEPT_PK);
     }
 
 	/// <summary>
@@ -279,15 +297,39 @@ public class GameSocketHandler : BaseClassLog
 	/// </summary>
 	public void IgnoreActionPk(PlayerHandler Enemy)
 	{
+		NetworkManager.Instance.SendOut(new PlayerAcceptPkPB { Accept = false, Player1 = Enemy.GetID(), Player2 = GameManager.Instance.GetMyId() }, NetworkManager.GameServerTarget, CMDClient.PLAYER_ACCEPT_PK);
     }
 
 	public void PlayerAskPK(object res)
 	{
+		// Another player (Player1) asks to fight: the player accepts or declines.
+		PlayerAcceptPkPB pb = (PlayerAcceptPkPB)res;
+		Player asker = PlayerManager.Instance.GetPlayerById(pb.Player1);
+		if (asker == null)
+		{
+			return;
+		}
+		PlayerHandler handler = asker.GetTransform().GetComponent<PlayerHandler>();
+		CanvasNotice.Instance.ShowNoticeYesNo(asker.GetProperties().PlayerName + " " + StringConfig.GetString("pk_ask"), () => AcceptActionPk(handler), () => IgnoreActionPk(handler));
     }
 
 	
 	public void PlayerAcceptPK(object res)
 	{
+		// The answer to a fight: accepted, the opponent becomes the player's PK focus.
+		PlayerAcceptPkPB pb = (PlayerAcceptPkPB)res;
+		if (!pb.Accept)
+		{
+			CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("pk_refused"));
+			return;
+		}
+		long other = pb.Player1 == GameManager.Instance.GetMyId() ? pb.Player2 : pb.Player1;
+		OnClickTarget target = PlayerManager.Instance.GetPlayerById(other)?.GetOnClickTarget();
+		if (target != null)
+		{
+			OnClickManager.Instance.SetTargetForus(new System.Collections.Generic.List<OnClickTarget> { target });
+		}
+		CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("pk_start"));
     }
 
 
@@ -302,6 +344,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateDiemTanAc(object res)
 	{
+		GameManager.Instance.UpdateDiemTanAc(((PBInt)res).Value);
     }
 
 	public void YeuCauDangKiTaiKhoan(object res)
@@ -315,6 +358,9 @@ public class GameSocketHandler : BaseClassLog
 
 	public void CooldownSkill(object res)
 	{
+		PBCooldownSkill pb = (PBCooldownSkill)res;
+		GameManager.Instance.UpdateCooldownSkill(pb.skillId, pb.timeCooldown);
+		GameManager.Instance.MyPlayerRef.ChangeManaCurrent(pb.currentMana);
     }
 
 	public void PlayerCreateBulletToTarget(object res)
@@ -323,22 +369,41 @@ public class GameSocketHandler : BaseClassLog
 
 	public void PlayerAttackTargetSuccess(object res)
 	{
+		// The attack landed: the attacker's cast is over and the enemy it hit plays its hit.
+		ClienCreateBulletPB pb = (ClienCreateBulletPB)res;
+		if (pb.playerId == GameManager.Instance.GetMyId())
+		{
+			GameManager.Instance.MyPlayerRef.ResetUsingSkill();
+		}
+		EnemyManager.Instance.HandleEnemyHit(pb.enemyId);
     }
 
 	public void InvalidAttack(object res)
 	{
+		// The server refused the attack with that skill: it is ready again.
+		GameManager.Instance.MyPlayerRef.ResetUsingSkill();
+		GameManager.Instance.UpdateCooldownSkill(((PBInt)res).Value, 0);
     }
 
 	public void EnemyAtackPlayer(object res)
 	{
+		// The enemy Key attacks the player Value: it turns to the player and plays its attack.
+		PBIntLong pb = (PBIntLong)res;
+		Transform target = pb.Value == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef.GetTransform() : PlayerManager.Instance.GetTransformPlayer(pb.Value);
+		if (target != null)
+		{
+			EnemyManager.Instance.HandleAttack(pb.Key, target);
+		}
     }
 
 	public void EnemyBurning(object res)
 	{
+		UpdateHpEnemy(res);
     }
 
 	public void CharacterBurning(object res)
 	{
+		UpdateHP(res);
     }
 
 	public void NPCChatInfo(object res)
@@ -373,14 +438,19 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateHP(object res)
 	{
+		UpdateValuePB pb = (UpdateValuePB)res;
+		Player player = pb.Id == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef : PlayerManager.Instance.GetPlayerById(pb.Id);
+		player?.ChangeHpCurrent(pb.currentValue);
     }
 
 	public void UpdateMana(object res)
 	{
+		GameManager.Instance.MyPlayerRef.ChangeManaCurrent(((UpdateValuePB)res).currentValue);
     }
 
 	public void UpdateExp(object res)
 	{
+		GameManager.Instance.MyPlayerRef.ChangeExp(((UpdateValuePB)res).currentValue);
     }
 
 	public void UpdateHieuUngPlayer(object res)
@@ -389,10 +459,13 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ExpFly(object res)
 	{
+		// The exp gained flies up over the own player.
+		new TextUpManager().AddTextUp(GameManager.Instance.GetPosPlayerMyOwner(), "+" + ((PBLong)res).Value, EffectType.HIT_EXP, 0, TypeTarget.Player);
     }
 
 	public void ListDataSkillInfo(object res)
 	{
+		GameManager.Instance.LoadSkillInfos((ListSkillDataPB)res);
     }
 
 	public void ListDataBiThuatInfo(object res)
@@ -405,6 +478,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void SkillDataPlayer(object res)
 	{
+		GameManager.Instance.HandleTaySkill((SkillDataPB)res);
     }
 
 	public void PlayerLeveUp(object res)
@@ -444,22 +518,27 @@ public class GameSocketHandler : BaseClassLog
 
 	public void EnemyTpToTarget(object res)
 	{
+		GameManager.Instance.EnemyTpToTarget((PBEnemyTP)res);
     }
 
 	public void EnemyChaseMove(object res)
 	{
+		GameManager.Instance.EnemyChaseMove((PBEnemyTP)res);
     }
 
 	public void DropItem(object res)
 	{
+		GameManager.Instance.HandleDropItem(((ListDropItemPB)res).listDrops);
     }
 
 	public void ItemAllCanPick(object res)
 	{
+		GameManager.Instance.HandleItemFreePick(((PBLong)res).Value);
     }
 
 	public void RemoveItemInMap(object res)
 	{
+		GameManager.Instance.RemoveItemInMap(((PBLong)res).Value);
     }
 
 	public void GetInfoBag(object res)
@@ -481,10 +560,37 @@ public class GameSocketHandler : BaseClassLog
 
 	public void PlayerDie(object res)
 	{
+		// A player died: the own player gets the death screen, another one leaves the target board.
+		long idPlayer = ((PBLong)res).Value;
+		if (idPlayer == GameManager.Instance.GetMyId())
+		{
+			GameManager.Instance.MyPlayerRef.HandleDie();
+			UiManager.Instance.ShowPopupDie();
+		}
+		else
+		{
+			Player player = PlayerManager.Instance.GetPlayerById(idPlayer);
+			player?.HandleDie();
+			OnClickManager.Instance.WhenChangeHpCurOnePlayer(idPlayer, 0);
+		}
     }
 
 	public void PlayerRevival(object res)
 	{
+		// A player stands again with the HP the server gives; the own player's death screen closes.
+		UpdateValuePB pb = (UpdateValuePB)res;
+		Player player = pb.Id == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef : PlayerManager.Instance.GetPlayerById(pb.Id);
+		if (player == null)
+		{
+			return;
+		}
+		player.HandleReborn();
+		player.ChangeHpCurrent(pb.currentValue);
+		if (player == GameManager.Instance.MyPlayerRef)
+		{
+			UiManager.Instance.isBlur = false;
+			UiManager.Instance.ClosePopupDie();
+		}
     }
 
 	public void ServerNotice(object res)
@@ -640,6 +746,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateCooldownDanhThuong(object res)
 	{
+		GameManager.Instance.UpdateCooldownDanhThuong((PBIntLong)res);
     }
 
 	/// <summary>
@@ -765,6 +872,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ListGiftItem(object res)
 	{
+		UiManager.Instance.ShowPopupReward((ListGiftItemPB)res);
     }
 
 	public void PlayerGetItem(object res)
@@ -1180,6 +1288,19 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateHpEnemy(object res)
 	{
+		UpdateValuePB pb = (UpdateValuePB)res;
+		Enemy enemy = EnemyManager.Instance.GetEnemyByIdInMap(pb.Id);
+		if (enemy == null)
+		{
+			return;
+		}
+		enemy.prop.HeathPointCur = pb.currentValue;
+		enemy.OnClickTarget._targetUIInfo.CurrentHp = pb.currentValue;
+		if (pb.addValue < 0)
+		{
+			enemy.OnHit();
+		}
+		OnClickManager.Instance.WhenChangeHpCurOneEnemy(pb.Id, pb.currentValue);
     }
 
 	public void ActiveNoel(object res)
@@ -1224,6 +1345,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ClosePhoBan(object res)
 	{
+		// The dungeon is over: its screen closes.
+		UiManager.Instance.closePopupPhoBan();
     }
 
 	public void UpdateStatePlayer(object obj)
@@ -1236,14 +1359,17 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateHieuUng(object obj)
 	{
+		GameManager.Instance.UpdateBoHieuUng((ListHieuUngPB)obj);
     }
 
 	public void GoiRongSyvazaCong(object obj)
 	{
+		GameManager.Instance.SpawnRongVisual((PBIntLong)obj);
     }
 
 	public void RemoveRongVisual(object obj)
 	{
+		GameManager.Instance.RemoveRongVisual((PBIntLong)obj);
     }
 
 	public void InfoParty(object obj)

@@ -251,6 +251,16 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.NUMBER_DK_VO_DAI, GameSocketHandler.Instance.GetNumberDKVoDai);
 		this.AddHandler(CMDClient.NUMBER_DANG_KI_BHC, GameSocketHandler.Instance.GetNumberDKBangHoiChien);
 		this.AddHandler(CMDClient.TOP_DAME_OMEGA, GameSocketHandler.Instance.DamageOmega);
+		this.AddHandler(CMDClient.DATA_SKILL_INFO, GameSocketHandler.Instance.ListDataSkillInfo);
+		this.AddHandler(CMDClient.SKILL_DATA, GameSocketHandler.Instance.SkillDataPlayer);
+		this.AddHandler(CMDClient.PLAYER_ATTACK_SUCCESS, GameSocketHandler.Instance.PlayerAttackTargetSuccess);
+		this.AddHandler(CMDClient.REVIVAL, GameSocketHandler.Instance.PlayerRevival);
+		this.AddHandler(CMDClient.REMOVE_ITEM, GameSocketHandler.Instance.RemoveItemInMap);
+		this.AddHandler(CMDClient.ITEM_ALL_PICK, GameSocketHandler.Instance.ItemAllCanPick);
+		this.AddHandler(CMDClient.TRIEU_HOI_RONG_THAN, GameSocketHandler.Instance.GoiRongSyvazaCong);
+		this.AddHandler(CMDClient.REMOVE_RONG_THAN, GameSocketHandler.Instance.RemoveRongVisual);
+		this.AddHandler(CMDClient.ENEMY_ATTACK_PLAYER, GameSocketHandler.Instance.EnemyAtackPlayer);
+		this.AddHandler(CMDClient.SPAM_ENEMY, GameSocketHandler.Instance.SpawnEnemy);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

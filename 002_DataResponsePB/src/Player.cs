@@ -108,6 +108,10 @@ public class Player
         InitPlayerHandler(obj);
         InitPlayerVisual();
         _PlayerHandler.SetCheckEdge(edge);
+        // The player's click target carries its board data; a tap on it selects the player.
+        OnClickTarget click = GetOnClickTarget();
+        click._targetUIInfo = new TargetUIInfo { Id = GetPlayerID(), TypeTarget = TypeTarget.Player, TargetName = _PlayerProperties.PlayerName, CurrentHp = _PlayerProperties.HeathPointCur, MaxHp = _PlayerProperties.HeathPointMax, Level = _PlayerProperties.PlayerLevel };
+        click.Init(OnPlayerSelected, GetPlayerID());
     }
 
     protected virtual void InitPlayerVisual()
@@ -131,10 +135,20 @@ public class Player
 
     public void ChangeHpCurrent(long newValue)
     {
+        _PlayerProperties.HeathPointCur = newValue;
+        // The board data of a player shown in the map follows its HP.
+        OnClickTarget click = GetOnClickTarget();
+        if (click != null)
+        {
+            click._targetUIInfo.CurrentHp = newValue;
+        }
+        OnClickManager.Instance.WhenChangeHpCurOnePlayer(GetPlayerID(), newValue);
     }
 
     public void ChangeHpMax(long newValue)
     {
+        _PlayerProperties.HeathPointMax = newValue;
+        OnClickManager.Instance.WhenChangeHpMaxOnePlayer(GetPlayerID(), newValue);
     }
 
     public void ChangeColorDisplayName(TypeDisplayName type)
@@ -208,6 +222,7 @@ public class Player
     #region Buff
     public void OnPlayerSelected()
     {
+        GameManager.Instance.OnClickSelectTarget(GetOnClickTarget()._targetUIInfo, GetPlayerID());
     }
 
     public void OffSelected()
@@ -276,6 +291,8 @@ public class Player
     #region Handle Die
     public virtual void HandleDie()
     {
+        IsDie = true;
+        _PlayerProperties.HeathPointCur = 0;
     }
 
     public void HandlePlayerHitAnim()
@@ -286,6 +303,7 @@ public class Player
     #region Handle reborn
     public virtual void HandleReborn()
     {
+        IsDie = false;
     }
     #endregion
 
@@ -347,6 +365,7 @@ public class Player
     /// </summary>
     public void SetFlag(int pbKey, bool activeFlag = true)
     {
+        _PlayerProperties.FlagID = activeFlag ? pbKey : 0;
     }
     #region Chức năng phần Client, không phải Logic chính của nhân vật
 
@@ -416,7 +435,7 @@ public class Player
 
     public int GetIdFlag()
     {
-        return 0;
+        return _PlayerProperties.FlagID;
     }
     public void ShowBieuTuongGiaToc(bool arg0)
     {
@@ -451,6 +470,7 @@ public class Player
 
     public void UpdateCooldownDanhThuong(int cooldown)
     {
+        _PlayerProperties.CooldownAtkBasic = cooldown;
     }
 
     public void UpdateColorDisplayName()
@@ -463,7 +483,7 @@ public class Player
 
     public OnClickTarget GetOnClickTarget()
     {
-        return null;
+        return _PlayerHandler != null ? _PlayerHandler.GetComponentInChildren<OnClickTarget>(true) : null;
     }
 
     public Vector2 GetPosBullet()

@@ -333,11 +333,18 @@ public class SocketManager
                 if (_sendQuene == null)
                     continue;
 
-                if (_sendQuene.Count > 0)
+                // A send thread of an earlier link ends once a new one has replaced its socket.
+                if (socket != clientSocket)
+                    return;
+                // The queue is shared with the main thread that fills it, so it is read under its lock.
+                byte[] bytes = null;
+                lock (_sendQuene)
                 {
-                    if (socket != clientSocket)
-                        return;
-                    byte[] bytes = _sendQuene.Dequeue();
+                    if (_sendQuene.Count > 0)
+                        bytes = _sendQuene.Dequeue();
+                }
+                if (bytes != null)
+                {
                     try
                     {
                         clientSocket.Send(bytes, bytes.Length, SocketFlags.None);
@@ -446,7 +453,8 @@ public class SocketManager
 
         byte[] data = _socketData._data;
 
-        _sendQuene.Enqueue(data);
+        lock (_sendQuene)
+            _sendQuene.Enqueue(data);
     }
 
     //----------关闭资源
