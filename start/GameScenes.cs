@@ -98,6 +98,9 @@ namespace GameStart
                 prefab.AddComponent<Rigidbody2D>();
                 prefab.AddComponent<CapsuleCollider2D>();
                 CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
+                // Issue 13 (moving): the player's movement tuning is art that is not shipped; a walking
+                // speed (no source) so the blank player moves.
+                Set(prefab.GetComponent<PlayerHandler>(), "_stats", new MovementStats { MaxSpeed = 4f, MaxSpeedRatio = 1f });
             }
             else if (type == typeof(GameObject) || (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract))
             {

@@ -100,6 +100,7 @@ public partial class GameManager
 
     private bool ReadyIntoMap(InfoMapToPlayerJoinPB pb)
     {
+        _playerInput.Init(_myPlayer);
         ReadyToPlay = true;
         return true;
     }

@@ -467,8 +467,17 @@ public class MyPlayer : Player
 		return default(Vector2);
 	}
 
+	/// <summary>
+	/// The player's input (PlayerInput) drives the handler; it is ignored while the player is dead
+	/// or moved by an auto move.
+	/// </summary>
 	public void HandleMyInput(FrameInput frameInput)
 	{
+		if (_PlayerHandler == null || IsDie || _PlayerHandler.CheckMove())
+		{
+			return;
+		}
+		_PlayerHandler.HandleInput(frameInput, true);
 	}
 
 	public void InitMyStats(Dictionary<int, long> props)

@@ -357,8 +357,24 @@ public class Player
     #endregion
 
     #region Player Self only
+    /// <summary>
+    /// While the own player moves, its position goes out (UPDATE_POSTION); once it stands still,
+    /// the handler sends where it stopped (POSITION_IDLE).
+    /// </summary>
     public void UpdatePlayerHandleLogic()
     {
+        if (_PlayerHandler == null)
+        {
+            return;
+        }
+        if (_PlayerHandler.Velocity != Vector2.zero)
+        {
+            GameManager.Instance.SendPositionUpdate(_PlayerHandler.transform.position);
+        }
+        else
+        {
+            _PlayerHandler.SendPositionStatic();
+        }
     }
     #endregion
 

@@ -1432,9 +1432,9 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
             num4 = 0;
         }
         float num5 = Math.Sign(FrameInput.Move.x) * _stats.MaxSpeed;
-        num5 = Mathf.Clamp(Mathf.MoveTowards(_speed.x, num5 * Time.fixedDeltaTime, Mathf.Abs(_speed.x * 2) * Time.fixedDeltaTime), -num4, num4);
+        num5 = Mathf.Clamp(Mathf.MoveTowards(_speed.x, num5, _stats.MaxSpeed * 2 * Time.fixedDeltaTime), -num4, num4);
 
-        _currentExternalVelocity.x = num5;
+        _speed.x = num5;
     }
     protected virtual void HandleVertical()
     {
@@ -1535,8 +1535,8 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     private Vector3 _lastPosSend;
     public void SendPositionStatic()
     {
-        // Sent once. HandleIdle clears the flag so the next idle is sent again.
-        if (_isSendedIdle)
+        // Sent once for each place the player stops at. HandleIdle clears the flag so the next idle is sent again.
+        if (_isSendedIdle && _lastPosSend == transform.position)
         {
             return;
         }

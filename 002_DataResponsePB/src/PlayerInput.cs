@@ -40,12 +40,16 @@ public class PlayerInput : MonoBehaviour, IObject
     /// </summary>
     public Dictionary<int, UnityAction<bool>> CalbackToggle;
     
+    /// <summary>data[0] is the own player (MyPlayer) the input drives; the input starts reading then.</summary>
     public void Init(params object[] data)
     {
+        _myPlayer = (MyPlayer)data[0];
+        gameObject.SetActive(true);
     }
 
     public void Dispose()
     {
+        _myPlayer = null;
     }
 
     public bool IsOpenMyStats;
@@ -57,6 +61,8 @@ public class PlayerInput : MonoBehaviour, IObject
     public bool IsOpenPhoBan;
     private void Awake()
     {
+        CalbackToggle = new Dictionary<int, UnityAction<bool>>();
+        CalbackActions = new Dictionary<int, List<UnityAction>>();
     }
 
     /// <summary>
@@ -113,13 +119,27 @@ public class PlayerInput : MonoBehaviour, IObject
     {
     }
 
+    /// <summary>
+    /// Each frame the own player takes the input when it changed, then sends its position
+    /// (UpdatePlayerHandleLogic).
+    /// </summary>
     private void Update()
     {
+        if (_myPlayer == null)
+        {
+            return;
+        }
+        GetInputChanged();
+        _myPlayer.UpdatePlayerHandleLogic();
     }
 
     private bool _joystickHandler;
+    /// <summary>The joystick's direction while it is held (zero on release).</summary>
+    private Vector2 _joystickDirection;
     public void JoystickInput(Vector2 direction)
     {
+        _joystickHandler = direction != Vector2.zero;
+        _joystickDirection = direction;
     }
 
     public void OnClickJump(bool set)
@@ -129,10 +149,22 @@ public class PlayerInput : MonoBehaviour, IObject
     private Dictionary<int, SkillProperties> _mapSkill;
     private void GetInputChanged()
     {
+        FrameInput = GetInput();
+        if (CheckInputMoveChange())
+        {
+            _myPlayer.HandleMyInput(FrameInput);
+        }
+        _lastFrameInput = FrameInput;
     }
 
     private bool CheckInputMoveChange()
-    { return default(bool); }
+    {
+        bool changed = FrameInput.Move != _lastMove || FrameInput.JumpDown != _lastJump || FrameInput.JumpHeld != _lastJumpHeld;
+        _lastMove = FrameInput.Move;
+        _lastJump = FrameInput.JumpDown;
+        _lastJumpHeld = FrameInput.JumpHeld;
+        return changed;
+    }
 
     private bool jumpTemp;
     private Vector2 _lastMove;
@@ -146,8 +178,29 @@ public class PlayerInput : MonoBehaviour, IObject
     {
     }
 
+    /// <summary>
+    /// The joystick's direction while it is held, else the keys: the move axes and the bound
+    /// direction keys. Move keeps the signs, OriginMove the raw values.
+    /// </summary>
     private FrameInput GetInput()
-    { return default(FrameInput); }
+    {
+        Vector2 move = _joystickHandler ? _joystickDirection : new Vector2(UnityEngine.Input.GetAxisRaw("Horizontal"), UnityEngine.Input.GetAxisRaw("Vertical"));
+        if (!_joystickHandler)
+        {
+            if (UnityEngine.Input.GetKey(VectorLeft)) move.x = -1f;
+            if (UnityEngine.Input.GetKey(VectorRight)) move.x = 1f;
+            if (UnityEngine.Input.GetKey(VectorUp)) move.y = 1f;
+            if (UnityEngine.Input.GetKey(VectorDown)) move.y = -1f;
+        }
+        return new FrameInput
+        {
+            Move = new Vector2(Mathf.Sign(move.x) * (move.x != 0f ? 1f : 0f), Mathf.Sign(move.y) * (move.y != 0f ? 1f : 0f)),
+            OriginMove = move,
+            JumpDown = UnityEngine.Input.GetKeyDown(Jump),
+            JumpHeld = UnityEngine.Input.GetKey(Jump),
+            DashDown = UnityEngine.Input.GetKeyDown(Dash)
+        };
+    }
 
     public void RegisterCallbackToggle(int key, UnityAction<bool> callback)
     {

@@ -1,5 +1,5 @@
 // Stand-in for Unity's player loop, coroutines, yield instructions and Time. EngineLoop.Tick runs
-// one frame: posted continuations, Start (once), FixedUpdate, Update, coroutines, LateUpdate, frame hooks (tweens),
+// one frame: posted continuations, Start (once), FixedUpdate, the physics step (bodies move by their velocity), Update, coroutines, LateUpdate, frame hooks (tweens),
 // then the destroys of the frame. Time is virtual: each frame adds EngineLoop.FrameSeconds.
 // EngineLoop.Run is the host's loop, running frames at that pace until Application.Quit.
 using System;
@@ -49,6 +49,10 @@ namespace UnityEngine
             }
             foreach (var b in Live())
                 if (b.started && b.isActiveAndEnabled) Lifecycle.Call(b, "FixedUpdate");
+            // The physics step: each live body moves by its velocity (no gravity or collisions are simulated).
+            foreach (var body in Live().Where(b => b.started && b.isActiveAndEnabled).Select(b => b.GetComponent<Rigidbody2D>())
+                .Where(r => r != null && r.bodyType != RigidbodyType2D.Static).Distinct().ToList())
+                body.position += body.velocity * Time.fixedDeltaTime;
             foreach (var b in Live())
                 if (b.started && b.isActiveAndEnabled) Lifecycle.Call(b, "Update");
             foreach (var b in Live())
