@@ -42,4 +42,31 @@ public class WorldTests
         Assert.True(GameSession.RunUntil(() => Me != null && Me.position.x == MathF.Round(idle.Cx)));
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void OtherPlayers_OneJoinsWalksToItsWaypointAndLeaves()
+    {
+        using var s = GameSession.InMap("watcher", "Watcher");
+        var other = new OtherCharacterPB { Id = 900, Name = "Visitor", Level = 3, Cx = 2, Cy = 0 };
+
+        s.Deliver(CMDClient.PLAYER_JOIN_ROOM, other);
+        var shown = GameManager.Instance.PlayerManager.GetTransformPlayer(900);
+        Assert.NotNull(shown);
+        Assert.Equal(new Vector3(2, 0, 0), shown.position);
+        // Joining twice shows it once.
+        s.Deliver(CMDClient.PLAYER_JOIN_ROOM, other);
+        Assert.Single(GameManager.Instance.PlayerManager);
+
+        var move = new DataMoveToClientPB();
+        move.mapDataMoves[900] = new DataMovePB();
+        move.mapDataMoves[900].Datas.Add(new ToTargetPB { Cx = 6, Cy = 0 });
+        s.Deliver(CMDClient.DATA_MOVE, move);
+        Assert.True(GameSession.RunUntil(() => shown.position.x >= 6 && !GameManager.Instance.PlayerManager.GetPlayerById(900).CheckMove()));
+
+        s.Deliver(CMDClient.PLAYER_QUIT_ROOM, new PBLong { Value = 900 });
+        Assert.False(GameManager.Instance.PlayerManager.CheckExists(900));
+        GameSession.Frames();
+        Assert.True(shown == null);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -11,11 +11,23 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	private void ChangeColorPlayerNameParty() {
 	}
 	
+	/// <summary>
+	/// Another player joins the map (PLAYER_JOIN_ROOM): shown at its position, once the map is
+	/// ready.
+	/// </summary>
 	public void OtherJoinMap(OtherCharacterPB data) {
+		if (!ReadyToPlay) {
+			StartCoroutine(OtherJoinMapWaitToMapReady(data));
+			return;
+		}
+		if (data.Id != GetMyId()) {
+			_playerManager.AddPlayer(new PlayerProperties(data), _playersHolder);
+		}
 	}
 	
 	private IEnumerator OtherJoinMapWaitToMapReady(OtherCharacterPB data) {
-		yield break;
+		yield return new WaitUntil(() => ReadyToPlay);
+		OtherJoinMap(data);
 	}
 	
 	public void SendJoinMap(int idMap, Vector2 posBack) {

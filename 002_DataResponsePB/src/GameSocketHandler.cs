@@ -96,9 +96,13 @@ public class GameSocketHandler : BaseClassLog
 		SceneLoader.Instance.LoadSceneGameplay((LoginInfoPB)response);
     }
 
+	/// <summary>The waypoints of the players that move (DATA_MOVE): each walks to its own.</summary>
 	public void PlayerMove(object response)
 	{
-       
+		foreach (var move in ((DataMoveToClientPB)response).mapDataMoves)
+		{
+			GameManager.Instance.PlayerManager.UpdatePlayerTargetMove(move.Key, move.Value.Datas.ConvertAll(d => new ToTarget(d)));
+		}
     }
 
 	public void PlayerUpdatePosition(object response)
@@ -132,7 +136,9 @@ public class GameSocketHandler : BaseClassLog
 	/// </summary>
 	public void OtherPlayerInfo(object response)
 	{
-        
+		InfoOtherPlayerPB pb = (InfoOtherPlayerPB)response;
+		OnOtherPlayerInfoReceived?.Invoke(pb);
+		UiManager.Instance.ShowPopupOtherCharacter(pb);
     }
 
 	public void RemoveEquip(object response)
@@ -202,12 +208,16 @@ public class GameSocketHandler : BaseClassLog
 		GameManager.Instance.JoinMap((InfoMapToPlayerJoinPB)res);
     }
 
+	/// <summary>Another player joins the map (PLAYER_JOIN_ROOM, its OtherCharacterPB).</summary>
 	public void PlayerJoinRoom(object res)
 	{
+		GameManager.Instance.OtherJoinMap((OtherCharacterPB)res);
     }
 
+	/// <summary>A player leaves the map (PLAYER_QUIT_ROOM, its id).</summary>
 	public void RemovePlayerInMap(object res)
 	{
+		GameManager.Instance.PlayerManager.RemovePlayer(((PBLong)res).Value);
     }
 
 	public void EnemyDie(object res)
@@ -1021,8 +1031,11 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>Where another player stopped (POSITION_IDLE, IdleInfoPB).</summary>
 	public void UpdatePositionIdlePlayer(object obj)
 	{
+		IdleInfoPB pb = (IdleInfoPB)obj;
+		GameManager.Instance.PlayerManager.UpdatePlayerIdle(pb.playerId, new Vector2(pb.Cx, pb.Cy), pb.State);
     }
 
 	public void UpdateHieuUng(object obj)

@@ -222,6 +222,9 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.BOSS_WARNING, GameSocketHandler.Instance.BOSS_WARNING);
 		this.AddHandler(CMDClient.PLAYER_DOI_TEN, GameSocketHandler.Instance.PlayerDoiTen);
 		this.AddHandler(CMDClient.INFO_NAP_LEVEL, GameSocketHandler.Instance.InfoNapLevel);
+		this.AddHandler(CMDClient.DATA_MOVE, GameSocketHandler.Instance.PlayerMove);
+		this.AddHandler(CMDClient.PLAYER_QUIT_ROOM, GameSocketHandler.Instance.RemovePlayerInMap);
+		this.AddHandler(CMDClient.POSITION_IDLE, GameSocketHandler.Instance.UpdatePositionIdlePlayer);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

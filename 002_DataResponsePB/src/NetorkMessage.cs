@@ -20,6 +20,16 @@ public static class NetorkMessage
             case CMDClient.CREATE_CHAR_FAIL:
             case CMDClient.REGISTER_FAIL:
                 return PackageRequest.Deserialize<PBString>(bytes);
+            case CMDClient.PLAYER_JOIN_ROOM:
+                return PackageRequest.Deserialize<OtherCharacterPB>(bytes);
+            case CMDClient.DATA_MOVE:
+                return PackageRequest.Deserialize<DataMoveToClientPB>(bytes);
+            case CMDClient.POSITION_IDLE:
+                return PackageRequest.Deserialize<IdleInfoPB>(bytes);
+            case CMDClient.PLAYER_QUIT_ROOM:
+                return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.OTHER_PLAYER_INFO:
+                return PackageRequest.Deserialize<InfoOtherPlayerPB>(bytes);
             default:
                 return bytes;
         }

@@ -169,11 +169,17 @@ public class Player
     }
 
     #endregion
+    /// <summary>The server's waypoints for this player: it walks to the last one.</summary>
     public void HandlePoints(List<ToTarget> listToTargets)
     {
+        if (_PlayerHandler != null && listToTargets.Count > 0)
+        {
+            _PlayerHandler.HandleAutoMove(listToTargets[listToTargets.Count - 1]);
+        }
     }
     public void HandleIdle(Vector2 pos, int state)
     {
+        _PlayerHandler?.HandleIdle(pos, state);
     }
 
     #region InPut
@@ -381,7 +387,7 @@ public class Player
     #region Check Action
     public bool CheckMove()
     {
-        return false;
+        return _PlayerHandler != null && _PlayerHandler.CheckMove();
     }
 
     public bool IsAutoChasing

@@ -511,6 +511,17 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     private void HandleAutoMove()
     {
         var targetPos = _autoMove.Target - transform.position;
+        // Arrived (within one step of the goal): the player stands there and the move's callback runs.
+        if (((Vector2)targetPos).magnitude <= Mathf.Max(_stats.CheckDistancePos, _stats.MaxSpeed * Time.fixedDeltaTime))
+        {
+            var arrived = _autoMove.Action;
+            transform.position = new Vector3(_autoMove.Target.x, _autoMove.Target.y, transform.position.z);
+            _speed = Vector2.zero;
+            FrameInput = default;
+            CancelAutoMoveChase();
+            arrived?.Invoke();
+            return;
+        }
         var angle = math.atan2(targetPos.y, targetPos.x);
 
         // Cos and sin are unit components, so this clamp only takes effect when MaxSpeed ×

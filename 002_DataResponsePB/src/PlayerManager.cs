@@ -141,14 +141,17 @@ public class PlayerManager : List<Player>
 
 	public void UpdatePlayerTargetMove(long playerId, List<ToTarget> listToTargets)
 	{
+		GetPlayerById(playerId)?.HandlePoints(listToTargets);
 	}
 
 	public void UpdatePlayerInput(long playerId, int state)
 	{
+		GetPlayerById(playerId)?.HandleInput(state);
 	}
 
 	public void UpdatePlayerIdle(long playerId, Vector2 pos, int state)
 	{
+		GetPlayerById(playerId)?.HandleIdle(pos, state);
 	}
 
 	/// <summary>

@@ -9,9 +9,13 @@ public class ToTarget
 {
 	public ToTarget(float locationX, float locationY, long arrivalTime, int type)
 	{
+		LocationX = locationX;
+		LocationY = locationY;
+		ArrivalTime = arrivalTime;
+		Type = type;
 	}
 
-	public ToTarget(DataResponsePB.ToTargetPB pb)
+	public ToTarget(DataResponsePB.ToTargetPB pb) : this(pb.Cx, pb.Cy, pb.Time, pb.Type)
 	{
 	}
 
