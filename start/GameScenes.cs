@@ -89,6 +89,9 @@ namespace GameStart
                 for (int i = 0; i < edges.Length; i++)
                 {
                     edges[i] = CurrentGameplay.Add<EdgeOutSide>(SceneWiring.Child("Edge" + i, prefab.transform));
+                    // Issue 13 (changing map): an edge is a trigger box with the label of the map it leads to.
+                    edges[i].gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+                    Set(edges[i], "_txtNameWarp", SceneWiring.Child("NameWarp", edges[i].transform).AddComponent<TMPro.TextMeshProUGUI>());
                 }
                 Set(prefab.GetComponent<MapManager>(), "_edgeOutside", edges);
             }

@@ -69,4 +69,49 @@ public class WorldTests
         Assert.True(shown == null);
         Assert.Empty(s.Exceptions);
     }
+
+    /// <summary>The engine's message when the player's body enters a trigger collider.</summary>
+    private static void Enter(MonoBehaviour trigger, Component body)
+    {
+        trigger.GetType().GetMethod("OnTriggerEnter2D", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(trigger, new object[] { body.GetComponent<Collider2D>() });
+    }
+
+    private static void JoinAnswer(GameSession s, int mapId, int cx, int cy)
+    {
+        var pb = new InfoMapToPlayerJoinPB { Id = GameManager.Instance.GetMyId(), mapId = mapId };
+        pb.otherPlayers.Add(new OtherCharacterPB { Id = GameManager.Instance.GetMyId(), Name = GameManager.Instance.GetMyName(), Cx = cx, Cy = cy });
+        s.Deliver(CMDClient.INFOR_ROOM, pb);
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.IdMapCurrent == mapId && MapManager.Instance != null && Me.position == new Vector3(cx, cy, 0)), string.Join("\n", s.Exceptions));
+    }
+
+    [Fact]
+    public void ChangeMap_WalkingIntoAnEdgeJoinsTheMapBehindIt_TheAnswerLoadsIt_TeleportMovesThePlayer()
+    {
+        using var s = GameSession.InMap("traveller", "Traveller");
+        // The map table (none ships): map 0 leads right to the open map 2 and left to the closed map 3.
+        var maps = GameManager.Instance.MapInfos;
+        maps[0] = new MapInfo { IdMap = 0, NameMap = "Village", IsOpen = true, mapRightID = 2, mapLeftID = 3 };
+        maps[2] = new MapInfo { IdMap = 2, NameMap = "Forest", IsOpen = true };
+        maps[3] = new MapInfo { IdMap = 3, NameMap = "Cave", IsOpen = false };
+        JoinAnswer(s, 0, 0, 0);
+        var edges = MapManager.Instance.GetComponentsInChildren<EdgeOutSide>(true);
+        s.ClearRequests();
+
+        // The edge to a closed map lets the player through without a join.
+        Enter(edges[2], Me);
+        GameSession.Frames();
+        Assert.Empty(s.Requests(CMDClient.JOIN_MAP));
+
+        Enter(edges[3], Me);
+        var join = s.Request<PBIntInt>(CMDClient.JOIN_MAP);
+        Assert.Equal(2, join.Key);
+
+        JoinAnswer(s, 2, 3, 0);
+        Assert.Equal("Map_2(Clone)", MapManager.Instance.name);
+
+        s.Deliver(CMDClient.TELE_POS, new UpdatePosPB { idPlayer = GameManager.Instance.GetMyId(), Cx = 7, Cy = 1 });
+        Assert.Equal(new Vector3(7, 1, 0), Me.position);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -654,4 +654,8 @@ public class CMDClient
     public const int BREAKTHROUGH_EQUIP = 1025; // No code in the sources.
     // Added for ItemSyvazaTuu.cs
     public const int COLLECT_SYVAZA_TUU = 1026; // No code in the sources.
+    // Added for GameManager.SendJoinMap, SendJoinMapById and SendDoiKhuVuc
+    public const int JOIN_MAP = 1031; // No code in the sources.
+
+    public const int CHANGE_AREA = 1032; // No code in the sources.
 }

@@ -239,6 +239,7 @@ public class EdgeOutSide : MonoBehaviour
 
 	private void OnTriggerEnter2D(Collider2D other)
 	{
+		OnTriggerStay2D(other);
 	}
 
 	private void OnTriggerExit2D(Collider2D other)

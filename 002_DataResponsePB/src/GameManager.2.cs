@@ -30,10 +30,17 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 		OtherJoinMap(data);
 	}
 	
+	/// <summary>
+	/// Joins the map behind an edge or gate. Where the player comes out is the server's to give (its
+	/// entry in the INFOR_ROOM answer), so posBack is not sent.
+	/// </summary>
 	public void SendJoinMap(int idMap, Vector2 posBack) {
+		SendJoinMapById(idMap);
 	}
 
+	/// <summary>Asks to join that map (JOIN_MAP: the map id and its type); the answer is INFOR_ROOM.</summary>
 	public void SendJoinMapById(int idMap, int typeMap = 1) {
+		NetworkManager.Instance.SendOut(new PBIntInt { Key = idMap, Value = typeMap }, NetworkManager.GameServerTarget, CMDClient.JOIN_MAP);
 	}
 
 	/// <summary>The local player's position while it moves (UPDATE_POSTION).</summary>
@@ -240,7 +247,12 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 		return false;
 	}
 
+	/// <summary>A player the server teleports (TELE_POS): the own player or another one in the map is put there.</summary>
 	public void PlayerHandleTepeport(UpdatePosPB pb) {
+		Transform player = pb.idPlayer == GetMyId() ? _myPlayer.GetTransform() : _playerManager.GetTransformPlayer(pb.idPlayer);
+		if (player != null) {
+			player.position = new Vector3(pb.Cx, pb.Cy, player.position.z);
+		}
 	}
 
 	public void AddSubSelectTarget(UnityAction<TargetUIInfo> callback) {

@@ -61,7 +61,7 @@ public partial class GameManager
         _typeMapCurrent = (TypeBattle)pb.typeMap;
         if (_mapManager != null)
         {
-            Destroy(_mapManager.gameObject);
+            DestroyImmediate(_mapManager.gameObject);
         }
         string path = string.Format(StringConfig.Prefab_Map, pb.mapId);
         GameObject prefab = BundleManager.Instance.LoadAsset<GameObject>(path) ?? LoadPrefab.Instance.Load<GameObject>(path);

@@ -119,7 +119,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void TelePos(object response)
 	{
-        
+		GameManager.Instance.PlayerHandleTepeport((UpdatePosPB)response);
     }
 
 	public void SetStaticPosition(object response)
@@ -196,8 +196,10 @@ public class GameSocketHandler : BaseClassLog
 
 	}
 
+	/// <summary>The server sent the player home (PLAYER_GO_HOME): the client asks for the map it now stands in.</summary>
 	public void PlayerGoHome(object res)
 	{
+		NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFOR_ROOM);
     }
 
 	/// <summary>

@@ -30,6 +30,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBLong>(bytes);
             case CMDClient.OTHER_PLAYER_INFO:
                 return PackageRequest.Deserialize<InfoOtherPlayerPB>(bytes);
+            case CMDClient.TELE_POS:
+                return PackageRequest.Deserialize<UpdatePosPB>(bytes);
             default:
                 return bytes;
         }
