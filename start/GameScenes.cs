@@ -66,6 +66,8 @@ namespace GameStart
             var notice = scene.Get<CanvasNotice>();
             scene.Get<GameManager>();
             scene.Get<UiManager>();
+            // Issue 13 (NPCs; issue 14 adds the same line): the scene's object pool, where an NPC returns its skeleton.
+            scene.Get<JalnoVia.DesignPattern.PoolingObject>();
             scene.Open();
             HideNotices(notice);
             return scene;
@@ -104,6 +106,13 @@ namespace GameStart
                 // Issue 13 (moving): the player's movement tuning is art that is not shipped; a walking
                 // speed (no source) so the blank player moves.
                 Set(prefab.GetComponent<PlayerHandler>(), "_stats", new MovementStats { MaxSpeed = 4f, MaxSpeedRatio = 1f });
+            }
+            else if (path == StringConfig.Prefab_NPC)
+            {
+                // Issue 13 (NPCs): an NPC is an NpcVisual with its name label and, on a child, its click target.
+                prefab = CurrentGameplay.Prefab<NpcVisual>(name);
+                Set(prefab.GetComponent<NpcVisual>(), "_typeNPC", SceneWiring.Child("Name", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>());
+                CurrentGameplay.Add<OnClickTargetNPC>(SceneWiring.Child("Click", prefab.transform));
             }
             else if (type == typeof(GameObject) || (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract))
             {

@@ -114,4 +114,26 @@ public class WorldTests
         Assert.Equal(new Vector3(7, 1, 0), Me.position);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Npcs_OneAppearsTappingItAsksForItsChatAndItGoes()
+    {
+        using var s = GameSession.InMap("talker", "Talker");
+        s.Deliver(CMDClient.ADD_NEW_NPC, new NPCInfoPB { npcId = 13, Cx = 4, Cy = 1 });
+        var npc = GameManager.Instance.GetNpcInMap(13);
+        Assert.NotNull(npc);
+        Assert.Equal("NPCVisual_13", npc.name);
+        Assert.Equal(new Vector3(4, 1, 0), npc.transform.position);
+        // Removing an NPC the map does not have changes nothing.
+        s.Deliver(CMDClient.REMOVE_NPC, new PBInt { Value = 14 });
+        Assert.NotNull(GameManager.Instance.GetNpcInMap(13));
+
+        s.ClearRequests();
+        npc.GetComponentInChildren<OnClickTargetNPC>().OnPointerClick(null);
+        Assert.Equal(13, s.Request<PBInt>(CMDClient.NPC_CHAT_INFO).Value);
+
+        s.Deliver(CMDClient.REMOVE_NPC, new PBInt { Value = 13 });
+        Assert.Null(GameManager.Instance.GetNpcInMap(13));
+        Assert.Empty(s.Exceptions);
+    }
 }

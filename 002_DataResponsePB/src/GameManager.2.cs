@@ -29,6 +29,28 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 		yield return new WaitUntil(() => ReadyToPlay);
 		OtherJoinMap(data);
 	}
+
+	/// <summary>An NPC the server adds to the map (ADD_NEW_NPC): shown at its place, with its name.</summary>
+	public void AddNpc(NPCInfoPB pb) {
+		RemoveNpc(pb.npcId);
+		_npcEvent = Instantiate(LoadPrefab.Instance.Load<NpcVisual>(StringConfig.Prefab_NPC), _mapManager.transform);
+		_npcEvent.transform.position = new Vector3(pb.Cx, pb.Cy);
+		_npcEvent.Init(pb);
+	}
+
+	/// <summary>The NPC of the map with that id goes (REMOVE_NPC).</summary>
+	public void RemoveNpc(int npcId) {
+		NpcVisual npc = GetNpcInMap(npcId);
+		if (npc != null) {
+			npc.Dispose();
+			DestroyImmediate(npc.gameObject);
+		}
+	}
+
+	/// <summary>The NPC of the map with that id; null when the map has none.</summary>
+	public NpcVisual GetNpcInMap(int npcId) {
+		return _mapManager == null ? null : _mapManager.GetComponentsInChildren<NpcVisual>().FirstOrDefault(n => n.NpcId == npcId);
+	}
 	
 	/// <summary>
 	/// Joins the map behind an edge or gate. Where the player comes out is the server's to give (its

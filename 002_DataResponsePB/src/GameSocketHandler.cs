@@ -331,10 +331,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void AddNewNpc(object res)
 	{
+		GameManager.Instance.AddNpc((NPCInfoPB)res);
     }
 
 	public void RemoveNpc(object res)
 	{
+		GameManager.Instance.RemoveNpc(((PBInt)res).Value);
     }
 
 	/// <summary>
@@ -351,8 +353,10 @@ public class GameSocketHandler : BaseClassLog
 	}
 
 
+	/// <summary>An NPC's question (QUESTION_NPC): the NPC chat opens with it.</summary>
 	public void QuestionNpc(object res)
 	{
+		UiManager.Instance.ShowChatNpcEvent((QuestionNpcPb)res);
     }
 
 	public void UpdateHP(object res)

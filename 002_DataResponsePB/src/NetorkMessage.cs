@@ -32,6 +32,12 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<InfoOtherPlayerPB>(bytes);
             case CMDClient.TELE_POS:
                 return PackageRequest.Deserialize<UpdatePosPB>(bytes);
+            case CMDClient.ADD_NEW_NPC:
+                return PackageRequest.Deserialize<NPCInfoPB>(bytes);
+            case CMDClient.REMOVE_NPC:
+                return PackageRequest.Deserialize<PBInt>(bytes);
+            case CMDClient.QUESTION_NPC:
+                return PackageRequest.Deserialize<QuestionNpcPb>(bytes);
             default:
                 return bytes;
         }

@@ -8,14 +8,19 @@ public class OnClickTargetNPC : MonoBehaviour, IPointerClickHandler, IEventSyste
 {
 	private void Start()
 	{
+		_parent = GetComponentInParent<NpcVisual>();
+		_idChatNpc = _parent.GetIdChatNpc();
 	}
 
 	public void OnPointerClick(PointerEventData eventData)
 	{
+		HandleNpcClick();
 	}
 
+	/// <summary>Asks the server for the NPC's chat (NPC_CHAT_INFO with the NPC's id); its answer opens the chat.</summary>
 	private void HandleNpcClick()
 	{
+		NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = _parent.NpcId }, NetworkManager.GameServerTarget, CMDClient.NPC_CHAT_INFO);
 	}
 
 	public void OnPointerEnter(PointerEventData eventData)
