@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -113,6 +114,21 @@ namespace GameStart
                 prefab = CurrentGameplay.Prefab<NpcVisual>(name);
                 Set(prefab.GetComponent<NpcVisual>(), "_typeNPC", SceneWiring.Child("Name", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>());
                 CurrentGameplay.Add<OnClickTargetNPC>(SceneWiring.Child("Click", prefab.transform));
+            }
+            else if (type == typeof(PopupKhuVuc))
+            {
+                // Issue 13 (areas): the area list's row prefab holds two areas, each with its button and labels.
+                prefab = CurrentGameplay.Prefab<PopupKhuVuc>(name);
+                var row = CurrentGameplay.Prefab<PopupKhuVucItem>("PopupKhuVucItem").GetComponent<PopupKhuVucItem>();
+                System.Func<string, TMPro.TextMeshProUGUI[]> texts = label => new[] { 0, 1 }.Select(i => SceneWiring.Child(label + i, row.transform).AddComponent<TMPro.TextMeshProUGUI>()).ToArray();
+                row.Btns = new[] { 0, 1 }.Select(i => SceneWiring.Child("Btn" + i, row.transform).AddComponent<UnityEngine.UI.Button>()).ToArray();
+                row.StatusImg = new[] { 0, 1 }.Select(i => SceneWiring.Child("Status" + i, row.transform).AddComponent<UnityEngine.UI.Image>()).ToArray();
+                row.TxtIndexs = texts("Index");
+                row.TxtDanSo = texts("DanSo");
+                row.TxtNhom = texts("Nhom");
+                row.TxtBuff = texts("Buff");
+                Set(prefab.GetComponent<PopupKhuVuc>(), "cellViewPrefab", row);
+                prefab.GetComponent<PopupKhuVuc>()._scroller = CurrentGameplay.Add<EnhancedUI.EnhancedScroller.EnhancedScroller>(SceneWiring.Child("Scroller", prefab.transform));
             }
             else if (type == typeof(GameObject) || (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract))
             {

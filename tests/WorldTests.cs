@@ -79,7 +79,7 @@ public class WorldTests
 
     private static void JoinAnswer(GameSession s, int mapId, int cx, int cy)
     {
-        var pb = new InfoMapToPlayerJoinPB { Id = GameManager.Instance.GetMyId(), mapId = mapId };
+        var pb = new InfoMapToPlayerJoinPB { Id = GameManager.Instance.GetMyId(), mapId = mapId, typeMap = (int)TypeBattle.NORMAL };
         pb.otherPlayers.Add(new OtherCharacterPB { Id = GameManager.Instance.GetMyId(), Name = GameManager.Instance.GetMyName(), Cx = cx, Cy = cy });
         s.Deliver(CMDClient.INFOR_ROOM, pb);
         Assert.True(GameSession.RunUntil(() => GameManager.Instance.IdMapCurrent == mapId && MapManager.Instance != null && Me.position == new Vector3(cx, cy, 0)), string.Join("\n", s.Exceptions));
@@ -134,6 +134,42 @@ public class WorldTests
 
         s.Deliver(CMDClient.REMOVE_NPC, new PBInt { Value = 13 });
         Assert.Null(GameManager.Instance.GetNpcInMap(13));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Area_TheMapsAreasAreListedAndChoosingOneGoesOutOnce()
+    {
+        using var s = GameSession.InMap("wanderer", "Wanderer");
+        GameManager.Instance.MapInfos[0] = new MapInfo { IdMap = 0, NameMap = "Village", IsOpen = true };
+        JoinAnswer(s, 0, 0, 0);
+        s.ClearRequests();
+
+        // The minimap's area button.
+        s.Ui.ShowPopUpKhuVuc();
+        var ask = s.Request<PBIntInt>(CMDClient.PLAYER_GET_INFO_AREA);
+        Assert.Equal(0, ask.Key);
+        Assert.Equal((int)TypeBattle.NORMAL, ask.Value);
+        var areas = new ListAreaInfoPB { mapId = 0 };
+        areas.listInfoes.Add(new AreaInfoPB { idArea = 1000, numberPlayer = 3, maxPlayer = 10 });
+        areas.listInfoes.Add(new AreaInfoPB { idArea = 1001, numberPlayer = 10, maxPlayer = 10 });
+        s.Deliver(CMDClient.PLAYER_GET_INFO_AREA, areas);
+
+        var popup = s.Ui.GetPopupKhuVuc();
+        Assert.True(popup.gameObject.activeInHierarchy);
+        Assert.Contains(popup.GetComponentsInChildren<TMPro.TextMeshProUGUI>(true), t => t.text == "Danh sách kênh : 1000,1001");
+        var row = popup._scroller.Container.GetComponentInChildren<PopupKhuVucItem>();
+        Assert.Equal("1001", row.TxtIndexs[1].text);
+        Assert.Equal("10/10", row.TxtDanSo[1].text);
+
+        row.Btns[1].onClick.Invoke();
+        var change = s.Request<PBIntIntInt>(CMDClient.CHANGE_AREA);
+        Assert.Equal(0, change.Value1);
+        Assert.Equal(1001, change.Value2);
+        // While the wait overlay is up a second choice sends nothing.
+        row.Btns[0].onClick.Invoke();
+        GameSession.Frames();
+        Assert.Single(s.Requests(CMDClient.CHANGE_AREA));
         Assert.Empty(s.Exceptions);
     }
 }

@@ -284,6 +284,7 @@ public static class StringConfig
   public const string Popup_NapTien = "Prefabs/UI/Popup/PopupNapTien";
   public const string Popup_NapTienObject = "Prefabs/UI/Popup/PopupNapTienObject";
   public const string Popup_GiftCode = "Prefabs/UI/Popup/PopupGiftCode";
+  public const string Popup_KhuVuc = "Prefabs/UI/Popup/PopupKhuVuc"; // No path in the sources: named by the popup's class (as issue 12 names it).
   public const string InsufficientCastingSkillRange = "Mục tiêu quá tầm tấn công";
   public const string NoTarget = "Không có mục tiêu trong tầm";
   /// <summary>

@@ -439,7 +439,9 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 
 	public void UpdateCountRegis(int count) {
 	}
+	/// <summary>Moves to that area of the map (CHANGE_AREA: the map, the area, its type); the answer is INFOR_ROOM.</summary>
 	public void SendDoiKhuVuc(int currentIdMap, int index, int currentTypeMap) {
+		NetworkManager.Instance.SendOut(new PBIntIntInt { Value1 = currentIdMap, Value2 = index, Value3 = currentTypeMap }, NetworkManager.GameServerTarget, CMDClient.CHANGE_AREA);
 	}
 	/// <summary>
 	/// Asks for a leaderboard and the player's place on it; the reply is a LeaderBoardPB for the

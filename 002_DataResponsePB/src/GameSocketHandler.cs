@@ -171,8 +171,10 @@ public class GameSocketHandler : BaseClassLog
        
     }
 
+	/// <summary>The map's areas (PLAYER_GET_INFO_AREA, ListAreaInfoPB) fill the open area list.</summary>
 	public void PlayerGetInfoAreaMap(object res)
 	{
+		UiManager.Instance.GetPopupKhuVuc()?.InitData((ListAreaInfoPB)res);
     }
 
 	public void useSkin(object res)

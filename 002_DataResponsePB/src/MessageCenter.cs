@@ -225,6 +225,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.DATA_MOVE, GameSocketHandler.Instance.PlayerMove);
 		this.AddHandler(CMDClient.PLAYER_QUIT_ROOM, GameSocketHandler.Instance.RemovePlayerInMap);
 		this.AddHandler(CMDClient.POSITION_IDLE, GameSocketHandler.Instance.UpdatePositionIdlePlayer);
+		this.AddHandler(CMDClient.PLAYER_GET_INFO_AREA, GameSocketHandler.Instance.PlayerGetInfoAreaMap);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

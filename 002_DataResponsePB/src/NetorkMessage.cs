@@ -38,6 +38,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBInt>(bytes);
             case CMDClient.QUESTION_NPC:
                 return PackageRequest.Deserialize<QuestionNpcPb>(bytes);
+            case CMDClient.PLAYER_GET_INFO_AREA:
+                return PackageRequest.Deserialize<ListAreaInfoPB>(bytes);
             default:
                 return bytes;
         }

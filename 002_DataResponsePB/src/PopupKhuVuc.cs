@@ -19,7 +19,7 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
 
     public EnhancedScroller _scroller;
 
-    private PopupKhuVucItem cellViewPrefab;
+    [SerializeField] private PopupKhuVucItem cellViewPrefab;
 
     public int numberOfCellsPerRow = 2;
 
@@ -111,8 +111,11 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
     {
         PopupKhuVucItem cellView = scroller.GetCellView(cellViewPrefab) as PopupKhuVucItem;
         EnhancedUI.SmallList<DataResponsePB.AreaInfoPB> tmpData = new EnhancedUI.SmallList<DataResponsePB.AreaInfoPB>();
-        tmpData.Add(_dataRoom[dataIndex]);
-        // Each cell gets a one-item list; type is 0 for normal areas and 1 for VIP.
+        for (int i = dataIndex * numberOfCellsPerRow; i < (dataIndex + 1) * numberOfCellsPerRow && i < _dataRoom.Count; i++)
+        {
+            tmpData.Add(_dataRoom[i]);
+        }
+        // Each cell is a row of numberOfCellsPerRow areas; type is 0 for normal areas and 1 for VIP.
         cellView.LoadData(ref tmpData, dataIndex * numberOfCellsPerRow, listAreaInfoPB.mapId, TypeRoom == TypeBattle.NORMAL ? 0 : 1, uiManager);
         return cellView;
     }
@@ -124,7 +127,7 @@ public class PopupKhuVuc : PopupBase, IEnhancedScrollerDelegate
 
     public int GetNumberOfCells(EnhancedScroller scroller)
     {
-        return _dataRoom.Count;
+        return (_dataRoom.Count + numberOfCellsPerRow - 1) / numberOfCellsPerRow;
     }
     /// <summary>
     /// Changes the global room type and reopens the area popup to reload areas.

@@ -277,7 +277,8 @@ public partial class UiManager : MonoBehaviour
 
     public PopupKhuVuc GetPopupKhuVuc()
     {
-        return null;
+        TryGetPopup(out PopupKhuVuc popup);
+        return popup;
     }
 
     public PopupKhuVucDaiChien GetPopupKhuVucDaiChien()

@@ -9,7 +9,9 @@ public partial class UiManager : MonoBehaviour
     [HideMono]
     public void ShowPopUpKhuVuc()
     {
-
+        // The areas of the current map, of the type the list shows (PLAYER_GET_INFO_AREA); the answer fills the list.
+        NetworkManager.Instance.SendOut(new PBIntInt { Key = GameManager.Instance.IdMapCurrent, Value = (int)PopupKhuVuc.TypeRoom }, NetworkManager.GameServerTarget, CMDClient.PLAYER_GET_INFO_AREA);
+        LoadPopup<PopupKhuVuc>(StringConfig.Popup_KhuVuc, (npc) => npc.Show());
     }
     [HideMono]
     public void ClosePopUpKhuVuc()
