@@ -130,6 +130,15 @@ namespace GameStart
                 Set(prefab.GetComponent<PopupKhuVuc>(), "cellViewPrefab", row);
                 prefab.GetComponent<PopupKhuVuc>()._scroller = CurrentGameplay.Add<EnhancedUI.EnhancedScroller.EnhancedScroller>(SceneWiring.Child("Scroller", prefab.transform));
             }
+            else if (type == typeof(TabNhiemVu))
+            {
+                // Issue 13 (missions): the mission tab's texts, and its root that its open and close scale and fade.
+                prefab = CurrentGameplay.Prefab<TabNhiemVu>(name);
+                prefab.tag = "PopupRoot";
+                prefab.AddComponent<CanvasGroup>();
+                foreach (var text in new[] { "_txtProcessLvl", "_txtProcessTitle", "_txtNoiDung", "_txtYeuCau", "_txtTraNhiemVu" })
+                    Set(prefab.GetComponent<TabNhiemVu>(), text, SceneWiring.Child(text, prefab.transform).AddComponent<TMPro.TextMeshProUGUI>());
+            }
             else if (type == typeof(GameObject) || (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract))
             {
                 // Any other prefab the game loads: a blank object with the component the caller asks for.

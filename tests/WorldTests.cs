@@ -172,4 +172,44 @@ public class WorldTests
         Assert.Single(s.Requests(CMDClient.CHANGE_AREA));
         Assert.Empty(s.Exceptions);
     }
+
+    private static string Text(Component screen, string field)
+    {
+        var text = (TMPro.TMP_Text)screen.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(screen);
+        return text.text;
+    }
+
+    [Fact]
+    public void Missions_TheMissionTabShowsTheServersMissionsAndOpeningItCompletesTheFirstMissionsStep()
+    {
+        using var s = GameSession.InMap("seeker", "Seeker");
+        // The first mission: its step "open the mission tab" is not done yet.
+        var main = new MissionDataPB { currentMissionId = 1 };
+        main.listChildMissions.Add(new ChildMissionPB { childId = (int)Enum_Step_Mission_1.TAB_NHIEM_VU, numberRequire = 1 });
+        s.Deliver(CMDClient.MISSION_DATA, main);
+        s.ClearRequests();
+
+        // The HUD's mission button.
+        s.Ui.ShowTabNhiemVu();
+        GameSession.Frames();
+        var tab = s.Ui.GetComponentInChildren<TabNhiemVu>();
+        Assert.True(tab.gameObject.activeInHierarchy);
+        Assert.NotEmpty(s.Requests(CMDClient.MISSION_DATA));
+        Assert.Equal((int)Enum_Step_Mission_1.TAB_NHIEM_VU, s.Request<PBInt>(CMDClient.MISSION_UPDATE_CHILD).Value);
+
+        var hidden = new MissionDataPB { currentMissionId = 7 };
+        hidden.listChildMissions.Add(new ChildMissionPB { childId = 1, numberRequire = 10, numberCompleted = 3 });
+        s.Deliver(CMDClient.MISSION_HIDDEN_DATA, hidden);
+        Assert.Equal("(3/10)", Text(tab, "_txtProcessLvl"));
+        s.Deliver(CMDClient.MISSION_HIDDEN_UPDATE_CHILD, new PBIntInt { Key = 1, Value = 4 });
+        Assert.Equal("(4/10)", Text(tab, "_txtProcessLvl"));
+
+        // The step done, opening the tab again sends it no more.
+        s.Deliver(CMDClient.MISSION_UPDATE_CHILD, new PBIntInt { Key = (int)Enum_Step_Mission_1.TAB_NHIEM_VU, Value = 1 });
+        s.ClearRequests();
+        s.Ui.ShowTabNhiemVu();
+        GameSession.Frames();
+        Assert.Empty(s.Requests(CMDClient.MISSION_UPDATE_CHILD));
+        Assert.Empty(s.Exceptions);
+    }
 }

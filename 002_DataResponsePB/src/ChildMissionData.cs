@@ -15,10 +15,15 @@ public class ChildMissionData
     }
     public ChildMissionData(ChildMissionPB pb)
     {
-
+        ChildId = pb.childId;
+        NumberRequire = pb.numberRequire;
+        UpdateNumberCompleted(pb.numberCompleted);
     }
 
+    /// <summary>The step is done once the completed count reaches the required one.</summary>
     public void UpdateNumberCompleted(int newValue)
     {
+        NumberCompleted = newValue;
+        Success = NumberCompleted >= NumberRequire;
     }
 }

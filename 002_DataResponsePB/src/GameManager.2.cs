@@ -472,7 +472,7 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	public MissionData GetMissionData() {
-		return null;
+		return _missionMain;
 	}
 	
 	public ChildMissionInfo GetChildMissionInfo() {
@@ -502,17 +502,49 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public void StopAutoMissionDaily() {
 	}
 
+	/// <summary>Runs the current main mission automatically.</summary>
 	public void StartAutoMissionMain() {
+		_isAutoMissionMain = true;
+		_autoNvc.ForcestartMission(_missionMain?.CurrentMissionId ?? 0, IdTask: 0, isMainMission: true, missionType: 1, needCheckBuff: false);
 	}
 
 	public void StopAutoMissionMain() {
+		_isAutoMissionMain = false;
+		_autoNvc.EndAuto();
 	}
 
 	public void TryAgainAutoMissionMain() {
 	}
 
-	public void ButtonSendCompleteMission(Enum_Step_Mission_1 idMission) { }
+	/// <summary>The step of the first mission that the player did goes out (MISSION_UPDATE_CHILD with the step).</summary>
+	public void ButtonSendCompleteMission(Enum_Step_Mission_1 idMission) {
+		NetworkManager.Instance.SendOut(new PBInt { Value = (int)idMission }, NetworkManager.GameServerTarget, CMDClient.MISSION_UPDATE_CHILD);
+	}
+
+	/// <summary>The main mission (MISSION_DATA): kept, and shown where the mission screens show it.</summary>
 	public void UpdateMissionData(MissionDataPB pb) {
+		int oldMissionId = _missionMain?.CurrentMissionId ?? 0;
+		_missionMain = new MissionData(pb);
+		UpdateNpcVisibilityForMission(oldMissionId, _missionMain.CurrentMissionId);
+		_subUpdateInfoMission?.Invoke(GetStructMissionInfo(_missionMain.CurrentMissionId, _missionMain.Success ? 1 : 0,
+			_missionMain.ChildMissionDatas.Values.Sum(c => c.NumberCompleted), _missionMain.ChildMissionDatas.Values.Sum(c => c.NumberRequire)));
+	}
+
+	/// <summary>
+	/// A mission as the mission screens show it. The mission table that holds its texts, level
+	/// range and rewards does not ship, so those stay empty and no upper level is set.
+	/// </summary>
+	private Struct_MissionInfo GetStructMissionInfo(int idMission, int status, int current, int require) {
+		return new Struct_MissionInfo { IdMission = idMission, Status = status, TotalCurrentCount = current, NumberToCompleteMission = require,
+			Description = GetDescMissionCurrent(), MaxLevel = int.MaxValue };
+	}
+
+	public void AddSub_UpdateInfoMission(UnityAction<Struct_MissionInfo> callback) {
+		Add(ref _subUpdateInfoMission, callback);
+	}
+
+	public void RemoveSub_UpdateInfoMission(UnityAction<Struct_MissionInfo> callback) {
+		Remove(ref _subUpdateInfoMission, callback);
 	}
 
 	/// Cập nhật hiển thị NPC dựa trên trạng thái nhiệm vụ trước và sau khi cập nhật
@@ -523,12 +555,32 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	/// Cập nhật dữ liệu nhiệm vụ có ẩn
 	/// </summary>
 	public void UpdateMissionHiddenData(MissionDataPB pb) {
+		_missionHiddenData = new MissionHiddenData(pb);
+		ShowMissionHidden();
 	}
 
+	/// <summary>A step of the main mission moved on (MISSION_UPDATE_CHILD: the step and its count).</summary>
 	public void UpdateChildMissionData(PBIntInt pb) {
+		if (_missionMain == null) {
+			return;
+		}
+		_missionMain.UpdateChildMissionData(pb);
+		_subUpdateInfoMission?.Invoke(GetStructMissionInfo(_missionMain.CurrentMissionId, _missionMain.Success ? 1 : 0,
+			_missionMain.ChildMissionDatas.Values.Sum(c => c.NumberCompleted), _missionMain.ChildMissionDatas.Values.Sum(c => c.NumberRequire)));
 	}
 
 	public void UpdateChildMissionHiddenData(PBIntInt pb) {
+		if (_missionHiddenData == null) {
+			return;
+		}
+		_missionHiddenData.UpdateChildMissionData(pb);
+		ShowMissionHidden();
+	}
+
+	/// <summary>The hidden mission is a counted one: in progress (status 1) with its count.</summary>
+	private void ShowMissionHidden() {
+		_subUpdateInfoMission?.Invoke(GetStructMissionInfo((int)MissionDefineCacheKey.AneMissionId, 1,
+			_missionHiddenData.ChildMissionDatas.Values.Sum(c => c.NumberCompleted), _missionHiddenData.ChildMissionDatas.Values.Sum(c => c.NumberRequire)));
 	}
 
 	/// <summary>

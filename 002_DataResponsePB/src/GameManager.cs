@@ -37,8 +37,8 @@ public partial class GameManager : Singleton<GameManager>
     bool _helloWorld;
     bool lienKetTaiKhoan;
     CheckVar _checkVar;
-    Auto_NVHN _autoNvhn;
-    Auto_NVC _autoNvc;
+    Auto_NVHN _autoNvhn = new Auto_NVHN();
+    Auto_NVC _autoNvc = new Auto_NVC();
     bool _isAutoMissionDaily;
     bool _isAutoMissionMain;
     public bool ShowBangTen, OpenAuto, OpenCuongHoa, OpenCuaHang, OpenSuKien, OpenPhoBan;

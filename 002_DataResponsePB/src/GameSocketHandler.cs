@@ -407,18 +407,22 @@ public class GameSocketHandler : BaseClassLog
 
 	public void MissionData(object res)
 	{
+		GameManager.Instance.UpdateMissionData((MissionDataPB)res);
     }
 
 	public void UpdateMissionChild(object res)
 	{	
+		GameManager.Instance.UpdateChildMissionData((PBIntInt)res);
     }
 
 	public void MissionHiddenData(object res)
 	{
+		GameManager.Instance.UpdateMissionHiddenData((MissionDataPB)res);
     }
 
 	public void UpdateMissionHiddenChild(object res)
 	{
+		GameManager.Instance.UpdateChildMissionHiddenData((PBIntInt)res);
     }
 
 	public void UpdateSLNvAnDaHoanSyvaza(object res) {

@@ -226,6 +226,8 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.PLAYER_QUIT_ROOM, GameSocketHandler.Instance.RemovePlayerInMap);
 		this.AddHandler(CMDClient.POSITION_IDLE, GameSocketHandler.Instance.UpdatePositionIdlePlayer);
 		this.AddHandler(CMDClient.PLAYER_GET_INFO_AREA, GameSocketHandler.Instance.PlayerGetInfoAreaMap);
+		this.AddHandler(CMDClient.MISSION_UPDATE_CHILD, GameSocketHandler.Instance.UpdateMissionChild);
+		this.AddHandler(CMDClient.MISSION_HIDDEN_UPDATE_CHILD, GameSocketHandler.Instance.UpdateMissionHiddenChild);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

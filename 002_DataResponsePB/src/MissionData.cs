@@ -71,8 +71,16 @@ public class MissionData
         return null;
     }
 
+    /// <summary>
+    /// The first mission's steps are things the player does on screen: when the step the player
+    /// just did is the current one and is not done yet, its completion goes out.
+    /// </summary>
     public void CheckSendMission_1(Enum_Step_Mission_1 idMission)
     {
+        if (CurrentMissionId == 1 && ChildMissionDatas != null && ChildMissionDatas.TryGetValue((int)idMission, out ChildMissionData child) && !child.Success)
+        {
+            GameManager.Instance.ButtonSendCompleteMission(idMission);
+        }
     }
 
     public MissionData()
@@ -81,13 +89,26 @@ public class MissionData
 
     public MissionData(DataResponsePB.MissionDataPB pb)
     {
+        CurrentMissionId = pb.currentMissionId;
+        ChildMissionDatas = new Dictionary<int, ChildMissionData>();
+        foreach (DataResponsePB.ChildMissionPB child in pb.listChildMissions)
+        {
+            ChildMissionDatas[child.childId] = new ChildMissionData(child);
+        }
+        Success = pb.Success;
+        Rewarded = pb.Rewarded;
     }
 
     /// <summary>
-    /// A PBIntInt carries an int pair for a single child mission's progress.
+    /// A PBIntInt carries an int pair for a single child mission's progress: the child's id and
+    /// its completed count.
     /// </summary>
     public void UpdateChildMissionData(DataResponsePB.PBIntInt pb)
     {
+        if (ChildMissionDatas != null && ChildMissionDatas.TryGetValue(pb.Key, out ChildMissionData child))
+        {
+            child.UpdateNumberCompleted(pb.Value);
+        }
     }
 
     public MissionInfo GetMissionInfo()

@@ -43,9 +43,22 @@ public class MissionHiddenData : MonoBehaviour
     /// </summary>
     public MissionHiddenData(DataResponsePB.MissionDataPB pb)
     {
+        CurrentMissionId = pb.currentMissionId;
+        ChildMissionDatas = new Dictionary<int, ChildMissionHiddenData>();
+        foreach (DataResponsePB.ChildMissionPB child in pb.listChildMissions)
+        {
+            ChildMissionDatas[child.childId] = new ChildMissionHiddenData(child);
+        }
+        Success = pb.Success;
+        Rewarded = pb.Rewarded;
     }
 
+    /// <summary>The child's id and its completed count.</summary>
     public void UpdateChildMissionData(DataResponsePB.PBIntInt pb)
     {
+        if (ChildMissionDatas != null && ChildMissionDatas.TryGetValue(pb.Key, out ChildMissionHiddenData child))
+        {
+            child.UpdateNumberCompleted(pb.Value);
+        }
     }
 }

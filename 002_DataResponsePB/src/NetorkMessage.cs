@@ -40,6 +40,12 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<QuestionNpcPb>(bytes);
             case CMDClient.PLAYER_GET_INFO_AREA:
                 return PackageRequest.Deserialize<ListAreaInfoPB>(bytes);
+            case CMDClient.MISSION_DATA:
+            case CMDClient.MISSION_HIDDEN_DATA:
+                return PackageRequest.Deserialize<MissionDataPB>(bytes);
+            case CMDClient.MISSION_UPDATE_CHILD:
+            case CMDClient.MISSION_HIDDEN_UPDATE_CHILD:
+                return PackageRequest.Deserialize<PBIntInt>(bytes);
             default:
                 return bytes;
         }

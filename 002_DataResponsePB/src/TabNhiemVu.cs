@@ -141,6 +141,7 @@ public partial class TabNhiemVu : PopupBase
         btnDoiNvAn.onClick.RemoveAllListeners();
         btnCompleteNvHN.onClick.RemoveAllListeners();
         btnCompleteNv.onClick.RemoveAllListeners();
+        GameManager.Instance.RemoveSub_UpdateInfoMission(UpdateInfoMission);
 
 
         foreach (var itemSelectInWorldMap in itemSelectInWorldMaps)
@@ -196,6 +197,8 @@ public partial class TabNhiemVu : PopupBase
         btnDoiNvAn.onClick.AddListener(OnClick_DoiNVan);
         btnCompleteNvHN.onClick.AddListener(OnClick_BoQuaNhiemVu);
         btnCompleteNv.onClick.AddListener(OnClick_BoQuaNhiemVu);
+        // The missions the server sends are shown here.
+        GameManager.Instance.AddSub_UpdateInfoMission(UpdateInfoMission);
 
         // The zoom button closes this window and opens the world map with the map and player last
         // passed to UpdateWorldMap.
@@ -225,6 +228,8 @@ public partial class TabNhiemVu : PopupBase
         _contentMap.SetParent(transform, false);
 
         gameObject.SetActive(true);
+        // Opening the mission tab is a step of the first mission.
+        GameManager.Instance.MissionData?.CheckSendMission_1(Enum_Step_Mission_1.TAB_NHIEM_VU);
 
         var root = GetPopupRoot();
         var canvasGroup = root.GetComponent<CanvasGroup>();
