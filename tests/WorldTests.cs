@@ -212,4 +212,26 @@ public class WorldTests
         Assert.Empty(s.Requests(CMDClient.MISSION_UPDATE_CHILD));
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Auto_TheHudsSwitchTurnsAutoPlayOnAndOff()
+    {
+        using var s = GameSession.InMap("farmer", "Farmer");
+        // The HUD's action panel (shown with the HUD on joining the map).
+        var panel = s.Ui.panelActionBtn;
+        panel.gameObject.SetActive(true);
+        GameSession.Frames();
+        bool stopped = false;
+        GameManager.Instance.AddSub_StopAuto(stop => stopped = stop);
+        s.ClearRequests();
+
+        panel.AutoAttackSwich.isOn = true;
+        Assert.True(AutoScript.AutoFarm);
+        Assert.False(stopped);
+
+        panel.AutoAttackSwich.isOn = false;
+        Assert.False(AutoScript.AutoFarm);
+        Assert.True(stopped);
+        Assert.Empty(s.Exceptions);
+    }
 }

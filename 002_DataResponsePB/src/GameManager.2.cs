@@ -346,58 +346,95 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 		yield break;
 	}
 	
+	/// <summary>Each frame, while auto play is on in the map, the auto farm runs.</summary>
+	private void Update() {
+		if (ReadyToPlay && _openAuto) {
+			AutoFarm();
+		}
+	}
+
+	/// <summary>
+	/// Auto play: with no live enemy targeted, the nearest enemy of the map becomes the target (as a
+	/// tap on it does); the player then attacks it with the HUD's first skill while it is ready.
+	/// </summary>
 	private void AutoFarm() {
+		if (_myPlayer == null || _myPlayer.IsDie || MyPlayerObject == null) {
+			return;
+		}
+		if (!_onClickManager.TargetIsEnemy() || _onClickManager.TargetCurrentIsEnemyDie()) {
+			OnClickTarget target = GetBestClickTargetPve(GetPosPlayerMyOwner(), null, false, TypeTarget.Enemy);
+			if (target == null) {
+				return;
+			}
+			target.OnClick();
+		}
+		BtnAttackSkill skill = uiManager.panelActionBtn.ListBtnNhanThuat.FirstOrDefault();
+		if (skill != null && skill.BtnActive.interactable) {
+			skill.BtnActive.onClick.Invoke();
+		}
 	}
 	
 	private bool RunAutoChangeMap() {
 		return false;
 	}
 	
+	/// <summary>Turns auto play on or off (the HUD's auto switch); the HUD hears of it (StopAuto).</summary>
 	public void SetAutoFarm(bool open) {
-		
+		_openAuto = open;
+		AutoScript.AutoFarm = open;
+		CallSub_StopAuto(!open);
 	}
 	
+	// The auto settings are kept for the account (AutoScript.SaveSetting) and read back on login.
 	public void SetAutoPickQuality(int quality) {
-		
+		AutoScript.AutoPickUpFromQuality = (Enum_ItemEquipQuality)quality;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	
 	public void SetAutoUsePotionQuality(int quality) {
-		
+		AutoScript.AutoUsePotions = (ProtoBuf.ItemType)quality;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	
 	public void SetAutoChangeMap(int idMap) {
-		
+		AutoScript.AutoLoginIdMap = idMap;
 	}
 
 	public void SetAutoChangeChannelMap(int channel) {
+		AutoScript.AutoLoginChannelMap = channel;
 	}
 	public void SetAutoChangeAtkEnemyLevel(int idEnemy) {
-		
+		AutoScript.AutoAttackEnemyId = idEnemy;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	
 	public void SetThreshUeThoAutoUseHp(int value) {
-		
+		AutoScript.ThreshUeThoUseHp = value;
+		AutoScript.SaveSetting(GetMyId());
 	}
 
 	public int GetAutoPick() {
-		return 0;
+		return (int)AutoScript.AutoPickUpFromQuality;
 	}
 
 	public int GetAutoUsePotion() {
-		return 0;
+		return (int)AutoScript.AutoUsePotions;
 	}
 
 	public int GetAutoUsePotionde() {
-		return 0;
+		return (int)AutoScript.AutoUsePotionsUeTho;
 	}
 
 	public void AddSub_StopAuto(UnityAction<bool> callback) {
+		Add(ref _subStopAuto, callback);
 	}
 
 	public void RemoveSub_StopAuto(UnityAction<bool> callback) {
+		Remove(ref _subStopAuto, callback);
 	}
 
 	public void CallSub_StopAuto(bool set) {
+		_subStopAuto?.Invoke(set);
 	}
 
 	public void AddSub_ShowPetGlobal(UnityAction<bool> callback) {
@@ -416,19 +453,28 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	public void SetThreshAutoUseHp(int value) {
+		AutoScript.ThreshUseHp = value;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	//-----------------Tướng----------------------
 	/// true là bật
 	public void BatTatAutoHoiSinh(bool set) {
+		AutoScript.AutoHoiSinh = set;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	/// true là bật
 	public void BatTatAutoDanhTra (bool set) {
+		AutoScript.FightBack = set;
 	}
 
 	public void SetAutoUsePotionUeThoQuality(int quality) {
+		AutoScript.AutoUsePotionsUeTho = (ProtoBuf.ItemType)quality;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	/// true là bật
 	public void BatTatAutoHoiSinhUeTho(bool set) {
+		AutoScript.AutoHoiSinhUeTho = set;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	//------------Giao dịch-------------------
 	public void UpdateActionTrade(int Step) {

@@ -250,6 +250,8 @@ public partial class GameManager : Singleton<GameManager>
         _playerManager.InitMyAttributes(DataLoginFirst.diemTiemNang);
         _playerManager.AddMyPlayer(new MyPlayerProperties(DataLoginFirst.dataMain), _playersHolder);
         _myPlayer = _playerManager.GetMyPlayer();
+        // The account's auto play settings, as it last kept them.
+        AutoScript.LoadSetting(GetMyId());
         _vipMain = DataLoginFirst.vipData;
         lienKetTaiKhoan = DataLoginFirst.lienKetTaiKhoan;
         NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFOR_ROOM);

@@ -32,6 +32,8 @@ public class PanelActionBtn : Panelbase
     protected override void Start()
     {
        
+        // Issue 13: the HUD's auto switch turns auto play on and off.
+        AutoAttackSwich.onValueChanged.AddListener(ControlAuto);
     }
 
     private void OnDestroy()
@@ -49,6 +51,7 @@ public class PanelActionBtn : Panelbase
     }
     public void ControlAuto(bool ison)
     {
+        GameManager.Instance.SetAutoFarm(ison);
     }
     public void OffAutoAttack(bool set)
     {
