@@ -112,6 +112,12 @@ public class WorldTests
 
         s.Deliver(CMDClient.TELE_POS, new UpdatePosPB { idPlayer = GameManager.Instance.GetMyId(), Cx = 7, Cy = 1 });
         Assert.Equal(new Vector3(7, 1, 0), Me.position);
+
+        // Sent home, the player asks for the map it now stands in; the server stand-in answers with the one it keeps (0).
+        s.ClearRequests();
+        s.Deliver(CMDClient.PLAYER_GO_HOME, new PBInt());
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.INFOR_ROOM).Length > 0));
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.IdMapCurrent == 0 && MapManager.Instance != null));
         Assert.Empty(s.Exceptions);
     }
 
@@ -194,7 +200,7 @@ public class WorldTests
         GameSession.Frames();
         var tab = s.Ui.GetComponentInChildren<TabNhiemVu>();
         Assert.True(tab.gameObject.activeInHierarchy);
-        Assert.NotEmpty(s.Requests(CMDClient.MISSION_DATA));
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.MISSION_DATA).Length > 0));
         Assert.Equal((int)Enum_Step_Mission_1.TAB_NHIEM_VU, s.Request<PBInt>(CMDClient.MISSION_UPDATE_CHILD).Value);
 
         var hidden = new MissionDataPB { currentMissionId = 7 };

@@ -13,6 +13,11 @@ public class ItemSelectInWorldMap : MonoBehaviour
 	/// </summary>
 	public void Setup(MapInfo _mapInfo, MapInfo myMapInfo, PlayerProperties playerProperties)
 	{
+		MymapInfo = _mapInfo;
+		bool locked = !_mapInfo.IsOpen || playerProperties.PlayerLevel < _mapInfo.LevelRequire;
+		txtNameMap.text = txtNameMapLock.text = _mapInfo.NameMap;
+		LockObj.SetActive(locked);
+		InMapObj.SetActive(myMapInfo != null && myMapInfo.IdMap == _mapInfo.IdMap);
 	}
 
 	public ItemSelectInWorldMap()
