@@ -354,19 +354,19 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	/// <summary>
-	/// Auto play: with no live enemy targeted, the nearest enemy of the map becomes the target (as a
-	/// tap on it does); the player then attacks it with the HUD's first skill while it is ready.
+	/// Auto play: with no live enemy targeted, the nearest enemy in reach becomes the target (as the
+	/// HUD's enemy target button does); the player then attacks it with the HUD's first skill while
+	/// it is ready.
 	/// </summary>
 	private void AutoFarm() {
 		if (_myPlayer == null || _myPlayer.IsDie || MyPlayerObject == null) {
 			return;
 		}
 		if (!_onClickManager.TargetIsEnemy() || _onClickManager.TargetCurrentIsEnemyDie()) {
-			OnClickTarget target = GetBestClickTargetPve(GetPosPlayerMyOwner(), null, false, TypeTarget.Enemy);
-			if (target == null) {
+			OnClickSwitchTargetEnemyNear();
+			if (!_onClickManager.TargetIsEnemy()) {
 				return;
 			}
-			target.OnClick();
 		}
 		BtnAttackSkill skill = uiManager.panelActionBtn.ListBtnNhanThuat.FirstOrDefault();
 		if (skill != null && skill.BtnActive.interactable) {
