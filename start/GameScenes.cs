@@ -98,16 +98,6 @@ namespace GameStart
                 }
                 Set(prefab.GetComponent<MapManager>(), "_edgeOutside", edges);
             }
-            else if (path == StringConfig.Prefab_Player)
-            {
-                prefab = CurrentGameplay.Prefab<PlayerHandler>(name);
-                prefab.AddComponent<Rigidbody2D>();
-                prefab.AddComponent<CapsuleCollider2D>();
-                CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
-                // Issue 13 (moving): the player's movement tuning is art that is not shipped; a walking
-                // speed (no source) so the blank player moves.
-                Set(prefab.GetComponent<PlayerHandler>(), "_stats", new MovementStats { MaxSpeed = 4f, MaxSpeedRatio = 1f });
-            }
             else if (path == StringConfig.Prefab_NPC)
             {
                 // Issue 13 (NPCs): an NPC is an NpcVisual with its name label and, on a child, its click target.
@@ -138,6 +128,16 @@ namespace GameStart
                 prefab.AddComponent<CanvasGroup>();
                 foreach (var text in new[] { "_txtProcessLvl", "_txtProcessTitle", "_txtNoiDung", "_txtYeuCau", "_txtTraNhiemVu" })
                     Set(prefab.GetComponent<TabNhiemVu>(), text, SceneWiring.Child(text, prefab.transform).AddComponent<TMPro.TextMeshProUGUI>());
+            }
+            else if (path == StringConfig.Prefab_Player)
+            {
+                prefab = CurrentGameplay.Prefab<PlayerHandler>(name);
+                // Issue 13 (moving): the player's movement tuning is art that is not shipped; a walking
+                // speed (no source) so the blank player moves.
+                Set(prefab.GetComponent<PlayerHandler>(), "_stats", new MovementStats { MaxSpeed = 4f, MaxSpeedRatio = 1f });
+                prefab.AddComponent<Rigidbody2D>();
+                prefab.AddComponent<CapsuleCollider2D>();
+                CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
             }
             else if (type == typeof(GameObject) || (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract))
             {
