@@ -28,17 +28,18 @@ public class WorldTests
         }
 
         Assert.True(Me.position.x > start);
+        // The move went out where it started.
         var moving = s.Request<UpdatePosPB>(CMDClient.UPDATE_POSTION);
         Assert.Equal(GameManager.Instance.GetMyId(), moving.idPlayer);
-        Assert.True(moving.Cx > start);
+        Assert.Equal(start, moving.Cx);
         // Released, the player stops and sends where it stands.
         Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.POSITION_IDLE).Length > 0 && s.Request<UpdatePosPB>(CMDClient.POSITION_IDLE).Cx > start));
         var idle = s.Request<UpdatePosPB>(CMDClient.POSITION_IDLE);
         Assert.Equal(Me.position.x, idle.Cx, 3);
 
-        // The map asked again puts the player where the server kept it.
+        // The map asked again puts the player where the server kept it (in whole units).
+        Assert.NotEqual(MathF.Round(idle.Cx), idle.Cx);
         NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFOR_ROOM);
-        Me.position = Vector3.zero;
         Assert.True(GameSession.RunUntil(() => Me != null && Me.position.x == MathF.Round(idle.Cx)));
         Assert.Empty(s.Exceptions);
     }

@@ -469,7 +469,7 @@ public class MyPlayer : Player
 
 	/// <summary>
 	/// The player's input (PlayerInput) drives the handler; it is ignored while the player is dead
-	/// or moved by an auto move.
+	/// or moved by an auto move. A move that starts or turns sends where it starts (UPDATE_POSTION).
 	/// </summary>
 	public void HandleMyInput(FrameInput frameInput)
 	{
@@ -478,6 +478,10 @@ public class MyPlayer : Player
 			return;
 		}
 		_PlayerHandler.HandleInput(frameInput, true);
+		if (frameInput.Move != Vector2.zero)
+		{
+			GameManager.Instance.SendPositionUpdate(_PlayerHandler.transform.position);
+		}
 	}
 
 	public void InitMyStats(Dictionary<int, long> props)

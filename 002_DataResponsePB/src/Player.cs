@@ -364,20 +364,11 @@ public class Player
 
     #region Player Self only
     /// <summary>
-    /// While the own player moves, its position goes out (UPDATE_POSTION); once it stands still,
-    /// the handler sends where it stopped (POSITION_IDLE).
+    /// Once the own player stands still, the handler sends where it stopped (POSITION_IDLE).
     /// </summary>
     public void UpdatePlayerHandleLogic()
     {
-        if (_PlayerHandler == null)
-        {
-            return;
-        }
-        if (_PlayerHandler.Velocity != Vector2.zero)
-        {
-            GameManager.Instance.SendPositionUpdate(_PlayerHandler.transform.position);
-        }
-        else
+        if (_PlayerHandler != null && _PlayerHandler.Velocity == Vector2.zero)
         {
             _PlayerHandler.SendPositionStatic();
         }
