@@ -140,12 +140,49 @@ namespace GameStart
                 for (int i = 0; i < edges.Length; i++)
                 {
                     edges[i] = CurrentGameplay.Add<EdgeOutSide>(SceneWiring.Child("Edge" + i, prefab.transform));
+                    // Issue 13 (changing map): an edge is a trigger box with the label of the map it leads to.
+                    edges[i].gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+                    Set(edges[i], "_txtNameWarp", SceneWiring.Child("NameWarp", edges[i].transform).AddComponent<TMPro.TextMeshProUGUI>());
                 }
                 Set(prefab.GetComponent<MapManager>(), "_edgeOutside", edges);
+            }
+            else if (path == StringConfig.Prefab_NPC)
+            {
+                // Issue 13 (NPCs): an NPC is an NpcVisual with its name label and, on a child, its click target.
+                prefab = CurrentGameplay.Prefab<NpcVisual>(name);
+                Set(prefab.GetComponent<NpcVisual>(), "_typeNPC", SceneWiring.Child("Name", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>());
+                CurrentGameplay.Add<OnClickTargetNPC>(SceneWiring.Child("Click", prefab.transform));
+            }
+            else if (type == typeof(PopupKhuVuc))
+            {
+                // Issue 13 (areas): the area list's row prefab holds two areas, each with its button and labels.
+                prefab = CurrentGameplay.Prefab<PopupKhuVuc>(name);
+                var row = CurrentGameplay.Prefab<PopupKhuVucItem>("PopupKhuVucItem").GetComponent<PopupKhuVucItem>();
+                System.Func<string, TMPro.TextMeshProUGUI[]> texts = label => new[] { 0, 1 }.Select(i => SceneWiring.Child(label + i, row.transform).AddComponent<TMPro.TextMeshProUGUI>()).ToArray();
+                row.Btns = new[] { 0, 1 }.Select(i => SceneWiring.Child("Btn" + i, row.transform).AddComponent<UnityEngine.UI.Button>()).ToArray();
+                row.StatusImg = new[] { 0, 1 }.Select(i => SceneWiring.Child("Status" + i, row.transform).AddComponent<UnityEngine.UI.Image>()).ToArray();
+                row.TxtIndexs = texts("Index");
+                row.TxtDanSo = texts("DanSo");
+                row.TxtNhom = texts("Nhom");
+                row.TxtBuff = texts("Buff");
+                Set(prefab.GetComponent<PopupKhuVuc>(), "cellViewPrefab", row);
+                prefab.GetComponent<PopupKhuVuc>()._scroller = CurrentGameplay.Add<EnhancedUI.EnhancedScroller.EnhancedScroller>(SceneWiring.Child("Scroller", prefab.transform));
+            }
+            else if (type == typeof(TabNhiemVu))
+            {
+                // Issue 13 (missions): the mission tab's texts, and its root that its open and close scale and fade.
+                prefab = CurrentGameplay.Prefab<TabNhiemVu>(name);
+                prefab.tag = "PopupRoot";
+                prefab.AddComponent<CanvasGroup>();
+                foreach (var text in new[] { "_txtProcessLvl", "_txtProcessTitle", "_txtNoiDung", "_txtYeuCau", "_txtTraNhiemVu" })
+                    Set(prefab.GetComponent<TabNhiemVu>(), text, SceneWiring.Child(text, prefab.transform).AddComponent<TMPro.TextMeshProUGUI>());
             }
             else if (path == StringConfig.Prefab_Player)
             {
                 prefab = CurrentGameplay.Prefab<PlayerHandler>(name);
+                // Issue 13 (moving): the player's movement tuning is art that is not shipped; a walking
+                // speed (no source) so the blank player moves.
+                Set(prefab.GetComponent<PlayerHandler>(), "_stats", new MovementStats { MaxSpeed = 4f, MaxSpeedRatio = 1f });
                 prefab.AddComponent<Rigidbody2D>();
                 prefab.AddComponent<CapsuleCollider2D>();
                 CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));

@@ -663,4 +663,8 @@ public class CMDClient
     public const int DOI_MAT_KHAU_LV2 = 1030; // No code in the sources.
     // Added for GameSocketHandler.JoinMapNeedCaptcha: joining the map first needs a captcha.
     public const int JOIN_MAP_NEED_CAPTCHA = 1031; // No code in the sources.
+    // Added for GameManager.SendJoinMap, SendJoinMapById and SendDoiKhuVuc
+    public const int JOIN_MAP = 1032; // No code in the sources.
+
+    public const int CHANGE_AREA = 1033; // No code in the sources.
 }

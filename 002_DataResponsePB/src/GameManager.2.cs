@@ -11,17 +11,58 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	private void ChangeColorPlayerNameParty() {
 	}
 	
+	/// <summary>
+	/// Another player joins the map (PLAYER_JOIN_ROOM): shown at its position, once the map is
+	/// ready.
+	/// </summary>
 	public void OtherJoinMap(OtherCharacterPB data) {
+		if (!ReadyToPlay) {
+			StartCoroutine(OtherJoinMapWaitToMapReady(data));
+			return;
+		}
+		if (data.Id != GetMyId()) {
+			_playerManager.AddPlayer(new PlayerProperties(data), _playersHolder);
+		}
 	}
 	
 	private IEnumerator OtherJoinMapWaitToMapReady(OtherCharacterPB data) {
-		yield break;
-	}
-	
-	public void SendJoinMap(int idMap, Vector2 posBack) {
+		yield return new WaitUntil(() => ReadyToPlay);
+		OtherJoinMap(data);
 	}
 
+	/// <summary>An NPC the server adds to the map (ADD_NEW_NPC): shown at its place, with its name.</summary>
+	public void AddNpc(NPCInfoPB pb) {
+		RemoveNpc(pb.npcId);
+		_npcEvent = Instantiate(LoadPrefab.Instance.Load<NpcVisual>(StringConfig.Prefab_NPC), _mapManager.transform);
+		_npcEvent.transform.position = new Vector3(pb.Cx, pb.Cy);
+		_npcEvent.Init(pb);
+	}
+
+	/// <summary>The NPC of the map with that id goes (REMOVE_NPC).</summary>
+	public void RemoveNpc(int npcId) {
+		NpcVisual npc = GetNpcInMap(npcId);
+		if (npc != null) {
+			npc.Dispose();
+			DestroyImmediate(npc.gameObject);
+		}
+	}
+
+	/// <summary>The NPC of the map with that id; null when the map has none.</summary>
+	public NpcVisual GetNpcInMap(int npcId) {
+		return _mapManager == null ? null : _mapManager.GetComponentsInChildren<NpcVisual>().FirstOrDefault(n => n.NpcId == npcId);
+	}
+	
+	/// <summary>
+	/// Joins the map behind an edge or gate. Where the player comes out is the server's to give (its
+	/// entry in the INFOR_ROOM answer), so posBack is not sent.
+	/// </summary>
+	public void SendJoinMap(int idMap, Vector2 posBack) {
+		SendJoinMapById(idMap);
+	}
+
+	/// <summary>Asks to join that map (JOIN_MAP: the map id and its type); the answer is INFOR_ROOM.</summary>
 	public void SendJoinMapById(int idMap, int typeMap = 1) {
+		NetworkManager.Instance.SendOut(new PBIntInt { Key = idMap, Value = typeMap }, NetworkManager.GameServerTarget, CMDClient.JOIN_MAP);
 	}
 
 	/// <summary>The local player's position while it moves (UPDATE_POSTION).</summary>
@@ -233,7 +274,12 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 		return false;
 	}
 
+	/// <summary>A player the server teleports (TELE_POS): the own player or another one in the map is put there.</summary>
 	public void PlayerHandleTepeport(UpdatePosPB pb) {
+		Transform player = pb.idPlayer == GetMyId() ? _myPlayer.GetTransform() : _playerManager.GetTransformPlayer(pb.idPlayer);
+		if (player != null) {
+			player.position = new Vector3(pb.Cx, pb.Cy, player.position.z);
+		}
 	}
 
 	public void AddSubSelectTarget(UnityAction<TargetUIInfo> callback) {
@@ -327,58 +373,95 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 		yield break;
 	}
 	
+	/// <summary>Each frame, while auto play is on in the map, the auto farm runs.</summary>
+	private void Update() {
+		if (ReadyToPlay && _openAuto) {
+			AutoFarm();
+		}
+	}
+
+	/// <summary>
+	/// Auto play: with no live enemy targeted, the nearest enemy in reach becomes the target (as the
+	/// HUD's enemy target button does); the player then attacks it with the HUD's first skill while
+	/// it is ready.
+	/// </summary>
 	private void AutoFarm() {
+		if (_myPlayer == null || _myPlayer.IsDie || MyPlayerObject == null) {
+			return;
+		}
+		if (!_onClickManager.TargetIsEnemy() || _onClickManager.TargetCurrentIsEnemyDie()) {
+			OnClickSwitchTargetEnemyNear();
+			if (!_onClickManager.TargetIsEnemy()) {
+				return;
+			}
+		}
+		BtnAttackSkill skill = uiManager.panelActionBtn.ListBtnNhanThuat.FirstOrDefault();
+		if (skill != null && skill.BtnActive.interactable) {
+			skill.BtnActive.onClick.Invoke();
+		}
 	}
 	
 	private bool RunAutoChangeMap() {
 		return false;
 	}
 	
+	/// <summary>Turns auto play on or off (the HUD's auto switch); the HUD hears of it (StopAuto).</summary>
 	public void SetAutoFarm(bool open) {
-		
+		_openAuto = open;
+		AutoScript.AutoFarm = open;
+		CallSub_StopAuto(!open);
 	}
 	
+	// The auto settings are kept for the account (AutoScript.SaveSetting) and read back on login.
 	public void SetAutoPickQuality(int quality) {
-		
+		AutoScript.AutoPickUpFromQuality = (Enum_ItemEquipQuality)quality;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	
 	public void SetAutoUsePotionQuality(int quality) {
-		
+		AutoScript.AutoUsePotions = (ProtoBuf.ItemType)quality;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	
 	public void SetAutoChangeMap(int idMap) {
-		
+		AutoScript.AutoLoginIdMap = idMap;
 	}
 
 	public void SetAutoChangeChannelMap(int channel) {
+		AutoScript.AutoLoginChannelMap = channel;
 	}
 	public void SetAutoChangeAtkEnemyLevel(int idEnemy) {
-		
+		AutoScript.AutoAttackEnemyId = idEnemy;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	
 	public void SetThreshUeThoAutoUseHp(int value) {
-		
+		AutoScript.ThreshUeThoUseHp = value;
+		AutoScript.SaveSetting(GetMyId());
 	}
 
 	public int GetAutoPick() {
-		return 0;
+		return (int)AutoScript.AutoPickUpFromQuality;
 	}
 
 	public int GetAutoUsePotion() {
-		return 0;
+		return (int)AutoScript.AutoUsePotions;
 	}
 
 	public int GetAutoUsePotionde() {
-		return 0;
+		return (int)AutoScript.AutoUsePotionsUeTho;
 	}
 
 	public void AddSub_StopAuto(UnityAction<bool> callback) {
+		Add(ref _subStopAuto, callback);
 	}
 
 	public void RemoveSub_StopAuto(UnityAction<bool> callback) {
+		Remove(ref _subStopAuto, callback);
 	}
 
 	public void CallSub_StopAuto(bool set) {
+		_subStopAuto?.Invoke(set);
 	}
 
 	public void AddSub_ShowPetGlobal(UnityAction<bool> callback) {
@@ -405,19 +488,28 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	public void SetThreshAutoUseHp(int value) {
+		AutoScript.ThreshUseHp = value;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	//-----------------Tướng----------------------
 	/// true là bật
 	public void BatTatAutoHoiSinh(bool set) {
+		AutoScript.AutoHoiSinh = set;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	/// true là bật
 	public void BatTatAutoDanhTra (bool set) {
+		AutoScript.FightBack = set;
 	}
 
 	public void SetAutoUsePotionUeThoQuality(int quality) {
+		AutoScript.AutoUsePotionsUeTho = (ProtoBuf.ItemType)quality;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	/// true là bật
 	public void BatTatAutoHoiSinhUeTho(bool set) {
+		AutoScript.AutoHoiSinhUeTho = set;
+		AutoScript.SaveSetting(GetMyId());
 	}
 	//------------Giao dịch-------------------
 	public void UpdateActionTrade(int Step) {
@@ -429,7 +521,9 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 
 	public void UpdateCountRegis(int count) {
 	}
+	/// <summary>Moves to that area of the map (CHANGE_AREA: the map, the area, its type); the answer is INFOR_ROOM.</summary>
 	public void SendDoiKhuVuc(int currentIdMap, int index, int currentTypeMap) {
+		NetworkManager.Instance.SendOut(new PBIntIntInt { Value1 = currentIdMap, Value2 = index, Value3 = currentTypeMap }, NetworkManager.GameServerTarget, CMDClient.CHANGE_AREA);
 	}
 	/// <summary>
 	/// Asks for a leaderboard and the player's place on it (RABK_INFO, the board's state); the reply
@@ -473,7 +567,7 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	public MissionData GetMissionData() {
-		return null;
+		return _missionMain;
 	}
 	
 	public ChildMissionInfo GetChildMissionInfo() {
@@ -503,17 +597,49 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public void StopAutoMissionDaily() {
 	}
 
+	/// <summary>Runs the current main mission automatically.</summary>
 	public void StartAutoMissionMain() {
+		_isAutoMissionMain = true;
+		_autoNvc.ForcestartMission(_missionMain?.CurrentMissionId ?? 0, IdTask: 0, isMainMission: true, missionType: 1, needCheckBuff: false);
 	}
 
 	public void StopAutoMissionMain() {
+		_isAutoMissionMain = false;
+		_autoNvc.EndAuto();
 	}
 
 	public void TryAgainAutoMissionMain() {
 	}
 
-	public void ButtonSendCompleteMission(Enum_Step_Mission_1 idMission) { }
+	/// <summary>The step of the first mission that the player did goes out (MISSION_UPDATE_CHILD with the step).</summary>
+	public void ButtonSendCompleteMission(Enum_Step_Mission_1 idMission) {
+		NetworkManager.Instance.SendOut(new PBInt { Value = (int)idMission }, NetworkManager.GameServerTarget, CMDClient.MISSION_UPDATE_CHILD);
+	}
+
+	/// <summary>The main mission (MISSION_DATA): kept, and shown where the mission screens show it.</summary>
 	public void UpdateMissionData(MissionDataPB pb) {
+		int oldMissionId = _missionMain?.CurrentMissionId ?? 0;
+		_missionMain = new MissionData(pb);
+		UpdateNpcVisibilityForMission(oldMissionId, _missionMain.CurrentMissionId);
+		_subUpdateInfoMission?.Invoke(GetStructMissionInfo(_missionMain.CurrentMissionId, _missionMain.Success ? 1 : 0,
+			_missionMain.ChildMissionDatas.Values.Sum(c => c.NumberCompleted), _missionMain.ChildMissionDatas.Values.Sum(c => c.NumberRequire)));
+	}
+
+	/// <summary>
+	/// A mission as the mission screens show it. The mission table that holds its texts, level
+	/// range and rewards does not ship, so those stay empty and no upper level is set.
+	/// </summary>
+	private Struct_MissionInfo GetStructMissionInfo(int idMission, int status, int current, int require) {
+		return new Struct_MissionInfo { IdMission = idMission, Status = status, TotalCurrentCount = current, NumberToCompleteMission = require,
+			Description = GetDescMissionCurrent(), MaxLevel = int.MaxValue };
+	}
+
+	public void AddSub_UpdateInfoMission(UnityAction<Struct_MissionInfo> callback) {
+		Add(ref _subUpdateInfoMission, callback);
+	}
+
+	public void RemoveSub_UpdateInfoMission(UnityAction<Struct_MissionInfo> callback) {
+		Remove(ref _subUpdateInfoMission, callback);
 	}
 
 	/// Cập nhật hiển thị NPC dựa trên trạng thái nhiệm vụ trước và sau khi cập nhật
@@ -524,12 +650,32 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	/// Cập nhật dữ liệu nhiệm vụ có ẩn
 	/// </summary>
 	public void UpdateMissionHiddenData(MissionDataPB pb) {
+		_missionHiddenData = new MissionHiddenData(pb);
+		ShowMissionHidden();
 	}
 
+	/// <summary>A step of the main mission moved on (MISSION_UPDATE_CHILD: the step and its count).</summary>
 	public void UpdateChildMissionData(PBIntInt pb) {
+		if (_missionMain == null) {
+			return;
+		}
+		_missionMain.UpdateChildMissionData(pb);
+		_subUpdateInfoMission?.Invoke(GetStructMissionInfo(_missionMain.CurrentMissionId, _missionMain.Success ? 1 : 0,
+			_missionMain.ChildMissionDatas.Values.Sum(c => c.NumberCompleted), _missionMain.ChildMissionDatas.Values.Sum(c => c.NumberRequire)));
 	}
 
 	public void UpdateChildMissionHiddenData(PBIntInt pb) {
+		if (_missionHiddenData == null) {
+			return;
+		}
+		_missionHiddenData.UpdateChildMissionData(pb);
+		ShowMissionHidden();
+	}
+
+	/// <summary>The hidden mission is a counted one: in progress (status 1) with its count.</summary>
+	private void ShowMissionHidden() {
+		_subUpdateInfoMission?.Invoke(GetStructMissionInfo((int)MissionDefineCacheKey.AneMissionId, 1,
+			_missionHiddenData.ChildMissionDatas.Values.Sum(c => c.NumberCompleted), _missionHiddenData.ChildMissionDatas.Values.Sum(c => c.NumberRequire)));
 	}
 
 	/// <summary>

@@ -263,6 +263,8 @@ public partial class GameManager : Singleton<GameManager>
         _enemyManager = new EnemyManager(this, _enemiesHolder);
         _onClickManager = new OnClickManager(this, _playerManager, _enemyManager, _ueThoManager, _radiusCheckTarget);
         _itemDropManager = new ItemDropManager(this, _holderItemDrop);
+        // The account's auto play settings, as it last kept them.
+        AutoScript.LoadSetting(GetMyId());
         _vipMain = DataLoginFirst.vipData;
         lienKetTaiKhoan = DataLoginFirst.lienKetTaiKhoan;
         NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFOR_ROOM);

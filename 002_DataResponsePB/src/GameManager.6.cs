@@ -64,7 +64,7 @@ public partial class GameManager
         _typeMapCurrent = (TypeBattle)pb.typeMap;
         if (_mapManager != null)
         {
-            Destroy(_mapManager.gameObject);
+            DestroyImmediate(_mapManager.gameObject);
         }
         string path = string.Format(StringConfig.Prefab_Map, pb.mapId);
         GameObject prefab = BundleManager.Instance.LoadAsset<GameObject>(path) ?? LoadPrefab.Instance.Load<GameObject>(path);
@@ -124,6 +124,7 @@ public partial class GameManager
 
     private bool ReadyIntoMap(InfoMapToPlayerJoinPB pb)
     {
+        _playerInput.Init(_myPlayer);
         ReadyToPlay = true;
         return true;
     }

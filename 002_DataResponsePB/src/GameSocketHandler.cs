@@ -99,9 +99,13 @@ public class GameSocketHandler : BaseClassLog
 		SceneLoader.Instance.LoadSceneGameplay((LoginInfoPB)response);
     }
 
+	/// <summary>The waypoints of the players that move (DATA_MOVE): each walks to its own.</summary>
 	public void PlayerMove(object response)
 	{
-       
+		foreach (var move in ((DataMoveToClientPB)response).mapDataMoves)
+		{
+			GameManager.Instance.PlayerManager.UpdatePlayerTargetMove(move.Key, move.Value.Datas.ConvertAll(d => new ToTarget(d)));
+		}
     }
 
 	public void PlayerUpdatePosition(object response)
@@ -120,7 +124,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void TelePos(object response)
 	{
-        
+		GameManager.Instance.PlayerHandleTepeport((UpdatePosPB)response);
     }
 
 	public void SetStaticPosition(object response)
@@ -137,7 +141,9 @@ public class GameSocketHandler : BaseClassLog
 	/// </summary>
 	public void OtherPlayerInfo(object response)
 	{
-        
+		InfoOtherPlayerPB pb = (InfoOtherPlayerPB)response;
+		OnOtherPlayerInfoReceived?.Invoke(pb);
+		UiManager.Instance.ShowPopupOtherCharacter(pb);
     }
 
 	public void RemoveEquip(object response)
@@ -194,8 +200,10 @@ public class GameSocketHandler : BaseClassLog
        
     }
 
+	/// <summary>The map's areas (PLAYER_GET_INFO_AREA, ListAreaInfoPB) fill the open area list.</summary>
 	public void PlayerGetInfoAreaMap(object res)
 	{
+		UiManager.Instance.GetPopupKhuVuc()?.InitData((ListAreaInfoPB)res);
     }
 
 	public void useSkin(object res)
@@ -221,8 +229,10 @@ public class GameSocketHandler : BaseClassLog
 
 	}
 
+	/// <summary>The server sent the player home (PLAYER_GO_HOME): the client asks for the map it now stands in.</summary>
 	public void PlayerGoHome(object res)
 	{
+		NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFOR_ROOM);
     }
 
 	/// <summary>
@@ -233,12 +243,16 @@ public class GameSocketHandler : BaseClassLog
 		GameManager.Instance.JoinMap((InfoMapToPlayerJoinPB)res);
     }
 
+	/// <summary>Another player joins the map (PLAYER_JOIN_ROOM, its OtherCharacterPB).</summary>
 	public void PlayerJoinRoom(object res)
 	{
+		GameManager.Instance.OtherJoinMap((OtherCharacterPB)res);
     }
 
+	/// <summary>A player leaves the map (PLAYER_QUIT_ROOM, its id).</summary>
 	public void RemovePlayerInMap(object res)
 	{
+		GameManager.Instance.PlayerManager.RemovePlayer(((PBLong)res).Value);
     }
 
 	public void EnemyDie(object res)
@@ -412,10 +426,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void AddNewNpc(object res)
 	{
+		GameManager.Instance.AddNpc((NPCInfoPB)res);
     }
 
 	public void RemoveNpc(object res)
 	{
+		GameManager.Instance.RemoveNpc(((PBInt)res).Value);
     }
 
 	/// <summary>
@@ -432,8 +448,10 @@ public class GameSocketHandler : BaseClassLog
 	}
 
 
+	/// <summary>An NPC's question (QUESTION_NPC): the NPC chat opens with it.</summary>
 	public void QuestionNpc(object res)
 	{
+		UiManager.Instance.ShowChatNpcEvent((QuestionNpcPb)res);
     }
 
 	public void UpdateHP(object res)
@@ -491,18 +509,22 @@ public class GameSocketHandler : BaseClassLog
 
 	public void MissionData(object res)
 	{
+		GameManager.Instance.UpdateMissionData((MissionDataPB)res);
     }
 
 	public void UpdateMissionChild(object res)
 	{	
+		GameManager.Instance.UpdateChildMissionData((PBIntInt)res);
     }
 
 	public void MissionHiddenData(object res)
 	{
+		GameManager.Instance.UpdateMissionHiddenData((MissionDataPB)res);
     }
 
 	public void UpdateMissionHiddenChild(object res)
 	{
+		GameManager.Instance.UpdateChildMissionHiddenData((PBIntInt)res);
     }
 
 	public void UpdateSLNvAnDaHoanSyvaza(object res) {
@@ -1353,8 +1375,11 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>Where another player stopped (POSITION_IDLE, IdleInfoPB).</summary>
 	public void UpdatePositionIdlePlayer(object obj)
 	{
+		IdleInfoPB pb = (IdleInfoPB)obj;
+		GameManager.Instance.PlayerManager.UpdatePlayerIdle(pb.playerId, new Vector2(pb.Cx, pb.Cy), pb.State);
     }
 
 	public void UpdateHieuUng(object obj)

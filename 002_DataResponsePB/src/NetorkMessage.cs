@@ -196,6 +196,32 @@ public static class NetorkMessage
             case CMDClient.TRIEU_HOI_RONG_THAN:
             case CMDClient.REMOVE_RONG_THAN:
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
+            case CMDClient.PLAYER_JOIN_ROOM:
+                return PackageRequest.Deserialize<OtherCharacterPB>(bytes);
+            case CMDClient.DATA_MOVE:
+                return PackageRequest.Deserialize<DataMoveToClientPB>(bytes);
+            case CMDClient.POSITION_IDLE:
+                return PackageRequest.Deserialize<IdleInfoPB>(bytes);
+            case CMDClient.PLAYER_QUIT_ROOM:
+                return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.OTHER_PLAYER_INFO:
+                return PackageRequest.Deserialize<InfoOtherPlayerPB>(bytes);
+            case CMDClient.TELE_POS:
+                return PackageRequest.Deserialize<UpdatePosPB>(bytes);
+            case CMDClient.ADD_NEW_NPC:
+                return PackageRequest.Deserialize<NPCInfoPB>(bytes);
+            case CMDClient.REMOVE_NPC:
+                return PackageRequest.Deserialize<PBInt>(bytes);
+            case CMDClient.QUESTION_NPC:
+                return PackageRequest.Deserialize<QuestionNpcPb>(bytes);
+            case CMDClient.PLAYER_GET_INFO_AREA:
+                return PackageRequest.Deserialize<ListAreaInfoPB>(bytes);
+            case CMDClient.MISSION_DATA:
+            case CMDClient.MISSION_HIDDEN_DATA:
+                return PackageRequest.Deserialize<MissionDataPB>(bytes);
+            case CMDClient.MISSION_UPDATE_CHILD:
+            case CMDClient.MISSION_HIDDEN_UPDATE_CHILD:
+                return PackageRequest.Deserialize<PBIntInt>(bytes);
             default:
                 return bytes;
         }

@@ -35,6 +35,8 @@ public class PanelActionBtn : Panelbase
         // The HUD's target buttons: the nearest target, and the nearest player.
         BtnChangeTarget.onClick.AddListener(GameManager.Instance.OnClickSwitchTargetNear);
         BtnTargetPlayer.onClick.AddListener(GameManager.Instance.OnClickSwitchTargetPlayerNear);
+        // Issue 13: the HUD's auto switch turns auto play on and off.
+        AutoAttackSwich.onValueChanged.AddListener(ControlAuto);
     }
 
     private void OnDestroy()
@@ -52,6 +54,7 @@ public class PanelActionBtn : Panelbase
     }
     public void ControlAuto(bool ison)
     {
+        GameManager.Instance.SetAutoFarm(ison);
     }
     public void OffAutoAttack(bool set)
     {

@@ -183,11 +183,17 @@ public class Player
     }
 
     #endregion
+    /// <summary>The server's waypoints for this player: it walks to the last one.</summary>
     public void HandlePoints(List<ToTarget> listToTargets)
     {
+        if (_PlayerHandler != null && listToTargets.Count > 0)
+        {
+            _PlayerHandler.HandleAutoMove(listToTargets[listToTargets.Count - 1]);
+        }
     }
     public void HandleIdle(Vector2 pos, int state)
     {
+        _PlayerHandler?.HandleIdle(pos, state);
     }
 
     #region InPut
@@ -376,15 +382,22 @@ public class Player
     #endregion
 
     #region Player Self only
+    /// <summary>
+    /// Once the own player stands still, the handler sends where it stopped (POSITION_IDLE).
+    /// </summary>
     public void UpdatePlayerHandleLogic()
     {
+        if (_PlayerHandler != null && _PlayerHandler.Velocity == Vector2.zero)
+        {
+            _PlayerHandler.SendPositionStatic();
+        }
     }
     #endregion
 
     #region Check Action
     public bool CheckMove()
     {
-        return false;
+        return _PlayerHandler != null && _PlayerHandler.CheckMove();
     }
 
     public bool IsAutoChasing

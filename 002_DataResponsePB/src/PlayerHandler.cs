@@ -511,6 +511,17 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     private void HandleAutoMove()
     {
         var targetPos = _autoMove.Target - transform.position;
+        // Arrived (within one step of the goal): the player stands there and the move's callback runs.
+        if (((Vector2)targetPos).magnitude <= Mathf.Max(_stats.CheckDistancePos, _stats.MaxSpeed * Time.fixedDeltaTime))
+        {
+            var arrived = _autoMove.Action;
+            transform.position = new Vector3(_autoMove.Target.x, _autoMove.Target.y, transform.position.z);
+            _speed = Vector2.zero;
+            FrameInput = default;
+            CancelAutoMoveChase();
+            arrived?.Invoke();
+            return;
+        }
         var angle = math.atan2(targetPos.y, targetPos.x);
 
         // Cos and sin are unit components, so this clamp only takes effect when MaxSpeed ×
@@ -1432,9 +1443,9 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
             num4 = 0;
         }
         float num5 = Math.Sign(FrameInput.Move.x) * _stats.MaxSpeed;
-        num5 = Mathf.Clamp(Mathf.MoveTowards(_speed.x, num5 * Time.fixedDeltaTime, Mathf.Abs(_speed.x * 2) * Time.fixedDeltaTime), -num4, num4);
+        num5 = Mathf.Clamp(Mathf.MoveTowards(_speed.x, num5, _stats.MaxSpeed * 2 * Time.fixedDeltaTime), -num4, num4);
 
-        _currentExternalVelocity.x = num5;
+        _speed.x = num5;
     }
     protected virtual void HandleVertical()
     {
@@ -1535,8 +1546,8 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     private Vector3 _lastPosSend;
     public void SendPositionStatic()
     {
-        // Sent once. HandleIdle clears the flag so the next idle is sent again.
-        if (_isSendedIdle)
+        // Sent once for each place the player stops at. HandleIdle clears the flag so the next idle is sent again.
+        if (_isSendedIdle && _lastPosSend == transform.position)
         {
             return;
         }

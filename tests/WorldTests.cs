@@ -1,0 +1,244 @@
+using System;
+using System.Linq;
+using DataResponsePB;
+using UnityEngine;
+using Xunit;
+
+// Issue 13, the world's jobs from the map reached through the start: moving, other players,
+// changing map, NPCs, areas, missions and auto play.
+public class WorldTests
+{
+    private static Transform Me => GameManager.Instance.MyPlayerRef.GetTransform();
+
+    [Fact]
+    public void Move_TheKeysMoveThePlayer_ItsPositionGoesOutAndTheServerKeepsIt()
+    {
+        using var s = GameSession.InMap("walker", "Walker");
+        float start = Me.position.x;
+        s.ClearRequests();
+
+        Input.Axes["Horizontal"] = 1f;
+        try
+        {
+            GameSession.Frames(40);
+        }
+        finally
+        {
+            Input.Axes.Remove("Horizontal");
+        }
+
+        Assert.True(Me.position.x > start);
+        // The move went out where it started.
+        var moving = s.Request<UpdatePosPB>(CMDClient.UPDATE_POSTION);
+        Assert.Equal(GameManager.Instance.GetMyId(), moving.idPlayer);
+        Assert.Equal(start, moving.Cx);
+        // Released, the player stops and sends where it stands.
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.POSITION_IDLE).Length > 0 && s.Request<UpdatePosPB>(CMDClient.POSITION_IDLE).Cx > start));
+        var idle = s.Request<UpdatePosPB>(CMDClient.POSITION_IDLE);
+        Assert.Equal(Me.position.x, idle.Cx, 3);
+
+        // The map asked again puts the player where the server kept it (in whole units).
+        Assert.NotEqual(MathF.Round(idle.Cx), idle.Cx);
+        NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.INFOR_ROOM);
+        Assert.True(GameSession.RunUntil(() => Me != null && Me.position.x == MathF.Round(idle.Cx)));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void OtherPlayers_OneJoinsWalksToItsWaypointAndLeaves()
+    {
+        using var s = GameSession.InMap("watcher", "Watcher");
+        var other = new OtherCharacterPB { Id = 900, Name = "Visitor", Level = 3, Cx = 2, Cy = 0 };
+
+        s.Deliver(CMDClient.PLAYER_JOIN_ROOM, other);
+        var shown = GameManager.Instance.PlayerManager.GetTransformPlayer(900);
+        Assert.NotNull(shown);
+        Assert.Equal(new Vector3(2, 0, 0), shown.position);
+        // Joining twice shows it once.
+        s.Deliver(CMDClient.PLAYER_JOIN_ROOM, other);
+        Assert.Single(GameManager.Instance.PlayerManager);
+
+        var move = new DataMoveToClientPB();
+        move.mapDataMoves[900] = new DataMovePB();
+        move.mapDataMoves[900].Datas.Add(new ToTargetPB { Cx = 6, Cy = 0 });
+        s.Deliver(CMDClient.DATA_MOVE, move);
+        Assert.True(GameSession.RunUntil(() => shown.position.x >= 6 && !GameManager.Instance.PlayerManager.GetPlayerById(900).CheckMove()));
+
+        s.Deliver(CMDClient.PLAYER_QUIT_ROOM, new PBLong { Value = 900 });
+        Assert.False(GameManager.Instance.PlayerManager.CheckExists(900));
+        GameSession.Frames();
+        Assert.True(shown == null);
+        Assert.Empty(s.Exceptions);
+    }
+
+    /// <summary>The engine's message when the player's body enters a trigger collider.</summary>
+    private static void Enter(MonoBehaviour trigger, Component body)
+    {
+        trigger.GetType().GetMethod("OnTriggerEnter2D", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(trigger, new object[] { body.GetComponent<Collider2D>() });
+    }
+
+    private static void JoinAnswer(GameSession s, int mapId, int cx, int cy)
+    {
+        var pb = new InfoMapToPlayerJoinPB { Id = GameManager.Instance.GetMyId(), mapId = mapId, typeMap = (int)TypeBattle.NORMAL };
+        pb.otherPlayers.Add(new OtherCharacterPB { Id = GameManager.Instance.GetMyId(), Name = GameManager.Instance.GetMyName(), Cx = cx, Cy = cy });
+        s.Deliver(CMDClient.INFOR_ROOM, pb);
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.IdMapCurrent == mapId && MapManager.Instance != null && Me.position == new Vector3(cx, cy, 0)), string.Join("\n", s.Exceptions));
+    }
+
+    [Fact]
+    public void ChangeMap_WalkingIntoAnEdgeJoinsTheMapBehindIt_TheAnswerLoadsIt_TeleportMovesThePlayer()
+    {
+        using var s = GameSession.InMap("traveller", "Traveller");
+        // The map table (none ships): map 0 leads right to the open map 2 and left to the closed map 3.
+        var maps = GameManager.Instance.MapInfos;
+        maps[0] = new MapInfo { IdMap = 0, NameMap = "Village", IsOpen = true, mapRightID = 2, mapLeftID = 3 };
+        maps[2] = new MapInfo { IdMap = 2, NameMap = "Forest", IsOpen = true };
+        maps[3] = new MapInfo { IdMap = 3, NameMap = "Cave", IsOpen = false };
+        JoinAnswer(s, 0, 0, 0);
+        var edges = MapManager.Instance.GetComponentsInChildren<EdgeOutSide>(true);
+        s.ClearRequests();
+
+        // The edge to a closed map lets the player through without a join.
+        Enter(edges[2], Me);
+        GameSession.Frames();
+        Assert.Empty(s.Requests(CMDClient.JOIN_MAP));
+
+        Enter(edges[3], Me);
+        var join = s.Request<PBIntInt>(CMDClient.JOIN_MAP);
+        Assert.Equal(2, join.Key);
+
+        JoinAnswer(s, 2, 3, 0);
+        Assert.Equal("Map_2(Clone)", MapManager.Instance.name);
+
+        s.Deliver(CMDClient.TELE_POS, new UpdatePosPB { idPlayer = GameManager.Instance.GetMyId(), Cx = 7, Cy = 1 });
+        Assert.Equal(new Vector3(7, 1, 0), Me.position);
+
+        // Sent home, the player asks for the map it now stands in; the server stand-in answers with the one it keeps (0).
+        s.ClearRequests();
+        s.Deliver(CMDClient.PLAYER_GO_HOME, new PBInt());
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.INFOR_ROOM).Length > 0));
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance.IdMapCurrent == 0 && MapManager.Instance != null));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Npcs_OneAppearsTappingItAsksForItsChatAndItGoes()
+    {
+        using var s = GameSession.InMap("talker", "Talker");
+        s.Deliver(CMDClient.ADD_NEW_NPC, new NPCInfoPB { npcId = 13, Cx = 4, Cy = 1 });
+        var npc = GameManager.Instance.GetNpcInMap(13);
+        Assert.NotNull(npc);
+        Assert.Equal("NPCVisual_13", npc.name);
+        Assert.Equal(new Vector3(4, 1, 0), npc.transform.position);
+        // Removing an NPC the map does not have changes nothing.
+        s.Deliver(CMDClient.REMOVE_NPC, new PBInt { Value = 14 });
+        Assert.NotNull(GameManager.Instance.GetNpcInMap(13));
+
+        s.ClearRequests();
+        npc.GetComponentInChildren<OnClickTargetNPC>().OnPointerClick(null);
+        Assert.Equal(13, s.Request<PBInt>(CMDClient.NPC_CHAT_INFO).Value);
+
+        s.Deliver(CMDClient.REMOVE_NPC, new PBInt { Value = 13 });
+        Assert.Null(GameManager.Instance.GetNpcInMap(13));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Area_TheMapsAreasAreListedAndChoosingOneGoesOutOnce()
+    {
+        using var s = GameSession.InMap("wanderer", "Wanderer");
+        GameManager.Instance.MapInfos[0] = new MapInfo { IdMap = 0, NameMap = "Village", IsOpen = true };
+        JoinAnswer(s, 0, 0, 0);
+        s.ClearRequests();
+
+        // The minimap's area button.
+        s.Ui.ShowPopUpKhuVuc();
+        var ask = s.Request<PBIntInt>(CMDClient.PLAYER_GET_INFO_AREA);
+        Assert.Equal(0, ask.Key);
+        Assert.Equal((int)TypeBattle.NORMAL, ask.Value);
+        var areas = new ListAreaInfoPB { mapId = 0 };
+        areas.listInfoes.Add(new AreaInfoPB { idArea = 1000, numberPlayer = 3, maxPlayer = 10 });
+        areas.listInfoes.Add(new AreaInfoPB { idArea = 1001, numberPlayer = 10, maxPlayer = 10 });
+        s.Deliver(CMDClient.PLAYER_GET_INFO_AREA, areas);
+
+        var popup = s.Ui.GetPopupKhuVuc();
+        Assert.True(popup.gameObject.activeInHierarchy);
+        Assert.Contains(popup.GetComponentsInChildren<TMPro.TextMeshProUGUI>(true), t => t.text == "Danh sách kênh : 1000,1001");
+        var row = popup._scroller.Container.GetComponentInChildren<PopupKhuVucItem>();
+        Assert.Equal("1001", row.TxtIndexs[1].text);
+        Assert.Equal("10/10", row.TxtDanSo[1].text);
+
+        row.Btns[1].onClick.Invoke();
+        var change = s.Request<PBIntIntInt>(CMDClient.CHANGE_AREA);
+        Assert.Equal(0, change.Value1);
+        Assert.Equal(1001, change.Value2);
+        // While the wait overlay is up a second choice sends nothing.
+        row.Btns[0].onClick.Invoke();
+        GameSession.Frames();
+        Assert.Single(s.Requests(CMDClient.CHANGE_AREA));
+        Assert.Empty(s.Exceptions);
+    }
+
+    private static string Text(Component screen, string field)
+    {
+        var text = (TMPro.TMP_Text)screen.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(screen);
+        return text.text;
+    }
+
+    [Fact]
+    public void Missions_TheMissionTabShowsTheServersMissionsAndOpeningItCompletesTheFirstMissionsStep()
+    {
+        using var s = GameSession.InMap("seeker", "Seeker");
+        // The first mission: its step "open the mission tab" is not done yet.
+        var main = new MissionDataPB { currentMissionId = 1 };
+        main.listChildMissions.Add(new ChildMissionPB { childId = (int)Enum_Step_Mission_1.TAB_NHIEM_VU, numberRequire = 1 });
+        s.Deliver(CMDClient.MISSION_DATA, main);
+        s.ClearRequests();
+
+        // The HUD's mission button.
+        s.Ui.ShowTabNhiemVu();
+        GameSession.Frames();
+        var tab = s.Ui.GetComponentInChildren<TabNhiemVu>();
+        Assert.True(tab.gameObject.activeInHierarchy);
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.MISSION_DATA).Length > 0));
+        Assert.Equal((int)Enum_Step_Mission_1.TAB_NHIEM_VU, s.Request<PBInt>(CMDClient.MISSION_UPDATE_CHILD).Value);
+
+        var hidden = new MissionDataPB { currentMissionId = 7 };
+        hidden.listChildMissions.Add(new ChildMissionPB { childId = 1, numberRequire = 10, numberCompleted = 3 });
+        s.Deliver(CMDClient.MISSION_HIDDEN_DATA, hidden);
+        Assert.Equal("(3/10)", Text(tab, "_txtProcessLvl"));
+        s.Deliver(CMDClient.MISSION_HIDDEN_UPDATE_CHILD, new PBIntInt { Key = 1, Value = 4 });
+        Assert.Equal("(4/10)", Text(tab, "_txtProcessLvl"));
+
+        // The step done, opening the tab again sends it no more.
+        s.Deliver(CMDClient.MISSION_UPDATE_CHILD, new PBIntInt { Key = (int)Enum_Step_Mission_1.TAB_NHIEM_VU, Value = 1 });
+        s.ClearRequests();
+        s.Ui.ShowTabNhiemVu();
+        GameSession.Frames();
+        Assert.Empty(s.Requests(CMDClient.MISSION_UPDATE_CHILD));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Auto_TheHudsSwitchTurnsAutoPlayOnAndOff()
+    {
+        using var s = GameSession.InMap("farmer", "Farmer");
+        // The HUD's action panel (shown with the HUD on joining the map).
+        var panel = s.Ui.panelActionBtn;
+        panel.gameObject.SetActive(true);
+        GameSession.Frames();
+        bool stopped = false;
+        GameManager.Instance.AddSub_StopAuto(stop => stopped = stop);
+        s.ClearRequests();
+
+        panel.AutoAttackSwich.isOn = true;
+        Assert.True(AutoScript.AutoFarm);
+        Assert.False(stopped);
+
+        panel.AutoAttackSwich.isOn = false;
+        Assert.False(AutoScript.AutoFarm);
+        Assert.True(stopped);
+        Assert.Empty(s.Exceptions);
+    }
+}
