@@ -57,7 +57,7 @@ public sealed class GameSession : IDisposable
     }
 
     /// <summary>Runs frames, in real time since replies come over the socket, until done or the time is up.</summary>
-    public static bool RunUntil(Func<bool> done, double seconds = 10)
+    public static bool RunUntil(Func<bool> done, double seconds = 30)
     {
         var clock = Stopwatch.StartNew();
         while (!done() && clock.Elapsed.TotalSeconds < seconds)

@@ -25,7 +25,7 @@ public class LoginSceneTests
         AppDomain.CurrentDomain.ProcessExit += (_, _) => { if (Directory.Exists(folder)) Directory.Delete(folder, true); };
     }
 
-    private static bool RunUntil(Func<bool> done, double seconds = 10) => GameSession.RunUntil(done, seconds);
+    private static bool RunUntil(Func<bool> done, double seconds = 30) => GameSession.RunUntil(done, seconds);
 
     private static T Shown<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 

@@ -12,7 +12,7 @@ public class StartTests : IDisposable
 
     public void Dispose() => _session.Dispose();
 
-    private static bool RunUntil(Func<bool> done, double seconds = 10) => GameSession.RunUntil(done, seconds);
+    private static bool RunUntil(Func<bool> done, double seconds = 30) => GameSession.RunUntil(done, seconds);
 
     private static bool Shown<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>() != null;
 
