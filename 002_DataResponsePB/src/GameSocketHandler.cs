@@ -658,6 +658,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void NewEquip(object res)
 	{
+		GameManager.Instance.MyInventoryRef.AddListItem(((UpdateEquipPB)res).Equips);
+		GameManager.Instance.MyInventoryRef.CallSub_UpdateItem();
     }
 
 	public void ListFriend(object res)
@@ -857,6 +859,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateMaxSlotResource(object res)
 	{
+		PBIntInt pb = (PBIntInt)res;
+		GameManager.Instance.MyInventoryRef.UpdateMaxSlot(pb.Key, pb.Value);
     }
 
 	public void PhucLoiData(object res)
@@ -1014,6 +1018,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void NewNoticePlayer(object res)
 	{
+		UiManager.Instance.AddDataToRedotList(new System.Collections.Generic.List<int>(((PBListInt)res).Lists ?? new int[0]));
     }
 
 	public void ClosePhoBan(object res)
@@ -1210,10 +1215,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void DatHoaHong(object obj)
 	{
+		GameManager.Instance.Call_UpdateHoaHongData((HoaHongDataPB)obj);
     }
 
 	public void UpdateCurrentHoaHong(object obj)
 	{
+		GameManager.Instance.Call_UpdateCurHoaHong((PBLong)obj);
     }
 
 	public void UpdateBST(object obj)

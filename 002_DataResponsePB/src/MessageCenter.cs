@@ -222,6 +222,9 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.BOSS_WARNING, GameSocketHandler.Instance.BOSS_WARNING);
 		this.AddHandler(CMDClient.PLAYER_DOI_TEN, GameSocketHandler.Instance.PlayerDoiTen);
 		this.AddHandler(CMDClient.INFO_NAP_LEVEL, GameSocketHandler.Instance.InfoNapLevel);
+		this.AddHandler(CMDClient.DATA_HOA_HONG, GameSocketHandler.Instance.DatHoaHong);
+		this.AddHandler(CMDClient.CURRENT_HOA_HONG, GameSocketHandler.Instance.UpdateCurrentHoaHong);
+		this.AddHandler(CMDClient.NEW_LIST_EQUIP, GameSocketHandler.Instance.NewEquip);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -20,6 +20,16 @@ public static class NetorkMessage
             case CMDClient.CREATE_CHAR_FAIL:
             case CMDClient.REGISTER_FAIL:
                 return PackageRequest.Deserialize<PBString>(bytes);
+            case CMDClient.DATA_HOA_HONG:
+                return PackageRequest.Deserialize<HoaHongDataPB>(bytes);
+            case CMDClient.CURRENT_HOA_HONG:
+                return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.UPDATE_MAX_SLOT_RESOURCE:
+                return PackageRequest.Deserialize<PBIntInt>(bytes);
+            case CMDClient.NEW_NOTICE_PLAYER:
+                return PackageRequest.Deserialize<PBListInt>(bytes);
+            case CMDClient.NEW_LIST_EQUIP:
+                return PackageRequest.Deserialize<UpdateEquipPB>(bytes);
             default:
                 return bytes;
         }

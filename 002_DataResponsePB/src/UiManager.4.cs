@@ -341,24 +341,25 @@ public partial class UiManager : MonoBehaviour
         LoadPopup<PopupTeleNRNamek>(StringConfig.Popup_TeleNRNamek, (npc) => npc.Show());
     }
     public  void AddHandleReddotNotice(UnityAction<List<int>> unityAction) {
-       
+        ReddotNoticeAction += unityAction;
     }
     public  void RemoveHandleReddotNotice(UnityAction<List<int>> unityAction) {
-      
+        ReddotNoticeAction -= unityAction;
     }
     /// <summary>
     /// This overload taking the list is private; outside code goes through the parameterless public
     /// CallReddotNotice or through AddDataToRedotList.
     /// </summary>
     void CallReddotNotice(List<int>  pb) {
-        
+        ReddotNoticeAction?.Invoke(pb);
     }
     public void CallReddotNotice() {
-      
+        CallReddotNotice(listRedDoteNotice);
     }
     public void AddDataToRedotList(List<int> pb)
     {
-        
+        listRedDoteNotice.AddRange(pb.FindAll(id => !listRedDoteNotice.Contains(id)));
+        CallReddotNotice();
     }
     public void AddDotActionToList(int actionId) 
     {
