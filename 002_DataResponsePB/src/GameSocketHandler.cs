@@ -451,6 +451,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateDataOtherCharacter(object res)
 	{
+		OtherCharacterPB pb = (OtherCharacterPB)res;
+		PlayerManager.Instance.GetPlayerById(pb.Id)?.GetProperties().SetProperties(pb);
     }
 
 	public void PlayerDie(object res)
@@ -962,6 +964,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void SetAllFlag(object res)
 	{
+		// Each player (key) with its flag (value).
+		foreach (var flag in ((MapLongIntPB)res).Maps)
+		{
+			Player player = flag.Key == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef : PlayerManager.Instance.GetPlayerById(flag.Key);
+			player?.SetFlag(flag.Value);
+		}
     }
 
 	public void CancelDauTruongHaiTac(object res)
@@ -1027,6 +1035,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateStatePlayer(object obj)
 	{
+		MoveInfoPB pb = (MoveInfoPB)obj;
+		GameManager.Instance.PlayerManager.UpdatePlayerInput(pb.playerId, pb.State);
     }
 
 	public void UpdatePositionIdlePlayer(object obj)

@@ -225,6 +225,9 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.DATA_HOA_HONG, GameSocketHandler.Instance.DatHoaHong);
 		this.AddHandler(CMDClient.CURRENT_HOA_HONG, GameSocketHandler.Instance.UpdateCurrentHoaHong);
 		this.AddHandler(CMDClient.NEW_LIST_EQUIP, GameSocketHandler.Instance.NewEquip);
+		this.AddHandler(CMDClient.MOVE_STATE, GameSocketHandler.Instance.UpdateStatePlayer);
+		this.AddHandler(CMDClient.UPDATE_OTHER_CHAR, GameSocketHandler.Instance.UpdateDataOtherCharacter);
+		this.AddHandler(CMDClient.ALL_FLAG_ID, GameSocketHandler.Instance.SetAllFlag);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -30,6 +30,12 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBListInt>(bytes);
             case CMDClient.NEW_LIST_EQUIP:
                 return PackageRequest.Deserialize<UpdateEquipPB>(bytes);
+            case CMDClient.MOVE_STATE:
+                return PackageRequest.Deserialize<MoveInfoPB>(bytes);
+            case CMDClient.UPDATE_OTHER_CHAR:
+                return PackageRequest.Deserialize<OtherCharacterPB>(bytes);
+            case CMDClient.ALL_FLAG_ID:
+                return PackageRequest.Deserialize<MapLongIntPB>(bytes);
             default:
                 return bytes;
         }
