@@ -549,6 +549,7 @@ public class GameSocketHandler : BaseClassLog
 	
 	public void TotalUpgradeCharacter(object res)
 	{
+		CanvasNotice.Instance.ShowTextNotice(((UpgradeCapNhanVatPB)res).Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
     }
 
 	public void UpdateChiSoPlayer(object res)

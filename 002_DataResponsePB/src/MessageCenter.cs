@@ -228,6 +228,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.MOVE_STATE, GameSocketHandler.Instance.UpdateStatePlayer);
 		this.AddHandler(CMDClient.UPDATE_OTHER_CHAR, GameSocketHandler.Instance.UpdateDataOtherCharacter);
 		this.AddHandler(CMDClient.ALL_FLAG_ID, GameSocketHandler.Instance.SetAllFlag);
+		this.AddHandler(CMDClient.UPGRADE_CHARACRER, GameSocketHandler.Instance.TotalUpgradeCharacter);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -36,6 +36,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<OtherCharacterPB>(bytes);
             case CMDClient.ALL_FLAG_ID:
                 return PackageRequest.Deserialize<MapLongIntPB>(bytes);
+            case CMDClient.UPGRADE_CHARACRER:
+                return PackageRequest.Deserialize<UpgradeCapNhanVatPB>(bytes);
             default:
                 return bytes;
         }
