@@ -273,7 +273,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void NotFindPlayer(object res)
 	{
-       
+		// The player asked for is not found (the message carries nothing the client reads).
+		CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("not_find_player"));
     }
 
 	public void UpdateDiemTanAc(object res)
