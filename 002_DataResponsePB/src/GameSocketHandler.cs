@@ -353,7 +353,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void NotFindPlayer(object res)
 	{
-       
+		// The player asked for is not found (the message carries nothing the client reads).
+		CanvasNotice.Instance.ShowTextNotice(StringConfig.GetString("not_find_player"));
     }
 
 	public void UpdateDiemTanAc(object res)
@@ -578,6 +579,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateDataOtherCharacter(object res)
 	{
+		OtherCharacterPB pb = (OtherCharacterPB)res;
+		PlayerManager.Instance.GetPlayerById(pb.Id)?.GetProperties().SetProperties(pb);
     }
 
 	public void PlayerDie(object res)
@@ -760,6 +763,7 @@ public class GameSocketHandler : BaseClassLog
 	
 	public void TotalUpgradeCharacter(object res)
 	{
+		CanvasNotice.Instance.ShowTextNotice(((UpgradeCapNhanVatPB)res).Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
     }
 
 	public void UpdateChiSoPlayer(object res)
@@ -903,6 +907,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void NewEquip(object res)
 	{
+		GameManager.Instance.MyInventoryRef.AddListItem(((UpdateEquipPB)res).Equips);
+		GameManager.Instance.MyInventoryRef.CallSub_UpdateItem();
     }
 
 	public void ListFriend(object res)
@@ -1183,6 +1189,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateMaxSlotResource(object res)
 	{
+		PBIntInt pb = (PBIntInt)res;
+		GameManager.Instance.MyInventoryRef.UpdateMaxSlot(pb.Key, pb.Value);
     }
 
 	public void PhucLoiData(object res)
@@ -1293,6 +1301,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void SetAllFlag(object res)
 	{
+		// Each player (key) with its flag (value).
+		foreach (var flag in ((MapLongIntPB)res).Maps)
+		{
+			Player player = flag.Key == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef : PlayerManager.Instance.GetPlayerById(flag.Key);
+			player?.SetFlag(flag.Value);
+		}
     }
 
 	public void CancelDauTruongHaiTac(object res)
@@ -1363,6 +1377,7 @@ public class GameSocketHandler : BaseClassLog
 
 	public void NewNoticePlayer(object res)
 	{
+		UiManager.Instance.AddDataToRedotList(new System.Collections.Generic.List<int>(((PBListInt)res).Lists ?? new int[0]));
     }
 
 	public void ClosePhoBan(object res)
@@ -1373,6 +1388,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpdateStatePlayer(object obj)
 	{
+		MoveInfoPB pb = (MoveInfoPB)obj;
+		GameManager.Instance.PlayerManager.UpdatePlayerInput(pb.playerId, pb.State);
     }
 
 	/// <summary>Where another player stopped (POSITION_IDLE, IdleInfoPB).</summary>
@@ -1624,10 +1641,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void DatHoaHong(object obj)
 	{
+		GameManager.Instance.Call_UpdateHoaHongData((HoaHongDataPB)obj);
     }
 
 	public void UpdateCurrentHoaHong(object obj)
 	{
+		GameManager.Instance.Call_UpdateCurHoaHong((PBLong)obj);
     }
 
 	public void UpdateBST(object obj)

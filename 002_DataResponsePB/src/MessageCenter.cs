@@ -267,6 +267,13 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.PLAYER_GET_INFO_AREA, GameSocketHandler.Instance.PlayerGetInfoAreaMap);
 		this.AddHandler(CMDClient.MISSION_UPDATE_CHILD, GameSocketHandler.Instance.UpdateMissionChild);
 		this.AddHandler(CMDClient.MISSION_HIDDEN_UPDATE_CHILD, GameSocketHandler.Instance.UpdateMissionHiddenChild);
+		this.AddHandler(CMDClient.DATA_HOA_HONG, GameSocketHandler.Instance.DatHoaHong);
+		this.AddHandler(CMDClient.CURRENT_HOA_HONG, GameSocketHandler.Instance.UpdateCurrentHoaHong);
+		this.AddHandler(CMDClient.NEW_LIST_EQUIP, GameSocketHandler.Instance.NewEquip);
+		this.AddHandler(CMDClient.MOVE_STATE, GameSocketHandler.Instance.UpdateStatePlayer);
+		this.AddHandler(CMDClient.UPDATE_OTHER_CHAR, GameSocketHandler.Instance.UpdateDataOtherCharacter);
+		this.AddHandler(CMDClient.ALL_FLAG_ID, GameSocketHandler.Instance.SetAllFlag);
+		this.AddHandler(CMDClient.UPGRADE_CHARACRER, GameSocketHandler.Instance.TotalUpgradeCharacter);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -222,6 +222,24 @@ public static class NetorkMessage
             case CMDClient.MISSION_UPDATE_CHILD:
             case CMDClient.MISSION_HIDDEN_UPDATE_CHILD:
                 return PackageRequest.Deserialize<PBIntInt>(bytes);
+            case CMDClient.DATA_HOA_HONG:
+                return PackageRequest.Deserialize<HoaHongDataPB>(bytes);
+            case CMDClient.CURRENT_HOA_HONG:
+                return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.UPDATE_MAX_SLOT_RESOURCE:
+                return PackageRequest.Deserialize<PBIntInt>(bytes);
+            case CMDClient.NEW_NOTICE_PLAYER:
+                return PackageRequest.Deserialize<PBListInt>(bytes);
+            case CMDClient.NEW_LIST_EQUIP:
+                return PackageRequest.Deserialize<UpdateEquipPB>(bytes);
+            case CMDClient.MOVE_STATE:
+                return PackageRequest.Deserialize<MoveInfoPB>(bytes);
+            case CMDClient.UPDATE_OTHER_CHAR:
+                return PackageRequest.Deserialize<OtherCharacterPB>(bytes);
+            case CMDClient.ALL_FLAG_ID:
+                return PackageRequest.Deserialize<MapLongIntPB>(bytes);
+            case CMDClient.UPGRADE_CHARACRER:
+                return PackageRequest.Deserialize<UpgradeCapNhanVatPB>(bytes);
             default:
                 return bytes;
         }
