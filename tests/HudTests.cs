@@ -240,4 +240,52 @@ public class HudTests
         Assert.Equal(5, properties.DanhHieu);
         Assert.Empty(s.Exceptions);
     }
+    [Fact]
+    public void Bag_TappedItemShowsUsesAndLeavesOnTheServersAnswers()
+    {
+        using var s = GameSession.InMap("usehero", "UseHero");
+        // The item table's rows of a sword and a shield (no item table ships).
+        ItemManager.itemInfos[511] = new ItemInfo { id = 511, name = "Kiem", description = "Kiem sat", itemType = (int)ProtoBuf.ItemType.trang_bi };
+        ItemManager.itemInfos[512] = new ItemInfo { id = 512, name = "Khien", description = "Khien go", itemType = (int)ProtoBuf.ItemType.trang_bi };
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        GameSession.Frames(2);
+        var bag = s.Ui.GetComponentInChildren<PopupCharacter>().GetComponentInChildren<UiHanhTrang>();
+        // The player picks the equipment filter, then all items again: the bag lays out its slots.
+        bag.btnSort[1].onClick.Invoke();
+        bag.btnSort[0].onClick.Invoke();
+        var slot = bag.ListItemSlot[0];
+        var popup = s.Ui.GetComponentInChildren<PopupShowInfoItem>(true);
+
+        // An empty slot tapped shows nothing.
+        slot.thisBtn.onClick.Invoke();
+        Assert.False(popup.gameObject.activeSelf);
+
+        var update = new UpdateEquipPB();
+        update.Equips.Add(new EquipPB { Id = 7, infoId = 511, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        update.Equips.Add(new EquipPB { Id = 8, infoId = 512, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.UPDATE_EQUIP, update);
+        Assert.Equal(7, slot.IdItem);
+        slot.thisBtn.onClick.Invoke();
+        Assert.True(popup.gameObject.activeSelf);
+        Assert.Equal("Kiem sat", popup.transform.Find("nameItem").GetComponent<TextMeshProUGUI>().text);
+
+        s.ClearRequests();
+        popup.transform.Find("btnUse").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.Equal(511, s.Request<PBIntLong>(CMDClient.USE_ITEM).Key);
+
+        // The server takes the sword out of the bag, then the shield's count falls to none.
+        s.Deliver(CMDClient.REMOVE_EQUIP, new ListLongPB { Lists = new long[] { 7 } });
+        Assert.Equal(8, slot.IdItem);
+        Assert.Null(GameManager.Instance.MyInventoryRef.GetEquipData(7));
+        var resources = new UpdateResourcePB();
+        resources.Resources[512] = 0;
+        s.Deliver(CMDClient.RESOURCE_PLAYER, resources);
+        Assert.Null(GameManager.Instance.MyInventoryRef.GetEquipData(8));
+        Assert.False(slot.gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+
+        ItemManager.itemInfos.Remove(511);
+        ItemManager.itemInfos.Remove(512);
+    }
 }

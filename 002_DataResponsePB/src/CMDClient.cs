@@ -663,4 +663,6 @@ public class CMDClient
     public const int DOI_MAT_KHAU_LV2 = 1030; // No code in the sources.
     // Added for GameSocketHandler.JoinMapNeedCaptcha: joining the map first needs a captcha.
     public const int JOIN_MAP_NEED_CAPTCHA = 1031; // No code in the sources.
+    // Added for PopupShowInfoItem.UseItem: the player uses an item of the bag.
+    public const int USE_ITEM = 1032; // No code in the sources.
 }

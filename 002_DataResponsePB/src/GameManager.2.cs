@@ -261,12 +261,15 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	public void AddSubShowInfoItem(UnityAction<EquipData, ItemState, long, long> callback) {
+		_subUpdateShowInfoItem += callback;
 	}
 
 	public void RemoveSubShowInfoItem(UnityAction<EquipData, ItemState, long, long> callback) {
+		_subUpdateShowInfoItem -= callback;
 	}
 
 	public void CallSubShowInfoItem(long id, ItemState state = ItemState.None) {
+		CallSubShowInfoItem(id, state, -1);
 	}
 	
 	/// <summary>
@@ -274,6 +277,9 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	/// rest from defaults; pass a number to reach this one without ambiguity.
 	/// </summary>
 	public void CallSubShowInfoItem(long id, ItemState state = ItemState.None, long number = -1) {
+		// The inventory's item with this id goes to the subscribers with its item info id and count.
+		EquipData item = _myInventory.GetEquipData(id);
+		_subUpdateShowInfoItem?.Invoke(item, state, item?.infoId ?? id, number);
 	}
 	
 	public void HandleDropItem(List<BattleDropItemPB> pb) {

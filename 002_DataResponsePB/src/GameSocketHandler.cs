@@ -140,9 +140,13 @@ public class GameSocketHandler : BaseClassLog
         
     }
 
+	/// <summary>
+	/// Items that left the bag (used up, dropped, taken off; ListLongPB: their ids): the bag shows
+	/// without them.
+	/// </summary>
 	public void RemoveEquip(object response)
 	{
-       
+		GameManager.Instance.MyInventoryRef.RemoveListItem(new System.Collections.Generic.List<long>(((ListLongPB)response).Lists ?? new long[0]));
     }
 
 	/// <summary>
@@ -641,8 +645,15 @@ public class GameSocketHandler : BaseClassLog
 		}
     }
 
+	/// <summary>
+	/// The player's resources in the bag and the box (UpdateResourcePB, as UPDATE_RESOURCE): the
+	/// bag shows their counts.
+	/// </summary>
 	public void ResourcePlayer(object res)
 	{
+		UpdateResourcePB pb = (UpdateResourcePB)res;
+		GameManager.Instance.MyInventoryRef.UpdateVatPham(pb.Resources, pb.resourcesBoxs);
+		GameManager.Instance.MyInventoryRef.CallSub_UpdateItem();
     }
 
 	public void UpdateResource(object res)

@@ -317,6 +317,11 @@ public class ItemSlotUI : MonoBehaviour
     public void onBtnClick()
     {
         OnClickSlot?.Invoke(this);
+        // A slot that no screen handles (a bag slot, shown with IsClickSell.Show) shows its item.
+        if (OnClickSlot == null && isClickSell == IsClickSell.Show && IdItem != 0)
+        {
+            GameManager.Instance.CallSubShowInfoItem(IdItem, itemState, valueCount);
+        }
     }
 
     // Added for SanAkara.cs

@@ -316,7 +316,7 @@ public class MyInventory
         // Loai bo vat pham
         if (value <= 0)
         {
-            List<long> temp = _listSlot[ItemState.TUI_DO].Where(data => data.Value.ItemInfo.id == id && data.Value.Type != ItemType.VatPham).Select(x => x.Key).ToList();
+            List<long> temp = _listSlot[ItemState.TUI_DO].Where(data => data.Value.ItemInfo.id == id && data.Value.Type != ItemType.VatPham).Select(x => x.Value.Id).ToList();
             RemoveListItem(temp);
             
             if (_listResource[ItemState.TUI_DO].ContainsKey(id))
@@ -347,7 +347,7 @@ public class MyInventory
         // Loai bo vat pham
         if (value <= 0)
         {
-            List<long> temp = _listSlot[ItemState.KHO_DO].Where(data => data.Value.ItemInfo.id == id && data.Value.Type != ItemType.VatPham).Select(x => x.Key).ToList();
+            List<long> temp = _listSlot[ItemState.KHO_DO].Where(data => data.Value.ItemInfo.id == id && data.Value.Type != ItemType.VatPham).Select(x => x.Value.Id).ToList();
             RemoveListItem(temp);
             
             if (_listResource[ItemState.KHO_DO].ContainsKey(id))
@@ -801,8 +801,8 @@ public class MyInventory
     
     /// <summary>
     /// Removes the id from the first state that holds it, in both the item and slot tables. Ids are
-    /// assumed to be unique across states. Slots keyed by position are only removed if a key
-    /// happens to equal the id.
+    /// assumed to be unique across states. The slot is found by the item it holds, whether the grid
+    /// is keyed by ids or by positions.
     /// </summary>
     public void RemoveItem(long itemID)
     {
@@ -819,9 +819,10 @@ public class MyInventory
         {
             if (_listSlot[state] == null)
                 continue;
-            if (_listSlot[state].ContainsKey(itemID) == false)
+            long? slotKey = _listSlot[state].Where(x => x.Value.Id == itemID).Select(x => (long?)x.Key).FirstOrDefault();
+            if (slotKey == null)
                 continue;
-            _listSlot[state].Remove(itemID);
+            _listSlot[state].Remove(slotKey.Value);
             break;
         }
     }

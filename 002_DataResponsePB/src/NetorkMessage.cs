@@ -196,6 +196,10 @@ public static class NetorkMessage
             case CMDClient.TRIEU_HOI_RONG_THAN:
             case CMDClient.REMOVE_RONG_THAN:
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
+            case CMDClient.REMOVE_EQUIP:
+                return PackageRequest.Deserialize<ListLongPB>(bytes);
+            case CMDClient.RESOURCE_PLAYER:
+                return PackageRequest.Deserialize<UpdateResourcePB>(bytes);
             default:
                 return bytes;
         }

@@ -317,6 +317,8 @@ public class PopupShowInfoItem : PopupBase
 
         private void AddActionButtonUse()
         {
+            // The use button uses the item on show, as many as the popup shows.
+            btnUse.onClick.AddListener(() => UseItem(id.ToInt(), value));
         }
 
         private void mergNro(int id)
@@ -506,6 +508,7 @@ public class PopupShowInfoItem : PopupBase
 
         public void UseItem(int infoId, long number)
         {
+            NetworkManager.Instance.SendOut(new DataResponsePB.PBIntLong { Key = infoId, Value = number }, NetworkManager.GameServerTarget, CMDClient.USE_ITEM);
         }
 
         public void SendItemBagToTrade(string txt)

@@ -85,6 +85,8 @@ public class UiHanhTrang : PopupBase
 			// The bag refresh always reads entry 0 of DataHanhTrang and redraws with the current
 			// typeShow filter.
 			GameManager.Instance.MyInventoryRef.AddSub_UpdateItem(UpdateListHanhTrang);
+			// A tapped bag slot shows its item in the item popup.
+			GameManager.Instance.AddSubShowInfoItem(uiManager.ShowPopupShowInfoItem);
 			// The payload must be an ItemSlotUI. Every pooled slot whose ID matches gets that
 			// slot's data, then the popup is shown again without resetting its vertical position.
 			JalnoVia.DesignPattern.ObserverMultiThread.Instance.AddSub("CapNhatHanhTangTheoItemId", delegate(object param)
@@ -987,6 +989,9 @@ public class UiHanhTrang : PopupBase
 		{
 			listItemSlot.onBag = onBag;
 			listItemSlot.isClickSell = ItemSlotUI.IsClickSell.Show;
+			// The slot's button taps the slot, once: the pool keeps its slots across resizes.
+			listItemSlot.thisBtn.onClick.RemoveListener(listItemSlot.onBtnClick);
+			listItemSlot.thisBtn.onClick.AddListener(listItemSlot.onBtnClick);
 			// Each call adds another discard listener to every slot, and it searches the scene
 			// once per slot.
 			BattleUiCs_Ver1 battleUiCs_Ver = UnityEngine.Object.FindFirstObjectByType<BattleUiCs_Ver1>();
