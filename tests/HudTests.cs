@@ -288,4 +288,20 @@ public class HudTests
         ItemManager.itemInfos.Remove(511);
         ItemManager.itemInfos.Remove(512);
     }
+    [Fact]
+    public void Hud_HpAndMpFollowTheServersUpdates()
+    {
+        using var s = GameSession.InMap("hphero", "HpHero");
+        long me = GameManager.Instance.GetMyId();
+        var info = Scene<PanelInfoCharacter>();
+        s.Deliver(CMDClient.INFO_CHARACTER_DATA, new CharacterDataPB { Hp = 500, Mana = 200 });
+        s.Deliver(CMDClient.UPDATE_HP, new UpdateValuePB { Id = me, currentValue = 320 });
+        s.Deliver(CMDClient.UPDATE_MANA, new UpdateValuePB { Id = me, currentValue = 150 });
+        Assert.Equal("320/500", Text(info, "_txtHp"));
+        Assert.Equal("150/200", Text(info, "_txtMp"));
+        // Another player's HP, of one not in the map: the HUD keeps the own.
+        s.Deliver(CMDClient.UPDATE_HP, new UpdateValuePB { Id = me + 1000, currentValue = 1 });
+        Assert.Equal("320/500", Text(info, "_txtHp"));
+        Assert.Empty(s.Exceptions);
+    }
 }

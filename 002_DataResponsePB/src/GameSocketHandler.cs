@@ -445,11 +445,17 @@ public class GameSocketHandler : BaseClassLog
 		UpdateValuePB pb = (UpdateValuePB)res;
 		Player player = pb.Id == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef : PlayerManager.Instance.GetPlayerById(pb.Id);
 		player?.ChangeHpCurrent(pb.currentValue);
+		// The HUD follows the own player's HP.
+		if (player == GameManager.Instance.MyPlayerRef)
+		{
+			GameManager.Instance._subUpdateMyProperties?.Invoke(GameManager.Instance.MyPlayerRef.GetMyProperties());
+		}
     }
 
 	public void UpdateMana(object res)
 	{
 		GameManager.Instance.MyPlayerRef.ChangeManaCurrent(((UpdateValuePB)res).currentValue);
+		GameManager.Instance._subUpdateMyProperties?.Invoke(GameManager.Instance.MyPlayerRef.GetMyProperties());
     }
 
 	public void UpdateExp(object res)
