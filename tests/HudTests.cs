@@ -304,4 +304,24 @@ public class HudTests
         Assert.Equal("320/500", Text(info, "_txtHp"));
         Assert.Empty(s.Exceptions);
     }
+    [Fact]
+    public void PotentialPoints_ShowAndFollowTheServer()
+    {
+        using var s = GameSession.InMap("pointhero", "PointHero");
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
+        tab.ShowUiTiemNang();
+        var points = tab.GetUiTiemNang();
+        Assert.True(points.gameObject.activeSelf);
+        Assert.Equal("0", Text(points, "txtPoint"));
+
+        // A level up gives points to spend; strength and armor already hold some.
+        s.Deliver(CMDClient.UPDATE_POINT_UP, new DiemTiemNangDataPB { pointTotal = 12, pointDamage = 3, pointGiap = 2 });
+        Assert.Equal("12", Text(points, "txtPoint"));
+        Assert.Equal("3", Text(points, "txtPointSucManh"));
+        Assert.Equal("2", Text(points, "txtPointChongChiu"));
+        Assert.Equal(12, PlayerManager.Instance.MyAttributes.AttributesRemain);
+        Assert.Empty(s.Exceptions);
+    }
 }

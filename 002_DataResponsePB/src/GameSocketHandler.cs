@@ -495,8 +495,14 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The own player's potential points (DiemTiemNangDataPB, as the login data holds them): the
+	/// screens that show them follow.
+	/// </summary>
 	public void PlayerUpdatePoint(object res)
 	{
+		PlayerManager.Instance.InitMyAttributes((DiemTiemNangDataPB)res);
+		GameManager.Instance._subUpdateAttributes?.Invoke(PlayerManager.Instance.MyAttributes);
     }
 
 	public void MissionData(object res)

@@ -200,6 +200,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<ListLongPB>(bytes);
             case CMDClient.RESOURCE_PLAYER:
                 return PackageRequest.Deserialize<UpdateResourcePB>(bytes);
+            case CMDClient.UPDATE_POINT_UP:
+                return PackageRequest.Deserialize<DiemTiemNangDataPB>(bytes);
             default:
                 return bytes;
         }

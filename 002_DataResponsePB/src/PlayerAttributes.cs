@@ -15,5 +15,16 @@ public class PlayerAttributes
 
     public PlayerAttributes(DiemTiemNangDataPB pbDiemTiemNang)
     {
+        // The points left to spend, and those spent on each attribute (damage is strength, HP
+        // vitality, chakra intelligence, body technique agility, armor endurance). A login
+        // without them (a new character's) gives none.
+        if (pbDiemTiemNang == null)
+            return;
+        AttributesRemain = pbDiemTiemNang.pointTotal;
+        Strength = pbDiemTiemNang.pointDamage;
+        Vitality = pbDiemTiemNang.pointHp;
+        Intelligence = pbDiemTiemNang.pointChakra;
+        Agility = pbDiemTiemNang.pointThanPhap;
+        ChongChiu = pbDiemTiemNang.pointGiap;
     }
 }

@@ -10,6 +10,43 @@ public class UiTiemNang : PopupBase
 	/// </summary>
 	public void Setup()
 	{
+		UpdatePoint(PlayerManager.Instance.MyAttributes);
+	}
+
+	/// <summary>
+	/// Follows the own player's potential points while the character screen lives.
+	/// </summary>
+	public override void Init(UiManager _uiManager)
+	{
+		base.Init(_uiManager);
+		uiManager.RemoveHandleUpdatePlayerPropertyPoint(UpdatePoint);
+		uiManager.AddHandleUpdatePlayerPropertyPoint(UpdatePoint);
+	}
+
+	public override void Dispose()
+	{
+		uiManager.RemoveHandleUpdatePlayerPropertyPoint(UpdatePoint);
+	}
+
+	public override void Show()
+	{
+		base.Show();
+		Setup();
+	}
+
+	/// <summary>
+	/// Writes the points left to spend and those spent on each attribute.
+	/// </summary>
+	private void UpdatePoint(PlayerAttributes attributes)
+	{
+		if (attributes == null)
+			return;
+		txtPoint.text = attributes.AttributesRemain.ToString();
+		txtPointSucManh.text = attributes.Strength.ToString();
+		txtPointTheLuc.text = attributes.Vitality.ToString();
+		txtPointNhanhNhen.text = attributes.Agility.ToString();
+		txtPointCharka.text = attributes.Intelligence.ToString();
+		txtPointChongChiu.text = attributes.ChongChiu.ToString();
 	}
 
 	/// <summary>
