@@ -241,7 +241,7 @@ public class HudTests
         Assert.Empty(s.Exceptions);
     }
     [Fact]
-    public void Bag_TappedItemShowsUsesAndLeavesOnTheServersAnswers()
+    public void Bag_TappedItemShowsUsesDropsAndLeavesOnTheServersAnswers()
     {
         using var s = GameSession.InMap("usehero", "UseHero");
         // The item table's rows of a sword and a shield (no item table ships).
@@ -273,6 +273,16 @@ public class HudTests
         s.ClearRequests();
         popup.transform.Find("btnUse").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         Assert.Equal(511, s.Request<PBIntLong>(CMDClient.USE_ITEM).Key);
+
+        // Dropping with nothing picked sends nothing; with the sword picked, it goes out.
+        bag.btnSelectMultiDrop.onClick.Invoke();
+        bag.btnConfirmMultiDrop.onClick.Invoke();
+        GameSession.Frames(2);
+        Assert.Empty(s.Requests(CMDClient.DROP_ITEM_BAG));
+        bag.btnSelectMultiDrop.onClick.Invoke();
+        slot.thisBtn.onClick.Invoke();
+        bag.btnConfirmMultiDrop.onClick.Invoke();
+        Assert.Equal(new long[] { 7 }, s.Request<ListLongPB>(CMDClient.DROP_ITEM_BAG).Lists);
 
         // The server takes the sword out of the bag, then the shield's count falls to none.
         s.Deliver(CMDClient.REMOVE_EQUIP, new ListLongPB { Lists = new long[] { 7 } });

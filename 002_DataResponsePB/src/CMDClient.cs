@@ -665,4 +665,6 @@ public class CMDClient
     public const int JOIN_MAP_NEED_CAPTCHA = 1031; // No code in the sources.
     // Added for PopupShowInfoItem.UseItem: the player uses an item of the bag.
     public const int USE_ITEM = 1032; // No code in the sources.
+    // Added for UiHanhTrang.OnConfirmMultiDrop: the player drops the items picked in the bag.
+    public const int DROP_ITEM_BAG = 1033; // No code in the sources.
 }

@@ -317,6 +317,12 @@ public class ItemSlotUI : MonoBehaviour
     public void onBtnClick()
     {
         OnClickSlot?.Invoke(this);
+        // In the bag's multi-drop mode a tap picks the slot's item, or lets it go.
+        if (isMultiDropMode && IdItem != 0)
+        {
+            GetComponentInParent<UiHanhTrang>().ToggleSelectDropItem(IdItem);
+            return;
+        }
         // A slot that no screen handles (a bag slot, shown with IsClickSell.Show) shows its item.
         if (OnClickSlot == null && isClickSell == IsClickSell.Show && IdItem != 0)
         {

@@ -216,8 +216,9 @@ public class UiHanhTrang : PopupBase
 	}
 
 	/// <summary>
-	/// Hides both multi-drop buttons and resets every slot, including empty ones. If anything
-	/// throws, the confirm button is made clickable again so the player can retry.
+	/// Sends the picked items to be dropped, leaves multi-drop mode, hides both multi-drop buttons
+	/// and resets every slot, including empty ones. If anything throws, the confirm button is made
+	/// clickable again so the player can retry.
 	/// </summary>
 	private void OnConfirmMultiDrop()
 	{
@@ -235,6 +236,14 @@ public class UiHanhTrang : PopupBase
 			{
 				btnCancelMultiDrop.gameObject.SetActive(value: false);
 			}
+			// The picked items go out to be dropped (the server's REMOVE_EQUIP takes them out of
+			// the bag); with none picked nothing is sent.
+			if (selectedItemsToDrop.Count > 0)
+			{
+				NetworkManager.Instance.SendOut(new DataResponsePB.ListLongPB { Lists = selectedItemsToDrop.ToArray() }, NetworkManager.GameServerTarget, CMDClient.DROP_ITEM_BAG);
+			}
+			selectedItemsToDrop.Clear();
+			isMultiDropMode = false;
 			foreach (ItemSlotUI listItemSlot in ListItemSlot)
 			{
 				listItemSlot.SetState(isSelect: false, isMultiDropMode: false);
