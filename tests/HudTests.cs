@@ -240,4 +240,98 @@ public class HudTests
         Assert.Equal(5, properties.DanhHieu);
         Assert.Empty(s.Exceptions);
     }
+    [Fact]
+    public void Bag_TappedItemShowsUsesDropsAndLeavesOnTheServersAnswers()
+    {
+        using var s = GameSession.InMap("usehero", "UseHero");
+        // The item table's rows of a sword and a shield (no item table ships).
+        ItemManager.itemInfos[511] = new ItemInfo { id = 511, name = "Kiem", description = "Kiem sat", itemType = (int)ProtoBuf.ItemType.trang_bi };
+        ItemManager.itemInfos[512] = new ItemInfo { id = 512, name = "Khien", description = "Khien go", itemType = (int)ProtoBuf.ItemType.trang_bi };
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        GameSession.Frames(2);
+        var bag = s.Ui.GetComponentInChildren<PopupCharacter>().GetComponentInChildren<UiHanhTrang>();
+        // The player picks the equipment filter, then all items again: the bag lays out its slots.
+        bag.btnSort[1].onClick.Invoke();
+        bag.btnSort[0].onClick.Invoke();
+        var slot = bag.ListItemSlot[0];
+        var popup = s.Ui.GetComponentInChildren<PopupShowInfoItem>(true);
+
+        // An empty slot tapped shows nothing.
+        slot.thisBtn.onClick.Invoke();
+        Assert.False(popup.gameObject.activeSelf);
+
+        var update = new UpdateEquipPB();
+        update.Equips.Add(new EquipPB { Id = 7, infoId = 511, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        update.Equips.Add(new EquipPB { Id = 8, infoId = 512, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.UPDATE_EQUIP, update);
+        Assert.Equal(7, slot.IdItem);
+        slot.thisBtn.onClick.Invoke();
+        Assert.True(popup.gameObject.activeSelf);
+        Assert.Equal("Kiem sat", popup.transform.Find("nameItem").GetComponent<TextMeshProUGUI>().text);
+
+        s.ClearRequests();
+        popup.transform.Find("btnUse").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.Equal(511, s.Request<PBIntLong>(CMDClient.USE_ITEM).Key);
+
+        // Dropping with nothing picked sends nothing; with the sword picked, it goes out.
+        bag.btnSelectMultiDrop.onClick.Invoke();
+        bag.btnConfirmMultiDrop.onClick.Invoke();
+        GameSession.Frames(2);
+        Assert.Empty(s.Requests(CMDClient.DROP_ITEM_BAG));
+        bag.btnSelectMultiDrop.onClick.Invoke();
+        slot.thisBtn.onClick.Invoke();
+        bag.btnConfirmMultiDrop.onClick.Invoke();
+        Assert.Equal(new long[] { 7 }, s.Request<ListLongPB>(CMDClient.DROP_ITEM_BAG).Lists);
+
+        // The server takes the sword out of the bag, then the shield's count falls to none.
+        s.Deliver(CMDClient.REMOVE_EQUIP, new ListLongPB { Lists = new long[] { 7 } });
+        Assert.Equal(8, slot.IdItem);
+        Assert.Null(GameManager.Instance.MyInventoryRef.GetEquipData(7));
+        var resources = new UpdateResourcePB();
+        resources.Resources[512] = 0;
+        s.Deliver(CMDClient.RESOURCE_PLAYER, resources);
+        Assert.Null(GameManager.Instance.MyInventoryRef.GetEquipData(8));
+        Assert.False(slot.gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+
+        ItemManager.itemInfos.Remove(511);
+        ItemManager.itemInfos.Remove(512);
+    }
+    [Fact]
+    public void Hud_HpAndMpFollowTheServersUpdates()
+    {
+        using var s = GameSession.InMap("hphero", "HpHero");
+        long me = GameManager.Instance.GetMyId();
+        var info = Scene<PanelInfoCharacter>();
+        s.Deliver(CMDClient.INFO_CHARACTER_DATA, new CharacterDataPB { Hp = 500, Mana = 200 });
+        s.Deliver(CMDClient.UPDATE_HP, new UpdateValuePB { Id = me, currentValue = 320 });
+        s.Deliver(CMDClient.UPDATE_MANA, new UpdateValuePB { Id = me, currentValue = 150 });
+        Assert.Equal("320/500", Text(info, "_txtHp"));
+        Assert.Equal("150/200", Text(info, "_txtMp"));
+        // Another player's HP, of one not in the map: the HUD keeps the own.
+        s.Deliver(CMDClient.UPDATE_HP, new UpdateValuePB { Id = me + 1000, currentValue = 1 });
+        Assert.Equal("320/500", Text(info, "_txtHp"));
+        Assert.Empty(s.Exceptions);
+    }
+    [Fact]
+    public void PotentialPoints_ShowAndFollowTheServer()
+    {
+        using var s = GameSession.InMap("pointhero", "PointHero");
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
+        tab.ShowUiTiemNang();
+        var points = tab.GetUiTiemNang();
+        Assert.True(points.gameObject.activeSelf);
+        Assert.Equal("0", Text(points, "txtPoint"));
+
+        // A level up gives points to spend; strength and armor already hold some.
+        s.Deliver(CMDClient.UPDATE_POINT_UP, new DiemTiemNangDataPB { pointTotal = 12, pointDamage = 3, pointGiap = 2 });
+        Assert.Equal("12", Text(points, "txtPoint"));
+        Assert.Equal("3", Text(points, "txtPointSucManh"));
+        Assert.Equal("2", Text(points, "txtPointChongChiu"));
+        Assert.Equal(12, PlayerManager.Instance.MyAttributes.AttributesRemain);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -667,4 +667,8 @@ public class CMDClient
     public const int JOIN_MAP = 1032; // No code in the sources.
 
     public const int CHANGE_AREA = 1033; // No code in the sources.
+    // Added for PopupShowInfoItem.UseItem: the player uses an item of the bag.
+    public const int USE_ITEM = 1034; // No code in the sources.
+    // Added for UiHanhTrang.OnConfirmMultiDrop: the player drops the items picked in the bag.
+    public const int DROP_ITEM_BAG = 1035; // No code in the sources.
 }

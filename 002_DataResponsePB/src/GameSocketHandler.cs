@@ -146,9 +146,13 @@ public class GameSocketHandler : BaseClassLog
 		UiManager.Instance.ShowPopupOtherCharacter(pb);
     }
 
+	/// <summary>
+	/// Items that left the bag (used up, dropped, taken off; ListLongPB: their ids): the bag shows
+	/// without them.
+	/// </summary>
 	public void RemoveEquip(object response)
 	{
-       
+		GameManager.Instance.MyInventoryRef.RemoveListItem(new System.Collections.Generic.List<long>(((ListLongPB)response).Lists ?? new long[0]));
     }
 
 	/// <summary>
@@ -460,11 +464,17 @@ public class GameSocketHandler : BaseClassLog
 		UpdateValuePB pb = (UpdateValuePB)res;
 		Player player = pb.Id == GameManager.Instance.GetMyId() ? GameManager.Instance.MyPlayerRef : PlayerManager.Instance.GetPlayerById(pb.Id);
 		player?.ChangeHpCurrent(pb.currentValue);
+		// The HUD follows the own player's HP.
+		if (player == GameManager.Instance.MyPlayerRef)
+		{
+			GameManager.Instance._subUpdateMyProperties?.Invoke(GameManager.Instance.MyPlayerRef.GetMyProperties());
+		}
     }
 
 	public void UpdateMana(object res)
 	{
 		GameManager.Instance.MyPlayerRef.ChangeManaCurrent(((UpdateValuePB)res).currentValue);
+		GameManager.Instance._subUpdateMyProperties?.Invoke(GameManager.Instance.MyPlayerRef.GetMyProperties());
     }
 
 	public void UpdateExp(object res)
@@ -504,8 +514,14 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The own player's potential points (DiemTiemNangDataPB, as the login data holds them): the
+	/// screens that show them follow.
+	/// </summary>
 	public void PlayerUpdatePoint(object res)
 	{
+		PlayerManager.Instance.InitMyAttributes((DiemTiemNangDataPB)res);
+		GameManager.Instance._subUpdateAttributes?.Invoke(PlayerManager.Instance.MyAttributes);
     }
 
 	public void MissionData(object res)
@@ -666,8 +682,15 @@ public class GameSocketHandler : BaseClassLog
 		}
     }
 
+	/// <summary>
+	/// The player's resources in the bag and the box (UpdateResourcePB, as UPDATE_RESOURCE): the
+	/// bag shows their counts.
+	/// </summary>
 	public void ResourcePlayer(object res)
 	{
+		UpdateResourcePB pb = (UpdateResourcePB)res;
+		GameManager.Instance.MyInventoryRef.UpdateVatPham(pb.Resources, pb.resourcesBoxs);
+		GameManager.Instance.MyInventoryRef.CallSub_UpdateItem();
     }
 
 	public void UpdateResource(object res)

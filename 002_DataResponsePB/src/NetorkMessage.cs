@@ -240,6 +240,12 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<MapLongIntPB>(bytes);
             case CMDClient.UPGRADE_CHARACRER:
                 return PackageRequest.Deserialize<UpgradeCapNhanVatPB>(bytes);
+            case CMDClient.REMOVE_EQUIP:
+                return PackageRequest.Deserialize<ListLongPB>(bytes);
+            case CMDClient.RESOURCE_PLAYER:
+                return PackageRequest.Deserialize<UpdateResourcePB>(bytes);
+            case CMDClient.UPDATE_POINT_UP:
+                return PackageRequest.Deserialize<DiemTiemNangDataPB>(bytes);
             default:
                 return bytes;
         }
