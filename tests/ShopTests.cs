@@ -283,4 +283,40 @@ public class ShopTests
         Assert.True(sale.gameObject.activeSelf);
         Assert.False(GameSession.RunUntil(() => s.Requests(CMDClient.KY_GUI_SELL).Length > 0, 1));
     }
+
+    [Fact]
+    public void TheGemMergeTabSendsTheChosenGemsAndItsAnswerPutsTheMergedGemInTheBag()
+    {
+        ItemManager.itemInfos[30] = new ItemInfo { id = 30, name = "gem" };
+        ItemManager.itemInfos[31] = new ItemInfo { id = 31, name = "gem2" };
+        ItemManager.itemInfos[32] = new ItemInfo { id = 32, name = "gem3" };
+        // The item icons' atlas (the art is not shipped).
+        Resources.Register("AssetBundles/Character_Sprites/item", new UnityEngine.U2D.SpriteAtlas());
+        using var s = GameSession.InMap();
+        var bag = new BagPB();
+        bag.Equips.Add(new EquipPB { Id = 601, infoId = 30, State = (int)ItemState.TUI_DO });
+        bag.Equips.Add(new EquipPB { Id = 602, infoId = 31, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.BAG, bag);
+        s.Ui.ShowPopupCuongHoa();
+        var popup = s.Ui.GetPopup<PopupCuongHoa>();
+        Field<System.Collections.Generic.List<Button>>(popup, "btnTab")[(int)TypeCuongHoa.GHEP_NGOC - 1].onClick.Invoke();
+        var tab = popup.GetTabGhepNgoc();
+        Assert.True(tab.gameObject.activeInHierarchy);
+
+        // The first gem tapped is the one merged; the second goes with it to the server.
+        popup.myBag[0].onBtnClick();
+        Assert.Equal(601, tab.GetEquipSlotId());
+        popup.myBag[1].onBtnClick();
+        Assert.Equal(new long[] { 601, 602 }, s.Request<ListLongPB>(CMDClient.GHEP_NGOC).Lists);
+
+        s.Deliver(CMDClient.MERGE_WAPONE, new EquipPB { Id = 700, infoId = 32, State = (int)ItemState.TUI_DO });
+        Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Equal(32, GameManager.Instance.MyInventoryRef.GetEquipData(700).ItemInfo.id);
+        Assert.Equal(-1, tab.GetEquipSlotId());
+
+        // A gem taken out of an equipment: the gems left.
+        s.Deliver(CMDClient.REMOVE_DA_QUY_FROM_EQUIP, new KhamDaQuyToEquipResponsePB { equipId = 700, listNgocKhams = new long[] { 0, 32 } });
+        Assert.Equal(new long[] { 0, 32, 0, 0, 0 }, GameManager.Instance.MyInventoryRef.GetEquipData(700).ListNgocKham);
+        Assert.Empty(s.Exceptions);
+    }
 }

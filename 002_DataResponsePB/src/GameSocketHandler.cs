@@ -703,12 +703,33 @@ public class GameSocketHandler : BaseClassLog
 		UiManager.Instance.GetPopup<PopupCuongHoa>()?.UpdateUpgradeEquipmentNgoc();
     }
 
+	/// <summary>
+	/// The gems left in an equipment after one was taken out (REMOVE_DA_QUY_FROM_EQUIP), as an
+	/// attach answers.
+	/// </summary>
 	public void RemoveNgocFromEquip(object res)
 	{
+		AttachDaQuyToEquip(res);
     }
 
+	/// <summary>
+	/// The answer to an upgrade of the other tabs (UpgradeEquipResponsePB, as EQUIP_UPGRADE's): the
+	/// equipment as it is now reaches the open tab (TabDotPha listens).
+	/// </summary>
 	public void OtherUpgrade(object res)
 	{
+		UpgradeEquipResponsePB pb = (UpgradeEquipResponsePB)res;
+		if (pb.Equip != null)
+		{
+			GameManager.Instance.MyInventoryRef.UpdateItem(new EquipData(pb.Equip));
+		}
+		CanvasNotice.Instance.ShowTextNotice(pb.Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
+		PopupCuongHoa popupCuongHoa = UiManager.Instance.GetPopup<PopupCuongHoa>();
+		if (popupCuongHoa != null)
+		{
+			popupCuongHoa.UpgradeResult(pb.Equip?.Id ?? -1);
+			popupCuongHoa.UpdateUpgradeEquipmentNgoc();
+		}
     }
 
 	public void TaiCheSucces(object res)
@@ -947,8 +968,20 @@ public class GameSocketHandler : BaseClassLog
 		GameManager.Instance.UpdateDanhHieu(new PBIntLong { Key = pb.currentDanhHieuId, Value = GameManager.Instance.GetMyId() });
     }
 
+	/// <summary>
+	/// The answer to a gem merge (TabGhepNgoc's GHEP_NGOC): the merged gem (EquipPB) goes into the
+	/// bag and the open merge tab starts again on the new bag.
+	/// </summary>
 	public void MergeWapone(object res)
 	{
+		EquipPB pb = (EquipPB)res;
+		GameManager.Instance.MyInventoryRef.UpdateItem(new EquipData(pb));
+		CanvasNotice.Instance.ShowTextNotice(StringConfig.NangCapSyvazaCong);
+		TabGhepNgoc tab = UiManager.Instance.GetPopup<PopupCuongHoa>()?.GetTabGhepNgoc();
+		if (tab != null && tab.gameObject.activeInHierarchy)
+		{
+			tab.UpgradeResporn(pb.Id);
+		}
     }
 
 	public void ThachDauResult(object res)

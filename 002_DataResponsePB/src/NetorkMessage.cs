@@ -196,6 +196,12 @@ public static class NetorkMessage
             case CMDClient.TRIEU_HOI_RONG_THAN:
             case CMDClient.REMOVE_RONG_THAN:
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
+            case CMDClient.MERGE_WAPONE:
+                return PackageRequest.Deserialize<EquipPB>(bytes);
+            case CMDClient.OTHER_UPGRADE:
+                return PackageRequest.Deserialize<UpgradeEquipResponsePB>(bytes);
+            case CMDClient.REMOVE_DA_QUY_FROM_EQUIP:
+                return PackageRequest.Deserialize<KhamDaQuyToEquipResponsePB>(bytes);
             default:
                 return bytes;
         }

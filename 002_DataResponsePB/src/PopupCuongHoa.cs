@@ -200,6 +200,9 @@ public class PopupCuongHoa : PopupBase
 			case TypeCuongHoa.NANG_CAP:
 				SetupBagNangCap();
 				break;
+			case TypeCuongHoa.GHEP_NGOC:
+				SetupBagGhepNgoc();
+				break;
 			default:
 				SetupBag();
 				break;
@@ -233,6 +236,14 @@ public class PopupCuongHoa : PopupBase
 	public void UpdateUpgradeEquipmentNgoc()
 	{
 		ReloadItemBagByType(typeCuongHoa);
+	}
+
+	/// <summary>
+	/// The server's answer to an upgrade of the item with this id reaches the open tab.
+	/// </summary>
+	public void UpgradeResult(long id)
+	{
+		OnUpgradeResult?.Invoke(id);
 	}
 
 	public void ItemEnhanceRoleChanged()
@@ -353,8 +364,29 @@ public class PopupCuongHoa : PopupBase
 	{
 	}
 
+	/// <summary>
+	/// The gem merge tab: the first gem tapped in the bag is the one merged, each further gem tapped
+	/// goes with it to the server (TabGhepNgoc.InputEquipPb).
+	/// </summary>
 	public void SetupBagGhepNgoc()
 	{
+		SetupBag();
+		TabGhepNgoc tab = GetTabGhepNgoc();
+		tab.Show(this, myBag);
+		foreach (ItemSlotUI slot in myBag)
+		{
+			slot.OnClickSlot = ui =>
+			{
+				if (tab.GetEquipSlot().IdItem <= 0)
+				{
+					tab.InputEquip(ui);
+				}
+				else
+				{
+					tab.InputEquipPb(ui.IdItem, 1);
+				}
+			};
+		}
 	}
 
 	private void SetupBagNangCapNgocKham()
