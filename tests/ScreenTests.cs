@@ -24,9 +24,6 @@ public class ScreenTests
         ["ShowUiGiaTocReq"] = "the guild's join requests the server sends (GameManager.DataPlayerRequestGiaTocJson, issue 16)",
         ["ShowUiPartyReq"] = "the party's join requests the server sends (GameManager.DataPlayerRequestPartyJson, issue 16)",
         ["ShowPopupNangCapDauThan"] = "the bean data the server sends (GameManager.dataDauThan, issue 17)",
-        ["ClosePopupBST"] = "PopupBST.Close is still empty (issue 17)",
-        ["ClosePopupCuongHoa"] = "PopupCuongHoa.Close is still empty (issue 17)",
-        ["ClosePopupShop"] = "PopupShop.Close is still empty (issue 17)",
     };
 
     /// <summary>UiManager's public openers that take no argument, as the HUD's buttons call them.</summary>

@@ -157,6 +157,8 @@ public class PopupBST : PopupBase
 
     public override void Close()
     {
+        CloseAlltab();
+        base.Close();
     }
 
     public override void Dispose()
@@ -169,10 +171,17 @@ public class PopupBST : PopupBase
 
     public override void Init(UiManager _uiManager)
     {
+        base.Init(_uiManager);
+        btnClose.onClick.AddListener(Close);
     }
 
+    /// <summary>
+    /// Opens on the info tab.
+    /// </summary>
     public override void Show()
     {
+        base.Show();
+        ShowTabThongTin();
     }
 
     public void ShowSpine()
@@ -332,45 +341,57 @@ public class PopupBST : PopupBase
 
     public TabKhamNgocBST GetTabKhamNgocBST()
     {
-        return default;
+        return tabKhamNgocBST ?? (tabKhamNgocBST = GetComponentInChildren<TabKhamNgocBST>(true));
     }
 
     public TabCuongHoaBST GetTabCuongHoaBST()
     {
-        return default;
+        return tabCuongHoaBST ?? (tabCuongHoaBST = GetComponentInChildren<TabCuongHoaBST>(true));
     }
 
     public TabThongTinBST GetTabThongTinBST()
     {
-        return default;
+        return tabThongTinBST ?? (tabThongTinBST = GetComponentInChildren<TabThongTinBST>(true));
     }
 
     public void CloseAlltab()
     {
+        CloseTabThongTin();
+        CloseTabCuongHoa();
+        CloseTabKhamNgoc();
     }
 
     public void ShowTabThongTin()
     {
+        CloseAlltab();
+        GetTabThongTinBST()?.Show();
     }
 
     public void CloseTabThongTin()
     {
+        GetTabThongTinBST()?.Close();
     }
 
     public void ShowTabCuongHoa()
     {
+        CloseAlltab();
+        GetTabCuongHoaBST()?.Show(ListItemSlot, this, stateBST);
     }
 
     public void CloseTabCuongHoa()
     {
+        GetTabCuongHoaBST()?.Close();
     }
 
     public void ShowTabKhamNgoc()
     {
+        CloseAlltab();
+        GetTabKhamNgocBST()?.Show();
     }
 
     public void CloseTabKhamNgoc()
     {
+        GetTabKhamNgocBST()?.Close();
     }
 
     // Added for TabCuongHoaBST
