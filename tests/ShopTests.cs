@@ -319,4 +319,37 @@ public class ShopTests
         Assert.Equal(new long[] { 0, 32, 0, 0, 0 }, GameManager.Instance.MyInventoryRef.GetEquipData(700).ListNgocKham);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void TheStarTabRefusesAnUpgradeWithoutEquipmentThenSendsTheChosenOneAndShowsItsNewStars()
+    {
+        ItemManager.itemInfos[20] = new ItemInfo { id = 20, name = "sword", itemType = (int)ProtoBuf.ItemType.WeaponRyo };
+        using var s = GameSession.InMap();
+        var bag = new BagPB();
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO, Star = 1 });
+        s.Deliver(CMDClient.BAG, bag);
+        s.Ui.ShowPopupCuongHoa();
+        var popup = s.Ui.GetPopup<PopupCuongHoa>();
+        Field<System.Collections.Generic.List<Button>>(popup, "btnTab")[(int)TypeCuongHoa.Duc_Lo - 1].onClick.Invoke();
+        var tab = popup.GetTabDucLo();
+        Assert.True(tab.gameObject.activeInHierarchy);
+        var upgrade = Field<Button>(tab, "btnUpgrade");
+
+        // Nothing chosen: refused, nothing sent.
+        upgrade.onClick.Invoke();
+        Assert.Equal("*Chưa chọn vật phẩm", CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.False(GameSession.RunUntil(() => s.Requests(CMDClient.EQUIP_UPSTAR).Length > 0, 1));
+
+        // The bag's sword goes in with its stars; the upgrade goes out; the answer's stars show.
+        popup.myBag[0].onBtnClick();
+        var title = Field<TMPro.TextMeshProUGUI>(tab, "EquipLevelTitle");
+        Assert.Equal("+1", title.text);
+        upgrade.onClick.Invoke();
+        var request = s.Request<PBLongBool>(CMDClient.EQUIP_UPSTAR);
+        Assert.Equal((500L, false), (request.Value1, request.Value2));
+        s.Deliver(CMDClient.EQUIP_UPSTAR, new EquipUpstarResponsePB { Success = true, equipId = 500, Star = 2, Ryo = 70, Diamond = 8 });
+        Assert.Equal("+2", title.text);
+        Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -687,6 +687,7 @@ public class GameSocketHandler : BaseClassLog
 		inventory.CallSub_UpdateMoney();
 		CanvasNotice.Instance.ShowTextNotice(pb.Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
 		UiManager.Instance.GetPopup<PopupCuongHoa>()?.UpdateUpgradeEquipmentNgoc();
+		UiManager.Instance.GetPopup<PopupCuongHoa>()?.GetTabDucLo()?.UpgradeResporn(pb.equipId);
     }
 
 	/// <summary>

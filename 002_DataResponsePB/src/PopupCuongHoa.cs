@@ -111,6 +111,7 @@ public class PopupCuongHoa : PopupBase
 			button.onClick.AddListener(() => Onclick_ShowTab(button, type));
 		}
 		GetTabNangCap()?.Init(_uiManager);
+		GetTabDucLo()?.Init(_uiManager);
 		_isInited = true;
 	}
 
@@ -202,6 +203,9 @@ public class PopupCuongHoa : PopupBase
 				break;
 			case TypeCuongHoa.GHEP_NGOC:
 				SetupBagGhepNgoc();
+				break;
+			case TypeCuongHoa.Duc_Lo:
+				SetupBagDucLo();
 				break;
 			default:
 				SetupBag();
@@ -352,8 +356,22 @@ public class PopupCuongHoa : PopupBase
 	{
 	}
 
+	/// <summary>
+	/// The star tab opens empty; an equipment tapped in the bag goes into it.
+	/// </summary>
 	public void SetupBagDucLo()
 	{
+		SetupBag();
+		TabDucLo tab = GetTabDucLo();
+		// Shown again only when it was closed, so a reload after an answer keeps the chosen item.
+		if (!tab.gameObject.activeSelf)
+		{
+			tab.Show(this, myBag);
+		}
+		foreach (ItemSlotUI slot in myBag)
+		{
+			slot.OnClickSlot = tab.InputEquip;
+		}
 	}
 
 	public void SetupBagKhamNgoc()
