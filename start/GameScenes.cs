@@ -265,11 +265,13 @@ namespace GameStart
                 var tab = CurrentGameplay.Add<TabNangCap>(SceneWiring.Child("TabNangCap", Get<Transform>(cuongHoa, "contenTab")));
                 foreach (var slot in new[] { "equipSlot", "nextEquipSlot", "TinhThachSlot", "CoMayManSlot" })
                     Set(tab, slot, CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child(slot, tab.transform)));
-                // The gem merge and star tabs with their own slots, and a button for each tab (TypeCuongHoa 1..10).
+                // The gem merge, star and recycle tabs with their own slots, and a button for each tab (TypeCuongHoa 1..10).
                 var ghepNgoc = CurrentGameplay.Add<TabGhepNgoc>(SceneWiring.Child("TabGhepNgoc", Get<Transform>(cuongHoa, "contenTab")));
                 foreach (var slot in new[] { "equipSlot", "nextEquipSlot" }) Set(ghepNgoc, slot, CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child(slot, ghepNgoc.transform)));
                 var ducLo = CurrentGameplay.Add<TabDucLo>(SceneWiring.Child("TabDucLo", Get<Transform>(cuongHoa, "contenTab")));
                 foreach (var slot in new[] { "equipSlot", "nextEquipSlot", "PhaLeSlot", "CoMayManSlot" }) Set(ducLo, slot, CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child(slot, ducLo.transform)));
+                var taiChe = CurrentGameplay.Add<TabTaiChe>(SceneWiring.Child("TabTaiChe", Get<Transform>(cuongHoa, "contenTab")));
+                foreach (var slot in new[] { "equipSlot", "nextEquipSlot" }) Set(taiChe, slot, CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child(slot, taiChe.transform)));
                 Set(cuongHoa, "btnTab", Enumerable.Range(1, 10).Select(i => SceneWiring.Child("Tab" + i, prefab.transform).AddComponent<UnityEngine.UI.Button>()).ToList());
                 CurrentGameplay.Open();
                 var upgrade = Get<UnityEngine.UI.Button>(tab, "btnUpgrade");

@@ -352,4 +352,28 @@ public class ShopTests
         Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void TheRecycleTabSendsTheChosenEquipmentAndEmptiesOnItsAnswer()
+    {
+        ItemManager.itemInfos[20] = new ItemInfo { id = 20, name = "sword", itemType = (int)ProtoBuf.ItemType.WeaponRyo };
+        using var s = GameSession.InMap();
+        var bag = new BagPB();
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.BAG, bag);
+        s.Ui.ShowPopupCuongHoa();
+        var popup = s.Ui.GetPopup<PopupCuongHoa>();
+        Field<System.Collections.Generic.List<Button>>(popup, "btnTab")[(int)TypeCuongHoa.TAI_CHE - 1].onClick.Invoke();
+        var tab = popup.GetTabTaiChe();
+        Assert.True(tab.gameObject.activeInHierarchy);
+
+        popup.myBag[0].onBtnClick();
+        Assert.Equal(500, tab.GetEquipSlot()._struct_InfoItemSlot.Id);
+        Field<Button>(tab, "btnTaiChe").onClick.Invoke();
+        Assert.Equal(500, s.Request<PBLong>(CMDClient.TAI_CHE).Value);
+        s.Deliver(CMDClient.TAI_CHE_SUCCESS, new PBLong { Value = 500 });
+        Assert.Equal(0, tab.GetEquipSlotId());
+        Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -663,4 +663,6 @@ public class CMDClient
     public const int DOI_MAT_KHAU_LV2 = 1030; // No code in the sources.
     // Added for GameSocketHandler.JoinMapNeedCaptcha: joining the map first needs a captcha.
     public const int JOIN_MAP_NEED_CAPTCHA = 1031; // No code in the sources.
+    // Added for TabTaiChe: the recycle request (its answer is TAI_CHE_SUCCESS).
+    public const int TAI_CHE = 1032; // No code in the sources.
 }

@@ -733,8 +733,15 @@ public class GameSocketHandler : BaseClassLog
 		}
     }
 
+	/// <summary>
+	/// The answer to TabTaiChe's recycle (PBLong: the recycled equipment's id); what it gives comes
+	/// with the bag's own update.
+	/// </summary>
 	public void TaiCheSucces(object res)
 	{
+		PopupCuongHoa popupCuongHoa = UiManager.Instance.GetPopup<PopupCuongHoa>();
+		popupCuongHoa?.GetTabTaiChe()?.UpgradeResporn(((PBLong)res).Value);
+		popupCuongHoa?.UpdateUpgradeEquipmentNgoc();
     }
 
 	public void ChuyenHoaSucces(object res)

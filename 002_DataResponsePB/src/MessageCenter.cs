@@ -262,6 +262,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.ENEMY_ATTACK_PLAYER, GameSocketHandler.Instance.EnemyAtackPlayer);
 		this.AddHandler(CMDClient.SPAM_ENEMY, GameSocketHandler.Instance.SpawnEnemy);
 		this.AddHandler(CMDClient.REMOVE_DA_QUY_FROM_EQUIP, GameSocketHandler.Instance.RemoveNgocFromEquip);
+		this.AddHandler(CMDClient.TAI_CHE_SUCCESS, GameSocketHandler.Instance.TaiCheSucces);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

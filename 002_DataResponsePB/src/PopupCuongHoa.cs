@@ -112,6 +112,7 @@ public class PopupCuongHoa : PopupBase
 		}
 		GetTabNangCap()?.Init(_uiManager);
 		GetTabDucLo()?.Init(_uiManager);
+		GetTabTaiChe()?.Init(_uiManager);
 		_isInited = true;
 	}
 
@@ -206,6 +207,9 @@ public class PopupCuongHoa : PopupBase
 				break;
 			case TypeCuongHoa.Duc_Lo:
 				SetupBagDucLo();
+				break;
+			case TypeCuongHoa.TAI_CHE:
+				SetupBagTaiChe();
 				break;
 			default:
 				SetupBag();
@@ -378,8 +382,22 @@ public class PopupCuongHoa : PopupBase
 	{
 	}
 
+	/// <summary>
+	/// The recycle tab opens empty; an equipment tapped in the bag goes into it.
+	/// </summary>
 	public void SetupBagTaiChe()
 	{
+		SetupBag();
+		TabTaiChe tab = GetTabTaiChe();
+		if (!tab.gameObject.activeSelf)
+		{
+			tab.Show(this, myBag);
+			tab.ClearReq();
+		}
+		foreach (ItemSlotUI slot in myBag)
+		{
+			slot.OnClickSlot = tab.InputEquip;
+		}
 	}
 
 	/// <summary>

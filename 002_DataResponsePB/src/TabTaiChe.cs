@@ -28,6 +28,8 @@ public class TabTaiChe : PopupBase
 
 	public override void Close()
 	{
+		ClearReq();
+		base.Close();
 	}
 
 	public override void Dispose()
@@ -76,10 +78,12 @@ public class TabTaiChe : PopupBase
 		StartCoroutine(RealoadBtn());
 
 		inputCount.text = "0";
+		btnTaiChe.onClick.AddListener(Onclick_Upgrade);
 	}
 
 	public override void Show()
 	{
+		base.Show();
 		transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
 		transform.DOScale(Vector3.one, 0.35f).SetEase(Ease.OutBack);
 	}
@@ -97,6 +101,10 @@ public class TabTaiChe : PopupBase
 
 	public void ClearReq()
 	{
+		curentId = 0;
+		equipSlot.Init(default);
+		nextEquipSlot.Init(default);
+		inputCount.text = "0";
 	}
 
 	public void PushItemInBag(long id, long value)
@@ -119,8 +127,19 @@ public class TabTaiChe : PopupBase
 	{
 	}
 
+	/// <summary>
+	/// The equipment tapped in the bag is the one recycled.
+	/// </summary>
 	public void InputEquip(ItemSlotUI itemSlotUI)
 	{
+		EquipData equip = itemSlotUI._struct_InfoItemSlot.EquipData;
+		if (equip == null)
+		{
+			return;
+		}
+		curentId = equip.id;
+		equipSlot.UpdateData(equip);
+		inputCount.text = "1";
 	}
 
 	public void SetupText()
@@ -137,8 +156,19 @@ public class TabTaiChe : PopupBase
 		return 0;
 	}
 	
+	/// <summary>
+	/// Recycles the chosen equipment (TAI_CHE: its id). Without one nothing is sent.
+	/// </summary>
 	public void Onclick_Upgrade()
 	{
+		if (curentId <= 0)
+		{
+			CanvasNotice.Instance.ShowTextNotice("*Chưa chọn vật phẩm");
+			return;
+		}
+		btnTaiChe.interactable = false;
+		NetworkManager.Instance.SendOut(new DataResponsePB.PBLong { Value = curentId }, NetworkManager.GameServerTarget, CMDClient.TAI_CHE);
+		StartCoroutine(RealoadBtn());
 	}
 
 	private IEnumerator RealoadBtn()
@@ -148,11 +178,21 @@ public class TabTaiChe : PopupBase
 	}
 
 	
+	/// <summary>
+	/// The chosen equipment was recycled: the tab empties.
+	/// </summary>
 	public void UpgradeResporn(long id)
 	{
+		if (id != curentId)
+		{
+			return;
+		}
+		ClearReq();
+		SetupTextSucess(true);
 	}
 
 	public void SetupTextSucess(bool isSucess)
 	{
+		CanvasNotice.Instance.ShowTextNotice(isSucess ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
 	}
 }
