@@ -317,6 +317,11 @@ public class ShopTests
         // A gem taken out of an equipment: the gems left.
         s.Deliver(CMDClient.REMOVE_DA_QUY_FROM_EQUIP, new KhamDaQuyToEquipResponsePB { equipId = 700, listNgocKhams = new long[] { 0, 32 } });
         Assert.Equal(new long[] { 0, 32, 0, 0, 0 }, GameManager.Instance.MyInventoryRef.GetEquipData(700).ListNgocKham);
+
+        // The answer of another tab's upgrade: the equipment as it is now, and the result shown.
+        s.Deliver(CMDClient.OTHER_UPGRADE, new UpgradeEquipResponsePB { Success = false, Equip = new EquipPB { Id = 700, infoId = 32, State = (int)ItemState.TUI_DO, Level = 5 } });
+        Assert.Equal(5, GameManager.Instance.MyInventoryRef.GetEquipData(700).level);
+        Assert.Equal(StringConfig.NangCapThatBai, CanvasNotice.Instance.textNoticeTxt.text);
         Assert.Empty(s.Exceptions);
     }
 
