@@ -381,4 +381,20 @@ public class ShopTests
         Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void TheFirstTopUpGiftsShowTheServersFirstTopUpStateAndClose()
+    {
+        using var s = InMapWithBag();
+        s.Ui.ShowPopupQuaTanThu();
+        var popup = s.Ui.GetPopup<PopupQuaTanThu>();
+        Assert.True(popup.gameObject.activeInHierarchy);
+        var state = new VipDataPB { thoiVangNap = 300, listNapLanDauNhans = new[] { 1 } };
+        s.Deliver(CMDClient.NAP_DAU, state);
+        Assert.Equal(300, Field<long>(popup, "currentThoiVang"));
+        Assert.Equal(new[] { 1 }, Field<System.Collections.Generic.List<int>>(popup, "listDaNhan"));
+        Field<Button>(popup, "btnClose").onClick.Invoke();
+        Assert.False(popup.gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
 }

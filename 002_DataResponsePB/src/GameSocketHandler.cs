@@ -1240,8 +1240,13 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The first top-up's state (VipDataPB: the gold bars topped up, the gifts claimed), handed to
+	/// the top-up screens as VIP_DATA is.
+	/// </summary>
 	public void NapDau(object res)
 	{
+		GameManager.Instance.CallSub_VIP((VipDataPB)res);
     }
 
 	public void VipData(object res)

@@ -200,6 +200,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<EquipPB>(bytes);
             case CMDClient.OTHER_UPGRADE:
                 return PackageRequest.Deserialize<UpgradeEquipResponsePB>(bytes);
+            case CMDClient.NAP_DAU:
+                return PackageRequest.Deserialize<VipDataPB>(bytes);
             case CMDClient.TAI_CHE_SUCCESS:
                 return PackageRequest.Deserialize<PBLong>(bytes);
             case CMDClient.REMOVE_DA_QUY_FROM_EQUIP:

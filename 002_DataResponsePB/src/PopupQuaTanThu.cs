@@ -155,14 +155,23 @@ public class PopupQuaTanThu : PopupBase
 
 	public override void Close()
 	{
+		base.Close();
 	}
 
 	public override void Dispose()
 	{
+		base.Dispose();
+		GameManager.Instance.RemoveSub_VIP(SetupShopData);
 	}
 
+	/// <summary>
+	/// The first top-up's state comes with the server's VIP data (VIP_DATA, NAP_DAU).
+	/// </summary>
 	public override void Init(UiManager _uiManager)
 	{
+		base.Init(_uiManager);
+		btnClose.onClick.AddListener(Close);
+		GameManager.Instance.AddSub_VIP(SetupShopData);
 	}
 
 	/// <summary>
@@ -174,18 +183,43 @@ public class PopupQuaTanThu : PopupBase
 
 	public override void Show()
 	{
+		base.Show();
 	}
 
 	public void Show(DataResponsePB.VipDataPB vipDataPB)
 	{
+		Show();
+		SetupShopData(vipDataPB);
 	}
 
+	/// <summary>
+	/// Each milestone shows the gold bars topped up against its own, whether it was claimed, and
+	/// its claim button only when reached and not yet claimed.
+	/// </summary>
 	public void LoadData()
 	{
+		for (int i = 0; i < quaTanThuJsons.Count && i < btnNhanQuaNapDau.Length; i++)
+		{
+			QuaTanThuJson json = quaTanThuJsons[i];
+			bool daNhan = listDaNhan.Contains(json.id);
+			thoiVangProgress[i].text = Math.Min(currentThoiVang, json.thoiVang) + "/" + json.thoiVang;
+			objDaNhan[i].SetActive(daNhan);
+			btnNhanQuaNapDau[i].interactable = !daNhan && currentThoiVang >= json.thoiVang;
+		}
 	}
 
+	/// <summary>
+	/// The gold bars topped up and the first top-up gifts claimed; none before the server sent them.
+	/// </summary>
 	public void SetupShopData(DataResponsePB.VipDataPB pBIntInt)
 	{
+		if (pBIntInt == null)
+		{
+			return;
+		}
+		currentThoiVang = pBIntInt.thoiVangNap;
+		listDaNhan = new List<int>(pBIntInt.listNapLanDauNhans ?? new int[0]);
+		LoadData();
 	}
 }
 
