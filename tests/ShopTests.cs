@@ -283,4 +283,118 @@ public class ShopTests
         Assert.True(sale.gameObject.activeSelf);
         Assert.False(GameSession.RunUntil(() => s.Requests(CMDClient.KY_GUI_SELL).Length > 0, 1));
     }
+
+    [Fact]
+    public void TheGemMergeTabSendsTheChosenGemsAndItsAnswerPutsTheMergedGemInTheBag()
+    {
+        ItemManager.itemInfos[30] = new ItemInfo { id = 30, name = "gem" };
+        ItemManager.itemInfos[31] = new ItemInfo { id = 31, name = "gem2" };
+        ItemManager.itemInfos[32] = new ItemInfo { id = 32, name = "gem3" };
+        // The item icons' atlas (the art is not shipped).
+        Resources.Register("AssetBundles/Character_Sprites/item", new UnityEngine.U2D.SpriteAtlas());
+        using var s = GameSession.InMap();
+        var bag = new BagPB();
+        bag.Equips.Add(new EquipPB { Id = 601, infoId = 30, State = (int)ItemState.TUI_DO });
+        bag.Equips.Add(new EquipPB { Id = 602, infoId = 31, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.BAG, bag);
+        s.Ui.ShowPopupCuongHoa();
+        var popup = s.Ui.GetPopup<PopupCuongHoa>();
+        Field<System.Collections.Generic.List<Button>>(popup, "btnTab")[(int)TypeCuongHoa.GHEP_NGOC - 1].onClick.Invoke();
+        var tab = popup.GetTabGhepNgoc();
+        Assert.True(tab.gameObject.activeInHierarchy);
+
+        // The first gem tapped is the one merged; the second goes with it to the server.
+        popup.myBag[0].onBtnClick();
+        Assert.Equal(601, tab.GetEquipSlotId());
+        popup.myBag[1].onBtnClick();
+        Assert.Equal(new long[] { 601, 602 }, s.Request<ListLongPB>(CMDClient.GHEP_NGOC).Lists);
+
+        s.Deliver(CMDClient.MERGE_WAPONE, new EquipPB { Id = 700, infoId = 32, State = (int)ItemState.TUI_DO });
+        Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Equal(32, GameManager.Instance.MyInventoryRef.GetEquipData(700).ItemInfo.id);
+        Assert.Equal(-1, tab.GetEquipSlotId());
+
+        // A gem taken out of an equipment: the gems left.
+        s.Deliver(CMDClient.REMOVE_DA_QUY_FROM_EQUIP, new KhamDaQuyToEquipResponsePB { equipId = 700, listNgocKhams = new long[] { 0, 32 } });
+        Assert.Equal(new long[] { 0, 32, 0, 0, 0 }, GameManager.Instance.MyInventoryRef.GetEquipData(700).ListNgocKham);
+
+        // The answer of another tab's upgrade: the equipment as it is now, and the result shown.
+        s.Deliver(CMDClient.OTHER_UPGRADE, new UpgradeEquipResponsePB { Success = false, Equip = new EquipPB { Id = 700, infoId = 32, State = (int)ItemState.TUI_DO, Level = 5 } });
+        Assert.Equal(5, GameManager.Instance.MyInventoryRef.GetEquipData(700).level);
+        Assert.Equal(StringConfig.NangCapThatBai, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void TheStarTabRefusesAnUpgradeWithoutEquipmentThenSendsTheChosenOneAndShowsItsNewStars()
+    {
+        ItemManager.itemInfos[20] = new ItemInfo { id = 20, name = "sword", itemType = (int)ProtoBuf.ItemType.WeaponRyo };
+        using var s = GameSession.InMap();
+        var bag = new BagPB();
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO, Star = 1 });
+        s.Deliver(CMDClient.BAG, bag);
+        s.Ui.ShowPopupCuongHoa();
+        var popup = s.Ui.GetPopup<PopupCuongHoa>();
+        Field<System.Collections.Generic.List<Button>>(popup, "btnTab")[(int)TypeCuongHoa.Duc_Lo - 1].onClick.Invoke();
+        var tab = popup.GetTabDucLo();
+        Assert.True(tab.gameObject.activeInHierarchy);
+        var upgrade = Field<Button>(tab, "btnUpgrade");
+
+        // Nothing chosen: refused, nothing sent.
+        upgrade.onClick.Invoke();
+        Assert.Equal("*Chưa chọn vật phẩm", CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.False(GameSession.RunUntil(() => s.Requests(CMDClient.EQUIP_UPSTAR).Length > 0, 1));
+
+        // The bag's sword goes in with its stars; the upgrade goes out; the answer's stars show.
+        popup.myBag[0].onBtnClick();
+        var title = Field<TMPro.TextMeshProUGUI>(tab, "EquipLevelTitle");
+        Assert.Equal("+1", title.text);
+        upgrade.onClick.Invoke();
+        var request = s.Request<PBLongBool>(CMDClient.EQUIP_UPSTAR);
+        Assert.Equal((500L, false), (request.Value1, request.Value2));
+        s.Deliver(CMDClient.EQUIP_UPSTAR, new EquipUpstarResponsePB { Success = true, equipId = 500, Star = 2, Ryo = 70, Diamond = 8 });
+        Assert.Equal("+2", title.text);
+        Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void TheRecycleTabSendsTheChosenEquipmentAndEmptiesOnItsAnswer()
+    {
+        ItemManager.itemInfos[20] = new ItemInfo { id = 20, name = "sword", itemType = (int)ProtoBuf.ItemType.WeaponRyo };
+        using var s = GameSession.InMap();
+        var bag = new BagPB();
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.BAG, bag);
+        s.Ui.ShowPopupCuongHoa();
+        var popup = s.Ui.GetPopup<PopupCuongHoa>();
+        Field<System.Collections.Generic.List<Button>>(popup, "btnTab")[(int)TypeCuongHoa.TAI_CHE - 1].onClick.Invoke();
+        var tab = popup.GetTabTaiChe();
+        Assert.True(tab.gameObject.activeInHierarchy);
+
+        popup.myBag[0].onBtnClick();
+        Assert.Equal(500, tab.GetEquipSlot()._struct_InfoItemSlot.Id);
+        Field<Button>(tab, "btnTaiChe").onClick.Invoke();
+        Assert.Equal(500, s.Request<PBLong>(CMDClient.TAI_CHE).Value);
+        s.Deliver(CMDClient.TAI_CHE_SUCCESS, new PBLong { Value = 500 });
+        Assert.Equal(0, tab.GetEquipSlotId());
+        Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void TheFirstTopUpGiftsShowTheServersFirstTopUpStateAndClose()
+    {
+        using var s = InMapWithBag();
+        s.Ui.ShowPopupQuaTanThu();
+        var popup = s.Ui.GetPopup<PopupQuaTanThu>();
+        Assert.True(popup.gameObject.activeInHierarchy);
+        var state = new VipDataPB { thoiVangNap = 300, listNapLanDauNhans = new[] { 1 } };
+        s.Deliver(CMDClient.NAP_DAU, state);
+        Assert.Equal(300, Field<long>(popup, "currentThoiVang"));
+        Assert.Equal(new[] { 1 }, Field<System.Collections.Generic.List<int>>(popup, "listDaNhan"));
+        Field<Button>(popup, "btnClose").onClick.Invoke();
+        Assert.False(popup.gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -671,4 +671,6 @@ public class CMDClient
     public const int USE_ITEM = 1034; // No code in the sources.
     // Added for UiHanhTrang.OnConfirmMultiDrop: the player drops the items picked in the bag.
     public const int DROP_ITEM_BAG = 1035; // No code in the sources.
+    // Added for TabTaiChe: the recycle request (its answer is TAI_CHE_SUCCESS).
+    public const int TAI_CHE = 1036; // No code in the sources.
 }

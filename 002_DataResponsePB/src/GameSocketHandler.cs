@@ -735,6 +735,7 @@ public class GameSocketHandler : BaseClassLog
 		inventory.CallSub_UpdateMoney();
 		CanvasNotice.Instance.ShowTextNotice(pb.Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
 		UiManager.Instance.GetPopup<PopupCuongHoa>()?.UpdateUpgradeEquipmentNgoc();
+		UiManager.Instance.GetPopup<PopupCuongHoa>()?.GetTabDucLo()?.UpgradeResporn(pb.equipId);
     }
 
 	/// <summary>
@@ -751,16 +752,44 @@ public class GameSocketHandler : BaseClassLog
 		UiManager.Instance.GetPopup<PopupCuongHoa>()?.UpdateUpgradeEquipmentNgoc();
     }
 
+	/// <summary>
+	/// The gems left in an equipment after one was taken out (REMOVE_DA_QUY_FROM_EQUIP), as an
+	/// attach answers.
+	/// </summary>
 	public void RemoveNgocFromEquip(object res)
 	{
+		AttachDaQuyToEquip(res);
     }
 
+	/// <summary>
+	/// The answer to an upgrade of the other tabs (UpgradeEquipResponsePB, as EQUIP_UPGRADE's): the
+	/// equipment as it is now reaches the open tab (TabDotPha listens).
+	/// </summary>
 	public void OtherUpgrade(object res)
 	{
+		UpgradeEquipResponsePB pb = (UpgradeEquipResponsePB)res;
+		if (pb.Equip != null)
+		{
+			GameManager.Instance.MyInventoryRef.UpdateItem(new EquipData(pb.Equip));
+		}
+		CanvasNotice.Instance.ShowTextNotice(pb.Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
+		PopupCuongHoa popupCuongHoa = UiManager.Instance.GetPopup<PopupCuongHoa>();
+		if (popupCuongHoa != null)
+		{
+			popupCuongHoa.UpgradeResult(pb.Equip?.Id ?? -1);
+			popupCuongHoa.UpdateUpgradeEquipmentNgoc();
+		}
     }
 
+	/// <summary>
+	/// The answer to TabTaiChe's recycle (PBLong: the recycled equipment's id); what it gives comes
+	/// with the bag's own update.
+	/// </summary>
 	public void TaiCheSucces(object res)
 	{
+		PopupCuongHoa popupCuongHoa = UiManager.Instance.GetPopup<PopupCuongHoa>();
+		popupCuongHoa?.GetTabTaiChe()?.UpgradeResporn(((PBLong)res).Value);
+		popupCuongHoa?.UpdateUpgradeEquipmentNgoc();
     }
 
 	public void ChuyenHoaSucces(object res)
@@ -998,8 +1027,20 @@ public class GameSocketHandler : BaseClassLog
 		GameManager.Instance.UpdateDanhHieu(new PBIntLong { Key = pb.currentDanhHieuId, Value = GameManager.Instance.GetMyId() });
     }
 
+	/// <summary>
+	/// The answer to a gem merge (TabGhepNgoc's GHEP_NGOC): the merged gem (EquipPB) goes into the
+	/// bag and the open merge tab starts again on the new bag.
+	/// </summary>
 	public void MergeWapone(object res)
 	{
+		EquipPB pb = (EquipPB)res;
+		GameManager.Instance.MyInventoryRef.UpdateItem(new EquipData(pb));
+		CanvasNotice.Instance.ShowTextNotice(StringConfig.NangCapSyvazaCong);
+		TabGhepNgoc tab = UiManager.Instance.GetPopup<PopupCuongHoa>()?.GetTabGhepNgoc();
+		if (tab != null && tab.gameObject.activeInHierarchy)
+		{
+			tab.UpgradeResporn(pb.Id);
+		}
     }
 
 	public void ThachDauResult(object res)
@@ -1252,8 +1293,13 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// The first top-up's state (VipDataPB: the gold bars topped up, the gifts claimed), handed to
+	/// the top-up screens as VIP_DATA is.
+	/// </summary>
 	public void NapDau(object res)
 	{
+		GameManager.Instance.CallSub_VIP((VipDataPB)res);
     }
 
 	public void VipData(object res)

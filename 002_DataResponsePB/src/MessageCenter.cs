@@ -275,6 +275,8 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.ALL_FLAG_ID, GameSocketHandler.Instance.SetAllFlag);
 		this.AddHandler(CMDClient.UPGRADE_CHARACRER, GameSocketHandler.Instance.TotalUpgradeCharacter);
 		this.AddHandler(CMDClient.UPDATE_POINT_UP, GameSocketHandler.Instance.PlayerUpdatePoint);
+		this.AddHandler(CMDClient.REMOVE_DA_QUY_FROM_EQUIP, GameSocketHandler.Instance.RemoveNgocFromEquip);
+		this.AddHandler(CMDClient.TAI_CHE_SUCCESS, GameSocketHandler.Instance.TaiCheSucces);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -246,6 +246,16 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<UpdateResourcePB>(bytes);
             case CMDClient.UPDATE_POINT_UP:
                 return PackageRequest.Deserialize<DiemTiemNangDataPB>(bytes);
+            case CMDClient.MERGE_WAPONE:
+                return PackageRequest.Deserialize<EquipPB>(bytes);
+            case CMDClient.OTHER_UPGRADE:
+                return PackageRequest.Deserialize<UpgradeEquipResponsePB>(bytes);
+            case CMDClient.NAP_DAU:
+                return PackageRequest.Deserialize<VipDataPB>(bytes);
+            case CMDClient.TAI_CHE_SUCCESS:
+                return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.REMOVE_DA_QUY_FROM_EQUIP:
+                return PackageRequest.Deserialize<KhamDaQuyToEquipResponsePB>(bytes);
             default:
                 return bytes;
         }

@@ -111,6 +111,8 @@ public class PopupCuongHoa : PopupBase
 			button.onClick.AddListener(() => Onclick_ShowTab(button, type));
 		}
 		GetTabNangCap()?.Init(_uiManager);
+		GetTabDucLo()?.Init(_uiManager);
+		GetTabTaiChe()?.Init(_uiManager);
 		_isInited = true;
 	}
 
@@ -200,6 +202,15 @@ public class PopupCuongHoa : PopupBase
 			case TypeCuongHoa.NANG_CAP:
 				SetupBagNangCap();
 				break;
+			case TypeCuongHoa.GHEP_NGOC:
+				SetupBagGhepNgoc();
+				break;
+			case TypeCuongHoa.Duc_Lo:
+				SetupBagDucLo();
+				break;
+			case TypeCuongHoa.TAI_CHE:
+				SetupBagTaiChe();
+				break;
 			default:
 				SetupBag();
 				break;
@@ -233,6 +244,14 @@ public class PopupCuongHoa : PopupBase
 	public void UpdateUpgradeEquipmentNgoc()
 	{
 		ReloadItemBagByType(typeCuongHoa);
+	}
+
+	/// <summary>
+	/// The server's answer to an upgrade of the item with this id reaches the open tab.
+	/// </summary>
+	public void UpgradeResult(long id)
+	{
+		OnUpgradeResult?.Invoke(id);
 	}
 
 	public void ItemEnhanceRoleChanged()
@@ -341,20 +360,69 @@ public class PopupCuongHoa : PopupBase
 	{
 	}
 
+	/// <summary>
+	/// The star tab opens empty; an equipment tapped in the bag goes into it.
+	/// </summary>
 	public void SetupBagDucLo()
 	{
+		SetupBag();
+		TabDucLo tab = GetTabDucLo();
+		// Shown again only when it was closed, so a reload after an answer keeps the chosen item.
+		if (!tab.gameObject.activeSelf)
+		{
+			tab.Show(this, myBag);
+		}
+		foreach (ItemSlotUI slot in myBag)
+		{
+			slot.OnClickSlot = tab.InputEquip;
+		}
 	}
 
 	public void SetupBagKhamNgoc()
 	{
 	}
 
+	/// <summary>
+	/// The recycle tab opens empty; an equipment tapped in the bag goes into it.
+	/// </summary>
 	public void SetupBagTaiChe()
 	{
+		SetupBag();
+		TabTaiChe tab = GetTabTaiChe();
+		if (!tab.gameObject.activeSelf)
+		{
+			tab.Show(this, myBag);
+			tab.ClearReq();
+		}
+		foreach (ItemSlotUI slot in myBag)
+		{
+			slot.OnClickSlot = tab.InputEquip;
+		}
 	}
 
+	/// <summary>
+	/// The gem merge tab: the first gem tapped in the bag is the one merged, each further gem tapped
+	/// goes with it to the server (TabGhepNgoc.InputEquipPb).
+	/// </summary>
 	public void SetupBagGhepNgoc()
 	{
+		SetupBag();
+		TabGhepNgoc tab = GetTabGhepNgoc();
+		tab.Show(this, myBag);
+		foreach (ItemSlotUI slot in myBag)
+		{
+			slot.OnClickSlot = ui =>
+			{
+				if (tab.GetEquipSlot().IdItem <= 0)
+				{
+					tab.InputEquip(ui);
+				}
+				else
+				{
+					tab.InputEquipPb(ui.IdItem, 1);
+				}
+			};
+		}
 	}
 
 	private void SetupBagNangCapNgocKham()
