@@ -386,6 +386,21 @@ namespace GameStart
                 var snap = CurrentGameplay.Get<GiaTocThongTin>().scrollSnap;
                 snap.gameObject.AddComponent<UnityEngine.UI.ScrollRect>().content = SceneWiring.Child("Content", snap.transform).GetComponent<RectTransform>();
             }
+            if (prefab.GetComponent<TabTinhNang>() != null)
+            {
+                // The friend list's own scroller; the party tab's five member slots (a card and a
+                // row each), its snapping member list and the holder its layout fits.
+                var friendList = prefab.GetComponentInChildren<UiBanBe>(true);
+                friendList._scroller = SceneWiring.Child("Scroller", friendList.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+                // Its first child holds the rows the list marks by index (none before the first load).
+                SceneWiring.Child("Content", SceneWiring.Child("Viewport", friendList._scroller.transform).transform);
+                var party = prefab.GetComponentInChildren<UiToDoi>(true);
+                Set(party, "itemUIInfoSmalls", Enumerable.Range(0, 5).Select(i => CurrentGameplay.Add<ItemUIInfoSmall>(SceneWiring.Child("Member" + i, party.transform))).ToArray());
+                Get<List<ItemToDoi>>(party, "itemToDois").AddRange(Enumerable.Range(0, 5).Select(i => CurrentGameplay.Add<ItemToDoi>(SceneWiring.Child("Slot" + i, party.transform))));
+                Get<Transform>(party, "toDoiPlayerScoll").gameObject.AddComponent<ScrollSnap>();
+                Get<Transform>(party, "_holderItemToDoi").gameObject.AddComponent<UnityEngine.UI.ContentSizeFitter>();
+                CurrentGameplay.Open();
+            }
             if (prefab.GetComponent<PopupGiftCode>() != null)
             {
                 var tab = CurrentGameplay.Get<TabGifcode>();

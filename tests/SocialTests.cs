@@ -215,4 +215,75 @@ public class SocialTests
         Assert.Empty(requests._scroller.ActiveCellViews);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Friends_TheMenusFriendButtonListsTheServersFriends_AddedAndRemovedByIt()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.ShowPopupMenu();
+        Shown<PopupMenu>(s.Ui).btnBanBe.onClick.Invoke();
+        var friends = Shown<UiBanBe>(s.Ui);
+
+        var list = new MyFriendPB();
+        list.Friends.Add(new InfoCharacterPB { playerId = 41, Name = "Bulma", Level = 12, guildName = "Capsule" });
+        list.Friends.Add(new InfoCharacterPB { playerId = 42, Name = "Yamcha", Level = 9 });
+        s.Deliver(CMDClient.FRIEND_LIST, list);
+        string[] Names() => friends._scroller.ActiveCellViews.Select(c => PlayerAtScreen.Field<TMPro.TextMeshProUGUI[]>(c, "txtName")[0].text).ToArray();
+        Assert.Equal(new[] { "Bulma", "Yamcha" }, Names());
+        Assert.Equal("Capsule", PlayerAtScreen.Field<TMPro.TextMeshProUGUI[]>(friends._scroller.ActiveCellViews.First(), "txtGiaToc")[0].text);
+
+        // The server adds one and removes one; an id it does not list changes nothing. (The list
+        // fills only the rows it makes anew: a recycled row is inactive when it is handed out.)
+        s.Deliver(CMDClient.ADD_FRIEND, new AddFriendPB { Friend = new InfoCharacterPB { playerId = 43, Name = "Tien" } });
+        Assert.Equal(3, Names().Length);
+        Assert.Equal("Tien", Names()[2]);
+        s.Deliver(CMDClient.REMOVE_FRIEND, new PBLong { Value = 41 });
+        Assert.Equal(2, Names().Length);
+        s.Deliver(CMDClient.REMOVE_FRIEND, new PBLong { Value = 999 });
+        Assert.Equal(2, Names().Length);
+
+        // Its request button opens the request list, which asks the server for the lists.
+        s.ClearRequests();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(friends, "BtnFriendReq").onClick.Invoke();
+        Shown<PopupBanbeReq>(s.Ui);
+        Assert.True(Sent(s, CMDClient.FRIEND_LIST));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Party_TheTabShowsTheServersParty_AndLeavingSendsThePlayersId()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.ShowPopupMenu();
+        Shown<PopupMenu>(s.Ui).btnToDoi.onClick.Invoke();
+        var tab = Shown<TabTinhNang>(s.Ui);
+        tab.ShowUiToDoi();
+        var party = Shown<UiToDoi>(s.Ui);
+        long me = GameManager.Instance.GetMyId();
+
+        var info = new ToDoiInfoPB { masterId = 77 };
+        info.Friends.Add(new InfoCharacterPB { playerId = 77, Name = "Goku", Level = 40 });
+        info.Friends.Add(new InfoCharacterPB { playerId = me, Name = "Hero" });
+        s.Deliver(CMDClient.INFO_TO_DOI, info);
+        var slots = PlayerAtScreen.Field<System.Collections.Generic.List<ItemToDoi>>(party, "itemToDois");
+        // The player's own slot first, then the master's; the three left stay empty.
+        Assert.Equal(new[] { "Hero", "Goku" }, slots.Take(2).Select(r => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(r, "txtName").text));
+        Assert.All(slots.Take(2), r => Assert.False(r.frameInfo.activeSelf));
+        Assert.All(slots.Skip(2), r => Assert.True(r.frameInfo.activeSelf));
+        Assert.Equal("Thành viên Tổ đội (2/5)", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(party, "txtToDoiCount").text);
+        // Not the master: the leave button shows, the disband one does not.
+        var leave = PlayerAtScreen.Field<UnityEngine.UI.Button>(party, "btnRoiToDoi");
+        Assert.True(leave.gameObject.activeSelf);
+        Assert.False(PlayerAtScreen.Field<UnityEngine.UI.Button>(party, "btnGiaiTan").gameObject.activeSelf);
+
+        s.ClearRequests();
+        leave.onClick.Invoke();
+        Assert.Equal(me, s.Request<PBLong>(CMDClient.REMOVE_PLAYER_TO_DOI).Value);
+        // Another member leaving keeps the player's party; the player leaving empties the slots.
+        s.Deliver(CMDClient.REMOVE_PLAYER_TO_DOI, new PBLong { Value = 77 });
+        Assert.False(slots[0].frameInfo.activeSelf);
+        s.Deliver(CMDClient.REMOVE_PLAYER_TO_DOI, new PBLong { Value = me });
+        Assert.All(slots, r => Assert.True(r.frameInfo.activeSelf));
+        Assert.Empty(s.Exceptions);
+    }
 }

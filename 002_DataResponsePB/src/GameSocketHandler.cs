@@ -1372,8 +1372,14 @@ public class GameSocketHandler : BaseClassLog
 		GameManager.Instance.RemoveRongVisual((PBIntLong)obj);
     }
 
+	/// <summary>
+	/// The player's party (its master, members and lock), shown in the party tab when it is built.
+	/// </summary>
 	public void InfoParty(object obj)
 	{
+		long myId = GameManager.Instance.GetMyId();
+		PartyInfo party = new PartyInfo((ToDoiInfoPB)obj, myId);
+		UiManager.Instance.GetPopup<UiToDoi>()?.UpdateToDoiInfo(party, party.MasterId == myId);
     }
 
 	/// <summary>
@@ -1392,8 +1398,25 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// A member left the party (its id): when it is the player, the party tab shows no party.
+	/// </summary>
 	public void RemovePlayerParty(object obj)
 	{
+		PBLong pb = (PBLong)obj;
+		UiToDoi uiToDoi = UiManager.Instance.GetPopup<UiToDoi>();
+		if (uiToDoi == null)
+		{
+			return;
+		}
+		if (pb.Value == GameManager.Instance.GetMyId())
+		{
+			uiToDoi.Disband(pb);
+		}
+		else
+		{
+			uiToDoi.RemoveSyvazaVien(pb.Value);
+		}
     }
 
 	public void DisbandParty(object obj)

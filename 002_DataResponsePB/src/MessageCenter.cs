@@ -261,6 +261,8 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.REMOVE_RONG_THAN, GameSocketHandler.Instance.RemoveRongVisual);
 		this.AddHandler(CMDClient.ENEMY_ATTACK_PLAYER, GameSocketHandler.Instance.EnemyAtackPlayer);
 		this.AddHandler(CMDClient.SPAM_ENEMY, GameSocketHandler.Instance.SpawnEnemy);
+		this.AddHandler(CMDClient.INFO_TO_DOI, GameSocketHandler.Instance.InfoParty);
+		this.AddHandler(CMDClient.REMOVE_PLAYER_TO_DOI, GameSocketHandler.Instance.RemovePlayerParty);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -196,6 +196,10 @@ public static class NetorkMessage
             case CMDClient.TRIEU_HOI_RONG_THAN:
             case CMDClient.REMOVE_RONG_THAN:
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
+            case CMDClient.INFO_TO_DOI:
+                return PackageRequest.Deserialize<ToDoiInfoPB>(bytes);
+            case CMDClient.REMOVE_PLAYER_TO_DOI:
+                return PackageRequest.Deserialize<PBLong>(bytes);
             default:
                 return bytes;
         }

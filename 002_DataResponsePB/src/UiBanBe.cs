@@ -56,6 +56,8 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
         // source.
         cellViewPrefab = transform.GetChild(0).GetComponent<FriendUiItem>();
         _scroller.Delegate = this;
+        // The friend-request button opens the request list (Dispose takes its listener off).
+        BtnFriendReq.onClick.AddListener(uiManager.ShowUiBanBeReq);
     }
 
     /// <summary>
