@@ -401,6 +401,21 @@ namespace GameStart
                 Get<Transform>(party, "_holderItemToDoi").gameObject.AddComponent<UnityEngine.UI.ContentSizeFitter>();
                 CurrentGameplay.Open();
             }
+            if (prefab.GetComponent<PhucLoi>() is PhucLoi welfare)
+            {
+                // Each tab button's mark (child 0) and its click, which shows its tab; the online
+                // tab's milestone rows.
+                var tabs = Get<List<UnityEngine.UI.Button>>(welfare, "btnTab");
+                for (int i = 0; i < tabs.Count; i++)
+                {
+                    int tab = i;
+                    Children(tabs[i].transform, 1);
+                    tabs[i].onClick.AddListener(() => welfare.Onclick_ShowTab(tab));
+                }
+                var online = Get<PhucLoiOnl>(welfare, "phucLoiOnl");
+                Set(online, "itemPhucLoiOnls", Enumerable.Range(0, 2).Select(i => CurrentGameplay.Add<ItemPhucLoiOnl>(SceneWiring.Child("Milestone" + i, online.transform))).ToArray());
+                CurrentGameplay.Open();
+            }
             if (prefab.GetComponent<PopupGiftCode>() != null)
             {
                 var tab = CurrentGameplay.Get<TabGifcode>();

@@ -286,4 +286,33 @@ public class SocialTests
         Assert.All(slots, r => Assert.True(r.frameInfo.activeSelf));
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Welfare_TheOnlineTabShowsTheServersTimePlayed_AndAMilestoneIsCollected()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Ui.ShowPhucLoi();
+        var welfare = Shown<PhucLoi>(s.Ui);
+        Assert.True(Sent(s, CMDClient.PHUC_LOI_DATA));
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(welfare, "btnTab")[0].onClick.Invoke();
+        var online = PlayerAtScreen.Field<PhucLoiOnl>(welfare, "phucLoiOnl");
+        Assert.True(online.gameObject.activeInHierarchy);
+        // The milestone table ships no data: two rows, at one and ten minutes played.
+        typeof(PhucLoiOnl).GetField("phucLoiOnl_Jsons", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .SetValue(online, new System.Collections.Generic.List<PhucLoiOnl_Json> { new PhucLoiOnl_Json { time = 60 }, new PhucLoiOnl_Json { time = 600 } });
+
+        s.ClearRequests();
+        s.Deliver(CMDClient.PHUC_LOI_DATA, new PhucLoiDataPB { timeOnline = 3_600_000 });
+        GameSession.Frames(2);
+        var rows = PlayerAtScreen.Field<ItemPhucLoiOnl[]>(online, "itemPhucLoiOnls");
+        Assert.Equal(new[] { "00:59:00", "00:50:00" }, rows.Select(r => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(r, "txtTime").text));
+
+        // Collecting a milestone sends its time and marks it collected.
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(rows[1], "btnNhanQua").onClick.Invoke();
+        Assert.Equal(PlayerAtScreen.Field<int>(rows[1], "time"), s.Request<PBInt>(CMDClient.RECEIVE_GIFT_PHUC_LOI).Value);
+        Assert.True(PlayerAtScreen.Field<GameObject>(rows[1], "ObjDaNhanQua").activeSelf);
+        Assert.False(PlayerAtScreen.Field<GameObject>(rows[1], "ObjNhanQua").activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
 }
