@@ -408,18 +408,62 @@ namespace GameStart
                 var tabs = Get<List<UnityEngine.UI.Button>>(welfare, "btnTab");
                 for (int i = 0; i < tabs.Count; i++)
                 {
-                    int tab = i;
                     Children(tabs[i].transform, 1);
-                    tabs[i].onClick.AddListener(() => welfare.Onclick_ShowTab(tab));
+                    PersistentCall.Add(tabs[i], welfare, nameof(PhucLoi.Onclick_ShowTab), i);
                 }
                 var online = Get<PhucLoiOnl>(welfare, "phucLoiOnl");
                 Set(online, "itemPhucLoiOnls", Enumerable.Range(0, 2).Select(i => CurrentGameplay.Add<ItemPhucLoiOnl>(SceneWiring.Child("Milestone" + i, online.transform))).ToArray());
                 CurrentGameplay.Open();
             }
+            if (prefab.GetComponent<PopupPhoBan>() is PopupPhoBan phoBan)
+            {
+                // The guild-war tab (hidden) under the tab holder, which the second header shows; its own
+                // headers (each with its label) beside it, and its info panel's reward list.
+                var war = CurrentGameplay.Add<GiaTocChien>(SceneWiring.Child("GiaTocChien", Get<Transform>(phoBan, "tabholder")));
+                Set(phoBan, "giaTocChien", war);
+                var header = Get<List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[1];
+                PersistentCall.Add(header, phoBan, nameof(PopupPhoBan.CloseAllTab));
+                PersistentCall.Add(header, war, nameof(GiaTocChien.Show));
+                var warTabs = Buttons("WarHeader", 3, phoBan.transform);
+                foreach (var tab in warTabs)
+                {
+                    tab.targetGraphic = tab.GetComponent<UnityEngine.UI.Image>();
+                    SceneWiring.Child("Label", tab.transform).AddComponent<TMPro.TextMeshProUGUI>();
+                }
+                Set(war, "listBtnHeader", warTabs);
+                CurrentGameplay.Open();
+                SceneWiring.Child("PhoBanRewardList", Get<GiaTocChienThongTin>(war, "GiaTocChienThongTin").transform);
+                war.gameObject.SetActive(false);
+            }
             if (prefab.GetComponent<PopupGiftCode>() != null)
             {
                 var tab = CurrentGameplay.Get<TabGifcode>();
                 tab._scroller = SceneWiring.Child("Scroller", tab.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+            }
+        }
+
+        /// <summary>
+        /// Issue 16: a button's call set in the prefab (a persistent listener): a copy of the prefab
+        /// calls the copy of its target, with the arguments given.
+        /// </summary>
+        private sealed class PersistentCall : MonoBehaviour
+        {
+            public Object target;
+            public string method;
+            public object[] arguments;
+
+            public static void Add(UnityEngine.UI.Button button, Object target, string method, params object[] arguments)
+            {
+                var call = button.gameObject.AddComponent<PersistentCall>();
+                call.target = target;
+                call.method = method;
+                call.arguments = arguments;
+            }
+
+            private void Start()
+            {
+                var method = target.GetType().GetMethod(this.method, arguments.Select(a => a.GetType()).ToArray());
+                GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => method.Invoke(target, arguments));
             }
         }
 

@@ -315,4 +315,22 @@ public class SocialTests
         Assert.False(PlayerAtScreen.Field<GameObject>(rows[1], "ObjNhanQua").activeSelf);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void GuildWar_ThePhoBanTabShowsIt_AndItsInfoShowsTheServersRegistrationCount()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.showPopupPhoBan();
+        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        Assert.False(phoBan.GetGiaTocChien().gameObject.activeSelf);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[1].onClick.Invoke();
+        var war = Shown<GiaTocChien>(s.Ui);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(war, "listBtnHeader")[0].onClick.Invoke();
+        var info = PlayerAtScreen.Field<GiaTocChienThongTin>(war, "GiaTocChienThongTin");
+        Assert.True(info.gameObject.activeInHierarchy);
+
+        s.Deliver(CMDClient.NUMBER_DANG_KI_BHC, new PBInt { Value = 12 });
+        Assert.Equal("Số người tham gia: <#FFEB00>12</color>", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(info, "txtBaoDanh").text);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -37,6 +37,8 @@ public class GiaTocChien : PopupBase
 		{
 			this.OnClick_Header_Btn(this.listBtnHeader[2]);
 		});
+		// Its info panel listens for the registration count from here on.
+		this.GiaTocChienThongTin.Init(_uiManager);
 	}
 
 	/// <summary>

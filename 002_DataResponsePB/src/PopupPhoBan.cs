@@ -215,6 +215,9 @@ public class PopupPhoBan : PopupBase
                         }));
                  
                 }
+                // The tabs the prefab holds are handed this manager as well.
+                foreach (var tab in new PopupBase[] { chienDich, dtAcMong, daiChien, giaTocChien, dautruong, dhvtNhiDong, dhvtNgoaiHang, sanBoss, sanBossBroly, sanBossCumber, sanBossAkara, sanBossDouma, thapVoTan, thapSuKien, tieuDoiChien, bossTg, bossTgRong7Sao, bossTgFide, bossTgAdr, sonThuyPK })
+                        if (tab != null) tab.Init(_uiManager);
         }
 
         /// <summary>
