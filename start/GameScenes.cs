@@ -413,7 +413,12 @@ namespace GameStart
                 }
                 var online = Get<PhucLoiOnl>(welfare, "phucLoiOnl");
                 Set(online, "itemPhucLoiOnls", Enumerable.Range(0, 2).Select(i => CurrentGameplay.Add<ItemPhucLoiOnl>(SceneWiring.Child("Milestone" + i, online.transform))).ToArray());
+                // The check-in tab's own scroller and its day row (hidden), which it copies for each day.
+                var checkIn = Get<DiemDanh>(welfare, "diemDanh");
+                checkIn.scroller = SceneWiring.Child("Scroller", checkIn.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+                CurrentGameplay.Add<ItemDiemDanh>(checkIn.cellViewPrefab);
                 CurrentGameplay.Open();
+                checkIn.cellViewPrefab.SetActive(false);
             }
             if (prefab.GetComponent<PopupPhoBan>() is PopupPhoBan phoBan)
             {

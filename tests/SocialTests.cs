@@ -333,4 +333,28 @@ public class SocialTests
         Assert.Equal("Số người tham gia: <#FFEB00>12</color>", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(info, "txtBaoDanh").text);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void CheckIn_TheWelfareTabListsTheDays_ADayIsCheckedIn_AndTheServersAnswerShowsItsReward()
+    {
+        using var s = GameSession.InMap();
+        // The check-in table ships no data: two days.
+        Resources.Register("DiemDanh", new TextAsset("[{\"id\":0},{\"id\":1}]"));
+        s.Ui.ShowPhucLoi();
+        var welfare = Shown<PhucLoi>(s.Ui);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(welfare, "btnTab")[3].onClick.Invoke();
+        var checkIn = PlayerAtScreen.Field<DiemDanh>(welfare, "diemDanh");
+        Assert.True(checkIn.gameObject.activeInHierarchy);
+        GameSession.Frames(2);
+        var days = checkIn.scroller.ActiveCellViews.Cast<ItemDiemDanh>().ToList();
+        Assert.Equal(new[] { "Ngày 1", "Ngày 2" }, days.Select(d => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(d, "title").text));
+
+        s.ClearRequests();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(days[1], "btnCollect").onClick.Invoke();
+        Assert.Equal(1, s.Request<PBInt>(CMDClient.INFO_DIEM_DANH).Value);
+        Assert.Single(s.Requests(CMDClient.INFO_DIEM_DANH));
+        s.Deliver(CMDClient.INFO_DIEM_DANH, new PBIntBool { Value1 = 2, Value2 = true });
+        Shown<PopupReward>(s.Ui);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -166,7 +166,7 @@ public class PhucLoi : PopupBase
                 break; 
             
             case 3 :
-                diemDanh.gameObject.SetActive(true);
+                diemDanh.Show();
                 break;
             case 4:
                 gifcode.gameObject.SetActive(true);
