@@ -439,6 +439,17 @@ namespace GameStart
                 CurrentGameplay.Open();
                 SceneWiring.Child("PhoBanRewardList", Get<GiaTocChienThongTin>(war, "GiaTocChienThongTin").transform);
                 war.gameObject.SetActive(false);
+                // The tournament tab (hidden), which the sixth header shows; its headers named as it
+                // tells them apart (the second, its info panel, opens first), and its info panel's reward list.
+                var cup = CurrentGameplay.Add<DhvtNhiDong>(SceneWiring.Child("DhvtNhiDong", Get<Transform>(phoBan, "tabholder")));
+                Set(phoBan, "dhvtNhiDong", cup);
+                var cupHeader = Get<List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[5];
+                PersistentCall.Add(cupHeader, phoBan, nameof(PopupPhoBan.CloseAllTab));
+                PersistentCall.Add(cupHeader, cup, nameof(DhvtNhiDong.Show));
+                Set(cup, "listBtnHeader", new[] { "Btn_BoQuaThongTin", "Btn_Ranking", "Btn_HuongDan" }.Select(n => SceneWiring.Child(n, cup.transform).AddComponent<UnityEngine.UI.Button>()).ToList());
+                CurrentGameplay.Open();
+                SceneWiring.Child("PhoBanRewardList", Get<DhvtNhiDongThongTin>(cup, "dauTruongThongTin").transform);
+                cup.gameObject.SetActive(false);
             }
             if (prefab.GetComponent<PopupGiftCode>() != null)
             {

@@ -357,4 +357,22 @@ public class SocialTests
         Shown<PopupReward>(s.Ui);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Tournament_ThePhoBanTabOpensOnItsInfo_WhichShowsTheServersRegistrationCount()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.showPopupPhoBan();
+        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        Assert.False(phoBan.GetDhvtNhiDong().gameObject.activeSelf);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[5].onClick.Invoke();
+        var cup = Shown<DhvtNhiDong>(s.Ui);
+        var info = PlayerAtScreen.Field<DhvtNhiDongThongTin>(cup, "dauTruongThongTin");
+        Assert.True(info.gameObject.activeInHierarchy);
+        Assert.False(PlayerAtScreen.Field<GameObject>(cup, "dauTruongHuongDan").activeSelf);
+
+        s.Deliver(CMDClient.NUMBER_DK_VO_DAI, new PBInt { Value = 30 });
+        Assert.Equal("Số người tham gia: <#FFEB00>30</color>", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(info, "txtBaoDanh").text);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -44,6 +44,8 @@ public class DhvtNhiDong : PopupBase
             button.onClick.AddListener(() => { OnClick_Header_Btn(button); });
         }
 
+        // Its info panel listens for the registration count from here on.
+        dauTruongThongTin.Init(_uiManager);
         // Opens the second header as the default tab, which needs at least two buttons.
         listBtnHeader[1].onClick.Invoke();
     }
