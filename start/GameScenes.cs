@@ -399,6 +399,10 @@ namespace GameStart
                 Get<List<ItemToDoi>>(party, "itemToDois").AddRange(Enumerable.Range(0, 5).Select(i => CurrentGameplay.Add<ItemToDoi>(SceneWiring.Child("Slot" + i, party.transform))));
                 Get<Transform>(party, "toDoiPlayerScoll").gameObject.AddComponent<ScrollSnap>();
                 Get<Transform>(party, "_holderItemToDoi").gameObject.AddComponent<UnityEngine.UI.ContentSizeFitter>();
+                // The other parties' list (hidden until it is filled), with its rows.
+                var others = Get<GameObject>(party, "_timToDoiScoll");
+                for (int i = 0; i < 2; i++) CurrentGameplay.Add<ItemToDoi>(SceneWiring.Child("Party" + i, others.transform));
+                others.SetActive(false);
                 CurrentGameplay.Open();
             }
             if (prefab.GetComponent<PhucLoi>() is PhucLoi welfare)

@@ -375,4 +375,31 @@ public class SocialTests
         Assert.Equal("Số người tham gia: <#FFEB00>30</color>", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(info, "txtBaoDanh").text);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Party_TheOtherPartiesComeFromTheServer_AndAJoinRequestGoesOutWithTheChosenOnesId()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.ShowTabTinhNang();
+        Shown<TabTinhNang>(s.Ui).ShowUiToDoi();
+        var party = Shown<UiToDoi>(s.Ui);
+        s.ClearRequests();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(party, "btnXemToDoi").onClick.Invoke();
+        Assert.Equal(GameManager.Instance.GetMyId(), s.Request<PBLong>(CMDClient.INFO_OTHER_TO_DOI).Value);
+
+        var others = new ListToDoiShortPB();
+        others.listDatas.Add(new ToDoiShortPB { Id = 9, nameMaster = "Vegeta", numberPlayer = 3 });
+        others.listDatas.Add(new ToDoiShortPB { Id = 12, nameMaster = "Piccolo", numberPlayer = 1 });
+        s.Deliver(CMDClient.INFO_OTHER_TO_DOI, others);
+        var list = PlayerAtScreen.Field<GameObject>(party, "_timToDoiScoll");
+        Assert.True(list.activeInHierarchy);
+        var rows = list.GetComponentsInChildren<ItemToDoi>();
+        Assert.Equal(new[] { "Vegeta", "Piccolo" }, rows.Select(r => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(r, "txtName").text));
+
+        GameSession.Frames();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(rows[1], "btnReqJoin").onClick.Invoke();
+        Assert.Equal(12, s.Request<PBLong>(CMDClient.PLAYER_XIN_JOIN_TO_DOI).Value);
+        Assert.Single(s.Requests(CMDClient.PLAYER_XIN_JOIN_TO_DOI));
+        Assert.Empty(s.Exceptions);
+    }
 }

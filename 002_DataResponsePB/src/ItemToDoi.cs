@@ -31,14 +31,24 @@ public class ItemToDoi : MonoBehaviour
 
 	private void Start()
 	{
+		btnReqJoin.onClick.AddListener(OnclickReqJoin);
 	}
 
+	/// <summary>
+	/// Asks to join this row's party (PLAYER_XIN_JOIN_TO_DOI with its id).
+	/// </summary>
 	private void OnclickReqJoin()
 	{
+		NetworkManager.Instance.SendOut(new DataResponsePB.PBLong { Value = idToDoi }, NetworkManager.GameServerTarget, CMDClient.PLAYER_XIN_JOIN_TO_DOI);
 	}
 
+	/// <summary>
+	/// Shows another party in this row: its master's name; its id is kept for the join request.
+	/// </summary>
 	public void Setup(DataResponsePB.ToDoiShortPB toDoiShortPB)
 	{
+		idToDoi = toDoiShortPB.Id;
+		txtName.text = toDoiShortPB.nameMaster;
 	}
 
 	// Member-slot use in UiToDoi: frameInfo is the empty-slot frame, txtBlockInfo the blocked label.
