@@ -431,10 +431,104 @@ namespace GameStart
                 var snap = CurrentGameplay.Get<GiaTocThongTin>().scrollSnap;
                 snap.gameObject.AddComponent<UnityEngine.UI.ScrollRect>().content = SceneWiring.Child("Content", snap.transform).GetComponent<RectTransform>();
             }
+            if (prefab.GetComponent<TabTinhNang>() != null)
+            {
+                // The friend list's own scroller; the party tab's five member slots (a card and a
+                // row each), its snapping member list and the holder its layout fits.
+                var friendList = prefab.GetComponentInChildren<UiBanBe>(true);
+                friendList._scroller = SceneWiring.Child("Scroller", friendList.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+                // Its first child holds the rows the list marks by index (none before the first load).
+                SceneWiring.Child("Content", SceneWiring.Child("Viewport", friendList._scroller.transform).transform);
+                var party = prefab.GetComponentInChildren<UiToDoi>(true);
+                Set(party, "itemUIInfoSmalls", Enumerable.Range(0, 5).Select(i => CurrentGameplay.Add<ItemUIInfoSmall>(SceneWiring.Child("Member" + i, party.transform))).ToArray());
+                Get<List<ItemToDoi>>(party, "itemToDois").AddRange(Enumerable.Range(0, 5).Select(i => CurrentGameplay.Add<ItemToDoi>(SceneWiring.Child("Slot" + i, party.transform))));
+                Get<Transform>(party, "toDoiPlayerScoll").gameObject.AddComponent<ScrollSnap>();
+                Get<Transform>(party, "_holderItemToDoi").gameObject.AddComponent<UnityEngine.UI.ContentSizeFitter>();
+                // The other parties' list (hidden until it is filled), with its rows.
+                var others = Get<GameObject>(party, "_timToDoiScoll");
+                for (int i = 0; i < 2; i++) CurrentGameplay.Add<ItemToDoi>(SceneWiring.Child("Party" + i, others.transform));
+                others.SetActive(false);
+                CurrentGameplay.Open();
+            }
+            if (prefab.GetComponent<PhucLoi>() is PhucLoi welfare)
+            {
+                // Each tab button's mark (child 0) and its click, which shows its tab; the online
+                // tab's milestone rows.
+                var tabs = Get<List<UnityEngine.UI.Button>>(welfare, "btnTab");
+                for (int i = 0; i < tabs.Count; i++)
+                {
+                    Children(tabs[i].transform, 1);
+                    PersistentCall.Add(tabs[i], welfare, nameof(PhucLoi.Onclick_ShowTab), i);
+                }
+                var online = Get<PhucLoiOnl>(welfare, "phucLoiOnl");
+                Set(online, "itemPhucLoiOnls", Enumerable.Range(0, 2).Select(i => CurrentGameplay.Add<ItemPhucLoiOnl>(SceneWiring.Child("Milestone" + i, online.transform))).ToArray());
+                // The check-in tab's own scroller and its day row (hidden), which it copies for each day.
+                var checkIn = Get<DiemDanh>(welfare, "diemDanh");
+                checkIn.scroller = SceneWiring.Child("Scroller", checkIn.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+                CurrentGameplay.Add<ItemDiemDanh>(checkIn.cellViewPrefab);
+                CurrentGameplay.Open();
+                checkIn.cellViewPrefab.SetActive(false);
+            }
+            if (prefab.GetComponent<PopupPhoBan>() is PopupPhoBan phoBan)
+            {
+                // The guild-war tab (hidden) under the tab holder, which the second header shows; its own
+                // headers (each with its label) beside it, and its info panel's reward list.
+                var war = CurrentGameplay.Add<GiaTocChien>(SceneWiring.Child("GiaTocChien", Get<Transform>(phoBan, "tabholder")));
+                Set(phoBan, "giaTocChien", war);
+                var header = Get<List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[1];
+                PersistentCall.Add(header, phoBan, nameof(PopupPhoBan.CloseAllTab));
+                PersistentCall.Add(header, war, nameof(GiaTocChien.Show));
+                var warTabs = Buttons("WarHeader", 3, phoBan.transform);
+                foreach (var tab in warTabs)
+                {
+                    tab.targetGraphic = tab.GetComponent<UnityEngine.UI.Image>();
+                    SceneWiring.Child("Label", tab.transform).AddComponent<TMPro.TextMeshProUGUI>();
+                }
+                Set(war, "listBtnHeader", warTabs);
+                CurrentGameplay.Open();
+                SceneWiring.Child("PhoBanRewardList", Get<GiaTocChienThongTin>(war, "GiaTocChienThongTin").transform);
+                war.gameObject.SetActive(false);
+                // The tournament tab (hidden), which the sixth header shows; its headers named as it
+                // tells them apart (the second, its info panel, opens first), and its info panel's reward list.
+                var cup = CurrentGameplay.Add<DhvtNhiDong>(SceneWiring.Child("DhvtNhiDong", Get<Transform>(phoBan, "tabholder")));
+                Set(phoBan, "dhvtNhiDong", cup);
+                var cupHeader = Get<List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[5];
+                PersistentCall.Add(cupHeader, phoBan, nameof(PopupPhoBan.CloseAllTab));
+                PersistentCall.Add(cupHeader, cup, nameof(DhvtNhiDong.Show));
+                Set(cup, "listBtnHeader", new[] { "Btn_BoQuaThongTin", "Btn_Ranking", "Btn_HuongDan" }.Select(n => SceneWiring.Child(n, cup.transform).AddComponent<UnityEngine.UI.Button>()).ToList());
+                CurrentGameplay.Open();
+                SceneWiring.Child("PhoBanRewardList", Get<DhvtNhiDongThongTin>(cup, "dauTruongThongTin").transform);
+                cup.gameObject.SetActive(false);
+            }
             if (prefab.GetComponent<PopupGiftCode>() != null)
             {
                 var tab = CurrentGameplay.Get<TabGifcode>();
                 tab._scroller = SceneWiring.Child("Scroller", tab.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+            }
+        }
+
+        /// <summary>
+        /// Issue 16: a button's call set in the prefab (a persistent listener): a copy of the prefab
+        /// calls the copy of its target, with the arguments given.
+        /// </summary>
+        private sealed class PersistentCall : MonoBehaviour
+        {
+            public Object target;
+            public string method;
+            public object[] arguments;
+
+            public static void Add(UnityEngine.UI.Button button, Object target, string method, params object[] arguments)
+            {
+                var call = button.gameObject.AddComponent<PersistentCall>();
+                call.target = target;
+                call.method = method;
+                call.arguments = arguments;
+            }
+
+            private void Start()
+            {
+                var method = target.GetType().GetMethod(this.method, arguments.Select(a => a.GetType()).ToArray());
+                GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => method.Invoke(target, arguments));
             }
         }
 

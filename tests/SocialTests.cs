@@ -215,4 +215,191 @@ public class SocialTests
         Assert.Empty(requests._scroller.ActiveCellViews);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Friends_TheMenusFriendButtonListsTheServersFriends_AddedAndRemovedByIt()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.ShowPopupMenu();
+        Shown<PopupMenu>(s.Ui).btnBanBe.onClick.Invoke();
+        var friends = Shown<UiBanBe>(s.Ui);
+
+        var list = new MyFriendPB();
+        list.Friends.Add(new InfoCharacterPB { playerId = 41, Name = "Bulma", Level = 12, guildName = "Capsule" });
+        list.Friends.Add(new InfoCharacterPB { playerId = 42, Name = "Yamcha", Level = 9 });
+        s.Deliver(CMDClient.FRIEND_LIST, list);
+        string[] Names() => friends._scroller.ActiveCellViews.Select(c => PlayerAtScreen.Field<TMPro.TextMeshProUGUI[]>(c, "txtName")[0].text).ToArray();
+        Assert.Equal(new[] { "Bulma", "Yamcha" }, Names());
+        Assert.Equal("Capsule", PlayerAtScreen.Field<TMPro.TextMeshProUGUI[]>(friends._scroller.ActiveCellViews.First(), "txtGiaToc")[0].text);
+
+        // The server adds one and removes one; an id it does not list changes nothing. (The list
+        // fills only the rows it makes anew: a recycled row is inactive when it is handed out.)
+        s.Deliver(CMDClient.ADD_FRIEND, new AddFriendPB { Friend = new InfoCharacterPB { playerId = 43, Name = "Tien" } });
+        Assert.Equal(3, Names().Length);
+        Assert.Equal("Tien", Names()[2]);
+        s.Deliver(CMDClient.REMOVE_FRIEND, new PBLong { Value = 41 });
+        Assert.Equal(2, Names().Length);
+        s.Deliver(CMDClient.REMOVE_FRIEND, new PBLong { Value = 999 });
+        Assert.Equal(2, Names().Length);
+
+        // Its request button opens the request list, which asks the server for the lists.
+        s.ClearRequests();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(friends, "BtnFriendReq").onClick.Invoke();
+        Shown<PopupBanbeReq>(s.Ui);
+        Assert.True(Sent(s, CMDClient.FRIEND_LIST));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Party_TheTabShowsTheServersParty_AndLeavingSendsThePlayersId()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.ShowPopupMenu();
+        Shown<PopupMenu>(s.Ui).btnToDoi.onClick.Invoke();
+        var tab = Shown<TabTinhNang>(s.Ui);
+        tab.ShowUiToDoi();
+        var party = Shown<UiToDoi>(s.Ui);
+        long me = GameManager.Instance.GetMyId();
+
+        var info = new ToDoiInfoPB { masterId = 77 };
+        info.Friends.Add(new InfoCharacterPB { playerId = 77, Name = "Goku", Level = 40 });
+        info.Friends.Add(new InfoCharacterPB { playerId = me, Name = "Hero" });
+        s.Deliver(CMDClient.INFO_TO_DOI, info);
+        var slots = PlayerAtScreen.Field<System.Collections.Generic.List<ItemToDoi>>(party, "itemToDois");
+        // The player's own slot first, then the master's; the three left stay empty.
+        Assert.Equal(new[] { "Hero", "Goku" }, slots.Take(2).Select(r => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(r, "txtName").text));
+        Assert.All(slots.Take(2), r => Assert.False(r.frameInfo.activeSelf));
+        Assert.All(slots.Skip(2), r => Assert.True(r.frameInfo.activeSelf));
+        Assert.Equal("Thành viên Tổ đội (2/5)", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(party, "txtToDoiCount").text);
+        // Not the master: the leave button shows, the disband one does not.
+        var leave = PlayerAtScreen.Field<UnityEngine.UI.Button>(party, "btnRoiToDoi");
+        Assert.True(leave.gameObject.activeSelf);
+        Assert.False(PlayerAtScreen.Field<UnityEngine.UI.Button>(party, "btnGiaiTan").gameObject.activeSelf);
+
+        s.ClearRequests();
+        leave.onClick.Invoke();
+        Assert.Equal(me, s.Request<PBLong>(CMDClient.REMOVE_PLAYER_TO_DOI).Value);
+        // Another member leaving keeps the player's party; the player leaving empties the slots.
+        s.Deliver(CMDClient.REMOVE_PLAYER_TO_DOI, new PBLong { Value = 77 });
+        Assert.False(slots[0].frameInfo.activeSelf);
+        s.Deliver(CMDClient.REMOVE_PLAYER_TO_DOI, new PBLong { Value = me });
+        Assert.All(slots, r => Assert.True(r.frameInfo.activeSelf));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Welfare_TheOnlineTabShowsTheServersTimePlayed_AndAMilestoneIsCollected()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Ui.ShowPhucLoi();
+        var welfare = Shown<PhucLoi>(s.Ui);
+        Assert.True(Sent(s, CMDClient.PHUC_LOI_DATA));
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(welfare, "btnTab")[0].onClick.Invoke();
+        var online = PlayerAtScreen.Field<PhucLoiOnl>(welfare, "phucLoiOnl");
+        Assert.True(online.gameObject.activeInHierarchy);
+        // The milestone table ships no data: two rows, at one and ten minutes played.
+        typeof(PhucLoiOnl).GetField("phucLoiOnl_Jsons", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .SetValue(online, new System.Collections.Generic.List<PhucLoiOnl_Json> { new PhucLoiOnl_Json { time = 60 }, new PhucLoiOnl_Json { time = 600 } });
+
+        s.ClearRequests();
+        s.Deliver(CMDClient.PHUC_LOI_DATA, new PhucLoiDataPB { timeOnline = 3_600_000 });
+        GameSession.Frames(2);
+        var rows = PlayerAtScreen.Field<ItemPhucLoiOnl[]>(online, "itemPhucLoiOnls");
+        Assert.Equal(new[] { "00:59:00", "00:50:00" }, rows.Select(r => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(r, "txtTime").text));
+
+        // Collecting a milestone sends its time and marks it collected.
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(rows[1], "btnNhanQua").onClick.Invoke();
+        Assert.Equal(PlayerAtScreen.Field<int>(rows[1], "time"), s.Request<PBInt>(CMDClient.RECEIVE_GIFT_PHUC_LOI).Value);
+        Assert.True(PlayerAtScreen.Field<GameObject>(rows[1], "ObjDaNhanQua").activeSelf);
+        Assert.False(PlayerAtScreen.Field<GameObject>(rows[1], "ObjNhanQua").activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void GuildWar_ThePhoBanTabShowsIt_AndItsInfoShowsTheServersRegistrationCount()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.showPopupPhoBan();
+        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        Assert.False(phoBan.GetGiaTocChien().gameObject.activeSelf);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[1].onClick.Invoke();
+        var war = Shown<GiaTocChien>(s.Ui);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(war, "listBtnHeader")[0].onClick.Invoke();
+        var info = PlayerAtScreen.Field<GiaTocChienThongTin>(war, "GiaTocChienThongTin");
+        Assert.True(info.gameObject.activeInHierarchy);
+
+        s.Deliver(CMDClient.NUMBER_DANG_KI_BHC, new PBInt { Value = 12 });
+        Assert.Equal("Số người tham gia: <#FFEB00>12</color>", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(info, "txtBaoDanh").text);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void CheckIn_TheWelfareTabListsTheDays_ADayIsCheckedIn_AndTheServersAnswerShowsItsReward()
+    {
+        using var s = GameSession.InMap();
+        // The check-in table ships no data: two days.
+        Resources.Register("DiemDanh", new TextAsset("[{\"id\":0},{\"id\":1}]"));
+        s.Ui.ShowPhucLoi();
+        var welfare = Shown<PhucLoi>(s.Ui);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(welfare, "btnTab")[3].onClick.Invoke();
+        var checkIn = PlayerAtScreen.Field<DiemDanh>(welfare, "diemDanh");
+        Assert.True(checkIn.gameObject.activeInHierarchy);
+        GameSession.Frames(2);
+        var days = checkIn.scroller.ActiveCellViews.Cast<ItemDiemDanh>().ToList();
+        Assert.Equal(new[] { "Ngày 1", "Ngày 2" }, days.Select(d => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(d, "title").text));
+
+        s.ClearRequests();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(days[1], "btnCollect").onClick.Invoke();
+        Assert.Equal(1, s.Request<PBInt>(CMDClient.INFO_DIEM_DANH).Value);
+        Assert.Single(s.Requests(CMDClient.INFO_DIEM_DANH));
+        s.Deliver(CMDClient.INFO_DIEM_DANH, new PBIntBool { Value1 = 2, Value2 = true });
+        Shown<PopupReward>(s.Ui);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Tournament_ThePhoBanTabOpensOnItsInfo_WhichShowsTheServersRegistrationCount()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.showPopupPhoBan();
+        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        Assert.False(phoBan.GetDhvtNhiDong().gameObject.activeSelf);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[5].onClick.Invoke();
+        var cup = Shown<DhvtNhiDong>(s.Ui);
+        var info = PlayerAtScreen.Field<DhvtNhiDongThongTin>(cup, "dauTruongThongTin");
+        Assert.True(info.gameObject.activeInHierarchy);
+        Assert.False(PlayerAtScreen.Field<GameObject>(cup, "dauTruongHuongDan").activeSelf);
+
+        s.Deliver(CMDClient.NUMBER_DK_VO_DAI, new PBInt { Value = 30 });
+        Assert.Equal("Số người tham gia: <#FFEB00>30</color>", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(info, "txtBaoDanh").text);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Party_TheOtherPartiesComeFromTheServer_AndAJoinRequestGoesOutWithTheChosenOnesId()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.ShowTabTinhNang();
+        Shown<TabTinhNang>(s.Ui).ShowUiToDoi();
+        var party = Shown<UiToDoi>(s.Ui);
+        s.ClearRequests();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(party, "btnXemToDoi").onClick.Invoke();
+        Assert.Equal(GameManager.Instance.GetMyId(), s.Request<PBLong>(CMDClient.INFO_OTHER_TO_DOI).Value);
+
+        var others = new ListToDoiShortPB();
+        others.listDatas.Add(new ToDoiShortPB { Id = 9, nameMaster = "Vegeta", numberPlayer = 3 });
+        others.listDatas.Add(new ToDoiShortPB { Id = 12, nameMaster = "Piccolo", numberPlayer = 1 });
+        s.Deliver(CMDClient.INFO_OTHER_TO_DOI, others);
+        var list = PlayerAtScreen.Field<GameObject>(party, "_timToDoiScoll");
+        Assert.True(list.activeInHierarchy);
+        var rows = list.GetComponentsInChildren<ItemToDoi>();
+        Assert.Equal(new[] { "Vegeta", "Piccolo" }, rows.Select(r => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(r, "txtName").text));
+
+        GameSession.Frames();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(rows[1], "btnReqJoin").onClick.Invoke();
+        Assert.Equal(12, s.Request<PBLong>(CMDClient.PLAYER_XIN_JOIN_TO_DOI).Value);
+        Assert.Single(s.Requests(CMDClient.PLAYER_XIN_JOIN_TO_DOI));
+        Assert.Empty(s.Exceptions);
+    }
 }

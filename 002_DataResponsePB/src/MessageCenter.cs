@@ -277,6 +277,8 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.UPDATE_POINT_UP, GameSocketHandler.Instance.PlayerUpdatePoint);
 		this.AddHandler(CMDClient.REMOVE_DA_QUY_FROM_EQUIP, GameSocketHandler.Instance.RemoveNgocFromEquip);
 		this.AddHandler(CMDClient.TAI_CHE_SUCCESS, GameSocketHandler.Instance.TaiCheSucces);
+		this.AddHandler(CMDClient.INFO_TO_DOI, GameSocketHandler.Instance.InfoParty);
+		this.AddHandler(CMDClient.REMOVE_PLAYER_TO_DOI, GameSocketHandler.Instance.RemovePlayerParty);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -256,6 +256,10 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBLong>(bytes);
             case CMDClient.REMOVE_DA_QUY_FROM_EQUIP:
                 return PackageRequest.Deserialize<KhamDaQuyToEquipResponsePB>(bytes);
+            case CMDClient.INFO_TO_DOI:
+                return PackageRequest.Deserialize<ToDoiInfoPB>(bytes);
+            case CMDClient.REMOVE_PLAYER_TO_DOI:
+                return PackageRequest.Deserialize<PBLong>(bytes);
             default:
                 return bytes;
         }
