@@ -45,6 +45,36 @@ public class WorldTests
     }
 
     [Fact]
+    public void Move_TheJoystickDraggedLeftMovesThePlayerLeft_ReleasedItStops()
+    {
+        using var s = GameSession.InMap("stick", "Stick");
+        // The HUD's joystick panel, as the dash button reaches it.
+        PanelJoystick stick = s.Ui.GetCanvasInfoFreze().GetPanelJoystick();
+        stick.gameObject.SetActive(true);
+        Vector2 centre = stick.transform.position;
+        float start = Me.position.x;
+        s.ClearRequests();
+
+        // Pressed on its centre, the stick points nowhere: the player stays.
+        stick.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null) { position = centre });
+        GameSession.Frames(10);
+        Assert.Equal(start, Me.position.x);
+        Assert.Empty(s.Requests(CMDClient.UPDATE_POSTION));
+
+        stick.OnDrag(new UnityEngine.EventSystems.PointerEventData(null) { position = centre + new Vector2(-40, 0) });
+        GameSession.Frames(30);
+        Assert.True(Me.position.x < start);
+        Assert.Equal(start, s.Request<UpdatePosPB>(CMDClient.UPDATE_POSTION).Cx);
+
+        stick.OnPointerUp(new UnityEngine.EventSystems.PointerEventData(null));
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.POSITION_IDLE).Length > 0 && s.Request<UpdatePosPB>(CMDClient.POSITION_IDLE).Cx < start));
+        float stopped = Me.position.x;
+        GameSession.Frames(10);
+        Assert.Equal(stopped, Me.position.x);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
     public void OtherPlayers_OneJoinsWalksToItsWaypointAndLeaves()
     {
         using var s = GameSession.InMap("watcher", "Watcher");
@@ -221,7 +251,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void Auto_TheHudsSwitchTurnsAutoPlayOnAndOff()
+    public void Auto_TheHudsSwitchTurnsAutoPlayOn_ItTargetsTheEnemyInReachAndAttacksIt()
     {
         using var s = GameSession.InMap("farmer", "Farmer");
         // The HUD's action panel (shown with the HUD on joining the map).
@@ -232,9 +262,28 @@ public class WorldTests
         GameManager.Instance.AddSub_StopAuto(stop => stopped = stop);
         s.ClearRequests();
 
+        // An enemy in reach (the map again with its monster table) and a skill on the HUD's first button.
+        var map = new InfoMapToPlayerJoinPB { mapId = 0, infoEnemys = new ListEnemyPB() };
+        map.infoEnemys.listEnemies.Add(new EnemyInfoPB { Id = 7, Name = "Slime", Hp = 100, Level = 3 });
+        map.enemyDatas.Add(new EnemyDataPB { idInMap = 11, enemyId = 7, Cx = 2, Cy = 0, currentHP = 100, maxHp = 100 });
+        map.otherPlayers.Add(new OtherCharacterPB { Id = GameManager.Instance.GetMyId() });
+        s.Deliver(CMDClient.INFOR_ROOM, map);
+        var skills = new ListSkillDataPB();
+        skills.listSkills.Add(new SkillInfoPB { idSkill = 101, Name = "Punch", Cooldown = 3 });
+        s.Deliver(CMDClient.DATA_SKILL_INFO, skills);
+        var mine = new SkillDataPB { listSkillUnlocks = new[] { 101 } };
+        mine.mapSkillSlots[0] = 101;
+        s.Deliver(CMDClient.SKILL_DATA, mine);
+        GameSession.Frames(5);
+        // Auto play off: nothing is attacked.
+        Assert.Empty(s.Requests(CMDClient.PLAYER_ATTACK_ENEMY));
+
         panel.AutoAttackSwich.isOn = true;
         Assert.True(AutoScript.AutoFarm);
         Assert.False(stopped);
+        var attack = s.Request<ClienSendAttackPB>(CMDClient.PLAYER_ATTACK_ENEMY);
+        Assert.Equal(11, attack.targetMainId);
+        Assert.Equal(101, attack.idSkill);
 
         panel.AutoAttackSwich.isOn = false;
         Assert.False(AutoScript.AutoFarm);
