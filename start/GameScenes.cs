@@ -168,6 +168,25 @@ namespace GameStart
                 Set(prefab.GetComponent<PopupKhuVuc>(), "cellViewPrefab", row);
                 prefab.GetComponent<PopupKhuVuc>()._scroller = CurrentGameplay.Add<EnhancedUI.EnhancedScroller.EnhancedScroller>(SceneWiring.Child("Scroller", prefab.transform));
             }
+            else if (type == typeof(PopupNpcChat))
+            {
+                // Issue 13 (NPC chat): its chat and mission panels (the first child's children 0 and 1), its six
+                // action buttons in slot order with their labels (child 1), and the fonts whose materials it tints.
+                prefab = CurrentGameplay.Prefab<PopupNpcChat>(name);
+                var panels = SceneWiring.Child("Panels", prefab.transform);
+                SceneWiring.Child("Chat", panels.transform);
+                SceneWiring.Child("Mission", panels.transform);
+                var actions = Buttons("Action", 6, SceneWiring.Child("Actions", prefab.transform).transform);
+                foreach (var action in actions)
+                {
+                    SceneWiring.Child("Icon", action.transform);
+                    SceneWiring.Child("Label", action.transform).AddComponent<UnityEngine.UI.Text>().font = new Font { material = new Material((Shader)null) };
+                }
+                Set(prefab.GetComponent<PopupNpcChat>(), "listBtnActions", actions);
+                var textMison = SceneWiring.Child("TextMison", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>();
+                textMison.font = new TMPro.TMP_FontAsset { material = new Material((Shader)null) };
+                Set(prefab.GetComponent<PopupNpcChat>(), "textMison", textMison);
+            }
             else if (type == typeof(TabNhiemVu))
             {
                 // Issue 13 (missions): the mission tab's texts, and its root that its open and close scale and fade.

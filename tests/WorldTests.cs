@@ -175,6 +175,33 @@ public class WorldTests
     }
 
     [Fact]
+    public void Npcs_TheServersChatOpensTheNpcChat_AQuestionsChosenAnswerGoesOut()
+    {
+        using var s = GameSession.InMap("listener", "Listener");
+        // An empty line opens nothing.
+        s.Deliver(CMDClient.NPC_CHAT_INFO, new PBIntString { Key = 5, Value = "" });
+        Assert.False(s.Ui.IsOpenPopupNpcChat());
+
+        s.Deliver(CMDClient.NPC_CHAT_INFO, new PBIntString { Key = 5, Value = "Welcome, traveller" });
+        Assert.True(s.Ui.IsOpenPopupNpcChat());
+        var chat = s.Ui.GetComponentInChildren<PopupNpcChat>();
+        Assert.Equal("Welcome, traveller", Text(chat, "textChat"));
+
+        // A question: its two answers are the chat's first two buttons (train, leave).
+        s.Deliver(CMDClient.QUESTION_NPC, new QuestionNpcPb { npcId = 13, Notice = "Train with me?", actionTrue = 3, Actionfalse = 1 });
+        Assert.True(s.Ui.IsOpenPopupNpcChat());
+        Assert.Equal("Train with me?", Text(chat, "textChat"));
+        var answers = GameStart.PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(chat, "listBtnActions");
+        Assert.Equal(new[] { true, true, false }, answers.Take(3).Select(b => b.gameObject.activeSelf));
+        Assert.Equal("txt_Bat_Dau_Tap_Luyen", answers[0].transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text);
+        s.ClearRequests();
+
+        answers[0].onClick.Invoke();
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.INFO_DAU_THAN).Length == 1));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
     public void Area_TheMapsAreasAreListedAndChoosingOneGoesOutOnce()
     {
         using var s = GameSession.InMap("wanderer", "Wanderer");

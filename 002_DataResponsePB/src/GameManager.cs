@@ -340,7 +340,8 @@ public partial class GameManager : Singleton<GameManager>
 
     #region HD
 
-    Dictionary<int, NpcChatDataJson> _npcChats;
+    // The NPC chat table (by chat id): none ships, so it is empty.
+    Dictionary<int, NpcChatDataJson> _npcChats = new Dictionary<int, NpcChatDataJson>();
     public Dictionary<int, NpcChatDataJson> NpcChats => _npcChats;
     /// <summary>Missions offered by each NPC (by npc id) for PopupNpcChat; nothing fills it yet.</summary>
     public Dictionary<int, NpcMissionState> NpcMissions = new Dictionary<int, NpcMissionState>();

@@ -420,8 +420,11 @@ public class GameSocketHandler : BaseClassLog
 		UpdateHP(res);
     }
 
+	/// <summary>An NPC's chat (NPC_CHAT_INFO: the chat id and the NPC's line): the NPC chat opens with it.</summary>
 	public void NPCChatInfo(object res)
 	{
+		PBIntString pb = (PBIntString)res;
+		UiManager.Instance.ShowNpcChat1WithText(pb.Key, pb.Value);
     }
 
 	public void AddNewNpc(object res)

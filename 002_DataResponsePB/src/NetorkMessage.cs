@@ -222,6 +222,8 @@ public static class NetorkMessage
             case CMDClient.MISSION_UPDATE_CHILD:
             case CMDClient.MISSION_HIDDEN_UPDATE_CHILD:
                 return PackageRequest.Deserialize<PBIntInt>(bytes);
+            case CMDClient.NPC_CHAT_INFO:
+                return PackageRequest.Deserialize<PBIntString>(bytes);
             default:
                 return bytes;
         }

@@ -12,10 +12,7 @@ public class PopupNpcChat : PopupBase
 	[SerializeField]
 	private Button btnClose;
 
-	/// <summary>
-	/// Not serialized and never assigned here, so it has to be set before Init or LoadActionBtn
-	/// run.
-	/// </summary>
+	[SerializeField]
 	private Button btnMisson;
 
 	[SerializeField]
@@ -144,6 +141,13 @@ public class PopupNpcChat : PopupBase
 		SetupShowChat(GameManager.Instance.NpcChats[0]);
 	}
 
+	/// <summary>Opens with the given chat (the server's line or question).</summary>
+	public void Show(NpcChatDataJson _npcChat)
+	{
+		base.Show();
+		SetupShowChat(_npcChat);
+	}
+
 	public void SetupShowChat(NpcChatDataJson _npcChat)
 	{
 		// Resets the map-detail NPC marker; talking to NPC 1 also clears the clan-scene flag.
@@ -239,7 +243,7 @@ public class PopupNpcChat : PopupBase
 			btnMisson.gameObject.SetActive(value: false);
 			break;
 		}
-		if (GameManager.Instance.NpcMissions[npcChat.npcId].isFinish)
+		if (GameManager.Instance.NpcMissions.TryGetValue(npcChat.npcId, out NpcMissionState mission) && mission.isFinish)
 		{
 			btnMisson.GetComponent<Image>().color = new Color32(255, byte.MaxValue, byte.MaxValue, 86);
 			btnMisson.enabled = false;

@@ -262,9 +262,11 @@ public partial class UiManager : MonoBehaviour
             return;
         }
 
+        // The table's chat (its NPC and actions) with the server's line.
+        GameManager.Instance.NpcChats.TryGetValue(chatId, out NpcChatDataJson chat);
         LoadPopup<PopupNpcChat>(StringConfig.Popup_NpcChat, (npc) =>
          {
-             npc.Show();
+             npc.Show(new NpcChatDataJson { chatId = chatId, npcId = chat?.npcId ?? 0, npcName = chat?.npcName, action = chat?.action ?? new int[0], chats = new[] { talkText, talkText } });
          });
     }
     [HideMono]
@@ -286,9 +288,10 @@ public partial class UiManager : MonoBehaviour
     {
         ClosePopupNpcChat();
 
+        // The question is the NPC's line; its two answers are the actions of the popup's first two buttons.
         LoadPopup<PopupNpcChat>(StringConfig.Popup_NpcChat, (npc) =>
         {
-            npc.Show();
+            npc.Show(new NpcChatDataJson { npcId = pb.npcId, action = new[] { pb.actionTrue, pb.Actionfalse }, chats = new[] { pb.Notice, pb.Notice } });
         });
     }
     [HideMono]
