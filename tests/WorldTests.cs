@@ -278,6 +278,22 @@ public class WorldTests
     }
 
     [Fact]
+    public void Guide_AHelpLinkOpensTheGuide_EmptyWithoutItsTable()
+    {
+        using var s = GameSession.InMap("reader", "Reader");
+        // A help link's tap (HuongDanClickableText) opens the guide; its table (Resources "HuongDan") does not ship.
+        s.Ui.ShowPopupHelp(new PopupHelpData { Title = "Guide" });
+        GameSession.Frames(10);
+        var guide = s.Ui.GetComponentInChildren<PopupHuongDan>();
+        Assert.NotNull(guide);
+        // Its five rows are made, and hidden: no entries.
+        Assert.Equal(5, guide.GetComponentsInChildren<HuongDanItem>(true).Length);
+        Assert.Empty(guide.GetComponentsInChildren<HuongDanItem>());
+        Assert.True(guide.gameObject.activeInHierarchy);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
     public void Auto_TheHudsSwitchTurnsAutoPlayOn_ItTargetsTheEnemyInReachAndAttacksIt()
     {
         using var s = GameSession.InMap("farmer", "Farmer");
