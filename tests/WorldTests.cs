@@ -101,6 +101,26 @@ public class WorldTests
         Assert.Empty(s.Exceptions);
     }
 
+    [Fact]
+    public void OtherPlayers_TheCardsDetailsAnswerFillsTheCardAndOpensTheOtherCharacterScreen()
+    {
+        using var s = GameSession.InMap("viewer", "Viewer");
+        s.Ui.ShowPopupCommunicateFriend(new InfoCharacterPB { playerId = 900, Name = "Visitor", Level = 3 });
+        var card = s.Ui.GetPopup<PopupCommunicate>();
+        s.ClearRequests();
+        // The card's details button asks the server.
+        GameStart.PlayerAtScreen.Field<UnityEngine.UI.Button[]>(card, "listActionBtn")[0].onClick.Invoke();
+        s.Request<InfoOtherPlayerPB>(CMDClient.OTHER_PLAYER_INFO);
+
+        s.Deliver(CMDClient.OTHER_PLAYER_INFO, new InfoOtherPlayerPB { Character = new MainCharacterPB { Id = 900, Name = "Visitor", Level = 4, guildName = "Blades" } });
+        Assert.Equal("Cấp:4", Text(card, "txtLevel"));
+        Assert.Equal("Blades", Text(card, "txtGiaToc"));
+        Assert.Equal("Visitor", card.currentPlayerProperties.PlayerName);
+        Assert.True(s.Ui.GetComponentInChildren<PopupOtherCharacter>().gameObject.activeInHierarchy);
+        Assert.Equal("Visitor", s.Ui.currentPlayerInfoPB.Character.Name);
+        Assert.Empty(s.Exceptions);
+    }
+
     /// <summary>The engine's message when the player's body enters a trigger collider.</summary>
     private static void Enter(MonoBehaviour trigger, Component body)
     {
