@@ -45,6 +45,36 @@ public class WorldTests
     }
 
     [Fact]
+    public void Move_TheJoystickDraggedLeftMovesThePlayerLeft_ReleasedItStops()
+    {
+        using var s = GameSession.InMap("stick", "Stick");
+        // The HUD's joystick panel, as the dash button reaches it.
+        PanelJoystick stick = s.Ui.GetCanvasInfoFreze().GetPanelJoystick();
+        stick.gameObject.SetActive(true);
+        Vector2 centre = stick.transform.position;
+        float start = Me.position.x;
+        s.ClearRequests();
+
+        // Pressed on its centre, the stick points nowhere: the player stays.
+        stick.OnPointerDown(new UnityEngine.EventSystems.PointerEventData(null) { position = centre });
+        GameSession.Frames(10);
+        Assert.Equal(start, Me.position.x);
+        Assert.Empty(s.Requests(CMDClient.UPDATE_POSTION));
+
+        stick.OnDrag(new UnityEngine.EventSystems.PointerEventData(null) { position = centre + new Vector2(-40, 0) });
+        GameSession.Frames(30);
+        Assert.True(Me.position.x < start);
+        Assert.Equal(start, s.Request<UpdatePosPB>(CMDClient.UPDATE_POSTION).Cx);
+
+        stick.OnPointerUp(new UnityEngine.EventSystems.PointerEventData(null));
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.POSITION_IDLE).Length > 0 && s.Request<UpdatePosPB>(CMDClient.POSITION_IDLE).Cx < start));
+        float stopped = Me.position.x;
+        GameSession.Frames(10);
+        Assert.Equal(stopped, Me.position.x);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
     public void OtherPlayers_OneJoinsWalksToItsWaypointAndLeaves()
     {
         using var s = GameSession.InMap("watcher", "Watcher");
@@ -68,6 +98,26 @@ public class WorldTests
         Assert.False(GameManager.Instance.PlayerManager.CheckExists(900));
         GameSession.Frames();
         Assert.True(shown == null);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void OtherPlayers_TheCardsDetailsAnswerFillsTheCardAndOpensTheOtherCharacterScreen()
+    {
+        using var s = GameSession.InMap("viewer", "Viewer");
+        s.Ui.ShowPopupCommunicateFriend(new InfoCharacterPB { playerId = 900, Name = "Visitor", Level = 3 });
+        var card = s.Ui.GetPopup<PopupCommunicate>();
+        s.ClearRequests();
+        // The card's details button asks the server.
+        GameStart.PlayerAtScreen.Field<UnityEngine.UI.Button[]>(card, "listActionBtn")[0].onClick.Invoke();
+        s.Request<InfoOtherPlayerPB>(CMDClient.OTHER_PLAYER_INFO);
+
+        s.Deliver(CMDClient.OTHER_PLAYER_INFO, new InfoOtherPlayerPB { Character = new MainCharacterPB { Id = 900, Name = "Visitor", Level = 4, guildName = "Blades" } });
+        Assert.Equal("Cấp:4", Text(card, "txtLevel"));
+        Assert.Equal("Blades", Text(card, "txtGiaToc"));
+        Assert.Equal("Visitor", card.currentPlayerProperties.PlayerName);
+        Assert.True(s.Ui.GetComponentInChildren<PopupOtherCharacter>().gameObject.activeInHierarchy);
+        Assert.Equal("Visitor", s.Ui.currentPlayerInfoPB.Character.Name);
         Assert.Empty(s.Exceptions);
     }
 
@@ -141,6 +191,33 @@ public class WorldTests
 
         s.Deliver(CMDClient.REMOVE_NPC, new PBInt { Value = 13 });
         Assert.Null(GameManager.Instance.GetNpcInMap(13));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Npcs_TheServersChatOpensTheNpcChat_AQuestionsChosenAnswerGoesOut()
+    {
+        using var s = GameSession.InMap("listener", "Listener");
+        // An empty line opens nothing.
+        s.Deliver(CMDClient.NPC_CHAT_INFO, new PBIntString { Key = 5, Value = "" });
+        Assert.False(s.Ui.IsOpenPopupNpcChat());
+
+        s.Deliver(CMDClient.NPC_CHAT_INFO, new PBIntString { Key = 5, Value = "Welcome, traveller" });
+        Assert.True(s.Ui.IsOpenPopupNpcChat());
+        var chat = s.Ui.GetComponentInChildren<PopupNpcChat>();
+        Assert.Equal("Welcome, traveller", Text(chat, "textChat"));
+
+        // A question: its two answers are the chat's first two buttons (train, leave).
+        s.Deliver(CMDClient.QUESTION_NPC, new QuestionNpcPb { npcId = 13, Notice = "Train with me?", actionTrue = 3, Actionfalse = 1 });
+        Assert.True(s.Ui.IsOpenPopupNpcChat());
+        Assert.Equal("Train with me?", Text(chat, "textChat"));
+        var answers = GameStart.PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(chat, "listBtnActions");
+        Assert.Equal(new[] { true, true, false }, answers.Take(3).Select(b => b.gameObject.activeSelf));
+        Assert.Equal("txt_Bat_Dau_Tap_Luyen", answers[0].transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text);
+        s.ClearRequests();
+
+        answers[0].onClick.Invoke();
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.INFO_DAU_THAN).Length == 1));
         Assert.Empty(s.Exceptions);
     }
 
@@ -221,7 +298,23 @@ public class WorldTests
     }
 
     [Fact]
-    public void Auto_TheHudsSwitchTurnsAutoPlayOnAndOff()
+    public void Guide_AHelpLinkOpensTheGuide_EmptyWithoutItsTable()
+    {
+        using var s = GameSession.InMap("reader", "Reader");
+        // A help link's tap (HuongDanClickableText) opens the guide; its table (Resources "HuongDan") does not ship.
+        s.Ui.ShowPopupHelp(new PopupHelpData { Title = "Guide" });
+        GameSession.Frames(10);
+        var guide = s.Ui.GetComponentInChildren<PopupHuongDan>();
+        Assert.NotNull(guide);
+        // Its five rows are made, and hidden: no entries.
+        Assert.Equal(5, guide.GetComponentsInChildren<HuongDanItem>(true).Length);
+        Assert.Empty(guide.GetComponentsInChildren<HuongDanItem>());
+        Assert.True(guide.gameObject.activeInHierarchy);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Auto_TheHudsSwitchTurnsAutoPlayOn_ItTargetsTheEnemyInReachAndAttacksIt()
     {
         using var s = GameSession.InMap("farmer", "Farmer");
         // The HUD's action panel (shown with the HUD on joining the map).
@@ -232,9 +325,28 @@ public class WorldTests
         GameManager.Instance.AddSub_StopAuto(stop => stopped = stop);
         s.ClearRequests();
 
+        // An enemy in reach (the map again with its monster table) and a skill on the HUD's first button.
+        var map = new InfoMapToPlayerJoinPB { mapId = 0, infoEnemys = new ListEnemyPB() };
+        map.infoEnemys.listEnemies.Add(new EnemyInfoPB { Id = 7, Name = "Slime", Hp = 100, Level = 3 });
+        map.enemyDatas.Add(new EnemyDataPB { idInMap = 11, enemyId = 7, Cx = 2, Cy = 0, currentHP = 100, maxHp = 100 });
+        map.otherPlayers.Add(new OtherCharacterPB { Id = GameManager.Instance.GetMyId() });
+        s.Deliver(CMDClient.INFOR_ROOM, map);
+        var skills = new ListSkillDataPB();
+        skills.listSkills.Add(new SkillInfoPB { idSkill = 101, Name = "Punch", Cooldown = 3 });
+        s.Deliver(CMDClient.DATA_SKILL_INFO, skills);
+        var mine = new SkillDataPB { listSkillUnlocks = new[] { 101 } };
+        mine.mapSkillSlots[0] = 101;
+        s.Deliver(CMDClient.SKILL_DATA, mine);
+        GameSession.Frames(5);
+        // Auto play off: nothing is attacked.
+        Assert.Empty(s.Requests(CMDClient.PLAYER_ATTACK_ENEMY));
+
         panel.AutoAttackSwich.isOn = true;
         Assert.True(AutoScript.AutoFarm);
         Assert.False(stopped);
+        var attack = s.Request<ClienSendAttackPB>(CMDClient.PLAYER_ATTACK_ENEMY);
+        Assert.Equal(11, attack.targetMainId);
+        Assert.Equal(101, attack.idSkill);
 
         panel.AutoAttackSwich.isOn = false;
         Assert.False(AutoScript.AutoFarm);

@@ -260,6 +260,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<ToDoiInfoPB>(bytes);
             case CMDClient.REMOVE_PLAYER_TO_DOI:
                 return PackageRequest.Deserialize<PBLong>(bytes);
+            case CMDClient.NPC_CHAT_INFO:
+                return PackageRequest.Deserialize<PBIntString>(bytes);
             default:
                 return bytes;
         }
