@@ -424,15 +424,17 @@ public class SocketManager
         IAsyncResult result = clientSocket.BeginConnect(_currIP, _currPort, _onConnect_Sucess, null);
 
         var detalTime = 1000;
-        // If the link is not in the Connect state after 1000 ms, it is closed; a success callback
-        // that arrives later sees SocketClosing and bails out.
-        System.Threading.Tasks.Task.Delay(detalTime).ContinueWith(_ => TimeOutRealized());
+        // If this link is not in the Connect state after 1000 ms, it is closed; a success callback
+        // that arrives later sees SocketClosing and bails out. The timer of an earlier link leaves a
+        // newer one alone.
+        Socket attempt = clientSocket;
+        System.Threading.Tasks.Task.Delay(detalTime).ContinueWith(_ => TimeOutRealized(attempt));
     }
 
-    private void TimeOutRealized()
+    private void TimeOutRealized(Socket attempt)
     {
         Debug.Log("验证超时");
-        if (_NetState != NetConnectionState.Connect)
+        if (attempt == clientSocket && _NetState != NetConnectionState.Connect)
         {
             Close();
         }
