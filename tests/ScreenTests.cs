@@ -17,16 +17,27 @@ public class ScreenTests
     /// </summary>
     private static readonly Dictionary<string, string> NotYet = new Dictionary<string, string>
     {
-        ["ShowPopUpCharacter"] = "PopupCharacter.Show reads its TabNhanVat, which nothing assigns (HUD, issue 15)",
-        ["ShowTabAuto"] = "TabAuto.Show reads its pick-up options from a text asset that does not ship (world, issue 13)",
-        ["ShowTabGiaToc"] = "TabGiaToc's tabs are fields that nothing assigns (guild, issue 16)",
-        ["ShowPopupDungeonChienDich"] = "ChienDich shows the dungeon maps the server sends (GameManager.ListMapLevel, issue 16)",
-        ["ShowUiGiaTocReq"] = "the guild's join requests the server sends (GameManager.DataPlayerRequestGiaTocJson, issue 16)",
-        ["ShowUiPartyReq"] = "the party's join requests the server sends (GameManager.DataPlayerRequestPartyJson, issue 16)",
-        ["ShowPopupNangCapDauThan"] = "the bean data the server sends (GameManager.dataDauThan, issue 17)",
+        ["ShowTabAuto"] = "TabAuto.Show reads its pick-up options from a hidden (XOR) text asset that does not ship, cuts the potion table's path at an \"_\" it lacks, and picks the auto-login map from the map table that does not ship (world, issue 13)",
+        ["ShowPopupDungeonChienDich"] = "ChienDich shows the campaign maps of GameManager.ListMapLevel, which no message of this version fills (issue 16)",
         ["ClosePopupBST"] = "PopupBST.Close is still empty (issue 17)",
         ["ClosePopupCuongHoa"] = "PopupCuongHoa.Close is still empty (issue 17)",
         ["ClosePopupShop"] = "PopupShop.Close is still empty (issue 17)",
+    };
+
+    /// <summary>
+    /// Screens that show what the server sent before the player can open them, or a table that does
+    /// not ship: the server sends it first (the bean tree's info, the guild's and the party's join
+    /// requests), the test puts the row in the table (the bean tree's level).
+    /// </summary>
+    private static readonly Dictionary<string, System.Action<GameSession>> ServerSendsFirst = new Dictionary<string, System.Action<GameSession>>
+    {
+        ["ShowPopupNangCapDauThan"] = s =>
+        {
+            GameManager.Instance.DAU_THAN.Add(new DauThanReqData { level = 1, rate = 40 });
+            s.Deliver(CMDClient.INFO_DAU_THAN, new DataResponsePB.DauThanPB { Lv = 1 });
+        },
+        ["ShowUiGiaTocReq"] = s => s.Deliver(CMDClient.GUILD_MEMBER_WAIT, new DataResponsePB.ListCharacterPB()),
+        ["ShowUiPartyReq"] = s => s.Deliver(CMDClient.PLAYER_GET_DON_XIN_TO_DOI, new DataResponsePB.ListCharacterPB()),
     };
 
     /// <summary>UiManager's public openers that take no argument, as the HUD's buttons call them.</summary>
@@ -65,6 +76,7 @@ public class ScreenTests
         var faults = new List<string>();
         foreach (var opener in Openers().Where(m => !NotYet.ContainsKey(m.Name)))
         {
+            if (ServerSendsFirst.TryGetValue(opener.Name, out var send)) send(s);
             s.Ui.HideAllPopupNontPopup(null);
             GameSession.Frames();
             var before = Screens(s.Ui);
@@ -82,6 +94,94 @@ public class ScreenTests
             }
             faults.AddRange(s.Exceptions.Select(e => opener.Name + ": " + e));
             s.Exceptions.Clear();
+        }
+        Assert.True(faults.Count == 0, string.Join("\n", faults));
+    }
+
+    /// <summary>
+    /// UiManager's openers that take arguments, each with plain valid ones (an item the test puts in
+    /// the item table, a player, a gift): the screens other screens and the server's messages open.
+    /// </summary>
+    private static readonly (string Name, System.Action<UiManager> Open)[] OpenersWithArguments =
+    {
+        ("ShowCommunicateGiaToc", ui => ui.ShowCommunicateGiaToc(Player(), ChucVuGiaToc.BANG_CHU, ChucVuGiaToc.MEMBER)),
+        ("ShowPanelMoney", ui => ui.ShowPanelMoney(null)),
+        ("ShowPopupChangeAtm", ui => ui.ShowPopupChangeAtm(100, 10, default, 1)),
+        ("ShowPopupCommunicateChat", ui => ui.ShowPopupCommunicateChat(new DataResponsePB.ChatPB { playerId = 7, nameChat = "Friend" })),
+        ("ShowPopupCommunicateParty", ui => ui.ShowPopupCommunicateParty(new PartyInfoCharacter(Player()))),
+        ("ShowPopupCommunicateParty_Master", ui => ui.ShowPopupCommunicateParty_Master(new PartyInfoCharacter(Player()))),
+        ("ShowPopupCommunicateRank", ui => ui.ShowPopupCommunicateRank(new DataResponsePB.RankPB { playerId = 7, Name = "Friend" })),
+        ("ShowPopupDoiChuc", ui => ui.ShowPopupDoiChuc(7)),
+        ("ShowPopupDoiHQ", ui => ui.ShowPopupDoiHQ(Item)),
+        ("ShowPopupDoiVp", ui => ui.ShowPopupDoiVp(Item)),
+        ("ShowPopUpGanNhanThuat", ui => ui.ShowPopUpGanNhanThuat(1)),
+        ("ShowPopupInfoDetu", ui => ui.ShowPopupInfoDetu(new DeTuData(new DataResponsePB.DeTuPB()))),
+        ("ShowPopupNapLevel", ui => ui.ShowPopupNapLevel(1)),
+        ("ShowPopupNapTien", ui => ui.ShowPopupNapTien(1)),
+        ("ShowPopupOtherCharacter", ui => ui.ShowPopupOtherCharacter(new DataResponsePB.InfoOtherPlayerPB { Character = new DataResponsePB.MainCharacterPB() })),
+        ("ShowPopupOtherDeTu", ui => ui.ShowPopupOtherDeTu(new DataResponsePB.DeTuOtherInfoPB())),
+        ("ShowPopupQuaTanThu", ui => ui.ShowPopupQuaTanThu(new DataResponsePB.VipDataPB())),
+        ("ShowPopupReward", ui => ui.ShowPopupReward(Item, 2)),
+        ("ShowPopupRongThan", ui => ui.ShowPopupRongThan(1)),
+        ("ShowPopupSearching", ui => ui.ShowPopupSearching(Item)),
+        ("ShowPopupSendKc", ui => ui.ShowPopupSendKc(1)),
+        ("ShowPopupShop", ui => ui.ShowPopupShop(TypeShop.VATPHAMMOI)),
+        ("ShowPopupShowInfoEquip", ui => ui.ShowPopupShowInfoEquip(new DataResponsePB.EquipPB { Id = 9, infoId = Item, State = (int)ItemState.TUI_DO }, ItemState.TUI_DO)),
+        ("ShowPopupShowInfoItem", ui => ui.ShowPopupShowInfoItem(Item, 2, ItemState.TUI_DO)),
+        ("ShowPopupThucTinhEquip", ui => ui.ShowPopupThucTinhEquip(new EquipData(new DataResponsePB.EquipPB { Id = 9, infoId = Item, State = (int)ItemState.TUI_DO }))),
+        ("ShowPopupTrade", ui => ui.ShowPopupTrade(new[] { new PlayerProperties(), new PlayerProperties() })),
+        ("ShowPopUpUpgradeBiThuat", ui => ui.ShowPopUpUpgradeBiThuat(1, default)),
+        ("ShowPopUpUpgradeSkill", ui => ui.ShowPopUpUpgradeSkill(0)),
+        ("ShowPopUpUpgradeTiemNang", ui => ui.ShowPopUpUpgradeTiemNang(0, 1)),
+    };
+
+    // Not run yet: ShowChatNpcEvent and ShowNpcChat1 (PopupNpcChat shows the NPC chat table,
+    // GameManager.NpcChats, which nothing fills: world, issue 13); ShowPopUpGanBiThuat
+    // (PopupGanBiThuat.Show reads the skill map its SetupData sets, which nothing calls: issue 15).
+
+    /// <summary>The item the argument-taking openers show, put in the item table by the test.</summary>
+    private const int Item = 601;
+
+    /// <summary>The screens shown under UiManager and the HUD's money bar, which the scene holds beside it.</summary>
+    private static MonoBehaviour[] Shown(UiManager ui) => Screens(ui).Concat(Object.FindObjectsOfType<PanelMoney>()).ToArray();
+
+    private static DataResponsePB.InfoCharacterPB Player() => new DataResponsePB.InfoCharacterPB { playerId = 7, Name = "Friend", guildName = "Guild", Level = 12 };
+
+    [Fact]
+    public void EveryOpenerWithArgumentsShowsItsScreen()
+    {
+        using var s = GameSession.InMap();
+        ItemManager.itemInfos[Item] = new ItemInfo { id = Item, name = "Gem" };
+        // The level-pack table does not ship: the test puts in an empty one.
+        Resources.Register("NapLevelList", new TextAsset("[]"));
+        var faults = new List<string>();
+        try
+        {
+            foreach (var (name, open) in OpenersWithArguments)
+            {
+                s.Ui.HideAllPopupNontPopup(null);
+                foreach (var money in Object.FindObjectsOfType<PanelMoney>()) money.gameObject.SetActive(false);
+                GameSession.Frames();
+                var before = Shown(s.Ui);
+
+                try
+                {
+                    open(s.Ui);
+                }
+                catch (System.Exception e)
+                {
+                    Debug.LogException(e);
+                }
+                GameSession.Frames();
+
+                if (!Shown(s.Ui).Any(b => !before.Contains(b))) faults.Add(name + " showed no screen");
+                faults.AddRange(s.Exceptions.Select(e => name + ": " + e));
+                s.Exceptions.Clear();
+            }
+        }
+        finally
+        {
+            ItemManager.itemInfos.Remove(Item);
         }
         Assert.True(faults.Count == 0, string.Join("\n", faults));
     }

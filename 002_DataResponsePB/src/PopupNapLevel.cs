@@ -58,8 +58,14 @@ public class PopupNapLevel : PopupBase
         btnBuy.onClick.AddListener(OnClickBuy);
     }
 
+    /// <summary>
+    /// Shows the popup; the level-pack info the server sends (the hub UpdateInfoNapLevel) fills it.
+    /// </summary>
     public override void Show()
     {
+        base.Show();
+        uiManager.RemoveHandleUpdateInfoNapLevel(UpdateInfoNapLevel);
+        uiManager.AddHandleUpdateInfoNapLevel(UpdateInfoNapLevel);
     }
 
     /// <summary>

@@ -205,11 +205,11 @@ public class PopupShowInfoEquip : PopupBase
 	private int _expandedCuongHoaLevel;
 
 	/// <summary>
-	/// Show is overridden with an empty body, so calling it on this popup fills in no fields and
-	/// runs none of the base-class Show logic.
+	/// Shows the popup; it fills in none of its fields.
 	/// </summary>
 	public override void Show()
 	{
+		base.Show();
 	}
 
 	// Token: 0x0200027F RID: 639

@@ -232,7 +232,7 @@ public class PopupUpgradeSkill : PopupBase
     
     public override void Show()
     {
-       
+        base.Show();
     }
 
     public void ShowBiThuat(int id, TypeCharacter typeCharacter)

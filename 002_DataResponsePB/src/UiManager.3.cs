@@ -1010,10 +1010,19 @@ public partial class UiManager : MonoBehaviour
     {
         foreach (PopupBase popup in GetComponentsInChildren<PopupBase>(true))
         {
-            if (popup.name == uiName.ToString())
+            if (IsNamed(popup, uiName))
             {
                 popup.gameObject.SetActive(false);
             }
         }
+    }
+
+    /// <summary>
+    /// Whether the popup's object carries the name: an instance of its prefab carries the prefab's
+    /// name (the popup's class, e.g. PopupCharacter for popupCharacter) and "(Clone)".
+    /// </summary>
+    static bool IsNamed(PopupBase popup, UiName uiName)
+    {
+        return string.Equals(popup.name.Replace("(Clone)", ""), uiName.ToString(), System.StringComparison.OrdinalIgnoreCase);
     }
 }

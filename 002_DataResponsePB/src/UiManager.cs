@@ -547,7 +547,7 @@ public partial class UiManager : MonoBehaviour
     {
         foreach (PopupBase popup in GetComponentsInChildren<PopupBase>(true))
         {
-            if (popup.name == uiName.ToString())
+            if (IsNamed(popup, uiName))
             {
                 return popup;
             }
