@@ -148,7 +148,7 @@ public class ScreenTests
     private static DataResponsePB.InfoCharacterPB Player() => new DataResponsePB.InfoCharacterPB { playerId = 7, Name = "Friend", guildName = "Guild", Level = 12 };
 
     [Fact]
-    public void EveryOpenerWithArgumentsShowsItsScreen()
+    public void EveryOpenerWithArgumentsShowsItsScreenAndItsCloserClosesIt()
     {
         using var s = GameSession.InMap();
         ItemManager.itemInfos[Item] = new ItemInfo { id = Item, name = "Gem" };
@@ -174,7 +174,14 @@ public class ScreenTests
                 }
                 GameSession.Frames();
 
-                if (!Shown(s.Ui).Any(b => !before.Contains(b))) faults.Add(name + " showed no screen");
+                var screen = Shown(s.Ui).FirstOrDefault(b => !before.Contains(b));
+                if (screen == null) faults.Add(name + " showed no screen");
+                var closer = typeof(UiManager).GetMethod("Close" + name.Substring(4), System.Type.EmptyTypes);
+                if (screen != null && closer != null && !NotYet.ContainsKey(closer.Name))
+                {
+                    Click(s, closer);
+                    if (!GameSession.RunUntil(() => !screen.gameObject.activeSelf, 2)) faults.Add(closer.Name + " left " + screen.GetType().Name + " open");
+                }
                 faults.AddRange(s.Exceptions.Select(e => name + ": " + e));
                 s.Exceptions.Clear();
             }

@@ -210,7 +210,6 @@ public class PopupUpgradeSkill : PopupBase
     public override void Close()
     {
         isActive = false;
-        base.uiManager.ClosePopUpUpgradeSkill();
         gameObject.SetActive(false);
         isShow = false;
     }
