@@ -114,6 +114,8 @@ namespace GameStart
                 Set(skillButton, "IsNhanThuat", true);
                 actions.ListBtnNhanThuat.Add(skillButton);
             }
+            // Issue 14: the battle banner (its timer), hidden until a battle's state comes (UiManager.ShowPopupBattleUI).
+            scene.GetHidden<BattleUiPopup>();
             scene.Open();
             HideNotices(notice);
             // Issue 15: the HUD's panels are shown in the Gameplay scene; nothing in the code shows them.

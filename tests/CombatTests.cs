@@ -271,6 +271,24 @@ public class CombatTests
     }
 
     [Fact]
+    public void ABattlesStateShowsTheBannerWithItsTimerAndAnEndedStateShowsTheWait()
+    {
+        using var s = GameSession.InMap();
+        s.Deliver(CMDClient.UPDATE_STATE_BATTLE, new BattleStatePB { State = 1, Time = -125, Type = 1, nameMap = "Namek" });
+
+        var banner = Object.FindObjectOfType<BattleUiPopup>();
+        Assert.NotNull(banner);
+        Assert.Equal("- Namek -", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(banner, "txtMapName").text);
+        // The time counts toward zero; it showed 02:05 when it came.
+        GameSession.Frames();
+        Assert.Matches("^0[12]:[0-5][0-9]$", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(banner, "txtTime").text);
+
+        s.Deliver(CMDClient.UPDATE_STATE_BATTLE, new BattleStatePB { State = 0 });
+        Assert.Equal("00:00", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(banner, "txtTime").text);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
     public void TheSwitchTargetButtonSelectsTheNearestEnemyATapSelectsAPlayerAndTheHudShowsThem()
     {
         using var s = GameSession.InMap();

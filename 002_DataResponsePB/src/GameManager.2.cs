@@ -425,6 +425,7 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
     //------------------LUYỆN THẠCH NGỌC RỒNG -------------
 	public void UpdateBattleState(BattleStatePB pb) {
+		UiManager.Instance.ShowPopupBattleUI(pb);
 	}
 
 	public void UpdateCountRegis(int count) {

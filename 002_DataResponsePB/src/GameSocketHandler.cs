@@ -971,8 +971,12 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// A battle's state (UPDATE_STATE_BATTLE): the battle banner shows it and counts its time.
+	/// </summary>
 	public void UpdateBattleState(object res)
 	{
+		GameManager.Instance.UpdateBattleState((BattleStatePB)res);
     }
 
 	public void CloseInfoPhoBan(object res)

@@ -261,6 +261,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.REMOVE_RONG_THAN, GameSocketHandler.Instance.RemoveRongVisual);
 		this.AddHandler(CMDClient.ENEMY_ATTACK_PLAYER, GameSocketHandler.Instance.EnemyAtackPlayer);
 		this.AddHandler(CMDClient.SPAM_ENEMY, GameSocketHandler.Instance.SpawnEnemy);
+		this.AddHandler(CMDClient.UPDATE_STATE_BATTLE, GameSocketHandler.Instance.UpdateBattleState);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -196,6 +196,8 @@ public static class NetorkMessage
             case CMDClient.TRIEU_HOI_RONG_THAN:
             case CMDClient.REMOVE_RONG_THAN:
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
+            case CMDClient.UPDATE_STATE_BATTLE:
+                return PackageRequest.Deserialize<BattleStatePB>(bytes);
             default:
                 return bytes;
         }

@@ -197,13 +197,24 @@ public partial class UiManager : MonoBehaviour
         topDameOmega?.Invoke(listPBLongString);
     }
     public  void AddHandlePhoBanPanel(UnityAction<BattleStatePB> unityAction) {
-        
+        BattleStatePBAction += unityAction;
     }
     public  void RemoveHandlePhoBanPanel(UnityAction<BattleStatePB> unityAction) {
-        
+        BattleStatePBAction -= unityAction;
     }
     public  void CallPhoBanPanel(BattleStatePB pb) {
-        
+        BattleStatePBAction?.Invoke(pb);
+    }
+
+    /// <summary>
+    /// Shows a battle's state on the battle banner the Gameplay scene holds (found once, as the
+    /// money bar is) and hands it to the dungeon panel's subscribers.
+    /// </summary>
+    public void ShowPopupBattleUI(BattleStatePB pb) {
+        if (popupBattleUI == null) popupBattleUI = FindObjectOfType<BattleUiPopup>(true);
+        popupBattleUI.gameObject.SetActive(true);
+        popupBattleUI.Show(pb.State, pb.Time, pb.Type, pb.nameMap);
+        CallPhoBanPanel(pb);
     }
     public  void AddHandleDataGiaTocChienPanel(UnityAction<PBListIntInt> unityAction) {
         BattleStatePBDataGiaTocChien += unityAction;
