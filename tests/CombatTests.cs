@@ -51,6 +51,12 @@ public class CombatTests
         s.Deliver(CMDClient.ENEMY_TP_TO_TARGET, new PBEnemyTP { enemyId = 11, Cx = -3, Cy = 0 });
         Assert.Equal(new Vector3(-3, 0, 0), slime.transform.position);
 
+        // The server hides the enemy (nobody can tap it) and shows it again.
+        s.Deliver(CMDClient.ACTIVE_ENEMY, new PBIntBool { Value1 = 11, Value2 = false });
+        Assert.False(slime.OnClickTarget.gameObject.activeSelf);
+        s.Deliver(CMDClient.ACTIVE_ENEMY, new PBIntBool { Value1 = 11, Value2 = true });
+        Assert.True(slime.OnClickTarget.gameObject.activeSelf);
+
         s.Deliver(CMDClient.UPDATE_HP_ENEMY, new UpdateValuePB { Id = 11, currentValue = 40, addValue = -60 });
         Assert.Equal(40, slime.prop.HeathPointCur);
         // News of an enemy the map does not hold is passed over.

@@ -463,9 +463,16 @@ public partial class GameManager : Singleton<GameManager>
 
     #endregion
 
-    private void ActiveEnemy(ActiveEnemyInfo obj)
+    /// <summary>
+    /// The enemy with that id in the map shows (and is shown again as the player nears it) or hides.
+    /// </summary>
+    public void ActiveEnemy(ActiveEnemyInfo obj)
     {
-        
+        Enemy enemy = _enemyManager.GetEnemyByIdInMap(obj.IdEnemy);
+        if (enemy == null) return;
+        enemy.IsShow = obj.Active;
+        if (obj.Active) enemy.Show();
+        else enemy.Hide();
     }
 
     private void HandlePlayerDoiTen(PlayerDoiTenInfo obj)

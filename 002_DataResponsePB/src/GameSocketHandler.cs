@@ -271,8 +271,13 @@ public class GameSocketHandler : BaseClassLog
 		GameManager.Instance.EnemyChaseMove((PBEnemyTP)res);
 	}
 
+	/// <summary>
+	/// An enemy of the map shown or hidden (ACTIVE_ENEMY: its id in the map and whether it is active).
+	/// </summary>
 	public void ActiveEnemy(object res)
 	{
+		PBIntBool pb = (PBIntBool)res;
+		GameManager.Instance.ActiveEnemy(new ActiveEnemyInfo(pb.Value1, pb.Value2));
     }
 
 	public void PlayerFindEnemy(object res)

@@ -198,6 +198,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBIntLong>(bytes);
             case CMDClient.UPDATE_STATE_BATTLE:
                 return PackageRequest.Deserialize<BattleStatePB>(bytes);
+            case CMDClient.ACTIVE_ENEMY:
+                return PackageRequest.Deserialize<PBIntBool>(bytes);
             default:
                 return bytes;
         }
