@@ -18,7 +18,7 @@ public class ScreenTests
     private static readonly Dictionary<string, string> NotYet = new Dictionary<string, string>
     {
         ["ShowTabAuto"] = "TabAuto.Show reads its pick-up options from a hidden (XOR) text asset that does not ship, cuts the potion table's path at an \"_\" it lacks, and picks the auto-login map from the map table that does not ship (world, issue 13)",
-        ["ShowPopupDungeonChienDich"] = "ChienDich shows the campaign maps of GameManager.ListMapLevel, which no message of this version fills (issue 16)",
+        ["ShowPopupDungeonChienDich"] = "ChienDich shows the campaign maps of GameManager.ListMapLevel, which no message of this version fills, and its info panel casts them to ListMapPhoBan (the dungeon popup's campaign tab, issue 14)",
         ["ClosePopupBST"] = "PopupBST.Close is still empty (issue 17)",
         ["ClosePopupCuongHoa"] = "PopupCuongHoa.Close is still empty (issue 17)",
         ["ClosePopupShop"] = "PopupShop.Close is still empty (issue 17)",
