@@ -51,6 +51,12 @@ public class CombatTests
         s.Deliver(CMDClient.ENEMY_TP_TO_TARGET, new PBEnemyTP { enemyId = 11, Cx = -3, Cy = 0 });
         Assert.Equal(new Vector3(-3, 0, 0), slime.transform.position);
 
+        // The server hides the enemy (nobody can tap it) and shows it again.
+        s.Deliver(CMDClient.ACTIVE_ENEMY, new PBIntBool { Value1 = 11, Value2 = false });
+        Assert.False(slime.OnClickTarget.gameObject.activeSelf);
+        s.Deliver(CMDClient.ACTIVE_ENEMY, new PBIntBool { Value1 = 11, Value2 = true });
+        Assert.True(slime.OnClickTarget.gameObject.activeSelf);
+
         s.Deliver(CMDClient.UPDATE_HP_ENEMY, new UpdateValuePB { Id = 11, currentValue = 40, addValue = -60 });
         Assert.Equal(40, slime.prop.HeathPointCur);
         // News of an enemy the map does not hold is passed over.
@@ -267,6 +273,24 @@ public class CombatTests
         Assert.True(reward.gameObject.activeSelf);
         // The gift box opens (the reward table that names the gifts ships no data).
         Assert.True(PlayerAtScreen.Field<Spine.Unity.SkeletonGraphic>(reward, "_SpineAnim").gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void ABattlesStateShowsTheBannerWithItsTimerAndAnEndedStateShowsTheWait()
+    {
+        using var s = GameSession.InMap();
+        s.Deliver(CMDClient.UPDATE_STATE_BATTLE, new BattleStatePB { State = 1, Time = -125, Type = 1, nameMap = "Namek" });
+
+        var banner = Object.FindObjectOfType<BattleUiPopup>();
+        Assert.NotNull(banner);
+        Assert.Equal("- Namek -", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(banner, "txtMapName").text);
+        // The time counts toward zero; it showed 02:05 when it came.
+        GameSession.Frames();
+        Assert.Matches("^0[12]:[0-5][0-9]$", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(banner, "txtTime").text);
+
+        s.Deliver(CMDClient.UPDATE_STATE_BATTLE, new BattleStatePB { State = 0 });
+        Assert.Equal("00:00", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(banner, "txtTime").text);
         Assert.Empty(s.Exceptions);
     }
 

@@ -289,8 +289,13 @@ public class GameSocketHandler : BaseClassLog
 		GameManager.Instance.EnemyChaseMove((PBEnemyTP)res);
 	}
 
+	/// <summary>
+	/// An enemy of the map shown or hidden (ACTIVE_ENEMY: its id in the map and whether it is active).
+	/// </summary>
 	public void ActiveEnemy(object res)
 	{
+		PBIntBool pb = (PBIntBool)res;
+		GameManager.Instance.ActiveEnemy(new ActiveEnemyInfo(pb.Value1, pb.Value2));
     }
 
 	public void PlayerFindEnemy(object res)
@@ -1066,8 +1071,12 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// A battle's state (UPDATE_STATE_BATTLE): the battle banner shows it and counts its time.
+	/// </summary>
 	public void UpdateBattleState(object res)
 	{
+		GameManager.Instance.UpdateBattleState((BattleStatePB)res);
     }
 
 	public void CloseInfoPhoBan(object res)

@@ -262,6 +262,10 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBLong>(bytes);
             case CMDClient.NPC_CHAT_INFO:
                 return PackageRequest.Deserialize<PBIntString>(bytes);
+            case CMDClient.UPDATE_STATE_BATTLE:
+                return PackageRequest.Deserialize<BattleStatePB>(bytes);
+            case CMDClient.ACTIVE_ENEMY:
+                return PackageRequest.Deserialize<PBIntBool>(bytes);
             default:
                 return bytes;
         }

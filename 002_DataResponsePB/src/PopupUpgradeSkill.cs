@@ -210,7 +210,6 @@ public class PopupUpgradeSkill : PopupBase
     public override void Close()
     {
         isActive = false;
-        base.uiManager.ClosePopUpUpgradeSkill();
         gameObject.SetActive(false);
         isShow = false;
     }
@@ -232,7 +231,7 @@ public class PopupUpgradeSkill : PopupBase
     
     public override void Show()
     {
-       
+        base.Show();
     }
 
     public void ShowBiThuat(int id, TypeCharacter typeCharacter)
