@@ -50,7 +50,7 @@ public class WorldTests
         using var s = GameSession.InMap("stick", "Stick");
         // The HUD's joystick panel, as the dash button reaches it.
         PanelJoystick stick = s.Ui.GetCanvasInfoFreze().GetPanelJoystick();
-        stick.gameObject.SetActive(true);
+        Assert.True(stick.gameObject.activeInHierarchy);
         Vector2 centre = stick.transform.position;
         float start = Me.position.x;
         s.ClearRequests();

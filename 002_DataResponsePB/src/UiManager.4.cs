@@ -292,6 +292,7 @@ public partial class UiManager : MonoBehaviour
         canvasInfo.GetInfoCharacter().Init();
         canvasInfo.GetPanelMiniChat();
         panelCanvasInfoFreze.GetPanelMiniMap();
+        panelCanvasInfoFreze.GetPanelJoystick();
         ShowPanelMoney(null);
     }
     /// <summary>
