@@ -81,6 +81,10 @@ namespace GameStart
                 scene.Add(popup, type);
             }
             scene.Get<UiManager>();
+            // Issue 16: UiManager sits two levels under the scene's canvas, where the arena's tabs look for it.
+            var canvas = SceneWiring.Child("Canvas", scene.Root.transform);
+            canvas.AddComponent<Canvas>();
+            ui.transform.SetParent(SceneWiring.Child("SafeArea", canvas.transform).transform, false);
             // Issue 15: the HUD's money bar (UiManager.ShowPanelMoney shows it); its activity points sit in a slot of their own.
             var money = scene.GetHidden<PanelMoney>();
             Set(money, "txtHoatDong", SceneWiring.Child("txtHoatDong", SceneWiring.Child("HoatDong", money.transform).transform).AddComponent<TMPro.TextMeshProUGUI>());
@@ -520,6 +524,15 @@ namespace GameStart
                 CurrentGameplay.Open();
                 SceneWiring.Child("PhoBanRewardList", Get<DhvtNhiDongThongTin>(cup, "dauTruongThongTin").transform);
                 cup.gameObject.SetActive(false);
+                // The arena tab (hidden), which the third header shows; its three headers (the first, its info panel, opens first).
+                var arena = CurrentGameplay.Add<Dautruong>(SceneWiring.Child("Dautruong", Get<Transform>(phoBan, "tabholder")));
+                Set(phoBan, "dautruong", arena);
+                var arenaHeader = Get<List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[2];
+                PersistentCall.Add(arenaHeader, phoBan, nameof(PopupPhoBan.CloseAllTab));
+                PersistentCall.Add(arenaHeader, arena, nameof(Dautruong.Show));
+                Set(arena, "listBtnHeader", Buttons("ArenaHeader", 3, arena.transform));
+                CurrentGameplay.Open();
+                arena.gameObject.SetActive(false);
             }
             if (prefab.GetComponent<PopupGiftCode>() != null)
             {

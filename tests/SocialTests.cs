@@ -402,4 +402,27 @@ public class SocialTests
         Assert.Single(s.Requests(CMDClient.PLAYER_XIN_JOIN_TO_DOI));
         Assert.Empty(s.Exceptions);
     }
+    [Fact]
+    public void Arena_ThePhoBanTabOpensOnItsInfo_TheLateRegistrationGoesOut_AndTheServersCountShows()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.showPopupPhoBan();
+        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        Assert.False(phoBan.GetDauTruong().gameObject.activeSelf);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[2].onClick.Invoke();
+        var arena = Shown<Dautruong>(s.Ui);
+        var info = PlayerAtScreen.Field<DauTruongThongTin>(arena, "dauTruongThongTin");
+        Assert.True(info.gameObject.activeInHierarchy);
+
+        // No registration time is set, so the panel asks whether to join the ordinary arena; yes sends it.
+        s.ClearRequests();
+        Assert.True(GameSession.RunUntil(() => CanvasNotice.Instance.yesNoObj.activeSelf, 5));
+        Assert.Equal("Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!", CanvasNotice.Instance.textYesNo.text);
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.True(Sent(s, CMDClient.DANG_KI_SYVAZA_CONG_VO_DAI));
+
+        s.Deliver(CMDClient.NUMBER_DK_VO_DAI, new PBInt { Value = 42 });
+        Assert.EndsWith(" (42/100) lượt đăng ký dự thi", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(info, "txtBaoDanh").text);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -84,6 +84,8 @@ public class DauTruongThongTin : PopupBase
         base.Init(_uiManager);
         // Clears the manager's cached player ranking every time this popup is initialised.
         DauTruongManager.Instance.userXepHang = null;
+        // The registration count from the server (NUMBER_DK_VO_DAI) is shown from here on.
+        uiManager.AddHandleSoLuongPLayerVoDai(UpdateNumberDk);
         
     }
 
@@ -100,6 +102,7 @@ public class DauTruongThongTin : PopupBase
     {
         string txtThoiGian = DateTime.Now.ToString("HH:mm:ss") + "  " + DateTime.Now.ToString("dd/MM/yyyy");
         string result = txtThoiGian + " (" + pBInt.Value + "/100) lượt đăng ký dự thi";
+        txtBaoDanh.text = result;
     }
     private void Update()
     {

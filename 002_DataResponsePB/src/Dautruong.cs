@@ -50,6 +50,8 @@ public class Dautruong : PopupBase
     public override void Init(UiManager _uiManager)
     {
         base.Init(_uiManager);
+        // Its info panel, shown by the first header below, gets the manager first.
+        dauTruongThongTin.Init(_uiManager);
         // Opens tab 0 during Init; Init clears old listeners so re-initialising a pooled instance
         // doesn't duplicate clicks.
         int count = 0;
