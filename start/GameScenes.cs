@@ -533,6 +533,24 @@ namespace GameStart
                 Set(arena, "listBtnHeader", Buttons("ArenaHeader", 3, arena.transform));
                 CurrentGameplay.Open();
                 arena.gameObject.SetActive(false);
+                // The guardian boss tab (hidden) under a holder of its own, which the sixteenth header shows, holding
+                // its boss (Rebel, as PopupPhoBan.ActionHandle sends that one there); its header buttons found by
+                // name, each with its highlight, and its ranking's panel.
+                var boss = CurrentGameplay.Add<BossTg>(SceneWiring.Child("BossTg", SceneWiring.Child("BossTgHolder", Get<Transform>(phoBan, "tabholder")).transform));
+                Set(phoBan, "bossTg", boss);
+                boss.curentPbState = TypeBattle.Rebel;
+                var bossHeader = Get<List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[15];
+                PersistentCall.Add(bossHeader, phoBan, nameof(PopupPhoBan.CloseAllTab));
+                PersistentCall.Add(bossHeader, boss, nameof(BossTg.Show));
+                foreach (var name in new[] { "Info_tab_btn", "Rank_tab_btn", "Guide_tab_btn" })
+                {
+                    var tabButton = SceneWiring.Child(name, boss.transform);
+                    tabButton.AddComponent<UnityEngine.UI.Button>();
+                    SceneWiring.Child("Highlight", tabButton.transform);
+                }
+                CurrentGameplay.Open();
+                SceneWiring.Child("Panel", Get<BossTgXh>(boss, "BossTgXh").transform);
+                boss.gameObject.SetActive(false);
             }
             if (prefab.GetComponent<PopupGiftCode>() != null)
             {

@@ -402,6 +402,7 @@ public class SocialTests
         Assert.Single(s.Requests(CMDClient.PLAYER_XIN_JOIN_TO_DOI));
         Assert.Empty(s.Exceptions);
     }
+
     [Fact]
     public void Arena_ThePhoBanTabOpensOnItsInfo_TheLateRegistrationGoesOut_AndTheServersCountShows()
     {
@@ -423,6 +424,26 @@ public class SocialTests
 
         s.Deliver(CMDClient.NUMBER_DK_VO_DAI, new PBInt { Value = 42 });
         Assert.EndsWith(" (42/100) lượt đăng ký dự thi", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(info, "txtBaoDanh").text);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Boss_ThePhoBanTabOpensOnItsInfo_AndJoiningSendsTheTabsBoss()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.showPopupPhoBan();
+        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        Assert.False(phoBan.GetBossTg().gameObject.activeSelf);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[15].onClick.Invoke();
+        var boss = Shown<BossTg>(s.Ui);
+        var info = PlayerAtScreen.Field<BossTgThongTin>(boss, "bossTgThongTin");
+        Assert.True(info.gameObject.activeInHierarchy);
+
+        s.ClearRequests();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(info, "btnJoin").onClick.Invoke();
+        Assert.Equal((int)TypeBattle.Rebel, s.Request<PBInt>(CMDClient.JOIN_BATTLE).Value);
+        Assert.Single(s.Requests(CMDClient.JOIN_BATTLE));
+        Assert.False(info.gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
     }
 }

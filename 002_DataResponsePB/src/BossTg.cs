@@ -43,6 +43,8 @@ public class BossTg : PopupBase
         // Rebuilt on every Init so buttons from an earlier Init are not kept beside the new ones.
         listBtnHeader = new List<Button>();
         base.Init(_uiManager);
+        // Its info panel (its join button) gets the manager before the first tab shows it.
+        bossTgThongTin.Init(_uiManager);
 
         var btnMoTaPhoBan = transform.Find("Info_tab_btn").GetComponent<Button>();
         var btnXepHang = transform.Find("Rank_tab_btn").GetComponent<Button>();
@@ -128,7 +130,7 @@ public class BossTg : PopupBase
         var nameBtn =btn.transform.name.Replace("_tab_btn","");
         if (nameBtn == "Info")
         {
-            bossTgThongTin.Show();
+            bossTgThongTin.Show(curentPbState);
         }  
         else if (nameBtn == "Rank")
         {
