@@ -463,7 +463,11 @@ namespace GameStart
                 var friendList = prefab.GetComponentInChildren<UiBanBe>(true);
                 friendList._scroller = SceneWiring.Child("Scroller", friendList.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
                 // Its first child holds the rows the list marks by index (none before the first load).
-                SceneWiring.Child("Content", SceneWiring.Child("Viewport", friendList._scroller.transform).transform);
+                friendList._scroller.gameObject.AddComponent<UnityEngine.UI.ScrollRect>().content = SceneWiring.Child("Content", SceneWiring.Child("Viewport", friendList._scroller.transform).transform).GetComponent<RectTransform>();
+                // A row's first child's first child holds the marks the lists set by index (9 to 13, images).
+                var rowBody = SceneWiring.Child("Body", SceneWiring.Child("Frame", friendList.transform.GetChild(0)).transform);
+                rowBody.transform.parent.SetAsFirstSibling();
+                for (int i = 0; i < 14; i++) SceneWiring.Child("Mark" + i, rowBody.transform).AddComponent<UnityEngine.UI.Image>();
                 var party = prefab.GetComponentInChildren<UiToDoi>(true);
                 Set(party, "itemUIInfoSmalls", Enumerable.Range(0, 5).Select(i => CurrentGameplay.Add<ItemUIInfoSmall>(SceneWiring.Child("Member" + i, party.transform))).ToArray());
                 Get<List<ItemToDoi>>(party, "itemToDois").AddRange(Enumerable.Range(0, 5).Select(i => CurrentGameplay.Add<ItemToDoi>(SceneWiring.Child("Slot" + i, party.transform))));

@@ -446,4 +446,26 @@ public class SocialTests
         Assert.False(info.gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Enemies_TheServersEnemyListShowsInTheFriendList_WithoutTheRequestButton()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.ShowPopupMenu();
+        Shown<PopupMenu>(s.Ui).btnBanBe.onClick.Invoke();
+        var list = Shown<UiBanBe>(s.Ui);
+        Assert.True(PlayerAtScreen.Field<UnityEngine.UI.Button>(list, "BtnFriendReq").gameObject.activeSelf);
+
+        var enemies = new ListCharacterPB();
+        enemies.Friends.Add(new InfoCharacterPB { playerId = 61, Name = "Frieza", Level = 50 });
+        enemies.Friends.Add(new InfoCharacterPB { playerId = 62, Name = "Cell", Level = 45 });
+        s.Deliver(CMDClient.LIST_KE_THU, enemies);
+        var rows = list._scroller.ActiveCellViews.ToList();
+        Assert.Equal(new[] { "Frieza", "Cell" }, rows.Select(c => PlayerAtScreen.Field<TMPro.TextMeshProUGUI[]>(c, "txtName")[0].text));
+        // The rows sit in the scroller's content; the first row's friend mark is hidden, and the request button too.
+        Assert.Same(list._scroller.transform.GetChild(0).GetChild(0), rows[0].transform.parent);
+        Assert.False(rows[0].transform.GetChild(0).GetChild(0).GetChild(11).gameObject.activeSelf);
+        Assert.False(PlayerAtScreen.Field<UnityEngine.UI.Button>(list, "BtnFriendReq").gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -43,6 +43,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
     public override void Dispose()
     {
         cellViewPrefab = null;
+        uiManager.RemoveHandleUpdateListKethu(LoadDataKeThu);
         if (BtnFriendReq != null)
         {
             BtnFriendReq.onClick.RemoveAllListeners();
@@ -58,6 +59,8 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
         _scroller.Delegate = this;
         // The friend-request button opens the request list (Dispose takes its listener off).
         BtnFriendReq.onClick.AddListener(uiManager.ShowUiBanBeReq);
+        // The server's enemy list (LIST_KE_THU) is shown in this list.
+        uiManager.AddHandleUpdateListKethu(LoadDataKeThu);
     }
 
     /// <summary>

@@ -1,6 +1,6 @@
 // Stand-in for the EnhancedScroller plug-in (EnhancedUI.EnhancedScroller): ReloadData asks the
 // delegate (IEnhancedScrollerDelegate, which the game's sources declare) for the number of cells and
-// for each cell view, and places them in the container; cell views are recycled by identifier.
+// for each cell view, and places them in the container (its ScrollRect's content, else one of its own); cell views are recycled by identifier.
 // Every cell is made (nothing scrolls out of view, nothing is drawn). Compiled into the game's
 // assembly, since the delegate interface is the game's own.
 using System;
@@ -118,6 +118,8 @@ namespace EnhancedUI.EnhancedScroller
         {
             get
             {
+                // As in the plug-in, the cells go in its ScrollRect's content (the prefab's Viewport/Content) when it has one.
+                if (_container == null) _container = GetComponent<ScrollRect>()?.content;
                 if (_container == null)
                 {
                     _container = (RectTransform)new GameObject("Container", typeof(RectTransform)).transform;
