@@ -18,7 +18,7 @@ public class SocialTests
     }
 
     /// <summary>Whether the client sent a request of that type (one with no payload).</summary>
-    private static bool Sent(GameSession s, int type) => GameSession.RunUntil(() => s.Requests(type).Length > 0, 5);
+    private static bool Sent(GameSession s, int type, double seconds = 5) => GameSession.RunUntil(() => s.Requests(type).Length > 0, seconds);
 
     [Fact]
     public void Guild_CreateRefusesAnEmptyName_ThenFoundsOne_AndTheGuildTabShowsTheServersInfo()
@@ -415,10 +415,14 @@ public class SocialTests
         var info = PlayerAtScreen.Field<DauTruongThongTin>(arena, "dauTruongThongTin");
         Assert.True(info.gameObject.activeInHierarchy);
 
-        // No registration time is set, so the panel asks whether to join the ordinary arena; yes sends it.
+        // No registration time is set, so the panel asks whether to join the ordinary arena: no sends
+        // nothing (the panel asks again), yes sends it.
         s.ClearRequests();
         Assert.True(GameSession.RunUntil(() => CanvasNotice.Instance.yesNoObj.activeSelf, 5));
         Assert.Equal("Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!", CanvasNotice.Instance.textYesNo.text);
+        CanvasNotice.Instance.noBtn.onClick.Invoke();
+        Assert.False(Sent(s, CMDClient.DANG_KI_SYVAZA_CONG_VO_DAI, 0.5));
+        Assert.True(GameSession.RunUntil(() => CanvasNotice.Instance.yesNoObj.activeSelf, 5));
         CanvasNotice.Instance.yesBtn.onClick.Invoke();
         Assert.True(Sent(s, CMDClient.DANG_KI_SYVAZA_CONG_VO_DAI));
 
