@@ -81,6 +81,10 @@ namespace GameStart
                 scene.Add(popup, type);
             }
             scene.Get<UiManager>();
+            // Issue 16: UiManager sits two levels under the scene's canvas, where the arena's tabs look for it.
+            var canvas = SceneWiring.Child("Canvas", scene.Root.transform);
+            canvas.AddComponent<Canvas>();
+            ui.transform.SetParent(SceneWiring.Child("SafeArea", canvas.transform).transform, false);
             // Issue 15: the HUD's money bar (UiManager.ShowPanelMoney shows it); its activity points sit in a slot of their own.
             var money = scene.GetHidden<PanelMoney>();
             Set(money, "txtHoatDong", SceneWiring.Child("txtHoatDong", SceneWiring.Child("HoatDong", money.transform).transform).AddComponent<TMPro.TextMeshProUGUI>());
@@ -459,7 +463,11 @@ namespace GameStart
                 var friendList = prefab.GetComponentInChildren<UiBanBe>(true);
                 friendList._scroller = SceneWiring.Child("Scroller", friendList.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
                 // Its first child holds the rows the list marks by index (none before the first load).
-                SceneWiring.Child("Content", SceneWiring.Child("Viewport", friendList._scroller.transform).transform);
+                friendList._scroller.gameObject.AddComponent<UnityEngine.UI.ScrollRect>().content = SceneWiring.Child("Content", SceneWiring.Child("Viewport", friendList._scroller.transform).transform).GetComponent<RectTransform>();
+                // A row's first child's first child holds the marks the lists set by index (9 to 13, images).
+                var rowBody = SceneWiring.Child("Body", SceneWiring.Child("Frame", friendList.transform.GetChild(0)).transform);
+                rowBody.transform.parent.SetAsFirstSibling();
+                for (int i = 0; i < 14; i++) SceneWiring.Child("Mark" + i, rowBody.transform).AddComponent<UnityEngine.UI.Image>();
                 var party = prefab.GetComponentInChildren<UiToDoi>(true);
                 Set(party, "itemUIInfoSmalls", Enumerable.Range(0, 5).Select(i => CurrentGameplay.Add<ItemUIInfoSmall>(SceneWiring.Child("Member" + i, party.transform))).ToArray());
                 Get<List<ItemToDoi>>(party, "itemToDois").AddRange(Enumerable.Range(0, 5).Select(i => CurrentGameplay.Add<ItemToDoi>(SceneWiring.Child("Slot" + i, party.transform))));
@@ -520,6 +528,33 @@ namespace GameStart
                 CurrentGameplay.Open();
                 SceneWiring.Child("PhoBanRewardList", Get<DhvtNhiDongThongTin>(cup, "dauTruongThongTin").transform);
                 cup.gameObject.SetActive(false);
+                // The arena tab (hidden), which the third header shows; its three headers (the first, its info panel, opens first).
+                var arena = CurrentGameplay.Add<Dautruong>(SceneWiring.Child("Dautruong", Get<Transform>(phoBan, "tabholder")));
+                Set(phoBan, "dautruong", arena);
+                var arenaHeader = Get<List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[2];
+                PersistentCall.Add(arenaHeader, phoBan, nameof(PopupPhoBan.CloseAllTab));
+                PersistentCall.Add(arenaHeader, arena, nameof(Dautruong.Show));
+                Set(arena, "listBtnHeader", Buttons("ArenaHeader", 3, arena.transform));
+                CurrentGameplay.Open();
+                arena.gameObject.SetActive(false);
+                // The guardian boss tab (hidden) under a holder of its own, which the sixteenth header shows, holding
+                // its boss (Rebel, as PopupPhoBan.ActionHandle sends that one there); its header buttons found by
+                // name, each with its highlight, and its ranking's panel.
+                var boss = CurrentGameplay.Add<BossTg>(SceneWiring.Child("BossTg", SceneWiring.Child("BossTgHolder", Get<Transform>(phoBan, "tabholder")).transform));
+                Set(phoBan, "bossTg", boss);
+                boss.curentPbState = TypeBattle.Rebel;
+                var bossHeader = Get<List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[15];
+                PersistentCall.Add(bossHeader, phoBan, nameof(PopupPhoBan.CloseAllTab));
+                PersistentCall.Add(bossHeader, boss, nameof(BossTg.Show));
+                foreach (var name in new[] { "Info_tab_btn", "Rank_tab_btn", "Guide_tab_btn" })
+                {
+                    var tabButton = SceneWiring.Child(name, boss.transform);
+                    tabButton.AddComponent<UnityEngine.UI.Button>();
+                    SceneWiring.Child("Highlight", tabButton.transform);
+                }
+                CurrentGameplay.Open();
+                SceneWiring.Child("Panel", Get<BossTgXh>(boss, "BossTgXh").transform);
+                boss.gameObject.SetActive(false);
             }
             if (prefab.GetComponent<PopupGiftCode>() != null)
             {

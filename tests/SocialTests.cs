@@ -18,7 +18,7 @@ public class SocialTests
     }
 
     /// <summary>Whether the client sent a request of that type (one with no payload).</summary>
-    private static bool Sent(GameSession s, int type) => GameSession.RunUntil(() => s.Requests(type).Length > 0, 5);
+    private static bool Sent(GameSession s, int type, double seconds = 5) => GameSession.RunUntil(() => s.Requests(type).Length > 0, seconds);
 
     [Fact]
     public void Guild_CreateRefusesAnEmptyName_ThenFoundsOne_AndTheGuildTabShowsTheServersInfo()
@@ -400,6 +400,76 @@ public class SocialTests
         PlayerAtScreen.Field<UnityEngine.UI.Button>(rows[1], "btnReqJoin").onClick.Invoke();
         Assert.Equal(12, s.Request<PBLong>(CMDClient.PLAYER_XIN_JOIN_TO_DOI).Value);
         Assert.Single(s.Requests(CMDClient.PLAYER_XIN_JOIN_TO_DOI));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Arena_ThePhoBanTabOpensOnItsInfo_TheLateRegistrationGoesOut_AndTheServersCountShows()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.showPopupPhoBan();
+        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        Assert.False(phoBan.GetDauTruong().gameObject.activeSelf);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[2].onClick.Invoke();
+        var arena = Shown<Dautruong>(s.Ui);
+        var info = PlayerAtScreen.Field<DauTruongThongTin>(arena, "dauTruongThongTin");
+        Assert.True(info.gameObject.activeInHierarchy);
+
+        // No registration time is set, so the panel asks whether to join the ordinary arena: no sends
+        // nothing (the panel asks again), yes sends it.
+        s.ClearRequests();
+        Assert.True(GameSession.RunUntil(() => CanvasNotice.Instance.yesNoObj.activeSelf, 5));
+        Assert.Equal("Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!", CanvasNotice.Instance.textYesNo.text);
+        CanvasNotice.Instance.noBtn.onClick.Invoke();
+        Assert.False(Sent(s, CMDClient.DANG_KI_SYVAZA_CONG_VO_DAI, 0.5));
+        Assert.True(GameSession.RunUntil(() => CanvasNotice.Instance.yesNoObj.activeSelf, 5));
+        CanvasNotice.Instance.yesBtn.onClick.Invoke();
+        Assert.True(Sent(s, CMDClient.DANG_KI_SYVAZA_CONG_VO_DAI));
+
+        s.Deliver(CMDClient.NUMBER_DK_VO_DAI, new PBInt { Value = 42 });
+        Assert.EndsWith(" (42/100) lượt đăng ký dự thi", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(info, "txtBaoDanh").text);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Boss_ThePhoBanTabOpensOnItsInfo_AndJoiningSendsTheTabsBoss()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.showPopupPhoBan();
+        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        Assert.False(phoBan.GetBossTg().gameObject.activeSelf);
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[15].onClick.Invoke();
+        var boss = Shown<BossTg>(s.Ui);
+        var info = PlayerAtScreen.Field<BossTgThongTin>(boss, "bossTgThongTin");
+        Assert.True(info.gameObject.activeInHierarchy);
+
+        s.ClearRequests();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(info, "btnJoin").onClick.Invoke();
+        Assert.Equal((int)TypeBattle.Rebel, s.Request<PBInt>(CMDClient.JOIN_BATTLE).Value);
+        Assert.Single(s.Requests(CMDClient.JOIN_BATTLE));
+        Assert.False(info.gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Enemies_TheServersEnemyListShowsInTheFriendList_WithoutTheRequestButton()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.ShowPopupMenu();
+        Shown<PopupMenu>(s.Ui).btnBanBe.onClick.Invoke();
+        var list = Shown<UiBanBe>(s.Ui);
+        Assert.True(PlayerAtScreen.Field<UnityEngine.UI.Button>(list, "BtnFriendReq").gameObject.activeSelf);
+
+        var enemies = new ListCharacterPB();
+        enemies.Friends.Add(new InfoCharacterPB { playerId = 61, Name = "Frieza", Level = 50 });
+        enemies.Friends.Add(new InfoCharacterPB { playerId = 62, Name = "Cell", Level = 45 });
+        s.Deliver(CMDClient.LIST_KE_THU, enemies);
+        var rows = list._scroller.ActiveCellViews.ToList();
+        Assert.Equal(new[] { "Frieza", "Cell" }, rows.Select(c => PlayerAtScreen.Field<TMPro.TextMeshProUGUI[]>(c, "txtName")[0].text));
+        // The rows sit in the scroller's content; the first row's friend mark is hidden, and the request button too.
+        Assert.Same(list._scroller.transform.GetChild(0).GetChild(0), rows[0].transform.parent);
+        Assert.False(rows[0].transform.GetChild(0).GetChild(0).GetChild(11).gameObject.activeSelf);
+        Assert.False(PlayerAtScreen.Field<UnityEngine.UI.Button>(list, "BtnFriendReq").gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
     }
 }
