@@ -451,6 +451,8 @@ namespace GameStart
                 // The info tab's snapping list is a ScrollRect with its content.
                 var snap = CurrentGameplay.Get<GiaTocThongTin>().scrollSnap;
                 snap.gameObject.AddComponent<UnityEngine.UI.ScrollRect>().content = SceneWiring.Child("Content", snap.transform).GetComponent<RectTransform>();
+                // The history page's own scroller.
+                guild.GetGiaTocLichSu()._scroller = SceneWiring.Child("Scroller", guild.GetGiaTocLichSu().transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
             }
             if (prefab.GetComponent<TabTinhNang>() != null)
             {

@@ -327,6 +327,7 @@ public partial class GameManager : Singleton<GameManager>
 
     public void UpdateFlagGuild(PBIntLong pb)
     {
+        GetPlayerInMap(pb.Value)?.UpdateFlagGuild(pb.Key);
     }
 
     #region ist tp

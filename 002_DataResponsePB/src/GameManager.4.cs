@@ -287,9 +287,10 @@ public partial class GameManager : Singleton<GameManager>
 
     #region[GET VE TINH]
 
-    private void UpdateKickBo(UpdateKickBoInfo obj)
+    public void UpdateKickBo(UpdateKickBoInfo obj)
     {
-       
+        _myInventory.UpdateKickHoatBo(obj.Value);
+        UiManager.Instance.UpdateKickBoTrangBi();
     }
 
     public void AddSub_CheckNamePlayerByFakeId(UnityAction<string> callback)
@@ -396,9 +397,13 @@ public partial class GameManager : Singleton<GameManager>
         Remove(ref _subInfoBSTSuphu, unityAction);
     }
 
+    /// <summary>
+    /// The master's gallery is kept (_BSTSP, which Call_UpdateBSTSP sends) and the inventory follows it.
+    /// </summary>
     public void UpdateInfoBSTSuphu(DataResponsePB.GalleryPB pb, bool syncInventory = true)
     {
-        
+        _BSTSP = pb;
+        _myInventory.UpdateInfoBSTSuPhu(pb, syncInventory);
     }
 
     /// <summary>
@@ -477,9 +482,15 @@ public partial class GameManager : Singleton<GameManager>
         else enemy.Hide();
     }
 
-    private void HandlePlayerDoiTen(PlayerDoiTenInfo obj)
+    /// <summary>
+    /// The player with that id in the map takes the new name; the own player's screens follow it.
+    /// </summary>
+    public void HandlePlayerDoiTen(PlayerDoiTenInfo obj)
     {
-        
+        Player player = GetPlayerInMap(obj.Pb.Key);
+        if (player == null) return;
+        player.GetProperties().PlayerName = obj.Pb.Value;
+        if (player == _myPlayer) _subUpdateMyProperties?.Invoke((MyPlayerProperties)player.GetProperties());
     }
 
     #region[Tao Bao Ve]

@@ -228,9 +228,12 @@ public class GameSocketHandler : BaseClassLog
 		GameManager.Instance.UpdateThamBay((PBIntLong)res);
     }
 
+	/// <summary>
+	/// A player's guild flag (UPDATE_FLAG_GUILD, PBIntLong: Key the flag, Value the player).
+	/// </summary>
 	public void UpdateFlagGuild(object res)
 	{
-
+		GameManager.Instance.UpdateFlagGuild((PBIntLong)res);
 	}
 
 	/// <summary>The server sent the player home (PLAYER_GO_HOME): the client asks for the map it now stands in.</summary>
@@ -864,8 +867,12 @@ public class GameSocketHandler : BaseClassLog
 		UiManager.Instance.CheckGiaTocPopup()?.GetGiaTocInfo((GuildInfoPBResponse)res);
     }
 
+	/// <summary>
+	/// The guild's log (GUILD_LOG_INFO, ListGuildLogInfoPB) fills the guild tab's history page.
+	/// </summary>
 	public void ListGuildLogInfo(object res)
 	{
+		UiManager.Instance.CheckGiaTocPopup()?.GetGiaTocLichSu()?.LoadDataNote((ListGuildLogInfoPB)res);
     }
 
 	/// <summary>
@@ -1517,8 +1524,12 @@ public class GameSocketHandler : BaseClassLog
 		});
     }
 
+	/// <summary>
+	/// A player joined the party (PLAYER_JOIN_TO_DOI, InfoCharacterPB): the party tab adds the member.
+	/// </summary>
 	public void AddPlayerParty(object obj)
 	{
+		UiManager.Instance.GetPopup<UiToDoi>()?.AddSyvazaVien(new PartyInfoCharacter((InfoCharacterPB)obj));
     }
 
 	/// <summary>
@@ -1671,8 +1682,12 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// Another player's disciple (INFO_DETU_OTHER, DeTuOtherInfoPB) shows in the disciple popup.
+	/// </summary>
 	public void DeTuOtherInfo(object obj)
 	{
+		UiManager.Instance.ShowPopupOtherDeTu((DeTuOtherInfoPB)obj);
     }
 
 	public void TimeItemDeTu(object obj)
@@ -1735,8 +1750,12 @@ public class GameSocketHandler : BaseClassLog
 		UiManager.Instance.GetPopUpCharacter()?.GetTabNhanVat()?.GetSoSuuTam()?.SetUp(((PBListInt)obj).Lists ?? new int[0]);
     }
 
+	/// <summary>
+	/// The equipment set's activation (UPDATE_KICK_BO, PBInt).
+	/// </summary>
 	public void UpdateKickBo(object obj)
 	{
+		GameManager.Instance.UpdateKickBo(new UpdateKickBoInfo((PBInt)obj));
     }
 
 	public void UpdateIdPlayer(object obj)
@@ -1753,8 +1772,12 @@ public class GameSocketHandler : BaseClassLog
 		GameManager.Instance.Call_UpdateCurHoaHong((PBLong)obj);
     }
 
+	/// <summary>
+	/// The master's gallery (GALLERY_SKIN, GalleryPB): the inventory and the collection screens follow it.
+	/// </summary>
 	public void UpdateBST(object obj)
 	{
+		GameManager.Instance.UpdateInfoBSTSuphu((GalleryPB)obj);
     }
 
 	public void UpdateSkinBST(object obj)
@@ -1803,8 +1826,12 @@ public class GameSocketHandler : BaseClassLog
 	{
     }
 
+	/// <summary>
+	/// A player's new name (PLAYER_DOI_TEN, PBLongString: Key the player, Value the name).
+	/// </summary>
 	public void PlayerDoiTen(object obj)
 	{
+		GameManager.Instance.HandlePlayerDoiTen(new PlayerDoiTenInfo((PBLongString)obj));
     }
 
 	/// <summary>

@@ -280,6 +280,10 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.INFO_TO_DOI, GameSocketHandler.Instance.InfoParty);
 		this.AddHandler(CMDClient.REMOVE_PLAYER_TO_DOI, GameSocketHandler.Instance.RemovePlayerParty);
 		this.AddHandler(CMDClient.UPDATE_STATE_BATTLE, GameSocketHandler.Instance.UpdateBattleState);
+		this.AddHandler(CMDClient.PLAYER_JOIN_TO_DOI, GameSocketHandler.Instance.AddPlayerParty);
+		this.AddHandler(CMDClient.GUILD_LOG_INFO, GameSocketHandler.Instance.ListGuildLogInfo);
+		this.AddHandler(CMDClient.INFO_DETU_OTHER, GameSocketHandler.Instance.DeTuOtherInfo);
+		this.AddHandler(CMDClient.GALLERY_SKIN, GameSocketHandler.Instance.UpdateBST);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

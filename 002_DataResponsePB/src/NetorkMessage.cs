@@ -266,6 +266,20 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<BattleStatePB>(bytes);
             case CMDClient.ACTIVE_ENEMY:
                 return PackageRequest.Deserialize<PBIntBool>(bytes);
+            case CMDClient.PLAYER_JOIN_TO_DOI:
+                return PackageRequest.Deserialize<InfoCharacterPB>(bytes);
+            case CMDClient.GUILD_LOG_INFO:
+                return PackageRequest.Deserialize<ListGuildLogInfoPB>(bytes);
+            case CMDClient.INFO_DETU_OTHER:
+                return PackageRequest.Deserialize<DeTuOtherInfoPB>(bytes);
+            case CMDClient.GALLERY_SKIN:
+                return PackageRequest.Deserialize<GalleryPB>(bytes);
+            case CMDClient.UPDATE_FLAG_GUILD:
+                return PackageRequest.Deserialize<PBIntLong>(bytes);
+            case CMDClient.UPDATE_KICK_BO:
+                return PackageRequest.Deserialize<PBInt>(bytes);
+            case CMDClient.PLAYER_DOI_TEN:
+                return PackageRequest.Deserialize<PBLongString>(bytes);
             default:
                 return bytes;
         }

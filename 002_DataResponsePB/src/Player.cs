@@ -475,6 +475,7 @@ public class Player
 
     public void UpdateFlagGuild(int pbKey)
     {
+        _PlayerProperties.FlagIdGuild = pbKey;
     }
 
     public void UpdateSaoDenUi(int pbKey)

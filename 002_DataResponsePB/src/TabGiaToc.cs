@@ -134,6 +134,7 @@ public class TabGiaToc : PopupBase
 	public override void Init(UiManager _uiManager)
 	{
 		uiManager = _uiManager;
+		giaTocLichSu.Init(uiManager);
 		gameObject.SetActive(false);
 		for (int i = 0; i < listBtnHeader.Count; i++)
 		{
@@ -432,7 +433,7 @@ public class TabGiaToc : PopupBase
 	public void ShowTabGiaTocLichSu()
 	{
 		CurrentState = GuildTab.GiaTocLichSu;
-		giaTocLichSu.gameObject.SetActive(true);
+		giaTocLichSu.Show();
 	}
 
 	public void CloseTabGiaTocLichSu()

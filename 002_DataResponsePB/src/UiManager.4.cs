@@ -409,7 +409,7 @@ public partial class UiManager : MonoBehaviour
 
     public void ShowPopupOtherDeTu(DeTuOtherInfoPB otherCharacterPB)
     {
-        LoadPopup<PopupInfoDeTu>(StringConfig.Popup_InfoDeTu, (npc) => npc.Show());
+        LoadPopup<PopupInfoDeTu>(StringConfig.Popup_InfoDeTu, (npc) => { npc.Show(); if (otherCharacterPB.deTuPb != null) npc.ShowInfo(new DeTuData(otherCharacterPB.deTuPb)); });
     }
     public void UpdateTiemNangDeTu(DiemTiemNangDeTuPB pb)
     {
