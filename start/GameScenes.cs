@@ -451,8 +451,9 @@ namespace GameStart
                 // The info tab's snapping list is a ScrollRect with its content.
                 var snap = CurrentGameplay.Get<GiaTocThongTin>().scrollSnap;
                 snap.gameObject.AddComponent<UnityEngine.UI.ScrollRect>().content = SceneWiring.Child("Content", snap.transform).GetComponent<RectTransform>();
-                // The history page's own scroller.
+                // The history page's own scroller; the last header (GuildTab's last page) shows the page.
                 guild.GetGiaTocLichSu()._scroller = SceneWiring.Child("Scroller", guild.GetGiaTocLichSu().transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
+                PersistentCall.Add(headers[4], guild, nameof(TabGiaToc.ShowTabGiaTocLichSu));
             }
             if (prefab.GetComponent<TabTinhNang>() != null)
             {

@@ -39,7 +39,7 @@ public class HandlerTests
         Assert.True(GameSession.RunUntil(() => tab.transform.localScale == Vector3.one));
         GameSession.Frames();
         s.ClearRequests();
-        tab.ShowTabGiaTocLichSu();
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(tab, "listBtnHeader")[4].onClick.Invoke();
         var history = tab.GetGiaTocLichSu();
         Assert.True(history.gameObject.activeInHierarchy);
         Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.GUILD_LOG_INFO).Length > 0, 5));
