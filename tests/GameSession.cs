@@ -68,6 +68,16 @@ public sealed class GameSession : IDisposable
         return done();
     }
 
+    /// <summary>After two frames, the screen of type T under UiManager, which must be shown.</summary>
+    public static T Shown<T>(UiManager ui) where T : Component
+    {
+        Frames();
+        var popup = ui.GetPopup<T>();
+        Assert.NotNull(popup);
+        Assert.True(popup.gameObject.activeInHierarchy);
+        return popup;
+    }
+
     /// <summary>Runs the given number of frames.</summary>
     public static void Frames(int count = 2)
     {

@@ -24,21 +24,12 @@ public class GroupTests
         return UiManager.Instance;
     }
 
-    private static T Shown<T>(UiManager ui) where T : PopupBase
-    {
-        EngineLoop.Tick();
-        var popup = ui.GetPopup<T>();
-        Assert.NotNull(popup);
-        Assert.True(popup.gameObject.activeInHierarchy);
-        return popup;
-    }
-
     [Fact]
     public void Area1_TheDeathPopupOpens()
     {
         var ui = OpenGameplay();
         ui.ShowPopupDie();
-        Shown<DiePopup>(ui);
+        GameSession.Shown<DiePopup>(ui);
     }
 
     [Fact]
@@ -46,7 +37,7 @@ public class GroupTests
     {
         var ui = OpenGameplay();
         ui.ShowPopupMenu();
-        Shown<PopupMenu>(ui);
+        GameSession.Shown<PopupMenu>(ui);
     }
 
     [Fact]
@@ -55,7 +46,7 @@ public class GroupTests
         // The create button's label, localized by its term.
         var ui = OpenGameplay();
         ui.ShowPopupCreateGiaToc();
-        var created = Shown<CreateGiaToc>(ui);
+        var created = GameSession.Shown<CreateGiaToc>(ui);
         Assert.Equal("btn_create", created.GetComponentInChildren<I2.Loc.TermsBase>(true).Term);
     }
 
@@ -64,6 +55,6 @@ public class GroupTests
     {
         var ui = OpenGameplay();
         ui.ShowPopupShop();
-        Shown<PopupShop>(ui);
+        GameSession.Shown<PopupShop>(ui);
     }
 }

@@ -7,22 +7,13 @@ using Xunit;
 // Issue 18, item 4: the handlers the server's messages reach, each from the map the start reaches.
 public class HandlerTests
 {
-    private static T Shown<T>(UiManager ui) where T : Component
-    {
-        GameSession.Frames();
-        var popup = ui.GetPopup<T>();
-        Assert.NotNull(popup);
-        Assert.True(popup.gameObject.activeInHierarchy);
-        return popup;
-    }
-
     [Fact]
     public void Party_AJoiningPlayerIsAddedToTheOpenPartyTab()
     {
         using var s = GameSession.InMap();
         s.Ui.ShowTabTinhNang();
-        Shown<TabTinhNang>(s.Ui).ShowUiToDoi();
-        var party = Shown<UiToDoi>(s.Ui);
+        GameSession.Shown<TabTinhNang>(s.Ui).ShowUiToDoi();
+        var party = GameSession.Shown<UiToDoi>(s.Ui);
 
         s.Deliver(CMDClient.PLAYER_JOIN_TO_DOI, new InfoCharacterPB { playerId = 77, Name = "Goku", Level = 40 });
         var member = Assert.Single(PlayerAtScreen.Field<System.Collections.Generic.List<PartyInfoCharacter>>(party, "data"));
@@ -35,7 +26,7 @@ public class HandlerTests
     {
         using var s = GameSession.InMap();
         s.Ui.ShowTabGiaToc();
-        var tab = Shown<TabGiaToc>(s.Ui);
+        var tab = GameSession.Shown<TabGiaToc>(s.Ui);
         Assert.True(GameSession.RunUntil(() => tab.transform.localScale == Vector3.one));
         GameSession.Frames();
         s.ClearRequests();
@@ -91,7 +82,7 @@ public class HandlerTests
     {
         using var s = GameSession.InMap();
         s.Deliver(CMDClient.INFO_DETU_OTHER, new DeTuOtherInfoPB { deTuPb = new DeTuPB { Id = 31, playerId = 88 } });
-        var shown = PlayerAtScreen.Field<DeTuData>(Shown<PopupInfoDeTu>(s.Ui), "currentDetuData");
+        var shown = PlayerAtScreen.Field<DeTuData>(GameSession.Shown<PopupInfoDeTu>(s.Ui), "currentDetuData");
         Assert.Equal((31L, 88L), (shown.id, shown.playerId));
         Assert.Empty(s.Exceptions);
     }

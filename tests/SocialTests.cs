@@ -8,15 +8,6 @@ using Xunit;
 // start reaches, the server's part sent by the test on the client's connection.
 public class SocialTests
 {
-    private static T Shown<T>(UiManager ui) where T : Component
-    {
-        GameSession.Frames();
-        var popup = ui.GetPopup<T>();
-        Assert.NotNull(popup);
-        Assert.True(popup.gameObject.activeInHierarchy);
-        return popup;
-    }
-
     /// <summary>Whether the client sent a request of that type (one with no payload).</summary>
     private static bool Sent(GameSession s, int type, double seconds = 5) => GameSession.RunUntil(() => s.Requests(type).Length > 0, seconds);
 
@@ -31,7 +22,7 @@ public class SocialTests
         bag.MoneyGold = 1000;
         GameManager.Instance._myInventory = bag;
         s.Ui.ShowPopupCreateGiaToc();
-        var create = Shown<CreateGiaToc>(s.Ui);
+        var create = GameSession.Shown<CreateGiaToc>(s.Ui);
         s.ClearRequests();
 
         create.btnCreate.onClick.Invoke();
@@ -49,7 +40,7 @@ public class SocialTests
         s.Ui.ShowTabGiaToc();
         Assert.True(Sent(s, CMDClient.GUILD_INFO));
         // The tab opens with its scale-in, then selects its header (hiding the pages) before the reply lands.
-        var tab = Shown<TabGiaToc>(s.Ui);
+        var tab = GameSession.Shown<TabGiaToc>(s.Ui);
         Assert.True(GameSession.RunUntil(() => tab.transform.localScale == Vector3.one));
         GameSession.Frames();
         s.Deliver(CMDClient.GUILD_INFO, new GuildInfoPBResponse { Id = 7, Name = "RedRibbon", currentMember = 3, maxMember = 20, typeMember = 2, timeCreate = "20240315" });
@@ -72,7 +63,7 @@ public class SocialTests
         waiting.Friends.Add(new InfoCharacterPB { playerId = 55, Name = "Tien", Level = 30 });
         s.Deliver(CMDClient.GUILD_MEMBER_WAIT, waiting);
         s.Ui.ShowUiGiaTocReq();
-        var requests = Shown<PopupBanbeReq>(s.Ui);
+        var requests = GameSession.Shown<PopupBanbeReq>(s.Ui);
         var asking = Assert.Single(requests._scroller.ActiveCellViews.Cast<FriendUiReqItem>());
         Assert.Equal("Tien", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(asking, "txtName").text);
         GameSession.Frames();
@@ -104,7 +95,7 @@ public class SocialTests
         using var s = GameSession.InMap();
         s.ClearRequests();
         s.Ui.ShowPopupRanking();
-        var ranking = Shown<PopupRanking>(s.Ui);
+        var ranking = GameSession.Shown<PopupRanking>(s.Ui);
         // It opens on the guild board.
         Assert.Equal((int)RankingState.GiaToc, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
         Assert.Single(s.Requests(CMDClient.RABK_INFO));
@@ -134,7 +125,7 @@ public class SocialTests
         using var s = GameSession.InMap();
         s.ClearRequests();
         s.Ui.ShowUiBanBeReq();
-        var requests = Shown<PopupBanbeReq>(s.Ui);
+        var requests = GameSession.Shown<PopupBanbeReq>(s.Ui);
         Assert.True(Sent(s, CMDClient.FRIEND_LIST));
 
         var invites = new ListCharacterPB();
@@ -162,7 +153,7 @@ public class SocialTests
         using var s = GameSession.InMap();
         s.ClearRequests();
         s.Ui.ShowPopupGiftCode();
-        Shown<PopupGiftCode>(s.Ui);
+        GameSession.Shown<PopupGiftCode>(s.Ui);
         var tab = Object.FindObjectOfType<TabGifcode>();
         Assert.NotNull(tab);
         var input = PlayerAtScreen.Field<TMPro.TMP_InputField>(tab, "tmp_InputField");
@@ -206,7 +197,7 @@ public class SocialTests
         var asking = new ListCharacterPB();
         asking.Friends.Add(new InfoCharacterPB { playerId = 88, Name = "Krillin", Level = 20 });
         s.Deliver(CMDClient.PLAYER_GET_DON_XIN_TO_DOI, asking);
-        var requests = Shown<PopupBanbeReq>(s.Ui);
+        var requests = GameSession.Shown<PopupBanbeReq>(s.Ui);
         var row = Assert.Single(requests._scroller.ActiveCellViews.Cast<FriendUiReqItem>());
         Assert.Equal("Krillin", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(row, "txtName").text);
         GameSession.Frames();
@@ -221,8 +212,8 @@ public class SocialTests
     {
         using var s = GameSession.InMap();
         s.Ui.ShowPopupMenu();
-        Shown<PopupMenu>(s.Ui).btnBanBe.onClick.Invoke();
-        var friends = Shown<UiBanBe>(s.Ui);
+        GameSession.Shown<PopupMenu>(s.Ui).btnBanBe.onClick.Invoke();
+        var friends = GameSession.Shown<UiBanBe>(s.Ui);
 
         var list = new MyFriendPB();
         list.Friends.Add(new InfoCharacterPB { playerId = 41, Name = "Bulma", Level = 12, guildName = "Capsule" });
@@ -245,7 +236,7 @@ public class SocialTests
         // Its request button opens the request list, which asks the server for the lists.
         s.ClearRequests();
         PlayerAtScreen.Field<UnityEngine.UI.Button>(friends, "BtnFriendReq").onClick.Invoke();
-        Shown<PopupBanbeReq>(s.Ui);
+        GameSession.Shown<PopupBanbeReq>(s.Ui);
         Assert.True(Sent(s, CMDClient.FRIEND_LIST));
         Assert.Empty(s.Exceptions);
     }
@@ -255,10 +246,10 @@ public class SocialTests
     {
         using var s = GameSession.InMap();
         s.Ui.ShowPopupMenu();
-        Shown<PopupMenu>(s.Ui).btnToDoi.onClick.Invoke();
-        var tab = Shown<TabTinhNang>(s.Ui);
+        GameSession.Shown<PopupMenu>(s.Ui).btnToDoi.onClick.Invoke();
+        var tab = GameSession.Shown<TabTinhNang>(s.Ui);
         tab.ShowUiToDoi();
-        var party = Shown<UiToDoi>(s.Ui);
+        var party = GameSession.Shown<UiToDoi>(s.Ui);
         long me = GameManager.Instance.GetMyId();
 
         var info = new ToDoiInfoPB { masterId = 77 };
@@ -293,7 +284,7 @@ public class SocialTests
         using var s = GameSession.InMap();
         s.ClearRequests();
         s.Ui.ShowPhucLoi();
-        var welfare = Shown<PhucLoi>(s.Ui);
+        var welfare = GameSession.Shown<PhucLoi>(s.Ui);
         Assert.True(Sent(s, CMDClient.PHUC_LOI_DATA));
         PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(welfare, "btnTab")[0].onClick.Invoke();
         var online = PlayerAtScreen.Field<PhucLoiOnl>(welfare, "phucLoiOnl");
@@ -321,10 +312,10 @@ public class SocialTests
     {
         using var s = GameSession.InMap();
         s.Ui.showPopupPhoBan();
-        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        var phoBan = GameSession.Shown<PopupPhoBan>(s.Ui);
         Assert.False(phoBan.GetGiaTocChien().gameObject.activeSelf);
         PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[1].onClick.Invoke();
-        var war = Shown<GiaTocChien>(s.Ui);
+        var war = GameSession.Shown<GiaTocChien>(s.Ui);
         PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(war, "listBtnHeader")[0].onClick.Invoke();
         var info = PlayerAtScreen.Field<GiaTocChienThongTin>(war, "GiaTocChienThongTin");
         Assert.True(info.gameObject.activeInHierarchy);
@@ -341,7 +332,7 @@ public class SocialTests
         // The check-in table ships no data: two days.
         Resources.Register("DiemDanh", new TextAsset("[{\"id\":0},{\"id\":1}]"));
         s.Ui.ShowPhucLoi();
-        var welfare = Shown<PhucLoi>(s.Ui);
+        var welfare = GameSession.Shown<PhucLoi>(s.Ui);
         PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(welfare, "btnTab")[3].onClick.Invoke();
         var checkIn = PlayerAtScreen.Field<DiemDanh>(welfare, "diemDanh");
         Assert.True(checkIn.gameObject.activeInHierarchy);
@@ -354,7 +345,7 @@ public class SocialTests
         Assert.Equal(1, s.Request<PBInt>(CMDClient.INFO_DIEM_DANH).Value);
         Assert.Single(s.Requests(CMDClient.INFO_DIEM_DANH));
         s.Deliver(CMDClient.INFO_DIEM_DANH, new PBIntBool { Value1 = 2, Value2 = true });
-        Shown<PopupReward>(s.Ui);
+        GameSession.Shown<PopupReward>(s.Ui);
         Assert.Empty(s.Exceptions);
     }
 
@@ -363,10 +354,10 @@ public class SocialTests
     {
         using var s = GameSession.InMap();
         s.Ui.showPopupPhoBan();
-        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        var phoBan = GameSession.Shown<PopupPhoBan>(s.Ui);
         Assert.False(phoBan.GetDhvtNhiDong().gameObject.activeSelf);
         PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[5].onClick.Invoke();
-        var cup = Shown<DhvtNhiDong>(s.Ui);
+        var cup = GameSession.Shown<DhvtNhiDong>(s.Ui);
         var info = PlayerAtScreen.Field<DhvtNhiDongThongTin>(cup, "dauTruongThongTin");
         Assert.True(info.gameObject.activeInHierarchy);
         Assert.False(PlayerAtScreen.Field<GameObject>(cup, "dauTruongHuongDan").activeSelf);
@@ -381,8 +372,8 @@ public class SocialTests
     {
         using var s = GameSession.InMap();
         s.Ui.ShowTabTinhNang();
-        Shown<TabTinhNang>(s.Ui).ShowUiToDoi();
-        var party = Shown<UiToDoi>(s.Ui);
+        GameSession.Shown<TabTinhNang>(s.Ui).ShowUiToDoi();
+        var party = GameSession.Shown<UiToDoi>(s.Ui);
         s.ClearRequests();
         PlayerAtScreen.Field<UnityEngine.UI.Button>(party, "btnXemToDoi").onClick.Invoke();
         Assert.Equal(GameManager.Instance.GetMyId(), s.Request<PBLong>(CMDClient.INFO_OTHER_TO_DOI).Value);
@@ -408,10 +399,10 @@ public class SocialTests
     {
         using var s = GameSession.InMap();
         s.Ui.showPopupPhoBan();
-        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        var phoBan = GameSession.Shown<PopupPhoBan>(s.Ui);
         Assert.False(phoBan.GetDauTruong().gameObject.activeSelf);
         PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[2].onClick.Invoke();
-        var arena = Shown<Dautruong>(s.Ui);
+        var arena = GameSession.Shown<Dautruong>(s.Ui);
         var info = PlayerAtScreen.Field<DauTruongThongTin>(arena, "dauTruongThongTin");
         Assert.True(info.gameObject.activeInHierarchy);
 
@@ -436,10 +427,10 @@ public class SocialTests
     {
         using var s = GameSession.InMap();
         s.Ui.showPopupPhoBan();
-        var phoBan = Shown<PopupPhoBan>(s.Ui);
+        var phoBan = GameSession.Shown<PopupPhoBan>(s.Ui);
         Assert.False(phoBan.GetBossTg().gameObject.activeSelf);
         PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[15].onClick.Invoke();
-        var boss = Shown<BossTg>(s.Ui);
+        var boss = GameSession.Shown<BossTg>(s.Ui);
         var info = PlayerAtScreen.Field<BossTgThongTin>(boss, "bossTgThongTin");
         Assert.True(info.gameObject.activeInHierarchy);
 
@@ -456,8 +447,8 @@ public class SocialTests
     {
         using var s = GameSession.InMap();
         s.Ui.ShowPopupMenu();
-        Shown<PopupMenu>(s.Ui).btnBanBe.onClick.Invoke();
-        var list = Shown<UiBanBe>(s.Ui);
+        GameSession.Shown<PopupMenu>(s.Ui).btnBanBe.onClick.Invoke();
+        var list = GameSession.Shown<UiBanBe>(s.Ui);
         Assert.True(PlayerAtScreen.Field<UnityEngine.UI.Button>(list, "BtnFriendReq").gameObject.activeSelf);
 
         var enemies = new ListCharacterPB();
