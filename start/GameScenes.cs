@@ -272,7 +272,9 @@ namespace GameStart
                 bag.btnSort = Buttons("Sort", 5, bag.transform).ToArray();
                 CurrentGameplay.Add<UiTiemNang>(SceneWiring.Child("TabTiemNang", content));
                 CurrentGameplay.Add<UiBiThuat>(SceneWiring.Child("TabBiThuat", content));
-                CurrentGameplay.Add<UiNhanThuat>(SceneWiring.Child("TabNhanThuat", content));
+                var skills = CurrentGameplay.Add<UiNhanThuat>(SceneWiring.Child("TabNhanThuat", content));
+                // Issue 15: the skill tab's two skill rows.
+                Set(skills, "itemSkill", new List<ItemIconNhanThuatUI> { CurrentGameplay.Add<ItemIconNhanThuatUI>(SceneWiring.Child("Skill0", skills.transform)), CurrentGameplay.Add<ItemIconNhanThuatUI>(SceneWiring.Child("Skill1", skills.transform)) });
                 CurrentGameplay.Add<SoSuuTam>(SceneWiring.Child("TabSSM", content));
                 CurrentGameplay.Add<TabThongTin>(SceneWiring.Child("TabThongTin", content));
             }

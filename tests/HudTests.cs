@@ -334,4 +334,45 @@ public class HudTests
         Assert.Equal(12, PlayerManager.Instance.MyAttributes.AttributesRemain);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Skills_ShowTheServersSkillsAndSendTheUpgrade()
+    {
+        using var s = GameSession.InMap("skillhero", "SkillHero");
+        // The server's skill table and the player's one unlocked skill.
+        var table = new ListSkillDataPB();
+        table.listSkills.Add(new SkillInfoPB { idSkill = 41, Name = "Hoa Cau", Level = 2, Mana = 15 });
+        s.Deliver(CMDClient.DATA_SKILL_INFO, table);
+        s.Deliver(CMDClient.SKILL_DATA, new SkillDataPB { listSkillUnlocks = new[] { 41 } });
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
+        tab.ShowUiNhanThuat();
+        var rows = tab.GetUiNhanThuat().GetComponentsInChildren<ItemIconNhanThuatUI>();
+        Assert.Equal("Hoa Cau", Text(rows[0], "nameSkill"));
+        Assert.Equal("2", Text(rows[0], "level"));
+        Assert.False(rows[1].BtnClick.interactable);
+
+        // The player taps the skill: its detail shows; the upgrade goes out with the skill's id.
+        rows[0].BtnClick.onClick.Invoke();
+        GameSession.Frames(2);
+        var popup = Object.FindObjectOfType<PopupUpgradeSkill>();
+        Assert.Equal("Hoa Cau", Text(popup, "txtSkillName"));
+        s.ClearRequests();
+        popup.transform.Find("btnUpgrade").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.Equal(41, s.Request<PBInt>(CMDClient.UPDATE_SKILL).Value);
+
+        // The server's answer: the skill is at level 3 on the detail and in the tab.
+        s.Deliver(CMDClient.UPDATE_SKILL, new SkillInfoPB { idSkill = 41, Name = "Hoa Cau", Level = 3, Mana = 15 });
+        Assert.Equal("3", Text(popup, "txtLevel"));
+        Assert.Equal("3", Text(rows[0], "level"));
+
+        // A locked slot has no skill: its detail sends no upgrade.
+        s.Ui.ShowPopUpUpgradeSkill(1);
+        s.ClearRequests();
+        popup.OnClick_UpgradeSkill();
+        GameSession.Frames(2);
+        Assert.Empty(s.Requests(CMDClient.UPDATE_SKILL));
+        Assert.Empty(s.Exceptions);
+    }
 }

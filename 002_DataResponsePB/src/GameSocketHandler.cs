@@ -819,6 +819,12 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpgradeSkillSuccess(object res)
 	{
+		// The upgraded skill (SkillInfoPB): its new row replaces the old one and the skill screens redraw.
+		SkillInfoPB skill = (SkillInfoPB)res;
+		ListSkillDataPB list = new ListSkillDataPB();
+		list.listSkills.Add(skill);
+		GameManager.Instance.LoadSkillInfos(list);
+		GameManager.Instance._subUpdateMySkill?.Invoke(GameManager.Instance.listSkill, GameManager.Instance.GetSkillAttackDataById(skill.idSkill), null, null);
     }
 	
 	public void TotalUpgradeCharacter(object res)

@@ -60,14 +60,26 @@ public class ItemIconNhanThuatUI : MonoBehaviour
 
 	public void Setup(int idChar, int levelChar, SkillProperties skillProperties)
 	{
+		id = skillProperties.IdSkill;
+		nameSkill.text = skillProperties.NameSkill;
+		level.text = skillProperties.LevelSkill.ToString();
+		BtnClick.interactable = true;
 	}
 
 	public void SetupLockedSkill(int idChar, int levelChar, int indexSkill, int typeSkill = 0)
 	{
+		id = -1;
+		nameSkill.text = string.Empty;
+		level.text = string.Empty;
+		BtnClick.interactable = false;
 	}
 
 	public void SetupIcon(UiManager _uimanager, int idchar, int _index)
 	{
+		uiManager = _uimanager;
+		index = _index;
+		BtnClick.onClick.RemoveAllListeners();
+		BtnClick.onClick.AddListener(OnClickShowUI);
 	}
 
 	public void SetupWatchOnly(UiManager _uiManager, SkillProperties skillProperties)
@@ -80,5 +92,6 @@ public class ItemIconNhanThuatUI : MonoBehaviour
 
 	public void OnClickShowUI()
 	{
+		uiManager.ShowPopUpUpgradeSkill(index);
 	}
 }

@@ -280,6 +280,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.INFO_TO_DOI, GameSocketHandler.Instance.InfoParty);
 		this.AddHandler(CMDClient.REMOVE_PLAYER_TO_DOI, GameSocketHandler.Instance.RemovePlayerParty);
 		this.AddHandler(CMDClient.UPDATE_STATE_BATTLE, GameSocketHandler.Instance.UpdateBattleState);
+		this.AddHandler(CMDClient.UPDATE_SKILL, GameSocketHandler.Instance.UpgradeSkillSuccess);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

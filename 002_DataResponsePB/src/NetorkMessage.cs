@@ -266,6 +266,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<BattleStatePB>(bytes);
             case CMDClient.ACTIVE_ENEMY:
                 return PackageRequest.Deserialize<PBIntBool>(bytes);
+            case CMDClient.UPDATE_SKILL:
+                return PackageRequest.Deserialize<SkillInfoPB>(bytes);
             default:
                 return bytes;
         }

@@ -221,12 +221,22 @@ public class PopupUpgradeSkill : PopupBase
     public override void Init(UiManager _uiManager)
     {
         base.Init(_uiManager);
+        btnClose.onClick.RemoveAllListeners();
+        btnClose.onClick.AddListener(Close);
+        btnUpgrade.onClick.RemoveAllListeners();
+        btnUpgrade.onClick.AddListener(OnClick_UpgradeSkill);
+        uiManager.AddHandleUpgradeSkill(SetupMoTa);
     }
 
     public void Show(int _index)
     {
         index = _index;
+        isNhanThuat = true;
+        List<long> skills = GameManager.Instance.listSkill ?? new List<long>();
+        currentIdSKill = index < skills.Count ? (int)skills[index] : -1;
+        curkillProperties = null;
         Show();
+        SetupMoTa(skills, GameManager.Instance.GetSkillAttackDataById(currentIdSKill), null, null);
     }
     
     public override void Show()
@@ -241,7 +251,14 @@ public class PopupUpgradeSkill : PopupBase
 
     public void SetupMoTa(List<long> skills, SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax)
     {
-       
+        if (skillProperties == null || skillProperties.IdSkill != currentIdSKill)
+            return;
+        curkillProperties = skillProperties;
+        txtSkillName.text = skillProperties.NameSkill;
+        txtLevel.text = skillProperties.LevelSkill.ToString();
+        txtLevelRq.text = skillProperties.LevelRequire.ToString();
+        txtCoolDown.text = skillProperties.Cooldown.ToString();
+        txtTieuHao.text = skillProperties.ManaCost.ToString();
     }
 
     private List<int> GetMoTaPlaceholderIndices(string moTaText)
@@ -604,6 +621,10 @@ public class PopupUpgradeSkill : PopupBase
 
     public void OnClick_UpgradeSkill()
     {
+        // A slot with no skill of the player's has nothing to upgrade.
+        if (curkillProperties == null)
+            return;
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = currentIdSKill }, NetworkManager.GameServerTarget, CMDClient.UPDATE_SKILL);
     }
 
     public void OnClick_UpgradeSkillFast()

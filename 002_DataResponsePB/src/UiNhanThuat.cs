@@ -5,8 +5,44 @@ using UnityEngine.UI;
 
 public class UiNhanThuat : PopupBase
 {
+	public override void Init(UiManager _uiManager)
+	{
+		base.Init(_uiManager);
+		for (int i = 0; i < itemSkill.Count; i++)
+		{
+			itemSkill[i].SetupIcon(uiManager, (int)GameManager.Instance.GetMyCharacter(), i);
+		}
+		uiManager.AddHandleUpgradeSkill((skills, current, next, max) =>
+		{
+			if (gameObject.activeSelf)
+				Show();
+		});
+	}
+
+	/// <summary>
+	/// Shows the player's unlocked skills (SKILL_DATA) in slot order, with their rows from the skill table.
+	/// </summary>
+	public override void Show()
+	{
+		base.Show();
+		Dictionary<int, SkillProperties> skills = new Dictionary<int, SkillProperties>();
+		List<long> ids = GameManager.Instance.listSkill ?? new List<long>();
+		for (int i = 0; i < ids.Count; i++)
+		{
+			skills[i] = GameManager.Instance.GetSkillAttackDataById((int)ids[i]) ?? new SkillProperties { IdSkill = (int)ids[i] };
+		}
+		reloadData(skills);
+	}
+
 	public void reloadData(Dictionary<int, SkillProperties> listdata)
 	{
+		for (int i = 0; i < itemSkill.Count; i++)
+		{
+			if (listdata.TryGetValue(i, out SkillProperties skill))
+				itemSkill[i].Setup((int)GameManager.Instance.GetMyCharacter(), 0, skill);
+			else
+				itemSkill[i].SetupLockedSkill((int)GameManager.Instance.GetMyCharacter(), 0, i);
+		}
 	}
 
 	private void OnBiThuatUpdated(SkillProperties current, SkillProperties next, SkillProperties max, TypeCharacter tc)
