@@ -342,6 +342,7 @@ public class HudTests
         // The server's skill table and the player's one unlocked skill.
         var table = new ListSkillDataPB();
         table.listSkills.Add(new SkillInfoPB { idSkill = 41, Name = "Hoa Cau", Level = 2, Mana = 15 });
+        table.listSkills.Add(new SkillInfoPB { idSkill = 42, Name = "Hoa Cau", Level = 3, Mana = 18 });
         s.Deliver(CMDClient.DATA_SKILL_INFO, table);
         s.Deliver(CMDClient.SKILL_DATA, new SkillDataPB { listSkillUnlocks = new[] { 41 } });
         s.Ui.ShowPopupMenu();
@@ -362,8 +363,8 @@ public class HudTests
         popup.transform.Find("btnUpgrade").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         Assert.Equal(41, s.Request<PBInt>(CMDClient.UPDATE_SKILL).Value);
 
-        // The server's answer: the skill is at level 3 on the detail and in the tab.
-        s.Deliver(CMDClient.UPDATE_SKILL, new SkillInfoPB { idSkill = 41, Name = "Hoa Cau", Level = 3, Mana = 15 });
+        // The server's answer: the skill's next level (its own id) is on the detail and in the tab.
+        s.Deliver(CMDClient.UPDATE_SKILL, new UpgradeSkillSuccessPB { idSkillOld = 41, idSkillNew = 42 });
         Assert.Equal("3", Text(popup, "txtLevel"));
         Assert.Equal("3", Text(rows[0], "level"));
 

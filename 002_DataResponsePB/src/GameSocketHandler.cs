@@ -819,12 +819,13 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UpgradeSkillSuccess(object res)
 	{
-		// The upgraded skill (SkillInfoPB): its new row replaces the old one and the skill screens redraw.
-		SkillInfoPB skill = (SkillInfoPB)res;
-		ListSkillDataPB list = new ListSkillDataPB();
-		list.listSkills.Add(skill);
-		GameManager.Instance.LoadSkillInfos(list);
-		GameManager.Instance._subUpdateMySkill?.Invoke(GameManager.Instance.listSkill, GameManager.Instance.GetSkillAttackDataById(skill.idSkill), null, null);
+		// The upgraded skill's next level is a skill id of its own: it takes the old one's place and the skill screens redraw.
+		UpgradeSkillSuccessPB pb = (UpgradeSkillSuccessPB)res;
+		System.Collections.Generic.List<long> skills = GameManager.Instance.listSkill;
+		int index = skills.IndexOf(pb.idSkillOld);
+		if (index >= 0)
+			skills[index] = pb.idSkillNew;
+		GameManager.Instance._subUpdateMySkill?.Invoke(skills, GameManager.Instance.GetSkillAttackDataById(pb.idSkillNew), null, null);
     }
 	
 	public void TotalUpgradeCharacter(object res)

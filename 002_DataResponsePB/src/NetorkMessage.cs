@@ -267,7 +267,7 @@ public static class NetorkMessage
             case CMDClient.ACTIVE_ENEMY:
                 return PackageRequest.Deserialize<PBIntBool>(bytes);
             case CMDClient.UPDATE_SKILL:
-                return PackageRequest.Deserialize<SkillInfoPB>(bytes);
+                return PackageRequest.Deserialize<UpgradeSkillSuccessPB>(bytes);
             default:
                 return bytes;
         }

@@ -251,8 +251,10 @@ public class PopupUpgradeSkill : PopupBase
 
     public void SetupMoTa(List<long> skills, SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax)
     {
-        if (skillProperties == null || skillProperties.IdSkill != currentIdSKill)
+        // The skill shown is the one in the chosen slot; an upgrade puts the next level's id there.
+        if (skillProperties == null || !isNhanThuat || index >= skills.Count || skills[index] != skillProperties.IdSkill)
             return;
+        currentIdSKill = skillProperties.IdSkill;
         curkillProperties = skillProperties;
         txtSkillName.text = skillProperties.NameSkill;
         txtLevel.text = skillProperties.LevelSkill.ToString();
