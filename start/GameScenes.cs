@@ -275,7 +275,12 @@ namespace GameStart
                 var skills = CurrentGameplay.Add<UiNhanThuat>(SceneWiring.Child("TabNhanThuat", content));
                 // Issue 15: the skill tab's two skill rows.
                 Set(skills, "itemSkill", new List<ItemIconNhanThuatUI> { CurrentGameplay.Add<ItemIconNhanThuatUI>(SceneWiring.Child("Skill0", skills.transform)), CurrentGameplay.Add<ItemIconNhanThuatUI>(SceneWiring.Child("Skill1", skills.transform)) });
-                CurrentGameplay.Add<SoSuuTam>(SceneWiring.Child("TabSSM", content));
+                var book = CurrentGameplay.Add<SoSuuTam>(SceneWiring.Child("TabSSM", content));
+                // Issue 17: the collection tab's rows of two items (the prefab's row and its count).
+                var row = CurrentGameplay.Add<CellViewSoSuuTam>(SceneWiring.Child("Row", book.transform));
+                row.rowCellViews = new[] { CurrentGameplay.Add<ItemSoSuuTam>(SceneWiring.Child("Item0", row.transform)), CurrentGameplay.Add<ItemSoSuuTam>(SceneWiring.Child("Item1", row.transform)) };
+                book.cellViewPrefab = row;
+                book.numberOfCellsPerRow = 2;
                 CurrentGameplay.Add<TabThongTin>(SceneWiring.Child("TabThongTin", content));
             }
             else if (path == StringConfig.MINI_CHAT)

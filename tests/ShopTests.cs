@@ -397,4 +397,27 @@ public class ShopTests
         Assert.False(popup.gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void TheCollectionTabAsksForTheBookAndShowsTheServersItems()
+    {
+        using var s = InMapWithBag();
+        ItemManager.itemInfos[601] = new ItemInfo { id = 601, name = "Ngoc Rong" };
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
+        s.ClearRequests();
+        tab.ShowSoSuuTam();
+        GameSession.Frames(3);
+        Assert.Equal(0, s.Request<PBInt>(CMDClient.COLLECTION_BOOK).Value);
+
+        // The book's answer: one item of the table and one id it lacks (shown empty), the last first.
+        var answer = new PBListInt { Lists = new[] { 9999, 601 } };
+        s.Deliver(CMDClient.COLLECTION_BOOK, answer);
+        var items = ((CellViewSoSuuTam)tab.GetSoSuuTam().scroller.GetCellViewAtDataIndex(0)).rowCellViews;
+        Assert.Equal(601, items[0].idInfoItem);
+        Assert.Equal(-1, items[1].idInfoItem);
+        Assert.Empty(s.Exceptions);
+        ItemManager.itemInfos.Remove(601);
+    }
 }

@@ -29,11 +29,16 @@ public class ItemSoSuuTam : MonoBehaviour
     /// </summary>
     public void Init(ItemInfo data)
     {
+        // An id the item table lacks gives no entry: the slot shows no item.
+        idInfoItem = data != null ? data.id : -1;
+        IdItem = idInfoItem;
     }
     /// <summary>
     /// Called for slots past the end of the list just before they are hidden.
     /// </summary>
     public void Dispose()
     {
+        IdItem = -1;
+        idInfoItem = -1;
     }
 }

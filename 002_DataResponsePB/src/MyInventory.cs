@@ -1601,6 +1601,7 @@ public class MyInventory
         // UpdateItem, which dispatches item events.
         if (syncInventory)
             SyncCollectionWithGallery(pb);
+        _parent.UpdateInfoBSTSuphu(pb, syncInventory);
         _parent.Call_UpdateBSTSP();
     }
     
@@ -1613,7 +1614,7 @@ public class MyInventory
         _parent.starVoCuc = pb.starVoCuc;
         if (syncInventory)
             SyncCollectionWithGallery(pb);
-        
+        _parent.UpdateInfoBSTDT(pb, syncInventory);
         _parent.Call_UpdateBSTDT();
         JalnoVia.DesignPattern.ObserverMultiThread.Instance.NotifySub("UpdateHeroGallery");
     }
