@@ -282,6 +282,35 @@ namespace GameStart
                 book.cellViewPrefab = row;
                 book.numberOfCellsPerRow = 2;
                 CurrentGameplay.Add<TabThongTin>(SceneWiring.Child("TabThongTin", content));
+                // Issue 17: the disciple tab the disciple hub borrows: its four sub-tabs (set as the character tab finds its own),
+                // four header buttons (each with a marker and a label under its second child) and six equipment slots.
+                var deTu = CurrentGameplay.Add<TabUeTho>(SceneWiring.Child("TabUeTho", prefab.transform));
+                var deTuBag = CurrentGameplay.Add<UiHanhTrang>(SceneWiring.Child("TabItem", deTu.transform));
+                deTuBag.ListItemSlot = new List<ItemSlotUI>();
+                deTuBag.btnSort = Buttons("Sort", 5, deTuBag.transform).ToArray();
+                Set(deTu, "uiHanhTrang", deTuBag);
+                Set(deTu, "ueThoBoiDuong", CurrentGameplay.Add<UeThoBoiDuong>(SceneWiring.Child("TabBoiDuong", deTu.transform)));
+                var deTuInfo = CurrentGameplay.Add<UeThoThongTin>(SceneWiring.Child("TabThongTin", deTu.transform));
+                Set(deTu, "ueThoThongTin", deTuInfo);
+                // The info sub-tab's two title buttons, each with its label at child 2.
+                var titles = Buttons("Title", 2, deTuInfo.transform);
+                foreach (var title in titles)
+                {
+                    SceneWiring.Child("Bg", title.transform);
+                    SceneWiring.Child("Icon", title.transform);
+                    SceneWiring.Child("Label", title.transform).AddComponent<TMPro.TextMeshProUGUI>();
+                }
+                Set(deTuInfo, "TitleChiSo", titles[0]);
+                Set(deTuInfo, "TitleKichBo", titles[1]);
+                Set(deTu, "ueThoNhanThuat", CurrentGameplay.Add<UeThoNhanThuat>(SceneWiring.Child("TabNhanThuat", deTu.transform)));
+                var headers = Buttons("Header", 4, deTu.transform);
+                foreach (var header in headers)
+                {
+                    SceneWiring.Child("Mark", header.transform);
+                    SceneWiring.Child("Label", SceneWiring.Child("Text", header.transform).transform).AddComponent<TMPro.TextMeshProUGUI>();
+                }
+                Set(deTu, "listBtnHeader", headers);
+                Set(deTu, "ListEquipSlot", Enumerable.Range(0, 6).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Equip" + i, deTu.transform))).ToList());
             }
             else if (path == StringConfig.MINI_CHAT)
             {

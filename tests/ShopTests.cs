@@ -420,4 +420,30 @@ public class ShopTests
         Assert.Empty(s.Exceptions);
         ItemManager.itemInfos.Remove(601);
     }
+
+    [Fact]
+    public void TheDiscipleTabShowsTheServersDisciple()
+    {
+        using var s = InMapWithBag();
+        long me = GameManager.Instance.GetMyId();
+        // The disciple's model and name rows (no model or item table ships).
+        ItemModelData.GetAllSO()[77] = new ItemModelData { Id = 77, skins = { new SkinInfo { LV = 0, Path = "Detu/77" } } };
+        ItemManager.itemInfos[77] = new ItemInfo { id = 77, name = "Tieu Long" };
+        s.Deliver(CMDClient.DE_TU_DATA, new DeTuPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2 });
+        s.Deliver(CMDClient.PLAYER_ACITVE_DETU, new DeTuDataSpawnPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2 });
+        // The player has seen the character screen; then the menu's disciple button opens the hub with the disciple tab.
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetPopup<PopupMenu>().btnNhanVat.onClick.Invoke();
+        s.Ui.GetPopUpCharacter().Close();
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetPopup<PopupMenu>().btnDeTu.onClick.Invoke();
+        GameSession.Frames(2);
+        var tab = s.Ui.GetPopUpCharacter().GetTabUeTho();
+        Assert.True(tab.gameObject.activeInHierarchy);
+        Assert.Equal("Tieu Long", Field<TMPro.TextMeshProUGUI>(tab, "txtName").text);
+        Assert.Equal("Lv.5", Field<TMPro.TextMeshProUGUI>(tab, "txtLevel").text);
+        Assert.Empty(s.Exceptions);
+        ItemModelData.GetAllSO().Remove(77);
+        ItemManager.itemInfos.Remove(77);
+    }
 }

@@ -239,7 +239,12 @@ public class PopupCharacter : PopupBase
 
     public TabUeTho GetTabUeTho()
     {
-        if (tabUeTho == null) tabUeTho = GetComponentInChildren<TabUeTho>(true);
+        // The tab shows the player's disciple (TabUeTho.Init reads it): without one there is no tab to lend.
+        if (tabUeTho == null && GameManager.Instance.GetMaxHighestScoreDetu() != null)
+        {
+            tabUeTho = GetComponentInChildren<TabUeTho>(true);
+            tabUeTho?.Init(uiManager);
+        }
         return tabUeTho;
     }
 
