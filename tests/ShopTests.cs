@@ -429,8 +429,12 @@ public class ShopTests
         // The disciple's model and name rows (no model or item table ships).
         ItemModelData.GetAllSO()[77] = new ItemModelData { Id = 77, skins = { new SkinInfo { LV = 0, Path = "Detu/77" } } };
         ItemManager.itemInfos[77] = new ItemInfo { id = 77, name = "Tieu Long" };
-        s.Deliver(CMDClient.DE_TU_DATA, new DeTuPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2 });
+        GameTables.playerGtb.Add(5, new PlayerLevelUpInfo { level = 5, exp = 1000 });
+        // The disciple comes out, then the server sends its data.
         s.Deliver(CMDClient.PLAYER_ACITVE_DETU, new DeTuDataSpawnPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2 });
+        var deTuPb = new DeTuPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2, pointDamage = 3 };
+        deTuPb.listChiSoes[(int)PlayerStats.MAX_HP] = 1500;
+        s.Deliver(CMDClient.DE_TU_DATA, deTuPb);
         // The player has seen the character screen; then the menu's disciple button opens the hub with the disciple tab.
         s.Ui.ShowPopupMenu();
         s.Ui.GetPopup<PopupMenu>().btnNhanVat.onClick.Invoke();
@@ -442,6 +446,12 @@ public class ShopTests
         Assert.True(tab.gameObject.activeInHierarchy);
         Assert.Equal("Tieu Long", Field<TMPro.TextMeshProUGUI>(tab, "txtName").text);
         Assert.Equal("Lv.5", Field<TMPro.TextMeshProUGUI>(tab, "txtLevel").text);
+
+        // Its info header: the disciple's points and stats as the server sent them.
+        Field<System.Collections.Generic.List<Button>>(tab, "listBtnHeader")[1].onClick.Invoke();
+        var info = tab.GetUiThongTin();
+        Assert.True(info.gameObject.activeInHierarchy);
+        Assert.Equal(("3", "1500"), (Field<TMPro.TextMeshProUGUI>(info, "txtPointSucManh").text, Field<TMPro.TextMeshProUGUI>(info, "txtValueHp").text));
         Assert.Empty(s.Exceptions);
         ItemModelData.GetAllSO().Remove(77);
         ItemManager.itemInfos.Remove(77);

@@ -53,7 +53,7 @@ public class DeTuData
     public long healMpBonusPerBoss;
     public long healHpBoss;
     public long healMpBoss;
-    public Dictionary<int, long> dicResPhys;
+    public Dictionary<int, long> dicResPhys = new Dictionary<int, long>(); // Empty: DeTuPB carries no resistances of this kind.
     public Dictionary<int, int> LordAchieveBonus;
     // The disciple's skill trees, read by UeThoBoiDuong (its NhanThuat trees); DeTuPB carries no
     // tree, so nothing fills it yet.

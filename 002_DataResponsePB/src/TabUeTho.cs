@@ -218,7 +218,7 @@ public class TabUeTho : PopupBase
             this.currentDetuData.infoId,
             this.currentDetuData.EvoStage
         });
-        this.ueThoThongTin.Show();
+        this.ueThoThongTin.Show(this.currentDetuData);
     }
 
     public void CloseUiThongTin()

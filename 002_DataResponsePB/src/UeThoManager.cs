@@ -162,6 +162,11 @@ public class UeThoManager : List<UeTho>
 		{
 			listMyDeTu.Add(data);
 		}
+		// The disciple that is out takes the server's new data over what it had.
+		if (_myDeTuData != null && _myDeTuData.id == data.Id)
+		{
+			_myDeTuData = new DeTuData(data, _myDeTuData);
+		}
 	}
 
 	/// <summary>
