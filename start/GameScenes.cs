@@ -258,12 +258,12 @@ namespace GameStart
             }
             else if (path == StringConfig.Popup_Character)
             {
-                // Issue 15: the character popup's tab buttons, its TabNhanVat with a header button and the sub-tabs it finds by
+                // Issue 15: the character popup's tab buttons, its TabNhanVat with its six header buttons (one per sub-tab) and the sub-tabs it finds by
                 // name under Viewport/Content, and the bag tab's first slot (with its btnEquip) and five sort buttons.
                 prefab = CurrentGameplay.Prefab<PopupCharacter>(name);
                 Set(prefab.GetComponent<PopupCharacter>(), "ListTabBtn", Buttons("Tab", 6, prefab.transform));
                 var tab = CurrentGameplay.Add<TabNhanVat>(SceneWiring.Child("TabNhanVat", prefab.transform));
-                Set(tab, "listBtnHeader", Buttons("Header", 1, tab.transform));
+                Set(tab, "listBtnHeader", Buttons("Header", 6, tab.transform));
                 var content = SceneWiring.Child("Content", SceneWiring.Child("Viewport", tab.transform).transform).transform;
                 var bag = CurrentGameplay.Add<UiHanhTrang>(SceneWiring.Child("TabItem", content));
                 var slot = CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Slot", bag.transform));

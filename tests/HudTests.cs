@@ -348,7 +348,9 @@ public class HudTests
         s.Ui.ShowPopupMenu();
         s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
         var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
-        tab.ShowUiNhanThuat();
+        // Its skill header (the fourth).
+        tab.transform.Find("Header3").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.True(tab.GetUiNhanThuat().gameObject.activeInHierarchy);
         var rows = tab.GetUiNhanThuat().GetComponentsInChildren<ItemIconNhanThuatUI>();
         Assert.Equal("Hoa Cau", Text(rows[0], "nameSkill"));
         Assert.Equal("2", Text(rows[0], "level"));

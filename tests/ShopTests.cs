@@ -407,7 +407,8 @@ public class ShopTests
         s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
         var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
         s.ClearRequests();
-        tab.ShowSoSuuTam();
+        // Its collection header (the fifth).
+        tab.transform.Find("Header4").GetComponent<Button>().onClick.Invoke();
         GameSession.Frames(3);
         Assert.Equal(0, s.Request<PBInt>(CMDClient.COLLECTION_BOOK).Value);
 
