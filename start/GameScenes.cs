@@ -312,6 +312,11 @@ namespace GameStart
                 Set(deTu, "listBtnHeader", headers);
                 Set(deTu, "ListEquipSlot", Enumerable.Range(0, 6).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Equip" + i, deTu.transform))).ToList());
             }
+            else if (path == "Prefabs/UiItemIcon/ItemIconBiThuatUi")
+            {
+                // Issue 15: the secret-skill tab's icon (UiBiThuat loads it as a GameObject and reads its ItemIconBiThuatUi).
+                prefab = CurrentGameplay.Prefab<ItemIconBiThuatUi>(name);
+            }
             else if (path == StringConfig.MINI_CHAT)
             {
                 // Issue 15: the mini chat's one channel button per sending channel.

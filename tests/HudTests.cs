@@ -378,4 +378,28 @@ public class HudTests
         Assert.Empty(s.Requests(CMDClient.UPDATE_SKILL));
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void SecretSkills_ShowTheServersLevels()
+    {
+        using var s = GameSession.InMap("secrethero", "SecretHero");
+        // The secret-skill table's row (no table ships).
+        s.Ui.biThuatInfoJson.Add(new BiThuatInfoJson { id = 7, type = Const.TYPE_BI_THUAT_CHU_DONG, name = "Phong Than", isActive = true });
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
+        tab.transform.Find("Header2").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        var secret = tab.GetUiBiThuat();
+        Assert.True(secret.gameObject.activeInHierarchy);
+
+        // The server's secret skills: the one the table has shows its level; one it lacks shows nothing.
+        var list = new ListSkillDataPB();
+        list.listSkills.Add(new SkillInfoPB { idSkill = 7, Level = 2 });
+        list.listSkills.Add(new SkillInfoPB { idSkill = 8, Level = 1 });
+        s.Deliver(CMDClient.DATA_BI_THUAT_INFO, list);
+        Assert.Equal(("Phong Than", "2"), (Text(secret.itemChuDongs[7], "nameSkill"), Text(secret.itemChuDongs[7], "level")));
+        Assert.False(secret.itemChuDongs.ContainsKey(8));
+        Assert.Empty(s.Exceptions);
+        s.Ui.biThuatInfoJson.Clear();
+    }
 }

@@ -507,6 +507,13 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ListDataBiThuatInfo(object res)
 	{
+		// The player's secret skills (the skill rows of ListSkillDataPB), by id, for the character screen's secret-skill tab.
+		System.Collections.Generic.Dictionary<int, SkillProperties> skills = new System.Collections.Generic.Dictionary<int, SkillProperties>();
+		foreach (SkillInfoPB skill in ((ListSkillDataPB)res).listSkills)
+		{
+			skills[skill.idSkill] = new SkillProperties(skill);
+		}
+		UiManager.Instance.GetPopUpCharacter()?.GetTabNhanVat()?.GetUiBiThuat()?.reloadData(skills);
     }
 
 	public void CooldownSkillInfoAll(object res)

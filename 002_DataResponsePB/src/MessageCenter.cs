@@ -281,6 +281,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.REMOVE_PLAYER_TO_DOI, GameSocketHandler.Instance.RemovePlayerParty);
 		this.AddHandler(CMDClient.UPDATE_STATE_BATTLE, GameSocketHandler.Instance.UpdateBattleState);
 		this.AddHandler(CMDClient.UPDATE_SKILL, GameSocketHandler.Instance.UpgradeSkillSuccess);
+		this.AddHandler(CMDClient.DATA_BI_THUAT_INFO, GameSocketHandler.Instance.ListDataBiThuatInfo);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -268,6 +268,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBIntBool>(bytes);
             case CMDClient.UPDATE_SKILL:
                 return PackageRequest.Deserialize<UpgradeSkillSuccessPB>(bytes);
+            case CMDClient.DATA_BI_THUAT_INFO:
+                return PackageRequest.Deserialize<ListSkillDataPB>(bytes);
             default:
                 return bytes;
         }
