@@ -399,6 +399,18 @@ public class HudTests
         s.Deliver(CMDClient.DATA_BI_THUAT_INFO, list);
         Assert.Equal(("Phong Than", "2"), (Text(secret.itemChuDongs[7], "nameSkill"), Text(secret.itemChuDongs[7], "level")));
         Assert.False(secret.itemChuDongs.ContainsKey(8));
+
+        // The player taps it: its detail shows; the upgrade goes out with its id, and the answer's level shows.
+        secret.itemChuDongs[7].BtnClick.onClick.Invoke();
+        GameSession.Frames(2);
+        var popup = Object.FindObjectOfType<PopupUpgradeSkill>();
+        Assert.Equal("Phong Than", Text(popup, "txtSkillName"));
+        s.ClearRequests();
+        popup.transform.Find("btnUpgrade").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.Equal(7, s.Request<PBInt>(CMDClient.UNLOCK_SKILL).Value);
+        s.Deliver(CMDClient.UNLOCK_SKILL, new SkillInfoPB { idSkill = 7, Level = 3 });
+        Assert.Equal("3", Text(popup, "txtLevel"));
+        Assert.Equal("3", Text(secret.itemChuDongs[7], "level"));
         Assert.Empty(s.Exceptions);
         s.Ui.biThuatInfoJson.Clear();
     }

@@ -822,6 +822,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UnlockOrUpgradeSuccessBiThuat(object res)
 	{
+		// The secret skill learned or upgraded (its new SkillInfoPB row): the secret-skill tab and its detail follow it.
+		GameManager.Instance._subUpdateMyBiThuat?.Invoke(new SkillProperties((SkillInfoPB)res), null, null, GameManager.Instance.GetMyCharacter());
     }
 
 	public void UpgradeSkillSuccess(object res)

@@ -63,6 +63,8 @@ public class ItemIconBiThuatUi : MonoBehaviour
         biThuatInfoJson = _biThuatInfoJson;
         id = _biThuatInfoJson.id;
         nameSkill.text = _biThuatInfoJson.name;
+        BtnClick.onClick.RemoveAllListeners();
+        BtnClick.onClick.AddListener(OnClickShowUI);
     }
 
     public void UpdateLevel(SkillProperties skill)
@@ -100,6 +102,7 @@ public class ItemIconBiThuatUi : MonoBehaviour
 
     public void OnClickShowUI()
     {
+        UiManager.Instance.ShowPopUpUpgradeBiThuat(id, GameManager.Instance.GetMyCharacter());
     }
 
     public void Setup(UiManager _uiManager, int _id, int _level, BiThuatInfoJson _biThuatInfoJson, TypeCharacter typeCharacter)

@@ -282,6 +282,7 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.UPDATE_STATE_BATTLE, GameSocketHandler.Instance.UpdateBattleState);
 		this.AddHandler(CMDClient.UPDATE_SKILL, GameSocketHandler.Instance.UpgradeSkillSuccess);
 		this.AddHandler(CMDClient.DATA_BI_THUAT_INFO, GameSocketHandler.Instance.ListDataBiThuatInfo);
+		this.AddHandler(CMDClient.UNLOCK_SKILL, GameSocketHandler.Instance.UnlockOrUpgradeSuccessBiThuat);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -270,6 +270,8 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<UpgradeSkillSuccessPB>(bytes);
             case CMDClient.DATA_BI_THUAT_INFO:
                 return PackageRequest.Deserialize<ListSkillDataPB>(bytes);
+            case CMDClient.UNLOCK_SKILL:
+                return PackageRequest.Deserialize<SkillInfoPB>(bytes);
             default:
                 return bytes;
         }

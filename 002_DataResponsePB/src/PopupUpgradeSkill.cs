@@ -224,8 +224,15 @@ public class PopupUpgradeSkill : PopupBase
         btnClose.onClick.RemoveAllListeners();
         btnClose.onClick.AddListener(Close);
         btnUpgrade.onClick.RemoveAllListeners();
-        btnUpgrade.onClick.AddListener(OnClick_UpgradeSkill);
+        btnUpgrade.onClick.AddListener(() =>
+        {
+            if (isNhanThuat)
+                OnClick_UpgradeSkill();
+            else
+                OnClick_UpgradBiThuat();
+        });
         uiManager.AddHandleUpgradeSkill(SetupMoTa);
+        uiManager.AddHandleUpgradeBiThuat(SetupMoTaBiThuat);
     }
 
     public void Show(int _index)
@@ -246,7 +253,13 @@ public class PopupUpgradeSkill : PopupBase
 
     public void ShowBiThuat(int id, TypeCharacter typeCharacter)
     {
-       
+        isNhanThuat = false;
+        curentBiThuatId = id;
+        currenttTypeCharacter = typeCharacter;
+        curkillProperties = null;
+        BiThuatInfoJson biThuat = uiManager.biThuatInfoJson.Find(x => x.id == id);
+        txtSkillName.text = biThuat != null ? biThuat.name : string.Empty;
+        txtLevel.text = string.Empty;
     }
 
     public void SetupMoTa(List<long> skills, SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax)
@@ -614,7 +627,10 @@ public class PopupUpgradeSkill : PopupBase
 
     public void SetupMoTaBiThuat(SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax, TypeCharacter typeCharacter = TypeCharacter.UNKNOW)
     {
-       
+        if (skillProperties == null || isNhanThuat || skillProperties.IdSkill != curentBiThuatId)
+            return;
+        curkillProperties = skillProperties;
+        txtLevel.text = skillProperties.LevelSkill.ToString();
     }
 
     public void ConvertMota(BiThuatInfoJson moTa, SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax)
@@ -645,6 +661,7 @@ public class PopupUpgradeSkill : PopupBase
 
     public void OnClick_UpgradBiThuat()
     {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = curentBiThuatId }, NetworkManager.GameServerTarget, CMDClient.UNLOCK_SKILL);
     }
 
     public void Onclick_GanBiThuat()

@@ -158,6 +158,7 @@ public class UiBiThuat: PopupBase
 
     private void OnBiThuatUpdated(SkillProperties current, SkillProperties next, SkillProperties max, TypeCharacter typeCharacter)
     {
+        skillBiThuats[current.IdSkill] = current;
         LoadData();
     }
 
