@@ -408,9 +408,16 @@ public class HudTests
         s.ClearRequests();
         popup.transform.Find("btnUpgrade").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         Assert.Equal(7, s.Request<PBInt>(CMDClient.UNLOCK_SKILL).Value);
-        s.Deliver(CMDClient.UNLOCK_SKILL, new SkillInfoPB { idSkill = 7, Level = 3 });
+        s.Deliver(CMDClient.UNLOCK_SKILL, new SkillInfoPB { idSkill = 7, Level = 3, Type = 2 });
         Assert.Equal("3", Text(popup, "txtLevel"));
         Assert.Equal("3", Text(secret.itemChuDongs[7], "level"));
+
+        // Its assign button opens the slots and sends the chosen secret skill (its type).
+        s.ClearRequests();
+        popup.transform.Find("btnGan").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        GameSession.Frames(2);
+        Assert.True(Object.FindObjectOfType<PopupGanBiThuat>().gameObject.activeInHierarchy);
+        Assert.Equal(new[] { 2L }, s.Request<ListLongPB>(CMDClient.SET_BI_THUAT).Lists);
         Assert.Empty(s.Exceptions);
         s.Ui.biThuatInfoJson.Clear();
     }

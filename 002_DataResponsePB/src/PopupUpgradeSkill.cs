@@ -231,6 +231,8 @@ public class PopupUpgradeSkill : PopupBase
             else
                 OnClick_UpgradBiThuat();
         });
+        btnGan.onClick.RemoveAllListeners();
+        btnGan.onClick.AddListener(Onclick_GanBiThuat);
         uiManager.AddHandleUpgradeSkill(SetupMoTa);
         uiManager.AddHandleUpgradeBiThuat(SetupMoTaBiThuat);
     }
@@ -666,6 +668,12 @@ public class PopupUpgradeSkill : PopupBase
 
     public void Onclick_GanBiThuat()
     {
+        // Only a secret skill the player has (the server's row) can be put in a slot.
+        if (isNhanThuat || curkillProperties == null)
+            return;
+        GameManager.Instance.ResetSkillState();
+        GameManager.Instance.SetSkill(curkillProperties);
+        uiManager.ShowPopUpGanBiThuat(GameManager.Instance.GetSkillCharacter(currenttTypeCharacter).Length);
     }
 
     public void SetLineTextSkillDacBiet(int level, SkillDacBiet_Json curentSkill, SkillDacBiet_Json nextSkill, SkillDacBiet_Json maxSkill, SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax, string[] lineTxt = null, int[] typeValue = null)

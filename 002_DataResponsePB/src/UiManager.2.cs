@@ -791,7 +791,18 @@ public partial class UiManager : MonoBehaviour
 
     public void ShowPopUpGanBiThuat(int skill)
     {
-        LoadPopup<PopupGanBiThuat>(StringConfig.Popup_GanBiThuat, (npc) => npc.Show(skill));
+        LoadPopup<PopupGanBiThuat>(StringConfig.Popup_GanBiThuat, (npc) =>
+        {
+            // The hero's slots as the game keeps them (Show reads them).
+            SkillProperties[] slots = GameManager.Instance.GetSkillCharacter(GameManager.Instance.GetMyCharacter());
+            Dictionary<int, SkillProperties> mapsSkill = new Dictionary<int, SkillProperties>();
+            for (int i = 0; i < slots.Length; i++)
+            {
+                mapsSkill[i] = slots[i];
+            }
+            npc.SetupData(skill, null, mapsSkill);
+            npc.Show(skill);
+        });
     }
 
     /// <summary>
