@@ -302,7 +302,10 @@ namespace GameStart
                 }
                 Set(deTuInfo, "TitleChiSo", titles[0]);
                 Set(deTuInfo, "TitleKichBo", titles[1]);
-                Set(deTu, "ueThoNhanThuat", CurrentGameplay.Add<UeThoNhanThuat>(SceneWiring.Child("TabNhanThuat", deTu.transform)));
+                var deTuSkills = CurrentGameplay.Add<UeThoNhanThuat>(SceneWiring.Child("TabNhanThuat", deTu.transform));
+                Set(deTu, "ueThoNhanThuat", deTuSkills);
+                // The skill sub-tab's two skill rows.
+                Set(deTuSkills, "itemIconNhanThuatUis", Enumerable.Range(0, 2).Select(i => CurrentGameplay.Add<ItemIconNhanThuatDeTuUI>(SceneWiring.Child("Skill" + i, deTuSkills.transform))).ToList());
                 var headers = Buttons("Header", 4, deTu.transform);
                 foreach (var header in headers)
                 {

@@ -431,9 +431,12 @@ public class ShopTests
         ItemModelData.GetAllSO()[77] = new ItemModelData { Id = 77, skins = { new SkinInfo { LV = 0, Path = "Detu/77" } } };
         ItemManager.itemInfos[77] = new ItemInfo { id = 77, name = "Tieu Long" };
         GameTables.playerGtb.Add(5, new PlayerLevelUpInfo { level = 5, exp = 1000 });
+        var table = new ListSkillDataPB();
+        table.listSkills.Add(new SkillInfoPB { idSkill = 41, Name = "Hoa Cau", Level = 1 });
+        s.Deliver(CMDClient.DATA_SKILL_INFO, table);
         // The disciple comes out, then the server sends its data.
         s.Deliver(CMDClient.PLAYER_ACITVE_DETU, new DeTuDataSpawnPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2 });
-        var deTuPb = new DeTuPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2, pointDamage = 3 };
+        var deTuPb = new DeTuPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2, pointDamage = 3, listSkillActives = new[] { 41, -1 } };
         deTuPb.listChiSoes[(int)PlayerStats.MAX_HP] = 1500;
         s.Deliver(CMDClient.DE_TU_DATA, deTuPb);
         // The player has seen the character screen; then the menu's disciple button opens the hub with the disciple tab.
@@ -453,6 +456,12 @@ public class ShopTests
         var info = tab.GetUiThongTin();
         Assert.True(info.gameObject.activeInHierarchy);
         Assert.Equal(("3", "1500"), (Field<TMPro.TextMeshProUGUI>(info, "txtPointSucManh").text, Field<TMPro.TextMeshProUGUI>(info, "txtValueHp").text));
+
+        // Its skill header: the disciple's one skill by the skill table's row; its empty slot is hidden.
+        Field<System.Collections.Generic.List<Button>>(tab, "listBtnHeader")[2].onClick.Invoke();
+        var skills = Field<System.Collections.Generic.List<ItemIconNhanThuatDeTuUI>>(tab.GetUiNhanThuat(), "itemIconNhanThuatUis");
+        Assert.Equal("Hoa Cau", Field<TMPro.TextMeshProUGUI>(skills[0], "nameSkill").text);
+        Assert.False(skills[1].gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
         ItemModelData.GetAllSO().Remove(77);
         ItemManager.itemInfos.Remove(77);

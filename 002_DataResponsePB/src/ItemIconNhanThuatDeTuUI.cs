@@ -84,6 +84,9 @@ public class ItemIconNhanThuatDeTuUI : MonoBehaviour
 
 	public void Setup(UiManager _uiManager, SkillProperties skillProperties)
 	{
+		uiManager = _uiManager;
+		nameSkill.text = skillProperties.NameSkill;
+		level.text = skillProperties.LevelSkill.ToString();
 	}
 
 	public void SetupIcon(UiManager _uimanager, int _index)

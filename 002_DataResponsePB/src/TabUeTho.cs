@@ -228,7 +228,7 @@ public class TabUeTho : PopupBase
 
     public void ShowUiNhanThuat()
     {
-        this.ueThoNhanThuat.Show();
+        this.ueThoNhanThuat.Show(this.currentDetuData);
     }
 
     public void CloseUiNhanThuat()

@@ -66,6 +66,7 @@ public class UeThoNhanThuat : PopupBase
 
 	public override void Init(UiManager _uiManager)
 	{
+		base.Init(_uiManager);
 	}
 
 	private void ApplyOpenSkillLabels()
@@ -76,8 +77,19 @@ public class UeThoNhanThuat : PopupBase
 	{
 	}
 
+	/// <summary>
+	/// Shows the disciple's active skills (-1: an empty slot), with their rows from the skill table.
+	/// </summary>
 	public override void Show()
 	{
+		base.Show();
+		for (int i = 0; i < itemIconNhanThuatUis.Count; i++)
+		{
+			int idSkill = i < currentDeTuData.listSkillActive.Count ? currentDeTuData.listSkillActive[i] : -1;
+			itemIconNhanThuatUis[i].gameObject.SetActive(idSkill != -1);
+			if (idSkill != -1)
+				itemIconNhanThuatUis[i].Setup(uiManager, GameManager.Instance.GetSkillAttackDataById(idSkill) ?? new SkillProperties { IdSkill = idSkill });
+		}
 	}
 
 	public void UpdateData(DeTuData deTuData)
