@@ -434,15 +434,22 @@ public class ShopTests
         var table = new ListSkillDataPB();
         table.listSkills.Add(new SkillInfoPB { idSkill = 41, Name = "Hoa Cau", Level = 1 });
         s.Deliver(CMDClient.DATA_SKILL_INFO, table);
+        // The player has seen the character screen; the hub opened before a disciple comes out lends no disciple tab.
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetPopup<PopupMenu>().btnNhanVat.onClick.Invoke();
+        s.Ui.GetPopUpCharacter().Close();
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetPopup<PopupMenu>().btnDeTu.onClick.Invoke();
+        GameSession.Frames(2);
+        Assert.Null(s.Ui.GetPopUpCharacter().GetTabUeTho());
+        s.Ui.GetPopup<UeThoPopup>().Close();
+        GameSession.Frames(40);
         // The disciple comes out, then the server sends its data.
         s.Deliver(CMDClient.PLAYER_ACITVE_DETU, new DeTuDataSpawnPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2 });
         var deTuPb = new DeTuPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2, pointDamage = 3, listSkillActives = new[] { 41, -1 } };
         deTuPb.listChiSoes[(int)PlayerStats.MAX_HP] = 1500;
         s.Deliver(CMDClient.DE_TU_DATA, deTuPb);
-        // The player has seen the character screen; then the menu's disciple button opens the hub with the disciple tab.
-        s.Ui.ShowPopupMenu();
-        s.Ui.GetPopup<PopupMenu>().btnNhanVat.onClick.Invoke();
-        s.Ui.GetPopUpCharacter().Close();
+        // Now the menu's disciple button opens the hub with the disciple tab.
         s.Ui.ShowPopupMenu();
         s.Ui.GetPopup<PopupMenu>().btnDeTu.onClick.Invoke();
         GameSession.Frames(2);
