@@ -398,7 +398,7 @@ public partial class GameManager : Singleton<GameManager>
 
     public void UpdateInfoBSTSuphu(DataResponsePB.GalleryPB pb, bool syncInventory = true)
     {
-        _BSTSP = pb;
+        
     }
 
     /// <summary>
@@ -426,7 +426,7 @@ public partial class GameManager : Singleton<GameManager>
 
     public void UpdateInfoBSTDT(DataResponsePB.GalleryPB pb, bool syncInventory = true)
     {
-        _BSTDT = pb;
+        
     }
 
     /// <summary>

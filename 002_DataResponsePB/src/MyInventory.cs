@@ -1601,7 +1601,6 @@ public class MyInventory
         // UpdateItem, which dispatches item events.
         if (syncInventory)
             SyncCollectionWithGallery(pb);
-        _parent.UpdateInfoBSTSuphu(pb, syncInventory);
         _parent.Call_UpdateBSTSP();
     }
     
@@ -1614,7 +1613,7 @@ public class MyInventory
         _parent.starVoCuc = pb.starVoCuc;
         if (syncInventory)
             SyncCollectionWithGallery(pb);
-        _parent.UpdateInfoBSTDT(pb, syncInventory);
+        
         _parent.Call_UpdateBSTDT();
         JalnoVia.DesignPattern.ObserverMultiThread.Instance.NotifySub("UpdateHeroGallery");
     }
