@@ -262,12 +262,12 @@ namespace GameStart
             }
             else if (path == StringConfig.Popup_Character)
             {
-                // Issue 15: the character popup's tab buttons, its TabNhanVat with a header button and the sub-tabs it finds by
+                // Issue 15: the character popup's tab buttons, its TabNhanVat with its six header buttons (one per sub-tab) and the sub-tabs it finds by
                 // name under Viewport/Content, and the bag tab's first slot (with its btnEquip) and five sort buttons.
                 prefab = CurrentGameplay.Prefab<PopupCharacter>(name);
                 Set(prefab.GetComponent<PopupCharacter>(), "ListTabBtn", Buttons("Tab", 6, prefab.transform));
                 var tab = CurrentGameplay.Add<TabNhanVat>(SceneWiring.Child("TabNhanVat", prefab.transform));
-                Set(tab, "listBtnHeader", Buttons("Header", 1, tab.transform));
+                Set(tab, "listBtnHeader", Buttons("Header", 6, tab.transform));
                 var content = SceneWiring.Child("Content", SceneWiring.Child("Viewport", tab.transform).transform).transform;
                 var bag = CurrentGameplay.Add<UiHanhTrang>(SceneWiring.Child("TabItem", content));
                 var slot = CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Slot", bag.transform));
@@ -276,9 +276,53 @@ namespace GameStart
                 bag.btnSort = Buttons("Sort", 5, bag.transform).ToArray();
                 CurrentGameplay.Add<UiTiemNang>(SceneWiring.Child("TabTiemNang", content));
                 CurrentGameplay.Add<UiBiThuat>(SceneWiring.Child("TabBiThuat", content));
-                CurrentGameplay.Add<UiNhanThuat>(SceneWiring.Child("TabNhanThuat", content));
-                CurrentGameplay.Add<SoSuuTam>(SceneWiring.Child("TabSSM", content));
+                var skills = CurrentGameplay.Add<UiNhanThuat>(SceneWiring.Child("TabNhanThuat", content));
+                // Issue 15: the skill tab's two skill rows.
+                Set(skills, "itemSkill", new List<ItemIconNhanThuatUI> { CurrentGameplay.Add<ItemIconNhanThuatUI>(SceneWiring.Child("Skill0", skills.transform)), CurrentGameplay.Add<ItemIconNhanThuatUI>(SceneWiring.Child("Skill1", skills.transform)) });
+                var book = CurrentGameplay.Add<SoSuuTam>(SceneWiring.Child("TabSSM", content));
+                // Issue 17: the collection tab's rows of two items (the prefab's row and its count).
+                var row = CurrentGameplay.Add<CellViewSoSuuTam>(SceneWiring.Child("Row", book.transform));
+                row.rowCellViews = new[] { CurrentGameplay.Add<ItemSoSuuTam>(SceneWiring.Child("Item0", row.transform)), CurrentGameplay.Add<ItemSoSuuTam>(SceneWiring.Child("Item1", row.transform)) };
+                book.cellViewPrefab = row;
+                book.numberOfCellsPerRow = 2;
                 CurrentGameplay.Add<TabThongTin>(SceneWiring.Child("TabThongTin", content));
+                // Issue 17: the disciple tab the disciple hub borrows: its four sub-tabs (set as the character tab finds its own),
+                // four header buttons (each with a marker and a label under its second child) and six equipment slots.
+                var deTu = CurrentGameplay.Add<TabUeTho>(SceneWiring.Child("TabUeTho", prefab.transform));
+                var deTuBag = CurrentGameplay.Add<UiHanhTrang>(SceneWiring.Child("TabItem", deTu.transform));
+                deTuBag.ListItemSlot = new List<ItemSlotUI>();
+                deTuBag.btnSort = Buttons("Sort", 5, deTuBag.transform).ToArray();
+                Set(deTu, "uiHanhTrang", deTuBag);
+                Set(deTu, "ueThoBoiDuong", CurrentGameplay.Add<UeThoBoiDuong>(SceneWiring.Child("TabBoiDuong", deTu.transform)));
+                var deTuInfo = CurrentGameplay.Add<UeThoThongTin>(SceneWiring.Child("TabThongTin", deTu.transform));
+                Set(deTu, "ueThoThongTin", deTuInfo);
+                // The info sub-tab's two title buttons, each with its label at child 2.
+                var titles = Buttons("Title", 2, deTuInfo.transform);
+                foreach (var title in titles)
+                {
+                    SceneWiring.Child("Bg", title.transform);
+                    SceneWiring.Child("Icon", title.transform);
+                    SceneWiring.Child("Label", title.transform).AddComponent<TMPro.TextMeshProUGUI>();
+                }
+                Set(deTuInfo, "TitleChiSo", titles[0]);
+                Set(deTuInfo, "TitleKichBo", titles[1]);
+                var deTuSkills = CurrentGameplay.Add<UeThoNhanThuat>(SceneWiring.Child("TabNhanThuat", deTu.transform));
+                Set(deTu, "ueThoNhanThuat", deTuSkills);
+                // The skill sub-tab's two skill rows.
+                Set(deTuSkills, "itemIconNhanThuatUis", Enumerable.Range(0, 2).Select(i => CurrentGameplay.Add<ItemIconNhanThuatDeTuUI>(SceneWiring.Child("Skill" + i, deTuSkills.transform))).ToList());
+                var headers = Buttons("Header", 4, deTu.transform);
+                foreach (var header in headers)
+                {
+                    SceneWiring.Child("Mark", header.transform);
+                    SceneWiring.Child("Label", SceneWiring.Child("Text", header.transform).transform).AddComponent<TMPro.TextMeshProUGUI>();
+                }
+                Set(deTu, "listBtnHeader", headers);
+                Set(deTu, "ListEquipSlot", Enumerable.Range(0, 6).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Equip" + i, deTu.transform))).ToList());
+            }
+            else if (path == "Prefabs/UiItemIcon/ItemIconBiThuatUi")
+            {
+                // Issue 15: the secret-skill tab's icon (UiBiThuat loads it as a GameObject and reads its ItemIconBiThuatUi).
+                prefab = CurrentGameplay.Prefab<ItemIconBiThuatUi>(name);
             }
             else if (path == StringConfig.MINI_CHAT)
             {

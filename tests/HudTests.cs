@@ -334,4 +334,91 @@ public class HudTests
         Assert.Equal(12, PlayerManager.Instance.MyAttributes.AttributesRemain);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Skills_ShowTheServersSkillsAndSendTheUpgrade()
+    {
+        using var s = GameSession.InMap("skillhero", "SkillHero");
+        // The server's skill table and the player's one unlocked skill.
+        var table = new ListSkillDataPB();
+        table.listSkills.Add(new SkillInfoPB { idSkill = 41, Name = "Hoa Cau", Level = 2, Mana = 15 });
+        table.listSkills.Add(new SkillInfoPB { idSkill = 42, Name = "Hoa Cau", Level = 3, Mana = 18 });
+        s.Deliver(CMDClient.DATA_SKILL_INFO, table);
+        s.Deliver(CMDClient.SKILL_DATA, new SkillDataPB { listSkillUnlocks = new[] { 41 } });
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
+        // Its skill header (the fourth).
+        tab.transform.Find("Header3").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.True(tab.GetUiNhanThuat().gameObject.activeInHierarchy);
+        var rows = tab.GetUiNhanThuat().GetComponentsInChildren<ItemIconNhanThuatUI>();
+        Assert.Equal("Hoa Cau", Text(rows[0], "nameSkill"));
+        Assert.Equal("2", Text(rows[0], "level"));
+        Assert.False(rows[1].BtnClick.interactable);
+
+        // The player taps the skill: its detail shows; the upgrade goes out with the skill's id.
+        rows[0].BtnClick.onClick.Invoke();
+        GameSession.Frames(2);
+        var popup = Object.FindObjectOfType<PopupUpgradeSkill>();
+        Assert.Equal("Hoa Cau", Text(popup, "txtSkillName"));
+        s.ClearRequests();
+        popup.transform.Find("btnUpgrade").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.Equal(41, s.Request<PBInt>(CMDClient.UPDATE_SKILL).Value);
+
+        // The server's answer: the skill's next level (its own id) is on the detail and in the tab.
+        s.Deliver(CMDClient.UPDATE_SKILL, new UpgradeSkillSuccessPB { idSkillOld = 41, idSkillNew = 42 });
+        Assert.Equal("3", Text(popup, "txtLevel"));
+        Assert.Equal("3", Text(rows[0], "level"));
+
+        // A locked slot has no skill: its detail sends no upgrade.
+        s.Ui.ShowPopUpUpgradeSkill(1);
+        s.ClearRequests();
+        popup.OnClick_UpgradeSkill();
+        GameSession.Frames(2);
+        Assert.Empty(s.Requests(CMDClient.UPDATE_SKILL));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void SecretSkills_ShowTheServersLevels()
+    {
+        using var s = GameSession.InMap("secrethero", "SecretHero");
+        // The secret-skill table's row (no table ships).
+        s.Ui.biThuatInfoJson.Add(new BiThuatInfoJson { id = 7, type = Const.TYPE_BI_THUAT_CHU_DONG, name = "Phong Than", isActive = true });
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
+        tab.transform.Find("Header2").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        var secret = tab.GetUiBiThuat();
+        Assert.True(secret.gameObject.activeInHierarchy);
+
+        // The server's secret skills: the one the table has shows its level; one it lacks shows nothing.
+        var list = new ListSkillDataPB();
+        list.listSkills.Add(new SkillInfoPB { idSkill = 7, Level = 2 });
+        list.listSkills.Add(new SkillInfoPB { idSkill = 8, Level = 1 });
+        s.Deliver(CMDClient.DATA_BI_THUAT_INFO, list);
+        Assert.Equal(("Phong Than", "2"), (Text(secret.itemChuDongs[7], "nameSkill"), Text(secret.itemChuDongs[7], "level")));
+        Assert.False(secret.itemChuDongs.ContainsKey(8));
+
+        // The player taps it: its detail shows; the upgrade goes out with its id, and the answer's level shows.
+        secret.itemChuDongs[7].BtnClick.onClick.Invoke();
+        GameSession.Frames(2);
+        var popup = Object.FindObjectOfType<PopupUpgradeSkill>();
+        Assert.Equal("Phong Than", Text(popup, "txtSkillName"));
+        s.ClearRequests();
+        popup.transform.Find("btnUpgrade").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.Equal(7, s.Request<PBInt>(CMDClient.UNLOCK_SKILL).Value);
+        s.Deliver(CMDClient.UNLOCK_SKILL, new SkillInfoPB { idSkill = 7, Level = 3, Type = 2 });
+        Assert.Equal("3", Text(popup, "txtLevel"));
+        Assert.Equal("3", Text(secret.itemChuDongs[7], "level"));
+
+        // Its assign button opens the slots and sends the chosen secret skill (its type).
+        s.ClearRequests();
+        popup.transform.Find("btnGan").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        GameSession.Frames(2);
+        Assert.True(Object.FindObjectOfType<PopupGanBiThuat>().gameObject.activeInHierarchy);
+        Assert.Equal(new[] { 2L }, s.Request<ListLongPB>(CMDClient.SET_BI_THUAT).Lists);
+        Assert.Empty(s.Exceptions);
+        s.Ui.biThuatInfoJson.Clear();
+    }
 }

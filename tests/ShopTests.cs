@@ -397,4 +397,80 @@ public class ShopTests
         Assert.False(popup.gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void TheCollectionTabAsksForTheBookAndShowsTheServersItems()
+    {
+        using var s = InMapWithBag();
+        ItemManager.itemInfos[601] = new ItemInfo { id = 601, name = "Ngoc Rong" };
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
+        s.ClearRequests();
+        // Its collection header (the fifth).
+        tab.transform.Find("Header4").GetComponent<Button>().onClick.Invoke();
+        GameSession.Frames(3);
+        Assert.Equal(0, s.Request<PBInt>(CMDClient.COLLECTION_BOOK).Value);
+
+        // The book's answer: one item of the table and one id it lacks (shown empty), the last first.
+        var answer = new PBListInt { Lists = new[] { 9999, 601 } };
+        s.Deliver(CMDClient.COLLECTION_BOOK, answer);
+        var items = ((CellViewSoSuuTam)tab.GetSoSuuTam().scroller.GetCellViewAtDataIndex(0)).rowCellViews;
+        Assert.Equal(601, items[0].idInfoItem);
+        Assert.Equal(-1, items[1].idInfoItem);
+        Assert.Empty(s.Exceptions);
+        ItemManager.itemInfos.Remove(601);
+    }
+
+    [Fact]
+    public void TheDiscipleTabShowsTheServersDisciple()
+    {
+        using var s = InMapWithBag();
+        long me = GameManager.Instance.GetMyId();
+        // The disciple's model and name rows (no model or item table ships).
+        ItemModelData.GetAllSO()[77] = new ItemModelData { Id = 77, skins = { new SkinInfo { LV = 0, Path = "Detu/77" } } };
+        ItemManager.itemInfos[77] = new ItemInfo { id = 77, name = "Tieu Long" };
+        GameTables.playerGtb.Add(5, new PlayerLevelUpInfo { level = 5, exp = 1000 });
+        var table = new ListSkillDataPB();
+        table.listSkills.Add(new SkillInfoPB { idSkill = 41, Name = "Hoa Cau", Level = 1 });
+        s.Deliver(CMDClient.DATA_SKILL_INFO, table);
+        // The player has seen the character screen; the hub opened before a disciple comes out lends no disciple tab.
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetPopup<PopupMenu>().btnNhanVat.onClick.Invoke();
+        s.Ui.GetPopUpCharacter().Close();
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetPopup<PopupMenu>().btnDeTu.onClick.Invoke();
+        GameSession.Frames(2);
+        Assert.Null(s.Ui.GetPopUpCharacter().GetTabUeTho());
+        s.Ui.GetPopup<UeThoPopup>().Close();
+        GameSession.Frames(40);
+        // The disciple comes out, then the server sends its data.
+        s.Deliver(CMDClient.PLAYER_ACITVE_DETU, new DeTuDataSpawnPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2 });
+        var deTuPb = new DeTuPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2, pointDamage = 3, listSkillActives = new[] { 41, -1 } };
+        deTuPb.listChiSoes[(int)PlayerStats.MAX_HP] = 1500;
+        s.Deliver(CMDClient.DE_TU_DATA, deTuPb);
+        // Now the menu's disciple button opens the hub with the disciple tab.
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetPopup<PopupMenu>().btnDeTu.onClick.Invoke();
+        GameSession.Frames(2);
+        var tab = s.Ui.GetPopUpCharacter().GetTabUeTho();
+        Assert.True(tab.gameObject.activeInHierarchy);
+        Assert.Equal("Tieu Long", Field<TMPro.TextMeshProUGUI>(tab, "txtName").text);
+        Assert.Equal("Lv.5", Field<TMPro.TextMeshProUGUI>(tab, "txtLevel").text);
+
+        // Its info header: the disciple's points and stats as the server sent them.
+        Field<System.Collections.Generic.List<Button>>(tab, "listBtnHeader")[1].onClick.Invoke();
+        var info = tab.GetUiThongTin();
+        Assert.True(info.gameObject.activeInHierarchy);
+        Assert.Equal(("3", "1500"), (Field<TMPro.TextMeshProUGUI>(info, "txtPointSucManh").text, Field<TMPro.TextMeshProUGUI>(info, "txtValueHp").text));
+
+        // Its skill header: the disciple's one skill by the skill table's row; its empty slot is hidden.
+        Field<System.Collections.Generic.List<Button>>(tab, "listBtnHeader")[2].onClick.Invoke();
+        var skills = Field<System.Collections.Generic.List<ItemIconNhanThuatDeTuUI>>(tab.GetUiNhanThuat(), "itemIconNhanThuatUis");
+        Assert.Equal("Hoa Cau", Field<TMPro.TextMeshProUGUI>(skills[0], "nameSkill").text);
+        Assert.False(skills[1].gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+        ItemModelData.GetAllSO().Remove(77);
+        ItemManager.itemInfos.Remove(77);
+    }
 }

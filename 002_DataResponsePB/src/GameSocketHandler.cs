@@ -510,6 +510,13 @@ public class GameSocketHandler : BaseClassLog
 
 	public void ListDataBiThuatInfo(object res)
 	{
+		// The player's secret skills (the skill rows of ListSkillDataPB), by id, for the character screen's secret-skill tab.
+		System.Collections.Generic.Dictionary<int, SkillProperties> skills = new System.Collections.Generic.Dictionary<int, SkillProperties>();
+		foreach (SkillInfoPB skill in ((ListSkillDataPB)res).listSkills)
+		{
+			skills[skill.idSkill] = new SkillProperties(skill);
+		}
+		UiManager.Instance.GetPopUpCharacter()?.GetTabNhanVat()?.GetUiBiThuat()?.reloadData(skills);
     }
 
 	public void CooldownSkillInfoAll(object res)
@@ -818,10 +825,19 @@ public class GameSocketHandler : BaseClassLog
 
 	public void UnlockOrUpgradeSuccessBiThuat(object res)
 	{
+		// The secret skill learned or upgraded (its new SkillInfoPB row): the secret-skill tab and its detail follow it.
+		GameManager.Instance._subUpdateMyBiThuat?.Invoke(new SkillProperties((SkillInfoPB)res), null, null, GameManager.Instance.GetMyCharacter());
     }
 
 	public void UpgradeSkillSuccess(object res)
 	{
+		// The upgraded skill's next level is a skill id of its own: it takes the old one's place and the skill screens redraw.
+		UpgradeSkillSuccessPB pb = (UpgradeSkillSuccessPB)res;
+		System.Collections.Generic.List<long> skills = GameManager.Instance.listSkill;
+		int index = skills.IndexOf(pb.idSkillOld);
+		if (index >= 0)
+			skills[index] = pb.idSkillNew;
+		GameManager.Instance._subUpdateMySkill?.Invoke(skills, GameManager.Instance.GetSkillAttackDataById(pb.idSkillNew), null, null);
     }
 	
 	public void TotalUpgradeCharacter(object res)

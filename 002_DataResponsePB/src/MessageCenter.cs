@@ -284,6 +284,9 @@ public partial class MessageCenter : Singleton<MessageCenter>
 		this.AddHandler(CMDClient.GUILD_LOG_INFO, GameSocketHandler.Instance.ListGuildLogInfo);
 		this.AddHandler(CMDClient.INFO_DETU_OTHER, GameSocketHandler.Instance.DeTuOtherInfo);
 		this.AddHandler(CMDClient.GALLERY_SKIN, GameSocketHandler.Instance.UpdateBST);
+		this.AddHandler(CMDClient.UPDATE_SKILL, GameSocketHandler.Instance.UpgradeSkillSuccess);
+		this.AddHandler(CMDClient.DATA_BI_THUAT_INFO, GameSocketHandler.Instance.ListDataBiThuatInfo);
+		this.AddHandler(CMDClient.UNLOCK_SKILL, GameSocketHandler.Instance.UnlockOrUpgradeSuccessBiThuat);
 	}
 
 	private Dictionary<int, Action<object>> _netMessage_EventList;

@@ -280,6 +280,12 @@ public static class NetorkMessage
                 return PackageRequest.Deserialize<PBInt>(bytes);
             case CMDClient.PLAYER_DOI_TEN:
                 return PackageRequest.Deserialize<PBLongString>(bytes);
+            case CMDClient.UPDATE_SKILL:
+                return PackageRequest.Deserialize<UpgradeSkillSuccessPB>(bytes);
+            case CMDClient.DATA_BI_THUAT_INFO:
+                return PackageRequest.Deserialize<ListSkillDataPB>(bytes);
+            case CMDClient.UNLOCK_SKILL:
+                return PackageRequest.Deserialize<SkillInfoPB>(bytes);
             default:
                 return bytes;
         }

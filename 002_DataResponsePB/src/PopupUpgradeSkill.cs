@@ -221,12 +221,31 @@ public class PopupUpgradeSkill : PopupBase
     public override void Init(UiManager _uiManager)
     {
         base.Init(_uiManager);
+        btnClose.onClick.RemoveAllListeners();
+        btnClose.onClick.AddListener(Close);
+        btnUpgrade.onClick.RemoveAllListeners();
+        btnUpgrade.onClick.AddListener(() =>
+        {
+            if (isNhanThuat)
+                OnClick_UpgradeSkill();
+            else
+                OnClick_UpgradBiThuat();
+        });
+        btnGan.onClick.RemoveAllListeners();
+        btnGan.onClick.AddListener(Onclick_GanBiThuat);
+        uiManager.AddHandleUpgradeSkill(SetupMoTa);
+        uiManager.AddHandleUpgradeBiThuat(SetupMoTaBiThuat);
     }
 
     public void Show(int _index)
     {
         index = _index;
+        isNhanThuat = true;
+        List<long> skills = GameManager.Instance.listSkill ?? new List<long>();
+        currentIdSKill = index < skills.Count ? (int)skills[index] : -1;
+        curkillProperties = null;
         Show();
+        SetupMoTa(skills, GameManager.Instance.GetSkillAttackDataById(currentIdSKill), null, null);
     }
     
     public override void Show()
@@ -236,12 +255,27 @@ public class PopupUpgradeSkill : PopupBase
 
     public void ShowBiThuat(int id, TypeCharacter typeCharacter)
     {
-       
+        isNhanThuat = false;
+        curentBiThuatId = id;
+        currenttTypeCharacter = typeCharacter;
+        curkillProperties = null;
+        BiThuatInfoJson biThuat = uiManager.biThuatInfoJson.Find(x => x.id == id);
+        txtSkillName.text = biThuat != null ? biThuat.name : string.Empty;
+        txtLevel.text = string.Empty;
     }
 
     public void SetupMoTa(List<long> skills, SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax)
     {
-       
+        // The skill shown is the one in the chosen slot; an upgrade puts the next level's id there.
+        if (skillProperties == null || !isNhanThuat || index >= skills.Count || skills[index] != skillProperties.IdSkill)
+            return;
+        currentIdSKill = skillProperties.IdSkill;
+        curkillProperties = skillProperties;
+        txtSkillName.text = skillProperties.NameSkill;
+        txtLevel.text = skillProperties.LevelSkill.ToString();
+        txtLevelRq.text = skillProperties.LevelRequire.ToString();
+        txtCoolDown.text = skillProperties.Cooldown.ToString();
+        txtTieuHao.text = skillProperties.ManaCost.ToString();
     }
 
     private List<int> GetMoTaPlaceholderIndices(string moTaText)
@@ -595,7 +629,10 @@ public class PopupUpgradeSkill : PopupBase
 
     public void SetupMoTaBiThuat(SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax, TypeCharacter typeCharacter = TypeCharacter.UNKNOW)
     {
-       
+        if (skillProperties == null || isNhanThuat || skillProperties.IdSkill != curentBiThuatId)
+            return;
+        curkillProperties = skillProperties;
+        txtLevel.text = skillProperties.LevelSkill.ToString();
     }
 
     public void ConvertMota(BiThuatInfoJson moTa, SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax)
@@ -604,6 +641,10 @@ public class PopupUpgradeSkill : PopupBase
 
     public void OnClick_UpgradeSkill()
     {
+        // A slot with no skill of the player's has nothing to upgrade.
+        if (curkillProperties == null)
+            return;
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = currentIdSKill }, NetworkManager.GameServerTarget, CMDClient.UPDATE_SKILL);
     }
 
     public void OnClick_UpgradeSkillFast()
@@ -622,10 +663,17 @@ public class PopupUpgradeSkill : PopupBase
 
     public void OnClick_UpgradBiThuat()
     {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = curentBiThuatId }, NetworkManager.GameServerTarget, CMDClient.UNLOCK_SKILL);
     }
 
     public void Onclick_GanBiThuat()
     {
+        // Only a secret skill the player has (the server's row) can be put in a slot.
+        if (isNhanThuat || curkillProperties == null)
+            return;
+        GameManager.Instance.ResetSkillState();
+        GameManager.Instance.SetSkill(curkillProperties);
+        uiManager.ShowPopUpGanBiThuat(GameManager.Instance.GetSkillCharacter(currenttTypeCharacter).Length);
     }
 
     public void SetLineTextSkillDacBiet(int level, SkillDacBiet_Json curentSkill, SkillDacBiet_Json nextSkill, SkillDacBiet_Json maxSkill, SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax, string[] lineTxt = null, int[] typeValue = null)
