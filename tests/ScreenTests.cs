@@ -130,11 +130,12 @@ public class ScreenTests
         ("ShowPopUpUpgradeBiThuat", ui => ui.ShowPopUpUpgradeBiThuat(1, default)),
         ("ShowPopUpUpgradeSkill", ui => ui.ShowPopUpUpgradeSkill(0)),
         ("ShowPopUpUpgradeTiemNang", ui => ui.ShowPopUpUpgradeTiemNang(0, 1)),
+        ("ShowPopUpGanBiThuat", ui => ui.ShowPopUpGanBiThuat(7)),
+        ("ShowChatNpcEvent", ui => ui.ShowChatNpcEvent(new DataResponsePB.QuestionNpcPb { Notice = "Hello" })),
     };
 
-    // Not run yet: ShowChatNpcEvent and ShowNpcChat1 (PopupNpcChat shows the NPC chat table,
-    // GameManager.NpcChats, which nothing fills: world, issue 13); ShowPopUpGanBiThuat
-    // (PopupGanBiThuat.Show reads the skill map its SetupData sets, which nothing calls: issue 15).
+    // Not run: ShowNpcChat1 (the mission chat reads the first row of the NPC chat table,
+    // GameManager.NpcChats, which ships no data).
 
     /// <summary>The item the argument-taking openers show, put in the item table by the test.</summary>
     private const int Item = 601;
