@@ -958,7 +958,7 @@ public partial class GameManager : Singleton<GameManager>
         return _dicMySkillProperties.TryGetValue(idSkill, out SkillProperties p) ? p : null;
     }
 
-    /// <summary>The world-boss data the boss screens show. Nothing fills it in this version yet.</summary>
+    /// <summary>The world-boss data the boss screens show, as INFO_WORLDBOSS last brought it.</summary>
     public DataResponsePB.BossWordlInfoPB BossData;
 
     /// <summary>Which boss lives on which map, with its skin. Nothing fills it in this version yet.</summary>

@@ -1116,6 +1116,8 @@ public class GameSocketHandler : BaseClassLog
 
 	public void InfoWorldBoss(object obj)
 	{
+		// Kept for the boss screens that read it when they open (SanAkara, SanBoss, SanBossBroly).
+		GameManager.Instance.BossData = (BossWordlInfoPB)obj;
 		UiManager.Instance.CallDataInfoBossData((BossWordlInfoPB)obj);
     }
 
