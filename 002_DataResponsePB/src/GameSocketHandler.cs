@@ -687,18 +687,27 @@ public class GameSocketHandler : BaseClassLog
 	public void EquipUpgrade(object res)
 	{
 		UpgradeEquipResponsePB pb = (UpgradeEquipResponsePB)res;
-		if (pb.Equip != null)
-		{
-			GameManager.Instance.MyInventoryRef.UpdateItem(new EquipData(pb.Equip));
-		}
-		CanvasNotice.Instance.ShowTextNotice(pb.Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
-		PopupCuongHoa popupCuongHoa = UiManager.Instance.GetPopup<PopupCuongHoa>();
+		PopupCuongHoa popupCuongHoa = UpgradeAnswer(pb);
 		if (popupCuongHoa != null)
 		{
 			popupCuongHoa.UpdateUpgradeEquipmentNgoc();
 			popupCuongHoa.GetTabNangCap()?.UpgradeResporn(pb.Equip?.Id ?? 0);
 		}
     }
+
+	/// <summary>
+	/// What every upgrade answer does: the equipment as it is now goes to the bag and the result
+	/// shows; returns the upgrade popup when it is open.
+	/// </summary>
+	private static PopupCuongHoa UpgradeAnswer(UpgradeEquipResponsePB pb)
+	{
+		if (pb.Equip != null)
+		{
+			GameManager.Instance.MyInventoryRef.UpdateItem(new EquipData(pb.Equip));
+		}
+		CanvasNotice.Instance.ShowTextNotice(pb.Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
+		return UiManager.Instance.GetPopup<PopupCuongHoa>();
+	}
 
 	/// <summary>
 	/// The player's resources in the bag and the box (UpdateResourcePB, as UPDATE_RESOURCE): the
@@ -786,12 +795,7 @@ public class GameSocketHandler : BaseClassLog
 	public void OtherUpgrade(object res)
 	{
 		UpgradeEquipResponsePB pb = (UpgradeEquipResponsePB)res;
-		if (pb.Equip != null)
-		{
-			GameManager.Instance.MyInventoryRef.UpdateItem(new EquipData(pb.Equip));
-		}
-		CanvasNotice.Instance.ShowTextNotice(pb.Success ? StringConfig.NangCapSyvazaCong : StringConfig.NangCapThatBai);
-		PopupCuongHoa popupCuongHoa = UiManager.Instance.GetPopup<PopupCuongHoa>();
+		PopupCuongHoa popupCuongHoa = UpgradeAnswer(pb);
 		if (popupCuongHoa != null)
 		{
 			popupCuongHoa.UpgradeResult(pb.Equip?.Id ?? -1);
