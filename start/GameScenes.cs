@@ -499,6 +499,10 @@ namespace GameStart
                 // The info tab's snapping list is a ScrollRect with its content.
                 var snap = CurrentGameplay.Get<GiaTocThongTin>().scrollSnap;
                 snap.gameObject.AddComponent<UnityEngine.UI.ScrollRect>().content = SceneWiring.Child("Content", snap.transform).GetComponent<RectTransform>();
+                // The info page's pane holds its row of buttons (Content/Button), which the page hides by rank.
+                var pane = CurrentGameplay.Get<GiaTocThongTin>().pane;
+                pane.content = SceneWiring.Child("Content", pane.transform).GetComponent<RectTransform>();
+                Children(SceneWiring.Child("Button", SceneWiring.Child("Content", pane.content).transform).transform, 2);
                 // The history page's own scroller; the last header (GuildTab's last page) shows the page.
                 guild.GetGiaTocLichSu()._scroller = SceneWiring.Child("Scroller", guild.GetGiaTocLichSu().transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
                 PersistentCall.Add(headers[4], guild, nameof(TabGiaToc.ShowTabGiaTocLichSu));

@@ -82,10 +82,59 @@ public class SocialTests
         CanvasNotice.Instance.yesBtn.onClick.Invoke();
         Assert.True(Sent(s, CMDClient.GUILD_DISBAND));
 
-        // Disbanded by the server: the guild screen closes and the player is told.
+        // Disbanded by the server: the guild screen closes and its info page tells the player.
         s.Deliver(CMDClient.GUILD_DISBAND, new PBInt());
         Assert.False(tab.gameObject.activeSelf);
-        Assert.Equal(StringConfig.GuildDisband, CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Equal("Rời giáo tộc thành công", CanvasNotice.Instance.textNoticeTxt.text);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Guild_TheNoticeJoinPowerAndGiftAreTypedIntoTheDialog_ATooShortNoticeIsRefused()
+    {
+        using var s = GameSession.InMap();
+        var bag = (MyInventory)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(MyInventory));
+        bag.MoneyGold = 1000;
+        GameManager.Instance._myInventory = bag;
+        s.Ui.ShowTabGiaToc();
+        Assert.True(Sent(s, CMDClient.GUILD_INFO));
+        var tab = GameSession.Shown<TabGiaToc>(s.Ui);
+        Assert.True(GameSession.RunUntil(() => tab.transform.localScale == Vector3.one));
+        GameSession.Frames();
+        s.Deliver(CMDClient.GUILD_INFO, new GuildInfoPBResponse { Id = 7, Name = "RedRibbon", currentMember = 3, maxMember = 20, typeMember = (int)ChucVuGiaToc.BANG_CHU, timeCreate = "20240315" });
+        var info = Object.FindObjectOfType<GiaTocThongTin>();
+        var dialog = CanvasNotice.Instance;
+        s.ClearRequests();
+
+        // The leader's notice: fewer than three letters is refused and nothing goes out.
+        info.btnThongBao.onClick.Invoke();
+        Assert.True(dialog.yesNoInputFieldObj.activeSelf);
+        dialog.inputFieldYesNo.text = "hi";
+        dialog.InputFieldyesBtn.onClick.Invoke();
+        Assert.False(dialog.yesNoInputFieldObj.activeSelf);
+        Assert.Equal("Bạn chưa nhập thông báo nào", dialog.textNoticeTxt.text);
+        info.btnThongBao.onClick.Invoke();
+        dialog.inputFieldYesNo.text = "Gather at dawn";
+        dialog.InputFieldyesBtn.onClick.Invoke();
+        Assert.Equal("Gather at dawn", s.Request<PBString>(CMDClient.SEND_MESSAGE_GUILD).Value);
+        s.Deliver(CMDClient.SEND_MESSAGE_GUILD, new PBInt());
+        Assert.Equal("Đã gửi thông báo tộc thành công", dialog.textNoticeTxt.text);
+
+        // The power a player needs to ask to join; the server's answer reloads the page.
+        info.btnReqJoinAmount.onClick.Invoke();
+        dialog.inputFieldYesNo.text = "1500";
+        dialog.InputFieldyesBtn.onClick.Invoke();
+        var config = s.Request<PBIntLong>(CMDClient.UPDATE_GUILD_CONFIG);
+        Assert.Equal((PropertiesConst.GUILD_JOIN_POWER, 1500L), (config.Key, config.Value));
+        s.Deliver(CMDClient.UPDATE_GUILD_CONFIG, new GuildInfoPBResponse { Id = 7, Name = "RedRibbon", Level = 2, currentMember = 3, maxMember = 20, typeMember = (int)ChucVuGiaToc.BANG_CHU, timeCreate = "20240315" });
+        Assert.Equal("2", info.txtLevel.text);
+
+        // A gift of 5 costs 500 gold, asked once more before it goes out.
+        info.btnDongGop.onClick.Invoke();
+        dialog.inputFieldYesNo.text = "5";
+        dialog.InputFieldyesBtn.onClick.Invoke();
+        dialog.yesBtn.onClick.Invoke();
+        Assert.Equal(500, s.Request<PBLong>(CMDClient.UPGRADE_GUILD_GOLD).Value);
         Assert.Empty(s.Exceptions);
     }
 

@@ -221,11 +221,36 @@ public class CanvasNotice : Singleton<CanvasNotice>
     /// </summary>
     public void ShowNoticeInputFieldYesNo(string Tile, UnityAction<string> YesAction, UnityAction<string> NoAction = null, int maxCharacterCount = 0, TMP_InputField.ContentType type = TMP_InputField.ContentType.Standard, float WatingTime = 15f, string YesTxt = "Đồng ý", string NoTxt = "Từ chối")
     {
+        if (this.EnumeratorINputField != null)
+            base.StopCoroutine(this.EnumeratorINputField);
+        this.textInputFieldYesNo.text = Tile;
+        this.inputFieldYesNo.characterLimit = maxCharacterCount;
+        this.inputFieldYesNo.contentType = type;
+        this.inputFieldYesNo.text = string.Empty;
+        this.InputFieldyesBtnTxt.text = YesTxt;
+        this.InputFieldnoBtnTxt.text = NoTxt;
+        // Each answer closes the dialog and hands the typed text on.
+        this.InputFieldyesBtn.onClick.RemoveAllListeners();
+        this.InputFieldyesBtn.onClick.AddListener(delegate
+        {
+            this.yesNoInputFieldObj.SetActive(false);
+            YesAction?.Invoke(this.inputFieldYesNo.text);
+        });
+        this.InputFieldnoBtn.onClick.RemoveAllListeners();
+        this.InputFieldnoBtn.onClick.AddListener(delegate
+        {
+            this.yesNoInputFieldObj.SetActive(false);
+            NoAction?.Invoke(this.inputFieldYesNo.text);
+        });
+        this.yesNoInputFieldObj.SetActive(true);
+        this.EnumeratorINputField = this.HideAfter(this.yesNoInputFieldObj, WatingTime);
+        base.StartCoroutine(this.EnumeratorINputField);
     }
     
 
     public void ShowNoticeInputFieldYesNo(Struct_ShowNoticeInputFieldYesNo data)
     {
+        this.ShowNoticeInputFieldYesNo(data.Tile, data.YesAction, data.NoAction, data.CharacterLimit, data.TypeInput, data.WaitingTime, data.YesTxt, data.NoTxt);
     }
 
     public void ShowNoticeInputFieldStringYesNo(Struct_ShowNoticeInputFieldYesNo data)

@@ -135,6 +135,7 @@ public class TabGiaToc : PopupBase
 	{
 		uiManager = _uiManager;
 		giaTocLichSu.Init(uiManager);
+		giaTocThongTin.Init(uiManager);
 		gameObject.SetActive(false);
 		for (int i = 0; i < listBtnHeader.Count; i++)
 		{
@@ -293,7 +294,7 @@ public class TabGiaToc : PopupBase
 			return;
 		}
 		giaTocThongTin.txtGiaTocNhanThuat.text = guildInfoPBResponse.typeMember.ToString();
-		giaTocThongTin.Show();
+		giaTocThongTin.Show(guildInfoPBResponse);
 		if (giaTocThongTin.scrollSnap != null)
 		{
 			giaTocThongTin.scrollSnap.manualOffSet.x = 0f;
