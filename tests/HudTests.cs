@@ -384,7 +384,7 @@ public class HudTests
     {
         using var s = GameSession.InMap("secrethero", "SecretHero");
         // The secret-skill table's row (no table ships).
-        s.Ui.biThuatInfoJson.Add(new BiThuatInfoJson { id = 7, type = Const.TYPE_BI_THUAT_CHU_DONG, name = "Phong Than", isActive = true });
+        s.Ui.biThuatInfoJson.Add(new BiThuatInfoJson { id = 7, type = Const.TYPE_BI_THUAT_CHU_DONG, name = "Phong Than", MoTa = "Tang toc @F0@", isActive = true });
         s.Ui.ShowPopupMenu();
         s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
         var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
@@ -400,11 +400,12 @@ public class HudTests
         Assert.Equal(("Phong Than", "2"), (Text(secret.itemChuDongs[7], "nameSkill"), Text(secret.itemChuDongs[7], "level")));
         Assert.False(secret.itemChuDongs.ContainsKey(8));
 
-        // The player taps it: its detail shows; the upgrade goes out with its id, and the answer's level shows.
+        // The player taps it: its detail and description show; the upgrade goes out with its id, and the answer's level shows.
         secret.itemChuDongs[7].BtnClick.onClick.Invoke();
         GameSession.Frames(2);
         var popup = Object.FindObjectOfType<PopupUpgradeSkill>();
         Assert.Equal("Phong Than", Text(popup, "txtSkillName"));
+        Assert.Equal("Tang toc 0", Text(popup, "txtMota"));
         s.ClearRequests();
         popup.transform.Find("btnUpgrade").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         Assert.Equal(7, s.Request<PBInt>(CMDClient.UNLOCK_SKILL).Value);

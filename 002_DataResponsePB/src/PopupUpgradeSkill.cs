@@ -262,6 +262,9 @@ public class PopupUpgradeSkill : PopupBase
         BiThuatInfoJson biThuat = uiManager.biThuatInfoJson.Find(x => x.id == id);
         txtSkillName.text = biThuat != null ? biThuat.name : string.Empty;
         txtLevel.text = string.Empty;
+        txtMota.text = string.Empty;
+        if (biThuat != null)
+            ConvertMota(biThuat, null, null, null);
     }
 
     public void SetupMoTa(List<long> skills, SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax)
@@ -633,10 +636,15 @@ public class PopupUpgradeSkill : PopupBase
             return;
         curkillProperties = skillProperties;
         txtLevel.text = skillProperties.LevelSkill.ToString();
+        BiThuatInfoJson biThuat = uiManager.biThuatInfoJson.Find(x => x.id == curentBiThuatId);
+        if (biThuat != null)
+            ConvertMota(biThuat, skillProperties, skillPropertiesNext, skillPropertiesMax);
     }
 
     public void ConvertMota(BiThuatInfoJson moTa, SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax)
     {
+        // The table's description with its @F0@-style slots filled from the skill's values.
+        txtMota.text = FormatSkillDescription(moTa.MoTa, skillProperties, skillPropertiesNext, skillPropertiesMax);
     }
 
     public void OnClick_UpgradeSkill()
