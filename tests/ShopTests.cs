@@ -473,4 +473,37 @@ public class ShopTests
         ItemModelData.GetAllSO().Remove(77);
         ItemManager.itemInfos.Remove(77);
     }
+
+    [Fact]
+    public void TheBeanTreeUpgradeShowsItsRateRefusesWithoutTheGoldAndSendsTheChosenBoosts()
+    {
+        using var s = InMapWithBag();
+        // The tree level table ships no data: the row of level 3.
+        GameManager.Instance.DAU_THAN.Add(new DauThanReqData { level = 3, rate = 40, numberVang = 10 });
+        s.Deliver(CMDClient.INFO_DAU_THAN, new DauThanPB { Lv = 3, Number = 5 });
+        s.Ui.ShowPopupDauThan();
+        Field<Button>(s.Ui.GetPopupDauThan(), "btnNCCay").onClick.Invoke();
+        var upgrade = s.Ui.GetPopupNangCapDauThan();
+        Assert.True(upgrade.gameObject.activeInHierarchy);
+        var rate = Field<TMPro.TextMeshProUGUI>(upgrade, "rateNangBac");
+        Assert.Equal("40%", rate.text);
+
+        // Without the gold of its row the upgrade is refused.
+        Field<Button>(upgrade, "btnNangBac").onClick.Invoke();
+        Assert.False(GameSession.RunUntil(() => s.Requests(CMDClient.DAU_THAN_UPGRADE).Length > 0, 1));
+
+        // The player's gold (the server's money message is the bag developer's); the upgrade again
+        // with the silver boost, which adds 30 to the rate.
+        GameManager.Instance.MyInventoryRef.MoneyGold = 10;
+        s.Ui.ShowPopupDauThan();
+        Field<Button>(s.Ui.GetPopupDauThan(), "btnNCCay").onClick.Invoke();
+        Field<Button>(upgrade, "btnBacNangBac").onClick.Invoke();
+        Assert.Equal("70%", rate.text);
+        Field<Button>(upgrade, "btnNangBac").onClick.Invoke();
+        var request = s.Request<PBIntIntIntInt>(CMDClient.DAU_THAN_UPGRADE);
+        Assert.Equal((1, 0, 0), (request.Value1, request.Value2, request.Value3));
+        Assert.False(upgrade.gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+        GameManager.Instance.DAU_THAN.Clear();
+    }
 }
