@@ -262,6 +262,10 @@ public class SocialTests
         Assert.All(slots.Take(2), r => Assert.False(r.frameInfo.activeSelf));
         Assert.All(slots.Skip(2), r => Assert.True(r.frameInfo.activeSelf));
         Assert.Equal("Thành viên Tổ đội (2/5)", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(party, "txtToDoiCount").text);
+        // The member cards show the same players, the others blank.
+        var cards = PlayerAtScreen.Field<ItemUIInfoSmall[]>(party, "itemUIInfoSmalls");
+        Assert.Equal(new[] { "Hero", "Goku", "", "", "" }, cards.Select(c => c.txtName.text));
+        Assert.Equal("40", cards[1].txtLevel.text);
         // Not the master: the leave button shows, the disband one does not.
         var leave = PlayerAtScreen.Field<UnityEngine.UI.Button>(party, "btnRoiToDoi");
         Assert.True(leave.gameObject.activeSelf);
@@ -461,6 +465,28 @@ public class SocialTests
         Assert.Same(list._scroller.transform.GetChild(0).GetChild(0), rows[0].transform.parent);
         Assert.False(rows[0].transform.GetChild(0).GetChild(0).GetChild(11).gameObject.activeSelf);
         Assert.False(PlayerAtScreen.Field<UnityEngine.UI.Button>(list, "BtnFriendReq").gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Rankings_ARowShowsThePlayersCard_AndItsCopyButtonCopiesTheShownId()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.ShowPopupRanking();
+        var ranking = GameSession.Shown<PopupRanking>(s.Ui);
+        var board = new LeaderBoardPB { typeRank = (int)RankingState.GiaToc };
+        board.listRanks.Add(new RankPB { Rank = 1, Name = "Vegeta", playerId = 5, idShow = 100005 });
+        s.Deliver(CMDClient.RABK_INFO, board);
+        var row = ranking._scroller.ActiveCellViews.Cast<RankingItem>().Single();
+        GameSession.Frames();
+
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(row, "btnShow").onClick.Invoke();
+        var card = GameSession.Shown<PopupCommunicate>(s.Ui);
+        Assert.Equal("Vegeta", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(card, "txtName").text);
+
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(row, "btnCopyID").onClick.Invoke();
+        Assert.Equal("100005", GUIUtility.systemCopyBuffer);
+        Assert.Equal("Đã sao chép ID: 100005", CanvasNotice.Instance.ThongBaoNoticeTxt.text);
         Assert.Empty(s.Exceptions);
     }
 }

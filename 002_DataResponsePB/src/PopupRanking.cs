@@ -187,8 +187,13 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
     {
     }
 
+    /// <summary>
+    /// The chosen main tab's highlight (its first child) shows, the others' are cleared.
+    /// </summary>
     public void OnClickSelectBtn(Button button1)
     {
+        ActiveAllBtnTab();
+        button1.transform.GetChild(0).gameObject.SetActive(true);
     }
 
     /// <summary>
@@ -549,6 +554,7 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
 
     private void RebuildTanBinhContentLayout()
     {
+        LayoutRebuilder.ForceRebuildLayoutImmediate(contentDuaTopTanBinh);
     }
 
 

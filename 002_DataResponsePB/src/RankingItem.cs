@@ -44,8 +44,13 @@ public class RankingItem : EnhancedScrollerCellView
 
 	public ListPhoBanGif gemStar1, gemStar2, gemStar3, gemStar4, gemStarGif, gif;
 
+	/// <summary>
+	/// The row's button shows the player's card, the copy button copies the player's shown id.
+	/// </summary>
 	private void Start()
 	{
+		btnShow.onClick.AddListener(ShowInfo);
+		btnCopyID.onClick.AddListener(CopyfakeId);
 	}
 
 	/// <summary>
@@ -93,6 +98,7 @@ public class RankingItem : EnhancedScrollerCellView
 
 	private void ShowInfo()
 	{
+		_uiManager.ShowPopupCommunicateRank(_rankPB);
 	}
 
 	private void SetupValue(RankPB rankPB, RankingState state)
@@ -101,6 +107,8 @@ public class RankingItem : EnhancedScrollerCellView
 
 	private void CopyfakeId()
 	{
+		GUIUtility.systemCopyBuffer = $"{_rankPB.idShow}";
+		CanvasNotice.Instance.ShowTextThongBao("Đã sao chép ID: " + _rankPB.idShow);
 	}
 
 	private int GetLevelByExp(long exp) {
