@@ -603,6 +603,12 @@ namespace GameStart
                 SceneWiring.Child("Panel", Get<BossTgXh>(boss, "BossTgXh").transform);
                 boss.gameObject.SetActive(false);
             }
+            if (prefab.GetComponent<PopupSuKien_DoiNguyenLieu>() is PopupSuKien_DoiNguyenLieu exchange)
+            {
+                // The material exchange's five material slots, an icon and an amount each.
+                Set(exchange, "_slotNguyenLieuIcons", Enumerable.Range(0, 5).Select(i => SceneWiring.Child("Icon" + i, prefab.transform).AddComponent<UnityEngine.UI.Image>()).ToArray());
+                Set(exchange, "_slotNguyenLieuAmounts", Enumerable.Range(0, 5).Select(i => SceneWiring.Child("Amount" + i, prefab.transform).AddComponent<TMPro.TextMeshProUGUI>()).ToArray());
+            }
             if (prefab.GetComponent<PopupGiftCode>() != null)
             {
                 var tab = CurrentGameplay.Get<TabGifcode>();

@@ -489,4 +489,22 @@ public class SocialTests
         Assert.Equal("Đã sao chép ID: 100005", CanvasNotice.Instance.ThongBaoNoticeTxt.text);
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Event_TheMaterialExchangeShowsTheChosenRecipe_AndMergingSendsItWithTheCount()
+    {
+        // The item icons' atlas (the art is not shipped).
+        Resources.Register("AssetBundles/Character_Sprites/item", new UnityEngine.U2D.SpriteAtlas());
+        using var s = GameSession.InMap();
+        s.Ui.ShowPopupDoiNguyenLieu();
+        var exchange = GameSession.Shown<PopupSuKien_DoiNguyenLieu>(s.Ui);
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(exchange, "_btnRecipeBuaPhuHo").onClick.Invoke();
+        Assert.Equal("2", PlayerAtScreen.Field<TMPro.TextMeshProUGUI[]>(exchange, "_slotNguyenLieuAmounts")[0].text);
+
+        s.ClearRequests();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(exchange, "_btnGhepX100").onClick.Invoke();
+        var merge = s.Request<PBIntInt>(CMDClient.DOI_NGUYEN_LIEU);
+        Assert.Equal((3, 100), (merge.Key, merge.Value));
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -673,4 +673,6 @@ public class CMDClient
     public const int DROP_ITEM_BAG = 1035; // No code in the sources.
     // Added for TabTaiChe: the recycle request (its answer is TAI_CHE_SUCCESS).
     public const int TAI_CHE = 1036; // No code in the sources.
+    // Added for PopupSuKien_DoiNguyenLieu.OnClickGhep: the event's material merge (recipe, count).
+    public const int DOI_NGUYEN_LIEU = 1050; // No code in the sources.
 }

@@ -110,7 +110,7 @@ public class PopupSuKien_DoiNguyenLieu : PopupBase
         // click fire several times.
         if (_btnClose) _btnClose.onClick.AddListener(Close);
         if (_btnGhepX1) _btnGhepX1.onClick.AddListener(() => OnClickGhep(1));
-        // The x1 and x100 merge buttons only pass a count; OnClickGhep does nothing with it.
+        // The x1 and x100 merge buttons pass how many to merge.
         if (_btnGhepX100) _btnGhepX100.onClick.AddListener(() => OnClickGhep(100));
 
         if (_btnRecipeThuongHang) _btnRecipeThuongHang.onClick.AddListener(() => SelectRecipe(RecipeThuongHang));
@@ -286,7 +286,11 @@ public class PopupSuKien_DoiNguyenLieu : PopupBase
         }
     }
 
+    /// <summary>
+    /// Sends the chosen recipe and how many to merge.
+    /// </summary>
     private void OnClickGhep(int soLuong)
     {
+        NetworkManager.Instance.SendOut(new DataResponsePB.PBIntInt { Key = _recipeId, Value = soLuong }, NetworkManager.GameServerTarget, CMDClient.DOI_NGUYEN_LIEU);
     }
 }
