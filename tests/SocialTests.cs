@@ -109,10 +109,13 @@ public class SocialTests
         Assert.Equal("1", rows[0].txtIconRank.text);
         Assert.All(rows, r => Assert.True(r.gameObject.activeInHierarchy));
 
-        // The level tab asks for its own board; back on the guild tab, the board kept shows again.
+        // The level and element tabs ask for their own boards; back on the guild tab, the board kept shows again.
         s.ClearRequests();
         ranking.Onclick_ShowTabCapDo(0);
         Assert.Equal((int)RankingState.AllCapDo, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
+        s.ClearRequests();
+        ranking.Onclick_ShowTabHe(1);
+        Assert.Equal((int)RankingState.LEVEL_THUY, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
         ranking.OnClick_ShowTabTopGiaToc();
         Assert.Equal("RedRibbon", ranking._scroller.ActiveCellViews.Cast<RankingItem>().First().txtName.text);
         Assert.Single(s.Requests(CMDClient.RABK_INFO));

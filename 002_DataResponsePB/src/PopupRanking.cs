@@ -570,8 +570,13 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
     {
     }
 
+    /// <summary>
+    /// The element tab's boards in the order of their ranking states (fire, water, lightning, all).
+    /// </summary>
     public void Onclick_ShowTabHe(int id)
     {
+        ActiveAllBtnTabHe();
+        Onclick_ShowTab((int)RankingState.LEVEL_HOA + id);
     }
 
     public void OnclickSelectBtnTabHe(Button button1)
