@@ -510,4 +510,23 @@ public class SocialTests
         Assert.Equal((3, 100), (merge.Key, merge.Value));
         Assert.Empty(s.Exceptions);
     }
+
+    [Fact]
+    public void Referral_TheTabAsksForItsCommissions_AndListsTheServersRows()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Ui.ShowPopupGioiThieu();
+        var referral = GameSession.Shown<TabGioiThieu>(s.Ui);
+        Assert.True(Sent(s, CMDClient.DATA_HOA_HONG));
+
+        var data = new HoaHongDataPB { currentValue = 15000 };
+        data.listDatas.Add(new HoaHongChildPB { Id = 1, nameMain = "Chichi", Value = 2500 });
+        data.listDatas.Add(new HoaHongChildPB { Id = 2, nameMain = "Videl", Value = 1200 });
+        s.Deliver(CMDClient.DATA_HOA_HONG, data);
+        Assert.Equal("15.000", PlayerAtScreen.Field<TMPro.TMP_Text>(referral, "tongHoaHong").text);
+        var rows = referral._scroller.ActiveCellViews.Cast<ItemHoaHongGioiThieu>().ToList();
+        Assert.Equal(new[] { "1 Chichi 2.500", "2 Videl 1.200" }, rows.Select(r => $"{r.txtSTT.text} {r.txtName.text} {r.txtValueKC.text}"));
+        Assert.Empty(s.Exceptions);
+    }
 }

@@ -23,5 +23,8 @@ public class ItemHoaHongGioiThieu : EnhancedScrollerCellView
     /// </summary>
     public void Init(int stt,DataResponsePB.HoaHongChildPB pb)
     {
+        txtSTT.text = stt.ToString();
+        txtName.text = pb.nameMain;
+        txtValueKC.text = Utils.FormatNumber(pb.Value);
     }
 }
