@@ -44,13 +44,8 @@ public class RankingItem : EnhancedScrollerCellView
 
 	public ListPhoBanGif gemStar1, gemStar2, gemStar3, gemStar4, gemStarGif, gif;
 
-	/// <summary>
-	/// The row's button shows the player's card, the copy button copies the player's shown id.
-	/// </summary>
 	private void Start()
 	{
-		btnShow.onClick.AddListener(ShowInfo);
-		btnCopyID.onClick.AddListener(CopyfakeId);
 	}
 
 	/// <summary>
@@ -92,8 +87,14 @@ public class RankingItem : EnhancedScrollerCellView
 		btnShow.onClick.RemoveAllListeners();
 	}
 
+	/// <summary>
+	/// The row's button shows the player's card (a board that binds rows with SetDataRank sets its
+	/// own), the copy button copies the player's shown id.
+	/// </summary>
 	private void Awake()
 	{
+		btnShow.onClick.AddListener(ShowInfo);
+		btnCopyID.onClick.AddListener(CopyfakeId);
 	}
 
 	private void ShowInfo()
