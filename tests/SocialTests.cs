@@ -158,10 +158,13 @@ public class SocialTests
         Assert.Equal("1", rows[0].txtIconRank.text);
         Assert.All(rows, r => Assert.True(r.gameObject.activeInHierarchy));
 
-        // The level tab asks for its own board; back on the guild tab, the board kept shows again.
+        // The level and element tabs ask for their own boards; back on the guild tab, the board kept shows again.
         s.ClearRequests();
         ranking.Onclick_ShowTabCapDo(0);
         Assert.Equal((int)RankingState.AllCapDo, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
+        s.ClearRequests();
+        ranking.Onclick_ShowTabHe(1);
+        Assert.Equal((int)RankingState.LEVEL_THUY, s.Request<PBInt>(CMDClient.RABK_INFO).Value);
         ranking.OnClick_ShowTabTopGiaToc();
         Assert.Equal("RedRibbon", ranking._scroller.ActiveCellViews.Cast<RankingItem>().First().txtName.text);
         Assert.Single(s.Requests(CMDClient.RABK_INFO));
@@ -311,6 +314,10 @@ public class SocialTests
         Assert.All(slots.Take(2), r => Assert.False(r.frameInfo.activeSelf));
         Assert.All(slots.Skip(2), r => Assert.True(r.frameInfo.activeSelf));
         Assert.Equal("Thành viên Tổ đội (2/5)", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(party, "txtToDoiCount").text);
+        // The member cards show the same players, the others blank.
+        var cards = PlayerAtScreen.Field<ItemUIInfoSmall[]>(party, "itemUIInfoSmalls");
+        Assert.Equal(new[] { "Hero", "Goku", "", "", "" }, cards.Select(c => c.txtName.text));
+        Assert.Equal("40", cards[1].txtLevel.text);
         // Not the master: the leave button shows, the disband one does not.
         var leave = PlayerAtScreen.Field<UnityEngine.UI.Button>(party, "btnRoiToDoi");
         Assert.True(leave.gameObject.activeSelf);
@@ -510,6 +517,65 @@ public class SocialTests
         Assert.Same(list._scroller.transform.GetChild(0).GetChild(0), rows[0].transform.parent);
         Assert.False(rows[0].transform.GetChild(0).GetChild(0).GetChild(11).gameObject.activeSelf);
         Assert.False(PlayerAtScreen.Field<UnityEngine.UI.Button>(list, "BtnFriendReq").gameObject.activeSelf);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Rankings_ARowShowsThePlayersCard_AndItsCopyButtonCopiesTheShownId()
+    {
+        using var s = GameSession.InMap();
+        s.Ui.ShowPopupRanking();
+        var ranking = GameSession.Shown<PopupRanking>(s.Ui);
+        var board = new LeaderBoardPB { typeRank = (int)RankingState.GiaToc };
+        board.listRanks.Add(new RankPB { Rank = 1, Name = "Vegeta", playerId = 5, idShow = 100005 });
+        s.Deliver(CMDClient.RABK_INFO, board);
+        var row = ranking._scroller.ActiveCellViews.Cast<RankingItem>().Single();
+        GameSession.Frames();
+
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(row, "btnShow").onClick.Invoke();
+        var card = GameSession.Shown<PopupCommunicate>(s.Ui);
+        Assert.Equal("Vegeta", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(card, "txtName").text);
+
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(row, "btnCopyID").onClick.Invoke();
+        Assert.Equal("100005", GUIUtility.systemCopyBuffer);
+        Assert.Equal("Đã sao chép ID: 100005", CanvasNotice.Instance.ThongBaoNoticeTxt.text);
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Event_TheMaterialExchangeShowsTheChosenRecipe_AndMergingSendsItWithTheCount()
+    {
+        // The item icons' atlas (the art is not shipped).
+        Resources.Register("AssetBundles/Character_Sprites/item", new UnityEngine.U2D.SpriteAtlas());
+        using var s = GameSession.InMap();
+        s.Ui.ShowPopupDoiNguyenLieu();
+        var exchange = GameSession.Shown<PopupSuKien_DoiNguyenLieu>(s.Ui);
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(exchange, "_btnRecipeBuaPhuHo").onClick.Invoke();
+        Assert.Equal("2", PlayerAtScreen.Field<TMPro.TextMeshProUGUI[]>(exchange, "_slotNguyenLieuAmounts")[0].text);
+
+        s.ClearRequests();
+        PlayerAtScreen.Field<UnityEngine.UI.Button>(exchange, "_btnGhepX100").onClick.Invoke();
+        var merge = s.Request<PBIntInt>(CMDClient.DOI_NGUYEN_LIEU);
+        Assert.Equal((3, 100), (merge.Key, merge.Value));
+        Assert.Empty(s.Exceptions);
+    }
+
+    [Fact]
+    public void Referral_TheTabAsksForItsCommissions_AndListsTheServersRows()
+    {
+        using var s = GameSession.InMap();
+        s.ClearRequests();
+        s.Ui.ShowPopupGioiThieu();
+        var referral = GameSession.Shown<TabGioiThieu>(s.Ui);
+        Assert.True(Sent(s, CMDClient.DATA_HOA_HONG));
+
+        var data = new HoaHongDataPB { currentValue = 15000 };
+        data.listDatas.Add(new HoaHongChildPB { Id = 1, nameMain = "Chichi", Value = 2500 });
+        data.listDatas.Add(new HoaHongChildPB { Id = 2, nameMain = "Videl", Value = 1200 });
+        s.Deliver(CMDClient.DATA_HOA_HONG, data);
+        Assert.Equal("15.000", PlayerAtScreen.Field<TMPro.TMP_Text>(referral, "tongHoaHong").text);
+        var rows = referral._scroller.ActiveCellViews.Cast<ItemHoaHongGioiThieu>().ToList();
+        Assert.Equal(new[] { "1 Chichi 2.500", "2 Videl 1.200" }, rows.Select(r => $"{r.txtSTT.text} {r.txtName.text} {r.txtValueKC.text}"));
         Assert.Empty(s.Exceptions);
     }
 }

@@ -87,12 +87,19 @@ public class RankingItem : EnhancedScrollerCellView
 		btnShow.onClick.RemoveAllListeners();
 	}
 
+	/// <summary>
+	/// The row's button shows the player's card (a board that binds rows with SetDataRank sets its
+	/// own), the copy button copies the player's shown id.
+	/// </summary>
 	private void Awake()
 	{
+		btnShow.onClick.AddListener(ShowInfo);
+		btnCopyID.onClick.AddListener(CopyfakeId);
 	}
 
 	private void ShowInfo()
 	{
+		_uiManager.ShowPopupCommunicateRank(_rankPB);
 	}
 
 	private void SetupValue(RankPB rankPB, RankingState state)
@@ -101,6 +108,8 @@ public class RankingItem : EnhancedScrollerCellView
 
 	private void CopyfakeId()
 	{
+		GUIUtility.systemCopyBuffer = $"{_rankPB.idShow}";
+		CanvasNotice.Instance.ShowTextThongBao("Đã sao chép ID: " + _rankPB.idShow);
 	}
 
 	private int GetLevelByExp(long exp) {
