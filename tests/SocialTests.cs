@@ -11,16 +11,21 @@ public class SocialTests
     /// <summary>Whether the client sent a request of that type (one with no payload).</summary>
     private static bool Sent(GameSession s, int type, double seconds = 5) => GameSession.RunUntil(() => s.Requests(type).Length > 0, seconds);
 
+    /// <summary>The player's gold, as the server's bag holds it.</summary>
+    private static void HoldGold(long gold)
+    {
+        var bag = (MyInventory)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(MyInventory));
+        bag.MoneyGold = gold;
+        GameManager.Instance._myInventory = bag;
+    }
+
     [Fact]
     public void Guild_CreateRefusesAnEmptyName_ThenFoundsOne_AndTheGuildTabShowsTheServersInfo()
     {
         using var s = GameSession.InMap();
         // The flag table ships no data: one flag, priced within the gold below.
         GameManager.Instance.ListGuildFlagInfoCfg.Add(new JsonGuildFlagInfo { id = 1, price = 500 });
-        // The player's gold, as the server's bag holds it (the bag's handler is issue 15's job).
-        var bag = (MyInventory)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(MyInventory));
-        bag.MoneyGold = 1000;
-        GameManager.Instance._myInventory = bag;
+        HoldGold(1000);
         s.Ui.ShowPopupCreateGiaToc();
         var create = GameSession.Shown<CreateGiaToc>(s.Ui);
         s.ClearRequests();
@@ -93,9 +98,7 @@ public class SocialTests
     public void Guild_TheNoticeJoinPowerAndGiftAreTypedIntoTheDialog_ATooShortNoticeIsRefused()
     {
         using var s = GameSession.InMap();
-        var bag = (MyInventory)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(MyInventory));
-        bag.MoneyGold = 1000;
-        GameManager.Instance._myInventory = bag;
+        HoldGold(1000);
         s.Ui.ShowTabGiaToc();
         Assert.True(Sent(s, CMDClient.GUILD_INFO));
         var tab = GameSession.Shown<TabGiaToc>(s.Ui);
