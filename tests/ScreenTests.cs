@@ -74,20 +74,24 @@ public class ScreenTests
         foreach (var opener in Openers().Where(m => !NotYet.ContainsKey(m.Name)))
         {
             if (ServerSendsFirst.TryGetValue(opener.Name, out var send)) send(s);
-            s.Ui.HideAllPopupNontPopup(null);
-            GameSession.Frames();
-            var before = Screens(s.Ui);
-
-            Click(s, opener);
-            GameSession.Frames();
-
-            var screen = Screens(s.Ui).FirstOrDefault(b => !before.Contains(b));
-            if (screen == null) faults.Add(opener.Name + " showed no screen");
-            var closer = Closer(opener);
-            if (screen != null && closer != null && !NotYet.ContainsKey(closer.Name))
+            // Opened, closed, then opened again: the screen shows both times.
+            foreach (var time in new[] { "", " again after it was closed" })
             {
-                Click(s, closer);
-                if (!GameSession.RunUntil(() => !screen.gameObject.activeSelf, 2)) faults.Add(closer.Name + " left " + screen.GetType().Name + " open");
+                s.Ui.HideAllPopupNontPopup(null);
+                GameSession.Frames();
+                var before = Screens(s.Ui);
+
+                Click(s, opener);
+                GameSession.Frames();
+
+                var screen = Screens(s.Ui).FirstOrDefault(b => !before.Contains(b));
+                if (screen == null) faults.Add(opener.Name + " showed no screen" + time);
+                var closer = Closer(opener);
+                if (screen != null && closer != null && !NotYet.ContainsKey(closer.Name))
+                {
+                    Click(s, closer);
+                    if (!GameSession.RunUntil(() => !screen.gameObject.activeSelf, 2)) faults.Add(closer.Name + " left " + screen.GetType().Name + " open");
+                }
             }
             faults.AddRange(s.Exceptions.Select(e => opener.Name + ": " + e));
             s.Exceptions.Clear();
@@ -157,28 +161,32 @@ public class ScreenTests
         {
             foreach (var (name, open) in OpenersWithArguments)
             {
-                s.Ui.HideAllPopupNontPopup(null);
-                foreach (var money in Object.FindObjectsOfType<PanelMoney>()) money.gameObject.SetActive(false);
-                GameSession.Frames();
-                var before = Shown(s.Ui);
+                // Opened, closed, then opened again: the screen shows both times.
+                foreach (var time in new[] { "", " again after it was closed" })
+                {
+                    s.Ui.HideAllPopupNontPopup(null);
+                    foreach (var money in Object.FindObjectsOfType<PanelMoney>()) money.gameObject.SetActive(false);
+                    GameSession.Frames();
+                    var before = Shown(s.Ui);
 
-                try
-                {
-                    open(s.Ui);
-                }
-                catch (System.Exception e)
-                {
-                    Debug.LogException(e);
-                }
-                GameSession.Frames();
+                    try
+                    {
+                        open(s.Ui);
+                    }
+                    catch (System.Exception e)
+                    {
+                        Debug.LogException(e);
+                    }
+                    GameSession.Frames();
 
-                var screen = Shown(s.Ui).FirstOrDefault(b => !before.Contains(b));
-                if (screen == null) faults.Add(name + " showed no screen");
-                var closer = typeof(UiManager).GetMethod("Close" + name.Substring(4), System.Type.EmptyTypes);
-                if (screen != null && closer != null && !NotYet.ContainsKey(closer.Name))
-                {
-                    Click(s, closer);
-                    if (!GameSession.RunUntil(() => !screen.gameObject.activeSelf, 2)) faults.Add(closer.Name + " left " + screen.GetType().Name + " open");
+                    var screen = Shown(s.Ui).FirstOrDefault(b => !before.Contains(b));
+                    if (screen == null) faults.Add(name + " showed no screen" + time);
+                    var closer = typeof(UiManager).GetMethod("Close" + name.Substring(4), System.Type.EmptyTypes);
+                    if (screen != null && closer != null && !NotYet.ContainsKey(closer.Name))
+                    {
+                        Click(s, closer);
+                        if (!GameSession.RunUntil(() => !screen.gameObject.activeSelf, 2)) faults.Add(closer.Name + " left " + screen.GetType().Name + " open");
+                    }
                 }
                 faults.AddRange(s.Exceptions.Select(e => name + ": " + e));
                 s.Exceptions.Clear();

@@ -14,7 +14,8 @@ public partial class UiManager : MonoBehaviour
 
     /// <summary>
     /// Finds the popup of type T under this manager, or builds it from the prefab at path
-    /// (Resources) and hands it this manager; then passes it to onLoaded.
+    /// (Resources) and hands it this manager; a popup found hidden is shown, as a new one comes;
+    /// then passes it to onLoaded.
     /// </summary>
     T LoadPopup<T>(string path, UnityEngine.Events.UnityAction<T> onLoaded) where T : PopupBase
     {
@@ -28,6 +29,10 @@ public partial class UiManager : MonoBehaviour
             }
             popup = Instantiate(prefab, transform);
             popup.Init(this);
+        }
+        else
+        {
+            popup.gameObject.SetActive(true);
         }
         onLoaded?.Invoke(popup);
         return popup;
