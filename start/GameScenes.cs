@@ -255,6 +255,18 @@ namespace GameStart
                 SceneWiring.Child("Turn", icon.transform);
                 Set(prefab.GetComponent<PopupReward>(), "_iconImage", icon);
             }
+            else if (type == typeof(PopupWorldMap))
+            {
+                // The world map's entries, one for each map of the game's map table, each set to its map.
+                prefab = CurrentGameplay.Prefab<PopupWorldMap>(name);
+                var entries = GameManager.Instance.MapInfos.Keys.Select(id =>
+                {
+                    var entry = CurrentGameplay.Add<ItemSelectInWorldMap>(SceneWiring.Child("Map" + id, prefab.transform));
+                    Set(entry, "idMap", id);
+                    return entry;
+                }).ToList();
+                Set(prefab.GetComponent<PopupWorldMap>(), "itemSelectInWorldMaps", entries);
+            }
             else if (path == "Prefabs/VFX/VFX_UpText")
             {
                 // Issue 14: the floating text (damage, exp) is a TextUp, which TextUpManager takes from it.
@@ -342,6 +354,9 @@ namespace GameStart
             // Issue 17: the shop's first item card (PopupShop copies it for each further item).
             if (type == typeof(PopupShop))
                 Set(prefab.GetComponent<PopupShop>(), "itemShops", new List<ItemShop> { CurrentGameplay.Add<ItemShop>(SceneWiring.Child("ItemShop", prefab.transform)) });
+            // The level-pack popup's three gift slots, which it fills from its table's row.
+            if (type == typeof(PopupNapLevel))
+                Set(prefab.GetComponent<PopupNapLevel>(), "itemSlot", Enumerable.Range(0, 3).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("ItemSlot" + i, prefab.transform))).ToList());
             // Issue 17: the trade screen's two sides (this player first) and their item slots.
             if (type == typeof(PopupTrade))
             {

@@ -170,12 +170,11 @@ public class CombatTests
     public void DropsLieOnTheGroundAndASecondTapPicksTheOwnOneUp()
     {
         using var s = GameSession.InMap();
-        // The item table (a config the client loads; none ships): one potion.
-        ItemManager.itemInfos[501] = new ItemInfo { id = 501, name = "Potion" };
         long me = GameManager.Instance.GetMyId();
+        // Two potions of the item table.
         var drops = new ListDropItemPB();
-        drops.listDrops.Add(new BattleDropItemPB { Id = 9001, infoId = 501, Number = 1, Cx = 1, Cy = 0, playerId = me });
-        drops.listDrops.Add(new BattleDropItemPB { Id = 9002, infoId = 501, Number = 1, Cx = 2, Cy = 0, playerId = me + 1 });
+        drops.listDrops.Add(new BattleDropItemPB { Id = 9001, infoId = 3, Number = 1, Cx = 1, Cy = 0, playerId = me });
+        drops.listDrops.Add(new BattleDropItemPB { Id = 9002, infoId = 3, Number = 1, Cx = 2, Cy = 0, playerId = me + 1 });
         s.Deliver(CMDClient.DROP_ITEM, drops);
         ItemDropOnGround mine = GameManager.Instance.dropItems[9001];
         ItemDropOnGround theirs = GameManager.Instance.dropItems[9002];
@@ -201,7 +200,6 @@ public class CombatTests
         theirs.OnPointerClick(null);
         theirs.OnPointerClick(null);
         Assert.Equal(9002, s.Request<PBLong>(CMDClient.COLLECT_BATTLE_ITEM).Value);
-        ItemManager.itemInfos.Remove(501);
         Assert.Empty(s.Exceptions);
     }
 
@@ -267,7 +265,7 @@ public class CombatTests
         Assert.False(wish.gameObject.activeSelf);
 
         var gifts = new ListGiftItemPB();
-        gifts.listGifts.Add(new GeneralItemPB { infoId = 501, Number = 3 });
+        gifts.listGifts.Add(new GeneralItemPB { infoId = 3, Number = 3 });
         s.Deliver(CMDClient.LIST_GIFT_ITEM, gifts);
         var reward = s.Ui.GetPopup<PopupReward>();
         Assert.True(reward.gameObject.activeSelf);

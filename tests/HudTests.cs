@@ -89,8 +89,6 @@ public class HudTests
     public void Bag_OpensFromTheMenuAndShowsTheServersItems()
     {
         using var s = GameSession.InMap("baghero", "BagHero");
-        // The item table's row of the sword (no item table ships).
-        ItemManager.itemInfos[501] = new ItemInfo { id = 501, name = "Kiem" };
         // The player opens the menu, then the character screen: its bag tab shows.
         s.Ui.ShowPopupMenu();
         s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
@@ -99,13 +97,13 @@ public class HudTests
         Assert.True(bag.gameObject.activeInHierarchy);
 
         var update = new UpdateEquipPB();
-        update.Equips.Add(new EquipPB { Id = 7, infoId = 501, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        // The sword of the item table.
+        update.Equips.Add(new EquipPB { Id = 7, infoId = 1, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
         s.Deliver(CMDClient.UPDATE_EQUIP, update);
         Assert.Equal(7, bag.ListItemSlot[0].IdItem);
         Assert.True(bag.ListItemSlot[0].gameObject.activeSelf);
+        Assert.Equal("Kiem", bag.ListItemSlot[0]._struct_InfoItemSlot.ItemInfo.name);
         Assert.Empty(s.Exceptions);
-
-        ItemManager.itemInfos.Remove(501);
     }
 
     [Fact]
@@ -244,9 +242,6 @@ public class HudTests
     public void Bag_TappedItemShowsUsesDropsAndLeavesOnTheServersAnswers()
     {
         using var s = GameSession.InMap("usehero", "UseHero");
-        // The item table's rows of a sword and a shield (no item table ships).
-        ItemManager.itemInfos[511] = new ItemInfo { id = 511, name = "Kiem", description = "Kiem sat", itemType = (int)ProtoBuf.ItemType.trang_bi };
-        ItemManager.itemInfos[512] = new ItemInfo { id = 512, name = "Khien", description = "Khien go", itemType = (int)ProtoBuf.ItemType.trang_bi };
         s.Ui.ShowPopupMenu();
         s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
         GameSession.Frames(2);
@@ -262,8 +257,9 @@ public class HudTests
         Assert.False(popup.gameObject.activeSelf);
 
         var update = new UpdateEquipPB();
-        update.Equips.Add(new EquipPB { Id = 7, infoId = 511, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
-        update.Equips.Add(new EquipPB { Id = 8, infoId = 512, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        // The item table's sword and shield.
+        update.Equips.Add(new EquipPB { Id = 7, infoId = 1, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        update.Equips.Add(new EquipPB { Id = 8, infoId = 2, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
         s.Deliver(CMDClient.UPDATE_EQUIP, update);
         Assert.Equal(7, slot.IdItem);
         slot.thisBtn.onClick.Invoke();
@@ -272,7 +268,7 @@ public class HudTests
 
         s.ClearRequests();
         popup.transform.Find("btnUse").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-        Assert.Equal(511, s.Request<PBIntLong>(CMDClient.USE_ITEM).Key);
+        Assert.Equal(1, s.Request<PBIntLong>(CMDClient.USE_ITEM).Key);
 
         // Dropping with nothing picked sends nothing; with the sword picked, it goes out.
         bag.btnSelectMultiDrop.onClick.Invoke();
@@ -289,14 +285,11 @@ public class HudTests
         Assert.Equal(8, slot.IdItem);
         Assert.Null(GameManager.Instance.MyInventoryRef.GetEquipData(7));
         var resources = new UpdateResourcePB();
-        resources.Resources[512] = 0;
+        resources.Resources[2] = 0;
         s.Deliver(CMDClient.RESOURCE_PLAYER, resources);
         Assert.Null(GameManager.Instance.MyInventoryRef.GetEquipData(8));
         Assert.False(slot.gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
-
-        ItemManager.itemInfos.Remove(511);
-        ItemManager.itemInfos.Remove(512);
     }
     [Fact]
     public void Hud_HpAndMpFollowTheServersUpdates()
@@ -383,8 +376,6 @@ public class HudTests
     public void SecretSkills_ShowTheServersLevels()
     {
         using var s = GameSession.InMap("secrethero", "SecretHero");
-        // The secret-skill table's row (no table ships).
-        s.Ui.biThuatInfoJson.Add(new BiThuatInfoJson { id = 7, type = Const.TYPE_BI_THUAT_CHU_DONG, name = "Phong Than", MoTa = "Tang toc @F0@", isActive = true });
         s.Ui.ShowPopupMenu();
         s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
         var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
@@ -392,26 +383,26 @@ public class HudTests
         var secret = tab.GetUiBiThuat();
         Assert.True(secret.gameObject.activeInHierarchy);
 
-        // The server's secret skills: the one the table has shows its level; one it lacks shows nothing.
+        // The server's secret skills: the one the table has (its first row) shows its level; one it lacks shows nothing.
         var list = new ListSkillDataPB();
-        list.listSkills.Add(new SkillInfoPB { idSkill = 7, Level = 2 });
-        list.listSkills.Add(new SkillInfoPB { idSkill = 8, Level = 1 });
+        list.listSkills.Add(new SkillInfoPB { idSkill = 1, Level = 2 });
+        list.listSkills.Add(new SkillInfoPB { idSkill = 9, Level = 1 });
         s.Deliver(CMDClient.DATA_BI_THUAT_INFO, list);
-        Assert.Equal(("Phong Than", "2"), (Text(secret.itemChuDongs[7], "nameSkill"), Text(secret.itemChuDongs[7], "level")));
-        Assert.False(secret.itemChuDongs.ContainsKey(8));
+        Assert.Equal(("Phong Than", "2"), (Text(secret.itemChuDongs[1], "nameSkill"), Text(secret.itemChuDongs[1], "level")));
+        Assert.False(secret.itemChuDongs.ContainsKey(9));
 
         // The player taps it: its detail and description show; the upgrade goes out with its id, and the answer's level shows.
-        secret.itemChuDongs[7].BtnClick.onClick.Invoke();
+        secret.itemChuDongs[1].BtnClick.onClick.Invoke();
         GameSession.Frames(2);
         var popup = Object.FindObjectOfType<PopupUpgradeSkill>();
         Assert.Equal("Phong Than", Text(popup, "txtSkillName"));
         Assert.Equal("Tang toc 0", Text(popup, "txtMota"));
         s.ClearRequests();
         popup.transform.Find("btnUpgrade").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-        Assert.Equal(7, s.Request<PBInt>(CMDClient.UNLOCK_SKILL).Value);
-        s.Deliver(CMDClient.UNLOCK_SKILL, new SkillInfoPB { idSkill = 7, Level = 3, Type = 2 });
+        Assert.Equal(1, s.Request<PBInt>(CMDClient.UNLOCK_SKILL).Value);
+        s.Deliver(CMDClient.UNLOCK_SKILL, new SkillInfoPB { idSkill = 1, Level = 3, Type = 2 });
         Assert.Equal("3", Text(popup, "txtLevel"));
-        Assert.Equal("3", Text(secret.itemChuDongs[7], "level"));
+        Assert.Equal("3", Text(secret.itemChuDongs[1], "level"));
 
         // Its assign button opens the slots and sends the chosen secret skill (its type).
         s.ClearRequests();
@@ -420,6 +411,5 @@ public class HudTests
         Assert.True(Object.FindObjectOfType<PopupGanBiThuat>().gameObject.activeInHierarchy);
         Assert.Equal(new[] { 2L }, s.Request<ListLongPB>(CMDClient.SET_BI_THUAT).Lists);
         Assert.Empty(s.Exceptions);
-        s.Ui.biThuatInfoJson.Clear();
     }
 }

@@ -22,17 +22,13 @@ public class ScreenTests
     };
 
     /// <summary>
-    /// Screens that show what the server sent before the player can open them, or a table that does
-    /// not ship: the server sends it first (the bean tree's info, the guild's and the party's join
-    /// requests), the test puts the row in the table (the bean tree's level).
+    /// Screens that show what the server sent before the player can open them: the server sends it
+    /// first (the bean tree's info, the guild's and the party's join requests).
     /// </summary>
     private static readonly Dictionary<string, System.Action<GameSession>> ServerSendsFirst = new Dictionary<string, System.Action<GameSession>>
     {
-        ["ShowPopupNangCapDauThan"] = s =>
-        {
-            GameManager.Instance.DAU_THAN.Add(new DauThanReqData { level = 1, rate = 40 });
-            s.Deliver(CMDClient.INFO_DAU_THAN, new DataResponsePB.DauThanPB { Lv = 1 });
-        },
+        ["ShowPopupDauThan"] = s => s.Deliver(CMDClient.INFO_DAU_THAN, new DataResponsePB.DauThanPB { Lv = 1 }),
+        ["ShowPopupNangCapDauThan"] = s => s.Deliver(CMDClient.INFO_DAU_THAN, new DataResponsePB.DauThanPB { Lv = 1 }),
         ["ShowUiGiaTocReq"] = s => s.Deliver(CMDClient.GUILD_MEMBER_WAIT, new DataResponsePB.ListCharacterPB()),
         ["ShowUiPartyReq"] = s => s.Deliver(CMDClient.PLAYER_GET_DON_XIN_TO_DOI, new DataResponsePB.ListCharacterPB()),
     };
@@ -136,13 +132,11 @@ public class ScreenTests
         ("ShowPopUpUpgradeTiemNang", ui => ui.ShowPopUpUpgradeTiemNang(0, 1)),
         ("ShowPopUpGanBiThuat", ui => ui.ShowPopUpGanBiThuat(7)),
         ("ShowChatNpcEvent", ui => ui.ShowChatNpcEvent(new DataResponsePB.QuestionNpcPb { Notice = "Hello" })),
+        ("ShowNpcChat1", ui => ui.ShowNpcChat1(0, 0, null)),
     };
 
-    // Not run: ShowNpcChat1 (the mission chat reads the first row of the NPC chat table,
-    // GameManager.NpcChats, which ships no data).
-
-    /// <summary>The item the argument-taking openers show, put in the item table by the test.</summary>
-    private const int Item = 601;
+    /// <summary>The item the argument-taking openers show: a row of the shipped item table.</summary>
+    private const int Item = 4;
 
     /// <summary>The screens shown under UiManager and the HUD's money bar, which the scene holds beside it.</summary>
     private static MonoBehaviour[] Shown(UiManager ui) => Screens(ui).Concat(Object.FindObjectsOfType<PanelMoney>()).ToArray();
@@ -153,48 +147,38 @@ public class ScreenTests
     public void EveryOpenerWithArgumentsShowsItsScreenAndItsCloserClosesIt()
     {
         using var s = GameSession.InMap();
-        ItemManager.itemInfos[Item] = new ItemInfo { id = Item, name = "Gem" };
-        // The level-pack table does not ship: the test puts in an empty one.
-        Resources.Register("NapLevelList", new TextAsset("[]"));
         var faults = new List<string>();
-        try
+        foreach (var (name, open) in OpenersWithArguments)
         {
-            foreach (var (name, open) in OpenersWithArguments)
+            // Opened, closed, then opened again: the screen shows both times.
+            foreach (var time in new[] { "", " again after it was closed" })
             {
-                // Opened, closed, then opened again: the screen shows both times.
-                foreach (var time in new[] { "", " again after it was closed" })
+                s.Ui.HideAllPopupNontPopup(null);
+                foreach (var money in Object.FindObjectsOfType<PanelMoney>()) money.gameObject.SetActive(false);
+                GameSession.Frames();
+                var before = Shown(s.Ui);
+
+                try
                 {
-                    s.Ui.HideAllPopupNontPopup(null);
-                    foreach (var money in Object.FindObjectsOfType<PanelMoney>()) money.gameObject.SetActive(false);
-                    GameSession.Frames();
-                    var before = Shown(s.Ui);
-
-                    try
-                    {
-                        open(s.Ui);
-                    }
-                    catch (System.Exception e)
-                    {
-                        Debug.LogException(e);
-                    }
-                    GameSession.Frames();
-
-                    var screen = Shown(s.Ui).FirstOrDefault(b => !before.Contains(b));
-                    if (screen == null) faults.Add(name + " showed no screen" + time);
-                    var closer = typeof(UiManager).GetMethod("Close" + name.Substring(4), System.Type.EmptyTypes);
-                    if (screen != null && closer != null && !NotYet.ContainsKey(closer.Name))
-                    {
-                        Click(s, closer);
-                        if (!GameSession.RunUntil(() => !screen.gameObject.activeSelf, 2)) faults.Add(closer.Name + " left " + screen.GetType().Name + " open");
-                    }
+                    open(s.Ui);
                 }
-                faults.AddRange(s.Exceptions.Select(e => name + ": " + e));
-                s.Exceptions.Clear();
+                catch (System.Exception e)
+                {
+                    Debug.LogException(e);
+                }
+                GameSession.Frames();
+
+                var screen = Shown(s.Ui).FirstOrDefault(b => !before.Contains(b));
+                if (screen == null) faults.Add(name + " showed no screen" + time);
+                var closer = typeof(UiManager).GetMethod("Close" + name.Substring(4), System.Type.EmptyTypes);
+                if (screen != null && closer != null && !NotYet.ContainsKey(closer.Name))
+                {
+                    Click(s, closer);
+                    if (!GameSession.RunUntil(() => !screen.gameObject.activeSelf, 2)) faults.Add(closer.Name + " left " + screen.GetType().Name + " open");
+                }
             }
-        }
-        finally
-        {
-            ItemManager.itemInfos.Remove(Item);
+            faults.AddRange(s.Exceptions.Select(e => name + ": " + e));
+            s.Exceptions.Clear();
         }
         Assert.True(faults.Count == 0, string.Join("\n", faults));
     }

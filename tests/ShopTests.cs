@@ -29,7 +29,6 @@ public class ShopTests
     [Fact]
     public void TheShopListsItsItemsAndABuyGoesOutAndItsAnswerFillsTheBagAndTheMoney()
     {
-        Resources.Register("Json/Shop/VATPHAMMOI", new TextAsset("[{\"id\":5,\"infoId\":7,\"price\":100,\"priceType\":2},{\"id\":6,\"infoId\":8,\"price\":250,\"priceType\":2}]"));
         using var s = InMapWithBag();
         s.Ui.ShowPopupShop();
         GameSession.Frames();
@@ -43,20 +42,17 @@ public class ShopTests
         Field<Button>(buy, "btnUpValue").onClick.Invoke();
         Field<Button>(buy, "btnXacNhan").onClick.Invoke();
         var request = s.Request<BuyItemShopRequestPB>(CMDClient.BUY_ITEM_SHOP);
-        Assert.Equal((6, 2, (int)TypeShop.VATPHAMMOI), (request.Id, request.Number, request.shopType));
+        Assert.Equal((2, 2, (int)TypeShop.VATPHAMMOI), (request.Id, request.Number, request.shopType));
 
-        s.Deliver(CMDClient.BUY_ITEM_SHOP, new BuyItemShopReponsePB { typeCoin = (int)ProtoBuf.ItemType.KIM_CUONG, valueCoin = 500, Item = new GeneralItemPB { infoId = 8, Number = 2 } });
+        s.Deliver(CMDClient.BUY_ITEM_SHOP, new BuyItemShopReponsePB { typeCoin = (int)ProtoBuf.ItemType.KIM_CUONG, valueCoin = 500, Item = new GeneralItemPB { infoId = 4, Number = 2 } });
         Assert.Equal(500, GameManager.Instance.MyInventoryRef.MoneyDiamond);
-        Assert.Equal(2, Field<System.Collections.Generic.Dictionary<ItemState, System.Collections.Generic.Dictionary<int, long>>>(GameManager.Instance.MyInventoryRef, "_listResource")[ItemState.TUI_DO][8]);
+        Assert.Equal(2, Field<System.Collections.Generic.Dictionary<ItemState, System.Collections.Generic.Dictionary<int, long>>>(GameManager.Instance.MyInventoryRef, "_listResource")[ItemState.TUI_DO][4]);
         Assert.Empty(s.Exceptions);
     }
 
     [Fact]
     public void ATradeIsAskedAcceptedFilledLockedAndItsSuccessFillsTheBag()
     {
-        ItemManager.itemInfos[8] = new ItemInfo { id = 8, name = "potion" };
-        ItemManager.itemInfos[9] = new ItemInfo { id = 9, name = "stone", itemType = (int)ProtoBuf.ItemType.COM_NAM };
-        VatPham.VatPhams[ProtoBuf.ItemType.COM_NAM] = new VatPham { maxSlot = 99 };
         using var s = InMapWithBag();
         long me = GameManager.Instance.GetMyId();
         var ask = new TradeDataPB { Player1 = 77, Player2 = me };
@@ -69,49 +65,49 @@ public class ShopTests
         var trade = s.Ui.GetPopupTrade();
         Assert.True(trade.gameObject.activeInHierarchy);
 
-        // This player puts an item and gold in; the server sends both sides back.
-        trade.ActionItemInTrade(false, 8, 1);
-        Assert.True(s.Request<TradeDataPB>(CMDClient.ACTION_TRADE).mapVatPham1s.ContainsKey(8));
+        // This player puts a potion and gold in; the server sends both sides back, the other side a gem.
+        trade.ActionItemInTrade(false, 3, 1);
+        Assert.True(s.Request<TradeDataPB>(CMDClient.ACTION_TRADE).mapVatPham1s.ContainsKey(3));
         s.ClearRequests();
         Field<TMPro.TMP_InputField>(trade, "inputVang").text = "300";
         Field<Button>(trade, "btnsendVang").onClick.Invoke();
         Assert.Equal(300, s.Request<TradeDataPB>(CMDClient.ACTION_TRADE).mapVatPham1s[(int)ProtoBuf.ItemType.VANG]);
         var data = new TradeDataPB { Player1 = me, Player2 = 77 };
-        data.mapVatPham1s[8] = 1;
+        data.mapVatPham1s[3] = 1;
         data.mapVatPham1s[(int)ProtoBuf.ItemType.VANG] = 300;
-        data.mapVatPham2s[9] = 4;
+        data.mapVatPham2s[4] = 4;
         s.Deliver(CMDClient.TRADE_DATA, data);
         var vangs = Field<System.Collections.Generic.List<TMPro.TextMeshProUGUI>>(trade, "Vangs");
         Assert.Equal(Utils.FormatNumber(300), vangs[0].text);
-        Assert.Equal(9, Field<System.Collections.Generic.List<ItemSlotUI>>(trade, "targetInv")[0]._struct_InfoItemSlot.IdInfo);
+        Assert.Equal(4, Field<System.Collections.Generic.List<ItemSlotUI>>(trade, "targetInv")[0]._struct_InfoItemSlot.IdInfo);
 
         // Both lock, this player accepts, the server completes the trade.
         Field<Button>(trade, "btnLockTrade").onClick.Invoke();
-        Assert.Equal(1, s.Request<LockTradeDataPB>(CMDClient.CONFIRM_TRADE).mapVatPhams[8]);
+        Assert.Equal(1, s.Request<LockTradeDataPB>(CMDClient.CONFIRM_TRADE).mapVatPhams[3]);
         var locks = Field<System.Collections.Generic.List<GameObject>>(trade, "lockIcons");
         s.Deliver(CMDClient.CONFIRM_TRADE, new PBInt());
         Assert.True(locks[0].activeSelf && locks[1].activeSelf);
         Field<Button>(trade, "btnAccecpTrade").onClick.Invoke();
         Assert.NotEmpty(s.Requests(CMDClient.ACTION_TRADE));
         var done = new TradeDataCompletedPB();
-        done.mapVatPhamUpdates[9] = 4;
+        done.mapVatPhamUpdates[4] = 4;
         s.Deliver(CMDClient.TRADE_SUCCESS, done);
         Assert.False(trade.gameObject.activeSelf);
-        Assert.Contains(GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values, slot => slot.IdInfo == 9 && slot.Value == 4);
+        Assert.Contains(GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values, slot => slot.IdInfo == 4 && slot.Value == 4);
         Assert.Empty(s.Exceptions);
     }
 
     [Fact]
     public void TheConsignmentListsBuysSellsAndTakesBack()
     {
-        ItemManager.itemInfos[11] = new ItemInfo { id = 11, name = "scroll" };
         using var s = InMapWithBag();
         s.Ui.ShowPopupKyGui();
         var kyGui = s.Ui.GetPopup<PopupKyGui>();
         Assert.True(kyGui.gameObject.activeInHierarchy);
         s.Request<PBInt>(CMDClient.SHOP_KI_GUI_SEVER);
         var page = new InfoShopKiGuiPB { pageNumber = 1 };
-        page.itemKiGues.Add(new ItemKiGuiPB { Id = 41, itemType = 11, Number = 3, Price = 90 });
+        // A listing of the item table's potion.
+        page.itemKiGues.Add(new ItemKiGuiPB { Id = 41, itemType = 3, Number = 3, Price = 90 });
         s.Deliver(CMDClient.SHOP_KI_GUI_SEVER, page);
         var row = Object.FindObjectsOfType<ItemKyGuiBuy>().Single();
         Assert.Equal("90", Field<TMPro.TextMeshProUGUI>(row, "price").text);
@@ -124,14 +120,14 @@ public class ShopTests
         s.Request<PBInt>(CMDClient.SHOP_KI_GUI_SEVER);
 
         // Selling the bag's item at a price.
-        kyGui.KyGuiItemSetup(11, 5, "scroll");
+        kyGui.KyGuiItemSetup(3, 5, "Binh mau");
         GameSession.Frames();
         var sale = Object.FindObjectOfType<SaleItemSetup>();
         Field<Button>(sale, "btnMax").onClick.Invoke();
         Field<TMPro.TMP_InputField>(sale, "inputField_Price").text = "120";
         Field<Button>(sale, "btnXacNhan").onClick.Invoke();
         var sell = s.Request<PBIntLongLong>(CMDClient.KY_GUI_SELL);
-        Assert.Equal((5, 11L, 120L), (sell.Value1, sell.Value2, sell.Value3));
+        Assert.Equal((5, 3L, 120L), (sell.Value1, sell.Value2, sell.Value3));
 
         // The own listings, and taking one back.
         Field<System.Collections.Generic.List<Button>>(kyGui, "listBtnHeaderTop")[1].onClick.Invoke();
@@ -151,10 +147,9 @@ public class ShopTests
     [Fact]
     public void TheUpgradeTabSendsTheChosenEquipmentAndShowsTheResult()
     {
-        ItemManager.itemInfos[20] = new ItemInfo { id = 20, name = "sword", itemType = (int)ProtoBuf.ItemType.WeaponRyo };
         using var s = GameSession.InMap();
         var bag = new BagPB();
-        bag.Equips.Add(new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO, Level = 3 });
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO, Level = 3 });
         s.Deliver(CMDClient.BAG, bag);
         s.Ui.ShowPopupCuongHoa();
         var popup = s.Ui.GetPopup<PopupCuongHoa>();
@@ -172,7 +167,7 @@ public class ShopTests
         var request = s.Request<PBLongBoolInt>(CMDClient.EQUIP_UPGRADE);
         Assert.Equal(500, request.Value1);
 
-        s.Deliver(CMDClient.EQUIP_UPGRADE, new UpgradeEquipResponsePB { Success = true, Equip = new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO, Level = 4 } });
+        s.Deliver(CMDClient.EQUIP_UPGRADE, new UpgradeEquipResponsePB { Success = true, Equip = new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO, Level = 4 } });
         Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
         Assert.Equal(4, popup.myBag[0].level);
 
@@ -287,15 +282,13 @@ public class ShopTests
     [Fact]
     public void TheGemMergeTabSendsTheChosenGemsAndItsAnswerPutsTheMergedGemInTheBag()
     {
-        ItemManager.itemInfos[30] = new ItemInfo { id = 30, name = "gem" };
-        ItemManager.itemInfos[31] = new ItemInfo { id = 31, name = "gem2" };
-        ItemManager.itemInfos[32] = new ItemInfo { id = 32, name = "gem3" };
         // The item icons' atlas (the art is not shipped).
         Resources.Register("AssetBundles/Character_Sprites/item", new UnityEngine.U2D.SpriteAtlas());
         using var s = GameSession.InMap();
         var bag = new BagPB();
-        bag.Equips.Add(new EquipPB { Id = 601, infoId = 30, State = (int)ItemState.TUI_DO });
-        bag.Equips.Add(new EquipPB { Id = 602, infoId = 31, State = (int)ItemState.TUI_DO });
+        // The item table's two gems.
+        bag.Equips.Add(new EquipPB { Id = 601, infoId = 4, State = (int)ItemState.TUI_DO });
+        bag.Equips.Add(new EquipPB { Id = 602, infoId = 5, State = (int)ItemState.TUI_DO });
         s.Deliver(CMDClient.BAG, bag);
         s.Ui.ShowPopupCuongHoa();
         var popup = s.Ui.GetPopup<PopupCuongHoa>();
@@ -309,17 +302,18 @@ public class ShopTests
         popup.myBag[1].onBtnClick();
         Assert.Equal(new long[] { 601, 602 }, s.Request<ListLongPB>(CMDClient.GHEP_NGOC).Lists);
 
-        s.Deliver(CMDClient.MERGE_WAPONE, new EquipPB { Id = 700, infoId = 32, State = (int)ItemState.TUI_DO });
+        // The merged gem is the table's third.
+        s.Deliver(CMDClient.MERGE_WAPONE, new EquipPB { Id = 700, infoId = 6, State = (int)ItemState.TUI_DO });
         Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
-        Assert.Equal(32, GameManager.Instance.MyInventoryRef.GetEquipData(700).ItemInfo.id);
+        Assert.Equal(6, GameManager.Instance.MyInventoryRef.GetEquipData(700).ItemInfo.id);
         Assert.Equal(-1, tab.GetEquipSlotId());
 
         // A gem taken out of an equipment: the gems left.
-        s.Deliver(CMDClient.REMOVE_DA_QUY_FROM_EQUIP, new KhamDaQuyToEquipResponsePB { equipId = 700, listNgocKhams = new long[] { 0, 32 } });
-        Assert.Equal(new long[] { 0, 32, 0, 0, 0 }, GameManager.Instance.MyInventoryRef.GetEquipData(700).ListNgocKham);
+        s.Deliver(CMDClient.REMOVE_DA_QUY_FROM_EQUIP, new KhamDaQuyToEquipResponsePB { equipId = 700, listNgocKhams = new long[] { 0, 6 } });
+        Assert.Equal(new long[] { 0, 6, 0, 0, 0 }, GameManager.Instance.MyInventoryRef.GetEquipData(700).ListNgocKham);
 
         // The answer of another tab's upgrade: the equipment as it is now, and the result shown.
-        s.Deliver(CMDClient.OTHER_UPGRADE, new UpgradeEquipResponsePB { Success = false, Equip = new EquipPB { Id = 700, infoId = 32, State = (int)ItemState.TUI_DO, Level = 5 } });
+        s.Deliver(CMDClient.OTHER_UPGRADE, new UpgradeEquipResponsePB { Success = false, Equip = new EquipPB { Id = 700, infoId = 6, State = (int)ItemState.TUI_DO, Level = 5 } });
         Assert.Equal(5, GameManager.Instance.MyInventoryRef.GetEquipData(700).level);
         Assert.Equal(StringConfig.NangCapThatBai, CanvasNotice.Instance.textNoticeTxt.text);
         Assert.Empty(s.Exceptions);
@@ -328,10 +322,9 @@ public class ShopTests
     [Fact]
     public void TheStarTabRefusesAnUpgradeWithoutEquipmentThenSendsTheChosenOneAndShowsItsNewStars()
     {
-        ItemManager.itemInfos[20] = new ItemInfo { id = 20, name = "sword", itemType = (int)ProtoBuf.ItemType.WeaponRyo };
         using var s = GameSession.InMap();
         var bag = new BagPB();
-        bag.Equips.Add(new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO, Star = 1 });
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO, Star = 1 });
         s.Deliver(CMDClient.BAG, bag);
         s.Ui.ShowPopupCuongHoa();
         var popup = s.Ui.GetPopup<PopupCuongHoa>();
@@ -345,10 +338,11 @@ public class ShopTests
         Assert.Equal("*Chưa chọn vật phẩm", CanvasNotice.Instance.textNoticeTxt.text);
         Assert.False(GameSession.RunUntil(() => s.Requests(CMDClient.EQUIP_UPSTAR).Length > 0, 1));
 
-        // The bag's sword goes in with its stars; the upgrade goes out; the answer's stars show.
+        // The bag's sword goes in with its stars and the star table's row for them; the upgrade goes out; the answer's stars show.
         popup.myBag[0].onBtnClick();
         var title = Field<TMPro.TextMeshProUGUI>(tab, "EquipLevelTitle");
         Assert.Equal("+1", title.text);
+        Assert.Equal(("60%", "200"), (Field<TMPro.TextMeshProUGUI>(tab, "rate").text, Field<TMPro.TextMeshProUGUI>(tab, "ryoReq").text));
         upgrade.onClick.Invoke();
         var request = s.Request<PBLongBool>(CMDClient.EQUIP_UPSTAR);
         Assert.Equal((500L, false), (request.Value1, request.Value2));
@@ -361,10 +355,9 @@ public class ShopTests
     [Fact]
     public void TheRecycleTabSendsTheChosenEquipmentAndEmptiesOnItsAnswer()
     {
-        ItemManager.itemInfos[20] = new ItemInfo { id = 20, name = "sword", itemType = (int)ProtoBuf.ItemType.WeaponRyo };
         using var s = GameSession.InMap();
         var bag = new BagPB();
-        bag.Equips.Add(new EquipPB { Id = 500, infoId = 20, State = (int)ItemState.TUI_DO });
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO });
         s.Deliver(CMDClient.BAG, bag);
         s.Ui.ShowPopupCuongHoa();
         var popup = s.Ui.GetPopup<PopupCuongHoa>();
@@ -402,7 +395,6 @@ public class ShopTests
     public void TheCollectionTabAsksForTheBookAndShowsTheServersItems()
     {
         using var s = InMapWithBag();
-        ItemManager.itemInfos[601] = new ItemInfo { id = 601, name = "Ngoc Rong" };
         s.Ui.ShowPopupMenu();
         s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
         var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
@@ -412,14 +404,13 @@ public class ShopTests
         GameSession.Frames(3);
         Assert.Equal(0, s.Request<PBInt>(CMDClient.COLLECTION_BOOK).Value);
 
-        // The book's answer: one item of the table and one id it lacks (shown empty), the last first.
-        var answer = new PBListInt { Lists = new[] { 9999, 601 } };
+        // The book's answer: one item of the table (its gem) and one id it lacks (shown empty), the last first.
+        var answer = new PBListInt { Lists = new[] { 9999, 4 } };
         s.Deliver(CMDClient.COLLECTION_BOOK, answer);
         var items = ((CellViewSoSuuTam)tab.GetSoSuuTam().scroller.GetCellViewAtDataIndex(0)).rowCellViews;
-        Assert.Equal(601, items[0].idInfoItem);
+        Assert.Equal(4, items[0].idInfoItem);
         Assert.Equal(-1, items[1].idInfoItem);
         Assert.Empty(s.Exceptions);
-        ItemManager.itemInfos.Remove(601);
     }
 
     [Fact]
@@ -427,10 +418,6 @@ public class ShopTests
     {
         using var s = InMapWithBag();
         long me = GameManager.Instance.GetMyId();
-        // The disciple's model and name rows (no model or item table ships).
-        ItemModelData.GetAllSO()[77] = new ItemModelData { Id = 77, skins = { new SkinInfo { LV = 0, Path = "Detu/77" } } };
-        ItemManager.itemInfos[77] = new ItemInfo { id = 77, name = "Tieu Long" };
-        GameTables.playerGtb.Add(5, new PlayerLevelUpInfo { level = 5, exp = 1000 });
         var table = new ListSkillDataPB();
         table.listSkills.Add(new SkillInfoPB { idSkill = 41, Name = "Hoa Cau", Level = 1 });
         s.Deliver(CMDClient.DATA_SKILL_INFO, table);
@@ -444,9 +431,9 @@ public class ShopTests
         Assert.Null(s.Ui.GetPopUpCharacter().GetTabUeTho());
         s.Ui.GetPopup<UeThoPopup>().Close();
         GameSession.Frames(40);
-        // The disciple comes out, then the server sends its data.
-        s.Deliver(CMDClient.PLAYER_ACITVE_DETU, new DeTuDataSpawnPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2 });
-        var deTuPb = new DeTuPB { Id = 900, playerId = me, infoId = 77, Level = 5, Star = 2, pointDamage = 3, listSkillActives = new[] { 41, -1 } };
+        // The disciple (the item and model tables' row 7) comes out, then the server sends its data.
+        s.Deliver(CMDClient.PLAYER_ACITVE_DETU, new DeTuDataSpawnPB { Id = 900, playerId = me, infoId = 7, Level = 3, Star = 2 });
+        var deTuPb = new DeTuPB { Id = 900, playerId = me, infoId = 7, Level = 3, Star = 2, pointDamage = 3, listSkillActives = new[] { 41, -1 } };
         deTuPb.listChiSoes[(int)PlayerStats.MAX_HP] = 1500;
         s.Deliver(CMDClient.DE_TU_DATA, deTuPb);
         // Now the menu's disciple button opens the hub with the disciple tab.
@@ -456,7 +443,7 @@ public class ShopTests
         var tab = s.Ui.GetPopUpCharacter().GetTabUeTho();
         Assert.True(tab.gameObject.activeInHierarchy);
         Assert.Equal("Tieu Long", Field<TMPro.TextMeshProUGUI>(tab, "txtName").text);
-        Assert.Equal("Lv.5", Field<TMPro.TextMeshProUGUI>(tab, "txtLevel").text);
+        Assert.Equal("Lv.3", Field<TMPro.TextMeshProUGUI>(tab, "txtLevel").text);
 
         // Its info header: the disciple's points and stats as the server sent them.
         Field<System.Collections.Generic.List<Button>>(tab, "listBtnHeader")[1].onClick.Invoke();
@@ -470,16 +457,13 @@ public class ShopTests
         Assert.Equal("Hoa Cau", Field<TMPro.TextMeshProUGUI>(skills[0], "nameSkill").text);
         Assert.False(skills[1].gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
-        ItemModelData.GetAllSO().Remove(77);
-        ItemManager.itemInfos.Remove(77);
     }
 
     [Fact]
     public void TheBeanTreeUpgradeShowsItsRateRefusesWithoutTheGoldAndSendsTheChosenBoosts()
     {
         using var s = InMapWithBag();
-        // The tree level table ships no data: the row of level 3.
-        GameManager.Instance.DAU_THAN.Add(new DauThanReqData { level = 3, rate = 40, numberVang = 10 });
+        // The tree at level 3: its row of the level table.
         s.Deliver(CMDClient.INFO_DAU_THAN, new DauThanPB { Lv = 3, Number = 5 });
         s.Ui.ShowPopupDauThan();
         Field<Button>(s.Ui.GetPopupDauThan(), "btnNCCay").onClick.Invoke();
@@ -504,6 +488,5 @@ public class ShopTests
         Assert.Equal((1, 0, 0), (request.Value1, request.Value2, request.Value3));
         Assert.False(upgrade.gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
-        GameManager.Instance.DAU_THAN.Clear();
     }
 }

@@ -23,8 +23,7 @@ public class SocialTests
     public void Guild_CreateRefusesAnEmptyName_ThenFoundsOne_AndTheGuildTabShowsTheServersInfo()
     {
         using var s = GameSession.InMap();
-        // The flag table ships no data: one flag, priced within the gold below.
-        GameManager.Instance.ListGuildFlagInfoCfg.Add(new JsonGuildFlagInfo { id = 1, price = 500 });
+        // Gold enough for the flag table's first flag.
         HoldGold(1000);
         s.Ui.ShowPopupCreateGiaToc();
         var create = GameSession.Shown<CreateGiaToc>(s.Ui);
@@ -348,10 +347,7 @@ public class SocialTests
         PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(welfare, "btnTab")[0].onClick.Invoke();
         var online = PlayerAtScreen.Field<PhucLoiOnl>(welfare, "phucLoiOnl");
         Assert.True(online.gameObject.activeInHierarchy);
-        // The milestone table ships no data: two rows, at one and ten minutes played.
-        typeof(PhucLoiOnl).GetField("phucLoiOnl_Jsons", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-            .SetValue(online, new System.Collections.Generic.List<PhucLoiOnl_Json> { new PhucLoiOnl_Json { time = 60 }, new PhucLoiOnl_Json { time = 600 } });
-
+        // The milestone table's two rows, at one and ten minutes played.
         s.ClearRequests();
         s.Deliver(CMDClient.PHUC_LOI_DATA, new PhucLoiDataPB { timeOnline = 3_600_000 });
         GameSession.Frames(2);
@@ -388,8 +384,6 @@ public class SocialTests
     public void CheckIn_TheWelfareTabListsTheDays_ADayIsCheckedIn_AndTheServersAnswerShowsItsReward()
     {
         using var s = GameSession.InMap();
-        // The check-in table ships no data: two days.
-        Resources.Register("DiemDanh", new TextAsset("[{\"id\":0},{\"id\":1}]"));
         s.Ui.ShowPhucLoi();
         var welfare = GameSession.Shown<PhucLoi>(s.Ui);
         PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(welfare, "btnTab")[3].onClick.Invoke();
@@ -397,7 +391,8 @@ public class SocialTests
         Assert.True(checkIn.gameObject.activeInHierarchy);
         GameSession.Frames(2);
         var days = checkIn.scroller.ActiveCellViews.Cast<ItemDiemDanh>().ToList();
-        Assert.Equal(new[] { "Ngày 1", "Ngày 2" }, days.Select(d => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(d, "title").text));
+        // The check-in table's three days.
+        Assert.Equal(new[] { "Ngày 1", "Ngày 2", "Ngày 3" }, days.Select(d => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(d, "title").text));
 
         s.ClearRequests();
         PlayerAtScreen.Field<UnityEngine.UI.Button>(days[1], "btnCollect").onClick.Invoke();

@@ -140,11 +140,14 @@ public class WorldTests
     public void ChangeMap_WalkingIntoAnEdgeJoinsTheMapBehindIt_TheAnswerLoadsIt_TeleportMovesThePlayer()
     {
         using var s = GameSession.InMap("traveller", "Traveller");
-        // The map table (none ships): map 0 leads right to the open map 2 and left to the closed map 3.
-        var maps = GameManager.Instance.MapInfos;
-        maps[0] = new MapInfo { IdMap = 0, NameMap = "Village", IsOpen = true, mapRightID = 2, mapLeftID = 3 };
-        maps[2] = new MapInfo { IdMap = 2, NameMap = "Forest", IsOpen = true };
-        maps[3] = new MapInfo { IdMap = 3, NameMap = "Cave", IsOpen = false };
+        // The world map lists the map table's maps, the closed one locked and the player's marked.
+        s.Ui.ShowPopupWorldMap();
+        var entries = GameSession.Shown<PopupWorldMap>(s.Ui).itemSelectInWorldMaps;
+        Assert.Equal(new[] { "Lang", "Rung", "Hang" }, entries.Select(e => GameStart.PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(e, "txtNameMap").text));
+        Assert.Equal(new[] { false, false, true }, entries.Select(e => GameStart.PlayerAtScreen.Field<GameObject>(e, "LockObj").activeSelf));
+        Assert.True(GameStart.PlayerAtScreen.Field<GameObject>(entries[0], "InMapObj").activeSelf);
+
+        // The map table: map 0 leads right to the open map 1 and left to the closed map 2.
         JoinAnswer(s, 0, 0, 0);
         var edges = MapManager.Instance.GetComponentsInChildren<EdgeOutSide>(true);
         s.ClearRequests();
@@ -156,10 +159,10 @@ public class WorldTests
 
         Enter(edges[3], Me);
         var join = s.Request<PBIntInt>(CMDClient.JOIN_MAP);
-        Assert.Equal(2, join.Key);
+        Assert.Equal(1, join.Key);
 
-        JoinAnswer(s, 2, 3, 0);
-        Assert.Equal("Map_2(Clone)", MapManager.Instance.name);
+        JoinAnswer(s, 1, 3, 0);
+        Assert.Equal("Map_1(Clone)", MapManager.Instance.name);
 
         s.Deliver(CMDClient.TELE_POS, new UpdatePosPB { idPlayer = GameManager.Instance.GetMyId(), Cx = 7, Cy = 1 });
         Assert.Equal(new Vector3(7, 1, 0), Me.position);
@@ -225,7 +228,6 @@ public class WorldTests
     public void Area_TheMapsAreasAreListedAndChoosingOneGoesOutOnce()
     {
         using var s = GameSession.InMap("wanderer", "Wanderer");
-        GameManager.Instance.MapInfos[0] = new MapInfo { IdMap = 0, NameMap = "Village", IsOpen = true };
         JoinAnswer(s, 0, 0, 0);
         s.ClearRequests();
 
@@ -280,6 +282,9 @@ public class WorldTests
         Assert.True(tab.gameObject.activeInHierarchy);
         Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.MISSION_DATA).Length > 0));
         Assert.Equal((int)Enum_Step_Mission_1.TAB_NHIEM_VU, s.Request<PBInt>(CMDClient.MISSION_UPDATE_CHILD).Value);
+        // The server's answer shows the mission table's text of the first mission.
+        s.Deliver(CMDClient.MISSION_DATA, main);
+        Assert.Equal("Mo bang nhiem vu", Text(tab, "_txtNoiDung"));
 
         var hidden = new MissionDataPB { currentMissionId = 7 };
         hidden.listChildMissions.Add(new ChildMissionPB { childId = 1, numberRequire = 10, numberCompleted = 3 });
@@ -298,17 +303,17 @@ public class WorldTests
     }
 
     [Fact]
-    public void Guide_AHelpLinkOpensTheGuide_EmptyWithoutItsTable()
+    public void Guide_AHelpLinkOpensTheGuide_WithItsTablesEntries()
     {
         using var s = GameSession.InMap("reader", "Reader");
-        // A help link's tap (HuongDanClickableText) opens the guide; its table (Resources "HuongDan") does not ship.
+        // A help link's tap (HuongDanClickableText) opens the guide on its table (Resources "HuongDan").
         s.Ui.ShowPopupHelp(new PopupHelpData { Title = "Guide" });
         GameSession.Frames(10);
         var guide = s.Ui.GetComponentInChildren<PopupHuongDan>();
         Assert.NotNull(guide);
-        // Its five rows are made, and hidden: no entries.
+        // Its five rows are made; its first filter shows the table's two entries of that kind.
         Assert.Equal(5, guide.GetComponentsInChildren<HuongDanItem>(true).Length);
-        Assert.Empty(guide.GetComponentsInChildren<HuongDanItem>());
+        Assert.Equal(new[] { "Binh mau", "Da quy" }, guide.GetComponentsInChildren<HuongDanItem>().Select(i => GameStart.PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(i, "nameItem").text));
         Assert.True(guide.gameObject.activeInHierarchy);
         Assert.Empty(s.Exceptions);
     }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Newtonsoft.Json;
 
 /// <summary>
 /// The JSON config tables, each read once (ConfigJson) and kept; a table with no asset is empty.
@@ -14,8 +13,7 @@ public class EinfachTDatas
     {
         if (!_tables.TryGetValue(key.path, out object table))
         {
-            string json = ConfigJson.GetString(key.path);
-            table = (json == null ? null : JsonConvert.DeserializeObject<List<T>>(json)) ?? new List<T>();
+            table = ConfigJson.Get<List<T>>(key.path);
             _tables[key.path] = table;
         }
         return (List<T>)table;

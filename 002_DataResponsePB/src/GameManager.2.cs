@@ -566,11 +566,11 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	public MissionData MissionData => _missionMain;
 
 	public MissionInfo GetMissionInfoCurrent() {
-		return null;
+		return _missionMain?.GetMissionInfoCurrent();
 	}
 
 	public MissionInfo GetMissionInfoById(int missionId) {
-		return null;
+		return _missionMain?.GetMissionInfo(missionId);
 	}
 
 	public MissionData GetMissionData() {
@@ -633,12 +633,14 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 	}
 
 	/// <summary>
-	/// A mission as the mission screens show it. The mission table that holds its texts, level
-	/// range and rewards does not ship, so those stay empty and no upper level is set.
+	/// A mission as the mission screens show it: its text, level and rewards from the mission table
+	/// (none for a mission the table lacks); the table sets no upper level.
 	/// </summary>
 	private Struct_MissionInfo GetStructMissionInfo(int idMission, int status, int current, int require) {
+		MissionInfo info = GetMissionInfoById(idMission);
 		return new Struct_MissionInfo { IdMission = idMission, Status = status, TotalCurrentCount = current, NumberToCompleteMission = require,
-			Description = GetDescMissionCurrent(), MaxLevel = int.MaxValue };
+			Description = info?.des, MinLevel = info?.levelRequire ?? 0, MaxLevel = int.MaxValue,
+			Rewards = info?.rewards?.Select(r => new Struct_InfoItemSlot { ItemInfo = ItemManager.GetItemInfo(r.infoId), Value = r.number }).ToList() };
 	}
 
 	public void AddSub_UpdateInfoMission(UnityAction<Struct_MissionInfo> callback) {

@@ -71,8 +71,8 @@ public partial class GameManager : Singleton<GameManager>
 
     public DataResponsePB.DauThanPB dataDauThan { get; private set; }
 
-    // Tree level table (cost, rate and harvest per level) read by PopupDauThan/PopupNangCapDauThan; nothing in this game fills it yet.
-    public List<DauThanReqData> DAU_THAN { get; } = new List<DauThanReqData>();
+    // Tree level table (cost, rate and harvest per level: "DAU_THAN") read by PopupDauThan/PopupNangCapDauThan.
+    public List<DauThanReqData> DAU_THAN { get; } = ConfigJson.Get<List<DauThanReqData>>("DAU_THAN");
 
     public void AddSub_DauThan(UnityAction<DataResponsePB.DauThanPB> callback)
     {

@@ -96,9 +96,9 @@ public class ItemManager
 	private global::System.Collections.Generic.Dictionary<int, global::UnityEngine.Sprite> _iconItems;
 
 	/// <summary>
-	/// Item definitions (item config) keyed by item id, as loaded from the item table.
+	/// Item definitions (item config) keyed by item id, as loaded from the item table ("itemInfos").
 	/// </summary>
-	public static global::System.Collections.Generic.Dictionary<int, global::ItemInfo> itemInfos = new global::System.Collections.Generic.Dictionary<int, global::ItemInfo>();
+	public static global::System.Collections.Generic.Dictionary<int, global::ItemInfo> itemInfos = global::ConfigJson.Get<global::System.Collections.Generic.Dictionary<int, global::ItemInfo>>("itemInfos");
 
 	/// <summary>
 	/// The item definition with this id, or null when the item table has none.

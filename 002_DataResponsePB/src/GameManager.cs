@@ -340,8 +340,8 @@ public partial class GameManager : Singleton<GameManager>
 
     #region HD
 
-    // The NPC chat table (by chat id): none ships, so it is empty.
-    Dictionary<int, NpcChatDataJson> _npcChats = new Dictionary<int, NpcChatDataJson>();
+    // The NPC chat table ("NpcChats"), by chat id.
+    Dictionary<int, NpcChatDataJson> _npcChats = ConfigJson.Get<Dictionary<int, NpcChatDataJson>>("NpcChats");
     public Dictionary<int, NpcChatDataJson> NpcChats => _npcChats;
     /// <summary>Missions offered by each NPC (by npc id) for PopupNpcChat; nothing fills it yet.</summary>
     public Dictionary<int, NpcMissionState> NpcMissions = new Dictionary<int, NpcMissionState>();
@@ -568,8 +568,8 @@ public partial class GameManager : Singleton<GameManager>
 
     MapManager _mapManager;
 
-    // The map table; no map config ships with the sources, so it stays empty and maps load without their info.
-    Dictionary<int, MapInfo> _mapInfo = new Dictionary<int, MapInfo>();
+    // The map table ("MapInfos"), by map id.
+    Dictionary<int, MapInfo> _mapInfo = ConfigJson.Get<Dictionary<int, MapInfo>>("MapInfos");
 
     int _idMapCurrent;
 
@@ -818,9 +818,9 @@ public partial class GameManager : Singleton<GameManager>
     public string DataPlayerRequestPartyJson;
 
     /// <summary>
-    /// The guild flags a new guild can pick (price and buff of each); nothing fills it yet.
+    /// The guild flags a new guild can pick (price and buff of each), from the table "ListGuildFlagInfoCfg".
     /// </summary>
-    public List<JsonGuildFlagInfo> ListGuildFlagInfoCfg = new List<JsonGuildFlagInfo>();
+    public List<JsonGuildFlagInfo> ListGuildFlagInfoCfg = ConfigJson.Get<List<JsonGuildFlagInfo>>("ListGuildFlagInfoCfg");
 
     /// <summary>The campaign's phó bản maps, one status per map (nothing fills it yet).</summary>
     public List<DataResponsePB.InfoPhoBanPB> ListMapLevel = new List<DataResponsePB.InfoPhoBanPB>();

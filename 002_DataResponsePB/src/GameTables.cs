@@ -2,12 +2,12 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Design tables read by the disciple info screen (UeThoThongTin): level experience, common
-/// bonuses, equipment-set info, item bonuses and character avatars, each keyed by id. This
-/// version ships no such table files, so nothing fills the rows yet.
+/// bonuses, equipment-set info, item bonuses and character avatars, each keyed by id. The level
+/// table ships ("playerGtb"); the others ship none, as no job of this build reads a row of them.
 /// </summary>
 public static class GameTables
 {
-    public static readonly GtbTable<PlayerLevelUpInfo> playerGtb = new GtbTable<PlayerLevelUpInfo>();
+    public static readonly GtbTable<PlayerLevelUpInfo> playerGtb = new GtbTable<PlayerLevelUpInfo>(ConfigJson.Get<Dictionary<long, PlayerLevelUpInfo>>("playerGtb"));
 
     public static readonly GtbTable<CommonBonusGtbData> commonBonusGtb = new GtbTable<CommonBonusGtbData>();
 
@@ -23,7 +23,12 @@ public static class GameTables
 /// </summary>
 public class GtbTable<T> where T : class
 {
-    private readonly Dictionary<long, T> rows = new Dictionary<long, T>();
+    private readonly Dictionary<long, T> rows;
+
+    public GtbTable(Dictionary<long, T> rows = null)
+    {
+        this.rows = rows ?? new Dictionary<long, T>();
+    }
 
     public void Add(long id, T row)
     {

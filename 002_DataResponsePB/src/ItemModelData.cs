@@ -2,11 +2,11 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Display model of an item or disciple, by its info id: class, icons and the skin for each
-/// level. This version ships no model table, so nothing fills GetAllSO() yet.
+/// level, from the model table ("ItemModelData").
 /// </summary>
 public class ItemModelData
 {
-    private static readonly Dictionary<int, ItemModelData> all = new Dictionary<int, ItemModelData>();
+    private static readonly Dictionary<int, ItemModelData> all = ConfigJson.Get<Dictionary<int, ItemModelData>>("ItemModelData");
 
     public static Dictionary<int, ItemModelData> GetAllSO()
     {

@@ -23,7 +23,8 @@ public class MissionData
 
     private Dictionary<int, MissionInfo> _missionInfos;
 
-    public Dictionary<int, MissionInfo> MissionInfos => null;
+    /// <summary>The mission table ("MissionInfos"), by mission id, read on first use.</summary>
+    public Dictionary<int, MissionInfo> MissionInfos => _missionInfos ??= ConfigJson.Get<Dictionary<int, MissionInfo>>("MissionInfos");
 
     public int CanShowAcceptMission()
     {
@@ -113,17 +114,17 @@ public class MissionData
 
     public MissionInfo GetMissionInfo()
     {
-        return null;
+        return GetMissionInfo(CurrentMissionId);
     }
 
     public MissionInfo GetMissionInfo(int missionId)
     {
-        return null;
+        return MissionInfos.TryGetValue(missionId, out MissionInfo info) ? info : null;
     }
 
     public MissionInfo GetMissionInfoCurrent()
     {
-        return null;
+        return GetMissionInfo();
     }
 
     public bool CheckMissionCompleted(int id)

@@ -67,8 +67,7 @@ public class PopupShop : PopupBase
 				Onclick_ShowTab(j);
 			});
 		}
-		// The shop's tables (ItemShopJson rows), one per TypeShop. No table ships with this
-		// version: a missing one leaves its tab empty.
+		// The shop's tables (ItemShopJson rows), one per TypeShop; a missing one leaves its tab empty.
 		vatPhamMoi = LoadShopTable(TypeShop.VATPHAMMOI);
 		TrangBi = LoadShopTable(TypeShop.TRANGBI);
 		Bua = LoadShopTable(TypeShop.BUA);
@@ -87,8 +86,7 @@ public class PopupShop : PopupBase
 	/// </summary>
 	private static List<ItemShopJson> LoadShopTable(TypeShop type)
 	{
-		string json = ConfigJson.GetString("Json/Shop/" + type);
-		return json == null ? new List<ItemShopJson>() : Newtonsoft.Json.JsonConvert.DeserializeObject<List<ItemShopJson>>(json);
+		return ConfigJson.Get<List<ItemShopJson>>("Json/Shop/" + type);
 	}
 
 	public override void Show()

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Newtonsoft.Json;
 
 /// <summary>
 /// Rows of the client's config tables: GetQuery gives the guild tech rows (GuildTechInfo) of the
@@ -11,7 +10,6 @@ public partial class SQLConfig
 
     public List<GuildTechInfo> GetQuery(string table)
     {
-        string json = ConfigJson.GetString(table);
-        return json == null ? new List<GuildTechInfo>() : JsonConvert.DeserializeObject<List<GuildTechInfo>>(json);
+        return ConfigJson.Get<List<GuildTechInfo>>(table);
     }
 }

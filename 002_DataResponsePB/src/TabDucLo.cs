@@ -112,7 +112,7 @@ public class TabDucLo : PopupBase
 	public override void Init(UiManager _uiManager)
 	{
 		base.Init(_uiManager);
-		dUC_LO_INFO_JSONs = new List<DUC_LO_INFO_JSON>();
+		dUC_LO_INFO_JSONs = ConfigJson.Get<List<DUC_LO_INFO_JSON>>("DUC_LO_INFO_JSON");
 		btnUpgrade.onClick.AddListener(Onclick_Upgrade);
 		ToggleXu.onClick.AddListener(ChangeTypeXu);
 		ToggleRyo.onClick.AddListener(ChangeTypeRyo);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public partial class UiManager : MonoBehaviour
@@ -10,6 +11,8 @@ public partial class UiManager : MonoBehaviour
     private void Awake()
     {
         Instance = this;
+        // The secret-skill table, as the skill screens read it.
+        biThuatInfoJson = ConfigJson.Get<List<BiThuatInfoJson>>("biThuatInfoJson");
     }
 
     /// <summary>

@@ -2,14 +2,13 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Stack rule of a material kind: how many of it one bag slot holds (MyInventory splits material
-/// stacks by maxSlot). Keyed by the material's ItemType; nothing in this game's data fills the
-/// table yet.
+/// stacks by maxSlot). Keyed by the material's ItemType, as loaded from the table "VatPhams".
 /// </summary>
 public class VatPham
 {
     public int maxSlot;
 
-    public static Dictionary<ProtoBuf.ItemType, VatPham> VatPhams = new Dictionary<ProtoBuf.ItemType, VatPham>();
+    public static Dictionary<ProtoBuf.ItemType, VatPham> VatPhams = ConfigJson.Get<Dictionary<ProtoBuf.ItemType, VatPham>>("VatPhams");
 }
 
 /// <summary>

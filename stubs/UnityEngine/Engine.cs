@@ -1,5 +1,6 @@
 // Stand-in for the rest of UnityEngine that the game calls: inspector attributes, Debug,
-// Application, PlayerPrefs (kept in a file, see PlayerPrefs), Resources (objects the host registers by path),
+// Application, PlayerPrefs (kept in a file, see PlayerPrefs), Resources (objects the host registers by path,
+// and the text files of the game's resources folder),
 // Screen, Input (keys the host presses),
 // assets (Sprite, Texture2D, Material, AudioClip, TextAsset; UnityEngine.U2D.SpriteAtlas) and plain
 // components (Renderer, Camera,
@@ -198,11 +199,29 @@ namespace UnityEngine
 
         public static Object Load(string path) => Load(path, typeof(Object));
 
+        /// <summary>
+        /// The game's resources folder (Unity's Assets/Resources), shipped beside the program: a text
+        /// file there loads as a TextAsset by its path without the extension, as the engine names it.
+        /// </summary>
+        public static string Folder = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
+
         public static Object Load(string path, Type systemTypeInstance)
         {
             // A registered asset that was destroyed (a placeholder of an unloaded scene) is asked for anew.
-            var a = Assets.TryGetValue(path, out var found) && found != null ? found : Placeholder?.Invoke(path, systemTypeInstance);
+            var a = Assets.TryGetValue(path, out var found) && found != null ? found
+                : (systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) ? TextFile(path) : null) ?? Placeholder?.Invoke(path, systemTypeInstance);
             return a != null && (systemTypeInstance.IsInstanceOfType(a) || (a is GameObject && typeof(Component).IsAssignableFrom(systemTypeInstance))) ? a : null;
+        }
+
+        /// <summary>The text file of the resources folder at this path, loaded once and kept; null when there is none.</summary>
+        private static TextAsset TextFile(string path)
+        {
+            string folder = System.IO.Path.GetDirectoryName(System.IO.Path.Combine(Folder, path));
+            string file = System.IO.Directory.Exists(folder) ? System.IO.Directory.GetFiles(folder, System.IO.Path.GetFileName(path) + ".*").FirstOrDefault() : null;
+            if (file == null) return null;
+            var asset = new TextAsset(System.IO.File.ReadAllText(file)) { name = System.IO.Path.GetFileName(path) };
+            Register(path, asset);
+            return asset;
         }
 
         public static T Load<T>(string path) where T : Object
