@@ -30,11 +30,6 @@ public class GtbTable<T> where T : class
         this.rows = rows ?? new Dictionary<long, T>();
     }
 
-    public void Add(long id, T row)
-    {
-        rows[id] = row;
-    }
-
     public T Get(long id)
     {
         return rows.TryGetValue(id, out T row) ? row : null;
