@@ -17,9 +17,10 @@ namespace GameStart
         /// <summary>The login scene, the build's first (index 0: the scene the game loads to log out).</summary>
         public const string LoginScene = "LoginScene";
 
-        /// <summary>Builds the Gameplay scene's objects whenever the game loads that scene.</summary>
+        /// <summary>The program starts (its assets as shipped); builds the Gameplay scene's objects whenever the game loads that scene.</summary>
         public static void Install()
         {
+            SceneWiring.Assets.Clear();
             Resources.Placeholder = BlankPrefab;
             if (SceneManager.BuildScenes.Count == 0) SceneManager.BuildScenes.AddRange(new[] { LoginScene, Gameplay });
             SceneManager.sceneLoaded -= OnSceneLoaded;
@@ -81,23 +82,23 @@ namespace GameStart
                 scene.Add(popup, type);
             }
             scene.Get<UiManager>();
-            // Issue 16: UiManager sits two levels under the scene's canvas, where the arena's tabs look for it.
+            // UiManager sits two levels under the scene's canvas, where the arena's tabs look for it.
             var canvas = SceneWiring.Child("Canvas", scene.Root.transform);
             canvas.AddComponent<Canvas>();
             ui.transform.SetParent(SceneWiring.Child("SafeArea", canvas.transform).transform, false);
-            // Issue 15: the HUD's money bar (UiManager.ShowPanelMoney shows it); its activity points sit in a slot of their own.
+            // The HUD's money bar (UiManager.ShowPanelMoney shows it); its activity points sit in a slot of their own.
             var money = scene.GetHidden<PanelMoney>();
             Set(money, "txtHoatDong", SceneWiring.Child("txtHoatDong", SceneWiring.Child("HoatDong", money.transform).transform).AddComponent<TMPro.TextMeshProUGUI>());
-            // Issue 15: the captcha overlay, awake with the scene (its Awake hides the four kinds under its parent).
+            // The captcha overlay, awake with the scene (its Awake hides the four kinds under its parent).
             var captcha = scene.Get<CaptchaManager>();
             captcha.parent = SceneWiring.Child("Captchas", captcha.transform).transform;
             scene.Add<CaptchaCorrectImage>(SceneWiring.Child("CaptchaCorrectImage", captcha.parent));
             scene.Add<CaptchaSimpleCode>(SceneWiring.Child("CaptchaSimpleCode", captcha.parent));
             scene.Add<PeldeLia.VCaptcha.CaptchaMath>(SceneWiring.Child("CaptchaMath", captcha.parent));
             scene.Add<PeldeLia.VCaptcha.CaptchaReverse>(SceneWiring.Child("CaptchaReverse", captcha.parent));
-            // Issue 15: the screens' shared event hub (the bag listens on it), kept across scenes as it keeps itself.
+            // The screens' shared event hub (the bag listens on it), kept across scenes as it keeps itself.
             scene.Put<JalnoVia.DesignPattern.ObserverMultiThread>(scene.NewRoot("ObserverMultiThread"));
-            // Issue 14: the enemy prefab GameManager instantiates (its EnemyPrefab): an Enemy with its
+            // The enemy prefab GameManager instantiates (its EnemyPrefab): an Enemy with its
             // EnemyHandle and collider on one object, its click target and EnemyVisual on children; the
             // scene's object pool the enemies and drops are pooled in.
             var enemy = scene.Prefab<Enemy>("Enemy");
@@ -108,7 +109,10 @@ namespace GameStart
             Set(handle.OnClickTarget, "_typeClickTarget", TypeTarget.Enemy);
             Set(handle, "_visual", scene.Add<EnemyVisual>(SceneWiring.Child("Visual", enemy.transform)));
             Set(scene.Get<GameManager>(), "EnemyPrefab", enemy.GetComponent<Enemy>());
-            scene.Get<JalnoVia.DesignPattern.PoolingObject>();
+            var pool = scene.Get<JalnoVia.DesignPattern.PoolingObject>();
+            // The pool holds a blank pet of each skin, under the name a pet takes it by ("SparrowPet_<skin>").
+            foreach (Enum_SkinPet skin in System.Enum.GetValues(typeof(Enum_SkinPet)))
+                pool.ReturnObject(scene.Add<PetVisual>(SceneWiring.Child("SparrowPet_" + skin, pool.transform)).gameObject);
             // The HUD's action panel with two skill buttons (its skill slots 0 and 1).
             var actions = scene.GetHidden<PanelActionBtn>();
             actions.ListBtnNhanThuat = new List<BtnAttackSkill>();
@@ -118,11 +122,11 @@ namespace GameStart
                 Set(skillButton, "IsNhanThuat", true);
                 actions.ListBtnNhanThuat.Add(skillButton);
             }
-            // Issue 14: the battle banner (its timer), hidden until a battle's state comes (UiManager.ShowPopupBattleUI).
+            // The battle banner (its timer), hidden until a battle's state comes (UiManager.ShowPopupBattleUI).
             scene.GetHidden<BattleUiPopup>();
             scene.Open();
             HideNotices(notice);
-            // Issue 15: the HUD's panels are shown in the Gameplay scene; nothing in the code shows them.
+            // The HUD's panels are shown in the Gameplay scene; nothing in the code shows them.
             foreach (var hud in new MonoBehaviour[] { scene.Get<PanelCanvasInfo>(), scene.Get<PanelCanvasInfoFreze>(), scene.Get<PanelUiInGame>(), scene.Get<PanelInfoCharacter>(), scene.Get<PanelBtnFunction>(), scene.Get<PanelActionBtn>() })
                 hud.gameObject.SetActive(true);
             return scene;
@@ -138,6 +142,13 @@ namespace GameStart
         {
             string name = System.IO.Path.GetFileNameWithoutExtension(path);
             if (CurrentGameplay == null) return null;
+            // An icon atlas (items, skills, equipment, pets): a blank one, as its art is not shipped.
+            if (type == typeof(UnityEngine.U2D.SpriteAtlas))
+            {
+                var atlas = new UnityEngine.U2D.SpriteAtlas { name = name };
+                Resources.Register(path, atlas);
+                return atlas;
+            }
             GameObject prefab;
             if (name.StartsWith("Map_"))
             {
@@ -146,7 +157,7 @@ namespace GameStart
                 for (int i = 0; i < edges.Length; i++)
                 {
                     edges[i] = CurrentGameplay.Add<EdgeOutSide>(SceneWiring.Child("Edge" + i, prefab.transform));
-                    // Issue 13 (changing map): an edge is a trigger box with the label of the map it leads to.
+                    // An edge is a trigger box with the label of the map it leads to.
                     edges[i].gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
                     Set(edges[i], "_txtNameWarp", SceneWiring.Child("NameWarp", edges[i].transform).AddComponent<TMPro.TextMeshProUGUI>());
                 }
@@ -154,14 +165,14 @@ namespace GameStart
             }
             else if (path == StringConfig.Prefab_NPC)
             {
-                // Issue 13 (NPCs): an NPC is an NpcVisual with its name label and, on a child, its click target.
+                // An NPC is an NpcVisual with its name label and, on a child, its click target.
                 prefab = CurrentGameplay.Prefab<NpcVisual>(name);
                 Set(prefab.GetComponent<NpcVisual>(), "_typeNPC", SceneWiring.Child("Name", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>());
                 CurrentGameplay.Add<OnClickTargetNPC>(SceneWiring.Child("Click", prefab.transform));
             }
             else if (type == typeof(PopupKhuVuc))
             {
-                // Issue 13 (areas): the area list's row prefab holds two areas, each with its button and labels.
+                // The area list's row prefab holds two areas, each with its button and labels.
                 prefab = CurrentGameplay.Prefab<PopupKhuVuc>(name);
                 var row = CurrentGameplay.Prefab<PopupKhuVucItem>("PopupKhuVucItem").GetComponent<PopupKhuVucItem>();
                 System.Func<string, TMPro.TextMeshProUGUI[]> texts = label => new[] { 0, 1 }.Select(i => SceneWiring.Child(label + i, row.transform).AddComponent<TMPro.TextMeshProUGUI>()).ToArray();
@@ -176,7 +187,7 @@ namespace GameStart
             }
             else if (type == typeof(PopupNpcChat))
             {
-                // Issue 13 (NPC chat): its chat and mission panels (the first child's children 0 and 1), its six
+                // The NPC chat: its chat and mission panels (the first child's children 0 and 1), its six
                 // action buttons in slot order with their labels (child 1), and the fonts whose materials it tints.
                 prefab = CurrentGameplay.Prefab<PopupNpcChat>(name);
                 var panels = SceneWiring.Child("Panels", prefab.transform);
@@ -195,30 +206,32 @@ namespace GameStart
             }
             else if (type == typeof(TabNhiemVu))
             {
-                // Issue 13 (missions): the mission tab's texts, and its root that its open and close scale and fade.
+                // The mission tab's texts, and its root that its open and close scale and fade.
                 prefab = CurrentGameplay.Prefab<TabNhiemVu>(name);
                 prefab.tag = "PopupRoot";
                 prefab.AddComponent<CanvasGroup>();
                 foreach (var text in new[] { "_txtProcessLvl", "_txtProcessTitle", "_txtNoiDung", "_txtYeuCau", "_txtTraNhiemVu" })
                     Set(prefab.GetComponent<TabNhiemVu>(), text, SceneWiring.Child(text, prefab.transform).AddComponent<TMPro.TextMeshProUGUI>());
+                // Its row of three reward slots, which it fills in order.
+                Set(prefab.GetComponent<TabNhiemVu>(), "_itemSlot", Enumerable.Range(0, 3).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Reward" + i, prefab.transform))).ToArray());
             }
             else if (path == StringConfig.Prefab_Player)
             {
                 prefab = CurrentGameplay.Prefab<PlayerHandler>(name);
-                // Issue 13 (moving): the player's movement tuning is art that is not shipped; a walking
+                // The player's movement tuning is art that is not shipped; a walking
                 // speed (no source) so the blank player moves.
                 Set(prefab.GetComponent<PlayerHandler>(), "_stats", new MovementStats { MaxSpeed = 4f, MaxSpeedRatio = 1f });
                 prefab.AddComponent<Rigidbody2D>();
                 prefab.AddComponent<CapsuleCollider2D>();
                 CurrentGameplay.Add<PlayerVisual>(SceneWiring.Child("Visual", prefab.transform));
-                // Issue 14: the player's own click target (the one its target mark and PK focus use).
+                // The player's own click target (the one its target mark and PK focus use).
                 var playerClick = CurrentGameplay.Add<OnClickTarget>(SceneWiring.Child("Click", prefab.transform));
                 Set(playerClick, "_typeClickTarget", TypeTarget.Player);
                 Set(prefab.GetComponent<PlayerHandler>(), "_onClickTarget", playerClick);
             }
             else if (path == StringConfig.Prefab_ItemDrop)
             {
-                // Issue 14: a ground drop, its count a TextMeshPro with the renderer it draws with.
+                // A ground drop, its count a TextMeshPro with the renderer it draws with.
                 prefab = CurrentGameplay.Prefab<ItemDropOnGround>(name);
                 var number = SceneWiring.Child("Number", prefab.transform);
                 number.AddComponent<MeshRenderer>();
@@ -226,7 +239,7 @@ namespace GameStart
             }
             else if (path == StringConfig.Popup_Pk)
             {
-                // Issue 14: the PK popup's row of flag buttons (flags 0 to 2).
+                // The PK popup's row of flag buttons (flags 0 to 2).
                 prefab = CurrentGameplay.Prefab<PopupPk>(name);
                 var flags = new List<UnityEngine.UI.Button>();
                 for (int i = 0; i < 3; i++)
@@ -237,7 +250,7 @@ namespace GameStart
             }
             else if (path == StringConfig.Popup_PhoBan)
             {
-                // Issue 14: the dungeon popup's header row, one button per battle-mode tab (19, the
+                // The dungeon popup's header row, one button per battle-mode tab (19, the
                 // highest index its tabs select is 18).
                 prefab = CurrentGameplay.Prefab<PopupPhoBan>(name);
                 var headers = new List<UnityEngine.UI.Button>();
@@ -249,11 +262,17 @@ namespace GameStart
             }
             else if (path == StringConfig.Popup_Reward)
             {
-                // Issue 14: the reward popup's icon, with the child its show animation turns.
+                // The reward popup's icon, with the child its show animation turns; its row of two
+                // gift slots (hidden until a gift fills one); its two close buttons, which close it.
                 prefab = CurrentGameplay.Prefab<PopupReward>(name);
+                var reward = prefab.GetComponent<PopupReward>();
                 var icon = SceneWiring.Child("Icon", prefab.transform).AddComponent<UnityEngine.UI.Image>();
                 SceneWiring.Child("Turn", icon.transform);
-                Set(prefab.GetComponent<PopupReward>(), "_iconImage", icon);
+                Set(reward, "_iconImage", icon);
+                reward.itemSlotUIs = Enumerable.Range(0, 2).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("ItemSlot" + i, prefab.transform))).ToList();
+                CurrentGameplay.Open();
+                foreach (var close in new[] { "btnClose", "btnClose1" }) PersistentCall.Add(Get<UnityEngine.UI.Button>(reward, close), reward, nameof(PopupReward.Close));
+                foreach (var slot in reward.itemSlotUIs) slot.gameObject.SetActive(false);
             }
             else if (type == typeof(PopupWorldMap))
             {
@@ -269,12 +288,12 @@ namespace GameStart
             }
             else if (path == "Prefabs/VFX/VFX_UpText")
             {
-                // Issue 14: the floating text (damage, exp) is a TextUp, which TextUpManager takes from it.
+                // The floating text (damage, exp) is a TextUp, which TextUpManager takes from it.
                 prefab = CurrentGameplay.Prefab<TextUp>(name);
             }
             else if (path == StringConfig.Popup_Character)
             {
-                // Issue 15: the character popup's tab buttons, its TabNhanVat with its six header buttons (one per sub-tab) and the sub-tabs it finds by
+                // The character popup's tab buttons, its TabNhanVat with its six header buttons (one per sub-tab) and the sub-tabs it finds by
                 // name under Viewport/Content, and the bag tab's first slot (with its btnEquip) and five sort buttons.
                 prefab = CurrentGameplay.Prefab<PopupCharacter>(name);
                 Set(prefab.GetComponent<PopupCharacter>(), "ListTabBtn", Buttons("Tab", 6, prefab.transform));
@@ -282,23 +301,24 @@ namespace GameStart
                 Set(tab, "listBtnHeader", Buttons("Header", 6, tab.transform));
                 var content = SceneWiring.Child("Content", SceneWiring.Child("Viewport", tab.transform).transform).transform;
                 var bag = CurrentGameplay.Add<UiHanhTrang>(SceneWiring.Child("TabItem", content));
-                var slot = CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Slot", bag.transform));
-                SceneWiring.Child("btnEquip", slot.transform);
-                bag.ListItemSlot = new List<ItemSlotUI> { slot };
+                // The bag's pool, the 32 slots UiHanhTrang keeps, each with its btnEquip.
+                bag.ListItemSlot = Enumerable.Range(0, 32).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Slot" + i, bag.transform))).ToList();
+                foreach (var slot in bag.ListItemSlot) SceneWiring.Child("btnEquip", slot.transform);
                 bag.btnSort = Buttons("Sort", 5, bag.transform).ToArray();
                 CurrentGameplay.Add<UiTiemNang>(SceneWiring.Child("TabTiemNang", content));
                 CurrentGameplay.Add<UiBiThuat>(SceneWiring.Child("TabBiThuat", content));
                 var skills = CurrentGameplay.Add<UiNhanThuat>(SceneWiring.Child("TabNhanThuat", content));
-                // Issue 15: the skill tab's two skill rows.
+                // The skill tab's two skill rows.
                 Set(skills, "itemSkill", new List<ItemIconNhanThuatUI> { CurrentGameplay.Add<ItemIconNhanThuatUI>(SceneWiring.Child("Skill0", skills.transform)), CurrentGameplay.Add<ItemIconNhanThuatUI>(SceneWiring.Child("Skill1", skills.transform)) });
                 var book = CurrentGameplay.Add<SoSuuTam>(SceneWiring.Child("TabSSM", content));
-                // Issue 17: the collection tab's rows of two items (the prefab's row and its count).
+                // The collection tab's rows of two items (the prefab's row and its count) and its own scroller.
                 var row = CurrentGameplay.Add<CellViewSoSuuTam>(SceneWiring.Child("Row", book.transform));
                 row.rowCellViews = new[] { CurrentGameplay.Add<ItemSoSuuTam>(SceneWiring.Child("Item0", row.transform)), CurrentGameplay.Add<ItemSoSuuTam>(SceneWiring.Child("Item1", row.transform)) };
                 book.cellViewPrefab = row;
+                book.scroller = SceneWiring.Child("Scroller", book.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
                 book.numberOfCellsPerRow = 2;
                 CurrentGameplay.Add<TabThongTin>(SceneWiring.Child("TabThongTin", content));
-                // Issue 17: the disciple tab the disciple hub borrows: its four sub-tabs (set as the character tab finds its own),
+                // The disciple tab the disciple hub borrows: its four sub-tabs (set as the character tab finds its own),
                 // four header buttons (each with a marker and a label under its second child) and six equipment slots.
                 var deTu = CurrentGameplay.Add<TabUeTho>(SceneWiring.Child("TabUeTho", prefab.transform));
                 var deTuBag = CurrentGameplay.Add<UiHanhTrang>(SceneWiring.Child("TabItem", deTu.transform));
@@ -330,17 +350,21 @@ namespace GameStart
                 }
                 Set(deTu, "listBtnHeader", headers);
                 Set(deTu, "ListEquipSlot", Enumerable.Range(0, 6).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Equip" + i, deTu.transform))).ToList());
+                // A bag slot's button taps it (its call set in the prefab).
+                CurrentGameplay.Open();
+                foreach (var slot in bag.ListItemSlot) PersistentCall.Add(slot.thisBtn, slot, nameof(ItemSlotUI.onBtnClick));
             }
             else if (path == "Prefabs/UiItemIcon/ItemIconBiThuatUi")
             {
-                // Issue 15: the secret-skill tab's icon (UiBiThuat loads it as a GameObject and reads its ItemIconBiThuatUi).
+                // The secret-skill tab's icon (UiBiThuat loads it as a GameObject and reads its ItemIconBiThuatUi).
                 prefab = CurrentGameplay.Prefab<ItemIconBiThuatUi>(name);
             }
             else if (path == StringConfig.MINI_CHAT)
             {
-                // Issue 15: the mini chat's one channel button per sending channel.
+                // The mini chat's one channel button per sending channel, and its own scroller.
                 prefab = CurrentGameplay.Prefab<PanelMiniChat>(name);
                 Set(prefab.GetComponent<PanelMiniChat>(), "listBtnKenh", Buttons("Kenh", (int)TypeChatSend.WorldNormal + 1, prefab.transform));
+                prefab.GetComponent<PanelMiniChat>()._scroller = SceneWiring.Child("Scroller", prefab.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
             }
             else if (type == typeof(GameObject) || (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract))
             {
@@ -351,13 +375,13 @@ namespace GameStart
             {
                 return null;
             }
-            // Issue 17: the shop's first item card (PopupShop copies it for each further item).
+            // The shop's first item card (PopupShop copies it for each further item).
             if (type == typeof(PopupShop))
                 Set(prefab.GetComponent<PopupShop>(), "itemShops", new List<ItemShop> { CurrentGameplay.Add<ItemShop>(SceneWiring.Child("ItemShop", prefab.transform)) });
             // The level-pack popup's three gift slots, which it fills from its table's row.
             if (type == typeof(PopupNapLevel))
                 Set(prefab.GetComponent<PopupNapLevel>(), "itemSlot", Enumerable.Range(0, 3).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("ItemSlot" + i, prefab.transform))).ToList());
-            // Issue 17: the trade screen's two sides (this player first) and their item slots.
+            // The trade screen's two sides (this player first) and their item slots.
             if (type == typeof(PopupTrade))
             {
                 var trade = prefab.GetComponent<PopupTrade>();
@@ -370,19 +394,19 @@ namespace GameStart
             CurrentGameplay.Open();
             ScreenContent(prefab);
             CurrentGameplay.Open();
-            // Issue 17: the consignment screen's two top tabs (buy, own listings) and the sale row's
+            // The consignment screen's two top tabs (buy, own listings) and the sale row's
             // state groups, which KyGuiSaleItem finds by name.
             if (type == typeof(PopupKyGui))
             {
                 Set(prefab.GetComponent<PopupKyGui>(), "listBtnHeaderTop", new List<UnityEngine.UI.Button> { SceneWiring.Child("TabBuy", prefab.transform).AddComponent<UnityEngine.UI.Button>(), SceneWiring.Child("TabSale", prefab.transform).AddComponent<UnityEngine.UI.Button>() });
                 foreach (var group in new[] { "UseAgain", "Sold" }) SceneWiring.Child(group, Object.FindObjectOfType<KyGuiSaleItem>(true).transform);
             }
-            // Issue 17: the upgrade popup's bag slots, and its upgrade tab with its own slots and an
+            // The upgrade popup's bag slots (as many as the bag it shows), and its upgrade tab with its own slots and an
             // upgrade button drawn by an Image.
             if (type == typeof(PopupCuongHoa))
             {
                 var cuongHoa = prefab.GetComponent<PopupCuongHoa>();
-                cuongHoa.myBag.AddRange(new[] { CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Bag0", prefab.transform)), CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Bag1", prefab.transform)) });
+                cuongHoa.myBag.AddRange(Enumerable.Range(0, 32).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Bag" + i, prefab.transform))));
                 var tab = CurrentGameplay.Add<TabNangCap>(SceneWiring.Child("TabNangCap", Get<Transform>(cuongHoa, "contenTab")));
                 foreach (var slot in new[] { "equipSlot", "nextEquipSlot", "TinhThachSlot", "CoMayManSlot" })
                     Set(tab, slot, CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child(slot, tab.transform)));
@@ -398,12 +422,13 @@ namespace GameStart
                 var upgrade = Get<UnityEngine.UI.Button>(tab, "btnUpgrade");
                 upgrade.targetGraphic = upgrade.gameObject.AddComponent<UnityEngine.UI.Image>();
             }
-            // Issue 17: the bean tree popup's three harvest values (trees, harvestable, cost).
+            // The bean tree popup's three harvest values (trees, harvestable, cost).
             if (type == typeof(PopupDauThan))
                 Set(prefab.GetComponent<PopupDauThan>(), "valueTH", new List<TMPro.TMP_Text> { SceneWiring.Child("Value0", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>(), SceneWiring.Child("Value1", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>(), SceneWiring.Child("Value2", prefab.transform).AddComponent<TMPro.TextMeshProUGUI>() });
-            // Issue 17: the top-up popup's three tabs (diamond exchange, coin exchange, VIP gifts).
+            // The top-up popup's three tabs (diamond exchange, coin exchange, VIP gifts), a tab button each.
             if (type == typeof(PopupNapTien))
             {
+                Set(prefab.GetComponent<PopupNapTien>(), "btnTab", Buttons("Tab", 3, prefab.transform));
                 var tabs = Get<Transform>(prefab.GetComponent<PopupNapTien>(), "tabContent");
                 CurrentGameplay.Add<DoiKimCuong>(SceneWiring.Child("DoiKimCuong", tabs));
                 CurrentGameplay.Add<DoiXu>(SceneWiring.Child("DoiXu", tabs));
@@ -467,7 +492,7 @@ namespace GameStart
             for (int i = parent.childCount; i < count; i++) SceneWiring.Child("Child" + i, parent);
         }
 
-        /// <summary>Issue 15: a prefab's row of buttons (each with its Image), as the layout holds them.</summary>
+        /// <summary>A prefab's row of buttons (each with its Image), as the layout holds them.</summary>
         private static List<UnityEngine.UI.Button> Buttons(string name, int count, Transform parent)
         {
             var buttons = new List<UnityEngine.UI.Button>();
@@ -481,7 +506,7 @@ namespace GameStart
         }
 
         /// <summary>
-        /// Issue 16's screens: what their prefabs hold beyond the blank object, where the code reads it
+        /// The social screens: what their prefabs hold beyond the blank object, where the code reads it
         /// (a button's label, list entries read by index, an input's shown text).
         /// </summary>
         private static void SocialPrefabContent(GameObject prefab)
@@ -548,7 +573,7 @@ namespace GameStart
             if (prefab.GetComponent<PhucLoi>() is PhucLoi welfare)
             {
                 // Each tab button's mark (child 0) and its click, which shows its tab; the online
-                // tab's milestone rows.
+                // tab's milestone rows, each set to the time of its row in the milestone table.
                 var tabs = Get<List<UnityEngine.UI.Button>>(welfare, "btnTab");
                 for (int i = 0; i < tabs.Count; i++)
                 {
@@ -556,7 +581,12 @@ namespace GameStart
                     PersistentCall.Add(tabs[i], welfare, nameof(PhucLoi.Onclick_ShowTab), i);
                 }
                 var online = Get<PhucLoiOnl>(welfare, "phucLoiOnl");
-                Set(online, "itemPhucLoiOnls", Enumerable.Range(0, 2).Select(i => CurrentGameplay.Add<ItemPhucLoiOnl>(SceneWiring.Child("Milestone" + i, online.transform))).ToArray());
+                Set(online, "itemPhucLoiOnls", ConfigJson.Get<List<PhucLoiOnl_Json>>("PhucLoiOnl_Json").Select((milestone, i) =>
+                {
+                    var row = CurrentGameplay.Add<ItemPhucLoiOnl>(SceneWiring.Child("Milestone" + i, online.transform));
+                    Set(row, "time", milestone.time);
+                    return row;
+                }).ToArray());
                 // The check-in tab's own scroller and its day row (hidden), which it copies for each day.
                 var checkIn = Get<DiemDanh>(welfare, "diemDanh");
                 checkIn.scroller = SceneWiring.Child("Scroller", checkIn.transform).AddComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>();
@@ -594,11 +624,15 @@ namespace GameStart
                 CurrentGameplay.Open();
                 SceneWiring.Child("PhoBanRewardList", Get<DhvtNhiDongThongTin>(cup, "dauTruongThongTin").transform);
                 cup.gameObject.SetActive(false);
-                // The arena tab (hidden), which the third header shows; its three headers (the first, its info panel, opens first).
+                // The arena tab (hidden) with its info panel inside it, which the third header shows; its three headers
+                // (the first, its info panel, opens first). Its header closes the other tabs, not the arena itself,
+                // whose close hides it at the end of a tween.
                 var arena = CurrentGameplay.Add<Dautruong>(SceneWiring.Child("Dautruong", Get<Transform>(phoBan, "tabholder")));
                 Set(phoBan, "dautruong", arena);
+                Set(arena, "dauTruongThongTin", CurrentGameplay.Add<DauTruongThongTin>(SceneWiring.Child("DauTruongThongTin", arena.transform)));
                 var arenaHeader = Get<List<UnityEngine.UI.Button>>(phoBan, "listBtnHeader")[2];
-                PersistentCall.Add(arenaHeader, phoBan, nameof(PopupPhoBan.CloseAllTab));
+                foreach (var tab in new PopupBase[] { war, cup })
+                    PersistentCall.Add(arenaHeader, tab, nameof(PopupBase.Close));
                 PersistentCall.Add(arenaHeader, arena, nameof(Dautruong.Show));
                 Set(arena, "listBtnHeader", Buttons("ArenaHeader", 3, arena.transform));
                 CurrentGameplay.Open();
@@ -621,6 +655,7 @@ namespace GameStart
                 CurrentGameplay.Open();
                 SceneWiring.Child("Panel", Get<BossTgXh>(boss, "BossTgXh").transform);
                 boss.gameObject.SetActive(false);
+                PersistentCall.Add(arenaHeader, boss, nameof(PopupBase.Close));
             }
             if (prefab.GetComponent<PopupSuKien_DoiNguyenLieu>() is PopupSuKien_DoiNguyenLieu exchange)
             {
@@ -636,7 +671,7 @@ namespace GameStart
         }
 
         /// <summary>
-        /// Issue 16: a button's call set in the prefab (a persistent listener): a copy of the prefab
+        /// A button's call set in the prefab (a persistent listener): a copy of the prefab
         /// calls the copy of its target, with the arguments given.
         /// </summary>
         private sealed class PersistentCall : MonoBehaviour

@@ -12,7 +12,7 @@ namespace GameStart
     /// Does what the editor's scene file does: every serialized field of the scene's objects points at
     /// an object of the scene. A field of one of the game's behaviours points at the scene's one object
     /// of that type (made on first need; a manager wakes with the scene, a panel or view starts hidden), an engine component or GameObject field at a child object of
-    /// its own (each made with a RectTransform, as the UI objects are; a button with its Image), an asset (ScriptableObject) field at a new asset,
+    /// its own (each made with a RectTransform, as the UI objects are; a button with its Image), an asset (ScriptableObject) field at the project's one asset of its type,
     /// a list or array at one holding the entries the game's code reads from it by a fixed index (each
     /// made as a field of its type; a behaviour of the game on a child of its own), a string at "", a serializable class at a new instance.
     /// </summary>
@@ -21,6 +21,9 @@ namespace GameStart
         private readonly Dictionary<Type, MonoBehaviour> _objects = new Dictionary<Type, MonoBehaviour>();
         private readonly Queue<Component> _toWire = new Queue<Component>();
         private readonly Assembly _game = typeof(GameManager).Assembly;
+
+        /// <summary>The project's assets, one of each type, which every scene of a run refers to; a new run starts with none.</summary>
+        public static readonly Dictionary<Type, ScriptableObject> Assets = new Dictionary<Type, ScriptableObject>();
 
         private readonly List<GameObject> _roots = new List<GameObject>();
         private readonly List<GameObject> _asleep = new List<GameObject>();
@@ -159,7 +162,11 @@ namespace GameStart
                 if (type == typeof(UnityEngine.UI.Button)) host.AddComponent<UnityEngine.UI.Button>().targetGraphic = host.AddComponent<UnityEngine.UI.Image>();
                 return host.GetComponent(type) ?? host.AddComponent(type);
             }
-            if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract) return ScriptableObject.CreateInstance(type);
+            if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract)
+            {
+                if (!Assets.TryGetValue(type, out var asset)) Assets[type] = asset = ScriptableObject.CreateInstance(type);
+                return asset;
+            }
             if (type.IsArray)
             {
                 var array = Array.CreateInstance(type.GetElementType(), entries);

@@ -255,22 +255,29 @@ public class CombatTests
         Assert.False(phoBan.gameObject.activeSelf);
 
         // Another player's dragon lands by that player: no wish screen for this one.
+        s.Deliver(CMDClient.PLAYER_JOIN_ROOM, new OtherCharacterPB { Id = me + 1, Name = "Caller", Cx = 5, Cy = 2 });
         s.Deliver(CMDClient.TRIEU_HOI_RONG_THAN, new PBIntLong { Key = (int)TypeRong.Rong_Thuong, Value = me + 1 });
         Assert.Null(s.Ui.GetPopupUocRongThan());
+        Assert.Equal(new Vector3(5, 2, 0), GameManager.Instance.GetRong().transform.position);
         s.Deliver(CMDClient.TRIEU_HOI_RONG_THAN, new PBIntLong { Key = (int)TypeRong.Rong_Thuong, Value = me });
         var wish = s.Ui.GetPopupUocRongThan();
         Assert.True(wish.gameObject.activeSelf);
-        Assert.NotNull(GameManager.Instance.GetRong());
+        Assert.Equal(GameManager.Instance.MyPlayerRef.GetTransform().position, GameManager.Instance.GetRong().transform.position);
         s.Deliver(CMDClient.REMOVE_RONG_THAN, new PBIntLong { Value = me });
         Assert.False(wish.gameObject.activeSelf);
 
+        // The dungeon's two gifts (items of the reward table) show in their slots; the close button closes the popup.
         var gifts = new ListGiftItemPB();
-        gifts.listGifts.Add(new GeneralItemPB { infoId = 3, Number = 3 });
+        gifts.listGifts.Add(new GeneralItemPB { infoId = 3, Number = 3, Quality = 11 });
+        gifts.listGifts.Add(new GeneralItemPB { infoId = 4, Number = 2, Quality = 12 });
         s.Deliver(CMDClient.LIST_GIFT_ITEM, gifts);
         var reward = s.Ui.GetPopup<PopupReward>();
         Assert.True(reward.gameObject.activeSelf);
-        // The gift box opens (the reward table that names the gifts ships no data).
-        Assert.True(PlayerAtScreen.Field<Spine.Unity.SkeletonGraphic>(reward, "_SpineAnim").gameObject.activeSelf);
+        Assert.Equal(new[] { (3L, "3"), (4L, "2") }, reward.itemSlotUIs.Take(2).Select(slot => (slot.idInfoItem, slot.Number.text)));
+        var close = PlayerAtScreen.Field<UnityEngine.UI.Button>(reward, "btnClose");
+        Assert.True(GameSession.RunUntil(() => close.enabled, 3));
+        close.onClick.Invoke();
+        Assert.False(reward.gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
     }
 

@@ -4,7 +4,7 @@ using GameStart;
 using UnityEngine;
 using Xunit;
 
-// Issue 18, item 4: the handlers the server's messages reach, each from the map the start reaches.
+// The handlers the server's messages reach, each from the map the start reaches.
 public class HandlerTests
 {
     [Fact]

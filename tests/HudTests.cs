@@ -5,7 +5,7 @@ using TMPro;
 using UnityEngine;
 using Xunit;
 
-// Issue 15: the HUD, bag, character, chat, settings, account and notices, run from the map reached
+// The HUD, bag, character, chat, settings, account and notices, run from the map reached
 // through the start and the server stand-in.
 public class HudTests
 {
@@ -96,13 +96,20 @@ public class HudTests
         var bag = s.Ui.GetComponentInChildren<PopupCharacter>().GetComponentInChildren<UiHanhTrang>();
         Assert.True(bag.gameObject.activeInHierarchy);
 
-        var update = new UpdateEquipPB();
-        // The sword of the item table.
-        update.Equips.Add(new EquipPB { Id = 7, infoId = 1, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
-        s.Deliver(CMDClient.UPDATE_EQUIP, update);
-        Assert.Equal(7, bag.ListItemSlot[0].IdItem);
-        Assert.True(bag.ListItemSlot[0].gameObject.activeSelf);
-        Assert.Equal("Kiem", bag.ListItemSlot[0]._struct_InfoItemSlot.ItemInfo.name);
+        // The server's update: two swords of one kind and a shield of the item table.
+        var items = new UpdateEquipPB();
+        items.Equips.Add(new EquipPB { Id = 7, infoId = 1, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        items.Equips.Add(new EquipPB { Id = 8, infoId = 1, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        items.Equips.Add(new EquipPB { Id = 9, infoId = 2, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.UPDATE_EQUIP, items);
+        var shown = bag.ListItemSlot.Where(slot => slot.gameObject.activeSelf && slot.IdItem != 0).ToList();
+        Assert.Equal(new[] { "Kiem", "Kiem", "Khien" }, shown.Select(slot => slot._struct_InfoItemSlot.ItemInfo.name).OrderByDescending(n => n));
+
+        // A tapped slot shows its own item.
+        shown.Single(slot => slot.IdItem == 9).thisBtn.onClick.Invoke();
+        var popup = s.Ui.GetComponentInChildren<PopupShowInfoItem>(true);
+        Assert.True(popup.gameObject.activeSelf);
+        Assert.Equal("Khien go", popup.transform.Find("nameItem").GetComponent<TextMeshProUGUI>().text);
         Assert.Empty(s.Exceptions);
     }
 
@@ -146,12 +153,22 @@ public class HudTests
         Assert.Equal(0.3f, AudioManager.Instance.Efx.volume);
         Assert.Equal(0.6f, AudioManager.Instance.BgMusic.volume);
         Assert.True(settings.transform.Find("_imgThap_on").gameObject.activeSelf);
-        // Kept: the saved settings give them back.
-        var kept = ScriptableObject.CreateInstance<SettingManager>();
-        kept.LoadSeting();
-        Assert.Equal(0.3f, kept.GlobalSoundVolume);
-        Assert.Equal(0.6f, kept.MusicVolume);
-        Assert.Equal(Enum_DoHoaMode.Thap, kept.DoHoaMode);
+
+        // The program starts again (logging in by itself): the audio plays at the kept volumes and the screen shows them.
+        SocketManager.Instance.Close();
+        Object.DestroyImmediate(NetworkManager.Instance.gameObject);
+        Object.DestroyImmediate(AudioManager.Instance.gameObject);
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Empty");
+        GameScenes.Install();
+        GameScenes.OpenLogin();
+        Assert.True(GameSession.RunUntil(() => GameManager.Instance != null && GameManager.Instance.ReadyToPlay));
+        Assert.Equal((0.3f, 0.6f), (AudioManager.Instance.Efx.volume, AudioManager.Instance.BgMusic.volume));
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnCaiDat.onClick.Invoke();
+        settings = s.Ui.GetComponentInChildren<UiCaiDat>();
+        Assert.Equal(0.3f, settings.transform.Find("sliderdSound").GetComponent<UnityEngine.UI.Slider>().value);
+        Assert.Equal(0.6f, settings.transform.Find("sliderMusic").GetComponent<UnityEngine.UI.Slider>().value);
+        Assert.True(settings.transform.Find("_imgThap_on").gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
     }
 
@@ -246,9 +263,6 @@ public class HudTests
         s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
         GameSession.Frames(2);
         var bag = s.Ui.GetComponentInChildren<PopupCharacter>().GetComponentInChildren<UiHanhTrang>();
-        // The player picks the equipment filter, then all items again: the bag lays out its slots.
-        bag.btnSort[1].onClick.Invoke();
-        bag.btnSort[0].onClick.Invoke();
         var slot = bag.ListItemSlot[0];
         var popup = s.Ui.GetComponentInChildren<PopupShowInfoItem>(true);
 
@@ -391,25 +405,26 @@ public class HudTests
         Assert.Equal(("Phong Than", "2"), (Text(secret.itemChuDongs[1], "nameSkill"), Text(secret.itemChuDongs[1], "level")));
         Assert.False(secret.itemChuDongs.ContainsKey(9));
 
-        // The player taps it: its detail and description show; the upgrade goes out with its id, and the answer's level shows.
+        // The player taps it: its detail shows the held level and description.
         secret.itemChuDongs[1].BtnClick.onClick.Invoke();
         GameSession.Frames(2);
         var popup = Object.FindObjectOfType<PopupUpgradeSkill>();
-        Assert.Equal("Phong Than", Text(popup, "txtSkillName"));
-        Assert.Equal("Tang toc 0", Text(popup, "txtMota"));
-        s.ClearRequests();
-        popup.transform.Find("btnUpgrade").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-        Assert.Equal(1, s.Request<PBInt>(CMDClient.UNLOCK_SKILL).Value);
-        s.Deliver(CMDClient.UNLOCK_SKILL, new SkillInfoPB { idSkill = 1, Level = 3, Type = 2 });
-        Assert.Equal("3", Text(popup, "txtLevel"));
-        Assert.Equal("3", Text(secret.itemChuDongs[1], "level"));
+        Assert.Equal(("Phong Than", "2", "Tang toc 0"), (Text(popup, "txtSkillName"), Text(popup, "txtLevel"), Text(popup, "txtMota")));
 
         // Its assign button opens the slots and sends the chosen secret skill (its type).
         s.ClearRequests();
         popup.transform.Find("btnGan").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         GameSession.Frames(2);
         Assert.True(Object.FindObjectOfType<PopupGanBiThuat>().gameObject.activeInHierarchy);
-        Assert.Equal(new[] { 2L }, s.Request<ListLongPB>(CMDClient.SET_BI_THUAT).Lists);
+        Assert.Equal(new long[] { 0 }, s.Request<ListLongPB>(CMDClient.SET_BI_THUAT).Lists);
+
+        // The upgrade goes out with its id, and the answer's level shows.
+        s.ClearRequests();
+        popup.transform.Find("btnUpgrade").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Assert.Equal(1, s.Request<PBInt>(CMDClient.UNLOCK_SKILL).Value);
+        s.Deliver(CMDClient.UNLOCK_SKILL, new SkillInfoPB { idSkill = 1, Level = 3, Type = 2 });
+        Assert.Equal("3", Text(popup, "txtLevel"));
+        Assert.Equal("3", Text(secret.itemChuDongs[1], "level"));
         Assert.Empty(s.Exceptions);
     }
 }

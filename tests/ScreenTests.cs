@@ -17,8 +17,8 @@ public class ScreenTests
     /// </summary>
     private static readonly Dictionary<string, string> NotYet = new Dictionary<string, string>
     {
-        ["ShowTabAuto"] = "TabAuto.Show reads its pick-up options from a hidden (XOR) text asset that does not ship, cuts the potion table's path at an \"_\" it lacks, and picks the auto-login map from the map table that does not ship (world, issue 13)",
-        ["ShowPopupDungeonChienDich"] = "ChienDich shows the campaign maps of GameManager.ListMapLevel, which no message of this version fills, and its info panel casts them to ListMapPhoBan (the dungeon popup's campaign tab, issue 14)",
+        ["ShowTabAuto"] = "TabAuto.Show reads its pick-up options from a hidden (XOR) text asset that does not ship, cuts the potion table's path at an \"_\" it lacks, and picks the auto-login map from the map table that does not ship",
+        ["ShowPopupDungeonChienDich"] = "ChienDich shows the campaign maps of GameManager.ListMapLevel, which no message of this version fills, and its info panel casts them to ListMapPhoBan (the dungeon popup's campaign tab)",
     };
 
     /// <summary>

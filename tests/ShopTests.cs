@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 17: shop, consignment, trade, upgrades, pets and disciples, top-up, from the map.
+// Shop, consignment, trade, upgrades, pets and disciples, top-up, from the map.
 public class ShopTests
 {
     private static T Field<T>(object owner, string name)
@@ -53,7 +53,11 @@ public class ShopTests
     [Fact]
     public void ATradeIsAskedAcceptedFilledLockedAndItsSuccessFillsTheBag()
     {
-        using var s = InMapWithBag();
+        using var s = GameSession.InMap();
+        // A sword in the bag.
+        var bag = new BagPB();
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.BAG, bag);
         long me = GameManager.Instance.GetMyId();
         var ask = new TradeDataPB { Player1 = 77, Player2 = me };
         s.Deliver(CMDClient.ASK_TRADE, ask);
@@ -149,27 +153,28 @@ public class ShopTests
     {
         using var s = GameSession.InMap();
         var bag = new BagPB();
-        bag.Equips.Add(new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO, Level = 3 });
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO, Level = 5 });
+        bag.Equips.Add(new EquipPB { Id = 501, infoId = 2, State = (int)ItemState.TUI_DO, Level = 1 });
         s.Deliver(CMDClient.BAG, bag);
         s.Ui.ShowPopupCuongHoa();
         var popup = s.Ui.GetPopup<PopupCuongHoa>();
         Assert.True(popup.gameObject.activeInHierarchy);
-        Assert.Equal(500, popup.myBag[0]._struct_InfoItemSlot.Id);
-        Assert.False(popup.myBag[1].gameObject.activeSelf);
+        var swordSlot = popup.myBag.Single(slot => slot._struct_InfoItemSlot.Id == 500);
+        Assert.False(popup.myBag[2].gameObject.activeSelf);
 
-        // The bag's sword opens the upgrade tab; its equipment slot takes the sword; upgrade.
-        popup.myBag[0].onBtnClick();
+        // The bag's level-5 sword opens the upgrade tab; its equipment slot takes the sword; upgrade.
+        swordSlot.onBtnClick();
         GameSession.Frames();
         var tab = popup.GetTabNangCap();
         Assert.True(tab.gameObject.activeInHierarchy);
         Field<ItemSlotUI>(tab, "equipSlot").onBtnClick();
         Field<Button>(tab, "btnUpgrade").onClick.Invoke();
         var request = s.Request<PBLongBoolInt>(CMDClient.EQUIP_UPGRADE);
-        Assert.Equal(500, request.Value1);
+        Assert.Equal((500L, 5), (request.Value1, request.Value3));
 
-        s.Deliver(CMDClient.EQUIP_UPGRADE, new UpgradeEquipResponsePB { Success = true, Equip = new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO, Level = 4 } });
+        s.Deliver(CMDClient.EQUIP_UPGRADE, new UpgradeEquipResponsePB { Success = true, Equip = new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO, Level = 6 } });
         Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
-        Assert.Equal(4, popup.myBag[0].level);
+        Assert.Equal(6, popup.myBag.Single(slot => slot._struct_InfoItemSlot.Id == 500).level);
 
         // The answers of the other upgrades: stars (with the money left) and set gems.
         s.Deliver(CMDClient.EQUIP_UPSTAR, new EquipUpstarResponsePB { Success = true, equipId = 500, Star = 2, Ryo = 70, Diamond = 8 });
@@ -184,8 +189,11 @@ public class ShopTests
     public void TheTopUpShowsTheServersVipStateAndAPurchaseIsUnpaidAndGrantsNothing()
     {
         using var s = InMapWithBag();
-        s.Ui.ShowPopupNapTien(2);
+        // The top-up screen opens on its first tab; the VIP tab's button shows the VIP tab.
+        s.Ui.ShowPopupNapTien(0);
         var quaVip = s.Ui.GetPopup<QuaVip>();
+        Assert.False(quaVip.gameObject.activeInHierarchy);
+        Field<System.Collections.Generic.List<Button>>(s.Ui.GetPopup<PopupNapTien>(), "btnTab")[2].onClick.Invoke();
         Assert.True(quaVip.gameObject.activeInHierarchy);
         Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.VIP_DATA).Length > 0));
         s.Deliver(CMDClient.VIP_DATA, new VipDataPB { Vip = 3, currentNap = 50000, thoiVangNap = 120 });
@@ -212,8 +220,8 @@ public class ShopTests
     {
         using var s = GameSession.InMap();
         long me = GameManager.Instance.GetMyId();
-        s.Deliver(CMDClient.DE_TU_DATA, new DeTuPB { Id = 900, playerId = me, Level = 5 });
-        s.Deliver(CMDClient.PLAYER_ACITVE_DETU, new DeTuDataSpawnPB { Id = 900, playerId = me, Level = 5, Cx = 3, Cy = 4 });
+        s.Deliver(CMDClient.DE_TU_DATA, new DeTuPB { Id = 900, playerId = me, infoId = 7, Level = 5 });
+        s.Deliver(CMDClient.PLAYER_ACITVE_DETU, new DeTuDataSpawnPB { Id = 900, playerId = me, infoId = 7, Level = 5, Cx = 3, Cy = 4 });
         var ueTho = GameManager.Instance.GetUeTho(900);
         Assert.Equal(me, ueTho.MotherId);
         Assert.Equal(900, GameManager.Instance.GetMaxHighestScoreDetu().id);
@@ -259,9 +267,12 @@ public class ShopTests
         Assert.True(GameSession.RunUntil(() => s.Ui.GetPopup<PopupShop>() != null && s.Ui.GetPopup<PopupShop>().gameObject.activeInHierarchy, 3));
         Assert.False(hub.gameObject.activeSelf);
 
-        // The player takes out a pet.
-        s.Deliver(CMDClient.USE_PET, new PBIntLong { Key = 12, Value = me });
-        Assert.Equal(12, GameManager.Instance.MyPlayerRef.GetMyProperties().PetId);
+        // The player takes out a pet: it shows, following the player.
+        s.Deliver(CMDClient.USE_PET, new PBIntLong { Key = (int)Enum_SkinPet.Pet_2, Value = me });
+        Assert.Equal((int)Enum_SkinPet.Pet_2, GameManager.Instance.MyPlayerRef.GetMyProperties().PetId);
+        var pet = Object.FindObjectOfType<PetVisual>();
+        Assert.Equal("SparrowPet_" + Enum_SkinPet.Pet_2, pet.name);
+        Assert.Same(GameManager.Instance.MyPlayerRef.GetTransform(), Field<Transform>(pet, "_master"));
         Assert.Empty(s.Exceptions);
     }
 
@@ -282,8 +293,6 @@ public class ShopTests
     [Fact]
     public void TheGemMergeTabSendsTheChosenGemsAndItsAnswerPutsTheMergedGemInTheBag()
     {
-        // The item icons' atlas (the art is not shipped).
-        Resources.Register("AssetBundles/Character_Sprites/item", new UnityEngine.U2D.SpriteAtlas());
         using var s = GameSession.InMap();
         var bag = new BagPB();
         // The item table's two gems.
@@ -370,7 +379,7 @@ public class ShopTests
         Field<Button>(tab, "btnTaiChe").onClick.Invoke();
         Assert.Equal(500, s.Request<PBLong>(CMDClient.TAI_CHE).Value);
         s.Deliver(CMDClient.TAI_CHE_SUCCESS, new PBLong { Value = 500 });
-        Assert.Equal(0, tab.GetEquipSlotId());
+        Assert.Equal((0L, 0L), (tab.GetEquipSlotId(), tab.GetEquipSlot().IdItem));
         Assert.Equal(StringConfig.NangCapSyvazaCong, CanvasNotice.Instance.textNoticeTxt.text);
         Assert.Empty(s.Exceptions);
     }
@@ -395,6 +404,8 @@ public class ShopTests
     public void TheCollectionTabAsksForTheBookAndShowsTheServersItems()
     {
         using var s = InMapWithBag();
+        // The mini chat already has a row.
+        s.Deliver(CMDClient.CHAT, new ChatPB { playerId = 99, nameChat = "Other", Content = "Hello", Type = (int)TypeChatSend.World });
         s.Ui.ShowPopupMenu();
         s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
         var tab = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
@@ -421,10 +432,7 @@ public class ShopTests
         var table = new ListSkillDataPB();
         table.listSkills.Add(new SkillInfoPB { idSkill = 41, Name = "Hoa Cau", Level = 1 });
         s.Deliver(CMDClient.DATA_SKILL_INFO, table);
-        // The player has seen the character screen; the hub opened before a disciple comes out lends no disciple tab.
-        s.Ui.ShowPopupMenu();
-        s.Ui.GetPopup<PopupMenu>().btnNhanVat.onClick.Invoke();
-        s.Ui.GetPopUpCharacter().Close();
+        // The character screen was never opened; the hub opened before a disciple comes out lends no disciple tab.
         s.Ui.ShowPopupMenu();
         s.Ui.GetPopup<PopupMenu>().btnDeTu.onClick.Invoke();
         GameSession.Frames(2);

@@ -4,7 +4,7 @@ using GameStart;
 using UnityEngine;
 using Xunit;
 
-// Issue 16: guild, party, friends, rankings, arenas, bosses and events, each run from the map the
+// Guild, party, friends, rankings, arenas, bosses and events, each run from the map the
 // start reaches, the server's part sent by the test on the client's connection.
 public class SocialTests
 {
@@ -277,8 +277,7 @@ public class SocialTests
         Assert.Equal(new[] { "Bulma", "Yamcha" }, Names());
         Assert.Equal("Capsule", PlayerAtScreen.Field<TMPro.TextMeshProUGUI[]>(friends._scroller.ActiveCellViews.First(), "txtGiaToc")[0].text);
 
-        // The server adds one and removes one; an id it does not list changes nothing. (The list
-        // fills only the rows it makes anew: a recycled row is inactive when it is handed out.)
+        // The server adds one and removes one; an id it does not list changes nothing.
         s.Deliver(CMDClient.ADD_FRIEND, new AddFriendPB { Friend = new InfoCharacterPB { playerId = 43, Name = "Tien" } });
         Assert.Equal(3, Names().Length);
         Assert.Equal("Tien", Names()[2]);
@@ -354,9 +353,9 @@ public class SocialTests
         var rows = PlayerAtScreen.Field<ItemPhucLoiOnl[]>(online, "itemPhucLoiOnls");
         Assert.Equal(new[] { "00:59:00", "00:50:00" }, rows.Select(r => PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(r, "txtTime").text));
 
-        // Collecting a milestone sends its time and marks it collected.
+        // Collecting the second milestone sends its time (the table's ten minutes) and marks it collected.
         PlayerAtScreen.Field<UnityEngine.UI.Button>(rows[1], "btnNhanQua").onClick.Invoke();
-        Assert.Equal(PlayerAtScreen.Field<int>(rows[1], "time"), s.Request<PBInt>(CMDClient.RECEIVE_GIFT_PHUC_LOI).Value);
+        Assert.Equal(600, s.Request<PBInt>(CMDClient.RECEIVE_GIFT_PHUC_LOI).Value);
         Assert.True(PlayerAtScreen.Field<GameObject>(rows[1], "ObjDaNhanQua").activeSelf);
         Assert.False(PlayerAtScreen.Field<GameObject>(rows[1], "ObjNhanQua").activeSelf);
         Assert.Empty(s.Exceptions);
@@ -398,8 +397,15 @@ public class SocialTests
         PlayerAtScreen.Field<UnityEngine.UI.Button>(days[1], "btnCollect").onClick.Invoke();
         Assert.Equal(1, s.Request<PBInt>(CMDClient.INFO_DIEM_DANH).Value);
         Assert.Single(s.Requests(CMDClient.INFO_DIEM_DANH));
+        // The reward popup shows what the answer names (the server's day value, one of it).
         s.Deliver(CMDClient.INFO_DIEM_DANH, new PBIntBool { Value1 = 2, Value2 = true });
-        GameSession.Shown<PopupReward>(s.Ui);
+        var reward = GameSession.Shown<PopupReward>(s.Ui);
+        Assert.Equal((2L, "1"), (reward.itemSlotUIs[0].idInfoItem, reward.itemSlotUIs[0].Number.text));
+        // Its close button works once the gift has shown, and closes it.
+        var close = PlayerAtScreen.Field<UnityEngine.UI.Button>(reward, "btnClose");
+        Assert.True(GameSession.RunUntil(() => close.enabled, 3));
+        close.onClick.Invoke();
+        Assert.False(reward.gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
     }
 
@@ -473,6 +479,14 @@ public class SocialTests
 
         s.Deliver(CMDClient.NUMBER_DK_VO_DAI, new PBInt { Value = 42 });
         Assert.EndsWith(" (42/100) lượt đăng ký dự thi", PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(info, "txtBaoDanh").text);
+        GameSession.RunUntil(() => false, 0.5);
+        Assert.True(arena.gameObject.activeInHierarchy);
+
+        // Closed with the dungeon popup, the arena asks nothing more.
+        phoBan.Close();
+        Assert.True(GameSession.RunUntil(() => !arena.gameObject.activeInHierarchy, 2));
+        CanvasNotice.Instance.noBtn.onClick.Invoke();
+        Assert.False(GameSession.RunUntil(() => CanvasNotice.Instance.yesNoObj.activeSelf, 1));
         Assert.Empty(s.Exceptions);
     }
 
@@ -504,6 +518,10 @@ public class SocialTests
         GameSession.Shown<PopupMenu>(s.Ui).btnBanBe.onClick.Invoke();
         var list = GameSession.Shown<UiBanBe>(s.Ui);
         Assert.True(PlayerAtScreen.Field<UnityEngine.UI.Button>(list, "BtnFriendReq").gameObject.activeSelf);
+        // The friend list has shown first.
+        var friends = new MyFriendPB();
+        friends.Friends.Add(new InfoCharacterPB { playerId = 41, Name = "Bulma", Level = 12 });
+        s.Deliver(CMDClient.FRIEND_LIST, friends);
 
         var enemies = new ListCharacterPB();
         enemies.Friends.Add(new InfoCharacterPB { playerId = 61, Name = "Frieza", Level = 50 });
@@ -543,8 +561,6 @@ public class SocialTests
     [Fact]
     public void Event_TheMaterialExchangeShowsTheChosenRecipe_AndMergingSendsItWithTheCount()
     {
-        // The item icons' atlas (the art is not shipped).
-        Resources.Register("AssetBundles/Character_Sprites/item", new UnityEngine.U2D.SpriteAtlas());
         using var s = GameSession.InMap();
         s.Ui.ShowPopupDoiNguyenLieu();
         var exchange = GameSession.Shown<PopupSuKien_DoiNguyenLieu>(s.Ui);

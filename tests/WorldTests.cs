@@ -4,7 +4,7 @@ using DataResponsePB;
 using UnityEngine;
 using Xunit;
 
-// Issue 13, the world's jobs from the map reached through the start: moving, other players,
+// The world's jobs from the map reached through the start: moving, other players,
 // changing map, NPCs, areas, missions and auto play.
 public class WorldTests
 {
@@ -117,7 +117,14 @@ public class WorldTests
         Assert.Equal("Blades", Text(card, "txtGiaToc"));
         Assert.Equal("Visitor", card.currentPlayerProperties.PlayerName);
         Assert.True(s.Ui.GetComponentInChildren<PopupOtherCharacter>().gameObject.activeInHierarchy);
-        Assert.Equal("Visitor", s.Ui.currentPlayerInfoPB.Character.Name);
+
+        // The own character screen still shows the own player, not the card's.
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        var own = s.Ui.GetComponentInChildren<PopupCharacter>().GetTabNhanVat();
+        s.Deliver(CMDClient.INFO_MAIN_CHARACTER, new MainCharacterPB { Name = "Viewer", Level = 5 });
+        Assert.Equal("Viewer", Text(own, "txtName"));
+        Assert.NotEqual("Blades", Text(own, "txtGuild"));
         Assert.Empty(s.Exceptions);
     }
 
@@ -256,6 +263,14 @@ public class WorldTests
         row.Btns[0].onClick.Invoke();
         GameSession.Frames();
         Assert.Single(s.Requests(CMDClient.CHANGE_AREA));
+
+        // The server's answer ends the wait: the next choice goes out.
+        JoinAnswer(s, 0, 0, 0);
+        s.Ui.ShowPopUpKhuVuc();
+        s.Deliver(CMDClient.PLAYER_GET_INFO_AREA, areas);
+        s.Ui.GetPopupKhuVuc()._scroller.Container.GetComponentInChildren<PopupKhuVucItem>().Btns[0].onClick.Invoke();
+        Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.CHANGE_AREA).Length == 2));
+        Assert.Equal(1000, s.Request<PBIntIntInt>(CMDClient.CHANGE_AREA).Value2);
         Assert.Empty(s.Exceptions);
     }
 
@@ -285,6 +300,10 @@ public class WorldTests
         // The server's answer shows the mission table's text of the first mission.
         s.Deliver(CMDClient.MISSION_DATA, main);
         Assert.Equal("Mo bang nhiem vu", Text(tab, "_txtNoiDung"));
+        // Its reward from the table: two potions.
+        var reward = GameStart.PlayerAtScreen.Field<ItemSlotUI[]>(tab, "_itemSlot")[0];
+        Assert.True(reward.gameObject.activeSelf);
+        Assert.Equal((3L, 2L), (reward.idInfoItem, reward.valueCount));
 
         var hidden = new MissionDataPB { currentMissionId = 7 };
         hidden.listChildMissions.Add(new ChildMissionPB { childId = 1, numberRequire = 10, numberCompleted = 3 });

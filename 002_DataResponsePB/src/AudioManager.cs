@@ -51,8 +51,9 @@ public class AudioManager : MonoBehaviour
         _soundFxSkill["Lack"] = Resources.Load<AudioClip>("SoundFx/SkillSound/Lack");
         _soundFxSkill["Boom"] = Resources.Load<AudioClip>("SoundFx/SkillSound/Boom");
 
-        // Needs the _setting asset to be assigned already, because LoadSetting reads its fields
-        // directly.
+        // Needs the _setting asset to be assigned already: the saved settings are loaded into it,
+        // then LoadSetting reads its fields directly.
+        _setting.LoadSeting();
         LoadSetting();
     }
 
@@ -81,6 +82,8 @@ public class AudioManager : MonoBehaviour
     {
         MusicIsOn = _setting.MusicVolume > 0f;
         SoundIsOn = _setting.GlobalSoundVolume > 0f;
+        SetupVolumeMusic(_setting.MusicVolume);
+        SetupVolumeSound(_setting.GlobalSoundVolume);
     }
 
 

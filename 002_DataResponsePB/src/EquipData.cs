@@ -68,6 +68,8 @@ public class EquipData
 		this.expired = pb.Expired;
 		this.star = (int)pb.Star;
 		this.canTrade = pb.canTrade;
+		// One piece: EquipPB carries no count.
+		this.Amount = 1;
 		if (pb.propsMains != null)
 		{
 			foreach (KeyValuePair<int, int> propsEquipPB in pb.propsMains)
@@ -286,7 +288,7 @@ public class EquipData
 
 	public bool expired;
 
-	/// <summary>Stack size of a stackable piece (MyInventory sums it for BuaCuong and bag stacks); EquipPB carries none, so nothing fills it yet.</summary>
+	/// <summary>Stack size of a stackable piece (MyInventory sums it for BuaCuong and bag stacks); one for a piece the server sends (EquipPB carries no count).</summary>
 	public long Amount;
 
 	/// <summary>Each bag piece flagged so costs one slot of the bag limit (MyInventory.IsFullSlotLeft); nothing fills it yet.</summary>

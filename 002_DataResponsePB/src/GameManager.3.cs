@@ -54,14 +54,15 @@ public partial class GameManager : Singleton<GameManager>
     #endregion
     #region Update Pet
     /// <summary>
-    /// A player (Value) now has the pet Key out.
+    /// A player (Value) now has the pet Key out: the pet follows that player.
     /// </summary>
     public void UpdatePet(PBIntLong pb)
     {
-        PlayerProperties properties = (pb.Value == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(pb.Value))?.GetProperties();
-        if (properties != null)
+        Player player = pb.Value == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(pb.Value);
+        if (player != null)
         {
-            properties.PetId = pb.Key;
+            player.GetProperties().PetId = pb.Key;
+            _petManager.AddPet(new Data_PetProperties(pb.Value, pb.Key), player.GetTransform());
         }
     }
     #endregion
@@ -640,10 +641,11 @@ public partial class GameManager : Singleton<GameManager>
         return false;
     }
 
+    /// <summary>Where the player with that id stands (the own player or another in the map); the origin when none is here.</summary>
     public Vector3 GetPosPlayerById(long playerId)
     {
-        // Always returns Vector3.zero, the same value a real player at the origin would give.
-        return Vector3.zero;
+        Player player = playerId == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(playerId);
+        return player?.GetTransform()?.position ?? Vector3.zero;
     }
 
     public UeTho_Target_Model GetMyPlayerTarget()

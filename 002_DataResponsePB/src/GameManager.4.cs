@@ -263,6 +263,7 @@ public partial class GameManager : Singleton<GameManager>
         _enemyManager = new EnemyManager(this, _enemiesHolder);
         _onClickManager = new OnClickManager(this, _playerManager, _enemyManager, _ueThoManager, _radiusCheckTarget);
         _itemDropManager = new ItemDropManager(this, _holderItemDrop);
+        _petManager = new PetManager(this, _petHolder);
         // The account's auto play settings, as it last kept them.
         AutoScript.LoadSetting(GetMyId());
         _vipMain = DataLoginFirst.vipData;

@@ -129,10 +129,9 @@ public class ItemManager
 
 	// Added for PopupReward
 	/// <summary>
-	/// The client's reward-item table (Config.Data.Datacsv.defaultitem): nothing in this game's data
-	/// fills it yet.
+	/// The client's reward-item table (Config.Data.Datacsv.defaultitem), loaded from its file.
 	/// </summary>
-	public static global::DefaultItemTable defaultItems = new global::DefaultItemTable();
+	public static global::DefaultItemTable defaultItems = ConfigJson.Get<global::DefaultItemTable>("defaultItems");
 }
 
 public class LightController : global::UnityEngine.MonoBehaviour

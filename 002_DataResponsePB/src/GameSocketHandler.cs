@@ -243,10 +243,12 @@ public class GameSocketHandler : BaseClassLog
     }
 
 	/// <summary>
-	/// The map the player joins (InfoMapToPlayerJoinPB): the game loads it and shows the players.
+	/// The map the player joins (InfoMapToPlayerJoinPB): the game loads it and shows the players;
+	/// the wait of an area change ends.
 	/// </summary>
 	public void InfoRoom(object res)
 	{
+		UiManager.Instance.isBlur = false;
 		GameManager.Instance.JoinMap((InfoMapToPlayerJoinPB)res);
     }
 

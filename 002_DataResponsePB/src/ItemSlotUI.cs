@@ -261,22 +261,33 @@ public class ItemSlotUI : MonoBehaviour
 
     public void InitShowSmallInfo(int id, long value, ItemState _itemState)
     {
-        isLoaded = true;
+        InitShowSmallInfo(id, value, -1, "", _itemState);
     }
 
+    /// <summary>
+    /// Shows this many of the item table's item (a reward or a price): its info id, count and
+    /// icon, with the level and description given (-1 and "" for the item's own).
+    /// </summary>
     public void InitShowSmallInfo(int id, long value, int Level, string DesCript, ItemState _itemState)
     {
-        isLoaded = true;
+        ItemInfo info = ItemManager.GetItemInfo(id);
+        Init(new Struct_InfoItemSlot { ItemInfo = info, itemState = _itemState, Value = value }, _itemState);
+        idInfoItem = id;
+        fakeCuongHoa = Level;
+        fakeDesScipt = DesCript;
+        if (Number != null) Number.text = value.ToString();
+        if (IconItem != null && info != null) IconItem.sprite = _struct_InfoItemSlot.Icon;
+        RefreshForge();
     }
 
     public void InitShowSmallInfo(int id, long value)
     {
-        isLoaded = true;
+        InitShowSmallInfo(id, value, ItemState.None);
     }
 
     public void InitShowSmallInfo(int id, long value, int Level, string DesCript)
     {
-        isLoaded = true;
+        InitShowSmallInfo(id, value, Level, DesCript, ItemState.None);
     }
 
 

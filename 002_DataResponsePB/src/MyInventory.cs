@@ -427,8 +427,8 @@ public class MyInventory
             }
 
             // Stacks backed by equipment are ordered by the slot's Value, largest first. Their
-            // running total comes from the item's Amount in _listItem, so the item must still
-            // exist under its slot's itemState.
+            // running total comes from each slot's item's Amount (the slots are keyed by position
+            // once sorted).
             Dictionary<long, Struct_InfoItemSlot> lstTemp = _listSlot[state].Where(x => x.Value.Type == slot.Value.Type && x.Value.EquipData != null && x.Value.EquipData.ItemInfo.id == slot.Value.ItemInfo.id).ToDictionary(x => x.Key, x => x.Value);
             if (lstTemp.Count > 1)
             {
@@ -447,7 +447,7 @@ public class MyInventory
                     }
 
                     newList.Add(i, item.Value);
-                    temp += _listItem[item.Value.itemState][item.Key].Amount;
+                    temp += item.Value.EquipData.Amount;
 
                     if (temp >= VatPham.VatPhams[item.Value.Type].maxSlot)
                     {
@@ -549,14 +549,14 @@ public class MyInventory
         Dictionary<int, long> dataSlotNum = new Dictionary<int, long>();
         List<EquipData> dataItem = new List<EquipData>();
 
-        // Existing bag slots are turned into material ids with count 0. Their key is cast to int
-        // and later looked up in ItemManager.itemInfos, so at this point the keys must
-        // be material ids. A zero count produces no slot.
+        // Existing bag slots are turned into their items' ids with count 0 (the slots are keyed by
+        // position); each id is later looked up in ItemManager.itemInfos. A zero count produces no
+        // slot.
         foreach (KeyValuePair<long, Struct_InfoItemSlot> item in dataSlot)
         {
             if (item.Value.EquipData?.state == ItemState.lock1) 
                 continue;
-            dataSlotNum.Add((int)item.Key, 0);
+            dataSlotNum[item.Value.ItemInfo.id] = 0;
         }
         
 
@@ -569,9 +569,8 @@ public class MyInventory
         {
             foreach (var item in mapVatpham)
             {
-                // The trade's material counts are added after the existing keys. A material id
-                // already present as a slot key makes Add throw.
-                dataSlotNum.Add(item.Key, item.Value);
+                // The trade's material counts, over the existing items' zero counts.
+                dataSlotNum[item.Key] = item.Value;
             }
         }
 
@@ -1689,7 +1688,8 @@ public struct Struct_InfoItemSlot
     public ItemInfo ItemInfo;
     public ItemState itemState;
     public long Value;
-    public int Enchant;
+    /// <summary>The equipment's upgrade level (0 for a material slot).</summary>
+    public int Enchant => EquipData?.level ?? 0;
     public Enum_ItemEquipQuality Quality;
     // Asking price of a consignment listing shown in the slot (set by ItemKyGuiBuy).
     public long price;

@@ -35,7 +35,7 @@ public class PanelActionBtn : Panelbase
         // The HUD's target buttons: the nearest target, and the nearest player.
         BtnChangeTarget.onClick.AddListener(GameManager.Instance.OnClickSwitchTargetNear);
         BtnTargetPlayer.onClick.AddListener(GameManager.Instance.OnClickSwitchTargetPlayerNear);
-        // Issue 13: the HUD's auto switch turns auto play on and off.
+        // The HUD's auto switch turns auto play on and off.
         AutoAttackSwich.onValueChanged.AddListener(ControlAuto);
     }
 

@@ -171,7 +171,7 @@ public class PopupReward : PopupBase
         }
     }
     /// <summary>
-    /// Each Show_Iem overload fills the slots, waits 0.2 s and then until every slot reports
+    /// Each Show_Iem overload fills the slots, waits 0.2 s and then until every shown slot reports
     /// isLoaded, and only after that plays the show animation and enables the close buttons.
     /// </summary>
     private IEnumerator Show_Iem(DataResponsePB.ListGiftItemPB listGiftItemPB)
@@ -182,7 +182,7 @@ public class PopupReward : PopupBase
         _SpineAnim.AnimationState.SetAnimation(0, "Animation", true);
         yield return new WaitForSeconds(0.2f);
         // TrueForAll is true for an empty list, so with no slots this wait ends at once.
-        yield return new WaitUntil(() => itemSlotUIs.TrueForAll(slot => slot.isLoaded));
+        yield return new WaitUntil(() => itemSlotUIs.TrueForAll(slot => slot.isLoaded || !slot.gameObject.activeSelf));
         LoadRewardItem();
         // Any earlier show sequence is killed before a new one starts so that two sequences never
         // drive the same objects.
@@ -198,7 +198,7 @@ public class PopupReward : PopupBase
         SetupItem(id, value);
         _SpineAnim.AnimationState.SetAnimation(0, "Animation", true);
         yield return new WaitForSeconds(0.2f);
-        yield return new WaitUntil(() => itemSlotUIs.TrueForAll(slot => slot.isLoaded));
+        yield return new WaitUntil(() => itemSlotUIs.TrueForAll(slot => slot.isLoaded || !slot.gameObject.activeSelf));
         LoadRewardItem();
         _sequence?.Kill();
         PlayShowAnimation();
@@ -214,7 +214,7 @@ public class PopupReward : PopupBase
         SetupItem(listUeTho, iteminfoList, equipPBs);
         _SpineAnim.AnimationState.SetAnimation(0, "Animation", true);
         yield return new WaitForSeconds(0.2f);
-        yield return new WaitUntil(() => itemSlotUIs.TrueForAll(slot => slot.isLoaded));
+        yield return new WaitUntil(() => itemSlotUIs.TrueForAll(slot => slot.isLoaded || !slot.gameObject.activeSelf));
         LoadRewardItem();
         _sequence?.Kill();
         PlayShowAnimation();
@@ -268,7 +268,7 @@ public class PopupReward : PopupBase
         SetupItem(listGiftItemPB);
         _SpineAnim.AnimationState.SetAnimation(0, "Animation", true);
         yield return new WaitForSeconds(0.2f);
-        yield return new WaitUntil(() => itemSlotUIs.TrueForAll(slot => slot.isLoaded));
+        yield return new WaitUntil(() => itemSlotUIs.TrueForAll(slot => slot.isLoaded || !slot.gameObject.activeSelf));
         LoadRewardItem();
         _sequence?.Kill();
         PlayShowAnimation();
@@ -287,7 +287,7 @@ public class PopupReward : PopupBase
         _SpineAnim.gameObject.SetActive(true);
         SetupItem(iteminfoList, equipPBs);
         yield return new WaitForSeconds(0.2f);
-        yield return new WaitUntil(() => itemSlotUIs.TrueForAll(slot => slot.isLoaded));
+        yield return new WaitUntil(() => itemSlotUIs.TrueForAll(slot => slot.isLoaded || !slot.gameObject.activeSelf));
         LoadRewardItem();
         _sequence?.Kill();
         PlayShowAnimation();

@@ -265,6 +265,8 @@ public class PopupUpgradeSkill : PopupBase
         txtMota.text = string.Empty;
         if (biThuat != null)
             ConvertMota(biThuat, null, null, null);
+        // A secret skill the player holds shows its level and description from the server's row.
+        SetupMoTaBiThuat(UiBiThuat.instance?.GetSkillBiThuat(id), null, null);
     }
 
     public void SetupMoTa(List<long> skills, SkillProperties skillProperties, SkillProperties skillPropertiesNext, SkillProperties skillPropertiesMax)

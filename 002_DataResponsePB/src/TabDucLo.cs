@@ -135,8 +135,8 @@ public class TabDucLo : PopupBase
 
 	public void ClearReq()
 	{
-		equipSlot.Init(default);
-		nextEquipSlot.Init(default);
+		equipSlot.Init(default(Struct_InfoItemSlot));
+		nextEquipSlot.Init(default(Struct_InfoItemSlot));
 		curentStar = 0;
 		dUC_LO_INFO_JSON = null;
 		EquipLevelTitle.text = "";

@@ -203,13 +203,13 @@ public class TabNhanVat : PopupBase
     }
 
     /// <summary>
-    /// Returns null when the current player's protobuf data is not an InfoOtherPlayerPB. Callers
-    /// skip their work in that case.
+    /// The shown player's data: on the own character screen, the own player's (its id, name, guild,
+    /// shown id and class), never another player's card.
     /// </summary>
     DataResponsePB.InfoOtherPlayerPB GetCurrentPlayerInfoPB()
     {
-        var pb = UiManager.Instance.currentPlayerInfoPB;
-        return pb;
+        var me = GameManager.Instance.MyPlayerRef.GetMyProperties();
+        return new DataResponsePB.InfoOtherPlayerPB { Character = new DataResponsePB.MainCharacterPB { Id = me.PlayerID, Name = me.PlayerName, guildName = me.GuildName, idShow = me.fakeIdPlayer, Type = (int)me.TypeCharacter, heType = me.HeType } };
     }
 
     /// <summary>

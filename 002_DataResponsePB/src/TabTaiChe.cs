@@ -102,8 +102,8 @@ public class TabTaiChe : PopupBase
 	public void ClearReq()
 	{
 		curentId = 0;
-		equipSlot.Init(default);
-		nextEquipSlot.Init(default);
+		equipSlot.Init(default(Struct_InfoItemSlot));
+		nextEquipSlot.Init(default(Struct_InfoItemSlot));
 		inputCount.text = "0";
 	}
 

@@ -199,7 +199,7 @@ public class UeThoPopup : PopupBase
         var popup = uiManager.GetPopUpCharacter();
         if (popup == null)
         {
-            popup = uiManager.GetPopUpCharacter();
+            popup = uiManager.InitPopUpCharacter();
             if (popup != null)
             {
                 popup.gameObject.SetActive(false);
@@ -243,7 +243,7 @@ public class UeThoPopup : PopupBase
         var popup = uiManager.GetPopUpCharacter();
         if (popup == null)
         {
-            popup = uiManager.GetPopUpCharacter();
+            popup = uiManager.InitPopUpCharacter();
             if (popup != null)
             {
                 popup.gameObject.SetActive(false);

@@ -241,6 +241,12 @@ public class UiBiThuat: PopupBase
         LoadData();
     }
 
+    /// <summary>The player's secret skill with that id, as the server sent it; null when the player does not hold it.</summary>
+    public SkillProperties GetSkillBiThuat(int id)
+    {
+        return skillBiThuats.TryGetValue(id, out SkillProperties skill) ? skill : null;
+    }
+
 
 
 

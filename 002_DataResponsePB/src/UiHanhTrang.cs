@@ -998,9 +998,6 @@ public class UiHanhTrang : PopupBase
 		{
 			listItemSlot.onBag = onBag;
 			listItemSlot.isClickSell = ItemSlotUI.IsClickSell.Show;
-			// The slot's button taps the slot, once: the pool keeps its slots across resizes.
-			listItemSlot.thisBtn.onClick.RemoveListener(listItemSlot.onBtnClick);
-			listItemSlot.thisBtn.onClick.AddListener(listItemSlot.onBtnClick);
 			// Each call adds another discard listener to every slot, and it searches the scene
 			// once per slot.
 			BattleUiCs_Ver1 battleUiCs_Ver = UnityEngine.Object.FindFirstObjectByType<BattleUiCs_Ver1>();

@@ -234,6 +234,16 @@ public partial class UiManager : MonoBehaviour
         return gameObject.GetComponentInChildren<PopupCharacter>(true);
     }
 
+    /// <summary>
+    /// Creates the character popup under this manager from its prefab, not yet initialised (the
+    /// disciple hub borrows its tab); null when the prefab is missing.
+    /// </summary>
+    public PopupCharacter InitPopUpCharacter()
+    {
+        PopupCharacter prefab = LoadPrefab.Instance.Load<PopupCharacter>(StringConfig.Popup_Character);
+        return prefab == null ? null : Instantiate(prefab, transform);
+    }
+
     TabTinhNang GetTabTinhNang()
     {
         return GetPopup<TabTinhNang>();
@@ -747,7 +757,6 @@ public partial class UiManager : MonoBehaviour
     
     public void ShowPopupOtherCharacter(InfoOtherPlayerPB otherCharacterPB)
     {
-        currentPlayerInfoPB = otherCharacterPB;
         LoadPopup<PopupOtherCharacter>(StringConfig.Popup_OtherCharacter, (npc) => npc.Show());
     }
 

@@ -61,8 +61,8 @@ public partial class UiManager : MonoBehaviour
 
     /// <summary>
     /// Whether the wait overlay is up: put up by showBlur when a request goes to the server (area
-    /// change, revival); area items ignore clicks while it is up. Nothing in the sources takes it
-    /// down yet.
+    /// change, revival); area items ignore clicks while it is up. The server's answer (the map's
+    /// INFOR_ROOM, the revival) takes it down.
     /// </summary>
     public bool isBlur;
 

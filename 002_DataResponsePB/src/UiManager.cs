@@ -562,11 +562,6 @@ public partial class UiManager : MonoBehaviour
         ShowPopupShowInfoItem(itemViewInfo.id, itemViewInfo.numberValue, ItemState.None);
     }
 
-    // Added for TabNhanVat.cs
-    /// <summary>
-    /// The details of the player whose character tab is shown; nothing fills it yet.
-    /// </summary>
-    public DataResponsePB.InfoOtherPlayerPB currentPlayerInfoPB;
 
     /// <summary>
     /// The rank title after the given level. This version holds no title table (the next title

@@ -1,6 +1,7 @@
 // Stand-in for the EnhancedScroller plug-in (EnhancedUI.EnhancedScroller): ReloadData asks the
 // delegate (IEnhancedScrollerDelegate, which the game's sources declare) for the number of cells and
-// for each cell view, and places them in the container (its ScrollRect's content, else one of its own); cell views are recycled by identifier.
+// for each cell view, and places them in the container (its ScrollRect's content, else one of its own); cell views are recycled by identifier
+// and handed to the delegate active, as the plug-in hands them.
 // Every cell is made (nothing scrolls out of view, nothing is drawn). Compiled into the game's
 // assembly, since the delegate interface is the game's own.
 using System;
@@ -131,13 +132,14 @@ namespace EnhancedUI.EnhancedScroller
 
         public IEnumerable<EnhancedScrollerCellView> ActiveCellViews => _active;
 
-        /// <summary>A cell view for the prefab's identifier: a recycled one, else a new copy.</summary>
+        /// <summary>A cell view for the prefab's identifier: a recycled one (shown again), else a new copy.</summary>
         public EnhancedScrollerCellView GetCellView(EnhancedScrollerCellView cellPrefab)
         {
             var view = _recycled.FirstOrDefault(v => v != null && v.cellIdentifier == cellPrefab.cellIdentifier);
             if (view != null)
             {
                 _recycled.Remove(view);
+                view.gameObject.SetActive(true);
                 return view;
             }
             view = Instantiate(cellPrefab);

@@ -69,7 +69,7 @@ namespace DG.Tweening
                 completed = true;
                 DOTween.Call(onStepComplete);
                 DOTween.Call(onComplete);
-                if (autoKill && !inSequence) Kill();
+                if (autoKill && !inSequence) KillTween();
             }
         }
 
@@ -79,7 +79,7 @@ namespace DG.Tweening
             Goto(elapsed + dt * timeScale);
         }
 
-        public void Kill(bool complete = false)
+        internal void KillTween(bool complete = false)
         {
             if (!active) return;
             if (complete && !completed) Goto(FullDuration);
@@ -238,7 +238,7 @@ namespace DG.Tweening
         public static int Kill(object targetOrId, bool complete = false)
         {
             var list = Running.Where(t => Equals(t.target, targetOrId) || Equals(t.id, targetOrId)).ToList();
-            foreach (var t in list) t.Kill(complete);
+            foreach (var t in list) t.KillTween(complete);
             return list.Count;
         }
 
@@ -251,7 +251,7 @@ namespace DG.Tweening
 
         public static void KillAll(bool complete = false)
         {
-            foreach (var t in Running.ToList()) t.Kill(complete);
+            foreach (var t in Running.ToList()) t.KillTween(complete);
         }
 
         internal static Tween[] Of(object target) => Running.Where(t => Equals(t.target, target)).ToArray();
@@ -298,6 +298,9 @@ namespace DG.Tweening
     public static class TweenExtensions
     {
         public static YieldInstruction WaitForCompletion(this Tween t, bool returnCustomYieldInstruction) => t.WaitForCompletion();
+
+        /// <summary>Kills the tween (at its end when complete); a null tween, never made, is left alone.</summary>
+        public static void Kill(this Tween t, bool complete = false) => t?.KillTween(complete);
     }
 
     /// <summary>The DO* shortcuts on Unity components.</summary>
