@@ -240,8 +240,7 @@ public partial class UiManager : MonoBehaviour
     /// </summary>
     public PopupCharacter InitPopUpCharacter()
     {
-        PopupCharacter prefab = LoadPrefab.Instance.Load<PopupCharacter>(StringConfig.Popup_Character);
-        return prefab == null ? null : Instantiate(prefab, transform);
+        return CreatePopup<PopupCharacter>(StringConfig.Popup_Character);
     }
 
     TabTinhNang GetTabTinhNang()

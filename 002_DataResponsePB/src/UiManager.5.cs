@@ -25,12 +25,11 @@ public partial class UiManager : MonoBehaviour
         T popup = gameObject.GetComponentInChildren<T>(true);
         if (popup == null)
         {
-            T prefab = LoadPrefab.Instance.Load<T>(path);
-            if (prefab == null)
+            popup = CreatePopup<T>(path);
+            if (popup == null)
             {
                 return null;
             }
-            popup = Instantiate(prefab, transform);
             popup.Init(this);
         }
         else
@@ -39,6 +38,13 @@ public partial class UiManager : MonoBehaviour
         }
         onLoaded?.Invoke(popup);
         return popup;
+    }
+
+    /// <summary>A new popup of type T under this manager from the prefab at path, not yet initialised; null when the prefab is missing.</summary>
+    T CreatePopup<T>(string path) where T : PopupBase
+    {
+        T prefab = LoadPrefab.Instance.Load<T>(path);
+        return prefab == null ? null : Instantiate(prefab, transform);
     }
 
     /// <summary>
