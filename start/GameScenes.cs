@@ -262,17 +262,21 @@ namespace GameStart
             }
             else if (path == StringConfig.Popup_Reward)
             {
-                // The reward popup's icon, with the child its show animation turns; its row of two
-                // gift slots (hidden until a gift fills one); its two close buttons, which close it.
+                // The reward popup's icon, with the child its show animation turns; no gift slot yet
+                // (each display makes its own under content); its two close buttons, which close it.
                 prefab = CurrentGameplay.Prefab<PopupReward>(name);
                 var reward = prefab.GetComponent<PopupReward>();
                 var icon = SceneWiring.Child("Icon", prefab.transform).AddComponent<UnityEngine.UI.Image>();
                 SceneWiring.Child("Turn", icon.transform);
                 Set(reward, "_iconImage", icon);
-                reward.itemSlotUIs = Enumerable.Range(0, 2).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("ItemSlot" + i, prefab.transform))).ToList();
+                reward.itemSlotUIs = new List<ItemSlotUI>();
                 CurrentGameplay.Open();
                 foreach (var close in new[] { "btnClose", "btnClose1" }) PersistentCall.Add(Get<UnityEngine.UI.Button>(reward, close), reward, nameof(PopupReward.Close));
-                foreach (var slot in reward.itemSlotUIs) slot.gameObject.SetActive(false);
+            }
+            else if (path == StringConfig.Prefab_ItemSlot)
+            {
+                // The gift slot the reward popup makes its slots from.
+                prefab = CurrentGameplay.Prefab<ItemSlotUI>(name);
             }
             else if (type == typeof(PopupWorldMap))
             {

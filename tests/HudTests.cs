@@ -284,15 +284,23 @@ public class HudTests
         popup.transform.Find("btnUse").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         Assert.Equal(1, s.Request<PBIntLong>(CMDClient.USE_ITEM).Key);
 
-        // Dropping with nothing picked sends nothing; with the sword picked, it goes out.
+        // Each select shows the drop's confirm button. Dropping with nothing picked sends nothing;
+        // with the sword picked, it goes out, on each round of the session.
         bag.btnSelectMultiDrop.onClick.Invoke();
+        Assert.True(bag.btnConfirmMultiDrop.gameObject.activeInHierarchy);
         bag.btnConfirmMultiDrop.onClick.Invoke();
         GameSession.Frames(2);
         Assert.Empty(s.Requests(CMDClient.DROP_ITEM_BAG));
-        bag.btnSelectMultiDrop.onClick.Invoke();
-        slot.thisBtn.onClick.Invoke();
-        bag.btnConfirmMultiDrop.onClick.Invoke();
-        Assert.Equal(new long[] { 7 }, s.Request<ListLongPB>(CMDClient.DROP_ITEM_BAG).Lists);
+        for (int round = 1; round <= 2; round++)
+        {
+            bag.btnSelectMultiDrop.onClick.Invoke();
+            Assert.True(bag.btnConfirmMultiDrop.gameObject.activeInHierarchy);
+            slot.thisBtn.onClick.Invoke();
+            bag.btnConfirmMultiDrop.onClick.Invoke();
+            Assert.False(bag.btnConfirmMultiDrop.gameObject.activeInHierarchy);
+            Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.DROP_ITEM_BAG).Length == round));
+            Assert.Equal(new long[] { 7 }, s.Request<ListLongPB>(CMDClient.DROP_ITEM_BAG).Lists);
+        }
 
         // The server takes the sword out of the bag, then the shield's count falls to none.
         s.Deliver(CMDClient.REMOVE_EQUIP, new ListLongPB { Lists = new long[] { 7 } });

@@ -54,9 +54,10 @@ public class ShopTests
     public void ATradeIsAskedAcceptedFilledLockedAndItsSuccessFillsTheBag()
     {
         using var s = GameSession.InMap();
-        // A sword in the bag.
+        // A sword and a shield in the bag.
         var bag = new BagPB();
         bag.Equips.Add(new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO });
+        bag.Equips.Add(new EquipPB { Id = 501, infoId = 2, State = (int)ItemState.TUI_DO });
         s.Deliver(CMDClient.BAG, bag);
         long me = GameManager.Instance.GetMyId();
         var ask = new TradeDataPB { Player1 = 77, Player2 = me };
@@ -93,11 +94,17 @@ public class ShopTests
         Assert.True(locks[0].activeSelf && locks[1].activeSelf);
         Field<Button>(trade, "btnAccecpTrade").onClick.Invoke();
         Assert.NotEmpty(s.Requests(CMDClient.ACTION_TRADE));
-        var done = new TradeDataCompletedPB();
+        // The trade gives the shield away and brings a sword and two kinds of gem.
+        var done = new TradeDataCompletedPB { listEquipRemoves = new long[] { 501 } };
+        done.listEquipAdds.Add(new EquipPB { Id = 600, infoId = 1, State = (int)ItemState.TUI_DO });
         done.mapVatPhamUpdates[4] = 4;
+        done.mapVatPhamUpdates[6] = 2;
         s.Deliver(CMDClient.TRADE_SUCCESS, done);
         Assert.False(trade.gameObject.activeSelf);
-        Assert.Contains(GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values, slot => slot.IdInfo == 4 && slot.Value == 4);
+
+        // The bag then holds the sword kept, the sword received and both gems, and not the shield.
+        var held = GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values.Select(slot => (slot.IdInfo, slot.Id, slot.Value));
+        Assert.Equal(new[] { (1L, 500L, 0L), (1L, 600L, 0L), (4L, 0L, 4L), (6L, 0L, 2L) }, held.OrderBy(slot => slot));
         Assert.Empty(s.Exceptions);
     }
 

@@ -406,6 +406,19 @@ public class SocialTests
         Assert.True(GameSession.RunUntil(() => close.enabled, 3));
         close.onClick.Invoke();
         Assert.False(reward.gameObject.activeSelf);
+
+        // A second reward of the session, the dungeon's two gifts, shows both and closes; then three gifts show three.
+        var gifts = new ListGiftItemPB();
+        gifts.listGifts.Add(new GeneralItemPB { infoId = 3, Number = 3, Quality = 11 });
+        gifts.listGifts.Add(new GeneralItemPB { infoId = 4, Number = 2, Quality = 12 });
+        s.Deliver(CMDClient.LIST_GIFT_ITEM, gifts);
+        Assert.Equal(new[] { (3L, "3"), (4L, "2") }, reward.itemSlotUIs.Where(slot => slot.gameObject.activeSelf).Select(slot => (slot.idInfoItem, slot.Number.text)));
+        Assert.True(GameSession.RunUntil(() => close.enabled, 3));
+        close.onClick.Invoke();
+        Assert.False(reward.gameObject.activeSelf);
+        gifts.listGifts.Add(new GeneralItemPB { infoId = 5, Number = 1, Quality = 13 });
+        s.Deliver(CMDClient.LIST_GIFT_ITEM, gifts);
+        Assert.Equal(new long[] { 3, 4, 5 }, reward.itemSlotUIs.Where(slot => slot.gameObject.activeSelf).Select(slot => slot.idInfoItem));
         Assert.Empty(s.Exceptions);
     }
 

@@ -435,7 +435,8 @@ public class MyInventory
                 Dictionary<long, Struct_InfoItemSlot> newList = new Dictionary<long, Struct_InfoItemSlot>();
                 lstTemp = lstTemp.OrderByDescending(x => x.Value.Value).ToDictionary(x => x.Key, x => x.Value);
                 long temp = 0;
-                long i = 0;
+                // The group's new keys follow the grid's last key, so they hit no other slot's.
+                long i = _listSlot[state].Keys.Max() + 1;
                 foreach (var item in lstTemp)
                 {
                     // When the running total reaches maxSlot, the next key moves on by maxSlot and
@@ -517,8 +518,9 @@ public class MyInventory
     /// <summary>
     /// Applies a trade result. lock1 is treated as a staging area: incoming items already in lock1
     /// are replaced there, others go through AddItem, and removed ids leave both lock1 and the bag.
-    /// The bag grid is then rebuilt from scratch, with material stacks first and the staged lock1
-    /// items after them. lock1 is emptied afterwards.
+    /// The bag grid is then rebuilt from scratch, with material stacks first and the bag's
+    /// equipment (kept and received) and the staged lock1 items after them. lock1 is emptied
+    /// afterwards.
     /// </summary>
     public void UpdateTrade(List<EquipData> equipAdd, List<long> equipSub, Dictionary<int, long> mapVatpham)
     {
@@ -541,6 +543,7 @@ public class MyInventory
             foreach (var item in equipSub)
             {
                 _listItem[ItemState.lock1].Remove(item);
+                _listItem[ItemState.TUI_DO].Remove(item);
             }
         }
 
@@ -560,7 +563,7 @@ public class MyInventory
         }
         
 
-        foreach (var item in _listItem[ItemState.lock1])
+        foreach (var item in _listItem[ItemState.lock1].Concat(_listItem[ItemState.TUI_DO]))
         {
             dataItem.Add(item.Value);
         }
@@ -571,14 +574,6 @@ public class MyInventory
             {
                 // The trade's material counts, over the existing items' zero counts.
                 dataSlotNum[item.Key] = item.Value;
-            }
-        }
-
-        if (equipSub != null)
-        {
-            foreach (var item in equipSub)
-            {
-                _listItem[ItemState.TUI_DO].Remove(item);
             }
         }
 

@@ -45,8 +45,8 @@ public class PopupReward : PopupBase
     /// </summary>
     public override void Close()
     {
-        // Destroys the slot objects themselves; after this the list is empty, so the SetupItem
-        // overloads cannot index a slot until new ones are added.
+        // Destroys the slot objects themselves; after this the list is empty, and the next display
+        // makes the slots it needs (AddSlots).
         itemSlotUIs.ForEach((item) => Destroy(item.gameObject));
         itemSlotUIs.Clear();
 
@@ -90,7 +90,7 @@ public class PopupReward : PopupBase
 
         UIAnimInit();
 
-        // Loads the slot prefab once per Init.
+        // Loads the slot prefab once per Init; each display makes its slots from it.
         itemSlotUIPrefabs = LoadPrefab.Instance.Load<GameObject>(StringConfig.Prefab_ItemSlot);
 
         // Completes any earlier scale tween first so that a repeat Init does not stack a second
@@ -364,6 +364,7 @@ public class PopupReward : PopupBase
     /// </summary>
     public void SetupItem(DataResponsePB.ListGiftItemPB listGiftItemPB)
     {
+        AddSlots(listGiftItemPB.listGifts.Count);
         int countGold = 0;
         int countdaquy = 0;
         int countequip = 0;
@@ -603,8 +604,7 @@ public class PopupReward : PopupBase
             }
         }
 
-        // The grouped slots after the loop keep going from countequip + countetu, so the list
-        // needs at least as many slots as all groups together, or the index throws.
+        // The grouped slots after the loop keep going from countequip + countetu.
         if (countGold > 0)
             {
                 var goldItemSlotUi = itemSlotUIs[countequip + countetu].GetComponent<ItemSlotUI>();
@@ -721,16 +721,31 @@ public class PopupReward : PopupBase
         }
     }
     /// <summary>
+    /// Makes the slots a display needs (one a gift) from the slot prefab under content, hidden
+    /// until a gift fills one; Close destroys them again.
+    /// </summary>
+    private void AddSlots(int count)
+    {
+        while (itemSlotUIs.Count < count)
+        {
+            var slot = Instantiate(itemSlotUIPrefabs, content).GetComponent<ItemSlotUI>();
+            slot.gameObject.SetActive(false);
+            itemSlotUIs.Add(slot);
+        }
+    }
+    /// <summary>
     /// Always uses the first slot.
     /// </summary>
     public void SetupItem(int id, long value)
     {
+        AddSlots(1);
         var itemSlotUi = itemSlotUIs[0].GetComponent<ItemSlotUI>();
         itemSlotUIs[0].gameObject.SetActive(true);
         itemSlotUi.InitShowSmallInfo(id, value);
     }
     public void SetupItem(DataResponsePB.GeneralItemPB[] listGiftItemPB)
     {
+        AddSlots(listGiftItemPB.Length);
         int countetu = 0;
         for (int i = 0; i < listGiftItemPB.Length; i++)
         {
@@ -738,8 +753,7 @@ public class PopupReward : PopupBase
 
             ItemSlotUI equipItemSlotUi;
 
-            // countetu is never changed here, so the slot index equals the array index; the array
-            // must not be longer than the slot list.
+            // countetu is never changed here, so the slot index equals the array index.
             equipItemSlotUi = itemSlotUIs[i + countetu].GetComponent<ItemSlotUI>();
             itemSlotUIs[i + countetu].gameObject.SetActive(true);
             equipItemSlotUi.InitShowSmallInfo(item.infoId, item.Number);
@@ -751,6 +765,7 @@ public class PopupReward : PopupBase
     /// </summary>
     public void SetupItem(Dictionary<int, long> iteminfoList, List<DataResponsePB.EquipPB> equipPBs)
     {
+        AddSlots(iteminfoList.Count + equipPBs.Count);
         int countetu = 0;
         foreach (var item in iteminfoList)
         {
@@ -783,6 +798,7 @@ public class PopupReward : PopupBase
     /// </summary>
     public void SetupItem(List<int> listUeTho, Dictionary<int, long> iteminfoList, List<DataResponsePB.EquipPB> equipPBs)
     {
+        AddSlots(listUeTho.Count);
         int countetu = 0;
         foreach (var item in listUeTho)
         {

@@ -144,6 +144,7 @@ public class UiHanhTrang : PopupBase
 			if (btnConfirmMultiDrop != null)
 			{
 				btnConfirmMultiDrop.interactable = true;
+				btnConfirmMultiDrop.gameObject.SetActive(value: true);
 			}
 			if (btnCancelMultiDrop != null)
 			{
