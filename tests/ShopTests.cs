@@ -56,8 +56,8 @@ public class ShopTests
         using var s = GameSession.InMap();
         // A sword and a shield in the bag.
         var bag = new BagPB();
-        bag.Equips.Add(new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO });
-        bag.Equips.Add(new EquipPB { Id = 501, infoId = 2, State = (int)ItemState.TUI_DO });
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 1, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        bag.Equips.Add(new EquipPB { Id = 501, infoId = 2, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
         s.Deliver(CMDClient.BAG, bag);
         long me = GameManager.Instance.GetMyId();
         var ask = new TradeDataPB { Player1 = 77, Player2 = me };
@@ -96,7 +96,7 @@ public class ShopTests
         Assert.NotEmpty(s.Requests(CMDClient.ACTION_TRADE));
         // The trade gives the shield away and brings a sword and two kinds of gem.
         var done = new TradeDataCompletedPB { listEquipRemoves = new long[] { 501 } };
-        done.listEquipAdds.Add(new EquipPB { Id = 600, infoId = 1, State = (int)ItemState.TUI_DO });
+        done.listEquipAdds.Add(new EquipPB { Id = 600, infoId = 1, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
         done.mapVatPhamUpdates[4] = 4;
         done.mapVatPhamUpdates[6] = 2;
         s.Deliver(CMDClient.TRADE_SUCCESS, done);
@@ -105,6 +105,12 @@ public class ShopTests
         // The bag then holds the sword kept, the sword received and both gems, and not the shield.
         var held = GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values.Select(slot => (slot.IdInfo, slot.Id, slot.Value));
         Assert.Equal(new[] { (1L, 500L, 0L), (1L, 600L, 0L), (4L, 0L, 4L), (6L, 0L, 2L) }, held.OrderBy(slot => slot));
+        // The player opens the bag: both swords show.
+        s.Ui.ShowPopupMenu();
+        s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
+        GameSession.Frames(2);
+        var shown = s.Ui.GetComponentInChildren<PopupCharacter>().GetComponentInChildren<UiHanhTrang>().ListItemSlot.Where(slot => slot.gameObject.activeSelf && slot.IdItem != 0);
+        Assert.Equal(new long[] { 500, 600 }, shown.Select(slot => slot.IdItem).OrderBy(id => id));
         Assert.Empty(s.Exceptions);
     }
 
@@ -373,7 +379,7 @@ public class ShopTests
     {
         using var s = GameSession.InMap();
         var bag = new BagPB();
-        bag.Equips.Add(new EquipPB { Id = 500, infoId = 1, State = (int)ItemState.TUI_DO });
+        bag.Equips.Add(new EquipPB { Id = 500, infoId = 1, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
         s.Deliver(CMDClient.BAG, bag);
         s.Ui.ShowPopupCuongHoa();
         var popup = s.Ui.GetPopup<PopupCuongHoa>();

@@ -940,9 +940,9 @@ public class UiHanhTrang : PopupBase
 	}
 
 	/// <summary>
-	/// Opens the page and applies type as both the filter and the highlighted button. Because
-	/// Onclick_SetSortHanhTrang returns early when the filter does not change, the list is rebuilt
-	/// only if the computed filter differs from type.
+	/// Opens the page and applies type as both the filter and the highlighted button, then draws
+	/// the bag as it is now (Onclick_SetSortHanhTrang returns early when the filter does not
+	/// change).
 	/// </summary>
 	public void ShowHanhTrang(Enum_TypeShowHanhTrang type = Enum_TypeShowHanhTrang.TuiDoNhanVat_SortAll)
 	{
@@ -953,6 +953,7 @@ public class UiHanhTrang : PopupBase
 		// Casting the show type to a sort index assumes the character filters come first, in
 		// button order (0 to 4).
 		Onclick_SetSortHanhTrang((Enum_TypeSortHanhTrang)typeShow, (int)typeShow);
+		UpdateListHanhTrang(GameManager.Instance.MyInventoryRef.GetListSlot());
 	}
 
 	private GameObject GetPageObj()
