@@ -276,7 +276,7 @@ public partial class GameManager : JalnoVia.DesignPattern.Singleton<GameManager>
 
 	/// <summary>A player the server teleports (TELE_POS): the own player or another one in the map is put there.</summary>
 	public void PlayerHandleTepeport(UpdatePosPB pb) {
-		Transform player = pb.idPlayer == GetMyId() ? _myPlayer.GetTransform() : _playerManager.GetTransformPlayer(pb.idPlayer);
+		Transform player = GetPlayerInMap(pb.idPlayer)?.GetTransform();
 		if (player != null) {
 			player.position = new Vector3(pb.Cx, pb.Cy, player.position.z);
 		}

@@ -45,7 +45,7 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void UpdateThamBay(PBIntLong pb)
     {
-        PlayerProperties properties = (pb.Value == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(pb.Value))?.GetProperties();
+        PlayerProperties properties = GetPlayerInMap(pb.Value)?.GetProperties();
         if (properties != null)
         {
             properties.FlyID = pb.Key;
@@ -58,7 +58,7 @@ public partial class GameManager : Singleton<GameManager>
     /// </summary>
     public void UpdatePet(PBIntLong pb)
     {
-        Player player = pb.Value == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(pb.Value);
+        Player player = GetPlayerInMap(pb.Value);
         if (player != null)
         {
             player.GetProperties().PetId = pb.Key;
@@ -322,7 +322,7 @@ public partial class GameManager : Singleton<GameManager>
     public void UpdateCooldownDanhThuong(PBIntLong pb)
     {
         // The normal-attack cooldown (Key) of the player Value.
-        Player player = pb.Value == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(pb.Value);
+        Player player = GetPlayerInMap(pb.Value);
         player?.UpdateCooldownDanhThuong(pb.Key);
     }
 
@@ -644,8 +644,7 @@ public partial class GameManager : Singleton<GameManager>
     /// <summary>Where the player with that id stands (the own player or another in the map); the origin when none is here.</summary>
     public Vector3 GetPosPlayerById(long playerId)
     {
-        Player player = playerId == GetMyId() ? _myPlayer : _playerManager.GetPlayerById(playerId);
-        return player?.GetTransform()?.position ?? Vector3.zero;
+        return GetPlayerInMap(playerId)?.GetTransform()?.position ?? Vector3.zero;
     }
 
     public UeTho_Target_Model GetMyPlayerTarget()
