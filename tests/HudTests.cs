@@ -311,6 +311,48 @@ public class HudTests
         s.Deliver(CMDClient.RESOURCE_PLAYER, resources);
         Assert.Null(GameManager.Instance.MyInventoryRef.GetEquipData(8));
         Assert.False(slot.gameObject.activeSelf);
+
+        // Sword 81, then the server's counts: potion 3 x2 and gem 4 x1. "All" shows the sword and
+        // the potion (the gem's kind stays hidden); the items filter shows the potion alone.
+        (long, long, string)[] Shown() => bag.ListItemSlot.Where(x => x.gameObject.activeSelf).Select(x => (x.IdItem, x.idInfoItem, x.Number.text)).ToArray();
+        void Counts(int potion, int gem = 0)
+        {
+            var counts = new UpdateResourcePB();
+            counts.Resources[3] = potion;
+            if (gem > 0) counts.Resources[4] = gem;
+            s.Deliver(CMDClient.RESOURCE_PLAYER, counts);
+        }
+        update = new UpdateEquipPB();
+        update.Equips.Add(new EquipPB { Id = 81, infoId = 1, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.UPDATE_EQUIP, update);
+        Counts(2, 1);
+        Assert.Equal(new[] { (0L, 3L, "2"), (81L, 1L, "") }, Shown());
+        bag.btnSort[2].onClick.Invoke();
+        Assert.Equal(new[] { (0L, 3L, "2") }, Shown());
+        bag.btnSort[0].onClick.Invoke();
+
+        // The potion tapped shows its info; its use goes out with its id and count.
+        bag.ListItemSlot.First(x => x.idInfoItem == 3).thisBtn.onClick.Invoke();
+        Assert.Equal("Hoi mau", popup.transform.Find("nameItem").GetComponent<TextMeshProUGUI>().text);
+        s.ClearRequests();
+        popup.transform.Find("btnUse").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        var use = s.Request<PBIntLong>(CMDClient.USE_ITEM);
+        Assert.Equal((3, 2L), (use.Key, use.Value));
+
+        // A later count replaces the potion's; none leaves no potion.
+        Counts(5);
+        Assert.Equal((0L, 3L, "5"), Shown()[0]);
+        Counts(0);
+        Assert.Equal(new[] { (81L, 1L, "") }, Shown());
+
+        // A whole bag from the server while the bag is open: the open bag shows it and follows it.
+        var newBag = new BagPB();
+        newBag.Equips.Add(new EquipPB { Id = 91, infoId = 1, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        newBag.Resources[3] = 4;
+        s.Deliver(CMDClient.BAG, newBag);
+        Assert.Equal(new[] { (0L, 3L, "4"), (91L, 1L, "") }, Shown());
+        Counts(1);
+        Assert.Equal(new[] { (0L, 3L, "1"), (91L, 1L, "") }, Shown());
         Assert.Empty(s.Exceptions);
     }
     [Fact]

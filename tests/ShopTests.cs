@@ -105,6 +105,12 @@ public class ShopTests
         // The bag then holds the sword kept, the sword received and both gems, and not the shield.
         var held = GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values.Select(slot => (slot.IdInfo, slot.Id, slot.Value));
         Assert.Equal(new[] { (1L, 500L, 0L), (1L, 600L, 0L), (4L, 0L, 4L), (6L, 0L, 2L) }, held.OrderBy(slot => slot));
+        // A later count of a potion keeps the gems the trade brought.
+        var counts = new UpdateResourcePB();
+        counts.Resources[3] = 1;
+        s.Deliver(CMDClient.RESOURCE_PLAYER, counts);
+        held = GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values.Select(slot => (slot.IdInfo, slot.Id, slot.Value));
+        Assert.Equal(new[] { (1L, 500L, 0L), (1L, 600L, 0L), (3L, 0L, 1L), (4L, 0L, 4L), (6L, 0L, 2L) }, held.OrderBy(slot => slot));
         // The player opens the bag: both swords show.
         s.Ui.ShowPopupMenu();
         s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();

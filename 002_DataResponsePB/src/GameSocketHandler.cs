@@ -602,7 +602,10 @@ public class GameSocketHandler : BaseClassLog
 
 	public void GetInfoBag(object res)
 	{
+		MyInventory old = GameManager.Instance._myInventory;
 		GameManager.Instance._myInventory = new MyInventory(GameManager.Instance, (BagPB)res);
+		GameManager.Instance._myInventory.TakeSubs(old);
+		GameManager.Instance._myInventory.CallSub_UpdateItem();
     }
 
 	public void GetUpdateInfoItem(object res)

@@ -201,6 +201,8 @@ public class ItemSlotUI : MonoBehaviour
         IdItem = struct_InfoItemSlot.Id;
         idInfoItem = struct_InfoItemSlot.ItemInfo?.id ?? 0;
         valueCount = struct_InfoItemSlot.Value;
+        // A stack shows its count; equipment (count 0) shows none.
+        if (Number != null) Number.text = valueCount > 0 ? valueCount.ToString() : "";
         isLoaded = true;
     }
 
@@ -338,6 +340,11 @@ public class ItemSlotUI : MonoBehaviour
         if (OnClickSlot == null && isClickSell == IsClickSell.Show && IdItem != 0)
         {
             GameManager.Instance.CallSubShowInfoItem(IdItem, itemState, valueCount);
+        }
+        // A material slot has no equipment id: it shows its item info id and count.
+        else if (OnClickSlot == null && isClickSell == IsClickSell.Show && idInfoItem != 0)
+        {
+            UiManager.Instance.ShowPopupShowInfoItem(idInfoItem, valueCount, itemState);
         }
     }
 

@@ -273,7 +273,8 @@ public class MyInventory
 
     /// <summary>
     /// Only ids known to ItemManager.itemInfos are applied; others are skipped silently. A value of zero or
-    /// less for a bag id also removes equipment-backed bag slots of that id.
+    /// less for a bag id also removes equipment-backed bag slots of that id. The bag's counts then
+    /// reach its grid through the trade's rebuild.
     /// </summary>
     public void UpdateVatPham(Dictionary<int, long> resource, Dictionary<int, long> resourceBox)
     {
@@ -288,6 +289,7 @@ public class MyInventory
                 
                 SetNumberVatpham(res.Key, res.Value);
             }
+            UpdateTrade(null, null, _listResource[ItemState.TUI_DO].Where(x => ItemManager.itemInfos.ContainsKey(x.Key)).ToDictionary(x => x.Key, x => x.Value));
         }
         
         if (resourceBox.Count > 0)
@@ -518,7 +520,7 @@ public class MyInventory
     /// <summary>
     /// Applies a trade result. lock1 is treated as a staging area: incoming items already in lock1
     /// are replaced there, others go through AddItem, and removed ids leave both lock1 and the bag.
-    /// The bag grid is then rebuilt from scratch, with material stacks first and the bag's
+    /// The material counts given become the bag's counts. The bag grid is then rebuilt from scratch, with material stacks first and the bag's
     /// equipment (kept and received) and the staged lock1 items after them. lock1 is emptied
     /// afterwards.
     /// </summary>
@@ -574,6 +576,7 @@ public class MyInventory
             {
                 // The trade's material counts, over the existing items' zero counts.
                 dataSlotNum[item.Key] = item.Value;
+                _listResource[ItemState.TUI_DO][item.Key] = item.Value;
             }
         }
 
@@ -1521,6 +1524,17 @@ public class MyInventory
         }
     }
     
+    /// <summary>
+    /// Takes over the subscribers of the inventory this one replaces (a BAG from the server), so
+    /// the screens that subscribed to it follow this one.
+    /// </summary>
+    public void TakeSubs(MyInventory old)
+    {
+        _subUpdateMoney = old?._subUpdateMoney;
+        _subUpdateItem = old?._subUpdateItem;
+        _subBtnUseHp = old?._subBtnUseHp;
+    }
+
     public void AddSub_UpdateItem(UnityAction<Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>>> callback)
     {
         _subUpdateItem += callback;

@@ -443,7 +443,7 @@ public class UiHanhTrang : PopupBase
 		}
 		// A slot with no data looks up id 0, which finds no equip data.
 		EquipData equipConfig = GameManager.Instance.MyInventoryRef.GetEquipData(item.EquipData?.id ?? 0);
-		if (item.EquipData != null)
+		if (item.ItemInfo != null)
 		{
 			if (equipConfig == null)
 			{
@@ -625,9 +625,7 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-				// The log reads value.EquipData.id, so a slot that holds no data and is not a potion
-				// throws here.
-				Debug.LogWarning($"Sort TuiDoNhanVat_SortItem ItemID {value.EquipData.id} Normal");
+				Debug.LogWarning($"Sort TuiDoNhanVat_SortItem ItemID {value.Id} Normal");
 			}
 		}
 		foreach (Struct_InfoItemSlot value2 in Data[ItemState.TRANG_BI].Values)
@@ -639,7 +637,7 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-				Debug.LogWarning($"Sort TuiDoNhanVat_SortItem ItemID {value2.EquipData.id} ItemEquipped");
+				Debug.LogWarning($"Sort TuiDoNhanVat_SortItem ItemID {value2.Id} ItemEquipped");
 			}
 		}
 		foreach (Struct_InfoItemSlot value3 in Data[ItemState.SlotEnable].Values)
@@ -651,7 +649,7 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-				Debug.LogWarning($"Sort TuiDoNhanVat_SortItem ItemID {value3.EquipData.id} SlotEnable");
+				Debug.LogWarning($"Sort TuiDoNhanVat_SortItem ItemID {value3.Id} SlotEnable");
 			}
 		}
 		for (int com = ListItemSlot.Count - 1; com >= num; com--)
@@ -891,7 +889,7 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-				Debug.LogWarning($"Sort TuiDoDeTu_SortEquip ItemID {value.EquipData.id} Normal");
+				Debug.LogWarning($"Sort TuiDoDeTu_SortEquip ItemID {value.Id} Normal");
 			}
 		}
 		foreach (Struct_InfoItemSlot value2 in Data[ItemState.SlotEnable].Values)
@@ -910,7 +908,7 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-                Debug.LogWarning($"Sort TuiDoDeTu_SortEquip ItemID {value2.EquipData.id} SlotEnable");
+                Debug.LogWarning($"Sort TuiDoDeTu_SortEquip ItemID {value2.Id} SlotEnable");
             }
         }
 		foreach (Struct_InfoItemSlot value3 in Data[ItemState.TRANG_BI_DE_TU].Values)
@@ -929,7 +927,7 @@ public class UiHanhTrang : PopupBase
 			}
 			else
 			{
-                Debug.LogWarning($"Sort TuiDoDeTu_SortEquip  ItemID {value3.EquipData.id} EquipAssignedToAT400 ");
+                Debug.LogWarning($"Sort TuiDoDeTu_SortEquip  ItemID {value3.Id} EquipAssignedToAT400 ");
             }
         }
 		for (int com = ListItemSlot.Count - 1; com >= num; com--)
