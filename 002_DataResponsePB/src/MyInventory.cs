@@ -520,9 +520,9 @@ public class MyInventory
     /// <summary>
     /// Applies a trade result. lock1 is treated as a staging area: incoming items already in lock1
     /// are replaced there, others go through AddItem, and removed ids leave both lock1 and the bag.
-    /// The material counts given become the bag's counts. The bag grid is then rebuilt from scratch, with material stacks first and the bag's
-    /// equipment (kept and received) and the staged lock1 items after them. lock1 is emptied
-    /// afterwards.
+    /// The material counts given become the bag's counts. The bag grid is then rebuilt from
+    /// scratch, with material stacks first and the bag's equipment (kept and received) and the
+    /// staged lock1 items after them. lock1 is emptied afterwards.
     /// </summary>
     public void UpdateTrade(List<EquipData> equipAdd, List<long> equipSub, Dictionary<int, long> mapVatpham)
     {
