@@ -337,12 +337,14 @@ public class ItemSlotUI : MonoBehaviour
             return;
         }
         // A slot that no screen handles (a bag slot, shown with IsClickSell.Show) shows its item.
-        if (OnClickSlot == null && isClickSell == IsClickSell.Show && IdItem != 0)
+        if (OnClickSlot != null || isClickSell != IsClickSell.Show)
+            return;
+        if (IdItem != 0)
         {
             GameManager.Instance.CallSubShowInfoItem(IdItem, itemState, valueCount);
         }
         // A material slot has no equipment id: it shows its item info id and count.
-        else if (OnClickSlot == null && isClickSell == IsClickSell.Show && idInfoItem != 0)
+        else if (idInfoItem != 0)
         {
             UiManager.Instance.ShowPopupShowInfoItem(idInfoItem, valueCount, itemState);
         }
