@@ -298,16 +298,14 @@ namespace GameStart
             else if (path == StringConfig.Popup_Character)
             {
                 // The character popup's tab buttons, its TabNhanVat with its six header buttons (one per sub-tab) and the sub-tabs it finds by
-                // name under Viewport/Content, and the bag tab's first slot (with its btnEquip) and five sort buttons.
+                // name under Viewport/Content, and the bag tab's slots and five sort buttons.
                 prefab = CurrentGameplay.Prefab<PopupCharacter>(name);
                 Set(prefab.GetComponent<PopupCharacter>(), "ListTabBtn", Buttons("Tab", 6, prefab.transform));
                 var tab = CurrentGameplay.Add<TabNhanVat>(SceneWiring.Child("TabNhanVat", prefab.transform));
                 Set(tab, "listBtnHeader", Buttons("Header", 6, tab.transform));
                 var content = SceneWiring.Child("Content", SceneWiring.Child("Viewport", tab.transform).transform).transform;
                 var bag = CurrentGameplay.Add<UiHanhTrang>(SceneWiring.Child("TabItem", content));
-                // The bag's pool, the 32 slots UiHanhTrang keeps, each with its btnEquip.
-                bag.ListItemSlot = Enumerable.Range(0, 32).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Slot" + i, bag.transform))).ToList();
-                foreach (var slot in bag.ListItemSlot) SceneWiring.Child("btnEquip", slot.transform);
+                bag.ListItemSlot = BagSlots(bag.transform);
                 bag.btnSort = Buttons("Sort", 5, bag.transform).ToArray();
                 CurrentGameplay.Add<UiTiemNang>(SceneWiring.Child("TabTiemNang", content));
                 CurrentGameplay.Add<UiBiThuat>(SceneWiring.Child("TabBiThuat", content));
@@ -323,10 +321,10 @@ namespace GameStart
                 book.numberOfCellsPerRow = 2;
                 CurrentGameplay.Add<TabThongTin>(SceneWiring.Child("TabThongTin", content));
                 // The disciple tab the disciple hub borrows: its four sub-tabs (set as the character tab finds its own),
-                // four header buttons (each with a marker and a label under its second child) and six equipment slots.
+                // four header buttons (each with a marker and a label under its second child), six equipment slots and its bag page's slots.
                 var deTu = CurrentGameplay.Add<TabUeTho>(SceneWiring.Child("TabUeTho", prefab.transform));
                 var deTuBag = CurrentGameplay.Add<UiHanhTrang>(SceneWiring.Child("TabItem", deTu.transform));
-                deTuBag.ListItemSlot = new List<ItemSlotUI>();
+                deTuBag.ListItemSlot = BagSlots(deTuBag.transform);
                 deTuBag.btnSort = Buttons("Sort", 5, deTuBag.transform).ToArray();
                 Set(deTu, "uiHanhTrang", deTuBag);
                 Set(deTu, "ueThoBoiDuong", CurrentGameplay.Add<UeThoBoiDuong>(SceneWiring.Child("TabBoiDuong", deTu.transform)));
@@ -356,7 +354,7 @@ namespace GameStart
                 Set(deTu, "ListEquipSlot", Enumerable.Range(0, 6).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Equip" + i, deTu.transform))).ToList());
                 // A bag slot's button taps it (its call set in the prefab).
                 CurrentGameplay.Open();
-                foreach (var slot in bag.ListItemSlot) PersistentCall.Add(slot.thisBtn, slot, nameof(ItemSlotUI.onBtnClick));
+                foreach (var slot in bag.ListItemSlot.Concat(deTuBag.ListItemSlot)) PersistentCall.Add(slot.thisBtn, slot, nameof(ItemSlotUI.onBtnClick));
             }
             else if (path == "Prefabs/UiItemIcon/ItemIconBiThuatUi")
             {
@@ -494,6 +492,14 @@ namespace GameStart
         private static void Children(Transform parent, int count)
         {
             for (int i = parent.childCount; i < count; i++) SceneWiring.Child("Child" + i, parent);
+        }
+
+        /// <summary>A bag page's pool: the 32 slots UiHanhTrang keeps, each with its btnEquip.</summary>
+        private static List<ItemSlotUI> BagSlots(Transform page)
+        {
+            var slots = Enumerable.Range(0, 32).Select(i => CurrentGameplay.Add<ItemSlotUI>(SceneWiring.Child("Slot" + i, page))).ToList();
+            foreach (var slot in slots) SceneWiring.Child("btnEquip", slot.transform);
+            return slots;
         }
 
         /// <summary>A prefab's row of buttons (each with its Image), as the layout holds them.</summary>

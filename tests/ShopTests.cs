@@ -463,7 +463,11 @@ public class ShopTests
         var deTuPb = new DeTuPB { Id = 900, playerId = me, infoId = 7, Level = 3, Star = 2, pointDamage = 3, listSkillActives = new[] { 41, -1 } };
         deTuPb.listChiSoes[(int)PlayerStats.MAX_HP] = 1500;
         s.Deliver(CMDClient.DE_TU_DATA, deTuPb);
-        // Now the menu's disciple button opens the hub with the disciple tab.
+        // The item table's sword in the bag.
+        var update = new UpdateEquipPB();
+        update.Equips.Add(new EquipPB { Id = 75, infoId = 1, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.UPDATE_EQUIP, update);
+        // Now the menu's disciple button opens the hub with the disciple tab, on its bag page.
         s.Ui.ShowPopupMenu();
         s.Ui.GetPopup<PopupMenu>().btnDeTu.onClick.Invoke();
         GameSession.Frames(2);
@@ -471,6 +475,16 @@ public class ShopTests
         Assert.True(tab.gameObject.activeInHierarchy);
         Assert.Equal("Tieu Long", Field<TMPro.TextMeshProUGUI>(tab, "txtName").text);
         Assert.Equal("Lv.3", Field<TMPro.TextMeshProUGUI>(tab, "txtLevel").text);
+        var bag = Field<UiHanhTrang>(tab, "uiHanhTrang");
+        Assert.True(bag.gameObject.activeInHierarchy);
+        var sword = bag.ListItemSlot.Single(x => x.gameObject.activeSelf);
+        Assert.Equal(75, sword.IdItem);
+        // Its tap shows the sword's info.
+        sword.thisBtn.onClick.Invoke();
+        var popup = s.Ui.GetComponentInChildren<PopupShowInfoItem>(true);
+        Assert.True(popup.gameObject.activeSelf);
+        Assert.Equal("Kiem sat", popup.transform.Find("nameItem").GetComponent<TMPro.TextMeshProUGUI>().text);
+        Assert.Empty(s.Exceptions);
 
         // Its info header: the disciple's points and stats as the server sent them.
         Field<System.Collections.Generic.List<Button>>(tab, "listBtnHeader")[1].onClick.Invoke();
