@@ -266,7 +266,7 @@ public class ApiUtils
         request.uploadHandler = new UploadHandlerRaw(Encoding.UTF8.GetBytes(jsonData));
         request.downloadHandler = new DownloadHandlerBuffer();
         request.SetRequestHeader("Content-Type", "application/json");
-        request.SetRequestHeader("Authorization", $"Bearer ${GamePref.Token}");
+        request.SetRequestHeader("Authorization", $"Bearer {GamePref.Token}");
         // The timeout is in seconds. A request still open after 20 s ends with a non-success
         // result.
         request.timeout = 20;
@@ -284,7 +284,7 @@ public class ApiUtils
         request.uploadHandler = new UploadHandlerRaw(new byte[0]);
         request.downloadHandler = new DownloadHandlerBuffer();
         request.SetRequestHeader("Content-Type", "application/json");
-        request.SetRequestHeader("Authorization", $"Bearer ${GamePref.Token}");
+        request.SetRequestHeader("Authorization", $"Bearer {GamePref.Token}");
         request.timeout = 20;
         Debug.Log(url);
         return request;
@@ -297,7 +297,7 @@ public class ApiUtils
         var request = new UnityWebRequest(url, "GET");
         request.downloadHandler = new DownloadHandlerBuffer();
         request.SetRequestHeader("Content-Type", "application/json");
-        request.SetRequestHeader("Authorization", $"Bearer ${GamePref.Token}");
+        request.SetRequestHeader("Authorization", $"Bearer {GamePref.Token}");
         request.timeout = 20;
         return request;
     }
