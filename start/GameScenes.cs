@@ -44,8 +44,9 @@ namespace GameStart
             scene.Put<SceneLoader>(network);
             scene.Put<BundleManager>(scene.NewRoot("BundleManager"));
             var audio = scene.Put<AudioManager>(scene.NewRoot("Audio"));
-            // Blank placeholders for the sound art: the UI list as many as the screens play by index (up to 19).
-            audio.audioSimpleEfxList = new List<AudioClip> { new AudioClip() };
+            // Blank placeholders for the sound art: one background track, the UI list as many as the screens play by
+            // index (up to 19).
+            Set(audio, "_clipsBg", new List<AudioClip> { new AudioClip() });
             audio.audioSimpleEfxUIList = Enumerable.Range(0, 20).Select(_ => new AudioClip()).ToList();
             var notice = scene.Get<CanvasNotice>();
             scene.Get<StartMenuManager>();

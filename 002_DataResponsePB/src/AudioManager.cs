@@ -25,6 +25,7 @@ public class AudioManager : MonoBehaviour
 
     [SerializeField] private SettingManager _setting;
     private float volumeEfx;
+    private bool _musicStopped;
     private Dictionary<string, AudioClip> _soundFxSkill;
     private Dictionary<string, AudioClip> dicSkill;
 
@@ -59,20 +60,18 @@ public class AudioManager : MonoBehaviour
 
     private void Start()
     {
-        // Runs after Awake, so both flags end up true whatever LoadSetting read from the settings.
-        MusicIsOn = true;
-        SoundIsOn = true;
+        // Runs after Awake, so the flags LoadSetting read from the settings are kept.
         volumeEfx = GetBgMusicVolume();
     }
 
     private void Update()
     {
-        // Whenever the music source stops, a random clip from audioSimpleEfxList is picked each
-        // frame; the list must not be empty or indexing fails.
-        if (!BgMusic.isPlaying)
+        // Whenever the music source stops while music is on, a random clip from _clipsBg is picked;
+        // the list must not be empty or indexing fails.
+        if (MusicIsOn && !_musicStopped && !BgMusic.isPlaying)
         {
-            int i = Random.Range(0, audioSimpleEfxList.Count);
-            BgMusic.clip = audioSimpleEfxList[i];
+            int i = Random.Range(0, _clipsBg.Count);
+            BgMusic.clip = _clipsBg[i];
             BgMusic.Play();
         }
     }
@@ -142,6 +141,7 @@ public class AudioManager : MonoBehaviour
 
     public void StopAllMusic()
     {
+        _musicStopped = true;
         BgMusic.Stop();
     }
 
@@ -174,11 +174,13 @@ public class AudioManager : MonoBehaviour
 
     public void PlayBgMusic()
     {
+        _musicStopped = false;
         return;
     }
 
     public void PlayBgMusic(int track)
     {
+        _musicStopped = false;
         return;
     }
 
@@ -187,6 +189,7 @@ public class AudioManager : MonoBehaviour
     /// </summary>
     public void PlayBgMusic(string clipName, bool loop)
     {
+        _musicStopped = false;
         BgMusic.clip = GetSoundFx(clipName);
         BgMusic.loop = loop;
         if (MusicIsOn)
@@ -204,9 +207,12 @@ public class AudioManager : MonoBehaviour
             return null;
         }
 
-        // Each call creates a new GameObject at the origin that nothing here destroys.
+        // Each call creates a new GameObject at the origin that is destroyed once the clip ends.
         var go = new GameObject("Audio: " + audioClip.name);
         AudioSource aSource = go.AddComponent<AudioSource>();
+        aSource.volume = volumeEfx;
+        aSource.spatialBlend = spatialBlend;
+        Destroy(go, audioClip.length);
 
         aSource.PlayOneShot(audioClip);
         return aSource;
