@@ -89,8 +89,8 @@ public class BossTgAdrThongTin : PopupBase
     public override void Init(UiManager _uiManager)
     {
         base.Init(_uiManager);
-        // Setup is started on a thread pool thread, not the Unity main thread.
-        System.Threading.Tasks.Task.Run(() => Setup());
+        // Setup runs on the Unity main thread.
+        Setup();
         // One reward id is appended per event boss id; repeated Init calls keep appending to
         // gifId.
         foreach (int t in GameManager.Instance.eventBossId)
