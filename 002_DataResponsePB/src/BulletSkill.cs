@@ -144,10 +144,9 @@ public class BulletSkill : MonoBehaviour, IObject
             }
             else
             {
-                // The bullet overshoots the target by 1.5 units. The start point is world position
-                // while the target is local, so the two match only when the parent sits at the
-                // origin.
-                transform.DOLocalMove(transform.position + direction * (distance + 1.5f), _dataProjectile.PlayerSkill.timer);
+                // The bullet overshoots the target by 1.5 units. The start point and the target
+                // are both in the parent's local space.
+                transform.DOLocalMove(transform.localPosition + direction * (distance + 1.5f), _dataProjectile.PlayerSkill.timer);
             }
 
             yield return null;
