@@ -193,7 +193,6 @@ public partial class BundleManager : MonoBehaviour
             case AssetBundleLoader.EState.None:
             {
                 cache.InitLoadAndSave(_key + "/" + assetName, assetName, LoadCompleteHandler, assetVersion);
-                _actionProgress(0f);
                 break;
             }
 
@@ -254,7 +253,7 @@ public partial class BundleManager : MonoBehaviour
             {
                 var assetPath = AssetDatabase.GUIDToAssetPath(findAssets[i]);
 
-                if (assetPath.Contains(toLowName) == false) continue;
+                if (assetPath.ToLower().Contains(toLowName) == false) continue;
                 var dependencies = AssetDatabase.GetDependencies(new[] { assetPath });
                 if (dependencies[0].ToVersionStamp() != assetPath.ToVersionStamp()) continue;
 
@@ -291,7 +290,13 @@ public partial class BundleManager : MonoBehaviour
 
         if (loadAssetHandle is not GameObject target) return new[] { loadAssetHandle };
 
-        var subTexture2Ds = target.GetComponentsInChildren<Texture2D>(true);
+        var subTexture2Ds = target.GetComponentsInChildren<Renderer>(true)
+            .SelectMany(r => r.sharedMaterials)
+            .Where(m => m != null)
+            .Select(m => m.mainTexture)
+            .OfType<Texture2D>()
+            .Distinct()
+            .ToArray();
         var subTMPro = target.GetComponentsInChildren<TextMeshProUGUI>(true);
         var subPType = target.GetComponentsInChildren<BasePType>(true);
 
@@ -378,6 +383,7 @@ public partial class BundleManager : MonoBehaviour
         {
             case AssetBundleLoader.EState.None:
             {
+                _actionLoadOneDone = actionDone;
                 cache.InitLoadAndSave(_key + "/" + assetName, assetName, LoadOneCompleteHandler);
                 break;
             }
@@ -398,6 +404,7 @@ public partial class BundleManager : MonoBehaviour
             case AssetBundleLoader.EState.Function:
             case AssetBundleLoader.EState.Exit:
             {
+                _actionLoadOneDone = actionDone;
                 cache.InitLoadAndSave(_key + "/" + assetName, assetName, LoadOneCompleteHandler);
                 break;
             }

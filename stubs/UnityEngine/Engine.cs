@@ -423,6 +423,7 @@ namespace UnityEngine
         public void SetTextureOffset(string name, Vector2 value) => _props[name + "_ST"] = value;
         public Vector2 GetTextureOffset(string name) => _props.TryGetValue(name + "_ST", out var v) && v is Vector2 o ? o : Vector2.zero;
         public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
+        public Texture mainTexture { get => _props.TryGetValue("_MainTex", out var v) ? v as Texture : null; set => SetTexture("_MainTex", value); }
     }
 
     /// <summary>A font asset; the material its glyphs are drawn with.</summary>
@@ -446,6 +447,7 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public Material material { get; set; }
         public Material sharedMaterial { get => material; set => material = value; }
+        public Material[] sharedMaterials => material == null ? new Material[0] : new[] { material };
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public Bounds bounds => new Bounds(transform.position, Vector3.zero);
