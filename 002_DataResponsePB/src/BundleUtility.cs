@@ -18,6 +18,8 @@ public static partial class BundleUtility
 
     private static List<Action> _listAction = new List<Action>();
 
+    private static List<Action> _listActionFail = new List<Action>();
+
     private static bool isLoad = false; //加载互斥
 
 
@@ -30,6 +32,7 @@ public static partial class BundleUtility
 
         _listUrl.Add(str);
         _listAction.Add(_actionDone);
+        _listActionFail.Add(actionFail);
 
 
         CheckLoad(actionFail);
@@ -55,21 +58,24 @@ public static partial class BundleUtility
 
             var action = _listAction[0];
 
+            var fail = _listActionFail[0];
+
             _listUrl.RemoveAt(0);
             _listAction.RemoveAt(0);
+            _listActionFail.RemoveAt(0);
             _LoadGameObj(str, () =>
                 {
                     isLoad = false;
                     action?.Invoke();
                     // Starts the next queued load from the completion callback, so the queue keeps
                     // draining after both success and failure. The failure callback used is the
-                    // one passed by whoever started the chain, not the one of each request.
+                    // one passed with each request.
                     CheckLoad(actionFail);
                 },
                 () =>
                 {
                     isLoad = false;
-                    actionFail?.Invoke();
+                    fail?.Invoke();
                     CheckLoad(actionFail);
                 });
         }
