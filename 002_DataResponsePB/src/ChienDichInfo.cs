@@ -111,6 +111,7 @@ public class ChienDichInfo : PopupBase
                         btnJoin.interactable = true;
                         var txtBtn = btnJoin.transform.GetChild(1).GetComponent<TMP_Text>();
                         txtBtn.SetText("Tham gia");
+                        btnJoin.onClick.RemoveAllListeners();
                         UIAnimation.LoopButtton(btnJoin.transform);
                     }
 
