@@ -128,9 +128,9 @@ public class CreateGiaToc : PopupBase
 	public void Onclick_SendCreate()
 	{
 		AudioManager.Instance.PlayClickUI();
-		// Reads the length of the displayed text, not of nameInput.text, so length checks follow
-		// what the text component holds.
-		switch (txtNameInput.text.Length)
+		// Reads the length of nameInput.text, not of the displayed text, so length checks follow
+		// what the player typed.
+		switch (nameInput.text.Length)
 		{
 		case 0:
 		{
@@ -161,7 +161,7 @@ public class CreateGiaToc : PopupBase
                 // Spaces are stripped before sending and the flag id is one-based, so index 0 is
                 // sent as 1.
                 SendData<GuildCreateMessage>.Create()
-                .SetName(txtNameInput.text.Replace(" ", string.Empty))
+                .SetName(nameInput.text.Replace(" ", string.Empty))
                 .SetFlagId(buffid + 1)
                 .Send();
             break;
