@@ -43,10 +43,10 @@ public class DaiChienThongTin : PopupBase
     }
     private void FixedUpdate()
     {
-        // Milliseconds since 1970-01-01 are taken from local DateTime.Now, so the comparison with
-        // TimeStart assumes both use the same clock and zone.
-        DateTime date1 = new DateTime(1970, 1, 1);
-        DateTime date2 = DateTime.Now;
+        // Milliseconds since 1970-01-01 UTC are taken from DateTime.UtcNow, so the comparison with
+        // TimeStart uses the same clock and zone.
+        DateTime date1 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        DateTime date2 = DateTime.UtcNow;
         long time = (long)(date2 - date1).TotalMilliseconds;
 
         // A TimeStart of 0 means there is no event data yet, and the text is left untouched.
@@ -99,8 +99,8 @@ public class DaiChienThongTin : PopupBase
     {
         Canvas = uiManager.transform.parent.parent.GetComponent<Canvas>();
         base.Show();
-        DateTime date1 = new DateTime(1970, 1, 1);
-        DateTime date2 = DateTime.Now;
+        DateTime date1 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        DateTime date2 = DateTime.UtcNow;
         long time = (long)(date2 - date1).TotalMilliseconds;
         // The status is set once per Show; FixedUpdate only overwrites it during the three-minute
         // waiting window.
