@@ -36,11 +36,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// No extension object is provided, so any unknown tags are dropped.
+		/// Unknown tags are kept in the extension object.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		public PBIntBool()
