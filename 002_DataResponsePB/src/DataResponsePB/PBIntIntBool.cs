@@ -49,11 +49,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// No extension object is provided, so fields beyond tag 3 are lost on a round trip.
+		/// Fields beyond tag 3 are kept in the extension object across a round trip.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		public PBIntIntBool()
