@@ -49,11 +49,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// No extension object is provided, so extra fields are dropped.
+		/// Extra fields are kept in the extension data.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		public PBLongBoolInt()
