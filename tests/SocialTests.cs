@@ -479,13 +479,15 @@ public class SocialTests
         var info = PlayerAtScreen.Field<DauTruongThongTin>(arena, "dauTruongThongTin");
         Assert.True(info.gameObject.activeInHierarchy);
 
-        // No registration time is set, so the panel asks whether to join the ordinary arena: no sends
-        // nothing (the panel asks again), yes sends it.
+        // No registration time is set, so the panel asks once whether to join the ordinary arena: no
+        // sends nothing and the panel asks no more; its info tab shown again asks again, and yes sends it.
         s.ClearRequests();
         Assert.True(GameSession.RunUntil(() => CanvasNotice.Instance.yesNoObj.activeSelf, 5));
         Assert.Equal("Thời gian đăng ký đã hết! Bạn sẽ tham gia Đấu Trường thường!", CanvasNotice.Instance.textYesNo.text);
         CanvasNotice.Instance.noBtn.onClick.Invoke();
-        Assert.False(Sent(s, CMDClient.DANG_KI_SYVAZA_CONG_VO_DAI, 0.5));
+        Assert.False(GameSession.RunUntil(() => CanvasNotice.Instance.yesNoObj.activeSelf, 1));
+        Assert.False(Sent(s, CMDClient.DANG_KI_SYVAZA_CONG_VO_DAI, 0.1));
+        PlayerAtScreen.Field<System.Collections.Generic.List<UnityEngine.UI.Button>>(arena, "listBtnHeader")[0].onClick.Invoke();
         Assert.True(GameSession.RunUntil(() => CanvasNotice.Instance.yesNoObj.activeSelf, 5));
         CanvasNotice.Instance.yesBtn.onClick.Invoke();
         Assert.True(Sent(s, CMDClient.DANG_KI_SYVAZA_CONG_VO_DAI));

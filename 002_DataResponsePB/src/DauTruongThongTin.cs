@@ -39,13 +39,15 @@ public class DauTruongThongTin : PopupBase
 
     /// <summary>
     /// Runs every physics step. Once DateTime.Now reaches EndTime, both branches do the same thing,
-    /// whatever isBaoDanh is. Before Setup assigns EndTime it holds DateTime.MinValue, so the
-    /// condition is already true.
+    /// whatever isBaoDanh is, and EndTime is then set to DateTime.MaxValue so it runs once until
+    /// the next Show. Before Setup assigns EndTime it holds DateTime.MinValue, so the condition is
+    /// already true.
     /// </summary>
     private void FixedUpdate()
     {
         if (DateTime.Now >= EndTime && isBaoDanh)
         {
+            EndTime = DateTime.MaxValue;
             // With DoanhTrai unlocked the top-button popup opens. Otherwise a confirm notice is
             // queued, and confirming it joins the normal arena.
             if (DoanhTrai.Instance.IsUnlocked())
@@ -61,6 +63,7 @@ public class DauTruongThongTin : PopupBase
             }
         }else if ( DateTime.Now >= EndTime && !isBaoDanh)
         {
+            EndTime = DateTime.MaxValue;
             if (DoanhTrai.Instance.IsUnlocked())
             {
                 uiManager.OpenPopup<PopupRanking>();
@@ -95,6 +98,8 @@ public class DauTruongThongTin : PopupBase
     public override void Show()
     {
         base.Show();
+        // A time that has already run out counts again on each Show.
+        if (EndTime == DateTime.MaxValue) EndTime = DateTime.MinValue;
         // Each Show adds another listener. Only Setup's RemoveAllListeners clears them.
         btnJoin.onClick.AddListener(() => Close());
     }
@@ -151,10 +156,9 @@ public class DauTruongThongTin : PopupBase
                         string result = txtTime + hour +"h" + " " + minutes +"p" + " " + seconds+ "s";
                         txtBaoDanh.text = result;
 
-                        // Only minutes and seconds are passed on. The countdown overwrites the
-                        // label above and drops the hours, so 1h 05m 07s ticks down from "05p
-                        // 07s".
-                        SetBaoDanhTime(minutes, seconds);
+                        // Hours are folded into the minutes passed on. The countdown overwrites
+                        // the label above, so 1h 05m 07s ticks down from "65p 07s".
+                        SetBaoDanhTime(hour * 60 + minutes, seconds);
                         EndTime = endTime;
 
                         btnJoin.onClick.RemoveAllListeners();
