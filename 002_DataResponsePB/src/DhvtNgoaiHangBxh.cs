@@ -74,8 +74,8 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
             RequestHandler.DauTruongRankTheoNgayRequest(0, (list) =>
             {
                 rankPBDay = list.listRanks.ToList();
-                // Uses the rankingState captured when Show was called. When both lists are already
-                // cached, no request is sent and nothing is redrawn.
+                // Uses the rankingState captured when Show was called. When a list is already
+                // cached, no request is sent and the cached list is redrawn.
                 if (rankingState == RankingState.Day)
                 {
                     TextTitle.text = "Bảng xếp hạng ngày";
@@ -85,6 +85,12 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
                     SetupDataRank(list);
                 }
             });
+        }
+        else if (rankingState == RankingState.Day)
+        {
+            TextTitle.text = "Bảng xếp hạng ngày";
+            currentRankingState = RankingState.Day;
+            SetupDataRank(null);
         }
 
         if (rankPBMonth.Count <= 0)
@@ -101,6 +107,12 @@ public class DhvtNgoaiHangBxh : PopupBase, IEnhancedScrollerDelegate
                     SetupDataRank(list);
                 }
             });
+        }
+        else if (rankingState == RankingState.Month)
+        {
+            TextTitle.text = "Bảng xếp hạng tháng";
+            currentRankingState = RankingState.Month;
+            SetupDataRank(null);
         }
     }
 
