@@ -18,8 +18,9 @@ public class DoiXu : PopupBase
 		base.Show();
 		if(buttonDoiThoiVang != null)
 		{
-			// A listener is added on every Show and never removed, so repeated opens make one
-			// click call OpenNapTien several times.
+			// Runtime listeners are cleared before adding, so one click calls OpenNapTien once
+			// however many times the popup is opened.
+			buttonDoiThoiVang.onClick.RemoveAllListeners();
 			buttonDoiThoiVang.onClick.AddListener(delegate ()
 			{
 				// Opens the top-up window on tab 3.
