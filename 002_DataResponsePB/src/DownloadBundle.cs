@@ -49,6 +49,11 @@ public class DownloadBundle : MonoBehaviour
 
     private Dictionary<string, string> _assetVersionList;//名字 版本
 
+    private readonly Dictionary<string, Action<string, AssetBundle>> _completeHandlers =
+        new Dictionary<string, Action<string, AssetBundle>>();
+
+    private readonly Dictionary<string, Action> _failHandlers = new Dictionary<string, Action>();
+
 
     private static DownloadBundle _instance;
 
@@ -124,6 +129,8 @@ public class DownloadBundle : MonoBehaviour
     {
         _loadCompleteHandler = loadCompleteHandler;
         _loadFailHandler = loadFail;
+        _completeHandlers[assetName] = loadCompleteHandler;
+        _failHandlers[assetName] = loadFail;
         StartCoroutine(Download(assetName, version, null, SecretKey));
     }
 
@@ -135,6 +142,8 @@ public class DownloadBundle : MonoBehaviour
     {
         _loadCompleteHandler = loadCompleteHandler;
         _loadFailHandler = loadFail;
+        _completeHandlers[assetName] = loadCompleteHandler;
+        _failHandlers[assetName] = loadFail;
         StartCoroutine(Download(assetName, version, actionProcess, SecretKey));
     }
 
@@ -207,7 +216,8 @@ public class DownloadBundle : MonoBehaviour
             yield break;
         }
 
-        _loadCompleteHandler?.Invoke(assetName, bundle);
+        _completeHandlers.TryGetValue(assetName, out var completeHandler);
+        completeHandler?.Invoke(assetName, bundle);
         onDone?.Invoke();
     }
 
@@ -264,17 +274,24 @@ public class DownloadBundle : MonoBehaviour
                 {
                     Debug.LogError($"解密失败无法加载bundle {assetName}");
                     www.Dispose();
+                    InvokeLoadFail(assetName);
                     yield break;
                 }
 
                 // 启用组装文件
-                yield return LoadAssetBundleAsync(assetName, decryptedData, () => { });
+                bool loaded = false;
+                yield return LoadAssetBundleAsync(assetName, decryptedData, () => { loaded = true; });
+                if (!loaded)
+                {
+                    InvokeLoadFail(assetName);
+                }
 
                 yield break;
             }
             else
             {
                 Debug.LogError($"【Bundle下载失败】URL: {bundleUrl} | 错误: {www.error}");
+                InvokeLoadFail(assetName);
             }
         }
     }
@@ -285,6 +302,14 @@ public class DownloadBundle : MonoBehaviour
         {
             yield return new WaitForEndOfFrame();
             actionProcess?.Invoke(www.downloadProgress);
+        }
+    }
+
+    private void InvokeLoadFail(string assetName)
+    {
+        if (_failHandlers.TryGetValue(assetName, out var failHandler))
+        {
+            failHandler?.Invoke();
         }
     }
 
