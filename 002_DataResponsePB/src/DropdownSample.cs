@@ -27,14 +27,14 @@ public class DropdownSample : MonoBehaviour
 			}
 			this.text.text += "\n\n";
 		}
-		// For the placeholder dropdown, value 0 prints nothing. For value 2, option index 3 is
-		// marked SELECTED.
-		if (dropdownWithPlaceholder.value - 1 >= 0)
+		// For the placeholder dropdown, value -1 (placeholder shown) prints nothing. Otherwise the
+		// option at index value is marked SELECTED.
+		if (dropdownWithPlaceholder.value >= 0)
 		{
 			for (int j = 0; j < dropdownWithPlaceholder.options.Count; j++)
 			{
 				TMP_Dropdown.OptionData optionData2 = dropdownWithPlaceholder.options[j];
-				string text2 = ((j - 1 != dropdownWithPlaceholder.value) ? "UNSELECTED" : "SELECTED");
+				string text2 = ((j != dropdownWithPlaceholder.value) ? "UNSELECTED" : "SELECTED");
 				this.text.text = this.text.text + "\n\"" + optionData2.text + "\"\nstatus: " + text2;
 			}
 		}
