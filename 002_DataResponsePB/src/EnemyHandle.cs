@@ -408,7 +408,7 @@ public class EnemyHandle : MonoBehaviour, IObject, IEffect_Troi, IEffect
         if (_cancellationTokenSource != null)
         {
             _cancellationTokenSource.Cancel();
-            _cancellationTokenSource = null;
+            _cancellationTokenSource = new System.Threading.CancellationTokenSource();
         }
 
         if (_isDie)
