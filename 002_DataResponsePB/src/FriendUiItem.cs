@@ -96,8 +96,11 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
             uiManager.ShowPopupCommunicateFriend(infoData);
         };
 
-        // AddListener is used without clearing, so a recycled cell view accumulates handlers from
-        // every earlier LoadData.
+        // Listeners are cleared before adding, so a recycled cell view keeps only the handlers
+        // from the latest LoadData.
+        btnClick[0].onClick.RemoveAllListeners();
+        btnClick[1].onClick.RemoveAllListeners();
+        btnClick[2].onClick.RemoveAllListeners();
         btnClick[0].onClick.AddListener(action);
         btnClick[1].onClick.AddListener(action1);
         btnClick[2].onClick.AddListener(action2);
@@ -147,6 +150,9 @@ public class FriendUiItem : EnhancedUI.EnhancedScroller.EnhancedScrollerCellView
             group_in_frie.btnThangChuc.onClick.AddListener(actionThangChuc);
         };
 
+        btnClick[0].onClick.RemoveAllListeners();
+        btnClick[1].onClick.RemoveAllListeners();
+        btnClick[2].onClick.RemoveAllListeners();
         btnClick[0].onClick.AddListener(action);
 
         btnClick[1].onClick.AddListener(action1);
