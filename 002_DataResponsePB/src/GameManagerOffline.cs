@@ -124,8 +124,8 @@ public class GameManagerOffline : MonoBehaviour
         15, 19, 20, 20, 22, 24, 26, 28, 30, 31,
         33, 35, 37, 39, 41, 43, 45
         };
-        // The count covers every entry, including slots marked false that spawn no enemy.
-        _enemyLeft = array[_level];
+        // The count covers only the slots that spawn an enemy.
+        _enemyLeft = 0;
         List<bool> list = new List<bool>();
         for (int i = 0; i < array[_level]; i++)
         {
@@ -160,6 +160,7 @@ public class GameManagerOffline : MonoBehaviour
                 enemyOffline.transform.localScale = Vector2.one;
                 enemyOffline.Init();
                 _poolEnemy.Add(enemyOffline);
+                _enemyLeft++;
                 continue;
             }
             // An empty slot still creates an untracked, empty GameObject at a random position.
