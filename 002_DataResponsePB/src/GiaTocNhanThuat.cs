@@ -60,14 +60,14 @@ public class GiaTocNhanThuat : PopupBase
 		if (JsonConvert.DeserializeObject<List<JsonLevelSetGuild>>(ConfigJson.GetString("level_set_guild")).Count == info.TechPoint)
 		{
 			textExp.text = "MAX";
-			fillRect.DOSizeDelta(new Vector2((float)Screen.width, fillRect.sizeDelta.y), 0.3f).From();
+			fillRect.DOSizeDelta(new Vector2((float)Screen.width, fillRect.sizeDelta.y), 0.3f);
 		}
 		else
 		{
 			textExp.text = info.TechExp.ToString();
 			// Bar width is the ratio of screen width; for example TechExp 30 of NextTechExp 120
-			// gives a quarter. From() animates from that width back to the current one.
-			fillRect.DOSizeDelta(new Vector2((float)Screen.width * ((float)(int)info.TechExp / (float)(int)info.NextTechExp), fillRect.sizeDelta.y), 0.3f).From();
+			// gives a quarter. The tween animates from the current width to that width.
+			fillRect.DOSizeDelta(new Vector2((float)Screen.width * ((float)(int)info.TechExp / (float)(int)info.NextTechExp), fillRect.sizeDelta.y), 0.3f);
 		}
 		guildTechInfos = SQLConfig.Instance.GetQuery("enchantment").Where((id) =>
 		{
