@@ -54,6 +54,7 @@ public class GoiNapTetItem : EnhancedScrollerCellView
         if (dayCollect < day)
         {
             btnCollect.interactable = false;
+            collected.SetActive(false);
         }
         else if (dayCollect >= day && isColected)
         {
