@@ -12,6 +12,7 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
     private SmallList<Struct_InfoItemSlot> _dataPlayer;
     public EnhancedScroller _scroller;
 
+    [SerializeField]
     private HanhTrangKyGuiItem cellViewPrefab;
     private int typeShow;
     public int numberOfCellsPerRow;
@@ -47,8 +48,8 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
         if(typeShow == 3){
             foreach (System.Collections.Generic.KeyValuePair<ItemState,System.Collections.Generic.Dictionary<long,Struct_InfoItemSlot>> parent in Data1)
             {
-                // The loop stops at the first group whose key is not EQUIP_TAB, so items are found
-                // only when that group comes first in dictionary order.
+                // Groups whose key is not EQUIP_TAB are skipped, so items are found wherever
+                // that group comes in dictionary order.
                 if(parent.Key == ItemState.EQUIP_TAB)
                 foreach (System.Collections.Generic.KeyValuePair<long,Struct_InfoItemSlot> keyValuePair in parent.Value)
                 {
@@ -61,7 +62,7 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
                         _data.Add(keyValuePair.Value);
                 }
                 else
-                    break;
+                    continue;
             }
         }
         else if(typeShow == 2){
@@ -159,8 +160,8 @@ public class HanhTrangKyGuiScroller : MonoBehaviour, IEnhancedScrollerDelegate
 
     public int GetNumberOfCells(EnhancedScroller scroller)
     {
-        // Integer division drops a trailing partial row: 7 items with 3 per row give 2 rows, so
-        // the seventh item never gets a cell. numberOfCellsPerRow must be non-zero.
-        return _dataPlayer != null ? _dataPlayer.Count / numberOfCellsPerRow : 0;
+        // Rounds up so a trailing partial row still gets a cell: 7 items with 3 per row give 3
+        // rows. numberOfCellsPerRow must be non-zero.
+        return _dataPlayer != null ? (_dataPlayer.Count + numberOfCellsPerRow - 1) / numberOfCellsPerRow : 0;
     }
 }
