@@ -26,6 +26,7 @@ public class ItemDiemDanh : EnhancedScrollerCellView
 	[SerializeField]
 	private GameObject objBarTT;
 	private int id;
+	private GameObject hiddenChild;
 	DiemDanhJson DiemDanh_Json;
 
 	private void Start()
@@ -41,6 +42,11 @@ public class ItemDiemDanh : EnhancedScrollerCellView
 		colectedObj.SetActive(isColected);
 
 		// Set quà
+		if(hiddenChild != null)
+		{
+			hiddenChild.SetActive(true);
+			hiddenChild = null;
+		}
 		switch(id)
 		{
 			// Ids outside 0..6 are treated as 5 and hide no child; an id inside that range hides
@@ -51,7 +57,8 @@ public class ItemDiemDanh : EnhancedScrollerCellView
 			break;
 			default:
 			// This needs at least id + 2 children under the row's transform.
-			transform.GetChild(id + 1).gameObject.SetActive(false);
+			hiddenChild = transform.GetChild(id + 1).gameObject;
+			hiddenChild.SetActive(false);
 			break;
 		}
 
