@@ -98,9 +98,14 @@ public class ItemGiaTocNhanThuat : MonoBehaviour
     }
 
     /// <summary>
-    /// Listeners are removed on disable but added only in Start, so a row that is disabled and then
-    /// re-enabled has no button handlers.
+    /// Listeners are removed on disable and added again in OnEnable, so a row that is disabled and
+    /// then re-enabled keeps its button handlers.
     /// </summary>
+    private void OnEnable()
+    {
+        Start();
+    }
+
     private void OnDisable()
     {
         btnUpgrade.onClick.RemoveAllListeners();
