@@ -52,7 +52,7 @@ public class ItemKyGuiBuy : MonoBehaviour
             if (itemKiGuiPB.typeShop == 1)
                 PopupPhucLoi.Instance.SetLable2((itemKiGuiPB.idSaler.Id).ToString());
             else
-                PopupPhucLoi.Instance.SetLable("Người bán: " + itemKiGuiPB.Saler.Name);
+                PopupPhucLoi.Instance.SetLable("Người bán: " + itemKiGuiPB.Saler?.Name);
         }
         else
         {
@@ -75,7 +75,7 @@ public class ItemKyGuiBuy : MonoBehaviour
         }
         else 
         {
-            PopupPhucLoi.Instance.SetLable("Người bán: "+itemKiGuiPB.Saler.Name);
+            PopupPhucLoi.Instance.SetLable("Người bán: "+itemKiGuiPB.Saler?.Name);
         }
             
         btnBuy.gameObject.SetActive(true);
