@@ -85,11 +85,16 @@ public class ItemSyvazaTuu : EnhancedScrollerCellView{
                 colectedObj.SetActive(true);
                 btnCollect.interactable = false;
             }
+            else
+            {
+                colectedObj.SetActive(false);
+                btnCollect.interactable = true;
+            }
             this.title.text = syvazaTuuPB.title;
             this.valueContent.text = syvazaTuuPB.curValue.ToString() + "/" + max.ToString();
             fillImg.fillAmount = (float)syvazaTuuPB.curValue / (float)max;
             
-            for (int i = 0;i < slots.Count;i++){
+            for (int i = 0;i < slots.Count && i < len_thanhtuu;i++){
                ListGiftItemPB itemPB = syvazaTuuPB.milestonesPBs[i].itemListPB;
 
                if (itemPB.listGifts.Count < 1){
