@@ -102,6 +102,7 @@ public class ItemTaoCode : MonoBehaviour
                 UpdateInputField();
                 break;
             default:
+                numberSelect = newValue;
                 break;
         }
     }
