@@ -92,6 +92,10 @@ public class JoystickOffline : MonoBehaviour, IDragHandler, IPointerDownHandler,
 		}
 		Texture2D texture2D = (Texture2D)eventData.pointerCurrentRaycast.gameObject.GetComponent<Image>().mainTexture;
 		Renderer component = eventData.pointerCurrentRaycast.gameObject.GetComponent<Renderer>();
+		if (component == null)
+		{
+			return true;
+		}
 		Material sharedMaterial = component.sharedMaterial;
 		MaterialPropertyBlock materialPropertyBlock = new MaterialPropertyBlock();
 		component.GetPropertyBlock(materialPropertyBlock);
