@@ -30,6 +30,7 @@ public class KyGuiBoLoc : MonoBehaviour
 
     public int idSort, qualitysort, typeSort;
     int typeShow;
+    int firstOptionIndex = 1;
 
     void Start()
     {
@@ -40,9 +41,10 @@ public class KyGuiBoLoc : MonoBehaviour
         this.priceHightToLow.onClick.AddListener(() => OnclickSortPrice(false));
         this.clearSortPrice.onClick.AddListener(() => OnclickClearSortPrice());
         this.clearSortPrice1.onClick.AddListener(() => OnclickClearSortPrice());
+        bool alreadyLoaded = ky_Gui_Sort_Datas != null;
         ky_Gui_Sort_Datas = GetKy_Gui_Sort_Datas();
-        // Options are cleared at start and rebuilt by LoadDropDown whenever the panel is shown.
-        Dropdown.options.Clear();
+        // Options are cleared at start unless already built, and rebuilt by LoadDropDown whenever the panel is shown.
+        if (!alreadyLoaded) Dropdown.options.Clear();
         Dropdown.onValueChanged.AddListener(delegate
         {
             EventDropDown(Dropdown.value);
@@ -118,9 +120,10 @@ public class KyGuiBoLoc : MonoBehaviour
     public void LoadDropDown(int type)
     {
         if (ky_Gui_Sort_Datas == null) ky_Gui_Sort_Datas = GetKy_Gui_Sort_Datas();
-        // Index 0 is always the header label such as "Loại", so selection starts at 1, the first
-        // real filter.
-        Dropdown.value = 1;
+        // Index 0 is the header label such as "Loại" in views that add one, so selection starts at
+        // the first real filter.
+        firstOptionIndex = (type == 0 || type == 2 || type == 3 || type == 5 || type == 6) ? 1 : 0;
+        Dropdown.value = firstOptionIndex;
         Dropdown.options.Clear();
         // The quality row is shown only for type views 2 and 6.
         if (type == 2 || type == 6)
@@ -225,7 +228,7 @@ public class KyGuiBoLoc : MonoBehaviour
         Dropdown.RefreshShownValue();
         // Fires the filter once by hand, since setting value in code before options are rebuilt is
         // not relied on to raise onValueChanged.
-        EventDropDown(1);
+        EventDropDown(firstOptionIndex);
     }
 
     /// <summary>
@@ -238,8 +241,8 @@ public class KyGuiBoLoc : MonoBehaviour
         int _qualitysort = 0;
         int _typeSort = 0;
 
-        // Index 0 is the header label and starts no search.
-        if (index < 1) return;
+        // A header label, when present at index 0, starts no search.
+        if (index < firstOptionIndex) return;
         string s = Dropdown.options[index].text;
         Debug.LogError(s + "|index =" + index);
         var ky_Gui_Sort_Data = ky_Gui_Sort_Datas.Find(x => x.Title == s);
@@ -332,7 +335,7 @@ public class KyGuiBoLoc : MonoBehaviour
             for (int a = 0; a < this.listBtnHeaderTop.Count; a++)
             {
                 // Inactive tabs are skipped, so tabs hidden by an earlier view-3 call stay hidden.
-                if (!this.listBtnHeaderTop[a].gameObject.activeInHierarchy) continue;
+                if (!this.listBtnHeaderTop[a].gameObject.activeSelf) continue;
                 if (a == 0)
                     this.OnClick_Header_Btn_Top(this.listBtnHeaderTop[a]);
                 else
@@ -343,7 +346,7 @@ public class KyGuiBoLoc : MonoBehaviour
         {
             for (int a = 0; a < this.listBtnHeaderTop.Count; a++)
             {
-                if (!this.listBtnHeaderTop[a].gameObject.activeInHierarchy) continue;
+                this.listBtnHeaderTop[a].gameObject.SetActive(true);
                 if (a == 0)
                     this.OnClick_Header_Btn_Top(this.listBtnHeaderTop[a]);
                 else
