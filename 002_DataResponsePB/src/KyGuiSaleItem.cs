@@ -43,9 +43,9 @@ public class KyGuiSaleItem : MonoBehaviour
 
         var isbreak = true;
         var datetimeEnd = this.itemKiGuiPB.timeRemain;
-        // The end time gets a 7-hour offset but the current time does not, so the remaining span
-        // includes those 7 hours.
-        DateTime _Enddate = new DateTime(1970, 1, 1).AddHours(7).AddMilliseconds(datetimeEnd);
+        // The end time and the current time are taken from the same epoch, so the remaining span
+        // is their difference.
+        DateTime _Enddate = new DateTime(1970, 1, 1).AddMilliseconds(datetimeEnd);
         DateTime _DateStart = new DateTime(1970, 1, 1).AddMilliseconds(Utilities.getTimeNow(0));
         TimeSpan _span = _Enddate - _DateStart;
         // Only spans of 24 hours or less are handled. Spans of 12 hours or more show the fixed
