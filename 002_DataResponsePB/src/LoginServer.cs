@@ -90,10 +90,19 @@ public class LoginServer : Singleton<LoginServer>
 
 	public void DataServerResult(string response)
 	{
-		Result result = JsonConvert.DeserializeObject<Result>(response);
-		if (result.code != 1)
+		Result result = null;
+		try
 		{
-			Debug.LogError("Return " + result.code);
+			result = JsonConvert.DeserializeObject<Result>(response);
+		}
+		catch (Exception ex)
+		{
+			Debug.LogError(ex.Message);
+		}
+		if (result == null || result.code != 1)
+		{
+			Debug.LogError("Return " + ((result != null) ? result.code.ToString() : "empty"));
+			this.loaded = true;
 			return;
 		}
 		Debug.Log("data_server: " + result.data);
