@@ -382,6 +382,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
             // depends on that mission's state.
             if (mid == 0 || mid == 9999)
             {
+                npc.gameObject.SetActive(true);
                 npc.gameObject.transform.parent.gameObject.SetActive(true);
             }
             else if (mid == -1)
@@ -544,7 +545,7 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         AnchorController anchorController = null;
         for (int i = 0; i < count; i++)
         {
-            var layer = _layersBG1[i];
+            var layer = i < _layersBG1.Count ? _layersBG1[i] : null;
             if (layer != null)
             {
                 anchorController = layer.GetComponent<AnchorController>();
