@@ -312,12 +312,14 @@ public class MyUeTho : UeTho
                 return;
             }
             
-            // The timestamp is compared as whole seconds, and it is set only after a random delay.
-            // Until then every frame that reaches this point is allowed to check again.
+            // The timestamp is compared as whole seconds. It is moved past the random delay before
+            // the check, so later frames wait until that delay has passed.
             if (Time.realtimeSinceStartup >= lastCheckSendAttackDeTu)
             {
+                var checkDelay = this.RandomTimeDelayBetween();
+                lastCheckSendAttackDeTu = (long)Math.Ceiling(Time.realtimeSinceStartup + checkDelay);
                 this.CheckUseSkill(_infoTargetSave);
-                GeneralUiTween.delayOneSecondWithTimeScale(this.RandomTimeDelayBetween(), () =>
+                GeneralUiTween.delayOneSecondWithTimeScale(checkDelay, () =>
                     {
                         // This is static, so every instance of this class shares one throttle.
                         lastCheckSendAttackDeTu = (long)Time.realtimeSinceStartup;
@@ -392,13 +394,11 @@ public class MyUeTho : UeTho
         bool isNormalAttack = !isBiThuat && skillAttackRaw._ID == 30000;
 
         // A secret art only approaches when it is the same id stored by the previous approach. A
-        // normal skill approaches when it is out of range, or when this position's distance from
-        // the origin exceeds the range plus 1.
+        // normal skill approaches when it is out of range.
         bool needApproach = isBiThuat && this.cooldownSkillEquipId == skillAttackRaw._ID;
         if (!isBiThuat)
         {
-            needApproach = MyPosition.magnitude > this.rangeNormalAttack + 1f ||
-                           Vector2.Distance(MyPosition, targetPosition) > this.rangeNormalAttack;
+            needApproach = Vector2.Distance(MyPosition, targetPosition) > this.rangeNormalAttack;
         }
 
         if (needApproach)
@@ -519,8 +519,8 @@ public class MyUeTho : UeTho
                 int maxAttemptCount = 3;
                 // The attempt interval is in milliseconds and comes from attack speed. For
                 // example, speedAttack 4 gives 250 ms, so the attempts fire at 0, 250 and 500 ms.
-                // A speedAttack of 0 makes this interval infinite.
-                float timeInterval = 1.0f / speedAttack * 1000f;
+                // A speedAttack of 0 uses the cooldown delay instead.
+                float timeInterval = speedAttack > 0 ? 1.0f / speedAttack * 1000f : cooldownMs;
 
                 for (int attemptCount = 0; attemptCount < maxAttemptCount; attemptCount++)
                 {
