@@ -63,12 +63,9 @@ public class NpcCrowController : MonoBehaviour
 
             case State.Talking:
                 talkTimer -= Time.deltaTime;
-                // HandleTalking runs only once talkTimer reaches zero, so the bubble hides and the
-                // fly-away starts in the same call.
-                if (talkTimer <= 0f)
-                {
-                    HandleTalking();
-                }
+                // HandleTalking runs every frame, hiding the bubble when its show time ends and
+                // starting the fly-away once talkTimer reaches zero.
+                HandleTalking();
                 break;
 
             case State.FlyingAway:
@@ -145,8 +142,8 @@ public class NpcCrowController : MonoBehaviour
         transform.position += (Vector3)flyDir * (moveSpeed * 2f) * Time.deltaTime;
 
         float dir = flyDir.x > 0 ? -5f : 5f;
-        // Eases the scale toward ±5, facing the sprite along the flight direction.
-        visual.localScale = Vector3.Lerp(visual.localScale, Vector3.one * dir, 2f * Time.deltaTime);
+        // Eases the x scale toward ±5 (y and z toward 5), facing the sprite along the flight direction.
+        visual.localScale = Vector3.Lerp(visual.localScale, new Vector3(dir, Mathf.Abs(dir), Mathf.Abs(dir)), 2f * Time.deltaTime);
 
         // Destroyed once 30 units away; the tween above may deactivate it first.
         if (Vector3.Distance(transform.position, player.position) > 30f)
