@@ -26,22 +26,22 @@ public class ParallaxLayer : MonoBehaviour
     }
 
     /// <summary>
-    /// The layer's x is the camera x times the factor, minus startX, so a factor of 1 keeps the
-    /// layer locked to the camera and 0 leaves it at -startX.
+    /// The layer's x is startX plus the camera x times the factor, so a factor of 1 keeps the
+    /// layer locked to the camera and 0 leaves it at startX.
     /// </summary>
     void LateUpdate()
     {
         // offset dựa trên camera
         float distX = cam.position.x * parallaxFactor;
 
-        float offsetX = (distX - startX);
+        float offsetX = (startX + distX);
 
         // Infinite horizontal scroll 
         if (infinite)
         {
             // Moves startX by one sprite width whenever the camera drifts more than a width away,
             // so the tiled sprite keeps repeating.
-            float camOffsetX = cam.position.x - offsetX;
+            float camOffsetX = cam.position.x - distX;
 
             // Nếu lệch quá 1 sprite, dịch sang trái/phải
             if (camOffsetX > startX + spriteWidth)
