@@ -20,6 +20,7 @@ public class PetVisual : MonoBehaviour
     private Vector2 _speed;
     private Vector3 _offset;
     private Tween followTween;
+    private Sequence flySequence;
     private bool _isFly = false;
     public void Init(Data_PetProperties data, Transform master)
     {
@@ -69,6 +70,11 @@ public class PetVisual : MonoBehaviour
         {
             followTween.Kill();
             followTween = null;
+        }
+        if (flySequence != null)
+        {
+            flySequence.Kill();
+            flySequence = null;
         }
     }
     public void UpdateBehaviourPet()
@@ -152,7 +158,7 @@ public class PetVisual : MonoBehaviour
     {
         // The loop stops once the pet is within 0.1 of the target; otherwise it repeats from each
         // sequence's OnComplete.
-        if(Vector2.Distance(transform.position,(_master.position + _offset))< 0.1f) return;
+        if(_master == null || Vector2.Distance(transform.position,(_master.position + _offset))< 0.1f) return;
         Transform visual = _visualParent.transform;
         float pos = Random.Range(15f, 20f);
         // time = 1.5 * 0.7 * 1.15 = 1.2075 s for the jump; the rise takes half of that, about 0.60
@@ -164,7 +170,8 @@ public class PetVisual : MonoBehaviour
         
         followTween = visual.DOLocalJump(visual.localPosition, pos, 1, time)
             .SetEase(Ease.OutCubic);
-        DOTween.Sequence()
+        flySequence = DOTween.Sequence()
+            .SetLink(gameObject)
             .Append(visual.DOLocalMoveY(yUp, time * 0.5f).SetEase(Ease.OutSine))
             .Append(visual.DOLocalMoveY(currentYFly, time2).SetEase(Ease.InSine))
             .OnComplete(() =>
