@@ -44,8 +44,8 @@ public class PlayerAttack : MonoBehaviour, IObject
                 continue;
             }
 
-            // Tables are keyed by the slot index as a string, not by the actor type stored in the
-            // slot.
+            // The skill table is keyed by the slot index as a string; the shoot table by the actor
+            // type stored in the slot.
             var id = t;
 
             if (E_ACTOR_TYPE.ActorType_Melee == (E_ACTOR_TYPE) actorTypeId)
@@ -59,7 +59,7 @@ public class PlayerAttack : MonoBehaviour, IObject
             }
             else if (E_ACTOR_TYPE.ActorType_Ranged == (E_ACTOR_TYPE) actorTypeId)
             {
-                var shoot = shootSrcData[id.ToString()];
+                var shoot = shootSrcData[actorTypeId.ToString()];
                 if (!_attackFrameCooldown.ContainsKey(id))
                     _attackFrameCooldown.Add(id, shoot.AttackFrameCooldown);
                 _frameLastAttacked.Add(id, Mathf.Max((int) MainEntry.Instance.MainRoom.TickCounter - shoot.AttackFrameCooldown, 0));
