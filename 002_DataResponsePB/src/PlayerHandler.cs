@@ -116,7 +116,10 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         _stats = PlayerStats.InitCombo;
 
         // tắt trigger
-        _cachedTriggerSetting = _col.isTrigger;
+        if (_hasControl)
+        {
+            _cachedTriggerSetting = _col.isTrigger;
+        }
         // The trigger state is cached here and restored by ReturnControl(). While control is away
         // the player passes through other colliders.
         _col.isTrigger = true;
@@ -130,15 +133,15 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     {
         _timeFlyDrop = 0;
 
+        // hàm này sẽ tạo cảm giác troi tay, sẽ không phải luôn chậm dần mà tiếp tục loại bỏ loi
+        var velocity = Mathf.Clamp(_currentExternalVelocity.x, -_stats.MaxSpeed * _stats.MaxSpeedRatio, _stats.MaxSpeed * _stats.MaxSpeedRatio);
+        _speed.x = velocity;
         // Funny Effect
         var _skillPassive = CombatSkillHandler.Instance.GetCurrentSkill(type);
         if (_skillPassive is not null && _skillPassive.Haches.Contains(SkillHachID.FunnyEffect))
         {
             _speed.x += _stats.MaxSpeed * 0.5f;
         }
-        // hàm này sẽ tạo cảm giác troi tay, sẽ không phải luôn chậm dần mà tiếp tục loại bỏ loi
-        var velocity = Mathf.Clamp(_currentExternalVelocity.x, -_stats.MaxSpeed * _stats.MaxSpeedRatio, _stats.MaxSpeed * _stats.MaxSpeedRatio);
-        _speed.x = velocity;
         _currentExternalVelocity = Vector2.zero;
     }
     /// <summary>
@@ -476,6 +479,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     {
         _rb = GetComponent<Rigidbody2D>();
         _col = GetComponent<CapsuleCollider2D>();
+        _cachedTriggerSetting = _col.isTrigger;
 
         // Each axis is kept between 0.01 and 80% of the collider's size on that axis.
         _skinWidth.x = Mathf.Clamp(_skinWidth.x, 0.01f, _col.bounds.size.x * .8f);
@@ -715,7 +719,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         // the dash started.
         if (_grounded == true && _fixedFrame - _startedDashing >= PlayerStats.TimeToRevertDashToRestore)
         {
-            _hasAirDash = false;
+            _hasAirDash = true;
         }
         HandleHorizontal();
         HandleVertical();
@@ -753,6 +757,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         }
     }
     private int _onewayHitCount;
+    private readonly RaycastHit2D[] _onewayGroundHits = new RaycastHit2D[2];
     protected virtual void CheckCollisions()
     {
         // Ensure raycasts start and end within bounds
@@ -762,7 +767,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
         // The cast length rounds _smallerYY * 2 up and adds _rayBuffer. Example: _smallerYY 0.3
         // gives 1 + _rayBuffer.
         _groundHitCount = Physics2D.CapsuleCastNonAlloc(transform.position, _boundsGround.size, CapsuleDirection2D.Vertical, 0, Vector2.down, _groundHits, Mathf.Ceil(_smallerYY * 2) + _rayBuffer, GroundLayer);
-        _onewayHitCount = Physics2D.CapsuleCastNonAlloc(transform.position, _boundsGround.size, CapsuleDirection2D.Vertical, 0, Vector2.down, _groundHits, Mathf.Ceil(_smallerYY * 2) + _rayBuffer, OnewayLayer);
+        _onewayHitCount = Physics2D.CapsuleCastNonAlloc(transform.position, _boundsGround.size, CapsuleDirection2D.Vertical, 0, Vector2.down, _onewayGroundHits, Mathf.Ceil(_smallerYY * 2) + _rayBuffer, OnewayLayer);
         _ceilingHitCount = Physics2D.CapsuleCastNonAlloc(transform.position, _boundsGround.size, CapsuleDirection2D.Vertical, 0, Vector2.up, _ceilingHits, Mathf.Ceil(_smallerYY * 2) + _rayBuffer, GroundLayer);
 
         Vector2 _groundNormal = Vector2.zero;
@@ -846,7 +851,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
                 groundFlags |= 1; // ground in standing pos
             }
 
-            if (!this._grounded)
+            if (this._grounded)
             {
                 _frameLeftGrounded = _fixedFrame;
             }
@@ -1019,7 +1024,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     }
 
     protected virtual bool HasBufferedJump => _canAirJump && FrameInput.JumpDown && !_jumpToConsume;
-    protected virtual bool CanUseCoyote => _coyoteUsable && !_grounded && _fixedFrame > _frameLeftGrounded + _stats.CoyoteFrames;
+    protected virtual bool CanUseCoyote => _coyoteUsable && !_grounded && _fixedFrame < _frameLeftGrounded + _stats.CoyoteFrames;
     protected virtual bool CanAirJump => (_endedJumpEarly || _canAirJump || CanUseCoyote) && _airJumpsRemaining > 0 && !_playerVisual.IsCastingSkill;
     protected virtual void HandleJump()
     {
@@ -1467,7 +1472,7 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
             float num = ((FrameInput.Move.y != 0f) ? 2f : 1f);
             // Terminal fall speed. Example: OriginMaxSpeed 4 gives 22.
             float max = _stats.OriginMaxSpeed * 5.5f;
-            float num2 = ((Mathf.Sign(_currentExternalVelocity.y) == Mathf.Abs(_currentExternalVelocity.y)) ? _stats.Gravity : _stats.FallAcceleration) * MovementStats.aspectGravity;
+            float num2 = ((_currentExternalVelocity.y > 0f) ? _stats.Gravity : _stats.FallAcceleration) * MovementStats.aspectGravity;
             var fallSpeed = _stats.FallSpeed;
             if (FrameInput.FlyDown)
             {
