@@ -29,6 +29,7 @@ public class PopupCommunicate : PopupBase
     /// </summary>
     public override void Close()
     {
+        _rankPB = null;
         if (_status == StatusShowPopup.Closing || _status == StatusShowPopup.Closed) return;
         base.Close();
         Hide();
