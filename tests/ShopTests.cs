@@ -276,6 +276,10 @@ public class ShopTests
         Assert.Equal(1, s.Request<PBInt>(CMDClient.DAU_THAN_HARVEST).Value);
         s.Deliver(CMDClient.DAU_THAN_HARVEST, new PBInt { Value = 1 });
         Assert.False(tree.gameObject.activeSelf);
+        // Opened again, its confirm button can be pressed again.
+        s.Ui.ShowPopupDauThan();
+        Assert.True(Field<Button>(s.Ui.GetPopupDauThan(), "btnDongY").interactable);
+        s.Ui.GetPopupDauThan().Close();
 
         // The menu's disciple button opens the disciple hub, whose shop button leads to the shop.
         s.Ui.ShowPopupMenu();

@@ -174,6 +174,7 @@ public class PopupDauThan : PopupBase
 	{
 		btnTH_Thuong.interactable = true;
 		btnTH_Nhanh.interactable = true;
+		btnDongY.interactable = true;
 		typeTH = 0;
 		dauThanPB = GameManager.Instance.dataDauThan;
 		objTHNhanh.SetActive(value: false);
