@@ -67,8 +67,8 @@ public class PopupDoiVp : PopupBase
                 var itemConFig = Object.Instantiate(itemPopupDoiVpPrefabs);
                 itemConFig.transform.parent = contentScroll;
                 itemConFig.transform.localScale = Vector3.one;
-                // Owned count defaults to 1 if the fragment is absent from the inventory.
-                int valueManh = 1;
+                // Owned count defaults to 0 if the fragment is absent from the inventory.
+                int valueManh = 0;
                 // Unlike the halo popup there is no inventory null check here.
                 long player = GameManager.Instance._myInventory.LaySoLuongVatPham(idSubItem);
                 if (player > 0)
