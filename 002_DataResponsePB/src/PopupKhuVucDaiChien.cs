@@ -19,9 +19,9 @@ public class PopupKhuVucDaiChien : PopupBase, IEnhancedScrollerDelegate
     DataResponsePB.ListAreaInfoPB listAreaInfoPB = null;
     public EnhancedScroller _scroller; // reference to the EnhancedScroller component
     /// <summary>
-    /// This is never assigned here, so InitData and GetCellView depend on it being set elsewhere.
+    /// This is assigned in the editor; InitData and GetCellView depend on it being set.
     /// </summary>
-    PopupKhuVucItem cellViewPrefab; // the cell view prefab
+    [SerializeField] PopupKhuVucItem cellViewPrefab; // the cell view prefab
     public int numberOfCellsPerRow = 5; // the number of cells per row to display
     [SerializeField] private GameObject panel;
     Canvas canvas;
