@@ -98,6 +98,7 @@ public class PopupKhuVucItem : EnhancedScrollerCellView
         currentIdMap = mapId;
         currentTypeMap = typeMap;
         data = _data;
+        Start();
     }
 
 
