@@ -159,6 +159,7 @@ public class PopupNangCapDauThan : PopupBase
 			if (luckySeeds.ItemId == 1)
 			{
 				curentNangDauReqData.isUseLuckySeeds = luckySeeds.Count;
+				btnCoMayManNangBac.interactable = true;
 				if (luckySeeds.Count < 10)
 				{
 					btnCoMayManNangBac.interactable = false;
@@ -190,6 +191,7 @@ public class PopupNangCapDauThan : PopupBase
 			GameManager.Instance.SendUpgradeTreeRequest(dauThanPB.id, curentNangDauReqData.kcThuHoach, curentNangDauReqData.vangThuHoach, curentNangDauReqData.numberBac, IsuseBacNangBac, IsuseVangNangBac, curentNangDauReqData.isUseLuckySeeds, IsuseCoMayManNangBac);
 			IsuseBacNangBac = false;
 			IsuseVangNangBac = false;
+			IsuseCoMayManNangBac = false;
 			Close();
 		}
 	}
