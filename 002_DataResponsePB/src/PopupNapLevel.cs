@@ -78,9 +78,9 @@ public class PopupNapLevel : PopupBase
         if (boughtPackIds != null && boughtPackIds.Contains(packId))
             return;
 
-        // Validates the currently selected pack, not packId; packId only replaces the selection
+        // Validates the pack matching packId; packId only replaces the selection
         // after the checks pass.
-        int[] pack = GetSelectedPack();
+        int[] pack = availablePacks?.Find((int[] p) => p[0] == packId);
         if (pack == null)
         {
             CanvasNotice.Instance.ShowTextNotice("Không có dữ liệu pack!");
