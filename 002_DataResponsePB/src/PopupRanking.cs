@@ -434,7 +434,10 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
     {
         this.ActiveAllBtnTab();
         this.ActiveAllBtnTabDuaTop();
-        this.btnDuaTop[id].gameObject.SetActive(true);
+        for (int j = 0; j < this.btnDuaTop[id].gameObject.transform.childCount; j++)
+        {
+            this.btnDuaTop[id].gameObject.transform.GetChild(j).gameObject.SetActive(true);
+        }
         // Select gives the chosen button the Unity UI selected state, so keyboard and gamepad
         // navigation start from it.
         this.btnDuaTop[id].GetComponent<Button>().Select();
@@ -481,9 +484,15 @@ public class PopupRanking : PopupBase, IEnhancedScrollerDelegate
 
         // Starts at 1 so the header at child 0 is never hidden. Children from activeChildCount
         // onward are hidden, so rows left over from a longer earlier list do not show.
-        for (int i = 1; i < contentDuaTopTanBinh.childCount; i++)
+        int childCountTanBinh = contentDuaTopTanBinh.childCount;
+        var childrenTanBinh = new List<Transform>();
+        for (int i = 1; i < childCountTanBinh; i++)
         {
-            var child = contentDuaTopTanBinh.GetChild(i);
+            childrenTanBinh.Add(contentDuaTopTanBinh.GetChild(i));
+        }
+        for (int i = 1; i < childCountTanBinh; i++)
+        {
+            var child = childrenTanBinh[i - 1];
             child.SetAsLastSibling();
             child.gameObject.SetActive(i < activeChildCount);
         }
