@@ -207,8 +207,8 @@ public class PopupShowInfoItem : PopupBase
                     nameItem.text = "Mảnh trăng";
 
                     description = StringConfig.GetString("6HNBgvk8");
-                    // For the moon-hunt and merge-scroll types, avatar is assigned but no sprite
-                    // is loaded, so the icon keep the previous sprite.
+                    // For the moon-hunt and merge-scroll types, avatar is assigned here and the
+                    // sprite is loaded after the switch.
                     avatar = EnvConstant.ItemGameConfig.MoonHuntToken.Icon;
                     break;
                 case ItemType.MoonHuntEnergy:
@@ -283,6 +283,7 @@ public class PopupShowInfoItem : PopupBase
                     break;
             }
 
+            image.sprite = LoadPrefab.Instance.Load<Sprite>(avatar);
             itemDescriptionTxt.text = description;
 
             SetupBtn(itemState);
@@ -480,10 +481,14 @@ public class PopupShowInfoItem : PopupBase
                         LucaDisplayTimer.Init("dropData",
                             () => GDS.Instance.GetDropData());
                     var arrayTempDrop = dropData.FromArray<DropManager.DropUserObj>();
-                    // Find returns null when no drop entry has this id, and the member access then
-                    // throws. The entry is changed in the parsed list, and SetDropData writes the
+                    // Find returns null when no drop entry has this id, and then nothing is
+                    // changed. The entry is changed in the parsed list, and SetDropData writes the
                     // list back.
-                    arrayTempDrop.Find(_ => _.id == itemId).itemState.value = "0";
+                    var dropEntry = arrayTempDrop.Find(_ => _.id == itemId);
+                    if (dropEntry != null)
+                    {
+                        dropEntry.itemState.value = "0";
+                    }
                     GDS.Instance.SetDropData(arrayTempDrop);
 
 
