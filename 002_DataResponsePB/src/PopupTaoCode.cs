@@ -73,7 +73,7 @@ public class PopupTaoCode : PopupBase
     {
         transform.SetAsLastSibling();
         gameObject.SetActive(true);
-        transform.DOScale(1, 0.1f).From().OnComplete(() =>
+        transform.DOScale(1, 0.1f).OnComplete(() =>
         {
             AudioManager.PlayEventSound_Static(8);
             // ShowTrade runs only after the scale-in tween completes, so mapSend is rebuilt only
