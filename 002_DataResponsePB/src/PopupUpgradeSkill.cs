@@ -89,10 +89,10 @@ public class SkillDacBiet_Json
             mapBuffByLevel=new List<InfoBuff>();
             try
             {
-                // Two accepted formats. A '[' means nested string arrays, one inner array per
-                // level, with "slot:value" entries. Anything else is handed to Json.NET as a list
-                // of InfoBuff objects.
-                if (_infoBuff.Contains("["))
+                // Two accepted formats. A '[' with no '{' means nested string arrays, one inner
+                // array per level, with "slot:value" entries. Anything else is handed to Json.NET
+                // as a list of InfoBuff objects.
+                if (_infoBuff.Contains("[") && !_infoBuff.Contains("{"))
                 {
                     List<List<string>> listInfo = JsonConvert.DeserializeObject<List<List<string>>>(_infoBuff);
                     for (int i = 0; i < listInfo.Count; i++)
@@ -406,12 +406,12 @@ public class PopupUpgradeSkill : PopupBase
             }
             for (int line = 0; line < safeLineCount; line++)
             {
-                // The running total adds the value2 of the previous line (two slots from the end,
-                // after the type and estimate columns); negatives count as 0. For example, after
+                // The running total adds the value2 of the previous line (three slots from the end,
+                // before the type and estimate columns); negatives count as 0. For example, after
                 // line 0 wrote [5, 8, t, e], line 1 adds 8.
                 if (lineValues.Count >= 2)
                 {
-                    totalValue += Math.Max(0f, lineValues[lineValues.Count - 2]);
+                    totalValue += Math.Max(0f, lineValues[lineValues.Count - 3]);
                 }
 
                 // safeLineCount is at least 1 here, so the division is defined. The estimate is
@@ -1244,8 +1244,8 @@ public class PopupUpgradeSkill : PopupBase
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(2), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(2))) + "%");
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(3), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(3)) + "%"));
             values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(4), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(4)) + "%"));
-            // The literal "0" is appended after the formatted slot 5 value.
-            values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(5), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(5))) + "0");
+            // A percent sign is appended after the formatted slot 5 value.
+            values.Add(Utilities.GetString(Utilities.CalculatorCooldown(skillProperties.GetSkillStats(5), skillProperties.GetLongValue(0), skillProperties.GetLongValue(1), skillProperties.GetLongValue(0), skillProperties.GetLongValue(2), 0, skillProperties.GetLongValue(5))) + "%");
         }
         else if (skillProperties.IdSkill == (int)Define.kiem_LiuTinh)
         {
