@@ -41,9 +41,8 @@ public class SanBossCumber : PopupBase
         timeRenew -= Time.fixedDeltaTime;
         if (timeRenew <= 0)
         {
-            // Passing -1 makes "i <= count" false for every index, so each periodic refresh hides
-            // all tab entries until the next event call restores them.
-            SetupData(-1);
+            // Each periodic refresh rebuilds the tab entries from the current boss map count.
+            SetupData(MapManager.CountMapBossWorld());
             timeRenew = 5;
         }
         // The countdown always reads the first BossInfoUi entry; an empty bossInfoUis list throws
