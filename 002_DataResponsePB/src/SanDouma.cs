@@ -37,8 +37,8 @@ public class SanDouma : PopupBase
         timeRenew -= Time.fixedDeltaTime;
         if (timeRenew <= 0)
         {
-            // -1 hides every tab until UpdateInfoDataBoss or SetupThongTin passes a real count.
-            SetupData(-1);
+            // Refreshes the tabs with the current boss map count.
+            SetupData(MapManager.CountMapBossWorld());
             timeRenew = 5;
         }
 
@@ -116,7 +116,8 @@ public class SanDouma : PopupBase
         var count = MapManager.CountMapBossWorld();
         Debug.Log("COUNTMAPboss: " + count);
         SetupData(count);
-        // Each Show adds another listener, so repeated shows stack join calls per click.
+        // The join listener is removed first so repeated shows keep a single join call per click.
+        btnJoinMapBoss.onClick.RemoveListener(OnClick_JOinBoss);
         btnJoinMapBoss.onClick.AddListener(OnClick_JOinBoss);
         uiManager.AddHandleInfoBossData(
             UpdateInfoDataBoss
