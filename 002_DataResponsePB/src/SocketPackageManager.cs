@@ -31,9 +31,9 @@ public class SocketPackageManager : Singleton<SocketPackageManager>
 
         retData = new byte[package_len];
 
-        // The length is an int that is converted to network order and then cut to 2 bytes, so it
+        // The length is cut to a short and then converted to network order, so it
         // only holds while package_len is no more than 65535.
-        byte[] len = IPAddress.HostToNetworkOrder(package_len).GetBytes0(2);
+        byte[] len = IPAddress.HostToNetworkOrder((short)package_len).GetBytes0(2);
         byte[] tar = IPAddress.HostToNetworkOrder((short)target).GetBytes0(2);
         byte[] typeByte = IPAddress.HostToNetworkOrder((short)type).GetBytes0(2);
 
