@@ -20,7 +20,7 @@ public class SocketTimeOutObj : MonoBehaviour
     IEnumerator Start()
     {
         // Update can fire the timeout only once per activation, because it deactivates itself;
-        // mDelta is never reset, so reactivating fires it again on the next frame.
+        // mDelta is reset when it fires, so reactivating starts a fresh count.
         yield return 0;
     }
 
@@ -33,6 +33,7 @@ public class SocketTimeOutObj : MonoBehaviour
             // TimeoutSec is compared with seconds from deltaTime.
             if (mDelta >= mTimeoutSec)
             {
+                mDelta = 0;
                 if (OnTimeoutDel != null)
                 {
                     OnTimeoutDel();
