@@ -124,8 +124,7 @@ public class SonThuyThongTin : PopupBase
         if (SonThuyInfo.SonThuy != null && SonThuyInfo.SonThuy.Rewards.Count > 0)
         {
 
-            // Reward with the lowest Id is shown, but only as many items as the shortest IdItems
-            // list among all rewards.
+            // Reward with the lowest Id is shown, with all of its IdItems.
             var minReward = SonThuyInfo.SonThuy.Rewards[0];
             var Name = minReward.IdItems.Count;
             foreach (var reward in SonThuyInfo.SonThuy.Rewards)
@@ -139,6 +138,7 @@ public class SonThuyThongTin : PopupBase
                     Name = reward.IdItems.Count;
                 }
             }
+            Name = minReward.IdItems.Count;
 
             for (int i = 0; i < itemSlotUI.Length; i++)
             {
