@@ -180,11 +180,11 @@ public class SpineSelectSlot : MonoBehaviour
         while (true)
         {
             yield return moveDelay;
-            currentSelectCount = GetNextCount(2);
+            currentSelectCount = GetNextCount(GetNextCount(1) == targetSelectCount ? 1 : 2);
             var slot = ListSlot[currentSelectCount];
             selectEfx.transform.SetParent(slot);
             selectEfx.localPosition = new Vector2(0, 0);
-            // Stops only when a two-slot jump lands exactly on the target index.
+            // Stops when the highlight lands on the target index; it steps one slot when the target is next.
             if (currentSelectCount == targetSelectCount)
             {
                 break;
