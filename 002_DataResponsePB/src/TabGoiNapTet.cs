@@ -74,8 +74,8 @@ public class TabGoiNapTet : PopupBase, IEnhancedScrollerDelegate
 
     public void LoadDataScroll(GoiNapTetJson goiNapTetJson)
     {
-        // Items are appended without clearing first, so each reload adds another full set of days
-        // to the list.
+        // The list is cleared first, so each reload holds exactly one full set of days.
+        _dataPlayer.Clear();
         for (int i = 0; i < goiNapTetJson.listGiftByDay.Length; i++)
         {
             _dataPlayer.Add(i);
