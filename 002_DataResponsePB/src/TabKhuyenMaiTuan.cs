@@ -72,6 +72,7 @@ public class TabKhuyenMaiTuan : PopupBase
         
             foreach (var pack in packBuyItems)
             {
+                if (goiHoTroNgayJsons.Contains(pack)) continue;
                 Destroy(pack.gameObject);
             }
 
@@ -106,7 +107,7 @@ public class TabKhuyenMaiTuan : PopupBase
             goiHoTroNgayJsons[2].numTypeItem.sprite = ResourceManager.IconItem("10");
           
             // The template entries themselves are added before being overwritten below; the first
-            // loop destroys their GameObjects on the next rebuild.
+            // loop skips their GameObjects on the next rebuild.
             packBuyItems.Add(goiHoTroNgayJsons[1]);
             packBuyItems.Add(goiHoTroNgayJsons[0]);
             packBuyItems.Add(goiHoTroNgayJsons[3]);
@@ -176,6 +177,7 @@ public class TabKhuyenMaiTuan : PopupBase
             goiHoTroNgayJsons = new List<PackBuyItem>();
         foreach (var pack in packBuyItems)
         {
+            if (goiHoTroNgayJsons.Contains(pack)) continue;
             Destroy(pack.gameObject);
         }
 
