@@ -58,10 +58,7 @@ public class TabNapDeTu : PopupBase
             if (packBuyItems == null)
                 packBuyItems = new List<PackBuyItem>();
         
-            foreach (var pack in packBuyItems)
-            {
-                Destroy(pack.gameObject);
-            }
+            DestroyCreatedPacks();
 
             packBuyItems.Clear();
 
@@ -135,6 +132,15 @@ public class TabNapDeTu : PopupBase
         StartCoroutine(IE_Show());
     }
 
+    private void DestroyCreatedPacks()
+    {
+        foreach (var pack in packBuyItems)
+        {
+            if (!goiHoTroNgayJsons.Contains(pack))
+                Destroy(pack.gameObject);
+        }
+    }
+
 
    
 
@@ -146,8 +152,8 @@ public class TabNapDeTu : PopupBase
         if (goiHoTroNgayJsons == null)
             goiHoTroNgayJsons = new List<PackBuyItem>();
 
-        // Clears the list without destroying the instantiated packs, so their objects remain under
-        // ContenPack.
+        // Destroys the instantiated packs, then clears the list.
+        DestroyCreatedPacks();
         packBuyItems.Clear();
 
         var phucLoiSieuKhuyenMai = vipData;
@@ -181,6 +187,7 @@ public class TabNapDeTu : PopupBase
 
         if (!gameObject.activeSelf)
         {
+            gameObject.SetActive(true);
             Show();
         }
 
