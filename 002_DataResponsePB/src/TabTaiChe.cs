@@ -36,12 +36,9 @@ public class TabTaiChe : PopupBase
 	{
 		SetupText();
 
+		// The popup kept by Show stays, so the next Init resets that popup's bag.
 		transform.DOScale(Vector3.zero, 0.35f)
-			.SetEase(Ease.InBack)
-			.OnComplete(() =>
-			{
-				popupCuongHoa = new PopupCuongHoa();
-			});
+			.SetEase(Ease.InBack);
 	}
 
 	public long GetEquipSlotId()
