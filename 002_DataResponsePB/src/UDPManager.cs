@@ -90,8 +90,7 @@ public class UDPManager : MonoBehaviour
         //----------监听
         try
         {
-            var ipEndPoint = new IPEndPoint(IPAddress.Loopback, remotePort);
-            UdpClient updClient = new UdpClient(ipEndPoint);
+            UdpClient updClient = sendClient;
             updClient.BeginReceive(DataReceived, updClient);
         }
         catch (Exception e)
