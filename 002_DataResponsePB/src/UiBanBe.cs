@@ -169,6 +169,8 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
         // Rewrites child 10 of cell 0, and children 12 and 13, with child 10's sprite from cell 1.
         // It also hides child 11. This needs at least two cells to exist, otherwise GetChild
         // throws.
+        if (_scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.childCount > 1)
+        {
         _scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).
             transform.GetChild(0).GetChild(10).gameObject.GetComponent<Image>().sprite = _scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).transform.GetChild(0).
             transform.GetChild(0).GetChild(10).gameObject.GetComponent<Image>().sprite;
@@ -181,6 +183,7 @@ public class UiBanBe : PopupBase, IEnhancedScrollerDelegate
         _scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).transform.GetChild(0).
             transform.GetChild(0).GetChild(13).gameObject.GetComponent<Image>().sprite = _scroller.gameObject.transform.GetChild(0).transform.GetChild(0).transform.GetChild(1).transform.GetChild(0).
             transform.GetChild(0).GetChild(10).gameObject.GetComponent<Image>().sprite;
+        }
 
         cellViewPrefab.SetData(false);
         Show();
