@@ -189,7 +189,7 @@ public class UiBiThuat: PopupBase
                 Destroy(contentChuDong.GetChild(i).gameObject);
             }
         }
-        foreach (var item in itemChuDongs)
+        foreach (var item in new List<KeyValuePair<int, ItemIconBiThuatUi>>(itemChuDongs))
         {
             var t = GameObject.Instantiate(itemIconBiThuatUiPrefabs, contentChuDong)
                 .GetComponent<ItemIconBiThuatUi>();
@@ -197,7 +197,7 @@ public class UiBiThuat: PopupBase
             // The reset of EquipToHolder is made on the old instance taken from the dictionary,
             // not on the freshly created one.
             item.Value.EquipToHolder = null;
-            // Each dictionary entry is reassigned only while the dictionary is being enumerated,
+            // Each dictionary entry is reassigned while a copy of the dictionary is being enumerated,
             // which changes a value for a key that already exists.
             if(itemChuDongs.ContainsKey(t.biThuatId))
                 itemChuDongs[t.biThuatId] = t;            
@@ -217,7 +217,7 @@ public class UiBiThuat: PopupBase
                 Destroy(contentBiDong.GetChild(i).gameObject);
             }
         }
-        foreach (var item in itemBiDongs)
+        foreach (var item in new List<KeyValuePair<int, ItemIconBiThuatUi>>(itemBiDongs))
         {
             var t = GameObject.Instantiate(itemIconBiThuatUiPrefabs, contentBiDong)
                 .GetComponent<ItemIconBiThuatUi>();
