@@ -232,12 +232,12 @@ public class UiCaiDat : PopupBase
 
         _screenRatio.value = (int)OptionsManager.Instance.ScreenRatio;
         _hienThiPet.isOn = OptionsManager.Instance.HienThiPet;
-        // The aura, name bar and clan icon toggles all show one combined value that is true when
-        // any of the clan icon, name bar or analog options is on.
+        // The aura toggle shows the stored aura option; the name bar and clan icon toggles both show
+        // one combined value that is true when any of the clan icon, name bar or analog options is on.
         bool powerSaveOn = OptionsManager.Instance.HienThiKhungGiaToc
                            || OptionsManager.Instance.HienThiKhungTen
                            || OptionsManager.Instance.HienThiDiChuyenAnalog;
-        _hienThiAura.isOn = powerSaveOn;
+        _hienThiAura.isOn = OptionsManager.Instance.HienThiAura;
         _hienThiBangTen.isOn = powerSaveOn;
         _hienThiBieuTuongGiaToc.isOn = powerSaveOn;
 
