@@ -177,6 +177,8 @@ public class VongQuay: PopupBase
                             catch (Exception e)
                             {
                                 Debug.LogError("[sendFetchGift] " + e.Message);
+                                CanvasNotice.Instance.ShowTextNotice("error " + e.Message);
+                                IntertacBtnRoll(true);
                            
                             }
                         });
@@ -409,7 +411,7 @@ public class VongQuay: PopupBase
     public int CovertMocQua(int input)
     {
         int[] array = { 1, 3, 4, 7 };
-        return array[input -1];
+        return input >= 1 && input <= array.Length ? array[input -1] : input;
     }
     public void StartQuay(int id, int value)
     {
@@ -526,6 +528,8 @@ public class VongQuay: PopupBase
     public void StartSpineTarget(int indexTargetSlot, float duration, Action actionOnFinish)
     {
         this.StopAllCoroutines();
+        _targetSlotIndex = indexTargetSlot;
+        _callbackOnFinish = actionOnFinish;
         StartCoroutine(DelayAction(duration));
     }
     
@@ -538,7 +542,7 @@ public class VongQuay: PopupBase
          
          yield return new WaitForSeconds(0.5f  );
          
-         
+         IntertacBtnRoll(true);
          _callbackOnFinish?.Invoke();
     }
     IEnumerator WaitForSpineComplete(float maxDuration)
