@@ -39,11 +39,11 @@ namespace DataResponsePB
             set => _numberCompleted = value;
         }
         /// <summary>
-        /// Unknown fields from newer messages are dropped because no extension object is returned.
+        /// Unknown fields are kept in the extension data.
         /// </summary>
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
-            return null;
+            return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
     }
 }

@@ -138,7 +138,7 @@ namespace DataResponsePB
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {
-            return null;
+            return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace DataResponsePB
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {
-            return null;
+            return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
 
         [ProtoMember(1)]
@@ -286,7 +286,7 @@ namespace DataResponsePB
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         {
-            return null;
+            return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
 
         [ProtoMember(1, Name = "id")]

@@ -112,12 +112,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// Returning null here means no extension storage is ever created, whatever createIfMissing
-		/// asks.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		// Added for VeTinhObj.cs
@@ -184,7 +183,7 @@ namespace DataResponsePB
 
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		// Added for PopupDauThan, PopupNangCapDauThan
@@ -445,7 +444,7 @@ namespace DataResponsePB
 
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 	}
 
@@ -506,7 +505,7 @@ namespace DataResponsePB
 
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 	}
 }

@@ -76,12 +76,10 @@ namespace DataResponsePB
 
         private IExtension __pbn__extensionData;
         /// <summary>
-        /// Returning null leaves nowhere to keep fields with tags this class does not declare. Such
-        /// fields are dropped when a message is decoded, and re-encoding the object does not send
-        /// them back.
+        /// Unknown fields are kept in the extension data.
         /// </summary>
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return null; }
+        { return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 
 	[ProtoContract]
@@ -137,7 +135,7 @@ namespace DataResponsePB
 
         private IExtension __pbn__extensionData;
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return null; }
+        { return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 
 	[ProtoContract]
@@ -177,7 +175,7 @@ namespace DataResponsePB
 
         private IExtension __pbn__extensionData;
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return null; }
+        { return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 
 	[ProtoContract]
@@ -233,7 +231,7 @@ namespace DataResponsePB
 
         private IExtension __pbn__extensionData;
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return null; }
+        { return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 
 	[ProtoContract]
@@ -267,7 +265,7 @@ namespace DataResponsePB
 
         private IExtension __pbn__extensionData;
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return null; }
+        { return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 
 	[ProtoContract]
@@ -298,6 +296,6 @@ namespace DataResponsePB
 
         private IExtension __pbn__extensionData;
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return null; }
+        { return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing); }
     }
 }

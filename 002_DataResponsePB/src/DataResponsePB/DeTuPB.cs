@@ -460,13 +460,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// Returning null means no extension store is ever created, so protobuf-net keeps no
-		/// unknown fields; tags a newer sender adds are dropped on decode and lost if this object
-		/// is re-encoded.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 	}
 }

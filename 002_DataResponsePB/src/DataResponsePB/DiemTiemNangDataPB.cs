@@ -84,11 +84,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// Returning null means extra tags a newer server sends are discarded on read.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		private IExtension __pbn__extensionData;

@@ -60,12 +60,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// Always returns null, so unknown fields arriving from the server are dropped rather than
-		/// kept for re-serialization.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 	}
 }

@@ -109,11 +109,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// Returning null means unknown fields in the message are not kept on this object.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		private int _id;

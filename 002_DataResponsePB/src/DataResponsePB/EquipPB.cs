@@ -12,12 +12,11 @@ namespace DataResponsePB
 	public class EquipPB : IExtensible
 	{
 		/// <summary>
-		/// Returning null means unknown fields from a newer server are dropped on read and never
-		/// written back.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		[ProtoMember(1, Name = "id", IsRequired = false)]

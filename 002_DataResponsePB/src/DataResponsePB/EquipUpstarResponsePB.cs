@@ -91,11 +91,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// Returning null means unknown fields from the server are dropped instead of being kept.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		private IExtension __pbn__extensionData;

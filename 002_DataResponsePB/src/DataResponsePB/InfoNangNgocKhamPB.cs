@@ -7,7 +7,7 @@ namespace DataResponsePB
 	{
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		/// <summary>

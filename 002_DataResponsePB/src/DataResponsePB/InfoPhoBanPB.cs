@@ -7,12 +7,11 @@ namespace DataResponsePB
 	public class InfoPhoBanPB : IExtensible
 	{
 		/// <summary>
-		/// GetExtensionObject returns null, so protobuf-net keeps no unknown fields; anything the
-		/// server sends beyond these tags is dropped on read.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		/// <summary>

@@ -56,11 +56,11 @@ namespace DataResponsePB
         }
 
         /// <summary>
-        /// Extension data is never created, so unrecognized fields are lost.
+        /// Unknown fields are kept in the extension data.
         /// </summary>
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
-            return null;
+            return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
     }
 }

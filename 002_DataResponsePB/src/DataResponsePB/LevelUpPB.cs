@@ -58,12 +58,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// Always returns null, so unknown fields from the server are dropped rather than kept for
-		/// round-tripping.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		private IExtension __pbn__extensionData;

@@ -22,7 +22,7 @@ namespace DataResponsePB
 		[Address(RVA = "0x5692E0", Offset = "0x5686E0", Length = "0xC")]
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		/// <summary>

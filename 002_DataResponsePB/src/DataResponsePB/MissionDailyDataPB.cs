@@ -78,11 +78,11 @@ namespace DataResponsePB
         }
 
         /// <summary>
-        /// Returning null means unknown fields are discarded on read.
+        /// Unknown fields are kept in the extension data.
         /// </summary>
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
-            return null;
+            return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
     }
 }

@@ -51,11 +51,11 @@ namespace DataResponsePB
         }
 
         /// <summary>
-        /// Null here means extension data is never stored, even if requested.
+        /// Unknown fields are kept in the extension data.
         /// </summary>
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
-            return null;
+            return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
     }
 }

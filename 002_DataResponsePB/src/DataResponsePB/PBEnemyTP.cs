@@ -10,12 +10,11 @@ namespace DataResponsePB
 	public class PBEnemyTP : IExtensible
 	{
 		/// <summary>
-		/// Always returns null, so unknown fields from a newer server schema are dropped rather
-		/// than kept.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		[ProtoMember(1)]

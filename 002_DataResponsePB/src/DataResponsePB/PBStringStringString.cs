@@ -53,12 +53,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// Returning null means no extension store is supplied, so unknown fields in incoming data
-		/// are not kept or re-sent.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		public PBStringStringString()

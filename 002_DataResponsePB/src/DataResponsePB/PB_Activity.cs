@@ -21,7 +21,7 @@ namespace DataResponsePB
 
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		[global::ProtoBuf.ProtoMember(1)]
@@ -78,7 +78,7 @@ namespace DataResponsePB
 
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		[global::ProtoBuf.ProtoMember(1, Name = "listGift")]
@@ -123,7 +123,7 @@ namespace DataResponsePB
 
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		[global::ProtoBuf.ProtoMember(1)]

@@ -72,11 +72,11 @@ namespace DataResponsePB
 		}
 
 		/// <summary>
-		/// No extension object is provided, so unknown fields are dropped.
+		/// Unknown fields are kept in the extension data.
 		/// </summary>
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
-			return null;
+			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
 		public QuestionNpcPb()

@@ -44,11 +44,11 @@ namespace DataResponsePB
         public System.Collections.Generic.Dictionary<int, long> mapVatPhamUpdates { get => _mapVatPhamUpdates; }
 
         /// <summary>
-        /// Returns null even when createIfMissing is true, so unknown fields are never kept.
+        /// Unknown fields are kept in the extension data.
         /// </summary>
         IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
-            return null;
+            return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
     }
 }
