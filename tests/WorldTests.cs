@@ -334,6 +334,13 @@ public class WorldTests
         Assert.Equal(5, guide.GetComponentsInChildren<HuongDanItem>(true).Length);
         Assert.Equal(new[] { "Binh mau", "Da quy" }, guide.GetComponentsInChildren<HuongDanItem>().Select(i => GameStart.PlayerAtScreen.Field<TMPro.TextMeshProUGUI>(i, "nameItem").text));
         Assert.True(guide.gameObject.activeInHierarchy);
+        // Closed by its button and opened again, it grows back to full size.
+        GameStart.PlayerAtScreen.Field<UnityEngine.UI.Button>(guide, "btnClose").onClick.Invoke();
+        Assert.True(GameSession.RunUntil(() => !guide.gameObject.activeSelf, 1));
+        s.Ui.ShowPopupHelp(new PopupHelpData { Title = "Guide" });
+        GameSession.RunUntil(() => false, 0.5);
+        Assert.True(guide.gameObject.activeSelf);
+        Assert.Equal(UnityEngine.Vector3.one, guide.transform.localScale);
         Assert.Empty(s.Exceptions);
     }
 

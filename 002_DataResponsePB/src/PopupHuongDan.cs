@@ -186,7 +186,7 @@ public class PopupHuongDan : PopupBase
     {
         transform.SetAsLastSibling();
         gameObject.SetActive(true);
-        transform.DOScale(1, 0.1f).From();
+        transform.DOScale(1, 0.1f);
     }
 
     private void GotoPage(int GotoPage)
