@@ -128,8 +128,8 @@ public class SanBossCumber : PopupBase
         var count = MapManager.CountMapBossWorld();
         Debug.Log("COUNTMAPboss: " + count);
         SetupData(count);
-        // Added on every Show, so showing the popup again without removing it makes one click call
-        // OnClick_JOinBoss more than once.
+        // The join listener is removed first so repeated shows keep a single join call per click.
+        btnJoinMapBoss.onClick.RemoveListener(OnClick_JOinBoss);
         btnJoinMapBoss.onClick.AddListener(OnClick_JOinBoss);
         uiManager.AddHandleInfoBossData(
             UpdateInfoDataBoss
