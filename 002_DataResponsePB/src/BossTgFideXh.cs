@@ -19,7 +19,7 @@ public class BossTgFideXh : PopupBase, IEnhancedScrollerDelegate
     private long DataTimes;
     private SmallList<RankPB> _dataPlayer;
     public EnhancedScroller _scroller;
-    private RankingItem cellViewPrefab;
+    [SerializeField] private RankingItem cellViewPrefab;
     private RankingState currentRankingState = RankingState.X;
 
     private List<RankPB> rankPBFide1, rankPBFide2, rankPBFide3;

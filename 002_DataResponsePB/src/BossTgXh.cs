@@ -17,7 +17,7 @@ public class BossTgXh : PopupBase, IEnhancedScrollerDelegate
     private long DataTimes;
     private SmallList<RankPB> _dataPlayer;
     public EnhancedScroller _scroller;
-    private RankingItem cellViewPrefab;
+    [SerializeField] private RankingItem cellViewPrefab;
 
 
     private void Start()

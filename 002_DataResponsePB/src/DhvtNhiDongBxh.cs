@@ -196,5 +196,5 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 
 	public EnhancedScroller _scroller;
 
-	private RankingItem cellViewPrefab;
+	[SerializeField] private RankingItem cellViewPrefab;
 }
