@@ -256,10 +256,8 @@ public class AudioManager : MonoBehaviour
     {
     }
 
-    // Added for EdgeOutSide.cs
     /// <summary>Clip name of the gate's teleport notice (the sources hold no clip of that name).</summary>
     public const string SFX_TELEPORT_NOTICE = "SFX_TELEPORT_NOTICE";
-    // Added for VongQuay
     // Clip names of the mini-game tracks (the sources hold no other name for them).
     public const string MUSIC_MINIGAME = "MUSIC_MINIGAME";
     public const string MUSIC_MINIGAME_VD = "MUSIC_MINIGAME_VD";

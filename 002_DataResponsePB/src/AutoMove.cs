@@ -21,7 +21,6 @@ public struct AutoMove
 	/// <summary>Walk or fly to the target; None once the move is cancelled.</summary>
 	public TypeAutoMove Type;
 
-	// Added for PlayerHandler.cs
 	/// <summary>The speed buff's effect during a walk (the walk is 1.2 times faster); nothing sets it yet.</summary>
 	public GameObject BuffEffect;
 }

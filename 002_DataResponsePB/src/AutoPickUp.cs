@@ -12,7 +12,6 @@ public struct AutoPickUp
 
 	public bool Consume;
 
-	// Added for AutoScript.cs
 	/// <summary>
 	/// AutoScript keeps the choice in PlayerPrefs as an int: one bit per flag in field order
 	/// (Money 1, Equip 2, Consume 4).

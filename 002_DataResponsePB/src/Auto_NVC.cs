@@ -4,7 +4,6 @@
 public class Auto_NVC
 {
 
-	// Added for TabNhiemVu.cs
 	/// <summary>The main quest is being run automatically.</summary>
 	public bool AutoStarted;
 	/// <summary>Full, mini and second mini level-training runs.</summary>

@@ -10,7 +10,6 @@ public static class BossStargGuardian
     public static long TotalDamageKillTopTwo;
     public static InfoPhoBanPB DATA_MAP;
 
-    // Added for BossTgAdrThongTin
     /// <summary>
     /// The advent boss event (BossTgAdr): its schedule, one row per boss chance, the raid's state
     /// and whether the player has joined (nothing fills them yet).

@@ -130,7 +130,6 @@ public class BossTgXh : PopupBase, IEnhancedScrollerDelegate
     public float GetCellViewSize(EnhancedScroller scroller, int dataIndex) { return 102f; }
     public int GetNumberOfCells(EnhancedScroller scroller) { return _dataPlayer != null ? _dataPlayer.Count : 0; }
 
-    // Added for BossTgXh
     /// <summary>
     /// The boss ranking kept from the last reply and the time it was ranked at (nothing fills them
     /// yet).

@@ -595,7 +595,6 @@ public class CMDClient
 
     public const int SERVER_NOTICE_BOSS_AREA = 755;
 
-    // Added for g4 files (TabGifcode, CreateGiaToc, BossTg*)
     // No code in the sources.
     public const int SEND_GIFT_CODE = 1002;
     // No code in the sources.
@@ -605,11 +604,8 @@ public class CMDClient
     // No code in the sources.
     public const int ACTION_TRADE = 1005;
 
-    // Added for PopupNpcChat.cs
     public const int GET_MY_CARD_INFO = 1006; // No code in the sources.
-    // Added for OnClickManager.cs
     public const int CHANGE_TARGET = 1007; // No code in the sources.
-    // Added for PopupPhuPhepSaoDen, KhoBauBiThuat, PopupUpgradeTiemNang, TabGhepNgoc, PopupGanBiThuat
     public const int CLIENT_DAI_CHIEN_USE_SKILL = 1008; // No code in the sources.
 
     public const int VQBBT = 1009; // No code in the sources.
@@ -621,20 +617,16 @@ public class CMDClient
     public const int SET_BI_THUAT = 1012; // No code in the sources.
 
     public const int RESET_LEVEL_BI_THUAT = 1013; // No code in the sources.
-    // Added for VongQuay
     // No code in the sources.
     public const int SWALLOW = 1014;
     // No code in the sources.
     public const int FETCH_GIFT = 1015;
-    // Added for TabGioiThieu.cs
     public const int MAKE_REF_CODE = 1016; // No code in the sources.
-    // Added for KyGuiSaleItem.cs
     // No code in the sources.
     public const int KY_GUI_GIA_HAN_REQUEST = 756;
 
     // No code in the sources.
     public const int KY_GUI_LAY_LAI_RESPONSE = 757;
-    // Added for GiaTocThongTin, ItemScollTimKiemGiaToc, PopupDauThan, PopupNangCapDauThan
     public const int REQUEST_JOIN_GUILD = 1017; // No code in the sources.
 
     public const int UPDATE_GUILD_CONFIG = 1018; // No code in the sources.
@@ -652,27 +644,18 @@ public class CMDClient
     public const int CONVERT_SUB_ITEM = 1024; // No code in the sources.
 
     public const int BREAKTHROUGH_EQUIP = 1025; // No code in the sources.
-    // Added for ItemSyvazaTuu.cs
     public const int COLLECT_SYVAZA_TUU = 1026; // No code in the sources.
-    // Added for SaleItemSetup, SaleEquipSetup, ItemKyGuiBuy
     public const int KY_GUI_SELL = 1027; // No code in the sources.
 
     public const int KY_GUI_BUY = 1028; // No code in the sources.
-    // Added for PopupDoiMk.cs / PopupDoiMkLv2.cs: the password and level-2 password changes.
     public const int DOI_MAT_KHAU = 1029; // No code in the sources.
     public const int DOI_MAT_KHAU_LV2 = 1030; // No code in the sources.
-    // Added for GameSocketHandler.JoinMapNeedCaptcha: joining the map first needs a captcha.
     public const int JOIN_MAP_NEED_CAPTCHA = 1031; // No code in the sources.
-    // Added for GameManager.SendJoinMap, SendJoinMapById and SendDoiKhuVuc
     public const int JOIN_MAP = 1032; // No code in the sources.
 
     public const int CHANGE_AREA = 1033; // No code in the sources.
-    // Added for PopupShowInfoItem.UseItem: the player uses an item of the bag.
     public const int USE_ITEM = 1034; // No code in the sources.
-    // Added for UiHanhTrang.OnConfirmMultiDrop: the player drops the items picked in the bag.
     public const int DROP_ITEM_BAG = 1035; // No code in the sources.
-    // Added for TabTaiChe: the recycle request (its answer is TAI_CHE_SUCCESS).
     public const int TAI_CHE = 1036; // No code in the sources.
-    // Added for PopupSuKien_DoiNguyenLieu.OnClickGhep: the event's material merge (recipe, count).
     public const int DOI_NGUYEN_LIEU = 1050; // No code in the sources.
 }

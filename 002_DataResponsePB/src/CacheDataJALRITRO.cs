@@ -16,7 +16,6 @@ public static partial class CacheDataJALRITRO
         public static List<string> listReferral = new List<string>();
     }
 
-    // Added for TabGioiThieu.cs
     /// <summary>
     /// The result of the last referral request: retcode -1 with retMsg when it failed. No message of
     /// this game fills it yet; it stays at its default until one does.

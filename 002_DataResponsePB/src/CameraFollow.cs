@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class CameraFollow : MonoBehaviour
 {
-    // Added for EdgeOutSide.cs
     public static CameraFollow Instance { get; private set; }
 
     private void Awake()

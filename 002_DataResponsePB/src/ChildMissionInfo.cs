@@ -29,7 +29,6 @@ public class ChildMissionInfo
     /// </summary>
     public bool autoArriveMap;
 
-    // Added for NpcVisual (g2)
     /// <summary>The maps where this step's story plays (NpcVisual.UpdateMark); not in this version's data, so it stays null.</summary>
     public System.Collections.Generic.List<PlotStepMap> PlotStepMaps;
 }

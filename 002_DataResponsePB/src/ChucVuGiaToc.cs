@@ -7,6 +7,5 @@ public enum ChucVuGiaToc
 	PHO_BANG,
 	MEMBER,
 	TRUONG_LAO,
-	// Added for GiaTocThongTin
 	HoTong = 5 // No number in the sources.
 }

@@ -88,7 +88,6 @@ public enum EffectType
     //mob effect
     AURA_VANG = 1000000,
 
-    // Added for TextUp.cs
     EffectiveHealth = 1000001, // No number in the sources.
     Strong = 1000002, // No number in the sources.
     PowerUp = 1000003, // No number in the sources.

@@ -3,7 +3,6 @@
 /// </summary>
 public class EffectsManager
 {
-    // Added for EnemyHandle.cs
     /// <summary>
     /// Puts a copy of the effect prefab at path (a Resources path, as LoadPrefab takes it) at the
     /// world position; null when no prefab is found there.

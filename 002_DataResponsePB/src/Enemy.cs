@@ -150,7 +150,6 @@ public class Enemy : MonoBehaviour
         _handle.Dispose();
     }
 
-    // Added for EnemyManager (g2)
     private static readonly TextUpManager _resultTexts = new TextUpManager();
 
     /// <summary>The skill impacts now on this enemy (parented under it).</summary>

@@ -580,7 +580,6 @@ public class EnemyManager : List<Enemy>
         }
     }
 
-    // Added for SanAkara.cs
     /// <summary>The monster table (AddEnemyInfoPb) as a list; empty before it arrives.</summary>
     public List<EnemyInfoPB> GetEnemyInfos()
     {

@@ -55,7 +55,6 @@ public class EnemyProperties
         Element      = pb.typeClass;
     }
 
-    // Added for EnemyManager (g2)
     /// <summary>Attack speed scale from the type info's PercentScaleSpeedAtk.</summary>
     public float ScaleSpeedAttack;
     /// <summary>Effect messages to apply when the enemy is made (EnemyManager.CreateEnemy); nothing fills it in this version.</summary>
@@ -100,7 +99,6 @@ public class EnemyProperties
         Tp = tp;
     }
 
-    // Added for EnemyVisual.cs
     /// <summary>The enemy's property flags (attack pattern, static target, boss kind); nothing fills them in this version.</summary>
     public List<PropertyEnum> Properties = new List<PropertyEnum>();
     /// <summary>Model scales set for this enemy; null (nothing sets them yet) leaves EnemyVisual's defaults.</summary>

@@ -150,7 +150,6 @@ public partial class EnemyVisual
             Idle();
     }
 
-    // Added for EnemyVisual.cs and EnemyHandle.cs
     /// <summary>
     /// The clip configured for the teleport state. None is configured in this version, so it is blank
     /// and the teleport state resolves through the move clips (ResolveEnemyAnim).

@@ -24,7 +24,6 @@ public enum Enum_DanhHieu
 	TrumTaiPhiet1 = 13023,
 	TrumTaiPhiet2,
 
-	// Added for TabNhanVat.cs
 	NonePremium = 13025, // No number in the sources.
 	Member1 = 13026, // No number in the sources.
 	Member2 = 13027, // No number in the sources.

@@ -11,7 +11,6 @@ public enum Enum_ItemEquipQuality
 	Yellow,
 	Green,
 	Golden,
-	// Added for ItemDropOnGround
 	// Drop rarities of the ground items (gold drops Common, crystal drops Legendary).
 	Common,
 	Rare,

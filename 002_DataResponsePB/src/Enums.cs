@@ -64,7 +64,6 @@ public enum StateAnimEnemy
   /// This is set apart at 1100, above every skill value in this enum.
   /// </summary>
   WARNING_SKILL = 1100,
-  // Added for EnemyVisual.cs: the enemy's move, teleport and further attack states; their names are
   // the clip names EnemyVisual plays or compares.
   TELEPORT_TO_TARGET_POSITION,
   ATTACK_ULTI,
@@ -165,7 +164,6 @@ public enum StateAnimPlayer
 }
 public static class StringConfig
 {
-  // Added for PlayerHandler.cs: layer of the one-way platforms the player can drop through (the
   // sources give no layer name, so the key stands for it).
   public const string LAYER_DROPONEWAY = "LAYER_DROPONEWAY";
   public const string Character = "Player";
@@ -416,16 +414,12 @@ public static class StringConfig
   public const string MESS_OTP_INVALID = "Mã OTP gồm 6 chữ số!";
   public const string MESS_OTP_FORGOT_SENDED = "Mã OTP đã được gửi tới email của bạn!";
   public const string MESS_PASS_FORGOT_SUCCESS = "Đổi mật khẩu thành công!";
-  // Added for PopupBanbeReq
   public const string Prefab_FriendUiReqItem = "Prefabs/UI/FriendUiReqItem";
 
-  // Added for KhoBauBiThuat
   public const int TEM_HO_TRO_NGAY_VIP = -1; // No id in the sources.
 
-  // Added for TabNapDeTu, TabKhuyenMaiTuan: the gift value type of an item.
   public const int TYPE_ITEM = -1; // No value in the sources.
 
-  // Added for TabNhanVat.cs
   /// <summary>
   /// The game's text for a config key; this version holds no text table, so the key itself.
   /// </summary>

@@ -335,14 +335,12 @@ public class EquipData
 	/// </summary>
 	public EquipBasicSkill BasicSkill = new EquipBasicSkill();
 
-	// Added for TabGhepNgoc
 	/// <summary>
 	/// The enhancement level under the names the gem tab reads ("+N" and the level label).
 	/// </summary>
 	public int Enhance => level;
 
 	public int cc_level => level;
-	// Added for TabNangCap.cs
 	/// <summary>
 	/// The item's kind, from its ItemInfo.
 	/// </summary>

@@ -127,7 +127,6 @@ public class ItemManager
 		return item79Infos.TryGetValue(id, out global::Item79Info info) ? info : null;
 	}
 
-	// Added for PopupReward
 	/// <summary>
 	/// The client's reward-item table (Config.Data.Datacsv.defaultitem), loaded from its file.
 	/// </summary>

@@ -792,7 +792,6 @@ public partial class GameManager : Singleton<GameManager>
 
     int _khoBauBiThuatRollCount;
 
-    // Added for MyInventory
     // Gallery state MyInventory.UpdateInfoBSTSuPhu / UpdateInfoBSTDT copy from the GalleryPB.
     public int idGroup3;
     public int idGroup4;
@@ -802,14 +801,12 @@ public partial class GameManager : Singleton<GameManager>
     public List<int> DsNienVatDaiSyvaza;
     public int starVoCuc;
 
-    // Added for ItemDropOnGround
     // The pickup effect of a rare ground item: the item-pickup sound.
     public void ShowPickupItemEffect(Enum_ItemEquipQuality quality)
     {
         AudioManager.Instance.PlayNhatDo();
     }
 
-    // Added for BossTg*, ChienDich, PopupBanbeReq (g4)
     /// <summary>
     /// Guild and party join requests, each a JSON ListCharacterPB (GUILD_MEMBER_WAIT and
     /// PLAYER_GET_DON_XIN_TO_DOI fill them).
@@ -840,7 +837,6 @@ public partial class GameManager : Singleton<GameManager>
         NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = (int)typeBattle }, NetworkManager.GameServerTarget, CMDClient.JOIN_BATTLE);
     }
 
-    // Added for PopupTrade
     /// <summary>
     /// Sends one trade action (step: 4 puts a bag item in, 5 takes it back out, 7 accepts) with
     /// both players and the item ids concerned; the step is not carried by TradeDataPB.
@@ -854,7 +850,6 @@ public partial class GameManager : Singleton<GameManager>
         NetworkManager.Instance.SendOut(pb, NetworkManager.GameServerTarget, CMDClient.ACTION_TRADE);
     }
 
-    // Added for PopupNpcChat.cs, TabNhiemVu.cs
     /// <summary>NPC whose map detail marks a kick; PopupNpcChat resets it to -1 when a chat opens.</summary>
     public int npcIdShowMapDetailKick = -1;
     /// <summary>Set while moving into the clan scene; talking to NPC 1 clears it.</summary>
@@ -934,7 +929,6 @@ public partial class GameManager : Singleton<GameManager>
         _subOpenSubMenu?.Invoke(type);
     }
 
-    // Added for RongThanVisual.cs, OnClickManager.cs, MyPlayer.cs, SanAkara.cs (g0)
     /// <summary>Horizontal shift of the game's world; the sources give none, so nothing is shifted.</summary>
     public const float HorizontalGame = 0f;
 
@@ -996,7 +990,6 @@ public partial class GameManager : Singleton<GameManager>
             _mapManager = null;
         }
     }
-    // Added for DiePopup, PopupTeleNRNamek, ItemDropManager, MapManager, NpcVisual, EnemyManager, TabAuto (g2)
     /// <summary>The home map PopupTeleNRNamek's Namek dragon-ball rooms are joined on. No id in the sources.</summary>
     public const int HOME_MAP = -1;
 
@@ -1079,7 +1072,6 @@ public partial class GameManager : Singleton<GameManager>
 
     /// <summary>Whether the player is on the world map (TabAuto); nothing sets it in this version.</summary>
     public bool WorldMap;
-    // Added for KhoBauBiThuat, PopupPhuPhepSaoDen, TabCuongHoaBST, TabGhepNgoc, PopupGanBiThuat
     /// <summary>
     /// Run with the support item's new count after a KhoBauBiThuat roll (the open popup sets it).
     /// </summary>
@@ -1153,7 +1145,6 @@ public partial class GameManager : Singleton<GameManager>
     {
         return _skillCharacters.TryGetValue(typeCharacter, out SkillProperties[] skills) ? skills : new SkillProperties[0];
     }
-    // Added for VongQuay
     /// <summary>
     /// The lucky wheel's last data from the server (VONG_QUAY_DATA, GameSocketHandler.VongQuayData).
     /// </summary>
@@ -1173,13 +1164,11 @@ public partial class GameManager : Singleton<GameManager>
         return ID_VE_QUAY;
     }
 
-    // Added for BossTgAdrThongTin
     /// <summary>The event bosses' rewards and the event boss ids (nothing fills them yet).</summary>
     public GifOfOrderData gifOfOrderData = new GifOfOrderData();
     public List<int> eventBossId = new List<int>();
     // Key of the advent boss's art among the local images (the sources hold no other name).
     public const string KEY_BOSS_AD_VENT = "KEY_BOSS_AD_VENT";
-    // Added for PanelMiniChat.cs
     /// <summary>
     /// Sends a chat line on a channel (CHAT); ChatPB carries sender, channel and text only.
     /// </summary>
@@ -1189,7 +1178,6 @@ public partial class GameManager : Singleton<GameManager>
         return Cysharp.Threading.Tasks.UniTask.CompletedTask;
     }
 
-    // Added for PopupTaiKhoan.cs
     /// <summary>
     /// The logged-in account (user name, id); no message of this version fills it yet.
     /// </summary>
@@ -1199,7 +1187,6 @@ public partial class GameManager : Singleton<GameManager>
     /// Where the account logs in from; nothing sets it in this version, so it stays None.
     /// </summary>
     public static Platform_online Platform;
-    // Added for g7: ItemPopupDoiHaoQuang.cs, TabNangCap.cs, TabUeTho.cs
     /// <summary>
     /// Exchange of fragments (itemSub) for a halo or item (itemSubType); types 0 = halo, 1 = item.
     /// No message or command code in the sources carries this exchange, so nothing is sent yet.
@@ -1283,8 +1270,6 @@ public partial class GameManager : Singleton<GameManager>
         return index;
     }
 
-    // Added for BossTgFideThongTin, PopupDauThan, PopupNangCapDauThan
-    // Added for ChienDichInfo
     public const int MaxMasterLevel = -1; // No value in the sources.
 
     /// <summary>
@@ -1298,7 +1283,6 @@ public partial class GameManager : Singleton<GameManager>
         return levelReincarnate;
     }
 
-    // Added for PopupDauThan, PopupNangCapDauThan
     /// <summary>
     /// The guild's members (their GuildPosition and ids), for the screens that check the player's
     /// own position; nothing of this version stores the member list yet.
@@ -1352,7 +1336,6 @@ public partial class GameManager : Singleton<GameManager>
         NetworkManager.Instance.SendOut(new DataResponsePB.PBIntIntIntInt { Value1 = useBac ? 1 : 0, Value2 = useVang ? 1 : 0, Value3 = useCoMayMan ? 1 : 0, Value4 = (int)luckySeeds }, NetworkManager.GameServerTarget, CMDClient.DAU_THAN_UPGRADE);
     }
 
-    // Added for VeTinhObj.cs
     /// <summary>
     /// The satellite table and the satellite icon table (config rows); nothing of this version fills
     /// them yet.
@@ -1381,7 +1364,6 @@ public partial class GameManager : Singleton<GameManager>
         yield break;
     }
 
-    // Added for ItemSyvazaTuu.cs
     /// <summary>The item-use action an achievement row fills before collecting (its items and count).</summary>
     public DataResponsePB.UseItemActionPB useItemActionPB;
 
@@ -1390,7 +1372,6 @@ public partial class GameManager : Singleton<GameManager>
     {
         NetworkManager.Instance.SendOut(new DataResponsePB.PBInt { Value = id }, NetworkManager.GameServerTarget, CMDClient.COLLECT_SYVAZA_TUU);
     }
-    // Added for EnemyHandle.cs
     /// <summary>Whether a boss hit from the local player is waiting for its reply; a rock platform resists knockback meanwhile (nothing sets it in this version).</summary>
     public bool _bossHitFromPlayerPending;
 }

@@ -59,11 +59,9 @@ public static partial class GamePref
         return version >= minVersion && version <= maxVersion;
     }
 
-    // Added for SanAkara.cs
     /// <summary>PlayerPrefs key (with the player id appended) set once the boss screen has picked the tab of the player's class.</summary>
     public const string AUTO_CHANGE_ATTRIBUTE_KEY_NEW = "AUTO_CHANGE_ATTRIBUTE_KEY_NEW";
 
-    // Added for AutoScript.cs
     /// <summary>The per-account PlayerPrefs key: the name with the account id appended (as SanAkara builds its key).</summary>
     public static string GetKeyPref(long myId, string key)
     {

@@ -24,7 +24,6 @@ public class GiffVongQuay
 
     public List<giftJson> listGiftRandom;
 
-    // Added for VongQuay
     /// <summary>Art of the wheel's slots, one sprite per gift slot (not read from the JSON).</summary>
     [JsonIgnore] public List<UnityEngine.Sprite> cost = new List<UnityEngine.Sprite>();
 }

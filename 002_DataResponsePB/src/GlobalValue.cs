@@ -39,7 +39,6 @@ public static class GlobalValue
     /// </summary>
     public static int currentIndexItemTechGiaToc = -1;
 
-    // Added for DhvtNhiDongBxh
     /// <summary>
     /// Shows the avatar config's icon for an avatar id on an image (left as it is when the id has
     /// no entry).
@@ -52,7 +51,6 @@ public static class GlobalValue
         }
     }
 
-    // Added for ItemGiaTocNhanThuat
     /// <summary>
     /// The level table of each guild tech, by the buff it gives (nothing fills it yet).
     /// </summary>
@@ -67,7 +65,6 @@ public static class GlobalValue
         return I2.Loc.LocalizationManager.GetTranslation(itemTypeBuff.ToString()) + " +" + value;
     }
 
-    // Added for EnemyVisual.cs
     /// <summary>A boss's model scale (EnemyVisual raises it to at least 3); nothing loads it in this version, so it stays at 0.</summary>
     public static float scaleBoss;
 }

@@ -13,7 +13,6 @@ public static class HeTypeConverter
 
 	public const int Thunder = 13;
 
-	// Added for PlayerSkillVisualRegistry.cs
 	public static bool IsWater(int heType) => heType == Water;
 
 	public static bool IsFire(int heType) => heType == Fire;

@@ -75,7 +75,6 @@ public class ItemIconBiThuatDeTuUI : MonoBehaviour
     {
     }
 
-    // Added for UeThoNhanThuat.cs
     /// <summary>
     /// Shows one learned skill: its id, name and level.
     /// </summary>

@@ -105,7 +105,6 @@ public class ItemIconNhanThuatDeTuUI : MonoBehaviour
 	{
 	}
 
-	// Added for UeThoNhanThuat.cs
 	/// <summary>
 	/// Run on the selected slot only: takes the lit background for it.
 	/// </summary>

@@ -54,13 +54,11 @@ public class ItemInfo
 	/// </summary>
 	public int isOption;
 
-	// Added for MyInventory
 	// Feature kind (Pro / SpecialPro) and the sub-kinds of an item, read by MyInventory's counts;
 	// nothing in this game's item config fills them yet.
 	public EquipFeatureType state;
 
 	public System.Collections.Generic.List<ProtoBuf.ItemType> subType = new System.Collections.Generic.List<ProtoBuf.ItemType>();
-	// Added for TabCuongHoaBST
 	// Index, category and base item id of the item, as the collection-upgrade tab reads them
 	// (category 50: enhancement stones, 98: crystals); nothing in this game's item config fills
 	// them yet.
@@ -69,13 +67,11 @@ public class ItemInfo
 	public int cateId;
 
 	public int itemId;
-	// Added for PopupTaoCode.cs
 	/// <summary>
 	/// The bag tab the item is sorted into (PopupTaoCode lists the material ones).
 	/// </summary>
 	public BagType BagType; // Not carried by this version's item data: stays at its default.
 
-	// Added for PopupShowInfoItem.cs
 	/// <summary>
 	/// The item's level and the extra data of picture, colour and frame items, as the info popup
 	/// shows them; this version's item data carries none, so they stay at their defaults.
@@ -87,7 +83,6 @@ public class ItemInfo
 	public ColorInColorFe colorInColorFe;
 
 	public FrameInfo frameInfo;
-	// Added for KyGuiBoLoc
 	/// <summary>
 	/// The item's kind, and its name as the market filter lists it.
 	/// </summary>

@@ -350,13 +350,11 @@ public class ItemSlotUI : MonoBehaviour
         }
     }
 
-    // Added for SanAkara.cs
     /// <summary>Shows the item info of the id given by SetId (the boss screens' reward slots).</summary>
     public void Setup()
     {
         Init(new Struct_InfoItemSlot { ItemInfo = ItemManager.GetItemInfo((int)idInfoItem) });
     }
-    // Added for TabNangCapNgocKham, TabCuongHoaBST, TabGhepNgoc
     /// <summary>
     /// Shows the material with this item id and the count of it the bag holds.
     /// </summary>
@@ -448,7 +446,6 @@ public class ItemSlotUI : MonoBehaviour
     /// The equipment in the slot (null for a material or empty slot).
     /// </summary>
     public EquipData info => Data;
-    // Added for VongQuay
     /// <summary>
     /// The wheel slot's gift buttons: the first list for wheels of up to 9 gifts, the second for
     /// larger ones.
@@ -482,14 +479,12 @@ public class ItemSlotUI : MonoBehaviour
         if (Number != null) Number.text = valueCount.ToString();
     }
 
-    // Added for BossTgAdrThongTin
     /// <summary>Shows a reward: its item and how many are given.</summary>
     public void Setup(PhoBanGif gift)
     {
         InitShowSmallInfo(gift.infoId, gift.number);
     }
 
-    // Added for SonThuyThongTin
     /// <summary>
     /// Shows one reward item of that id (SonThuyThongTin's win rewards).
     /// </summary>
@@ -498,7 +493,6 @@ public class ItemSlotUI : MonoBehaviour
         InitShowSmallInfo(idItem, 1);
     }
 
-    // Added for TabDotPha
     /// <summary>
     /// The bag slot whose item a tab's own slot holds once the player picked it (TabDotPha's
     /// equipment and stone slots), and the detail popup shown for it; null while nothing is picked.

@@ -39,7 +39,6 @@ public enum ItemState
     ItemDacBiet = 18000,
     PhalTrang = 19000,
 
-    // Added for MyInventory
     // Storage states MyInventory reads (trade lock, second wearer, sale, the shops, the vault);
     // no number in the sources: placed above the highest, they hold no table in MyInventory.
     lock1 = 20000, // No number in the sources.
@@ -52,7 +51,6 @@ public enum ItemState
     pvpStore = 27000, // No number in the sources.
     hiddenVault = 28000, // No number in the sources.
     gakingStore = 29000, // No number in the sources.
-    // Added for PopupTrade
     /// <summary>
     /// Worn-gear kinds, numbered as TypeEquip's, so a gear item's kind cast to ItemState matches.
     /// </summary>
@@ -61,10 +59,8 @@ public enum ItemState
     AT_Leg = (int)TypeEquip.QUAN,
     AT_Breast = (int)TypeEquip.AO,
     AT_Boot = (int)TypeEquip.GIAY,
-    // Added for UiHanhTrang.cs
     SlotEnable = 20000,
     BuffCardASDTET130AssignedToAT400 = 20001, // No number in the sources.
-    // Added for HanhTrangKyGuiScroller.cs: the consignment chest's view groups (equip tab, gems, guild).
     EQUIP_TAB = 20000,
     KHAM = 21000,
     GUILD = 22000,

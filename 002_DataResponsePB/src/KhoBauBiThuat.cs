@@ -166,7 +166,6 @@ public class KhoBauBiThuat : PopupBase
 
         StartCoroutine(IEM_Show());
     }
-    // Added for KhoBauBiThuat: the tab pools, read from the config TextAsset as CuaHangKhoBau
     // reads its own.
     void Get_KhoBuuBiThuatJson()
     {

@@ -41,14 +41,12 @@ public class LoadPrefab
 		return null;
 	}
 
-	// Added for BossTgAdrThongTin
 	/// <summary>Loads a local texture from Resources and hands it to onLoaded.</summary>
 	public void GetRawImageLocal(string url, Action<Texture2D> onLoaded)
 	{
 		onLoaded(Load<Texture2D>(url));
 	}
 
-	// Added for PanelMiniChat.cs
 	/// <summary>
 	/// The loader's indexed sprites (13 is the system-name badge of the mini chat); this version
 	/// ships no indexed sprite sheet, so the art is missing and the image is left blank.

@@ -34,10 +34,8 @@ public class MapInfo
 	public bool nightMode;
 
 
-	// Added for TabNhiemVu.cs
 	/// <summary>Key of the map's world-map picture (GameManager.Get_MapWorldAsset).</summary>
 	public string Z_Key;
-	// Added for PlayerHandler.cs
 	/// <summary>Whether the map is under the sea (fliers stay in flight); not in this game's map data, so false.</summary>
 	public bool under_sea;
 }

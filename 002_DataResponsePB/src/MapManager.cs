@@ -600,7 +600,6 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
                 }
     }
 
-    // Added for SanDouma, SanBossCumber
     /// <summary>How many world-boss maps currently hold a boss.</summary>
     public static int CountMapBossWorld()
     {
@@ -641,7 +640,6 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         return (true, string.Empty);
     }
 
-    // Added for ChuaCoGiaToc
     /// <summary>
     /// Whether the player stands on an ordinary world map (not in a battle, dungeon or event map).
     /// </summary>
@@ -650,7 +648,6 @@ public class MapManager : JalnoVia.DesignPattern.Singleton<MapManager>
         return GameManager.Instance.TypeMapCurrent == TypeBattle.NORMAL;
     }
 
-    // Added for PopupDauThan
     public const int MAP_GIA_TOC = -1; // No id in the sources.
 
     /// <summary>

@@ -711,12 +711,10 @@ public class DeTuData
         return 0;
     }
 
-    // Added for UeThoThongTin.cs
     /// <summary>
     /// The items the disciple has equipped (its TRANG_BI_DE_TU slots).
     /// </summary>
     public List<Struct_InfoItemSlot> ListItemTrangBi => Items != null && Items.TryGetValue(ItemState.TRANG_BI_DE_TU, out var slots) ? new List<Struct_InfoItemSlot>(slots.Values) : new List<Struct_InfoItemSlot>();
-    // Added for ItemSelectUeTho
     /// <summary>
     /// The disciple's icon resource path (its model's URL_IconThuong) with suffix appended.
     /// </summary>

@@ -132,7 +132,6 @@ public class MissionData
         return false;
     }
 
-    // Added for MapManager (g2)
     /// <summary>The huyen-trung part MapManager.ApplyPowerSaveMapVisuals waits for; nothing sets it in this version.</summary>
     public object m_huyentrung;
 
@@ -143,7 +142,6 @@ public class MissionData
     public MissionData GetMissionDataByIDMission(int missionId) => isContainMission(missionId) ? this : null;
 
 
-    // Added for NpcVisual (g2)
     /// <summary>The quests the player holds: this game keeps one main mission, this progress.</summary>
     public List<MissionData> HaveQuests => new List<MissionData> { this };
 

@@ -32,7 +32,6 @@ public class MissionInfo
     {
     }
 
-    // Added for NpcVisual (g2)
     /// <summary>The NPCs that hand out and take back the quest (NpcVisual.UpdateMark reads two); not in this version's data, so it stays null.</summary>
     public List<int> FrontNPC;
 }

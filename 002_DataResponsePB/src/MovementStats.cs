@@ -45,7 +45,6 @@ public class MovementStats
     public MovementStats InitCombo { get => _initCombo ?? this; set => _initCombo = value; }
     [NonSerialized] private MovementStats _initCombo;
 
-    // Added for PlayerHandler.cs
     /// <summary>Fly-drop frames within which the player still counts as flying when it stops.</summary>
     public int TimeMaxFly;
 }

@@ -1625,20 +1625,17 @@ public class MyInventory
         _parent.Call_UpdateBSTDT();
         JalnoVia.DesignPattern.ObserverMultiThread.Instance.NotifySub("UpdateHeroGallery");
     }
-    // Added for TabAuto (g2)
     /// <summary>The bag's items of that item info id (TabAuto's HP potions).</summary>
     public TakeItems GetTakeItems(int infoId)
     {
         return new TakeItems(_listItem[ItemState.TUI_DO].Values.Where(x => x.ItemInfo != null && x.ItemInfo.id == infoId).ToList());
     }
 
-    // Added for ItemKyGuiBuy
     /// <summary>
     /// Ids of the special items the player may consign; nothing fills it yet.
     /// </summary>
     public List<long> specialItemKyGuis = new List<long>();
 
-    // Added for TabNangCap.cs
     /// <summary>
     /// Every item the player holds, all storage states together.
     /// </summary>
@@ -1653,7 +1650,6 @@ public class MyInventory
     }
 
 
-    // Added for KyGuiBoLoc
     /// <summary>
     /// The definitions of the items in the player's slots, keyed by the slot's id (the market filter
     /// lists their kinds and names).
@@ -1723,7 +1719,6 @@ public struct Struct_InfoItemSlot
     public ProtoBuf.ItemType Type => (ProtoBuf.ItemType)ItemInfo.itemType;
     public int KyGuiType => EquipData?.ItemInfo.kiGuiType ?? -1;
 
-    // Added for ItemKyGuiBuy
     // The consignment listing's equipment shown in the slot (set by ItemKyGuiBuy).
     public DataResponsePB.EquipPB InfoSlot;
 }

@@ -349,7 +349,6 @@ public class MyPlayer : Player
 		return !IsInCoolDown(idSkill);
 	}
 
-	// Added for CheckManaAtk: a skill is cooling down while less than its cooldown has passed
 	// since it was last used (both tables are keyed by the skill).
 	private bool IsInCoolDown(int idSkill)
 	{
@@ -618,7 +617,6 @@ public class MyPlayer : Player
 	{
 	}
 
-	// Added for PopupNpcChat.cs
 	/// <summary>The machine the player last switched to by name (PopupNpcChat's missions -2 to -5).</summary>
 	public string machineName;
 
@@ -636,7 +634,6 @@ public class MyPlayer : Player
 		NetworkManager.Instance.SendOut(NetworkManager.GameServerTarget, CMDClient.PLAYER_GO_HOME);
 	}
 
-	// Added for OnClickManager.cs
 	/// <summary>Moves the target mark from the target oldId to the target newId (-1: none).</summary>
 	public void CreateTagById(long oldId, long newId)
 	{
@@ -651,7 +648,6 @@ public class MyPlayer : Player
 		}
 	}
 
-	// Added for PlayerHandler.cs
 	/// <summary>The info of the map the player is on (only its id when the map table has no row for it).</summary>
 	public MapInfo currentMap => GameManager.Instance.MapInfos.TryGetValue(GameManager.Instance.IdMapCurrent, out MapInfo info) ? info : new MapInfo { IdMap = GameManager.Instance.IdMapCurrent };
 

@@ -218,7 +218,6 @@ public class MyPlayerProperties : PlayerProperties
 		DamageReduction
 	}
 
-	// Added for MyPlayer.cs
 	/// <summary>The current resource values by stat column (mana and health), read by the cast check.</summary>
 	public System.Collections.Generic.Dictionary<int, long> stats => new System.Collections.Generic.Dictionary<int, long>
 	{

@@ -12,7 +12,6 @@ public class NapLevelJson
     public int gem;
     public NapLevelGiftJson[] listGift;
 
-    // Added for PanelBtnFunction.cs
     /// <summary>
     /// The pack's successive packages, indexed by how many times it was bought; this version's
     /// NapLevelList carries none, so it stays null.

@@ -110,14 +110,12 @@ public class NetworkManager : SingletonPersisten<NetworkManager>
 
     private const int _SendTimes = 4;
 
-    // Added for TabGifcode
     /// <summary>Sends a typed gift code; the reply comes back to GameManager.UpdateGiftCode.</summary>
     public void SendGiftCodeGet(string code)
     {
         SendOut(new DataResponsePB.PBString { Value = code }, GameServerTarget, CMDClient.SEND_GIFT_CODE);
     }
 
-    // Added for TabCuongHoaBST
     /// <summary>
     /// Upgrade modifiers per collection kind, as TabCuongHoaBST applies them; nothing fills them yet.
     /// </summary>

@@ -168,7 +168,6 @@ public class OnClickTarget : MonoBehaviour, IPointerEnterHandler, IEventSystemHa
 	/// </summary>
 	public static List<OnClickTarget> ListClickTarget;
 
-	// Added for OnClickManager.cs
 	/// <summary>Ids of the players helping this player in its PK fight. Nothing fills it in this version yet.</summary>
 	public List<long> ListPlayerAssist = new List<long>();
 }

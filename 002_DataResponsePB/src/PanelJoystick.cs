@@ -29,7 +29,6 @@ public class PanelJoystick : Panelbase, IPointerDownHandler, IDragHandler, IPoin
         _playerInput.JoystickInput(Vector2.zero);
     }
 
-    // Added for PlayerHandler.cs
     /// <summary>Whether the player is dashing (the dash button shows it).</summary>
     public bool IsDashing { get; private set; }
 

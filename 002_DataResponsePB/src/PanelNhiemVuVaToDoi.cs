@@ -6,7 +6,6 @@ using UnityEngine;
 public class PanelNhiemVuVaToDoi : Panelbase
 {
 
-	// Added for TabNhiemVu.cs
 	/// <summary>Quest kind being followed: 1 main, 2 basic, 3 hidden, 0 none. Nothing sets it yet.</summary>
 	public int missionType;
 

@@ -126,7 +126,6 @@ public class PartyInfoCharacter
         MaxHp = myProperties.HeathPointMax;
     }
 
-    // Added for PopupCommunicate.cs
     /// <summary>
     /// The member's avatar id (GlobalValue.ListAvatarInfoCfg key); nothing fills it yet.
     /// </summary>

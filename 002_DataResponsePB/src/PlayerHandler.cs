@@ -1818,7 +1818,6 @@ public partial class PlayerHandler : MonoBehaviour, IPlayerController, IObject, 
     /// </summary>
     public int GetHeType() => _parent?.HeType ?? this.prefabData?.Type ?? 0;
 
-    // Added for the members this file calls
     /// <summary>The prefab's own settings: its He type, used when the player has none.</summary>
     [Serializable]
     public class PlayerPrefabData

@@ -238,7 +238,6 @@ public class PlayerManager : List<Player>
 	}
 
 
-	// Added for OnClickManager.cs
 	/// <summary>The monitored players, the one with id idFirst (when seen) put first.</summary>
 	public List<OnClickTarget> GetPlayersInMapMonitorFirst(long idFirst)
 	{

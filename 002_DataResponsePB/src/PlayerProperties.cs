@@ -245,7 +245,6 @@ public partial class PlayerProperties
 	/// <summary>Silver of this player that PopupTrade shows beside the items (nothing fills it yet).</summary>
 	public long Silver;
 
-    // Added for PopupCommunicate.cs
     /// <summary>
     /// The player's avatar id (GlobalValue.ListAvatarInfoCfg key); nothing fills it yet.
     /// </summary>

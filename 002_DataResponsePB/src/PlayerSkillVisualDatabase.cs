@@ -22,7 +22,6 @@ public class PlayerSkillVisualDatabase : ScriptableObject
 		}
 	}
 
-	// Added for PlayerSkillVisualRegistry.cs
 	/// <summary>The built entries keyed by HeType and IndexSkill (a later row of the same pair wins).</summary>
 	public Dictionary<long, PlayerSkillVisualEntry> BuildRuntimeMap()
 	{

@@ -205,7 +205,6 @@ public sealed class ImpactVisualConfig
 	public Vector2 Offset;
 	public bool FlipScale;
 
-	// Added for impactSkill.cs, PlayerSkillVisualRegistry.cs
 	public bool Loop;
 	public float TimeScale = 1f;
 	public string SortingLayerName;
@@ -248,7 +247,6 @@ public sealed class SkillFxVisualConfig
 	/// </summary>
 	public SkillFxEventBinding FindBindingByOccurrence(string eventName, int occurrenceIndex) { return default; }
 
-	// Added for PlayerSkillVisualRegistry.cs
 	public bool Loop;
 	public float TimeScale = 1f;
 	public float Scale = 1f;
@@ -286,7 +284,6 @@ public sealed class BulletVisualConfig
 	public float Speed;
 	public float Size;
 
-	// Added for PlayerSkillVisualRegistry.cs
 	public AnimationReferenceAsset[] ProjectileReferences;
 	public AnimationReferenceAsset[] HitReferences;
 	public string[] ProjectileReferencePaths;

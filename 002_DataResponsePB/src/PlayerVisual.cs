@@ -36,7 +36,6 @@ public class PlayerVisual : UnitRenderer
 		IsCastingSkill = false;
 	}
 
-	// Added for PlayerHandler.cs
 	/// <summary>Plays the Spine animation of that name on track 0.</summary>
 	public void PlayAnimation(string animName, bool loop)
 	{

@@ -394,7 +394,6 @@ public class PopupBST : PopupBase
         GetTabKhamNgocBST()?.Close();
     }
 
-    // Added for TabCuongHoaBST
     /// <summary>
     /// The state the enhancement tab's stone and crystal slots show their item in.
     /// </summary>

@@ -49,7 +49,6 @@ public abstract class PopupBase : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    // Added for BossTgAdrThongTin
     /// <summary>The popup's background, which a tab hides when it leaves.</summary>
     [SerializeField] protected GameObject bg;
 

@@ -385,7 +385,6 @@ public class PopupCommunicate : PopupBase
         return (int)tuple.Item2;
     }
 
-    // Added for FriendUiItem
     /// <summary>The promote button on a guild member's card (FriendUiItem wires it).</summary>
     [SerializeField] public Button btnThangChuc;
 }

@@ -457,7 +457,6 @@ public class PopupCuongHoa : PopupBase
 	{
 	}
 
-	// Added for TabNangCapNgocKham
 	/// <summary>
 	/// Cost and success rate (%) of the pending gem upgrade, shown by TabNangCapNgocKham; nothing
 	/// sets them yet.
@@ -473,7 +472,6 @@ public class PopupCuongHoa : PopupBase
 		return valueRate;
 	}
 
-	// Added for TabKhamNgoc.cs
 	/// <summary>
 	/// The item of the first slot under the given bag container, or null when it holds none.
 	/// </summary>
@@ -490,7 +488,6 @@ public class PopupCuongHoa : PopupBase
 		return myBag == null || myBag.Count == 0;
 	}
 
-	// Added for TabDotPha
 	/// <summary>
 	/// The bag's slots, for a tab that picks from them.
 	/// </summary>

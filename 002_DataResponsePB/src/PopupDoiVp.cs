@@ -84,7 +84,6 @@ public class PopupDoiVp : PopupBase
     {
     }
 
-    // Added for ItemPopupDoiVp
     /// <summary>
     /// Refreshes the rows after an exchange (the remaining counts).
     /// </summary>

@@ -37,7 +37,6 @@ public class PopupGanBiThuat : PopupBase
         animationUiEffect = new AnimationUiEffect(transform);
     }
 
-    // Added for PopupGanBiThuat: the popup's open/close animation.
     private AnimationUiEffect animationUiEffect;
 
 

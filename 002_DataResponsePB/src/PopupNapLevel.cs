@@ -415,7 +415,6 @@ public class PopupNapLevel : PopupBase
         return (int)GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel;
     }
 
-    // Added for PanelBtnFunction.cs
     /// <summary>
     /// Shows a purchasable pack picked on the home menu; its gifts come from NapLevelList by id, so
     /// the package entry adds nothing to what is shown.

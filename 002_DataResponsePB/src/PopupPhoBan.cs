@@ -699,7 +699,6 @@ public class ListPhoBanGif
 
         public List<PhoBanGif> listGiftMonth;
 
-        // Added for BossTgThongTin
         /// <summary>
         /// Reward texts of a boss-event row ("kind_x_idxcount"); nothing fills them yet.
         /// </summary>

@@ -561,7 +561,6 @@ public class PopupShowInfoItem : PopupBase
 
         }
 
-        // Added for ItemKyGuiBuy
         /// <summary>
         /// The consignment listing on show (its equipment and the listing the buy button acts on)
         /// and the special items the player may consign; ItemKyGuiBuy sets them before Show.

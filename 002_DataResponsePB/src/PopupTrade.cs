@@ -474,7 +474,6 @@ public class PopupTrade : PopupBase
         GameManager.Instance.Action_Trade(5, new[] { myId }, new[] { targetId }, idC, new long[0]);
     }
 
-    // Added for PopupTrade
     /// <summary>
     /// Fills this player's side of the trade header (id and name); the other player's side has no
     /// data here.

@@ -1400,7 +1400,6 @@ public class PopupUpgradeSkill : PopupBase
     {
     }
 
-    // Added for PopupGanBiThuat
     /// <summary>
     /// The skill detail popup when it is open, null otherwise.
     /// </summary>

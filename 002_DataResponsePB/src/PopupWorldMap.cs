@@ -118,7 +118,6 @@ public class PopupWorldMap : PopupBase
 	private int indexMap;
 
 
-	// Added for TabNhiemVu.cs
 	/// <summary>Shows the teleport button of the entry for that map.</summary>
 	public void UpdateWorldMapButtonActive(int idMap)
 	{

@@ -31,7 +31,6 @@ public class BossInfoUi
 
 	public giftJson[] listGiftDieRandom;
 
-	// Added for SanDouma, SanBossCumber
 	// The boss map this slot shows (renew time) and the last boss map chosen to join.
 	public MapBossData mapboss;
 

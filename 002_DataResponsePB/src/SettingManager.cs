@@ -62,7 +62,6 @@ public class SettingManager : ScriptableObject
     }
 
 
-    // Added for TabNhiemVu.cs
     /// <summary>The auto-runner works on the main quest (TabNhiemVu's auto main-quest button).</summary>
     public bool autoMainMission;
 }

@@ -137,10 +137,8 @@ public class SkillProperties
 		}
 	}
 
-	// Added for MyPlayer.cs
 	/// <summary>The stat column the skill's cost is drawn from: this game's skills cost mana.</summary>
 	public int MIndexColumnMana => (int)MyPlayerProperties.PlayerStats.ManaPointCurrent;
-	// Added for PopupGanBiThuat
 	/// <summary>
 	/// Whether the secret skill sits in a slot, and its reserve mark (0: not reserved); nothing in
 	/// this game's data fills them yet.
@@ -149,7 +147,6 @@ public class SkillProperties
 
 	public int Reserve;
 
-	// Added for impactSkill.cs
 	// What an explosion of the skill reads (ImpactSkill); nothing in this game's data fills them
 	// yet, so they stay at their defaults unless the caster sets them.
 	public SkillProperties ExplodeSkill;

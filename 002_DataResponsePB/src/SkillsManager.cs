@@ -5,7 +5,6 @@
 /// </summary>
 public class SkillsManager
 {
-    // Added for impactSkill.cs
     /// <summary>The caster, the unit aimed at, and the cast's skill effect; nothing fills them yet.</summary>
     public SkillCaster manager;
     public UnityEngine.GameObject target;

@@ -21,7 +21,6 @@ public struct Struct_InitExplode
     public bool AttackerFacingRight;
     public ImpactVisualConfig OverrideImpact;
 
-    // Added for impactSkill.cs
     public TypeVisualExplode typeVisual;
     public AttackType AttackType;
     public DrowVelocity drowVelocity;

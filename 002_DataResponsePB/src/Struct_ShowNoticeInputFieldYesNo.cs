@@ -48,7 +48,6 @@ public struct Struct_ShowNoticeInputFieldYesNo
 
 	public int imgTitle;
 
-	// Added for PopupShowInfoItem.cs
 	/// <summary>
 	/// Texts of the input row (its title, the placeholder and its sprite name, and a line under it);
 	/// the notice does not show them yet.

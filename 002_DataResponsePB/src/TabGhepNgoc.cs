@@ -142,10 +142,8 @@ public class TabGhepNgoc : PopupBase
         return equipSlot;
     }
     
-    // Added for TabGhepNgoc: the gems already put in the tab, one pooled slot each.
     int SoVien => ListNgocRong.Count;
 
-    // Added for TabGhepNgoc: after the bag changes (a merge answered), the labels are rebuilt.
     void OnChangeEquipOk(Dictionary<ItemState, Dictionary<long, Struct_InfoItemSlot>> data)
     {
         SetupText();

@@ -840,7 +840,6 @@ public class TabKhamNgoc : PopupBase
     {
     }
 
-    // Added for TabKhamNgoc.cs
     /// <summary>
     /// Puts a gem slot built from a reply into the first gem frame that is still empty.
     /// </summary>

@@ -85,7 +85,6 @@ public class giftJson
 
 	public string descript;
 
-	// Added for SanAkara.cs: a boss slot's drop entry (item info id, item id, drop weight).
 	public int item;
 
 	public int itemid;

@@ -19,7 +19,6 @@ public struct TargetUIInfo
     public long Level;
     public string TypeNameEnemy;
 
-    // Added for OnClickManager.cs
     /// <summary>The monster's role in a party hunt (TanSat, Bom, Summon); nothing fills it yet, so None.</summary>
     public TypeMonsterGopPT TypeMonster;
 }

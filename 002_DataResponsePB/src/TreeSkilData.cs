@@ -33,7 +33,6 @@ public class TreeSkilData
 
 	public TreeNodeInfo nodeInfo4;
 
-	// Added for UeThoBoiDuong.cs
 	// Kind of the tree and its build entries (UeThoBoiDuong counts the COMPLETE ones); nothing in this client fills them yet.
 	public TreeType treeType;
 

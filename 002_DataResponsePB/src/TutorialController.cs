@@ -229,7 +229,6 @@ public class TutorialController
     #endregion
 
 
-    // Added for PopupNpcChat.cs
     /// <summary>
     /// Starts the tutorial for the player's character from the first step of StepData (0 when no
     /// step is loaded).

@@ -6,6 +6,5 @@ public enum TypeAutoMove
     None = 0,
     Normal = 1,
     Fly = 2,
-    // Added for PlayerHandler.cs
     Drop = 3,
 }

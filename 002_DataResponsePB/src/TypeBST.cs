@@ -16,7 +16,6 @@ public enum TypeBST
     BST_CAITRANG = 4,
     BST_PET = 5,
     BST_DANH_HIEU = 6,
-    // Added for TabCuongHoaBST
     Bankawaki = 7, // No number in the sources.
     Bankagamahachi = 8, // No number in the sources.
 }

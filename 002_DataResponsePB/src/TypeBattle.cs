@@ -50,12 +50,10 @@ public enum TypeBattle
     BOSS_TG_QUY_BEO = 38,
     NHA_HOANG = 39,
     AM_PHU = 40,
-    // Added for BossTgThongTin, BossTgXh, BossTgAdr
     // No number in the sources.
     SANBOSS_STARGUARDIAN = 56,
     // No number in the sources.
     AdVentDungeon = 57,
-    // Added for PopupPhoBan.cs
     WarTeam = 41, // No number in the sources.
     Expergray = 42, // No number in the sources.
     Towergold = 43, // No number in the sources.

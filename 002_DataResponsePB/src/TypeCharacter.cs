@@ -36,6 +36,5 @@ public enum TypeCharacter
     KINGKONG = 10106,
     VEGITO = 14000,
 
-    // Added for UiBiThuat.cs
     typeN = 14001, // No number in the sources.
 }

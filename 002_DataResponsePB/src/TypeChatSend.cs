@@ -13,7 +13,6 @@ public enum TypeChatSend
     GIA_TOC = 4,
     TO_DOI = 6,
 
-    // Added for PanelMiniChat.cs
     Server = 7, // No number in the sources.
     NPC = 8, // No number in the sources.
     Clan_Level = 9, // No number in the sources.

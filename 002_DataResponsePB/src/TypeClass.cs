@@ -40,10 +40,8 @@ public enum TypeEquip : int
     /// </summary>
     Aura = 39000,
     Bangten = 40000,
-    // Added for MyInventory
     Necklace = 41000, // No number in the sources.
     Bracelet = 42000, // No number in the sources.
-    // Added for ItemKyGuiBuy
     MANH_CHIEN = 43000 // No number in the sources.
 }
 
@@ -104,7 +102,6 @@ public enum TypeRong
     Rong_Thuong = 259,
     Rong_Hac_Am = 311,
     Rong_Namek = 411,
-    // Added for RongThanVisual.cs
     RED = 412, // No number in the sources.
     BLUE = 413, // No number in the sources.
     GOLD = 414, // No number in the sources.
@@ -142,10 +139,8 @@ public enum TypeTarget
     Player,
     Enemy,
     UeTho,
-    // Added for OnClickManager.cs
     Balloon,
     RankBalloon,
-    // Added for TextUp.cs
     // The floating text's own character (TextUp lowers it).
     Owner
 }
@@ -173,7 +168,6 @@ public enum TypeVongQuay
     VONG_QUAY_TRUNG_TRU = 30000,
     VONG_QUAY_DAIKIN = 30002,
 
-    // Added for VongQuay
     // No number in the sources.
     Normal = 30003,
     // No number in the sources.

@@ -683,7 +683,6 @@ public class UeThoBoiDuong : PopupBase
     #endregion
 
 
-    // Added for TabUeTho.cs
     /// <summary>
     /// The row of disciple buttons of the training panel.
     /// </summary>

@@ -280,7 +280,6 @@ public class UiBiThuat: PopupBase
     {
     }
 
-    // Added for PopupGanBiThuat
     /// <summary>
     /// The secret-skill chooser in the scene (open or hidden), null when none is built.
     /// </summary>

@@ -1084,7 +1084,6 @@ public class UiHanhTrang : PopupBase
 		}
 	}
 
-	// Added for TabUeTho.cs
 	/// <summary>
 	/// Shows an item model in the first / second bag slot (the disciple tab's weapon and armour);
 	/// an absent model leaves the slot as it was.

@@ -317,7 +317,6 @@ public partial class UiManager : MonoBehaviour
         PlayerTargetInfoUI?.Hide();
     }
 
-    // Added for BossTg, DiemDanh, GiaTocThongTin, ItemScollTimKiemGiaToc, ChuaCoGiaToc, DhvtNgoaiHang*, TabDotPha, KyGuiBoLoc, ItemLichSuGiaToc
     /// <summary>
     /// The dialog-style popups (guild info dialogs) that asked to be tracked while one of their
     /// dialogs is up, in the order they asked; addRect keeps their rects beside them.
@@ -393,7 +392,6 @@ public partial class UiManager : MonoBehaviour
         onClose?.Invoke();
     }
 
-    // Added for BossTgAdr, BossTgFide, CreateGiaToc, DauTruongThongTin, DhvtNhiDongBxh, FriendUiItem, PopupBanbeReq
     /// <summary>
     /// The canvas in front of the world view that keeps the boss-event popups on top (BossTg*).
     /// </summary>
@@ -444,7 +442,6 @@ public partial class UiManager : MonoBehaviour
         GetPopup<UiBanBe>()?.Show();
     }
 
-    // Added for GiaTocChienThongTin, DtAcMongInfo
     /// <summary>
     /// Raised when a dungeon info tab's join button asks for the dungeon screen, and when the tab
     /// goes away.
@@ -460,7 +457,6 @@ public partial class UiManager : MonoBehaviour
     public void RemoveHandleDungeonDellOpenFromDungeon(UnityEngine.Events.UnityAction action) { _dungeonDellOpenFromDungeon -= action; }
     public void CallDungeonDellOpenFromDungeon() { _dungeonDellOpenFromDungeon?.Invoke(); }
 
-    // Added for PopupNpcChat.cs
     /// <summary>The advanced level-up map against an NPC; this version has no window for it, so it opens nothing.</summary>
     [HideMono]
     public void ShowMapNangCaoCapDo(NpcCardInfo npcCardInfo)
@@ -473,7 +469,6 @@ public partial class UiManager : MonoBehaviour
     {
     }
 
-    // Added for PopupHuongDan (g2)
     /// <summary>
     /// Shows a help entry (HuongDanClickableText). This game's help screen is PopupHuongDan, which
     /// has no place for a single entry's text, so the guide is opened.
@@ -489,7 +484,6 @@ public partial class UiManager : MonoBehaviour
         Application.OpenURL(url);
     }
 
-    // Added for ItemKyGuiBuy, TabCuongHoaBST, PopupGanBiThuat
     /// <summary>
     /// The item info popup (the consignment rows fill and show it themselves).
     /// </summary>
@@ -555,7 +549,6 @@ public partial class UiManager : MonoBehaviour
         return null;
     }
 
-    // Added for VongQuay
     /// <summary>Shows the item info popup for a gift of the lucky wheel.</summary>
     public void ShowFloatingItemPopUp(ItemViewInfo itemViewInfo)
     {
@@ -571,7 +564,6 @@ public partial class UiManager : MonoBehaviour
     {
         return StringConfig.GetString("max_level");
     }
-    // Added for g7: TabNangCap.cs, TabKhamNgoc.cs
     /// <summary>
     /// Bag grids of the upgrade popup for the upgrade (nang cap) and enhance (cuong hoa) tabs.
     /// </summary>

@@ -192,7 +192,6 @@ public static class Utilities
 		return token.Type == Newtonsoft.Json.Linq.JTokenType.String ? (string)token : token.ToString(Newtonsoft.Json.Formatting.None);
 	}
 
-    // Added for PopupReward
     /// <summary>The number in the text, or null when it is not a whole number that fits a long.</summary>
     public static long? ToLongValue(string text)
     {
@@ -211,11 +210,9 @@ public static class Utilities
         return value?.ToString() ?? string.Empty;
     }
 
-    // Added for SanDouma, SanBossCumber
     /// <summary>Boss state of the world-boss maps by map id (StaticValue.MapControllerDictionary).</summary>
     public static System.Collections.Generic.Dictionary<int, MapBossController> MapControllerDictionary = new System.Collections.Generic.Dictionary<int, MapBossController>();
 
-	// Added for DaiChienThongTin
 	/// <summary>
 	/// Milliseconds left as "HH:mm:ss" (hours not wrapped); a negative value shows as 00:00:00.
 	/// </summary>
@@ -225,7 +222,6 @@ public static class Utilities
 		return string.Format("{0:00}:{1:00}:{2:00}", (int)left.TotalHours, left.Minutes, left.Seconds);
 	}
 
-	// Added for PlayerHandler.cs
 	/// <summary>
 	/// Lets a short-lived effect play out: it moves by (moveX, moveY) and scales from scaleFrom to
 	/// scaleTo over lifeTime with ease, then is hidden after hideDelay more seconds.
@@ -239,7 +235,6 @@ public static class Utilities
 		DG.Tweening.DOVirtual.DelayedCall(lifeTime + hideDelay, () => go.SetActive(false));
 	}
 
-	// Added for SonThuyThongTin
 	/// <summary>
 	/// Fractional seconds (a countdown kept in a float) as "mm:ss", whole seconds only.
 	/// </summary>
@@ -248,7 +243,6 @@ public static class Utilities
 		return FormatTimeToMMSS((long)seconds);
 	}
 
-	// Added for EnemyVisual.cs
 	/// <summary>
 	/// Where a hit lands on an enemy: the centre of its touch collider (the handle's Collider2D);
 	/// false when the enemy has none.

@@ -32,7 +32,6 @@ public static partial class Utils
         return material;
     }
 
-    // Added for impactSkill.cs
     /// <summary>Now in milliseconds since the Unix epoch (the game keeps no separate server clock offset).</summary>
     public static long GetTimeSinceServerInMilisecond()
     {

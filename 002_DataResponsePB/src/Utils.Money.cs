@@ -34,7 +34,6 @@ public static partial class Utils
         return (n / 1000).ToString(CultureInfo.InvariantCulture);
     }
 
-    // Added for PanelMiniChat.cs
     /// <summary>
     /// Makes each web address in a chat line a clickable TextMeshPro link, e.g. "xem https://a.b"
     /// gives "xem <link="https://a.b"><u>https://a.b</u></link>".

@@ -556,7 +556,6 @@ public class VongQuay: PopupBase
   
     #endregion
 
-    // Added for SpineSelectSlot.cs
     /// <summary>The roll panel's toggle, switched off when the slot highlight ends a spin (set in the prefab).</summary>
     public Toggle Toggle;
 

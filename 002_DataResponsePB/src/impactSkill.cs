@@ -922,7 +922,6 @@ public class ImpactSkill : MonoBehaviour, IObject
         _validateTime = 0;
     }
 
-    // Added for EnemyManager (g2)
     /// <summary>The unit it was on is gone (EnemyManager.HandleEnemeDie): the impact ends as at its animation's end.</summary>
     public void OnDestroyedByCallback(int idInMap)
     {

@@ -102,7 +102,6 @@ namespace DataResponsePB
 
         private long _idDinhDanh;
 
-        // Added for PopupKhuVucItem.cs
         // Not carried by this version's messages: stays at its default.
         public int AdditionalCharacteristicvalue { get; set; }
     }

@@ -75,7 +75,6 @@ namespace DataResponsePB
 
 		private readonly List<GalleryPB> _galleryInfoes = new List<GalleryPB>();
 
-		// Added for MyInventory
 		// Not carried by this version's messages: stays at its default.
 		public long gold { get; set; }
 		// Not carried by this version's messages: stays at its default.

@@ -132,7 +132,6 @@ namespace DataResponsePB
 
 		private int _quality;
 
-		// Added for ItemDropOnGround
 		// Not carried by this version's messages: stays at its default (empty).
 		public System.Collections.Generic.List<int> Diff { get; } = new System.Collections.Generic.List<int>();
 	}

@@ -109,7 +109,6 @@ namespace DataResponsePB
 
         private long _timeRenew;
     
-        // Added for SanAkara.cs
         // Not carried by this version's messages: stays at its default.
         public global::System.Collections.Generic.List<global::BossButtonInfo> lstItemBossRandom { get; set; } = new global::System.Collections.Generic.List<global::BossButtonInfo>();
 

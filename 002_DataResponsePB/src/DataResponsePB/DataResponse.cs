@@ -72,7 +72,6 @@ namespace DataResponsePB
         [global::ProtoBuf.ProtoMember(4, Name = @"name"), global::System.ComponentModel.DefaultValue(null)]
         public string Name { get; set; } = "";
 
-        // Added for BossTgXh, DhvtNhiDongBxh
         // Not carried by this version's messages: stays at its default.
         public string FoodID { get; set; }
         // Not carried by this version's messages: stays at its default.
@@ -82,9 +81,7 @@ namespace DataResponsePB
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 
-        // Added for PopupCommunicate.cs
         public GuildInfoPBResponse guild { get; set; } // Not carried by this version's messages: stays at its default.
-        // Added for PopupRanking, BossTgFideXh
         // Not carried by this version's messages: stays at its default.
         public int[] co { get; set; }
         // Not carried by this version's messages: stays at its default.
@@ -109,7 +106,6 @@ namespace DataResponsePB
         [global::ProtoBuf.ProtoMember(3)]
         public int typeRank { get; set; }
 
-        // Added for BossTgXh
         // Not carried by this version's messages: stays at its default.
         public string InternalKey { get; set; }
 
@@ -117,7 +113,6 @@ namespace DataResponsePB
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 
-        // Added for BossTgFideXh
         // Not carried by this version's messages: stays at its default.
     }
 
@@ -141,7 +136,6 @@ namespace DataResponsePB
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 
-        // Added for PopupCommunicate.cs
         /// <summary>
         /// The sender's level and avatar id (GlobalValue.ListAvatarInfoCfg key).
         /// </summary>

@@ -119,7 +119,6 @@ namespace DataResponsePB
 			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
-		// Added for VeTinhObj.cs
 		// Not carried by this version's messages: stays at its default.
 		public string valPercentStr { get; set; }
 		// Not carried by this version's messages: stays at its default.
@@ -186,13 +185,11 @@ namespace DataResponsePB
 			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
-		// Added for PopupDauThan, PopupNangCapDauThan
 		// Not carried by this version's messages: stays at its default.
 		public long id { get; set; }
 		// Not carried by this version's messages: stays at its default.
 		public DauThanUsingData usingData { get; set; } = new DauThanUsingData();
 
-		// Added for DauThanVisual.cs
 		// Not carried by this version's messages: stays at its default.
 		public bool IsTranformSkin { get; set; }
 		// Not carried by this version's messages: stays at its default.

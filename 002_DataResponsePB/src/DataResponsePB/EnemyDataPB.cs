@@ -162,7 +162,6 @@ namespace DataResponsePB
 		private bool _unActive;
 		private int _typeMove;
 	
-		// Added for EnemyManager (g2)
 		// Not carried by this version's messages: stays at its default.
 		public long IdPos { get; set; }
 		// Not carried by this version's messages: stays at its default.

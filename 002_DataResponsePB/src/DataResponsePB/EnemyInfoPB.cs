@@ -124,7 +124,6 @@ namespace DataResponsePB
 		private string _name;
 		private int _level;
 	
-		// Added for EnemyManager (g2)
 		// Not carried by this version's messages: stays at its default.
 		public float PercentScaleSpeedAtk { get; set; }
 		// Not carried by this version's messages: stays at its default.

@@ -315,7 +315,6 @@ namespace DataResponsePB
 
 		private int _typeUse;
 
-		// Added for ItemKyGuiBuy
 		// Not carried by this version's messages: stays at its default.
 		public List<EquipStatTextPB> MajorStats { get; set; } = new List<EquipStatTextPB>();
 		// Not carried by this version's messages: stays at its default.
@@ -326,7 +325,6 @@ namespace DataResponsePB
 		public List<EquipStatTextPB> ExtraMinorStat { get; set; } = new List<EquipStatTextPB>();
 	}
 
-	// Added for ItemKyGuiBuy: one stat line of an equipment as text.
 	// Not carried by this version's messages: stays at its default.
 	public class EquipStatTextPB
 	{

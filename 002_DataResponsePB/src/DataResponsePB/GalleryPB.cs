@@ -108,7 +108,6 @@ namespace DataResponsePB
             return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
 
-        // Added for MyInventory
         // Not carried by this version's messages: stays at its default.
         public int idKhoiSinh { get; set; }
         // Not carried by this version's messages: stays at its default.
@@ -127,7 +126,6 @@ namespace DataResponsePB
         public int starVoCuc { get; set; }
         // Not carried by this version's messages: stays at its default (empty).
         public global::System.Collections.Generic.List<EquipGroupPB> arrGroup { get; } = new global::System.Collections.Generic.List<EquipGroupPB>();
-        // Added for TabCuongHoaBST
         // Not carried by this version's messages: stays at its default.
         public int Id { get; set; }
         // Not carried by this version's messages: stays at its default.
@@ -154,7 +152,6 @@ namespace DataResponsePB
     
     }
 
-    // Added for TabCuongHoaBST: the upgrade level and success rate of a collection.
     // Not carried by this version's messages: stays at its default.
     public class GalleryPlusPB
     {

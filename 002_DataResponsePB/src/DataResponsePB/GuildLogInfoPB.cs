@@ -59,7 +59,6 @@ namespace DataResponsePB
 			return Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
 		}
 
-		// Added for ItemLichSuGiaToc
 		// Not carried by this version's messages: stays at its default.
 		public GuildLogData Data { get; set; } = new GuildLogData();
 		// Not carried by this version's messages: stays at its default.

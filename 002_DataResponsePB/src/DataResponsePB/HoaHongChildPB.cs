@@ -67,7 +67,6 @@ namespace DataResponsePB
 			return default(IExtension);
 		}
 
-		// Added for TabGioiThieu.cs
 		/// <summary>
 		/// When the commission expires; the list is sorted by it.
 		/// </summary>

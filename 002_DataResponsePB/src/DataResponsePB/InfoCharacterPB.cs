@@ -165,7 +165,6 @@ namespace DataResponsePB
 		
 		private long _value2;
 	
-		// Added for FriendUiItem, GiaTocSyvazaVien
 		// Not carried by this version's messages: stays at its default.
 		public int Avatar { get; set; }
 
@@ -173,9 +172,7 @@ namespace DataResponsePB
 		/// <summary>The member's guild rank (a ChucVuGiaToc value).</summary>
 		public int Type { get; set; }
 
-		// Added for PopupCommunicate.cs
 
-		// Added for FriendUiReqItem
 		// Not carried by this version's messages: stays at its default.
 
 		/// <summary>
@@ -185,7 +182,6 @@ namespace DataResponsePB
 		// Not carried by this version's messages: stays at its default.
 		public int GuildPosition { get; set; }
 
-		// Added for PartyInfoCharacter.cs
 		// Not carried by this version's messages: stays at its default.
 		public int Class { get; set; }
 		// Not carried by this version's messages: stays at its default.

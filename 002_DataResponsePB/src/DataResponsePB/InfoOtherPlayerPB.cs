@@ -148,14 +148,12 @@ namespace DataResponsePB
 			this._listChiSoNgoc = new global::System.Collections.Generic.List<global::DataResponsePB.ChiSoNgocPB>();
 		}
 
-		// Added for PopupCommunicate.cs
 		/// <summary>
 		/// In a request: the player whose details are asked for, and whether the arena copy is wanted.
 		/// </summary>
 		public long id { get; set; } // Not carried by this version's messages: stays at its default.
 		public bool arena { get; set; } // Not carried by this version's messages: stays at its default.
 
-		// Added for TabNhanVat.cs
 		/// <summary>
 		/// The player's title (Enum_DanhHieu value).
 		/// </summary>

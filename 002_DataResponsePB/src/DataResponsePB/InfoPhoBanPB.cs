@@ -47,7 +47,6 @@ namespace DataResponsePB
 		[DefaultValue(null)]
 		public string top1Damge { get; set; }
 
-		// Added for GiaTocChienThongTin
 		// Not carried by this version's messages: stays at its default.
 		public int reward { get; set; }
 		// Not carried by this version's messages: stays at its default.
@@ -55,7 +54,6 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		// Added for DhvtNhiDongThongTin
 		// Not carried by this version's messages: stays at its default.
 		// Not carried by this version's messages: stays at its default.
 	}

@@ -38,7 +38,6 @@ namespace DataResponsePB
 
 		private readonly List<ItemKiGuiPB> _itemKiGues = new List<ItemKiGuiPB>();
 
-		// Added for KyGuiTabBuy
 		public int TotalPage { get; set; } // Not carried by this version's messages: stays at its default.
 	}
 }

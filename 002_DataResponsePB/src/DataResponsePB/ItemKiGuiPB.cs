@@ -49,7 +49,6 @@ namespace DataResponsePB
 
 		private IExtension __pbn__extensionData;
 
-		// Added for ItemKyGuiBuy
 		// Not carried by this version's messages: stays at its default.
 		public OtherCharacterPB Buyer { get; set; } = new OtherCharacterPB();
 		// Not carried by this version's messages: stays at its default.
@@ -60,7 +59,6 @@ namespace DataResponsePB
 		public OtherCharacterPB idSaler { get; set; } = new OtherCharacterPB();
 		// Not carried by this version's messages: stays at its default.
 		public OtherCharacterPB Saler { get; set; } = new OtherCharacterPB();
-		// Added for KyGuiSaleItem.cs
 		// Not carried by this version's messages: stays at its default.
 		public Status_Update StatusUpdate { get; set; }
 

@@ -61,7 +61,6 @@ namespace DataResponsePB
 		
 		private int _numberInvite;
 
-		// Added for UiBanBe
 		// Not carried by this version's messages: stays at its default.
 		public List<InfoCharacterPB> listFriendReqs { get; set; }
 	}

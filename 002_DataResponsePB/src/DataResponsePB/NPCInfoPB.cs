@@ -56,7 +56,6 @@ namespace DataResponsePB
 		private int _cx;
 		private int _cy;
 	
-		// Added for NpcVisual (g2)
 		// Not carried by this version's messages: stays at its default.
 		public string Name { get; set; }
 		// Not carried by this version's messages: stays at its default.

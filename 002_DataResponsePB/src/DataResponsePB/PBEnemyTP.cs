@@ -83,7 +83,6 @@ namespace DataResponsePB
 
 		private bool facingRight;
 	
-		// Added for EnemyManager (g2)
 		/// <summary>The unit the enemy teleports to. Not carried by this version's messages: stays at its default.</summary>
 		public long Target { get; set; }
 	}

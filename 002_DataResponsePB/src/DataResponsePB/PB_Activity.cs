@@ -90,7 +90,6 @@ namespace DataResponsePB
 			}
 		}
 
-		// Added for PopupReward
 		// Not carried by this version's messages: stays at its default (empty).
 		public global::System.Collections.Generic.List<EquipPB> Equip_Items { get; } = new global::System.Collections.Generic.List<EquipPB>();
 		// Not carried by this version's messages: stays at its default (empty).
@@ -191,7 +190,6 @@ namespace DataResponsePB
 			}
 		}
 
-		// Added for PopupReward
 		// Not carried by this version's messages: stays at its default.
 		public long Theitemid { get; set; }
 

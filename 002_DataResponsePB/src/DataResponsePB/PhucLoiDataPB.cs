@@ -70,12 +70,10 @@ namespace DataResponsePB
             return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
 
-        // Added for PanelBtnFunction.cs
         /// <summary>
         /// How many times each level pack (by pack id) was bought.
         /// </summary>
         public global::System.Collections.Generic.Dictionary<int, int> BuyLvpacksCounting { get; set; } // Not carried by this version's messages: stays at its default.
-        // Added for PhucLoiOnl
         // Not carried by this version's messages: stays at its default.
         public global::System.Collections.Generic.List<MilestonesPhucLoiPB> milestones { get; set; } = new global::System.Collections.Generic.List<MilestonesPhucLoiPB>();
         // Not carried by this version's messages: stays at its default.

@@ -306,7 +306,6 @@ namespace DataResponsePB
         {
         }
 
-        // Added for GiaTocThongTin, GiaTocNhanThuat
         // Not carried by this version's messages: stays at its default.
         public int IsRequestJoin { get; set; }
         // Not carried by this version's messages: stays at its default.
@@ -432,7 +431,6 @@ namespace DataResponsePB
         {
         }
 
-        // Added for ItemSyvazaTuu.cs
         // Not carried by this version's messages: stays at its default.
         public int id { get; set; }
         // Not carried by this version's messages: stays at its default.

@@ -177,15 +177,12 @@ namespace DataResponsePB
 
 		private int[] listNapLanDauNhan;
 
-		// Added for PanelBtnFunction.cs
 		/// <summary>
 		/// 1 when the account is not on the newcomer trial.
 		/// </summary>
 		public int Status { get; set; } // Not carried by this version's messages: stays at its default.
-		// Added for QuaVip.cs
 		// Not carried by this version's messages: stays at its default.
 		public string dataJson { get; set; }
-		// Added for TabNapDeTu, TabKhuyenMaiTuan: the weekly top-up gift's state.
 		// Not carried by this version's messages: stays at its default.
 		public long dataGet { get; set; }
 		// Not carried by this version's messages: stays at its default.

@@ -48,7 +48,6 @@ namespace DataResponsePB
             return global::ProtoBuf.Extensible.GetExtensionObject(ref __pbn__extensionData, createIfMissing);
         }
 
-        // Added for VongQuay
         // Not carried by this version's messages: stays at its default.
         public global::System.Collections.Generic.List<VongQuayConfigPB> ItmConfig { get; set; } = new global::System.Collections.Generic.List<VongQuayConfigPB>();
         // Not carried by this version's messages: stays at its default.

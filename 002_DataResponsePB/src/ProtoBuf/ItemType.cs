@@ -933,7 +933,6 @@ namespace ProtoBuf
 		/// </summary>
 		[global::ProtoBuf.ProtoEnum(Name = @"VAT_PHAM_DE_TU")]
 		VAT_PHAM_DE_TU = 51000,
-		// Added for MyInventory
 		VatPham = 51001, // No number in the sources.
 		trang_bi = 51002, // No number in the sources.
 		BangBaoTro = 51003, // No number in the sources.
@@ -945,12 +944,10 @@ namespace ProtoBuf
 		KichBoCuongHoaDaiSyvaza = 51009, // No number in the sources.
 		TuiDuaLeo = 51010, // No number in the sources.
 		XanhNgoc = 51011, // No number in the sources.
-		// Added for CuaHangKhoBau, TabNangCapNgocKham
 		Resource = 51012, // No number in the sources.
 		NguyenLieu = 51013, // No number in the sources.
 		CoMayMan = 51014, // No number in the sources.
 
-		// Added for PopupShowInfoItem.cs
 		Picture = 51015, // No number in the sources.
 		Color = 51016, // No number in the sources.
 		Frame = 51017, // No number in the sources.
@@ -972,7 +969,6 @@ namespace ProtoBuf
 		CardShare = 51033, // No number in the sources.
 		Ranking_Card = 51034, // No number in the sources.
 
-		// Added for KyGuiSaleItem.cs, TabNangCap.cs
 		// No number in the sources.
 		CUONG_HOA = 51035,
 		// No number in the sources.
@@ -1013,7 +1009,6 @@ namespace ProtoBuf
 		HonThietKimKhai = 51053,
 		// No number in the sources.
 		ComaGem = 51054,
-		// Added for KyGuiBoLoc
 		Ai_ngoc_ban_phi = 51055, // No number in the sources.
 		AN_KHAM = 51056, // No number in the sources.
 		MUA_DE_CUONG_HOA = 51057, // No number in the sources.

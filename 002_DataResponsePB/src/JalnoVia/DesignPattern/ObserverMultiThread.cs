@@ -49,7 +49,6 @@ namespace JalnoVia.DesignPattern
         {
         }
 
-        // Added for UiHanhTrang.cs
         /// <summary>
         /// Listeners that take the event's payload, kept apart from the ISubject subscribers.
         /// </summary>

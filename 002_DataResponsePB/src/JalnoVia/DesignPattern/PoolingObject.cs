@@ -66,7 +66,6 @@ namespace JalnoVia.DesignPattern{
             _unusedObjects.TryAdd(key, new List<GameObject>());
         }
     
-        // Added for EnemyManager (g2)
         /// <summary>
         /// A typed view of the pool kept under key (EnemyManager's teleport effects). Objects join it
         /// only when returned, so prefab and parent are not used to make new ones.
@@ -84,7 +83,6 @@ namespace JalnoVia.DesignPattern{
             return _unusedObjects[key].Count;
         }
 
-        // Added for NpcVisual (g2)
         /// <summary>A waiting copy of prefab (kept under its name), or a new one, placed under parent.</summary>
         public GameObject GetObject(GameObject prefab, Transform parent)
         {
