@@ -5,7 +5,8 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 // The group (GameManager, UiManager and their screens): the Gameplay scene built through the Unity
-// stand-in, then one popup of each area opened through UiManager, from the start's blank prefab.
+// stand-in, then a popup of each kind (death, menu, guild, shop) opened through UiManager, from the
+// start's blank prefab.
 public class GroupTests
 {
     /// <summary>
@@ -25,7 +26,7 @@ public class GroupTests
     }
 
     [Fact]
-    public void Area1_TheDeathPopupOpens()
+    public void TheDeathPopupOpens()
     {
         var ui = OpenGameplay();
         ui.ShowPopupDie();
@@ -33,7 +34,7 @@ public class GroupTests
     }
 
     [Fact]
-    public void Area2_TheMenuOpens()
+    public void TheMenuOpens()
     {
         var ui = OpenGameplay();
         ui.ShowPopupMenu();
@@ -41,7 +42,7 @@ public class GroupTests
     }
 
     [Fact]
-    public void Area3_TheGuildCreationOpens()
+    public void TheGuildCreationOpens()
     {
         // The create button's label, localized by its term.
         var ui = OpenGameplay();
@@ -51,7 +52,7 @@ public class GroupTests
     }
 
     [Fact]
-    public void Area4_TheShopOpens()
+    public void TheShopOpens()
     {
         var ui = OpenGameplay();
         ui.ShowPopupShop();

@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// Area 6: the FX path rules of the skill visuals, the debug log switches, the press/release button.
-public class Area6Tests
+// The FX path rules of the skill visuals, the debug log switches, the press/release button.
+public class FxPathDebugLogAndButtonTests
 {
     [Fact]
     public void FxPathHelperNamesTheElementAndBuildsItsPaths()
