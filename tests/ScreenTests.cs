@@ -12,10 +12,10 @@ public class ScreenTests
     private static readonly string[] NotScreens = { "OpenMainGame", "showBlur" };
 
     /// <summary>
-    /// Openers and closers whose screen does not open or close yet for a reason in its own area's
-    /// code or data (the area's issue mends it; then its line goes).
+    /// Openers and closers whose screen does not open or close, for a reason in its own code or
+    /// data that each line names.
     /// </summary>
-    private static readonly Dictionary<string, string> NotYet = new Dictionary<string, string>
+    private static readonly Dictionary<string, string> CannotOpen = new Dictionary<string, string>
     {
         ["ShowTabAuto"] = "TabAuto.Show reads its pick-up options from a hidden (XOR) text asset that does not ship, cuts the potion table's path at an \"_\" it lacks, and picks the auto-login map from the map table that does not ship",
         ["ShowPopupDungeonChienDich"] = "ChienDich shows the campaign maps of GameManager.ListMapLevel, which no message of this version fills, and its info panel casts them to ListMapPhoBan (the dungeon popup's campaign tab)",
@@ -67,7 +67,7 @@ public class ScreenTests
     {
         using var s = GameSession.InMap();
         var faults = new List<string>();
-        foreach (var opener in Openers().Where(m => !NotYet.ContainsKey(m.Name)))
+        foreach (var opener in Openers().Where(m => !CannotOpen.ContainsKey(m.Name)))
         {
             if (ServerSendsFirst.TryGetValue(opener.Name, out var send)) send(s);
             // Opened, closed, then opened again: the screen shows both times.
@@ -83,7 +83,7 @@ public class ScreenTests
                 var screen = Screens(s.Ui).FirstOrDefault(b => !before.Contains(b));
                 if (screen == null) faults.Add(opener.Name + " showed no screen" + time);
                 var closer = Closer(opener);
-                if (screen != null && closer != null && !NotYet.ContainsKey(closer.Name))
+                if (screen != null && closer != null && !CannotOpen.ContainsKey(closer.Name))
                 {
                     Click(s, closer);
                     if (!GameSession.RunUntil(() => !screen.gameObject.activeSelf, 2)) faults.Add(closer.Name + " left " + screen.GetType().Name + " open");
@@ -171,7 +171,7 @@ public class ScreenTests
                 var screen = Shown(s.Ui).FirstOrDefault(b => !before.Contains(b));
                 if (screen == null) faults.Add(name + " showed no screen" + time);
                 var closer = typeof(UiManager).GetMethod("Close" + name.Substring(4), System.Type.EmptyTypes);
-                if (screen != null && closer != null && !NotYet.ContainsKey(closer.Name))
+                if (screen != null && closer != null && !CannotOpen.ContainsKey(closer.Name))
                 {
                     Click(s, closer);
                     if (!GameSession.RunUntil(() => !screen.gameObject.activeSelf, 2)) faults.Add(closer.Name + " left " + screen.GetType().Name + " open");
