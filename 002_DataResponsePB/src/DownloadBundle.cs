@@ -43,9 +43,6 @@ public class DownloadBundle : MonoBehaviour
 
     private string platform;
     private string platformFolder;
-    private Action<string, AssetBundle> _loadCompleteHandler
-        ;
-    private System.Action _loadFailHandler;
 
     private Dictionary<string, string> _assetVersionList;//名字 版本
 
@@ -127,8 +124,6 @@ public class DownloadBundle : MonoBehaviour
     public void LoadAsset(string assetName, int version, Action<string, AssetBundle> loadCompleteHandler = null,
         Action loadFail = null, string SecretKey = "")
     {
-        _loadCompleteHandler = loadCompleteHandler;
-        _loadFailHandler = loadFail;
         _completeHandlers[assetName] = loadCompleteHandler;
         _failHandlers[assetName] = loadFail;
         StartCoroutine(Download(assetName, version, null, SecretKey));
@@ -140,8 +135,6 @@ public class DownloadBundle : MonoBehaviour
     public void LoadAssetProcess(string assetName, int version, Action<float> actionProcess,
         Action<string, AssetBundle> loadCompleteHandler = null, Action loadFail = null, string SecretKey = "")
     {
-        _loadCompleteHandler = loadCompleteHandler;
-        _loadFailHandler = loadFail;
         _completeHandlers[assetName] = loadCompleteHandler;
         _failHandlers[assetName] = loadFail;
         StartCoroutine(Download(assetName, version, actionProcess, SecretKey));
