@@ -349,8 +349,6 @@ public class KyGuiBoLoc : MonoBehaviour
                 this.listBtnHeaderTop[a].gameObject.SetActive(true);
                 if (a == 0)
                     this.OnClick_Header_Btn_Top(this.listBtnHeaderTop[a]);
-                else
-                    this.listBtnHeaderTop[a].gameObject.SetActive(true);
             }
         }
         btnAccecp.interactable = true;
