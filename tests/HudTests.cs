@@ -110,6 +110,13 @@ public class HudTests
         var popup = s.Ui.GetComponentInChildren<PopupShowInfoItem>(true);
         Assert.True(popup.gameObject.activeSelf);
         Assert.Equal("Khien go", popup.transform.Find("nameItem").GetComponent<TextMeshProUGUI>().text);
+
+        // A new item joins the bag's own, which the bag still holds.
+        var added = new UpdateEquipPB();
+        added.Equips.Add(new EquipPB { Id = 10, infoId = 2, Type = (int)TypeEquip.VU_KHI, State = (int)ItemState.TUI_DO });
+        s.Deliver(CMDClient.NEW_LIST_EQUIP, added);
+        Assert.Equal(4, bag.ListItemSlot.Count(slot => slot.gameObject.activeSelf && slot.IdItem != 0));
+        Assert.All(new long[] { 7, 8, 9, 10 }, id => Assert.NotNull(GameManager.Instance.MyInventoryRef.GetEquipData(id)));
         Assert.Empty(s.Exceptions);
     }
 

@@ -657,6 +657,7 @@ public class MyInventory
 
             foreach (var data in dataItem)
             {
+                _listItem[ItemState.TUI_DO][data.id] = data;
                 // Items 666 and 693 use the range after the bag capacity, the same way UpdateTrade
                 // places 666.
                 if (data.ItemInfo.id == 666 || data.ItemInfo.id == 693)
