@@ -331,7 +331,9 @@ public class PopupGanBiThuat : PopupBase
                 return;
             }
         }
-        CloseEmbedded();
+        assignTypeCharacter = TypeCharacter.UNKNOW;
+        HideEmbedded();
+        gameObject.SetActive(false);
         UiBiThuat.instance.ShowEmbeddedSkillManaged();
     }
 
