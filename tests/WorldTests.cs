@@ -271,6 +271,14 @@ public class WorldTests
         s.Ui.GetPopupKhuVuc()._scroller.Container.GetComponentInChildren<PopupKhuVucItem>().Btns[0].onClick.Invoke();
         Assert.True(GameSession.RunUntil(() => s.Requests(CMDClient.CHANGE_AREA).Length == 2));
         Assert.Equal(1000, s.Request<PBIntIntInt>(CMDClient.CHANGE_AREA).Value2);
+
+        // An odd count: the last row shows its one area, its second slot hidden.
+        JoinAnswer(s, 0, 0, 0);
+        areas.listInfoes.Add(new AreaInfoPB { idArea = 1002, numberPlayer = 1, maxPlayer = 10 });
+        s.Ui.ShowPopUpKhuVuc();
+        s.Deliver(CMDClient.PLAYER_GET_INFO_AREA, areas);
+        var last = s.Ui.GetPopupKhuVuc()._scroller.Container.GetComponentsInChildren<PopupKhuVucItem>().Last();
+        Assert.Equal(("1002", false), (last.TxtIndexs[0].text, last.Btns[1].gameObject.activeSelf));
         Assert.Empty(s.Exceptions);
     }
 

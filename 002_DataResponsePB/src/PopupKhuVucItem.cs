@@ -28,7 +28,7 @@ public class PopupKhuVucItem : EnhancedScrollerCellView
 
 
     /// <summary>
-    /// Reads data[0] and data[1], so LoadData must first supply at least two entries.
+    /// Fills the first slot from data[0] and, when LoadData supplied a second entry, the second from data[1].
     /// </summary>
     void Start()
     {
@@ -37,25 +37,32 @@ public class PopupKhuVucItem : EnhancedScrollerCellView
         {
             OnclickMove(data[0].idArea);
         });
+        StatusImg[0].sprite = GetStatusImage(data[0].numberPlayer, data[0].maxPlayer);
+
+        TxtIndexs[0].text = data[0].idArea.ToString();
+        // Group label: an id divisible by 1000 gives "<id/1000>A", else "<id/1000 - 1>B"; 3000
+        // shows "3A", 3005 shows "2B".
+        TxtNhom[0].text = (data[0].idArea % 1000) == 0 ? (data[0].idArea / 1000).ToString() + "A" : (data[0].idArea / 1000 - 1).ToString() + "B";
+
+        TxtBuff[0].text = "Tiềm năng : " + data[0].AdditionalCharacteristicvalue.ToString() + "%";
+
+        TxtDanSo[0].text = data[0].numberPlayer.ToString() + "/" + data[0].maxPlayer.ToString();
+
+        // The list's last row holds a single area when their count is odd: its second slot is hidden.
+        Btns[1].gameObject.SetActive(data.Count > 1);
+        if (data.Count < 2)
+        {
+            return;
+        }
         Btns[1].onClick.RemoveAllListeners();
         Btns[1].onClick.AddListener(delegate
         {
             OnclickMove(data[1].idArea);
         });
-        StatusImg[0].sprite = GetStatusImage(data[0].numberPlayer, data[0].maxPlayer);
         StatusImg[1].sprite = GetStatusImage(data[1].numberPlayer, data[1].maxPlayer);
-
-        TxtIndexs[0].text = data[0].idArea.ToString();
         TxtIndexs[1].text = data[1].idArea.ToString();
-        // Group label: an id divisible by 1000 gives "<id/1000>A", else "<id/1000 - 1>B"; 3000
-        // shows "3A", 3005 shows "2B".
-        TxtNhom[0].text = (data[0].idArea % 1000) == 0 ? (data[0].idArea / 1000).ToString() + "A" : (data[0].idArea / 1000 - 1).ToString() + "B";
         TxtNhom[1].text = (data[1].idArea % 1000) == 0 ? (data[1].idArea / 1000).ToString() + "A" : (data[1].idArea / 1000 - 1).ToString() + "B";
-
-        TxtBuff[0].text = "Tiềm năng : " + data[0].AdditionalCharacteristicvalue.ToString() + "%";
         TxtBuff[1].text = "Tiềm năng : " + data[1].AdditionalCharacteristicvalue.ToString() + "%";
-
-        TxtDanSo[0].text = data[0].numberPlayer.ToString() + "/" + data[0].maxPlayer.ToString();
         TxtDanSo[1].text = data[1].numberPlayer.ToString() + "/" + data[1].maxPlayer.ToString();
     }
 
