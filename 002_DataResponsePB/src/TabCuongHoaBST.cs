@@ -79,8 +79,7 @@ public class TabCuongHoaBST : PopupBase
     private bool _isUseSilver = true;
 
     /// <summary>
-    /// The count that came with the stone put in DaCuongHoaSlot. InputItem subtracts it from the
-    /// crystal value before calling UpdateRespurce.
+    /// The count that came with the stone put in DaCuongHoaSlot.
     /// </summary>
     private long valueDaCuongHoa;
     /// <summary>
@@ -759,11 +758,11 @@ public class TabCuongHoaBST : PopupBase
         }
 
 
-        // Once both slots are filled, the server-side modifiers are applied. The second argument
-        // is the crystal's value minus the stone's count.
+        // Once both slots are filled, the server-side modifiers are applied, for the stone's and
+        // the crystal's item ids.
         if (DaCuongHoaSlot.GetItemData() != null && PhaLeSlot.GetItemData() != null)
         {
-            UpdateRespurce(DaCuongHoaSlot.GetItemData().value, PhaLeSlot.GetItemData().value - valueDaCuongHoa);
+            UpdateRespurce(DaCuongHoaSlot.GetItemData().id, PhaLeSlot.GetItemData().id);
         }
     }
 
