@@ -175,6 +175,13 @@ public class LoginSceneTests
         GameSession.Frames(5);
         Assert.Empty(Logins(s));
 
+        // A wrong password, to the server chosen last time: the server's refusal shows and the
+        // login can be pressed again.
+        PlayerAtScreen.Login("hero", "wrong12");
+        Assert.True(RunUntil(() => CanvasNotice.Instance.ThongBaoNoticeTxt.text == StringConfig.MESS_PASS_INVALID1));
+        Assert.True(RunUntil(() => Button(Shown<Login>(), "btnLogin").interactable));
+        s.ClearRequests();
+
         PlayerAtScreen.PlayLogin("hero", "secret1", "Hero");
         Assert.True(RunUntil(InMap));
         Assert.Equal("Hero", GameManager.Instance.GetMyName());

@@ -111,9 +111,9 @@ public class Login : MonoBehaviour
 
     public void LoginFail(string msg)
     {
-        // ActiveInput re-enables only the fields. The buttons turned off in DeactiveInput are
-        // turned back on only by TurnOnBtn.
+        // ActiveInput re-enables the fields, and TurnOnBtn the buttons turned off in DeactiveInput.
         ActiveInput();
+        StartCoroutine(TurnOnBtn(0f));
         switch (msg)
         {
             //AC_WRONG_PASSWORD
