@@ -516,6 +516,8 @@ public class SocialTests
         var boss = GameSession.Shown<BossTg>(s.Ui);
         var info = PlayerAtScreen.Field<BossTgThongTin>(boss, "bossTgThongTin");
         Assert.True(info.gameObject.activeInHierarchy);
+        // Only the shown tab's header is highlighted.
+        Assert.Equal(new[] { Vector3.one, Vector3.zero, Vector3.zero }, new[] { "Info", "Rank", "Guide" }.Select(tab => boss.transform.Find(tab + "_tab_btn/Highlight").localScale));
 
         s.ClearRequests();
         PlayerAtScreen.Field<UnityEngine.UI.Button>(info, "btnJoin").onClick.Invoke();

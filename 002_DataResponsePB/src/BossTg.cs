@@ -111,15 +111,14 @@ public class BossTg : PopupBase
             var lastPopup = lastTranform.gameObject.GetComponent<PopupShowInfoItem>();
             lastPopup.Close();
         }
-        // The clicked highlight is set to one before the loop sets every highlight to zero,
-        // including this one, so the visible result depends on this order.
-        var transChild = btn.transform.Find("Highlight");
-        transChild.localScale =Vector3.one;
         foreach (var tranbtn in listBtnHeader)
         {
             var transss = tranbtn.transform.Find("Highlight");
             transss.localScale =Vector3.zero;
         }
+        // The clicked tab keeps its highlight, set after every highlight is reset.
+        var transChild = btn.transform.Find("Highlight");
+        transChild.localScale =Vector3.one;
 
         CloseAllTab();
       

@@ -103,15 +103,14 @@ public class BossTgAdr : PopupBase
             var lastPopup = lastTranform.gameObject.GetComponent<PopupShowInfoItem>();
             lastPopup.Close();
         }
-        // Highlight scales are set before the reset loop; the loop visits every listed button, the
-        // clicked one too.
-        var transChild = btn.transform.Find("Highlight");
-        transChild.localScale =Vector3.one;
         foreach (var tranbtn in listBtnHeader)
         {
             var transss = tranbtn.transform.Find("Highlight");
             transss.localScale =Vector3.zero;
         }
+        // The clicked tab keeps its highlight, set after every highlight is reset.
+        var transChild = btn.transform.Find("Highlight");
+        transChild.localScale =Vector3.one;
 
         CloseAllTab();
       

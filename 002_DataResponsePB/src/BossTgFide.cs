@@ -103,13 +103,14 @@ public class BossTgFide : PopupBase
             var lastPopup = lastTranform.gameObject.GetComponent<PopupShowInfoItem>();
             lastPopup.Close();
         }
-        var transChild = btn.transform.Find("Highlight");
-        transChild.localScale =Vector3.one;
         foreach (var tranbtn in listBtnHeader)
         {
             var transss = tranbtn.transform.Find("Highlight");
             transss.localScale =Vector3.zero;
         }
+        // The clicked tab keeps its highlight, set after every highlight is reset.
+        var transChild = btn.transform.Find("Highlight");
+        transChild.localScale =Vector3.one;
 
         // Closes bossTgThongTin too, so that reference has to be assigned even without an Info
         // tab.
