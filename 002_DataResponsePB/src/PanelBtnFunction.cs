@@ -174,11 +174,11 @@ public class PanelBtnFunction : Panelbase
             var btn = i < napLevelButtons.Count ? napLevelButtons[i] : Instantiate(btnNapLevel, holderBtnRect.parent);
             btn.gameObject.SetActive(true);
 
-            // New buttons are wired once here; reused ones get a fresh event from the clear and
-            // are not wired again.
+            // Every button is wired here, the reused ones again after the clear gave them a fresh
+            // event.
+            InitializeNapLevelButton(btn);
             if (i >= napLevelButtons.Count)
             {
-                InitializeNapLevelButton(btn);
                 napLevelButtons.Add(btn);
             }
             
