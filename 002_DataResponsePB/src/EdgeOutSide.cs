@@ -303,11 +303,8 @@ public class EdgeOutSide : MonoBehaviour
 		}
 		else
 		{
-			if (!isPortClick)
-			{
-				IsCalled = false;
-				_action?.Invoke(IdMapGate, _posBack.position);
-			}
+			IsCalled = false;
+			_action?.Invoke(IdMapGate, _posBack.position);
 			UiManager.Instance.ShowMapInfoPopup(mapInfo.NameMap, mapInfo.IsCity);
 		}
 	}
