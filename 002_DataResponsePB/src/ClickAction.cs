@@ -50,9 +50,7 @@ public class ClickAction : MonoBehaviour, IPointerClickHandler, IPointerDownHand
     }
     public void OnPointerDown(PointerEventData eventData)
     {
-        // Press and click both invoke the same call.
-        if (call != null)
-            call.Invoke();
+        // A tap's press is followed by its click, which invokes the call once.
     }
 
     public void OnPointerEnter(PointerEventData eventData)
