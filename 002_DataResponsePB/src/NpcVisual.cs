@@ -66,13 +66,13 @@ public class NpcVisual : UnitRenderer
             _markMinimap.gameObject.SetActive(true);
             var icons = GameManager.Instance.MapManager.ListMarkQuestInMap;
 
-            // Each icon overwrites the quest mark, so only the last icon in the list decides
-            // whether it shows.
+            // The quest mark shows when any icon in the list is this NPC's; the search stops there.
             foreach (var icon in icons)
             {
                 if (icon.NpcId == npcId)
                 {
                     _markQuest.SetActive(true);
+                    break;
                 }
                 else
                 {
