@@ -409,8 +409,8 @@ public partial class TabNhiemVu : PopupBase
 
     /// <summary>
     /// Fills the requirement line, progress and rewards from one quest. The player's level picks
-    /// the colour: below MinLevel is red, inside the range is green, above MaxLevel is red. A red
-    /// requirement also stops auto-questing.
+    /// the colour: below MinLevel is red, inside the range is green, above MaxLevel is red (a
+    /// negative MaxLevel sets no upper limit). A red requirement also stops auto-questing.
     /// </summary>
     private void UpdateInfoMission(Struct_MissionInfo info)
     {
@@ -423,7 +423,7 @@ public partial class TabNhiemVu : PopupBase
             _txtYeuCau.color = Color.red;
             GameManager.Instance.AutoNvc.EndAuto();
         }
-        else if (GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel <=
+        else if (info.MaxLevel < 0 || GameManager.Instance.MyPlayerRef.GetMyProperties().PlayerLevel <=
                  info.MaxLevel)
         {
             // A MaxLevel that is negative or above 999999999 is treated as having no upper limit,
