@@ -37,6 +37,7 @@ public class UeThoNhanThuat : PopupBase
 
 	public Transform contentBiDong;
 
+	[SerializeField]
 	private GameObject itemIconBiThuatUiPrefabs;
 
 	[SerializeField]
