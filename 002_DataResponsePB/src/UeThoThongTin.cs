@@ -458,7 +458,7 @@ public class UeThoThongTin : PopupBase
                 }
                 foreach (BonusData item2 in dataTrangBi.BonusTime)
                 {
-                    if (item2.Bonus != 0 && GameTables.itembonusgtb.TryGet((int)trangBiItem2.IdInfo, out var data))
+                    if (item2.Bonus != 0 && GameTables.itembonusgtb.TryGet((int)item2.Bonus, out var data))
                     {
                         // Property 15 is left out of the bonus text.
                         Dictionary<int, long> dictionary3 = Utils.ConvertBonus((from bonus in data.CommonBonus
