@@ -129,9 +129,11 @@ public class BossTgFideThongTin : PopupBase
         // still be running.
         timeCount = BossStargGuardian.DATA_MAP.timeRemain;
 
+        // A time already passed enables joining and starts no countdown, which would close the popup.
         if (timeCount <= 0)
         {
             btnJoin.gameObject.SetActive(true);
+            timeCount = 0;
         }
     }
 
