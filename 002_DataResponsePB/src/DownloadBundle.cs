@@ -141,7 +141,7 @@ public class DownloadBundle : MonoBehaviour
     }
 
     /// <summary>
-    /// 可用 后期注意版本
+    /// 可用 缓存按版本命名
     /// </summary>
     private IEnumerator Download(string assetName, int version, Action<float> actionProcess = null,
         string SecretKey = "")
@@ -158,7 +158,8 @@ public class DownloadBundle : MonoBehaviour
             assetVersion = _assetVersionList[assetName];
         }
 
-        string cachePath = Path.Combine(Application.temporaryCachePath, assetName + ".d");
+        // The cache file is named by the bundle's published version, so a newer one is downloaded.
+        string cachePath = Path.Combine(Application.temporaryCachePath, assetName + "_" + assetVersion + ".d");
 #if UNITY_EDITOR
         Debug.Log(bundleUrl);
         Debug.Log(cachePath);
@@ -221,7 +222,7 @@ public class DownloadBundle : MonoBehaviour
     private void InvalidateCacheEntry(string assetName)
     {
         // 1. 清理magic文件缓存
-        string magicPath = Path.Combine(Application.temporaryCachePath, assetName + ".d");
+        string magicPath = Path.Combine(Application.temporaryCachePath, assetName + "_" + _assetVersionList.GetValueOrDefault(assetName) + ".d");
         if (File.Exists(magicPath))
         {
             File.Delete(magicPath);
