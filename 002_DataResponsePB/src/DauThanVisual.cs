@@ -153,9 +153,9 @@ public class DauThanVisual : MonoBehaviour
 
     public void SetActive(bool active)
     {
-        // While counting, with the timer at zero or more, show and hide requests are ignored and
-        // the counting flag is kept.
-        if(_currentTimer >= 0f && _isCounting)
+        // While counting, with the timer above zero, show and hide requests are ignored and the
+        // counting flag is kept.
+        if(_currentTimer > 0f && _isCounting)
             return;
         
         _isCounting = false;
