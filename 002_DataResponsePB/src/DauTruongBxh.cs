@@ -23,19 +23,17 @@ public class DauTruongBxh : PopupBase, IEnhancedScrollerDelegate
     [SerializeField]
     TextMeshProUGUI TextTitle;
     /// <summary>
-    /// rankPBDay and rankPBMonth are only read, never filled here; LoadScrollView reads rankPBMonth
-    /// and fails while it is null.
+    /// rankPBDay and rankPBMonth are only read, never filled here; LoadScrollView lists rankPBMonth,
+    /// which starts empty.
     /// </summary>
     List<DataResponsePB.RankPB> rankPBDay = null;
-    List<DataResponsePB.RankPB> rankPBMonth = null;
+    List<DataResponsePB.RankPB> rankPBMonth = new List<DataResponsePB.RankPB>();
     private RankingState currentRankingState;
     private long DataTimesRankMonth;
     private long DataTimesRankWeek;
     SmallList<DataResponsePB.RankPB> _dataPlayer; // the scroller's data
     public EnhancedScroller _scroller; // reference to the EnhancedScroller component
-    /// <summary>
-    /// Never assigned here, so LoadScrollView needs it set elsewhere.
-    /// </summary>
+    [SerializeField]
     RankingItem cellViewPrefab; // the cell view prefab
 
     void Start()
