@@ -119,7 +119,8 @@ public class EdgeOutSide : MonoBehaviour
 			return;
 		}
 		bool isNote = mapInfo != null && mapInfo.IsCity;
-		if (UiManager.Instance != null && isMyPlayer && !_isPlayerInside)
+		// Nothing is shown during the cooldown, which keeps the notice hidden below.
+		if (UiManager.Instance != null && isMyPlayer && !_isPlayerInside && Time.time >= _nextAllowedTriggerTime)
 		{
 			if (_notice != null)
 			{
