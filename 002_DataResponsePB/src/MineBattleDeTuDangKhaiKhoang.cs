@@ -299,7 +299,6 @@ public class DeTuData
     /// <summary>
     /// Builds from a new message and fills the gaps from an earlier object. The fallbacks are
     /// applied last, so pb wins wherever it has a value. data must not be null.
-    /// listBiThuatActive is left null in this path.
     /// </summary>
     public DeTuData(DeTuPB pb, DeTuData data)
     {
@@ -308,7 +307,10 @@ public class DeTuData
         listNoiTai = new List<int>();
         listDesBuffMain = new List<string>();
         listSkillActive = new List<int>();
+        listBiThuatActive = new List<int>();
         listEquipsActive = new List<long>();
+
+        listSkillByEquip = new List<int>();
 
 
         listSkillAndvalues = new Dictionary<int, int>();
@@ -641,6 +643,7 @@ public class DeTuData
         listEquipsActive = new List<long>();
 
         listBiThuatActive = new List<int>();
+        listSkillByEquip = new List<int>();
         listSkillAndvalues = new Dictionary<int, int>();
 
         id = pb.Id;
