@@ -32,7 +32,7 @@ public class MyPlayer : Player
 
 	private bool _usingSkill = false;
 
-	private readonly SkillAttackComboRuntime _skillAttackCombo;
+	private readonly SkillAttackComboRuntime _skillAttackCombo = new SkillAttackComboRuntime();
 
 	private bool _hasQueuedNormalAttack;
 
