@@ -102,8 +102,8 @@ public class NpcVisual : UnitRenderer
             MiniMapManager.Instance?.SetPositionIcon(transform, MiniMapIconType.NPC);
             var icons = GameManager.Instance.MapManager.ListMarkQuestInMap;
 
-            // Only icons at quest step 12 affect the mark, and again the last matching icon
-            // decides.
+            // Only icons at quest step 12 affect the mark, and again the search stops at this
+            // NPC's own icon.
             foreach (var icon in icons)
             {
                 if (icon.QuestStepId == 12)
@@ -111,6 +111,7 @@ public class NpcVisual : UnitRenderer
                     if (icon.NpcId == npcId)
                     {
                         _markQuest.SetActive(true);
+                        break;
                     }
                     else
                     {
