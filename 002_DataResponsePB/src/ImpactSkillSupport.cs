@@ -83,7 +83,7 @@ public enum HeroId
     RamaBase = -1, // No id in the sources.
     RamaNewYear = -1, // No id in the sources.
     GaaraDaichi = -1, // No id in the sources.
-    // No id in the sources: set so that no hero passes the ">=" tests that use them.
+    // No id in the sources: set so that no hero falls in the Kimitsu..VinhThu range tests.
     Kimitsu = int.MaxValue,
     VinhThu = int.MaxValue,
 }

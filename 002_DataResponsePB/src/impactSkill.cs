@@ -325,7 +325,7 @@ public class ImpactSkill : MonoBehaviour, IObject
         }
 
         if ((int)_dataExplode.SkillProp.heroId >= (int)HeroId.Kimitsu &&
-            (int)_dataExplode.SkillProp.heroId >= (int)HeroId.VinhThu)
+            (int)_dataExplode.SkillProp.heroId <= (int)HeroId.VinhThu)
         {
             SetImpactEnemyKimimaru();
             return;
@@ -350,7 +350,7 @@ public class ImpactSkill : MonoBehaviour, IObject
         // passes.
         if (!_dataExplode.SkillProp.TryGetElementType(out int elementType)) return;
         if ((int)_dataExplode.SkillProp.heroId >= (int)HeroId.Kimitsu &&
-            (int)_dataExplode.SkillProp.heroId >= (int)HeroId.VinhThu)
+            (int)_dataExplode.SkillProp.heroId <= (int)HeroId.VinhThu)
         {
             SetImpactEnemyKimimaru();
             return;
@@ -552,7 +552,7 @@ public class ImpactSkill : MonoBehaviour, IObject
                 return;
             }
             else if ((int)_dataExplode.SkillProp.heroId >= (int)HeroId.Kimitsu &&
-                     (int)_dataExplode.SkillProp.heroId >= (int)HeroId.VinhThu)
+                     (int)_dataExplode.SkillProp.heroId <= (int)HeroId.VinhThu)
             {
                 if (_dataExplode.SkillProp.elementType != (int)ElementType.Default)
                     ApplyImpactVisualConfig(new ImpactVisualConfig
