@@ -129,11 +129,16 @@ public class BossTgFideThongTin : PopupBase
         // still be running.
         timeCount = BossStargGuardian.DATA_MAP.timeRemain;
 
-        // A time already passed enables joining and starts no countdown, which would close the popup.
+        // A time already passed enables joining and starts no countdown, which would close the popup;
+        // a time still ahead hides joining until the countdown ends.
         if (timeCount <= 0)
         {
             btnJoin.gameObject.SetActive(true);
             timeCount = 0;
+        }
+        else
+        {
+            btnJoin.gameObject.SetActive(false);
         }
     }
 
