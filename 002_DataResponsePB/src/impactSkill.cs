@@ -59,6 +59,11 @@ public class ImpactSkill : MonoBehaviour, IObject
             SetDispose();
     }
 
+    void OnConfigComplete(TrackEntry trackentry)
+    {
+        Dispose();
+    }
+
     public void RemoveParentEffect()
     {
         _visual.transform.SetParent(null);
@@ -784,10 +789,9 @@ public class ImpactSkill : MonoBehaviour, IObject
 
     private void ApplyImpactVisualConfig(ImpactVisualConfig config)
     {
-        // Adds a second Complete handler that is never removed. Pooled reuse leaves it attached,
-        // so later completions dispose again.
+        // Adds a second Complete handler, which Dispose removes, so a pooled reuse starts without it.
         if (config is { DisposeOnEventComplete: true })
-            _visual.state.Complete += (_) => { Dispose(); };
+            _visual.state.Complete += OnConfigComplete;
 
         ImpactVisualUtility.ApplyVisualOffset(_visual, config.Offset);
         _visual.EmitParticlesFromAnimationEvent(config.AnimName);
@@ -908,7 +912,7 @@ public class ImpactSkill : MonoBehaviour, IObject
 
     public void Dispose()
     {
-        // HuyDiet effects are never despawned here, though the Complete handler is still removed
+        // HuyDiet effects are never despawned here, though the Complete handlers are still removed
         // and the timestamp cleared.
         if (_dataExplode.SkillProp.typeVisual != TypeVisualExplode.HuyDiet)
         {
@@ -919,6 +923,7 @@ public class ImpactSkill : MonoBehaviour, IObject
         if (_visualParent != null)
             _visualParent.transform.SetParent(null);
         _visual.state.Complete -= OnExplodeComplete;
+        _visual.state.Complete -= OnConfigComplete;
         _validateTime = 0;
     }
 
