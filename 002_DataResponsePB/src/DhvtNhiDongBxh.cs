@@ -182,9 +182,9 @@ public class DhvtNhiDongBxh : PopupBase, IEnhancedScrollerDelegate
 	[SerializeField]
 	private TextMeshProUGUI TextTitle;
 
-	private List<RankPB> rankPBDay;
+	private List<RankPB> rankPBDay = new List<RankPB>();
 
-	private List<RankPB> rankPBMonth;
+	private List<RankPB> rankPBMonth = new List<RankPB>();
 
 	private RankingState currentRankingState;
 
