@@ -17,7 +17,7 @@ public class ScreenTests
     /// </summary>
     private static readonly Dictionary<string, string> CannotOpen = new Dictionary<string, string>
     {
-        ["ShowTabAuto"] = "TabAuto.Show reads its pick-up options from a hidden (XOR) text asset that does not ship, cuts the potion table's path at an \"_\" it lacks, and picks the auto-login map from the map table that does not ship",
+        ["ShowTabAuto"] = "TabAuto.Show reads its pick-up options from a hidden (XOR) text asset that does not ship, and picks the auto-login map from the map table that does not ship",
         ["ShowPopupDungeonChienDich"] = "ChienDich shows the campaign maps of GameManager.ListMapLevel, which no message of this version fills, and its info panel casts them to ListMapPhoBan (the dungeon popup's campaign tab)",
     };
 

@@ -43,7 +43,7 @@ public partial class TabAuto : PopupBase
 		else
 		{
 			string text2 = "Manifest/Potion.txt";
-			text2 = text2.Substring(0, text2.IndexOf("_"));
+			text2 = text2.Split('_')[0];
 			string message = CdnUrl.resourceUrl + text2;
 			JSONObject jsonobject2 = new JSONObject(AssetUtil.LoadFile(message, 1));
 			this._autoPotion.value = jsonobject2.ToList().FindIndex((JSONObject json) => Storage.autoPotion_Key == json["key"].str) + 1;
@@ -55,7 +55,7 @@ public partial class TabAuto : PopupBase
 		else
 		{
 			string text3 = "Manifest/Potion.txt";
-			text3 = text3.Substring(0, text3.IndexOf("_"));
+			text3 = text3.Split('_')[0];
 			string message2 = CdnUrl.resourceUrl + text3;
 			JSONObject jsonobject3 = new JSONObject(AssetUtil.LoadFile(message2, 1));
 			this._autoPotionUeTho.value = jsonobject3.ToList().FindIndex((JSONObject json) => Storage.autoPotionUeTho_Key == json["key"].str) + 1;
@@ -107,7 +107,7 @@ public partial class TabAuto : PopupBase
 		}
 		this._autoPotion.options.Clear();
 		string text2 = "Manifest/Potion.txt";
-		text2 = text2.Substring(0, text2.IndexOf("_"));
+		text2 = text2.Split('_')[0];
 		string identify = CdnUrl.resourceUrl + text2;
 		TextAsset asset2 = LoadPrefab.Instance.Load<TextAsset>(identify);
 		int startIndex2 = text2.IndexOf("_DataAsset") != -1 ? 0 : text2.IndexOf("_");
@@ -124,7 +124,7 @@ public partial class TabAuto : PopupBase
 		}
 		this._autoPotionUeTho.options.Clear();
 		string text3 = "Manifest/Potion.txt";
-		text3 = text3.Substring(0, text3.IndexOf("_"));
+		text3 = text3.Split('_')[0];
 		string identify2 = CdnUrl.resourceUrl + text3;
 		TextAsset asset3 = LoadPrefab.Instance.Load<TextAsset>(identify2);
 		int startIndex3 = text3.IndexOf("_DataAsset") != -1 ? 0 : text3.IndexOf("_");
@@ -250,7 +250,7 @@ public partial class TabAuto : PopupBase
 			default:
 			{
 				string text = "Manifest/Potion.txt";
-				text = text.Substring(0, text.IndexOf("_"));
+				text = text.Split('_')[0];
 				string message = CdnUrl.resourceUrl + text;
 				List<JSONObject> list = new JSONObject(AssetUtil.LoadFile(message, 1)).ToList();
 				autoPotion_Key = list[i - 1]["key"].str;
@@ -282,7 +282,7 @@ public partial class TabAuto : PopupBase
 			default:
 			{
 				string text = "Manifest/Potion.txt";
-				text = text.Substring(0, text.IndexOf("_"));
+				text = text.Split('_')[0];
 				string message = CdnUrl.resourceUrl + text;
 				List<JSONObject> list = new JSONObject(AssetUtil.LoadFile(message, 1)).ToList();
 				autoPotionUeTho_Key = list[i - 1]["key"].str;
