@@ -215,13 +215,14 @@ public class TabKhamNgoc : PopupBase
     }
 
     /// <summary>
-    /// With data, every slot is rebuilt and curentStar advances once per slot while indexing data.
-    /// So data needs an entry at curentStar for each slot visited.
+    /// With data, every slot is rebuilt: slot i shows data[i], and slots past the data get an empty
+    /// frame. curentStar is left unchanged.
     /// </summary>
     void SetupNgocKhamList(long[] data)
     {
         if (data != null)
         {
+            int index = 0;
             foreach (Image slot in NgocKhamSlots)
             {
                 // Destroy is deferred to the end of the frame, so childCount is unchanged right
@@ -235,7 +236,7 @@ public class TabKhamNgoc : PopupBase
                     }
                 }
 
-                if (data.Length > 0)
+                if (index < data.Length)
                 {
                     var imageSlot = new GameObject(NgocKhamSlotSprite.name, typeof(RectTransform), typeof(Image));
                     imageSlot.GetComponent<Image>().sprite = NgocKhamSlotSprite;
@@ -251,7 +252,7 @@ public class TabKhamNgoc : PopupBase
                     slotUI.transform.localPosition = new Vector3(0, 0, 0);
 
                     ItemSlotUI itemSlotUI = slotUI.GetComponent<ItemSlotUI>();
-                    itemSlotUI.InitItem(data[curentStar]);
+                    itemSlotUI.InitItem(data[index]);
                 }
                 else
                 {
@@ -263,8 +264,7 @@ public class TabKhamNgoc : PopupBase
                     imageSlot.gameObject.SetActive(true);
                 }
 
-                // Advancing here means a later call starts reading data where this call stopped.
-                curentStar += 1;
+                index += 1;
             }
             return;
         }
@@ -696,6 +696,8 @@ public class TabKhamNgoc : PopupBase
         {
             socketSend.Data[i + 16] = (byte) ((ryo >> (8 * (3 - i))) & 0xff);
         }
+
+        ManagerMain.socket.Updatedata(Constant.EXTEND, socketSend.Data);
 
         // A reply with byte 1 equal to 214 counts as success: the star count rises (held at 5),
         // the gem goes back to the bag, and the loading effect plays for one second.
