@@ -517,7 +517,7 @@ public class TabNangCap : PopupBase {
 
     public void SetupText(int LevelEquip, long _LevelReq, long TinhThachValue) {
         string numberString = "";
-        ryoReq.gameObject.SetActive(IsUseXu);
+        ryoReq.gameObject.SetActive(!IsUseXu);
 
         // Kiểm tra Hồn Thiết
         bool IsNotEnough = CommonFunction.IsNotEnough((long) GameManager.Instance._myInventory.Items.Where(_t => _t.ItemType == ItemType.HonThietKimKhai).Sum(_t => _t.SumStackNumber()),
