@@ -161,12 +161,14 @@ public class UeThoPopup : PopupBase
         _status = StatusShowPopup.Closing;
         _runningScale = true;
 
-        // The borrowed tab is dropped here, so the next Show fetches it again through GetTabUeTho.
+        // The borrowed tab is dropped here, so the next Show fetches it again through GetTabUeTho;
+        // the character popup's parts that Show hid are shown again.
         if (_tabUeTho)
         {
             _tabUeTho.Close();
             _tabUeTho.gameObject.SetActive(false);
             _tabUeTho = null;
+            HideEmbeddedTabNhanVat(false);
         }
 
         _scalePopupTween?.Kill();
@@ -235,10 +237,10 @@ public class UeThoPopup : PopupBase
     }
 
     /// <summary>
-    /// Hides parts of the character popup by their child path names. If a path is renamed, that
-    /// part stays visible with no error.
+    /// Hides parts of the character popup by their child path names, or shows them again when hide
+    /// is false. If a path is renamed, that part stays visible with no error.
     /// </summary>
-    private void HideEmbeddedTabNhanVat()
+    private void HideEmbeddedTabNhanVat(bool hide = true)
     {
         var popup = uiManager.GetPopUpCharacter();
         if (popup == null)
@@ -261,26 +263,26 @@ public class UeThoPopup : PopupBase
         {
             // Scale is set to zero as well as the alpha change because the CanvasGroup may be
             // absent; when it is present, input is also blocked.
-            btnNV.transform.localScale = Vector3.zero;
+            btnNV.transform.localScale = hide ? Vector3.zero : Vector3.one;
             var canvasGroup = btnNV.gameObject.GetComponent<CanvasGroup>();
             if (canvasGroup != null)
             {
-                canvasGroup.alpha = 0f;
-                canvasGroup.interactable = false;
-                canvasGroup.blocksRaycasts = false;
+                canvasGroup.alpha = hide ? 0f : 1f;
+                canvasGroup.interactable = !hide;
+                canvasGroup.blocksRaycasts = !hide;
             }
         }
 
         var bottomPortrait = root.transform.Find("BgTabHeroDark/UI_BottomPortrait_Item")?.GetComponent<RectTransform>();
         if (bottomPortrait != null)
         {
-            bottomPortrait.localScale = Vector3.zero;
+            bottomPortrait.localScale = hide ? Vector3.zero : Vector3.one;
             var canvasGroup = bottomPortrait.GetComponent<CanvasGroup>();
             if (canvasGroup != null)
             {
-                canvasGroup.alpha = 0f;
-                canvasGroup.interactable = false;
-                canvasGroup.blocksRaycasts = false;
+                canvasGroup.alpha = hide ? 0f : 1f;
+                canvasGroup.interactable = !hide;
+                canvasGroup.blocksRaycasts = !hide;
             }
         }
     }
