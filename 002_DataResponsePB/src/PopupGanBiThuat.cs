@@ -382,8 +382,8 @@ public class PopupGanBiThuat : PopupBase
         this.level = _level;
         this.newSkillProperties = newskill;
 
-        // An existing non-empty map is kept, so later calls cannot replace it with a new one.
-        if (this.mapsSkill != null && this.mapsSkill.Count > 0)
+        // A call without a map keeps the existing one; a given map replaces it.
+        if (_mapsSkill == null)
             mapsSkill = this.mapsSkill;
         else
             mapsSkill = _mapsSkill;
