@@ -389,6 +389,9 @@ public class HudTests
         var points = tab.GetUiTiemNang();
         Assert.True(points.gameObject.activeSelf);
         Assert.Equal("0", Text(points, "txtPoint"));
+        // With no points to spend, the spend popup does not stay open.
+        s.Ui.ShowPopUpUpgradeTiemNang(0, 1);
+        Assert.False(s.Ui.GetPopup<PopupUpgradeTiemNang>().gameObject.activeSelf);
 
         // A level up gives points to spend; strength and armor already hold some.
         s.Deliver(CMDClient.UPDATE_POINT_UP, new DiemTiemNangDataPB { pointTotal = 12, pointDamage = 3, pointGiap = 2 });
@@ -396,6 +399,8 @@ public class HudTests
         Assert.Equal("3", Text(points, "txtPointSucManh"));
         Assert.Equal("2", Text(points, "txtPointChongChiu"));
         Assert.Equal(12, PlayerManager.Instance.MyAttributes.AttributesRemain);
+        s.Ui.ShowPopUpUpgradeTiemNang(0, 1);
+        Assert.True(s.Ui.GetPopup<PopupUpgradeTiemNang>().gameObject.activeSelf);
         Assert.Empty(s.Exceptions);
     }
 

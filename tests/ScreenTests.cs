@@ -148,6 +148,8 @@ public class ScreenTests
     {
         using var s = GameSession.InMap();
         var faults = new List<string>();
+        // Points to spend, which the potential popup needs to stay open.
+        s.Deliver(CMDClient.UPDATE_POINT_UP, new DataResponsePB.DiemTiemNangDataPB { pointTotal = 5 });
         foreach (var (name, open) in OpenersWithArguments)
         {
             // Opened, closed, then opened again: the screen shows both times.

@@ -92,8 +92,9 @@ public class PopupUpgradeTiemNang : PopupBase
     public void Show(int _type, long point)
     {
         type = _type;
-        this.LogInfo(type, point.ToString());
+        // Shown first, so LogInfo's Close (no points, or a type out of range) is the last word.
         Show();
+        this.LogInfo(type, point.ToString());
     }
 
     public override void Show()
