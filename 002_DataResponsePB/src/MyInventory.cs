@@ -473,7 +473,8 @@ public class MyInventory
             if (lstTemp.Count > 1)
             {
                 Dictionary<long, Struct_InfoItemSlot> newList = new Dictionary<long, Struct_InfoItemSlot>();
-                long i = new long();
+                // As for the stacks above, the new keys follow the grid's last key.
+                long i = _listSlot[state].Keys.Max() + 1;
                 long temp = 0;
 
                 lstTemp = lstTemp.OrderByDescending(x => x.Value.Value).ToDictionary(x => x.Key, x => x.Value);
