@@ -298,7 +298,7 @@ public class PopupTrade : PopupBase
         // --- My Bag (content2) ---
         var info = me.Concat(target).Select(t => t.ItemInfo).ToArray();
         // Slots are filled by position, so myInv and targetInv must have at least as many entries
-        // as the offered lists; slots past the list count keep whatever they showed before.
+        // as the offered lists; slots past the list count are emptied.
         int fixedCount = me.Count;
         for (int i = 0; i < fixedCount; i++) {
             var item = myInv[i];
@@ -318,6 +318,7 @@ public class PopupTrade : PopupBase
             item._struct_InfoItemSlot = slotInfo;
 
         }
+        for (int i = fixedCount; i < myInv.Count; i++) myInv[i].Init(new Struct_InfoItemSlot(), ItemState.TRADE_SLOT);
         fixedCount = target.Count;
         for (int i = 0; i < fixedCount; i++) {
             var item = targetInv[i];
@@ -335,6 +336,7 @@ public class PopupTrade : PopupBase
             item._struct_InfoItemSlot = slotInfo;
 
         }
+        for (int i = fixedCount; i < targetInv.Count; i++) targetInv[i].Init(new Struct_InfoItemSlot(), ItemState.JUST_Watch);
 
         Vangs[0].text = Utils.FormatNumber(Vang[0]);
         Vangs[1].text = Utils.FormatNumber(Vang[1]);
