@@ -192,8 +192,16 @@ public class CombatTests
         mine.OnPointerClick(null);
         Assert.Equal(9001, s.Request<PBLong>(CMDClient.COLLECT_BATTLE_ITEM).Value);
         s.Deliver(CMDClient.REMOVE_ITEM, new PBLong { Value = 9001 });
+        // It flies to the player showing its count, then goes back to the pool.
+        Assert.True(PlayerAtScreen.Field<TMPro.TMP_Text>(mine, "_number").gameObject.activeInHierarchy);
         Assert.True(GameSession.RunUntil(() => !mine.gameObject.activeSelf));
         Assert.False(GameManager.Instance.dropItems.ContainsKey(9001));
+        // The next drop takes the pooled one and can be hovered and tapped again.
+        drops = new ListDropItemPB();
+        drops.listDrops.Add(new BattleDropItemPB { Id = 9003, infoId = 3, Number = 1, Cx = 3, Cy = 0, playerId = me });
+        s.Deliver(CMDClient.DROP_ITEM, drops);
+        Assert.Same(mine, GameManager.Instance.dropItems[9003]);
+        Assert.True(PlayerAtScreen.Field<Collider2D>(mine, "_col").enabled);
 
         s.ClearRequests();
         s.Deliver(CMDClient.ITEM_ALL_PICK, new PBLong { Value = 9002 });

@@ -130,7 +130,9 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 		// Sorting order is 10 + layer index, so layers 20–31 draw at 30–41.
 		int sortingOrder = 10 + indexLayer;
 		_visual.sortingOrder = sortingOrder;
-		// The renderer, animator and count stay hidden until collection turns them on.
+		// The renderer, animator and count stay hidden until collection turns them on; the
+		// collider, which Dispose turned off, takes hover and clicks again.
+		_col.enabled = true;
 		_visual.GetComponent<Renderer>().enabled = false;
 		if (_animator != null)
 		{
@@ -160,6 +162,7 @@ public class ItemDropOnGround : MonoBehaviour, IPointerEnterHandler, IEventSyste
 		{
 			_animator.enabled = true;
 		}
+		_number.gameObject.SetActive(value: true);
 		_number.enabled = true;
 		_number.GetComponent<Renderer>().enabled = true;
 		StartCoroutine(RunAnimCollect(localPlayer));
