@@ -85,6 +85,13 @@ public class ShopTests
         var vangs = Field<System.Collections.Generic.List<TMPro.TextMeshProUGUI>>(trade, "Vangs");
         Assert.Equal(Utils.FormatNumber(300), vangs[0].text);
         Assert.Equal(4, Field<System.Collections.Generic.List<ItemSlotUI>>(trade, "targetInv")[0]._struct_InfoItemSlot.IdInfo);
+        // The potion taken out again: its slot shows nothing, then it is put back in.
+        var withoutPotion = new TradeDataPB { Player1 = me, Player2 = 77 };
+        withoutPotion.mapVatPham2s[4] = 4;
+        s.Deliver(CMDClient.TRADE_DATA, withoutPotion);
+        Assert.Equal("", Field<System.Collections.Generic.List<ItemSlotUI>>(trade, "myInv")[0].Number.text);
+        s.Deliver(CMDClient.TRADE_DATA, data);
+
 
         // Both lock, this player accepts, the server completes the trade.
         Field<Button>(trade, "btnLockTrade").onClick.Invoke();
@@ -111,6 +118,13 @@ public class ShopTests
         s.Deliver(CMDClient.RESOURCE_PLAYER, counts);
         held = GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values.Select(slot => (slot.IdInfo, slot.Id, slot.Value));
         Assert.Equal(new[] { (1L, 500L, 0L), (1L, 600L, 0L), (3L, 0L, 1L), (4L, 0L, 4L), (6L, 0L, 2L) }, held.OrderBy(slot => slot));
+        // Counts past a stack's size fill full stacks, the potions' and the gems' alike.
+        counts = new UpdateResourcePB();
+        counts.Resources[3] = 200;
+        counts.Resources[4] = 150;
+        s.Deliver(CMDClient.RESOURCE_PLAYER, counts);
+        held = GameManager.Instance.MyInventoryRef.ListSlot[ItemState.TUI_DO].Values.Select(slot => (slot.IdInfo, slot.Id, slot.Value));
+        Assert.Equal(new[] { (1L, 500L, 0L), (1L, 600L, 0L), (3L, 0L, 2L), (3L, 0L, 99L), (3L, 0L, 99L), (4L, 0L, 51L), (4L, 0L, 99L), (6L, 0L, 2L) }, held.OrderBy(slot => slot));
         // The player opens the bag: both swords show.
         s.Ui.ShowPopupMenu();
         s.Ui.GetComponentInChildren<PopupMenu>().btnNhanVat.onClick.Invoke();
