@@ -666,21 +666,21 @@ public class TabKhamNgoc : PopupBase
         // write id ngoc kham
         for (int i = 3; i < 7; i++)
         {
-            socketSend.Data[i + 11] = (byte) ((idNgocKham >> (8 * (3 - i))) & 0xff);
+            socketSend.Data[i + 13] = (byte) ((idNgocKham >> (8 * (6 - i))) & 0xff);
         }
 
         // write item id
         for (int i = 3; i < 7; ++i)
         {
-            socketSend.Data[i + 22] = (byte) ((idEquip >> (8 * (3 - i))) & 0xff);
-            socketSend.Data[i + 26] = (byte) ((idEquip >> (8 * (7 - i))) & 0xff);
+            socketSend.Data[i + 23] = (byte) ((idEquip >> (8 * (10 - i))) & 0xff);
+            socketSend.Data[i + 27] = (byte) ((idEquip >> (8 * (6 - i))) & 0xff);
         }
 
         // write id kim cuonmg hoac ngọc
         long ryo = 1; // 1 or 2
         for (int i = 3; i < 7; ++i)
         {
-            socketSend.Data[i + 16] = (byte) ((ryo >> (8 * (3 - i))) & 0xff);
+            socketSend.Data[i + 18] = (byte) ((ryo >> (8 * (6 - i))) & 0xff);
         }
 
         Debug.Log("XuReq: " + XuReq);
@@ -694,7 +694,7 @@ public class TabKhamNgoc : PopupBase
 
         for (int i = 3; i < 7; ++i)
         {
-            socketSend.Data[i + 16] = (byte) ((ryo >> (8 * (3 - i))) & 0xff);
+            socketSend.Data[i + 18] = (byte) ((ryo >> (8 * (6 - i))) & 0xff);
         }
 
         ManagerMain.socket.Updatedata(Constant.EXTEND, socketSend.Data);
@@ -779,13 +779,13 @@ public class TabKhamNgoc : PopupBase
             // write item id
             for (int i = 3; i < 7; ++i)
             {
-                socketSend.Data[i + 8] = (byte) ((idEquip >> (8 * (3 - i))) & 255);
+                socketSend.Data[i + 8] = (byte) ((idEquip >> (8 * (6 - i))) & 255);
             }
 
             // write id ngoc kham
             for (int i = 3; i < 7; ++i)
             {
-                socketSend.Data[i + 14] = (byte) ((idNgocKham >> (8 * (3 - i))) & 255);
+                socketSend.Data[i + 13] = (byte) ((idNgocKham >> (8 * (6 - i))) & 255);
             }
 
             // The last byte is the gem position, fixed at 5.
