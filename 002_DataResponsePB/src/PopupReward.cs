@@ -452,70 +452,70 @@ public class PopupReward : PopupBase
                     {
                         if (targetId == GoldItemId || targetId == 100)
 
-                        { countGold++; countdgold = item.Number; }
+                        { countGold++; countdgold += item.Number; }
                         else if (targetId == 40301)
                         {
                             countFood++;
-                            Food = item.Number;
+                            Food += item.Number;
                         }
                         else if (targetId == 40201)
                         {
                             countSea++;
-                            Sea = item.Number;
+                            Sea += item.Number;
                         }
                         else if (targetId == 40202)
                         {
                             countFire++;
-                            Fire = item.Number;
+                            Fire += item.Number;
                         }
                         else if (targetId == 40203)
                         {
                             countLand++;
-                            Land = item.Number;
+                            Land += item.Number;
                         }
                         else if (targetId == 40204)
                         {
                             countWind++;
-                            Wind = item.Number;
+                            Wind += item.Number;
                         }
                         else if (targetId == 40208)
                         {
                             countResource++;
-                            Resource = item.Number;
+                            Resource += item.Number;
                         }
                         else if (targetId == 40209)
                         {
                             countMaterial_drop_bless_electrolyte_crystal++;
-                            Material_drop_bless_electrolyte_crystal = item.Number;
+                            Material_drop_bless_electrolyte_crystal += item.Number;
                         }
                         else if (targetId == 40210)
                         {
                             countMaterial_drop_bless_dragon_quartz++;
-                            Material_drop_bless_dragon_quartz = item.Number;
+                            Material_drop_bless_dragon_quartz += item.Number;
                         }
                         else if (targetId == 40601)
 
                         {
                             countFish++;
-                            Fish = item.Number;
+                            Fish += item.Number;
                         }
                         else if (targetId == 40602)
 
                         {
                             countPlayMaterial++;
-                            PlayMaterial = item.Number;
+                            PlayMaterial += item.Number;
                         }
                         else if (targetId == 40607)
 
                         {
                             countMaterial_drop_bless_fire_Mercury++;
-                            Material_drop_bless_fire_Mercury = item.Number;
+                            Material_drop_bless_fire_Mercury += item.Number;
                         }
                         else if (targetId == 40608)
 
                         {
                             countMaterial_drop_bless_wood_tulip++;
-                            Material_drop_bless_wood_tulip = item.Number;
+                            Material_drop_bless_wood_tulip += item.Number;
                         }
                         else
                         {
