@@ -344,9 +344,9 @@ public class PopupNpcChat : PopupBase
 							string text = textMeshProUGUI2.text;
 							textMeshProUGUI2.text = text + "  " + childMission.des.Replace("{0}", childMission.numberRequire.ToString()) + " : ";
 							// Progress is always written as numberRequire/numberRequire. Its color
-							// depends on whether the first reward's level is above 0, and that
-							// throws if rewards is empty.
-							if (value.rewards[0].level > 0)
+							// depends on whether the first reward's level is above 0; a mission
+							// without rewards takes the second color.
+							if (value.rewards.Count > 0 && value.rewards[0].level > 0)
 							{
 								TextMeshProUGUI textMeshProUGUI3 = textMison;
 								textMeshProUGUI3.text += "<color=#caa64a>" + childMission.numberRequire + "/" + childMission.numberRequire + "</color>";
