@@ -51,13 +51,17 @@ public class NpcCrowController : MonoBehaviour
         switch (currentState)
         {
             case State.MovingToPlayer:
-                // Distance is checked and a move step taken only every findPlayerInterval seconds,
-                // so movement is one deltaTime step per check.
+                // Distance is checked only every findPlayerInterval seconds; in between the crow
+                // keeps moving toward the player each frame.
                 findPlayerTimer += Time.deltaTime;
                 if (findPlayerTimer >= findPlayerInterval)
                 {
                     findPlayerTimer = 0f;
                     HandleMoveToPlayer();
+                }
+                else if (player != null)
+                {
+                    MoveToPlayer();
                 }
                 break;
 
