@@ -171,9 +171,10 @@ public class PopupUpgradeTiemNang : PopupBase
                 txtMp.text = outvalue.ToString();
                 break;
             case 4:
-                // Type 4 expects entries like id:value/... separated by "},{"; int.Parse throws on
-                // any entry that does not match, and an entry without ':' throws on item1[1].
-                string[] array = _point.Replace('[', ' ').Replace(']', ' ').Trim().Split("},{");
+                // Type 4 expects entries like {id:value/...} separated by ","; the outer braces are
+                // trimmed before the split. int.Parse throws on any entry that does not match, and
+                // an entry without ':' throws on item1[1].
+                string[] array = _point.Replace('[', ' ').Replace(']', ' ').Trim().Trim('{', '}').Split("},{");
                 foreach (var item in array)
                 {
                     string[] item1 = item.Split(':');
