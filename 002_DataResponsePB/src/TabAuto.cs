@@ -19,8 +19,9 @@ public partial class TabAuto : PopupBase
 	public override void Init(UiManager _uiManager)
 	{
 		base.Init(_uiManager);
-		this._sliderUeThoAutoUse.value = (float)AutoScript.ThreshUeThoUseHp;
-		this._sliderAutoUse.value = (float)AutoScript.ThreshUseHp;
+		// The stored 1..100 percent back on the 0..1 sliders, the inverse of SetSliderAutoUse.
+		this._sliderUeThoAutoUse.value = (AutoScript.ThreshUeThoUseHp - 1) / 99f;
+		this._sliderAutoUse.value = (AutoScript.ThreshUseHp - 1) / 99f;
 		if (Storage.autoPickup == -1)
 		{
 			this._autoPickup.value = 0;
