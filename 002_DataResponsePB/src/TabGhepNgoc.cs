@@ -123,12 +123,15 @@ public class TabGhepNgoc : PopupBase
         Show();
         _mode = mode;
 
+        this.ItemSlotUIs = itemSlotUIs;
         if(mode == GhepNgocMode.GHEP_NGOC)
         {
             nextEquipSlot.FindNextNgoc();
         }
-        this.ItemSlotUIs = itemSlotUIs;
-        nextEquipSlot.FindNextNgocNangCap();
+        else
+        {
+            nextEquipSlot.FindNextNgocNangCap();
+        }
         SetupText();
         GameManager.Instance._myInventory.AddSub_UpdateItem(OnChangeEquipOk);
     }
