@@ -431,14 +431,15 @@ public class UiHanhTrang : PopupBase
 
 	/// <summary>
 	/// Fills pool slot index. Only slots in the Normal, SlotEnable or ItemEquipped state are drawn;
-	/// any other state returns without touching the slot. The caller must keep index below
-	/// ListItemSlot.Count.
+	/// any other state hides the slot, so it shows nothing of an earlier filter. The caller must
+	/// keep index below ListItemSlot.Count.
 	/// </summary>
 	private void InitBagSlot(int index, Struct_InfoItemSlot item, string sortName)
 	{
 		if (item.itemState != ItemState.TUI_DO && item.itemState != ItemState.SlotEnable && item.itemState != ItemState.TRANG_BI)
 		{
 			Debug.Log($"Thông báo - Cập nhật túi đồ {sortName} - Bỏ qua slot ( ngoại trừ Normal, SlotEnable và ItemEquipped) - {item.itemState}");
+			ListItemSlot[index].gameObject.SetActive(value: false);
 			return;
 		}
 		// A slot with no data looks up id 0, which finds no equip data.
