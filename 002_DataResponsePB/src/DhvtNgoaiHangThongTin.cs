@@ -144,9 +144,9 @@ public class DhvtNgoaiHangThongTin : PopupBase
                         string result = txtTime + hour +"h" + " " + minutes +"p" + " " + seconds+ "s";
                         txtBaoDanh.text = result;
 
-                       // Only minutes and seconds go to the countdown, which replaces this label
-                       // and drops the hours.
-                       SetBaoDanhTime(minutes, seconds);
+                       // The countdown replaces this label; it counts the whole minutes left, so
+                       // hours show as minutes (2h 05m gives 125p).
+                       SetBaoDanhTime((int)total.TotalMinutes, seconds);
                         EndTime = endTime;
 
                         btnJoin.onClick.RemoveAllListeners();
@@ -190,7 +190,7 @@ public class DhvtNgoaiHangThongTin : PopupBase
 
     /// <summary>
     /// Ticks once a second through TimerHelper.Wait until both parts format as "00". Example: (1,
-    /// 0) shows "01p 00s", then calls (0, 60).
+    /// 0) shows "01p 00s", then calls (0, 59).
     /// </summary>
     private void SetBaoDanhTime(int phut, int time)
     {
@@ -206,8 +206,8 @@ public class DhvtNgoaiHangThongTin : PopupBase
             phut--;
         }
 
-        // Zero rolls to 60; otherwise the count drops by one.
-        time = time <= 0 ? 60 : --time;
+        // Zero rolls to 59; otherwise the count drops by one.
+        time = time <= 0 ? 59 : --time;
 
         if (d == "00" && s == "00")
         {
