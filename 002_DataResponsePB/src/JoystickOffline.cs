@@ -217,8 +217,9 @@ public class JoystickOffline : MonoBehaviour, IDragHandler, IPointerDownHandler,
 		{
 			handle.localPosition = new Vector3(pos.x, pos.y, 0f);
 		}
-		// The Y component is always 0. Vertical stick input is sent as z.
-		JoyStickDirectorInt = new Vector3Int((inputVector.x != 0f) ? ((inputVector.x > 0f) ? 1 : (-1)) : 0, 0, (inputVector.y != 0f) ? ((inputVector.y > 0f) ? 1 : (-1)) : 0);
+		// The Y component is always 0. Vertical stick input is sent as z. Each axis keeps the dead
+		// zone's 0.2, so a mostly sideways drag moves straight.
+		JoyStickDirectorInt = new Vector3Int((Mathf.Abs(inputVector.x) >= 0.2f) ? ((inputVector.x > 0f) ? 1 : (-1)) : 0, 0, (Mathf.Abs(inputVector.y) >= 0.2f) ? ((inputVector.y > 0f) ? 1 : (-1)) : 0);
 		_playerOffline.Input(JoyStickDirectorInt);
 	}
 
