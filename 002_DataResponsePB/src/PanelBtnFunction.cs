@@ -135,8 +135,8 @@ public class PanelBtnFunction : Panelbase
 
             RectTransform rectOfIconHolder = btn.transform as RectTransform;
             rectOfIconHolder.localScale = Vector3.one;
-            // Multiplied per axis: x = 173 * 173, y = row height * 40.
-            rectOfIconHolder.sizeDelta = new Vector2(xSize, ySize) * minSize;
+            // The button is 173 wide and as tall as its row.
+            rectOfIconHolder.sizeDelta = new Vector2(xSize, ySize);
             var pos = rectOfIconHolder.localPosition;
             // Uses the index in the whole list, not indexInRow, so second-row buttons continue
             // past the first row's.
