@@ -947,11 +947,17 @@ public class Kamejoko : MonoBehaviour
 
     public void Init(Vector2 pointA, Vector2 pointB, bool hoakhi, int idSkill)
     {
-        // Skill 34 ends sooner, at 0.6, and stretches twice as long.
+        // Skill 34 ends sooner, at 0.6, and stretches twice as long; a pooled beam reused for
+        // another skill goes back to 0.2 and 1.
         if (idSkill == 34)
         {
             _minDistance = 0.6f;
             _speedUpSize = 2;
+        }
+        else
+        {
+            _minDistance = 0.2f;
+            _speedUpSize = 1;
         }
 
         if (_visualSpine != null)
