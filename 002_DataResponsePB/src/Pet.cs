@@ -64,8 +64,8 @@ public class Pet
     }
 
     /// <summary>
-    /// The visual is rebuilt only when the skin changes; a new master alone does not spawn
-    /// anything.
+    /// The visual is rebuilt only when the skin changes and a visual is shown; a new master alone,
+    /// or a hidden pet, does not spawn anything.
     /// </summary>
     public void UpdateData(Data_PetProperties data, Transform master)
     {
@@ -76,7 +76,7 @@ public class Pet
         _data = data;
         _master = master;
         
-        if(isEcho)
+        if(isEcho && _visual != null)
             InitVisual();
     }
 }
