@@ -100,9 +100,9 @@ public class PopupCharacter : PopupBase
             }
 
             // Ratio of the padded to the default offset; with offsetMin 100 and a left inset 20
-            // this gives 1.2. A zero offset on either side would divide by zero.
-            showAchor = (defaultOffsetMin + LeftSafe) / defaultOffsetMin;
-            hideAnchor = (defaultOffsetMax - RightSafe) / defaultOffsetMax;
+            // this gives 1.2. A zero offset on a side keeps that side's ratio at 1.
+            showAchor = defaultOffsetMin != 0 ? (defaultOffsetMin + LeftSafe) / defaultOffsetMin : 1;
+            hideAnchor = defaultOffsetMax != 0 ? (defaultOffsetMax - RightSafe) / defaultOffsetMax : 1;
         }
         else
         {
